@@ -1,0 +1,152 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using RalteTec.Edit3D;
+using RalteTec.Edit3D.History;
+using RalteTec.Edit3DTools;
+using RalteTec.G3DMappingBase;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoManager;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.Geometry3D;
+using RalteTec.Geologic.Map;
+using RalteTec.Geologic.Model;
+using RalteTec.Geologic.Model.TraitModel;
+using RalteTec.G3DMappingBase.ExtensionModule;
+using RalteTec.PlugUtility.XProgress;
+using RalteTec.Scene3D;
+using RalteTec.PluginEngine;
+using RalteTec.GeoObjects.Info;
+using Array=System.Array;
+using Single=System.Single;
+using RalteTec.G3DEditTools.Plugin.Properties;
+using DevExpress.XtraEditors;
+using RalteTec.G3DEditTools.Plugin;
+using RalteTec.GeoObjects.TopologyCheck;
+using RalteTec.Edit3D;
+using RalteTec.GeoObjects.Symbols;
+using RalteTec.RasAnalysis.GridProcess;
+using RalteTec.RasAnalysis;
+using RalteTec.UI.Controls;
+using RalteTec.Scene3D.Helper;
+
+namespace RalteTec.G3DEditTools.Plugin
+{
+        /// <summary>
+        /// 延展面。
+        /// </summary>
+        public class CExtend_Surface_Cmd : ICommand, IPlugin
+      {
+                /// <summary>
+                /// Set only by OnCreate; while it is null, OnClick does nothing.
+                /// </summary>
+                private RalteTec.PluginEngine.IApplication App;
+                /// <summary>
+                /// Holds the latest extension tool; each click replaces the reference with a new
+                /// tool.
+                /// </summary>
+                private CExtendSurfaceCls CActionObj;
+
+		#region ICommand Members
+
+		public System.Drawing.Bitmap Bitmap
+		{
+			get { return Resources.Png_ExtendSurface; }
+		}
+
+		public string Caption
+		{
+			get
+			{
+				return "延展面";
+			}
+		}
+
+		public string Category
+		{
+			get
+			{
+				return "编辑工具";
+			}
+		}
+
+		public bool Checked
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public bool Enabled
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public string Message
+		{
+			get
+			{
+				return "";
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				return "延展面";
+			}
+		}
+
+		public string Tooltip
+		{
+			get
+			{
+				return "延展面";
+			}
+		}
+
+		/// <summary>
+		/// Each click builds a new surface-extension tool from the stored application.
+		/// </summary>
+		public void OnClick()
+		{
+			if (null == App)
+			{
+				return;
+			}
+
+			CActionObj = new CExtendSurfaceCls(App);
+		}
+
+		/// <summary>
+		/// A null hook leaves App unset, so the command cannot start a tool.
+		/// </summary>
+		public void OnCreate(RalteTec.PluginEngine.IApplication hook)
+		{
+			if (null == hook)
+			{
+				return;
+			}
+
+			App = hook;
+			App.StateManager.StateChangedEvent += new RalteTec.PluginEngine.StateChangedHandler(StateManager_StateChangedEvent);               
+		}
+
+		/// <summary>
+		/// Re-enables the command on every state change, so it stays available.
+		/// </summary>
+		void StateManager_StateChangedEvent(object sender, RalteTec.PluginEngine.StateEventArgs e)
+		{
+			App.PluginContainer.PluginEnable(this, true);             
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,80 @@
+using RalteTec.G3DMappingBase;
+using RalteTec.PluginEngine;
+using System.Drawing;
+
+namespace GMPrjPlugin
+{
+    /// <summary>
+    /// Opens a modal dialog that sets the tolerance value.
+    /// </summary>
+    public class GMSetAccuracyCommand : ICommand
+    {
+        IApplication hk = null;
+
+        #region ICommand 成员
+
+        /// <summary>
+        /// The command has no icon and is always enabled.
+        /// </summary>
+        public System.Drawing.Bitmap Bitmap
+        {
+            get { return null; }
+        }
+
+        public string Caption
+        {
+            get { return "设置容差"; }
+        }
+
+        public string Category
+        {
+            get { return null; }
+        }
+
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        public bool Enabled
+        {
+            get { return true; }
+        }
+
+        public string Message
+        {
+            get { return "设置容差"; }
+        }
+
+        public string Name
+        {
+            get { return "设置容差"; }
+        }
+
+        public string Tooltip
+        {
+            get { return "设置容差"; }
+        }
+
+        public void OnClick()
+        {
+            // The dialog gets no host, so it works without the current project.
+            XtraFormAccuracy xtraFormPrjPath = new XtraFormAccuracy();
+            xtraFormPrjPath.ShowDialog();
+        }
+
+
+        /// <summary>
+        /// The stored hook is not used by this command's click.
+        /// </summary>
+        public void OnCreate(RalteTec.PluginEngine.IApplication hook)
+        {
+            if (null != hook)
+            {
+                hk = hook;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,80 @@
+using RalteTec.G3DMappingBase;
+using RalteTec.PluginEngine;
+using System.Drawing;
+
+namespace GMPrjPlugin
+{
+    /// <summary>
+    /// Opens a modal dialog for the borehole composite column chart configuration path.
+    /// </summary>
+    public class GMSetDrillCfgCommand : ICommand
+    {
+        IApplication hk = null;
+
+        #region ICommand 成员
+
+        /// <summary>
+        /// The command has no icon and is always enabled.
+        /// </summary>
+        public Bitmap Bitmap
+        {
+            get { return null; }
+        }
+
+        public string Caption
+        {
+            get { return "钻孔综合柱状图配置路径"; }
+        }
+
+        public string Category
+        {
+            get { return null; }
+        }
+
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        public bool Enabled
+        {
+            get { return true; }
+        }
+
+        public string Message
+        {
+            get { return "钻孔综合柱状图配置路径"; }
+        }
+
+        public string Name
+        {
+            get { return "钻孔综合柱状图配置路径"; }
+        }
+
+        public string Tooltip
+        {
+            get { return "钻孔综合柱状图配置路径"; }
+        }
+
+        public void OnClick()
+        {
+            // The dialog gets no host, so it works without the current project.
+            XtraFormDrillCfg xtraFormDrillCfg = new XtraFormDrillCfg();
+            xtraFormDrillCfg.ShowDialog();
+        }
+
+
+        /// <summary>
+        /// The stored hook is not used by this command's click.
+        /// </summary>
+        public void OnCreate(RalteTec.PluginEngine.IApplication hook)
+        {
+            if (null != hook)
+            {
+                hk = hook;
+            }
+        }
+
+        #endregion
+    }
+}

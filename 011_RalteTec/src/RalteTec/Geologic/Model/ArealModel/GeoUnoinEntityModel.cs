@@ -1,0 +1,29 @@
+using System;
+
+using RalteTec.GeoDataBase;
+
+
+
+namespace RalteTec.Geologic.Model.ArealModel
+{
+    /// <summary>
+    /// Holds no native state, so Dispose releases nothing. It exists so the type can sit in a using
+    /// block.
+    /// </summary>
+    public class GeoUnoinEntityModel:IDisposable
+    {
+        public GeoUnoinEntityModel()
+        {
+        }
+
+        protected virtual void Dispose(bool bDisposing)
+        {
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,269 @@
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Geometry;
+using System;
+using System.Runtime.InteropServices;
+
+namespace RalteTec.Geologic.Model.TraitModel
+{
+    public class DummyBH : IDisposable
+    {
+        private readonly DummyBoreHolePointer m_obj;
+
+        public unsafe System.IntPtr Handle
+        {
+            get
+            {
+                return new System.IntPtr((void*)((DummyBoreHole*)this.m_obj));
+            }
+        }
+
+        public unsafe Dots BHLine
+        {
+            get
+            {
+                if ((DummyBoreHole*)this.m_obj == null)
+                {
+                    return null;
+                }
+                Dots dots = new Dots();
+                // The dot buffer's begin pointer sits at byte 4 and its end pointer at byte 8,
+                // both read as 32-bit ints, so this layout only holds in a 32-bit process.
+                CaBuffer* holeDots = (CaBuffer*)DummyBoreHolePointer.op_MemberSelection(this.m_obj);
+                int first = *(int*)((byte*)holeDots + 4);
+                if (first != 0 && (uint)((*(int*)((byte*)holeDots + 8) - first) >> 4) > 0u)
+                {
+                    IntPtr handle = dots.Handle;
+                    void* line = handle.ToPointer();
+                    // Each dot takes 16 bytes. For example, begin 0x1000 and end 0x1030 give 48
+                    // bytes, which is 3 dots.
+                    int count = (*(int*)((byte*)holeDots + 8) - first) >> 4;
+                    NativeInterop.AddBHDotsToCVarLine((CVarLine*)line, first, count, 2, false);
+                }
+                // Returns an empty Dots when the buffer holds no points; null only when there is
+                // no bore hole.
+                return dots;
+            }
+        }
+
+        public unsafe Record BHRcd
+        {
+            get
+            {
+                // Null when there is no bore hole or when the record pointer at byte 16 is zero.
+                if (((DummyBoreHole*)this.m_obj != null) && *((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 16)) != 0)
+                {
+                    IntPtr ptr3 = new IntPtr(*((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 16)));
+                    return new Record(ptr3);
+                }
+                return null;
+            }
+        }
+
+        public unsafe int BHLayerColor
+        {
+            get
+            {
+                if ((DummyBoreHole*)this.m_obj == null)
+                {
+                    // -1 marks a missing bore hole. The setter silently ignores writes in that
+                    // case.
+                    return -1;
+                }
+                return *((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 24));
+            }
+            set
+            {
+                if ((DummyBoreHole*)this.m_obj != null)
+                {
+                    *((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 24)) = value;
+                }
+            }
+        }
+
+        public unsafe int PatID
+        {
+            get
+            {
+                if ((DummyBoreHole*)this.m_obj == null)
+                {
+                    // -1 marks a missing bore hole. The setter ignores writes in that case.
+                    return -1;
+                }
+                return *((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 20));
+            }
+            set
+            {
+                if ((DummyBoreHole*)this.m_obj != null)
+                {
+                    *((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 20)) = value;
+                }
+            }
+        }
+
+        public static unsafe int SpitSectionSfclsDyDot(ref SFeatureCls sfclsSection, Dot3D dot, long oid)
+        {
+            if ((sfclsSection != null) && (dot != null))
+            {
+                IntPtr dotHandle = dot.Handle;
+                IntPtr ptr8 = sfclsSection.Handle;
+                // oid is cast to int, so values outside the int range wrap. Returns 0 when either
+                // argument is null.
+                return NativeInterop.SpitSectionSurfaceDyDot((CSFeatureCls*)ptr8.ToPointer(), (D_3DOT*)dotHandle.ToPointer(), (int) oid);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Returns 1 after rotating a region or line class about center by radian radians, 0 for
+        /// null input, and -2 for any other geometry type.
+        /// </summary>
+        public static unsafe int RotateSfcls(ref SFeatureCls sfcls, Dot center, double radian)
+        {
+            IntPtr ptr4;
+            IntPtr ptr2;
+            SFeatureCls cls = sfcls;
+            if ((cls == null) || (center == null))
+            {
+                return 0;
+            }
+            if (cls.GeomType == GeomType.Reg)
+            {
+                ptr4 = sfcls.Handle;
+                ptr2 = center.Handle;
+                // The centre is copied by value as a D_DOT struct.
+                NativeInterop.SecDIFLibAPI_RegFclsRotat(*(D_DOT*)ptr2.ToPointer(), (CSFeatureCls*)ptr4.ToPointer(), radian);
+                return 1;
+            }
+            if (sfcls.GeomType == GeomType.Lin)
+            {
+                ptr2 = sfcls.Handle;
+                ptr4 = center.Handle;
+                NativeInterop.SecDIFLibAPI_LineFclsRotat(*(D_DOT*)ptr4.ToPointer(), (CSFeatureCls*)ptr2.ToPointer(), radian);
+                return 1;
+            }
+            return -2;
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                ((IDisposable)this.m_obj).Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
+
+/// <summary>
+/// Owns one native bore hole. It is freed on Dispose only while _bFree is set, and the shown code
+/// never clears _bFree.
+/// </summary>
+internal class DummyBoreHolePointer : IDisposable
+{
+    private unsafe DummyBoreHole* _ptr;
+    private bool _bFree;
+
+    public unsafe DummyBoreHolePointer()
+    {
+        this._ptr = null;
+        this._bFree = true;
+    }
+
+    private static unsafe void FreeBoreHole(DummyBoreHole* obj)
+    {
+        // Frees the dot buffer at byte 4, zeroes the words at 4, 8 and 12, and then deletes the
+        // object itself.
+        int* dots = (int*)((byte*)obj + 4);
+        uint dotsBuffer = (uint)(*dots);
+        if (dotsBuffer != 0u)
+        {
+            NativeInterop.delete((void*)dotsBuffer);
+        }
+        *dots = 0;
+        *(int*)((byte*)obj + 8) = 0;
+        *(int*)((byte*)obj + 12) = 0;
+        NativeInterop.delete(obj);
+    }
+
+    private unsafe void Release()
+    {
+        if (this._bFree)
+        {
+            DummyBoreHole* obj = this._ptr;
+            if (obj != null)
+            {
+                FreeBoreHole(obj);
+                this._ptr = null;
+            }
+        }
+    }
+
+    public unsafe DummyBoreHolePointer op_Assign(DummyBoreHole* t)
+    {
+        this.Attach(t);
+        return this;
+    }
+
+    public static unsafe DummyBoreHole* op_MemberSelection(DummyBoreHolePointer an)
+    {
+        return an._ptr;
+    }
+
+    public static unsafe implicit operator DummyBoreHole*(DummyBoreHolePointer an)
+    {
+        return an._ptr;
+    }
+
+    /// <summary>
+    /// Ownership passes to the caller; Release will no longer free this pointer.
+    /// </summary>
+    public unsafe DummyBoreHole* Detach()
+    {
+        DummyBoreHole* ptr = this._ptr;
+        this._ptr = null;
+        return ptr;
+    }
+
+    /// <summary>
+    /// Attaching a different non-null pointer frees the old one. Re-attaching the same pointer
+    /// keeps it. Attaching null drops the old pointer without freeing it.
+    /// </summary>
+    public unsafe void Attach(DummyBoreHole* t)
+    {
+        if (t != null)
+        {
+            DummyBoreHole* ptr = this._ptr;
+            if (ptr != t)
+            {
+                if (ptr != null)
+                {
+                    FreeBoreHole(ptr);
+                }
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this._ptr = null;
+        }
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        this.Release();
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

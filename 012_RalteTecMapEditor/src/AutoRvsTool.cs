@@ -1,0 +1,40 @@
+using System.Windows.Forms;
+using RalteTec.GISControl;
+using RalteTec.GeoMap;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Blk;
+using RalteTec.GeoObjects.Cartographic;
+using RalteTec.GeoObjects.Const;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.SpatialRef;
+using RalteTec.GeoObjects.Info;
+using RalteTec.GeoMap.EditUtility;
+
+namespace RalteTec.MapEditor
+{
+    /// <summary>
+    /// Traces lines over the whole raster without user input, using the same tracer settings as the
+    /// interactive tools.
+    /// </summary>
+    class AutoRvsTool
+    {
+        private RvsTool rvstool;
+        public AutoRvsTool(RasterLayer raslayer)
+        {
+            rvstool = new RvsTool(raslayer);
+            rvstool.SetReduceRadius(RvsValueClass.ReduceRadius);
+            rvstool.SetSetp(RvsValueClass.Setp);
+            rvstool.SetOpposite(RvsValueClass.SetOpposite);                                  
+        }
+
+        public void AutoRvs(MapLayer ml, GeomInfo geomInfo, double dMinLinLength)
+        {
+            VectorLayer VectorLayer = ml as VectorLayer;            
+            // The out argument replaces the local cast, so the passed layer ml never reaches the
+            // tracer.
+            rvstool.AutoRvs(out VectorLayer, geomInfo, dMinLinLength);                      
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System.Drawing;
+
+using RalteTec.PluginEngine;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 圆域
+    /// </summary>
+    public class AddCircleReg : ICommand
+    {
+        private IApplication app = null;
+
+        #region ICommand 成员
+
+        public Bitmap Bitmap
+        {
+            get
+            {
+                return Desktop.Resources.Png_InputRegCircleCenterRadius_16;
+            }
+        }
+
+        public string Caption
+        {
+            get
+            {
+                return Properties.Resources.String_CircleReg;
+            }
+        }
+
+        public string Category
+        {
+            get
+            {
+                return Properties.Resources.String_DataEdit;
+            }
+        }
+
+        public bool Checked
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public bool Enabled
+        {
+            get
+            {
+                // Starts disabled; PluginEnable turns it on when a map view becomes active.
+                return false;
+            }
+        }
+
+        public string Message
+        {
+            get
+            {
+                return Properties.Resources.String_CircleReg;
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return "AddCircleReg";
+            }
+        }
+
+        /// <summary>
+        /// Starts area input with a CircleCenter outline, sharing the LinType value with the circle
+        /// line command.
+        /// </summary>
+        public void OnClick()
+        {
+            DataEditManager dataEditManager = DataEditManager.GetDataEditManager(app);
+            dataEditManager.InputReg(LinType.CircleCenter);
+        }
+
+        /// <summary>
+        /// Subscribes to state and view changes so the enabled flag follows the active view; hook
+        /// must not be null, because the last line uses it unchecked.
+        /// </summary>
+        public void OnCreate(IApplication hook)
+        {
+            app = hook;
+            if (app != null)
+            {
+                app.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+
+            }
+            hook.PluginContainer.ContentsViewChangedEvent += new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+        }
+        //视图改变事件
+        private void PluginContainer_ContentsViewChangedEvent(IContentsView contentsView, IContentsView oldContentsView)
+        {
+            //激活会话在地图视图上
+            app.PluginContainer.PluginEnable(this, contentsView is IMapContentsView);
+        }
+
+        /// <summary>
+        /// Enabled only while the active contents view is a map view.
+        /// </summary>
+        private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            if (app != null)
+            {
+                //激活会话在地图视图上
+                IMapContentsView contentsView = app.ActiveContentsView as IMapContentsView;
+                app.PluginContainer.PluginEnable(this, contentsView != null);
+            }
+        }
+
+        public string Tooltip
+        {
+            get
+            {
+                return Properties.Resources.String_CircleReg;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,141 @@
+using RalteTec.PluginEngine;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GISControl;
+using RalteTec.WorkSpaceEngine;
+using System.Windows.Forms;
+using RalteTec.PlugUtility;
+using System.Drawing;
+using RalteTec.Desktop.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 自动拾取子区命令
+    /// </summary>
+    public class AutoSearchChildReg : ICommand, IPlugin
+    {
+        /// <summary>
+        /// 当前主控件
+        /// </summary>
+        IApplication hk;
+
+        /// <summary>
+        /// 位图句柄
+        /// </summary>
+        public Bitmap Bitmap
+        {
+            get 
+            {
+                // Ribbon mode uses the 32-pixel icon and the classic toolbar uses the 16-pixel
+                // one, so both resources have to exist.
+                if (!PluginEngine.Application.IsRibbon)
+                    return Resources.Png_SearchSubRegSelf_16;
+                else
+                    return Resources.Png_SearchSubRegSelf_32;
+            }
+        }
+        /// <summary>
+        /// 命令标签
+        /// </summary>
+        public string Caption
+        {
+            get { return Properties.Resources.String_AutoSearchSubRegion + @"(&B)"; }
+        }
+
+        /// <summary>
+        /// 命令类别
+        /// </summary>
+        public string Category
+        {
+            get { return Properties.Resources.String_RegionEdit; }
+        }
+
+        /// <summary>
+        /// 命令选中
+        /// </summary>
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 命令是否可用
+        /// </summary>
+        public bool Enabled
+        {
+            get { return false; }
+        }
+
+       
+
+        /// <summary>
+        /// 命令名
+        /// </summary>
+        public string Name
+        {
+            get { return "AutoSearchChildReg"; }
+        }
+
+        /// <summary>
+        /// 命令提示
+        /// </summary>
+        public string Tooltip
+        {
+            get { return Properties.Resources.String_AutoSearchSubRegion; }
+        }
+
+        /// <summary>
+        /// 信息值
+        /// </summary>
+        public string Message
+        {
+            get { return Properties.Resources.String_AutoSearchSubRegion; }
+        }
+
+
+        /// <summary>
+        /// 命令响应
+        /// </summary>
+        public void OnClick()
+        {
+            // OnClick uses hk without checking it for null, so it depends on OnCreate having been
+            // given a non-null hook.
+            if (hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
+            {
+                MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
+                AutoSearchSubReg planarReg = new AutoSearchSubReg(mapControl);
+                // Automatic sub-polygon picking becomes the active map tool, replacing whatever
+                // tool was active before.
+                mapControl.SetBasTool(planarReg);
+            }
+        }
+        /// <summary>
+        /// 响应创建
+        /// </summary>
+        /// <param name="hook">主控件</param>
+        public void OnCreate(IApplication hook)
+        {
+            // A null hook leaves hk unset, and the state handler below would then pass null to
+            // SetPluginEnable.
+            if (hook != null)
+            {
+                hk = hook;
+                hk.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        /// <summary>
+        /// 响应状态改变事件
+        /// </summary>
+        /// <param name="sender">调用者</param>
+        /// <param name="e">状态改变参数</param>
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            // Passing true makes SetPluginEnable apply the enabled state directly, based only on
+            // Polygon_Active, with no selection check.
+            DesktopStateManager.SetPluginEnable(hk,this,e, StateEnum.Polygon_Active,true); 
+        }
+    }
+}

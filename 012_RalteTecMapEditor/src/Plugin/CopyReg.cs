@@ -1,0 +1,125 @@
+using RalteTec.PluginEngine;
+using RalteTec.GISControl;
+using RalteTec.GeoMap;
+using RalteTec.GeoDataBase.Edit;
+using RalteTec.GeoDataBase.Utilities;
+using RalteTec.Desktop.UI.Controls.Controls;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 复制面状区
+    /// </summary>
+    public class CopyReg : ICommand, IPlugin
+    {
+        //声明应用程序平台句柄
+        private RalteTec.PluginEngine.IApplication hk;
+
+        #region ICommand
+        /// <summary>
+        /// 图标
+        /// </summary>
+        public System.Drawing.Bitmap Bitmap
+        {
+            // The icon comes from the shared desktop resources rather than from this plugin's own
+            // resources.
+            get { return RalteTec.Desktop.Resources.Png_CopyReg_16; }
+        }
+
+        /// <summary>
+        /// 命令的标题
+        /// </summary>
+        public string Caption
+        {
+            // The "&C" suffix makes C the menu accelerator key. The caption text itself is the
+            // localized resource string.
+            get { return Properties.Resources.String_CopyRegion + "(&C)"; }
+        }
+
+        /// <summary>
+        /// 命令所属页面名称
+        /// </summary>
+        public string Category
+        {
+            get
+            {
+                return Properties.Resources.String_RegionEdit; ;
+            }
+        }
+
+        //bool类型的属性 指示命令是否被选中
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        //bool类型的属性 指示命令是否有效
+        public bool Enabled
+        {
+            // This getter is constant. The command's availability is instead set through the
+            // state-change handler below.
+            get { return false; }
+        }
+
+        public string Message
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_CopyRegion; }
+        }
+
+        public string Name
+        {
+            get { return "CopyReg"; }
+        }
+
+        /// <summary>
+        /// 实现复制面状区要素操作
+        /// </summary>
+        public void OnClick()
+        {
+            // Without an active view there is no map control, so the click does nothing.
+            if (this.hk.ActiveContentsView == null)
+                return;
+            // Only map views carry a MapControl. Any other kind of view ignores the click.
+            if (!(this.hk.ActiveContentsView is RalteTec.PluginEngine.IMapContentsView))
+                return;
+            //获取当前地图控制对象
+            RalteTec.GISControl.MapControl mapControl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
+
+            //声明复制操作
+            CopyTool copyRegTool = new CopyTool(mapControl, null, SelectDataType.Region);
+            // The copy tool is limited to region data and replaces the active tool. Focus is not
+            // moved to the map here.
+            mapControl.SetBasTool(copyRegTool);
+        }
+
+        //初始化插件
+        /// <summary>
+        /// 描述：对菜单类进行初始化
+        /// </summary>
+        /// <param name="hook"></param>
+        public void OnCreate(RalteTec.PluginEngine.IApplication hook)
+        {
+            // With a null hook nothing is stored and no handler is subscribed.
+            if (hook != null)
+            {
+                this.hk = hook;
+                this.hk.StateManager.StateChangedEvent += new RalteTec.PluginEngine.StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        public string Tooltip
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_CopyRegion; }
+        }
+        #endregion
+
+        #region 事件
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            // The command uses Polygon_Editable with true as the last argument, matching the
+            // delete command.
+            DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Polygon_Editable,true);
+        }
+        #endregion
+    }
+}

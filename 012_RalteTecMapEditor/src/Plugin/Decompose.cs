@@ -1,0 +1,91 @@
+using System;
+using RalteTec.GeoMap;
+using RalteTec.PluginEngine;
+using RalteTec.GISControl;
+using RalteTec.GeoObjects;
+using System.Windows.Forms;
+using RalteTec.GeoDataBase;
+using RalteTec.Desktop.UI.Controls;
+using System.Drawing.Drawing2D;
+using RalteTec.PlugUtility;
+using Resources = RalteTec.Desktop.Resources;
+using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    [Plugin(CategoryName = "MarkupTaskOperation", Author = "RalteTec", Version = "1.0.0.0", Description = "MapGIS矢量数据要素分解插件")]
+    public class Decompose : ICommand
+    {
+        /// <summary>
+        /// Set by OnCreate; OnClick dereferences it without checking.
+        /// </summary>
+        private IApplication hk;
+        public System.Drawing.Bitmap Bitmap
+        {
+            get { return Resources.Png_DecomposeFeature_16; }
+        }
+
+        public string Caption
+        {
+            get { return Result.String_SeparateFeature + "(&S)"; }
+        }
+
+        public string Category
+        {
+            get { return Result.String_CommonEdit; }
+        }
+
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        public bool Enabled
+        {
+            // Starts disabled; the state-changed handler enables it.
+            get { return false; }
+        }
+
+        public string Name
+        {
+            get { return "Decompose"; }
+        }
+
+        public string Tooltip
+        {
+            get { return Result.String_SeparateFeature; }
+        }
+
+        public string Message
+        {
+            get { return Result.String_SeparateFeature; }
+        }
+
+        public void OnClick()
+        {
+            if (hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
+            {
+                MapControl primaryMapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
+                //使用要素分解地图工具
+                DecomposeTool DecomposeTool = new DecomposeTool(primaryMapControl);
+                // The split tool replaces the current basic tool on this map control.
+                primaryMapControl.SetBasTool(DecomposeTool);
+            }
+        }
+
+        public void OnCreate(IApplication hook)
+        {
+            if (hook != null)
+            {
+                this.hk = hook;
+                hk.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            // Uses the same editable layer flags as merging, since splitting also changes data.
+            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Point_Editable | StateEnum.Line_Editable | StateEnum.Polygon_Editable);
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using RalteTec.GeoMap.EditUtility;
+using RalteTec.GISControl;
+using RalteTec.PluginEngine;
+
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Windows.Forms;
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 删除结点
+    /// </summary>
+    public class DeletePointOnLine : RalteTec.PluginEngine.ICommand, RalteTec.PluginEngine.IPlugin
+    {
+        #region ICommand 成员
+
+        /// <summary>
+        /// Bitmap
+        /// </summary>
+        public System.Drawing.Bitmap Bitmap
+        {
+            // Icon for deleting a vertex from a line.
+            get { return RalteTec.Desktop.Resources.Png_DeletePnt_16; }
+        }
+        /// <summary>
+        /// 标题
+        /// </summary>
+        public string Caption
+        {
+            // "(&E)" gives the Alt+E mnemonic.
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_DeletePointOnLine + "(&E)"; }
+        }
+        /// <summary>
+        /// 种类
+        /// </summary>
+        public string Category
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_LineEdit; }
+        }
+        /// <summary>
+        /// 是否被选中
+        /// </summary>
+        public bool Checked
+        {
+            get { return false; }
+        }
+        /// <summary>
+        /// 是否有效
+        /// </summary>
+        public bool Enabled
+        {
+            // This is a fixed value. Enabling is set through the Line_Editable rule below.
+            get { return false; }
+        }
+        /// <summary>
+        /// 名称
+        /// </summary>
+        public string Name
+        {
+            get { return "DeletePointOnLine"; }
+        }
+        /// <summary>
+        /// 直接提示
+        /// </summary>
+        public string Tooltip
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_DeletePointOnLine; }
+        }
+        /// <summary>
+        /// 状态栏提示
+        /// </summary>
+        public string Message
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_DeletePointOnLine; }
+        }
+        /// <summary>
+        /// 当用户单击该Command对象时所要执行的代码。
+        /// </summary>
+        public void OnClick()
+        {
+            //如果当前选中Item是IMapContent或此活动内容控件是IMapContentsView。
+            if (this.hk.ActiveContentsView != null && (this.hk.ActiveContentsView) is RalteTec.PluginEngine.IMapContentsView)
+            {
+                // The preceding type test guarantees a non-null cast result.
+                RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
+                // LineDeletePoint removes vertices. The second argument is passed as null.
+                LineDeletePoint linedeletepoint = new LineDeletePoint(pMapControl, null);
+                pMapControl.SetBasTool(linedeletepoint as GISBasTool);
+            }
+        
+        }
+        /// <summary>
+        /// Set only by OnCreate with a non-null hook.
+        /// </summary>
+        private RalteTec.PluginEngine.IApplication hk;
+        /// <summary>
+        /// 初始化
+        /// </summary>
+        /// <param name="hook">要挂载的对象</param>
+        public void OnCreate(RalteTec.PluginEngine.IApplication hook)
+        {
+            if (hook != null)
+            {
+                this.hk = hook;
+                // One extra subscription is added per OnCreate call with a hook.
+                hk.StateManager.StateChangedEvent += new RalteTec.PluginEngine.StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        /// <summary>
+        /// 设置插件是否可用，设置条件：(1)打开地图文档；(2)有活动图形；(3)活动图形是线类型。
+        /// </summary>
+        /// <param name="sender">调用对象</param>
+        /// <param name="e">事件参数</param>
+        void StateManager_StateChangedEvent(object sender, RalteTec.PluginEngine.StateEventArgs e)
+        {
+            // Available only when an editable line layer is active.
+            DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Line_Editable, true);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,124 @@
+using RalteTec.PluginEngine;
+using RalteTec.GISControl;
+using RalteTec.GeoMap;
+using RalteTec.GeoDataBase.Edit;
+using RalteTec.GeoDataBase.Utilities;
+using RalteTec.Desktop.UI.Controls.Controls;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 修改面状区参数
+    /// </summary>
+    public class EditRegParam : ICommand, IPlugin
+    {
+        //声明应用程序平台句柄
+        private RalteTec.PluginEngine.IApplication hk;
+
+        #region ICommand
+        /// <summary>
+        /// 图标
+        /// </summary>
+        public System.Drawing.Bitmap Bitmap
+        {
+            // The icon comes from the shared desktop resources rather than from this plugin's own
+            // resources.
+            get { return RalteTec.Desktop.Resources.Png_RegGraphe_16; }
+        }
+
+        /// <summary>
+        /// 命令的标题
+        /// </summary>
+        public string Caption
+        {
+            // The "&P" suffix makes P the menu accelerator key. The caption text itself is the
+            // localized resource string.
+            get { return Properties.Resources.String_ModifyRegionParms + "(&P)"; }
+        }
+
+        /// <summary>
+        /// 命令所属页面名称
+        /// </summary>
+        public string Category
+        {
+            get
+            {
+                return Properties.Resources.String_RegionEdit; ;
+            }
+        }
+
+        //bool类型的属性 指示命令是否被选中
+        public bool Checked
+        {
+            get { return false; }
+        }
+        //bool类型的属性 指示命令是否有效
+        public bool Enabled
+        {
+            // This getter is constant. The command's availability is instead set through the
+            // state-change handler below.
+            get { return false; }
+        }
+
+        public string Message
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_ModifyRegionParms; }
+        }
+
+        public string Name
+        {
+            get { return "EditRegParam"; }
+        }
+
+        /// <summary>
+        /// 修改面状区参数
+        /// </summary>
+        public void OnClick()
+        {
+            // Without an active view there is no map control, so the click does nothing.
+            if (this.hk.ActiveContentsView == null)
+                return;
+            // Only map views carry a MapControl. Any other kind of view ignores the click.
+            if (!(this.hk.ActiveContentsView is RalteTec.PluginEngine.IMapContentsView))
+                return;
+            //获取当前地图控制对象
+            RalteTec.GISControl.MapControl mapControl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
+
+            //声明修改面状区参数的操作
+            ModifyGraphParamTool modifyMarkParamTool = new ModifyGraphParamTool(this.hk, mapControl, SelectDataType.Region);
+            // This tool receives the application hook as well as the map, and it is limited to
+            // region data. Unlike the drawing commands, this one does not move focus to the map.
+            mapControl.SetBasTool(modifyMarkParamTool);
+        }
+
+        //初始化插件
+        /// <summary>
+        /// 描述：对菜单类进行初始化
+        /// </summary>
+        /// <param name="hook"></param>
+        public void OnCreate(RalteTec.PluginEngine.IApplication hook)
+        {
+            // With a null hook nothing is stored and no handler is subscribed.
+            if (hook != null)
+            {
+                this.hk = hook;
+                this.hk.StateManager.StateChangedEvent += new RalteTec.PluginEngine.StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        public string Tooltip
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_ModifyRegionParms; }
+        }
+        #endregion
+
+        #region 事件
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            // The command uses the Polygon_Editable state, with false as the last argument, unlike
+            // the drawing commands.
+            DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Polygon_Editable, false);
+        }
+        #endregion
+    }
+}

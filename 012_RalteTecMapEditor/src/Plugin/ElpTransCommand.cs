@@ -1,0 +1,114 @@
+using System.Windows.Forms;
+using RalteTec.PluginEngine;
+using RalteTec.Desktop.UI.Controls;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// ElpTransCommand 命令项菜单
+    /// </summary>
+    public class ElpTransCommand : RalteTec.PluginEngine.ICommand
+    {
+        #region ICommand 成员
+        /// <summary>
+        /// 指定插件单击按钮要显示的位图
+        /// </summary>
+        public System.Drawing.Bitmap Bitmap
+        {
+            get { return null; }
+        }
+        /// <summary>
+        /// 椭球转换
+        /// </summary>
+        public string Caption
+        {
+            get
+            {
+                return Properties.Resources.String_ElpTransParam;
+            }
+        }
+
+        /// <summary>
+        /// 工具
+        /// </summary>
+        public string Category
+        {
+            get
+            {
+                return Properties.Resources.String_Tools;
+            }
+        }
+
+        /// <summary>
+        /// 插件是否已经被单击
+        /// </summary>
+        public bool Checked
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 插件默认都是可用的
+        /// </summary>
+        public bool Enabled
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 椭球转换
+        /// </summary>
+        public string Message
+        {
+            get
+            {
+                return Properties.Resources.String_ElpTransParam;
+            }
+        }
+
+        /// <summary>
+        /// 此插件的名称
+        /// </summary>
+        public string Name
+        {
+            // Returns an empty name, like the other tool commands.
+            get { return ""; }
+        }
+
+        /// <summary>
+        /// 【当用户单击按钮时运行该方法，主要包括接口调用、打开窗体等命令执行代码】
+        /// </summary>
+        public void OnClick()
+        {
+            ElpTransForm f = new ElpTransForm();
+            // Opens the ellipsoid form modally and does not dispose it afterwards.
+            f.ShowDialog();
+        }
+
+        /// <summary>
+        /// 【在插件初始化时调用,在插件加载时会调用Oncreate方法,它会通过钩子变量hook得到主窗体对象】
+        /// </summary>
+        /// <param name="hook"></param>
+        public void OnCreate(IApplication hook)
+        {
+        }
+
+        /// <summary>
+        /// 椭球转换
+        /// </summary>
+        public string Tooltip
+        {
+            get
+            {
+                return Properties.Resources.String_ElpTransParam;
+            }
+        }
+        #endregion        
+    }
+}

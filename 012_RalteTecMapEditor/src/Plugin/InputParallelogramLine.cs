@@ -1,0 +1,89 @@
+using RalteTec.PluginEngine;
+using RalteTec.GISControl;
+using RalteTec.GeoMap;
+using System.Windows.Forms;
+using System.Drawing;
+using RalteTec.WorkSpace.Plugin;
+using RalteTec.WorkSpaceEngine;
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 坐标输入线--平行四边形
+    /// </summary>
+    public class InputParallelogramLine : ICommand
+    {
+        private IApplication hk = null;
+        public Bitmap Bitmap
+        {
+            get { return RalteTec.Desktop.Resources.Png_InputLinParalle_16; }
+        }
+
+        public string Caption
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_Parallelogram + "(&P)"; }
+        }
+
+        public string Category
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_LineEdit; }
+        }
+
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        public bool Enabled
+        {
+            get { return false; }
+        }
+
+        public string Message
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_Parallelogram; }
+        }
+
+        public string Name
+        {
+            get { return "InputParallelogramLine"; }
+        }
+
+        public void OnClick()
+        {
+            // Returns without action unless the active view is a map contents view.
+            if (hk.ActiveContentsView == null
+                || !(hk.ActiveContentsView is RalteTec.PluginEngine.IMapContentsView))
+                return;
+            MapControl mapControl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
+            // Paralle is the line type behind the parallelogram caption.
+            GISBasTool newTool = new InputLin(mapControl, null, LinType.Paralle);
+            // Replaces the map control's current tool.
+            mapControl.SetBasTool(newTool);
+            // Gives the map control focus so keystrokes go to the new tool.
+            mapControl.Focus();
+        }
+
+        public void OnCreate(IApplication hook)
+        {
+            if (hook != null)
+            {
+                this.hk = hook;
+                hk.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        /// <summary>
+        /// Runs on every state change and passes Line_Active to
+        /// DesktopStateManager.SetPluginEnable.
+        /// </summary>
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Line_Active, true);
+        }
+
+        public string Tooltip
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_Parallelogram; }
+        }
+    }
+}

@@ -1,0 +1,106 @@
+using System.Drawing;
+using RalteTec.PluginEngine;
+using RalteTec.GISControl;
+using RalteTec.GeoMap;
+using RalteTec.PlugUtility;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// Command that arms picture-annotation input.
+    /// </summary>
+    public class InputPictureAnno : ICommand, IPlugin
+    {
+        IApplication app = null;
+
+        public System.Drawing.Bitmap Bitmap
+        {
+            get
+            {
+                return Desktop.Resources.Png_InputPictureAnno_16
+                    ;
+            }
+        }
+
+        public string Caption
+        {
+            get
+            {
+                // The access key P is also used by ModifyAnnParam's caption.
+                return Properties.Resources.String_PictureAnnotation + "(&P)";
+            }
+        }
+
+        public string Category
+        {
+            get { return Properties.Resources.String_PointEdit; }
+        }
+
+        public bool Checked
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public bool Enabled
+        {
+            get
+            {
+                // Fixed false; the state-changed handler sets enabling.
+                return false;
+            }
+        }
+
+        public string Message
+        {
+            get { return Properties.Resources.String_PictureAnnotation; }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return this.ToString();
+            }
+        }
+
+        public void OnClick()
+        {   
+            // Does nothing unless the active view is a map view.
+            if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
+            {
+                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                // AnnImage selects the picture mode of the shared InputAnn tool.
+                InputAnn tool = new InputAnn(mapControl, null, CrtPntType.AnnImage);
+                mapControl.SetBasTool(tool);
+                // The map control takes focus so that input goes to it.
+                mapControl.Focus();
+            }
+        }
+
+        public void OnCreate(IApplication hook)
+        {
+            if (hook != null)
+            {
+                app = hook;
+                // Hooks state changes so the command can be enabled.
+                app.StateManager.StateChangedEvent += StateManager_StateChangedEvent;
+            }
+        }      
+
+        public string Tooltip
+        {
+            get
+            {
+                return Properties.Resources.String_PictureAnnotation;
+            }
+        }
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            // Enabled only under the Ann_Active state.
+            DesktopStateManager.SetPluginEnable(app, this, e, StateEnum.Ann_Active, false);
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using RalteTec.PluginEngine;
+using RalteTec.GISControl;
+using RalteTec.GeoMap;
+using System.Windows.Forms;
+using System.Drawing;
+using RalteTec.WorkSpace.Plugin;
+using RalteTec.WorkSpaceEngine;
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 坐标输入线--垂直线
+    /// </summary>
+    public class InputVertLine : ICommand
+    {
+        private IApplication hk = null;
+       
+        public Bitmap Bitmap
+        {
+            get { return RalteTec.Desktop.Resources.Png_InputLinVert_16; }
+        }
+
+        public string Caption
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_OrthogonalLine + "(&O)"; }
+        }
+
+        public string Category
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_LineEdit; }
+        }
+
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        public bool Enabled
+        {
+            get { return false; }
+        }
+
+        public string Message
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_OrthogonalLine; }
+        }
+
+        public string Name
+        {
+            get { return "InputVertLine"; }
+        }
+
+        public void OnClick()
+        {
+            // Returns without action unless the active view is a map contents view.
+            if (hk.ActiveContentsView == null
+                || !(hk.ActiveContentsView is RalteTec.PluginEngine.IMapContentsView))
+                return;
+            MapControl mapControl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
+
+            // VerLine is the line type behind the orthogonal-line caption.
+            GISBasTool newTool = new InputLin(mapControl, null, LinType.VerLine);
+            // Replaces the map control's current tool.
+            mapControl.SetBasTool(newTool);
+            // Gives the map control focus so keystrokes go to the new tool.
+            mapControl.Focus();
+        }
+
+        public void OnCreate(IApplication hook)
+        {
+            if (hook != null)
+            {
+                this.hk = hook;
+                hk.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        /// <summary>
+        /// Runs on every state change and passes Line_Active to
+        /// DesktopStateManager.SetPluginEnable.
+        /// </summary>
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Line_Active, true);
+        }
+
+        public string Tooltip
+        {
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_OrthogonalLine; }
+        }        
+    }
+}

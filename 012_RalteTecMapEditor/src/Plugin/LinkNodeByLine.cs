@@ -1,0 +1,163 @@
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects;
+using RalteTec.PluginEngine;
+using RalteTec.GISControl;
+using RalteTec.WorkSpaceEngine;
+using RalteTec.GeoMap;
+using System.Windows.Forms;
+using RalteTec.Desktop.UI.Command;
+using RalteTec.GeoMap.EditUtility;
+using System.Drawing;
+using RalteTec.SpatialAnalysis;
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 点连线命令
+    /// </summary>
+    public class LinkNodeByLine:ICommand,IPlugin
+    {
+        /// <summary>
+        /// 应用程序对象
+        /// </summary>
+        private IApplication hk = null;
+
+        #region ICommand 成员
+
+        /// <summary>
+        /// 获取命令图片
+        /// </summary>
+        public Bitmap Bitmap
+        {
+            get
+            {
+                // Icon shown for this command on toolbars and menus.
+                return RalteTec.Desktop.Resources.Png_InputLinLinkPoint_16;
+            }
+        }
+
+        /// <summary>
+        /// 获取命令标题
+        /// </summary>
+        public string Caption
+        {
+            get
+            {
+                // The "&T" suffix makes T the menu access key; Message and Tooltip use the plain
+                // text.
+                return Properties.Resources.String_PointconnectedLine + "(&T)";
+            }
+        }
+
+        /// <summary>
+        /// 获取命令申明
+        /// </summary>
+        public string Category
+        {
+            get
+            {
+                return Properties.Resources.String_LineEdit;
+            }
+        }
+
+        /// <summary>
+        /// 获取命令选中状态
+        /// </summary>
+        public bool Checked
+        {
+            get
+            {
+                // This command never shows as checked.
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 获取命令可用状态
+        /// </summary>
+        public bool Enabled
+        {
+            get
+            {
+                // The state handler below sets availability, not this value.
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 获取当鼠标滑过命令时，在标准状态条上要显示的提示信息
+        /// </summary>
+        public string Message
+        {
+            get
+            {
+                return Properties.Resources.String_PointconnectedLine;
+            }
+        }
+
+        /// <summary>
+        /// 获取命令名称
+        /// </summary>
+        public string Name
+        {
+            get
+            {
+                return "LinkNodeByLine";
+            }
+        }
+
+        /// <summary>
+        /// 命令响应方法
+        /// </summary>
+        public void OnClick()
+        {
+            // Only a map contents view provides a MapControl, so the click is ignored otherwise.
+            if (hk.ActiveContentsView != null)
+            {
+                if (hk.ActiveContentsView is IMapContentsView)
+                {
+                    MapControl mapctrl = (hk.ActiveContentsView as IMapContentsView).MapControl;
+                    // LinType.LinkNode selects point-to-point link input; the null argument
+                    // matches the other input commands.
+                    InputLin tool = new InputLin(mapctrl, null, LinType.LinkNode);
+                    // The link tool replaces the map control's current basic tool.
+                    mapctrl.SetBasTool(tool);
+                    // Focus is moved to the map so the following clicks reach the tool.
+                    mapctrl.Focus();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 当应用程序加载时发生
+        /// </summary>
+        /// <param name="hook">应用程序对象</param>
+        public void OnCreate(IApplication hook)
+        {
+            if (hook != null)
+            {
+                hk = hook;
+                // The handler remains subscribed, so enablement tracks each later state change.
+                hk.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            // The command is enabled with the Line_Active state.
+            DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Line_Active, true);
+        }
+
+        /// <summary>
+        /// 获取命令工具提示
+        /// </summary>
+        public string Tooltip
+        {
+            get
+            {
+                return Properties.Resources.String_PointconnectedLine;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,112 @@
+using System.Drawing;
+using RalteTec.GeoMap;
+using RalteTec.PluginEngine;
+using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+	/// <summary>
+	/// 保存当前注记图层
+	/// </summary>
+	public class SaveCurAnnLayer:ICommand,IPlugin
+	{
+		private IApplication hk;
+
+		#region ICommand 成员
+
+		public Bitmap Bitmap
+		{
+			get { return RalteTec.Desktop.Resources.Png_SaveCurAnnLayer_16; }
+		}
+
+		public string Caption
+		{
+			get { return ResourceUtil.String_SaveAnnotation + "(&A)"; }
+		}
+
+		public string Category
+		{
+			get { return ResourceUtil.String_LayerEdit; }
+		}
+
+		public bool Checked
+		{
+			get { return false; }
+		}
+
+		public bool Enabled
+		{
+			get { return false; }
+		}
+
+		public string Message
+		{
+            get { return ResourceUtil.String_SaveAnnotation; }
+		}
+
+		public string Name
+		{
+			get { return "SaveCurAnnLayer"; }
+		}
+
+		public void OnClick()
+		{
+			if(hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
+			{
+				var mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
+				// The annotation save passes 3; the point, line and region saves pass 0, 1 and 2
+				// to SaveCurLayer.
+				var saveLayer = new SaveCurLayer(mapControl, 3);
+				saveLayer.SavecurLayer();
+			}
+		}
+
+		/// <summary>
+		/// A null hook leaves hk unset, and a later OnClick would then throw.
+		/// </summary>
+		public void OnCreate(IApplication hook)
+		{
+			if(hook != null)
+			{
+				hk = hook;
+				hk.StateManager.StateChangedEvent += StateManager_StateChangedEvent;
+			}
+		}
+
+        #endregion
+
+        #region Plugin Members
+
+        #region Fields
+
+        #endregion
+
+        #region Events
+
+        #endregion
+
+        #region Properties
+
+        public string Tooltip
+		{
+            get { return ResourceUtil.String_SaveAnnCurrentLayer; }
+		}
+
+		#endregion
+
+		#region Methods
+
+		/// <summary>
+		/// Recomputes Enabled from each state change against the Ann_Active state; the command
+		/// starts disabled.
+		/// </summary>
+		private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+		{
+			DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Ann_Active, false);
+		}
+
+		#endregion
+
+		#endregion
+	}
+}

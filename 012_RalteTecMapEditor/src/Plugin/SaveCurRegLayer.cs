@@ -1,0 +1,112 @@
+using System.Drawing;
+using RalteTec.GeoMap;
+using RalteTec.PluginEngine;
+using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+	/// <summary>
+	/// 保存当前面图层
+	/// </summary>
+	public class SaveCurRegLayer:ICommand, IPlugin
+	{
+		private IApplication hk;
+
+		#region ICommand 成员
+
+		public Bitmap Bitmap
+		{
+			get { return RalteTec.Desktop.Resources.Png_SaveCurRegLayer_16; }
+		}
+
+		public string Caption
+		{
+			get { return ResourceUtil.String_SaveRegion + "(&R)"; }
+		}
+
+		public string Category
+		{
+			get { return ResourceUtil.String_LayerEdit; }
+		}
+
+		public bool Checked
+		{
+			get { return false; }
+		}
+
+		public bool Enabled
+		{
+			get { return false; }
+		}
+
+		public string Message
+		{
+            get { return ResourceUtil.String_SaveRegion; }
+		}
+
+		public string Name
+		{
+			get { return "SaveCurRegLayer"; }
+		}
+
+		public void OnClick()
+		{
+			if(hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
+			{
+				var mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
+				// The region save passes 2; the point, line and annotation saves pass 0, 1 and 3
+				// to SaveCurLayer.
+				var saveLayer = new SaveCurLayer(mapControl, 2);
+				saveLayer.SavecurLayer();
+			}
+		}
+
+		/// <summary>
+		/// A null hook leaves hk unset, and a later OnClick would then throw.
+		/// </summary>
+		public void OnCreate(IApplication hook)
+		{
+			if(hook != null)
+			{
+				hk = hook;
+				hk.StateManager.StateChangedEvent += StateManager_StateChangedEvent;
+			}
+		}
+
+        #endregion
+
+        #region Plugin Members
+
+        #region Fields
+
+        #endregion
+
+        #region Events
+
+        #endregion
+
+        #region Properties
+
+        public string Tooltip
+		{
+			get { return ResourceUtil.String_SaveRegineCurrentLayer; }
+		}
+
+		#endregion
+
+		#region Methods
+
+		/// <summary>
+		/// Recomputes Enabled from each state change against the Polygon_Active state; the command
+		/// starts disabled.
+		/// </summary>
+		private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+		{
+			DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Polygon_Active, false);
+		}
+
+		#endregion
+
+		#endregion
+	}
+}

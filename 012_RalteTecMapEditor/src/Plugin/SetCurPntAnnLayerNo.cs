@@ -1,0 +1,53 @@
+using System.Drawing;
+
+using RalteTec.PluginEngine;
+using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+	/// <summary>
+	/// 设置当前点图层编号
+	/// </summary>
+	public class SetCurPntAnnLayerNo : ISubItem
+	{
+		#region ISubItem 成员
+
+		/// <summary>
+		/// Menu entry only: it exposes display data and no click handler, so choosing it runs
+		/// nothing from this class.
+		/// </summary>
+		public Bitmap Bitmap
+		{
+			get { return RalteTec.Desktop.Resources.Png_SetCurPntLayerNo_16; }
+		}
+
+		public string Caption
+		{
+			get { return ResourceUtil.String_SetCurrentPntAnn; }
+		}
+
+		public string Message
+		{
+			get { return ResourceUtil.String_SetCurrentPntAnn; }
+		}
+
+		public string Name
+		{
+			// Name comes from ToString, so it is the type's full name unless ToString is
+			// overridden.
+			get { return ToString(); }
+		}
+
+		public string Tooltip
+		{
+			get { return ResourceUtil.String_SetCurrentPntAnn; }
+		}
+
+		public bool Group
+		{
+			get { return true; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,131 @@
+using RalteTec.PluginEngine;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GISControl;
+using RalteTec.WorkSpaceEngine;
+using System.Windows.Forms;
+using RalteTec.PlugUtility;
+using System.Drawing;
+using RalteTec.Desktop.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 拓扑重建命令
+    /// </summary>
+    public class TopReg : ICommand, IPlugin
+    {
+        /// <summary>
+        /// 当前主控件
+        /// </summary>
+        IApplication hk;
+
+        /// <summary>
+        /// 位图句柄
+        /// </summary>
+        public Bitmap Bitmap
+        {
+            get { return Resources.Png_TopoReCreate_16; }
+        }
+        /// <summary>
+        /// 命令标签
+        /// </summary>
+        public string Caption
+        {
+            get { return Properties.Resources.String_TopologyRebuild + @"(&T)"; }
+        }
+
+        /// <summary>
+        /// 命令类别
+        /// </summary>
+        public string Category
+        {
+            get { return Properties.Resources.String_RegionEdit; }
+        }
+
+        /// <summary>
+        /// 命令选中
+        /// </summary>
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 命令是否可用
+        /// </summary>
+        public bool Enabled
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 信息值
+        /// </summary>
+        public string Message
+        {
+            get { return Properties.Resources.String_TopologyRebuild; }
+        }
+
+        /// <summary>
+        /// 命令名
+        /// </summary>
+        public string Name
+        {
+            get { return "TopReg"; }
+        }
+
+        /// <summary>
+        /// 命令消息响应
+        /// </summary>
+        public void OnClick()
+        {
+            // OnClick uses hk without a null check, so OnCreate must have received a non-null hook
+            // first.
+            if (hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
+            {
+                MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
+                TopoReBuild topoReBuild = new TopoReBuild(mapControl);
+                // Rebuilding topology is installed as the current map tool and does not run at
+                // once, so the work happens through later map interaction.
+                mapControl.SetBasTool(topoReBuild);
+            }
+        }
+       
+        /// <summary>
+        /// 响应创建
+        /// </summary>
+        /// <param name="hook">主控件</param>
+        public void OnCreate(IApplication hook)
+        {
+            // A null hook leaves hk unset, and the state handler below would then pass null to
+            // SetPluginEnable.
+            if (hook != null)
+            {
+                hk = hook;
+                hk.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        /// <summary>
+        /// 响应状态改变事件
+        /// </summary>
+        /// <param name="sender">调用者</param>
+        /// <param name="e">状态改变参数</param>
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+            {
+                // Passing true lets SetPluginEnable apply the result itself: the command follows
+                // the Polygon_Active state, with no selection count check.
+                DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Polygon_Active, true); 
+            }
+
+        /// <summary>
+        /// 命令提示
+        /// </summary>
+        public string Tooltip
+        {
+            get { return Properties.Resources.String_TopologyRebuild; }
+        }
+    }
+}

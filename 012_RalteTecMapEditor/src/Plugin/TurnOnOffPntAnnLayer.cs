@@ -1,0 +1,53 @@
+using System.Drawing;
+
+using RalteTec.PluginEngine;
+using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+	/// <summary>
+	/// 开关当前点图层
+	/// </summary>
+	public class TurnOnOffPntAnnLayer : ISubItem
+	{
+		#region ISubItem 成员
+
+		/// <summary>
+		/// Menu entry only: it exposes display data and no click handler, so choosing it runs
+		/// nothing from this class.
+		/// </summary>
+		public Bitmap Bitmap
+		{
+			get { return RalteTec.Desktop.Resources.Png_TurnOnOffPntLayer_16; }
+		}
+
+		public string Caption
+		{
+			get { return ResourceUtil.String_SetPntAnnOpen; }
+		}
+
+		public string Message
+		{
+			get { return ResourceUtil.String_SetPntAnnOpen; }
+		}
+
+		public string Name
+		{
+			// Name comes from ToString, so it is the type's full name unless ToString is
+			// overridden.
+			get { return ToString(); }
+		}
+
+		public string Tooltip
+		{
+			get { return ResourceUtil.String_SetPntAnnOpen; }
+		}
+
+		public bool Group
+		{
+			get { return true; }
+		}
+
+		#endregion
+	}
+}

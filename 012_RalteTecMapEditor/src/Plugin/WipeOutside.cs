@@ -1,0 +1,170 @@
+using RalteTec.PluginEngine;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GISControl;
+using RalteTec.WorkSpaceEngine;
+using System.Windows.Forms;
+using RalteTec.PlugUtility;
+using System.Drawing;
+using RalteTec.Desktop.Resources;
+
+namespace RalteTec.MapEditor.Plugin
+{
+    /// <summary>
+    /// 橡皮墙命令
+    /// </summary>
+    public class WipeOutside : ICommand, IPlugin
+    {
+        /// <summary>
+        /// 当前主控件
+        /// </summary>
+        IApplication hk;
+
+        /// <summary>
+        /// 位图句柄
+        /// </summary>
+        public Bitmap Bitmap
+        {
+            get { return Resources.Png_RegionP_16; }
+        }
+        /// <summary>
+        /// 命令标签
+        /// </summary>
+        public string Caption
+        {
+            get { return Properties.Resources.String_WipeOutside + @"(&P)"; }
+        }
+
+        /// <summary>
+        /// 命令类别
+        /// </summary>
+        public string Category
+        {
+            get { return Properties.Resources.String_RegionEdit; }
+        }
+
+        /// <summary>
+        /// 命令选中
+        /// </summary>
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 命令是否可用
+        /// </summary>
+        public bool Enabled
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 信息值
+        /// </summary>
+        public string Message
+        {
+            get { return Properties.Resources.String_WipeOutside; }
+        }
+
+        /// <summary>
+        /// 命令名
+        /// </summary>
+        public string Name
+        {
+            get { return "WipeOutside"; }
+        }
+
+
+
+        /// <summary>
+        /// 命令消息响应
+        /// </summary>
+        public void OnClick()
+        {
+            // OnClick dereferences hk without a null check, so it relies on OnCreate having
+            // received a non-null hook.
+            if (hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
+            {
+                MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
+                // RegOperType.EraseOutter with a null second argument makes this erase outside the
+                // other selected polygon; the operation runs immediately instead of becoming the
+                // active map tool.
+                AtomRegOperate gismess = new AtomRegOperate(mapControl, null, RegOperType.EraseOutter);
+                // The handler is attached to a fresh AtomRegOperate on every click, so each run
+                // reports its own data update.
+                gismess.UpdateDataEvent += new UpdateDataHandler(tool_UpdateDataEvent);
+                gismess.RegOperate();
+            }
+        }
+
+        private void tool_UpdateDataEvent()
+        {
+            // Raising a state change after the edit makes all subscribed commands recompute
+            // whether they are enabled.
+            hk.StateManager.OnStateChanged(this, new StateEventArgs());
+        }
+        /// <summary>
+        /// 响应创建
+        /// </summary>
+        /// <param name="hook">主控件</param>
+        public void OnCreate(IApplication hook)
+        {
+            // If the hook is null, hk stays unset, so the command is always disabled and OnClick
+            // would throw.
+            if (hook != null)
+            {
+                hk = hook;
+                hk.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            }
+        }
+
+        /// <summary>
+        /// 响应状态改变事件
+        /// </summary>
+        /// <param name="sender">调用者</param>
+        /// <param name="e">状态改变参数</param>
+        void StateManager_StateChangedEvent(object sender, StateEventArgs e)
+        {
+            if (hk != null)
+            {
+                MapLayer maplayer = CommMethods.GetActiveLayer(CommMethods.GetMapControl(hk),
+                    EditLayerType.Region);
+                // A missing active polygon layer, or one whose parent is a FileLayer6x, disables
+                // the command.
+                if (maplayer != null && !(maplayer.Parent is FileLayer6x))
+                {
+                    // The false argument presumably keeps SetPluginEnable from applying the result
+                    // itself, so the two-item selection check below can narrow it before a single
+                    // PluginEnable call.
+                    bool bEnable = DesktopStateManager.SetPluginEnable(hk, this, e, StateEnum.Polygon_Active, false);
+                    if (bEnable)
+                    {
+                        bEnable = false;
+                        SelectSet selectSet = DesktopStateManager.GetSelectSet(hk);
+                        if (selectSet != null)
+                        {
+                            int iCnt = CommMethods.GetSelectCount(selectSet);
+                            // Exactly two selected items are required; any other count, including
+                            // zero, disables the command.
+                            if (iCnt == 2)
+                                bEnable = true;
+                        }
+                    }
+                    hk.PluginContainer.PluginEnable(this, bEnable);
+                }
+                else hk.PluginContainer.PluginEnable(this, false);
+            }
+            else hk.PluginContainer.PluginEnable(this, false);
+        }
+
+        /// <summary>
+        /// 命令提示
+        /// </summary>
+        public string Tooltip
+        {
+            get { return Properties.Resources.String_WipeOutside; }
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using RalteTec.G3DAnalysis.GeoModeling;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.Scene3D;
+using RalteTec.GeoObjects.Geometry3D;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Info;
+using RalteTec.GeoDataBase.GeoRaster;
+using RalteTec.GeoMap;
+
+namespace RalteTec.TDEEditor
+{
+    /// <summary>
+    /// Activating this tool shows the plane-cutting form, and cancelling it closes that form. The
+    /// tool handles no mouse input itself.
+    /// </summary>
+    class CutByXYZ : BasTool
+    {
+        private SceneControl control;               //视图控件
+        public CutByXYZ(SceneControl control)
+        {
+            this.control = control;
+            this.Active += new ToolEventHandler(CutByXYZ_Active);
+            this.Cancel += new ToolEventHandler(CutByXYZ_Cancel);
+        }
+        void CutByXYZ_Cancel(object sender, ToolEventArgs e)
+        {
+            CutSfclsByXYZForm.CloseForm();
+        }
+
+        void CutByXYZ_Active(object sender, ToolEventArgs e)
+        {
+            CutSfclsByXYZForm.ShowForm(control);
+        }
+    }
+
+    /// <summary>
+    /// Same pattern as CutByXYZ, but for the AB cutting form.
+    /// </summary>
+    class CutByAB : BasTool
+    {
+        private SceneControl control;               //视图控件
+
+        public CutByAB(SceneControl control)
+        {
+            this.control = control;
+            // The handler names are shared with CutByXYZ, but these handlers open and close the AB
+            // form.
+            this.Active += new ToolEventHandler(CutByXYZ_Active);
+            this.Cancel += new ToolEventHandler(CutByXYZ_Cancel);
+        }
+        void CutByXYZ_Cancel(object sender, ToolEventArgs e)
+        {
+            CutSfclsByABForm.CloseForm();
+        }
+
+        void CutByXYZ_Active(object sender, ToolEventArgs e)
+        {
+            CutSfclsByABForm.ShowForm(control);
+        }
+    }
+
+    /// <summary>
+    /// Same pattern as CutByXYZ, but for the cylinder cutting form.
+    /// </summary>
+    class CutByCylinder : BasTool
+    {
+        private SceneControl control;               //视图控件
+        public CutByCylinder(SceneControl control)
+        {
+            this.control = control;
+            this.Active += new ToolEventHandler(CutByXYZ_Active);
+            this.Cancel += new ToolEventHandler(CutByXYZ_Cancel);
+        }
+        void CutByXYZ_Cancel(object sender, ToolEventArgs e)
+        {
+            CutByCylinderForm.CloseForm();
+        }
+        void CutByXYZ_Active(object sender, ToolEventArgs e)
+        {
+            CutByCylinderForm.ShowForm(control);
+        }
+    }
+
+    /// <summary>
+    /// Same pattern as CutByXYZ, but for the box cutting form.
+    /// </summary>
+    class CutByBox : BasTool
+    {
+        private SceneControl control;               //视图控件
+
+        public CutByBox(SceneControl control)
+        {
+            // Each cut form is opened and closed through static methods, so this tool keeps no
+            // form of its own.
+            this.control = control;
+            this.Active += new ToolEventHandler(CutByXYZ_Active);
+            this.Cancel += new ToolEventHandler(CutByXYZ_Cancel);
+        }
+
+        void CutByXYZ_Cancel(object sender, ToolEventArgs e)
+        {
+            CutByBoxForm.CloseForm();
+        }
+
+        void CutByXYZ_Active(object sender, ToolEventArgs e)
+        {
+            CutByBoxForm.ShowForm(control);
+        }
+
+    }
+}
