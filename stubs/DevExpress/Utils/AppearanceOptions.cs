@@ -1,0 +1,12 @@
+// Stands in for DevExpress.Utils.AppearanceOptions on WinForms: which appearance settings are in use.
+namespace DevExpress.Utils
+{
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseFont { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+}

@@ -1,0 +1,57 @@
+// Stands in for DevExpress.XtraEditors.ButtonEdit on WinForms: a text editor with buttons at its right that raise ButtonClick.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class ButtonEdit : TextEdit
+    {
+        Control[] shown = new Control[0];
+
+        public ButtonEdit() { }
+        internal ButtonEdit(RepositoryItem item) : base(item) { }
+
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemButtonEdit(); }
+        public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
+
+        // How many of the first buttons the inner control already draws itself (the arrow of a combo box, a spinner).
+        protected virtual int OwnButtons { get { return 0; } }
+
+        public event ButtonPressedEventHandler ButtonClick;
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            foreach (Control c in shown) { Controls.Remove(c); c.Dispose(); }
+            EditorButtonCollection buttons = Properties.Buttons;
+            int first = OwnButtons;
+            if (buttons.Count == 0 && first == 0)
+                shown = new Control[] { MakeButton(new EditorButton()) };
+            else
+            {
+                shown = new Control[Math.Max(0, buttons.Count - first)];
+                for (int i = first; i < buttons.Count; i++) shown[i - first] = MakeButton(buttons[i]);
+            }
+            foreach (Control c in shown) Controls.Add(c);
+            Inner.BringToFront();
+        }
+
+        Control MakeButton(EditorButton b)
+        {
+            Button btn = new Button { Dock = DockStyle.Right, Width = 22, Padding = Padding.Empty, Visible = b.Visible, Enabled = b.Enabled, TabStop = false };
+            if (b.Image != null) btn.Image = b.Image;
+            else btn.Text = b.Kind == ButtonPredefines.Ellipsis ? "..." : (b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown) ? "v" : b.Caption;
+            btn.Click += (s, e) => OnButtonClick(new ButtonPressedEventArgs(b));
+            return btn;
+        }
+
+        protected virtual void OnButtonClick(ButtonPressedEventArgs e)
+        {
+            ButtonClick?.Invoke(this, e);
+            Properties.RaiseButtonClick(this, e);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stands in for DevExpress.XtraEditors.ListBoxControl on WinForms: a ListBox.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class ListBoxControl : ListBox, ISupportInitialize
+    {
+        public ListBoxControl() { IntegralHeight = false; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}

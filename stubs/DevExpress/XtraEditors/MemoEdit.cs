@@ -1,0 +1,34 @@
+// Stands in for DevExpress.XtraEditors.MemoEdit on WinForms: a multi-line TextEdit.
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit() { }
+        internal MemoEdit(RepositoryItem item) : base(item) { }
+
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMemoEdit(); }
+        public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
+
+        TextBox Box { get { return (TextBox)Inner; } }
+
+        protected override Control CreateInner()
+        {
+            TextBox box = (TextBox)base.CreateInner();
+            box.Multiline = true;
+            box.AcceptsReturn = true;
+            box.ScrollBars = ScrollBars.Vertical;
+            return box;
+        }
+
+        public string[] Lines
+        {
+            get { return Box.Lines; }
+            set { Text = string.Join("\r\n", value); }
+        }
+
+        public void ScrollToCaret() { Box.ScrollToCaret(); }
+    }
+}

@@ -1,0 +1,48 @@
+// Stands in for DevExpress.XtraEditors.PopupContainerEdit on WinForms: a ButtonEdit whose button drops down a PopupContainerControl.
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class PopupContainerEdit : ButtonEdit
+    {
+        ToolStripDropDown dropDown;
+
+        public PopupContainerEdit() { }
+        internal PopupContainerEdit(RepositoryItem item) : base(item) { }
+
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupContainerEdit(); }
+        public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
+
+        protected override void OnButtonClick(ButtonPressedEventArgs e)
+        {
+            base.OnButtonClick(e);
+            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown) ShowPopup();
+        }
+
+        void ShowPopup()
+        {
+            PopupContainerControl popup = Properties.PopupControl;
+            if (popup == null) return;
+            CancelEventArgs q = new CancelEventArgs();
+            Properties.RaiseQueryPopUp(this, q);
+            if (q.Cancel) return;
+            popup.OwnerEdit = this;
+            popup.Parent?.Controls.Remove(popup);
+            popup.Visible = true;
+            dropDown = new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick };
+            dropDown.Items.Add(new ToolStripControlHost(popup) { AutoSize = false, Size = popup.Size });
+            dropDown.Closed += (s, e) =>
+            {
+                CloseUpEventArgs c = new CloseUpEventArgs(EditValue);
+                Properties.RaiseCloseUp(this, c);
+                EditValue = c.Value;
+            };
+            dropDown.Show(this, 0, Height);
+        }
+
+        public void ClosePopup() { dropDown?.Close(); }
+    }
+}

@@ -1,0 +1,71 @@
+// Stands in for DevExpress.XtraEditors.SpinEdit on WinForms: a NumericUpDown whose decimal Value is the edit value.
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class SpinEdit : ButtonEdit
+    {
+        const decimal Unbounded = 1000000000000000m;
+
+        public SpinEdit() { base.EditValue = 0m; }
+        internal SpinEdit(RepositoryItem item) : base(item) { base.EditValue = 0m; }
+
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
+        public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
+
+        NumericUpDown Spin { get { return (NumericUpDown)Inner; } }
+        protected override int OwnButtons { get { return 1; } }
+
+        protected override Control CreateInner()
+        {
+            NumericUpDown spin = new NumericUpDown { Minimum = -Unbounded, Maximum = Unbounded };
+            spin.ValueChanged += (s, e) => OnInnerChanged();
+            spin.TextChanged += (s, e) => OnTextChanged(e);
+            return spin;
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            RepositoryItemSpinEdit p = Properties;
+            bool limited = p.MinValue != 0 || p.MaxValue != 0;
+            Spin.Minimum = limited ? p.MinValue : -Unbounded;
+            Spin.Maximum = limited ? Math.Max(p.MinValue, p.MaxValue) : Unbounded;
+            Spin.Increment = p.Increment;
+            int digits = p.Mask.DecimalDigits();
+            Spin.DecimalPlaces = digits >= 0 ? digits : (p.IsFloatValue ? 2 : 0);
+            Spin.ReadOnly = p.ReadOnly;
+        }
+
+        protected override object Normalize(object value)
+        {
+            if (value == null || value is DBNull) return 0m;
+            if (value is string s) { decimal.TryParse(s, out decimal d); return d; }
+            return Convert.ToDecimal(value);
+        }
+
+        protected override object ReadInner() { return Spin.Value; }
+
+        protected override void WriteInner(object value)
+        {
+            decimal d = (decimal)value;
+            Spin.Value = Math.Max(Spin.Minimum, Math.Min(Spin.Maximum, d));
+        }
+
+        public decimal Value
+        {
+            get { return (decimal)EditValue; }
+            set { EditValue = value; }
+        }
+
+        public event EventHandler ValueChanged;
+
+        protected override void OnEditValueChanged(EventArgs e)
+        {
+            base.OnEditValueChanged(e);
+            ValueChanged?.Invoke(this, e);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+// Stands in for DevExpress.XtraEditors.TrackBarControl on WinForms: a TrackBar whose Value is the edit value.
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class TrackBarControl : TrackBar
+    {
+        readonly RepositoryItemTrackBar properties;
+        ToolTip tip;
+        string toolTip;
+
+        public TrackBarControl()
+        {
+            properties = CreateRepositoryItem();
+            properties.OwnerEdit = this;
+            properties.PropertiesChanged += (s, e) => ApplyProperties();
+            ApplyProperties();
+        }
+
+        protected virtual RepositoryItemTrackBar CreateRepositoryItem() { return new RepositoryItemTrackBar(); }
+        public RepositoryItemTrackBar Properties { get { return properties; } }
+
+        void ApplyProperties()
+        {
+            Minimum = properties.Minimum;
+            Maximum = Math.Max(properties.Minimum, properties.Maximum);
+            SmallChange = properties.SmallChange;
+            LargeChange = properties.LargeChange;
+            TickStyle = properties.TickStyle;
+            Enabled = !properties.ReadOnly;
+            AutoSize = properties.AutoSize;
+        }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            base.OnValueChanged(e);
+            EditValueChanged?.Invoke(this, e);
+            properties.RaiseEditValueChanged(this, e);
+        }
+
+        public object EditValue
+        {
+            get { return Value; }
+            set { Value = Math.Max(Minimum, Math.Min(Maximum, Convert.ToInt32(value))); }
+        }
+
+        public event EventHandler EditValueChanged;
+
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set
+            {
+                toolTip = value;
+                if (tip == null) tip = new ToolTip();
+                tip.SetToolTip(this, value);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+// Stands in for the DevExpress.XtraGrid.Views.Grid enumerations on WinForms.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum DrawFocusRectStyle { None, RowFocus, RowFullFocus }
+    public enum GroupDrawMode { Default, Office2003 }
+}

@@ -1,0 +1,58 @@
+// Stands in for DevExpress.XtraTab.XtraTabControl on WinForms: a TabControl of XtraTabPages.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        XtraTabPage shownPage;
+
+        public XtraTabControl() { Appearance = new AppearanceObject(this); }
+
+        public new AppearanceObject Appearance { get; }
+
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set { SelectedTab = value; }
+        }
+
+        public int SelectedTabPageIndex
+        {
+            get { return SelectedIndex; }
+            set { SelectedIndex = value; }
+        }
+
+        public event TabPageChangedEventHandler SelectedPageChanged;
+        public event TabPageChangingEventHandler SelectedPageChanging;
+
+        protected override void OnSelecting(TabControlCancelEventArgs e)
+        {
+            base.OnSelecting(e);
+            if (e.Cancel) return;
+            TabPageChangingEventArgs args = new TabPageChangingEventArgs(shownPage, e.TabPage as XtraTabPage);
+            SelectedPageChanging?.Invoke(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            XtraTabPage previous = shownPage;
+            shownPage = SelectedTabPage;
+            if (previous != shownPage) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, shownPage));
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (shownPage == null) shownPage = SelectedTabPage;
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}

@@ -1,0 +1,387 @@
+// Stands in for DevExpress.XtraTreeList.TreeList on WinForms: a TreeView of TreeListNodes; a node shows its visible columns' values.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraTreeList.ViewInfo;
+
+namespace DevExpress.XtraTreeList
+{
+    public class TreeList : TreeView, ISupportInitialize
+    {
+        int nextId;
+        TreeListNode focused;
+        object stateImageList, selectImageList;
+        bool dragging;
+
+        public TreeList()
+        {
+            HideSelection = false;
+            Nodes = new TreeListNodes(this, null);
+            Columns = new TreeListColumnCollection(this);
+            Selection = new TreeListMultiSelection(this);
+            OptionsView = new TreeListOptionsView(this);
+            ViewInfo = new TreeListViewInfo(this);
+            NodesIterator = new TreeListNodesIterator(this);
+        }
+
+        internal TreeNodeCollection RootItems { get { return base.Nodes; } }
+
+        public new TreeListNodes Nodes { get; }
+        public TreeListColumnCollection Columns { get; }
+        public TreeListMultiSelection Selection { get; }
+        public TreeListNodesIterator NodesIterator { get; }
+        public TreeListViewInfo ViewInfo { get; }
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public TreeListOptionsView OptionsView { get; }
+        public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
+        public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+        public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
+        public TreeListOptionsLayout OptionsLayout { get; } = new TreeListOptionsLayout();
+        public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
+        public IDXMenuManager MenuManager { get; set; }
+        public int IndicatorWidth { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
+
+        public int RowHeight { get { return ItemHeight; } set { ItemHeight = value; } }
+        public int TreeLevelWidth { get { return Indent; } set { Indent = value; } }
+
+        public TreeListState State { get { return dragging ? TreeListState.NodeDragging : TreeListState.Regular; } }
+
+        public new object StateImageList
+        {
+            get { return stateImageList; }
+            set { stateImageList = value; base.StateImageList = ImageCollection.ToImageList(value); }
+        }
+
+        public object SelectImageList
+        {
+            get { return selectImageList; }
+            set { selectImageList = value; ImageList = ImageCollection.ToImageList(value); }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { OnColumnsChanged(); }
+        public void BeginUnboundLoad() { BeginUpdate(); }
+        public void EndUnboundLoad() { EndUpdate(); }
+
+        public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, FindNodeByID(parentNodeId)); }
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return AppendNode(nodeData, parentNode, null); }
+
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+        {
+            TreeListNode node = new TreeListNode(this, parentNode, nextId++, nodeData) { Tag = tag };
+            (parentNode == null ? Nodes : parentNode.Nodes).Add(node);
+            NodeChanged?.Invoke(this, new NodeChangedEventArgs(node));
+            return node;
+        }
+
+        public void DeleteNode(TreeListNode node)
+        {
+            (node.ParentNode == null ? Nodes : node.ParentNode.Nodes).Remove(node);
+        }
+
+        public void ClearNodes()
+        {
+            Nodes.Clear();
+            Selection.Clear();
+            SetFocused(null);
+        }
+
+        public void SetNodeIndex(TreeListNode node, int index)
+        {
+            (node.ParentNode == null ? Nodes : node.ParentNode.Nodes).Move(node, index);
+        }
+
+        public TreeListNode FindNodeByID(int id) { return Find(Nodes, n => n.Id == id); }
+
+        public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue)
+        {
+            return Find(Nodes, n => Equals(n.GetValue(fieldName), cellValue));
+        }
+
+        static TreeListNode Find(TreeListNodes nodes, Predicate<TreeListNode> match)
+        {
+            foreach (TreeListNode n in nodes)
+            {
+                if (match(n)) return n;
+                TreeListNode found = Find(n.Nodes, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // The index of a column given as a column, an absolute index or a field name.
+        internal int ColumnIndex(object columnID)
+        {
+            if (columnID is TreeListColumn c) return Columns.IndexOf(c);
+            if (columnID is int i) return i;
+            if (columnID is string s) { TreeListColumn byName = Columns[s]; return byName == null ? -1 : Columns.IndexOf(byName); }
+            return -1;
+        }
+
+        public TreeListNode FocusedNode
+        {
+            get { return focused; }
+            set
+            {
+                if (value == null) { SelectedNode = null; SetFocused(null); }
+                else SelectedNode = value.Display;
+            }
+        }
+
+        void SetFocused(TreeListNode node)
+        {
+            if (focused == node) return;
+            TreeListNode old = focused;
+            focused = node;
+            if (!(OptionsSelection.MultiSelect && (ModifierKeys & Keys.Control) != 0)) Selection.Set(node);
+            else if (node != null) { if (Selection.Contains(node)) Selection.Remove(node); else Selection.Add(node); }
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
+        }
+
+        public TreeListHitInfo CalcHitInfo(Point pt)
+        {
+            TreeViewHitTestInfo hit = HitTest(pt);
+            TreeListNode node = hit.Node?.Tag as TreeListNode;
+            HitInfoType type = HitInfoType.Empty;
+            if (node != null)
+                switch (hit.Location)
+                {
+                    case TreeViewHitTestLocations.PlusMinus: type = HitInfoType.Button; break;
+                    case TreeViewHitTestLocations.Image: type = HitInfoType.SelectImage; break;
+                    case TreeViewHitTestLocations.StateImage: type = HitInfoType.StateImage; break;
+                    case TreeViewHitTestLocations.Label: type = HitInfoType.Cell; break;
+                    default: type = HitInfoType.Row; break;
+                }
+            return new TreeListHitInfo(pt, node, type);
+        }
+
+        public void ShowEditor() { LabelEdit = true; focused?.Display.BeginEdit(); }
+
+        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        public event NodeEventHandler AfterCheckNode;
+        public event NodeChangedEventHandler NodeChanged;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event EventHandler SelectionChanged;
+        public new event BeforeExpandEventHandler BeforeExpand;
+        public event NodeClickEventHandler SelectImageClick;
+        // Raised where DevExpress shows a drag image, an in-place editor or a focused column; this tree has none, so nothing raises them.
+        public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeSelect(e);
+            TreeListNode node = e.Node?.Tag as TreeListNode;
+            BeforeFocusNodeEventArgs args = new BeforeFocusNodeEventArgs(focused, node) { CanFocus = node != null };
+            BeforeFocusNode?.Invoke(this, args);
+            e.Cancel = !args.CanFocus;
+        }
+
+        protected override void OnAfterSelect(TreeViewEventArgs e)
+        {
+            base.OnAfterSelect(e);
+            SetFocused(e.Node?.Tag as TreeListNode);
+        }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            base.OnAfterCheck(e);
+            TreeListNode node = e.Node.Tag as TreeListNode;
+            if (node == null) return;
+            if (e.Action != TreeViewAction.Unknown) AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
+            NodeChanged?.Invoke(this, new NodeChangedEventArgs(node));
+        }
+
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeExpand(e);
+            TreeListNode node = e.Node.Tag as TreeListNode;
+            if (node == null) return;
+            BeforeExpandEventArgs args = new BeforeExpandEventArgs(node);
+            BeforeExpand?.Invoke(this, args);
+            e.Cancel = !args.CanExpand;
+            node.RemovePlaceholder();
+        }
+
+        protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); RaiseNodeChanged(e.Node); }
+        protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); RaiseNodeChanged(e.Node); }
+
+        void RaiseNodeChanged(TreeNode item)
+        {
+            if (item.Tag is TreeListNode node) NodeChanged?.Invoke(this, new NodeChangedEventArgs(node));
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            TreeListHitInfo hit = CalcHitInfo(e.Location);
+            // A label edit may start only from ShowEditor or a click on the node that already had the focus.
+            LabelEdit = hit.Node != null && hit.Node == focused;
+            if (hit.Node != null && hit.HitInfoType == HitInfoType.SelectImage) SelectImageClick?.Invoke(this, new NodeClickEventArgs(hit.Node));
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            dragging = OptionsBehavior.DragNodes;
+            base.OnItemDrag(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            dragging = false;
+            base.OnMouseUp(e);
+        }
+
+        // Editing in place is the tree's label edit: allowed when one text column shows and the options let it be edited.
+        protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnBeforeLabelEdit(e);
+            var shown = Columns.VisibleColumns;
+            TreeListColumn c = shown.Count == 1 ? shown[0] : null;
+            e.CancelEdit |= c == null || !OptionsBehavior.Editable || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly
+                || (c.ColumnEdit != null && !(c.ColumnEdit is RepositoryItemTextEdit));
+        }
+
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            LabelEdit = false;
+            if (!e.CancelEdit && e.Label != null && e.Node.Tag is TreeListNode node)
+                node.SetValue(Columns.VisibleColumns[0], e.Label);
+        }
+
+        internal void OnNodeValueChanged(TreeListNode node, int column, object value)
+        {
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column < Columns.Count ? Columns[column] : null, value));
+            NodeChanged?.Invoke(this, new NodeChangedEventArgs(node));
+        }
+
+        internal void OnNodeRemoving(TreeListNode node)
+        {
+            Selection.Remove(node);
+            foreach (TreeListNode child in node.Nodes) OnNodeRemoving(child);
+            if (focused == node) SetFocused(null);
+        }
+
+        internal void OnSelectionChanged()
+        {
+            ShowSelection(Nodes);
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        // Nodes selected besides the focused one are drawn highlighted.
+        void ShowSelection(TreeListNodes nodes)
+        {
+            foreach (TreeListNode n in nodes)
+            {
+                bool marked = n != focused && Selection.Contains(n);
+                n.Display.BackColor = marked ? SystemColors.Highlight : Color.Empty;
+                n.Display.ForeColor = marked ? SystemColors.HighlightText : Color.Empty;
+                ShowSelection(n.Nodes);
+            }
+        }
+
+        // Re-shows every node after columns were added, hidden or re-sorted.
+        internal void OnColumnsChanged()
+        {
+            BeginUpdate();
+            Refresh(Nodes);
+            TreeListColumn sortBy = null;
+            foreach (TreeListColumn c in Columns) if (c.SortOrder != SortOrder.None) sortBy = c;
+            TreeViewNodeSorter = sortBy == null ? null : new ValueComparer(sortBy);
+            EndUpdate();
+        }
+
+        static void Refresh(TreeListNodes nodes)
+        {
+            foreach (TreeListNode n in nodes) { n.UpdateText(); Refresh(n.Nodes); }
+        }
+
+        internal void ApplyOptions()
+        {
+            CheckBoxes = OptionsView.ShowCheckBoxes;
+            ShowRootLines = OptionsView.ShowRoot;
+            ShowPlusMinus = OptionsView.ShowButtons;
+        }
+
+        sealed class ValueComparer : IComparer
+        {
+            readonly TreeListColumn column;
+            public ValueComparer(TreeListColumn column) { this.column = column; }
+
+            public int Compare(object x, object y)
+            {
+                object a = ((x as TreeNode)?.Tag as TreeListNode)?.GetValue(column);
+                object b = ((y as TreeNode)?.Tag as TreeListNode)?.GetValue(column);
+                int r = a is IComparable ca && b != null && a.GetType() == b.GetType() ? ca.CompareTo(b) : string.Compare(Convert.ToString(a), Convert.ToString(b), StringComparison.CurrentCulture);
+                return column.SortOrder == SortOrder.Descending ? -r : r;
+            }
+        }
+    }
+
+    public class TreeListOptionsView
+    {
+        readonly TreeList owner;
+        bool showCheckBoxes, showRoot = true, showButtons = true;
+
+        internal TreeListOptionsView(TreeList owner) { this.owner = owner; }
+
+        public bool ShowCheckBoxes { get { return showCheckBoxes; } set { showCheckBoxes = value; owner.ApplyOptions(); } }
+        public bool ShowRoot { get { return showRoot; } set { showRoot = value; owner.ApplyOptions(); } }
+        public bool ShowButtons { get { return showButtons; } set { showButtons = value; owner.ApplyOptions(); } }
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowColumns { get; set; } = true;
+        public bool ShowHorzLines { get; set; } = true;
+        public bool ShowVertLines { get; set; } = true;
+        public bool ShowFocusedFrame { get; set; } = true;
+        public bool ExpandButtonCentered { get; set; } = true;
+    }
+
+    public class TreeListOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool DragNodes { get; set; }
+        public bool AllowExpandOnDblClick { get; set; } = true;
+        public bool AllowIncrementalSearch { get; set; }
+        public bool AllowIndeterminateCheckState { get; set; }
+        public bool ImmediateEditor { get; set; } = true;
+        public bool PopulateServiceColumns { get; set; }
+    }
+
+    public class TreeListOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool InvertSelection { get; set; }
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+    }
+
+    public class TreeListOptionsLayout
+    {
+        public bool AddNewColumns { get; set; } = true;
+    }
+
+    public class TreeListOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; } = true;
+        public bool EnableFooterMenu { get; set; } = true;
+    }
+
+    public class TreeListAppearanceCollection
+    {
+        public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+    }
+}
