@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using std;
 
 internal partial class Module1
 {
@@ -172,7 +173,7 @@ internal partial class Module1
     {
         // The result is whatever IsFaultLinBefore reports for left and right. The comparer
         // argument is not read.
-        return IsFaultLinBefore(left, right);
+        return IsFaultLinBefore((CStratFaultLin*)left, (CStratFaultLin*)right);
     }
 
     internal static unsafe long* LlNodeValuePointer(LlNodeTree._Node* node)

@@ -1,0 +1,196 @@
+// Stand-in for the native engine's geological object catalogue: objects registered per database, the object
+// classes (CGeoObjCls) and their sub-classes, the mapping project configurations (CGeoMappingCfg), the log.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RalteTec.GeoDataBase;
+
+namespace NativeEngine
+{
+    internal static unsafe class Catalogue
+    {
+        public sealed class GeoRecord
+        {
+            public int GeoID, GeoType, Dependent, Dim;
+            public string Name;
+            public readonly List<int> SubIDs = new List<int>();
+        }
+
+        /// <summary>The registered objects of each database (by its handle).</summary>
+        public static readonly Dictionary<IntPtr, Dictionary<int, GeoRecord>> Registered = new Dictionary<IntPtr, Dictionary<int, GeoRecord>>();
+
+        public static Dictionary<int, GeoRecord> Of(IntPtr gdb)
+        {
+            Dictionary<int, GeoRecord> map;
+            if (!Registered.TryGetValue(gdb, out map))
+                Registered[gdb] = map = new Dictionary<int, GeoRecord>();
+            return map;
+        }
+
+        public static int Register(void* gdb, int geoID, int geoType, int dependent, int dim)
+        {
+            if (gdb == null || geoID <= 0)
+                return 0;
+            Dictionary<int, GeoRecord> map = Of((IntPtr)gdb);
+            GeoRecord r;
+            if (!map.TryGetValue(geoID, out r))
+                map[geoID] = r = new GeoRecord { GeoID = geoID };
+            r.GeoType = geoType;
+            r.Dependent = dependent;
+            r.Dim = dim;
+            return 1;
+        }
+
+        public static int Unregister(void* gdb, int geoID)
+        {
+            return gdb != null && Of((IntPtr)gdb).Remove(geoID) ? 1 : 0;
+        }
+
+        /// <summary>A geological object class: the database it is connected to and the object it has open.</summary>
+        public sealed class GeoObj
+        {
+            public IntPtr Gdb;
+            public int GeoID;
+
+            public GeoRecord Record
+            {
+                get
+                {
+                    GeoRecord r = null;
+                    if (Gdb != IntPtr.Zero)
+                        Of(Gdb).TryGetValue(GeoID, out r);
+                    return r;
+                }
+            }
+
+            public int Connect(void* gdb)
+            {
+                Gdb = (IntPtr)gdb;
+                return gdb != null ? 1 : 0;
+            }
+
+            public int Open(int geoID)
+            {
+                if (Gdb == IntPtr.Zero || !Of(Gdb).ContainsKey(geoID))
+                    return 0;
+                GeoID = geoID;
+                return 1;
+            }
+
+            public int Close()
+            {
+                GeoID = 0;
+                return 1;
+            }
+
+            /// <summary>Registers a new object under the next free id and opens it; the id, or 0 without a database or name.</summary>
+            public long Create(string name, int geoType, int dim)
+            {
+                if (Gdb == IntPtr.Zero || string.IsNullOrEmpty(name))
+                    return 0;
+                Dictionary<int, GeoRecord> map = Of(Gdb);
+                if (map.Values.Any(r => r.Name == name))
+                    return 0;
+                int id = map.Count == 0 ? 1 : map.Keys.Max() + 1;
+                map[id] = new GeoRecord { GeoID = id, Name = name, GeoType = geoType, Dim = dim };
+                GeoID = id;
+                return id;
+            }
+
+            public int Attach(int clsID)
+            {
+                GeoRecord r = Record;
+                if (r == null || r.SubIDs.Contains(clsID))
+                    return 0;
+                r.SubIDs.Add(clsID);
+                return 1;
+            }
+
+            public int Detach(int clsID)
+            {
+                GeoRecord r = Record;
+                return r != null && r.SubIDs.Remove(clsID) ? 1 : 0;
+            }
+
+            public int DetachAll()
+            {
+                GeoRecord r = Record;
+                if (r == null)
+                    return 0;
+                r.SubIDs.Clear();
+                return 1;
+            }
+
+            /// <summary>The handle of the attached feature class clsID of the object's database (null when not attached).</summary>
+            public void* FeatureClass(int clsID)
+            {
+                GeoRecord r = Record;
+                if (r == null || !r.SubIDs.Contains(clsID))
+                    return null;
+                var cls = new SFeatureCls(new DataBase(Gdb));
+                return cls.Open(clsID) ? State.HandleOf(cls) : null;
+            }
+        }
+
+        /// <summary>A mapping project configuration, by name.</summary>
+        public sealed class Config
+        {
+            public string Name;
+            public readonly Dictionary<string, string> Values = new Dictionary<string, string>();
+        }
+
+        public static readonly Dictionary<string, Config> Configs = new Dictionary<string, Config>();
+
+        /// <summary>What a configuration or histogram object has open.</summary>
+        public sealed class ConfigRef
+        {
+            public Config Current;
+            public string Path;
+        }
+
+        public static readonly List<string> LogLines = new List<string>();
+
+        public static void Log(string message, string file)
+        {
+            LogLines.Add(message);
+            if (!string.IsNullOrEmpty(file))
+                try
+                {
+                    System.IO.File.AppendAllText(file, message + Environment.NewLine);
+                }
+                catch (Exception)
+                {
+                }
+        }
+
+        /// <summary>Copies the features of the class at srcUrl into the class at destUrl; the number copied.</summary>
+        public static int CopyClass(string srcUrl, string destUrl)
+        {
+            SFeatureCls src = Features.Open(srcUrl), dest = Features.Open(destUrl);
+            if (src == null || dest == null)
+                return 0;
+            int n = 0;
+            foreach (long id in Features.Ids(src))
+            {
+                dest.Append(src.GetGeometry(id), src.GetAtt(id), src.GetInfo(id));
+                n++;
+            }
+            return n;
+        }
+
+        /// <summary>Whether the route, point and attitude classes all exist in the database: 1, else 0.</summary>
+        public static int CheckClasses(void* gdb, int routeCls, int pointCls, int attCls)
+        {
+            if (gdb == null)
+                return 0;
+            var db = new DataBase((IntPtr)gdb);
+            foreach (int id in new[] { routeCls, pointCls, attCls })
+            {
+                var cls = new SFeatureCls(db);
+                if (!cls.Open(id))
+                    return 0;
+            }
+            return 1;
+        }
+    }
+}

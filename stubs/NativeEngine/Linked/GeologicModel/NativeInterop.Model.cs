@@ -1,0 +1,359 @@
+// Stand-in for the native engine's functions that part 011's model classes call through NativeInterop for the
+// members its callers use: string vectors, hole data, base models, the section grid, topology, sections, textures.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using NativeEngine;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.Geometry3D;
+using RalteTec.Geologic.Model.Geology3DModel.ModelBuild.Model3D;
+using RalteTec.Geologic.Model.TraitModel;
+
+internal static unsafe partial class NativeInterop
+{
+    internal static void StringVector_PushBack(StdStringVector* v, string s)
+    {
+        var str = (NativeStdString*)StdVector.Grow(v, 1, sizeof(NativeStdString));
+        StdString.Assign(str, s);
+    }
+
+    internal static void SurfResStruVector_Clear(std.vector_SurfResStru_1_* v) { StdVector.Clear(v); }
+
+    internal static void SurfResStruVector_PushBack(std.vector_SurfResStru_1_* v, SurfResStru* e) { StdVector.PushBack(v, e, sizeof(SurfResStru)); }
+
+    /// <summary>Opens the hole class at the path: 1 when it exists.</summary>
+    internal static int CGDBBoreHoleData_Open(CGDBBoreHoleData* p, sbyte* path)
+    {
+        var t = Boreholes.Table(p);
+        t.IsOpen = Features.Open(Ansi.FromAnsi(path)) != null;
+        return t.IsOpen ? 1 : 0;
+    }
+
+    /// <summary>The flat surfaces of the boundary regions (the URL at Bond) as a new surface class in the database; its id.</summary>
+    internal static int BuildBaseModel(CGDataBase* gdb, Geo_DataURL_Stru* urls)
+    {
+        SFeatureCls regs = Features.Open(Ansi.FromAnsi(urls->Bond.Url));
+        if (regs == null)
+            return 0;
+        var dest = new SFeatureCls(new DataBase((IntPtr)gdb));
+        int id = dest.Create(regs.ClsName + ".Base", RalteTec.GeoObjects.GeomType.Surface, 0, 0, regs.Fields);
+        if (id > 0)
+            foreach (long fid in Features.Ids(regs))
+            {
+                GeoAnySurface s = Sections.Flat(regs.GetGeometry(fid));
+                if (s != null)
+                    dest.Append(s, regs.GetAtt(fid), null);
+            }
+        return id;
+    }
+
+    /// <summary>Copies the elevation points (the URL at Elev) into a new point class of the database, which Elev then names.</summary>
+    internal static void DataSourceToGdb(CGDataBase* gdb, Geo_DataURL_Stru* urls)
+    {
+        SFeatureCls src = Features.Open(Ansi.FromAnsi(urls->Elev.Url));
+        if (src == null)
+            return;
+        var dest = new SFeatureCls(new DataBase((IntPtr)gdb));
+        if (dest.Create(src.ClsName + ".Copy", RalteTec.GeoObjects.GeomType.Point, 0, 0, src.Fields) <= 0)
+            return;
+        foreach (long id in Features.Ids(src))
+            dest.Append(src.GetGeometry(id), src.GetAtt(id), src.GetInfo(id));
+        sbyte* url = Ansi.ToAnsi(dest.URL);
+        Ansi.CopyN(urls->Elev.Url, url, 255);
+        Heap.Free(url);
+    }
+
+    // ---- section grid model
+
+    internal static void SecGrid_AddLines(CSecGridAutoMdl* m, CSFeatureCls* lines) { State.Of<SecGrid>(m).AddLines(lines); }
+
+    internal static void SecGrid_SetUrls(CSecGridAutoMdl* m, sbyte* holeUrl, sbyte* holeLayUrl)
+    {
+        var g = State.Of<SecGrid>(m);
+        g.Urls[1] = Ansi.FromAnsi(holeUrl);
+        g.Urls[3] = Ansi.FromAnsi(holeLayUrl);
+    }
+
+    internal static void* SecGrid_Fault(CSecGridAutoMdl* m) { return (void*)State.Of<SecGrid>(m).Fault; }
+
+    internal static void* SecGrid_Cut(CSecGridAutoMdl* m) { return (void*)State.Of<SecGrid>(m).Cut; }
+
+    /// <summary>The URL kept by the model: 0 assist lines, 1 borehole model, 2 strata surfaces.</summary>
+    internal static string SecGrid_Url(CSecGridAutoMdl* m, int which) { return State.Of<SecGrid>(m).Urls[which]; }
+
+    // ---- temporary topology
+
+    internal static void CTempTopoCls__SetSource(CTempTopoCls* t, CSFeatureCls* cls) { State.Of<Topology>(t).Source = (IntPtr)cls; }
+
+    internal static long[] CTempTopoCls__ArcPolygons(CTempTopoCls* t, long arcID) { return State.Of<Topology>(t).PolygonsOf(arcID); }
+
+    internal static long[] CTempTopoCls__PolygonArcs(CTempTopoCls* t, uint polygonID) { return State.Of<Topology>(t).ArcsOf(polygonID); }
+
+    // ---- catalogue
+
+    internal static void Catalogue_GetGeoData(CGDataBase* gdb, List<int> ids, List<int> types, List<sbyte> dims)
+    {
+        foreach (Catalogue.GeoRecord r in Catalogue.Of((IntPtr)gdb).Values.OrderBy(x => x.GeoID))
+        {
+            ids.Add(r.GeoID);
+            types.Add(r.GeoType);
+            dims.Add((sbyte)r.Dim);
+        }
+    }
+
+    internal static void Catalogue_GetRegisterGeo(CGDataBase* gdb, int geoID, ref int type, ref int dependent, ref int dim)
+    {
+        Catalogue.GeoRecord r;
+        if (Catalogue.Of((IntPtr)gdb).TryGetValue(geoID, out r))
+        {
+            type = r.GeoType;
+            dependent = r.Dependent;
+            dim = r.Dim;
+        }
+    }
+
+    private static RalteTec.Geologic.Model.ObjCls.Geo_DataURL dataSource;
+
+    /// <summary>The current mapping project: named by the scene settings; 0 when none is set.</summary>
+    internal static int BaseGmInfo_GetCurGMPInfo(RalteTec.Geologic.Model.ObjCls.Geo_MapPrjInfo info)
+    {
+        if (globeInfo == null)
+            return 0;
+        info.szName = globeInfo.szCurName;
+        info.szGDBURL = globeInfo.szCurGDBURL;
+        return 1;
+    }
+
+    internal static void BaseGmInfo_SetDataSourceParam(RalteTec.Geologic.Model.ObjCls.Geo_DataURL url) { dataSource = url; }
+
+    // ---- trait model helpers
+
+    /// <summary>The crossing segments of the triangles of a with the plane of b's mean height, as lines; their number.</summary>
+    internal static int G3DT_InterSurfacesLine(CAnySurface* a, CAnySurface* b, GeoLines lines)
+    {
+        GeoAnySurface sb = Surfaces.Of(b);
+        if (sb == null || sb.GetPointNum() == 0)
+            return 0;
+        double z = Enumerable.Range(0, sb.GetPointNum()).Average(i => sb.GetPoints().GetItem(i).Z);
+        var tmp = new Dots3D();
+        var cuts = Surfaces.LevelSegments(a, z);
+        foreach (double[][] seg in cuts)
+        {
+            var line = new GeoVarLine();
+            line.Append(new Dot3D(seg[0][0], seg[0][1], z));
+            line.Append(new Dot3D(seg[1][0], seg[1][1], z));
+            lines.Append(line);
+        }
+        return cuts.Count;
+    }
+
+    /// <summary>Grid points gap apart over the range of the sample points, heights by inverse distance (power) within radius.</summary>
+    internal static void G3DT_InterpGrid(CVarLine* samples, CVarLine* result, double gap, double radius, double power, int maxCount)
+    {
+        List<double[]> pts = Lines.Points(samples);
+        if (pts.Count == 0 || gap <= 0)
+            return;
+        double x0 = pts.Min(p => p[0]), x1 = pts.Max(p => p[0]), y0 = pts.Min(p => p[1]), y1 = pts.Max(p => p[1]);
+        var grid = new List<double[]>();
+        for (double y = y0; y <= y1 + 1e-9; y += gap)
+            for (double x = x0; x <= x1 + 1e-9; x += gap)
+            {
+                var near = pts.Select(p => new { p, d = Math.Sqrt((p[0] - x) * (p[0] - x) + (p[1] - y) * (p[1] - y)) })
+                    .Where(q => radius <= 0 || q.d <= radius).OrderBy(q => q.d).Take(maxCount > 0 ? maxCount : int.MaxValue).ToList();
+                if (near.Count == 0)
+                    continue;
+                var exact = near.FirstOrDefault(q => q.d < 1e-12);
+                double z = exact != null ? exact.p[2] : near.Sum(q => q.p[2] / Math.Pow(q.d, power)) / near.Sum(q => 1 / Math.Pow(q.d, power));
+                grid.Add(new[] { x, y, z });
+            }
+        Lines.SetPoints(result, grid);
+    }
+
+    /// <summary>Replaces the dot buffer of a dummy hole (a 16-byte point vector) with the points of the line.</summary>
+    internal static void SetBHDots(CaBuffer* dots, CVarLine* line)
+    {
+        StdVector.Clear(dots);
+        foreach (double[] p in Lines.Points(line))
+        {
+            var d = (D_DOT*)StdVector.Grow(dots, 1, sizeof(D_DOT));
+            d->x = p[0];
+            d->y = p[1];
+        }
+    }
+
+    // ---- sections
+
+    /// <summary>The distance along line secID of the class to the point nearest (x, y) on it.</summary>
+    internal static double SecDIFLibAPI_Chainage(CSFeatureCls* cls, int secID, double x, double y)
+    {
+        SFeatureCls c = Features.Of(cls);
+        var line = c == null ? null : c.GetGeometry(secID) as GeoVarLine;
+        return line == null ? 0 : Sections.Chainage(Sections.PlanPoints(line), x, y);
+    }
+
+    /// <summary>The lines of the class within rect as dummy holes, nearest to (x, y) first; the greatest depth.</summary>
+    internal static double SecDIFLibAPI_DummyHoles(CSFeatureCls* cls, double x, double y, Rect rect, List<DummyBH> holes)
+    {
+        SFeatureCls c = Features.Of(cls);
+        if (c == null)
+            return 0;
+        double deep = 0;
+        foreach (long id in Features.Ids(c).OrderBy(i => Sections.DistanceTo(c.GetGeometry(i), x, y)))
+        {
+            var line = c.GetGeometry(id) as GeoVarLine;
+            Dots3D d = line != null ? line.Get3Dots() : null;
+            if (d == null || d.Count < 2)
+                continue;
+            if (rect != null && (d.GetItem(0).X < rect.XMin || d.GetItem(0).X > rect.XMax || d.GetItem(0).Y < rect.YMin || d.GetItem(0).Y > rect.YMax))
+                continue;
+            var hole = new DummyBH();
+            var pts = new Dots();
+            for (int i = 0; i < d.Count; i++)
+                pts.Append(d.GetItem(i).X, d.GetItem(i).Z);
+            hole.BHLine = pts;
+            deep = Math.Max(deep, d.GetItem(0).Z - d.GetItem(d.Count - 1).Z);
+            holes.Add(hole);
+        }
+        return deep;
+    }
+
+    /// <summary>Applies the added, deleted and updated regions of the 2D section to the 3D section; the number handled.</summary>
+    internal static int SecDIFLibAPI_Update3DSection(CSFeatureCls* sec3D, CSFeatureCls* sec2D, CSFeatureCls* trace, long[] addIDs, int addNum, long[] delIDs, int delNum, long[] updateIDs, int updateNum)
+    {
+        SFeatureCls s3 = Features.Of(sec3D), s2 = Features.Of(sec2D), t = Features.Of(trace);
+        List<double[]> line = t == null ? null : Features.Ids(t).Select(id => t.GetGeometry(id) as GeoVarLine).Where(l => l != null).Select(Sections.PlanPoints).FirstOrDefault(p => p.Count >= 2);
+        if (s3 == null || s2 == null || line == null)
+            return 0;
+        int n = 0;
+        for (int i = 0; delIDs != null && i < delNum && i < delIDs.Length; i++)
+            if (s3.Delete(delIDs[i]))
+                n++;
+        foreach (var pair in new[] { Tuple.Create(addIDs, addNum, true), Tuple.Create(updateIDs, updateNum, false) })
+            for (int i = 0; pair.Item1 != null && i < pair.Item2 && i < pair.Item1.Length; i++)
+            {
+                List<double[]> poly = Sections.PlanPoints(s2.GetGeometry(pair.Item1[i]));
+                if (poly.Count < 3)
+                    continue;
+                GeoAnySurface s = Sections.Upright(line, poly, 1, 1, false);
+                if (pair.Item3)
+                    s3.Append(s, s2.GetAtt(pair.Item1[i]), null);
+                else
+                    s3.Update(pair.Item1[i], s);
+                n++;
+            }
+        return n;
+    }
+
+    /// <summary>Lays the surfaces of the 3D section flat on the chainage-height plane of line secID into the 2D class; their number.</summary>
+    internal static int SecDIFLibAPI_3DTo2D(CSFeatureCls* sec3D, CSFeatureCls* secLine, int secID, CSFeatureCls* sec2D)
+    {
+        SFeatureCls s3 = Features.Of(sec3D), l = Features.Of(secLine), s2 = Features.Of(sec2D);
+        var line = l == null ? null : l.GetGeometry(secID) as GeoVarLine;
+        if (s3 == null || s2 == null || line == null)
+            return 0;
+        List<double[]> trace = Sections.PlanPoints(line);
+        int n = 0;
+        foreach (long id in Features.Ids(s3))
+        {
+            var s = s3.GetGeometry(id) as GeoAnySurface;
+            if (s == null || s.IsEmpty)
+                continue;
+            var flat = new GeoVarLine();
+            Dots3D p = s.GetPoints();
+            for (int i = 0; i < p.Count; i++)
+                flat.Append(new Dot(Sections.Chainage(trace, p.GetItem(i).X, p.GetItem(i).Y), p.GetItem(i).Z));
+            s2.Append(flat, s3.GetAtt(id), null);
+            n++;
+        }
+        return n;
+    }
+
+    internal static void URLParse_GdbClasses(CGDataBase* gdb, int dsID, StdStringVector* urls)
+    {
+        var db = new DataBase((IntPtr)gdb);
+        var list = new List<string>();
+        for (int id = 1; id <= 1000; id++)
+        {
+            var cls = new SFeatureCls(db);
+            if (cls.Open(id) && (dsID == 0 || cls.DsID == dsID))
+                list.Add(cls.URL);
+        }
+        Boreholes.Fill(urls, list);
+    }
+
+    /// <summary>The data addresses in a map file: each non-empty line that is not a comment (#).</summary>
+    internal static void URLParse_MapFile(sbyte* path, StdStringVector* urls)
+    {
+        string file = Ansi.FromAnsi(path);
+        Boreholes.Fill(urls, file != null && File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")) : new string[0]);
+    }
+
+    // ---- textures and colours
+
+    /// <summary>Colours the points of the surface by height from the table rows (min, max, r, g, b).</summary>
+    internal static void SurfTex_SetColors(CAnySurface* sur, List<double[]> table)
+    {
+        GeoAnySurface s = Surfaces.Of(sur);
+        if (s == null)
+            return;
+        Dots3D p = s.GetPoints();
+        var colors = new uint[p.Count];
+        for (int i = 0; i < p.Count; i++)
+        {
+            double[] row = table.FirstOrDefault(r => p.GetItem(i).Z >= r[0] && p.GetItem(i).Z <= r[1]);
+            colors[i] = row == null ? 0u : (uint)((int)row[2] | (int)row[3] << 8 | (int)row[4] << 16 | 0xFF << 24);
+        }
+        s.Set(p, s.GetTriangles(), s.GetTopo(), colors, s.GetNormalVector(), 0, null);
+    }
+
+    private static readonly List<string> textures = new List<string>();
+
+    /// <summary>Maps the image over the surface (its XY range, repeated xRep by yRep times); the texture number, 0 when the file is missing.</summary>
+    internal static int SurfTex_SetTexture(CAnySurface* sur, sbyte* path, int xRep, int yRep)
+    {
+        GeoAnySurface s = Surfaces.Of(sur);
+        string file = Ansi.FromAnsi(path);
+        if (s == null || !File.Exists(file))
+            return 0;
+        s.CalcTextureCoor();
+        Dots tex = s.GetTexturePosition(0);
+        var scaled = new Dots();
+        for (int i = 0; tex != null && i < tex.Count; i++)
+            scaled.Append(tex.GetItem(i).X * Math.Max(xRep, 1), tex.GetItem(i).Y * Math.Max(yRep, 1));
+        s.Set(s.GetPoints(), s.GetTriangles(), s.GetTopo(), s.GetColor(), s.GetNormalVector(), 1, scaled);
+        if (!textures.Contains(file))
+            textures.Add(file);
+        return textures.IndexOf(file) + 1;
+    }
+
+    // ---- the 3D move and round tools: an anchor point dragged by the mouse in the scene view
+
+    internal static void CG3DEditTool__SetPos(void* t, double x, double y, double z) { State.Of<EditTool>(t).Pos = new[] { x, y, z }; }
+
+    internal static double[] CG3DEditTool__GetPos(void* t) { return (double[])State.Of<EditTool>(t).Pos.Clone(); }
+
+    internal static int CG3DEditTool__Down(void* t, int x, int y)
+    {
+        var st = State.Of<EditTool>(t);
+        st.Dragging = st.Visible;
+        st.Last = new[] { x, y };
+        return st.Dragging ? 1 : 0;
+    }
+
+    /// <summary>Moves the anchor by the mouse motion in scene units (through the view's WpToLp); 1 while dragging.</summary>
+    internal static int CG3DEditTool__Move(void* t, int x, int y, double[] from, double[] to)
+    {
+        var st = State.Of<EditTool>(t);
+        var view = System.Windows.Forms.Control.FromHandle(st.View) as RalteTec.Scene3D.SceneControl;
+        if (!st.Dragging || view == null)
+            return 0;
+        Dot3D a = view.WpToLp(st.Last[0], st.Last[1]), b = view.WpToLp(x, y);
+        Array.Copy(st.Pos, from, 3);
+        st.Pos = new[] { st.Pos[0] + b.X - a.X, st.Pos[1] + b.Y - a.Y, st.Pos[2] };
+        Array.Copy(st.Pos, to, 3);
+        st.Last = new[] { x, y };
+        return 1;
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the C++/CLI runtime's startup state types (<CrtImplementationDetails>) of this module.
+using System.Runtime.InteropServices;
+
+namespace c
+{
+    internal unsafe struct LanguageSupport { }
+    internal unsafe class Progress
+    {
+        public enum State
+        {
+            NoneValue
+        }
+    }
+    internal unsafe struct ThisModule { }
+}
