@@ -1,4 +1,5 @@
 using System;
+using std;
 using System.Collections.Generic;
 using RalteTec.Scene3D;
 

@@ -63,6 +63,8 @@ internal class PathAttHandle : IDisposable
 		return an._ptr;
 	}
 
+	public unsafe Geo_PathAtt_Stru* Pointer => this._ptr;
+
 	/// <summary>
 	/// The implicit conversion exposes the raw pointer, but the handle keeps ownership.
 	/// </summary>

@@ -62,6 +62,8 @@ internal class PrecisionHandle : IDisposable
 		return an._ptr;
 	}
 
+	public unsafe D_PRECISION* Pointer => this._ptr;
+
 	/// <summary>
 	/// The implicit conversion lets the handle be passed where a raw pointer is expected, while
 	/// ownership stays with the handle.

@@ -139,7 +139,7 @@ public unsafe struct Geo_DataURL_Stru
     public struct Source
     {
         public fixed sbyte Url[256];
-        public int Index;
+        public short Index;
     }
     public Source Elev;
     public Source IsoLine;

@@ -77,6 +77,8 @@ namespace RalteTec.AppLoader
             get { return stateManager; }
         }
 
+        public AppLogManager AppLogManager { get; } = new AppLogManager();
+
         public RalteTec.GeoMap.Document Document
         {
             get { return document; }
@@ -201,6 +203,14 @@ namespace RalteTec.AppLoader
             }
             foreach (IConnect connect in container.Connects.Values.ToList())
                 Run(() => connect.OnConnection(this));
+            // Contents views whose InitCreate is true are created at start, keyed by their type name.
+            foreach (var pair in viewTypes.ToList())
+            {
+                bool initCreate = false;
+                Run(() => initCreate = ((IContentsView)Activator.CreateInstance(pair.Value, true)).InitCreate);
+                if (initCreate)
+                    Run(() => CreateContentsView(pair.Key, pair.Key));
+            }
         }
 
         private static readonly Type[] contract =

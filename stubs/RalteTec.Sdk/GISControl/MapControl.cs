@@ -1,9 +1,183 @@
-// Stand-in for the GIS SDK's 2D map control.
-using System.Windows.Forms;
+// Stand-in for the GIS SDK's 2D map control: shows the active map through a transformation, with zoom, pan,
+// previous views, an edit history and a basic tool that gets the mouse and keys.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using RalteTec.GeoMap;
+using RalteTec.GeoMap.EditUtility;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Geometry;
 
 namespace RalteTec.GISControl
 {
-    public class MapControl : UserControl
+    public class MapControl : ViewControlBase
     {
+        public delegate void BasToolChangedEventHandle(object sender, BasToolChangedEventArgs e);
+        public delegate void PreRefreshEventHandle(object sender, EventArgs e);
+        public delegate void PostRefreshEventHandle(object sender, EventArgs e);
+        public delegate void FinishDrawingEventHandle(object sender, EventArgs e);
+        public delegate void DataViewGetBoundEventHandle(object sender, EventArgs e);
+        public delegate void PreDrawthemeEventHandle(object sender, EventArgs e);
+        public delegate void RefreshStateBarDisplayScaleEventHandle(object sender, RefreshDisplayScaleEventArgs e);
+
+        private readonly GisEnvironment gisEnvironment = new GisEnvironment();
+        private readonly HotKeyMng hotKeyManage = new HotKeyMng();
+        private readonly SketchList sketchList = new SketchList();
+        private Map activeMap;
+        private int flashCount = 3;
+
+        public event BasToolChangedEventHandle BasToolChanged;
+        public event PreRefreshEventHandle PreRefresh;
+        public event PostRefreshEventHandle PostRefresh;
+        public event FinishDrawingEventHandle FinishDrawing;
+        public event RefreshStateBarDisplayScaleEventHandle RefreshStateBarDisplayScale;
+
+        /// <summary>The map shown; setting it shows the map's last view, or all of it.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Map ActiveMap
+        {
+            get { return activeMap; }
+            set
+            {
+                activeMap = value;
+                if (value != null)
+                {
+                    Rect view = value.GetViewRange() ?? value.Range;
+                    if (view != null && view.XMax > view.XMin && view.YMax > view.YMin)
+                        Transformation.SetDispRect(view);
+                }
+                TryRefresh();
+            }
+        }
+
+        public GisEnvironment GisEnvironment
+        {
+            get { return gisEnvironment; }
+        }
+
+        public HotKeyMng HotKeyManage
+        {
+            get { return hotKeyManage; }
+        }
+
+        public SketchList SketchList
+        {
+            get { return sketchList; }
+        }
+
+        public bool AllowRamble { get; set; }
+        public bool EdgePanEnabled { get; set; }
+        public double EdgePanPercent { get; set; }
+        public bool EnableDefaultDraw { get; set; }
+        public bool EnableLegendBoard { get; set; }
+        public GeomType LegendBoardType { get; set; }
+
+        /// <summary>True while the selection of the active map is shown flashing.</summary>
+        [Browsable(false)]
+        public bool IsFlashing { get; private set; }
+
+        public void SetFlashCount(int count)
+        {
+            flashCount = count;
+        }
+
+        public void FlashSelectSet()
+        {
+            StartFlash();
+        }
+
+        public void StartFlash()
+        {
+            IsFlashing = true;
+            TryRefresh();
+        }
+
+        public void StartFlash(MapLayer layer, long id, int interval, int count, int times)
+        {
+            if (activeMap != null && layer != null)
+                activeMap.GetSelectSet().Append(layer, new System.Collections.Generic.List<long> { id });
+            StartFlash();
+        }
+
+        public void EndFlash()
+        {
+            IsFlashing = false;
+            TryRefresh();
+        }
+
+        protected override Rect EntireRange
+        {
+            get { return activeMap != null ? activeMap.Range : null; }
+        }
+
+        protected override double UnitMetres
+        {
+            get
+            {
+                double rate = activeMap != null && activeMap.SRSInfo != null ? activeMap.SRSInfo.Rate : 1;
+                return rate > 0 ? rate : 1;
+            }
+        }
+
+        protected override void DrawContent(Graphics g)
+        {
+            MapPainter.Draw(g, activeMap, Transformation);
+        }
+
+        protected override void OnBasToolChanged(GISBasTool oldTool, GISBasTool newTool)
+        {
+            BasToolChanged?.Invoke(this, new BasToolChangedEventArgs(oldTool, newTool));
+        }
+
+        protected override void OnPreRefresh()
+        {
+            PreRefresh?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnPostRefresh()
+        {
+            PostRefresh?.Invoke(this, EventArgs.Empty);
+            FinishDrawing?.Invoke(this, EventArgs.Empty);
+            RefreshStateBarDisplayScale?.Invoke(this, new RefreshDisplayScaleEventArgs());
+        }
+
+        protected override void OnViewChanged()
+        {
+            if (activeMap != null)
+                activeMap.SetViewRange(DispRect);
+        }
+        public event RalteTec.GISControl.MapControl.DataViewGetBoundEventHandle DataViewGetBound;
+        public event MapControl.PreDrawthemeEventHandle PreDrawtheme;
+        public void ClearFocusData()
+        {
+        }
+        public void PushFocusData(RalteTec.GeoObjects.Geometry.IGeometry iGeometry, RalteTec.GeoObjects.Info.GeomInfo geomInfo, System.Guid empty)
+        {
+        }
+        public void PushFocusData(RalteTec.GeoMap.MapLayer layerL, long oid)
+        {
+        }
+        public void PushFocusData(RalteTec.GeoObjects.Geometry.GeoPoint gp)
+        {
+        }
+        public ViewRefreshMode MapRefreshMode { get; set; }
+        public void PushFocusData(RalteTec.GeoObjects.Geometry.GeoPoint pt, object arg2, System.Guid empty)
+        {
+        }
+        public void PushFocusData(RalteTec.GeoObjects.Geometry.GeoPoint node, RalteTec.GeoObjects.Info.GeomInfo geomInfo, System.Guid empty)
+        {
+        }
+        public void PushFocusData(RalteTec.GeoMap.MapLayer layer, long arg2, FocusDataType fOUCUSDATAONLY)
+        {
+        }
+        public void PushFocusData(RalteTec.GeoMap.VectorLayer layer, long arg2, FocusDataType fdtEditSelObj)
+        {
+        }
+        public void StartFlash(RalteTec.GeoMap.MapLayer layer, long i)
+        {
+        }
+        public void StartFlash(int arg1, int arg2, int arg3)
+        {
+        }
     }
 }

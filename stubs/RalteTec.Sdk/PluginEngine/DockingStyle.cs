@@ -1,4 +1,5 @@
-// Stand-in for the host's plug-in contract: the side a dock window starts on.
+// Stand-in for the host's plug-in contract: the side a dock window starts on (callers spell some sides several ways; one
+// value per side).
 namespace RalteTec.PluginEngine
 {
     public enum DockingStyle
@@ -8,6 +9,11 @@ namespace RalteTec.PluginEngine
         Bottom,
         Left,
         Right,
-        Fill
+        Fill,
+        DockBottom = Bottom,
+        DS_Bottom = Bottom,
+        DockLeft = Left,
+        DockingStyleRight = Right,
+        dsRight = Right,
     }
 }

@@ -16,5 +16,6 @@ namespace RalteTec.PluginEngine
         string[] args { get; }
 
         void CloseApplication();
+        AppLogManager AppLogManager { get; }
     }
 }

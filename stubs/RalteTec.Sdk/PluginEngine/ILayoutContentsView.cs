@@ -4,6 +4,5 @@ namespace RalteTec.PluginEngine
     public interface ILayoutContentsView : IContentsView
     {
         RalteTec.GISControl.LayoutControl LayoutControl { get; }
-        void RefreshScale();
     }
 }

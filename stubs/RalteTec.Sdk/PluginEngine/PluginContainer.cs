@@ -33,6 +33,8 @@ namespace RalteTec.PluginEngine
 
         public event ContentsViewChangedHandler ContentsViewChangedEvent;
         public event ContentsViewClosingHandler ContentsViewClosingEvent;
+        /// <summary>Raised when a contents view's tab text is set.</summary>
+        public event SetContentsViewTextHandler SetContentsViewTextEvent;
         public event PluginLoadedHandler PluginLoadedEvent;
         public event PluginUnLoadedHandler PluginUnLoadedEvent;
 
@@ -59,6 +61,7 @@ namespace RalteTec.PluginEngine
         public void PluginEnable(IPlugin plugin, bool enable)
         {
             host.SetItemState(plugin, enable, null, null);
+            PluginEnableChanged?.Invoke(plugin, enable);
         }
 
         public bool PluginIsEnable(IPlugin plugin)
@@ -84,6 +87,7 @@ namespace RalteTec.PluginEngine
         public void PluginVisible(IPlugin plugin, bool visible)
         {
             host.SetItemVisible(plugin, visible);
+            PluginVisibleChanged?.Invoke(plugin, visible);
         }
 
         public void SetStaticCaption(IStatic item, string caption)
@@ -155,6 +159,7 @@ namespace RalteTec.PluginEngine
         public void SetContentsViewText(IContentsView contentsView, string text)
         {
             host.SetContentsViewText(contentsView, text);
+            SetContentsViewTextEvent?.Invoke(contentsView, text);
         }
 
         public string GetContentsViewText(IContentsView contentsView)
@@ -183,5 +188,8 @@ namespace RalteTec.PluginEngine
         {
             PluginUnLoadedEvent?.Invoke(plugin);
         }
+        /// <summary>Raised when a plug-in is enabled or disabled (PluginEnable), for panels that mirror the bars.</summary>
+        public event PluginEnableChangedHandler PluginEnableChanged;
+        public event PluginVisibleChangedHandler PluginVisibleChanged;
     }
 }

@@ -5,6 +5,7 @@ namespace RalteTec.PluginEngine
     {
         Left,
         Center,
-        Right
+        Right,
+        Far = Right
     }
 }

@@ -6,6 +6,7 @@ namespace RalteTec.PluginEngine
         None,
         Pass,
         Spring,
-        Content
+        Content,
+        Percent
     }
 }

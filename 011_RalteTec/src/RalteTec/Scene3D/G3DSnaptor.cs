@@ -10,6 +10,12 @@ namespace RalteTec.Scene3D
     {
         private readonly SnaptorHandle m_native;
 
+        public unsafe G3DSnaptor()
+        {
+            m_native = new SnaptorHandle();
+            m_native.Attach((CG3DSnaptor*)Module1.@new(4));
+        }
+
          /// <summary>
          /// 
          /// </summary>

@@ -24,7 +24,7 @@ namespace NativeEngine
         {
             var f = new Fields();
             foreach (string n in names)
-                f.AppendField(new Field { FieldName = n, FieldType = n == "HoleCode" || n.StartsWith("Strat") || n == "Type" || n == "Remark" ? FieldType.STRING : FieldType.DOUBLE, FieldLength = 64 });
+                f.AppendField(new Field { FieldName = n, FieldType = n == "HoleCode" || n.StartsWith("Strat") || n == "Type" || n == "Remark" ? FieldType.String : FieldType.Double, FieldLength = 64 });
             return f;
         }
 

@@ -181,7 +181,7 @@ internal static unsafe class GeologicModelMethod
 
     internal static int volmdlview_getRenderMode(VolumeRenderSet* rs) { return Of(rs).Mode; }
 
-    internal static void volmdlview_setRenderMode(VolumeRenderSet* rs, RalteTec.Scene3D.VolumeRenderMode mode) { Of(rs).Mode = (int)mode; }
+    internal static void volmdlview_setRenderMode(VolumeRenderSet* rs, RalteTec.GeoObjects.VolumeRenderMode mode) { Of(rs).Mode = (int)mode; }
 
     internal static bool volmdlview_isEnableAlphaBlending(VolumeRenderSet* rs) { return Of(rs).AlphaBlending; }
 

@@ -54,7 +54,10 @@ internal unsafe partial class Module1
 
     internal static void dtu(std.ah* s) { StdString.Destroy((NativeStdString*)s); }
 
-    internal static string dtw(NativeStdString* s) { return StdString.Get(s); }
+    internal static sbyte* dtw(NativeStdString* s) { return StdString.CStr(s); }
+
+    /// <summary>The size of the snapped-point labels (pixels over 48), shared by the drawing tools.</summary>
+    internal static float g_showSize = 0.25f;
 
     internal static string stringToString(NativeStdString* s) { return StdString.Get(s); }
 

@@ -36,7 +36,7 @@ internal static unsafe partial class NativeInterop
 
     internal static void StdStringAssign(NativeStdString* s, sbyte* chars) { StdString.Assign(s, chars); }
 
-    internal static string StdStringCStr(NativeStdString* s) { return StdString.Get(s); }
+    internal static sbyte* StdStringCStr(NativeStdString* s) { return StdString.CStr(s); }
 
     /// <summary>Copies the points [first, last) to dest.</summary>
     internal static void copy(D_3DOT* first, D_3DOT* last, D_3DOT* dest)

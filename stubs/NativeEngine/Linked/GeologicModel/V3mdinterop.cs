@@ -9,7 +9,7 @@ internal static unsafe class V3mdinterop
 
     internal static void Copystr(NativeStdString* s, sbyte* chars) { StdString.Assign(s, chars); }
 
-    internal static string CStr(NativeStdString* s) { return StdString.Get(s); }
+    internal static sbyte* CStr(NativeStdString* s) { return StdString.CStr(s); }
 
     internal static void delete(VolumeDataHeadInfo* p) { Heap.Free(p); }
 

@@ -4,7 +4,7 @@ using std;
 
 namespace RalteTec.Geologic.Model
 {
-    internal partial class Module1
+    internal partial class Module1 : global::Module1
     {
         /// <summary>
         /// GeoDataInfoToStruc - 工区数据信息转换

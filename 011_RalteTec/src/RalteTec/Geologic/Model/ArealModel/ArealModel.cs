@@ -701,6 +701,12 @@ namespace RalteTec.Geologic.Model.ArealModel
         }
         bool clone;
         private readonly SecFaultInfoHolder m_obj;
+        public unsafe SectionFaultInfo(IntPtr ptr, bool bClone)
+        {
+            m_obj = new SecFaultInfoHolder();
+            clone = bClone;
+            m_obj.Attach((CSecFaultInfo*)ptr.ToPointer());
+        }
         public unsafe void DetachData()
         {
             // Only an instance that is not a clone lets go of its native record. A clone keeps its
@@ -746,6 +752,12 @@ namespace RalteTec.Geologic.Model.ArealModel
         }
         bool clone;
         private readonly AssistLinCutInfoHolder m_obj;
+        public unsafe AssistLinCutInfo(IntPtr ptr, bool bClone)
+        {
+            m_obj = new AssistLinCutInfoHolder();
+            clone = bClone;
+            m_obj.Attach((CAssistLinCutInfo*)ptr.ToPointer());
+        }
         public unsafe void DetachData()
         {
             // Only an instance that is not a clone lets go of its native record. A clone keeps its
@@ -1045,6 +1057,37 @@ namespace RalteTec.Geologic.Model.ArealModel
             return 0;
         }
 
+        /// <summary>
+        /// 由数据源建立基础模型：边界面类的面作为模型面存入数据库，ids 为生成的类ID
+        /// </summary>
+        public static unsafe void BulidBaseMdl(DataBase gdb, GeoDataInfo dataInfo, GeoModelSelBool selBool, GeoDemMdlInfo demInfo, GeoFieldLinInfo fieldLinInfo, ref System.Collections.Generic.List<int> ids, IntPtr callBack)
+        {
+            if (ids == null)
+                ids = new System.Collections.Generic.List<int>();
+            if (gdb == null || dataInfo == null)
+                return;
+            Geo_DataURL_Stru* urls = (Geo_DataURL_Stru*)NativeInterop.New((uint)sizeof(Geo_DataURL_Stru));
+            RalteTec.Geologic.Model.Module1.GeoDataInfoToStruc(dataInfo, urls);
+            int id = NativeInterop.BuildBaseModel((CGDataBase*)gdb.Handle.ToPointer(), urls);
+            if (id > 0)
+                ids.Add(id);
+            NativeInterop.Delete(urls);
+        }
+
+        /// <summary>
+        /// 数据源转存：数据源的高程点写入数据库的点类，dataInfo 指向新类
+        /// </summary>
+        public static unsafe void DataSourceToHDF(DataBase gdb, ref GeoDataInfo dataInfo, IntPtr callBack)
+        {
+            if (gdb == null || dataInfo == null)
+                return;
+            Geo_DataURL_Stru* urls = (Geo_DataURL_Stru*)NativeInterop.New((uint)sizeof(Geo_DataURL_Stru));
+            RalteTec.Geologic.Model.Module1.GeoDataInfoToStruc(dataInfo, urls);
+            NativeInterop.DataSourceToGdb((CGDataBase*)gdb.Handle.ToPointer(), urls);
+            RalteTec.Geologic.Model.Module1.GeoDataStrucToInfo(urls, dataInfo);
+            NativeInterop.Delete(urls);
+        }
+
         //CheckAnySurTop（检查表面的正反方向）
         public static unsafe int CheckAnySurTop(GeoAnySurface geoSur)
         {
@@ -1136,6 +1179,15 @@ namespace RalteTec.Geologic.Model.ArealModel
                 return re;
             }
             return 0;
+        }
+
+        /// <summary>
+        /// 地层填图建模：由面类按深度生成体（同 GeoMappingStratumEntity_Direct），其余参数为各地层的数据源
+        /// </summary>
+        public int GeoMappingStratumModel(string pszMapSurUrl, GeoMapDepth mapDepth, string pszEtyUrl, string strBoundary, string strAttitude, string strRouting,
+                                          string strGPoint, string strGeoLabel, string strGeoPoly, string strGeoLine, System.Collections.Generic.List<string> strLayers, GeoCndtInfo cndtInfo, IntPtr callBack)
+        {
+            return GeoMappingStratumEntity_Direct(pszMapSurUrl, mapDepth, pszEtyUrl);
         }
 
         //局部RBF重力区域模型插值建模

@@ -13,12 +13,18 @@ namespace RalteTec.Geologic.Model.ArealModel
 		/// </summary>
 		private readonly NdtInfoHandle m_native;
 
+		public unsafe GeoCndtInfo()
+		{
+			m_native = new NdtInfoHandle();
+			m_native.Attach((CndtInfo*)Module1.@new(16));
+		}
+
 		private unsafe void DisposeImpl()
 		{
 			// The block is deleted first and the handle is set to zero after, so the pointer is
 			// still valid when delete_ needs it.
 			Global.delete_((CndtInfo*)m_native);
-			m_native.Attach(0);
+			m_native.Attach(null);
 		}
 
 		public unsafe IntPtr Handle

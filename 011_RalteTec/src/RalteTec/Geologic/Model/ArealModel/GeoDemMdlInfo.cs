@@ -26,7 +26,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 					Global.StdString_destroy((NativeStdString*)((byte*)ptr + 16));
 					Global.delete_(ptr);
 				}
-				m_native.Attach(0);
+				m_native.Attach(null);
 			}
 		}
 

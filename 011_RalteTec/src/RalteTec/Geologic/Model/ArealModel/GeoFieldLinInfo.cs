@@ -21,7 +21,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 			if (((CFieldLinInfo*)m_native) != null)
 			{
 				Global.delete_((CFieldLinInfo*)m_native);
-				m_native.Attach(0);
+				m_native.Attach(null);
 			}
 		}
 

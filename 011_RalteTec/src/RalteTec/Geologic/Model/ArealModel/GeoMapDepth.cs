@@ -13,6 +13,12 @@ namespace RalteTec.Geologic.Model.ArealModel
 		/// </summary>
 		private readonly MappingDepthHandle m_native;
 
+		public unsafe GeoMapDepth()
+		{
+			m_native = new MappingDepthHandle();
+			m_native.Attach((MappingDepth*)Module1.@new(16));
+		}
+
 		private unsafe void DisposeImpl()
 		{
 			Global.delete_((MappingDepth*)m_native);

@@ -21,7 +21,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 			if (((CModelSelBool*)m_native) != null)
 			{
 				Global.delete_((CModelSelBool*)m_native);
-				m_native.Attach(0);
+				m_native.Attach(null);
 			}
 		}
 

@@ -6,6 +6,12 @@ namespace RalteTec.Geologic.Model.ArealModel
 	{
 		private readonly PathAttHandle m_native;
 
+		public unsafe GeoPathAtt()
+		{
+			m_native = new PathAttHandle();
+			m_native.Attach((Geo_PathAtt_Stru*)Module1.@new(264));
+		}
+
 		public unsafe nint Handle => new System.IntPtr(m_native.Pointer);
 
 		/// <summary>

@@ -8,8 +8,7 @@ using RalteTec.Geologic.Model.ArealModel;
 namespace RalteTec.Geologic.Model.ArealModel
 {
     /// <summary>
-    /// Each method returns 0 without touching native code while m_native is null, and the
-    /// constructor always leaves it null.
+    /// Each method returns 0 without touching native code while m_native is null.
     /// </summary>
     public class GeoSecGridModel : IDisposable
     {
@@ -19,7 +18,7 @@ namespace RalteTec.Geologic.Model.ArealModel
         /// </summary>
         unsafe public GeoSecGridModel()
         {
-            m_native = null;
+            m_native = (CSecGridAutoMdl*)Module1.@new(4);
         }
 
         /// <summary>
@@ -115,6 +114,78 @@ namespace RalteTec.Geologic.Model.ArealModel
              IntPtr ptr = sfclsEntity.Handle;
              CSFeatureCls* pSFCls = (CSFeatureCls*)ptr.ToPointer();
              return Module1.duy(m_native, pSFCls);
+        }
+
+        /// <summary>
+        /// 设置数据源：剖面线类（各剖面的三维线）和参与建模的属性字段
+        /// </summary>
+        unsafe public void SetDataSourceParam(RalteTec.GeoDataBase.SFeatureCls sfclsSection, System.Collections.Generic.List<string> fields)
+        {
+            if (null != m_native && null != sfclsSection)
+                Module1.dva(m_native, (CSFeatureCls*)sfclsSection.Handle.ToPointer());
+        }
+
+        /// <summary>
+        /// 设置可选参数：范围多边形、用户定义线类和断层线类（辅助线作为剖面线加入）
+        /// </summary>
+        unsafe public void SetOptionalParam(System.Collections.Generic.List<RalteTec.GeoObjects.Geometry.Dots> regions, RalteTec.GeoDataBase.SFeatureCls userLines, RalteTec.GeoDataBase.SFeatureCls faultLines)
+        {
+            if (null != m_native && null != userLines)
+                NativeInterop.SecGrid_AddLines(m_native, (CSFeatureCls*)userLines.Handle.ToPointer());
+        }
+
+        unsafe public void SetBoreHoleParam(string holeUrl, string holeLayUrl)
+        {
+            if (null == m_native)
+                return;
+            sbyte* p1 = Module1.ManagedString2UnmanagedStringA(holeUrl);
+            sbyte* p2 = Module1.ManagedString2UnmanagedStringA(holeLayUrl);
+            NativeInterop.SecGrid_SetUrls(m_native, p1, p2);
+            Module1.dtv(p1);
+            Module1.dtv(p2);
+        }
+
+        unsafe public int GetSecFaultInfo(ref SectionFaultInfo info)
+        {
+            if (null == m_native)
+                return 0;
+            void* p = NativeInterop.SecGrid_Fault(m_native);
+            if (p == null)
+                return 0;
+            info = new SectionFaultInfo((IntPtr)p, true);
+            return 1;
+        }
+
+        unsafe public int GetCutLinInfo(ref AssistLinCutInfo info)
+        {
+            if (null == m_native)
+                return 0;
+            void* p = NativeInterop.SecGrid_Cut(m_native);
+            if (p == null)
+                return 0;
+            info = new AssistLinCutInfo((IntPtr)p, true);
+            return 1;
+        }
+
+        unsafe public string GetAssistLineUrl() { return null == m_native ? null : NativeInterop.SecGrid_Url(m_native, 0); }
+
+        unsafe public string GetBoreHoleMdlUrl() { return null == m_native ? null : NativeInterop.SecGrid_Url(m_native, 1); }
+
+        unsafe public string GetStratSurfaceUrl() { return null == m_native ? null : NativeInterop.SecGrid_Url(m_native, 2); }
+
+        /// <summary>
+        /// 删除地址所指的简单要素类
+        /// </summary>
+        public void RemoveURLSfcls(string url)
+        {
+            RalteTec.GeoDataBase.SFeatureCls cls = new RalteTec.GeoDataBase.SFeatureCls();
+            if (url != null && cls.Open(url))
+            {
+                RalteTec.GeoDataBase.DataBase db = cls.GDataBase;
+                int id = cls.ClsID;
+                cls.Close();
+                RalteTec.GeoDataBase.SFeatureCls.Remove(db, id);
+            }
         }
 
         protected virtual void Dispose(bool bDisposing)

@@ -7,6 +7,26 @@ namespace RalteTec.Geologic.Model.ObjCls
 	/// </summary>
 	public class BaseFunction
 	{
+		/// <summary>
+		/// 获取数据库中注册的全部地质体：ID、类型、维数
+		/// </summary>
+		public static unsafe void GetGeoData(DataBase pGDB, ref System.Collections.Generic.List<int> geoIDs, ref System.Collections.Generic.List<int> geoTypes, ref System.Collections.Generic.List<sbyte> dims)
+		{
+			geoIDs = new System.Collections.Generic.List<int>();
+			geoTypes = new System.Collections.Generic.List<int>();
+			dims = new System.Collections.Generic.List<sbyte>();
+			if (pGDB != null)
+				NativeInterop.Catalogue_GetGeoData((CGDataBase*)pGDB.Handle.ToPointer(), geoIDs, geoTypes, dims);
+		}
+
+		/// <summary>
+		/// 获取注册的地质体的类型、依附标志和维数
+		/// </summary>
+		public static unsafe void GetRegisterGeo(DataBase pGDB, int nGeoID, ref int nGeoType, ref int nDependent, ref int nDim)
+		{
+			if (pGDB != null)
+				NativeInterop.Catalogue_GetRegisterGeo((CGDataBase*)pGDB.Handle.ToPointer(), nGeoID, ref nGeoType, ref nDependent, ref nDim);
+		}
 		#region 属性操作
 
 		/// <summary>

@@ -30,6 +30,25 @@ namespace RalteTec.Geologic.Model.ObjCls
 			// This overload always returns 0 and never writes to info.
 			return 0;
 		}
+
+		/// <summary>
+		/// 获取当前的地质填图工程信息，返回 1（无当前工程时返回 0）
+		/// </summary>
+		public static unsafe int GetCurGMPInfo(ref Geo_MapPrjInfo info)
+		{
+			if (info == null)
+				info = new Geo_MapPrjInfo();
+			return NativeInterop.BaseGmInfo_GetCurGMPInfo(info);
+		}
+
+		/// <summary>
+		/// 设置当前工程的数据源参数
+		/// </summary>
+		public static unsafe void SetDataSourceParam(Geo_DataURL dataUrl)
+		{
+			if (dataUrl != null)
+				NativeInterop.BaseGmInfo_SetDataSourceParam(dataUrl);
+		}
 		#endregion
 
 		/// <summary>

@@ -168,5 +168,7 @@ namespace RalteTec.Geologic.Model.ObjCls
 
         //根目录 二维图层
         GM_ROOT_2D = 2000
+        ,
+        Layer3DSectionUnit = GM_PM_3D_Surf
     }
 }

@@ -118,5 +118,24 @@ namespace RalteTec.Geologic.Model.ObjCls
         GM_2D_SURVEY_DOT = 2011,
         GM_2D_SURVEY_LINE = 2012,
         GM_2D_ATTITUDE_DOT = 2013
+        ,
+        // 对象组的其他叫法，与上面的组同值
+        Roadline = GM_SJCLT,
+        HistogramPhoto = GM_QYDZT,
+        TOPOPhoto = GM_DXT,
+        Contour = GM_DGX,
+        ZoneOfDrilling = GM_ZK,
+        ZoneOfProfile = GM_PM,
+        FaultLine = GM_DC,
+        GeologicalRockLine = GM_DZM,
+        GeologicalBody = GM_DZT,
+        Geophysical = GM_DQWLSX,
+        Geochemical = GM_DQHXSX,
+        GMOT_MapLayers = GM_LABEL,
+        Cell = GM_CELL_MODLE,
+        NetBase = GM_COMMON,
+        Column = GM_HISTOGRAM,
+        GMDT_Geo_Bor = GM_ZK,
+        GMObjType_Undefine = -1
     }
 }

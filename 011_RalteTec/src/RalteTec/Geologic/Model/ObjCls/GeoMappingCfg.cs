@@ -8,6 +8,31 @@ namespace RalteTec.Geologic.Model.ObjCls
 	{
 		private readonly MappingCfgHandle m_native;
 
+		public unsafe GeoMappingCfg()
+		{
+			m_native = new MappingCfgHandle();
+			m_native.Attach((CGeoMappingCfg*)Module1.@new(4));
+		}
+
+		/// <summary>
+		/// 获取当前的场景调度信息
+		/// </summary>
+		public unsafe void GetGMGC(ref Geo_MapGlobeInfo info)
+		{
+			if (info == null)
+				info = new Geo_MapGlobeInfo();
+			NativeInterop.GeoMappingCfg_GetGMGC(MappingCfgHandle.op_MemberSelection(m_native), info);
+		}
+
+		/// <summary>
+		/// 保存场景调度信息
+		/// </summary>
+		public unsafe void SetGMGC(Geo_MapGlobeInfo info)
+		{
+			if (info != null)
+				NativeInterop.GeoMappingCfg_SetGMGC(MappingCfgHandle.op_MemberSelection(m_native), info);
+		}
+
 		/// <summary>
 		/// The native result code is returned without interpretation.
 		/// </summary>

@@ -1,5 +1,6 @@
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Att;
+using GeoObjHandle = GeoObjClsHandle;
 
 namespace RalteTec.Geologic.Model.ObjCls
 {
@@ -9,6 +10,26 @@ namespace RalteTec.Geologic.Model.ObjCls
 	public class GeoObjCls: System.IDisposable
 	{
 		private readonly GeoObjHandle m_native;
+
+		public unsafe GeoObjCls()
+		{
+			m_native = new GeoObjHandle();
+			m_native.Attach((CGeoObjCls*)Module1.@new(4));
+		}
+
+		/// <summary>
+		/// 获取地质体的子类：类ID、类型、维数
+		/// </summary>
+		public unsafe void GetSubIDs(ref System.Collections.Generic.List<int> clsIDs, ref System.Collections.Generic.List<int> types, ref System.Collections.Generic.List<sbyte> dims)
+		{
+			if (clsIDs == null)
+				clsIDs = new System.Collections.Generic.List<int>();
+			if (types == null)
+				types = new System.Collections.Generic.List<int>();
+			if (dims == null)
+				dims = new System.Collections.Generic.List<sbyte>();
+			NativeInterop.GeoObjCls_GetSubIDs(GeoObjHandle.op_MemberSelection(m_native), clsIDs, types, dims);
+		}
 
 		public unsafe int ConnectGDB(DataBase pGDB)
 		{

@@ -127,6 +127,63 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         // 根据层序和面要素类，求左右边界线
+        /// <summary>
+        /// 求两个面的交线，交线加入 lines，返回交线条数
+        /// </summary>
+        public static unsafe int G3DInterSurfacesLine(GeoAnySurface surfA, GeoAnySurface surfB, GeoLines lines)
+        {
+            if (surfA == null || surfB == null || lines == null)
+                return 0;
+            return NativeInterop.G3DT_InterSurfacesLine((CAnySurface*)surfA.Handle.ToPointer(), (CAnySurface*)surfB.Handle.ToPointer(), lines);
+        }
+
+        /// <summary>
+        /// 判断一组面能否围成封闭体（容差 tolerance），返回 1 表示封闭
+        /// </summary>
+        public static unsafe long G3DSecDIFLibAPI_ISEntity(GeoAnySurface[] surfaces, double tolerance)
+        {
+            if (surfaces == null || surfaces.Length == 0)
+                return 0;
+            GeoAnyEntity entity = new GeoAnyEntity();
+            foreach (GeoAnySurface s in surfaces)
+                if (s != null)
+                    CAnySurfaceFun.SetEqual(CAnyEntityFun.GetSur((CAnyEntity*)entity.Handle.ToPointer()), (CAnySurface*)s.Handle.ToPointer());
+            return GeoMode.CheckEntitiyClose(entity, null) ? 1 : 0;
+        }
+
+        /// <summary>
+        /// 距离反比插值：在 dots 的范围内按间距 gap 生成网格点，高程由 dots 按距离的 power 次方反比加权（搜索半径 radius，最多 num 个点）
+        /// </summary>
+        public static unsafe void InterpPntByDistIns(ref Dots3D result, Dots3D dots, double gap, double radius, double power, int num)
+        {
+            if (result == null)
+                result = new Dots3D();
+            if (dots != null)
+                NativeInterop.G3DT_InterpGrid((CVarLine*)dots.Handle.ToPointer(), (CVarLine*)result.Handle.ToPointer(), gap, radius, power, num);
+        }
+
+        /// <summary>
+        /// 克里金插值（以距离平方反比近似），参数同上
+        /// </summary>
+        public static unsafe void InterpPntByKring(ref Dots3D result, Dots3D dots, double gap, double radius, double nugget)
+        {
+            if (result == null)
+                result = new Dots3D();
+            if (dots != null)
+                NativeInterop.G3DT_InterpGrid((CVarLine*)dots.Handle.ToPointer(), (CVarLine*)result.Handle.ToPointer(), gap, radius, 2, 0);
+        }
+
+        /// <summary>
+        /// 多层 B 样条插值（以距离反比近似），参数同上
+        /// </summary>
+        public static unsafe void InterpPntByMutilBSpline(ref Dots3D result, Dots3D dots, double gap, double radius, int level, int m, int n)
+        {
+            if (result == null)
+                result = new Dots3D();
+            if (dots != null)
+                NativeInterop.G3DT_InterpGrid((CVarLine*)dots.Handle.ToPointer(), (CVarLine*)result.Handle.ToPointer(), gap, radius, 2, 0);
+        }
+
         public static int G3DGetBoundLines(
             SFeatureCls SurfsCls, String StrName, SFeatureCls LineCls, String LeftFld, String RightFld)
         {

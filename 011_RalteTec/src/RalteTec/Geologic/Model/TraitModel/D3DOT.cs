@@ -12,6 +12,12 @@ namespace RalteTec.Geologic.Model.TraitModel
 	{
 		private readonly NativeHandle m_obj;
 
+		public unsafe D3DOT()
+		{
+			m_obj = new NativeHandle();
+			m_obj.Attach((D_3DOT*)Module1.@new(24));
+		}
+
 		public virtual unsafe IntPtr Handle
 		{
 			get

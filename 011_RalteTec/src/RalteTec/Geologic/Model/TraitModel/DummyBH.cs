@@ -45,6 +45,12 @@ namespace RalteTec.Geologic.Model.TraitModel
                 // no bore hole.
                 return dots;
             }
+            set
+            {
+                // The points of value replace the hole's dot buffer (16 bytes a point, begin at byte 4).
+                if ((DummyBoreHole*)this.m_obj != null && value != null)
+                    NativeInterop.SetBHDots((CaBuffer*)DummyBoreHolePointer.op_MemberSelection(this.m_obj), (CVarLine*)value.Handle.ToPointer());
+            }
         }
 
         public unsafe Record BHRcd
@@ -119,6 +125,54 @@ namespace RalteTec.Geologic.Model.TraitModel
         /// Returns 1 after rotating a region or line class about center by radian radians, 0 for
         /// null input, and -2 for any other geometry type.
         /// </summary>
+        /// <summary>
+        /// 三维剖面上的点对应到二维剖面的点：dot 在剖面线 secID 上的里程为 x，高程为 y
+        /// </summary>
+        public static unsafe void Calc3DSectionDotToDot(SFeatureCls section3D, SFeatureCls secLine, int secID, Dot3D dot, int mode, int flag, ref Dot result)
+        {
+            if (secLine == null || dot == null)
+                return;
+            double s = NativeInterop.SecDIFLibAPI_Chainage((CSFeatureCls*)secLine.Handle.ToPointer(), secID, dot.X, dot.Y);
+            result = new Dot(s, dot.Z);
+        }
+
+        /// <summary>
+        /// 虚拟钻孔记录的属性结构：孔号、颜色、花纹号
+        /// </summary>
+        public static Fields CreateBHRecord()
+        {
+            Fields fields = new Fields();
+            fields.AppendField(new Field { FieldName = "HoleCode", FieldType = FieldType.String, FieldLength = 64 });
+            fields.AppendField(new Field { FieldName = "Color", FieldType = FieldType.LONG, FieldLength = 10 });
+            fields.AppendField(new Field { FieldName = "PatID", FieldType = FieldType.LONG, FieldLength = 10 });
+            return fields;
+        }
+
+        /// <summary>
+        /// 由左右两组虚拟钻孔的孔线生成剖面线（两组钻孔对应层面点相连），返回生成的线数
+        /// </summary>
+        public static unsafe int MakeDummySectionLine(ref SFeatureCls lineCls, DummyBH[] left, int leftNum, DummyBH[] right, int rightNum, short type)
+        {
+            if (lineCls == null || left == null || right == null)
+                return 0;
+            int n = 0;
+            for (int i = 0; i < leftNum && i < rightNum && i < left.Length && i < right.Length; i++)
+            {
+                Dots a = left[i] != null ? left[i].BHLine : null, b = right[i] != null ? right[i].BHLine : null;
+                if (a == null || b == null || a.Count == 0 || b.Count == 0)
+                    continue;
+                for (int k = 0; k < a.Count && k < b.Count; k++)
+                {
+                    GeoVarLine line = new GeoVarLine();
+                    line.Append(a.GetItem(k));
+                    line.Append(b.GetItem(k));
+                    lineCls.Append(line, left[i].BHRcd, null);
+                    n++;
+                }
+            }
+            return n;
+        }
+
         public static unsafe int RotateSfcls(ref SFeatureCls sfcls, Dot center, double radian)
         {
             IntPtr ptr4;

@@ -218,6 +218,59 @@ namespace RalteTec.Geologic.Model.TraitModel
             }
         }
 
+        /// <summary>
+        /// 设置移动手柄的初始位置
+        /// </summary>
+        public unsafe void InitPos(RalteTec.GeoObjects.Geometry.Dot3D pos)
+        {
+            if (this.m_pObj != null && pos != null)
+                NativeInterop.CG3DEditTool__SetPos(this.m_pObj, pos.X, pos.Y, pos.Z);
+        }
+
+        /// <summary>
+        /// 移动手柄到指定位置
+        /// </summary>
+        public unsafe void onMoveToPosition(RalteTec.GeoObjects.Geometry.Dot3D pos)
+        {
+            InitPos(pos);
+        }
+
+        /// <summary>
+        /// 鼠标按下：开始拖动，返回 1
+        /// </summary>
+        public unsafe int onMouseDown(object s, MouseEventArgs e)
+        {
+            if (this.m_pObj == null || e == null)
+                return 0;
+            return NativeInterop.CG3DEditTool__Down(this.m_pObj, e.X, e.Y);
+        }
+
+        /// <summary>
+        /// 鼠标移动：拖动中返回 1，oldPos 为移动前、newPos 为移动后的位置
+        /// </summary>
+        public unsafe int onMouseMove(object s, MouseEventArgs e, ref RalteTec.GeoObjects.Geometry.Dot3D oldPos, ref RalteTec.GeoObjects.Geometry.Dot3D newPos)
+        {
+            if (this.m_pObj == null || e == null)
+                return 0;
+            double[] from = new double[3], to = new double[3];
+            int moved = NativeInterop.CG3DEditTool__Move(this.m_pObj, e.X, e.Y, from, to);
+            if (moved > 0)
+            {
+                oldPos = new RalteTec.GeoObjects.Geometry.Dot3D(from[0], from[1], from[2]);
+                newPos = new RalteTec.GeoObjects.Geometry.Dot3D(to[0], to[1], to[2]);
+            }
+            return moved;
+        }
+
+        /// <summary>
+        /// 鼠标是否捕捉到移动手柄
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool MoveCatched(object s, MouseEventArgs e)
+        {
+            return MoveCatched(s, e, 0);
+        }
+
         public unsafe int onMouseUp(object s, MouseEventArgs e)
         {
             CG3DMoveTool* pObj = this.m_pObj;

@@ -220,6 +220,50 @@ namespace RalteTec.Geologic.Model.TraitModel
             }
         }
 
+        /// <summary>
+        /// 设置旋转手柄的中心
+        /// </summary>
+        public unsafe void InitPos(RalteTec.GeoObjects.Geometry.Dot3D pos)
+        {
+            if (this.m_pObj != null && pos != null)
+                NativeInterop.CG3DEditTool__SetPos(this.m_pObj, pos.X, pos.Y, pos.Z);
+        }
+
+        /// <summary>
+        /// 旋转手柄移到指定位置
+        /// </summary>
+        public unsafe void onMoveToPosition(RalteTec.GeoObjects.Geometry.Dot3D pos)
+        {
+            InitPos(pos);
+        }
+
+        /// <summary>
+        /// 鼠标按下：开始旋转，pos 为旋转中心，返回 1
+        /// </summary>
+        public unsafe int onMouseDown(object s, MouseEventArgs e, ref RalteTec.GeoObjects.Geometry.Dot3D pos)
+        {
+            if (this.m_pObj == null || e == null)
+                return 0;
+            int down = NativeInterop.CG3DEditTool__Down(this.m_pObj, e.X, e.Y);
+            double[] c = NativeInterop.CG3DEditTool__GetPos(this.m_pObj);
+            pos = new RalteTec.GeoObjects.Geometry.Dot3D(c[0], c[1], c[2]);
+            return down;
+        }
+
+        /// <summary>
+        /// 鼠标移动：旋转中返回 1，angles 为绕 X、Y、Z 轴的转角（度）
+        /// </summary>
+        public unsafe int onMouseMove(object s, MouseEventArgs e, ref RalteTec.GeoObjects.Geometry.Dot3D angles)
+        {
+            if (this.m_pObj == null || e == null)
+                return 0;
+            double[] from = new double[3], to = new double[3];
+            int moved = NativeInterop.CG3DEditTool__Move(this.m_pObj, e.X, e.Y, from, to);
+            if (moved > 0)
+                angles = new RalteTec.GeoObjects.Geometry.Dot3D(0, 0, Math.Atan2(to[1] - from[1], to[0] - from[0]) * 180 / Math.PI);
+            return moved;
+        }
+
         public unsafe int onMouseUp(object s, MouseEventArgs e)
         {
             CG3DRoundTool* pObj = this.m_pObj;

@@ -15,6 +15,123 @@ namespace RalteTec.Geologic.Model.TraitModel
         /// </summary>
         private readonly ImportHandle m_obj;
 
+        public unsafe GeoBHImport()
+        {
+            m_obj = new ImportHandle();
+            m_obj.Attach((CBHImport*)Module1.@new(4));
+        }
+
+        public unsafe void Put_DSName(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutDSName((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_UserName(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutUserName((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_Password(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutPassword((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_ZKTableName(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutZKTableName((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_ZKLayTableName(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutZKLayTableName((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_zkKeyValue(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutzkKeyValue((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_zkLayKeyValue(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutzkLayKeyValue((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_zkLayDepthKeyValue(string value)
+        {
+            if ((CBHImport*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(value);
+                NativeInterop.GeoBHImport_PutzkLayDepthKeyValue((CBHImport*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        public unsafe void Put_ZKSelFields(vecStr fields)
+        {
+            if ((CBHImport*)m_obj != null && fields != null)
+                NativeInterop.GeoBHImport_PutZKSelFields((CBHImport*)m_obj, (StdStringVector*)fields.Handle.ToPointer());
+        }
+
+        public unsafe void Put_ZKLaySelFilds(vecStr fields)
+        {
+            if ((CBHImport*)m_obj != null && fields != null)
+                NativeInterop.GeoBHImport_PutZKLaySelFilds((CBHImport*)m_obj, (StdStringVector*)fields.Handle.ToPointer());
+        }
+
+        public unsafe void Put_ZKPntInfo(RalteTec.GeoObjects.Info.PntInfo info)
+        {
+            if ((CBHImport*)m_obj != null && info != null)
+                NativeInterop.GeoBHImport_PutZKPntInfo((CBHImport*)m_obj, info);
+        }
+
+        /// <summary>
+        ///     在数据库中创建钻孔类和钻孔分层类（名称加 .Lay），返回钻孔类的ID
+        /// </summary>
+        public unsafe int CreateGDB(RalteTec.GeoDataBase.DataBase gdb, string name, int dsID)
+        {
+            if ((CBHImport*)m_obj == null || gdb == null)
+                return 0;
+            sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(name);
+            int id = NativeInterop.GeoBHImport_CreateGDB((CBHImport*)m_obj, (CGDataBase*)gdb.Handle.ToPointer(), p, dsID);
+            NativeInterop.delete_array(p);
+            return id;
+        }
+
         /// <summary>
         ///     消息回调
         /// </summary>

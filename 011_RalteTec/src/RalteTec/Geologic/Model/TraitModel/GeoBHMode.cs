@@ -14,6 +14,66 @@ namespace RalteTec.Geologic.Model.TraitModel
         /// </summary>
         private readonly HoleModelingHandle m_obj;
 
+        public unsafe GeoBHMode()
+        {
+            m_obj = new HoleModelingHandle();
+            m_obj.Attach((CHoleModeling*)Module1.@new(4));
+        }
+
+        /// <summary>
+        ///     设置钻孔数据和钻孔分层数据的路径
+        /// </summary>
+        public unsafe void OnSetZK_Lay(string zkPath, string zkLayPath)
+        {
+            if ((CHoleModeling*)m_obj != null)
+            {
+                sbyte* hole = NativeInterop.ManagedString2UnmanagedStringA(zkPath);
+                sbyte* lay = NativeInterop.ManagedString2UnmanagedStringA(zkLayPath);
+                NativeInterop.GeoBHMode_OnSetZK_Lay((CHoleModeling*)m_obj, hole, lay);
+                NativeInterop.delete_array(hole);
+                NativeInterop.delete_array(lay);
+            }
+        }
+
+        /// <summary>
+        ///     获取范围内的钻孔编号
+        /// </summary>
+        public unsafe void GetModeHoleStrList(vecStr holes)
+        {
+            if ((CHoleModeling*)m_obj != null && holes != null)
+                NativeInterop.GeoBHMode_GetModeHoleStrList((CHoleModeling*)m_obj, (StdStringVector*)holes.Handle.ToPointer());
+        }
+
+        /// <summary>
+        ///     设置参与建模的钻孔编号
+        /// </summary>
+        public unsafe void SetHoleModelStr(vecStr holes)
+        {
+            if ((CHoleModeling*)m_obj != null && holes != null)
+                NativeInterop.GeoBHMode_SetHoleModelStr((CHoleModeling*)m_obj, (StdStringVector*)holes.Handle.ToPointer());
+        }
+
+        /// <summary>
+        ///     设置模型名称
+        /// </summary>
+        public unsafe void OnSetModeName(string name)
+        {
+            if ((CHoleModeling*)m_obj != null)
+            {
+                sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(name);
+                NativeInterop.GeoBHMode_OnSetModeName((CHoleModeling*)m_obj, p);
+                NativeInterop.delete_array(p);
+            }
+        }
+
+        /// <summary>
+        ///     执行建模，返回生成的模型个数
+        /// </summary>
+        public long OnDO()
+        {
+            return Execute();
+        }
+
         /// <summary>
         ///     消息回调
         /// </summary>

@@ -10,6 +10,64 @@ public class GeoMapImport : IDisposable
 {
 	private readonly MapImportHandle m_obj;
 
+	public unsafe GeoMapImport()
+	{
+		m_obj = new MapImportHandle();
+		m_obj.Attach((G3DMapImport*)Module1.@new(448));
+	}
+
+	/// <summary>
+	/// 设置面模型的名称（序号为模型的层号）
+	/// </summary>
+	public unsafe void OnSetSurfaceModelName(int index, string name)
+	{
+		sbyte* p = Module1.ManagedString2UnmanagedStringA(name);
+		NativeInterop.G3DMapImport_SetSurfaceModelName(MapImportHandle.op_MemberSelection(m_obj), index, p);
+		Module1.dtv(p);
+	}
+
+	/// <summary>
+	/// 设置线模型的名称
+	/// </summary>
+	public unsafe void OnSetLineModelName(string name)
+	{
+		sbyte* p = Module1.ManagedString2UnmanagedStringA(name);
+		NativeInterop.G3DMapImport_SetLineModelName(MapImportHandle.op_MemberSelection(m_obj), p);
+		Module1.dtv(p);
+	}
+
+	/// <summary>
+	/// 设置面层数据的地址
+	/// </summary>
+	public unsafe void OnSetMdlLayerByURL(string url)
+	{
+		sbyte* p = Module1.ManagedString2UnmanagedStringA(url);
+		NativeInterop.G3DMapImport_SetLayerUrl(MapImportHandle.op_MemberSelection(m_obj), p, false);
+		Module1.dtv(p);
+	}
+
+	/// <summary>
+	/// 设置线层数据的地址
+	/// </summary>
+	public unsafe void OnSetMdlLayerLineByURL(string url)
+	{
+		sbyte* p = Module1.ManagedString2UnmanagedStringA(url);
+		NativeInterop.G3DMapImport_SetLayerUrl(MapImportHandle.op_MemberSelection(m_obj), p, true);
+		Module1.dtv(p);
+	}
+
+	/// <summary>
+	/// 设置各文件的高程字段
+	/// </summary>
+	public unsafe void OnSetFileFldFlg(FileFldFlgSt[] flags, int count)
+	{
+		if (flags == null)
+			return;
+		for (int i = 0; i < count && i < flags.Length; i++)
+			if (flags[i] != null)
+				NativeInterop.G3DMapImport_SetFileField(MapImportHandle.op_MemberSelection(m_obj), flags[i].m_obj);
+	}
+
 	public unsafe void OnSetHeightValue(double HeightValue)
 	{
 		if ((G3DMapImport*)m_obj != null)

@@ -372,6 +372,12 @@ namespace RalteTec.Geologic.Model.TraitModel
     public class BHField : IDisposable
     {
         private readonly BHDataFieldHolder m_obj;
+
+        public unsafe BHField()
+        {
+            m_obj = new BHDataFieldHolder();
+            m_obj.Attach((TBHDataField*)Module1.@new(224));
+        }
         /// <summary>
         /// 获取  TBHDataField* m_obj
         /// </summary>
@@ -712,6 +718,12 @@ namespace RalteTec.Geologic.Model.TraitModel
     public class BHLayField : IDisposable
     {
         private readonly BHLayDataFieldHolder m_obj;
+
+        public unsafe BHLayField()
+        {
+            m_obj = new BHLayDataFieldHolder();
+            m_obj.Attach((TBHLayDataField*)Module1.@new(280));
+        }
         /// <summary>
         /// 获取  TBHLayDataField* m_obj
         /// </summary>
@@ -1088,6 +1100,12 @@ namespace RalteTec.Geologic.Model.TraitModel
         /// The holder frees the native vector when this object is disposed.
         /// </summary>
         private readonly StringVectorHolder m_obj;
+
+        public unsafe vecStr()
+        {
+            m_obj = new StringVectorHolder();
+            m_obj.Attach((StdStringVector*)Module1.@new(16));
+        }
         /// <summary>
         /// 获取  std_vector<std_string, std_allocator<std_string> > *m_obj
         /// </summary>
@@ -1280,6 +1298,12 @@ namespace RalteTec.Geologic.Model.TraitModel
     public class DDOT : IDisposable
     {
         private readonly DDotHolder m_obj;
+
+        public unsafe DDOT()
+        {
+            m_obj = new DDotHolder();
+            m_obj.Attach((D_DOT*)Module1.@new(16));
+        }
         /// <summary>
         /// 获取  D_DOT *m_obj
         /// </summary>

@@ -10,5 +10,8 @@ namespace RalteTec.Geologic.Model.TraitModel
         FCLS_REG=3,
         FCLS_SURFACE=4,
         FCLS_ENTITY=5
+        ,
+        BOTTOM = 6,
+        CLOSURE_1 = 7
     }
 }

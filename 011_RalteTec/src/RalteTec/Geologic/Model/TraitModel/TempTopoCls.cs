@@ -8,6 +8,38 @@ namespace RalteTec.Geologic.Model.TraitModel
     public class TempTopoCls : IDisposable
     {
         private readonly TempTopoPointer m_obj;
+
+        public unsafe TempTopoCls(SFeatureCls lineCls)
+        {
+            m_obj = new TempTopoPointer();
+            m_obj.Attach((CTempTopoCls*)Module1.@new(4));
+            if (lineCls != null)
+                NativeInterop.CTempTopoCls__SetSource(TempTopoPointer.op_MemberSelection(m_obj), (CSFeatureCls*)lineCls.Handle.ToPointer());
+        }
+
+        /// <summary>
+        /// 弧段所在的区（以弧段为边界的区）
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool arc_GetPolygonEx(long arcID, ref long[] polygonIDs)
+        {
+            if ((CTempTopoCls*)this.m_obj == null || !this.hasConstruceTopo)
+                return false;
+            polygonIDs = NativeInterop.CTempTopoCls__ArcPolygons(TempTopoPointer.op_MemberSelection(this.m_obj), arcID);
+            return polygonIDs.Length > 0;
+        }
+
+        /// <summary>
+        /// 区的边界弧段
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool polygon_getArcIDs(uint polygonID, ref long[] arcIDs)
+        {
+            if ((CTempTopoCls*)this.m_obj == null || !this.hasConstruceTopo)
+                return false;
+            arcIDs = NativeInterop.CTempTopoCls__PolygonArcs(TempTopoPointer.op_MemberSelection(this.m_obj), polygonID);
+            return arcIDs.Length > 0;
+        }
         /// <summary>
         /// Set only by ConstructTopo. arc_GetAnyLine and getArcSfcls return false or null until a
         /// build succeeds, and a failed rebuild turns them off again.

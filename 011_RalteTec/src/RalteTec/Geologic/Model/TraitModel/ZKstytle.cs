@@ -12,6 +12,13 @@ namespace RalteTec.Geologic.Model.TraitModel
 	{
 		private readonly StyleHandle m_obj;
 
+		public unsafe ZKstytle()
+		{
+			m_obj = new StyleHandle();
+			m_obj.Attach((ZKStytle*)Module1.@new(56));
+			nSideSeries = 12;
+		}
+
 		public virtual unsafe IntPtr Handle
 		{
 			get

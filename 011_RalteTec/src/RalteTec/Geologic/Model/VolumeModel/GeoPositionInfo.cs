@@ -10,6 +10,12 @@ public class GeoPositionInfo : IDisposable
 {
 	private readonly GeoPositionHandle m_native;
 
+	public unsafe GeoPositionInfo()
+	{
+		m_native = new GeoPositionHandle();
+		m_native.Attach((GeoPosition*)Module1.@new(sizeof(GeoPosition)));
+	}
+
 	private unsafe void ReleaseNative()
 	{
 		if ((GeoPosition*)m_native != null)
@@ -17,7 +23,7 @@ public class GeoPositionInfo : IDisposable
 			NativeInterop.delete((void*)(GeoPosition*)m_native);
 			// Clearing the handle after the delete keeps a repeated Dispose from deleting twice,
 			// and Handle then reads zero.
-			m_native.Attach(0);
+			m_native.Attach(null);
 		}
 	}
 

@@ -10,6 +10,12 @@ public class GeoRangeInfo : IDisposable
 {
 	private readonly GeoRangeHandle m_native;
 
+	public unsafe GeoRangeInfo()
+	{
+		m_native = new GeoRangeHandle();
+		m_native.Attach((GeoRange*)Module1.@new(sizeof(GeoRange)));
+	}
+
 	private unsafe void ReleaseNative()
 	{
 		if ((GeoRange*)m_native != null)
@@ -17,7 +23,7 @@ public class GeoRangeInfo : IDisposable
 			NativeInterop.delete((void*)(GeoRange*)m_native);
 			// Attaching 0 makes later null checks fail, so a second Dispose does not delete again
 			// and getters fall back to -1.0.
-			m_native.Attach(0);
+			m_native.Attach(null);
 		}
 	}
 

@@ -12,6 +12,12 @@ namespace RalteTec.Geologic.Model.VolumeModel
         #region Init
         readonly VolumeDataHeadInfoHandle m_native;
 
+        public GeoVolumeDataHeadInfo()
+        {
+            m_native = new VolumeDataHeadInfoHandle();
+            m_native.Attach((VolumeDataHeadInfo*)Module1.@new(sizeof(VolumeDataHeadInfo)));
+        }
+
         #region 析构
 
         /// <summary>
@@ -23,7 +29,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
             if ((VolumeDataHeadInfo*)m_native != null)
             {
                 V3mdinterop.delete((VolumeDataHeadInfo*)m_native);
-                m_native.Attach(0);
+                m_native.Attach(null);
             }
         }
         #endregion

@@ -21,7 +21,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
                 VolumeDataInfo* pnative = (VolumeDataInfo*)m_native;
                 if (pnative != null)
                     V3mdinterop.release_data(pnative, 1);
-                m_native.Attach(0);
+                m_native.Attach(null);
             }
         }
         #endregion

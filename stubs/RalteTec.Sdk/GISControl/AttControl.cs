@@ -1,0 +1,110 @@
+// Stand-in for the GIS SDK's attribute view: a grid of the attributes of a vector class (all rows, or those a
+// query selected), one row per object, edits written back to the class.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects.Att;
+
+namespace RalteTec.GISControl
+{
+    public class AttControl : UserControl
+    {
+        public delegate void AttLBtDownEventHandler(object sender, AttCommEventArgs e);
+
+        private readonly DataGridView grid = new DataGridView();
+        private readonly List<long> oids = new List<long>();
+        private IVectorCls cls;
+        private RecordSet recordSet;
+        private bool filling;
+
+        public AttControl()
+        {
+            grid.Dock = DockStyle.Fill;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.RowHeadersWidth = 60;
+            grid.CellMouseDown += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Left && AttLButtonDown != null)
+                    AttLButtonDown(this, new AttCommEventArgs(e.RowIndex));
+            };
+            grid.CellValueChanged += (s, e) => WriteBack(e.RowIndex, e.ColumnIndex);
+            Controls.Add(grid);
+        }
+
+        public event AttLBtDownEventHandler AttLButtonDown;
+
+        public bool AllowHideCol { get; set; }
+        public bool SelectionAlways { get; set; }
+
+        public bool EditEnable
+        {
+            get { return !grid.ReadOnly; }
+            set { grid.ReadOnly = !value; }
+        }
+
+        public int RowHeight
+        {
+            get { return grid.RowTemplate.Height; }
+            set { grid.RowTemplate.Height = value; }
+        }
+
+        public void SetXCls(IVectorCls xCls)
+        {
+            SetXCls(xCls, null);
+        }
+
+        /// <summary>Shows the class's rows (only those of the record set when one is given).</summary>
+        public void SetXCls(IVectorCls xCls, RecordSet rs)
+        {
+            cls = xCls;
+            recordSet = rs;
+            filling = true;
+            grid.Rows.Clear();
+            grid.Columns.Clear();
+            oids.Clear();
+            Fields fields = cls != null ? cls.Fields : null;
+            if (fields != null && (rs != null || cls.Select((QueryDef)null) != null))
+            {
+                for (int i = 0; i < fields.Count; i++)
+                    grid.Columns.Add(fields.GetItem(i).FieldName, fields.GetItem(i).FieldName);
+                RecordSet rows = rs ?? cls.Select((QueryDef)null);
+                for (rows.MoveFirst(); !rows.IsEOF; rows.MoveNext())
+                {
+                    Record att = rows.Att;
+                    var values = new object[fields.Count];
+                    for (int i = 0; i < fields.Count; i++)
+                        values[i] = att != null ? att.get_FldVal(fields.GetItem(i).FieldName) : null;
+                    int row = grid.Rows.Add(values);
+                    grid.Rows[row].HeaderCell.Value = rows.CurrentID.ToString();
+                    oids.Add(rows.CurrentID);
+                }
+            }
+            filling = false;
+        }
+
+        /// <summary>The class and record set shown; false when no class is shown.</summary>
+        public bool GetXCls(ref IVectorCls xCls, ref RecordSet rs)
+        {
+            xCls = cls;
+            rs = recordSet;
+            return cls != null;
+        }
+
+        /// <summary>The object id shown in a row, or -1.</summary>
+        public long GetOIDByRow(int row)
+        {
+            return row >= 0 && row < oids.Count ? oids[row] : -1;
+        }
+
+        private void WriteBack(int row, int column)
+        {
+            if (filling || cls == null || row < 0 || row >= oids.Count || column < 0)
+                return;
+            Record att = cls.GetAtt(oids[row]) ?? new Record(cls.Fields);
+            att.SetFldFromStr(grid.Columns[column].Name, Convert.ToString(grid.Rows[row].Cells[column].Value));
+            cls.UpdateAtt(oids[row], att);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the GIS SDK's iathree dot circle out.
+namespace RalteTec.GISControl.IATool
+{
+    public class IAThreeDotCircleOut : IABasTool
+    {
+        public IAThreeDotCircleOut(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, bool arg4, RalteTec.GeoMap.Transformation transformation, RalteTec.GISControl.SketchList sketchList, bool arg7)
+        {
+        }
+        public IAThreeDotCircleOut(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, bool arg4, RalteTec.GeoMap.Transformation transformation, RalteTec.GeoMap.GisSketchList sketchList, bool arg7)
+        {
+        }
+    }
+}

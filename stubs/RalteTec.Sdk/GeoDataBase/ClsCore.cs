@@ -1,0 +1,322 @@
+// Stand-in for the GIS SDK's class access shared by every kind of class: open, create, rows, query.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.Info;
+using RalteTec.GeoObjects.Metadata;
+
+namespace RalteTec.GeoDataBase
+{
+    internal class ClsCore
+    {
+        private readonly XClsType kind;
+        public DataBase DB;
+        public XClsData Data;
+
+        public ClsCore(DataBase db, XClsType kind)
+        {
+            DB = db;
+            this.kind = kind;
+        }
+
+        public bool IsOpen
+        {
+            get { return Data != null && DB != null && DB.Store != null; }
+        }
+
+        public bool Open(int id)
+        {
+            Data = DB != null && DB.Store != null ? DB.Store.Get(kind, id) : null;
+            return Data != null;
+        }
+
+        /// <summary>Opens by class name, or by a GDBP:// URL (which also opens the database).</summary>
+        public bool Open(string nameOrUrl)
+        {
+            if (nameOrUrl != null && nameOrUrl.StartsWith("GDBP://", StringComparison.OrdinalIgnoreCase))
+            {
+                DataBase db;
+                XClsType type;
+                int id;
+                if (!GdbUrl.Resolve(nameOrUrl, out db, out type, out id) || type != kind)
+                    return false;
+                DB = db;
+                return Open(id);
+            }
+            return DB != null && Open(DB.XClsIsExist(kind, nameOrUrl));
+        }
+
+        public int Create(XClsInfo info, Fields fields)
+        {
+            if (DB == null || DB.Store == null)
+                return 0;
+            info.Type = kind;
+            var data = new XClsData(info, fields != null ? fields.Clone() : null);
+            int id = DB.Store.Add(data);
+            if (id > 0)
+                Data = data;
+            return id;
+        }
+
+        public void Close()
+        {
+            Data = null;
+        }
+
+        public static bool Remove(DataBase db, XClsType kind, int id)
+        {
+            return db != null && db.Store != null && db.Store.Remove(kind, id);
+        }
+
+        public string Name
+        {
+            get { return Data != null ? Data.Info.Name : ""; }
+            set
+            {
+                if (Data != null && !string.IsNullOrEmpty(value) && (DB.Store.Find(kind, value) == null || DB.Store.Find(kind, value) == Data))
+                    Touch().Name = value;
+            }
+        }
+
+        public XClsInfo Touch()
+        {
+            Data.Info.ModifyTime = DateTime.Now;
+            return Data.Info;
+        }
+
+        public string URL
+        {
+            get
+            {
+                if (Data == null)
+                    return "";
+                string url = DB.URL + "/";
+                if (Data.Info.DsID > 0 && kind != XClsType.RasterDataset && kind != XClsType.FeatureDataSet)
+                    url += "ds/" + DB.GetXclsName(XClsType.FeatureDataSet, Data.Info.DsID) + "/";
+                return url + UrlSegment(kind) + "/" + Data.Info.Name;
+            }
+        }
+
+        public static string UrlSegment(XClsType type)
+        {
+            switch (type)
+            {
+                case XClsType.FeatureDataSet: return "ds";
+                case XClsType.SFeatureCls: return "sfcls";
+                case XClsType.AnnotationCls: return "acls";
+                case XClsType.ObjectCls: return "ocls";
+                case XClsType.RelationCls: return "rcls";
+                case XClsType.GNetLinkCls: return "ncls";
+                case XClsType.RasterCatalog: return "rcat";
+                case XClsType.RasterDataset: return "ras";
+                case XClsType.MapSet: return "mapset";
+                default: return type.ToString().ToLowerInvariant();
+            }
+        }
+
+        public GeoMetadata GetMetadata(bool create)
+        {
+            object md = null;
+            if (Data == null || !Data.Extra.TryGetValue("Metadata", out md))
+                return create && Data != null ? new GeoMetadata() : null;
+            return ((GeoMetadata)md).Clone();
+        }
+
+        public bool SetMetadata(GeoMetadata metadata)
+        {
+            if (Data == null)
+                return false;
+            if (metadata == null)
+                Data.Extra.Remove("Metadata");
+            else
+                Data.Extra["Metadata"] = metadata.Clone();
+            Touch();
+            return true;
+        }
+
+        /// <summary>The relation classes whose origin or destination is this class.</summary>
+        public List<int> Relations()
+        {
+            var ids = new List<int>();
+            if (Data == null)
+                return ids;
+            foreach (XClsData rel in DB.Store.Of(XClsType.RelationCls).Values)
+            {
+                var info = rel.Info as RClsInfo;
+                if (info != null && ((info.OrigClsType == kind && info.OrigClsID == Data.Info.ID) || (info.DestClsType == kind && info.DestClsID == Data.Info.ID)))
+                    ids.Add(info.ID);
+            }
+            return ids;
+        }
+
+        public List<string> Indexes()
+        {
+            if (Data == null)
+                return new List<string>();
+            object list;
+            if (!Data.Extra.TryGetValue("Indexes", out list))
+                Data.Extra["Indexes"] = list = new List<string>();
+            return (List<string>)list;
+        }
+
+        public bool CreateIndex(string fieldName)
+        {
+            List<string> indexes = Indexes();
+            if (Data == null || Data.Fields.FindField(fieldName) < 0 || indexes.Contains(fieldName))
+                return false;
+            indexes.Add(fieldName);
+            return true;
+        }
+
+        public int Count
+        {
+            get { return Data != null ? Data.Rows.Count : 0; }
+        }
+
+        public long Append(object geometry, Record att, object info)
+        {
+            if (Data == null)
+                return 0;
+            long id = Data.NextRowID++;
+            Data.Rows[id] = new XClsData.Row
+            {
+                Geometry = geometry is IGeometry ? ((IGeometry)geometry).Clone() : geometry,
+                Att = CopyAtt(att),
+                Info = info is GeomInfo ? ((GeomInfo)info).Clone() : info
+            };
+            Touch();
+            return id;
+        }
+
+        private Record CopyAtt(Record att)
+        {
+            Record copy = att != null ? att.Clone() : new Record();
+            copy.Fields = Data.Fields;
+            return copy;
+        }
+
+        public XClsData.Row Row(long id)
+        {
+            XClsData.Row row = null;
+            if (Data != null)
+                Data.Rows.TryGetValue(id, out row);
+            return row;
+        }
+
+        public bool Update(long id, object geometry, Record att, object info)
+        {
+            XClsData.Row row = Row(id);
+            if (row == null)
+                return false;
+            if (geometry != null)
+                row.Geometry = geometry is IGeometry ? ((IGeometry)geometry).Clone() : geometry;
+            if (att != null)
+                row.Att = CopyAtt(att);
+            if (info != null)
+                row.Info = info is GeomInfo ? ((GeomInfo)info).Clone() : info;
+            Touch();
+            return true;
+        }
+
+        public bool Delete(long id)
+        {
+            bool done = Data != null && Data.Rows.Remove(id);
+            if (done)
+                Touch();
+            return done;
+        }
+
+        public void Clear()
+        {
+            if (Data != null)
+            {
+                Data.Rows.Clear();
+                Touch();
+            }
+        }
+
+        public Rect Range()
+        {
+            Rect range = null;
+            if (Data == null)
+                return null;
+            foreach (XClsData.Row row in Data.Rows.Values)
+            {
+                var geometry = row.Geometry as IGeometry;
+                Rect r = geometry != null ? geometry.CalRect() : null;
+                if (r == null)
+                    continue;
+                if (range == null)
+                    range = r.Clone();
+                else
+                {
+                    range.XMin = Math.Min(range.XMin, r.XMin);
+                    range.YMin = Math.Min(range.YMin, r.YMin);
+                    range.XMax = Math.Max(range.XMax, r.XMax);
+                    range.YMax = Math.Max(range.YMax, r.YMax);
+                }
+            }
+            return range ?? new Rect();
+        }
+
+        /// <summary>The ids of the rows whose attributes meet the filter (an expression over field names and ID).</summary>
+        public RecordSet Select(string filter)
+        {
+            if (Data == null)
+                return null;
+            if (string.IsNullOrWhiteSpace(filter))
+                return new RecordSet(Data, Data.Rows.Keys.ToList());
+            var table = new DataTable();
+            table.Columns.Add("ID", typeof(long));
+            for (int i = 0; i < Data.Fields.Count; i++)
+            {
+                Field f = Data.Fields.GetItem(i);
+                if (!table.Columns.Contains(f.FieldName))
+                    table.Columns.Add(f.FieldName, ColumnType(f.FieldType));
+            }
+            foreach (var pair in Data.Rows)
+            {
+                DataRow dr = table.NewRow();
+                dr["ID"] = pair.Key;
+                for (int i = 1; i < table.Columns.Count; i++)
+                {
+                    object v = pair.Value.Att != null ? pair.Value.Att.get_FldVal(table.Columns[i].ColumnName) : null;
+                    try
+                    {
+                        dr[i] = v == null ? DBNull.Value : Convert.ChangeType(v, table.Columns[i].DataType);
+                    }
+                    catch (Exception)
+                    {
+                        dr[i] = DBNull.Value;
+                    }
+                }
+                table.Rows.Add(dr);
+            }
+            return new RecordSet(Data, table.Select(filter).Select(r => (long)r["ID"]).ToList());
+        }
+
+        private static Type ColumnType(FieldType type)
+        {
+            switch (type)
+            {
+                case FieldType.Boolean: return typeof(bool);
+                case FieldType.Byte:
+                case FieldType.Short:
+                case FieldType.Int:
+                case FieldType.AutoID:
+                case FieldType.IDRef:
+                case FieldType.Color: return typeof(int);
+                case FieldType.Long: return typeof(long);
+                case FieldType.Float:
+                case FieldType.Double: return typeof(double);
+                case FieldType.Date:
+                case FieldType.Time:
+                case FieldType.DateTime: return typeof(DateTime);
+                default: return typeof(string);
+            }
+        }
+    }
+}

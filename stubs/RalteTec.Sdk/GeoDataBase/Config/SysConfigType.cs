@@ -1,0 +1,8 @@
+// Stand-in for the GIS SDK's kinds of system option.
+namespace RalteTec.GeoDataBase.Config
+{
+    public enum SysConfigType
+    {
+        AttributeLingual_ChineseType = 0
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the GIS SDK's config help.
+namespace RalteTec.GeoDataBase
+{
+    public class ConfigHelp
+    {
+        public static bool EnableRefresh { get; set; }
+    }
+}

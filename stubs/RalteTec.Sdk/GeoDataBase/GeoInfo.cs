@@ -1,0 +1,7 @@
+// Stand-in for the GIS SDK's geo info.
+namespace RalteTec.GeoDataBase
+{
+    public class GeoInfo
+    {
+    }
+}

@@ -1,0 +1,53 @@
+// Stand-in for the GIS SDK's reading of ASCII grid files (the header lines, then the cell values row by row from the top).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using RalteTec.GeoObjects.Geometry;
+
+namespace RalteTec.GeoDataBase.GeoRaster
+{
+    internal static class AsciiGrid
+    {
+        internal static bool Read(string path, out double[,] cells, out Rect range)
+        {
+            cells = null;
+            range = null;
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                return false;
+            try
+            {
+                var header = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
+                var values = new List<double>();
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    string[] parts = line.Split(new[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (parts.Length == 0)
+                        continue;
+                    double v;
+                    if (parts.Length == 2 && !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+                        header[parts[0]] = double.Parse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture);
+                    else
+                        foreach (string p in parts)
+                            values.Add(double.Parse(p, NumberStyles.Float, CultureInfo.InvariantCulture));
+                }
+                int cols = (int)header["ncols"], rows = (int)header["nrows"];
+                double size = header["cellsize"];
+                if (cols <= 0 || rows <= 0 || size <= 0 || values.Count < cols * rows)
+                    return false;
+                double x0 = header.ContainsKey("xllcorner") ? header["xllcorner"] : header["xllcenter"] - size / 2;
+                double y0 = header.ContainsKey("yllcorner") ? header["yllcorner"] : header["yllcenter"] - size / 2;
+                cells = new double[rows, cols];
+                for (int r = 0; r < rows; r++)
+                    for (int c = 0; c < cols; c++)
+                        cells[r, c] = values[r * cols + c];
+                range = new Rect(x0, y0, x0 + cols * size, y0 + rows * size);
+                return true;
+            }
+            catch (Exception e) when (e is FormatException || e is KeyNotFoundException || e is IOException)
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,270 @@
+// Stand-in for the GIS SDK's raster dataset, kept in memory in its database.
+using System;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.Info;
+using RalteTec.GeoObjects.Metadata;
+
+namespace RalteTec.GeoDataBase.GeoRaster
+{
+    public class RasterDataSet : IBasCls
+    {
+        internal readonly ClsCore core;
+
+        public RasterDataSet()
+            : this(null)
+        {
+        }
+
+        public RasterDataSet(DataBase db)
+        {
+            core = new ClsCore(db, XClsType.RasterDataset);
+        }
+
+        public DataBase GDataBase
+        {
+            get { return core.DB; }
+        }
+
+        public int ClsID
+        {
+            get { return core.Data != null ? core.Data.Info.ID : 0; }
+        }
+
+        public string ClsName
+        {
+            get { return core.Name; }
+            set { core.Name = value; }
+        }
+
+        public string AliasName
+        {
+            get { return core.Data != null ? core.Data.Info.AliasName : ""; }
+            set
+            {
+                if (core.Data != null)
+                    core.Touch().AliasName = value ?? "";
+            }
+        }
+
+        public XClsType ClsType
+        {
+            get { return XClsType.RasterDataset; }
+        }
+
+        public RdsInfo ClsInfo
+        {
+            get { return core.Data != null ? (RdsInfo)core.Data.Info : null; }
+        }
+
+        public string URL
+        {
+            get { return fileName ?? core.URL; }
+        }
+
+        // The grid file the dataset was opened from (OpenByURL), or null for a dataset of a database.
+        private string fileName;
+
+        public IntPtr Handle
+        {
+            get { return core.DB != null ? core.DB.Handle : IntPtr.Zero; }
+        }
+
+        public int SrID
+        {
+            get { return core.Data != null ? core.Data.Info.SrID : 0; }
+            set
+            {
+                if (core.Data != null)
+                    core.Touch().SrID = value;
+            }
+        }
+
+        public int DsID
+        {
+            get { return core.Data != null ? core.Data.Info.DsID : 0; }
+        }
+
+        public Fields Fields
+        {
+            get { return core.Data != null ? core.Data.Fields.Clone() : null; }
+        }
+
+        /// <summary>Replaces the attribute structure (values of kept fields stay); returns 1, or 0 when not open.</summary>
+        public int UpdateFields(Fields fields)
+        {
+            if (core.Data == null || fields == null)
+                return 0;
+            core.Data.Fields = fields.Clone();
+            foreach (var row in core.Data.Rows.Values)
+            {
+                if (row.Att != null)
+                    row.Att.Fields = core.Data.Fields;
+            }
+            core.Touch();
+            return 1;
+        }
+
+        public bool Open(int id, int mode)
+        {
+            return core.Open(id);
+        }
+
+        public bool Open(int id)
+        {
+            return core.Open(id);
+        }
+
+        /// <summary>Opens by name in the database, or by a GDBP:// URL.</summary>
+        public bool Open(string nameOrUrl, int mode)
+        {
+            return core.Open(nameOrUrl);
+        }
+
+        public bool Open(string nameOrUrl)
+        {
+            return core.Open(nameOrUrl);
+        }
+
+        public bool HasOpen()
+        {
+            return core.IsOpen;
+        }
+
+        public bool Close()
+        {
+            bool open = core.IsOpen;
+            core.Close();
+            return open;
+        }
+
+        public void Dispose()
+        {
+            core.Close();
+        }
+
+        /// <summary>A copy of the class's metadata (a new, empty one when it has none and create is true).</summary>
+        public GeoMetadata GetMetadata(bool create)
+        {
+            return core.GetMetadata(create);
+        }
+
+        public bool SetMetadata(GeoMetadata metadata)
+        {
+            return core.SetMetadata(metadata);
+        }
+
+        public static bool Remove(DataBase db, int id)
+        {
+            return ClsCore.Remove(db, XClsType.RasterDataset, id);
+        }
+
+        public static bool Remove(DataBase db, string name)
+        {
+            return db != null && ClsCore.Remove(db, XClsType.RasterDataset, db.XClsIsExist(XClsType.RasterDataset, name));
+        }
+
+        public Rect GetRect()
+        {
+            return null;
+        }
+
+        /// <summary>Creates an empty raster dataset (in a catalog when rcatID &gt; 0) and opens it; returns its id or 0.</summary>
+        public int Create(string name, int rcatID, int srID)
+        {
+            return core.Create(new RdsInfo { Name = name, RcatID = rcatID, SrID = srID }, null);
+        }
+
+        public bool Open(string nameOrUrl, RasAccessType access)
+        {
+            return core.Open(nameOrUrl);
+        }
+
+        public void SetInfo(RdsInfo info)
+        {
+            if (core.Data != null && info != null)
+            {
+                core.Touch();
+                core.Data.Info.SrID = info.SrID;
+                core.Data.Info.AliasName = info.AliasName;
+            }
+        }
+
+        public static bool DeleteFromGDB(DataBase db, int id)
+        {
+            return Remove(db, id);
+        }
+        /// <summary>The map range the grid covers (an empty range for a dataset with no grid).</summary>
+        public RalteTec.GeoObjects.Geometry.Rect GetMapRange()
+        {
+            object range = null;
+            return core.Data != null && core.Data.Extra.TryGetValue("Range", out range) ? ((RalteTec.GeoObjects.Geometry.Rect)range).Clone() : new RalteTec.GeoObjects.Geometry.Rect();
+        }
+
+        // The grid's cell values, rows from the top (the range's YMax); null for a dataset with no grid.
+        internal double[,] Cells
+        {
+            get
+            {
+                object cells = null;
+                return core.Data != null && core.Data.Extra.TryGetValue("Cells", out cells) ? cells as double[,] : null;
+            }
+        }
+        public RalteTec.GeoObjects.SpatialRef.SRefData GetProj()
+        {
+            return default;
+        }
+        /// <summary>The band's statistics (band 1 is the grid); null for another band or a dataset with no grid.</summary>
+        public RalteTec.GeoDataBase.RasterBand GetRasterBand(int bandNo)
+        {
+            return bandNo == 1 && Cells != null ? new RalteTec.GeoDataBase.RasterBand(Cells) : null;
+        }
+
+        /// <summary>The type of the cell values (the grid keeps doubles).</summary>
+        public RasDataType DataType
+        {
+            get { return RasDataType.Double; }
+        }
+
+        /// <summary>The number of pyramid layers; false as the grid keeps none.</summary>
+        public bool GetPyramidLayerNum(ref int num)
+        {
+            num = 0;
+            return false;
+        }
+
+        /// <summary>The size of a pyramid layer; false as the grid keeps none (the sizes are left as given).</summary>
+        public bool GetPyLayerCellNum(int layer, ref int height, ref int width)
+        {
+            return false;
+        }
+        /// <summary>Opens a grid file: an ASCII grid (ncols, nrows, xllcorner, yllcorner, cellsize, [nodata_value], then the
+        /// rows from the top). False when the file cannot be read as one.</summary>
+        public bool OpenByURL(string filename, RasAccessType rasAccessType)
+        {
+            double[,] cells;
+            Rect range;
+            if (!AsciiGrid.Read(filename, out cells, out range))
+                return false;
+            XClsData data = new XClsData(new RdsInfo { Name = System.IO.Path.GetFileNameWithoutExtension(filename), Type = XClsType.RasterDataset }, null);
+            data.Extra["Cells"] = cells;
+            data.Extra["Range"] = range;
+            core.Data = data;
+            fileName = filename;
+            Width = cells.GetLength(1);
+            Height = cells.GetLength(0);
+            XResolution = (range.XMax - range.XMin) / Width;
+            YResolution = (range.YMax - range.YMin) / Height;
+            BandCount = 1;
+            return true;
+        }
+        public void Transfrom(RalteTec.GeoObjects.Geometry.TransParams tp, RalteTec.GeoObjects.Geometry.Dot origDot, bool chgParam)
+        {
+        }
+        public sbyte BandCount { get; set; }
+        public int Height { get; set; }
+        public int Width { get; set; }
+        public double XResolution { get; set; }
+        public double YResolution { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the GIS SDK's map sheet of a map set.
+namespace RalteTec.GeoDataBase
+{
+    public class MapSetFrmInfo
+    {
+        public string Name { get; set; }
+        public string Code { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the GIS SDK's layer class of a map set: a name and the class it shows.
+namespace RalteTec.GeoDataBase
+{
+    public class MapSetLayInfo
+    {
+        public string Name { get; set; }
+        public string ClsURL { get; set; }
+        public XClsType ClsType { get; set; }
+    }
+}

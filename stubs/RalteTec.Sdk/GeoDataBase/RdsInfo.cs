@@ -1,0 +1,13 @@
+// Stand-in for the GIS SDK's description of a raster dataset.
+namespace RalteTec.GeoDataBase
+{
+    public class RdsInfo : XClsInfo
+    {
+        /// <summary>The raster catalog holding the dataset; 0 for none.</summary>
+        public int RcatID
+        {
+            get { return DsID; }
+            set { DsID = value; }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the GIS SDK's description of a simple feature class.
+namespace RalteTec.GeoDataBase
+{
+    public class SFClsInfo : XClsInfo
+    {
+        public int GNetID { get; set; }
+    }
+}

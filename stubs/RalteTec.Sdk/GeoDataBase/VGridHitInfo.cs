@@ -1,0 +1,7 @@
+// Stand-in for the GIS SDK's vgrid hit info.
+namespace RalteTec.GeoDataBase
+{
+    public class VGridHitInfo
+    {
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the GIS SDK's arc symbol item.
+namespace RalteTec.GeoMap
+{
+    public class ArcSymbolItem : SymbolItem
+    {
+        public void Set(SDot cen, int rad, double bag, double eag)
+        {
+        }
+        public object BeginAngle { get; set; }
+        public RalteTec.GeoObjects.Geometry.Dot Center { get; set; } = new RalteTec.GeoObjects.Geometry.Dot();
+        public object EndAngle { get; set; }
+        public double Radius { get; set; }
+    }
+}

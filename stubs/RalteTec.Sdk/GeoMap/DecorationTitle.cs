@@ -1,0 +1,7 @@
+// Stand-in for the GIS SDK's decoration title.
+namespace RalteTec.GeoMap
+{
+    public class DecorationTitle : Decoration
+    {
+    }
+}

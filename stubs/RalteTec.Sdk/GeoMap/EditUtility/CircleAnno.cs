@@ -1,0 +1,7 @@
+// Stand-in for the GIS SDK's circle anno.
+namespace RalteTec.GeoMap.EditUtility
+{
+    public class CircleAnno : RalteTec.GeoObjects.Geometry.GeoAnno
+    {
+    }
+}

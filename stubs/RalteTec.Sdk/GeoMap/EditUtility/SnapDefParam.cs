@@ -1,0 +1,14 @@
+// Stand-in for the GIS SDK's snap def param.
+namespace RalteTec.GeoMap.EditUtility
+{
+    public class SnapDefParam
+    {
+        public void Dispose()
+        {
+        }
+        public double CaptureRadius { get; set; }
+        public bool EnableSnaptor { get; set; }
+        public bool IsShowSnapInfo { get; set; }
+        public int SnaptorType { get; set; }
+    }
+}

@@ -1,0 +1,298 @@
+// Stand-in for the GIS SDK's map: named, ordered layers with a select set, a spatial reference, the last view
+// range and output to image, raster, EPS files and printers (drawn plainly).
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.SpatialRef;
+
+namespace RalteTec.GeoMap
+{
+    public class Map : DocumentItem
+    {
+        public delegate void RemoveLayerHandle(object sender, GroupLayerEventArgs e);
+        public delegate void PropertyChangeHandle(object sender, MapEventArgs e);
+
+        private readonly List<MapLayer> layers = new List<MapLayer>();
+        private readonly SelectSet selectSet = new SelectSet();
+        private Rect viewRange;
+        private SRefData projTrans;
+        private GeoPolygon outputRange;
+
+        public event RemoveLayerHandle RemoveLayer;
+        public event PropertyChangeHandle PropertyChanged;
+
+        public int LayerCount
+        {
+            get { return layers.Count; }
+        }
+
+        public MapLayer this[int index]
+        {
+            get { return get_Layer(index); }
+        }
+
+        public MapLayer get_Layer(int index)
+        {
+            return index >= 0 && index < layers.Count ? layers[index] : null;
+        }
+
+        /// <summary>Adds a layer on top and returns its index.</summary>
+        public int Append(MapLayer layer)
+        {
+            if (layer == null)
+                return -1;
+            layer.Parent = this;
+            layers.Add(layer);
+            OnPropertyChanged("Layers");
+            return layers.Count - 1;
+        }
+
+        public bool Remove(MapLayer layer)
+        {
+            if (!layers.Remove(layer))
+                return false;
+            layer.Parent = null;
+            OnPropertyChanged("Layers");
+            RemoveLayer?.Invoke(this, new GroupLayerEventArgs(layer));
+            return true;
+        }
+
+        public bool Remove(int index)
+        {
+            return Remove(get_Layer(index));
+        }
+
+        public void RemoveAll()
+        {
+            foreach (MapLayer layer in layers.ToList())
+                Remove(layer);
+        }
+
+        /// <summary>Moves the layer at one index to another.</summary>
+        public bool Move(int from, int to)
+        {
+            if (from < 0 || from >= layers.Count || to < 0 || to >= layers.Count)
+                return false;
+            MapLayer layer = layers[from];
+            layers.RemoveAt(from);
+            layers.Insert(to, layer);
+            OnPropertyChanged("Layers");
+            return true;
+        }
+
+        public int IndexOf(string layerName)
+        {
+            return layers.FindIndex(l => l.Name == layerName);
+        }
+
+        public int IndexOf(MapLayer layer)
+        {
+            return layers.IndexOf(layer);
+        }
+
+        /// <summary>The range of all layers' data (null when no layer has a range).</summary>
+        public Rect Range
+        {
+            get { return Union(layers); }
+        }
+
+        public Rect GetEntireRange()
+        {
+            return Range;
+        }
+
+        /// <summary>The range last shown in a view of the map (kept in the document).</summary>
+        public Rect GetViewRange()
+        {
+            return viewRange != null ? viewRange.Clone() : null;
+        }
+
+        public void SetViewRange(Rect range)
+        {
+            viewRange = range != null ? range.Clone() : null;
+        }
+
+        public SelectSet GetSelectSet()
+        {
+            return selectSet;
+        }
+
+        public SRefData SRSInfo { get; set; }
+
+        public bool IsProjTrans { get; set; }
+
+        public SRefData GetProjTrans()
+        {
+            return projTrans;
+        }
+
+        public void SetProjTrans(SRefData sref)
+        {
+            projTrans = sref;
+        }
+
+        /// <summary>Limits file and printer output to the polygon's box.</summary>
+        public void SetOutputDataRange(GeoPolygon polygon)
+        {
+            outputRange = polygon;
+        }
+
+        private Rect OutputRange
+        {
+            get { return (outputRange != null ? outputRange.CalRect() : null) ?? Range ?? new Rect(0, 0, 100, 100); }
+        }
+
+        /// <summary>Draws the map into an image file of the given pixel size.</summary>
+        public bool OutputToImageFile(string fileName, double width, double height, ImgType type, bool transparent, int backColorNo, bool highQuality)
+        {
+            System.Drawing.Color back = transparent ? System.Drawing.Color.Transparent : ColorLibrary.Default.GetColor(backColorNo);
+            using (Bitmap bitmap = MapPainter.Render(this, OutputRange, (int)Math.Round(width), (int)Math.Round(height), back))
+                bitmap.Save(fileName, ImageFormatOf(type));
+            return File.Exists(fileName);
+        }
+
+        /// <summary>Draws the map into a BMP or TIFF file of the given pixel size and resolution.</summary>
+        public bool OutputToRasterFile(string fileName, double width, double height, double dpi, FileMode mode)
+        {
+            using (Bitmap bitmap = MapPainter.Render(this, OutputRange, (int)Math.Round(width), (int)Math.Round(height), System.Drawing.Color.White))
+            {
+                if (dpi > 0)
+                    bitmap.SetResolution((float)dpi, (float)dpi);
+                bitmap.Save(fileName, mode == FileMode.RMTiffFile ? ImageFormat.Tiff : ImageFormat.Bmp);
+            }
+            return File.Exists(fileName);
+        }
+
+        /// <summary>Writes an EPS file of the given size in millimetres: the page box and each layer's range.</summary>
+        public bool OutputToEPSFile(string fileName, double width, double height)
+        {
+            double pw = width * 72 / 25.4, ph = height * 72 / 25.4;
+            Rect range = OutputRange;
+            double sx = pw / Math.Max(1e-9, range.XMax - range.XMin), sy = ph / Math.Max(1e-9, range.YMax - range.YMin);
+            var eps = new StringBuilder();
+            eps.AppendLine("%!PS-Adobe-3.0 EPSF-3.0");
+            eps.AppendLine(string.Format(CultureInfo.InvariantCulture, "%%BoundingBox: 0 0 {0} {1}", (int)Math.Ceiling(pw), (int)Math.Ceiling(ph)));
+            eps.AppendLine("%%Title: " + (Name ?? ""));
+            eps.AppendLine("%%EndComments");
+            eps.AppendLine("0.5 setlinewidth");
+            foreach (MapLayer layer in layers)
+            {
+                Rect r = layer.Range;
+                if (r == null || layer.State == LayerState.Invisible)
+                    continue;
+                eps.AppendLine(string.Format(CultureInfo.InvariantCulture, "newpath {0:F2} {1:F2} moveto {2:F2} {1:F2} lineto {2:F2} {3:F2} lineto {0:F2} {3:F2} lineto closepath stroke",
+                    (r.XMin - range.XMin) * sx, (r.YMin - range.YMin) * sy, (r.XMax - range.XMin) * sx, (r.YMax - range.YMin) * sy));
+            }
+            eps.AppendLine("showpage");
+            eps.AppendLine("%%EOF");
+            File.WriteAllText(fileName, eps.ToString(), Encoding.ASCII);
+            return true;
+        }
+
+        /// <summary>Prints the map on the printer, into the given box of the page (millimetres).</summary>
+        public bool OutputToPrinter(Printer printer, double x, double y, double width, double height)
+        {
+            using (var document = new PrintDocument())
+            {
+                if (printer != null)
+                {
+                    if (!string.IsNullOrEmpty(printer.Name))
+                        document.PrinterSettings.PrinterName = printer.Name;
+                    document.PrinterSettings.Copies = (short)Math.Max(1, printer.CopyCount);
+                    document.DefaultPageSettings.Landscape = printer.Orientation == PageOrientation.Landscape;
+                }
+                document.DocumentName = Name ?? "Map";
+                document.PrintPage += (s, e) =>
+                {
+                    const double hundredthsPerMm = 100 / 25.4;
+                    var box = new Rectangle((int)(x * hundredthsPerMm), (int)(y * hundredthsPerMm), (int)(Math.Max(1, width) * hundredthsPerMm), (int)(Math.Max(1, height) * hundredthsPerMm));
+                    using (Bitmap bitmap = MapPainter.Render(this, OutputRange, box.Width, box.Height, System.Drawing.Color.White))
+                        e.Graphics.DrawImage(bitmap, box);
+                };
+                document.Print();
+            }
+            return true;
+        }
+
+        protected override void OnPropertyChanged(string propertyName)
+        {
+            base.OnPropertyChanged(propertyName);
+            PropertyChanged?.Invoke(this, new MapEventArgs(this, propertyName == "Name" ? "MapName" : propertyName));
+        }
+
+        internal static Rect Union(IEnumerable<MapLayer> mapLayers)
+        {
+            Rect result = null;
+            foreach (MapLayer layer in mapLayers)
+            {
+                Rect rect = layer.Range;
+                if (rect == null)
+                    continue;
+                if (result == null)
+                    result = rect.Clone();
+                else
+                {
+                    result.XMin = Math.Min(result.XMin, rect.XMin);
+                    result.YMin = Math.Min(result.YMin, rect.YMin);
+                    result.XMax = Math.Max(result.XMax, rect.XMax);
+                    result.YMax = Math.Max(result.YMax, rect.YMax);
+                }
+            }
+            return result;
+        }
+
+        internal static ImageFormat ImageFormatOf(ImgType type)
+        {
+            switch (type)
+            {
+                case ImgType.GIF:
+                    return ImageFormat.Gif;
+                case ImgType.JPG:
+                    return ImageFormat.Jpeg;
+                case ImgType.BMP:
+                case ImgType.BIL:
+                    return ImageFormat.Bmp;
+                case ImgType.TIF:
+                    return ImageFormat.Tiff;
+                default:
+                    return ImageFormat.Png;
+            }
+        }
+
+        public override string ToString()
+        {
+            return Name ?? base.ToString();
+        }
+        public RalteTec.PlugUtility.BookMarks GetBookMarks()
+        {
+            return default;
+        }
+        public System.Collections.Generic.List<RalteTec.GeoMap.MapLayer> GetEditLayer(EditLayerType editVector, bool onlyTopVisibleLayer)
+        {
+            return default;
+        }
+        public int GetLegendBoardInfo(ref System.Guid guid, ref int pos)
+        {
+            return default;
+        }
+        public void SetLegendBoardInfo(System.Guid sysLibraryGuid, int styleNo)
+        {
+        }
+        public GraphicsData GraphicsData { get; set; }
+        public LayerEnum LayerEnum
+        {
+            get { return new LayerEnum(this); }
+        }
+        public System.Collections.Generic.List<RalteTec.GeoMap.MapLayer> GetEditLayer(EditLayerType editVector, SelectLayerControl onlyTopVisibleLayer)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the GIS SDK's ras catalog layer.
+namespace RalteTec.GeoMap
+{
+    public class RasCatalogLayer : MapLayer
+    {
+        public RalteTec.GeoDataBase.IBasCls GetData()
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the GIS SDK's rvs type.
+namespace RalteTec.GeoMap
+{
+    public enum RvsType
+    {
+        Conner,
+        Mid,
+        Out,
+    }
+}

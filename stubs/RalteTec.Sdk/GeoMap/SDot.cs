@@ -1,0 +1,9 @@
+// Stand-in for the GIS SDK's sdot.
+namespace RalteTec.GeoMap
+{
+    public class SDot
+    {
+        public int X { get; set; }
+        public int Y { get; set; }
+    }
+}

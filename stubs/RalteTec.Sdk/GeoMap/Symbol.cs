@@ -1,0 +1,19 @@
+// Stand-in for the GIS SDK's symbol.
+namespace RalteTec.GeoMap
+{
+    public class Symbol
+    {
+        public SDot GetOrgXY()
+        {
+            return default;
+        }
+        public void SetOrgXY(SDot dot)
+        {
+        }
+        public string ClassName { get; set; }
+        public SymbolGeomType GeomType { get; set; }
+        public string Name { get; set; }
+        public int SymbolNo { get; set; }
+        public int SymbolSubNo { get; set; }
+    }
+}

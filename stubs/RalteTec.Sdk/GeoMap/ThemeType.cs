@@ -1,0 +1,19 @@
+// Stand-in for the GIS SDK's theme type.
+namespace RalteTec.GeoMap
+{
+    public enum ThemeType
+    {
+        Chart,
+        Simple,
+        DotDensity,
+        MutilPart,
+        Graduated,
+        Unique,
+        MultiClassRGB,
+        Random,
+        ImageCla,
+        Image,
+        ImageClass,
+        ImageRGB,
+    }
+}

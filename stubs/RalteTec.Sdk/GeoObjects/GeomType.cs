@@ -1,0 +1,75 @@
+// Stand-in for the GIS SDK's geometry kinds (callers spell each kind several ways; one value per kind).
+namespace RalteTec.GeoObjects
+{
+    public enum GeomType
+    {
+        Unknown = 0, eGT_UnKnown = Unknown, eGTUnknown = Unknown, enumGeomTypeNull = Unknown, enumGeomTypeUnknown = Unknown, enumGeomUnknow = Unknown,
+        enumUNK = Unknown, GeoAnyThing = Unknown, GeomAnyGeometry = Unknown, GeomEmpty = Unknown, GeomNone = Unknown, GeomNull = Unknown,
+        GeomUnknow = Unknown, GeomUnknown = Unknown, geomUnknown = Unknown, geoNone = Unknown, GeoUndefined = Unknown, GTUnknown = Unknown,
+        ModTypeNull = Unknown, None = Unknown, Null = Unknown, TUnknown = Unknown, UnknowGeom = Unknown, UnKnown = Unknown,
+
+        Point = 1, Dot = Point, eGT_Point = Point, EM_POINT = Point, emPoint = Point, enmPoint = Point,
+        enumGeomPnt = Point, enumGeomPoint = Point, enumGeomType_Pnt = Point, enumGeomTypePoint = Point, enumGEOPOINT = Point, enumGT_ModelPoint = Point,
+        enumGTPoint = Point, enumPNT = Point, enumPOINT = Point, ePoint = Point, etPoint = Point, GEM_POINT = Point,
+        GeoDot = Point, GEOM_POINT = Point, GEOM_POINT_TYPE = Point, GeomDot = Point, GeomMultiPoint = Point, GeomPnt = Point,
+        geomPnt = Point, GeomPoint = Point, GeomType_Point = Point, GeomTypePoint = Point, geoPoint = Point, GEOPOINT = Point,
+        GeoPoints = Point, GT_Point = Point, GT_Spot = Point, GTPoint3 = Point, MapPoint = Point,
+        Pnt = Point, PNT = Point, PntLayer = Point, PointExp = Point, PointGeom = Point, Points = Point,
+        SFPoints = Point, TDot = Point, TYPE_PNT = Point, TypePoint = Point,
+
+        Line = 2, Aux = Line, Edge = Line, eGeoLine = Line, eGeomLine = Line,
+        eGLineZ = Line, eGT_Polyline = Line, eGTLine = Line, eLine = Line, EM_LINE = Line, enmLine = Line,
+        enumGeom3DLine = Line, enumGeomLin = Line, enumGeomLine = Line, enumGEOMLINE = Line, enumGeomPolyline = Line, enumGeomType_GeoLine = Line,
+        enumGeomType_Lin = Line, enumGeomTypeLine = Line, enumGStructLine = Line, enumGTGeoline = Line, enumGTLin = Line, enumLIN = Line,
+        enumLINE = Line, etLine = Line, geLine = Line, GEM_LINE = Line, geoArc = Line, GeoLin = Line,
+        geoLine = Line, GeoLine = Line, GEOLINE = Line, GeoLine3D = Line, GeoLines = Line, GEOM_LINE = Line,
+        Geom_Line = Line, geomCurve = Line, GeomLin = Line, geomLin = Line, GeomLine = Line, geomLine = Line,
+        GeomMultiLine = Line, GeomPolyline = Line, GeomType_Line = Line, geoVarLine = Line, GT_GeoVarLine = Line, GT_Line = Line,
+        gtARC = Line, GTLine = Line, Lin = Line, LIN = Line, LINE = Line, LineGeom = Line,
+        Lines = Line, LineZ = Line, LinLayer = Line, MapPolyline = Line, ModTypeFaceOfLine = Line, TLine = Line,
+        TYPE_LIN = Line,
+
+        Region = 3, arcGeoPolygon = Region, eGT_Polygon = Region, EM_REGION = Region, enmRegion = Region, enumGeom3DReg = Region,
+        enumGeomReg = Region, enumGeomRegion = Region, enumGEOMREGION = Region, enumGeomType_Reg = Region, enumGeomTypeRegion = Region, enumGTReg = Region,
+        enumREG = Region, enumREGION = Region, eRegion = Region, etPolygon = Region, geArea = Region, GEM_REGION = Region,
+        GeoAnyS = Region, GEOM_REGION = Region, geomEPolygon = Region, GeomPolygon = Region, GeomReg = Region, geomReg = Region,
+        GeomRegion = Region, geomRegion = Region, GeomRgn = Region, GeomType_Region = Region, geoPolygon = Region, GEOPOLYGON = Region,
+        GeoPolygon3D = Region, geoRegion = Region, GT_Polygon = Region, GT_Region = Region, GTRegion = Region, MapPolygon = Region,
+        Polygon = Region, Reg = Region, REG = Region, RegionGeom = Region, TRegion = Region,
+
+        Annotation = 4, Ann = Annotation, AnnGeom = Annotation, Anno = Annotation, ANNO = Annotation, eGT_Annotation = Annotation,
+        enmTxtAnno = Annotation, enumANNOTATION = Annotation, enumGeomAnno = Annotation, enumGeomText = Annotation, enumGEOMTEXT = Annotation, enumGeomType_Ann = Annotation,
+        enumGeomTypeAnno = Annotation, enumGeomTypeAnnotation = Annotation, enumGeomTypeText = Annotation, enumTEXT = Annotation, etAnnotation = Annotation, eTextPoint = Annotation,
+        GEM_TEXT = Annotation, GEOANNO = Annotation, geomAnn = Annotation, GeomAnno = Annotation, GeomAnnotation = Annotation, geomLabel = Annotation,
+        geomLblLine = Annotation, GeomText = Annotation, GeomType_Annotation = Annotation, GeoText = Annotation, geoText = Annotation, TAnnotation = Annotation,
+        Text = Annotation, TextAnn = Annotation, TextAnno = Annotation, TypeTextAnno = Annotation,
+
+        Surface = 5, eGeoSurface = Surface, eGT3DSection = Surface, eGT3DSectionUnit = Surface, eGTAnySurface = Surface, EM_SURFACE = Surface,
+        enmSurface = Surface, enumGeomAnySurface = Surface, enumGEOMETRYTYPE_3DMESH = Surface, enumGeomSurface = Surface, enumGeomTIN = Surface, enumGeomType3DSurface = Surface,
+        enumGStructSurface = Surface, eSurface = Surface, GEM_TIN = Surface, GeoAnySurface = Surface, geoAnySurface = Surface, GEOM_STRUCTMESH = Surface,
+        GeomAnySurface = Surface, GeomComplexAnySurface = Surface, GeomMultiSurface = Surface, GeomSurface = Surface, geomSurface = Surface,
+        GeomTypeSurface = Surface, GeoMultiSurface = Surface, GeoSurface = Surface, geoSurface = Surface, geTriSurface = Surface, ggFace = Surface,
+        MapSurface = Surface, simpleC = Surface, SimpleSurface = Surface, SURFACE3D = Surface, Terrain3D = Surface, TYP_ANYSURFACE = Surface,
+        TYP_SURFACE = Surface, GeomVolume = Surface,
+
+        Entity = 6, eBoreHole = Entity, eGeoEntity = Entity, eGTAnyEntity = Entity, EM_ENTITY = Entity, enmEntity = Entity,
+        ENT_LINE = Entity, ENT_POLYGON = Entity, ENT_VOL = Entity, entityClass = Entity, enumGeomEntity = Entity, enumGeomType3DEntity = Entity,
+        enumGStructEntity = Entity, enumTUBE = Entity, GEM_SOLID = Entity, geoAnyBody = Entity, GeoAnyEntity = Entity, GeoEntity = Entity,
+        geoEntity = Entity, GeomAnyEntity = Entity, GeomEntity = Entity, geomEntity = Entity, GeomPipe = Entity, GeomTypeEntity = Entity,
+        GeoMultiEntity = Entity, MapEntity = Entity,
+
+        Model = 7, geomModel = Model, ModTypeVector = Model,
+
+        CAD = 8,
+
+        TCollection = 9,
+
+        Node = 10,
+
+        Arc = 11,
+
+        GEOM_TIN = 12,
+
+        ModTypeFace = Surface, PART3D = Entity, GT_Geo = Unknown, geomNODE = Point, sfcls = Unknown
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the GIS SDK's frm no info.
+namespace RalteTec.GeoObjects.Geometry
+{
+    public class FrmNoInfo
+    {
+        public bool North { get; set; }
+        public int Scale { get; set; }
+        public MapFrmType Type { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the GIS SDK's frm type.
+namespace RalteTec.GeoObjects.Geometry
+{
+    public enum FrmType
+    {
+    }
+}

@@ -1,0 +1,68 @@
+// Stand-in for the GIS SDK's point geometry: one 3D point.
+using RalteTec.GeoObjects.SpatialRef;
+
+namespace RalteTec.GeoObjects.Geometry
+{
+    public class GeoPoint : IGeometry, System.IDisposable
+    {
+        public GeoPoint()
+            : this(new Dot3D(0, 0, 0))
+        {
+        }
+
+        public GeoPoint(Dot3D dot)
+        {
+            Dot = dot ?? new Dot3D(0, 0, 0);
+        }
+
+        public GeoPoint(Dot dot)
+            : this(dot == null ? null : new Dot3D(dot.X, dot.Y, 0))
+        {
+        }
+
+        public Dot3D Dot { get; set; }
+
+        public GeometryType Type
+        {
+            get { return GeometryType.GeoPoint; }
+        }
+
+        public double Length
+        {
+            get { return 0; }
+        }
+
+        public Rect CalRect()
+        {
+            return new Rect(Dot.X, Dot.Y, Dot.X, Dot.Y);
+        }
+
+        public GeoPoint Clone()
+        {
+            return new GeoPoint(new Dot3D(Dot.X, Dot.Y, Dot.Z));
+        }
+
+        IGeometry IGeometry.Clone()
+        {
+            return Clone();
+        }
+
+        /// <summary>The point in another spatial reference (no projection engine: the coordinates are kept).</summary>
+        public IGeometry TransSRS(SRefData fromSref, SRefData toSRef)
+        {
+            return Clone();
+        }
+
+        public void Dispose()
+        {
+        }
+        public Dot3D Get()
+        {
+            return default;
+        }
+        public object TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData pSrcSRS, RalteTec.GeoObjects.SpatialRef.SRefData pDestSRS, ElpTransParam param)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the GIS SDK's geo polygons.
+namespace RalteTec.GeoObjects.Geometry
+{
+    public class GeoPolygons : IGeometry
+    {
+        private readonly System.Collections.Generic.List<GeoPolygon> items = new System.Collections.Generic.List<GeoPolygon>();
+
+        public GeoPolygon this[int index]
+        {
+            get { return items[index]; }
+        }
+
+        public void Append(GeoPolygon newpoly)
+        {
+        }
+        public IGeometry Merge()
+        {
+            return default;
+        }
+        public int Count { get; set; }
+        public RalteTec.GeoObjects.GeometryType Type
+        {
+            get { return RalteTec.GeoObjects.GeometryType.GeoPolygons; }
+        }
+        public Rect CalRect() { return default; }
+        public IGeometry Clone() { return default; }
+        public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef) { return Clone(); }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the GIS SDK's lin adjust type.
+namespace RalteTec.GeoObjects.Info
+{
+    public enum LinAdjustType
+    {
+        altMove,
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the GIS SDK's 3D surface display information.
+namespace RalteTec.GeoObjects.Info
+{
+    public class SurfaceInfo : GeomInfo
+    {
+        public override GeomType Type
+        {
+            get { return GeomType.Surface; }
+        }
+
+        public int LibID { get; set; }
+
+        public void Dispose()
+        {
+        }
+    }
+}

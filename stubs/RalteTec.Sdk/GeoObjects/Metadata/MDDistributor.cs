@@ -1,0 +1,10 @@
+// Stand-in for the GIS SDK's metadata distributor.
+namespace RalteTec.GeoObjects.Metadata
+{
+    public class MDDistributor
+    {
+        public string Name { get; set; }
+        public string Organization { get; set; }
+        public MDContact Contact { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the GIS SDK's metadata document section (use constraints).
+namespace RalteTec.GeoObjects.Metadata
+{
+    public class MDDocument
+    {
+        public string UseConstraint { get; set; }
+    }
+}

@@ -1,0 +1,79 @@
+// Stand-in for the GIS SDK's message boxes (information, questions, warnings) over the WinForms message box.
+using System.Windows.Forms;
+
+namespace RalteTec.PlugUtility
+{
+    public static class XMessageBox
+    {
+        private const string DefaultCaption = "RalteTec";
+
+        public static DialogResult Information(string text)
+        {
+            return Information(text, DefaultCaption);
+        }
+
+        public static DialogResult Information(string text, string caption)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public static DialogResult Information(string text, string caption, MessageBoxButtons buttons)
+        {
+            return MessageBox.Show(text, caption, buttons, MessageBoxIcon.Information);
+        }
+
+        /// <summary>An OK / Cancel question.</summary>
+        public static DialogResult Question(string text)
+        {
+            return Question(text, MessageBoxDefaultButton.Button1);
+        }
+
+        public static DialogResult Question(string text, MessageBoxDefaultButton defaultButton)
+        {
+            return MessageBox.Show(text, DefaultCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, defaultButton);
+        }
+
+        public static DialogResult Question(string text, string caption)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>A Yes / No question.</summary>
+        public static DialogResult QuestionEx(string text)
+        {
+            return QuestionEx(text, DefaultCaption, MessageBoxDefaultButton.Button1);
+        }
+
+        public static DialogResult QuestionEx(string text, MessageBoxDefaultButton defaultButton)
+        {
+            return QuestionEx(text, DefaultCaption, defaultButton);
+        }
+
+        public static DialogResult QuestionEx(string text, string caption, MessageBoxDefaultButton defaultButton)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton);
+        }
+
+        public static DialogResult Warning(string text)
+        {
+            return Warning(text, DefaultCaption);
+        }
+
+        public static DialogResult Warning(string text, string caption)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+        public static System.Windows.Forms.DialogResult QuestionEx(string text, string string_Prompt)
+        {
+            return default;
+        }
+        public static System.Windows.Forms.DialogResult QuestionEx(string text, bool arg2)
+        {
+            return default;
+        }
+        public static System.Windows.Forms.DialogResult QuestionEx(string text, string string_Prompt, bool arg3)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the host's plug-in contract: marks a ribbon page group class for export.
+namespace RalteTec.PluginEngine
+{
+    [System.AttributeUsage(System.AttributeTargets.Class)]
+    public class RibbonPageGroupExport : System.Attribute
+    {
+        public RibbonPageGroupExport(MenuGroupType type, string key)
+        {
+            Type = type;
+            Key = key;
+        }
+
+        public MenuGroupType Type { get; private set; }
+        public string Key { get; private set; }
+    }
+}

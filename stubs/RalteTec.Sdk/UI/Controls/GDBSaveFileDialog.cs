@@ -1,0 +1,10 @@
+// Stand-in for the GIS SDK's gdbsave file dialog.
+namespace RalteTec.UI.Controls
+{
+    public class GDBSaveFileDialog : System.Windows.Forms.Form
+    {
+        public bool CanOverwrite { get; set; }
+        public string FileName { get; set; }
+        public string Filter { get; set; }
+    }
+}
