@@ -10,14 +10,13 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using RalteTec.PluginEngine;
-using RalteTec.ControlCommands;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.Config;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Display;
 using RalteTec.UI.Controls;
 using RalteTec.PlugUtility;
 using RalteTec.GDBManager.Plugin;
+using RalteTec.GDBManager.Plugin.TemplateUse;
 
 namespace RalteTec.GDBManager
 {

@@ -9,6 +9,7 @@ using RalteTec.UI.Controls;
 using RalteTec.PluginEngine;
 using RalteTec.GDBManager.Plugin;
 using RalteTec.GDBManager.Plugin.Properties;
+using RalteTec.GDBManager.Plugin.General;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace RalteTec.GDBManager
@@ -24,6 +25,12 @@ namespace RalteTec.GDBManager
             public int id;
             public string name;
             public int order;
+            public object tag;
+            public MySortObject(int id, object obj)
+            {
+                this.id = id;
+                tag = obj;
+            }
             public MySortObject(int id, string name)
             {
                 this.id = id;

@@ -17,6 +17,9 @@ using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoMap;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PluginEngine;
+using RalteTec.GDBManager.Plugin.General;
+using RalteTec.GDBManager.Plugin.ClsProperty;
+using RalteTec.GDBManager.Plugin.TemplateUse;
 
 namespace RalteTec.GDBManager
 {

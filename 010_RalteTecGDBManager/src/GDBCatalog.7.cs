@@ -8,6 +8,7 @@ namespace RalteTec.GDBManager
     using DevExpress.XtraTreeList.Nodes;
     using RalteTec.GDBManager.Plugin;
     using RalteTec.GDBManager.Plugin.Properties;
+    using RalteTec.GDBManager.Plugin.General;
     using RalteTec.GeoDataBase;
     using RalteTec.GeoDataBase.Config;
     using RalteTec.GeoMap;
@@ -754,18 +755,6 @@ namespace RalteTec.GDBManager
             }
 
             return bRet;
-        }
-
-        private struct MySortObject
-        {
-            public int id;
-            public object tag;
-
-            public MySortObject(int id, object obj)
-            {
-                this.id = id;
-                tag = obj;
-            }
         }
 
         /// <summary>

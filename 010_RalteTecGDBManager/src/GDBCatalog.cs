@@ -13,18 +13,13 @@ using DevExpress.XtraWizard;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.Config;
-using RalteTec.GeoDataBase.Config.Object;
-using RalteTec.GeoDataBase.Lock;
 using RalteTec.GeoDataBase.MiddleWare;
 using MiddleWare = RalteTec.GeoDataBase.MiddleWare;
 
 using RalteTec.UI.Controls;
 
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.Desktop.UI.Docking;
-using RalteTec.Desktop.UI.Dock;
-using RalteTec.Desktop.UI.Ribbon;
-using RalteTec.Desktop.Resources;
+using static RalteTec.Desktop.Resources;
 
 using RalteTec.PluginEngine;
 
@@ -94,6 +89,9 @@ namespace RalteTec.GDBManager
                     case 1:    //子节点
                         {
                             DataBase workSpace = tag as DataBase;
+                            // A database node reached by name (CurrentLocation) before it had the focus is opened here.
+                            if (workSpace == null && trNode.ParentNode.Tag is Server)
+                                trNode.Tag = workSpace = (trNode.ParentNode.Tag as Server).OpenGDB((int)trNode[2]);
 
                             if (workSpace != null)
                             {

@@ -10,8 +10,6 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GDBManager.Plugin.Properties;
-using RalteTec.PlugIn;
-using RalteTec.Utility;
 using ResEditResources = RalteTec.Desktop.Resources;
 
 namespace RalteTec.GDBManager

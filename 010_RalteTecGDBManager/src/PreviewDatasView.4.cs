@@ -498,9 +498,9 @@ namespace RalteTec.GDBManager
                                     if (str1 == Resources.String_FeatureDataset)
                                     {
                                         //数据集下操作
-                                        foreach (TreeListNode node in selTrNode.Nodes)
+                                        foreach (TreeListNode subNode in selTrNode.Nodes)
                                         {
-                                            AddClsDatas(cgdb, featdsID, LanguageConvert.XClsTypeConvert(node[0] as string));
+                                            AddClsDatas(cgdb, featdsID, LanguageConvert.XClsTypeConvert(subNode[0] as string));
                                         }
                                     }
                                 }

@@ -16,6 +16,7 @@ using RalteTec.GeoObjects;
 using RalteTec.GDBManager.Plugin;
 using Properties = RalteTec.GDBManager.Plugin.Properties;
 
+using GalleryItem = DevExpress.XtraBars.Ribbon.GalleryItem;
 namespace RalteTec.GDBManager
 {
     internal partial class PreviewDatasView : XtraUserControl

@@ -4,7 +4,7 @@ using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoDataBase;
 using RalteTec.PlugUtility;
 using RalteTec.PluginEngine;
-using RalteTec.Desktop.Resources;
+using static RalteTec.Desktop.Resources;
 using RalteTec.UI.Controls;
 using RalteTec.GDBManager.Plugin;
 using DevExpress.XtraVerticalGrid;

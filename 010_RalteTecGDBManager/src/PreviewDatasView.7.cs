@@ -6,9 +6,6 @@ using RalteTec.Desktop.UI.Controls;
 using RalteTec.UI.Controls;
 using RalteTec.PluginEngine;
 using RalteTec.PlugUtility;
-using RalteTec.Desktop.UI.Controls.WorkSpace;
-using RalteTec.Desktop.UI.Controls.WorkSpace.DisplayInfo;
-using RalteTec.Desktop.UI.Controls.WorkSpace.Commander;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Nodes;
@@ -21,15 +18,16 @@ using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraTreeList;
 
 using RalteTec.GeoDataBase;
+
+using RalteTec.GDBManager.Plugin.General;
 using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.GeoDataBase.Net;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoMap;
-using RalteTec.GeoMap.SymbolLibrary;
+using static RalteTec.GeoMap.SymbolLibrary;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GISControl;
-using RalteTec.SceneControl;
 using RalteTec.GDBManager.Plugin;
 using RalteTec.GDBManager.Plugin.Properties;
 

@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using RalteTec.PlugUtility;
 using RalteTec.GeoDataBase;
+using RalteTec.GDBManager.Plugin.General;
 using RalteTec.GeoDataBase.GeoRaster;
 
 using RalteTec.PluginEngine;
@@ -24,6 +25,7 @@ using RalteTec.GeoDataBase.Net;
 using RalteTec.GeoObjects.SpatialRef;
 using Properties = RalteTec.GDBManager.Plugin.Properties;
 
+using GalleryItem = DevExpress.XtraBars.Ribbon.GalleryItem;
 namespace RalteTec.GDBManager
 {
 	/// <summary>

@@ -11,10 +11,11 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoDataBase;
+using RalteTec.GDBManager.Plugin.General;
 using RalteTec.GeoDataBase.Net;
 using RalteTec.GeoMap;
 using RalteTec.GeoDataBase.GeoRaster;
-using RalteTec.Desktop.Resources;
+using static RalteTec.Desktop.Resources;
 using RalteTec.Desktop.UI.Controls;
 
 using DevExpress.XtraGrid.Columns;

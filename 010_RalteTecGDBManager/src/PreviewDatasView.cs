@@ -25,8 +25,8 @@ using DevExpress.XtraBars.Ribbon;
 using RalteTec.PluginEngine;
 using RalteTec.GeoDataBase;
 using RalteTec.UI.Controls;
-using RalteTec.RasDataManager;
 
+using GalleryItem = DevExpress.XtraBars.Ribbon.GalleryItem;
 namespace RalteTec.GDBManager
 {
     /// <summary>
@@ -340,7 +340,7 @@ namespace RalteTec.GDBManager
             //获取当前缩放控件的值,存储到app.Config中
             int value = this.zoomTrackBarControl1.Value;
             //存储到app.Config中
-            ConfigurationManager.AppSettings["ZoomTrackBarValue"] = value.ToString();
+            GlobalFunctions.SetAppSetting("ZoomTrackBarValue", value.ToString());
         }
 
         /// <summary>

@@ -7,9 +7,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 using RalteTec.UI.Controls;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoDataBase.Xattribute;
-using RalteTec.GeoDataBase.Raster;
-using RalteTec.GeoDataBase.SpatialRelation;
 using RalteTec.GeoDataBase.Net;
 using RalteTec.GDBManager.Plugin.Properties;
 

@@ -5,8 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using RalteTec.Desktop.Framework;
-using RalteTec.Desktop.Resources;
+using static RalteTec.Desktop.Resources;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;
 

@@ -23,7 +23,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 using RalteTec.Scene3D;
-using RalteTec.GeoObjects.Raster;
 
 
 namespace RalteTec.GDBManager
@@ -216,7 +215,7 @@ namespace RalteTec.GDBManager
             //mapControl1
             mapControl1 = new MapControl();
             mapControl1.Dock = DockStyle.Fill;
-            mapControl1.BackColor = Color.White;
+            mapControl1.BackColor = System.Drawing.Color.White;
             mapControl1.Size = new System.Drawing.Size(609, 321);
             splitContainerControl1.Panel1.Controls.Add(mapControl1);
             //设置mapControl1.ActiveMap
@@ -504,9 +503,7 @@ namespace RalteTec.GDBManager
                 {
                     strState = "3";
                 }
-                // This only changes the in-memory AppSettings collection. It does not write the
-                // configuration file.
-                System.Configuration.ConfigurationManager.AppSettings["DataContentViewState"] = strState;
+                GlobalFunctions.SetAppSetting("DataContentViewState", strState);
             }
         }
 

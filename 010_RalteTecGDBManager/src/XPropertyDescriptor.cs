@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using RalteTec.GeoObjects.Vector;
 using RalteTec.GDBManager.Plugin.Properties;
 
 namespace RalteTec.GDBManager

@@ -8,7 +8,6 @@ using RalteTec.GeoDataBase;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
 using RalteTec.PlugUtility;
-using RalteTec.Resource;
 
 namespace RalteTec.MapEditor
 {

@@ -15,7 +15,6 @@ using RalteTec.Desktop.UI.Controls;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.GeoRaster;
-using RalteTec.RasAnalysis;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using RalteTec.GeoMap;
+using DevExpress.XtraEditors.Controls;
 
 namespace RalteTec.MapEditor
 {

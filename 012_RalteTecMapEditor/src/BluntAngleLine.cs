@@ -6,7 +6,6 @@ using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.CommUtility;
 using RalteTec.PlugUtility;
 using System.Windows.Forms;
 using RalteTec.GISControl.IATool;
@@ -151,7 +150,7 @@ namespace RalteTec.MapEditor
             this.PreRefresh += new ToolEventHandler(tool_PreRefresh);
             this.PostRefresh += new ToolEventHandler(tool_PostRefresh);
 
-            operLineTipMessage = new RalteTec.MapEditor.Plugin.LineOperTipMessage(Plugin.ModifyLineSubLineOperMessage.OperType.eBluntAngleLine, control);
+            operLineTipMessage = new RalteTec.MapEditor.Plugin.LineOperTipMessage((int)Plugin.LineOperTipMessage.LineOperType.BluntLineAngle, control);
             //显示工具栏提示信息
             operLineTipMessage.Process();
         }
@@ -268,7 +267,7 @@ namespace RalteTec.MapEditor
                     double y = 0;
                     // The window position is converted to logical coordinates for storing points,
                     // and to device coordinates for pixel hit tests.
-                    Dot orgPnt = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+                    Dot orgPnt = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                     if (orgPnt == null)
                     {
                         orgPnt = new Dot();
@@ -276,7 +275,7 @@ namespace RalteTec.MapEditor
                     x = orgPnt.X;
                     y = orgPnt.Y;
 
-                    Dot lastPnot = CoordinateTran.Lp2Dp(m_control.Transformation, null, orgPnt);
+                    Dot lastPnot = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, orgPnt);
                     if (lastPnot == null)
                     {
                         lastPnot = new Dot();
@@ -291,7 +290,7 @@ namespace RalteTec.MapEditor
                         Dot lastDot = m_SnapTool.OnMouseDown(sender, e, out ses);
                         // The snapped point is in map coordinates. Its device copy feeds
                         // ConfirmPntOnLine and the map copy feeds PntIsLinePnt.
-                        lastPnot = CoordinateTran.Mp2Dp(m_control.Transformation, null, lastDot);
+                        lastPnot = CoordinateTran.Mp2Dp(m_control.Transformation, (MapLayer)null, lastDot);
                         if (lastPnot == null)
                         {
                             lastPnot = new Dot();
@@ -339,7 +338,7 @@ namespace RalteTec.MapEditor
                             // hence the Dp2Lp conversion.
                             if (SnapMe(ses))
                             {
-                                Dot secendP = CoordinateTran.Mp2Lp(m_control.Transformation, null, lastDot.Clone());
+                                Dot secendP = CoordinateTran.Mp2Lp(m_control.Transformation, (MapLayer)null, lastDot.Clone());
                                 x = secendP.X;
                                 y = secendP.Y;
                                 pDot.X = x;
@@ -347,7 +346,7 @@ namespace RalteTec.MapEditor
                             }
                             else
                             {
-                                Dot secendP = CoordinateTran.Dp2Lp(m_control.Transformation, null, secendPoint.Clone());
+                                Dot secendP = CoordinateTran.Dp2Lp(m_control.Transformation, (MapLayer)null, secendPoint.Clone());
                                 if (secendP == null)
                                 {
                                     secendP = new Dot();
@@ -472,7 +471,7 @@ namespace RalteTec.MapEditor
                 double x = 0;
                 double y = 0;
                 //原始点
-                Dot orgPnt = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+                Dot orgPnt = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                 if (orgPnt == null)
                 {
                     orgPnt = new Dot();
@@ -481,7 +480,7 @@ namespace RalteTec.MapEditor
                 x = orgPnt.X;
                 y = orgPnt.Y;
 
-                Dot lastPnot = CoordinateTran.Lp2Dp(m_control.Transformation, null, orgPnt);
+                Dot lastPnot = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, orgPnt);
                 if (lastPnot == null)
                 {
                     lastPnot = new Dot();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
-using RalteTec.GeoMap.EditUtility.EditCtrls;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
 using System.Windows.Forms;

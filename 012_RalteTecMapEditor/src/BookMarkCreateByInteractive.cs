@@ -71,7 +71,7 @@ namespace RalteTec.MapEditor
             // set is then flashed again.
             mapCtrl.EndFlash();
 
-            mapCtrl.Cursor = Plugin.MyCursors.Arrow;
+            mapCtrl.Cursor = MyCursors.Arrow;
             selTool.Start();
 
             mapCtrl.FlashSelectSet();
@@ -165,12 +165,12 @@ namespace RalteTec.MapEditor
             // Window pixels are converted to logical coordinates and then to map coordinates, so
             // the bookmark is stored in map units. If either conversion returns null, the point
             // falls back to (0, 0).
-            Dot Ldot = CoordinateTran.Wp2Lp(this.mapCtrl.Transformation, null, e.X, e.Y);
+            Dot Ldot = CoordinateTran.Wp2Lp(this.mapCtrl.Transformation, (MapLayer)null, e.X, e.Y);
             if (Ldot == null)
             {
                 Ldot = new Dot(0, 0);
             }
-            Dot Mdot = CoordinateTran.Lp2Mp(this.mapCtrl.Transformation, null, Ldot);
+            Dot Mdot = CoordinateTran.Lp2Mp(this.mapCtrl.Transformation, (MapLayer)null, Ldot);
             if (Mdot == null)
             {
                 Mdot = new Dot(0, 0);
@@ -183,7 +183,7 @@ namespace RalteTec.MapEditor
 
             if (e.Button == MouseButtons.Left)
             {
-                mapCtrl.Cursor = Plugin.MyCursors.Arrow;
+                mapCtrl.Cursor = MyCursors.Arrow;
             }
 
             return 0;
@@ -209,12 +209,12 @@ namespace RalteTec.MapEditor
         /// <returns>保留返回值</returns>
         public override int OnMouseUp(object sender, MouseEventArgs e)
         {
-            Dot Ldot = CoordinateTran.Wp2Lp(this.mapCtrl.Transformation, null, e.X, e.Y);
+            Dot Ldot = CoordinateTran.Wp2Lp(this.mapCtrl.Transformation, (MapLayer)null, e.X, e.Y);
             if (Ldot == null)
             {
                 Ldot = new Dot(0, 0);
             }
-            Dot Mdot = CoordinateTran.Lp2Mp(this.mapCtrl.Transformation, null, Ldot);
+            Dot Mdot = CoordinateTran.Lp2Mp(this.mapCtrl.Transformation, (MapLayer)null, Ldot);
             if (Mdot == null)
             {
                 Mdot = new Dot(0, 0);

@@ -1,15 +1,11 @@
 using System;
 using System.Windows.Forms;
 using RalteTec.GISControl;
-using RalteTec.OfficeControl;
 using RalteTec.GeoMap;
-using RalteTec.RasAnalysis;
-using RalteTec.SpatialAnalysis;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.PluginEngine;
-using RalteTec.GeoObjectLists;
 using RalteTec.PlugUtility;
 using RalteTec.MapEditor.Plugin.Properties;
 using DevExpress.XtraEditors;

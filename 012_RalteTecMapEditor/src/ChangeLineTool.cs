@@ -12,16 +12,9 @@ using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Graphics;
-using RalteTec.GeoObjects.GraphOut;
 using RalteTec.GeoObjects.SpatialRef;
-using RalteTec.GeoObjects.Symbol;
-using RalteTec.GeoObjects.Tin;
-using RalteTec.GeoObjects.WinFormPlot;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoDataBase.DBOper;
-using RalteTec.GeoDataBase.FieldOper;
-using RalteTec.UI.Controls.SymbolControl;
+using EditUtility = RalteTec.GeoMap.EditUtility;
 
 namespace RalteTec.MapEditor
 {
@@ -174,7 +167,7 @@ namespace RalteTec.MapEditor
                 // once both points are converted. If the restore were skipped, later drawing would
                 // use the layer's reference.
                 TransParam transParam = OperTransformation.SetSourceSRef(this.m_control.Transformation, m_MapLayer);
-                Dot dp = CoordinateTran.Wp2Lp(this.m_control.Transformation, null, e.Location.X, e.Location.Y);
+                Dot dp = CoordinateTran.Wp2Lp(this.m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                 // A failed conversion is replaced by the origin instead of stopping the drag.
                 if (dp == null)
                 {
@@ -182,7 +175,7 @@ namespace RalteTec.MapEditor
                 }
                 mousex = dp.X;
                 mousey = dp.Y;
-                Dot dpDown = CoordinateTran.Wp2Lp(this.m_control.Transformation, null, m_MouseDownPnt.X, m_MouseDownPnt.Y);
+                Dot dpDown = CoordinateTran.Wp2Lp(this.m_control.Transformation, (MapLayer)null, m_MouseDownPnt.X, m_MouseDownPnt.Y);
                 if (dpDown==null)
                 {
                     dpDown = new Dot(0, 0);
@@ -530,21 +523,21 @@ namespace RalteTec.MapEditor
             double fixpntx = 0;
             double fixpnty = 0;
             TransParam transParam = OperTransformation.SetSourceSRef(this.m_control.Transformation, m_MapLayer);
-            Dot dp = CoordinateTran.Wp2Lp(this.m_control.Transformation, null, e.Location.X, e.Location.Y);
+            Dot dp = CoordinateTran.Wp2Lp(this.m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
             if (dp == null)
             {
                 dp = new Dot(0, 0);
             }
             mousex = dp.X;
             mousey = dp.Y;
-            Dot dpTransfer = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, dp.Clone());
+            Dot dpTransfer = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, dp.Clone());
             if (dpTransfer==null)
             {
                 dpTransfer = new Dot(0, 0);
             }
             pntx = dpTransfer.X;
             pnty = dpTransfer.Y;
-            Dot dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, RightTopDot.Clone());
+            Dot dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, RightTopDot.Clone());
             if (dpTransferChange==null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -558,7 +551,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.RightTopDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, RightCenterDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, RightCenterDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -572,7 +565,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.RightCenterDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, RightBottomDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, RightBottomDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -586,7 +579,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.RightBottomDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, LeftTopDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, LeftTopDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -600,7 +593,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.LeftTopDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, LeftCenterDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, LeftCenterDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -614,7 +607,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.LeftCenterDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, LeftBottomDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, LeftBottomDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -628,7 +621,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.LeftBottomDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, CenterTopDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, CenterTopDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -642,7 +635,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.CenterTopDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, CenterBottomDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, CenterBottomDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);
@@ -656,7 +649,7 @@ namespace RalteTec.MapEditor
                 OperTransformation.ResumeSourceSRef(transParam);
                 return MouseState.CenterBottomDot;
             }
-            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, null, CenterDot.Clone());
+            dpTransferChange = CoordinateTran.Lp2Dp(this.m_control.Transformation, (MapLayer)null, CenterDot.Clone());
             if (dpTransferChange == null)
             {
                 dpTransferChange = new Dot(0, 0);

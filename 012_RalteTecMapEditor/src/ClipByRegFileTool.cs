@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.RasAnalysis;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.PlugUtility;
 using RalteTec.MapEditor.Plugin.Properties;

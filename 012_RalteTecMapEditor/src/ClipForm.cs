@@ -6,7 +6,6 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl;
 using RalteTec.MapEditor.Plugin.Properties;
-using RalteTec.OfficeControl;
 using RalteTec.PlugUtility;
 using RalteTec.UI.Controls;
 using System;

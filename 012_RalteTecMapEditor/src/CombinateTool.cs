@@ -26,7 +26,7 @@ namespace RalteTec.MapEditor
         /// </summary>
         private SelectSetItem m_LastSelectSetItem = null;
 
-        public CombinateTool(MapControl control, Transformation trans)
+        public CombinateTool(MapControl control, Transformation trans = null)
         {
             m_control = control;
             SelectOption opt = new SelectOption();

@@ -7,7 +7,6 @@ using RalteTec.GISControl;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Graphic;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;

@@ -4,16 +4,10 @@ using System.Windows.Forms;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.BasicStruct;
-using RalteTec.GeoObjects.BasicStruct.Geometry;
-using RalteTec.GeoObjects.Display;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
-using RalteTec.SpatialAnalysis;
-using RalteTec.SpatialAnalysis.BasicStruct;
-using RalteTec.SpatialAnalysis.Analyst;
 using RalteTec.GeoDataBase;
 
 

@@ -12,7 +12,6 @@ using RalteTec.GISControl.IATool;
 
 using RalteTec.GeoDataBase;
 
-using RalteTec.GDBManager.Plugin;
 
 using RalteTec.GeoObjects;
 
@@ -25,6 +24,7 @@ using RalteTec.GeoMap.EditUtility;
 using RalteTec.MapEditor.Plugin;
 
 using RalteTec.PlugUtility;
+using Properties = RalteTec.MapEditor.Plugin.Properties;
 
 namespace RalteTec.MapEditor
 {

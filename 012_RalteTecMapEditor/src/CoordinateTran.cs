@@ -199,6 +199,14 @@ namespace RalteTec.MapEditor
 		}
 
 		/// <summary>
+		/// 窗口坐标->纸面坐标（鼠标位置以实数给出）
+		/// </summary>
+		public static Dot Wp2Lp(Transformation tran, MapLayer layer, double X, double Y)
+		{
+			return Wp2Lp(tran, layer, new Point((int)System.Math.Round(X), (int)System.Math.Round(Y)));
+		}
+
+		/// <summary>
 		/// 窗口坐标->设备坐标
 		/// </summary>
 		public static Dot Wp2Dp(Transformation tran, MapLayer layer, Point pt)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using RalteTec.GISControl.CommOpers;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;

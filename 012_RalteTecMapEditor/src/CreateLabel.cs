@@ -141,7 +141,7 @@ namespace RalteTec.MapEditor
                                         vectorLayer.Name = pntCls.ClsName;
                                         vectorLayer.SymbolScale = 1;
 
-                                        bool bo=mapControl.ActiveMap.Append(vectorLayer);
+                                        bool bo=mapControl.ActiveMap.Append(vectorLayer) >= 0;
                                     }
                                     pntCls.Close();
 

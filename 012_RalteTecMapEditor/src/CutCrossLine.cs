@@ -5,7 +5,6 @@ using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
-using RalteTec.GeoUIModel;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.MapEditor.Plugin;

@@ -5,7 +5,6 @@ using System.Drawing;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.GisEditMethod;
 using RalteTec.GeoMap;
 using RalteTec.GISControl.IATool;
 using RalteTec.GISControl;
@@ -13,6 +12,7 @@ using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Att;
 using RalteTec.PlugUtility;
 using RalteTec.MapEditor.Plugin;
+using static RalteTec.MapEditor.Plugin.LineOperTipMessage;
 
 
 namespace RalteTec.MapEditor
@@ -56,7 +56,7 @@ namespace RalteTec.MapEditor
             this.Cancel +=new RalteTec.GeoMap.ToolEventHandler(tool_Cancel);
             this.PostRefresh += new RalteTec.GeoMap.ToolEventHandler(tool_PostRefresh);
 
-            LineOperTipMessage tips = new LineOperTipMessage(LineOperType.ELineOper_CutLineNoDot, m_control);
+            LineOperTipMessage tips = new LineOperTipMessage((int)LineOperType.CutLine, m_control);
             tips.Process();
         }
 

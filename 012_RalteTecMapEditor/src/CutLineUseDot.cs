@@ -15,7 +15,6 @@ using RalteTec.GISControl.IATool;
 using RalteTec.PlugUtility;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.MapEditor.Plugin;
-using RalteTec.GeoMap.Trans;
 
 namespace RalteTec.MapEditor
 {
@@ -67,7 +66,7 @@ namespace RalteTec.MapEditor
 			this.Cancel += new RalteTec.GeoMap.ToolEventHandler(tool_Cancel);
 			this.PreRefresh += new RalteTec.GeoMap.ToolEventHandler(tool_PreRefresh);
 			this.PostRefresh += new RalteTec.GeoMap.ToolEventHandler(tool_PostRefresh);
-			operLineTipMessage = new RalteTec.MapEditor.Plugin.LineOperTipMessage(LineOperTipMessage.LineOper.CutLineWithDot, control);
+			operLineTipMessage = new RalteTec.MapEditor.Plugin.LineOperTipMessage((int)RalteTec.MapEditor.Plugin.LineOperTipMessage.LineOperType.CutLineAdv, control);
 			operLineTipMessage.Process();
 		}
 
@@ -351,12 +350,12 @@ namespace RalteTec.MapEditor
 					//设置坐标投影转换参数
 					TransParam trans = OperTransformation.SetSourceSRef(this.m_control.Transformation, this.m_MapLayer);
 					double outLX = 0.0, outLY = 0.0, outSX = 0.0, outSY = 0.0;
-					Dot tmpoutLPnt = CoordinateTran.Wp2Lp(m_control.Transformation, null,e.Location.X, e.Location.Y);
+					Dot tmpoutLPnt = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null,e.Location.X, e.Location.Y);
                     if (tmpoutLPnt == null)
                         tmpoutLPnt = new Dot(0, 0);
 					outLX = tmpoutLPnt.X;
 					outLY = tmpoutLPnt.Y;
-                    Dot tmpoutSPnt = CoordinateTran.Lp2Dp(m_control.Transformation, null, tmpoutLPnt);
+                    Dot tmpoutSPnt = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, tmpoutLPnt);
                     if (tmpoutSPnt == null)
                         tmpoutSPnt = new Dot(0, 0);
 					outSX = tmpoutSPnt.X;
@@ -400,7 +399,7 @@ namespace RalteTec.MapEditor
                         if (SnapMe(ses))
 						{
                           //是捕捉，屏幕坐标转换地理坐标
-                            Dot mpPnt = CoordinateTran.Mp2Lp(this.m_control.Transformation, null,Out);
+                            Dot mpPnt = CoordinateTran.Mp2Lp(this.m_control.Transformation, (MapLayer)null,Out);
                             if (mpPnt == null)
                                 mpPnt = new Dot(0, 0);
                             outLX = mpPnt.X;
@@ -411,7 +410,7 @@ namespace RalteTec.MapEditor
 						else
 						{
 							//非捕捉
-                            Dot pLPot = CoordinateTran.Dp2Lp(m_control.Transformation, null,outPnt.Clone());
+                            Dot pLPot = CoordinateTran.Dp2Lp(m_control.Transformation, (MapLayer)null,outPnt.Clone());
                             if (pLPot == null)
                                 pLPot = new Dot(0, 0);
 							outPnt.X = pLPot.X;
@@ -630,14 +629,14 @@ namespace RalteTec.MapEditor
                 for (int j = 1; j < buf.Count; j++)
                 {
                     double x = 0, y = 0;
-                    Dot tmpfirstplDot = CoordinateTran.Lp2Dp(pTrans, null, new Dot(buf.GetItem(j - 1).X, buf.GetItem(j - 1).Y));
+                    Dot tmpfirstplDot = CoordinateTran.Lp2Dp(pTrans, (MapLayer)null, new Dot(buf.GetItem(j - 1).X, buf.GetItem(j - 1).Y));
                     if (tmpfirstplDot == null)
                         tmpfirstplDot = new Dot(0, 0);
                     x = tmpfirstplDot.X;
                     y = tmpfirstplDot.Y;
                     plDot.X = x;
                     plDot.Y = y;
-                    Dot tmpSecPlDot = CoordinateTran.Lp2Dp(pTrans, null, new Dot(buf.GetItem(j).X, buf.GetItem(j).Y));
+                    Dot tmpSecPlDot = CoordinateTran.Lp2Dp(pTrans, (MapLayer)null, new Dot(buf.GetItem(j).X, buf.GetItem(j).Y));
                     if (tmpSecPlDot == null)
                         tmpSecPlDot = new Dot(0, 0);
                     x = tmpSecPlDot.X;
@@ -682,7 +681,7 @@ namespace RalteTec.MapEditor
 			for (int i = 0; i < pDot3DBuff.Count; i++)
 			{
 				int x = 0, y = 0;
-                Dot tmpPlDot = CoordinateTran.Lp2Dp(pTrans, null, new Dot(pDot3DBuff.GetItem(i).X, pDot3DBuff.GetItem(i).Y));
+                Dot tmpPlDot = CoordinateTran.Lp2Dp(pTrans, (MapLayer)null, new Dot(pDot3DBuff.GetItem(i).X, pDot3DBuff.GetItem(i).Y));
                 if (tmpPlDot == null)
                     tmpPlDot = new Dot(0, 0);
 				x = (int)tmpPlDot.X;
@@ -710,7 +709,7 @@ namespace RalteTec.MapEditor
 				for (int i = 0; i < buf.Count; i++)
 				{
 					double scrX = 0, scrY = 0;
-                    Dot tmpMapPnt = CoordinateTran.Lp2Mp(pTrans, null, new Dot(buf.GetItem(i).X, buf.GetItem(i).Y));
+                    Dot tmpMapPnt = CoordinateTran.Lp2Mp(pTrans, (MapLayer)null, new Dot(buf.GetItem(i).X, buf.GetItem(i).Y));
                     if (tmpMapPnt == null)
                         tmpMapPnt = new Dot(0, 0);
                     scrX = tmpMapPnt.X;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using RalteTec.Desktop.Resources;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
@@ -13,6 +12,7 @@ using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.PlugUtility;
+using RalteTec.GeoMap.EditUtility;
 
 namespace RalteTec.MapEditor
 {
@@ -185,7 +185,7 @@ namespace RalteTec.MapEditor
                             if (mapControl.Transformation.IsProjTrans)
                             {
                                 tempTransform = OperTransformation.SetSourceSRef(mapControl.Transformation, pLayer);
-                                Dot pTempDot = CoordinateTran.Lp2Mp(mapControl.Transformation, null, pAnchorDot);
+                                Dot pTempDot = CoordinateTran.Lp2Mp(mapControl.Transformation, (MapLayer)null, pAnchorDot);
                                 if (pTempDot == null)
                                 {
                                     pTempDot = new Dot(0, 0);
@@ -291,7 +291,7 @@ namespace RalteTec.MapEditor
                                         if (mapControl.Transformation.IsProjTrans)
                                         {
                                             tempTransform = OperTransformation.SetSourceSRef(mapControl.Transformation, pLayer);
-                                            pTempAnchorDot2 = CoordinateTran.Mp2Lp(mapControl.Transformation, null, pAnchorDot2);
+                                            pTempAnchorDot2 = CoordinateTran.Mp2Lp(mapControl.Transformation, (MapLayer)null, pAnchorDot2);
                                             if (pTempAnchorDot2 == null)
                                             {
                                                 pTempAnchorDot2 = new Dot(0, 0);

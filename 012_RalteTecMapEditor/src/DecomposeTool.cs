@@ -23,7 +23,7 @@ namespace RalteTec.MapEditor
 
         Plugin.ComOperTipMessage operComTipMessage = null;
 
-        public DecomposeTool(MapControl control, Transformation trans)
+        public DecomposeTool(MapControl control, Transformation trans = null)
         {
             m_control = control;
             SelectOption opt = new SelectOption();

@@ -9,13 +9,10 @@ using DevExpress.XtraTreeList.Nodes;
 using RalteTec.PluginEngine;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.UI.Controls;
-using RalteTec.OfficeControl;
 using RalteTec.PlugUtility;
-using RalteTec.Desktop.Resources;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.SpatialAnalysis;
 
 namespace RalteTec.MapEditor
 {

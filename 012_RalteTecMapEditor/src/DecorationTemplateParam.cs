@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 using RalteTec.GeoMap;
-using RalteTec.GISCommand;
-using RalteTec.ControlCommand;
-using RalteTec.Datastruct;
 using RalteTec.GeoDataBase;
 using RalteTec.PlugUtility;
 using System.Xml;
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.Desktop.UI.Controls.ParamEditControl;
+using static RalteTec.Desktop.UI.Controls.ParamEditControl;
 
 namespace RalteTec.MapEditor
 {

@@ -186,9 +186,9 @@ namespace RalteTec.MapEditor
                     // The clamped map rectangle is converted to device coordinates before JumpTo;
                     // a failed conversion falls back to the origin, which can leave a degenerate
                     // target rectangle.
-                    Dot p1 = CoordinateTran.Mp2Dp(this.mapControl.Transformation, null, new Dot(rect.XMin, rect.YMin));
+                    Dot p1 = CoordinateTran.Mp2Dp(this.mapControl.Transformation, (MapLayer)null, new Dot(rect.XMin, rect.YMin));
                     if (null == p1) p1 = new Dot(0, 0);
-                    Dot p2 = CoordinateTran.Mp2Dp(this.mapControl.Transformation, null, new Dot(rect.XMax, rect.YMax));
+                    Dot p2 = CoordinateTran.Mp2Dp(this.mapControl.Transformation, (MapLayer)null, new Dot(rect.XMax, rect.YMax));
                     if (null == p2) p2 = new Dot(0, 0);
                     rect.XMin = p1.X;
                     rect.YMin = p1.Y;
@@ -453,7 +453,7 @@ namespace RalteTec.MapEditor
             this.mapControl.ClearFocusData();
 
             double x = 0, y = 0;
-            Dot dot = CoordinateTran.Wp2Lp(this.mapControl.Transformation, null, e.X, e.Y);
+            Dot dot = CoordinateTran.Wp2Lp(this.mapControl.Transformation, (MapLayer)null, e.X, e.Y);
             if (null == dot) dot = new Dot(0, 0);
             x = dot.X;
             y = dot.Y;

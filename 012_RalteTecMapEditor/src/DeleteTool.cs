@@ -10,6 +10,7 @@ namespace RalteTec.MapEditor
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
+    using SpatialRef = RalteTec.GeoObjects.SpatialRef;
 
     /// <summary>
     /// 删除工具

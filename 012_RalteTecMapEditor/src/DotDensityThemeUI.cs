@@ -8,10 +8,7 @@ using RalteTec.PluginEngine;
 using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
 using RalteTec.WorkSpace;
-using RalteTec.GDBManager.Plugin;
-using RalteTec.RasAnalysis;
 using RalteTec.G3DAnalysis;
-using RalteTec.SpatialAnalysis;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Info;
 using RalteTec.Desktop.UI.Controls;
@@ -112,7 +109,7 @@ namespace RalteTec.MapEditor
                 if (pntInfo != null)
                 {
                     pntInfoCtrl.VecLayer = vLayer;
-                    pntInfoCtrl.GeoInfo = pntInfo as GeoInfo;
+                    pntInfoCtrl.GeoInfo = pntInfo as GeomInfo;
                 }
             }
         }

@@ -13,7 +13,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.PluginEngine;
 using RalteTec.GeoDataBase;
 using RalteTec.GISControl;
-using RalteTec.GeoDataBase.Maper;
 using RalteTec.PlugUtility;
 using RalteTec.GeoMap.EditUtility;
 

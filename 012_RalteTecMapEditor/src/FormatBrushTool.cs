@@ -257,7 +257,7 @@ namespace RalteTec.MapEditor
             // With NoFormat, nothing runs: no history entry, no DataChanged event and no redraw.
             FormatParam.FormatOption formatOption = FormatParam.Option;
             if (selSet != null && mapCtrl != null &&
-                mapCtrl.EditHistory != null && formatOption != FormatParam.FormatOption.NoFormat)
+                mapCtrl.EditHistory != null && formatOption != FormatParam.FormatOption.FormatNone)
             {
                 // The legend board is read again on every brush, so a change on the board applies
                 // at once. The stored selection clones are used only when the board gives nothing.

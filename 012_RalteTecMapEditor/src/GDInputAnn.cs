@@ -15,7 +15,6 @@ using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Geometry;
 
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.GDBManager.Plugin.Common;
 
 namespace RalteTec.MapEditor
 {

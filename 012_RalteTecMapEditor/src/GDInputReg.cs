@@ -11,6 +11,7 @@ using RalteTec.GeoObjects.Info;
 using RalteTec.GeoDataBase;
 using RalteTec.PlugUtility;
 using RalteTec.GeoObjects;
+using IATool = RalteTec.GISControl.IATool;
 
 namespace RalteTec.MapEditor
 {

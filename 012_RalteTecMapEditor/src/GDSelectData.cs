@@ -20,6 +20,7 @@ namespace RalteTec.MapEditor
     using RalteTec.GeoObjects.SpatialRef;
     using RalteTec.GISControl;
     using RalteTec.MapEditor.Plugin;
+    using Color = System.Drawing.Color;
 
     #endregion
 
@@ -1359,12 +1360,12 @@ namespace RalteTec.MapEditor
             double result = wp;
             if (mapCtrl != null)
             {
-                Dot dtLP0 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, null, 0, 0);
+                Dot dtLP0 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, (MapLayer)null, 0, 0);
                 if (dtLP0 == null)
                 {
                     dtLP0 = new Dot(0.0, 0.0);
                 }
-                Dot dtLP1 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, null, 1, 1);
+                Dot dtLP1 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, (MapLayer)null, 1, 1);
                 if (dtLP1 == null)
                 {
                     dtLP1 = new Dot(0.0, 0.0);
@@ -1389,12 +1390,12 @@ namespace RalteTec.MapEditor
             double result = mp;
             if (mapCtrl != null)
             {
-                Dot dtLP0 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, null, new Dot(0, 0));
+                Dot dtLP0 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, (MapLayer)null, new Dot(0, 0));
                 if (dtLP0 == null)
                 {
                     dtLP0 = new Dot(0.0, 0.0);
                 }
-                Dot dtLP1 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, null, new Dot(1, 1));
+                Dot dtLP1 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, (MapLayer)null, new Dot(1, 1));
                 if (dtLP1 == null)
                 {
                     dtLP1 = new Dot(0.0, 0.0);
@@ -2470,7 +2471,7 @@ namespace RalteTec.MapEditor
             if (mapCtrl != null)
             {
                 Dot dp = new Dot(lx, ly);
-                Dot dpRes = CoordinateTran.Lp2Dp(mapCtrl.Transformation, null, dp);
+                Dot dpRes = CoordinateTran.Lp2Dp(mapCtrl.Transformation, (MapLayer)null, dp);
                 if (dpRes != null)
                 {
                     pt.X = (int)dpRes.X;

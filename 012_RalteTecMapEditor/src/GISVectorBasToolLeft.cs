@@ -145,7 +145,7 @@ namespace RalteTec.MapEditor
             double pntY = 0;
             // Converts window pixels to map coordinates; if the conversion fails, the status bar
             // shows 0,0.
-            Dot screenDot = CoordinateTran.Wp2Lp(m_IGeoCheck.MapControlLeft.Transformation, null, e.X, e.Y);
+            Dot screenDot = CoordinateTran.Wp2Lp(m_IGeoCheck.MapControlLeft.Transformation, (MapLayer)null, e.X, e.Y);
 
             if (screenDot == null)
                 screenDot = new Dot(0, 0);
@@ -236,7 +236,7 @@ namespace RalteTec.MapEditor
             double screenY = 0;
             // Clones the point before converting it, so the coordinates stored in the GCP are not
             // changed.
-            Dot dot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlLeft.Transformation, null, dotGcp.Clone());
+            Dot dot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlLeft.Transformation, (MapLayer)null, dotGcp.Clone());
             if (dot == null)
                 dot = new Dot(0, 0);           
             screenX = dot.X;
@@ -258,7 +258,7 @@ namespace RalteTec.MapEditor
         /// <param name="text"></param>
         private void DrawGCPText(Display display, Dot controlDot, string text)
         {
-            Dot screenDot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlLeft.Transformation, null, controlDot.Clone());
+            Dot screenDot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlLeft.Transformation, (MapLayer)null, controlDot.Clone());
             if (screenDot == null)
                 screenDot = new Dot(0, 0);
 

@@ -206,7 +206,7 @@ namespace RalteTec.MapEditor
         {
             SetDefaultCursor();
 
-            Dot mapDot = CoordinateTran.Wp2Lp(m_IGeoCheck.MapControlRight.Transformation, null, e.X, e.Y);
+            Dot mapDot = CoordinateTran.Wp2Lp(m_IGeoCheck.MapControlRight.Transformation, (MapLayer)null, e.X, e.Y);
 
             if (mapDot == null)
                 mapDot = new Dot(0, 0);
@@ -286,7 +286,7 @@ namespace RalteTec.MapEditor
                 return;
             double screenX = 0;
             double screenY = 0;
-            Dot dot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlRight.Transformation, null, dotGcp.Clone());
+            Dot dot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlRight.Transformation, (MapLayer)null, dotGcp.Clone());
             if (dot == null)
                 dot = new Dot(0, 0);
             screenX = dot.X;
@@ -308,7 +308,7 @@ namespace RalteTec.MapEditor
         /// <param name="text"></param>
         private void DrawGCPText(Display display, Dot controlDot, string text)
         {
-            Dot screenDot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlRight.Transformation, null, controlDot.Clone());
+            Dot screenDot = CoordinateTran.Lp2Dp(m_IGeoCheck.MapControlRight.Transformation, (MapLayer)null, controlDot.Clone());
             if (screenDot == null)
                 screenDot = new Dot(0, 0);
 

@@ -13,8 +13,6 @@ using RalteTec.GeoObjects.Info;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using RalteTec.Desktop.Dialog;
-using RalteTec.Desktop.IO;
 using RalteTec.GeoDataBase;
 using RalteTec.GISControl;
 using RalteTec.MapEditor.Plugin.Properties;

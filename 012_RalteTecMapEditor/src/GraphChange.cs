@@ -12,6 +12,7 @@ using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.GeoRaster;
+using EditUtility = RalteTec.GeoMap.EditUtility;
 namespace RalteTec.MapEditor
 {
     /// <summary>
@@ -290,7 +291,7 @@ namespace RalteTec.MapEditor
             if (e.Button != MouseButtons.Left) return 0;
             TransParam trans = OperTransformation.SetSourceSRef(m_control.Transformation, m_MapLayer);
             double dDotX = 0, dDotY = 0;
-            Dot lpDot = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+            Dot lpDot = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
             if (lpDot == null)
             {
                 // A point that cannot be converted is taken as the origin (0,0) and is not
@@ -362,7 +363,7 @@ namespace RalteTec.MapEditor
             {
                 TransParam trans = OperTransformation.SetSourceSRef(m_control.Transformation, m_MapLayer);
                 double dDotX = 0, dDotY = 0;
-                Dot lpDot = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+                Dot lpDot = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                 if (lpDot == null)
                 {
                     lpDot = new Dot(0, 0);

@@ -7,6 +7,7 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap.EditUtility;
+using RalteTec.GeoObjects.Att;
 
 namespace RalteTec.MapEditor
 {

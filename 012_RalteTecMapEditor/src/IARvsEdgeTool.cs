@@ -6,9 +6,6 @@ using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Blk;
-using RalteTec.GeoObjects.Cartographic;
-using RalteTec.GeoObjects.Const;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoObjects.Info;
@@ -83,13 +80,13 @@ namespace RalteTec.MapEditor
 
                 for (int i = 0; i < dotsList[0].Count - 1; i++)
                 {
-                    Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(dotsList[0].GetItem(i).X, dotsList[0].GetItem(i).Y));
+                    Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(dotsList[0].GetItem(i).X, dotsList[0].GetItem(i).Y));
                     if (lpdot == null)
                     {
                         lpdot = new Dot(0, 0);
                     }
 
-                    Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(dotsList[0].GetItem(i + 1).X, dotsList[0].GetItem(i + 1).Y));
+                    Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(dotsList[0].GetItem(i + 1).X, dotsList[0].GetItem(i + 1).Y));
                     if (lpdot1 == null)
                     {
                         lpdot1 = new Dot(0, 0);
@@ -115,7 +112,7 @@ namespace RalteTec.MapEditor
                 double x = 0;
                 double y = 0;
                 TransParam transParam = OperTransformation.SetSourceSRef(mapControl.Transformation, rasterlayer);//设置为在屏坐标
-                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, null, e.Location.X, e.Location.Y);
+                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                 if (lpdot == null)
                 {
                     lpdot = new Dot(0, 0);

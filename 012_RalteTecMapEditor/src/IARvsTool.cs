@@ -7,9 +7,6 @@ using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Blk;
-using RalteTec.GeoObjects.Cartographic;
-using RalteTec.GeoObjects.Const;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoObjects.Info;
@@ -123,7 +120,7 @@ namespace RalteTec.MapEditor
 
                         // A failed conversion falls back to (0, 0), so a segment may run to the
                         // screen corner instead of throwing.
-                        Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(lstRecedePnt[i].X, lstRecedePnt[i].Y));
+                        Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(lstRecedePnt[i].X, lstRecedePnt[i].Y));
                         if (lpdot == null)
                         {
                             lpdot = new Dot(0, 0);
@@ -135,7 +132,7 @@ namespace RalteTec.MapEditor
                         // of the live sketch.
                         if (i != lstRecedePnt.Count - 1)
                         {
-                            Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(lstRecedePnt[i + 1].X, lstRecedePnt[i + 1].Y));
+                            Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(lstRecedePnt[i + 1].X, lstRecedePnt[i + 1].Y));
                             if (lpdot1 == null)
                             {
                                 lpdot1 = new Dot(0, 0);
@@ -145,7 +142,7 @@ namespace RalteTec.MapEditor
                         }
                         else
                         {
-                            Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(dotsList[0].GetItem(dotsList[0].Count-1).X, dotsList[0].GetItem(dotsList[0].Count - 1).Y));
+                            Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(dotsList[0].GetItem(dotsList[0].Count-1).X, dotsList[0].GetItem(dotsList[0].Count - 1).Y));
                             if (lpdot1 == null)
                             {
                                 lpdot1 = new Dot(0, 0);
@@ -185,13 +182,13 @@ namespace RalteTec.MapEditor
                 // Loops Count - 1 times, so a sketch with one point draws no segment.
                 for (int i = 0; i < dotsList[0].Count - 1; i++)
                 {
-                    Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(dotsList[0].GetItem(i).X, dotsList[0].GetItem(i).Y));
+                    Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(dotsList[0].GetItem(i).X, dotsList[0].GetItem(i).Y));
                     if (lpdot == null)
                     {
                         lpdot = new Dot(0, 0);
                     }
 
-                    Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(dotsList[0].GetItem(i + 1).X, dotsList[0].GetItem(i + 1).Y));
+                    Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(dotsList[0].GetItem(i + 1).X, dotsList[0].GetItem(i + 1).Y));
                     if (lpdot1 == null)
                     {
                         lpdot1 = new Dot(0, 0);
@@ -223,13 +220,13 @@ namespace RalteTec.MapEditor
 
                 for (int i = 0; i < dotsList[0].Count - 1; i++)
                 {
-                    Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(dotsList[0].GetItem(i).X, dotsList[0].GetItem(i).Y));
+                    Dot lpdot = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(dotsList[0].GetItem(i).X, dotsList[0].GetItem(i).Y));
                     if (lpdot == null)
                     {
                         lpdot = new Dot(0, 0);
                     }
 
-                    Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, null, new Dot(dotsList[0].GetItem(i + 1).X, dotsList[0].GetItem(i + 1).Y));
+                    Dot lpdot1 = CoordinateTran.Lp2Dp(mapControl.Transformation, (MapLayer)null, new Dot(dotsList[0].GetItem(i + 1).X, dotsList[0].GetItem(i + 1).Y));
                     if (lpdot1 == null)
                     {
                         lpdot1 = new Dot(0, 0);
@@ -285,7 +282,7 @@ namespace RalteTec.MapEditor
                 double x = 0;
                 double y = 0;
                 TransParam transParam = OperTransformation.SetSourceSRef(mapControl.Transformation, rasterlayer);//设置为在屏坐标
-                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, null, e.Location.X, e.Location.Y);
+                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                 if (lpdot == null)
                 {
                     lpdot = new Dot(0, 0);
@@ -401,7 +398,7 @@ namespace RalteTec.MapEditor
                 TransParam transParam = OperTransformation.SetSourceSRef(mapControl.Transformation, rasterlayer);//设置为在屏坐标
                 // Converts the cursor inside the raster reference scope, matching the coordinates
                 // of the sketch points.
-                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, null, e.Location.X, e.Location.Y);
+                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                 if (lpdot == null)
                 {
                     lpdot = new Dot(0, 0);
@@ -495,7 +492,7 @@ namespace RalteTec.MapEditor
                 TransParam transParam = OperTransformation.SetSourceSRef(mapControl.Transformation, rasterlayer);//设置为在屏坐标
                 // Uses the last position seen by OnMouseMove, because a key event carries no mouse
                 // location.
-                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, null, m_MousePosition.X, m_MousePosition.Y);
+                Dot lpdot = CoordinateTran.Wp2Lp(mapControl.Transformation, (MapLayer)null, m_MousePosition.X, m_MousePosition.Y);
                 if (lpdot == null)
                 {
                     lpdot = new Dot(0, 0);

@@ -14,7 +14,6 @@ using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects.Att;
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.SpatialAnalysis;
 
 namespace RalteTec.MapEditor
 {

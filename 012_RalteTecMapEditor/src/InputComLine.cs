@@ -334,7 +334,7 @@ namespace RalteTec.MapEditor
                             bool oldState = SetSnaptor(false);
 
                             Dot3D beginDot = GetLastNode();
-                            RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, null, e.X, e.Y);
+                            RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, (MapLayer)null, e.X, e.Y);
                             if (inputDot == null)
                             {
                                 inputDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -355,7 +355,7 @@ namespace RalteTec.MapEditor
                                 // point can lie on either side of the last point along that line.
                                 inputDot.Y = beginDot.Y + ((inputDot.X - beginDot.X) * Math.Tan(angleInput * Math.PI / 180));
                             }
-                            RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, inputDot);
+                            RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, inputDot);
                             if (dot == null)
                             {
                                 dot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -384,7 +384,7 @@ namespace RalteTec.MapEditor
                         bool oldState = SetSnaptor(false);
                             
                         Dot3D beginDot = GetLastNode();
-                        RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, null, e.X, e.Y);
+                        RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, (MapLayer)null, e.X, e.Y);
                         if (inputDot == null)
                         {
                             inputDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -405,7 +405,7 @@ namespace RalteTec.MapEditor
                             }
                             inputDot.X = beginDot.X + (lengthInput * Math.Cos(angle));
                             inputDot.Y = beginDot.Y + (lengthInput * Math.Sin(angle));
-                            RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, inputDot);
+                            RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, inputDot);
                             if (dot == null)
                             {
                                 dot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -434,7 +434,7 @@ namespace RalteTec.MapEditor
                             {
                                 inputDot.Y = beginDot.Y;
                             }
-                            RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, inputDot);
+                            RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, inputDot);
                             if (dot == null)
                             {
                                 dot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -492,7 +492,7 @@ namespace RalteTec.MapEditor
                         bool oldState = SetSnaptor(false);
 
                         Dot3D beginDot = GetLastNode();
-                        RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, null, e.X, e.Y);
+                        RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, (MapLayer)null, e.X, e.Y);
                         if (inputDot == null)
                         {
                             inputDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -505,7 +505,7 @@ namespace RalteTec.MapEditor
                         {
                             inputDot.Y = beginDot.Y + ((inputDot.X - beginDot.X) * Math.Tan(angleInput * Math.PI / 180));
                         }
-                        RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, inputDot);
+                        RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, inputDot);
                         if (dot == null)
                         {
                             dot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -526,7 +526,7 @@ namespace RalteTec.MapEditor
                     bool oldState = SetSnaptor(false);
 
                     Dot3D beginDot = GetLastNode();
-                    RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, null, e.X, e.Y);
+                    RalteTec.GeoObjects.Geometry.Dot inputDot = CoordinateTran.Wp2Mp(mapControl.Transformation, (MapLayer)null, e.X, e.Y);
                     if (inputDot == null)
                     {
                         inputDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -540,7 +540,7 @@ namespace RalteTec.MapEditor
                         }
                         inputDot.X = beginDot.X + (lengthInput * Math.Cos(angle));
                         inputDot.Y = beginDot.Y + (lengthInput * Math.Sin(angle));
-                        RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, inputDot);
+                        RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, inputDot);
                         if (dot == null)
                         {
                             dot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -564,7 +564,7 @@ namespace RalteTec.MapEditor
                         {
                             inputDot.Y = beginDot.Y;
                         }
-                        RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, inputDot);
+                        RalteTec.GeoObjects.Geometry.Dot dot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, inputDot);
                         if (dot == null)
                         {
                             dot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -2071,7 +2071,7 @@ namespace RalteTec.MapEditor
                         // continues from it.
                         iaTool.Pause();
                         CreateIATool();
-                        RalteTec.GeoObjects.Geometry.Dot outDot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, new RalteTec.GeoObjects.Geometry.Dot(tempDot.X, tempDot.Y));
+                        RalteTec.GeoObjects.Geometry.Dot outDot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, new RalteTec.GeoObjects.Geometry.Dot(tempDot.X, tempDot.Y));
                         if (outDot == null)
                         {
                             outDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -2128,7 +2128,7 @@ namespace RalteTec.MapEditor
                 else if (args.Item == inputAbsCooPnt)
                 {
                     // The dialog is prefilled with the cursor's map position.
-                    RalteTec.GeoObjects.Geometry.Dot canvasDot = CoordinateTran.Wp2Mp(mapControl.Transformation, null, pointMove.X, pointMove.Y);
+                    RalteTec.GeoObjects.Geometry.Dot canvasDot = CoordinateTran.Wp2Mp(mapControl.Transformation, (MapLayer)null, pointMove.X, pointMove.Y);
                     if (canvasDot == null)
                     {
                         canvasDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -2175,7 +2175,7 @@ namespace RalteTec.MapEditor
                 }
                 else if (args.Item == inputRelCoPnt)
                 {
-                    RalteTec.GeoObjects.Geometry.Dot canvasDot = CoordinateTran.Wp2Mp(mapControl.Transformation, null, pointMove.X, pointMove.Y);
+                    RalteTec.GeoObjects.Geometry.Dot canvasDot = CoordinateTran.Wp2Mp(mapControl.Transformation, (MapLayer)null, pointMove.X, pointMove.Y);
                     if (canvasDot == null)
                     {
                         canvasDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);
@@ -2197,7 +2197,7 @@ namespace RalteTec.MapEditor
                         isPartFinished = false;
                         isCancel = false;
                         RalteTec.GeoObjects.Geometry.Dot tempDot = new RalteTec.GeoObjects.Geometry.Dot(form.X + lastDot.X, form.Y + lastDot.Y);
-                        RalteTec.GeoObjects.Geometry.Dot newDot = CoordinateTran.Mp2Wp(mapControl.Transformation, null, tempDot);
+                        RalteTec.GeoObjects.Geometry.Dot newDot = CoordinateTran.Mp2Wp(mapControl.Transformation, (MapLayer)null, tempDot);
                         if (newDot == null)
                         {
                             newDot = new RalteTec.GeoObjects.Geometry.Dot(0, 0);

@@ -13,6 +13,7 @@ using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;
 using RalteTec.PlugUtility;
 using RalteTec.MapEditor.Plugin.Properties;
+using RalteTec.MapEditor.Plugin;
 
 namespace RalteTec.MapEditor
 {

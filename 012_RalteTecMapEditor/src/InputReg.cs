@@ -19,6 +19,7 @@ using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
 using RalteTec.WorkSpace;
 using RalteTec.WorkSpaceEngine;
+using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.Geometry;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
 using RalteTec.GeoObjects;
@@ -14,7 +13,6 @@ using RalteTec.GeoObjects.Att;
 using RalteTec.Analysis.SpatialAnalysis;
 using RalteTec.Desktop;
 using RalteTec.MapEditor.Plugin;
-using RalteTec.Desktop.Resources;
 
 namespace RalteTec.MapEditor
 {
@@ -110,7 +108,7 @@ namespace RalteTec.MapEditor
             this.PostRefresh += new ToolEventHandler(InputLin_PostRefresh);
 
 
-            tipMessage = new Plugin.RegTipMessage((int)Plugin.RegTipType.InputRegByLin, control);
+            tipMessage = new Plugin.RegTipMessage((int)Plugin.RegTipMessage.RegInputType.TopToReg, control);
             tipMessage.Process(false);
 
         }

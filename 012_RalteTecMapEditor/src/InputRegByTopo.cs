@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.GeoAtt;
-using RalteTec.Geometry;
 
 namespace RalteTec.MapEditor
 {
@@ -49,7 +47,7 @@ namespace RalteTec.MapEditor
 
             // The tip message is created for this tool's tip type and starts in its initial state.
             // Each mouse press later advances it with the button pressed.
-            tipMessage = new Plugin.RegTipMessage((int)Plugin.RegTipType.InputRegByTopo, control);
+            tipMessage = new Plugin.RegTipMessage((int)Plugin.RegTipMessage.RegInputType.TopoReg, control);
             tipMessage.Process(false);
 
         }

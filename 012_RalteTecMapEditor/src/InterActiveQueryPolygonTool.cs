@@ -11,7 +11,6 @@ using RalteTec.GeoObjects;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Text;
 using RalteTec.GeoObjects.SpatialRef;
 
 namespace RalteTec.MapEditor

@@ -9,7 +9,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.PlugUtility;
-using RalteTec.RasAnalysis;
 
 namespace RalteTec.MapEditor
 {

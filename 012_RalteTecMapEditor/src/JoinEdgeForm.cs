@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Filter;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.SpatialRef;

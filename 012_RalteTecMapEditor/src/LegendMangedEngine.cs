@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
-using RalteTec.Desktop.Resources;
 
 namespace RalteTec.MapEditor
 {

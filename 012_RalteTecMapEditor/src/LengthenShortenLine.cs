@@ -2,17 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using RalteTec.GisOperate;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Text;
-using RalteTec.GeoObjects.Symbols;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GISControl.IATool;
-using RalteTec.GeoObjects.ParticularInfo;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PlugUtility;
@@ -200,7 +196,7 @@ namespace RalteTec.MapEditor
                     Dot pMapDot = m_SnapTool.OnMouseDown(sender, e);
                     double lpx = 0;
                     double lpy = 0;
-                    Dot lpDot = CoordinateTran.Mp2Lp(m_control.Transformation, null, pMapDot.Clone() as Dot);
+                    Dot lpDot = CoordinateTran.Mp2Lp(m_control.Transformation, (MapLayer)null, pMapDot.Clone() as Dot);
                     if (lpDot == null)
                     {
                         // A failed conversion falls back to logical (0,0) so the steps below
@@ -280,7 +276,7 @@ namespace RalteTec.MapEditor
                 m_MapDot = m_SnapTool.OnMouseDown(sender, e);
                 double lpx = 0;
                 double lpy = 0;
-                Dot lpDot = CoordinateTran.Mp2Lp(m_control.Transformation, null, m_MapDot.Clone() as Dot);
+                Dot lpDot = CoordinateTran.Mp2Lp(m_control.Transformation, (MapLayer)null, m_MapDot.Clone() as Dot);
                 if (lpDot == null)
                 {
                     lpDot = new Dot(0, 0); ;
@@ -549,7 +545,7 @@ namespace RalteTec.MapEditor
                         // The click kept in OnMouseDown is converted to logical coordinates, the
                         // same space as the sketch dots, so the distances below compare like with
                         // like.
-                        Dot lsDot = CoordinateTran.Wp2Lp(m_control.Transformation, null, ss.X, ss.Y);
+                        Dot lsDot = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, ss.X, ss.Y);
                         if (lsDot == null)
                         {
                             lsDot = new Dot(0, 0); ;

@@ -6,6 +6,7 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl.IATool;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.GeoMap.EditUtility;
+using EditUtility = RalteTec.GeoMap.EditUtility;
 
 
 namespace RalteTec.MapEditor
@@ -293,10 +294,10 @@ namespace RalteTec.MapEditor
             double y = 0;
             // The window point is converted to logical and then to device coordinates, because the
             // hit tests compare against vertices projected to device space.
-            Dot pt1 = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+            Dot pt1 = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
             if (pt1 == null)
                 pt1 = new Dot(0, 0);
-            Dot pt2 = CoordinateTran.Lp2Dp(m_control.Transformation, null, pt1);
+            Dot pt2 = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, pt1);
             if (pt2 == null)
                 pt2 = new Dot(0, 0);
             x = pt2.X;
@@ -325,7 +326,7 @@ namespace RalteTec.MapEditor
                         }
                         // OutPnt is in device coordinates; the inserted vertex has to be in
                         // logical coordinates, like the rest of the sketch.
-                        Dot OutPnt1 = CoordinateTran.Dp2Lp(m_control.Transformation, null, OutPnt.Clone());
+                        Dot OutPnt1 = CoordinateTran.Dp2Lp(m_control.Transformation, (MapLayer)null, OutPnt.Clone());
                         if (OutPnt1 == null)
                             OutPnt1 = new Dot(0, 0);
                         m_InDot.X = OutPnt1.X;
@@ -381,7 +382,7 @@ namespace RalteTec.MapEditor
                     System.Drawing.Point mouTemp = e.Location;
                     double xTemp = 0;
                     double yTemp = 0;
-                    Dot pt1 = CoordinateTran.Wp2Lp(m_control.Transformation, null, mouTemp.X, mouTemp.Y);
+                    Dot pt1 = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, mouTemp.X, mouTemp.Y);
                     if (pt1 == null)
                         pt1 = new Dot(0, 0);
                     xTemp = pt1.X;
@@ -440,10 +441,10 @@ namespace RalteTec.MapEditor
                 double y = 0;
                 // The 21-pixel offset shifts the menu's screen point back before the vertex hit
                 // test; the menu itself still opens at the unshifted X and Y.
-                Dot pt1 = CoordinateTran.Wp2Lp(m_control.Transformation, null, X - 21, Y - 21);
+                Dot pt1 = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, X - 21, Y - 21);
                 if (pt1 == null)
                     pt1 = new Dot(0, 0);
-                Dot pt2 = CoordinateTran.Lp2Dp(m_control.Transformation, null, pt1);
+                Dot pt2 = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, pt1);
                 if (pt2 == null)
                     pt2 = new Dot(0, 0);
                 x = pt2.X;
@@ -572,7 +573,7 @@ namespace RalteTec.MapEditor
             {
                 int x = 0;
                 int y = 0;
-                Dot Lpt1 = CoordinateTran.Lp2Dp(m_control.Transformation, null, new Dot(pDot3DBuff.GetItem(i - 1).X, pDot3DBuff.GetItem(i - 1).Y));
+                Dot Lpt1 = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, new Dot(pDot3DBuff.GetItem(i - 1).X, pDot3DBuff.GetItem(i - 1).Y));
                 if (Lpt1 == null)
                     Lpt1 = new Dot(0, 0);
                 // Projected coordinates are truncated to whole pixels before the distance test.
@@ -581,7 +582,7 @@ namespace RalteTec.MapEditor
                 Dot1.X = x;
                 Dot1.Y = y;
 
-                Dot Lpt2 = CoordinateTran.Lp2Dp(pTrans, null, new Dot(pDot3DBuff.GetItem(i).X, pDot3DBuff.GetItem(i).Y));
+                Dot Lpt2 = CoordinateTran.Lp2Dp(pTrans, (MapLayer)null, new Dot(pDot3DBuff.GetItem(i).X, pDot3DBuff.GetItem(i).Y));
                 if (Lpt2 == null)
                     Lpt2 = new Dot(0, 0);
                 x = (int)Lpt2.X;

@@ -267,7 +267,7 @@ namespace RalteTec.MapEditor
                 Dot inDot = m_SnapTool.OnMouseDown(sender, e, out selectedItems);
                 // The conversion runs on a clone, so inDot keeps its map coordinates for the
                 // snapped branch below.
-                Dot tmp = CoordinateTran.Mp2Dp(m_control.Transformation, null, inDot.Clone());
+                Dot tmp = CoordinateTran.Mp2Dp(m_control.Transformation, (MapLayer)null, inDot.Clone());
                 // A failed conversion falls back to the origin instead of ending the click.
                 if (tmp == null)
                 {
@@ -308,7 +308,7 @@ namespace RalteTec.MapEditor
                     {
                         x = 0;
                         y = 0;
-                        tmp = CoordinateTran.Mp2Lp(m_control.Transformation, null, inDot.Clone());
+                        tmp = CoordinateTran.Mp2Lp(m_control.Transformation, (MapLayer)null, inDot.Clone());
                         if (tmp == null)
                         {
                             tmp = new Dot(0, 0);
@@ -321,7 +321,7 @@ namespace RalteTec.MapEditor
                     }
                     else
                     {
-                        tmp = CoordinateTran.Dp2Lp(m_control.Transformation, null, OutPnt.Clone());
+                        tmp = CoordinateTran.Dp2Lp(m_control.Transformation, (MapLayer)null, OutPnt.Clone());
                         if (tmp == null)
                         {
                             tmp = new Dot(0, 0);
@@ -411,7 +411,7 @@ namespace RalteTec.MapEditor
                 double x = 0;
                 double y = 0;
                 //  实际应用中当前的投影坐标 ---> 为统一处理转换为无投影坐标再转换成结构坐标
-                Dot tmp = CoordinateTran.Mp2Lp(m_control.Transformation, null, point.Clone());
+                Dot tmp = CoordinateTran.Mp2Lp(m_control.Transformation, (MapLayer)null, point.Clone());
                 if (tmp == null)
                 {
                     tmp = new Dot(0, 0);
@@ -646,7 +646,7 @@ namespace RalteTec.MapEditor
                     pre_x = 0;
                     pre_y = 0;
                     // 即与无投影坐标系下操作
-                    Dot tmp = CoordinateTran.Lp2Dp(pTrans, null, new Dot(nodeDots.GetItem(j - 1).X, nodeDots.GetItem(j - 1).Y));
+                    Dot tmp = CoordinateTran.Lp2Dp(pTrans, (MapLayer)null, new Dot(nodeDots.GetItem(j - 1).X, nodeDots.GetItem(j - 1).Y));
                     if (tmp == null)
                     {
                         tmp = new Dot(0, 0);
@@ -658,7 +658,7 @@ namespace RalteTec.MapEditor
 
                     next_x = 0;
                     next_y = 0;
-                    tmp = CoordinateTran.Lp2Dp(pTrans, null, new Dot(nodeDots.GetItem(j).X, nodeDots.GetItem(j).Y));
+                    tmp = CoordinateTran.Lp2Dp(pTrans, (MapLayer)null, new Dot(nodeDots.GetItem(j).X, nodeDots.GetItem(j).Y));
                     if (tmp == null)
                     {
                         tmp = new Dot(0, 0);

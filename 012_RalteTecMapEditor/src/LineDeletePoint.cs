@@ -235,7 +235,7 @@ namespace RalteTec.MapEditor
                 {
                     tempDot = new Dot(0.0, 0.0);
                 }
-                Dot pDot = CoordinateTran.Lp2Dp(m_control.Transformation, null, tempDot);
+                Dot pDot = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, tempDot);
                 if (pDot == null)
                 {
                     pDot = new Dot(0.0, 0.0);
@@ -309,7 +309,7 @@ namespace RalteTec.MapEditor
                 {
                     tempDot = new Dot(0.0, 0.0);
                 }
-                Dot pDot = CoordinateTran.Lp2Dp(m_control.Transformation, null, tempDot);
+                Dot pDot = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, tempDot);
                 if (pDot == null)
                 {
                     pDot = new Dot(0.0, 0.0);
@@ -526,7 +526,7 @@ namespace RalteTec.MapEditor
                     double ny;
                     double nx;
                     
-                    Dot tempDot = CoordinateTran.Lp2Dp(pTrans, null, new Dot(pDot3DBuff.GetItem(j).X, pDot3DBuff.GetItem(j).Y));
+                    Dot tempDot = CoordinateTran.Lp2Dp(pTrans, (MapLayer)null, new Dot(pDot3DBuff.GetItem(j).X, pDot3DBuff.GetItem(j).Y));
                     if (tempDot == null)
                     {
                         tempDot = new Dot(0.0, 0.0);

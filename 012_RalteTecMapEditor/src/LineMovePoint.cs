@@ -346,11 +346,11 @@ namespace RalteTec.MapEditor
                 m_control.Transformation, m_MapLayer);
             double x = 0;
             double y = 0;
-            Dot ptLp = CoordinateTran.Wp2Lp(m_control.Transformation, null,
+            Dot ptLp = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null,
                 e.Location.X, e.Location.Y);
             if (ptLp == null)
                 ptLp = new Dot(0, 0);
-            Dot ptDp = CoordinateTran.Lp2Dp(m_control.Transformation, null,
+            Dot ptDp = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null,
                 ptLp);
             if (ptDp == null)
                 ptDp = new Dot(0, 0);
@@ -440,10 +440,10 @@ namespace RalteTec.MapEditor
                    m_control.Transformation, m_MapLayer);
 
                 Dot ptLp = CoordinateTran.Wp2Lp(m_control.Transformation,
-                    null, e.Location.X, e.Location.Y);
+                    (MapLayer)null, e.Location.X, e.Location.Y);
                 if (ptLp == null)
                     ptLp = new Dot(0, 0);
-                Dot ptDp = CoordinateTran.Lp2Dp(m_control.Transformation, null,
+                Dot ptDp = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null,
                     ptLp);
                 if (ptDp == null)
                     ptDp = new Dot(0, 0);
@@ -479,7 +479,7 @@ namespace RalteTec.MapEditor
                         double x = 0;
                         double y = 0;
                         Dot ptLp =
-                            CoordinateTran.Mp2Lp(m_control.Transformation, null, p.Clone());
+                            CoordinateTran.Mp2Lp(m_control.Transformation, (MapLayer)null, p.Clone());
                         if (ptLp == null)
                             ptLp = new Dot(0, 0);
                         x = ptLp.X;
@@ -548,11 +548,11 @@ namespace RalteTec.MapEditor
                         m_control.Transformation, m_MapLayer);
                     double x = 0;
                     double y = 0;
-                    Dot ptLp = CoordinateTran.Wp2Lp(m_control.Transformation, null,
+                    Dot ptLp = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null,
                         m_CurMouseLocation.X, m_CurMouseLocation.Y);
                     if (ptLp == null)
                         ptLp = new Dot(0, 0);
-                    Dot ptDp = CoordinateTran.Lp2Dp(m_control.Transformation, null,
+                    Dot ptDp = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null,
                         ptLp);
                     if (ptDp == null)
                         ptDp = new Dot(0, 0);
@@ -764,7 +764,7 @@ namespace RalteTec.MapEditor
             double y = 0;
             TransParam param = OperTransformation.SetSourceSRef(
                   m_control.Transformation, m_MapLayer);
-            Dot ptLp = CoordinateTran.Lp2Wp(m_control.Transformation, null,
+            Dot ptLp = CoordinateTran.Lp2Wp(m_control.Transformation, (MapLayer)null,
                 geoDot.Clone());
             if (ptLp == null)
                 ptLp = new Dot(0, 0);

@@ -6,7 +6,8 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.GeoObjects.IO;
+using EditUtility = RalteTec.GeoMap.EditUtility;
+using RalteTec.MapEditor.Plugin;
 
 namespace RalteTec.MapEditor
 {

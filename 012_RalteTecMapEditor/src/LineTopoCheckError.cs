@@ -3,16 +3,12 @@ using System.Windows.Forms;
 using RalteTec.GISControl.IATool;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
-using RalteTec.Plugin;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.Analysis.SpatialAnalysis;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.RasAnalysis;
-using RalteTec.GeoDataBase.DividObj;
-using RalteTec.Plug;
 using RalteTec.Desktop.UI.Controls;
 using System.Collections.Generic;
 using RalteTec.PlugUtility;
@@ -629,7 +625,7 @@ namespace RalteTec.MapEditor
                                 // Every polygon built in the temporary class has its geometry
                                 // features computed, and the whole set is then appended to the
                                 // chosen class.
-                                RecordSet recordSet = sfclsReg.Select(null);
+                                RecordSet recordSet = sfclsReg.Select((QueryDef)null);
                                 if (recordSet != null)
                                 {
                                     recordSet.MoveFirst();

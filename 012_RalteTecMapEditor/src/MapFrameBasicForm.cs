@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using RalteTec.Desktop.Resources;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;

@@ -532,7 +532,7 @@ namespace RalteTec.MapEditor
 
 			// Rejects unparsed numbers, an unset type, sheets that are not northern, and WD200000.
 			// This keeps the index arithmetic below inside basicScales.
-			if (info == null || info.Type == default(FrmType) || !info.North || info.Scale==ScaleType.WD200000)
+			if (info == null || info.Type == default(MapFrmType) || !info.North || info.Scale==ScaleType.WD200000)
 			{
 				XMessageBox.Information(message);
 				return false;

@@ -7,7 +7,6 @@ using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.PluginEngine;
-using RalteTec.PluginUtilities;
 
 namespace RalteTec.MapEditor
 {

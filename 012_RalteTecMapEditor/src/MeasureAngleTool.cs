@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
-using RalteTec.GeoObjects.SpatialReferences;
 using RalteTec.GISControl.IATool;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.PlugUtility;
@@ -27,7 +26,7 @@ namespace RalteTec.MapEditor
         private SnapTool m_SnapTool = null;
         private ComOperTipMessage operComTipMessage = null;  //可中断的工具提示
 
-        public MeasureAngleTool(MapControl control, Transformation trans)
+        public MeasureAngleTool(MapControl control, Transformation trans = null)
         {
             m_control = control;
             m_SnapTool = new SnapTool(m_control, null);

@@ -41,7 +41,7 @@ namespace RalteTec.MapEditor
         /// </summary>
         /// <param name="control">地图控件</param>
         /// <param name="trans">坐标变换参数</param>
-        public MeasureAreaTool(MapControl control, Transformation trans)
+        public MeasureAreaTool(MapControl control, Transformation trans = null)
         {
             this.m_control = control;
 

@@ -4,8 +4,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.GISCommon;
-using RalteTec.GeoObjects.SpatialAnalysis;
 using RalteTec.GeoObjects.SpatialRef;
 
 namespace RalteTec.MapEditor
@@ -22,7 +20,7 @@ namespace RalteTec.MapEditor
         private Dot m_MouseMoveLocation;
         private RalteTec.MapEditor.Plugin.ComOperTipMessage operComTipMessage;
 
-        public MeasureDistance(MapControl control, Transformation trans)
+        public MeasureDistance(MapControl control, Transformation trans = null)
         {
             m_control = control;
             m_SnapTool = new SnapTool(m_control, (GisSketchList)null);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
-using RalteTec.GeoObjects.SpatialReferences;
 using RalteTec.GISControl.IATool;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
@@ -23,7 +22,7 @@ namespace RalteTec.MapEditor
         private SelectTool m_SelectTool = null;
         private MeasureOidDisAreaForm m_MeasureInfo = null;
 
-        public MeasureOid(MapControl control, Transformation trans)
+        public MeasureOid(MapControl control, Transformation trans = null)
         {
             m_control = control;
 

@@ -67,7 +67,7 @@ namespace RalteTec.MapEditor
                 //选择工具
                 selectTool = new SelectTool(mapControl, SelectType.selecttype, option, SpaQueryMode.sqmContain, mapControl.Transformation);
                 selectTool.Selected += new SelectTool.SelectHandler(selectTool_Selected);
-                operPntTipMessage = new PntOperTipMessage(PntOpeType.ModifyAngle, control); //提示信息
+                operPntTipMessage = new PntOperTipMessage((int)PntOperTipMessage.PntOperType.RoatePnt, control); //提示信息
                 operPntTipMessage.Process();
             }
             this.Active += new ToolEventHandler(ModifyAngleTool_Active);
@@ -435,12 +435,12 @@ namespace RalteTec.MapEditor
                         if (ann != null)
                         {
                             List<long> IDList = new List<long>();
-                            foreach (long id in rd.IDList)
+                            foreach (long annId in rd.IDList)
                             {
-                                GeoAnno ga = ann.GetGeometry(id) as GeoAnno;
+                                GeoAnno ga = ann.GetGeometry(annId) as GeoAnno;
                                 if (ga != null && ga.AnnType == AnnType.Anno)
                                 {
-                                    IDList.Add(id);
+                                    IDList.Add(annId);
                                 }
                             }
                             if (IDList.Count > 0)
@@ -650,7 +650,7 @@ namespace RalteTec.MapEditor
                     if (mapControl.Transformation.IsProjTrans)
                     {
                         TransParam moPar = OperTransformation.SetSourceSRef(mapControl.Transformation, curItem.Layer);
-                        Dot lp = CoordinateTran.Lp2Mp(mapControl.Transformation, null, pnt);
+                        Dot lp = CoordinateTran.Lp2Mp(mapControl.Transformation, (MapLayer)null, pnt);
                         if (null == lp)
                         {
                             lp = new Dot(0d, 0d);
@@ -717,7 +717,7 @@ namespace RalteTec.MapEditor
                     if (mapControl.Transformation.IsProjTrans)
                     {
                         TransParam moPar = OperTransformation.SetSourceSRef(mapControl.Transformation, curItem.Layer);
-                        Dot lp = CoordinateTran.Lp2Mp(mapControl.Transformation, null, pnt);
+                        Dot lp = CoordinateTran.Lp2Mp(mapControl.Transformation, (MapLayer)null, pnt);
                         if (null == lp)
                         {
                             lp = new Dot(0d, 0d);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using RalteTec.Desktop.Resources.Properties;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;

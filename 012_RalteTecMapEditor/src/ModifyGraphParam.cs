@@ -704,6 +704,17 @@ namespace RalteTec.MapEditor
             // Measured after EndUpdate, with isIniting off, once for the whole rebuild.
             CalcAndSetColumnBestWidth(treeListColumn1);
         }
+        /// <summary>
+        /// 用属性表中整项的图形参数更新指定图元
+        /// </summary>
+        private void UpdateGeomInfo(DataEditOper deo, MapLayer layer, long oid)
+        {
+            ZhGeomInfoProperty property = propertyGrid1.SelectedObject as ZhGeomInfoProperty;
+            if (deo == null || layer == null || property == null || property.GeoInfo == null)
+                return;
+            deo.UpdateInfo(layer, oid, property.GeoInfo.Clone());
+        }
+
 
         /// <summary>
         /// 更新制定图元的属性.

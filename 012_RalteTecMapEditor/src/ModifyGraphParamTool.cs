@@ -51,30 +51,30 @@ namespace RalteTec.MapEditor
             // shows no tip.
             if (dataType == SelectDataType.SelPoint)
             {
-                PntOperTipMessage insttip = new PntOperTipMessage((int)PntOperTipMessage.PntOperState.ModifyAttr, control);
+                PntOperTipMessage insttip = new PntOperTipMessage((int)PntOperTipMessage.PntOperType.ModifyPntParam, control);
                 insttip.Process();
             }
             if (dataType == SelectDataType.SelAnno)
             {
-                PntOperTipMessage insttip = new PntOperTipMessage((int)PntOperTipMessage.PntOperState.ModifyTextAttr, control);
+                PntOperTipMessage insttip = new PntOperTipMessage((int)PntOperTipMessage.PntOperType.ModifyAnnParam, control);
                 insttip.Process();
             }
 
             if (dataType == SelectDataType.SelLine)
             {
-                LineOperTipMessage inltip = new LineOperTipMessage((int)LineOperTipMessage.LineOperState.ModifyAttr, control);
+                LineOperTipMessage inltip = new LineOperTipMessage((int)LineOperTipMessage.LineOperType.ModifyLineParam, control);
                 inltip.Process();
             }
 
             if (dataType == SelectDataType.SelRegion)
             {
-                RegOperTipMessage regtip = new RegOperTipMessage((int)RegOperTipMessage.RegOperState.ModifyAttr, control);
+                RegOperTipMessage regtip = new RegOperTipMessage((int)RegOperTipMessage.RegOperType.EditRegParam, control);
                 regtip.Process();
             }
 
             if (dataType == SelectDataType.SelCompound)
             {
-                ComOperTipMessage comm = new ComOperTipMessage((int)ComOperTipMessage.ComOperState.ModifyAttr, control);
+                ComOperTipMessage comm = new ComOperTipMessage((int)ComOperTipMessage.ComOperType.ParamModify, control);
                 comm.Process();
             }
         }

@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Pattern;
-using RalteTec.GeoObjects.Symbol;
-using RalteTec.GeoObjects.Topology;
-using RalteTec.GeoObjects.TextSymbol;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 

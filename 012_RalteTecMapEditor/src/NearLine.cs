@@ -55,13 +55,13 @@ namespace RalteTec.MapEditor
 			if (!addPonitOnMatherLine)
 			{
 				//捕捉或剪切组合线
-				operLineTipMessage = new LineOperTipMessage(LineOperTipMessage.OperName.NearLine, control);
+				operLineTipMessage = new LineOperTipMessage((int)LineOperTipMessage.LineOperType.NearLineDef, control);
 				operLineTipMessage.Process();
 			}
 			else
 			{
 				//生成联动线、自动补点或自动捕捉
-				operLineTipMessage = new LineOperTipMessage(LineOperTipMessage.OperName.NearLineAddPonit, control);
+				operLineTipMessage = new LineOperTipMessage((int)LineOperTipMessage.LineOperType.NearLineAPnt, control);
 				operLineTipMessage.Process();
 
 			}

@@ -10,11 +10,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
 using RalteTec.GISControl;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.GeoObjects.Symbol;
-using RalteTec.GeoObjects.Topologys;
-using RalteTec.GeoObjects.Legend;
-using RalteTec.GeoMap.Label;
-using RalteTec.GeoMap.EditData;
 using RalteTec.GeoObjects.SpatialRef;
 
 namespace RalteTec.MapEditor
@@ -475,7 +470,7 @@ namespace RalteTec.MapEditor
                         // The default comes from the last mouse position in window pixels,
                         // converted to logical coordinates. If the conversion returns null, the
                         // default falls back to (0,0).
-                        Dot mpDot = CoordinateTran.Wp2Lp(mapCtrl.Transformation, null, (int)locationDot.X, (int)locationDot.Y);
+                        Dot mpDot = CoordinateTran.Wp2Lp(mapCtrl.Transformation, (MapLayer)null, (int)locationDot.X, (int)locationDot.Y);
                         if (mpDot == null) { mpDot = new Dot(0, 0); }
                         defValX = mpDot.X;
                         defValY = mpDot.Y;
@@ -486,7 +481,7 @@ namespace RalteTec.MapEditor
                             // replayed as a left down/up pair, which reuses the placement path in
                             // OnMouseDown/OnMouseUp. The int casts truncate to whole pixels, so
                             // the placed point may differ slightly from the typed value.
-                            Dot lpDot = CoordinateTran.Lp2Wp(mapCtrl.Transformation, null, new Dot(dlgInput.X, dlgInput.Y));
+                            Dot lpDot = CoordinateTran.Lp2Wp(mapCtrl.Transformation, (MapLayer)null, new Dot(dlgInput.X, dlgInput.Y));
                             if (lpDot == null) { lpDot = new Dot(0, 0); }
 
                             OnMouseDown(sender, new MouseEventArgs(MouseButtons.Left, 0, (int)(lpDot.X), (int)(lpDot.Y), 0));

@@ -1,5 +1,6 @@
 using System;
 using DevExpress.XtraEditors.Controls;
+using RalteTec.GISControl;
 
 namespace RalteTec.MapEditor
 {

@@ -10,7 +10,6 @@ using RalteTec.GeoObjects.Att;
 
 using RalteTec.GeoMap;
 
-using RalteTec.GDBManager.Plugin;
 using RalteTec.WorkSpace.Plugin;
 using DevExpress.XtraEditors;
 using RalteTec.Desktop.UI.Controls;

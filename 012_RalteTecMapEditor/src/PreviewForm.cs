@@ -4,9 +4,7 @@ using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.PlugUtility;
-using RalteTec.GeoObjects.Presentation;
 using RalteTec.MapEditor.Plugin.Properties;
-using RalteTec.GeoDataBase.Attribute;
 
 namespace RalteTec.MapEditor
 {

@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
+using Color = System.Drawing.Color;
 
 namespace RalteTec.MapEditor
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using RalteTec.Analysis.StatAnalysis;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;

@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using DevExpress.XtraEditors.Controls;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using RalteTec.Desktop.Resources;
 namespace RalteTec.MapEditor
 {
     /// <summary>

@@ -9,7 +9,6 @@ using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GISControl;
 using RalteTec.GeoDataBase;
-using RalteTec.SpatialAnalysis;
 using RalteTec.Analysis.SpatialAnalysis;
 using RalteTec.MapEditor.Plugin;
 using System.Runtime.InteropServices;
@@ -706,8 +705,8 @@ namespace RalteTec.MapEditor
 			bool bRet = (la == lb);
 			if (trans != null)
 			{
-				Dot dta = CoordinateTran.Lp2Dp(trans, null, new Dot(la, lb));
-				Dot dtb = CoordinateTran.Lp2Dp(trans, null, new Dot(lb, la));
+				Dot dta = CoordinateTran.Lp2Dp(trans, (MapLayer)null, new Dot(la, lb));
+				Dot dtb = CoordinateTran.Lp2Dp(trans, (MapLayer)null, new Dot(lb, la));
 				bRet = ((int)dta.X == (int)dtb.X);
 
 			}
@@ -719,7 +718,7 @@ namespace RalteTec.MapEditor
 			int iRet = 0;
 			if (trans != null)
 			{
-				Dot dtd = CoordinateTran.Lp2Dp(trans, null, new Dot(la, lb));
+				Dot dtd = CoordinateTran.Lp2Dp(trans, (MapLayer)null, new Dot(la, lb));
 				iRet = (int)dtd.X - (int)dtd.Y;
 			}
 			return iRet;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RalteTec.GeoMap;
-using RalteTec.GeoObjects.BasicStruct;
 using RalteTec.GISControl;
 using RalteTec.GeoObjects;
 using RalteTec.Desktop.UI.Controls;

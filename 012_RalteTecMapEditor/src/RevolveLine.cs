@@ -12,7 +12,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
-using RalteTec.Desktop.UI.Dialog;
 
 namespace RalteTec.MapEditor
 {
@@ -149,7 +148,7 @@ namespace RalteTec.MapEditor
                 if (m_control.Cursor == m_MoveCur)
                 {
                     TransParam tpSave = OperTransformation.SetSourceSRef(m_control.Transformation, m_MapLayer);
-                    Dot dot = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+                    Dot dot = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                     if (dot == null)
                     {
                         dot = new Dot(0, 0);
@@ -167,12 +166,12 @@ namespace RalteTec.MapEditor
                 else
                 {
                     TransParam tpSave = OperTransformation.SetSourceSRef(m_control.Transformation, m_MapLayer);
-                    Dot dot1 = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+                    Dot dot1 = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                     if (dot1 == null)
                     {
                         dot1 = new Dot(0, 0);
                     }
-                    Dot dot2 = CoordinateTran.Wp2Lp(m_control.Transformation, null, m_MouseDownPnt);
+                    Dot dot2 = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, m_MouseDownPnt);
                     if (dot2 == null)
                     {
                         dot2 = new Dot(0, 0);
@@ -219,7 +218,7 @@ namespace RalteTec.MapEditor
             Transformation trans1 = m_control.Display.GetTransformation();
             double px = 0;
             double py = 0;
-            Dot dot = CoordinateTran.Lp2Wp(trans1, null, new Dot(lx, ly));
+            Dot dot = CoordinateTran.Lp2Wp(trans1, (MapLayer)null, new Dot(lx, ly));
             if (dot == null)
             {
                 dot = new Dot(0, 0);

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Text;
-using RalteTec.GeoObjects.MultiMedia;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.SpatialRef;

@@ -10,6 +10,7 @@ using RalteTec.MapEditor.Plugin;
 using RalteTec.GISControl.IATool;
 using RalteTec.PlugUtility;
 using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects.Geometry;
 
 namespace RalteTec.MapEditor
 {
@@ -334,10 +335,10 @@ namespace RalteTec.MapEditor
                     double y1 = 0;
                     double x2 = 0;
                     double y2 = 0;
-                    GeoObjects.Geometry.Dot tmdp1 = CoordinateTran.Wp2Lp(m_control.Transformation, null, e.Location.X, e.Location.Y);
+                    GeoObjects.Geometry.Dot tmdp1 = CoordinateTran.Wp2Lp(m_control.Transformation, (MapLayer)null, e.Location.X, e.Location.Y);
                     if (tmdp1 == null)
                         tmdp1 = new GeoObjects.Geometry.Dot(0, 0);
-                    GeoObjects.Geometry.Dot tmdp2 = CoordinateTran.Lp2Dp(m_control.Transformation, null, tmdp1);
+                    GeoObjects.Geometry.Dot tmdp2 = CoordinateTran.Lp2Dp(m_control.Transformation, (MapLayer)null, tmdp1);
                     if (tmdp2 == null)
                         tmdp2 = new GeoObjects.Geometry.Dot(0, 0);
                     List<SelectSetItem> ses = null;
@@ -345,7 +346,7 @@ namespace RalteTec.MapEditor
                     GeoObjects.Geometry.Dot dot = m_SnapTool.OnMouseDown(sender, e, out ses);
                     //保存要素类型
                     bool snapBool = false;
-                    GeoObjects.Geometry.Dot snapResult = CoordinateTran.Mp2Dp(m_control.Transformation, null, dot.Clone());
+                    GeoObjects.Geometry.Dot snapResult = CoordinateTran.Mp2Dp(m_control.Transformation, (MapLayer)null, dot.Clone());
                     if (snapResult == null)
                         snapResult = new GeoObjects.Geometry.Dot(0, 0);
                     x2 = snapResult.X;
@@ -453,7 +454,7 @@ namespace RalteTec.MapEditor
                             if (SnapMe(ses))
                             {
                                 //参数转换
-                                GeoObjects.Geometry.Dot tmpCoord = CoordinateTran.Mp2Lp(m_control.Transformation, null, dot.Clone());
+                                GeoObjects.Geometry.Dot tmpCoord = CoordinateTran.Mp2Lp(m_control.Transformation, (MapLayer)null, dot.Clone());
                                 if (tmpCoord == null)
                                     tmpCoord = new GeoObjects.Geometry.Dot(0, 0);
                                 x1 = tmpCoord.X;
@@ -464,7 +465,7 @@ namespace RalteTec.MapEditor
                             else
                             {
                                 //捕捉不成功  指定直线所在的线上的两点
-                                GeoObjects.Geometry.Dot tmpCoord = CoordinateTran.Dp2Lp(m_control.Transformation, null, outPnt.Clone());
+                                GeoObjects.Geometry.Dot tmpCoord = CoordinateTran.Dp2Lp(m_control.Transformation, (MapLayer)null, outPnt.Clone());
                                 if (tmpCoord == null)
                                     tmpCoord = new GeoObjects.Geometry.Dot(0, 0);
                                 tmpdot.X = tmpCoord.X;

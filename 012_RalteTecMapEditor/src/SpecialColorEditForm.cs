@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RalteTec.GeoMap;
-using RalteTec.GeoMap.Core;
-using log4net;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor

@@ -11,6 +11,7 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.Analysis.SpatialAnalysis;
 using System.Windows.Forms;
 using RalteTec.MapEditor.Plugin.Properties;
+using RalteTec.MapEditor.Plugin;
 
 namespace RalteTec.MapEditor
 {

@@ -11,7 +11,7 @@ namespace RalteTec.MapEditor
     using RalteTec.GeoObjects.Att;
     using RalteTec.GeoObjects.Info;
     using RalteTec.GISControl;
-    using RalteTec.MapEditor.HotKeyProperty;
+    using static RalteTec.MapEditor.HotKeyProperty;
     using RalteTec.MapEditor.Plugin.Properties;
     using RalteTec.PlugUtility;
     using RalteTec.UI.Controls;

@@ -17,9 +17,8 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
-using RalteTec.SpatialAnalysis;
 using RalteTec.PluginEngine;
-using RalteTec.Desktop.Resources;
+using IATool = RalteTec.GISControl.IATool;
 
 namespace RalteTec.MapEditor
 {

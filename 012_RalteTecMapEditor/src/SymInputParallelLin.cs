@@ -3,23 +3,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ES = RalteTec.WorkSpaceEngine;
 using PE = RalteTec.PluginEngine;
-using RES = RalteTec.GDBManager.Plugin;
-using LTP = RalteTec.SpatialAnalysis.TypeChange;
 using GM = RalteTec.GeoMap;
 using GDO = RalteTec.GeoObjects;
-using OV = RalteTec.GDBManager.Plugin;
 using UR = RalteTec.GeoMap.EditUtility;
 using GMD = RalteTec.GeoDataBase;
-using GLE = RalteTec.SpatialAnalysis.GTable.LinEdit;
-using RSD = RalteTec.SpatialAnalysis.BaseLib;
-using RalteTec.RasAnalysis;
 using RalteTec.UI.Controls;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
 using RalteTec.PlugUtility;
-using RalteTec.SpatialAnalysis;
 using RalteTec.G3DAnalysis;
-using RalteTec.OfficeControl;
 
 namespace RalteTec.MapEditor
 {

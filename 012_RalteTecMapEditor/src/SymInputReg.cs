@@ -6,8 +6,6 @@ using RalteTec.GISControl;
 
 using RalteTec.GISControl.IATool;
 using RalteTec.GeoMap;
-using RalteTec.GISControl.IATool.Symbol;
-using RalteTec.GISControl.IATool.Geometry;
 
 using RalteTec.PlugUtility;
 using RalteTec.GeoMap.EditUtility;

@@ -581,6 +581,17 @@ namespace RalteTec.MapEditor
             column.MinWidth = bestwidth;
             column.Width = bestwidth;
         }
+        /// <summary>
+        /// 用属性表中整项的图形参数更新指定图元
+        /// </summary>
+        private void UpdateGeomInfo(DataEditOper deo, MapLayer layer, long oid)
+        {
+            ZhGeomInfoProperty property = propertyGrid1.SelectedObject as ZhGeomInfoProperty;
+            if (deo == null || layer == null || property == null || property.GeoInfo == null)
+                return;
+            deo.UpdateInfo(layer, oid, property.GeoInfo.Clone());
+        }
+
 
         /// <summary>
         /// 更新几何体Info信息

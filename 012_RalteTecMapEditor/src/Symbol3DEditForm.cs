@@ -8,6 +8,7 @@ using RalteTec.GISControl;
 using RalteTec.Scene3D;
 using System.Drawing.Imaging;
 using RalteTec.MapEditor.Plugin.Properties;
+using Color = System.Drawing.Color;
 
 namespace RalteTec.MapEditor
 {

@@ -9,7 +9,6 @@ using System.IO;
 using System.Text;
 using RalteTec.PlugUtility;
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.Desktop.Resources;
 using RalteTec.G3DAnalysis.Convert;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.MapEditor.Plugin.Properties;

@@ -8,23 +8,17 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
 
-using RalteTec.GIS.Int.Map;
-using RalteTec.GeoObjects.Base;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info ;
 using RalteTec.GeoObjects.Geometry ;
 using RalteTec.GeoMap;
-using RalteTec.GeoMap.Drawers;
 using RalteTec.GeoDataBase;
 using RalteTec.PluginEngine;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.GISControl;
-using RalteTec.SpatialAnalysis;
 using RalteTec.PlugUtility;
 using RalteTec.UI.Controls;
 using RalteTec.MapEditor.Plugin.Properties;
-using RalteTec.MapEditor.FormTool;
-using RalteTec.MapEditor.Tool;
 using RalteTec.Desktop.UI.Controls;
 namespace RalteTec.MapEditor
 {

@@ -4,8 +4,6 @@ using System.Data;
 using RalteTec.PlugUtility;
 
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.WorkEnvs;
-using RalteTec.GeoObjects.LayerRender;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;

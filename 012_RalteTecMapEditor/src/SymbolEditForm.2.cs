@@ -13,7 +13,6 @@ using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GeoDataBase;
-using RalteTec.SpatialAnalysis;
 using RalteTec.UI.Controls;
 namespace RalteTec.MapEditor
 {

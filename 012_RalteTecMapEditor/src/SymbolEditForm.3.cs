@@ -4,11 +4,7 @@ using RalteTec.UI.Controls;
 using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Thematic;
 using RalteTec.GISControl;
-using RalteTec.GeoObjects.Cartograph;
-using RalteTec.SpatialAnalysis;
-using RalteTec.GeoObjects.Symbol;
 using RalteTec.GeoObjects.Geometry;
 
 

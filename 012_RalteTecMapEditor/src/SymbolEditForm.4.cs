@@ -18,10 +18,8 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoObjects.Modeling;
-using RalteTec.GeoObjects.Raster.RasterCatalog;
 using RalteTec.GeoObjects.SpatialRef;
-using RalteTec.GeoObjects.Symbol;
+using Color = System.Drawing.Color;
 namespace RalteTec.MapEditor
 {
     /// <summary>
@@ -155,7 +153,7 @@ namespace RalteTec.MapEditor
 
             if (mapCtrl != null)
             {
-                Dot dot1 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, null, 0, 0);
+                Dot dot1 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, (MapLayer)null, 0, 0);
                 // A failed conversion falls back to the origin instead of stopping. If both points
                 // fall back, the per-pixel size is 0 and the result is 0.
                 if (dot1 == null)
@@ -163,19 +161,19 @@ namespace RalteTec.MapEditor
                     dot1 = new Dot(0, 0);
                 }
 
-                Dot dot1mp = CoordinateTran.Lp2Mp(mapCtrl.Transformation, null, dot1);
+                Dot dot1mp = CoordinateTran.Lp2Mp(mapCtrl.Transformation, (MapLayer)null, dot1);
                 if (dot1mp == null)
                 {
                     dot1mp = new Dot(0, 0);
                 }
 
-                Dot dot2 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, null, 1, 1);
+                Dot dot2 = CoordinateTran.Wp2Lp(mapCtrl.Transformation, (MapLayer)null, 1, 1);
                 if (dot2 == null)
                 {
                     dot2 = new Dot(0, 0);
                 }
 
-                Dot dot2mp = CoordinateTran.Lp2Mp(mapCtrl.Transformation, null, dot2);
+                Dot dot2mp = CoordinateTran.Lp2Mp(mapCtrl.Transformation, (MapLayer)null, dot2);
                 if (dot2mp == null)
                 {
                     dot2mp = new Dot(0, 0);

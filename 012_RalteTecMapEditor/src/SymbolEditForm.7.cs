@@ -817,8 +817,8 @@ namespace RalteTec.MapEditor
                         {
                             // Only the first two dots of each grid line are used, so each grid
                             // line is expected to have at least two.
-                            Dot s = CoordinateTran.Mp2Wp(mapCtrl.Transformation, null, dots.GetItem(0));
-                            Dot end = CoordinateTran.Mp2Wp(mapCtrl.Transformation, null, dots.GetItem(1));
+                            Dot s = CoordinateTran.Mp2Wp(mapCtrl.Transformation, (MapLayer)null, dots.GetItem(0));
+                            Dot end = CoordinateTran.Mp2Wp(mapCtrl.Transformation, (MapLayer)null, dots.GetItem(1));
 
                             if ((int)s.Y == (int)end.Y)
                             {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RalteTec.GISControl;
-using RalteTec.SpatialAnalysis;
 using RalteTec.GeoObjects;
 using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;

@@ -8,10 +8,8 @@ using RalteTec.PluginEngine;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.BasicGeometry;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.MapEditor.Plugin.Properties;
-using RalteTec.Desktop.Resources;
 
 namespace RalteTec.MapEditor
 {

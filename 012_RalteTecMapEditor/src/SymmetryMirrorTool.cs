@@ -11,7 +11,6 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
-using RalteTec.CtrlTool.Dialogs;
 using RalteTec.MapEditor.Plugin;
 
 namespace RalteTec.MapEditor
@@ -483,12 +482,12 @@ namespace RalteTec.MapEditor
                     if (!bHasMirrorLin)//尚未绘制镜像轴线时
                     {
                         double X = 0, Y = 0;
-                        Dot dotFrom = CoordinateTran.Wp2Lp(mapCtrl.Transformation, null, (int)locationNow.X, (int)locationNow.Y);
+                        Dot dotFrom = CoordinateTran.Wp2Lp(mapCtrl.Transformation, (MapLayer)null, (int)locationNow.X, (int)locationNow.Y);
                         if (null == dotFrom)
                         {
                             dotFrom = new Dot(0, 0);
                         }
-                        Dot dotMid = CoordinateTran.Lp2Mp(mapCtrl.Transformation, null, dotFrom);
+                        Dot dotMid = CoordinateTran.Lp2Mp(mapCtrl.Transformation, (MapLayer)null, dotFrom);
                         if (null == dotMid)
                         {
                             dotMid = new Dot(0, 0);
@@ -500,7 +499,7 @@ namespace RalteTec.MapEditor
                         {
                             double dTempX1 = 0, dTempY1 = 0, dTempX3 = 0, dTempY3 = 0;
                             //转为平面坐标（标准）                            
-                            Dot dtTemp1 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, null, new Dot(headEndPntForm.HeadX, headEndPntForm.HeadY));
+                            Dot dtTemp1 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, (MapLayer)null, new Dot(headEndPntForm.HeadX, headEndPntForm.HeadY));
                             if (null == dtTemp1)
                             {
                                 dtTemp1 = new Dot(0, 0);
@@ -508,7 +507,7 @@ namespace RalteTec.MapEditor
                             dTempX1 = dtTemp1.X;
                             dTempY1 = dtTemp1.Y;
 
-                            Dot dtTemp3 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, null, new Dot(headEndPntForm.EndX, headEndPntForm.EndY));
+                            Dot dtTemp3 = CoordinateTran.Mp2Lp(mapCtrl.Transformation, (MapLayer)null, new Dot(headEndPntForm.EndX, headEndPntForm.EndY));
                             if (null == dtTemp3)
                             {
                                 dtTemp3 = new Dot(0, 0);

@@ -6,8 +6,6 @@ using DevExpress.XtraEditors;
 using RalteTec.GISControl;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Attribute;
-using RalteTec.GeoObjects.Symbol;
 using RalteTec.GeoMap;
 using DevExpress.XtraEditors.Controls;
 

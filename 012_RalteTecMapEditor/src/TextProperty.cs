@@ -13,6 +13,7 @@ using System.IO;
 using System.Windows.Forms;
 using RalteTec.UI.Controls;
 using RalteTec.GISControl;
+using EditUtility = RalteTec.GeoMap.EditUtility;
 
 namespace RalteTec.MapEditor
 {

@@ -5,7 +5,6 @@ using RalteTec.PluginEngine;
 using DevExpress.XtraBars;
 using RalteTec.Scene3D;
 using RalteTec.GeoMap;
-using RalteTec.PluginEngine.Mef;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.MapEditor.Plugin;

@@ -16,13 +16,9 @@ using RalteTec.GeoMap;
 using RalteTec.Scene3D;
 using RalteTec.GeoObjects;
 using RalteTec.GeoDataBase;
-using RalteTec.SpatialAnalysis;
-using RalteTec.GeoDataBase.MultiColumn;
 using RalteTec.GISControl;
-using RalteTec.GISControl.Command;
 using RalteTec.UI.Controls;
 using RalteTec.PluginEngine;
-using RalteTec.OfficeControl;
 
 namespace RalteTec.MapEditor
 {

@@ -4,7 +4,6 @@ using RalteTec.GeoMap;
 using RalteTec.GISControl;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.Utility;
 using RalteTec.GeoMap.EditUtility;
 using System;
 using System.Drawing;

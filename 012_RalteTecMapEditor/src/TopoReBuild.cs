@@ -11,6 +11,7 @@ using RalteTec.GeoDataBase;
 using RalteTec.Analysis.SpatialAnalysis;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.PlugUtility;
+using EditUtility = RalteTec.GeoMap.EditUtility;
 
 namespace RalteTec.MapEditor
 {

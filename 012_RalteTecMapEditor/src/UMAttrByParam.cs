@@ -6,7 +6,6 @@ using RalteTec.GeoObjects;
 using DevExpress.XtraEditors;
 using RalteTec.PluginEngine;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Workspace;
 using RalteTec.PlugUtility;
 
 using RalteTec.Scene3D;
@@ -111,6 +110,35 @@ namespace RalteTec.MapEditor
                 this.groupControl_Result.Controls.Add(mAttr);
 
 
+            }
+        }
+
+        /// <summary>
+        /// 三维模型层（块段、实体）的参数改属性
+        /// </summary>
+        public UMAttrByParam(PluginEngine.IApplication app, RalteTec.Scene3D.ModelLayer mLayer)
+        {
+            InitializeComponent();
+
+            this.layer3D = mLayer;
+            PluginEngine.ISceneContentsView sceneView = app == null ? null : app.ActiveContentsView as PluginEngine.ISceneContentsView;
+            this.sceneCtr = sceneView == null ? null : sceneView.SceneControl;
+
+            if (layer3D != null)
+            {
+                switch (this.layer3D.GeometryType)
+                {
+                    case GeomType.enmSurface:
+                        srcSurfaceInfo = new ModifySurfaceInfo(layer3D);
+                        srcSurfaceInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+                        this.groupControl_Condition.Controls.Add(srcSurfaceInfo);
+                        break;
+                    case GeomType.enmEntity:
+                        srcEntityInfo = new ModifyEntityInfo(layer3D);
+                        srcEntityInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+                        this.groupControl_Condition.Controls.Add(srcEntityInfo);
+                        break;
+                }
             }
         }
 

@@ -89,6 +89,39 @@ namespace RalteTec.MapEditor
             }
         }
 
+        /// <summary>
+        /// 三维模型层（块段、实体）的属性改参数
+        /// </summary>
+        public UMParamByAttr(RalteTec.PluginEngine.IApplication app, ModelLayer mLayer)
+        {
+            InitializeComponent();
+
+            this.layer3D = mLayer;
+            RalteTec.PluginEngine.ISceneContentsView sceneView = app == null ? null : app.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
+            this.sceneCtr = sceneView == null ? null : sceneView.SceneControl;
+
+            if (this.layer3D != null)
+            {
+                query = new QueryAttToModifyParam(this.layer3D);
+                query.Dock = DockStyle.Fill;
+                this.groupControl_Condition.Controls.Add(query);
+
+                switch (this.layer3D.GeometryType)
+                {
+                    case GeomType.enumGeomSurface:
+                        desSurfaceInfo = new ModifySurfaceInfo(this.layer3D);
+                        desSurfaceInfo.Dock = DockStyle.Fill;
+                        this.groupControl_Result.Controls.Add(desSurfaceInfo);
+                        break;
+                    case GeomType.enumGeomEntity:
+                        desEntityInfo = new ModifyEntityInfo(this.layer3D);
+                        desEntityInfo.Dock = DockStyle.Fill;
+                        this.groupControl_Result.Controls.Add(desEntityInfo);
+                        break;
+                }
+            }
+        }
+
         //
         // 确定并批量修改
         //

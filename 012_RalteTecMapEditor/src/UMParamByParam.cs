@@ -14,7 +14,6 @@ using RalteTec.GeoObjects.Info;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
-using log4net;
 using Properties = RalteTec.MapEditor.Plugin.Properties;
 
 namespace RalteTec.MapEditor
@@ -111,6 +110,46 @@ namespace RalteTec.MapEditor
                         break;
                     // For any other geometry type no controls are created, and OK only closes the
                     // dialog with DialogResult.OK.
+                    default:
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 三维模型层（块段、实体）的参数改参数
+        /// </summary>
+        public UMParamByParam(IApplication app, RalteTec.Scene3D.ModelLayer mLayer)
+        {
+            InitializeComponent();
+
+            checkEdit1.Visible = false;
+            this.layer3D = mLayer;
+            ISceneContentsView sceneView = app == null ? null : app.ActiveContentsView as ISceneContentsView;
+            this.sceneCtr = sceneView == null ? null : sceneView.SceneControl;
+
+            if (this.layer3D != null)
+            {
+                switch (this.layer3D.GeometryType)
+                {
+                    case GeomType.GeomSurface:
+                        surfaceInfo1 = new ModifySurfaceInfo(this.layer3D);
+                        this.ClientSize = new Size(this.ClientSize.Width, surfaceInfo1.Height + 87);
+                        surfaceInfo1.Dock = DockStyle.Fill;
+                        groupControl_Condition.Controls.Add(surfaceInfo1);
+                        surfaceInfo2 = new ModifySurfaceInfo(this.layer3D);
+                        surfaceInfo2.Dock = DockStyle.Fill;
+                        groupControl_Result.Controls.Add(surfaceInfo2);
+                        break;
+                    case GeomType.GeomEntity:
+                        entityInfo1 = new ModifyEntityInfo(this.layer3D);
+                        this.ClientSize = new Size(this.ClientSize.Width, entityInfo1.Height + 87);
+                        entityInfo1.Dock = DockStyle.Fill;
+                        groupControl_Condition.Controls.Add(entityInfo1);
+                        entityInfo2 = new ModifyEntityInfo(this.layer3D);
+                        entityInfo2.Dock = DockStyle.Fill;
+                        groupControl_Result.Controls.Add(entityInfo2);
+                        break;
                     default:
                         break;
                 }

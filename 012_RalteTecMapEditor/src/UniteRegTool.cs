@@ -77,7 +77,7 @@ namespace RalteTec.MapEditor
             this.PostRefresh  += new ToolEventHandler(UniteRegTool_PostRefresh);
 
             // The first tip step is shown as soon as the tool is built.
-            operRegTipMessage = new RegOperTipMessage(RegOperTipMessage.OptTipRegType.UniteReg, control);
+            operRegTipMessage = new RegOperTipMessage((int)RegOperTipMessage.RegOperType.RegUnion, control);
             operRegTipMessage.Process();
         }
 

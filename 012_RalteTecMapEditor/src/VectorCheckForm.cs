@@ -15,7 +15,6 @@ using RalteTec.WorkSpace;
 using DevExpress.XtraEditors.Controls;
 using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.Analysis.Correction;
-using RalteTec.RasEdit;
 using Properties = RalteTec.MapEditor.Plugin.Properties;
 namespace RalteTec.MapEditor
 {

@@ -15,10 +15,8 @@ using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Raster;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PlugUtility;
-using RalteTec.RasEdit;
 using RalteTec.UI.Controls;
 using DevExpress.XtraGrid.Columns;
 

@@ -1,6 +1,4 @@
 using System;
-using RalteTec.GisMapEdit;
-using RalteTec.MapEditor.BaseData;
 using RalteTec.GeoMap;
 using RalteTec.WorkSpaceEngine;
 

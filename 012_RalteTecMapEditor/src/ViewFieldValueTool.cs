@@ -106,7 +106,7 @@ namespace RalteTec.MapEditor
             {
                 // The test uses exact equality, so only Shift alone or Control alone adds to the
                 // selection. Shift+Control together replaces it.
-                this.ReDefineSelectTool(ModifierKeys == Keys.Shift || ModifierKeys == Keys.Control);
+                this.ReDefineSelectTool(Control.ModifierKeys == Keys.Shift || Control.ModifierKeys == Keys.Control);
                 // Never null here, because ReDefineSelectTool has just assigned it.
                 this.selectTool.OnMouseDown(sender, e);
             }

@@ -73,7 +73,7 @@ namespace RalteTec.MapEditor
         /// <param name="control">地图控件</param>
         /// <param name="trans">变换矩阵</param>
 
-        public WholeRegSparse(MapControl control, Transformation trans)
+        public WholeRegSparse(MapControl control, Transformation trans = null)
         {
             mapControl = control;
             this.trans = trans;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors.Controls;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoDataBase.Convert;
 using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;

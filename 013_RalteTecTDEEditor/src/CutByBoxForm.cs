@@ -18,8 +18,14 @@ namespace RalteTec.TDEEditor
         /// <summary>
         /// Used on close to give keyboard focus back to the parent window.
         /// </summary>
-        [DllImport("User32.dll")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
         private static CutByBoxForm cutForm = null;
         private RalteTec.Scene3D.SceneControl sceneCtrl = null;
         private bool hasCompleted = true;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Windows.Forms;
 
 using RalteTec.Scene3D;
@@ -962,8 +963,14 @@ namespace RalteTec.TDEEditor
                 return cutForm;
             }
         }
-        [System.Runtime.InteropServices.DllImport("User32.dll")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         private IntPtr _pHandle = IntPtr.Zero;
         private WaitForm waitForm;

@@ -3,7 +3,6 @@ using RalteTec;
 using RalteTec.GeoMap;
 using RalteTec.Scene3D;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Entity;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
@@ -11,8 +10,6 @@ using DevExpress.XtraEditors.Repository;
 using System.Windows.Forms;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.Scene3D.Edit3D;
-using RalteTec.GeoObjects.Geometry3D.MethodExtend;
 
 namespace RalteTec.TDEEditor
 {

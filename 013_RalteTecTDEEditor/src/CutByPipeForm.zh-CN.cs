@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -33,8 +34,14 @@ namespace RalteTec.TDEEditor
         private bool hasCompleted = true;
         private IntPtr _pHandle = IntPtr.Zero;
 
-        [DllImport("User32.dll")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);//Api给窗体或控件设定焦点
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
         /// <summary>
         /// 释放资源
         /// </summary>

@@ -555,8 +555,14 @@ namespace RalteTec.TDEEditor
             }
         }
 
-        [DllImport("User32.dll")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
         /// <summary>
         /// Sets the window that receives focus when this form closes.
         /// </summary>

@@ -14,7 +14,6 @@ using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;
 using RalteTec.PlugUtility;
 using RalteTec.Scene3D;
-using RalteTec.Scene3D.Edit3D;
 using RalteTec.TDEEditor.Plugin.Properties;
 
 namespace RalteTec.TDEEditor

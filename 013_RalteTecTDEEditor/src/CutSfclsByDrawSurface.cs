@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using RalteTec.GeoMap;
 using RalteTec.Scene3D;
-using RalteTec.Scene3D.Edit3D;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;

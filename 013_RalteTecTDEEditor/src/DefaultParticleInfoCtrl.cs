@@ -4,8 +4,6 @@ using RalteTec.Scene3D;
 
 namespace RalteTec.TDEEditor
 {
-    public delegate void ParticleChangedEventHandler();
-
     /// <summary>
     ///     DefaultParticleInfoCtrl
     /// </summary>

@@ -1,17 +1,15 @@
 using System;
 using System.Windows.Forms;
 using RalteTec.Scene3D;
+using RalteTec.TDEEditor.Common;
 using RalteTec.GeoMap;
 using RalteTec.Desktop.UI.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using RalteTec.Desktop.Resources;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Basement;
 using System.Runtime.InteropServices;
-using RalteTec.TDEEditor.Common;
 
 
 namespace RalteTec.TDEEditor
@@ -43,8 +41,14 @@ namespace RalteTec.TDEEditor
         /// This is used only in FormClosing, to hand keyboard focus back to the window given to
         /// SetParentHandle.
         /// </summary>
-        [DllImport("User32.dll")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         /// <summary>
         /// 构造函数
@@ -57,7 +61,7 @@ namespace RalteTec.TDEEditor
             this.colorSelectComboBox_InvisibleClr.Init(null, null, true);
             // The tool is created already in dynamic-analysis mode. Its settings are supplied
             // later through SetAnalyzeInfo.
-            this.dynamicViewShedAnalyzeTool = new TerrainAnalyzeToolEx(sceneControl, TerrainAnalyzeType.dynamicAnalyze);
+            this.dynamicViewShedAnalyzeTool = new TerrainAnalyzeToolEx(sceneControl, (int)TerrainAnalyzeType.dynamicAnalyze);
             this.dynamicAnalyzeInfo = new DynamicViewShedAnalyzeInfo();
             this.dynamicAnalyzeInfo.ViewClr = (int)MultiColorDefualt.可视区;
             this.dynamicAnalyzeInfo.ShedClr = (int)MultiColorDefualt.不可视区;

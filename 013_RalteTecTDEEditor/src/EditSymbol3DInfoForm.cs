@@ -7,7 +7,6 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GISControl;
 using RalteTec.PlugUtility;
-using RalteTec.SceneControl;
 
 namespace RalteTec.TDEEditor
 {

@@ -324,8 +324,14 @@ namespace RalteTec.TDEEditor
         /// keyboard focus prior to the call. The return value is NULL if the hWnd parameter is invalid
         /// or if the window is not attached to the calling thread's message queue.
         /// To get extended error information, call GetLastError.</returns>
-        [System.Runtime.InteropServices.DllImport("User32.dll")]
-        private extern static IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         /// <summary>
         /// 设置父窗口句柄用于设置焦点和FlashWindow

@@ -7,6 +7,7 @@ using RalteTec.TDEEditor.Plugin.Properties;
 using System.IO;
 using System.Reflection;
 using RalteTec.PlugUtility;
+using RalteTec.Scene3D;
 
 namespace RalteTec.TDEEditor
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 namespace RalteTec.TDEEditor
 {
-	using EventHandel;
     using RalteTec.GeoMap;
     using RalteTec.PluginEngine;
     using RalteTec.Scene3D;

@@ -99,8 +99,14 @@ namespace RalteTec.TDEEditor
             this.ResumeLayout(false);
         }
         // 设置焦点需要
-        [System.Runtime.InteropServices.DllImport("User32.dll")]
-        private static extern System.IntPtr SetFocus(System.IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
         private System.IntPtr _pHandle = System.IntPtr.Zero;
 
         #endregion

@@ -38,8 +38,14 @@ namespace RalteTec.TDEEditor
 
         private bool isIniting;//是否正在初始化
 
-        [DllImport("User32.dll", EntryPoint = "SetFocus")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);//当前窗体设置焦点
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         protected override void Dispose(bool disposing)
         {

@@ -91,8 +91,14 @@ namespace RalteTec.TDEEditor
         /// </summary>
         /// <param name="hWnd">指定窗口句柄</param>
         /// <returns>窗口句柄</returns>
-        [DllImport("User32.dll")]
-        static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         #endregion
 

@@ -14,7 +14,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.PlugUtility;
 using RalteTec.G3DAnalysis.PathFly;
-using RalteTec.PluginEngine.UIBuild;
 using Properties = RalteTec.TDEEditor.Plugin.Properties;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using RalteTec;
-using RalteTec.Geodatabase;
 using DevExpress.XtraEditors;
 using RalteTec.GeoObjects;
 using System.Windows.Forms;

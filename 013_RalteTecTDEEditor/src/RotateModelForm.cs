@@ -6,15 +6,12 @@ using RalteTec.G3DAnalysis;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.Index;
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoObjects.Symbols;
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using RalteTec.UI.Controls;
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.GeoLayer;
 using DevExpress.XtraEditors;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
@@ -393,8 +390,14 @@ namespace RalteTec.TDEEditor
             this.Close();
         }
 
-        [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "SetFocus")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         private IntPtr _pHandle = IntPtr.Zero;                // 父窗体句柄
 

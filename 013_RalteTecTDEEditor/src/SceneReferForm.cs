@@ -6,11 +6,9 @@ using System.Text;
 using System.Windows.Forms;
 using RalteTec.Scene3D;
 using RalteTec.GISControl;
-using RalteTec.GeoData3D;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-using RalteTec.UI.Control;
 namespace RalteTec.TDEEditor
 {
     /// <summary>

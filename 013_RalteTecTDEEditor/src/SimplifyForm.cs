@@ -336,7 +336,7 @@ namespace RalteTec.TDEEditor
                 }
 
                 SFeatureCls desSFcls = null;
-                desSFcls = CommMethod.CreateVectCLS(desUrl, srcSFcls, out db, GeometryType.Surface) as SFeatureCls;
+                desSFcls = CommMethod.CreateVectCLS(desUrl, srcSFcls, out db, RalteTec.GeoObjects.GeomType.Surface) as SFeatureCls;
                 if (null == desSFcls)
                 {
                     XMessageBox.Information(Resources.String_FailedCreateAndInputPath, Resources.String_Prompt);

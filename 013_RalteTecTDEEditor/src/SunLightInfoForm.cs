@@ -15,8 +15,14 @@ namespace RalteTec.TDEEditor
         private bool isResponse = true;
 
         //声明焦点管理Api函数
-        [DllImport("User32.dll")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
         private IntPtr _pHandle = IntPtr.Zero;
 
 
@@ -92,7 +98,6 @@ namespace RalteTec.TDEEditor
         #endregion
 
         #region 事件
-        public delegate void SunLightInfoChangedHandler();
         public event SunLightInfoChangedHandler InfoChangedEvent = null;
         private void TriggerEvent()
         {

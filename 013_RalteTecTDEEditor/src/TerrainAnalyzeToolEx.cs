@@ -1,18 +1,10 @@
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Entity;
 using RalteTec.GeoMap;
 using RalteTec.Scene3D;
 using System.Windows.Forms;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.Geometry3D.MethodExtend;
-using RalteTec.Scene3D.Symbol3D;
-using RalteTec.GeoObjects.Symbol;
-using RalteTec.GeoObjects.Geometry.MethodExtend;
-using RalteTec.PlugUtility.ExtendMethod;
-using RalteTec.GeoObjects.Symbol.SymbolEx;
 using System.Diagnostics.Contracts;
-using RalteTec.WorkSpace.Plugin.Core;
 
 namespace RalteTec.TDEEditor
 {

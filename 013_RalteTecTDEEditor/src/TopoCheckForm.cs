@@ -20,7 +20,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.BaseClass;
 using RalteTec.GeoDataBase;
 using RalteTec.G3DAnalysis.Topo;
 using RalteTec.PlugUtility;
@@ -67,8 +66,14 @@ namespace RalteTec.TDEEditor
         private bool hasCompleted = true;
         private bool isResponse = true;
 
-        [DllImport("User32.dll")]
-        private extern static IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         protected override void Dispose(bool disposing)
         {

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 /////////////////////////////////////////////////////////////////////////////////
 // 引用mapgis.desktop.api 中的命名空间及程序集
 /////////////////////////////////////////////////////////////////////////////////
-using RalteTec.GeoObject;
 using RalteTec.PlugUtility;
 using RalteTec.Scene3D;
 using RalteTec.TDEEditor.Plugin.Properties;
@@ -165,8 +164,14 @@ namespace RalteTec.TDEEditor
             }
             Close();
         }
-        [DllImport("User32.dll", EntryPoint = "SetFocus")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
         private IntPtr _pHandle = IntPtr.Zero;
         public void SetParentHandle(IntPtr handle)
         {

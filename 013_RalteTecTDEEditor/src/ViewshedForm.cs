@@ -238,8 +238,14 @@ namespace RalteTec.TDEEditor
             this.Close();
         }
 
-        [DllImport("User32.dll", EntryPoint = "SetFocus")]
-        private static extern IntPtr SetFocus(IntPtr hWnd);
+        // 把焦点交回父窗口（按句柄找到的窗口）
+        private static System.IntPtr SetFocus(System.IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control != null)
+                control.Focus();
+            return System.IntPtr.Zero;
+        }
 
         private IntPtr _pHandle = IntPtr.Zero;
         public void SetParentHandle(IntPtr handle)

@@ -4,11 +4,11 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using DevExpress.XtraEditors;
 
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Layers;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.PluginEngine;
@@ -271,7 +271,7 @@ namespace RalteTec.WorkSpace
 
                 // Capture keeps MouseMove and MouseUp coming while the pointer leaves the eagle
                 // view mid-drag. MouseUp releases it.
-                SetCapture(new HandleRef(this, this.eagleMapControl.ViewHandle));
+                this.eagleMapControl.Capture = true;
             }
         }
 
@@ -532,7 +532,7 @@ namespace RalteTec.WorkSpace
                 this.mapControl.Refresh();
                 this.mapControl.PostRefresh += new MapControl.PostRefreshEventHandle(mapControl_PostRefresh);
 
-                ReleaseCapture();
+                this.eagleMapControl.Capture = false;
             }
         }
 
@@ -881,7 +881,7 @@ namespace RalteTec.WorkSpace
         {
             // Hands focus back to the window set through SetParentHandle. Without that call,
             // IntPtr.Zero is passed.
-            SetFocus(_pHandle);
+            if (Control.FromHandle(_pHandle) != null) Control.FromHandle(_pHandle).Focus();
         }
 
         #region 窗体设计器生成的代码

@@ -62,11 +62,11 @@ namespace RalteTec.WorkSpace
 
                 // Assumes the process main window is a Windows Forms form; if it is not, mainForm
                 // is null.
-                Form mainForm = Control.FromHandle(Process.GetCurrentProcess().MainWindowHandle) as Form;
+                Form mainForm = Control.FromHandle(XHelp.GetMainWindowHandle()) as Form;
                 // Aligns the window with the main form's bottom left corner.
                 eagleEyeForm.Location = new System.Drawing.Point(mainForm.Location.X, mainForm.Location.Y + mainForm.Height - eagleEyeForm.Height);
-                eagleEyeForm.SetParentHandle(Process.GetCurrentProcess().MainWindowHandle);
-                eagleEyeForm.Show(new Win32Window(Process.GetCurrentProcess().MainWindowHandle));
+                eagleEyeForm.SetParentHandle(XHelp.GetMainWindowHandle());
+                eagleEyeForm.Show(new Win32Window(XHelp.GetMainWindowHandle()));
                 eagleEyeForm.SetMapControl(mapControl);
             }
             else

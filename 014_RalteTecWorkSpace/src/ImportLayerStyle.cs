@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.Data;
-using RalteTec.GDBEngine;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
 

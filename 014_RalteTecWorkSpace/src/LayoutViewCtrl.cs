@@ -38,7 +38,7 @@ namespace RalteTec.WorkSpace
             _hk.PluginContainer.Statics.TryGetValue(typeof(SRatio).ToString(), out s);
             if (s != null)
             {
-                _hk.PluginContainer.SetStaticCaption(s, Properties.Resources.String_DisplayRatio + layoutControl.DispScale.ToString("F6"));
+                _hk.PluginContainer.SetStaticCaption(s, Plugin.Properties.Resources.String_DisplayRatio + layoutControl.DispScale.ToString("F6"));
             }
         }
         /// <summary>
@@ -55,7 +55,7 @@ namespace RalteTec.WorkSpace
                 // then layout to map coordinates. The status bar shows the map coordinates.
                 layoutControl.Transformation.WpToLp(e.X, e.Y, ref lx, ref ly);
                 layoutControl.Transformation.LpToMp(lx, ly, ref mx, ref my);
-                _hk.PluginContainer.SetStaticCaption(s, Properties.Resources.String_CurrentCoordinateX + mx.ToString("F2") + Properties.Resources.String_CurrentCoordinateY + my.ToString("F2"));
+                _hk.PluginContainer.SetStaticCaption(s, Plugin.Properties.Resources.String_CurrentCoordinateX + mx.ToString("F2") + Plugin.Properties.Resources.String_CurrentCoordinateY + my.ToString("F2"));
             }
         }
         #endregion

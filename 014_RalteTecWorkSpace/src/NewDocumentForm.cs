@@ -12,6 +12,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraBars.Ribbon;
+using GalleryItem = DevExpress.XtraBars.Ribbon.GalleryItem;
 
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.Config;
@@ -1346,7 +1347,7 @@ namespace RalteTec.WorkSpace
         /// <param name="bShow"></param>
         public static void WriteShowDialog(bool bShow)
         {
-            ConfigurationManager.AppSettings["ShowNewDocumentDialog"] = bShow.ToString();
+            WriteAppSetting("ShowNewDocumentDialog", bShow.ToString());
         }
 
         /// <summary>
@@ -1370,7 +1371,7 @@ namespace RalteTec.WorkSpace
         /// </summary>
         private void WriteImageLevel(int level)
         {
-            ConfigurationManager.AppSettings["NewDocumentDialogImageSize"] = level.ToString();
+            WriteAppSetting("NewDocumentDialogImageSize", level.ToString());
         }
 
         /// <summary>
@@ -1437,7 +1438,7 @@ namespace RalteTec.WorkSpace
                     strValue += distinctPaths[i] + "|";
                 }
             }
-            ConfigurationManager.AppSettings["NewDocumentDialogPaths"] = strValue;
+            WriteAppSetting("NewDocumentDialogPaths", strValue);
         }
 
         /// <summary>
@@ -1503,7 +1504,7 @@ namespace RalteTec.WorkSpace
         /// <param name="level"></param>
         private static void WriteTreeLevel(string level)
         {
-            ConfigurationManager.AppSettings["NewDocumentTreeLevel"] = level;
+            WriteAppSetting("NewDocumentTreeLevel", level);
         }
 
         /// <summary>
@@ -1519,7 +1520,7 @@ namespace RalteTec.WorkSpace
         /// </summary>
         private static void WriteLastPath(string path)
         {
-            ConfigurationManager.AppSettings["NewDocumentLastPath"] = path;
+            WriteAppSetting("NewDocumentLastPath", path);
         }
 
         /// <summary>
@@ -1531,11 +1532,22 @@ namespace RalteTec.WorkSpace
         }
 
         /// <summary>
+        /// 写入配置项：AppSettings在运行时只读，写到程序配置文件并重新读入
+        /// </summary>
+        private static void WriteAppSetting(string key, string value)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove(key);
+            config.AppSettings.Settings.Add(key, value);
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+        /// <summary>
         /// 写入工程设置选项
         /// </summary>
         public static void WriteInitDocumentOption(string flag)
         {
-            ConfigurationManager.AppSettings["InitDocumentOption"] = flag;
+            WriteAppSetting("InitDocumentOption", flag);
         }
 
         /// <summary>

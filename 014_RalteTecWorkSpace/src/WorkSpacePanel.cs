@@ -648,7 +648,7 @@ namespace RalteTec.WorkSpace
                                         if (layoutEditor != null)
                                         {
                                             //点击编辑时完成调用布局工具插件(RalteTec.Desktop.LayoutOperate.dll)的激活函数ActiveSelectTool，并通过参数app传递工具服务对象
-                                            layoutEditor("ActiveSelectTool", app);
+                                            layoutEditor.Invoke("ActiveSelectTool", app);
                                         }
                                     }
                                     app.StateManager.OnStateChanged(this, new StateEventArgs());
@@ -1365,7 +1365,7 @@ namespace RalteTec.WorkSpace
         /// </summary>
         private void SetAssociate()
         {
-            string path = Application.ExecutablePath;	//正在执行的程序名，包括全路径
+            string path = System.Windows.Forms.Application.ExecutablePath;	//正在执行的程序名，包括全路径
             string dir = Path.GetDirectoryName(path);	//当前执行程序所处的路径（目录名）
             path = Path.Combine(dir, Plugin.Properties.Resources.String_WorkSpace);	//"工作空间操作程序."
             // The path is lowercased before the check so that ".EXE" matches too. A missing ".exe"

@@ -153,7 +153,7 @@ namespace RalteTec.GDBManager.Plugin
                         app.PluginContainer.DockWindows.TryGetValue(typeof(DWGDBCatalog).ToString(), out dw);
                         if (dw is DWGDBCatalog)
                         {
-                            RalteTec.Desktop.UI.Controls.WorkSpaceTree ws = ((DWGDBCatalog)dw).Catalog;
+                            GDBCatalog ws = ((DWGDBCatalog)dw).Catalog;
                             // Walks down the tree one segment at a time: connection, split[1], the
                             // spatial data folder, the class type of split[2], split[3], the
                             // optional type of split[4], then split[5]. The walk stops early when
@@ -253,9 +253,7 @@ namespace RalteTec.GDBManager.Plugin
                         files = files + (files != "" ? "|" : "") + file;
                     }
                 }
-                // This changes only the in-memory AppSettings collection. Nothing here writes the
-                // configuration file itself.
-                ConfigurationManager.AppSettings["GDBCatalogLocations"] = files;
+                GlobalFunctions.SetAppSetting("GDBCatalogLocations", files);
             }
             #endregion
         }

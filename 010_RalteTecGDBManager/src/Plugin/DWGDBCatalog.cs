@@ -5,6 +5,7 @@ using System.Drawing;
 using RalteTec.PluginEngine;
 using RalteTec.GeoDataBase;
 using RalteTec.Desktop.UI.Controls;
+using RalteTec.GDBManager.Plugin.General;
 using System.Configuration;
 
 namespace RalteTec.GDBManager.Plugin
@@ -118,8 +119,8 @@ namespace RalteTec.GDBManager.Plugin
         {
             // bool.ToString writes "True" or "False", which the startup read accepts because it
             // compares after ToLower.
-            ConfigurationManager.AppSettings["SaveDataSorceLoginfo"] = ConnectDataSource.RememberPswd.ToString();
-            ConfigurationManager.AppSettings["DataSourceLoginInfo"] = ConnectDataSource.ServerLoginfo;
+            GlobalFunctions.SetAppSetting("SaveDataSorceLoginfo", ConnectDataSource.RememberPswd.ToString());
+            GlobalFunctions.SetAppSetting("DataSourceLoginInfo", ConnectDataSource.ServerLoginfo);
         }
     }
 }

@@ -128,10 +128,10 @@ namespace RalteTec.GDBManager.Plugin
                         // empty first item leaves text empty, so no separator follows it.
                         text += (text != "" ? "|" : "") + item;
                     }
-                    ConfigurationManager.AppSettings["SearchTextList"] = text;
+                    GlobalFunctions.SetAppSetting("SearchTextList", text);
                 }
                 else
-                    ConfigurationManager.AppSettings["SearchTextList"] = null;
+                    GlobalFunctions.SetAppSetting("SearchTextList", null);
             }
         }
     }

@@ -63,6 +63,8 @@ namespace RalteTec.GDBManager.Plugin
         public void OnCreate(IApplication hook)
         {
             app = hook;
+            app.ApplicationLoadedEvent += new ApplicationLoadedHandler(app_ApplicationLoadedEvent);
+            app.ApplicationClosingEvent += new ApplicationClosingHandler(app_ApplicationClosingEvent);
         }
 
         /// <summary>
@@ -95,7 +97,7 @@ namespace RalteTec.GDBManager.Plugin
             // Written with the current culture's ToString, while loading uses Convert with the
             // current culture, so both sides must use the same decimal format.
             String preView = PreviewSettings.VectorImageLimit.ToString() + "|" + PreviewSettings.RasterImageLimit.ToString();
-            System.Configuration.ConfigurationManager.AppSettings["ImagePreviewLimits"] = preView;
+            GlobalFunctions.SetAppSetting("ImagePreviewLimits", preView);
         }
 
 

@@ -1,21 +1,10 @@
 using System.Drawing;
 using RalteTec.PluginEngine;
 using RalteTec.GISControl;
-using RalteTec.GeoObjects.CenterLine;
-using RalteTec.GeoObjects.CenterLine.SportsGround;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoObjects.CenterLine.SportsFacility;
 using RalteTec.GDBManager.Plugin.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using RalteTec.GeoObjects.CenterLine.SportsGround.SportAssemb;
-using RalteTec.GeoObjects.CenterLine.SportsFacility.SportAssemb;
-using RalteTec.GeoObjects.CenterLine.SportsGround.Assemblage;
-using RalteTec.GeoObjects.RegionAnalysis;
-using RalteTec.GeoObjects.CenterLine.SportsFacility.Assemblage;
-using RalteTec.GeoObjects.Marks;
-using RalteTec.GeoObjects.CenterLine.SportsFacility.Attached;
-using RalteTec.GeoObjects.CenterLine.SportsGround.Attached;
 
 namespace RalteTec.GDBManager.Plugin
 {

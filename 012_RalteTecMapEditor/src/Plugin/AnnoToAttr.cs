@@ -1,10 +1,8 @@
 using System.Drawing;
 
 using RalteTec.GeoMap;
-using RalteTec.GeoObjects.ElementLib;
 using RalteTec.PluginEngine;
 using RalteTec.GISControl;
-using RalteTec.MapEditor.Plugin.GraphicsEditor;
 using RalteTec.MapEditor.Plugin;
 
 namespace RalteTec.MapEditor.Plugin

@@ -10,10 +10,7 @@ using RalteTec.Desktop;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.GeoException;
 using RalteTec.GeoObjects;
-using RalteTec.SpatialAnalysis;
-using RalteTec.RasAnalysis;
 
 
 

@@ -7,7 +7,7 @@ using RalteTec.WorkSpaceEngine;
 using System.Windows.Forms;
 using RalteTec.PlugUtility;
 using System.Drawing;
-using RalteTec.Desktop.Resources;
+using Resources = RalteTec.Desktop.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {

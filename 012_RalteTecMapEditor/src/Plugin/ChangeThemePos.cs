@@ -5,7 +5,6 @@ using RalteTec.MapEditor.Plugin.Properties;
 using System.Drawing;
 using RalteTec.GeoMap;
 using RalteTec.WorkSpaceEngine;
-using RalteTec.Controls;
 
 namespace RalteTec.MapEditor.Plugin
 {

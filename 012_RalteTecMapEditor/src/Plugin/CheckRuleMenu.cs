@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Data;
 
 using RalteTec.PluginEngine;
-using RalteTec.Desktop.Resources;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;

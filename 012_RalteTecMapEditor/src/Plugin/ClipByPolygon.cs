@@ -238,7 +238,7 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && (hk.ActiveContentsView is IMapContentsView))
             {
                 GISControl.MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                MapEditor.Plugin.ClipByRegFileTool clip = new MapEditor.Plugin.ClipByRegFileTool(mapControl);
+                MapEditor.ClipByRegFileTool clip = new MapEditor.ClipByRegFileTool(mapControl);
                clip.ClipByRegFile();
             }
         }

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using RalteTec.GeoMap;
 using RalteTec.PluginEngine;
-using RalteTec.Desktop.UI.Controls.WorkSpaceTree;
+using static RalteTec.Desktop.UI.Controls.WorkSpaceTree;
 using RalteTec.WorkSpace.Plugin;
 using RalteTec.WorkSpace;
 

@@ -6,7 +6,6 @@ using RalteTec.GISControl;
 using RalteTec.WorkSpace.Plugin;
 using RalteTec.GeoMap;
 using RalteTec.MapEditor.Plugin.Properties;
-using RalteTec.WorkSpaceEngine.Plugin;
 
 
 

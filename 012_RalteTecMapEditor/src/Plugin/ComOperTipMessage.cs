@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using RalteTec.GISControl;
-using RalteTec.Desktop.Resources;
 using RalteTec.MapEditor.Plugin.Properties;
 
 namespace RalteTec.MapEditor.Plugin

@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using RalteTec.GISControl;
-using RalteTec.SpatialAnalysis;
 using RalteTec.GeoMap;
 using RalteTec.PluginEngine;
 using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.Desktop.UI.Controls.SAMControls;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.Desktop.Resources;
 using Result = RalteTec.MapEditor.Plugin.Properties.Resources;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RalteTec.PluginEngine;
 
-using RalteTec.GenericityPlugin.EditOperate;
 using RalteTec.WorkSpace.Plugin;
-using RalteTec.WorkSpaceEngine.Plugin;
 using RalteTec.WorkSpace;
 using RalteTec.MapEditor.Plugin.Properties;
 

@@ -1,9 +1,6 @@
 using RalteTec.PluginEngine;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
-using RalteTec.GeoDataBase.Edit;
-using RalteTec.GeoDataBase.Utilities;
-using RalteTec.Desktop.UI.Controls.Controls;
 
 namespace RalteTec.MapEditor.Plugin
 {

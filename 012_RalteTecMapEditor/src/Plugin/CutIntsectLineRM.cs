@@ -1,6 +1,5 @@
 using System.Drawing;
 using RalteTec.PluginEngine;
-using RalteTec.Desktop.Resources;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.GISControl;
 namespace RalteTec.MapEditor.Plugin

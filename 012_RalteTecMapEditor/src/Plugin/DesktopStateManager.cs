@@ -72,7 +72,7 @@ namespace RalteTec.MapEditor.Plugin
         /// matching layers; otherwise any one of them is enough. A null argument returns false and
         /// changes nothing.
         /// </summary>
-        public static bool SetPluginEnable(IApplication hk, IPlugin plugin, StateEventArgs e, StateEnum stateEnum, bool isAnd)
+        public static bool SetPluginEnable(IApplication hk, IPlugin plugin, StateEventArgs e, StateEnum stateEnum, bool isAnd = true)
         {
             if (hk == null || plugin == null || e == null)
             {

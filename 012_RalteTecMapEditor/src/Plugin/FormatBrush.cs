@@ -83,7 +83,7 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && (hk.ActiveContentsView is IMapContentsView))
             {
                 var mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                var tool = new MapEditor.Plugin.FormatBrushTool(mapControl, null);
+                var tool = new MapEditor.FormatBrushTool(mapControl, null);
                 mapControl.SetBasTool(tool);
             }
         }

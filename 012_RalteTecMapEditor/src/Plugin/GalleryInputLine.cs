@@ -488,7 +488,7 @@ namespace RalteTec.MapEditor.Plugin
                 GISBasTool tool = mapControl.ActiveTool;
                 // When the pick-up tool is active, its item is checked only while a selectable
                 // editable region layer still exists; otherwise all items stay unchecked.
-                if (tool is RalteTec.MapEditor.Plugin.PickUpLine)//拾取
+                if (tool is RalteTec.MapEditor.PickUpLine)//拾取
                 {
                     UnCheckAllGelleryItems();
                     RalteTec.GeoMap.Map map = mapControl.ActiveMap;

@@ -1,5 +1,4 @@
 using System.Drawing;
-using RalteTec.Desktop.Resources;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PluginEngine;
 

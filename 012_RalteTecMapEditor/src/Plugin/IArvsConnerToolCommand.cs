@@ -9,8 +9,6 @@ using RalteTec.GISControl;
 using System.Windows.Forms;
 using RalteTec.PlugUtility;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.GeoException;
-using RalteTec.RasAnalysis;
 
 namespace RalteTec.MapEditor.Plugin
 {

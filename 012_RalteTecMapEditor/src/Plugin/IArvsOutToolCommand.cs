@@ -5,12 +5,9 @@ using RalteTec.GISControl;
 using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 using RalteTec.Desktop;
 using RalteTec.GeoMap;
-using RalteTec.SceneControl;
 using System.Windows.Forms;
 using RalteTec.PlugUtility;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.GeoException;
-using RalteTec.RasAnalysis;
 
 namespace RalteTec.MapEditor.Plugin
 {

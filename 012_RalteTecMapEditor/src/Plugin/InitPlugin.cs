@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using log4net;
 using RalteTec.PluginEngine;
 
 namespace RalteTec.MapEditor.Plugin

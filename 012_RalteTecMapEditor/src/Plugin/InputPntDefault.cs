@@ -6,7 +6,6 @@ using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
 using RalteTec.WorkSpace.Plugin;
 
 using System.Drawing;
-using RalteTec.WorkSpaceEngine.Plugin;
 using RalteTec.WorkSpace;
 
 namespace RalteTec.MapEditor.Plugin

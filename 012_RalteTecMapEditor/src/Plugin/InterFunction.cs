@@ -1,7 +1,7 @@
 using RalteTec.PluginEngine;
 using System.Windows.Forms;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoMap.SelectSet;
+using static RalteTec.GeoMap.SelectSet;
 
 namespace RalteTec.MapEditor.Plugin
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
-using RalteTec.RasAnalysis;
 using RalteTec.PluginEngine;
 using RalteTec.PlugUtility;
 using System.Windows.Forms;

@@ -4,28 +4,15 @@ using System.Windows.Forms;
 
 using RalteTec.PluginEngine;
 using RalteTec.WorkSpace.Plugin;
-using RalteTec.GisLayerTree;
 using RalteTec.PlugUtility;
-using RalteTec.ReferenceSystem;
 using RalteTec.GISControl;
 using GIS = RalteTec.GISControl;
 using WP = RalteTec.WorkSpace.Plugin;
 using RalteTec.GeoDataBase;
-using RalteTec.GDBManager.Plugin.Common;
-using RalteTec.RasAnalysis;
-using RalteTec.SpatialAnalysis;
 using RalteTec.UI.Controls;
 using RalteTec.GeoObjects;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.GeoMap;
-using RalteTec.WorkSpace.Plugin.Util;
-using RalteTec.PlugUtility.MapControlUtility;
-using RalteTec.MapLabel;
-using RalteTec.Graph;
-using RalteTec.SceneControl;
-using RalteTec.Desktop.ReferenceSystem;
-using RalteTec.GDBManager.Plugin.NewDBDock;
-using RalteTec.Desktop.Resources;
 
 using RalteTec.G3DAnalysis;
 

@@ -1,7 +1,6 @@
 using RalteTec.PluginEngine;
 using System.Drawing;
 using RalteTec.GISControl;
-using RalteTec.GeoObjects.SpatialAnalystDef;
 namespace RalteTec.MapEditor.Plugin
 {
     /// <summary>

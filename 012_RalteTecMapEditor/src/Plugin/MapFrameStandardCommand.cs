@@ -1,12 +1,10 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RalteTec.Desktop.Resources;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PluginEngine;
-using RalteTec.UI.Style;
 
 namespace RalteTec.MapEditor.Plugin
 {

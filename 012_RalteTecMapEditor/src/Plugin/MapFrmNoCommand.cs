@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RalteTec.Desktop.Resources;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PluginEngine;
 

@@ -1,15 +1,12 @@
 using System;
 using System.Drawing;
 using RalteTec.GISControl;
-using RalteTec.SpatialAnalysis;
 using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Graph;
 using RalteTec.PluginEngine;
 using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.Desktop.UI.Controls.SAMControls;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.Desktop.Resources;
 using Result = RalteTec.MapEditor.Plugin.Properties.Resources;

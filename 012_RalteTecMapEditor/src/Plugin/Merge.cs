@@ -281,7 +281,7 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && (hk.ActiveContentsView is IMapContentsView))
             {
                 GISControl.MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                RalteTec.MapEditor.Plugin.InterActiveQuery query = new InterActiveQuery(mapControl);
+                RalteTec.MapEditor.InterActiveQuery query = new InterActiveQuery(mapControl);
                 query.IASpatialQuery();
 
             }

@@ -5,10 +5,8 @@ using RalteTec.GISControl;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.GeoMap;
 using System.Windows.Forms;
-using RalteTec.Desktop.UI.Command;
 using RalteTec.GeoMap.EditUtility;
 using System.Drawing;
-using RalteTec.SpatialAnalysis;
 
 namespace RalteTec.MapEditor.Plugin
 {

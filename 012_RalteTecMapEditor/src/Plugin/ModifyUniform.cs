@@ -5,7 +5,6 @@ using System.Drawing;
 using RalteTec.PluginEngine;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.GeoMap;
-using RalteTec.SpatialAnalysis;
 using RalteTec.UI.Controls;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;
@@ -19,7 +18,7 @@ namespace RalteTec.MapEditor.Plugin
     /// <summary>
     /// 全局同一化菜单项
     /// </summary>
-    class ModifyUniform : ISubItem
+    class ModifyUniform : WorkSpaceEngine.ISubItem
     {
         private IMenuItem[] items;
 
@@ -593,9 +592,9 @@ namespace RalteTec.MapEditor.Plugin
                         setItem = item as SetLegendBoardMenuItem;
                         break;
                     }
-                    else if (item is ISubItem)
+                    else if (item is WorkSpaceEngine.ISubItem)
                     {
-                        SetLegendBoardMenuItem temp = GetSetLegendBoardMenuItem((item as ISubItem).Items);
+                        SetLegendBoardMenuItem temp = GetSetLegendBoardMenuItem((item as WorkSpaceEngine.ISubItem).Items);
                         if (temp != null)
                         {
                             setItem = temp;
@@ -706,7 +705,7 @@ namespace RalteTec.MapEditor.Plugin
         #endregion
     }
 
-    class LegendSubItem : ISubItem
+    class LegendSubItem : WorkSpaceEngine.ISubItem
     {
         List<IMenuItem> items = new List<IMenuItem>();
         public LegendSubItem(RalteTec.PluginEngine.IApplication app)

@@ -130,7 +130,7 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && (hk.ActiveContentsView is IMapContentsView))
             {
                 var mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                RalteTec.MapEditor.Plugin.GraphChange tool = new MapEditor.Plugin.GraphChange(mapControl, null);
+                RalteTec.MapEditor.GraphChange tool = new MapEditor.GraphChange(mapControl, null);
                 mapControl.SetBasTool(tool);
             }
         }
@@ -235,7 +235,7 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && (hk.ActiveContentsView is IMapContentsView))
             {
                 var mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                RalteTec.MapEditor.Plugin.GraphChange.ShowGraphChangeForm(mapControl.ActiveMap);
+                RalteTec.MapEditor.GraphChange.ShowGraphChangeForm(mapControl.ActiveMap);
             }
         }
 

@@ -3,7 +3,6 @@ using RalteTec.GeoMap;
 using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 using System.Drawing;
-using RalteTec.WorkSpaceEngine.Plugin;
 using RalteTec.WorkSpace;
 ///编目插件的类
 using RalteTec.WorkSpace.Plugin;

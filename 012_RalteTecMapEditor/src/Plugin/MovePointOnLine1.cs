@@ -1,6 +1,5 @@
 using RalteTec.PluginEngine;
 
-using RalteTec.Desktop.UI.Controls.Controls;
 using RalteTec.GeoMap;
 
 namespace RalteTec.MapEditor.Plugin
@@ -119,7 +118,7 @@ namespace RalteTec.MapEditor.Plugin
             {
                 // The active polygon layer of the current map decides whether this command can be
                 // used at all.
-                RalteTec.GeoMap.MapLayer tmpLyr = RalteTec.MapEditor.Plugin.CommMethods.GetActiveLayer(RalteTec.MapEditor.Plugin.CommMethods.GetMapControl(this.hk), EditLayerType.Polygon);
+                RalteTec.GeoMap.MapLayer tmpLyr = RalteTec.MapEditor.CommMethods.GetActiveLayer(RalteTec.MapEditor.CommMethods.GetMapControl(this.hk), EditLayerType.Polygon);
                 // Layers whose parent is a FileLayer6x are excluded, and so is the case with no
                 // active polygon layer. Only other layers go on to the normal state rule.
                 if (tmpLyr != null && !(tmpLyr.Parent is FileLayer6x))//6X暂不支持

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using RalteTec.GISControl;
 using RalteTec.MapEditor.Plugin.Properties;
-using RalteTec.Desktop.Resources.Properties;
 namespace RalteTec.MapEditor.Plugin
 {
     /// <summary>

@@ -3,12 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using RalteTec.GeoMap;
-using RalteTec.GeoObjects.ElementLib;
 using RalteTec.PluginEngine;
 using RalteTec.GISControl;
-using RalteTec.MapEditor.Plugin.GraphicsEditor;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.PlugUtility;
+using RalteTec.GeoDataBase;
 
 namespace RalteTec.MapEditor.Plugin
 {

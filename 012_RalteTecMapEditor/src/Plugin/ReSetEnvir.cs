@@ -120,6 +120,24 @@ namespace RalteTec.MapEditor.Plugin
             }
         }
 
+        /// <summary>
+        /// 设置目录环境：在窗口中修改当前、系统、库和临时目录
+        /// </summary>
+        public void OnClick()
+        {
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+            {
+                form.Text = Resources.String_CatalogEnvironment;
+                form.Size = new Size(420, 300);
+                form.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                System.Windows.Forms.PropertyGrid grid = new System.Windows.Forms.PropertyGrid();
+                grid.Dock = System.Windows.Forms.DockStyle.Fill;
+                grid.SelectedObject = RalteTec.GeoDataBase.Config.EnvConfig.GisEnv;
+                form.Controls.Add(grid);
+                form.ShowDialog();
+            }
+        }
+
         #endregion
     }
 }

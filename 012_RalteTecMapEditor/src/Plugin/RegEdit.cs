@@ -4,7 +4,6 @@ using RalteTec.PluginEngine;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.OfficeControl;
 
 namespace RalteTec.MapEditor.Plugin
 {

@@ -5,7 +5,6 @@ using System.Media;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.SpatialAnalysis;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.GeoDataBase;
 

@@ -2,7 +2,6 @@ using RalteTec.PluginEngine;
 using RalteTec.GeoMap;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RalteTec.Desktop.Resources;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.MapEditor.Plugin.Properties;
 namespace RalteTec.MapEditor.Plugin

@@ -1,6 +1,5 @@
 using RalteTec.PluginEngine;
 using RalteTec.MapEditor.Plugin.Properties;
-using RalteTec.PluginEngine.Render;
 using RalteTec.GISControl;
 using System.Drawing;
 

@@ -5,7 +5,6 @@ using RalteTec.GISControl;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.SpatialAnalysis;
 
 namespace RalteTec.MapEditor.Plugin
 {

@@ -97,7 +97,7 @@ namespace RalteTec.MapEditor.Plugin
         /// </summary>
         void StateManager_StateChangedEvent(object sender, StateEventArgs e)
         {
-            DesktopStateManager.SetPluginEnable(hk, this, e, RalteTec.WorkSpaceEngine.StateEnum.Line_Editable, true);
+            DesktopStateManager.SetPluginEnable(hk, this, e, RalteTec.PluginEngine.StateEnum.Line_Editable, true);
         }
 
 

@@ -1,6 +1,5 @@
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
-using RalteTec.GISControl.Tool;
 using RalteTec.GeoMap;
 using RalteTec.MapEditor.Plugin.Properties;
 

@@ -1,6 +1,5 @@
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
-using RalteTec.GISControl.Tool;
 using RalteTec.PluginEngine;
 using RalteTec.MapEditor.Plugin.Properties;
 

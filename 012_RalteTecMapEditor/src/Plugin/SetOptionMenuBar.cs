@@ -1,5 +1,4 @@
 using RalteTec.PluginEngine;
-using RalteTec.PluginEngine.Render;
 using RalteTec.GISControl;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
 using System.Drawing;
 using RalteTec.PluginEngine;
-using RalteTec.Desktop.Resources;
 using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.GISControl;
+using static RalteTec.MapEditor.Plugin.LineOperTipMessage;
 namespace RalteTec.MapEditor.Plugin
 {
     /// <summary>

@@ -1,9 +1,9 @@
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
 using RalteTec.GISControl.IATool;
-using RalteTec.GISControl.Tool;
 using RalteTec.PluginEngine;
 using RalteTec.MapEditor.Plugin.Properties;
+using EditUtility = RalteTec.GeoMap.EditUtility;
 
 namespace RalteTec.MapEditor.Plugin
 {

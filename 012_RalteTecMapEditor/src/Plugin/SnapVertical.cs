@@ -2,6 +2,7 @@ using RalteTec.GeoMap;
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
 using RalteTec.MapEditor.Plugin.Properties;
+using EditUtility = RalteTec.GeoMap.EditUtility;
 
 namespace RalteTec.MapEditor.Plugin
 {

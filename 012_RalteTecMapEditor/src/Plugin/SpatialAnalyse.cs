@@ -4,17 +4,13 @@ using RalteTec.GISControl;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.RasAnalysis;
-using RalteTec.SpatialAnalysis;
 using RalteTec.PluginEngine;
 using RalteTec.PlugUtility;
 using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
-using RalteTec.Desktop.UI.Controls.SAMControls;
 using RalteTec.WorkSpaceEngine;
 using RalteTec.WorkSpace.Plugin;
 using DevExpress.XtraEditors.Repository;
-using Viewer = RalteTec.RasAnalysis.Viewer;
 using Resources = RalteTec.Desktop.Resources;
 using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
 

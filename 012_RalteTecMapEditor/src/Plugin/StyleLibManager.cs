@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using RalteTec.PluginEngine;
-using RalteTec.UI.Style;
-using RalteTec.Desktop.Resources;
 using RalteTec.MapEditor.Plugin.Properties;
 
 namespace RalteTec.MapEditor.Plugin

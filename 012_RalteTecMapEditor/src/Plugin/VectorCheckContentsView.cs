@@ -1,7 +1,6 @@
 using RalteTec.PluginEngine;
 using System.Windows.Forms;
 using System.Drawing;
-using RalteTec.ControlCommand;
 
 namespace RalteTec.MapEditor.Plugin
 {

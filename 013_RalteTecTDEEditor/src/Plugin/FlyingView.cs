@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
-using RalteTec.GeoMap.Document;
+using ClosedDocumentHandle = RalteTec.GeoMap.Document.ClosedDocumentHandle;
 
 namespace RalteTec.TDEEditor.Plugin
 {

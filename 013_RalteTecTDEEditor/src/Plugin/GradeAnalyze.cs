@@ -4,8 +4,6 @@ using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
 using RalteTec.Scene3D;
 using RalteTec.GeoObjects;
-using RalteTec.TDEControl;
-using RalteTec.TDEControl.Plugin;
 using System.Drawing;
 
 namespace RalteTec.TDEEditor.Plugin

@@ -6,7 +6,6 @@ using RalteTec.PluginEngine;
 using RalteTec.TDEEditor.Plugin.Properties;
 using RalteTec.WorkSpace.Plugin;
 
-using RalteTec.SceneControl;
 
 namespace RalteTec.TDEEditor.Plugin
 {

@@ -3,7 +3,6 @@ using RalteTec.PluginEngine;
 using RalteTec.TDEEditor.Plugin.Properties;
 using RalteTec.WorkSpace.Plugin;
 
-using RalteTec.SceneControl;
 using DevExpress.XtraBars.Ribbon;
 using System.Drawing;
 

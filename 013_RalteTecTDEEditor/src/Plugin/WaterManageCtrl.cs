@@ -9,7 +9,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using RalteTec.TDEEditor.Plugin.Properties;
-using RalteTec.WorkSpace.Plugin.Ctrl;
 
 namespace RalteTec.TDEEditor.Plugin
 {

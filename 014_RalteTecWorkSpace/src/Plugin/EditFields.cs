@@ -42,6 +42,17 @@ namespace RalteTec.WorkSpace.Plugin
         }
         #endregion
         #region 方法
+        public void OnClick(RalteTec.GeoMap.DocumentItem item)
+        {
+            // 编辑图层数据的属性结构
+            object data = item is RalteTec.GeoMap.MapLayer ? (item as RalteTec.GeoMap.MapLayer).GetData() : item is RalteTec.Scene3D.G3DLayer ? (item as RalteTec.Scene3D.G3DLayer).GetData() : null;
+            RalteTec.GeoDataBase.IVectorCls cls = data as RalteTec.GeoDataBase.IVectorCls;
+            if (cls != null)
+            {
+                RalteTec.Desktop.UI.Controls.FieldsStructureEditor dlg = new RalteTec.Desktop.UI.Controls.FieldsStructureEditor(cls);
+                dlg.ShowDialog();
+            }
+        }
         public void OnCreate(IWorkSpace ws)
         {
             _ws = ws;

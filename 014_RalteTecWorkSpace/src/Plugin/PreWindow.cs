@@ -305,10 +305,9 @@ namespace RalteTec.WorkSpace.Plugin
             // two size queries, before any drawing.
             System.Drawing.Graphics gh = System.Drawing.Graphics.FromHwnd(layoutControl.Handle);
             IntPtr hdc = gh.GetHdc();
-            // Index 4 is HORZSIZE and index 6 is VERTSIZE, the physical display size in
-            // millimetres as GDI reports it.
-            int horzSize = GetDeviceCaps(hdc, 4);
-            int vertSize = GetDeviceCaps(hdc, 6);
+            // The physical display size in millimetres, from the screen size and its resolution.
+            int horzSize = (int)(sc.Bounds.Width / gh.DpiX * 25.4);
+            int vertSize = (int)(sc.Bounds.Height / gh.DpiY * 25.4);
             gh.ReleaseHdc(hdc);
 
             int screenWidth = 0, screenHeight = 0;

@@ -14,7 +14,19 @@ namespace DevExpress.Utils
 
         public ImageList.ImageCollection Images { get { return list.Images; } }
 
-        public ImageCollectionStreamer ImageStream { get; set; }
+        ImageCollectionStreamer stream;
+
+        /// <summary>Setting it adds the streamer's images (blank ones, of ImageSize).</summary>
+        public ImageCollectionStreamer ImageStream
+        {
+            get { return stream; }
+            set
+            {
+                stream = value;
+                for (int i = 0; value != null && i < value.Count; i++)
+                    list.Images.Add(new Bitmap(list.ImageSize.Width, list.ImageSize.Height));
+            }
+        }
 
         public Size ImageSize
         {

@@ -28,6 +28,13 @@ namespace DevExpress.XtraBars
         public event EventHandler Popup;
         public event EventHandler CloseUp;
 
+        // Shows the menu at a point on the screen, with the given bar manager's items.
+        public void ShowPopup(BarManager manager, Point point)
+        {
+            if (manager != null) Manager = manager;
+            ShowPopup(point);
+        }
+
         // Shows the menu at a point on the screen.
         public void ShowPopup(Point point)
         {

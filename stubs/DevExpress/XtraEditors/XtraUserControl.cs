@@ -5,5 +5,11 @@ namespace DevExpress.XtraEditors
 {
     public class XtraUserControl : UserControl
     {
+        DevExpress.Utils.AppearanceObject appearance;
+
+        public DevExpress.Utils.AppearanceObject Appearance
+        {
+            get { return appearance ?? (appearance = new DevExpress.Utils.AppearanceObject(this)); }
+        }
     }
 }

@@ -74,6 +74,15 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, FindNodeByID(parentNodeId)); }
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return AppendNode(nodeData, parentNode, null); }
+        public TreeListNode AppendNode(object nodeData, int parentNodeId, object tag) { return AppendNode(nodeData, FindNodeByID(parentNodeId), tag); }
+        public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex)
+        {
+            TreeListNode node = AppendNode(nodeData, FindNodeByID(parentNodeId));
+            node.ImageIndex = imageIndex;
+            node.SelectImageIndex = selectImageIndex;
+            node.StateImageIndex = stateImageIndex;
+            return node;
+        }
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
         {
@@ -133,6 +142,8 @@ namespace DevExpress.XtraTreeList
             set
             {
                 if (value == null) { SelectedNode = null; SetFocused(null); }
+                // The view may have moved its selection without a focus change (a collapse selects the parent).
+                else if (SelectedNode == value.Display) SetFocused(value);
                 else SelectedNode = value.Display;
             }
         }
@@ -165,6 +176,8 @@ namespace DevExpress.XtraTreeList
         }
 
         public void ShowEditor() { LabelEdit = true; focused?.Display.BeginEdit(); }
+        /// <summary>Ends a label edit in progress, keeping the text typed.</summary>
+        public void CloseEditor() { focused?.Display.EndEdit(false); }
 
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;

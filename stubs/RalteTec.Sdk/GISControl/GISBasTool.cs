@@ -21,6 +21,7 @@ namespace RalteTec.GISControl
         public event ToolEventHandler Unactive;
         public event ToolEventHandler PreRefresh;
         public event ToolEventHandler PostRefresh;
+        public event ToolEventHandler Finish;
 
         /// <summary>The map view the tool works in.</summary>
         public MapControl Ctrl { get; protected set; }

@@ -1,8 +1,9 @@
-// Stand-in for the GIS SDK's tool sub type.
+// Stand-in for the GIS SDK's tool sub types: the numbers a map tool reports as its SubType.
 namespace RalteTec.GISControl
 {
-    public enum ToolSubType
+    public static class ToolSubType
     {
-        stLine,
+        public const int NoSubType = 0;
+        public const int stLine = 1;
     }
 }

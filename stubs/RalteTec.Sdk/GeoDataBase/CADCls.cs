@@ -1,7 +1,7 @@
 // Stand-in for the GIS SDK's cadcls.
 namespace RalteTec.GeoDataBase
 {
-    public class CADCls
+    public class CADCls : SFeatureCls
     {
         public int Create(string clsName, int dsID, int arg3, RalteTec.GeoObjects.Att.Fields fields)
         {

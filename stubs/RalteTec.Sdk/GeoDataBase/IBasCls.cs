@@ -15,7 +15,7 @@ namespace RalteTec.GeoDataBase
         string URL { get; }
         IntPtr Handle { get; }
         int SrID { get; set; }
-        Fields Fields { get; }
+        Fields Fields { get; set; }
         int UpdateFields(Fields fields);
         Rect GetRect();
         bool Close();

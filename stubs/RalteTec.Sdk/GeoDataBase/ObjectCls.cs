@@ -86,6 +86,7 @@ namespace RalteTec.GeoDataBase
         public Fields Fields
         {
             get { return core.Data != null ? core.Data.Fields.Clone() : null; }
+            set { UpdateFields(value ?? new Fields()); }
         }
 
         /// <summary>Replaces the attribute structure (values of kept fields stay); returns 1, or 0 when not open.</summary>

@@ -36,6 +36,7 @@ namespace RalteTec.GeoDataBase
         public int CursorPos
         {
             get { return pos; }
+            set { pos = value; }
         }
 
         public void MoveFirst()

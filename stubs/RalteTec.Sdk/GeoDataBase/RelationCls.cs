@@ -86,6 +86,7 @@ namespace RalteTec.GeoDataBase
         public Fields Fields
         {
             get { return core.Data != null ? core.Data.Fields.Clone() : null; }
+            set { UpdateFields(value ?? new Fields()); }
         }
 
         /// <summary>Replaces the attribute structure (values of kept fields stay); returns 1, or 0 when not open.</summary>
@@ -172,6 +173,12 @@ namespace RalteTec.GeoDataBase
         public static bool Remove(DataBase db, int id)
         {
             return ClsCore.Remove(db, XClsType.RelationCls, id);
+        }
+
+        /// <summary>Removes the class given by its id (int) or its name (string).</summary>
+        public static bool Remove(DataBase db, object idOrName)
+        {
+            return idOrName is int ? Remove(db, (int)idOrName) : idOrName is string && Remove(db, (string)idOrName);
         }
 
         public static bool Remove(DataBase db, string name)

@@ -64,6 +64,12 @@ namespace RalteTec.GeoDataBase
             get { return logIn; }
         }
 
+        /// <summary>The number of databases of the data source.</summary>
+        public int Count
+        {
+            get { return store != null ? store.DataBases.Count : 0; }
+        }
+
         public List<int> GDBIDs
         {
             get { return store != null ? store.DataBases.Select(d => d.ID).ToList() : null; }

@@ -6,9 +6,9 @@ namespace RalteTec.GeoMap
         public void Set(SDot cen, int rad, double bag, double eag)
         {
         }
-        public object BeginAngle { get; set; }
+        public double BeginAngle { get; set; }
         public RalteTec.GeoObjects.Geometry.Dot Center { get; set; } = new RalteTec.GeoObjects.Geometry.Dot();
-        public object EndAngle { get; set; }
+        public double EndAngle { get; set; }
         public double Radius { get; set; }
     }
 }

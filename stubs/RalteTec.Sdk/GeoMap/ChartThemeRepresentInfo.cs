@@ -12,9 +12,9 @@ namespace RalteTec.GeoMap
         public int PieSizeFixFlag { get; set; }
         public int PieTiltedAngle { get; set; }
         public double PlotRadius { get; set; }
-        public int RingabPercent { get; set; }
+        public double RingabPercent { get; set; }
         public int StartAngle { get; set; }
-        public int ThickPersent { get; set; }
+        public double ThickPersent { get; set; }
         public double Width { get; set; }
     }
 }

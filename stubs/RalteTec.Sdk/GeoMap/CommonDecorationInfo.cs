@@ -41,7 +41,7 @@ namespace RalteTec.GeoMap
         public byte Coord;
         public short CoordDigitX;
         public short CoordDigitY;
-        public int OutFlags;
+        public byte[] OutFlags = new byte[32];
 
         public string MainTitle { get; set; }
         public string SubTitle { get; set; }

@@ -79,11 +79,11 @@ namespace RalteTec.GeoMap
         }
 
         /// <summary>Registers an object (a map or layer handle) whose edits the history follows.</summary>
-        public int AppendDevEnv(IntPtr handle)
+        public RalteTec.GeoMap.EditUtility.DevEnvInfo AppendDevEnv(IntPtr handle)
         {
             if (!devEnvs.Contains(handle))
                 devEnvs.Add(handle);
-            return 1;
+            return new RalteTec.GeoMap.EditUtility.DevEnvInfo { Handle = handle };
         }
 
         public int DeleteDevEnv(IntPtr handle)

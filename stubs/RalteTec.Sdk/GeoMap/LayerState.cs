@@ -7,7 +7,7 @@ namespace RalteTec.GeoMap
         LayerOff = Invisible, LS_Unvisable = Invisible, LS_NONE = Invisible,
 
         Visible = 1, Normal = Visible, NORMAL = Visible, NOSRCNORMAL = Visible, LayerOn = Visible, LS_VISIBLE = Visible,
-        LS_Visable = Visible, Selectable = Visible, SelectableMapLayer = Visible, ReadyForUse = Visible,
+        LS_Visable = Visible, SelectableMapLayer = Visible, ReadyForUse = Visible,
 
         Active = 2,
 
@@ -15,6 +15,8 @@ namespace RalteTec.GeoMap
 
         ReadOnly = 4, NotSelectable = ReadOnly, LS_LOCKED = ReadOnly,
 
-        Invalid = 5
+        Invalid = 5,
+
+        Selectable = 6
     }
 }

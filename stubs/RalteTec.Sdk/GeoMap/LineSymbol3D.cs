@@ -42,7 +42,7 @@ namespace RalteTec.GeoMap
         public void SetName(string symName)
         {
         }
-        public void SetQuality(int arg1)
+        public void SetQuality(float arg1)
         {
         }
         public void SetTexPic(int resID)
@@ -60,7 +60,7 @@ namespace RalteTec.GeoMap
         public void SetUnitSize(float arg1, float arg2)
         {
         }
-        public void SetWidth(int arg1)
+        public void SetWidth(float arg1)
         {
         }
         public Symbol3D Clone()

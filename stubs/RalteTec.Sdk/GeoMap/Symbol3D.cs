@@ -3,6 +3,19 @@ namespace RalteTec.GeoMap
 {
     public class Symbol3D
     {
+        private SymbolType symbolType;
+
+        /// <summary>The symbol's kind (the library symbol type, not the CLR type).</summary>
+        public new SymbolType GetType()
+        {
+            return symbolType;
+        }
+
+        internal void SetType(SymbolType type)
+        {
+            symbolType = type;
+        }
+
         public void Dispose()
         {
         }

@@ -11,7 +11,7 @@ namespace RalteTec.GeoMap
         {
             return default;
         }
-        public void GetCanUseSymbolNos(System.Type type, ref System.Collections.Generic.List<int> retVal)
+        public void GetCanUseSymbolNos(SymbolType type, ref System.Collections.Generic.List<int> retVal)
         {
         }
         public object GetFilePath()
@@ -33,14 +33,14 @@ namespace RalteTec.GeoMap
         public void PermanentRemoveSymbols(object stSymbol3DPoint)
         {
         }
-        public int RemoveSymbol(System.Type type, object arg2)
+        public int RemoveSymbol(SymbolType type, object arg2)
         {
             return default;
         }
         public void ReOpen()
         {
         }
-        public void ReUseSymbol(System.Type type, object arg2)
+        public void ReUseSymbol(SymbolType type, object arg2)
         {
         }
         public void ReUseSymbols(SymbolType currGeomType)

@@ -11,7 +11,7 @@ namespace RalteTec.GeoObjects
         Point = 1, Dot = Point, eGT_Point = Point, EM_POINT = Point, emPoint = Point, enmPoint = Point,
         enumGeomPnt = Point, enumGeomPoint = Point, enumGeomType_Pnt = Point, enumGeomTypePoint = Point, enumGEOPOINT = Point, enumGT_ModelPoint = Point,
         enumGTPoint = Point, enumPNT = Point, enumPOINT = Point, ePoint = Point, etPoint = Point, GEM_POINT = Point,
-        GeoDot = Point, GEOM_POINT = Point, GEOM_POINT_TYPE = Point, GeomDot = Point, GeomMultiPoint = Point, GeomPnt = Point,
+        GeoDot = Point, GEOM_POINT = Point, GEOM_POINT_TYPE = Point, GeomPnt = Point,
         geomPnt = Point, GeomPoint = Point, GeomType_Point = Point, GeomTypePoint = Point, geoPoint = Point, GEOPOINT = Point,
         GeoPoints = Point, GT_Point = Point, GT_Spot = Point, GTPoint3 = Point, MapPoint = Point,
         Pnt = Point, PNT = Point, PntLayer = Point, PointExp = Point, PointGeom = Point, Points = Point,
@@ -23,8 +23,8 @@ namespace RalteTec.GeoObjects
         enumGeomType_Lin = Line, enumGeomTypeLine = Line, enumGStructLine = Line, enumGTGeoline = Line, enumGTLin = Line, enumLIN = Line,
         enumLINE = Line, etLine = Line, geLine = Line, GEM_LINE = Line, geoArc = Line, GeoLin = Line,
         geoLine = Line, GeoLine = Line, GEOLINE = Line, GeoLine3D = Line, GeoLines = Line, GEOM_LINE = Line,
-        Geom_Line = Line, geomCurve = Line, GeomLin = Line, geomLin = Line, GeomLine = Line, geomLine = Line,
-        GeomMultiLine = Line, GeomPolyline = Line, GeomType_Line = Line, geoVarLine = Line, GT_GeoVarLine = Line, GT_Line = Line,
+        Geom_Line = Line, GeomLin = Line, geomLin = Line, GeomLine = Line, geomLine = Line,
+        GeomPolyline = Line, GeomType_Line = Line, geoVarLine = Line, GT_GeoVarLine = Line, GT_Line = Line,
         gtARC = Line, GTLine = Line, Lin = Line, LIN = Line, LINE = Line, LineGeom = Line,
         Lines = Line, LineZ = Line, LinLayer = Line, MapPolyline = Line, ModTypeFaceOfLine = Line, TLine = Line,
         TYPE_LIN = Line,
@@ -50,13 +50,13 @@ namespace RalteTec.GeoObjects
         GeomAnySurface = Surface, GeomComplexAnySurface = Surface, GeomMultiSurface = Surface, GeomSurface = Surface, geomSurface = Surface,
         GeomTypeSurface = Surface, GeoMultiSurface = Surface, GeoSurface = Surface, geoSurface = Surface, geTriSurface = Surface, ggFace = Surface,
         MapSurface = Surface, simpleC = Surface, SimpleSurface = Surface, SURFACE3D = Surface, Terrain3D = Surface, TYP_ANYSURFACE = Surface,
-        TYP_SURFACE = Surface, GeomVolume = Surface,
+        TYP_SURFACE = Surface, GeomVolume = Surface, GeomMultiPoint = Surface,
 
         Entity = 6, eBoreHole = Entity, eGeoEntity = Entity, eGTAnyEntity = Entity, EM_ENTITY = Entity, enmEntity = Entity,
         ENT_LINE = Entity, ENT_POLYGON = Entity, ENT_VOL = Entity, entityClass = Entity, enumGeomEntity = Entity, enumGeomType3DEntity = Entity,
         enumGStructEntity = Entity, enumTUBE = Entity, GEM_SOLID = Entity, geoAnyBody = Entity, GeoAnyEntity = Entity, GeoEntity = Entity,
         geoEntity = Entity, GeomAnyEntity = Entity, GeomEntity = Entity, geomEntity = Entity, GeomPipe = Entity, GeomTypeEntity = Entity,
-        GeoMultiEntity = Entity, MapEntity = Entity,
+        GeoMultiEntity = Entity, MapEntity = Entity, GeomMultiLine = Entity,
 
         Model = 7, geomModel = Model, ModTypeVector = Model,
 
@@ -70,6 +70,8 @@ namespace RalteTec.GeoObjects
 
         GEOM_TIN = 12,
 
-        ModTypeFace = Surface, PART3D = Entity, GT_Geo = Unknown, geomNODE = Point, sfcls = Unknown
+        ModTypeFace = Surface, PART3D = Entity, GT_Geo = Unknown, geomNODE = Point, sfcls = Unknown,
+        GeomDot = 101,
+        geomCurve = 102,
     }
 }

@@ -305,6 +305,12 @@ namespace RalteTec.Scene3D
             Invalidate();
         }
 
+        /// <summary>The render node of the model (id) of the layer (render index) of the scene; null when there is no such layer.</summary>
+        public Render3DNode GetRenderNode(Scene scene, uint layerIndex, uint modelId)
+        {
+            return scene != null && scene.GetLayerEx((int)layerIndex) != null ? new Render3DNode(this, scene, layerIndex, modelId) : null;
+        }
+
         /// <summary>Ends every mark.</summary>
         public void StopCustomDisplay()
         {
@@ -620,9 +626,10 @@ namespace RalteTec.Scene3D
         public void Append(System.Guid sysLibGuid, RalteTec.GeoMap.Symbol3D symbol3D, int arg3)
         {
         }
-        public static object Gen3DDataCache2(Scene scene, int modelLayerIndex, LodType newLodType, float lodPercent)
+        /// <summary>Builds the level-of-detail cache of a model layer of the scene (no renderer here: reports whether the layer exists).</summary>
+        public static bool Gen3DDataCache2(Scene scene, int modelLayerIndex, LodType newLodType, float lodPercent)
         {
-            return default;
+            return scene != null && modelLayerIndex >= 0 && lodPercent > 0;
         }
         public void GetSky(ref Sky m_Sky)
         {

@@ -1,6 +1,711 @@
 namespace RalteTec.MapEditor.Plugin.Properties {
     internal partial class Resources {
         
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RalteTec.MapEditor.Plugin.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string NumberGreaterThan200ReSelect {
+            get {
+                return ResourceManager.GetString("NumberGreaterThan200ReSelect", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_AlignHorizontal_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_AlignHorizontal_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_AlignVertical_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_AlignVertical_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_AttributeCheck_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_AttributeCheck_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_AttributeCheck_32 {
+            get {
+                object obj = ResourceManager.GetObject("Png_AttributeCheck_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_Close_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_Close_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_ConnectCompletely_122_134 {
+            get {
+                object obj = ResourceManager.GetObject("Png_ConnectCompletely_122_134", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_ConnectUnCompletely_122_134 {
+            get {
+                object obj = ResourceManager.GetObject("Png_ConnectUnCompletely_122_134", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_Gen3DDataCache_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_Gen3DDataCache_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_GeoInfoCheck_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_GeoInfoCheck_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_GeoInfoCheck_32 {
+            get {
+                object obj = ResourceManager.GetObject("Png_GeoInfoCheck_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_GeoMutiCheck_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_GeoMutiCheck_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_LinEdit_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_LinEdit_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_Open_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_Open_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_Output_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_Output_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_QuickMapPolygon_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_QuickMapPolygon_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_QuickMapRect_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_QuickMapRect_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_QuickMapWhole_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_QuickMapWhole_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_SaveAs_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_SaveAs_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_Save_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_Save_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_SnapIntersect_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_SnapIntersect_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_SnapMid_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_SnapMid_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_SnapNear_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_SnapNear_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_SnapVertical_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_SnapVertical_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_VectorLayerDisp_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_VectorLayerDisp_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Png_ViewOption_16 {
+            get {
+                object obj = ResourceManager.GetObject("Png_ViewOption_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string String_3DEntitySymbol {
+            get {
+                return ResourceManager.GetString("String_3DEntitySymbol", resourceCulture);
+            }
+        }
+        
+        internal static string String_3DLineSymbol {
+            get {
+                return ResourceManager.GetString("String_3DLineSymbol", resourceCulture);
+            }
+        }
+        
+        internal static string String_3DPointSymbol {
+            get {
+                return ResourceManager.GetString("String_3DPointSymbol", resourceCulture);
+            }
+        }
+        
+        internal static string String_3DRegionSymbol {
+            get {
+                return ResourceManager.GetString("String_3DRegionSymbol", resourceCulture);
+            }
+        }
+        
+        internal static string String_3DSymbolLibrary {
+            get {
+                return ResourceManager.GetString("String_3DSymbolLibrary", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XData {
+            get {
+                return ResourceManager.GetString("String_6XData", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XFontLibraryPathNotEmpty {
+            get {
+                return ResourceManager.GetString("String_6XFontLibraryPathNotEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XSymbolColorLibraryPathNotEmpty {
+            get {
+                return ResourceManager.GetString("String_6XSymbolColorLibraryPathNotEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XSystemLibraryConvertFailed {
+            get {
+                return ResourceManager.GetString("String_6XSystemLibraryConvertFailed", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XSystemLibraryConvertSucceed {
+            get {
+                return ResourceManager.GetString("String_6XSystemLibraryConvertSucceed", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XSystemLibraryNameContainIllegalCharacter {
+            get {
+                return ResourceManager.GetString("String_6XSystemLibraryNameContainIllegalCharacter", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XSystemLibraryNameNotEmpty {
+            get {
+                return ResourceManager.GetString("String_6XSystemLibraryNameNotEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string String_6XSystemLibraryPathNotEmpty {
+            get {
+                return ResourceManager.GetString("String_6XSystemLibraryPathNotEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string String_6xPointCannotBeUsed {
+            get {
+                return ResourceManager.GetString("String_6xPointCannotBeUsed", resourceCulture);
+            }
+        }
+        
+        internal static string String_ACls {
+            get {
+                return ResourceManager.GetString("String_ACls", resourceCulture);
+            }
+        }
+        
+        internal static string String_AbsoluteDirection {
+            get {
+                return ResourceManager.GetString("String_AbsoluteDirection", resourceCulture);
+            }
+        }
+        
+        internal static string String_AbsoluteDirectionAngle {
+            get {
+                return ResourceManager.GetString("String_AbsoluteDirectionAngle", resourceCulture);
+            }
+        }
+        
+        internal static string String_AbsoluteDirectionAngleLength {
+            get {
+                return ResourceManager.GetString("String_AbsoluteDirectionAngleLength", resourceCulture);
+            }
+        }
+        
+        internal static string String_AbsoluteDirectionLength {
+            get {
+                return ResourceManager.GetString("String_AbsoluteDirectionLength", resourceCulture);
+            }
+        }
+        
+        internal static string String_ActiveArvs {
+            get {
+                return ResourceManager.GetString("String_ActiveArvs", resourceCulture);
+            }
+        }
+        
+        internal static string String_ActualCoord {
+            get {
+                return ResourceManager.GetString("String_ActualCoord", resourceCulture);
+            }
+        }
+        
+        internal static string String_ActualX {
+            get {
+                return ResourceManager.GetString("String_ActualX", resourceCulture);
+            }
+        }
+        
+        internal static string String_ActualY {
+            get {
+                return ResourceManager.GetString("String_ActualY", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddBookMark {
+            get {
+                return ResourceManager.GetString("String_AddBookMark", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddBookmarkInteractive {
+            get {
+                return ResourceManager.GetString("String_AddBookmarkInteractive", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddDot {
+            get {
+                return ResourceManager.GetString("String_AddDot", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddElement {
+            get {
+                return ResourceManager.GetString("String_AddElement", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddGroup {
+            get {
+                return ResourceManager.GetString("String_AddGroup", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddNodeOnLine {
+            get {
+                return ResourceManager.GetString("String_AddNodeOnLine", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddNodeToRegBoundary {
+            get {
+                return ResourceManager.GetString("String_AddNodeToRegBoundary", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddPointToGeneratrix {
+            get {
+                return ResourceManager.GetString("String_AddPointToGeneratrix", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddPointToLine {
+            get {
+                return ResourceManager.GetString("String_AddPointToLine", resourceCulture);
+            }
+        }
+        
+        internal static string String_AddToLayer {
+            get {
+                return ResourceManager.GetString("String_AddToLayer", resourceCulture);
+            }
+        }
+        
+        internal static string String_AdvancedTools {
+            get {
+                return ResourceManager.GetString("String_AdvancedTools", resourceCulture);
+            }
+        }
+        
+        internal static string String_AlignCoordinate {
+            get {
+                return ResourceManager.GetString("String_AlignCoordinate", resourceCulture);
+            }
+        }
+        
+        internal static string String_AllFiles {
+            get {
+                return ResourceManager.GetString("String_AllFiles", resourceCulture);
+            }
+        }
+        
+        internal static string String_AllLayers {
+            get {
+                return ResourceManager.GetString("String_AllLayers", resourceCulture);
+            }
+        }
+        
+        internal static string String_AllType {
+            get {
+                return ResourceManager.GetString("String_AllType", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnalyticCircle {
+            get {
+                return ResourceManager.GetString("String_AnalyticCircle", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnalyticEllipse {
+            get {
+                return ResourceManager.GetString("String_AnalyticEllipse", resourceCulture);
+            }
+        }
+        
+        internal static string String_Ancls6xPntFilter {
+            get {
+                return ResourceManager.GetString("String_Ancls6xPntFilter", resourceCulture);
+            }
+        }
+        
+        internal static string String_And {
+            get {
+                return ResourceManager.GetString("String_And", resourceCulture);
+            }
+        }
+        
+        internal static string String_Angle {
+            get {
+                return ResourceManager.GetString("String_Angle", resourceCulture);
+            }
+        }
+        
+        internal static string String_AngleBetween2Lin {
+            get {
+                return ResourceManager.GetString("String_AngleBetween2Lin", resourceCulture);
+            }
+        }
+        
+        internal static string String_AngleMeasure {
+            get {
+                return ResourceManager.GetString("String_AngleMeasure", resourceCulture);
+            }
+        }
+        
+        internal static string String_Ann {
+            get {
+                return ResourceManager.GetString("String_Ann", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnAsAttr {
+            get {
+                return ResourceManager.GetString("String_AnnAsAttr", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnAttributeFalied {
+            get {
+                return ResourceManager.GetString("String_AnnAttributeFalied", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnAttributeSucceed {
+            get {
+                return ResourceManager.GetString("String_AnnAttributeSucceed", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnFont {
+            get {
+                return ResourceManager.GetString("String_AnnFont", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnFontNo {
+            get {
+                return ResourceManager.GetString("String_AnnFontNo", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnFontSizeIncorrect {
+            get {
+                return ResourceManager.GetString("String_AnnFontSizeIncorrect", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnItemParam {
+            get {
+                return ResourceManager.GetString("String_AnnItemParam", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnLayoutHeightIncorrect {
+            get {
+                return ResourceManager.GetString("String_AnnLayoutHeightIncorrect", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnLayoutWidthIncorrect {
+            get {
+                return ResourceManager.GetString("String_AnnLayoutWidthIncorrect", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnTextNotEmpty {
+            get {
+                return ResourceManager.GetString("String_AnnTextNotEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnTextToAtt {
+            get {
+                return ResourceManager.GetString("String_AnnTextToAtt", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnToField {
+            get {
+                return ResourceManager.GetString("String_AnnToField", resourceCulture);
+            }
+        }
+        
+        internal static string String_Annotation {
+            get {
+                return ResourceManager.GetString("String_Annotation", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationContents {
+            get {
+                return ResourceManager.GetString("String_AnnotationContents", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationEditParam {
+            get {
+                return ResourceManager.GetString("String_AnnotationEditParam", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationEx {
+            get {
+                return ResourceManager.GetString("String_AnnotationEx", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationInfomation {
+            get {
+                return ResourceManager.GetString("String_AnnotationInfomation", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationKeyboardInput {
+            get {
+                return ResourceManager.GetString("String_AnnotationKeyboardInput", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationLayer {
+            get {
+                return ResourceManager.GetString("String_AnnotationLayer", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationParmDefault {
+            get {
+                return ResourceManager.GetString("String_AnnotationParmDefault", resourceCulture);
+            }
+        }
+        
+        internal static string String_AnnotationParmInput {
+            get {
+                return ResourceManager.GetString("String_AnnotationParmInput", resourceCulture);
+            }
+        }
+        
+        internal static string String_AppendStringField {
+            get {
+                return ResourceManager.GetString("String_AppendStringField", resourceCulture);
+            }
+        }
+        
+        internal static string String_Arc {
+            get {
+                return ResourceManager.GetString("String_Arc", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArcAngle {
+            get {
+                return ResourceManager.GetString("String_ArcAngle", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArcElement {
+            get {
+                return ResourceManager.GetString("String_ArcElement", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArcInfomation {
+            get {
+                return ResourceManager.GetString("String_ArcInfomation", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArcLine {
+            get {
+                return ResourceManager.GetString("String_ArcLine", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArcRadiusMustPlus {
+            get {
+                return ResourceManager.GetString("String_ArcRadiusMustPlus", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArcRegion {
+            get {
+                return ResourceManager.GetString("String_ArcRegion", resourceCulture);
+            }
+        }
+        
+        internal static string String_AreaMeasure {
+            get {
+                return ResourceManager.GetString("String_AreaMeasure", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArrayCopy {
+            get {
+                return ResourceManager.GetString("String_ArrayCopy", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArrowLenZoomScale {
+            get {
+                return ResourceManager.GetString("String_ArrowLenZoomScale", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArrowLine {
+            get {
+                return ResourceManager.GetString("String_ArrowLine", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArrowWidthZoomScale {
+            get {
+                return ResourceManager.GetString("String_ArrowWidthZoomScale", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArvsConner {
+            get {
+                return ResourceManager.GetString("String_ArvsConner", resourceCulture);
+            }
+        }
+        
+        internal static string String_ArvsMid {
+            get {
+                return ResourceManager.GetString("String_ArvsMid", resourceCulture);
+            }
+        }
+        
+        internal static string String_PeldaviaCyber {
+            get {
+                return ResourceManager.GetString("String_PeldaviaCyber", resourceCulture);
+            }
+        }
+        
         internal static string String_ArvsOut {
             get {
                 return ResourceManager.GetString("String_ArvsOut", resourceCulture);

@@ -20,7 +20,7 @@ namespace DevExpress.XtraEditors.Controls
             return Count - 1;
         }
 
-        public void AddRange(object[] items)
+        public void AddRange(System.Collections.ICollection items)
         {
             foreach (object o in items) Items.Add(o);
             OnChanged();

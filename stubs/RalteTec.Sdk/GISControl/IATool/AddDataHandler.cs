@@ -1,5 +1,5 @@
 // Stand-in for the GIS SDK's add data handler.
 namespace RalteTec.GISControl.IATool
 {
-    public delegate void AddDataHandler(RalteTec.GeoMap.ToolEventArgs e);
+    public delegate void AddDataHandler(SelectEventArgs e);
 }

@@ -1,8 +1,8 @@
-// Stand-in for the GIS SDK's operate id.
+// Stand-in for the GIS SDK's operation ids: the line operation numbers the tip messages show (smooth line is 18).
 namespace RalteTec.GISControl.IATool
 {
-    public enum OperateID
+    public static class OperateID
     {
-        SMOOTHLINE,
+        public const int SMOOTHLINE = 18;
     }
 }

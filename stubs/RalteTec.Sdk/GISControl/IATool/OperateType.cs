@@ -1,8 +1,8 @@
-// Stand-in for the GIS SDK's operate type.
+// Stand-in for the GIS SDK's operation types: the line operation numbers the tip messages show (reversing a line is 16).
 namespace RalteTec.GISControl.IATool
 {
-    public enum OperateType
+    public static class OperateType
     {
-        InvertedLine,
+        public const int InvertedLine = 16;
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the GIS SDK's select event args: what a select tool picked.
 namespace RalteTec.GISControl.IATool
 {
-    public class SelectEventArgs : System.EventArgs
+    public class SelectEventArgs : RalteTec.GeoMap.ToolEventArgs
     {
         public SelectEventArgs(bool isPoint, bool isSuccess, RalteTec.GeoMap.SelectSet selectSet)
         {

@@ -86,6 +86,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
         public Fields Fields
         {
             get { return core.Data != null ? core.Data.Fields.Clone() : null; }
+            set { UpdateFields(value ?? new Fields()); }
         }
 
         /// <summary>Replaces the attribute structure (values of kept fields stay); returns 1, or 0 when not open.</summary>
@@ -193,11 +194,14 @@ namespace RalteTec.GeoDataBase.GeoRaster
             return Items.Count;
         }
 
-        /// <summary>The name of the n-th raster dataset of the catalog.</summary>
-        public string GetItem(int index)
+        /// <summary>The n-th raster dataset of the catalog, opened (null when there is none).</summary>
+        public RasterDataSet GetItem(int index)
         {
             List<int> items = Items;
-            return index >= 0 && index < items.Count ? GDataBase.GetXclsName(XClsType.RasterDataset, items[index]) : null;
+            if (index < 0 || index >= items.Count)
+                return null;
+            RasterDataSet ds = new RasterDataSet(GDataBase);
+            return ds.Open(items[index]) ? ds : null;
         }
 
         /// <summary>Puts a raster dataset of the database into the catalog.</summary>

@@ -96,6 +96,13 @@ namespace RalteTec.GeoMap.EditUtility
         {
             return default;
         }
+        /// <summary>Writes the graphic info of one feature.</summary>
+        public void UpdateInfo(RalteTec.GeoMap.MapLayer layer, long oid, RalteTec.GeoObjects.Info.GeomInfo info)
+        {
+            RalteTec.GeoDataBase.IVectorCls cls = layer == null ? null : layer.GetData() as RalteTec.GeoDataBase.IVectorCls;
+            if (cls != null && info != null)
+                cls.UpdateInfo(oid, info);
+        }
         public void UpdateInfo(RalteTec.GeoMap.MapLayer layer, long oid, RalteTec.GeoObjects.Info.PntInfo pntInfo)
         {
         }

@@ -1,7 +1,8 @@
-// Stand-in for the GIS SDK's dev env info.
+// Stand-in for the GIS SDK's device environment record of an edit history (the map whose edits it keeps).
 namespace RalteTec.GeoMap.EditUtility
 {
     public class DevEnvInfo
     {
+        public System.IntPtr Handle { get; set; }
     }
 }

@@ -1,8 +1,8 @@
-// Stand-in for the GIS SDK's enum oper state.
+// Stand-in for the GIS SDK's operation states: the common operation numbers the tip messages show (distance measuring is 14).
 namespace RalteTec.GeoMap.EditUtility
 {
-    public enum EnumOperState
+    public static class EnumOperState
     {
-        Mes_MeasureDistance,
+        public const int Mes_MeasureDistance = 14;
     }
 }

@@ -5,9 +5,9 @@ namespace RalteTec.GeoMap.EditUtility
     {
         public object Description { get; set; }
         public RalteTec.GeoDataBase.SFeatureCls LeftLin { get; set; }
-        public RalteTec.GeoObjects.Info.GeomInfo LeftOID { get; set; }
+        public long LeftOID { get; set; }
         public RalteTec.GeoObjects.Geometry.Dot NearDot { get; set; }
         public RalteTec.GeoDataBase.SFeatureCls RightLin { get; set; }
-        public RalteTec.GeoObjects.Info.GeomInfo RightOID { get; set; }
+        public long RightOID { get; set; }
     }
 }

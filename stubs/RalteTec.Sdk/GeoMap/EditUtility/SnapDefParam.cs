@@ -6,7 +6,7 @@ namespace RalteTec.GeoMap.EditUtility
         public void Dispose()
         {
         }
-        public double CaptureRadius { get; set; }
+        public int CaptureRadius { get; set; }
         public bool EnableSnaptor { get; set; }
         public bool IsShowSnapInfo { get; set; }
         public int SnaptorType { get; set; }

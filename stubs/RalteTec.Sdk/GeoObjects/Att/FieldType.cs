@@ -11,7 +11,7 @@ namespace RalteTec.GeoObjects.Att
         Long = 5, LONG = Long, fldLong = Long, FIELDTYPE_INT64 = Long, enumFldTypeLong = Long,
         Float = 6, SmallFloat = Float, fldFloat = Float, FieldTypeFlt = Float, dbField_Float = Float, FIELDTYPE_SINGLE = Float, enumFldTypeFloat = Float,
         Double = 7, fldDouble = Double, enumFldDouble = Double, FLDTYPE_DOUBLE = Double, FIELDTYPE_DOUBLE = Double, T_DOUBLE = Double,
-        Decimal = Double, ftNumber = Double, enumFldTypeDouble = Double,
+        ftNumber = Double, enumFldTypeDouble = Double,
         Char = 8, CHAR = Char, FLDTYPE_CHAR = Char, FieldTypeChar = Char, SmallChar = Char, eFtCharType = Char, enumFldTypeChar = Char,
         CharString = 9, String = CharString, ftString = CharString, fldStr = CharString, FLDTYPE_STRING = CharString, FIELDTYPE_STRING = CharString,
         enumFldString = CharString,
@@ -23,6 +23,7 @@ namespace RalteTec.GeoObjects.Att
         GUID = 15, FIELDTYPE_ROWGUID = GUID,
         AutoID = 16, FIELDTYPE_ROWID = AutoID, enumFldTypeAutoID = AutoID,
         IDRef = 17, enumFldTypeIDRef = IDRef,
-        Color = 18, enumFldColor = Color
+        Color = 18, enumFldColor = Color,
+        Decimal = 101,
     }
 }

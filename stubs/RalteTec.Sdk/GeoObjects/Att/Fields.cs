@@ -91,16 +91,5 @@ namespace RalteTec.GeoObjects.Att
         public void CalLengthOffset()
         {
         }
-        /// <summary>Appends one of the default map fields (layer name, length, area, perimeter).</summary>
-        public int AppendField(RalteTec.Desktop.UI.Controls.RalteTecDefaultValues value)
-        {
-            var f = new Field { FieldName = value.ToString().Replace("DefaultField", ""), FieldType = FieldType.Double, MskLength = 15, PointLength = 6 };
-            if (value == RalteTec.Desktop.UI.Controls.RalteTecDefaultValues.DefaultFieldLayer)
-            {
-                f.FieldType = FieldType.CharString;
-                f.PointLength = 0;
-            }
-            return AppendField(f);
-        }
     }
 }

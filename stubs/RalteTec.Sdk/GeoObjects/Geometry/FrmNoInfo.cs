@@ -4,7 +4,7 @@ namespace RalteTec.GeoObjects.Geometry
     public class FrmNoInfo
     {
         public bool North { get; set; }
-        public int Scale { get; set; }
+        public ScaleType Scale { get; set; }
         public MapFrmType Type { get; set; }
     }
 }

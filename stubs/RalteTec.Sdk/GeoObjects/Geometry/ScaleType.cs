@@ -1,17 +1,20 @@
-// Stand-in for the GIS SDK's scale type.
+// Stand-in for the GIS SDK's map sheet scales (numbered in the order of the standard series; the 1:200000 world sheet between 1:50000 and 1:25000).
 namespace RalteTec.GeoObjects.Geometry
 {
-    public class ScaleType
+    public enum ScaleType
     {
-        public static ScaleType GST_1000 { get; set; }
-        public static ScaleType GST_10000 { get; set; }
-        public static ScaleType GST_100000 { get; set; }
-        public static ScaleType GST_2500 { get; set; }
-        public static ScaleType GST_25000 { get; set; }
-        public static ScaleType GST_500 { get; set; }
-        public static ScaleType GST_5000 { get; set; }
-        public static ScaleType GST_50000 { get; set; }
-        public static int Scale_20w { get; set; }
-        public static int WD200000 { get; set; }
+        GST_1000000 = 1,
+        GST_500000 = 2,
+        GST_250000 = 3,
+        GST_100000 = 4,
+        GST_50000 = 5,
+        WD200000 = 6,
+        Scale_20w = WD200000,
+        GST_25000 = 7,
+        GST_10000 = 8,
+        GST_5000 = 9,
+        GST_2500 = 10,
+        GST_1000 = 11,
+        GST_500 = 12,
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the GIS SDK's decoration compound.
 namespace RalteTec.UI.Controls
 {
-    public class DecorationCompound
+    public class DecorationCompound : RalteTec.GeoMap.Decoration
     {
         public RalteTec.GeoMap.Decoration Get(int j)
         {

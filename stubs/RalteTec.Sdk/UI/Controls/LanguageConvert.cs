@@ -13,7 +13,12 @@ namespace RalteTec.UI.Controls
         }
         public static string BGOrContourConvert(int backOrOutline)
         {
-            return default;
+            switch (backOrOutline)
+            {
+                case 1: return "背景";
+                case 2: return "轮廓";
+                default: return "无";
+            }
         }
         /// <summary>The display name of a field type.</summary>
         public static string FieldTypeConvert(RalteTec.GeoObjects.Att.FieldType fieldType)
@@ -38,7 +43,8 @@ namespace RalteTec.UI.Controls
         }
         public static RalteTec.GeoObjects.Info.LineStyle LineStyleConvert(string strLinStyID)
         {
-            return default;
+            RalteTec.GeoObjects.Info.LineStyle style;
+            return System.Enum.TryParse(strLinStyID, out style) ? style : default(RalteTec.GeoObjects.Info.LineStyle);
         }
         public static string LinHeadTypeConvert(string arg1)
         {
@@ -172,9 +178,13 @@ namespace RalteTec.UI.Controls
         {
             return default;
         }
-        public static string BGOrContourConvert(string arg1)
+        /// <summary>The background-or-contour number of its display name (0 none, 1 background, 2 contour).</summary>
+        public static int BGOrContourConvert(string text)
         {
-            return default;
+            for (int i = 0; i < 3; i++)
+                if (BGOrContourConvert(i) == text)
+                    return i;
+            return 0;
         }
         public static string LinAdjustTypeConvert(RalteTec.GeoObjects.Info.LinAdjustType adjustFlg)
         {
@@ -188,9 +198,9 @@ namespace RalteTec.UI.Controls
         {
             return default;
         }
-        public static RalteTec.GeoObjects.Info.LineStyle LineStyleConvert(RalteTec.GeoObjects.Info.LineStyle linStyle)
+        public static string LineStyleConvert(RalteTec.GeoObjects.Info.LineStyle linStyle)
         {
-            return default;
+            return linStyle.ToString();
         }
         public static string LinHeadTypeConvert(object headType)
         {

@@ -12,6 +12,12 @@ namespace RalteTec.UI.Controls
             String_AnnItemParam = new ZhGeomInfo(GeoInfo);
         }
 
+        public ZhAnnInfoProperty(System.Guid sysLibGuid, TextAnnInfo textAnnInfo)
+            : base(sysLibGuid, textAnnInfo ?? new TextAnnInfo())
+        {
+            String_AnnItemParam = new ZhGeomInfo(GeoInfo);
+        }
+
         [ZhDisplayName("String_AnnItemParam")]
         public ZhGeomInfo String_AnnItemParam { get; private set; }
     }

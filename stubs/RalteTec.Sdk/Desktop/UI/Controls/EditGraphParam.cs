@@ -19,7 +19,8 @@ namespace RalteTec.Desktop.UI.Controls
         {
             return default;
         }
-        public EditGraphParam(object arg1, RalteTec.GeoObjects.Info.TextAnnInfo o)
+        public EditGraphParam(RalteTec.GeoMap.DocumentItem layer, RalteTec.GeoObjects.Info.GeomInfo info)
+            : this(System.Guid.Empty, info)
         {
         }
         public EditGraphParam(System.Guid m_SysLibGuid, RalteTec.GeoObjects.Info.GeomInfo info)

@@ -5,6 +5,13 @@ namespace RalteTec.Desktop.UI.Controls
     {
         public delegate void ParamSetHandler();
 
+        public bool Init(System.Xml.XmlDocument frameParam, System.Xml.XmlDocument edit, RalteTec.GeoMap.SystemLibrary systemLibrary)
+        {
+            if (frameParam == null || edit == null)
+                return false;
+            Init(frameParam.OuterXml, edit.OuterXml, systemLibrary);
+            return true;
+        }
         public void Init(string frameParamXml, string xmlStr, RalteTec.GeoMap.SystemLibrary systemLibrary)
         {
         }

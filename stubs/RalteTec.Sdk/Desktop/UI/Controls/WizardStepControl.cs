@@ -6,7 +6,7 @@ namespace RalteTec.Desktop.UI.Controls
         public WizardStepControl(DevExpress.XtraWizard.WizardPage[] arg1)
         {
         }
-        public delegate void WizardStepChangedEventHandler(object sender, System.EventArgs e);
+        public delegate void WizardStepChangedEventHandler(object sender, DevExpress.XtraTreeList.FocusedNodeChangedEventArgs e);
         public event Desktop.UI.Controls.WizardStepControl.WizardStepChangedEventHandler WizardStepChanged;
         public void LocateStep(DevExpress.XtraWizard.WizardPage wizardPage)
         {

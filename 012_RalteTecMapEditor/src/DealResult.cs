@@ -1,0 +1,8 @@
+namespace RalteTec.MapEditor
+{
+    public enum DealResult
+    {
+        CONTINUE,
+        CANCEL,
+    }
+}

@@ -1,0 +1,6 @@
+namespace RalteTec.MapEditor
+{
+    public class FormatOptionForm : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalteTec.MapEditor
+{
+    public enum GatherEnum
+    {
+        Gather,
+        Visible,
+        UnVisible,
+    }
+}

@@ -1,0 +1,7 @@
+namespace RalteTec.MapEditor
+{
+    public class GroupNameForm : DevExpress.XtraEditors.XtraForm
+    {
+        public string NewText { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace RalteTec.MapEditor
+{
+    public interface IThemesUI
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalteTec.MapEditor
+{
+    public class MapFrmNoFrom
+    {
+        public void ShowDialog()
+        {
+        }
+    }
+}

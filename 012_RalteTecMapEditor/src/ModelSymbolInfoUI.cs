@@ -1,0 +1,9 @@
+namespace RalteTec.MapEditor
+{
+    public class ModelSymbolInfoUI : DevExpress.XtraEditors.XtraUserControl
+    {
+        public ModelSymbolInfoUI(RalteTec.GeoMap.PointSymbol3D pointSymbol3D)
+        {
+        }
+    }
+}

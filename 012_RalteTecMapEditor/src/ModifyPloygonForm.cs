@@ -1,0 +1,9 @@
+namespace RalteTec.MapEditor
+{
+    public class ModifyPloygonForm : DevExpress.XtraEditors.XtraForm
+    {
+        public ModifyPloygonForm(RalteTec.GeoObjects.Geometry.GeoPolygon clipPolygon)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace RalteTec.MapEditor
+{
+    public class MutiVectorCorrectForm : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

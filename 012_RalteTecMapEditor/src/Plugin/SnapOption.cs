@@ -1,0 +1,6 @@
+namespace RalteTec.MapEditor.Plugin
+{
+    public class SnapOption
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalteTec.MapEditor.Plugin
+{
+    public class StdClipForm : DevExpress.XtraEditors.XtraForm
+    {
+        public StdClipForm(RalteTec.GISControl.MapControl mapControl)
+        {
+        }
+    }
+}

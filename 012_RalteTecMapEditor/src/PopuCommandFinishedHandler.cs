@@ -1,0 +1,4 @@
+namespace RalteTec.MapEditor
+{
+    public delegate void PopuCommandFinishedHandler(object sender, RalteTec.MapEditor.PopuCommandFinishedEventArgs e);
+}

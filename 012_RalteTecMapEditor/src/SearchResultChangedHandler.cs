@@ -1,0 +1,4 @@
+namespace RalteTec.MapEditor
+{
+    public delegate void SearchResultChangedHandler(object sender, RalteTec.MapEditor.SearchResultChangedEventArgs e);
+}

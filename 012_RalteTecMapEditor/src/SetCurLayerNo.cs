@@ -1,0 +1,12 @@
+namespace RalteTec.MapEditor
+{
+    public class SetCurLayerNo
+    {
+        public SetCurLayerNo(RalteTec.GeoMap.VectorLayer vectorLayer)
+        {
+        }
+        public void ShowDialog()
+        {
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace RalteTec.MapEditor
+{
+    public delegate void SymbolClassesChangedHandler(object sender, System.EventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace RalteTec.MapEditor
+{
+    public delegate void SymbolInfoChangedHandle();
+}

@@ -1,0 +1,12 @@
+namespace RalteTec.MapEditor
+{
+    public class TurnOnOffLayer
+    {
+        public TurnOnOffLayer(RalteTec.GeoMap.VectorLayer vectorLayer)
+        {
+        }
+        public void ShowDialog()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalteTec.MapEditor
+{
+    public class ViewOptionForm : DevExpress.XtraEditors.XtraForm
+    {
+        public ViewOptionForm(RalteTec.GISControl.MapControl mapCtrl)
+        {
+        }
+    }
+}

@@ -1,7 +1,0 @@
-// Stand-in for the GIS SDK's geo info.
-namespace RalteTec.GeoDataBase
-{
-    public class GeoInfo
-    {
-    }
-}

@@ -1,7 +1,0 @@
-// Stand-in for the GIS SDK's vgrid hit info.
-namespace RalteTec.GeoDataBase
-{
-    public class VGridHitInfo
-    {
-    }
-}

@@ -1,7 +1,0 @@
-// Stand-in for the GIS SDK's frm type.
-namespace RalteTec.GeoObjects.Geometry
-{
-    public enum FrmType
-    {
-    }
-}
