@@ -41,6 +41,20 @@ namespace RalteTec.Tests
                     ready.Set();
                     System.Windows.Forms.Application.Run();
                 });
+                AppDomain.CurrentDomain.ProcessExit += delegate
+                {
+                    try
+                    {
+                        marshal.Invoke((MethodInvoker)delegate
+                        {
+                            app.Dispose();
+                            System.Windows.Forms.Application.ExitThread();
+                        });
+                    }
+                    catch (Exception)
+                    {
+                    }
+                };
                 thread.IsBackground = true;
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();

@@ -16,11 +16,8 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model.ObjCls;
-using RalteTec.Geologic.Model.ObjDict;
 using RalteTec.UI.Controls;
-using RalteTec.SceneControl;
 using RalteTec.Geologic.Model;
-using RalteTec.Geologic.Model.DataCls;
 
 
 namespace RalteTec.G3DMappingBase

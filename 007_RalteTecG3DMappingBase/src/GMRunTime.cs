@@ -12,7 +12,6 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.Config;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Display;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Model;

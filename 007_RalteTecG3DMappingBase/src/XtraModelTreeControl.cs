@@ -742,7 +742,7 @@ namespace RalteTec.G3DMappingBase
                 // layer whose children are its sub-objects.
                 if (geoCls.IsSingle() == 1)
                 {
-                    pInfo = db.GetXclsInfo(XClsType.FeatureDataset, geoObjID);
+                    pInfo = db.GetXclsInfo(XClsType.SFeatureCls, geoObjID);
                     // An ID of 0 means there is no feature class with that ID, so the lookup falls
                     // back to an annotation class. If both give 0, the layer still gets a node,
                     // named from the second result.
@@ -782,7 +782,7 @@ namespace RalteTec.G3DMappingBase
                     geoCls.GetSubIDs(ref subGeoObjID, ref subGeoObjType, ref subGeoObjDim);
                     for (int i = 0; i < subGeoObjID.Count; i++)
                     {
-                        pInfo = db.GetXclsInfo(XClsType.FeatureDataset, subGeoObjID[i]);
+                        pInfo = db.GetXclsInfo(XClsType.SFeatureCls, subGeoObjID[i]);
                         if (pInfo.ID == 0)
                             pInfo = db.GetXclsInfo(XClsType.AnnotationDataset, subGeoObjID[i]);
                         // A sub-object that is neither a feature class nor an annotation class is

@@ -57,7 +57,7 @@ namespace GMPrjPlugin
 
         public void OnClick()
         {
-            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.CTGM3DPrjEdit) as XtraEditTreeControl;
+            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.GMW_WORKSPACE) as XtraEditTreeControl;
             // The volume is closed before the prompt, so it stays closed even when the user then
             // cancels the project close.
             clttree.CloseVolume(null);
@@ -98,7 +98,7 @@ namespace GMPrjPlugin
         {
             // The close command is enabled only while the tree has nodes. A missing tree still
             // enables it, and a missing pane changes nothing.
-            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.CTGM3DPrjEdit) as XtraEditTreeControl;
+            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.GMW_WORKSPACE) as XtraEditTreeControl;
             if (null == clttree)
             {
                 return;

@@ -58,7 +58,7 @@ namespace GMPrjPlugin
         {
             // The edit-tree control is cast with "as" and used without a null check, so this
             // expects the project edit pane to exist.
-            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.CTGM3DPrjEdit) as XtraEditTreeControl;
+            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.GMW_WORKSPACE) as XtraEditTreeControl;
             if (clttree.m_isNewDoc)
             {
                 // The result of the save prompt is not checked, so the create dialog opens

@@ -58,7 +58,7 @@ namespace GMPrjPlugin
         public void OnClick()
         {
             if (null == hk) return;
-            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.CTGM3DPrjEdit) as XtraEditTreeControl;
+            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.GMW_WORKSPACE) as XtraEditTreeControl;
             if (clttree.m_isNewDoc)
             {
                 XtraFormIsSave isSave = new XtraFormIsSave(hk);

@@ -80,7 +80,7 @@ namespace GMPrjPlugin
         {
             // A missing edit pane leaves the enabled state as it was. A missing tree enables the
             // command rather than disabling it.
-            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.CTGM3DPrjEdit) as XtraEditTreeControl;
+            XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.GMW_WORKSPACE) as XtraEditTreeControl;
             if (null == clttree)
             {
                 return;

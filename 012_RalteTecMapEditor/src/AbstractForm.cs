@@ -1,13 +1,63 @@
 namespace RalteTec.MapEditor
 {
+    /// <summary>
+    /// Abstract Form对话框
+    /// </summary>
     public class AbstractForm : DevExpress.XtraEditors.XtraForm
     {
+        private DevExpress.XtraEditors.SpinEdit spinEdit_Eps;
+        private DevExpress.XtraEditors.LabelControl label_Eps;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
+
         public AbstractForm(string string_ChamferRadiusSet, string string_ChamferRadius, decimal arg3, decimal arg4, decimal arg5)
         {
+            InitializeComponent();
         }
-        public double Eps { get; set; }
+
         public AbstractForm()
         {
+            InitializeComponent();
+        }
+
+        public double Eps
+        {
+            get { return (double)spinEdit_Eps.Value; }
+            set { spinEdit_Eps.Value = (decimal)value; }
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            label_Eps = new DevExpress.XtraEditors.LabelControl();
+            label_Eps.Text = "Eps";
+            label_Eps.SetBounds(12, 15, 130, 20);
+            spinEdit_Eps = new DevExpress.XtraEditors.SpinEdit();
+            spinEdit_Eps.SetBounds(150, 12, 200, 22);
+            spinEdit_Eps.Properties.MinValue = -1000000000;
+            spinEdit_Eps.Properties.MaxValue = 1000000000;
+            Controls.Add(label_Eps);
+            Controls.Add(spinEdit_Eps);
+            spinEdit_Eps.Properties.IsFloatValue = true;
+            simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_OK.Text = "确定";
+            simpleButton_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            simpleButton_OK.SetBounds(190, 48, 80, 26);
+            simpleButton_Cancel = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_Cancel.Text = "取消";
+            simpleButton_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            simpleButton_Cancel.SetBounds(280, 48, 80, 26);
+            Controls.Add(simpleButton_OK);
+            Controls.Add(simpleButton_Cancel);
+            AcceptButton = simpleButton_OK;
+            CancelButton = simpleButton_Cancel;
+            Text = "Abstract Form";
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            ClientSize = new System.Drawing.Size(380, 84);
+            ResumeLayout(false);
         }
     }
 }

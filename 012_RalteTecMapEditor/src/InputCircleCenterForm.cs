@@ -1,15 +1,98 @@
 namespace RalteTec.MapEditor
 {
+    /// <summary>
+    /// Input Circle Center Form对话框
+    /// </summary>
     public class InputCircleCenterForm : DevExpress.XtraEditors.XtraForm
     {
+        private DevExpress.XtraEditors.SpinEdit spinEdit_R;
+        private DevExpress.XtraEditors.SpinEdit spinEdit_X;
+        private DevExpress.XtraEditors.SpinEdit spinEdit_Y;
+        private DevExpress.XtraEditors.LabelControl label_R;
+        private DevExpress.XtraEditors.LabelControl label_X;
+        private DevExpress.XtraEditors.LabelControl label_Y;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
+
         public InputCircleCenterForm(double scrx, double scry)
         {
+            InitializeComponent();
         }
+
+        public double R
+        {
+            get { return (double)spinEdit_R.Value; }
+            set { spinEdit_R.Value = (decimal)value; }
+        }
+
+        public double X
+        {
+            get { return (double)spinEdit_X.Value; }
+            set { spinEdit_X.Value = (decimal)value; }
+        }
+
+        public double Y
+        {
+            get { return (double)spinEdit_Y.Value; }
+            set { spinEdit_Y.Value = (decimal)value; }
+        }
+
         public void SetXY(double mpX, double mpY)
         {
         }
-        public double R { get; set; }
-        public double X { get; set; }
-        public double Y { get; set; }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            label_R = new DevExpress.XtraEditors.LabelControl();
+            label_R.Text = "R";
+            label_R.SetBounds(12, 15, 130, 20);
+            spinEdit_R = new DevExpress.XtraEditors.SpinEdit();
+            spinEdit_R.SetBounds(150, 12, 200, 22);
+            spinEdit_R.Properties.MinValue = -1000000000;
+            spinEdit_R.Properties.MaxValue = 1000000000;
+            Controls.Add(label_R);
+            Controls.Add(spinEdit_R);
+            label_X = new DevExpress.XtraEditors.LabelControl();
+            label_X.Text = "X";
+            label_X.SetBounds(12, 43, 130, 20);
+            spinEdit_X = new DevExpress.XtraEditors.SpinEdit();
+            spinEdit_X.SetBounds(150, 40, 200, 22);
+            spinEdit_X.Properties.MinValue = -1000000000;
+            spinEdit_X.Properties.MaxValue = 1000000000;
+            Controls.Add(label_X);
+            Controls.Add(spinEdit_X);
+            label_Y = new DevExpress.XtraEditors.LabelControl();
+            label_Y.Text = "Y";
+            label_Y.SetBounds(12, 71, 130, 20);
+            spinEdit_Y = new DevExpress.XtraEditors.SpinEdit();
+            spinEdit_Y.SetBounds(150, 68, 200, 22);
+            spinEdit_Y.Properties.MinValue = -1000000000;
+            spinEdit_Y.Properties.MaxValue = 1000000000;
+            Controls.Add(label_Y);
+            Controls.Add(spinEdit_Y);
+            spinEdit_R.Properties.IsFloatValue = true;
+            spinEdit_X.Properties.IsFloatValue = true;
+            spinEdit_Y.Properties.IsFloatValue = true;
+            simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_OK.Text = "确定";
+            simpleButton_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            simpleButton_OK.SetBounds(190, 104, 80, 26);
+            simpleButton_Cancel = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_Cancel.Text = "取消";
+            simpleButton_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            simpleButton_Cancel.SetBounds(280, 104, 80, 26);
+            Controls.Add(simpleButton_OK);
+            Controls.Add(simpleButton_Cancel);
+            AcceptButton = simpleButton_OK;
+            CancelButton = simpleButton_Cancel;
+            Text = "Input Circle Center Form";
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            ClientSize = new System.Drawing.Size(380, 140);
+            ResumeLayout(false);
+        }
     }
 }

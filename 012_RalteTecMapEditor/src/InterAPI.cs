@@ -12,11 +12,29 @@ namespace RalteTec.MapEditor
         /// SetCapture and ReleaseCapture must be called in pairs, or the window keeps receiving all
         /// mouse input.
         /// </summary>
-        [DllImport("user32.dll", ExactSpelling = true, CharSet = CharSet.Auto)]
-        public static extern IntPtr SetCapture(HandleRef hwnd);
+        // Mouse capture through the window's control (user32 is not there under Mono).
+        public static IntPtr SetCapture(HandleRef hwnd)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hwnd.Handle);
+            if (control != null)
+                control.Capture = true;
+            return IntPtr.Zero;
+        }
 
-        [DllImport("user32.dll", ExactSpelling = true, CharSet = CharSet.Auto)]
-        public static extern bool ReleaseCapture();
+        public static bool ReleaseCapture()
+        {
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                ReleaseIn(form);
+            return true;
+        }
+
+        private static void ReleaseIn(System.Windows.Forms.Control control)
+        {
+            if (control.Capture)
+                control.Capture = false;
+            foreach (System.Windows.Forms.Control child in control.Controls)
+                ReleaseIn(child);
+        }
 
         /// <summary>
         /// A class rather than a struct, so it is marshalled by reference as a pointer to a RECT.

@@ -1,11 +1,72 @@
 namespace RalteTec.MapEditor
 {
+    /// <summary>
+    /// Legend View Form对话框
+    /// </summary>
     public class LegendViewForm : DevExpress.XtraEditors.XtraForm
     {
+        private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_ShowLegendItemType;
+        private DevExpress.XtraEditors.CheckEdit checkEdit_ShowToolTip;
+        private DevExpress.XtraEditors.LabelControl label_ShowLegendItemType;
+        private DevExpress.XtraEditors.LabelControl label_ShowToolTip;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
+
         public LegendViewForm(RalteTec.GeoMap.ShowLegendItemType m_ShowLegendItemType, bool m_ShowToolTip)
         {
+            InitializeComponent();
         }
-        public RalteTec.GeoMap.ShowLegendItemType ShowLegendItemType { get; set; }
-        public bool ShowToolTip { get; set; }
+
+        public RalteTec.GeoMap.ShowLegendItemType ShowLegendItemType
+        {
+            get { return comboBoxEdit_ShowLegendItemType.SelectedIndex < 0 ? default(RalteTec.GeoMap.ShowLegendItemType) : (RalteTec.GeoMap.ShowLegendItemType)System.Enum.Parse(typeof(RalteTec.GeoMap.ShowLegendItemType), (string)comboBoxEdit_ShowLegendItemType.SelectedItem); }
+            set { comboBoxEdit_ShowLegendItemType.SelectedItem = value.ToString(); }
+        }
+
+        public bool ShowToolTip
+        {
+            get { return checkEdit_ShowToolTip.Checked; }
+            set { checkEdit_ShowToolTip.Checked = value; }
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            label_ShowLegendItemType = new DevExpress.XtraEditors.LabelControl();
+            label_ShowLegendItemType.Text = "Show Legend Item Type";
+            label_ShowLegendItemType.SetBounds(12, 15, 130, 20);
+            comboBoxEdit_ShowLegendItemType = new DevExpress.XtraEditors.ComboBoxEdit();
+            comboBoxEdit_ShowLegendItemType.SetBounds(150, 12, 200, 22);
+            comboBoxEdit_ShowLegendItemType.Properties.Items.AddRange(System.Enum.GetNames(typeof(RalteTec.GeoMap.ShowLegendItemType)));
+            comboBoxEdit_ShowLegendItemType.SelectedIndex = 0;
+            Controls.Add(label_ShowLegendItemType);
+            Controls.Add(comboBoxEdit_ShowLegendItemType);
+            label_ShowToolTip = new DevExpress.XtraEditors.LabelControl();
+            label_ShowToolTip.Text = "Show Tool Tip";
+            label_ShowToolTip.SetBounds(12, 43, 130, 20);
+            checkEdit_ShowToolTip = new DevExpress.XtraEditors.CheckEdit();
+            checkEdit_ShowToolTip.SetBounds(150, 40, 200, 22);
+            Controls.Add(label_ShowToolTip);
+            Controls.Add(checkEdit_ShowToolTip);
+            simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_OK.Text = "确定";
+            simpleButton_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            simpleButton_OK.SetBounds(190, 76, 80, 26);
+            simpleButton_Cancel = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_Cancel.Text = "取消";
+            simpleButton_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            simpleButton_Cancel.SetBounds(280, 76, 80, 26);
+            Controls.Add(simpleButton_OK);
+            Controls.Add(simpleButton_Cancel);
+            AcceptButton = simpleButton_OK;
+            CancelButton = simpleButton_Cancel;
+            Text = "Legend View Form";
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            ClientSize = new System.Drawing.Size(380, 112);
+            ResumeLayout(false);
+        }
     }
 }

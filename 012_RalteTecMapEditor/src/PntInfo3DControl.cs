@@ -1,12 +1,27 @@
 namespace RalteTec.MapEditor
 {
+    /// <summary>
+    /// Pnt Info3 DControl控件
+    /// </summary>
     public class PntInfo3DControl : DevExpress.XtraEditors.XtraUserControl
     {
+
         public PntInfo3DControl(RalteTec.Scene3D.Vector3DLayer layer3D)
         {
+            InitializeComponent();
         }
-        public event GeoInfoChangedEventHandler GeoInfoChanged;
+
         public RalteTec.GeoObjects.Info.GeomInfo GeoInfo { get; set; }
+
         public RalteTec.Scene3D.Vector3DLayer Vec3DLayer { get; set; }
+
+        public event GeoInfoChangedEventHandler GeoInfoChanged;
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            Size = new System.Drawing.Size(380, 60);
+            ResumeLayout(false);
+        }
     }
 }

@@ -1,18 +1,33 @@
 namespace RalteTec.MapEditor
 {
+    /// <summary>
+    /// Simple Theme UI控件
+    /// </summary>
     public class SimpleThemeUI : DevExpress.XtraEditors.XtraUserControl
     {
+
         public SimpleThemeUI(RalteTec.PluginEngine.IApplication app)
         {
+            InitializeComponent();
         }
+
         public void Apply()
         {
         }
+
         public void DisplayThemeInfo(RalteTec.GeoMap.MapLayer layer, RalteTec.GeoMap.Theme theme, int themeInfoIndex)
         {
         }
+
         public void SetRTRefresh(bool @checked)
         {
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            Size = new System.Drawing.Size(380, 60);
+            ResumeLayout(false);
         }
     }
 }

@@ -1,15 +1,95 @@
 namespace RalteTec.MapEditor
 {
+    /// <summary>
+    /// Smooth Form对话框
+    /// </summary>
     public class SmoothForm : DevExpress.XtraEditors.XtraForm
     {
+        private DevExpress.XtraEditors.SpinEdit spinEdit_Radius;
+        private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_SmoothMode;
+        private DevExpress.XtraEditors.CheckEdit checkEdit_SmoothMutual;
+        private DevExpress.XtraEditors.LabelControl label_Radius;
+        private DevExpress.XtraEditors.LabelControl label_SmoothMode;
+        private DevExpress.XtraEditors.LabelControl label_SmoothMutual;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
+        private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
+
         public SmoothForm(RalteTec.GISControl.MapControl m_control, bool arg2)
         {
+            InitializeComponent();
         }
+
         public SmoothForm(RalteTec.GISControl.MapControl mapCtrl)
         {
+            InitializeComponent();
         }
-        public double Radius { get; set; }
-        public RalteTec.GISControl.IATool.SmoothMode SmoothMode { get; set; }
-        public bool SmoothMutual { get; set; }
+
+        public double Radius
+        {
+            get { return (double)spinEdit_Radius.Value; }
+            set { spinEdit_Radius.Value = (decimal)value; }
+        }
+
+        public RalteTec.GISControl.IATool.SmoothMode SmoothMode
+        {
+            get { return comboBoxEdit_SmoothMode.SelectedIndex < 0 ? default(RalteTec.GISControl.IATool.SmoothMode) : (RalteTec.GISControl.IATool.SmoothMode)System.Enum.Parse(typeof(RalteTec.GISControl.IATool.SmoothMode), (string)comboBoxEdit_SmoothMode.SelectedItem); }
+            set { comboBoxEdit_SmoothMode.SelectedItem = value.ToString(); }
+        }
+
+        public bool SmoothMutual
+        {
+            get { return checkEdit_SmoothMutual.Checked; }
+            set { checkEdit_SmoothMutual.Checked = value; }
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            label_Radius = new DevExpress.XtraEditors.LabelControl();
+            label_Radius.Text = "Radius";
+            label_Radius.SetBounds(12, 15, 130, 20);
+            spinEdit_Radius = new DevExpress.XtraEditors.SpinEdit();
+            spinEdit_Radius.SetBounds(150, 12, 200, 22);
+            spinEdit_Radius.Properties.MinValue = -1000000000;
+            spinEdit_Radius.Properties.MaxValue = 1000000000;
+            Controls.Add(label_Radius);
+            Controls.Add(spinEdit_Radius);
+            label_SmoothMode = new DevExpress.XtraEditors.LabelControl();
+            label_SmoothMode.Text = "Smooth Mode";
+            label_SmoothMode.SetBounds(12, 43, 130, 20);
+            comboBoxEdit_SmoothMode = new DevExpress.XtraEditors.ComboBoxEdit();
+            comboBoxEdit_SmoothMode.SetBounds(150, 40, 200, 22);
+            comboBoxEdit_SmoothMode.Properties.Items.AddRange(System.Enum.GetNames(typeof(RalteTec.GISControl.IATool.SmoothMode)));
+            comboBoxEdit_SmoothMode.SelectedIndex = 0;
+            Controls.Add(label_SmoothMode);
+            Controls.Add(comboBoxEdit_SmoothMode);
+            label_SmoothMutual = new DevExpress.XtraEditors.LabelControl();
+            label_SmoothMutual.Text = "Smooth Mutual";
+            label_SmoothMutual.SetBounds(12, 71, 130, 20);
+            checkEdit_SmoothMutual = new DevExpress.XtraEditors.CheckEdit();
+            checkEdit_SmoothMutual.SetBounds(150, 68, 200, 22);
+            Controls.Add(label_SmoothMutual);
+            Controls.Add(checkEdit_SmoothMutual);
+            spinEdit_Radius.Properties.IsFloatValue = true;
+            simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_OK.Text = "确定";
+            simpleButton_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            simpleButton_OK.SetBounds(190, 104, 80, 26);
+            simpleButton_Cancel = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_Cancel.Text = "取消";
+            simpleButton_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            simpleButton_Cancel.SetBounds(280, 104, 80, 26);
+            Controls.Add(simpleButton_OK);
+            Controls.Add(simpleButton_Cancel);
+            AcceptButton = simpleButton_OK;
+            CancelButton = simpleButton_Cancel;
+            Text = "Smooth Form";
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            ClientSize = new System.Drawing.Size(380, 140);
+            ResumeLayout(false);
+        }
     }
 }

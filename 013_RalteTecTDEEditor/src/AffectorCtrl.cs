@@ -89,12 +89,19 @@ namespace RalteTec.TDEEditor
 		private void InitializeComponent()
 		{
 			this.groupControl_Force = new DevExpress.XtraEditors.GroupControl();
+			this.groupControl_Force.Name = "groupControl_Force";
 			this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+			this.labelControl1.Name = "labelControl1";
 			this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+			this.labelControl2.Name = "labelControl2";
 			this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
+			this.labelControl3.Name = "labelControl3";
 			this.spinEdit_ForceX = new DevExpress.XtraEditors.SpinEdit();
+			this.spinEdit_ForceX.Name = "spinEdit_ForceX";
 			this.spinEdit_ForceY = new DevExpress.XtraEditors.SpinEdit();
+			this.spinEdit_ForceY.Name = "spinEdit_ForceY";
 			this.spinEdit_ForceZ = new DevExpress.XtraEditors.SpinEdit();
+			this.spinEdit_ForceZ.Name = "spinEdit_ForceZ";
 			this.SuspendLayout();
 			// 
 			// groupControl_Force

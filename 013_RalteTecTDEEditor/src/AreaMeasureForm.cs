@@ -49,9 +49,13 @@ namespace RalteTec.TDEEditor
         private void InitializeComponent()
         {
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl1.Name = "labelControl1";
             this.radioGroup1 = new DevExpress.XtraEditors.RadioGroup();
+            this.radioGroup1.Name = "radioGroup1";
             this.simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton_OK.Name = "simpleButton_OK";
             this.simpleButton_Cancel = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton_Cancel.Name = "simpleButton_Cancel";
             this.SuspendLayout();
             // 
             // labelControl1

@@ -465,19 +465,33 @@ namespace RalteTec.TDEEditor
         private void InitializeComponent()
         {
             this.groupControl2 = new GroupControl();
+            this.groupControl2.Name = "groupControl2";
             this.labelControl_A = new LabelControl();
+            this.labelControl_A.Name = "labelControl_A";
             this.labelControl_B = new LabelControl();
+            this.labelControl_B.Name = "labelControl_B";
             this.spinEdit_AX = new SpinEdit();
+            this.spinEdit_AX.Name = "spinEdit_AX";
             this.spinEdit_AY = new SpinEdit();
+            this.spinEdit_AY.Name = "spinEdit_AY";
             this.spinEdit_BX = new SpinEdit();
+            this.spinEdit_BX.Name = "spinEdit_BX";
             this.spinEdit_BY = new SpinEdit();
+            this.spinEdit_BY.Name = "spinEdit_BY";
             this.groupControl3 = new GroupControl();
+            this.groupControl3.Name = "groupControl3";
             this.labelControl1 = new LabelControl();
+            this.labelControl1.Name = "labelControl1";
             this.labelControl2 = new LabelControl();
+            this.labelControl2.Name = "labelControl2";
             this.buttonEdit_Result1 = new ButtonEdit();
+            this.buttonEdit_Result1.Name = "buttonEdit_Result1";
             this.buttonEdit_Result2 = new ButtonEdit();
+            this.buttonEdit_Result2.Name = "buttonEdit_Result2";
             this.simpleButton_Cut = new SimpleButton();
+            this.simpleButton_Cut.Name = "simpleButton_Cut";
             this.simpleButton_Exit = new SimpleButton();
+            this.simpleButton_Exit.Name = "simpleButton_Exit";
             this.SuspendLayout();
             // 
             // groupControl2：切割面经过的A、B两点（X，Y）

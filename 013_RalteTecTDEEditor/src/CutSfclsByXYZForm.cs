@@ -481,18 +481,31 @@ namespace RalteTec.TDEEditor
         private void InitializeComponent()
         {
             this.groupControl1 = new GroupControl();
+            this.groupControl1.Name = "groupControl1";
             this.checkEdit_X = new CheckEdit();
+            this.checkEdit_X.Name = "checkEdit_X";
             this.checkEdit_Y = new CheckEdit();
+            this.checkEdit_Y.Name = "checkEdit_Y";
             this.checkEdit_Z = new CheckEdit();
+            this.checkEdit_Z.Name = "checkEdit_Z";
             this.groupControl2 = new GroupControl();
+            this.groupControl2.Name = "groupControl2";
             this.panelControl1 = new PanelControl();
+            this.panelControl1.Name = "panelControl1";
             this.groupControl3 = new GroupControl();
+            this.groupControl3.Name = "groupControl3";
             this.labelControl1 = new LabelControl();
+            this.labelControl1.Name = "labelControl1";
             this.labelControl2 = new LabelControl();
+            this.labelControl2.Name = "labelControl2";
             this.buttonEdit_Result1 = new ButtonEdit();
+            this.buttonEdit_Result1.Name = "buttonEdit_Result1";
             this.buttonEdit_Result2 = new ButtonEdit();
+            this.buttonEdit_Result2.Name = "buttonEdit_Result2";
             this.simpleButton_Cut = new SimpleButton();
+            this.simpleButton_Cut.Name = "simpleButton_Cut";
             this.simpleButton_Exit = new SimpleButton();
+            this.simpleButton_Exit.Name = "simpleButton_Exit";
             this.SuspendLayout();
             // 
             // groupControl1：切割面垂直的轴

@@ -557,9 +557,9 @@ namespace RalteTec.TDEEditor
                 if (!modifyFieldValue.Visible)
                 {
                     // 获取C#程序的句柄
-                    modifyFieldValue.SetParentHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                    modifyFieldValue.SetParentHandle(RalteTec.PlugUtility.XHelp.GetMainWindowHandle());
                     // 根据窗口句柄创建一个IWin32Window 类的实现类的实例，并传递给Show()方法作为窗口的参数
-                    modifyFieldValue.Show(new Win32Window(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle));
+                    modifyFieldValue.Show(new Win32Window(RalteTec.PlugUtility.XHelp.GetMainWindowHandle()));
                 }
                 else
                 {

@@ -33,8 +33,8 @@ namespace RalteTec.TDEEditor
                 // one is only brought to the front.
                 if (modifyGraphParam.Visible == false)
                 {
-                    modifyGraphParam.SetParentHandle(Process.GetCurrentProcess().MainWindowHandle);
-                    modifyGraphParam.Show(new RalteTec.PlugUtility.Win32Window(Process.GetCurrentProcess().MainWindowHandle));
+                    modifyGraphParam.SetParentHandle(RalteTec.PlugUtility.XHelp.GetMainWindowHandle());
+                    modifyGraphParam.Show(new RalteTec.PlugUtility.Win32Window(RalteTec.PlugUtility.XHelp.GetMainWindowHandle()));
                 }
                 else
                 {

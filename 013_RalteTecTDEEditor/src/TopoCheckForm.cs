@@ -1461,10 +1461,10 @@ namespace RalteTec.TDEEditor
                                 _CheckForm = new TopoCheckForm(app);
                             if (_CheckForm.IsDisposed)
                                 _CheckForm = new TopoCheckForm(app);
-                            _CheckForm.SetParentHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                            _CheckForm.SetParentHandle(RalteTec.PlugUtility.XHelp.GetMainWindowHandle());
                             _CheckForm.RefreshUI();
                             if (!_CheckForm.Visible)
-                                _CheckForm.Show(new RalteTec.PlugUtility.Win32Window(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle));
+                                _CheckForm.Show(new RalteTec.PlugUtility.Win32Window(RalteTec.PlugUtility.XHelp.GetMainWindowHandle()));
                             else
                                 _CheckForm.Activate();
           

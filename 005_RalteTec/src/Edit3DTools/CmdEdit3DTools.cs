@@ -4,14 +4,8 @@ using System.Windows.Forms;
 using System.Resources;
 using RalteTec.UI;
 using RalteTec.Scene3D;
-using RalteTec.ClientCore;
 using RalteTec.G3DMappingBase;
 using RalteTec.Edit3D.History;
-using RalteTec.GeoObjects.BaseStruct;
-using RalteTec.GeoObjects.BaseDataStruct;
-using RalteTec.GeoObjects.Entity;
-using RalteTec.GeoObjects.Triangles;
-using RalteTec.GeoObjects.Models;
 
 namespace RalteTec.Edit3DTools
 {
@@ -1200,7 +1194,7 @@ namespace RalteTec.Edit3DTools
             }
             // The cast result is kept in a field. The state handler below looks at it, so the
             // command is re-enabled on state changes only after a click has found a scene control.
-            control = GMRunTime.GetMapControl(App, CtrlType._Ctrl3DSceneControl) as SceneControl;
+            control = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (control == null)
             {
                 return;

@@ -13,16 +13,14 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
-using RalteTec.G3DMapping.Dialogs;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoMap.EditHistory;
+using static RalteTec.GeoMap.EditHistory;
 using RalteTec.GeoMap;
 using RalteTec.Edit3D.History;
 using RalteTec.Geologic.Model;
 using RalteTec.PlugUtility;
-using MessageClass = RalteTec.Geologic.Map.MessageClass;
 
 namespace RalteTec.Edit3DTools
 {
@@ -101,7 +99,7 @@ namespace RalteTec.Edit3DTools
 
             App.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
 
-            control = RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.G3D) as SceneControl;
+            control = RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL) as SceneControl;
             if (control == null)
                 return;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
 using RalteTec.Geologic.Model.TraitModel;
@@ -11,9 +12,9 @@ using System.Drawing;
 using RalteTec.PlugUtility;
 using RalteTec.Geologic.Model.ObjCls;
 using RalteTec.G3DMappingBase;
-using RalteTec.G3DMappingBase.EventContents;
+using static RalteTec.G3DMappingBase.EventContents;
 using RalteTec.Geologic.Map;
-using RalteTec.G3DMappingBase.XtraEditTreeControl;
+using static RalteTec.G3DMappingBase.XtraEditTreeControl;
 using RalteTec.Edit3D.History;
 
 namespace RalteTec.Edit3DTools
@@ -85,7 +86,7 @@ namespace RalteTec.Edit3DTools
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);//坐标状态栏
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);//操作状态栏
             App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);//App关闭事件
-            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.SceneCtrl);//获取scenecontrol控件
+            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);//获取scenecontrol控件
             if (null == control)
             {
                 return;

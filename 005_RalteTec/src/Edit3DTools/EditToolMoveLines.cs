@@ -6,6 +6,7 @@ using System.Drawing;
 using RalteTec.PluginEngine;
 using RalteTec.G3DMappingBase;
 using RalteTec.Edit3D;
+using History = RalteTec.Edit3D.History;
 
 
 namespace RalteTec.Edit3DTools
@@ -103,7 +104,7 @@ namespace RalteTec.Edit3DTools
             App = app;
             if (App == null)
                 return;
-            control = (RalteTec.Scene3D.SceneControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMScene);
+            control = (RalteTec.Scene3D.SceneControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (control == null)
             {
                 return;

@@ -8,12 +8,9 @@ using System.Xml.Serialization;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.Geologic.Map;
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoObjects.Annotations;
-using RalteTec.GeoDataBase.Cache;
 using RalteTec.Geologic.Model;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.MGCod;
-using RalteTec.GeoMap.EditHistory;
+using static RalteTec.GeoMap.EditHistory;
 using RalteTec.GeoMap;
 using System.IO;
 using System.Drawing;
@@ -103,7 +100,7 @@ namespace RalteTec.Edit3DTools
 
             App.ApplicationClosingEvent += new PluginEngine.ApplicationClosingHandler(App_ApplicationClosingEvent);
 
-            this.control = G3DMappingBase.GMRunTime.GetMapControl(this.App, CtrlType.G3D) as RalteTec.Scene3D.SceneControl;
+            this.control = G3DMappingBase.GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL) as RalteTec.Scene3D.SceneControl;
 
             if (this.control == null)
                 return;

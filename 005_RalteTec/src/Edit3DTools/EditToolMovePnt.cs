@@ -10,13 +10,14 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.G3DMappingBase;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using RalteTec.G3DMapping.Com;
 using RalteTec.Geologic.Map;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoMap;
-using RalteTec.GeoMap.EditHistory;
+using static RalteTec.GeoMap.EditHistory;
 using RalteTec.Edit3D.History;
 using RalteTec.Geologic.Model;
 
@@ -161,7 +162,7 @@ namespace RalteTec.Edit3DTools
             }
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
-            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.G3DMap);
+            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (control == null)
             {
                 return;

@@ -1,25 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Windows.Forms;
 
-using RalteTec.GRegister;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 
 using RalteTec.G3DMappingBase;
-using RalteTec.Geologic.GeologicCross;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
-using RalteTec.Geologic.Model.SectionMode;
 
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
-using RalteTec.GeoMap.GeologicalModel;
 
 using RalteTec.MapEditor;
 using RalteTec.Edit3D.History;
@@ -137,7 +134,7 @@ namespace RalteTec.Edit3DTools
 			App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
 			App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
 			//控件对象
-			control = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, CtrlType.MultiObject);
+			control = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (control == null)
                 return;
 			//编辑对象

@@ -1,13 +1,9 @@
 using System.Windows.Forms;
 using System.IO;
 using RalteTec.Edit3DTools.Properties;
-using RalteTec.G3DMapping.Plugin;
-using RalteTec.G3DMappingBase.Plugin;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.SceneControl;
-using RalteTec.Geologic.Map.ObjCls;
 
 
 namespace RalteTec.Edit3DTools

@@ -11,14 +11,11 @@ using RalteTec.GeoObjects;
 using RalteTec.G3DMappingBase;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.Geologic.Model;
-using RalteTec.Geologic.Model.TraitModel.GeoModifier;
 using RalteTec.Geologic.Map;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.PluginTool;
 using RalteTec.PluginEngine;
 using RalteTec.PlugUtility;
-using RalteTec.ControlSheet;
 
 namespace RalteTec.Edit3DTools
 {
@@ -69,7 +66,7 @@ namespace RalteTec.Edit3DTools
 
             App.ApplicationClosingEvent += new RalteTec.PluginEngine.ApplicationClosingHandler(App_ApplicationClosingEvent);
 
-            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.SceneControl);
+            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (control == null)
                 return;
             dbMouseHand = new MouseEventHandler(control_MouseDoubleClick);

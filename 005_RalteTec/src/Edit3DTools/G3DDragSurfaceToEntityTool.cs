@@ -10,7 +10,6 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Algorithm;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
@@ -20,16 +19,6 @@ using RalteTec.PluginEngine;
 using RalteTec.G3DMapping;
 using RalteTec.G3DMapping.Com;
 using RalteTec.G3DMappingBase;
-using RalteTec.GMMap.Tools;
-using RalteTec.G3DMapping.GSetting;
-using RalteTec.G3DMapping.GV3DTools;
-using RalteTec.G3DMapping.GV3DMenus;
-using RalteTec.G3DMapping.GV3DOperateMode;
-using RalteTec.G3DMapping.GV3DWindow;
-using RalteTec.G3DMapping.Edit3DMode;
-using RalteTec.G3DMapping.GV3DLayer;
-using RalteTec.G3DMapping.GV3DTrace;
-using RalteTec.G3DMapping.G3DEditTools;
 namespace RalteTec.Edit3DTools
 {
     public class G3DDragSurfaceToEntityTool : Scene3D.BasTool
@@ -47,7 +36,7 @@ namespace RalteTec.Edit3DTools
 
             App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 
-            control = (Scene3D.SceneControl)GMRunTime.GetMapControl(App, CtrlType.Ctrl_3D);
+            control = (Scene3D.SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             // Without a 3D control, the tool does not subscribe to mouse events and does not
             // become the active tool.
             if (control == null)

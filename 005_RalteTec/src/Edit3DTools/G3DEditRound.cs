@@ -12,7 +12,7 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
 using RalteTec.GeoMap;
 using System.Drawing;
-using RalteTec.GeoObjects.TextLayout;
+using Color = System.Drawing.Color;
 using RalteTec.Edit3DTools; 
 using RalteTec.PlugUtility; 
 
@@ -83,7 +83,7 @@ namespace RalteTec.Edit3DTools
           // Either status-bar item may be absent. Every caption update checks for null.
           App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
           App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
-          control = GMRunTime.GetMapControl(App, CtrlType.DSMap3D) as RalteTec.Scene3D.SceneControl;
+          control = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as RalteTec.Scene3D.SceneControl;
           if (control == null)
           {
               return;

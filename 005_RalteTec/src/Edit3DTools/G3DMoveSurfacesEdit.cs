@@ -6,7 +6,6 @@ using RalteTec.G3DMappingBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoRepresent3D;
 using System.Collections.Generic;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.GeoDataBase;
@@ -14,6 +13,7 @@ using RalteTec.Geologic.Map;
 using RalteTec.GeoMap;
 using RalteTec.Edit3D.History;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Windows.Forms;
 using RalteTec.PlugUtility;
 
@@ -148,7 +148,7 @@ namespace RalteTec.Edit3DTools
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
 
-            control = GMRunTime.GetMapControl(App, CtrlType.SceneControl) as SceneControl;
+            control = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (control == null)
             {
                 return;

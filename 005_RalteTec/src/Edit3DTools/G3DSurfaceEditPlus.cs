@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using RalteTec.PluginEngine;
 
 using RalteTec.Scene3D;
@@ -11,16 +12,12 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.SpatialAnalyst;
 using RalteTec.Geologic.Map;
 using System.Windows.Forms;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.Geologic.Model.TraitModel.GeoHydrogeologyModel;
 using RalteTec.G3DMapping.Com;
 using RalteTec.Edit3D.History;
-using RalteTec.Edit3D.FillVoid;
-using RalteTec.Edit3D.Build2D;
 using RalteTec.Edit3D;
 using RalteTec.Edit3DTools;
 
@@ -159,7 +156,7 @@ namespace RalteTec.Edit3DTools
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
             App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 
-            control = GMRunTime.GetMapControl(App, CtrlType.EMC3D) as SceneControl;
+            control = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (control == null)
             {
                 return;

@@ -87,7 +87,7 @@ namespace RalteTec.Edit3DTools
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
             App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
-            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.SceneCtr);
+            control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (control == null)
             {
                 return;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RalteTec.G3DMappingBase.Plugin;
 using RalteTec.PluginEngine;
 using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
@@ -17,6 +16,17 @@ namespace RalteTec.Edit3DTools
         /// </summary>
         /// <param name="type">0=清除影响范围显示，1=一般点，2=特殊要素</param>
         public delegate void FireMSGEvent(int type);
+
+        /// <summary>
+        /// 消息类型：0=线样式参数（点大小、颜色），1=工具参数（捕捉、加密）
+        /// </summary>
+        public enum MSGType
+        {
+            InputStyle = 0,
+            G3DLineType = 0,
+            InputParam = 1,
+            ToolParamType = 1,
+        }
 
         /// <summary>
         /// One static delegate for the whole process; handlers stay until removed, keeping their

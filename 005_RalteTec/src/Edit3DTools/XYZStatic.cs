@@ -4,9 +4,6 @@ using RalteTec.PluginEngine;
 using DevExpress.XtraEditors;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoObjects.Equation;
-using RalteTec.Geologic.Map.ObjCls;
-using RalteTec.Geologic.MapGeologyMap;
 
 namespace RalteTec.Edit3DTools
 {

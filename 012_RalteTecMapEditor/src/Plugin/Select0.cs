@@ -1,6 +1,9 @@
 namespace RalteTec.MapEditor.Plugin
 {
-    public class Select0
+    /// <summary>
+    /// 鼠标拖框选择要素（菜单中的第一种选择方式）
+    /// </summary>
+    public class Select0 : SelectMouse
     {
     }
 }

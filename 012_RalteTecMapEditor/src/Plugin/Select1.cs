@@ -1,6 +1,9 @@
 namespace RalteTec.MapEditor.Plugin
 {
-    public class Select1
+    /// <summary>
+    /// 多边形选择要素
+    /// </summary>
+    public class Select1 : SelectPolyline
     {
     }
 }

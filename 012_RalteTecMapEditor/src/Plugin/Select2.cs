@@ -1,6 +1,9 @@
 namespace RalteTec.MapEditor.Plugin
 {
-    public class Select2
+    /// <summary>
+    /// 圆形选择要素
+    /// </summary>
+    public class Select2 : SelectRound
     {
     }
 }

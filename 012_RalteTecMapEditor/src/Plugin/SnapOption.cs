@@ -1,6 +1,178 @@
+using RalteTec.GISControl;
+using RalteTec.PluginEngine;
+using RalteTec.GeoMap;
+using RalteTec.MapEditor.Plugin.Properties;
+using EditUtility = RalteTec.GeoMap.EditUtility;
+
 namespace RalteTec.MapEditor.Plugin
 {
-    public class SnapOption
+    /// <summary>
+    /// Toolbar command that toggles the midpoint bit of the snap settings; it is enabled only while
+    /// snapping is on.
+    /// </summary>
+    public class SnapOption : RalteTec.PluginEngine.ICommand, RalteTec.PluginEngine.IPlugin
     {
+		#region
+        private RalteTec.PluginEngine.IApplication app;
+
+        public System.Drawing.Bitmap Bitmap
+        {
+            get {
+                return RalteTec.Desktop.Resources.Png_SnapOption_16;
+            }
+        }
+
+        public string Caption
+        {
+            get
+            {
+                return Resources.String_SnapOptions;
+            }
+        }
+
+        public string Category
+        {
+            get
+            {
+                return Resources.String_Setting;
+            }
+        }
+
+        public bool Checked
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// The real enabled state comes from PluginEnable in the state handler, so this constant
+        /// false is never the deciding value.
+        /// </summary>
+        public bool Enabled
+        {
+            get { return false; }
+        }
+
+        public string Message
+        {
+            get
+            {
+                return Resources.String_SnapOptions;
+            }
+        }
+
+        public string Name
+        {
+            get { return this.ToString(); }
+        }
+
+        public string Tooltip
+        {
+            get
+            {
+                return Resources.String_SnapOptions;
+            }
+        }
+
+        public void OnClick()
+        {
+            EditUtility.SnapDefParam param = GetParam();
+
+            if (param != null)
+            {
+                using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+                {
+                    form.Text = Resources.String_SnapOptions;
+                    form.Size = new System.Drawing.Size(360, 300);
+                    form.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                    System.Windows.Forms.PropertyGrid grid = new System.Windows.Forms.PropertyGrid();
+                    grid.Dock = System.Windows.Forms.DockStyle.Fill;
+                    grid.SelectedObject = param;
+                    System.Windows.Forms.Button ok = new System.Windows.Forms.Button();
+                    ok.Text = "OK";
+                    ok.Dock = System.Windows.Forms.DockStyle.Bottom;
+                    ok.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    form.Controls.Add(grid);
+                    form.Controls.Add(ok);
+                    form.AcceptButton = ok;
+                    if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                        return;
+                }
+                this.SetParam(param);
+                // This notifies all snap commands so that their check marks match the stored flags
+                // after the change.
+                app.StateManager.OnStateChanged(this, new StateEventArgs());
+            }
+        }
+
+        public void OnCreate(RalteTec.PluginEngine.IApplication hook)
+        {
+            app = hook;
+            // The state handler is the only place that enables the button or sets its check mark.
+            app.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+        }
+        #endregion
+        
+        private void StateManager_StateChangedEvent(object sender, RalteTec.PluginEngine.StateEventArgs e)
+        {
+            bool enabled = false;
+            bool checkState = false;
+            EditUtility.SnapDefParam param = null;
+            param = GetParam();
+            if (param != null)
+            {
+                enabled = app.ActiveContentsView is RalteTec.PluginEngine.IMapContentsView;
+            }
+
+            app.PluginContainer.PluginEnable(this, enabled);
+            app.PluginContainer.SetCommandCheckState(this, checkState);
+        }
+
+        /// <summary>
+        /// 获取文件捕捉参数
+        /// </summary>
+        /// <returns></returns>
+        private EditUtility.SnapDefParam GetParam()
+        {
+            // The object is filled by reference from the environment; if there is no active map
+            // control it keeps its defaults.
+            EditUtility.SnapDefParam param = new EditUtility.SnapDefParam();
+
+            if (app != null)
+            {
+                RalteTec.PluginEngine.IMapContentsView activeContentView = app.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView;
+                if (activeContentView != null)
+                {
+                    if (activeContentView.MapControl != null)
+                    {
+                        activeContentView.MapControl.GisEnvironment.GetSnapParam(ref param);
+                    }
+                }
+            }
+            return param;
+        }
+
+        /// <summary>
+        /// 设置文件捕捉参数
+        /// </summary>
+        /// <param name="param"></param>
+        private void SetParam(EditUtility.SnapDefParam param)
+        {
+            // When no map view is active nothing is stored, and the XOR done by the caller is
+            // discarded.
+            if (param != null)
+            {
+                if (app != null)
+                {
+                    RalteTec.PluginEngine.IMapContentsView activeContentView = app.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView;
+                    if (activeContentView != null)
+                    {
+                        if (activeContentView.MapControl != null)
+                        {
+                            activeContentView.MapControl.GisEnvironment.SetSnapParam(param);
+                        }
+                    }
+                }
+            }
+        }
     }
 }

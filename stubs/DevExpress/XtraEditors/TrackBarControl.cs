@@ -43,7 +43,14 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return Value; }
-            set { Value = Math.Max(Minimum, Math.Min(Maximum, Convert.ToInt32(value))); }
+            set { Value = Convert.ToInt32(value); }
+        }
+
+        // A value outside Minimum..Maximum is taken as the nearest end (as DevExpress does), not refused.
+        public new int Value
+        {
+            get { return base.Value; }
+            set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
         }
 
         public event EventHandler EditValueChanged;

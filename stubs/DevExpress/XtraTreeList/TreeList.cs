@@ -38,6 +38,8 @@ namespace DevExpress.XtraTreeList
         public TreeListColumnCollection Columns { get; }
         public TreeListMultiSelection Selection { get; }
         public TreeListNodesIterator NodesIterator { get; }
+        /// <summary>Whether the tree has nodes (its children are its nodes).</summary>
+        public new bool HasChildren { get { return Nodes.Count > 0; } }
         public TreeListViewInfo ViewInfo { get; }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public TreeListOptionsView OptionsView { get; }

@@ -46,6 +46,7 @@ namespace RalteTec.AppLoader
             container = new PluginContainer(this);
             Text = "RalteTec";
             Size = new Size(1280, 800);
+            WindowState = FormWindowState.Maximized;
             BuildFrame();
             LoadPlugins(Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
             BuildBars();
@@ -430,7 +431,7 @@ namespace RalteTec.AppLoader
             {
                 button = new ToolStripDropDownButton(caption, image);
             }
-            button.DisplayStyle = image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
+            button.DisplayStyle = Shows(image) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
             button.ToolTipText = caption;
             button.DropDownItems.AddRange(children);
             return button;
@@ -459,8 +460,8 @@ namespace RalteTec.AppLoader
             if (container.DropDowns.TryGetValue(key, out IDropDown dropDown))
             {
                 var button = new ToolStripDropDownButton(dropDown.Caption, dropDown.Bitmap) { ToolTipText = dropDown.Tooltip };
-                if (!menu && dropDown.Bitmap != null)
-                    button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                if (!menu)
+                    button.DisplayStyle = Shows(dropDown.Bitmap) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
                 var popup = new ToolStripDropDown();
                 button.DropDown = popup;
                 button.DropDownOpening += delegate
@@ -507,13 +508,30 @@ namespace RalteTec.AppLoader
                 item = new ToolStripButton(command.Caption, image)
                 {
                     Checked = command.Checked,
-                    DisplayStyle = image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text
+                    DisplayStyle = Shows(image) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text
                 };
             }
             item.ToolTipText = command.Tooltip;
             item.Enabled = enabledOf.TryGetValue(command, out bool enabled) ? enabled : command.Enabled;
             item.Click += delegate { RunClick(command.OnClick); };
             return Track(command, item);
+        }
+
+        /// <summary>A tool-bar button shows its picture, or its caption where the picture has nothing to show.</summary>
+        private static bool Shows(Image image)
+        {
+            var bitmap = image as Bitmap;
+            if (bitmap == null)
+                return image != null;
+            for (int y = 0; y < bitmap.Height; y++)
+            {
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    if (bitmap.GetPixel(x, y).A != 0)
+                        return true;
+                }
+            }
+            return false;
         }
 
         private ToolStripItem ComboboxItem(IEditCombobox combobox)

@@ -501,6 +501,10 @@ namespace RalteTec.Desktop
         public static Bitmap Png_ThemeSimple_16 { get { return Blank(16); } }
         public static Bitmap Png_ThemeSymbol_16 { get { return Blank(16); } }
         public static Bitmap Png_Title_16 { get { return Blank(16); } }
+        public static Bitmap Png_SnapEnd_16 { get { return Blank(16); } }
+        public static Bitmap Png_SnapCoord_16 { get { return Blank(16); } }
+        public static Bitmap Png_EnableSnap_16 { get { return Blank(16); } }
+        public static Bitmap Png_SnapOption_16 { get { return Blank(16); } }
         public static Bitmap Png_ToolBox_16 { get { return Blank(16); } }
         public static Bitmap Png_TopoProcess_32 { get { return Blank(32); } }
         public static Bitmap Png_TopoReCreate_16 { get { return Blank(16); } }

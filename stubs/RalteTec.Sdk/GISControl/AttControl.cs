@@ -69,11 +69,15 @@ namespace RalteTec.GISControl
             {
                 for (int i = 0; i < fields.Count; i++)
                     grid.Columns.Add(fields.GetItem(i).FieldName, fields.GetItem(i).FieldName);
+                // A class without attribute fields still shows one row per object (rows need a column).
+                if (fields.Count == 0)
+                    grid.Columns[grid.Columns.Add("OID", "OID")].ReadOnly = true;
                 RecordSet rows = rs ?? cls.Select((QueryDef)null);
                 for (rows.MoveFirst(); !rows.IsEOF; rows.MoveNext())
                 {
                     Record att = rows.Att;
-                    var values = new object[fields.Count];
+                    var values = new object[fields.Count == 0 ? 1 : (int)fields.Count];
+                    values[0] = rows.CurrentID;
                     for (int i = 0; i < fields.Count; i++)
                         values[i] = att != null ? att.get_FldVal(fields.GetItem(i).FieldName) : null;
                     int row = grid.Rows.Add(values);
@@ -100,7 +104,7 @@ namespace RalteTec.GISControl
 
         private void WriteBack(int row, int column)
         {
-            if (filling || cls == null || row < 0 || row >= oids.Count || column < 0)
+            if (filling || cls == null || row < 0 || row >= oids.Count || column < 0 || grid.Columns[column].ReadOnly)
                 return;
             Record att = cls.GetAtt(oids[row]) ?? new Record(cls.Fields);
             att.SetFldFromStr(grid.Columns[column].Name, Convert.ToString(grid.Rows[row].Cells[column].Value));

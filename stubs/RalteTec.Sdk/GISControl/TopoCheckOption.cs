@@ -5,6 +5,7 @@ namespace RalteTec.GISControl
     {
         public bool AcrossArc { get; set; }
         public bool DangleArc { get; set; }
+        public bool DelShortArc { get; set; }
         public bool RepeatArc { get; set; }
         public bool RepeatDot { get; set; }
         public bool SelfCross { get; set; }

@@ -51,6 +51,11 @@ namespace RalteTec.GeoDataBase
 
         public int Create(XClsInfo info, Fields fields)
         {
+            if (DB == null && info.Name != null && info.Name.StartsWith("GDBP://", StringComparison.OrdinalIgnoreCase))
+            {
+                DB = DataBase.OpenByURL(info.Name);
+                info.Name = info.Name.Substring(info.Name.LastIndexOf('/') + 1);
+            }
             if (DB == null || DB.Store == null)
                 return 0;
             info.Type = kind;

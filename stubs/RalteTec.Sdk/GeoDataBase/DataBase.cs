@@ -249,14 +249,16 @@ namespace RalteTec.GeoDataBase
             return new DataBase(store, null);
         }
 
-        public static void FreeTempDB(DataBase db)
+        public static bool FreeTempDB(DataBase db)
         {
             if (db != null && db.store != null)
             {
                 temps.Remove(db.store);
                 DataBaseStore.ByHandle.Remove(db.store.Handle);
                 db.Close();
+                return true;
             }
+            return false;
         }
         public IBasCls GetXClass(XClsType xType)
         {

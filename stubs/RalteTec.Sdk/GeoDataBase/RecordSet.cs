@@ -39,15 +39,17 @@ namespace RalteTec.GeoDataBase
             set { pos = value; }
         }
 
-        public void MoveFirst()
+        public bool MoveFirst()
         {
             pos = 0;
+            return pos < ids.Count;
         }
 
-        public void MoveNext()
+        public bool MoveNext()
         {
             if (pos < ids.Count)
                 pos++;
+            return pos < ids.Count;
         }
 
         private XClsData.Row Current
@@ -87,6 +89,20 @@ namespace RalteTec.GeoDataBase
             att = Att;
             info = Info;
             return Current != null;
+        }
+
+        /// <summary>The geometry and attributes of the current row; the info object passed in is the caller's and is left as it is.</summary>
+        public bool Get(out IGeometry geometry, out Record att, GeomInfo info)
+        {
+            geometry = Geometry;
+            att = Att;
+            return Current != null;
+        }
+
+        /// <summary>The rows of this set that pass the test.</summary>
+        internal RecordSet Where(System.Func<long, bool> keep)
+        {
+            return new RecordSet(data, ids.FindAll(id => keep(id)));
         }
 
         public void Detach()

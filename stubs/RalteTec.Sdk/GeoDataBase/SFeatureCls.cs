@@ -310,13 +310,20 @@ namespace RalteTec.GeoDataBase
 
         public RecordSet Select(QueryDef queryDef)
         {
-            return core.Select(queryDef != null ? queryDef.Filter : null);
+            RecordSet set = core.Select(queryDef != null ? queryDef.Filter : null);
+            return set != null && queryDef != null && queryDef.WithSpatial ? set.Where(id => queryDef.Meets(GetGeometry(id))) : set;
         }
 
-        public RecordSet Select(string filter)
+        public RecordSet SelectAllFeature()
         {
-            return core.Select(filter);
+            return core.Select(null);
         }
+
+        public long Append(IGeometry geometry)
+        {
+            return core.Append(geometry, null, null);
+        }
+
 
         /// <summary>Creates the class in the database and opens it; returns its id, or 0 when the name is empty or taken.</summary>
         public int Create(string name, GeomType type, int dsID, int srID, Fields fields)

@@ -22,6 +22,8 @@ namespace RalteTec.GeoDataBase
             info = found;
             store = ServerStore.Of(found.Name);
             logIn = new[] { user ?? "", pwd ?? "" };
+            // A login that succeeds is kept for the source (DeleteLogInfo forgets it on disconnect).
+            AppendLogInfo(found.Name, user, pwd);
             return true;
         }
 

@@ -54,5 +54,9 @@ namespace RalteTec.GeoDataBase
         sqmIntersect,
         sqmtIntersect,
         Unknown,
+        SPA_MODE_FILTER = Intersect,
+        Include = Contain,
+        sqmOverlap = Intersect,
+        SpaQ_Within = Inside,
     }
 }

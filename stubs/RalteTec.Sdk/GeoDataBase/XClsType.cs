@@ -8,7 +8,7 @@ namespace RalteTec.GeoDataBase
         FeatureDataSet = 1, FeatureDataset = FeatureDataSet, XFds = FeatureDataSet, FDS = FeatureDataSet, XCLS_DATASET = FeatureDataSet,
         SFeatureDs = FeatureDataSet, XDataset = FeatureDataSet, XDATASET = FeatureDataSet, DataSet = FeatureDataSet, CT_DataSet = FeatureDataSet,
         xcls_FDS = FeatureDataSet, XCT_FeatureDataset = FeatureDataSet, XCLS_FeatureDataset = FeatureDataSet, eGeoDataSetCls = FeatureDataSet,
-        Type_EnvelopClass = FeatureDataSet, FT_REGION = FeatureDataSet,
+        Type_EnvelopClass = FeatureDataSet, FT_REGION = FeatureDataSet, FeatureLinkClass = FeatureDataSet, CompLayer = FeatureDataSet,
 
         SFeatureCls = 2, SimpleFeatureCls = SFeatureCls, XSFCls = SFeatureCls, SFEATURECLS = SFeatureCls, XCLST_SimpleFeature = SFeatureCls,
         SFC = SFeatureCls, FeatureCls = SFeatureCls, SFEATURE_CLS = SFeatureCls, XCT_FeatureCls = SFeatureCls, SFCls = SFeatureCls,
@@ -36,7 +36,7 @@ namespace RalteTec.GeoDataBase
 
         GNetLinkCls = 6, XGNet = GNetLinkCls, GNet = GNetLinkCls, NC = GNetLinkCls, NetClass = GNetLinkCls, Net = GNetLinkCls, Network = GNetLinkCls,
         NetCls = GNetLinkCls, XCLST_Net = GNetLinkCls, CT_NetCls = GNetLinkCls, XCT_NetWork = GNetLinkCls, NetFeatureClass = GNetLinkCls,
-        FeatureLinkClass = GNetLinkCls, FT_CONT_CATALOG = GNetLinkCls, XCLS_Topology = GNetLinkCls, Type_CompoundClass = GNetLinkCls,
+        FT_CONT_CATALOG = GNetLinkCls, XCLS_Topology = GNetLinkCls, Type_CompoundClass = GNetLinkCls,
 
         RasterCatalog = 7, XRcat = RasterCatalog, RASC = RasterCatalog, RasClg = RasterCatalog, CT_RasterCatalog = RasterCatalog,
         XCT_RasCatalog = RasterCatalog, XRASTERDCATALOG = RasterCatalog, XCLST_GeoRaster = RasterCatalog, FT_IMG_CATALOG = RasterCatalog,
@@ -55,10 +55,9 @@ namespace RalteTec.GeoDataBase
         ModelCls = 13,
         Terrain = 14,
         SpatialModel = 15,
-        Section2D3D = 16,
+        Section2D3D = SFeatureCls,
         Geologic3D = 17,
         XC_ZK = 18,
-        CompLayer = 19,
         WFSLayer = 20,
         ReNavigation = 21,
         Map = 22,

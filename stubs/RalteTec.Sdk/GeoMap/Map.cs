@@ -274,9 +274,10 @@ namespace RalteTec.GeoMap
         {
             return default;
         }
+        /// <summary>The layers of the given kinds; with onlyTopVisibleLayer only visible ones.</summary>
         public System.Collections.Generic.List<RalteTec.GeoMap.MapLayer> GetEditLayer(EditLayerType editVector, bool onlyTopVisibleLayer)
         {
-            return default;
+            return GetEditLayer(editVector, onlyTopVisibleLayer ? SelectLayerControl.Visible : SelectLayerControl.All);
         }
         public int GetLegendBoardInfo(ref System.Guid guid, ref int pos)
         {
@@ -290,9 +291,76 @@ namespace RalteTec.GeoMap
         {
             get { return new LayerEnum(this); }
         }
+        /// <summary>
+        /// The layers (groups opened) whose kind is among the given kinds and whose state the control allows: any, visible,
+        /// editable (editable or active) or the active one.
+        /// </summary>
         public System.Collections.Generic.List<RalteTec.GeoMap.MapLayer> GetEditLayer(EditLayerType editVector, SelectLayerControl onlyTopVisibleLayer)
         {
-            return default;
+            var result = new System.Collections.Generic.List<MapLayer>();
+            for (int i = 0; i < LayerCount; i++)
+                CollectEditLayers(get_Layer(i), editVector, onlyTopVisibleLayer, result);
+            return result;
+        }
+
+        private static void CollectEditLayers(MapLayer layer, EditLayerType kinds, SelectLayerControl control, System.Collections.Generic.List<MapLayer> result)
+        {
+            GroupLayer group = layer as GroupLayer;
+            if (group != null)
+            {
+                for (int i = 0; i < group.Count; i++)
+                    CollectEditLayers(group[i], kinds, control, result);
+                return;
+            }
+            if (layer == null || (KindOf(layer) & kinds) == 0)
+                return;
+            LayerState state = layer.State;
+            bool ok;
+            switch (control)
+            {
+                case SelectLayerControl.Visible:
+                    ok = state != LayerState.Invisible && state != LayerState.Invalid;
+                    break;
+                case SelectLayerControl.Editable:
+                    ok = state == LayerState.Editable || state == LayerState.Active;
+                    break;
+                case SelectLayerControl.Active:
+                    ok = state == LayerState.Active;
+                    break;
+                default:
+                    ok = true;
+                    break;
+            }
+            if (ok)
+                result.Add(layer);
+        }
+
+        /// <summary>The edit kind of a layer: its data's geometry for vector layers.</summary>
+        internal static EditLayerType KindOf(MapLayer layer)
+        {
+            object data = layer.GetData();
+            if (data is RalteTec.GeoDataBase.AnnotationCls)
+                return EditLayerType.Annotation;
+            if (layer is RasterLayer || layer is RasCatalogLayer)
+                return EditLayerType.Raster;
+            if (layer is NetClsLayer)
+                return EditLayerType.Net;
+            VectorLayer vector = layer as VectorLayer;
+            if (vector == null)
+                return EditLayerType.Unknown;
+            switch (vector.GeometryType)
+            {
+                case RalteTec.GeoObjects.GeomType.Point:
+                    return EditLayerType.Point;
+                case RalteTec.GeoObjects.GeomType.Line:
+                    return EditLayerType.Line;
+                case RalteTec.GeoObjects.GeomType.Region:
+                    return EditLayerType.Region;
+                case RalteTec.GeoObjects.GeomType.Annotation:
+                    return EditLayerType.Annotation;
+                default:
+                    return EditLayerType.Unknown;
+            }
         }
     }
 }

@@ -105,12 +105,15 @@ namespace RalteTec.GeoMap
         }
 
         /// <summary>Applies the chosen styles of a map style to the layers (styleIndexes[i] for layers[i], -1 for none);
-        /// returns the number of layers changed.</summary>
+        /// returns the number of layers changed. With option bit 1 set it only checks the style's version (a MatchError
+        /// value or 1).</summary>
         public static long ImportMapStyle(Map map, string mapStyle, List<MapLayer> layers, List<int> styleIndexes, long flag, int option)
         {
             XElement root = Parse(mapStyle);
             if (map == null || root == null || root.Name != "MapStyle")
                 return 0;
+            if ((option & 0x01) != 0)
+                return (string)root.Attribute("Version") == Version ? 1 : MatchErrorVersion;
             List<XElement> styles = root.Elements("LayerStyle").ToList();
             if ((flag & MapInfoFlag) != 0)
                 ReadProperties(root, map);

@@ -50,5 +50,12 @@ namespace RalteTec.GeoMap
         Vector_Point,
         Vector_Region,
         Vector_Text,
+        VectorOperation = SPATIAL_DATA,
+        OPERDATATYPE_ClsSome = SPATIAL_DATA,
+        eREGION = Region,
+        eARCDATA = Arc,
+        eDOT = Point,
+        eDOTS = MultiPoint,
+        ePOLYGON = VarPolygon,
     }
 }

@@ -247,16 +247,42 @@ namespace RalteTec.GeoMap
                 result.Append(dots.GetItem(i).X, dots.GetItem(i).Y);
             return result;
         }
+        /// <summary>The box of the node's points; false when it has none.</summary>
         public bool GetRect(out RalteTec.GeoObjects.Geometry.Rect rect)
         {
-            rect = default;
-            return default;
+            rect = null;
+            foreach (Dots3D part in parts)
+                for (int i = 0; i < part.Count; i++)
+                {
+                    Dot3D d = part.GetItem(i);
+                    if (rect == null)
+                        rect = new Rect(d.X, d.Y, d.X, d.Y);
+                    else
+                        rect = new Rect(Math.Min(rect.XMin, d.X), Math.Min(rect.YMin, d.Y), Math.Max(rect.XMax, d.X), Math.Max(rect.YMax, d.Y));
+                }
+            return rect != null;
         }
+
+        /// <summary>Rotates the points about the centre by the angle (radians, counter-clockwise).</summary>
         public void Rotate(RalteTec.GeoObjects.Geometry.Dot centerDot, double arg2, bool arg3, Transformation transformation)
         {
+            double c = Math.Cos(arg2), s = Math.Sin(arg2);
+            MapDots(d => new Dot3D(centerDot.X + (d.X - centerDot.X) * c - (d.Y - centerDot.Y) * s, centerDot.Y + (d.X - centerDot.X) * s + (d.Y - centerDot.Y) * c, d.Z));
         }
+
+        /// <summary>Scales the points about the centre.</summary>
         public void Zoom(RalteTec.GeoObjects.Geometry.Dot centerDot, double zoomx, double zoomy, bool arg4, object arg5)
         {
+            MapDots(d => new Dot3D(centerDot.X + (d.X - centerDot.X) * zoomx, centerDot.Y + (d.Y - centerDot.Y) * zoomy, d.Z));
+        }
+
+        private void MapDots(Func<Dot3D, Dot3D> f)
+        {
+            if (f == null)
+                return;
+            foreach (Dots3D part in parts)
+                for (int i = 0; i < part.Count; i++)
+                    part.SetItem(i, f(part.GetItem(i)));
         }
     }
 }

@@ -28,5 +28,8 @@ namespace RalteTec.GeoMap
         UNIT_DEVICE,
         unitModeScreen,
         World,
+        rmScreen = Screen,
+        UM_Screen = Screen,
+        UM_Logic = Logic,
     }
 }

@@ -32,7 +32,7 @@ namespace RalteTec.GeoObjects
         Region = 3, arcGeoPolygon = Region, eGT_Polygon = Region, EM_REGION = Region, enmRegion = Region, enumGeom3DReg = Region,
         enumGeomReg = Region, enumGeomRegion = Region, enumGEOMREGION = Region, enumGeomType_Reg = Region, enumGeomTypeRegion = Region, enumGTReg = Region,
         enumREG = Region, enumREGION = Region, eRegion = Region, etPolygon = Region, geArea = Region, GEM_REGION = Region,
-        GeoAnyS = Region, GEOM_REGION = Region, geomEPolygon = Region, GeomPolygon = Region, GeomReg = Region, geomReg = Region,
+        GEOM_REGION = Region, geomEPolygon = Region, GeomPolygon = Region, GeomReg = Region, geomReg = Region,
         GeomRegion = Region, geomRegion = Region, GeomRgn = Region, GeomType_Region = Region, geoPolygon = Region, GEOPOLYGON = Region,
         GeoPolygon3D = Region, geoRegion = Region, GT_Polygon = Region, GT_Region = Region, GTRegion = Region, MapPolygon = Region,
         Polygon = Region, Reg = Region, REG = Region, RegionGeom = Region, TRegion = Region,
@@ -50,7 +50,7 @@ namespace RalteTec.GeoObjects
         GeomAnySurface = Surface, GeomComplexAnySurface = Surface, GeomMultiSurface = Surface, GeomSurface = Surface, geomSurface = Surface,
         GeomTypeSurface = Surface, GeoMultiSurface = Surface, GeoSurface = Surface, geoSurface = Surface, geTriSurface = Surface, ggFace = Surface,
         MapSurface = Surface, simpleC = Surface, SimpleSurface = Surface, SURFACE3D = Surface, Terrain3D = Surface, TYP_ANYSURFACE = Surface,
-        TYP_SURFACE = Surface, GeomVolume = Surface, GeomMultiPoint = Surface,
+        TYP_SURFACE = Surface, GeomVolume = Surface, GeomMultiPoint = Surface, GeoAnyS = Surface,
 
         Entity = 6, eBoreHole = Entity, eGeoEntity = Entity, eGTAnyEntity = Entity, EM_ENTITY = Entity, enmEntity = Entity,
         ENT_LINE = Entity, ENT_POLYGON = Entity, ENT_VOL = Entity, entityClass = Entity, enumGeomEntity = Entity, enumGeomType3DEntity = Entity,

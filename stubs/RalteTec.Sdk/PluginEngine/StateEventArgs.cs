@@ -15,6 +15,6 @@ namespace RalteTec.PluginEngine
 
         public string Name { get; private set; }
         public string Value { get; private set; }
-        public System.Collections.Generic.Dictionary<string, object> _Dictionary { get; } = new System.Collections.Generic.Dictionary<string, object>();
+        public System.Collections.Generic.Dictionary<object, object> _Dictionary { get; } = new System.Collections.Generic.Dictionary<object, object>();
     }
 }

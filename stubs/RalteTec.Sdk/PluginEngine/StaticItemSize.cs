@@ -7,6 +7,8 @@ namespace RalteTec.PluginEngine
         Pass,
         Spring,
         Content,
-        Percent
+        Percent,
+        MinWidth = None,
+        MinContent = Content
     }
 }

@@ -74,9 +74,11 @@ namespace RalteTec.Scene3D
             return dataClass != null;
         }
 
-        public void DetachData()
+        public bool DetachData()
         {
+            bool had = data != null;
             data = null;
+            return had;
         }
 
         /// <summary>Opens the class the URL names (when no data is attached yet); true when the layer has data.</summary>

@@ -65,9 +65,9 @@ namespace RalteTec.Scene3D
             return AddLabelText(text, pos, font, size, color, bold, maxScale, minScale, elevation, "");
         }
 
-        public string AddLabelText(string text, Dot3D pos, string font, double size, uint color, bool bold, double maxScale, double minScale, ElevationType elevation, string tag)
+        public string AddLabelText(string text, Dot3D pos, string font, double size, uint color, bool bInScreenTran, double fMaxScreenDis, double fMinScreenDis, ElevationType elevationType, string urlImage)
         {
-            return Add(new Label { Text = text, Pos = pos != null ? pos.Clone() : new Dot3D(), Font = font, Size = size, Color = color, Elevation = elevation });
+            return Add(new Label { Text = text, Pos = pos != null ? pos.Clone() : new Dot3D(), Font = font, Size = size, Color = color, Elevation = elevationType });
         }
 
         /// <summary>Adds an image label at pos; its name.</summary>

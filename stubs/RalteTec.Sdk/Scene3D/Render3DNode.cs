@@ -16,6 +16,17 @@ namespace RalteTec.Scene3D
             this.modelId = modelId;
         }
 
+        /// <summary>The scene layer the model is in (null when the scene has no such layer).</summary>
+        public G3DLayer Layer
+        {
+            get { return scene != null ? scene.GetLayerEx((int)layerIndex) : null; }
+        }
+
+        public uint ModelID
+        {
+            get { return modelId; }
+        }
+
         /// <summary>Shows or hides the model in the control (a hidden model is marked HIDE, which the control does not draw).</summary>
         public void SetVisible(bool visible)
         {

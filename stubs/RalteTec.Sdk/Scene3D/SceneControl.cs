@@ -132,7 +132,6 @@ namespace RalteTec.Scene3D
             if (extent != null)
                 SetView((extent.XMin + extent.XMax) / 2, (extent.YMin + extent.YMax) / 2, (extent.ZMin + extent.ZMax) / 2,
                     Math.Max(extent.XMax - extent.XMin, (extent.YMax - extent.YMin) * ViewAspect) * 1.1);
-            Invalidate();
         }
 
         public void Refresh(Scene scene)
@@ -150,9 +149,10 @@ namespace RalteTec.Scene3D
             Invalidate();
         }
 
-        public void UpdateScene(Scene scene, long layerRenderIndex, long modelId, ModelOperType operType)
+        public bool UpdateScene(Scene scene, long layerRenderIndex, long modelId, ModelOperType operType)
         {
             Invalidate();
+            return scene != null;
         }
 
         /// <summary>Redraws after a change of a render element (water, particles); shows or hides it for Show and Hide.</summary>

@@ -99,16 +99,22 @@ namespace RalteTec.Scene3D
         private static bool HitTest(IGeometry geometry, double x, double y, double tolerance, out double z)
         {
             z = 0;
+            bool hit = false;
+            double top = double.MinValue, h;
             foreach (SceneData.Shape shape in SceneData.Shapes(geometry))
             {
                 Dots3D d = shape.Dots;
                 switch (shape.Kind)
                 {
                     case SceneData.ShapeKind.Triangles:
+                        // Seen from above: the highest of the triangles under the point (of every surface).
                         uint[] t = shape.Triangles;
                         for (int i = 0; t != null && i + 2 < t.Length; i += 3)
-                            if (InTriangle(d.GetItem((int)t[i]), d.GetItem((int)t[i + 1]), d.GetItem((int)t[i + 2]), x, y, out z))
-                                return true;
+                            if (InTriangle(d.GetItem((int)t[i]), d.GetItem((int)t[i + 1]), d.GetItem((int)t[i + 2]), x, y, out h))
+                            {
+                                hit = true;
+                                top = Math.Max(top, h);
+                            }
                         break;
                     case SceneData.ShapeKind.Ring:
                         if (InRing(d, x, y))
@@ -135,7 +141,9 @@ namespace RalteTec.Scene3D
                         break;
                 }
             }
-            return false;
+            if (hit)
+                z = top;
+            return hit;
         }
 
         internal static bool InTriangle(Dot3D a, Dot3D b, Dot3D c, double x, double y, out double z)

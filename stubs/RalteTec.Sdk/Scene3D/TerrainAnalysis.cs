@@ -106,7 +106,7 @@ namespace RalteTec.Scene3D
                     sum += v;
                     max = Math.Max(max, v);
                 }
-                control.ShowResult(string.Format(c, "{0}: mean {1:0.##}, max {2:0.##} (degrees, {3} cells)", info.AnalyzeType, cells.Count > 0 ? sum / cells.Count : 0, max, cells.Count));
+                control.ShowResult(string.Format(c, "{0}: mean {1:0.##}, max {2:0.##} (degrees, {3} cells)", info.AnalyzeType == TerrainAnalyzeType.Slope ? "Slope" : "Aspect", cells.Count > 0 ? sum / cells.Count : 0, max, cells.Count));
             }
             else if (info is PointQueryInfo && startPos != null)
             {

@@ -5,7 +5,6 @@ using RalteTec.Scene3D;
 using System.Windows.Forms;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
-using RalteTec.App3D4Development;
 using RalteTec.Geologic.Map;
 
 namespace RalteTec.Edit3D.History
@@ -316,7 +315,7 @@ namespace RalteTec.Edit3D.History
                         {
                             // A modify is pushed only when the geometry still exists under that
                             // oid.
-                            Geometry geometry = sf.GetGeometry(oid);
+                            GeoObjects.Geometry.IGeometry geometry = sf.GetGeometry(oid);
 
                             if (geometry == null) { return; }
 
@@ -355,12 +354,12 @@ namespace RalteTec.Edit3D.History
                         }
                         else
                         {
-                            Geometry geometry = sf.GetGeometry(oid);
+                            GeoObjects.Geometry.IGeometry geometry = sf.GetGeometry(oid);
 
                             if (geometry == null) { return; }
 
                             bRet = control.UpdateScene(scene, ilayer, (uint)oid, ModelOperType.g3dModify);
-                            layer.SetPropertyEx(GMSimpleLayer.DeleteExpendNode, oid.ToString());
+                            layer.SetPropertyEx(GMSimpleLayer.ModifyExpendNode, oid.ToString());
                         }
 
                     }

@@ -4,10 +4,8 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.Geologic.Model;
-using RalteTec.Geologic.Model.Map;
 using RalteTec.Geologic.Model.ObjCls;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.Geologic.Model.UIHelper;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using System;
@@ -1528,7 +1526,7 @@ namespace RalteTec.G3DMapping.Com
                 }
                 // If no existing layer matched, the URL is added as a new layer instead of being
                 // refreshed.
-                RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, url, dim, show, RalteTec.G3DMappingBase.CtrlType.enumModLayer, 1, 1, 1);
+                RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, url, dim, show, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL, 1, 1, 1);
 
             }
 
@@ -1616,7 +1614,7 @@ namespace RalteTec.G3DMapping.Com
             if (!Directory.Exists(tempDirPath))
             {
                 // Falls back to the application folder when the given folder does not exist.
-                DirPath = Application.StartupPath;
+                DirPath = System.Windows.Forms.Application.StartupPath;
             }
             DirPath = DirPath + "\\编辑工具.xml";
             if (File.Exists(DirPath))

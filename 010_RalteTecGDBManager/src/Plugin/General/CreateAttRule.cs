@@ -35,8 +35,9 @@ namespace RalteTec.GDBManager.Plugin.General
             comboBox_Cls = AddRow(Resources.String_Class, new ComboBoxEdit { Name = "comboBox_Cls" });
             comboBox_Field = AddRow(Resources.String_Field, new ComboBoxEdit { Name = "comboBox_Field" });
             comboBox_Domain = AddRow(Resources.String_Domain, new ComboBoxEdit { Name = "comboBox_Domain" });
-            comboBox_Cls.SelectedIndexChanged += delegate { FillFields(); };
             classes = FillClasses(comboBox_Cls, db, XClsType.SFeatureCls, XClsType.AnnotationCls, XClsType.ObjectCls);
+            comboBox_Cls.SelectedIndexChanged += delegate { FillFields(); };
+            FillFields();
             foreach (DomainType type in new[] { DomainType.DMT_CODE, DomainType.DMT_RANGE })
             {
                 foreach (int id in db.DomainMng.GetIDList(type))

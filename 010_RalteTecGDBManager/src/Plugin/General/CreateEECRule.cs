@@ -35,8 +35,9 @@ namespace RalteTec.GDBManager.Plugin.General
             comboBox_Net = AddRow(Resources.String_NCls, new ComboBoxEdit { Name = "comboBox_Net" });
             comboBox_From = AddRow(Resources.String_OriginalClass, new ComboBoxEdit { Name = "comboBox_From" });
             comboBox_To = AddRow(Resources.String_DestinationClass, new ComboBoxEdit { Name = "comboBox_To" });
-            comboBox_Net.SelectedIndexChanged += delegate { FillMembers(); };
             nets = FillClasses(comboBox_Net, db, XClsType.GNetLinkCls);
+            comboBox_Net.SelectedIndexChanged += delegate { FillMembers(); };
+            FillMembers();
             AddButtons(true);
         }
 

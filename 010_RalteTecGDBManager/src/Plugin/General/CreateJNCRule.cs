@@ -40,8 +40,9 @@ namespace RalteTec.GDBManager.Plugin.General
             spin_EdgeMax = AddRow(Resources.String_Edge + " max", new SpinEdit { Name = "spin_EdgeMax", Value = 1 });
             spin_NodeMin = AddRow(Resources.String_Node + " min", new SpinEdit { Name = "spin_NodeMin" });
             spin_NodeMax = AddRow(Resources.String_Node + " max", new SpinEdit { Name = "spin_NodeMax", Value = 1 });
-            comboBox_Net.SelectedIndexChanged += delegate { FillMembers(); };
             nets = FillClasses(comboBox_Net, db, XClsType.GNetLinkCls);
+            comboBox_Net.SelectedIndexChanged += delegate { FillMembers(); };
+            FillMembers();
             AddButtons(true);
         }
 

@@ -24,7 +24,7 @@ namespace RalteTec.GDBManager.Plugin.General
         protected GDBDialog()
         {
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;

@@ -144,7 +144,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Png_Rule_32", resourceCulture); }
         }
-        /// <summary>Looks up a string like "6 x dem database".</summary>
+        /// <summary>Looks up a string like "6x DEM database".</summary>
         internal static string String_6xDemDatabase
         {
             get { return ResourceManager.GetString("String_6xDemDatabase", resourceCulture); }
@@ -209,12 +209,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Append", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Att structure".</summary>
+        /// <summary>Looks up a string like "Attribute structure".</summary>
         internal static string String_AttStructure
         {
             get { return ResourceManager.GetString("String_AttStructure", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Att structure setting".</summary>
+        /// <summary>Looks up a string like "Attribute structure".</summary>
         internal static string String_AttStructureSetting
         {
             get { return ResourceManager.GetString("String_AttStructureSetting", resourceCulture); }
@@ -264,7 +264,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_BandInfo", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Big bitmap".</summary>
+        /// <summary>Looks up a string like "Large icons".</summary>
         internal static string String_BigBitmap
         {
             get { return ResourceManager.GetString("String_BigBitmap", resourceCulture); }
@@ -294,7 +294,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_CannotAutoGenerateFrame", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Cannot clear".</summary>
+        /// <summary>Looks up a string like "cannot clear.".</summary>
         internal static string String_CannotClear
         {
             get { return ResourceManager.GetString("String_CannotClear", resourceCulture); }
@@ -324,7 +324,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_CannotManageFrames", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Cannot manage index".</summary>
+        /// <summary>Looks up a string like "cannot manage indexes.".</summary>
         internal static string String_CannotManageIndex
         {
             get { return ResourceManager.GetString("String_CannotManageIndex", resourceCulture); }
@@ -334,27 +334,27 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_CannotManageLayerClasses", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Cannot rename".</summary>
+        /// <summary>Looks up a string like "cannot rename.".</summary>
         internal static string String_CannotRename
         {
             get { return ResourceManager.GetString("String_CannotRename", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Cannot set fields".</summary>
+        /// <summary>Looks up a string like "cannot set the fields.".</summary>
         internal static string String_CannotSetFields
         {
             get { return ResourceManager.GetString("String_CannotSetFields", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Cannot set s ref".</summary>
+        /// <summary>Looks up a string like "cannot set the spatial reference.".</summary>
         internal static string String_CannotSetSRef
         {
             get { return ResourceManager.GetString("String_CannotSetSRef", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Cannot set subtype".</summary>
+        /// <summary>Looks up a string like "cannot set subtypes.".</summary>
         internal static string String_CannotSetSubtype
         {
             get { return ResourceManager.GetString("String_CannotSetSubtype", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Cannot statistics".</summary>
+        /// <summary>Looks up a string like "cannot make statistics.".</summary>
         internal static string String_CannotStatistics
         {
             get { return ResourceManager.GetString("String_CannotStatistics", resourceCulture); }
@@ -429,7 +429,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Connect", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Connect failed".</summary>
+        /// <summary>Looks up a string like "Connect failed: wrong user name or password.".</summary>
         internal static string String_ConnectFailed
         {
             get { return ResourceManager.GetString("String_ConnectFailed", resourceCulture); }
@@ -469,7 +469,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_CreateDatabase", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Create failed".</summary>
+        /// <summary>Looks up a string like "Create failed.".</summary>
         internal static string String_CreateFailed
         {
             get { return ResourceManager.GetString("String_CreateFailed", resourceCulture); }
@@ -494,7 +494,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_CreateTime", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Curr location".</summary>
+        /// <summary>Looks up a string like "Current location".</summary>
         internal static string String_CurrLocation
         {
             get { return ResourceManager.GetString("String_CurrLocation", resourceCulture); }
@@ -514,7 +514,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_DBCertificateError", resourceCulture); }
         }
-        /// <summary>Looks up a string like "DB check tool".</summary>
+        /// <summary>Looks up a string like "Database check tool".</summary>
         internal static string String_DBCheckTool
         {
             get { return ResourceManager.GetString("String_DBCheckTool", resourceCulture); }
@@ -539,12 +539,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_DBListIDFNotOpen", resourceCulture); }
         }
-        /// <summary>Looks up a string like "D bs delete failed".</summary>
+        /// <summary>Looks up a string like "These databases could not be deleted: ".</summary>
         internal static string String_DBsDeleteFailed
         {
             get { return ResourceManager.GetString("String_DBsDeleteFailed", resourceCulture); }
         }
-        /// <summary>Looks up a string like "D bs detach failed".</summary>
+        /// <summary>Looks up a string like "These databases could not be detached: ".</summary>
         internal static string String_DBsDetachFailed
         {
             get { return ResourceManager.GetString("String_DBsDetachFailed", resourceCulture); }
@@ -554,12 +554,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Data", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Data base exist".</summary>
+        /// <summary>Looks up a string like "A database of that name exists already.".</summary>
         internal static string String_DataBaseExist
         {
             get { return ResourceManager.GetString("String_DataBaseExist", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Data base file not open".</summary>
+        /// <summary>Looks up a string like "The database file could not be opened.".</summary>
         internal static string String_DataBaseFileNotOpen
         {
             get { return ResourceManager.GetString("String_DataBaseFileNotOpen", resourceCulture); }
@@ -574,7 +574,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_DataFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Data is being used".</summary>
+        /// <summary>Looks up a string like "The data is in use.".</summary>
         internal static string String_DataIsBeingUsed
         {
             get { return ResourceManager.GetString("String_DataIsBeingUsed", resourceCulture); }
@@ -664,72 +664,72 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Delete", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete a cls confirm".</summary>
+        /// <summary>Looks up a string like "Delete the annotation class? ".</summary>
         internal static string String_DeleteAClsConfirm
         {
             get { return ResourceManager.GetString("String_DeleteAClsConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete data confirm".</summary>
+        /// <summary>Looks up a string like "Delete the selected data? ".</summary>
         internal static string String_DeleteDataConfirm
         {
             get { return ResourceManager.GetString("String_DeleteDataConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete database confirm".</summary>
+        /// <summary>Looks up a string like "Delete the selected databases and all their data?".</summary>
         internal static string String_DeleteDatabaseConfirm
         {
             get { return ResourceManager.GetString("String_DeleteDatabaseConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete failed".</summary>
+        /// <summary>Looks up a string like "Delete failed.".</summary>
         internal static string String_DeleteFailed
         {
             get { return ResourceManager.GetString("String_DeleteFailed", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete GDB question".</summary>
+        /// <summary>Looks up a string like "Delete the database and all its data?".</summary>
         internal static string String_DeleteGDBQuestion
         {
             get { return ResourceManager.GetString("String_DeleteGDBQuestion", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete GDB question 1".</summary>
+        /// <summary>Looks up a string like "Delete the database and all its data?".</summary>
         internal static string String_DeleteGDBQuestion1
         {
             get { return ResourceManager.GetString("String_DeleteGDBQuestion1", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete mapset confirm".</summary>
+        /// <summary>Looks up a string like "Delete the map set? ".</summary>
         internal static string String_DeleteMapsetConfirm
         {
             get { return ResourceManager.GetString("String_DeleteMapsetConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete n cls confirm".</summary>
+        /// <summary>Looks up a string like "Delete the network class? ".</summary>
         internal static string String_DeleteNClsConfirm
         {
             get { return ResourceManager.GetString("String_DeleteNClsConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete o cls confirm".</summary>
+        /// <summary>Looks up a string like "Delete the object class? ".</summary>
         internal static string String_DeleteOClsConfirm
         {
             get { return ResourceManager.GetString("String_DeleteOClsConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete r cls confirm".</summary>
+        /// <summary>Looks up a string like "Delete the relation class? ".</summary>
         internal static string String_DeleteRClsConfirm
         {
             get { return ResourceManager.GetString("String_DeleteRClsConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete raster catalog confirm".</summary>
+        /// <summary>Looks up a string like "Delete the raster catalog? ".</summary>
         internal static string String_DeleteRasterCatalogConfirm
         {
             get { return ResourceManager.GetString("String_DeleteRasterCatalogConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete raster dataset confirm".</summary>
+        /// <summary>Looks up a string like "Delete the raster dataset? ".</summary>
         internal static string String_DeleteRasterDatasetConfirm
         {
             get { return ResourceManager.GetString("String_DeleteRasterDatasetConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete SF cls confirm".</summary>
+        /// <summary>Looks up a string like "Delete the simple feature class? ".</summary>
         internal static string String_DeleteSFClsConfirm
         {
             get { return ResourceManager.GetString("String_DeleteSFClsConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Delete s ref confirm".</summary>
+        /// <summary>Looks up a string like "Delete the selected spatial references?".</summary>
         internal static string String_DeleteSRefConfirm
         {
             get { return ResourceManager.GetString("String_DeleteSRefConfirm", resourceCulture); }
@@ -749,27 +749,27 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Detach", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Detach database confirm".</summary>
+        /// <summary>Looks up a string like "Detach the database?".</summary>
         internal static string String_DetachDatabaseConfirm
         {
             get { return ResourceManager.GetString("String_DetachDatabaseConfirm", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Detach database confirm ex".</summary>
+        /// <summary>Looks up a string like "Detach the selected databases?".</summary>
         internal static string String_DetachDatabaseConfirmEx
         {
             get { return ResourceManager.GetString("String_DetachDatabaseConfirmEx", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Detail table".</summary>
+        /// <summary>Looks up a string like "Details".</summary>
         internal static string String_DetailTable
         {
             get { return ResourceManager.GetString("String_DetailTable", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Dis connect".</summary>
+        /// <summary>Looks up a string like "Disconnect".</summary>
         internal static string String_DisConnect
         {
             get { return ResourceManager.GetString("String_DisConnect", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Dis connect failed".</summary>
+        /// <summary>Looks up a string like "Disconnect failed.".</summary>
         internal static string String_DisConnectFailed
         {
             get { return ResourceManager.GetString("String_DisConnectFailed", resourceCulture); }
@@ -779,7 +779,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Domain", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Domainss del failed".</summary>
+        /// <summary>Looks up a string like "These domains could not be deleted: ".</summary>
         internal static string String_DomainssDelFailed
         {
             get { return ResourceManager.GetString("String_DomainssDelFailed", resourceCulture); }
@@ -824,7 +824,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Empty", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Empty a cls".</summary>
+        /// <summary>Looks up a string like "Remove all annotations of the class?".</summary>
         internal static string String_EmptyACls
         {
             get { return ResourceManager.GetString("String_EmptyACls", resourceCulture); }
@@ -844,12 +844,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_EmptyLayerClass", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Empty o cls".</summary>
+        /// <summary>Looks up a string like "Remove all objects of the class?".</summary>
         internal static string String_EmptyOCls
         {
             get { return ResourceManager.GetString("String_EmptyOCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Empty SF cls".</summary>
+        /// <summary>Looks up a string like "Remove all features of the class?".</summary>
         internal static string String_EmptySFCls
         {
             get { return ResourceManager.GetString("String_EmptySFCls", resourceCulture); }
@@ -889,7 +889,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_FieldCount", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Field error".</summary>
+        /// <summary>Looks up a string like "Wrong field name or type".</summary>
         internal static string String_FieldError
         {
             get { return ResourceManager.GetString("String_FieldError", resourceCulture); }
@@ -964,7 +964,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_GeoDBNoRegularClose", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Geo database".</summary>
+        /// <summary>Looks up a string like "Geodatabase".</summary>
         internal static string String_GeoDatabase
         {
             get { return ResourceManager.GetString("String_GeoDatabase", resourceCulture); }
@@ -999,7 +999,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_ImportMapGISSRef", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Import s ref".</summary>
+        /// <summary>Looks up a string like "Import spatial reference".</summary>
         internal static string String_ImportSRef
         {
             get { return ResourceManager.GetString("String_ImportSRef", resourceCulture); }
@@ -1009,7 +1009,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Increase", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Index exist".</summary>
+        /// <summary>Looks up a string like "The field has an index already.".</summary>
         internal static string String_IndexExist
         {
             get { return ResourceManager.GetString("String_IndexExist", resourceCulture); }
@@ -1029,7 +1029,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_IsAttributed", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Is delete domain".</summary>
+        /// <summary>Looks up a string like "Delete the domain?".</summary>
         internal static string String_IsDeleteDomain
         {
             get { return ResourceManager.GetString("String_IsDeleteDomain", resourceCulture); }
@@ -1044,7 +1044,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_LayerClass", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Level".</summary>
+        /// <summary>Looks up a string like "Up one level".</summary>
         internal static string String_Level
         {
             get { return ResourceManager.GetString("String_Level", resourceCulture); }
@@ -1299,12 +1299,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_MaxValue", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Metadata invalid".</summary>
+        /// <summary>Looks up a string like "The metadata needs a title.".</summary>
         internal static string String_MetadataInvalid
         {
             get { return ResourceManager.GetString("String_MetadataInvalid", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Metadata valid".</summary>
+        /// <summary>Looks up a string like "The metadata is valid.".</summary>
         internal static string String_MetadataValid
         {
             get { return ResourceManager.GetString("String_MetadataValid", resourceCulture); }
@@ -1359,7 +1359,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Name", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Name empty or exist".</summary>
+        /// <summary>Looks up a string like "The name is empty or taken already.".</summary>
         internal static string String_NameEmptyOrExist
         {
             get { return ResourceManager.GetString("String_NameEmptyOrExist", resourceCulture); }
@@ -1369,7 +1369,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NetSFClsNotMove", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Net w edit".</summary>
+        /// <summary>Looks up a string like "Network weights".</summary>
         internal static string String_NetWEdit
         {
             get { return ResourceManager.GetString("String_NetWEdit", resourceCulture); }
@@ -1384,7 +1384,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NetWeightCount", resourceCulture); }
         }
-        /// <summary>Looks up a string like "New geo coord".</summary>
+        /// <summary>Looks up a string like "New geographic coordinate system".</summary>
         internal static string String_NewGeoCoord
         {
             get { return ResourceManager.GetString("String_NewGeoCoord", resourceCulture); }
@@ -1399,7 +1399,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NewMapsheet", resourceCulture); }
         }
-        /// <summary>Looks up a string like "New sha coord".</summary>
+        /// <summary>Looks up a string like "New projected coordinate system".</summary>
         internal static string String_NewShaCoord
         {
             get { return ResourceManager.GetString("String_NewShaCoord", resourceCulture); }
@@ -1409,27 +1409,27 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_No", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No att rule data".</summary>
+        /// <summary>Looks up a string like "There is no class with fields, or no domain, for an attribute rule.".</summary>
         internal static string String_NoAttRuleData
         {
             get { return ResourceManager.GetString("String_NoAttRuleData", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No DB check tool".</summary>
+        /// <summary>Looks up a string like "The database check tool is not installed.".</summary>
         internal static string String_NoDBCheckTool
         {
             get { return ResourceManager.GetString("String_NoDBCheckTool", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No datas to crt r cls".</summary>
+        /// <summary>Looks up a string like "There are no classes to relate.".</summary>
         internal static string String_NoDatasToCrtRCls
         {
             get { return ResourceManager.GetString("String_NoDatasToCrtRCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No datas to move".</summary>
+        /// <summary>Looks up a string like "There is no data to move.".</summary>
         internal static string String_NoDatasToMove
         {
             get { return ResourceManager.GetString("String_NoDatasToMove", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No int field".</summary>
+        /// <summary>Looks up a string like "The class has no integer field.".</summary>
         internal static string String_NoIntField
         {
             get { return ResourceManager.GetString("String_NoIntField", resourceCulture); }
@@ -1439,17 +1439,17 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NoLinInDataset", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No store service".</summary>
+        /// <summary>Looks up a string like "The data storage service is not installed.".</summary>
         internal static string String_NoStoreService
         {
             get { return ResourceManager.GetString("String_NoStoreService", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No style table file".</summary>
+        /// <summary>Looks up a string like "The style sheet file is missing: ".</summary>
         internal static string String_NoStyleTableFile
         {
             get { return ResourceManager.GetString("String_NoStyleTableFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No topo rule data".</summary>
+        /// <summary>Looks up a string like "There is no simple feature class for a topology rule.".</summary>
         internal static string String_NoTopoRuleData
         {
             get { return ResourceManager.GetString("String_NoTopoRuleData", resourceCulture); }
@@ -1589,32 +1589,32 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_RSFCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ralte tec file".</summary>
+        /// <summary>Looks up a string like "RalteTec file".</summary>
         internal static string String_RalteTecFile
         {
             get { return ResourceManager.GetString("String_RalteTecFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ralte tec line file".</summary>
+        /// <summary>Looks up a string like "RalteTec line file".</summary>
         internal static string String_RalteTecLineFile
         {
             get { return ResourceManager.GetString("String_RalteTecLineFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ralte tec point file".</summary>
+        /// <summary>Looks up a string like "RalteTec point file".</summary>
         internal static string String_RalteTecPointFile
         {
             get { return ResourceManager.GetString("String_RalteTecPointFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ralte tec project file".</summary>
+        /// <summary>Looks up a string like "RalteTec project file".</summary>
         internal static string String_RalteTecProjectFile
         {
             get { return ResourceManager.GetString("String_RalteTecProjectFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ralte tec regine file".</summary>
+        /// <summary>Looks up a string like "RalteTec region file".</summary>
         internal static string String_RalteTecRegineFile
         {
             get { return ResourceManager.GetString("String_RalteTecRegineFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ralte tec table file".</summary>
+        /// <summary>Looks up a string like "RalteTec table file".</summary>
         internal static string String_RalteTecTableFile
         {
             get { return ResourceManager.GetString("String_RalteTecTableFile", resourceCulture); }
@@ -1624,7 +1624,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_RangeDomain", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Range error".</summary>
+        /// <summary>Looks up a string like "The minimum must be below the maximum.".</summary>
         internal static string String_RangeError
         {
             get { return ResourceManager.GetString("String_RangeError", resourceCulture); }
@@ -1709,7 +1709,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Rename", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Rename failed".</summary>
+        /// <summary>Looks up a string like "Rename failed.".</summary>
         internal static string String_RenameFailed
         {
             get { return ResourceManager.GetString("String_RenameFailed", resourceCulture); }
@@ -1734,7 +1734,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SRS", resourceCulture); }
         }
-        /// <summary>Looks up a string like "S refs delete failed".</summary>
+        /// <summary>Looks up a string like "These spatial references could not be deleted: ".</summary>
         internal static string String_SRefsDeleteFailed
         {
             get { return ResourceManager.GetString("String_SRefsDeleteFailed", resourceCulture); }
@@ -1744,7 +1744,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SSFCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Save failed".</summary>
+        /// <summary>Looks up a string like "Save failed.".</summary>
         internal static string String_SaveFailed
         {
             get { return ResourceManager.GetString("String_SaveFailed", resourceCulture); }
@@ -1759,12 +1759,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Search", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sel xml open failed".</summary>
+        /// <summary>Looks up a string like "The XML file could not be read as metadata.".</summary>
         internal static string String_SelXmlOpenFailed
         {
             get { return ResourceManager.GetString("String_SelXmlOpenFailed", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Select inputted path".</summary>
+        /// <summary>Looks up a string like " (choose or type a path)".</summary>
         internal static string String_SelectInputtedPath
         {
             get { return ResourceManager.GetString("String_SelectInputtedPath", resourceCulture); }
@@ -1784,17 +1784,17 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Simple", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Six image database".</summary>
+        /// <summary>Looks up a string like "6x image database".</summary>
         internal static string String_SixImageDatabase
         {
             get { return ResourceManager.GetString("String_SixImageDatabase", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Skelet map".</summary>
+        /// <summary>Looks up a string like "Tiles".</summary>
         internal static string String_SkeletMap
         {
             get { return ResourceManager.GetString("String_SkeletMap", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Small bitmap".</summary>
+        /// <summary>Looks up a string like "Small icons".</summary>
         internal static string String_SmallBitmap
         {
             get { return ResourceManager.GetString("String_SmallBitmap", resourceCulture); }
@@ -1824,7 +1824,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_StandardScale", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Start store service".</summary>
+        /// <summary>Looks up a string like "Start data storage service".</summary>
         internal static string String_StartStoreService
         {
             get { return ResourceManager.GetString("String_StartStoreService", resourceCulture); }
@@ -1844,12 +1844,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SubtypeSetting", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sure delete".</summary>
+        /// <summary>Looks up a string like " This cannot be undone.".</summary>
         internal static string String_SureDelete
         {
             get { return ResourceManager.GetString("String_SureDelete", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sure to clear".</summary>
+        /// <summary>Looks up a string like "Remove all data?".</summary>
         internal static string String_SureToClear
         {
             get { return ResourceManager.GetString("String_SureToClear", resourceCulture); }
@@ -1864,7 +1864,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SureToClearLyrCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sure to del domains".</summary>
+        /// <summary>Looks up a string like "Delete the selected domains?".</summary>
         internal static string String_SureToDelDomains
         {
             get { return ResourceManager.GetString("String_SureToDelDomains", resourceCulture); }

@@ -44,7 +44,13 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void Remove(TreeListNode node)
         {
-            if (!list.Remove(node)) return;
+            if (!list.Remove(node))
+            {
+                // A node of the tree at another level is taken out of the collection that holds it.
+                TreeListNodes holder = node == null || node.TreeList != treeList ? null : node.ParentNode != null ? node.ParentNode.Nodes : treeList.Nodes;
+                if (holder != null && holder != this) holder.Remove(node);
+                return;
+            }
             treeList.OnNodeRemoving(node);
             node.Display.Remove();
         }

@@ -28,6 +28,9 @@ namespace RalteTec.Analysis.SpatialAnalysis
             errInfo = default;
             return default;
         }
+        public void Dispose()
+        {
+        }
         public double MinLength { get; set; }
         public double Tolerance { get; set; }
     }

@@ -26,7 +26,7 @@ namespace RalteTec.Analysis.SpatialAnalysis
         {
             return default;
         }
-        public object GetArcSfcls()
+        public SFeatureCls GetArcSfcls()
         {
             return default;
         }
@@ -79,6 +79,12 @@ namespace RalteTec.Analysis.SpatialAnalysis
             return default;
         }
         public TopoSFCls(SFeatureCls sfCls, SFeatureCls regtopo)
+        {
+        }
+        public TopoSFCls(SFeatureCls sfCls)
+        {
+        }
+        public void ConstructTopo()
         {
         }
         public RalteTec.GeoObjects.Geometry.IGeoLine GetArcPos(long oid)

@@ -48,15 +48,15 @@ namespace RalteTec.G3DAnalysis.ModelCut
             return written;
         }
 
-        /// <summary>Cuts one geometry; the parts are added to the two multi-surfaces. Returns the number of parts.</summary>
-        public int CutGeometryByGeometry(IGeometry3D cutter, GeomInfo cutterInfo, IGeometry3D geometry, GeomInfo info, GeoMultiSurface inPart, GeomInfo inInfo, GeoMultiSurface outPart, GeomInfo outInfo)
+        /// <summary>Cuts one geometry by the cutter; the parts are added to the two multi-surfaces. Returns the number of parts.</summary>
+        public int CutGeometryByGeometry(IGeometry3D geometry, GeomInfo info, IGeometry3D cutter, GeomInfo cutterInfo, GeoMultiSurface inPart, GeomInfo inInfo, GeoMultiSurface outPart, GeomInfo outInfo)
         {
             IGeometry3D a, b;
             Split(new Cutter(cutter), geometry, out a, out b);
             return AddSurfaces(a, inPart) + AddSurfaces(b, outPart);
         }
 
-        public int CutGeometryByGeometry(IGeometry3D cutter, GeomInfo cutterInfo, IGeometry3D geometry, GeomInfo info, GeoMultiEntity inPart, GeomInfo inInfo, GeoMultiEntity outPart, GeomInfo outInfo)
+        public int CutGeometryByGeometry(IGeometry3D geometry, GeomInfo info, IGeometry3D cutter, GeomInfo cutterInfo, GeoMultiEntity inPart, GeomInfo inInfo, GeoMultiEntity outPart, GeomInfo outInfo)
         {
             IGeometry3D a, b;
             Split(new Cutter(cutter), geometry, out a, out b);

@@ -1,65 +1,233 @@
-// Stand-in for the GIS SDK's iabas tool.
+// Stand-in for the GIS SDK's interactive drawing tool: turns a sketch tool's clicks into the points of a sketch node
+// (a polyline, or a shape fixed by its clicks) and reports the drawing through Finish.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using RalteTec.GeoMap;
+using RalteTec.GeoObjects.Geometry;
 
 namespace RalteTec.GISControl.IATool
 {
-    public class IABasTool
+    public class IABasTool : IDisposable
     {
+        private readonly List<Dot> clicks = new List<Dot>();
+        private bool started;
+        private bool paused;
+
+        public IABasTool()
+        {
+        }
+
+        protected IABasTool(MapControl control, SketchNode node, Transformation transformation, GisSketchList sketchList)
+        {
+            Control = control;
+            Node = node;
+            Trans = transformation;
+            List = sketchList;
+        }
+
+        /// <summary>The drawing is complete (Geom holds it).</summary>
         public event ToolEventHandler Finish;
-        public void Cancel()
+
+        protected MapControl Control { get; private set; }
+        protected SketchNode Node { get; private set; }
+        protected Transformation Trans { get; private set; }
+        protected GisSketchList List { get; private set; }
+
+        /// <summary>The clicks that make the shape (0: any number, ended by a right click, a double click or Enter).</summary>
+        protected virtual int RequiredClicks
         {
+            get { return 0; }
         }
-        public void Dispose()
+
+        /// <summary>The fewest clicks a free drawing needs.</summary>
+        protected virtual int MinClicks
         {
+            get { return 2; }
         }
-        public int OnContextMenu(int x, int y)
+
+        /// <summary>The parts the clicks give (a polyline by default).</summary>
+        protected virtual List<Dots3D> Build(List<Dot> points)
         {
-            return default;
+            Dots3D dots = new Dots3D();
+            foreach (Dot p in points)
+                dots.Append(p.X, p.Y, 0);
+            return new List<Dots3D> { dots };
         }
-        public int OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs keyEventArgs)
+
+        /// <summary>The geometry of the drawing (a line).</summary>
+        protected virtual IGeometry ToGeometry(List<Dots3D> parts)
         {
-            return default;
+            return parts.Count > 0 ? new GeoVarLine(parts[0]) : null;
         }
-        public int OnKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+
+        public void Start()
         {
-            return default;
+            started = true;
+            paused = false;
+            clicks.Clear();
         }
-        public int OnMouseDown(MapControl sender, System.Windows.Forms.MouseEventArgs argsTemp)
-        {
-            return default;
-        }
-        public int OnMouseMove(MapControl sender, System.Windows.Forms.MouseEventArgs e)
-        {
-            return default;
-        }
-        public int OnMouseUp(MapControl sender, System.Windows.Forms.MouseEventArgs e)
-        {
-            return default;
-        }
+
         public void Pause()
         {
+            paused = true;
         }
+
+        public void Cancel()
+        {
+            clicks.Clear();
+            if (Node != null)
+                Node.ClearDots();
+        }
+
         public void PostRefresh()
         {
         }
-        public void Start()
+
+        public void Dispose()
+        {
+            clicks.Clear();
+        }
+
+        /// <summary>The drawing so far, as a geometry.</summary>
+        public IGeometry GetDispersed()
+        {
+            return clicks.Count == 0 ? null : ToGeometry(Build(new List<Dot>(clicks)));
+        }
+
+        public int OnMouseDown(object sender, MouseEventArgs e)
+        {
+            if (paused)
+                return 0;
+            if (!started)
+                Start();
+            if (e.Button != MouseButtons.Left)
+                return 0;
+            if (e.Clicks >= 2 && RequiredClicks == 0)
+                return EndDrawing() ? 1 : 0;
+            clicks.Add(Constrain(clicks, ToLogical(e.X, e.Y)));
+            UpdateNode();
+            if (RequiredClicks > 0 && clicks.Count >= RequiredClicks)
+                EndDrawing();
+            return 1;
+        }
+
+        public int OnMouseMove(object sender, MouseEventArgs e)
+        {
+            return 0;
+        }
+
+        public int OnMouseUp(object sender, MouseEventArgs e)
+        {
+            return 0;
+        }
+
+        public int OnContextMenu(int x, int y)
+        {
+            return EndDrawing() ? 1 : 0;
+        }
+
+        public int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+            {
+                Cancel();
+                return 1;
+            }
+            if (e.KeyCode == Keys.Enter)
+                return EndDrawing() ? 1 : 0;
+            return 0;
+        }
+
+        public int OnKeyUp(object sender, KeyEventArgs e)
+        {
+            return 0;
+        }
+
+        /// <summary>A click's point as the tool keeps it (orthogonal tools straighten it).</summary>
+        protected virtual Dot Constrain(List<Dot> previous, Dot point)
+        {
+            return point;
+        }
+
+        private Dot ToLogical(int x, int y)
+        {
+            Transformation t = Trans ?? (Control != null ? Control.Transformation : null);
+            return t != null ? t.WpToLp(x, y) : new Dot(x, y);
+        }
+
+        private void UpdateNode()
+        {
+            if (Node != null)
+                Node.SetNodeInfo(Build(new List<Dot>(clicks)));
+            OnNodeUpdated(new List<Dot>(clicks));
+        }
+
+        /// <summary>Called after the node got the new points (a double line fills its side nodes here).</summary>
+        protected virtual void OnNodeUpdated(List<Dot> points)
         {
         }
-        public int OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs argsTemp)
+
+        private bool EndDrawing()
         {
-            return default;
+            int needed = RequiredClicks > 0 ? RequiredClicks : MinClicks;
+            if (clicks.Count < needed)
+                return false;
+            List<Dots3D> parts = Build(new List<Dot>(clicks));
+            if (Node != null)
+                Node.SetNodeInfo(parts);
+            clicks.Clear();
+            Finish?.Invoke(this, new ToolEventArgs(ToGeometry(parts)));
+            if (Control != null)
+                Control.TryRefresh();
+            return true;
         }
-        public int OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+
+        /// <summary>Points on a circle, the first repeated at the end.</summary>
+        protected static Dots3D Circle(Dot center, double radius, int n)
         {
-            return default;
+            Dots3D dots = new Dots3D();
+            for (int i = 0; i <= n; i++)
+            {
+                double a = 2 * Math.PI * (i % n) / n;
+                dots.Append(center.X + radius * Math.Cos(a), center.Y + radius * Math.Sin(a), 0);
+            }
+            return dots;
         }
-        public int OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+
+        /// <summary>Points on an arc counter-clockwise from angle a0 to a1.</summary>
+        protected static Dots3D Arc(Dot center, double radius, double a0, double a1, int n)
         {
-            return default;
+            double sweep = a1 - a0;
+            while (sweep <= 0)
+                sweep += 2 * Math.PI;
+            Dots3D dots = new Dots3D();
+            for (int i = 0; i <= n; i++)
+            {
+                double a = a0 + sweep * i / n;
+                dots.Append(center.X + radius * Math.Cos(a), center.Y + radius * Math.Sin(a), 0);
+            }
+            return dots;
         }
-        public RalteTec.GeoObjects.Geometry.IGeometry GetDispersed()
+
+        /// <summary>The centre of the circle through three points (null when they are on a line).</summary>
+        protected static Dot CircleCenter(Dot a, Dot b, Dot c)
         {
-            return default;
+            double d = 2 * (a.X * (b.Y - c.Y) + b.X * (c.Y - a.Y) + c.X * (a.Y - b.Y));
+            if (Math.Abs(d) < 1e-12)
+                return null;
+            double a2 = a.X * a.X + a.Y * a.Y, b2 = b.X * b.X + b.Y * b.Y, c2 = c.X * c.X + c.Y * c.Y;
+            return new Dot((a2 * (b.Y - c.Y) + b2 * (c.Y - a.Y) + c2 * (a.Y - b.Y)) / d, (a2 * (c.X - b.X) + b2 * (a.X - c.X) + c2 * (b.X - a.X)) / d);
+        }
+
+        protected static double Distance(Dot a, Dot b)
+        {
+            return Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
+        }
+
+        protected static List<Dots3D> One(Dots3D dots)
+        {
+            return new List<Dots3D> { dots };
         }
     }
 }

@@ -1,45 +1,15 @@
-// Stand-in for the GIS SDK's ialine.
+// Stand-in for the GIS SDK's interactive line tool: a polyline of the clicks, ended by a right click or a double click.
+using System;
+using System.Collections.Generic;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects.Geometry;
+
 namespace RalteTec.GISControl.IATool
 {
     public class IALine : IABasTool
     {
-        public IALine(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, RalteTec.GeoMap.Transformation transformation, RalteTec.GISControl.SketchList sketchList, bool arg6)
-        {
-        }
-        public event GeoMap.ToolEventHandler Finish;
-        public void Cancel()
-        {
-        }
-        public int OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
-        {
-            return default;
-        }
-        public int OnKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
-        {
-            return default;
-        }
-        public int OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-            return default;
-        }
-        public int OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-            return default;
-        }
-        public int OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-            return default;
-        }
-        public void Pause()
-        {
-        }
-        public void PostRefresh()
-        {
-        }
-        public void Start()
-        {
-        }
-        public IALine(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, RalteTec.GeoMap.Transformation transformation, RalteTec.GeoMap.GisSketchList sketchList, bool arg6)
+        public IALine(MapControl mapControl, SketchNode skNode, bool arg3, Transformation transformation, GisSketchList sketchList, bool arg6)
+            : base(mapControl, skNode, transformation, sketchList)
         {
         }
     }

@@ -1,13 +1,34 @@
-// Stand-in for the GIS SDK's iaparallelogram.
+// Stand-in for the GIS SDK's interactive parallelogram tool: three corners give the fourth.
+using System;
+using System.Collections.Generic;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects.Geometry;
+
 namespace RalteTec.GISControl.IATool
 {
     public class IAParallelogram : IABasTool
     {
-        public IAParallelogram(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, bool arg4, RalteTec.GeoMap.Transformation transformation, RalteTec.GISControl.SketchList sketchList, bool arg7)
+        public IAParallelogram(MapControl mapControl, SketchNode skNode, bool arg3, bool arg4, Transformation transformation, GisSketchList sketchList, bool arg7)
+            : base(mapControl, skNode, transformation, sketchList)
         {
         }
-        public IAParallelogram(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, bool arg4, RalteTec.GeoMap.Transformation transformation, RalteTec.GeoMap.GisSketchList sketchList, bool arg7)
+
+        protected override int RequiredClicks
         {
+            get { return 3; }
+        }
+
+        protected override List<Dots3D> Build(List<Dot> p)
+        {
+            if (p.Count < 3)
+                return base.Build(p);
+            Dots3D d = new Dots3D();
+            d.Append(p[0].X, p[0].Y, 0);
+            d.Append(p[1].X, p[1].Y, 0);
+            d.Append(p[2].X, p[2].Y, 0);
+            d.Append(p[0].X + p[2].X - p[1].X, p[0].Y + p[2].Y - p[1].Y, 0);
+            d.Append(p[0].X, p[0].Y, 0);
+            return One(d);
         }
     }
 }

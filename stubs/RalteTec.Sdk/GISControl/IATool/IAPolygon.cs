@@ -1,37 +1,34 @@
-// Stand-in for the GIS SDK's iapolygon.
+// Stand-in for the GIS SDK's interactive polygon tool: a closed ring of the clicks, ended by a right click or a double click.
+using System;
+using System.Collections.Generic;
 using RalteTec.GeoMap;
+using RalteTec.GeoObjects.Geometry;
 
 namespace RalteTec.GISControl.IATool
 {
     public class IAPolygon : IABasTool
     {
-        public IAPolygon(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode sketchNode, bool arg3, bool arg4, RalteTec.GeoMap.Transformation transformation, RalteTec.GeoMap.GisSketchList gisSketchList, bool arg7)
+        public IAPolygon(MapControl mapControl, SketchNode skNode, bool arg3, bool arg4, Transformation transformation, GisSketchList sketchList, bool arg7)
+            : base(mapControl, skNode, transformation, sketchList)
         {
         }
-        public event ToolEventHandler Finish;
-        public void Cancel()
+
+        protected override int MinClicks
         {
+            get { return 3; }
         }
-        public void OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+
+        protected override IGeometry ToGeometry(List<Dots3D> parts)
         {
-        }
-        public void OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-        }
-        public void OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-        }
-        public void OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-        }
-        public void Pause()
-        {
-        }
-        public void PostRefresh()
-        {
-        }
-        public void Start()
-        {
+            if (parts.Count == 0 || parts[0].Count < 3)
+                return null;
+            Dots3D ring = parts[0].Clone();
+            ring.Append(ring.GetItem(0).Clone());
+            GeoLines lines = new GeoLines();
+            lines.Append(new GeoVarLine(ring));
+            GeoPolygon polygon = new GeoPolygon();
+            polygon.Append(lines);
+            return polygon;
         }
     }
 }

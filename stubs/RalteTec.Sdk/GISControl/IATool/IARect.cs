@@ -1,38 +1,34 @@
-// Stand-in for the GIS SDK's iarect.
+// Stand-in for the GIS SDK's interactive rectangle tool: two corners give an axis-parallel rectangle.
+using System;
+using System.Collections.Generic;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects.Geometry;
+
 namespace RalteTec.GISControl.IATool
 {
     public class IARect : IABasTool
     {
-        public IARect(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, bool arg4, RalteTec.GeoMap.Transformation transformation, RalteTec.GISControl.SketchList sketchList, bool arg7)
+        public IARect(MapControl mapControl, SketchNode skNode, bool arg3, bool arg4, Transformation transformation, GisSketchList sketchList, bool arg7)
+            : base(mapControl, skNode, transformation, sketchList)
         {
         }
-        public event RalteTec.GeoMap.ToolEventHandler Finish;
-        public void Cancel()
+
+        protected override int RequiredClicks
         {
+            get { return 2; }
         }
-        public void OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+
+        protected override List<Dots3D> Build(List<Dot> p)
         {
-        }
-        public void OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-        }
-        public void OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-        }
-        public void OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-        }
-        public void Pause()
-        {
-        }
-        public void PostRefresh()
-        {
-        }
-        public void Start()
-        {
-        }
-        public IARect(RalteTec.GISControl.MapControl mapControl, RalteTec.GeoMap.SketchNode skNode, bool arg3, bool arg4, RalteTec.GeoMap.Transformation transformation, RalteTec.GeoMap.GisSketchList sketchList, bool arg7)
-        {
+            if (p.Count < 2)
+                return base.Build(p);
+            Dots3D d = new Dots3D();
+            d.Append(p[0].X, p[0].Y, 0);
+            d.Append(p[1].X, p[0].Y, 0);
+            d.Append(p[1].X, p[1].Y, 0);
+            d.Append(p[0].X, p[1].Y, 0);
+            d.Append(p[0].X, p[0].Y, 0);
+            return One(d);
         }
     }
 }

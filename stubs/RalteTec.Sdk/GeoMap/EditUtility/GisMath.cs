@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's GIS arithmetic helpers.
+// Stand-in for the GIS SDK's GIS arithmetic helpers: plane geometry on points and polylines (angles in radians).
+using System;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
 
@@ -12,88 +13,288 @@ namespace RalteTec.GeoMap.EditUtility
             const double equatorRadius = 6378137.0;
             return 2 * System.Math.PI * equatorRadius / 360.0;
         }
-        public static int ArcSelfCross(RalteTec.GeoObjects.Geometry.Dots dotsTemp, ref RalteTec.GeoMap.EditUtility.CrossStruct[] crossStruct)
+
+        /// <summary>The number of crossings between non-adjacent segments of the polyline; each crossing point is kept in crossStruct (one per segment index).</summary>
+        public static int ArcSelfCross(Dots dotsTemp, ref CrossStruct[] crossStruct)
         {
-            return default;
+            int n = dotsTemp == null ? 0 : dotsTemp.Count;
+            bool closed = n > 3 && dotsTemp.GetItem(0).X == dotsTemp.GetItem(n - 1).X && dotsTemp.GetItem(0).Y == dotsTemp.GetItem(n - 1).Y;
+            int count = 0;
+            for (int i = 0; i + 1 < n; i++)
+                for (int j = i + 2; j + 1 < n; j++)
+                {
+                    if (closed && i == 0 && j + 1 == n - 1)
+                        continue;
+                    Dot cross;
+                    if (CalTwoSegmentIntersectionFromDots2(dotsTemp.GetItem(i), dotsTemp.GetItem(i + 1), dotsTemp.GetItem(j), dotsTemp.GetItem(j + 1), out cross) > 0)
+                    {
+                        count++;
+                        if (crossStruct != null && i < crossStruct.Length && crossStruct[i] != null)
+                            crossStruct[i].Cross = cross;
+                    }
+                }
+            return count;
         }
-        public static double CaculateTMDis(RalteTec.GeoObjects.Geometry.Dots newArcDts)
+
+        /// <summary>The mean segment length of the polyline (0 for fewer than two points).</summary>
+        public static double CaculateTMDis(Dots newArcDts)
         {
-            return default;
+            if (newArcDts == null || newArcDts.Count < 2)
+                return 0;
+            double sum = 0;
+            for (int i = 1; i < newArcDts.Count; i++)
+                sum += Distance(newArcDts.GetItem(i - 1), newArcDts.GetItem(i));
+            return sum / (newArcDts.Count - 1);
         }
-        public static double Cal_2PIAngle(RalteTec.GeoObjects.Geometry.Dot dotCenter, RalteTec.GeoObjects.Geometry.Dot orgDot)
+
+        /// <summary>The direction from the centre to the point, in [0, 2π).</summary>
+        public static double Cal_2PIAngle(Dot dotCenter, Dot orgDot)
         {
-            return default;
+            double a = Math.Atan2(orgDot.Y - dotCenter.Y, orgDot.X - dotCenter.X);
+            return a < 0 ? a + 2 * Math.PI : a;
         }
-        public static void CalArcParam(RalteTec.GeoObjects.Geometry.Dot dot, RalteTec.GeoObjects.Geometry.Dot secendDot, RalteTec.GeoObjects.Geometry.Dot dot3, out RalteTec.GeoObjects.Geometry.Dot center, out double startAngle, out double swingAngle, out double roundRadius, out bool clockWise)
+
+        /// <summary>The circle through three points: centre, start angle, swing (signed by the turn) and radius.</summary>
+        public static void CalArcParam(Dot dot, Dot secendDot, Dot dot3, out Dot center, out double startAngle, out double swingAngle, out double roundRadius, out bool clockWise)
         {
-            center = default;
-            startAngle = default;
-            swingAngle = default;
-            roundRadius = default;
-            clockWise = default;
+            double ax = dot.X, ay = dot.Y, bx = secendDot.X, by = secendDot.Y, cx = dot3.X, cy = dot3.Y;
+            double d = 2 * (ax * (by - cy) + bx * (cy - ay) + cx * (ay - by));
+            if (Math.Abs(d) < 1e-12)
+            {
+                center = new Dot((ax + cx) / 2, (ay + cy) / 2);
+                roundRadius = Distance(dot, dot3) / 2;
+                startAngle = Cal_2PIAngle(center, dot);
+                swingAngle = Math.PI;
+                clockWise = false;
+                return;
+            }
+            double ux = ((ax * ax + ay * ay) * (by - cy) + (bx * bx + by * by) * (cy - ay) + (cx * cx + cy * cy) * (ay - by)) / d;
+            double uy = ((ax * ax + ay * ay) * (cx - bx) + (bx * bx + by * by) * (ax - cx) + (cx * cx + cy * cy) * (bx - ax)) / d;
+            center = new Dot(ux, uy);
+            roundRadius = Distance(center, dot);
+            startAngle = Cal_2PIAngle(center, dot);
+            double a2 = Cal_2PIAngle(center, secendDot), a3 = Cal_2PIAngle(center, dot3);
+            double ccw3 = Norm(a3 - startAngle), ccw2 = Norm(a2 - startAngle);
+            clockWise = ccw2 > ccw3;
+            swingAngle = clockWise ? 2 * Math.PI - ccw3 : ccw3;
         }
-        public static int CalTwoSegmentIntersectionFromDots2(RalteTec.GeoObjects.Geometry.Dot dt1, RalteTec.GeoObjects.Geometry.Dot dt2, RalteTec.GeoObjects.Geometry.Dot dbStart, RalteTec.GeoObjects.Geometry.Dot dbEnd, out RalteTec.GeoObjects.Geometry.Dot dtCross)
+
+        /// <summary>1 and the crossing point when the two segments cross, else 0.</summary>
+        public static int CalTwoSegmentIntersectionFromDots2(Dot dt1, Dot dt2, Dot dbStart, Dot dbEnd, out Dot dtCross)
         {
-            dtCross = default;
-            return default;
+            double x = 0, y = 0;
+            bool ok = LineCrossCom(dt1.X, dt1.Y, dt2.X, dt2.Y, dbStart.X, dbStart.Y, dbEnd.X, dbEnd.Y, ref x, ref y);
+            dtCross = ok ? new Dot(x, y) : null;
+            return ok ? 1 : 0;
         }
-        public static void ComputeAngle(RalteTec.GeoObjects.Geometry.Dot lAnchorDot, RalteTec.GeoObjects.Geometry.Dot mouseDownDot, out double tanAngle)
+
+        /// <summary>The direction from the anchor to the point, in (-π, π].</summary>
+        public static void ComputeAngle(Dot lAnchorDot, Dot mouseDownDot, out double tanAngle)
         {
-            tanAngle = default;
+            tanAngle = Math.Atan2(mouseDownDot.Y - lAnchorDot.Y, mouseDownDot.X - lAnchorDot.X);
         }
+
+        /// <summary>The distance from (inX,inY) to the infinite line through the two points.</summary>
         public static double DisOfPt2Line(double x, double y, double x3, double y4, double inX, double inY)
         {
-            return default;
+            double len = Math.Sqrt((x3 - x) * (x3 - x) + (y4 - y) * (y4 - y));
+            if (len == 0)
+                return DistanceOf2Pnt(x, y, inX, inY);
+            return Math.Abs((x3 - x) * (y - inY) - (x - inX) * (y4 - y)) / len;
         }
+
+        /// <summary>The distance from (x5,y6) to the segment between the two first points.</summary>
         public static double DisOfPt2Segment(double x, double y, double x3, double y4, double x5, double y6)
         {
-            return default;
+            double vx = x3 - x, vy = y4 - y, len2 = vx * vx + vy * vy;
+            double k = len2 == 0 ? 0 : Math.Max(0, Math.Min(1, ((x5 - x) * vx + (y6 - y) * vy) / len2));
+            return DistanceOf2Pnt(x + k * vx, y + k * vy, x5, y6);
         }
-        public static RalteTec.GeoObjects.Geometry.Dots DisperseArc(object smoothRadius, RalteTec.GeoObjects.Geometry.Dot center, double roundRadius, double startAngle, double swingAngle, bool clockWise)
+
+        /// <summary>Points along an arc of the circle, one every few degrees (the step is the radius given first when numeric).</summary>
+        public static Dots DisperseArc(object smoothRadius, Dot center, double roundRadius, double startAngle, double swingAngle, bool clockWise)
         {
-            return default;
+            int n = Math.Max(2, (int)Math.Ceiling(Math.Abs(swingAngle) / (Math.PI / 36)));
+            var dots = new Dots();
+            for (int i = 0; i <= n; i++)
+            {
+                double a = startAngle + (clockWise ? -1 : 1) * Math.Abs(swingAngle) * i / n;
+                dots.Append(center.X + roundRadius * Math.Cos(a), center.Y + roundRadius * Math.Sin(a));
+            }
+            return dots;
         }
+
         public static double DistanceOf2Pnt(double x, double y, double x3, double y4)
         {
-            return default;
+            return Math.Sqrt((x3 - x) * (x3 - x) + (y4 - y) * (y4 - y));
         }
-        public static int GetAVectDot(RalteTec.GeoObjects.Geometry.Dot tempdot1, RalteTec.GeoObjects.Geometry.Dot tempdot2, RalteTec.GeoObjects.Geometry.Dot tempdot3, out RalteTec.GeoObjects.Geometry.Dot tempdot4)
+
+        /// <summary>The foot of the perpendicular from the third point to the line through the first two; 1 when it falls on the segment.</summary>
+        public static int GetAVectDot(Dot tempdot1, Dot tempdot2, Dot tempdot3, out Dot tempdot4)
         {
-            tempdot4 = default;
-            return default;
+            double vx = tempdot2.X - tempdot1.X, vy = tempdot2.Y - tempdot1.Y, len2 = vx * vx + vy * vy;
+            double k = len2 == 0 ? 0 : ((tempdot3.X - tempdot1.X) * vx + (tempdot3.Y - tempdot1.Y) * vy) / len2;
+            tempdot4 = new Dot(tempdot1.X + k * vx, tempdot1.Y + k * vy);
+            return k >= 0 && k <= 1 ? 1 : 0;
         }
+
+        /// <summary>The point at the distance from the first point towards the second; false when the segment is shorter.</summary>
         public static bool GetDotByDistance(double x, double y, double x3, double y4, double sumLength, ref double x6, ref double y7)
         {
-            return default;
+            double len = DistanceOf2Pnt(x, y, x3, y4);
+            if (len == 0 || sumLength < 0 || sumLength > len)
+                return false;
+            x6 = x + (x3 - x) * sumLength / len;
+            y7 = y + (y4 - y) * sumLength / len;
+            return true;
         }
-        public static void GetPntOrAnnRange(RalteTec.GeoMap.MapLayer layer, long oid, RalteTec.GeoMap.Transformation trans, ref RalteTec.GeoObjects.Geometry.Rect r, ref RalteTec.GeoObjects.Geometry.GeoPolygon geoReg)
+
+        /// <summary>The bounding rectangle (window-independent, layer units) of a point or annotation, and that rectangle as a region.</summary>
+        public static void GetPntOrAnnRange(MapLayer layer, long oid, Transformation trans, ref Rect r, ref GeoPolygon geoReg)
         {
+            var cls = layer == null ? null : layer.GetData() as RalteTec.GeoDataBase.IVectorCls;
+            IGeometry geometry = cls == null ? null : cls.GetGeometry(oid);
+            if (geometry == null)
+                return;
+            r = geometry.CalRect();
+            if (r == null)
+                return;
+            var ring = new Dots3D();
+            ring.Append(r.XMin, r.YMin, 0);
+            ring.Append(r.XMax, r.YMin, 0);
+            ring.Append(r.XMax, r.YMax, 0);
+            ring.Append(r.XMin, r.YMax, 0);
+            ring.Append(r.XMin, r.YMin, 0);
+            var lines = new GeoLines();
+            lines.Append(new GeoVarLine(ring));
+            geoReg = new GeoPolygon();
+            geoReg.Append(lines);
         }
-        public static bool IsPntOnSegment(RalteTec.GeoObjects.Geometry.Dot dt, RalteTec.GeoObjects.Geometry.Dot dt0, RalteTec.GeoObjects.Geometry.Dot dt1, double radius)
+
+        /// <summary>Whether the point lies within the radius of the segment.</summary>
+        public static bool IsPntOnSegment(Dot dt, Dot dt0, Dot dt1, double radius)
         {
-            return default;
+            return DisOfPt2Segment(dt0.X, dt0.Y, dt1.X, dt1.Y, dt.X, dt.Y) <= radius;
         }
+
+        /// <summary>Whether segment (x,y)-(x3,y4) crosses segment (x5,y6)-(x7,y8); the crossing point in dx,dy.</summary>
         public static bool LineCrossCom(double x, double y, double x3, double y4, double x5, double y6, double x7, double y8, ref double dx, ref double dy)
         {
-            return default;
+            double rx = x3 - x, ry = y4 - y, sx = x7 - x5, sy = y8 - y6;
+            double den = rx * sy - ry * sx;
+            if (Math.Abs(den) < 1e-15)
+                return false;
+            double t = ((x5 - x) * sy - (y6 - y) * sx) / den;
+            double u = ((x5 - x) * ry - (y6 - y) * rx) / den;
+            const double eps = 1e-12;
+            if (t < -eps || t > 1 + eps || u < -eps || u > 1 + eps)
+                return false;
+            dx = x + t * rx;
+            dy = y + t * ry;
+            return true;
         }
-        public static void ParallelLine(RalteTec.GeoObjects.Geometry.Dots dts, out RalteTec.GeoObjects.Geometry.Dots newdts, double arg3, bool bDirect)
+
+        /// <summary>The polyline shifted sideways by the distance (to the left of its direction when bDirect, else to the right).</summary>
+        public static void ParallelLine(Dots dts, out Dots newdts, double arg3, bool bDirect)
         {
-            newdts = default;
+            newdts = new Dots();
+            int n = dts == null ? 0 : dts.Count;
+            double d = bDirect ? arg3 : -arg3;
+            for (int i = 0; i < n; i++)
+            {
+                Dot p = dts.GetItem(i);
+                double nx = 0, ny = 0;
+                int k = 0;
+                if (i > 0)
+                {
+                    Normal(dts.GetItem(i - 1), p, ref nx, ref ny);
+                    k++;
+                }
+                if (i + 1 < n)
+                {
+                    Normal(p, dts.GetItem(i + 1), ref nx, ref ny);
+                    k++;
+                }
+                double len = Math.Sqrt(nx * nx + ny * ny);
+                if (len > 0)
+                {
+                    nx /= len;
+                    ny /= len;
+                }
+                newdts.Append(p.X + nx * d, p.Y + ny * d);
+            }
         }
+
+        /// <summary>Rotates (x1,y1) about (x,y) by the angle (radians, counter-clockwise).</summary>
         public static void RotateDot(ref double x1, ref double y1, double x, double y, double rAngle)
         {
+            double cos = Math.Cos(rAngle), sin = Math.Sin(rAngle), px = x1 - x, py = y1 - y;
+            x1 = x + px * cos - py * sin;
+            y1 = y + px * sin + py * cos;
         }
+
+        /// <summary>A smoothed copy of the polyline (corner cutting, ends kept); the radius gives the number of passes (1 to 4).</summary>
         public static Dots SmoothLine(Dots drawDots, double m_Radius, RalteTec.GISControl.IATool.SmoothMode m_SmoothMode)
         {
-            return default;
+            if (drawDots == null || drawDots.Count < 3)
+                return drawDots == null ? null : drawDots.Clone();
+            Dots current = drawDots.Clone();
+            int passes = Math.Max(1, Math.Min(4, (int)Math.Round(m_Radius)));
+            for (int pass = 0; pass < passes; pass++)
+            {
+                var next = new Dots();
+                next.Append(current.GetItem(0));
+                for (int i = 0; i + 1 < current.Count; i++)
+                {
+                    Dot a = current.GetItem(i), b = current.GetItem(i + 1);
+                    next.Append(0.75 * a.X + 0.25 * b.X, 0.75 * a.Y + 0.25 * b.Y);
+                    next.Append(0.25 * a.X + 0.75 * b.X, 0.25 * a.Y + 0.75 * b.Y);
+                }
+                next.Append(current.GetItem(current.Count - 1));
+                current = next;
+            }
+            return current;
         }
+
+        /// <summary>Whether the foot of the perpendicular from (inX,inY) falls on the segment.</summary>
         public static bool VerticalPtInLine(double x, double y, double x3, double y4, double inX, double inY)
         {
-            return default;
+            double vx = x3 - x, vy = y4 - y, len2 = vx * vx + vy * vy;
+            if (len2 == 0)
+                return false;
+            double k = ((inX - x) * vx + (inY - y) * vy) / len2;
+            return k >= 0 && k <= 1;
         }
+
+        /// <summary>Scales (left,bottom) about (x,y).</summary>
         public static void ZoomDot(ref double left, ref double bottom, double x, double y, double xScale, double yScale)
         {
+            left = x + (left - x) * xScale;
+            bottom = y + (bottom - y) * yScale;
+        }
+
+        private static double Distance(Dot a, Dot b)
+        {
+            return DistanceOf2Pnt(a.X, a.Y, b.X, b.Y);
+        }
+
+        private static double Norm(double a)
+        {
+            while (a < 0)
+                a += 2 * Math.PI;
+            while (a >= 2 * Math.PI)
+                a -= 2 * Math.PI;
+            return a;
+        }
+
+        // Adds the left normal of the segment a→b.
+        private static void Normal(Dot a, Dot b, ref double nx, ref double ny)
+        {
+            double len = Distance(a, b);
+            if (len == 0)
+                return;
+            nx += -(b.Y - a.Y) / len;
+            ny += (b.X - a.X) / len;
         }
     }
 }

@@ -1,26 +1,34 @@
-// Stand-in for the GIS SDK's geo anno.
+// Stand-in for the GIS SDK's annotation geometry: a text (or image) placed at an anchor point.
 namespace RalteTec.GeoObjects.Geometry
 {
     public class GeoAnno : IGeometry
     {
-        public Rect CalRect()
+        public Dot AnchorDot { get; set; } = new Dot();
+        public RalteTec.GeoObjects.AnnType AnnType { get; set; }
+        public string Text { get; set; }
+
+        public virtual RalteTec.GeoObjects.GeometryType Type
         {
-            return default;
+            get { return RalteTec.GeoObjects.GeometryType.GeoAnnotation; }
         }
-        public IGeometry Clone()
+
+        /// <summary>The annotation's box: the anchor, widened by the size where the kind has one.</summary>
+        public virtual Rect CalRect()
         {
-            return default;
+            Dot a = AnchorDot ?? new Dot();
+            return new Rect(a.X, a.Y, a.X, a.Y);
         }
+
+        public virtual IGeometry Clone()
+        {
+            GeoAnno copy = (GeoAnno)MemberwiseClone();
+            copy.AnchorDot = AnchorDot != null ? AnchorDot.Clone() : null;
+            return copy;
+        }
+
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef)
         {
             return Clone();
-        }
-        public Dot AnchorDot { get; set; }
-        public RalteTec.GeoObjects.AnnType AnnType { get; set; }
-        public string Text { get; set; }
-        public RalteTec.GeoObjects.GeometryType Type
-        {
-            get { return RalteTec.GeoObjects.GeometryType.GeoAnnotation; }
         }
     }
 }

@@ -50,7 +50,7 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public bool Contains(GeoPolygon outCir)
         {
-            return default;
+            return Contains((IGeometry)outCir);
         }
         public bool Disjoint(GeoPolygon inPol)
         {
@@ -62,7 +62,7 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public bool Intersects(GeoPolygon outCir)
         {
-            return default;
+            return Intersects((IGeometry)outCir);
         }
         public bool Overlaps(IGeometry anyLine, object cleanRadius)
         {
@@ -74,6 +74,50 @@ namespace RalteTec.GeoObjects.Geometry
             return Clone();
         }
         public Dots3D[] Dots { get; set; }
+
+        /// <summary>Every point of the geometry lies inside the polygon and none of its segments crosses the boundary.</summary>
+        public bool Contains(IGeometry geometry)
+        {
+            System.Collections.Generic.List<Dot> points = PlaneGeometry.Points(geometry);
+            if (points.Count == 0)
+                return false;
+            foreach (Dot dot in points)
+            {
+                if (!PlaneGeometry.Inside(this, dot.X, dot.Y))
+                    return false;
+            }
+            return !PlaneGeometry.AnyCross(PlaneGeometry.Segments(this), PlaneGeometry.Segments(geometry));
+        }
+
+        /// <summary>The geometry has a point inside the polygon, or crosses its boundary.</summary>
+        public bool Intersects(IGeometry geometry)
+        {
+            foreach (Dot dot in PlaneGeometry.Points(geometry))
+            {
+                if (PlaneGeometry.Inside(this, dot.X, dot.Y))
+                    return true;
+            }
+            if (geometry is GeoPolygon other)
+            {
+                foreach (Dot dot in PlaneGeometry.Points(this))
+                {
+                    if (PlaneGeometry.Inside(other, dot.X, dot.Y))
+                        return true;
+                }
+            }
+            return PlaneGeometry.AnyCross(PlaneGeometry.Segments(this), PlaneGeometry.Segments(geometry));
+        }
+
+        /// <summary>The polygon grown by the radius (the larger of the two): each ring moved away from the inside.</summary>
+        public IGeometry Buffer(double leftRadius, double rightRadius)
+        {
+            double r = System.Math.Max(leftRadius, rightRadius);
+            var rings = PlaneGeometry.Rings(this);
+            var result = new System.Collections.Generic.List<System.Collections.Generic.List<Dot>>();
+            for (int i = 0; i < rings.Count; i++)
+                result.Add(PlaneGeometry.Offset(rings[i], i == 0 ? r : -r));
+            return PlaneGeometry.Polygon(result);
+        }
         public bool Contains(GeoPoint geoPoint)
         {
             return default;

@@ -12,18 +12,28 @@ namespace RalteTec.GeoObjects.Geometry
 
         public void Append(GeoPolygon newpoly)
         {
+            items.Add(newpoly);
         }
         public IGeometry Merge()
         {
             return default;
         }
-        public int Count { get; set; }
+        public int Count
+        {
+            get { return items.Count; }
+        }
         public RalteTec.GeoObjects.GeometryType Type
         {
             get { return RalteTec.GeoObjects.GeometryType.GeoPolygons; }
         }
-        public Rect CalRect() { return default; }
-        public IGeometry Clone() { return default; }
+        public Rect CalRect() { return GeoLines.Union(items.ConvertAll(p => p.CalRect())); }
+        public IGeometry Clone()
+        {
+            GeoPolygons copy = new GeoPolygons();
+            foreach (GeoPolygon p in items)
+                copy.Append((GeoPolygon)p.Clone());
+            return copy;
+        }
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef) { return Clone(); }
     }
 }

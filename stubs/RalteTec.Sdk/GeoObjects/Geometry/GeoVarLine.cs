@@ -137,10 +137,15 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public void Delete(int i)
         {
+            if (i < 0 || i >= dots.Count)
+                return;
+            dots.Remove(i);
+            if (i < heights.Count)
+                heights.RemoveAt(i);
         }
         public Dot Get2D(int i)
         {
-            return default;
+            return i >= 0 && i < dots.Count ? dots.GetItem(i) : null;
         }
         public object Reduce(double radius)
         {
@@ -150,8 +155,35 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return default;
         }
-        public void Update(int arg1, Dot dots1)
+        /// <summary>The line meets the geometry (a line's segments cross, or a polygon is met).</summary>
+        public bool Intersects(IGeometry geometry)
         {
+            if (geometry is GeoPolygon polygon)
+                return polygon.Intersects(this);
+            return PlaneGeometry.AnyCross(PlaneGeometry.Segments(this), PlaneGeometry.Segments(geometry));
+        }
+
+        /// <summary>The band within the left and right radius of the line.</summary>
+        public IGeometry Buffer(double leftRadius, double rightRadius)
+        {
+            return PlaneGeometry.LineBand(PlaneGeometry.Points(this), leftRadius, rightRadius);
+        }
+        /// <summary>Moves the point at the index (its height, if any, is kept).</summary>
+        public void Update(int index, Dot dot)
+        {
+            if (dot != null && index >= 0 && index < dots.Count)
+                dots.SetItem(index, new Dot(dot.X, dot.Y));
+        }
+
+        /// <summary>Moves the point at the index to the 3D point.</summary>
+        public void Update(int index, Dot3D dot)
+        {
+            if (dot == null || index < 0 || index >= dots.Count)
+                return;
+            while (heights.Count < dots.Count)
+                heights.Add(0);
+            dots.SetItem(index, new Dot(dot.X, dot.Y));
+            heights[index] = dot.Z;
         }
     }
 }

@@ -1,11 +1,15 @@
-// Stand-in for the GIS SDK's html anno.
+// Stand-in for the GIS SDK's multi-line (html) annotation: a formatted text in a box at an anchor.
 namespace RalteTec.GeoObjects.Geometry
 {
     public class HtmlAnno : GeoAnno
     {
-        public Dot AnchorDot { get; set; }
         public float Height { get; set; }
-        public string Text { get; set; }
         public float Width { get; set; }
+
+        public override Rect CalRect()
+        {
+            Dot a = AnchorDot ?? new Dot();
+            return new Rect(a.X, a.Y, a.X + Width, a.Y + Height);
+        }
     }
 }

@@ -25,9 +25,11 @@ namespace RalteTec.UI.Controls
         {
             return fieldType.ToString();
         }
+        /// <summary>The layer state (a GeoMap.LayerState value) a state name shows; -1 for an unknown name.</summary>
         public static int LayerStateConvert(string state)
         {
-            return default;
+            RalteTec.GeoMap.LayerState value;
+            return System.Enum.TryParse(state, true, out value) ? (int)value : -1;
         }
         public static RalteTec.GeoObjects.Info.LinAdjustType LinAdjustTypeConvert(string arg1)
         {

@@ -1,5 +1,5 @@
-// Stand-in for the GIS SDK's field value editor: one row per field of the current record, its value editable; an edit
-// goes into the record and is told through FieldVlalueChanged.
+// Stand-in for the GIS SDK's field value editor: one row per field of the current record (the row's Tag is the Field),
+// its value editable; an edit goes into the record and is told through FieldVlalueChanged.
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraVerticalGrid;
@@ -65,7 +65,7 @@ namespace RalteTec.Desktop.UI.Controls
         public void SetRowValue(string fldName, object value)
         {
             foreach (BaseRow row in grid.Rows)
-                if (string.Equals(row.Tag as string, fldName, StringComparison.OrdinalIgnoreCase))
+                if (row.Tag is Field && string.Equals((row.Tag as Field).FieldName, fldName, StringComparison.OrdinalIgnoreCase))
                 {
                     filling = true;
                     row.Properties.Value = value;
@@ -91,7 +91,7 @@ namespace RalteTec.Desktop.UI.Controls
             {
                 Field field = shown.GetItem(i);
                 EditorRow row = new EditorRow();
-                row.Tag = field.FieldName;
+                row.Tag = field;
                 row.Properties.Caption = GetFieldDisplayName(field, false);
                 row.Properties.Value = record != null ? record.GetValue(field.FieldName) : null;
                 grid.Rows.Add(row);
@@ -104,8 +104,8 @@ namespace RalteTec.Desktop.UI.Controls
         {
             if (filling)
                 return;
-            if (record != null && e.Row != null)
-                record.SetValue(e.Row.Tag as string, e.Value);
+            if (record != null && e.Row != null && e.Row.Tag is Field)
+                record.SetValue((e.Row.Tag as Field).FieldName, e.Value);
             FieldVlalueChanged?.Invoke(this, e);
         }
     }

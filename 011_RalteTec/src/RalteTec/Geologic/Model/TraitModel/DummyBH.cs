@@ -173,6 +173,25 @@ namespace RalteTec.Geologic.Model.TraitModel
             return n;
         }
 
+        /// <summary>
+        /// 剖面中位于多边形范围内（与之相交）的钻孔（要素）ID，返回个数
+        /// </summary>
+        public static int GetInPolygonOIDs(SFeatureCls sfclsSection, GeoPolygon polygon, ref System.Collections.Generic.List<long> oids)
+        {
+            if (oids == null)
+                oids = new System.Collections.Generic.List<long>();
+            if (sfclsSection == null || polygon == null)
+                return 0;
+            RecordSet set = sfclsSection.SelectAllFeature();
+            for (bool ok = set != null && set.MoveFirst(); ok; ok = set.MoveNext())
+            {
+                IGeometry geometry = set.Geometry;
+                if (geometry != null && polygon.Intersects(geometry))
+                    oids.Add(set.CurrentID);
+            }
+            return oids.Count;
+        }
+
         public static unsafe int RotateSfcls(ref SFeatureCls sfcls, Dot center, double radian)
         {
             IntPtr ptr4;

@@ -80,6 +80,16 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
+        /// 记录渲染节点所指的要素（其图层的要素类中的该模型）
+        /// </summary>
+        public int SetOperData(RalteTec.Scene3D.Render3DNode node, bool bSave)
+        {
+            if (node == null || node.Layer == null)
+                return 0;
+            return SetOperData(node.Layer.GetData() as RalteTec.GeoDataBase.SFeatureCls, (int)node.ModelID, bSave);
+        }
+
+        /// <summary>
         /// 撤销与重做都是与记录的数据互换
         /// </summary>
         protected override void Undo()

@@ -1,0 +1,497 @@
+// Tests of part 010 (the geodatabase catalog) through its commands, tree menus and dialogs as the program
+// joins them, then of the rules the jobs rest on.
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList.Nodes;
+using RalteTec.GDBManager;
+using RalteTec.GDBManager.Plugin;
+using RalteTec.GDBManager.Plugin.ClsProperty;
+using RalteTec.GDBManager.Plugin.General;
+using RalteTec.GDBManager.Plugin.TemplateUse;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
+using RalteTec.PluginEngine;
+using Xunit;
+using Res = RalteTec.GDBManager.Plugin.Properties.Resources;
+
+namespace RalteTec.Tests.GDBManager
+{
+    public class GDBManagerTests
+    {
+        private const string Local = "RalteTecLocal";
+        private static readonly string Dir = Path.Combine(Path.GetTempPath(), "ralte010-" + Guid.NewGuid().ToString("N"));
+
+        private static GDBCatalog Catalog
+        {
+            get
+            {
+                TestHost.Click<ActivateDWGDBCatalog>();
+                return TestHost.Ui(() => TestHost.Plugin<DWGDBCatalog>().Catalog);
+            }
+        }
+
+        private static string NewName(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).First();
+        }
+
+        /// <summary>Answers the next form with the type name that opens (message boxes, file dialogs).</summary>
+        private static void OnForm(string typeName, Action<Form> answer)
+        {
+            TestHost.Ui(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    answer(form);
+                };
+                timer.Start();
+            });
+        }
+
+        /// <summary>Answers the next message box with the button of that text ("OK", "Cancel", ...).</summary>
+        private static void OnMessageBox(string button)
+        {
+            OnForm("MessageBoxForm", form => form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
+        }
+
+        private static void OnFileDialog(string path)
+        {
+            OnForm("DialogForm", form =>
+            {
+                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
+                name.Text = path;
+                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
+        private static void Ok(Form form)
+        {
+            form.DialogResult = DialogResult.OK;
+        }
+
+        private static TreeListNode Node(params string[] path)
+        {
+            GDBCatalog catalog = Catalog;
+            return TestHost.Ui(() =>
+            {
+                TreeListNode node = null;
+                foreach (string name in path)
+                {
+                    node = catalog.GetTrNodeByName(node, name);
+                    if (node == null)
+                        return null;
+                }
+                return node;
+            });
+        }
+
+        private static void Menu(TreeListNode node, string menu, int id)
+        {
+            GDBCatalog catalog = Catalog;
+            TestHost.Ui(() =>
+            {
+                catalog.LocateToTrNode(node);
+                catalog.PopupMenuItemClick(node, menu, id);
+            });
+        }
+
+        /// <summary>A new database on the local data source, created through the source's menu.</summary>
+        private static DataBase NewDatabase()
+        {
+            string name = NewName("db");
+            Directory.CreateDirectory(Dir);
+            TestHost.OnDialog<CreateGeoDataBase>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                Find<TextEdit>(dlg, "textEdit_DataFile").Text = Path.Combine(Dir, name + ".hdf");
+                Ok(dlg);
+            });
+            Menu(Node(Local), "dataSourcePopMenu", 3);
+            return TestHost.Ui(() =>
+            {
+                var server = new Server();
+                server.Connect(Local, "", "");
+                return server.OpenGDB(name);
+            });
+        }
+
+        /// <summary>A point class with a string field "kind", created through the spatial data menu.</summary>
+        private static string NewPointClass(DataBase db)
+        {
+            string name = NewName("pts");
+            TestHost.OnDialog<CreateXCls>(dlg =>
+            {
+                dlg.ClsType = XClsType.SFeatureCls;
+                Ok(dlg);
+            });
+            TestHost.OnDialog<CreateSFeatureCls>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                dlg.FieldsTable.Rows.Add("kind", "String", 20);
+                Ok(dlg);
+            });
+            Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 1);
+            return name;
+        }
+
+        private static TreeListNode ClassNode(DataBase db, string name)
+        {
+            TestHost.Ui(() => Catalog.PopupMenuItemClick(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 1001));
+            return Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls, name);
+        }
+
+        // Job 1: the catalog pane shows, listing the configured data sources.
+        [Fact]
+        public void CatalogShowsDataSources()
+        {
+            GDBCatalog catalog = Catalog;
+            Assert.NotNull(catalog);
+            Assert.True(TestHost.Ui(() => catalog.Visible));
+            Assert.Contains(Local, TestHost.Ui(() => catalog.GetRootNodes().Cast<TreeListNode>().Select(n => n[0] as string).ToList()));
+        }
+
+        // Job 2: a typed location focuses its node; up one level goes to the parent.
+        [Fact]
+        public void LocationAndUpOneLevel()
+        {
+            DataBase db = NewDatabase();
+            string cls = NewPointClass(db);
+            string url = "GDBP://" + Local + "/" + db.Name + "/sfcls/" + cls;
+            TestHost.Ui(() => TestHost.Plugin<CurrentLocation>().EditValueChanged(url));
+            Assert.Equal(cls, TestHost.Ui(() => Catalog.FocusedNode[0] as string));
+            Assert.Equal(url, TestHost.Ui(() => TestHost.Plugin<CurrentLocation>().Items[0].value as string));
+            TestHost.Click<UpOneLevel>();
+            Assert.Equal(Res.String_SFCls, TestHost.Ui(() => Catalog.FocusedNode[0] as string));
+        }
+
+        // Job 3: the view commands set the preview's zoom.
+        [Fact]
+        public void PreviewModes()
+        {
+            Func<int> zoom = () => TestHost.Ui(() => ((CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]).DataCV.previewView.ZoomTrackBarValue);
+            TestHost.Click<ViewTile>();
+            Assert.Equal(8, zoom());
+            TestHost.Click<ViewLargeSize>();
+            Assert.Equal(5, zoom());
+            TestHost.Click<ViewSmallSize>();
+            Assert.Equal(2, zoom());
+            TestHost.Click<ViewDetails>();
+            Assert.Equal(0, zoom());
+        }
+
+        // Job 4: the search pane finds a class by part of its name and locates it.
+        [Fact]
+        public void SearchFindsClass()
+        {
+            DataBase db = NewDatabase();
+            string cls = NewPointClass(db);
+            TestHost.Click<ActivateDWSearch>();
+            SearchDatas search = TestHost.Ui(() => TestHost.Plugin<DWSearch>().Search);
+            TestHost.Ui(() =>
+            {
+                Find<ComboBoxEdit>(search, "comboBox_Text").Text = cls.Substring(1);
+                search.Search();
+            });
+            DataTable results = TestHost.Ui(() => search.Results);
+            Assert.Single(results.Rows.Cast<DataRow>(), r => (string)r[0] == cls);
+            int row = results.Rows.IndexOf(results.Rows.Cast<DataRow>().First(r => (string)r[0] == cls));
+            TestHost.Ui(() => search.LocateResult(row));
+            Assert.Equal(cls, TestHost.Ui(() => Catalog.FocusedNode[0] as string));
+        }
+
+        // Job 5: the preview options dialog sets the preview limits.
+        [Fact]
+        public void PreviewOptionsSetLimits()
+        {
+            TestHost.OnDialog<PreviewSettings>(dlg =>
+            {
+                Find<SpinEdit>(dlg, "spinEdit_Vector").Value = 1234;
+                Ok(dlg);
+            });
+            TestHost.Click<PreviewOptions>();
+            Assert.Equal(1234, PreviewSettings.VectorImageLimit);
+        }
+
+        // Job 6: a data source added in the client configuration shows in the catalog; disconnect and connect.
+        [Fact]
+        public void DataSourceConfigAndConnect()
+        {
+            string name = NewName("src");
+            TestHost.OnDialog<ClientConfigManage>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                Assert.True(dlg.AddSource());
+                Ok(dlg);
+            });
+            TestHost.Ui(() => typeof(GDBCatalog).GetMethod("barButtonItem_ConfigDS_ItemClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Catalog, new object[] { null, null }));
+            TreeListNode node = Node(name);
+            Assert.NotNull(node);
+            Menu(node, "dataSourcePopMenu", 2);
+            Assert.Null(TestHost.Ui(() => node.Tag));
+            Menu(node, "dataSourcePopMenu", 1);
+            Assert.IsType<Server>(TestHost.Ui(() => node.Tag));
+        }
+
+        // Job 7: a database created in the catalog is there to open; detached it is gone, attached it is back.
+        [Fact]
+        public void DatabaseCreateDetachAttach()
+        {
+            DataBase db = NewDatabase();
+            Assert.True(db != null && db.HasOpened);
+            string name = db.Name;
+            string file = db.GetDBInfo(HDFType.MDB)[0].FileName;
+            OnMessageBox("OK");
+            Menu(Node(Local, name), "dataBasePopMenu", 4);
+            Assert.Null(Node(Local, name));
+            TestHost.OnDialog<AttachDatabase>(dlg =>
+            {
+                Find<ButtonEdit>(dlg, "buttonEdit_DataFile").Text = file;
+                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                Ok(dlg);
+            });
+            Menu(Node(Local), "dataSourcePopMenu", 4);
+            Assert.NotNull(Node(Local, name));
+        }
+
+        // Job 8: a class created in the catalog has the fields given.
+        [Fact]
+        public void CreateClassWithFields()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            Assert.NotNull(ClassNode(db, name));
+            var cls = new SFeatureCls(db);
+            Assert.True(cls.Open(name));
+            Assert.Equal(GeomType.Point, cls.GeomType);
+            Assert.True(cls.Fields.FindField("kind") >= 0);
+            cls.Close();
+        }
+
+        // Job 9: a text table imports as an object class with its rows.
+        [Fact]
+        public void TableImport()
+        {
+            DataBase db = NewDatabase();
+            Directory.CreateDirectory(Dir);
+            string name = NewName("tab");
+            string file = Path.Combine(Dir, name + ".csv");
+            File.WriteAllLines(file, new[] { "name,depth", "a,1.5", "b,2.5" });
+            OnFileDialog(file);
+            Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 203);
+            var cls = new ObjectCls(db);
+            Assert.True(cls.Open(name));
+            Assert.Equal(2, cls.Count);
+            cls.Close();
+        }
+
+        // Job 10: rename shows the new name; copy and paste makes a second class; empty clears it; delete removes it.
+        [Fact]
+        public void RenameCopyPasteEmptyDelete()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            string renamed = name + "r";
+            TestHost.OnDialog<XClsRename>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = renamed;
+                Ok(dlg);
+            });
+            Menu(ClassNode(db, name), "sfClsSubPopMenu", 13);
+            Assert.True(db.XClsIsExist(XClsType.SFeatureCls, renamed) > 0);
+            Assert.NotNull(ClassNode(db, renamed));
+
+            Menu(ClassNode(db, renamed), "sfClsSubPopMenu", 1005);
+            TestHost.OnDialog<PasteProcessForm>(Ok);
+            Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 1006);
+            Assert.Equal(2, db.GetXclses(XClsType.SFeatureCls, 0).Count);
+
+            var cls = new SFeatureCls(db);
+            cls.Open(renamed);
+            cls.Append(new RalteTec.GeoObjects.Geometry.Dot(1, 2), null, null);
+            cls.Close();
+            OnMessageBox("OK");
+            Menu(ClassNode(db, renamed), "sfClsSubPopMenu", 11);
+            cls.Open(renamed);
+            Assert.Equal(0, cls.Count);
+            cls.Close();
+
+            OnMessageBox("OK");
+            Menu(ClassNode(db, renamed), "sfClsSubPopMenu", 12);
+            Assert.Equal(0, db.XClsIsExist(XClsType.SFeatureCls, renamed));
+            Assert.Null(ClassNode(db, renamed));
+        }
+
+        // Job 11: the attribute structure editor adds a field to the class.
+        [Fact]
+        public void AttributeStructure()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TestHost.OnDialog<RalteTec.Desktop.UI.Controls.FieldsStructureEditor>(dlg =>
+            {
+                dlg.FieldsTable.Rows.Add("depth", "Double", 12);
+                Ok(dlg);
+            });
+            Menu(ClassNode(db, name), "sfClsSubPopMenu", 3);
+            var cls = new SFeatureCls(db);
+            cls.Open(name);
+            Assert.True(cls.Fields.FindField("depth") >= 0);
+            Assert.True(cls.Fields.FindField("kind") >= 0);
+            cls.Close();
+        }
+
+        // Job 12: a new spatial reference made in the catalog is in the database.
+        [Fact]
+        public void NewSpatialReference()
+        {
+            DataBase db = NewDatabase();
+            int before = db.SpatialRefMng.GetSRefIDs(RalteTec.GeoObjects.SpatialRef.SRefType.SRT_Unknown).Count;
+            string name = NewName("srs");
+            TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.CUSpatialReference>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                Ok(dlg);
+            });
+            Menu(Node(Local, db.Name, Res.String_SRS), "defSrefPopMenu", 1);
+            Assert.Contains(db.SpatialRefMng.GetSRefIDs(RalteTec.GeoObjects.SpatialRef.SRefType.SRT_Unknown).Concat(db.SpatialRefMng.GetSRefIDs(RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GEOCCN)),
+                id => db.SpatialRefMng.Get(id).SRSName == name);
+        }
+
+        // Job 13: a range domain made in the domain editor, then an attribute rule using it.
+        [Fact]
+        public void DomainAndRule()
+        {
+            DataBase db = NewDatabase();
+            NewPointClass(db);
+            string domain = NewName("dom");
+            TestHost.OnDialog<GDBDomain>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
+                Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
+                Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
+                Ok(dlg);
+            });
+            Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
+            Assert.Single(db.DomainMng.GetIDList(DomainType.DMT_RANGE) ?? new System.Collections.Generic.List<int>());
+
+            string rule = NewName("rule");
+            TestHost.OnDialog<CreateAttRule>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = rule;
+                Ok(dlg);
+            });
+            Menu(Node(Local, db.Name, Res.String_Rule, Res.String_AttributeRule), "rulePopMenu", 1);
+            Assert.NotEmpty(db.RuleMng.GetIDList(RuleType.RT_ATTRIBUTERULE));
+        }
+
+        // Job 14: a class shows in the info view (graph tab opens it); metadata edited there is saved with the class.
+        [Fact]
+        public void InfoViewAndMetadata()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TreeListNode node = ClassNode(db, name);
+            TestHost.Ui(() => Catalog.LocateToTrNode(node));
+            var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
+            TestHost.Ui(() => TestHost.App.PluginContainer.ActiveContentsView(cv));
+            XClsInfoView view = TestHost.Ui(() => cv.DataCV.xClsView);
+            Assert.True(TestHost.Ui(() => view.Visible));
+            TestHost.Ui(() => view.SelectedTabPageIndex = 1);
+            Assert.Equal(name, TestHost.Ui(() => cv.DataCV.GetCurClsInXClsView()?.ClsName));
+
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Func<string, object> field = f => typeof(XClsInfoView).GetField(f, flags).GetValue(view);
+            TestHost.Ui(() =>
+            {
+                view.SelectedTabPageIndex = 2;
+                ((DevExpress.XtraBars.BarItem)field("barButtonItem_MDEdit")).PerformClick();
+                ((GeoMetadataUI)field("metadataUI")).String_MDTitle = "Survey points";
+                ((DevExpress.XtraBars.BarItem)field("barButtonItem_MDSave")).PerformClick();
+            });
+            var cls = new SFeatureCls(db);
+            Assert.True(cls.Open(name));
+            Assert.Equal("Survey points", cls.GetMetadata(false).Ident.Title);
+            cls.Close();
+        }
+
+        // Rules: names are unique within a database; an empty name is refused.
+        [Fact]
+        public void DuplicateClassNameRefused()
+        {
+            DataBase db = DataBase.OpenTempDB();
+            string name = NewName("dup");
+            Assert.True(new SFeatureCls(db).Create(name, GeomType.Line, 0, 0, new Fields()) > 0);
+            Assert.True(new SFeatureCls(db).Create(name, GeomType.Line, 0, 0, new Fields()) <= 0);
+            Assert.True(new SFeatureCls(db).Create("", GeomType.Line, 0, 0, new Fields()) <= 0);
+        }
+
+        // Rules: a database name is taken once per data source; a data file is attached once and keeps its classes when detached.
+        [Fact]
+        public void DatabaseNameAndFileRules()
+        {
+            var server = new Server();
+            Assert.True(server.Connect(Local, "", ""));
+            string name = NewName("rdb");
+            Assert.True(server.CreateGDB(name, "", "") > 0);
+            Assert.Equal(-1003, server.CreateGDB(name, "", ""));
+            string file = Path.Combine(Dir, name + ".hdf");
+            int id = server.AttachGDB(NewName("att"), file, "");
+            Assert.True(id > 0);
+            Assert.Equal(-1004, server.AttachGDB(NewName("att"), file, ""));
+            new ObjectCls(server.OpenGDB(id)).Create("kept", 0, 0, new Fields());
+            Assert.True(server.DetachGDB(id));
+            DataBase back = server.OpenGDB(server.AttachGDB(NewName("back"), file, ""));
+            Assert.True(back.XClsIsExist(XClsType.ObjectCls, "kept") > 0);
+            Assert.True(server.DeleteGDB(name));
+            Assert.Null(server.OpenGDB(name));
+        }
+
+        // Rules: a field list refuses repeated and empty names.
+        [Fact]
+        public void FieldNamesUnique()
+        {
+            var fields = new Fields();
+            Assert.Equal(0, fields.AppendField(new Field { FieldName = "a" }));
+            Assert.Equal(-1, fields.AppendField(new Field { FieldName = "A" }));
+            Assert.Equal(-1, fields.AppendField(new Field { FieldName = "" }));
+        }
+
+        // Error path: the create-class dialog stays open on an empty name.
+        [Fact]
+        public void CreateDialogKeepsOpenOnEmptyName()
+        {
+            DataBase db = DataBase.OpenTempDB();
+            bool stillOpen = false;
+            TestHost.OnDialog<CreateSFeatureCls>(dlg =>
+            {
+                OnMessageBox("OK");
+                Ok(dlg);
+                stillOpen = dlg.Visible;
+                dlg.DialogResult = DialogResult.Cancel;
+            });
+            DialogResult result = TestHost.Ui(() =>
+            {
+                using (var dlg = new CreateSFeatureCls(db, 0))
+                    return dlg.ShowDialog();
+            });
+            Assert.True(stillOpen);
+            Assert.Equal(DialogResult.Cancel, result);
+        }
+    }
+}

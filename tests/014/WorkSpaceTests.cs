@@ -1,0 +1,510 @@
+// Tests of part 014 (the workspace / document shell) through its commands, dialogs and tree menus as the
+// program joins them.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GISControl;
+using RalteTec.PluginEngine;
+using RalteTec.Scene3D;
+using RalteTec.WorkSpace;
+using RalteTec.WorkSpace.Plugin;
+using RalteTec.WorkSpaceEngine;
+using Xunit;
+
+namespace RalteTec.Tests.WorkSpace
+{
+    public class WorkSpaceTests
+    {
+        private static readonly string Dir = Path.Combine(Path.GetTempPath(), "ralte014-" + Guid.NewGuid().ToString("N"));
+
+        private static IApplication App
+        {
+            get { return TestHost.App; }
+        }
+
+        private static Document Doc
+        {
+            get { return TestHost.App.Document; }
+        }
+
+        private static string TempFile(string name)
+        {
+            Directory.CreateDirectory(Dir);
+            return Path.Combine(Dir, Guid.NewGuid().ToString("N").Substring(0, 6) + name);
+        }
+
+        /// <summary>A fresh document with one map holding a point layer over a class with points from (0,0) to (100,50).</summary>
+        private static Map NewDocumentWithMap()
+        {
+            Map map = null;
+            TestHost.Ui(() =>
+            {
+                Doc.Close(false);
+                Doc.New();
+                var server = new Server();
+                server.Connect("RalteTecLocal", "", "");
+                string dbName = "ws" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                server.CreateGDB(dbName, null, null);
+                DataBase db = server.OpenGDB(dbName);
+                var cls = new SFeatureCls(db);
+                cls.Create("pts" + Guid.NewGuid().ToString("N").Substring(0, 6), GeomType.Point);
+                cls.Append(new Dot(0, 0), null, null);
+                cls.Append(new Dot(100, 50), null, null);
+                var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "points", URL = cls.URL };
+                layer.AttachData(cls);
+                map = new Map { Name = "map1" };
+                map.Append(layer);
+                Doc.GetMaps().Append(map);
+            });
+            return map;
+        }
+
+        private static MapControl OpenMapView(Map map)
+        {
+            TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", map));
+            return TestHost.Ui(() => ((IMapContentsView)App.ActiveContentsView).MapControl);
+        }
+
+        private static void Click(Control control, Point point)
+        {
+            var args = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+        }
+
+        /// <summary>Answers the next form with the type name that opens (internal forms of the part).</summary>
+        private static void OnForm(string typeName, Action<Form> answer)
+        {
+            TestHost.Ui(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    answer(form);
+                };
+                timer.Start();
+            });
+        }
+
+        /// <summary>Answers the next open or save file dialog with the path.</summary>
+        private static void OnFileDialog(string path)
+        {
+            OnForm("DialogForm", form =>
+            {
+                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
+                name.Text = path;
+                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).First();
+        }
+
+        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu.</summary>
+        private static void ClickMenu(string menuItemClass, DocumentItem item)
+        {
+            TestHost.Ui(() =>
+            {
+                ContextMenuStrip menu = WorkSpacePanel.Tree.BuildMenu(item);
+                menu.Items.OfType<ToolStripMenuItem>().First(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void Start_RegistersFileMenuToolBarStatusBarAndWorkspaceDock()
+        {
+            PluginContainer container = App.PluginContainer;
+            Assert.True(container.MenuBars.ContainsKey(typeof(FileMenuBar).ToString()));
+            Assert.True(container.ToolBars.ContainsKey(typeof(ToolbarUsual).ToString()));
+            Assert.True(container.StatusBars.ContainsKey(typeof(StatusBarUsual).ToString()));
+            Assert.True(container.DockWindows.ContainsKey(typeof(DwWorkSpace).ToString()));
+            Assert.Same(Doc, WorkSpacePanel.Tree.Document);
+        }
+
+        [Fact]
+        public void NewDocument_FromEmptyMapTemplate_HasAMapWithItsView()
+        {
+            OnForm("NewDocumentForm", form =>
+            {
+                string template = Directory.GetFiles(RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.Templates), "*.mapx")
+                    .First(f => File.ReadAllText(f).Contains("<Map "));
+                Find<Control>(form, "buttonEdit_TemplatePath").Text = template;
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<CmdCreate>();
+            Assert.Equal(1, Doc.GetMaps().Count);
+            Assert.IsAssignableFrom<IMapContentsView>(App.ActiveContentsView);
+        }
+
+        [Fact]
+        public void SaveAs_ThenSave_WritesTheDocumentFile()
+        {
+            Map map = NewDocumentWithMap();
+            string path = TempFile(".mapx");
+            OnFileDialog(path);
+            TestHost.Click<CmdSaveAs>();
+            Assert.Equal(path, Doc.GetFilePath());
+            TestHost.Ui(() => map.Name = "renamed");
+            TestHost.Click<CmdSave>();
+            Assert.Contains("renamed", File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void Close_EmptiesTheDocumentAndClosesItsViews()
+        {
+            Map map = NewDocumentWithMap();
+            OpenMapView(map);
+            TestHost.Click<CmdClose>();
+            Assert.Equal(0, Doc.GetMaps().Count);
+            Assert.False(App.PluginContainer.ContentsViews.ContainsKey(map.Handle + "$MapView"));
+        }
+
+        [Fact]
+        public void Open_ReadsMapsAndLayersBack_AndRecentFilesReopen()
+        {
+            NewDocumentWithMap();
+            string path = TempFile(".mapx");
+            TestHost.Ui(() => Doc.SaveAs(path));
+            TestHost.Click<CmdClose>();
+            OnFileDialog(path);
+            TestHost.Click<CmdOpen>();
+            Assert.Equal("map1", Doc.GetMaps().GetMap(0).Name);
+            Assert.Equal("points", Doc.GetMaps().GetMap(0).get_Layer(0).Name);
+            IRecentFileGroup recent = App.RecentFileManager["RecentDocument"];
+            Assert.Equal(path, recent[0]);
+            TestHost.Click<CmdClose>();
+            TestHost.Ui(() => ((RecentFileGroup)recent).Click(path));
+            Assert.Equal(path, Doc.GetFilePath());
+        }
+
+        [Fact]
+        public void Exit_IsCancelledWhenTheDocumentRefusesToClose()
+        {
+            NewDocumentWithMap();
+            Document.ClosingDocumentHandle refuse = (s, e) => e.Cancel = true;
+            TestHost.Ui(() => Doc.ClosingDocument += refuse);
+            try
+            {
+                TestHost.Click<CmdExit>();
+                Assert.True(TestHost.Ui(() => TestHost.App.Visible));
+            }
+            finally
+            {
+                TestHost.Ui(() => Doc.ClosingDocument -= refuse);
+            }
+        }
+
+        [Fact]
+        public void WorkspaceTree_ShowsTheDocumentsMapsAndLayers()
+        {
+            Map map = NewDocumentWithMap();
+            TestHost.Ui(() => map.Append(new GroupLayer { Name = "group" }));
+            string[] texts = TestHost.Ui(() => Texts(WorkSpacePanel.Tree.Nodes).ToArray());
+            Assert.Contains("map1", texts);
+            Assert.Contains("points", texts);
+            Assert.Contains("group", texts);
+        }
+
+        private static IEnumerable<string> Texts(DevExpress.XtraTreeList.Nodes.TreeListNodes nodes)
+        {
+            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in nodes)
+            {
+                yield return Convert.ToString(node.GetValue(0));
+                foreach (string text in Texts(node.Nodes))
+                    yield return text;
+            }
+        }
+
+        [Fact]
+        public void MapSceneAndLayoutWindows_Open()
+        {
+            Map map = NewDocumentWithMap();
+            var scene = new Scene { Name = "scene1" };
+            TestHost.Ui(() => Doc.GetScenes().Append(scene));
+            OpenMapView(map);
+            TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewScene", scene));
+            Assert.Same(scene, TestHost.Ui(() => ((ISceneContentsView)App.ActiveContentsView).SceneControl.GetScene(0)));
+            TestHost.Click<OpenLayoutView>();
+            Assert.Same(Doc.GetLayout(), TestHost.Ui(() => ((ILayoutContentsView)App.ActiveContentsView).LayoutControl.ActiveLayout));
+            Assert.True(App.PluginContainer.ContentsViews.ContainsKey(map.Handle + "$MapView"));
+        }
+
+        [Fact]
+        public void ZoomInZoomOutPanAndRestore_ChangeTheView()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap());
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Restore>();
+            double width = TestHost.Ui(() => control.DispRect.XMax - control.DispRect.XMin);
+            var centre = TestHost.Ui(() => new Point(control.ViewWidth / 2, control.ViewHeight / 2));
+            TestHost.Click<ZoomIn>();
+            TestHost.Ui(() => Click(control, centre));
+            Assert.Equal(width / 2, TestHost.Ui(() => control.DispRect.XMax - control.DispRect.XMin), 6);
+            TestHost.Click<ZoomOut>();
+            TestHost.Ui(() => Click(control, centre));
+            Assert.Equal(width, TestHost.Ui(() => control.DispRect.XMax - control.DispRect.XMin), 6);
+            double left = TestHost.Ui(() => control.DispRect.XMin);
+            TestHost.Click<MoveWindow>();
+            TestHost.Ui(() =>
+            {
+                var method = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                method.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, centre.X, centre.Y, 0) });
+                typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 0, centre.X + 10, centre.Y, 0) });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, centre.X + 10, centre.Y, 0) });
+            });
+            Assert.True(TestHost.Ui(() => control.DispRect.XMin) < left);
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Restore>();
+            Assert.Equal(width, TestHost.Ui(() => control.DispRect.XMax - control.DispRect.XMin), 6);
+        }
+
+        [Fact]
+        public void PreviousView_GoesBackToTheViewBeforeTheZoom()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap());
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Restore>();
+            Rect before = TestHost.Ui(() => control.DispRect);
+            TestHost.Ui(() => control.SetMapScale(control.GetMapScale() / 4));
+            TestHost.Click<PreWindow>();
+            Assert.Equal(before.XMin, TestHost.Ui(() => control.DispRect.XMin), 6);
+            Assert.Equal(before.XMax, TestHost.Ui(() => control.DispRect.XMax), 6);
+        }
+
+        [Fact]
+        public void EagleEye_ShowsTheMapInItsOwnWindow()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap());
+            TestHost.Click<CommandEagleEye>();
+            Form eagle = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "EagleEye" && f.Visible));
+            Assert.NotNull(eagle);
+            MapControl eagleMap = TestHost.Ui(() => eagle.Controls.OfType<MapControl>().First());
+            Assert.Same(control.ActiveMap, eagleMap.ActiveMap);
+            TestHost.Click<CommandEagleEye>();
+            Assert.True(TestHost.Ui(() => eagle.IsDisposed || !eagle.Visible));
+        }
+
+        [Fact]
+        public void UndoRedoAndClearTool()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap());
+            Rect before = TestHost.Ui(() => control.DispRect);
+            TestHost.Ui(() =>
+            {
+                control.EditHistory.Start("edit");
+                control.EditHistory.End();
+                control.SetMapScale(control.GetMapScale() * 3);
+            });
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Undo>();
+            Assert.Equal(before.XMin, TestHost.Ui(() => control.DispRect.XMin), 6);
+            Assert.True(TestHost.Ui(() => control.EditHistory.CanRedo));
+            TestHost.Click<Redo>();
+            Assert.True(TestHost.Ui(() => control.EditHistory.CanUndo));
+            TestHost.Click<ZoomIn>();
+            TestHost.Ui(() => control.ActiveMap.GetSelectSet().Append(control.ActiveMap.get_Layer(0), new List<long> { 1 }));
+            TestHost.Click<ClearTool>();
+            Assert.Equal(0, TestHost.Ui(() => control.ActiveMap.GetSelectSet().Count));
+            Assert.Null(TestHost.Ui(() => control.ActiveTool));
+        }
+
+        [Fact]
+        public void ScaleBox_SetsTheMapScale_AndStatusBarShowsThePosition()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap());
+            var scaleBar = (ScaleBar)App.PluginContainer.EditComboboxes[typeof(ScaleBar).ToString()];
+            TestHost.Ui(() => scaleBar.EditValueChanged("1:5000"));
+            Assert.Equal(5000, TestHost.Ui(() => control.GetMapScale()), 0);
+            TestHost.Ui(() => typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) }));
+            string position = TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().First().Items.Cast<ToolStripItem>()
+                .Select(i => i.Text).FirstOrDefault(t => t.StartsWith("Current coordinate X")));
+            Assert.NotNull(position);
+        }
+
+        /// <summary>Records the calls a function gets, in place of the map editor's while a test runs.</summary>
+        private class RecordingFunction : IFunction
+        {
+            public readonly List<object> Calls = new List<object>();
+
+            public object Invoke(object obj, object arg)
+            {
+                Calls.Add(obj);
+                return null;
+            }
+        }
+
+        [Fact]
+        public void PrintSettingPrintPreviewAndExports_GoToTheMapEditorForAMapView()
+        {
+            OpenMapView(NewDocumentWithMap());
+            const string key = "RalteTec.MapEditor.Plugin.InterFunction";
+            var recorder = new RecordingFunction();
+            IFunction real;
+            App.PluginContainer.Functions.TryGetValue(key, out real);
+            App.PluginContainer.Functions[key] = recorder;
+            try
+            {
+                TestHost.Click<PrintSetting>();
+                TestHost.Click<PrePrintView>();
+                TestHost.Click<Print>();
+                TestHost.Click<OutRasterFile>();
+                TestHost.Click<OutEPSFile>();
+            }
+            finally
+            {
+                if (real != null)
+                    App.PluginContainer.Functions[key] = real;
+                else
+                    App.PluginContainer.Functions.Remove(key);
+            }
+            Assert.Equal(new object[] { "LayoutMapSetting", "PrePrintView", "Print", "OutRasterFile", "OutEPSFile" }, recorder.Calls.ToArray());
+        }
+
+        [Fact]
+        public void RasterPrint_SendsTheChosenImageToThePrinter()
+        {
+            string image = TempFile(".jpg");
+            using (var bitmap = new Bitmap(8, 8))
+                bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Jpeg);
+            OnFileDialog(image);
+            if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0)
+                TestHost.Click<HPPrint>();
+            else
+                Assert.IsType<System.Drawing.Printing.InvalidPrinterException>(Assert.ThrowsAny<Exception>(() => TestHost.Click<HPPrint>()).InnerException);
+        }
+
+        [Fact]
+        public void WebPicture_WritesAnImageOfTheChosenMap()
+        {
+            NewDocumentWithMap();
+            string path = TempFile(".png");
+            OnForm("OutputWebImg", form =>
+            {
+                Find<Control>(form, "buttonEdit_File").Text = path;
+                Find<Control>(form, "textEdit_Width").Text = "64";
+                Find<Control>(form, "textEdit_Height").Text = "48";
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<OutputWebPicture>();
+            using (var image = Image.FromFile(path))
+                Assert.Equal(new Size(64, 48), image.Size);
+        }
+
+        [Fact]
+        public void LayerTreeMenu_NewLayerAddsAClassLayerToTheMap()
+        {
+            Map map = NewDocumentWithMap();
+            string db = TestHost.Ui(() => ((SFeatureCls)map.get_Layer(0).GetData()).GDataBase.URL);
+            OnForm("NewMapLayer", form =>
+            {
+                ((ComboBox)Find<Control>(form, "comboBox_GeomType")).SelectedIndex = 1;
+                Find<Control>(form, "textBox_Database").Text = db;
+                Find<Control>(form, "textBox_Name").Text = "roads";
+                Find<Button>(form, "button_OK").PerformClick();
+            });
+            ClickMenu("NewLayer", map);
+            MapLayer layer = map.get_Layer(1);
+            Assert.Equal("roads", layer.Name);
+            Assert.Equal(GeomType.Line, ((SFeatureCls)layer.GetData()).GeomType);
+        }
+
+        [Fact]
+        public void LayerTreeMenu_AddServerLayerAddsAnImageLayer()
+        {
+            Map map = NewDocumentWithMap();
+            OnForm("AddServerLayerForm", form =>
+            {
+                Find<Control>(form, "buttonEdit_URL").Text = "http://localhost/tiles/world";
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            ClickMenu("AddServerLayer", map);
+            var layer = Assert.IsType<ImageLayer>(map.get_Layer(1));
+            Assert.Equal("http://localhost/tiles/world", layer.URL);
+        }
+
+        [Fact]
+        public void LayerTreeMenu_CustomSortOrdersTheLayersByName()
+        {
+            Map map = NewDocumentWithMap();
+            TestHost.Ui(() =>
+            {
+                map.Append(new VectorLayer { Name = "c" });
+                map.Append(new VectorLayer { Name = "a" });
+            });
+            OnForm("SortLayerOption", form =>
+            {
+                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_Name")).Checked = true;
+                ((DevExpress.XtraEditors.RadioGroup)Find<Control>(form, "radioGroup_Name")).SelectedIndex = 0;
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            ClickMenu("SortByCustom", map);
+            Assert.Equal(new[] { "a", "c", "points" }, Enumerable.Range(0, map.LayerCount).Select(i => map.get_Layer(i).Name).ToArray());
+        }
+
+        [Fact]
+        public void LayerTreeMenu_EditFieldsChangesTheAttributeStructure()
+        {
+            Map map = NewDocumentWithMap();
+            VectorLayer layer = (VectorLayer)map.get_Layer(0);
+            var cls = (SFeatureCls)layer.GetData();
+            int before = cls.Fields.Count;
+            OnForm("FieldsStructureEditor", form =>
+            {
+                ((RalteTec.Desktop.UI.Controls.FieldsStructureEditor)form).FieldsTable.Rows.Add("height", "Double", 8, 2);
+                form.DialogResult = DialogResult.OK;
+            });
+            ClickMenu("EditFields", layer);
+            Assert.Equal(before + 1, cls.Fields.Count);
+        }
+
+        [Fact]
+        public void ImportLayerStyleAndMapStyle_CopyTheStylesProperties()
+        {
+            Map map = NewDocumentWithMap();
+            MapLayer layer = map.get_Layer(0);
+            var styled = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "points" };
+            styled.GeometryType = GeomType.Point;
+            styled.SetProperty("LineWidth", "3");
+            string layerStyle = TempFile(".lysty");
+            File.WriteAllText(layerStyle, MapStyleTool.ExportLayerStyle(styled));
+            OnForm("ImportLayerStyle", form =>
+            {
+                Find<Control>(form, "buttonEdit_Path").Text = layerStyle;
+                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_Common")).Checked = true;
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            OnForm("MessageBoxForm", form => form.Close());
+            TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportLayerStyle", layer));
+            Assert.Equal("3", layer.GetPropertyEx("LineWidth"));
+
+            var styledMap = new Map { Name = "style" };
+            styled.SetProperty("LineWidth", "5");
+            styledMap.Append(styled);
+            string mapStyle = TempFile(".mapsty");
+            File.WriteAllText(mapStyle, MapStyleTool.ExportMapStyle(styledMap));
+            OnForm("ImportMapStyle", form =>
+            {
+                OnFileDialog(mapStyle);
+                Find<Control>(form, "buttonEdit_Path").Controls.OfType<Button>().First().PerformClick();
+                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_AllName")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_SelectAll")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_Common")).Checked = true;
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            OnForm("MessageBoxForm", form => form.Close());
+            TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportMapStyle", map));
+            Assert.Equal("5", layer.GetPropertyEx("LineWidth"));
+        }
+    }
+}
