@@ -11,7 +11,7 @@ using RalteTec.Geologic.Map;
 
 using RalteTec.G3DAnalysis;
 using RalteTec.G3DMappingBase;
-using RalteTec.G3DMappingBase.XtraEditTreeControl;
+using static RalteTec.G3DMappingBase.XtraEditTreeControl;
 using RalteTec.Edit3D;
 namespace RalteTec.G3DEditTools.Plugin
 {

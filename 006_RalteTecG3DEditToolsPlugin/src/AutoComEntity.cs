@@ -10,6 +10,7 @@ namespace RalteTec.G3DEditTools.Plugin
     using RalteTec.Edit3DTools;
     using RalteTec.G3DMappingBase;
     using RalteTec.PluginEngine;
+    using ArealModel = RalteTec.Geologic.Model.ArealModel;
 
     /// <summary>
     /// Tool that runs the attribute-based body merge as soon as it is constructed, then shows the
@@ -25,7 +26,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public AutoComEntity(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.G3D) as RalteTec.Scene3D.SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as RalteTec.Scene3D.SceneControl;
 
             if (Ctrl != null)
             {
@@ -120,7 +121,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 GMLayer layer = GMRunTime.GetGMLayerByURL(App, outurl);
                 if (layer == null)
                 {
-                    GMRunTime.AddCommonData(App, outurl, (short)GLModelType.GLREGION, true, CtrlType.G3D);
+                    GMRunTime.AddCommonData(App, outurl, (short)GLModelType.GLREGION, true, CtrlType.GMW_SCENECTRL);
                 }
                 else
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using  DevExpress.XtraEditors;
 using RalteTec.G3DMappingBase;
-using RalteTec.G3DEdit.Plugin;
 using DevExpress.Utils;
 namespace RalteTec.G3DEditTools.Plugin
 {

@@ -42,7 +42,7 @@ namespace RalteTec.G3DEditTools.Plugin
             this.App = hook;
             // If the scene control is missing, no pick tool or mouse hook is set up and the tool
             // is never started. The tree events and the status caption are still wired.
-            this.Ctrl = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.CtrlScene);
+            this.Ctrl = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
             if (this.Ctrl != null)
             {
                 this.PickTool = new PickTool(this.Ctrl);

@@ -1,13 +1,9 @@
 using RalteTec.Scene3D;
-using RalteTec.Geologic.Edit3D;
 using RalteTec.Edit3D.History;
-using RalteTec.Geologic.Model.PackageModel;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.Geologic.Model.BaseModel;
 using RalteTec.UI.Controls;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.DotNetRef;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects;
 using RalteTec.GeoDataBase;

@@ -3,7 +3,6 @@ using System.Drawing;
 using RalteTec.UI.Controls;
 using RalteTec.Scene3D;
 using RalteTec.PluginEngine;
-using RalteTec.Geologic.Edit3D;
 
 
 namespace RalteTec.G3DEditTools.Plugin

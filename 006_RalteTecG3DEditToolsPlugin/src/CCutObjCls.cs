@@ -2,16 +2,12 @@ using System;
 using System.Windows.Forms;
 
 /*    RS统一手动工具    */
-using RalteTec.Geologic.Model.ResouTrack;
-using RalteTec.Geologic.Model.RSTrend;
 
 /*    GeoObject    */
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Base;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.GeoAlgorithmX3D;
 
 using RalteTec.G3DMappingBase;
 using RalteTec.Geologic.Model;
@@ -22,11 +18,9 @@ using RalteTec.GeoMap;
 
 /*    Mark3D    */
 using RalteTec.Scene3D;
-using RalteTec.Scene3D.Marks.ResoTrack;
 using RalteTec.Edit3D.History;
-using RalteTec.G3DMappingBase.XtraEditTreeControl;
+using static RalteTec.G3DMappingBase.XtraEditTreeControl;
 
-using RalteTec.G3DEditTools.Plugin.PickSelObj;
 
 namespace RalteTec.G3DEditTools.Plugin
 {

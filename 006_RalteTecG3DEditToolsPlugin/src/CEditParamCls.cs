@@ -75,7 +75,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CEditParamCls(PluginEngine.IApplication hook)
         {
             App = hook as RalteTec.PluginEngine.IApplication;
-            Ctrl = G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.SceneCtrl) as Scene3D.SceneControl;
+            Ctrl = G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL) as Scene3D.SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new Scene3D.PickTool(Ctrl);

@@ -58,7 +58,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CEntyAddSurfaceCls(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.ThreeDimension) as SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

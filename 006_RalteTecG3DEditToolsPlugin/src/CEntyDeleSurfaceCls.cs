@@ -89,7 +89,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CEntyDeleSurfaceCls(IApplication hook)
         {
             App = hook;
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.Scene);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

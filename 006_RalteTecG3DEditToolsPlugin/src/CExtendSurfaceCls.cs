@@ -8,11 +8,9 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoObjects.Info;
 using RalteTec.G3DAnalysis;
 using RalteTec.G3DMappingBase;
-using RalteTec.G3DMappingBase.Plugin;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using System;
-using RalteTec.G3DEdit.Plugin;
 using RalteTec.PlugUtility;
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -39,7 +37,7 @@ namespace RalteTec.G3DEditTools.Plugin
             App = hook;
             // Everything that touches the scene (picking, double-click, activation) is wired only
             // when a scene control exists; the caption update below runs either way.
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.ESceneControl);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

@@ -6,7 +6,6 @@ using RalteTec.Edit3D.History;
 using RalteTec.Edit3DTools;
 using RalteTec.G3DMappingBase;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoManager;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
@@ -15,8 +14,7 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.G3DMappingBase.ExtensionModule;
-using RalteTec.PlugUtility.XProgress;
+using static RalteTec.PlugUtility.XProgress;
 using RalteTec.Scene3D;
 using RalteTec.PluginEngine;
 using RalteTec.GeoObjects.Info;
@@ -25,13 +23,8 @@ using Single=System.Single;
 using RalteTec.G3DEditTools.Plugin.Properties;
 using DevExpress.XtraEditors;
 using RalteTec.G3DEditTools.Plugin;
-using RalteTec.GeoObjects.TopologyCheck;
 using RalteTec.Edit3D;
-using RalteTec.GeoObjects.Symbols;
-using RalteTec.RasAnalysis.GridProcess;
-using RalteTec.RasAnalysis;
 using RalteTec.UI.Controls;
-using RalteTec.Scene3D.Helper;
 
 namespace RalteTec.G3DEditTools.Plugin
 {

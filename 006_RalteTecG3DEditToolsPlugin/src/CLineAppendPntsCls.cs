@@ -36,7 +36,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CLineAppendPntsCls(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.Scene3DCtrlType) as SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

@@ -64,7 +64,7 @@ namespace RalteTec.G3DEditTools.Plugin
             this.nowScale = new Dot3D(1.0, 1.0, 1.0);
             this.PntClr = 7;
             this.App = hook;
-            this.Ctrl = (SceneControl) GMRunTime.GetMapControl(this.App, CtrlType.MapControl_3D);
+            this.Ctrl = (SceneControl) GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
             // Without a 3D control no pick tool is made, and Stop would then fail on the null
             // PickTool.
             if (this.Ctrl != null)
@@ -624,7 +624,7 @@ namespace RalteTec.G3DEditTools.Plugin
             }
             else
             {
-                geoLin = ToolAPI.CreateLine(this.DotList[0], this.DotList[1], 0.0);
+                geoLin = ToolAPI.CreateLine(this.DotList[0], this.DotList[1], 0);
             }
             this.LinColor[0] = this.ModelParamMng.LinClr;
             this.LinInfo_3D.OutClr = this.LinColor;

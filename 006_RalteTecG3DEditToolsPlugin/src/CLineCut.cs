@@ -4,7 +4,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.Scene3D;
 using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Map;
-using RalteTec.RasAnalysis;
 using RalteTec.G3DEditTools.Plugin;
 using RalteTec.Edit3D.History;
 using System.Windows.Forms;
@@ -14,10 +13,8 @@ using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoMap;
 using RalteTec.Geologic.Model;
-using RalteTec.Desktop.UI.Control;
 using RalteTec.G3DMappingBase;
 using RalteTec.Edit3DTools;
-using RalteTec.G3DMappingBase.Plugin;
 using RalteTec.UI.Controls;
 using RalteTec.PlugUtility;
 using RalteTec.PluginEngine;
@@ -93,7 +90,7 @@ namespace RalteTec.G3DEditTools.Plugin
             // constructor returns early and every later field stays null, so Stop and the mouse
             // handlers would throw on such an instance.
             App = hook;
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.C3D);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (Ctrl == null)
                 return;
             PickTool = new RalteTec.Scene3D.PickTool(Ctrl);
@@ -788,7 +785,7 @@ namespace RalteTec.G3DEditTools.Plugin
             if (App != null)
             {
                 //外部交互接口聚合在App中
-                Ctrl = (SceneControl)GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.C3D); //基础窗口控件从接口获取
+                Ctrl = (SceneControl)GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL); //基础窗口控件从接口获取
                 //获取运行时建模参数管理器
                 ModelingParamMngCls modelingParamMng = ModelingParamMngCls.CreateSingleton();
                 modelingParamMng.InitEditParamForm();

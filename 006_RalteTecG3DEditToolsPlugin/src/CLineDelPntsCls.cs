@@ -6,7 +6,6 @@ using RalteTec.Edit3D.History;
 using RalteTec.Edit3DTools;
 using RalteTec.G3DMappingBase;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoManager;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
@@ -15,12 +14,11 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.G3DMappingBase.ExtensionModule;
 using RalteTec.PluginEngine;
-using RalteTec.PlugUtility.XProgress;
+using static RalteTec.PlugUtility.XProgress;
 using RalteTec.Scene3D;
 using RalteTec.GeoObjects.Info;
-using RalteTec.Scene3D.Helper;
+using TraitModel = RalteTec.Geologic.Model.TraitModel;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -54,7 +52,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CLineDelPntsCls(IApplication hook)
         {            
             App = hook;
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.SCENE);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
 
             if (Ctrl != null)
             {

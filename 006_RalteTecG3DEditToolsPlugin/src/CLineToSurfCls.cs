@@ -58,7 +58,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CLineToSurfCls(IApplication hook)
         {
             this.App = hook;
-            this.Ctrl = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.SceneCtrl);
+            this.Ctrl = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
 
             if (null != Ctrl)
             {

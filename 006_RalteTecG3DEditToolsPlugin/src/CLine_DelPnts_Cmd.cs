@@ -6,7 +6,6 @@ using RalteTec.Edit3D.History;
 using RalteTec.Edit3DTools;
 using RalteTec.G3DMappingBase;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoManager;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
@@ -15,14 +14,12 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.G3DMappingBase.ExtensionModule;
-using RalteTec.PlugUtility.XProgress;
+using static RalteTec.PlugUtility.XProgress;
 using RalteTec.Scene3D;
 using RalteTec.PluginEngine;
 using Array=System.Array;
 using Single=System.Single;
 using RalteTec.GeoObjects.Info;
-using RalteTec.Scene3D.Helper;
 using RalteTec.G3DEditTools.Plugin.Properties;
 
 namespace RalteTec.G3DEditTools.Plugin

@@ -5,6 +5,7 @@ using RalteTec.PluginEngine;
 using RalteTec.G3DMappingBase;
 using RalteTec.Geologic.Map;
 using RalteTec.GeoObjects;
+using RalteTec.G3DEditTools.Plugin;
 
 /// <summary>
 /// Plugin command that starts the closed line to surface tool.
@@ -113,7 +114,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	/// </summary>
 	private void StateManager_StateChangedEvent(Object sender, StateEventArgs e)
 	{
-		SceneControl tmpctrl = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.CT_G3D);
+		SceneControl tmpctrl = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
 		// The singleton is created from the current 3D control, which may be null if no 3D view is
 		// open.
 		GMSimpleLayer tmpgsLayer = RalteTec.G3DEditTools.Plugin.ActiveLayerMng.CreateSingleton(tmpctrl).GetActiveLayer(this.App, GeomType.GeomTypeSurface, true);

@@ -7,14 +7,12 @@ using RalteTec.Edit3DTools;
 using RalteTec.Scene3D;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Symbol.Three;
-using RalteTec.GeoObjects.Symbol.Three.Fill;
-using RalteTec.GeoObjects.Symbol.Three.Line;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model.TraitModel;
+using TraitModel = RalteTec.Geologic.Model.TraitModel;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -43,7 +41,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CLinkLinesCls(RalteTec.PluginEngine.IApplication hook)
         {
             App = hook;
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.G3DMapControl);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

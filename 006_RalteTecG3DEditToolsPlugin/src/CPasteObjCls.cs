@@ -8,6 +8,7 @@ using RalteTec.GeoMap;
 using System.Collections.Generic;
 using RalteTec.GeoDataBase;
 using RalteTec.Edit3D.History;
+using TraitModel = RalteTec.Geologic.Model.TraitModel;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -34,7 +35,7 @@ namespace RalteTec.G3DEditTools.Plugin
             // The paste runs inside the constructor, so creating an instance performs the whole
             // operation once; the status caption is set only afterwards.
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.Ctrl3DMap) as Scene3D.SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as Scene3D.SceneControl;
             PasteModel();
 
             App.PluginContainer.Statics.TryGetValue(typeof(Edit3DTools.OperateStatic).ToString(), out OperStatic);

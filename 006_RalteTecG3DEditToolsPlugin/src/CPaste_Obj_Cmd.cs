@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using RalteTec.G3DMappingBase.XtraEditTreeControl;
+using static RalteTec.G3DMappingBase.XtraEditTreeControl;
 using RalteTec.Edit3D.History;
 
 using RalteTec.Scene3D;
@@ -151,7 +151,7 @@ namespace RalteTec.G3DEditTools.Plugin
             List<ModelInfo> mdlinfoList = new List<ModelInfo>();
             CSelectObjsCls.GetPickMdl(ref mdlinfoList);
 
-            SceneControl sceneCtrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.CT_Scene);
+            SceneControl sceneCtrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL);
             int pos = -1;
             bool ret = false;
             Scene pScene = null;

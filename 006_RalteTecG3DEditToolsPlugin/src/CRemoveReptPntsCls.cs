@@ -44,7 +44,7 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             App = hook;
 
-            Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.SceneCtrlName);
+            Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

@@ -99,7 +99,7 @@ namespace RalteTec.G3DEditTools.Plugin
                                 private CSelectObjsCls(IApplication hook)
                                 {
                                                 App = hook;
-                                                Ctrl = GMRunTime.GetMapControl(App, CtrlType.XY_SCENE_CTRL) as SceneControl;
+                                                Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
                                                 if (Ctrl != null)
                                                 {
                                                                 PickTool = new PickTool(Ctrl);

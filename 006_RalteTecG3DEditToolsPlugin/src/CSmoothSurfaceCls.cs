@@ -5,7 +5,6 @@ using RalteTec.PluginEngine;
 using RalteTec.Edit3D.History;
 using RalteTec.Scene3D;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.Geologic.Model.BaseModel;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
@@ -16,14 +15,14 @@ using DevExpress.XtraVerticalGrid;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.DotNetRef;
 using RalteTec.GeoObjects.Att;
 using System.Data;
 using RalteTec.G3DMappingBase;
 using RalteTec.Geologic.Map;
-using RalteTec.PlugUtility.XProgress;
+using static RalteTec.PlugUtility.XProgress;
 using RalteTec.Edit3DTools;
 using RalteTec.G3DEditTools.Plugin;
+using RalteTec.PlugUtility;
 
 /// <summary>
 /// Scene tool that smooths the first picked surface model and records the change in undo history. X
@@ -43,7 +42,7 @@ public class CSmoothSurfaceCls:BasTool
         App = hook;
         // When no 3D control is found, PickTool and the double-click handler stay null and the
         // tool is never started.
-        Ctrl = GMRunTime.GetMapControl(App, CtrlType.Ctrl3D) as SceneControl;
+        Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
         if (Ctrl != null)
         {           
             //设置对象拾取工具

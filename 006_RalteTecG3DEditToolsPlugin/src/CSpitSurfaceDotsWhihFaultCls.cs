@@ -40,7 +40,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		public CSpitSurfaceDotsWhihFaultCls(IApplication hook)
 		{
 			App = hook;
-			Ctrl = GMRunTime.GetMapControl(App, CtrlType.CT_G3D) as SceneControl;
+			Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
 
 			if (Ctrl != null)
 			{

@@ -8,16 +8,14 @@ using System.Data;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using RalteTec.G3DMappingBase;
-using RalteTec.G3DAnalysis.SliceOperate;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.StandardPar;
-using RalteTec.GeoObjects.Texture;
 using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.Edit3D;
+using History = RalteTec.Edit3D.History;
 
 
 namespace RalteTec.G3DEditTools.Plugin
@@ -90,7 +88,7 @@ namespace RalteTec.G3DEditTools.Plugin
             App = hook;
             // Everything that needs the 3D control is set up only when it is found. Without it,
             // PickTool stays null.
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.Ctrl3D) as SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

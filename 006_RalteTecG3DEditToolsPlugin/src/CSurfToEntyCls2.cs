@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using RalteTec.G3DMappingBase;
 using RalteTec.Scene3D;
 using RalteTec.G3DEditTools.Plugin;
-using RalteTec.G3DMappingBase.XtraEditTreeControl;
+using static RalteTec.G3DMappingBase.XtraEditTreeControl;
 using RalteTec.Geologic.Map;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
@@ -17,11 +17,8 @@ using RalteTec.GeoDataBase;
 using RalteTec.PlugUtility;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.Base;
-using RalteTec.Geologic.Model.TraitModel.CGMdlingInsertPnts_;
+using static RalteTec.Geologic.Model.TraitModel.CGMdlingInsertPnts_;
 using System.Windows.Forms.VisualStyles;
-using RalteTec.Geologic.FaultAdjust.DialogWnd;
-using RalteTec.Geologic.FaultAdjust.FaultSmooth;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -54,7 +51,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CSurfToEntyCls2(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.G3D) as RalteTec.Scene3D.SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as RalteTec.Scene3D.SceneControl;
             // Without a 3D scene control no pick tool or double-click handler is wired, so the
             // tool does not start.
             if (Ctrl != null)
@@ -78,7 +75,7 @@ namespace RalteTec.G3DEditTools.Plugin
             // Keeps the handler in a field so that Stop can detach this exact delegate from the
             // static event; a fresh delegate would not unsubscribe it.
             LayerVisiableEvent = new ICommandVisiableHandle(TreeControl_Visiable);
-            TreeControllerBase.ICommandVisiableEvent += LayerVisiableEvent;
+            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
             SelList = new List<ModelInfo>();
             // Shared singleton; CreateEntityBySurf reads the target body class from it.
             ActiveLayerObj = ActiveLayerMng.CreateSingleton(Ctrl);
@@ -148,7 +145,7 @@ namespace RalteTec.G3DEditTools.Plugin
             }
             if (LayerVisiableEvent != null)
             {
-                TreeControllerBase.ICommandVisiableEvent -= LayerVisiableEvent;
+                XtraEditTreeControl.ICommandVisiableEvent -= LayerVisiableEvent;
                 LayerVisiableEvent = null;
             }
             Ctrl.StopCustomDisplay();
@@ -411,7 +408,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
             // Closedness check with tolerance 0.00001. A result below 1 means the surfaces do not
             // close, and the user decides whether to build anyway.
-            newID = RalteTec.Geologic.Model.TraitModel.CGMdlingInsertPnts.G3DSecDIFLibAPI_ISEntity(g3surfs.ToArray(), 0.00001);
+            newID = RalteTec.Geologic.Model.TraitModel.CGMdlingInsertPnts_.G3DSecDIFLibAPI_ISEntity(g3surfs.ToArray(), 0.00001);
             if (newID < 1)
             {
                 //失败！！！
@@ -526,7 +523,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 }
             }
 
-            newID = RalteTec.Geologic.Model.TraitModel.CGMdlingInsertPnts.G3DSecDIFLibAPI_ISEntity(g3surfs.ToArray(), 0.00001);
+            newID = RalteTec.Geologic.Model.TraitModel.CGMdlingInsertPnts_.G3DSecDIFLibAPI_ISEntity(g3surfs.ToArray(), 0.00001);
             if (newID < 1)
             {
                 //失败！！！

@@ -13,7 +13,6 @@ using RalteTec.G3DAnalysis.ModelCut;
 
 
 using RalteTec.PluginEngine;
-using RalteTec.RasAnalysis;
 namespace RalteTec.G3DEditTools.Plugin
 {
     /// <summary>
@@ -108,7 +107,7 @@ namespace RalteTec.G3DEditTools.Plugin
             App = hook;
             // If no projection scene control is found, no pick tool is created and the tool is
             // never activated, although the tree events are still subscribed.
-            Ctrl = RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.ProjectionCtl) as SceneControl;
+            Ctrl = RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

@@ -137,7 +137,7 @@ namespace RalteTec.G3DEditTools.Plugin
         /// </summary>
         private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
         {
-            SceneControl Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.Scene);
+            SceneControl Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             ActiveLayerMng mng = ActiveLayerMng.CreateSingleton(Ctrl);
             // Asks the singleton manager for the active layer of solid-body geometry. A null
             // result means no suitable layer is active.

@@ -137,7 +137,7 @@ namespace RalteTec.G3DEditTools.Plugin
         /// </summary>
         private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
         {
-            SceneControl Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.Scene);
+            SceneControl Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             ActiveLayerMng mng = ActiveLayerMng.CreateSingleton(Ctrl);
             // Uses the same active-layer query as the non-dialog command, so both toolbar buttons
             // enable and disable together.

@@ -53,7 +53,7 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             InitializeComponent();
             App = app;
-            control = GMRunTime.GetMapControl(App, CtrlType.SceneControl) as SceneControl;
+            control = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             Layer = layer;
 
             // With no scene the constructor stops here, leaving scene, sfcls and the temporary

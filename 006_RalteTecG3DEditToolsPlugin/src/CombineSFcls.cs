@@ -9,6 +9,7 @@ using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
 
 using RalteTec.G3DMappingBase;
+using ArealModel = RalteTec.Geologic.Model.ArealModel;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -23,7 +24,7 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             this.App = hook;
             this.Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(this.App,
-                    RalteTec.G3DMappingBase.CtrlType.G3DCtrl);
+                    RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL);
             //================
             if (this.Ctrl != null)
             {
@@ -119,7 +120,7 @@ namespace RalteTec.G3DEditTools.Plugin
             // A target already shown in the view is refreshed rather than added again.
             if (gmlayer == null)
             {
-                RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, strUrl, type, true, CtrlType.MainCtrl, 1d, 1d, 1d);
+                RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, strUrl, type, true, CtrlType.GMW_SCENECTRL, 1d, 1d, 1d);
             }
             else
             {

@@ -10,13 +10,15 @@ using RalteTec.UI.Controls;
 using RalteTec.Geologic.Model;
 using RalteTec.PlugUtility;
 using RalteTec.G3DMappingBase;
-using RalteTec.G3DMappingBase.XtraEditTreeControl;
+using RalteTec.Geologic.Map;
+using static RalteTec.G3DMappingBase.XtraEditTreeControl;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.Edit3D.History;
 using RalteTec.Edit3DTools;
+using TraitModel = RalteTec.Geologic.Model.TraitModel;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -92,7 +94,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public CCombineSurfsCls(IApplication hook)
         {
             App = hook;
-            Ctrl = (RalteTec.Scene3D.SceneControl)GMRunTime.GetMapControl(App, CtrlType.eSceneControl);
+            Ctrl = (RalteTec.Scene3D.SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

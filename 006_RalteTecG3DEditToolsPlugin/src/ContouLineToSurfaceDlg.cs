@@ -8,11 +8,10 @@ using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
+using Geometry = RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
 
 using RalteTec.Geologic.Map;
-using RalteTec.Geologic.Map.Engine.Data;
-using RalteTec.Geologic.Map.Engine.Model;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RalteTec.Geologic.Map;
-using RalteTec.G3DEditTools.PlugIn;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.PluginEngine;
 using RalteTec.GeoObjects.Att;
@@ -18,7 +17,6 @@ using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Model;
 using RalteTec.UI.Controls;
 using RalteTec.G3DAnalysis.GeoModeling;
-using RalteTec.RasAnalysis;
 
 
 namespace RalteTec.G3DEditTools.Plugin

@@ -74,5 +74,9 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             get { return "常用工具条"; }
         }
+
+        public void OnCreate(IApplication hook)
+        {
+        }
     }
 }

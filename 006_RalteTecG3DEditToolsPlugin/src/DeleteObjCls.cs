@@ -33,7 +33,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
             // If the 3D control is not found, no pick tool is created and the tool is never
             // started.
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.Map3DCtrl);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
 
             Type = type;
 
@@ -210,7 +210,7 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 item = set[i];
 
-                if (!RalteTec.Scene3D.ToolAPI.IsValidModel(item.Info))
+                if (!ToolAPI.IsValidModel(item.Info))
                     continue;
 
                 scene = Ctrl.GetScene(item.Info.SddEntity);

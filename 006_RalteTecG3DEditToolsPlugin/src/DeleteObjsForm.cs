@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using RalteTec.Scene3D;
+using RalteTec.GeoDataBase;
 
 namespace RalteTec.G3DEditTools.Plugin
 {

@@ -12,8 +12,6 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Info;
 using RalteTec.UI.Controls;
 using RalteTec.G3DAnalysis;
-using RalteTec.RasAnalysis;
-using RalteTec.PluginFramework.Services;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;

@@ -110,7 +110,7 @@ namespace RalteTec.G3DEditTools.Plugin
             bool isexist = System.IO.Directory.Exists(DirectoryPath);
             if (!isexist)
             {
-                Filepath = Application.StartupPath;
+                Filepath = System.Windows.Forms.Application.StartupPath;
             }
             Filepath = Filepath + "\\编辑工具.xml";
             if (File.Exists(Filepath))
@@ -193,7 +193,7 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             RalteTec.UI.Controls.GDBSelectFolderDialog GDBDlg = new RalteTec.UI.Controls.GDBSelectFolderDialog();
             GDBDlg.Title = "选择数据库路径";
-            GDBDlg.FolderType = RalteTec.UI.Controls.FolderType.MapGISGDB;
+            GDBDlg.FolderType = RalteTec.UI.Controls.FolderType.GDB;
             if (DialogResult.OK == GDBDlg.ShowDialog())
             {
                 textBoxDGB.Text = GDBDlg.SelectedPath;
@@ -214,7 +214,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
             RalteTec.UI.Controls.GDBSelectFolderDialog GDBDlg = new RalteTec.UI.Controls.GDBSelectFolderDialog();
             GDBDlg.Title = "选择数据库路径";
-            GDBDlg.FolderType = RalteTec.UI.Controls.FolderType.MapGISGDB;
+            GDBDlg.FolderType = RalteTec.UI.Controls.FolderType.GDB;
             if (DialogResult.OK == GDBDlg.ShowDialog())
             {
                 textBoxDGB.Text = GDBDlg.SelectedPath;
@@ -407,7 +407,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 if (gmLayer == null)
                 {
                     // All three classes are added with the same data type value as in this call.
-                    GMRunTime.AddCommonData(App, tLineFcls.URL, (short)EngineDataType.FetLine, true, CtrlType.G3DEditTool, 1, 1, 1);
+                    GMRunTime.AddCommonData(App, tLineFcls.URL, (short)EngineDataType.FetLine, true, CtrlType.GMW_SCENECTRL, 1, 1, 1);
                 }
             }
             if (tSurfaceFcls == null)
@@ -419,7 +419,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 GMSimpleLayer gmLayer = (GMSimpleLayer)GMRunTime.GetGMLayerByURL(App, tSurfaceFcls.URL);
                 if (gmLayer == null)
                 {
-                    GMRunTime.AddCommonData(App, tSurfaceFcls.URL, (short)EngineDataType.FetLine, true, CtrlType.G3DEditTool, 1, 1, 1);
+                    GMRunTime.AddCommonData(App, tSurfaceFcls.URL, (short)EngineDataType.FetLine, true, CtrlType.GMW_SCENECTRL, 1, 1, 1);
                 }
             }
             if (tEntityFcls == null)
@@ -431,7 +431,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 GMSimpleLayer gmLayer = (GMSimpleLayer)GMRunTime.GetGMLayerByURL(App, tEntityFcls.URL);
                 if (gmLayer == null)
                 {
-                    GMRunTime.AddCommonData(App, tEntityFcls.URL, (short)EngineDataType.FetLine, true, CtrlType.G3DEditTool, 1, 1, 1);
+                    GMRunTime.AddCommonData(App, tEntityFcls.URL, (short)EngineDataType.FetLine, true, CtrlType.GMW_SCENECTRL, 1, 1, 1);
                 }
             }
             // Settings are saved only after all three classes are available; the database handle

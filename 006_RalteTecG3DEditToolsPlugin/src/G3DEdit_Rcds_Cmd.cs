@@ -141,7 +141,7 @@ public class CEditObjRecordCls : BasTool
     {
         #region 以下示例如何定义一个菜单工具
         App = hook;
-        Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.ST_SCENE);
+        Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
         if (Ctrl != null)
         {
             PickTool = new PickTool(Ctrl);

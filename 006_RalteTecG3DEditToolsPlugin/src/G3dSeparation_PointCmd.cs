@@ -127,7 +127,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public SeparationPointCls(IApplication hook)
         {
             this.App = hook;
-            this.Ctrl = (SceneControl) GMRunTime.GetMapControl(this.App, CtrlType.MapControl_3D);
+            this.Ctrl = (SceneControl) GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
             if (this.Ctrl != null)
             {
                 this.Ctrl.SetActiveTool(this);
@@ -191,7 +191,7 @@ namespace RalteTec.G3DEditTools.Plugin
                         GMLayer layerByURL = GMRunTime.GetGMLayerByURL(this.App, LinExAttAllLayerOrWellKnowNameOrURL);
                         if (layerByURL == null)
                         {
-                            GMRunTime.AddCommonData(this.App, LinExAttAllLayerOrWellKnowNameOrURL, 3, true, CtrlType.SceneControl_3D, 1.0, 1.0, 1.0);
+                            GMRunTime.AddCommonData(this.App, LinExAttAllLayerOrWellKnowNameOrURL, 3, true, CtrlType.GMW_SCENECTRL, 1.0, 1.0, 1.0);
                         }
                         else
                         {
@@ -200,7 +200,7 @@ namespace RalteTec.G3DEditTools.Plugin
                         layerByURL = GMRunTime.GetGMLayerByURL(this.App, PntExAttAllLayerOrWellKnowNameOrURL);
                         if (layerByURL == null)
                         {
-                            GMRunTime.AddCommonData(this.App, PntExAttAllLayerOrWellKnowNameOrURL, 3, true, CtrlType.SceneControl_3D, 1.0, 1.0, 1.0);
+                            GMRunTime.AddCommonData(this.App, PntExAttAllLayerOrWellKnowNameOrURL, 3, true, CtrlType.GMW_SCENECTRL, 1.0, 1.0, 1.0);
                         }
                         else
                         {
@@ -209,7 +209,7 @@ namespace RalteTec.G3DEditTools.Plugin
                         layerByURL = GMRunTime.GetGMLayerByURL(this.App, OutAllLayerOrWellKnowNameOrURL);
                         if (layerByURL == null)
                         {
-                            GMRunTime.AddCommonData(this.App, OutAllLayerOrWellKnowNameOrURL, 3, true, CtrlType.SceneControl_3D, 1.0, 1.0, 1.0);
+                            GMRunTime.AddCommonData(this.App, OutAllLayerOrWellKnowNameOrURL, 3, true, CtrlType.GMW_SCENECTRL, 1.0, 1.0, 1.0);
                         }
                         else
                         {

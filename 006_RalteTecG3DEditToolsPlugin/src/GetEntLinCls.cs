@@ -7,7 +7,6 @@ using RalteTec.G3DMappingBase;
 using RalteTec.GeoDataBase;
 using RalteTec.G3DAnalysis;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.UniStyles;
 using RalteTec.Geologic.Model;
 using RalteTec.GeoMap;
 using RalteTec.Geologic.Map;
@@ -16,14 +15,12 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;
-using RalteTec.RasAnalysis;
-using RalteTec.Geologic.Style;
-using RalteTec.GeoObjects.TrackPlane;
-using RalteTec.Rendering;
-using RalteTec.PlugUtility.XProgress;
+using static RalteTec.PlugUtility.XProgress;
 using System.Windows.Forms;
 using RalteTec.PluginEngine;
 using RalteTec.Edit3D.History;
+using TraitModel = RalteTec.Geologic.Model.TraitModel;
+using RalteTec.PlugUtility;
 namespace RalteTec.G3DEditTools.Plugin
 {
     /// <summary>
@@ -37,7 +34,7 @@ namespace RalteTec.G3DEditTools.Plugin
             App = hook;
             // Every control use below depends on this cast; when no scene control is found,
             // picking and the double-click handler are never set up.
-            this.Ctrl = (SceneControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.eGLMap);
+            this.Ctrl = (SceneControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (this.Ctrl != null)
             {
                 this.PickTool = new PickTool(this.Ctrl);

@@ -23,7 +23,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public GetSurLinCls(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.G3DSceneControl) as SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

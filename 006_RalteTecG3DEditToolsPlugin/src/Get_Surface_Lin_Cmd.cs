@@ -74,7 +74,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
         void StateManager_StateChangedEvent(object sender, StateEventArgs e)
         {
-            Scene3D.SceneControl GLBCtrl = GMRunTime.GetMapControl(App, CtrlType.G3DSceneControl) as Scene3D.SceneControl;
+            Scene3D.SceneControl GLBCtrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as Scene3D.SceneControl;
             RalteTec.Geologic.Map.GMSimpleLayer layer = ActiveLayerMng.CreateSingleton(GLBCtrl).GetActiveLayer(App, GeoObjects.GeomType.GeomLin, true);
             // With no active line layer the command is disabled, because there would be nowhere to
             // append the lines.

@@ -3,17 +3,13 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Base;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 
 
 using RalteTec.G3DMappingBase;
 using RalteTec.Scene3D;
-using RalteTec.Scene3D.Marks;
-using RalteTec.Scene3D.Marks.SceneEvent;
 
-using RalteTec.RasAnalysis;
 using RalteTec.UI.Controls;
 using RalteTec.Geologic.Map;
 using RalteTec.PlugUtility;

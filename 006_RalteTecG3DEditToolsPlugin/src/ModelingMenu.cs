@@ -2,14 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using RalteTec.G3DMappingBase.XtraEditTreeControl;
+using static RalteTec.G3DMappingBase.XtraEditTreeControl;
 using RalteTec.Edit3D.History;
 using RalteTec.Scene3D;
 using RalteTec.PluginEngine;
 using RalteTec.GeoObjects;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
-using RalteTec.Geologic.ModelHelper;
 using RalteTec.GeoMap;
 using RalteTec.Edit3DTools;
 using RalteTec.G3DEditTools.Plugin;
@@ -106,7 +105,7 @@ public class CSurf_Cut_GetLines_Cmd : ICommand
     {
         // Runs on every application state change: the command is enabled only while an active line
         // layer exists, because the computed lines can be saved nowhere else.
-        SceneControl mScene = (SceneControl)(RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.CT_Scene) as SceneControl);
+        SceneControl mScene = (SceneControl)(RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL) as SceneControl);
         GMSimpleLayer activeLayer = ActiveLayerMng.CreateSingleton(mScene).GetActiveLayer(App, GeomType.GeoLin, true);
         if (null == activeLayer)
         {
@@ -137,7 +136,7 @@ public class CSurfCutGetLinesCls : BasTool
         App = hook;
         // When no scene control exists nothing is hooked up, and later handlers that use PickTool
         // or Ctrl assume it was.
-        Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.CT_Scene);
+        Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL);
         if (null != Ctrl)
         {
             PickTool = new PickTool(Ctrl);

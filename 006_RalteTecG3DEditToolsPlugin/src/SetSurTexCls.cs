@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using RalteTec.Scene3D;
 using RalteTec.Geologic.Model;
 using RalteTec.G3DMappingBase;
-using RalteTec.GeoObjects.Database;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.ObjectTree;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.SpatialReferences;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoMap;
@@ -33,7 +30,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public SetSurTexCls(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.E3D) as RalteTec.Scene3D.SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as RalteTec.Scene3D.SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

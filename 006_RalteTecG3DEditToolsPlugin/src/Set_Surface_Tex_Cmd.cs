@@ -1,4 +1,3 @@
-using RalteTec.RasAnalysis;
 using RalteTec.G3DEditTools.Plugin.Properties;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RalteTec.Scene3D;
-using RalteTec.GeoObjects.AlgorithmEx;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
-using RalteTec.G3DEditTools.Plugin.EditImpl;
 using RalteTec.Geologic.Model.TraitModel;
 
 namespace RalteTec.G3DEditTools.Plugin

@@ -11,11 +11,12 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.PlugUtility.XProgress;
+using static RalteTec.PlugUtility.XProgress;
 using RalteTec.Scene3D;
 using RalteTec.PluginEngine;
 using RalteTec.GeoObjects.Info;
 using RalteTec.Edit3D.History;
+using RalteTec.PlugUtility;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -46,7 +47,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public SubdivisionSurfaceCls(IApplication hook)
         {            
             App = hook;
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.SCENE);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
 
             if (Ctrl != null)
             {

@@ -17,7 +17,6 @@ using RalteTec.GeoObjects.Att;
 using RalteTec.Edit3DTools;
 using RalteTec.G3DMapping.Com;
 using RalteTec.G3DAnalysis;
-using RalteTec.GeoObjects.RealEntity;
 using RalteTec.G3DMapping;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
@@ -38,7 +37,7 @@ public class SurSFclsClrCls : BasTool
 	public SurSFclsClrCls(IApplication hook)
 	{
 		App = hook;
-		Ctrl = GMRunTime.GetMapControl(App, CtrlType.CT_G3D) as SceneControl;
+		Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
 		if (Ctrl != null)
 		{
 			Ctrl.SetActiveTool(this);

@@ -4,44 +4,27 @@ using System.Windows.Forms;
 
 using RalteTec.Edit3DTools;
 using RalteTec.Edit3D.History;
-using RalteTec.Edit3D.MoveTool;
-using RalteTec.Edit3D.DeleteTool;
-using RalteTec.Edit3D.StretchTool;
-using RalteTec.Edit3D.InsertVertexTool;
-using RalteTec.Edit3D.DeleteVertexTool;
-using RalteTec.Edit3D.EditStyles;
 
-using RalteTec.Scene3D.Display;
 using RalteTec.Geologic.Model;
-using RalteTec.RasAnalysis.Isoline;
 using RalteTec.Geologic.Model.ArealModel;
 
-using RalteTec.Geologic.Database;
-using RalteTec.Geologic.Database.Models;
 
 using RalteTec.GeoMap;
-using RalteTec.GeoMap.Symbol;
-using RalteTec.GeoMap.Layer;
+using static RalteTec.GeoMap.Symbol;
 
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.ParkInfo;
-using RalteTec.GeoObjects.DataTable;
-using RalteTec.GeoObjects.SysConfig;
 using RalteTec.GeoObjects.Geometry3D;
 
 using RalteTec.UI.Controls;
-using RalteTec.UI.Controls.Shape;
-using RalteTec.UI.Controls.Gridview;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid.Rows;
 
 using DevExpress.XtraGrid.Columns;
-using GridDataHelper=RalteTec.UI.Controls.Gridview.GridDataHelper;
 
 using RalteTec.Scene3D;
 using DevExpress.XtraTreeList.Nodes;
@@ -51,6 +34,7 @@ using RalteTec.G3DMappingBase;
 
 using RalteTec.PluginEngine;
 using RalteTec.PlugUtility;
+using RalteTec.GeoObjects;
 
 namespace RalteTec.G3DEditTools.Plugin
 {
@@ -170,7 +154,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public SurFeaClrCls(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.Ctrl) as SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using RalteTec.Scene3D;
 using RalteTec.Geologic.Model;
-using RalteTec.GeoObjects.Database;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.ObjectTree;
 using RalteTec.G3DMappingBase;
-using RalteTec.GeoObjects.SpatialReferences;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 
@@ -115,7 +112,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public SurfaceAddPointCls(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.E3D) as RalteTec.Scene3D.SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as RalteTec.Scene3D.SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

@@ -15,6 +15,7 @@ using RalteTec.Geologic.Model;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using RalteTec.PlugUtility;
+using TraitModel = RalteTec.Geologic.Model.TraitModel;
 
 namespace RalteTec.G3DEditTools.Plugin
 {

@@ -7,7 +7,6 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoObjects.ProgerssBar;
 using RalteTec.Scene3D;
 using RalteTec.Geologic.Map;
 

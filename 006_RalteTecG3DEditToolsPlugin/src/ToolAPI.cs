@@ -5,7 +5,6 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.Geologic.Map;
 using RalteTec.GeoObjects;
-using RalteTec.G3DMappingBase.Plugin;
 using RalteTec.PluginEngine;
 using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Model.TraitModel;

@@ -11,11 +11,8 @@ using RalteTec.Edit3DTools;
 using RalteTec.PluginEngine;
 using RalteTec.G3DMappingBase;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.Scene3D.Renderers;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.GeoObjects.Att;
-using RalteTec.Geologic.Map.DrillHoleTrace;
-using RalteTec.Geologic.Model.MapTrace3D;
 using DevExpress.Utils.Win.Hook;
 using RalteTec.PlugUtility;
 
@@ -40,7 +37,7 @@ namespace RalteTec.G3DEditTools.Plugin
         public TraceContourSurfaceCls(IApplication hook)
         {
             App = hook;
-            Ctrl = GMRunTime.GetMapControl(App, CtrlType.ThreeDimension) as SceneControl;
+            Ctrl = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);//拾取工具类实例!
@@ -263,12 +260,12 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 if (scale != null)
                 {
-                    RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, URL, 3, true, RalteTec.G3DMappingBase.CtrlType.ThreeDimensionView, scale.X, scale.Y, scale.Z);
+                    RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, URL, 3, true, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL, scale.X, scale.Y, scale.Z);
                     
                 }
                 else
                 {
-                    RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, URL, 3, true, RalteTec.G3DMappingBase.CtrlType.ThreeDimensionView, 1.0, 1.0, 1.0);
+                    RalteTec.G3DMappingBase.GMRunTime.AddCommonData(App, URL, 3, true, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL, 1.0, 1.0, 1.0);
                 }
             }
         }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.G3DMappingBase;
-using RalteTec.GeoObjects.GeoModel;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
 using RalteTec.Edit3D.History;
@@ -12,7 +11,6 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoDataBase;
-using RalteTec.G3DWin;
 
 
 namespace RalteTec.G3DEditTools.Plugin
@@ -95,7 +93,7 @@ namespace RalteTec.G3DEditTools.Plugin
         /// </summary>
         void StateManager_StateChangedEvent(object sender, StateEventArgs e)
         {
-            SceneControl CScene = (SceneControl)(RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.SceneCtrlName));
+            SceneControl CScene = (SceneControl)(RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL));
 
             // The third argument here is true, while SurfBoundToLines passes false to the same
             // lookup, so enabling and running may not agree on which layer they find.
@@ -133,7 +131,7 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             App = hook;
 
-            Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.SceneCtrlName);
+            Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 this.Ctrl.SetActiveTool(this);
@@ -326,11 +324,11 @@ namespace RalteTec.G3DEditTools.Plugin
                     {
                         // The (short)3 argument and the trailing 1.0 scales are passed unchanged
                         // from this call; only the scale differs between the two branches.
-                        GMRunTime.AddCommonData(App, pNewFeaCls.URL, (short)3,true, CtrlType.SceneCtrl, 1.0, 1.0, 1.0);
+                        GMRunTime.AddCommonData(App, pNewFeaCls.URL, (short)3,true, CtrlType.GMW_SCENECTRL, 1.0, 1.0, 1.0);
                     }
                     else
                     {
-                        GMRunTime.AddCommonData(App, pNewFeaCls.URL, (short)3, true, CtrlType.SceneCtrl,
+                        GMRunTime.AddCommonData(App, pNewFeaCls.URL, (short)3, true, CtrlType.GMW_SCENECTRL,
                             CurScale.X, CurScale.Y, CurScale.Z);
                     }
                 }

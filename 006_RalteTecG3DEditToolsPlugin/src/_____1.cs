@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
-using RalteTec.G3DWin;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.G3DMappingBase;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Sddsdds;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
-using RalteTec.RIAToolkit;
 using RalteTec.Edit3D.History;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GeoMap;
@@ -200,7 +197,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
             App = hook;
 
-            Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.SceneCtrlName);
+            Ctrl = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

@@ -12,6 +12,9 @@ using RalteTec.PluginEngine;
 using RalteTec.G3DMappingBase;
 using RalteTec.GeoObjects;
 using RalteTec.G3DMapping.Com;
+using TraitModel = RalteTec.Geologic.Model.TraitModel;
+using TopoCheckOption = RalteTec.GISControl.TopoCheckOption;
+using TopoErrorInfo = RalteTec.GISControl.IATool.TopoErrorInfo;
 
 namespace RalteTec.G3DSectionEdit.Plugin
 {
@@ -274,7 +277,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 if (addTolayer && null != app)
                 {
                     // The layer is added to the tree before it is closed and removed below.
-                    GMRunTime.AddCommonData(app, ptSFCls.URL,(short)2, true, CtrlType.CTRL_FEATURECLS,1,1,1);
+                    GMRunTime.AddCommonData(app, ptSFCls.URL,(short)2, true, CtrlType.GMW_BASECTRL,1,1,1);
                 }
 
                 //释放记录集
@@ -478,7 +481,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     //修改
                     for (int i = 0; i < multiIDs.Count; i++)
                     {
-                        Att.Record att = sfcls.GetAtt(multiIDs[i]);
+                        Record att = sfcls.GetAtt(multiIDs[i]);
                         // The association value has the form "first@second" and holds up to two
                         // region IDs. For a line met by region 5, then 9, then 12, the value
                         // becomes "5@", then "5@9", then "5@12". The part before "@" is always

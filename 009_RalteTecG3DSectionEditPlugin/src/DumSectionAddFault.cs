@@ -11,11 +11,9 @@ using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Model.ObjCls;
 using RalteTec.MapEditor.Plugin;
 
-using RalteTec.SpatialAnalysis;
 using RalteTec.G3DMappingBase;
 using RalteTec.UI.Controls;
 using RalteTec.G3DAnalysis;
-using RalteTec.SceneControl.Control;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.G3DSectionEdit.Plugin

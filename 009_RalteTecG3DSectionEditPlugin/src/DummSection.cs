@@ -153,10 +153,10 @@ namespace RalteTec.G3DSectionEdit.Plugin
             // Cleanup runs when the application closes: the map layers, the temporary section
             // data, the model results and the borehole model are all removed.
             this.App.ApplicationClosingEvent += App_ApplicationClosingEvent;
-            control = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.CTRL_3D2);
-            mapCtrl = (MapControl)GMRunTime.GetMapControl(this.App, CtrlType.CTRL_MAP);
+            control = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
+            mapCtrl = (MapControl)GMRunTime.GetMapControl(this.App, CtrlType.GMW_BASECTRL);
             RemoveMapControlLayer();
-            GMRunTime.SetEditControl(this.App, CtrlType.CTRL_MAP);
+            GMRunTime.SetEditControl(this.App, CtrlType.GMW_BASECTRL);
             center = new Dot();
             planeDir = new Dot();
             moveDir = new Dot();
@@ -571,7 +571,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 // temSectionURL was filled by Auto_ImportToShow during the build.
                 DummySectionData data2 = DummySectionData.CreateSingtion();
                 GMRunTime.AddCommonData(this.App, data2.temSectionURL,
-                3, true, CtrlType.CTRL_3D);
+                3, true, CtrlType.GMW_SCENECTRL);
 
                 this.FreeTemPickSfcls();
                 return;
@@ -1421,7 +1421,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 this.Hide();
                 DummySectionData data2 = DummySectionData.CreateSingtion();
                 GMRunTime.AddCommonData(this.App, data2.temSectionURL,
-                3, true, CtrlType.CTRL_3D);
+                3, true, CtrlType.GMW_SCENECTRL);
                 this.FreeTemPickSfcls();
                 return;
             }
@@ -3251,7 +3251,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int index = this.FindLayerIndex(scene, url);
             if (index < 0 && add)
             {
-                GMRunTime.AddCommonData(this.App, url, 3, true, CtrlType.CTRL_3D);
+                GMRunTime.AddCommonData(this.App, url, 3, true, CtrlType.GMW_SCENECTRL);
                 this.SetScale(url, scale);
             }
             else
@@ -3425,16 +3425,16 @@ namespace RalteTec.G3DSectionEdit.Plugin
         /// </summary>
         private void AppendToShow()
         {
-            long ret =GMRunTime.AddCommonData(App, saveEntitySfcls.URL, 3, true, CtrlType.CTRL_3D);
+            long ret =GMRunTime.AddCommonData(App, saveEntitySfcls.URL, 3, true, CtrlType.GMW_SCENECTRL);
             this.SetScale(saveEntitySfcls.URL, scale);
             if (saveLineSfcls != null)
             {
-                GMRunTime.AddCommonData(App, saveLineSfcls.URL, 3, false, CtrlType.CTRL_3D);
+                GMRunTime.AddCommonData(App, saveLineSfcls.URL, 3, false, CtrlType.GMW_SCENECTRL);
                 this.SetScale(saveLineSfcls.URL, scale);
             }
             if (saveSurfaceSfcls != null)
             {
-                GMRunTime.AddCommonData(App, saveSurfaceSfcls.URL, 3, false, CtrlType.CTRL_3D);
+                GMRunTime.AddCommonData(App, saveSurfaceSfcls.URL, 3, false, CtrlType.GMW_SCENECTRL);
                 this.SetScale(saveSurfaceSfcls.URL, scale);
             }
         }
@@ -3593,7 +3593,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 }
                 if (url != null && ret == 1)
                 {
-                    GMRunTime.AddCommonData(App, url, 3, true, CtrlType.CTRL_3D);
+                    GMRunTime.AddCommonData(App, url, 3, true, CtrlType.GMW_SCENECTRL);
                 }
                 if (url != null)
                 {

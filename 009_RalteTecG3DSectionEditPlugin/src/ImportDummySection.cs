@@ -6,22 +6,16 @@ using RalteTec.PluginEngine;
 using RalteTec.G3DSectionEdit.Plugin.UI;
 using RalteTec.G3DMappingBase;
 using RalteTec.Geologic.Map;
-using Plot3DControl;
-using RalteTec.Geologic.Model.DataBaseFun;
 using RalteTec.G3DMapping.Com;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.Plot3DControl;
 using RalteTec.Scene3D;
 using RalteTec.Analysis.SpatialAnalysis;
-using RalteTec.Geologic.Map.Geology3D;
 using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Model.ObjCls;
-using RalteTec.Geologic.Model.GeoDraw2DFun;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoObjects.Interface;
 
 namespace RalteTec.G3DSectionEdit.Plugin
 {
@@ -225,7 +219,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 sFeatureCls_g3dSection3D.Close();
 
                 #region 刷新地质剖面图层显示
-                SceneControl sceneControl = G3DMappingBase.GMRunTime.GetMapControl(App, CtrlType.SceneControl3D) as SceneControl;
+                SceneControl sceneControl = G3DMappingBase.GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
                 if (sceneControl != null)
                 {
                     Scene scene = sceneControl.GetScene(0);

@@ -80,7 +80,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         {
             // Every edit button follows the same pattern: find the map control, pick an operation
             // on the shared edit object, then attach it as the active tool.
-            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GISControlType);
+            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GMW_BASECTRL);
             if (ctrl != null)
             {
                 obj = null;

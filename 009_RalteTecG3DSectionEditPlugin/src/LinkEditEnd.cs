@@ -81,7 +81,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         /// </summary>
         public void OnClick()
         {
-            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GISControlType);
+            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GMW_BASECTRL);
             if (ctrl != null)
             {
                 obj = null;

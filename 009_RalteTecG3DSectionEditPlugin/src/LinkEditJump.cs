@@ -79,7 +79,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         public void OnClick()
         {
             // Jumping acts at once on the shared edit object; it does not change the active tool.
-            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GISControlType);
+            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GMW_BASECTRL);
             if (ctrl != null)
             {
                 obj = null;

@@ -79,7 +79,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         public void OnClick()
         {
             // Same steps as the plain move button, choosing the smooth move operation instead.
-            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GISControlType);
+            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GMW_BASECTRL);
             if (ctrl != null)
             {
                 obj = null;

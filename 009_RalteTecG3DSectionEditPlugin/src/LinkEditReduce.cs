@@ -79,7 +79,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         public void OnClick()
         {
             // Same steps as the other edit buttons, choosing the thinning operation.
-            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GISControlType);
+            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GMW_BASECTRL);
             if (ctrl != null)
             {
                 obj = null;

@@ -79,7 +79,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         {
             // The edit tool is attached only when the current view is a GIS map control; otherwise
             // no session is created, but the toolbar is still shown below.
-            ctrl = (RalteTec.GISControl.MapControl)GMRunTime.GetMapControl(hk, CtrlType.GISControlType);
+            ctrl = (RalteTec.GISControl.MapControl)GMRunTime.GetMapControl(hk, CtrlType.GMW_BASECTRL);
             if (ctrl != null)
             {
                 obj = null;

@@ -80,7 +80,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         {
             // Undo acts at once on the shared edit object; it does not change the active tool or
             // the chosen operation.
-            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GISControlType);
+            ctrl = (MapControl)GMRunTime.GetMapControl(hk, CtrlType.GMW_BASECTRL);
             if (ctrl != null)
             {
                 obj = null;

@@ -2,26 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RalteTec.GISControl;
-using RalteTec.Geologic.AutoModel;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.TraitModel;
-using RalteTec.G3DMapping.UI;
 using RalteTec.GISControl;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Bridge;
-using RalteTec.GeoObjects.DTMModel;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
 using RalteTec.G3DMappingBase;
 using RalteTec.PlugUtility;
 using System.Drawing;//定义绘图的对象，画笔对象
-using RalteTec.GeoDataBase.MGDBEngine;
+using Color = System.Drawing.Color;
 using RalteTec.Analysis.SpatialAnalysis;
-using RalteTec.GeoMap.ShielProj;
 using RalteTec.GeoMap;
 using RalteTec.MapEditor;
 
@@ -68,8 +63,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
             App = app;
             // The tool always works on the section editor's map control, which is also made the
             // edit target.
-            control = (MapControl)GMRunTime.GetMapControl(App, CtrlType.SectionEditor);
-            GMRunTime.SetEditControl(App, CtrlType.SectionEditor);
+            control = (MapControl)GMRunTime.GetMapControl(App, CtrlType.GMW_BASECTRL);
+            GMRunTime.SetEditControl(App, CtrlType.GMW_BASECTRL);
             graphics2D = Graphics.FromHwnd(control.ViewHandle);
             pen = new Pen(Color.Blue);
             Pnts = new System.Collections.Generic.List<System.Drawing.Point>();

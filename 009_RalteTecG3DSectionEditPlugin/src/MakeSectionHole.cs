@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using RalteTec.Analysis.SpatialAnalysis;
 using RalteTec.GeoObjects;
 using RalteTec.GeoDataBase;
@@ -37,8 +38,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
         public MakeSectionHole(IApplication app)
         {
             App = app;
-            control = (MapControl)(GMRunTime.GetMapControl(App, CtrlType.G3DSECTION_CTRL));
-            GMRunTime.SetEditControl(App, CtrlType.G3DSECTION_CTRL);
+            control = (MapControl)(GMRunTime.GetMapControl(App, CtrlType.GMW_BASECTRL));
+            GMRunTime.SetEditControl(App, CtrlType.GMW_BASECTRL);
             graphics2D = Graphics.FromHwnd(control.ViewHandle);
             pen = new Pen(Color.Blue);
             Pnts = new List<Point>();

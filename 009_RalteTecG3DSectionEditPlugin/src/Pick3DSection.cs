@@ -10,10 +10,7 @@ using RalteTec.PluginEngine;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Gixed;
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoObjects.Nets;
-using RalteTec.GeoObjects.Nets.Tin;
 using RalteTec.G3DAnalysis;
 using RalteTec.Scene3D;
 using RalteTec.GeoObjects.Geometry;
@@ -99,7 +96,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
             // Without a scene control the tool stays unhooked: no double-click handler and no pick
             // tool, and Start is never called.
-            control = (SceneControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.Scene);
+            control = (SceneControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (control == null)
                 return;
 
@@ -110,7 +107,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             pickTool = new PickTool(control);
             pickTool.Picked += pickTool_Picked;
 
-            mapControl = (GISControl.MapControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.Map);
+            mapControl = (GISControl.MapControl)G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_BASECTRL);
             App.ApplicationClosingEvent += (App_ApplicationClosingEvent);
 
             // Clearing the active tool first makes the scene drop whatever tool was active before
@@ -397,8 +394,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
             // 计算场景在剖面范围内的转角
             CalcDotInPMLineInfo(localtoion, ref ang, ref x, ref y);
 
-            // The section-plane Y goes in before X, and the height comes from the box centre.
-            control.Jump(y, x, dir.Z, ang, 0, 0);
+            // The height comes from the box centre.
+            control.Jump(x, y, dir.Z, ang, 0, 0);
         }
 
         /// <summary>
@@ -796,7 +793,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     int state = TwoThreeDimensionSectAPI.ThreeSection2TwoSection(Section3DFcls, zkCenterFcls, (int)mdinfo.ModelID, ref Section2DFcls);
                     if (state >= 1)
                     {
-                        GMRunTime.AddCommonData(App, Section2DFcls.URL, 2, true, CtrlType.Map, 1, 1, 1);
+                        GMRunTime.AddCommonData(App, Section2DFcls.URL, 2, true, CtrlType.GMW_BASECTRL, 1, 1, 1);
                     }
                     else
                     {

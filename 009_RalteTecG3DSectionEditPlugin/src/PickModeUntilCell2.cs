@@ -7,18 +7,10 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.GeometryPlot;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Scene3D;
-using RalteTec.Geologic.CrossSection;
-using RalteTec.Geologic.CrossSection.SceneObj;
 using RalteTec.GeoObjects.Info;
-using RalteTec.Geologic.Loadin.GeodataBase;
 using RalteTec.G3DAnalysis;
-using RalteTec.SpatialAnalysis;
-using RalteTec.GeoObjects.Geometry2D;
-using RalteTec.Geologic.Map.G3DEdit;
-using RalteTec.G3DEdit.API;
 using RalteTec.Geologic.Model;
 
 using RalteTec.MapEditor.Plugin;
@@ -28,7 +20,7 @@ using RalteTec.G3DMappingBase;
 
 using RalteTec.PluginEngine;
 using RalteTec.G3DSectionEdit.Plugin;
-using RalteTec.G3DSectionEdit.UIOperation;
+using RalteTec.G3DSectionEdit.Plugin.UI;
 
 namespace RalteTec.G3DSectionEdit.Plugin
 {
@@ -69,7 +61,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
         {
             this.pickOper = oper;
             this.App = app;
-            this.control = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.SceneControl);
+            this.control = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
             if (this.control == null)
             {
                 return;

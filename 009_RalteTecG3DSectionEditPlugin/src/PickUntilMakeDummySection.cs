@@ -63,7 +63,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             // If no scene control is found the constructor returns here, so pickTool,
             // dummSectionObj and the point lists all stay null, and later mouse or Start calls
             // would fail.
-            this.control = (RalteTec.Scene3D.SceneControl)(GMRunTime.GetMapControl(this.App, CtrlType.SceneControl));
+            this.control = (RalteTec.Scene3D.SceneControl)(GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL));
             if (this.control == null)
             {
                 return;

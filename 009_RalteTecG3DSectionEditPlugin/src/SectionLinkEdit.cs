@@ -17,9 +17,6 @@ using RalteTec.GISControl;
 using RalteTec.G3DMapping.Com;
 using RalteTec.Geologic.Map;
 using RalteTec.PluginEngine;
-using RalteTec.G3DMapping.Section;
-using RalteTec.Analysis.Map;
-using RalteTec.G3DMapping.VoxelModel;
 
 namespace RalteTec.G3DSectionEdit.Plugin
 {
@@ -650,6 +647,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 topo = null;
             }
             selArcID = -1;
+            crtIndex = -1;
 
             oldArcDts = null;
             newArcDts = null;
@@ -1098,8 +1096,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
             if (trans != null)
             {
-                Dot d1 = CoordinateTran.Lp2Dp(trans, null, new Dot(la, lb));
-                Dot d2 = CoordinateTran.Lp2Dp(trans, null, new Dot(lb, la));
+                Dot d1 = CoordinateTran.Lp2Dp(trans, (MapLayer)null, new Dot(la, lb));
+                Dot d2 = CoordinateTran.Lp2Dp(trans, (MapLayer)null, new Dot(lb, la));
                 return ((int)d1.X == (int)d2.X);
             }
             else
@@ -1115,7 +1113,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int rs = 0;
             if (trans != null)
             {
-                Dot d1 = CoordinateTran.Lp2Dp(trans, null, new Dot(la, lb));
+                Dot d1 = CoordinateTran.Lp2Dp(trans, (MapLayer)null, new Dot(la, lb));
                 return (int)d1.X - (int)d1.Y;
             }
             else
@@ -2525,7 +2523,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
             twoAndThreeSectionObj = null;
             twoAndThreeSectionObj = new Pick3DSection(App, PickOper.LinkEdit);
-            mapCtrl = (MapControl)GMRunTime.GetMapControl(App, CtrlType.mainMapControl);
+            mapCtrl = (MapControl)GMRunTime.GetMapControl(App, CtrlType.GMW_BASECTRL);
             this.snapTool = new SnapTool(this.mapCtrl, null);
             this.CreateMenu();
             SetMenuStrip(this.menuStripCustom);

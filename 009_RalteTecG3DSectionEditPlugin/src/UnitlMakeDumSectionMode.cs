@@ -13,7 +13,6 @@ using RalteTec.Geologic.Model.ObjCls;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.GeoMap;
 
-using RalteTec.SpatialAnalysis;
 using RalteTec.G3DMappingBase;
 
 namespace RalteTec.G3DSectionEdit.Plugin

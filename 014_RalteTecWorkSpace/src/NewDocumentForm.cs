@@ -42,8 +42,9 @@ namespace RalteTec.WorkSpace
             InitializeComponent();
             // The width the form gains or loses when the style panel is shown or hidden. It is
             // read from the designer layout after InitializeComponent, so it includes the
-            // splitter, and ChangUI adds or subtracts exactly this amount.
-            panel2Width = splitContainer1.Panel2.Width + splitContainer1.SplitterWidth;
+            // splitter, and ChangUI adds or subtracts exactly this amount. It is taken from the
+            // splitter position because Mono lays out the panels only later.
+            panel2Width = splitContainer1.Width - splitContainer1.SplitterDistance;
             //设置树状结构的图标
             treelist_Layers.StateImageList = imageCollection1;
             imageCollection1.AddImage(RalteTec.Desktop.Resources.Png_SfClsPnt_16);

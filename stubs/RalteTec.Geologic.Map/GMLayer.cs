@@ -15,5 +15,10 @@ namespace RalteTec.Geologic.Map
         public int m_geoType;
         /// <summary>The tree node that shows the layer.</summary>
         public TreeListNode m_treeNode;
+        /// <summary>1 for a simple layer (one data class), else 0.</summary>
+        public int m_bSimple
+        {
+            get { return this is GMSimpleLayer ? 1 : 0; }
+        }
     }
 }

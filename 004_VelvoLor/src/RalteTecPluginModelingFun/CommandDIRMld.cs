@@ -1,5 +1,4 @@
 using System.Windows;
-using RalteTec.Geologic.Map.GeoDefine;
 using RalteTec.PluginEngine;
 using RalteTec.Geologic.Model.ObjCls;
 using RalteTec.G3DMappingBase;

@@ -6,7 +6,8 @@ using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Model;
 using RalteTec.Geologic.Model.ArealModel;
 using RalteTec.Geologic.Map;
-using RalteTec.PlugUtility.XProgress;
+using RalteTec.PlugUtility;
+using static RalteTec.PlugUtility.XProgress;
 namespace VelvoLor
 {
     public class CommandBDModel : ICommand, IPlugin
@@ -105,13 +106,13 @@ namespace VelvoLor
             // Runs whether the dialog was confirmed or cancelled.
             model.Close();
         }
-        private void progress_ProgressMsg(int MaxValue, int CurValue, string strMsg)
+        private void progress_ProgressMsg(int CurValue, int MaxValue, string strMsg)
         {
             // SetProgress receives a step rather than a position, so the distance moved since the
             // last report is passed on. For example, reports of 10 then 25 should give steps of 10
             // then 15.
-            interval = CurValue - interval;
-            XProgress.SetProgress(dlgWait, "野外路线模型生成", strMsg, interval, MaxValue, false);
+            XProgress.SetProgress(dlgWait, "野外路线模型生成", strMsg, CurValue - interval, MaxValue, false);
+            interval = CurValue;
         }
         public void OnCreate(IApplication hook)
         {

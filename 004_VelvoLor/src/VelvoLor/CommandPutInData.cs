@@ -147,10 +147,10 @@ namespace VelvoLor
         /// <summary>
         /// 进度显示服务函数
         /// </summary>
-        private void progress_ProgressMsg(int MaxValue, int CurValue, string strMsg)
+        private void progress_ProgressMsg(int CurValue, int MaxValue, string strMsg)
         {
-            interval =CurValue- interval;
-            XProgress.SetProgress(dlgWait, "三维地质填图数据源导入", strMsg, interval, MaxValue, false);
+            XProgress.SetProgress(dlgWait, "三维地质填图数据源导入", strMsg, CurValue - interval, MaxValue, false);
+            interval = CurValue;
         }
     }
 }

@@ -123,7 +123,7 @@ namespace VelvoLor
             frm.Close();
         }
 
-        private void progress_ProgressMsg(int MaxValue, int CurValue, string strMsg)
+        private void progress_ProgressMsg(int CurValue, int MaxValue, string strMsg)
         {
             // SetProgress gets CurValue minus the last value seen, not CurValue itself, and
             // interval then records CurValue for the next call. For example, reports of 3 then 5

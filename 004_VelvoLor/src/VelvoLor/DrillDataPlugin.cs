@@ -5,15 +5,12 @@ using RalteTec.PlugUtility;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model;
 using RalteTec.GeoObjects;
-using RalteTec.Geologic.Model.ModelManager;
-using RalteTec.Geologic.Model.FileUtil;
+using RalteTec.Geologic.Model.ObjCls;
 using RalteTec.GeoDataBase;
 using RalteTec.Geologic.Model.TraitModel;
 using RalteTec.GeoMap;
-using RalteTec.UI.Utility;
 using RalteTec.UI.Controls;
 using RalteTec.G3DMapping.Com;
-using RalteTec.Geologic.Model.WellToModel;
 
 
 using System.Windows.Forms;

@@ -248,7 +248,7 @@ namespace VelvoLor
         private void buttonOpenHole_Click(object sender, EventArgs e)
         {
             GMDataEnum frm = new GMDataEnum();
-            frm.m_parent = (XtraEditTreeControl)GMRunTime.GetMapControl(App, CtrlType.Base);
+            frm.m_parent = (XtraEditTreeControl)GMRunTime.GetMapControl(App, CtrlType.GMW_WORKSPACE);
             frm.Name = "选择钻孔数据";
             frm.m_selectObjType = GMObjType.GMDT_Geo_Bor;
             DialogResult res = frm.ShowDialog();

@@ -15,7 +15,6 @@ using RalteTec.PlugUtility;
 using DevExpress.XtraSplashScreen;
 using RalteTec.G3DMappingBase;
 using RalteTec.G3DMapping.Com;
-using RalteTec.SpatialAnalysis;
 
 namespace VelvoLor
 {

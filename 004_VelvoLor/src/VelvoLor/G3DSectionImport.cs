@@ -516,6 +516,7 @@ namespace VelvoLor
             int flag1 = RalteTec.Geologic.Model.TraitModel.GeoMode.ImportSectMap(db, sec, regFCls, linFCls, borderlineFCls,
                 this.checkBoxSpilt.Checked, true,
                 this.checkBoxTexture.Checked, dxScale, dyScale, false, ptr);
+            GC.KeepAlive(df);
 
 
             // A result of zero or less means failure. All classes created for this run are closed
@@ -906,6 +907,7 @@ namespace VelvoLor
                 regFCls2, regFCls, borderlineFCls,
                 this.checkBoxSpit2.Checked, true,
                 this.checkBoxTexture2.Checked, dxScale, dyScale, ptr);
+            GC.KeepAlive(df);
 
             // Failure cleanup closes and removes every class from this run. When the engine wrote
             // its log file next to the application, the user is offered a look at it in Notepad.

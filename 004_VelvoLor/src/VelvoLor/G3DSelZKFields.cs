@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using RalteTec.Geologic.Model.G3D;
-using RalteTec.Geologic.Model.G3DExt;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using RalteTec.Geologic.Model;

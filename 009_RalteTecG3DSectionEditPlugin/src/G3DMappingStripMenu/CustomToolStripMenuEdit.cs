@@ -20,7 +20,7 @@ namespace G3DMappingStripMenu
         {
 
             this.App = hook;
-            this.control = (MapControl)(GMRunTime.GetMapControl(this.App, CtrlType.G3DControl));
+            this.control = (MapControl)(GMRunTime.GetMapControl(this.App, CtrlType.GMW_BASECTRL));
             oldCursor = Cursors.Default;
             control.MouseWheelZoom = true;
             CreateMenuStrip();

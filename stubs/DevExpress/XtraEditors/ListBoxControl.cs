@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class ListBoxControl : ListBox, ISupportInitialize
+    public class ListBoxControl : BaseListBoxControl, ISupportInitialize
     {
         public ListBoxControl() { IntegralHeight = false; }
 

@@ -5,5 +5,11 @@ namespace DevExpress.XtraEditors
 {
     public class XtraForm : Form
     {
+        DevExpress.Utils.AppearanceObject appearance;
+
+        public DevExpress.Utils.AppearanceObject Appearance
+        {
+            get { return appearance ?? (appearance = new DevExpress.Utils.AppearanceObject(this)); }
+        }
     }
 }

@@ -315,6 +315,9 @@ namespace RalteTec.AppLoader
                 statusStrip.Items.AddRange(items.ToArray());
                 barItems[bar] = items;
             }
+            // Status items that no status bar lists are shown too, after the bars' items.
+            foreach (string key in container.Statics.Where(p => !itemsOf.ContainsKey(p.Value)).Select(p => p.Key).ToList())
+                statusStrip.Items.Add(BuildItem(key, false));
             BuildHostMenus();
         }
 

@@ -327,9 +327,18 @@ namespace RalteTec.GeoDataBase
         {
             return default;
         }
+        /// <summary>Moves, turns and scales every feature (graphic transform); false when the class is empty.</summary>
         public bool Transfrom(RalteTec.GeoObjects.Geometry.TransParams tp, RalteTec.GeoObjects.Geometry.Dot origDot, bool chgParam)
         {
-            return default;
+            if (tp == null)
+                return false;
+            var ids = new System.Collections.Generic.List<long>();
+            RecordSet set = Select((QueryDef)null);
+            for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
+                ids.Add(set.CurrentID);
+            foreach (long id in ids)
+                Update(id, RalteTec.GeoMap.EditUtility.FeatureEdits.Map(GetGeometry(id), d => tp.Apply(d, origDot)));
+            return ids.Count > 0;
         }
         public object ModelName { get; set; }
         public double ScaleX { get; set; }

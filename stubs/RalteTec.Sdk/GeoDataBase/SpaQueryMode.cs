@@ -58,5 +58,6 @@ namespace RalteTec.GeoDataBase
         Include = Contain,
         sqmOverlap = Intersect,
         SpaQ_Within = Inside,
+        enumLRect = SpaQueryRect,
     }
 }

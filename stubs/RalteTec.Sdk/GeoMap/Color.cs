@@ -25,6 +25,17 @@ namespace RalteTec.GeoMap
             return c;
         }
 
+        public void SetRGB(byte cr, byte cg, byte cb)
+        {
+            R = cr;
+            G = cg;
+            B = cb;
+        }
+
+        public void Dispose()
+        {
+        }
+
         public void GetRGB(out byte cr, out byte cg, out byte cb)
         {
             cr = (byte)R;

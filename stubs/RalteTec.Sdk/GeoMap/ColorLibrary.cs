@@ -16,13 +16,18 @@ namespace RalteTec.GeoMap
 
         internal static readonly ColorLibrary Default = new ColorLibrary();
 
+        // Colours added to the library after the standard ones (numbers from colors.Length on).
+        private readonly System.Collections.Generic.List<System.Drawing.Color> added = new System.Collections.Generic.List<System.Drawing.Color>();
+
         public int Count
         {
-            get { return colors.Length; }
+            get { return colors.Length + added.Count; }
         }
 
         public System.Drawing.Color GetColor(int colorNo)
         {
+            if (colorNo >= colors.Length && colorNo < Count)
+                return added[colorNo - colors.Length];
             return colorNo >= 0 && colorNo < colors.Length ? colors[colorNo] : System.Drawing.Color.White;
         }
 
@@ -42,8 +47,11 @@ namespace RalteTec.GeoMap
             }
             return best;
         }
-        public void AddColor(Color clr)
+        /// <summary>Adds the colour; its new number.</summary>
+        public int AddColor(Color clr)
         {
+            added.Add(System.Drawing.Color.FromArgb(clr.R, clr.G, clr.B));
+            return Count - 1;
         }
         public int AddSpecialColor(int arg1, int arg2, int arg3, int arg4)
         {
@@ -59,9 +67,13 @@ namespace RalteTec.GeoMap
         {
             return default;
         }
+        /// <summary>The library colour of the number (null when there is none).</summary>
         public Color GetColorByNo(int c_colorNo)
         {
-            return default;
+            if (c_colorNo < 0 || c_colorNo >= Count)
+                return null;
+            System.Drawing.Color c = GetColor(c_colorNo);
+            return new Color { ColorNo = c_colorNo, R = c.R, G = c.G, B = c.B };
         }
         public int GetColorNo(int i)
         {
@@ -100,7 +112,10 @@ namespace RalteTec.GeoMap
         {
             return default;
         }
-        public int ColorCount { get; set; }
+        public int ColorCount
+        {
+            get { return Count; }
+        }
         public object Handle { get; set; }
         public int SpecialColorCount { get; set; }
     }

@@ -16,7 +16,7 @@ namespace RalteTec.GeoMap
             Handle = new IntPtr(Interlocked.Increment(ref lastHandle));
         }
 
-        public IntPtr Handle { get; private set; }
+        public IntPtr Handle { get; protected set; }
 
         public DocumentItem Parent { get; internal set; }
 

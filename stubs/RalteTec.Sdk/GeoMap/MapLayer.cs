@@ -45,16 +45,23 @@ namespace RalteTec.GeoMap
         /// <summary>True once the layer is connected to its data.</summary>
         public bool IsValid { get; private set; }
 
-        /// <summary>The data class behind the layer, as attached or connected.</summary>
+        /// <summary>The data class behind the layer, as attached or connected (opened again by the layer's URL when its holder closed it).</summary>
         public RalteTec.GeoDataBase.IBasCls GetData()
         {
+            var vector = data as RalteTec.GeoDataBase.IVectorCls;
+            if (vector != null && !vector.HasOpen() && !string.IsNullOrEmpty(url))
+                vector.Open(url);
             return data as RalteTec.GeoDataBase.IBasCls;
         }
 
+        /// <summary>Shows the class in the layer; a layer without a URL takes the class's.</summary>
         public bool AttachData(object dataClass)
         {
             data = dataClass;
             IsValid = dataClass != null;
+            var cls = dataClass as RalteTec.GeoDataBase.IBasCls;
+            if (string.IsNullOrEmpty(url) && cls != null && !string.IsNullOrEmpty(cls.URL))
+                url = cls.URL;
             return IsValid;
         }
 
@@ -118,7 +125,14 @@ namespace RalteTec.GeoMap
         {
             return default;
         }
-        public RalteTec.GeoDataBase.XClsType ClsType { get; set; }
+        private RalteTec.GeoDataBase.XClsType clsType;
+
+        /// <summary>The type of the attached class (the value set when no class is attached).</summary>
+        public RalteTec.GeoDataBase.XClsType ClsType
+        {
+            get { return GetData() != null ? GetData().ClsType : clsType; }
+            set { clsType = value; }
+        }
         public RalteTec.GeoObjects.GeomType GeometryType { get; set; }
         public Themes Themes { get; set; }
     }

@@ -78,7 +78,6 @@ namespace RalteTec.GeoMap
         public void TurnOnOffLayer(int arg1, bool arg2)
         {
         }
-        public RalteTec.GeoDataBase.XClsType ClsType { get; set; }
         public bool DispCoord { get; set; }
         public bool FollowZoom { get; set; }
         public double SymbolScale { get; set; }

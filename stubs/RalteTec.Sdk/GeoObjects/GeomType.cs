@@ -13,12 +13,12 @@ namespace RalteTec.GeoObjects
         enumGTPoint = Point, enumPNT = Point, enumPOINT = Point, ePoint = Point, etPoint = Point, GEM_POINT = Point,
         GeoDot = Point, GEOM_POINT = Point, GEOM_POINT_TYPE = Point, GeomPnt = Point,
         geomPnt = Point, GeomPoint = Point, GeomType_Point = Point, GeomTypePoint = Point, geoPoint = Point, GEOPOINT = Point,
-        GeoPoints = Point, GT_Point = Point, GT_Spot = Point, GTPoint3 = Point, MapPoint = Point,
+        GeoPoints = Point, GT_Point = Point, GT_Spot = Point, MapPoint = Point,
         Pnt = Point, PNT = Point, PntLayer = Point, PointExp = Point, PointGeom = Point, Points = Point,
         SFPoints = Point, TDot = Point, TYPE_PNT = Point, TypePoint = Point,
 
-        Line = 2, Aux = Line, Edge = Line, eGeoLine = Line, eGeomLine = Line,
-        eGLineZ = Line, eGT_Polyline = Line, eGTLine = Line, eLine = Line, EM_LINE = Line, enmLine = Line,
+        Line = 2, Edge = Line, eGeoLine = Line, eGeomLine = Line,
+        eGT_Polyline = Line, eGTLine = Line, eLine = Line, EM_LINE = Line, enmLine = Line,
         enumGeom3DLine = Line, enumGeomLin = Line, enumGeomLine = Line, enumGEOMLINE = Line, enumGeomPolyline = Line, enumGeomType_GeoLine = Line,
         enumGeomType_Lin = Line, enumGeomTypeLine = Line, enumGStructLine = Line, enumGTGeoline = Line, enumGTLin = Line, enumLIN = Line,
         enumLINE = Line, etLine = Line, geLine = Line, GEM_LINE = Line, geoArc = Line, GeoLin = Line,
@@ -26,7 +26,7 @@ namespace RalteTec.GeoObjects
         Geom_Line = Line, GeomLin = Line, geomLin = Line, GeomLine = Line, geomLine = Line,
         GeomPolyline = Line, GeomType_Line = Line, geoVarLine = Line, GT_GeoVarLine = Line, GT_Line = Line,
         gtARC = Line, GTLine = Line, Lin = Line, LIN = Line, LINE = Line, LineGeom = Line,
-        Lines = Line, LineZ = Line, LinLayer = Line, MapPolyline = Line, ModTypeFaceOfLine = Line, TLine = Line,
+        Lines = Line, LinLayer = Line, MapPolyline = Line, ModTypeFaceOfLine = Line, TLine = Line,
         TYPE_LIN = Line,
 
         Region = 3, arcGeoPolygon = Region, eGT_Polygon = Region, EM_REGION = Region, enmRegion = Region, enumGeom3DReg = Region,
@@ -50,9 +50,9 @@ namespace RalteTec.GeoObjects
         GeomAnySurface = Surface, GeomComplexAnySurface = Surface, GeomMultiSurface = Surface, GeomSurface = Surface, geomSurface = Surface,
         GeomTypeSurface = Surface, GeoMultiSurface = Surface, GeoSurface = Surface, geoSurface = Surface, geTriSurface = Surface, ggFace = Surface,
         MapSurface = Surface, simpleC = Surface, SimpleSurface = Surface, SURFACE3D = Surface, Terrain3D = Surface, TYP_ANYSURFACE = Surface,
-        TYP_SURFACE = Surface, GeomVolume = Surface, GeomMultiPoint = Surface, GeoAnyS = Surface,
+        TYP_SURFACE = Surface, eGLineZ = Surface, GeomVolume = Surface, GeomMultiPoint = Surface, GeoAnyS = Surface, eBoreHole = Surface, GTPoint3 = Surface,
 
-        Entity = 6, eBoreHole = Entity, eGeoEntity = Entity, eGTAnyEntity = Entity, EM_ENTITY = Entity, enmEntity = Entity,
+        Entity = 6, eGeoEntity = Entity, eGTAnyEntity = Entity, EM_ENTITY = Entity, enmEntity = Entity,
         ENT_LINE = Entity, ENT_POLYGON = Entity, ENT_VOL = Entity, entityClass = Entity, enumGeomEntity = Entity, enumGeomType3DEntity = Entity,
         enumGStructEntity = Entity, enumTUBE = Entity, GEM_SOLID = Entity, geoAnyBody = Entity, GeoAnyEntity = Entity, GeoEntity = Entity,
         geoEntity = Entity, GeomAnyEntity = Entity, GeomEntity = Entity, geomEntity = Entity, GeomPipe = Entity, GeomTypeEntity = Entity,
@@ -69,6 +69,11 @@ namespace RalteTec.GeoObjects
         Arc = 11,
 
         GEOM_TIN = 12,
+
+        // A 3D line class and an auxiliary (construction) class, told apart from plain lines by the 3D edit tools.
+        LineZ = 13,
+
+        Aux = 14,
 
         ModTypeFace = Surface, PART3D = Entity, GT_Geo = Unknown, geomNODE = Point, sfcls = Unknown,
         GeomDot = 101,

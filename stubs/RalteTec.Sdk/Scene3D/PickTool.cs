@@ -61,7 +61,7 @@ namespace RalteTec.Scene3D
         {
             Result3DSet set = new Result3DSet();
             foreach (ScenePick.Hit hit in ScenePick.AtPoint(control, x, y, null, tolerance))
-                set.Add(new Result3DItem(new ModelInfo { LayerIndex = (uint)hit.Layer.GetLayerRenderIndex(), ModelID = (uint)hit.Id, SddEntity = (uint)hit.SceneIndex }, hit.Position));
+                set.Add(new Result3DItem(new ModelInfo { LayerIndex = (uint)hit.Layer.GetLayerRenderIndex(), ModelID = (uint)hit.Id, SddEntity = (uint)hit.SceneIndex + 1 }, hit.Position));
             Picked?.Invoke(this, new Pick3DEventArgs(set.Num > 0, set));
         }
     }

@@ -1,9 +1,9 @@
-// Stand-in for the GIS SDK's kinds of scene render element (water, particles).
+// Stand-in for the GIS SDK's kinds of scene render element (particles, water); callers ask for particles as kind 0.
 namespace RalteTec.Scene3D
 {
     public enum RenderElementType
     {
-        Water = 0,
-        Particle = 1,
+        Particle = 0,
+        Water = 1,
     }
 }

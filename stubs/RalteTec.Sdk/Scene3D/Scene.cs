@@ -42,6 +42,11 @@ namespace RalteTec.Scene3D
         }
 
         /// <summary>The layer at an index counted over the layers and their sub-layers in drawing order.</summary>
+        public G3DLayer GetLayerEx(uint renderIndex)
+        {
+            return GetLayerEx((int)renderIndex);
+        }
+
         public G3DLayer GetLayerEx(int renderIndex)
         {
             List<G3DLayer> all = Flatten();

@@ -79,9 +79,10 @@ namespace RalteTec.Scene3D
             return index >= 0 && index < scenes.Count ? scenes[index] : null;
         }
 
-        public Scene GetScene(uint index)
+        /// <summary>The scene of a model's scene entity (ModelInfo.SddEntity: 1 for the first scene, 0 for none).</summary>
+        public Scene GetScene(uint sddEntity)
         {
-            return GetScene((int)index);
+            return GetScene((int)sddEntity - 1);
         }
 
         public Scene GetScene()
@@ -89,9 +90,10 @@ namespace RalteTec.Scene3D
             return GetScene(0);
         }
 
+        /// <summary>The scene entity of the scene (1 for the first scene, 0 when the control does not show it).</summary>
         public int GetSceneID(Scene scene)
         {
-            return scenes.IndexOf(scene);
+            return scenes.IndexOf(scene) + 1;
         }
 
         /// <summary>Shows a scene in the control; returns its index.</summary>
@@ -243,7 +245,7 @@ namespace RalteTec.Scene3D
 
         #endregion
 
-        /// <summary>Makes the tool the one the mouse and keys go to: the old tool is cancelled, the new one activated.</summary>
+        /// <summary>Makes the tool the one the mouse and keys go to: the old tool is stopped and cancelled, the new one activated.</summary>
         public void SetActiveTool(BasTool tool)
         {
             if (activeTool == tool)
@@ -251,7 +253,11 @@ namespace RalteTec.Scene3D
             BasTool old = activeTool;
             activeTool = tool;
             if (old != null)
+            {
+                if (old.IsStarted)
+                    old.Stop();
                 old.RaiseCancel();
+            }
             if (tool != null)
                 tool.RaiseActive();
             Invalidate();
@@ -594,10 +600,12 @@ namespace RalteTec.Scene3D
             }
         }
 
+        // A plug-in's 3D tool gets double clicks through the control's MouseDoubleClick event, which it hooks itself;
+        // the control passes them on only to the SDK's own tools.
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);
-            if (activeTool != null)
+            if (activeTool != null && activeTool.GetType().Assembly == typeof(SceneControl).Assembly)
                 activeTool.OnMouseDbClick(this, e);
         }
 

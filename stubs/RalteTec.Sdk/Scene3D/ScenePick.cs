@@ -110,7 +110,8 @@ namespace RalteTec.Scene3D
                         // Seen from above: the highest of the triangles under the point (of every surface).
                         uint[] t = shape.Triangles;
                         for (int i = 0; t != null && i + 2 < t.Length; i += 3)
-                            if (InTriangle(d.GetItem((int)t[i]), d.GetItem((int)t[i + 1]), d.GetItem((int)t[i + 2]), x, y, out h))
+                            if (InTriangle(d.GetItem((int)t[i]), d.GetItem((int)t[i + 1]), d.GetItem((int)t[i + 2]), x, y, out h)
+                                || Upright(d.GetItem((int)t[i]), d.GetItem((int)t[i + 1]), d.GetItem((int)t[i + 2]), x, y, tolerance, out h))
                             {
                                 hit = true;
                                 top = Math.Max(top, h);
@@ -159,6 +160,18 @@ namespace RalteTec.Scene3D
                 return false;
             z = l1 * a.Z + l2 * b.Z + l3 * c.Z;
             return true;
+        }
+
+        // An upright triangle (a line seen from above) is hit near its footprint; the height is its top.
+        private static bool Upright(Dot3D a, Dot3D b, Dot3D c, double x, double y, double tolerance, out double z)
+        {
+            z = Math.Max(a.Z, Math.Max(b.Z, c.Z));
+            double det = (b.Y - c.Y) * (a.X - c.X) + (c.X - b.X) * (a.Y - c.Y);
+            double span = Math.Max(Math.Abs(a.X - b.X) + Math.Abs(a.Y - b.Y), Math.Abs(a.X - c.X) + Math.Abs(a.Y - c.Y));
+            if (Math.Abs(det) > 1e-9 * Math.Max(1, span * span))
+                return false;
+            double dz;
+            return NearSegment(a, b, x, y, tolerance, out dz) || NearSegment(b, c, x, y, tolerance, out dz) || NearSegment(a, c, x, y, tolerance, out dz);
         }
 
         internal static bool InRing(Dots3D ring, double x, double y)

@@ -17,6 +17,9 @@ namespace RalteTec.Scene3D
         /// <summary>The system library the layer's symbols come from (Guid.Empty: the default one).</summary>
         public System.Guid SysLibraryGuid { get; set; }
 
+        /// <summary>The system library the layer's colours come from (null: none given).</summary>
+        public RalteTec.GeoMap.SystemLibrary SysLibrary { get; set; }
+
         public Themes3D Get3DThemes()
         {
             return default;

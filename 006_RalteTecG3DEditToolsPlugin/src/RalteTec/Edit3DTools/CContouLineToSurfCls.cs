@@ -6,15 +6,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Base;
 using RalteTec.GeoObjects.Info;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
-using RalteTec.GeoObjects.GeoAlgorithmX3D;
 
 using RalteTec.G3DMappingBase;
 using RalteTec.Scene3D;
-using RalteTec.Scene3D.Marks;
 
 using RalteTec.UI.Controls;
 using RalteTec.Geologic.Map;
@@ -68,7 +65,7 @@ namespace RalteTec.Edit3DTools
             App = hook;
             // When no edit control is found, picking, the double-click hook and Start are all
             // skipped, yet the tree-control handlers and the dialog are still set up.
-            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.JysdEditCtrl);
+            Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);
@@ -97,7 +94,7 @@ namespace RalteTec.Edit3DTools
             // The active layer manager and modelling parameters are shared singletons tied to this
             // control, not owned by the tool.
             ActiveLayerObj = RalteTec.G3DEditTools.Plugin.ActiveLayerMng.CreateSingleton(Ctrl);
-            ModelingParamMngCls.CreateSingleton();
+            RalteTec.G3DEditTools.Plugin.ModelingParamMngCls.CreateSingleton();
 
             LinToSurParamDlg = new RalteTec.G3DEditTools.Plugin.ContouLineToSurfaceDlg(App, Ctrl);
             LinToSurParamDlg.OnEnd += new RalteTec.G3DEditTools.Plugin.ContouLineToSurfaceDlg.EndEvent(LintoSurParamDlg_OnEnd);

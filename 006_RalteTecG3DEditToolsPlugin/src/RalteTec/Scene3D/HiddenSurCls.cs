@@ -33,7 +33,7 @@ namespace RalteTec.Scene3D
         public HiddenSurCls(RalteTec.PluginEngine.IApplication hook)
         {
             App = hook;
-            Ctrl = (RalteTec.Scene3D.SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.Scene3D);
+            Ctrl = (RalteTec.Scene3D.SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
                 PickTool = new PickTool(Ctrl);

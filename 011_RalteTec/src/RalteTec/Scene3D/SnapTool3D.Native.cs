@@ -39,8 +39,101 @@ namespace RalteTec.Scene3D
             m_dotShow = new Dot3D(p.X / m_Scale.X, p.Y / m_Scale.Y, p.Z / m_Scale.Z);
             m_isSuccess = Snap3DConfig.IsSnap || flag != 0;
             m_currentType = m_isSuccess ? SnapType3D.Snaptor3DOnSurf : SnapType3D.Snaptor3DNone;
+            m_modelInfo = null;
+            if (m_isSuccess)
+                SnapToModel(e.X, e.Y, p);
             m_Snaptor.EndSnaptor();
             return m_isSuccess ? 1 : 0;
+        }
+
+        /// <summary>
+        /// 吸附到鼠标下（容差内）模型上最近的点：线的首末点、节点、线段中点，面与体的节点（按吸附类型）；
+        /// 没有时在面上吸附鼠标下的面上点
+        /// </summary>
+        private void SnapToModel(int x, int y, Dot3D under)
+        {
+            int pixels = (int)Math.Max(1, Math.Ceiling(m_tolerance));
+            Dot3D edge = m_control.WpToLp(x + pixels, y);
+            double tol = Math.Abs(edge.X - under.X);
+            PickTool pick = new PickTool(m_control);
+            pick.SetPickTolerance(pixels);
+            Result3DSet found = null;
+            pick.Picked += (s, ev) => found = ev.Sel3DSet;
+            pick.Start();
+            pick.OnMouseUp(m_control, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            pick.Stop();
+            if (found == null)
+                return;
+            double best = double.MaxValue;
+            Result3DItem onSurf = null;
+            for (int i = 0; i < found.Num; i++)
+            {
+                Result3DItem item = found[i];
+                Scene scene = m_control.GetScene(item.Info.SddEntity);
+                G3DLayer layer = scene != null ? scene.GetLayerEx((int)item.Info.LayerIndex) : null;
+                RalteTec.GeoDataBase.SFeatureCls cls = layer != null ? layer.GetData() as RalteTec.GeoDataBase.SFeatureCls : null;
+                IGeometry geometry = cls != null ? cls.GetGeometry(item.Info.ModelID) : null;
+                if (geometry == null)
+                    continue;
+                ModelLayer model = layer as ModelLayer;
+                Dot3D ls = model != null ? model.GetScale() : new Dot3D(1, 1, 1);
+                foreach (KeyValuePair<Dot3D, SnapType3D> c in SnapCandidates(geometry))
+                {
+                    if (m_snapType != 0 && (m_snapType & (uint)c.Value) == 0)
+                        continue;
+                    double dx = c.Key.X * ls.X - under.X, dy = c.Key.Y * ls.Y - under.Y;
+                    double d = Math.Sqrt(dx * dx + dy * dy);
+                    if (d <= tol && d < best)
+                    {
+                        best = d;
+                        m_dotShow = new Dot3D(c.Key.X * ls.X / m_Scale.X, c.Key.Y * ls.Y / m_Scale.Y, c.Key.Z * ls.Z / m_Scale.Z);
+                        m_modelInfo = item.Info;
+                        m_currentType = c.Value;
+                    }
+                }
+                if (onSurf == null && !(geometry is IGeoLine))
+                    onSurf = item;
+            }
+            if (m_modelInfo == null && onSurf != null && (m_snapType == 0 || (m_snapType & (uint)SnapType3D.Snaptor3DOnSurf) != 0))
+            {
+                Dot3D w = onSurf.WorldPos;
+                m_dotShow = new Dot3D(w.X / m_Scale.X, w.Y / m_Scale.Y, w.Z / m_Scale.Z);
+                m_modelInfo = onSurf.Info;
+                m_currentType = SnapType3D.Snaptor3DOnSurf;
+            }
+        }
+
+        // The points of a model that can be snapped, with their kind.
+        private static IEnumerable<KeyValuePair<Dot3D, SnapType3D>> SnapCandidates(IGeometry geometry)
+        {
+            IGeoLine line = geometry as IGeoLine;
+            if (line != null)
+            {
+                Dots3D dots = line.Get3Dots();
+                for (int i = 0; i < dots.Count; i++)
+                {
+                    bool end = i == 0 || i == dots.Count - 1;
+                    yield return new KeyValuePair<Dot3D, SnapType3D>(dots.GetItem(i), end ? SnapType3D.Snaptor3DHead : SnapType3D.Snaptor3DNode);
+                    if (i > 0)
+                    {
+                        Dot3D a = dots.GetItem(i - 1), b = dots.GetItem(i);
+                        yield return new KeyValuePair<Dot3D, SnapType3D>(new Dot3D((a.X + b.X) / 2, (a.Y + b.Y) / 2, (a.Z + b.Z) / 2), SnapType3D.Snaptor3DMiddle);
+                    }
+                }
+                yield break;
+            }
+            var surfaces = new List<RalteTec.GeoObjects.Geometry3D.GeoAnySurface>();
+            if (geometry is RalteTec.GeoObjects.Geometry3D.GeoAnySurface)
+                surfaces.Add((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)geometry);
+            RalteTec.GeoObjects.Geometry3D.GeoAnyEntity entity = geometry as RalteTec.GeoObjects.Geometry3D.GeoAnyEntity;
+            for (int i = 0; entity != null && i < entity.GetSurfaceNum(); i++)
+                surfaces.Add(entity.GetSurface(i));
+            foreach (var surface in surfaces)
+            {
+                Dots3D points = surface.GetPoints();
+                for (int i = 0; points != null && i < points.Count; i++)
+                    yield return new KeyValuePair<Dot3D, SnapType3D>(points.GetItem(i), SnapType3D.Snaptor3DNode);
+            }
         }
 
         /// <summary>

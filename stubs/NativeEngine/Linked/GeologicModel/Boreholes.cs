@@ -165,6 +165,7 @@ namespace NativeEngine
                 ResultClassID = cls.Create(Name, GeomType.Entity, 0, 0, fields);
                 if (ResultClassID <= 0)
                     return 0;
+                Catalogue.Register((void*)Gdb, ResultClassID, (int)RalteTec.Geologic.Model.ObjCls.GMObjType.GM_3D_HOLE_ENT, 0, 3);
                 int made = 0, done = 0;
                 var chosen = Holes.Where(h => Selected == null || Selected.Contains(h.Code)).ToList();
                 foreach (Hole h in chosen)
@@ -203,7 +204,8 @@ namespace NativeEngine
             return Surfaces.Extrude(ring, zTop - zBottom);
         }
 
-        /// <summary>An import of hole tables: a data source of two CSV files (holes and layers) beside each other.</summary>
+        /// <summary>An import of hole tables: a data source of two CSV files (holes and layers) beside each other; a data
+        /// source named by a file (an Access or Excel file) reads the CSV files beside that file.</summary>
         public sealed class Import
         {
             public short DsType;
@@ -220,6 +222,8 @@ namespace NativeEngine
                 var layers = new SFeatureCls(db);
                 if (id <= 0 || layers.Create(name + ".Lay", GeomType.Line, dsID, 0, MakeFields(LayerFields_)) <= 0)
                     return 0;
+                // The hole class is a borehole object of the database, so the workspace can load it.
+                Catalogue.Register((void*)gdb, id, (int)RalteTec.Geologic.Model.ObjCls.GMObjType.GM_2D_HOLE_DOT, 0, 2);
                 HoleClass = holes.URL;
                 LayerClass = layers.URL;
                 return id;
@@ -227,14 +231,20 @@ namespace NativeEngine
             public IntPtr HoleFields, LayerFields;
             public bool UseSelHoleFields, UseSelLayerFields, SwapXY, IsOpen;
 
+            /// <summary>The folder of the tables: the data source itself, or the folder its file lies in.</summary>
+            private string Folder
+            {
+                get { return DsPath != null && File.Exists(DsPath) ? Path.GetDirectoryName(Path.GetFullPath(DsPath)) : DsPath; }
+            }
+
             public IEnumerable<string> Tables()
             {
-                return DsPath != null && Directory.Exists(DsPath) ? Directory.GetFiles(DsPath, "*.csv").Select(Path.GetFileNameWithoutExtension).OrderBy(x => x) : new string[0];
+                return Folder != null && Directory.Exists(Folder) ? Directory.GetFiles(Folder, "*.csv").Select(Path.GetFileNameWithoutExtension).OrderBy(x => x) : new string[0];
             }
 
             private string[][] Rows(string table)
             {
-                string file = DsPath == null || table == null ? null : Path.Combine(DsPath, table + ".csv");
+                string file = Folder == null || table == null ? null : Path.Combine(Folder, table + ".csv");
                 return file != null && File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Trim().Length > 0).Select(l => l.Split(',').Select(c => c.Trim()).ToArray()).ToArray() : new string[0][];
             }
 
@@ -272,7 +282,7 @@ namespace NativeEngine
 
             public int Open()
             {
-                IsOpen = DsPath != null && Directory.Exists(DsPath);
+                IsOpen = Folder != null && Directory.Exists(Folder);
                 return IsOpen ? 1 : 0;
             }
 

@@ -261,7 +261,7 @@ internal unsafe partial class Module1
 
     internal static void dve(CSecGridAutoMdl* m, CSecFaultInfo* info) { State.Of<SecGrid>(m).Fault = (IntPtr)info; }
 
-    internal static int dva(CSecGridAutoMdl* m, CSFeatureCls* lines) { return State.Of<SecGrid>(m).SetLines(lines); }
+    internal static int dva(CSecGridAutoMdl* m, CSFeatureCls* lines) { return State.Of<SecGrid>(m).WriteLines(lines); }
 
     internal static int dvc(CSecGridAutoMdl* m, CAssistLinCutInfo* info) { State.Of<SecGrid>(m).Cut = (IntPtr)info; return 1; }
 

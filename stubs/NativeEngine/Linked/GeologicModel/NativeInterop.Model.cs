@@ -246,7 +246,7 @@ internal static unsafe partial class NativeInterop
         return n;
     }
 
-    /// <summary>Lays the surfaces of the 3D section flat on the chainage-height plane of line secID into the 2D class; their number.</summary>
+    /// <summary>Lays the surfaces of the 3D section flat on the chainage-height plane of line secID into the 2D class (as regions into a region class); their number.</summary>
     internal static int SecDIFLibAPI_3DTo2D(CSFeatureCls* sec3D, CSFeatureCls* secLine, int secID, CSFeatureCls* sec2D)
     {
         SFeatureCls s3 = Features.Of(sec3D), l = Features.Of(secLine), s2 = Features.Of(sec2D);
@@ -264,7 +264,19 @@ internal static unsafe partial class NativeInterop
             Dots3D p = s.GetPoints();
             for (int i = 0; i < p.Count; i++)
                 flat.Append(new Dot(Sections.Chainage(trace, p.GetItem(i).X, p.GetItem(i).Y), p.GetItem(i).Z));
-            s2.Append(flat, s3.GetAtt(id), null);
+            // Into a region class each surface goes as the region its points outline.
+            if (s2.GeomType == RalteTec.GeoObjects.GeomType.Region && flat.Count >= 3)
+            {
+                Dots ring = flat.Get2Dots().Clone();
+                ring.Append(ring.GetItem(0).Clone());
+                var lines = new GeoLines();
+                lines.Append(new GeoVarLine(ring));
+                var region = new GeoPolygon();
+                region.Append(lines);
+                s2.Append(region, s3.GetAtt(id), new RalteTec.GeoObjects.Info.RegInfo());
+            }
+            else
+                s2.Append(flat, s3.GetAtt(id), null);
             n++;
         }
         return n;
@@ -278,7 +290,7 @@ internal static unsafe partial class NativeInterop
         {
             var cls = new SFeatureCls(db);
             if (cls.Open(id) && (dsID == 0 || cls.DsID == dsID))
-                list.Add(cls.URL);
+                list.Add(cls.ClsName);
         }
         Boreholes.Fill(urls, list);
     }

@@ -23,7 +23,10 @@ namespace NativeEngine
             return 1;
         }
 
-        /// <summary>Takes the 3D lines of the class as the section lines to model between; their number.</summary>
+        /// <summary>
+        /// Takes the 3D lines of the class as the section lines to model between (of a section surface, its upper edge: its
+        /// highest points in order along the section); their number.
+        /// </summary>
         public int SetLines(void* cls)
         {
             SFeatureCls c = Features.Of(cls);
@@ -32,11 +35,37 @@ namespace NativeEngine
                 return 0;
             foreach (long id in Features.Ids(c))
             {
-                var l = c.GetGeometry(id) as GeoVarLine;
-                Dots3D d = l != null ? l.Get3Dots() : null;
-                if (d != null && d.Count >= 2)
-                    lines.Add(Enumerable.Range(0, d.Count).Select(i => new[] { d.GetItem(i).X, d.GetItem(i).Y, d.GetItem(i).Z }).ToList());
+                IGeometry g = c.GetGeometry(id);
+                var l = g as GeoVarLine;
+                Dots3D d = l != null ? l.Get3Dots() : g is GeoAnySurface ? ((GeoAnySurface)g).GetPoints() : null;
+                List<double[]> pts = d == null ? new List<double[]>() : Enumerable.Range(0, d.Count).Select(i => new[] { d.GetItem(i).X, d.GetItem(i).Y, d.GetItem(i).Z }).ToList();
+                if (g is GeoAnySurface && pts.Count > 0)
+                {
+                    double top = pts.Max(p => p[2]);
+                    pts = pts.Where(p => p[2] >= top - 1e-6).ToList();
+                    bool alongX = pts.Max(p => p[0]) - pts.Min(p => p[0]) >= pts.Max(p => p[1]) - pts.Min(p => p[1]);
+                    pts = pts.OrderBy(p => alongX ? p[0] : p[1]).ToList();
+                }
+                if (pts.Count >= 2)
+                    lines.Add(pts);
             }
+            return lines.Count;
+        }
+
+        /// <summary>Writes the section lines into the class as the assist lines (kept as the model's assist-line URL); their number.</summary>
+        public int WriteLines(void* cls)
+        {
+            SFeatureCls c = Features.Of(cls);
+            if (c == null)
+                return 0;
+            foreach (List<double[]> pts in lines)
+            {
+                var line = new GeoVarLine();
+                foreach (double[] p in pts)
+                    line.Append(new Dot3D(p[0], p[1], p[2]));
+                c.Append(line, null, null);
+            }
+            Urls[0] = c.URL;
             return lines.Count;
         }
 

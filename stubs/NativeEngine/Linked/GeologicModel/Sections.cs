@@ -137,20 +137,25 @@ namespace NativeEngine
         /// <summary>
         /// Imports a section map: the regions of regUrl become upright surfaces in regCls, their outlines 3D lines
         /// in linCls, and the lines of pntUrl (borehole centre lines) 3D lines in borderCls, all placed along the
-        /// first line of traceUrl. The number of surfaces made, or 0 (-1 without a trace).
+        /// first line of traceUrl, or without one along the collars of the borehole tracks of pntUrl. The number of
+        /// surfaces made, or 0 (-1 without a trace).
         /// </summary>
         public static int Import(string traceUrl, string regUrl, string pntUrl, SFeatureCls regCls, SFeatureCls linCls, SFeatureCls borderCls,
                                  bool texture, double dxScale, double dyScale)
         {
             SFeatureCls traceCls = Features.Open(traceUrl), regions = Features.Open(regUrl), posLines = Features.Open(pntUrl);
             List<double[]> trace = traceCls == null ? null : Features.Ids(traceCls).Select(id => Points(traceCls.GetGeometry(id))).FirstOrDefault(p => p.Count >= 2);
+            // Without a trace line the borehole tracks place the section (see TrackTrace).
+            Func<double, double> chain = x => x;
+            if (trace == null && posLines != null)
+                trace = TrackTrace(posLines, out chain);
             if (trace == null)
                 return -1;
             int made = 0;
             if (regions != null && regCls != null)
                 foreach (long id in Features.Ids(regions))
                 {
-                    List<double[]> poly = Points(regions.GetGeometry(id));
+                    List<double[]> poly = Points(regions.GetGeometry(id)).Select(p => new[] { chain(p[0]), p[1] }).ToList();
                     if (poly.Count < 3)
                         continue;
                     regCls.Append(Upright(trace, poly, dxScale, dyScale, texture), regions.GetAtt(id), null);
@@ -161,11 +166,45 @@ namespace NativeEngine
             if (posLines != null && borderCls != null)
                 foreach (long id in Features.Ids(posLines))
                 {
-                    List<double[]> line = Points(posLines.GetGeometry(id));
+                    List<double[]> line = Points(posLines.GetGeometry(id)).Select(p => new[] { chain(p[0]), p[1] }).ToList();
                     if (line.Count >= 2)
                         borderCls.Append(Line3D(trace, line, false), posLines.GetAtt(id), null);
                 }
             return made;
+        }
+
+        /// <summary>
+        /// The plan trace through the collars of the borehole tracks (lines of the section map whose records give the collar's plan
+        /// position, 横坐标 and 纵坐标), in the order of their x on the section; chain turns an x on the section into the distance
+        /// along that trace (linear between neighbouring tracks). Null with fewer than two tracks.
+        /// </summary>
+        private static List<double[]> TrackTrace(SFeatureCls tracks, out Func<double, double> chain)
+        {
+            chain = x => x;
+            var ties = new List<double[]>();
+            foreach (long id in Features.Ids(tracks))
+            {
+                var att = tracks.GetAtt(id);
+                List<double[]> p = Points(tracks.GetGeometry(id));
+                object px = att != null ? att.GetValue("横坐标") : null, py = att != null ? att.GetValue("纵坐标") : null;
+                if (p.Count > 0 && px != null && py != null)
+                    ties.Add(new[] { p[0][0], Convert.ToDouble(px), Convert.ToDouble(py) });
+            }
+            ties.Sort((a, b) => a[0].CompareTo(b[0]));
+            if (ties.Count < 2 || ties[ties.Count - 1][0] - ties[0][0] <= 0)
+                return null;
+            var runs = new double[ties.Count];
+            for (int i = 1; i < ties.Count; i++)
+                runs[i] = runs[i - 1] + Math.Sqrt(Math.Pow(ties[i][1] - ties[i - 1][1], 2) + Math.Pow(ties[i][2] - ties[i - 1][2], 2));
+            chain = x =>
+            {
+                int i = 0;
+                while (i + 2 < ties.Count && x > ties[i + 1][0])
+                    i++;
+                double span = ties[i + 1][0] - ties[i][0];
+                return runs[i] + (span > 0 ? (x - ties[i][0]) / span : 0) * (runs[i + 1] - runs[i]);
+            };
+            return ties.Select(t => new[] { t[1], t[2] }).ToList();
         }
 
         private static GeoVarLine Line3D(IList<double[]> trace, List<double[]> pts, bool close)

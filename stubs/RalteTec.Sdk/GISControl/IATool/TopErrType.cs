@@ -5,5 +5,6 @@ namespace RalteTec.GISControl.IATool
     {
         Typ_LtAsg,
         Typ_LtRepArc,
+        Typ_LtShortArc,
     }
 }

@@ -257,18 +257,13 @@ namespace RalteTec.GeoMap.EditUtility
         {
             return MapLines(dots =>
             {
-                Dots3D result = new Dots3D();
+                Dots flat = new Dots();
                 for (int i = 0; i < dots.Count; i++)
-                {
-                    Dot3D p = dots.GetItem(i);
-                    if (i == 0 || i == dots.Count - 1)
-                        result.Append(p.Clone());
-                    else
-                    {
-                        Dot3D a = dots.GetItem(i - 1), b = dots.GetItem(i + 1);
-                        result.Append((a.X + p.X + b.X) / 3, (a.Y + p.Y + b.Y) / 3, p.Z);
-                    }
-                }
+                    flat.Append(dots.GetItem(i).X, dots.GetItem(i).Y);
+                Dots smooth = GisMath.SmoothLine(flat, radius, mode);
+                Dots3D result = new Dots3D();
+                for (int i = 0; smooth != null && i < smooth.Count; i++)
+                    result.Append(smooth.GetItem(i).X, smooth.GetItem(i).Y, 0);
                 return result;
             });
         }

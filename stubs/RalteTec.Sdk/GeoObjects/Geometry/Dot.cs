@@ -63,5 +63,10 @@ namespace RalteTec.GeoObjects.Geometry
         public void Dispose()
         {
         }
+
+        public RalteTec.GeoObjects.GeometryDimension Dimension
+        {
+            get { return RalteTec.GeoObjects.GeometryDimension.GD_2D; }
+        }
     }
 }

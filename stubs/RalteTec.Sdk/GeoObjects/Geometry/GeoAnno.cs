@@ -30,5 +30,10 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return Clone();
         }
+
+        public virtual RalteTec.GeoObjects.GeometryDimension Dimension
+        {
+            get { return RalteTec.GeoObjects.GeometryDimension.GD_2D; }
+        }
     }
 }

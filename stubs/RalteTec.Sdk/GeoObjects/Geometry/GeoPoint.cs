@@ -64,5 +64,10 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return default;
         }
+
+        public RalteTec.GeoObjects.GeometryDimension Dimension
+        {
+            get { return RalteTec.GeoObjects.GeometryDimension.GD_2D; }
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public bool Contains(IGeometry anyLine, object cleanRadius)
         {
-            return default;
+            return Contains(anyLine);
         }
         public bool Contains(GeoPolygon outCir)
         {
@@ -58,15 +58,16 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public bool Intersects(IGeometry anyLine, object cleanRadius)
         {
-            return default;
+            return Intersects(anyLine);
         }
         public bool Intersects(GeoPolygon outCir)
         {
             return Intersects((IGeometry)outCir);
         }
+        /// <summary>The geometry lies partly inside the polygon and partly outside.</summary>
         public bool Overlaps(IGeometry anyLine, object cleanRadius)
         {
-            return default;
+            return Intersects(anyLine) && !Contains(anyLine);
         }
         /// <summary>The polygon in another spatial reference (no projection engine: the coordinates are kept).</summary>
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData mapProj, RalteTec.GeoObjects.SpatialRef.SRefData layerProj)
@@ -121,6 +122,11 @@ namespace RalteTec.GeoObjects.Geometry
         public bool Contains(GeoPoint geoPoint)
         {
             return default;
+        }
+
+        public RalteTec.GeoObjects.GeometryDimension Dimension
+        {
+            get { return RalteTec.GeoObjects.GeometryDimension.GD_2D; }
         }
     }
 }

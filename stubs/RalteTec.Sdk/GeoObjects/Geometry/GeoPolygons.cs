@@ -35,5 +35,10 @@ namespace RalteTec.GeoObjects.Geometry
             return copy;
         }
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef) { return Clone(); }
+
+        public RalteTec.GeoObjects.GeometryDimension Dimension
+        {
+            get { return RalteTec.GeoObjects.GeometryDimension.GD_2D; }
+        }
     }
 }

@@ -143,17 +143,109 @@ namespace RalteTec.GeoObjects.Geometry
             if (i < heights.Count)
                 heights.RemoveAt(i);
         }
+        /// <summary>The point at the index with its height (null outside the line).</summary>
+        public Dot3D Get3D(int i)
+        {
+            if (i < 0 || i >= dots.Count)
+                return null;
+            return new Dot3D(dots.GetItem(i).X, dots.GetItem(i).Y, i < heights.Count ? heights[i] : 0);
+        }
+
+        /// <summary>Removes every point.</summary>
+        public void Empty()
+        {
+            Clear();
+        }
+
+        /// <summary>Inserts the 3D points before the index.</summary>
+        public void Insert(int index, Dots3D points)
+        {
+            if (points == null || index < 0 || index > dots.Count)
+                return;
+            Dots3D all = Get3Dots();
+            Clear();
+            for (int i = 0; i < index; i++)
+                Append(all.GetItem(i));
+            for (int i = 0; i < points.Count; i++)
+                Append(points.GetItem(i));
+            for (int i = index; i < all.Count; i++)
+                Append(all.GetItem(i));
+        }
+
         public Dot Get2D(int i)
         {
             return i >= 0 && i < dots.Count ? dots.GetItem(i) : null;
         }
+        /// <summary>The line thinned: points that lie within the radius of the simplified line are dropped (ends kept).</summary>
         public object Reduce(double radius)
         {
-            return default;
+            var keep = new bool[dots.Count];
+            if (dots.Count > 0)
+            {
+                keep[0] = keep[dots.Count - 1] = true;
+                Thin(0, dots.Count - 1, Math.Max(radius, 0), keep);
+            }
+            var result = new Dots();
+            for (int i = 0; i < dots.Count; i++)
+            {
+                if (keep[i])
+                    result.Append(dots.GetItem(i).Clone());
+            }
+            return new GeoVarLine(result);
         }
+
+        // Keeps the point farthest from the chord first..last when it lies beyond the radius, and thins both halves.
+        private void Thin(int first, int last, double radius, bool[] keep)
+        {
+            if (last - first < 2)
+                return;
+            Dot a = dots.GetItem(first), b = dots.GetItem(last);
+            int far = -1;
+            double most = radius;
+            for (int i = first + 1; i < last; i++)
+            {
+                double d = RalteTec.GeoMap.EditUtility.GisMath.DisOfPt2Segment(a.X, a.Y, b.X, b.Y, dots.GetItem(i).X, dots.GetItem(i).Y);
+                if (d > most)
+                {
+                    most = d;
+                    far = i;
+                }
+            }
+            if (far < 0)
+                return;
+            keep[far] = true;
+            Thin(first, far, radius, keep);
+            Thin(far, last, radius, keep);
+        }
+
+        /// <summary>
+        /// The line smoothed by corner cutting (twice: each corner replaced by points a quarter and three quarters along its
+        /// segments); the ends stay, and a closed line stays closed. Every smoothing type gives the same curve here.
+        /// </summary>
         public object Smooth(int smoothType, double radius)
         {
-            return default;
+            Dots current = dots.Clone();
+            bool closed = current.Count > 3 && current.GetItem(0).X == current.GetItem(current.Count - 1).X && current.GetItem(0).Y == current.GetItem(current.Count - 1).Y;
+            for (int pass = 0; pass < 2 && current.Count > 2; pass++)
+            {
+                var next = new Dots();
+                if (!closed)
+                    next.Append(current.GetItem(0).Clone());
+                for (int i = 0; i + 1 < current.Count; i++)
+                {
+                    Dot p = current.GetItem(i), q = current.GetItem(i + 1);
+                    if (closed || i > 0)
+                        next.Append(new Dot(0.75 * p.X + 0.25 * q.X, 0.75 * p.Y + 0.25 * q.Y));
+                    if (closed || i + 2 < current.Count)
+                        next.Append(new Dot(0.25 * p.X + 0.75 * q.X, 0.25 * p.Y + 0.75 * q.Y));
+                }
+                if (closed)
+                    next.Append(next.GetItem(0).Clone());
+                else
+                    next.Append(current.GetItem(current.Count - 1).Clone());
+                current = next;
+            }
+            return new GeoVarLine(current);
         }
         /// <summary>The line meets the geometry (a line's segments cross, or a polygon is met).</summary>
         public bool Intersects(IGeometry geometry)

@@ -38,13 +38,26 @@ namespace RalteTec.GeoObjects.Geometry
                         {
                             Dot at;
                             Dot p0 = Flat(a.GetItem(i - 1)), p1 = Flat(a.GetItem(i));
-                            if (!PlaneGeometry.Cross(p0, p1, Flat(b.GetItem(j - 1)), Flat(b.GetItem(j)), out at))
-                                continue;
                             double len = Dist(p0, p1);
-                            double t = len > 0 ? Dist(p0, at) / len : 0;
-                            double place = i - 1 + t;
-                            if (Along(a, place) > tolerance && Length(a) - Along(a, place) > tolerance)
-                                cuts.Add(place);
+                            var ts = new List<double>();
+                            if (PlaneGeometry.Cross(p0, p1, Flat(b.GetItem(j - 1)), Flat(b.GetItem(j)), out at))
+                                ts.Add(len > 0 ? Dist(p0, at) / len : 0);
+                            // The other segment's ends lying on this one (touching or overlapping) cut it too.
+                            foreach (Dot3D end in new[] { b.GetItem(j - 1), b.GetItem(j) })
+                            {
+                                double t = Project(p0, p1, Flat(end), tolerance);
+                                if (t >= 0)
+                                    ts.Add(t);
+                            }
+                            foreach (double t in ts)
+                            {
+                                double place = i - 1 + t;
+                                // A crossing within the tolerance of a vertex is taken at the vertex.
+                                if (Math.Abs(Along(a, place) - Along(a, Math.Round(place))) <= tolerance)
+                                    place = Math.Round(place);
+                                if (Along(a, place) > tolerance && Length(a) - Along(a, place) > tolerance)
+                                    cuts.Add(place);
+                            }
                         }
                 }
                 cuts.Sort();
@@ -68,6 +81,19 @@ namespace RalteTec.GeoObjects.Geometry
                 oldIds.Append(new ObjectID { Int64Val = pair.Key });
             }
             return true;
+        }
+
+        // Where the point lies along the segment a-b (0..1) when it is within the tolerance of it, else -1.
+        private static double Project(Dot a, Dot b, Dot p, double tol)
+        {
+            double dx = b.X - a.X, dy = b.Y - a.Y, len2 = dx * dx + dy * dy;
+            if (len2 <= 0)
+                return -1;
+            double t = ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / len2;
+            if (t < 0 || t > 1)
+                return -1;
+            double qx = a.X + t * dx - p.X, qy = a.Y + t * dy - p.Y;
+            return qx * qx + qy * qy <= tol * tol ? t : -1;
         }
 
         internal static Dot Flat(Dot3D d)
@@ -118,9 +144,19 @@ namespace RalteTec.GeoObjects.Geometry
             var piece = new Dots3D();
             piece.Append(At(d, from));
             for (int i = (int)Math.Floor(from) + 1; i < to; i++)
-                piece.Append(d.GetItem(i));
-            piece.Append(At(d, to));
+            {
+                if (!Same(piece.GetItem(piece.Count - 1), d.GetItem(i)))
+                    piece.Append(d.GetItem(i));
+            }
+            Dot3D end = At(d, to);
+            if (piece.Count == 1 || !Same(piece.GetItem(piece.Count - 1), end))
+                piece.Append(end);
             return piece;
+        }
+
+        private static bool Same(Dot3D a, Dot3D b)
+        {
+            return Math.Abs(a.X - b.X) + Math.Abs(a.Y - b.Y) + Math.Abs(a.Z - b.Z) <= 1e-12;
         }
     }
 }

@@ -26,7 +26,7 @@ namespace RalteTec.GeoObjects.Geometry
             return rings;
         }
 
-        /// <summary>The points of a line, point, points, polygon or set of lines.</summary>
+        /// <summary>The points (in plan) of a line, point, polygon, set of lines or surface.</summary>
         internal static List<Dot> Points(IGeometry geometry)
         {
             var points = new List<Dot>();
@@ -48,6 +48,12 @@ namespace RalteTec.GeoObjects.Geometry
             }
             else if (geometry is Dot dot)
                 points.Add(dot);
+            else if (geometry is RalteTec.GeoObjects.Geometry3D.GeoAnySurface surface)
+            {
+                Dots3D d = surface.GetPoints();
+                for (int i = 0; d != null && i < d.Count; i++)
+                    points.Add(new Dot(d.GetItem(i).X, d.GetItem(i).Y));
+            }
             return points;
         }
 

@@ -135,5 +135,10 @@ namespace RalteTec.GeoObjects.Geometry3D
         public void Dispose()
         {
         }
+
+        public RalteTec.GeoObjects.GeometryDimension Dimension
+        {
+            get { return RalteTec.GeoObjects.GeometryDimension.GD_3D; }
+        }
     }
 }

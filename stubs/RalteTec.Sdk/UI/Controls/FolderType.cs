@@ -11,7 +11,13 @@ namespace RalteTec.UI.Controls
         FDataBase,
         GDB,
         All,
+        ALL = All,
         FileFolder,
         GDBFolder,
+        IGDS,
+        Custom,
+        G3DSectionFold,
+        DATASET,
+        DIRECTORY,
     }
 }

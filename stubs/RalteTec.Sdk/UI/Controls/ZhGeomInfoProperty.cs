@@ -7,7 +7,7 @@ using RalteTec.GeoObjects.Info;
 
 namespace RalteTec.UI.Controls
 {
-    public abstract class ZhGeomInfoProperty
+    public abstract class ZhGeomInfoProperty : IGeoInfoProperty
     {
         protected ZhGeomInfoProperty(Guid sysLibGuid, GeomInfo info)
         {

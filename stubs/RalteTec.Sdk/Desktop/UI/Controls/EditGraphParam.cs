@@ -23,6 +23,10 @@ namespace RalteTec.Desktop.UI.Controls
             : this(System.Guid.Empty, info)
         {
         }
+        public EditGraphParam(RalteTec.GeoObjects.Info.GeomInfo info)
+            : this(System.Guid.Empty, info)
+        {
+        }
         public EditGraphParam(System.Guid m_SysLibGuid, RalteTec.GeoObjects.Info.GeomInfo info)
         {
         }

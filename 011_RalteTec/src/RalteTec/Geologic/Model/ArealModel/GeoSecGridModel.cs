@@ -122,7 +122,7 @@ namespace RalteTec.Geologic.Model.ArealModel
         unsafe public void SetDataSourceParam(RalteTec.GeoDataBase.SFeatureCls sfclsSection, System.Collections.Generic.List<string> fields)
         {
             if (null != m_native && null != sfclsSection)
-                Module1.dva(m_native, (CSFeatureCls*)sfclsSection.Handle.ToPointer());
+                NativeInterop.SecGrid_AddLines(m_native, (CSFeatureCls*)sfclsSection.Handle.ToPointer());
         }
 
         /// <summary>

@@ -11,6 +11,15 @@ namespace RalteTec.Geologic.Model.TraitModel
     {
         private readonly DummyBoreHolePointer m_obj;
 
+        /// <summary>
+        /// 新建一个空的虚拟钻孔（本机对象：点缓冲区、属性记录、花纹号与颜色）
+        /// </summary>
+        public unsafe DummyBH()
+        {
+            m_obj = new DummyBoreHolePointer();
+            m_obj.Attach((DummyBoreHole*)NativeInterop.@new(32u));
+        }
+
         public unsafe System.IntPtr Handle
         {
             get
@@ -137,14 +146,16 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
-        /// 虚拟钻孔记录的属性结构：孔号、颜色、花纹号
+        /// 虚拟钻孔记录的属性结构：钻孔编码、孔口的平面坐标（横坐标、纵坐标）与孔口标高、是否穿过剖面
         /// </summary>
         public static Fields CreateBHRecord()
         {
             Fields fields = new Fields();
-            fields.AppendField(new Field { FieldName = "HoleCode", FieldType = FieldType.String, FieldLength = 64 });
-            fields.AppendField(new Field { FieldName = "Color", FieldType = FieldType.LONG, FieldLength = 10 });
-            fields.AppendField(new Field { FieldName = "PatID", FieldType = FieldType.LONG, FieldLength = 10 });
+            fields.AppendField(new Field { FieldName = "钻孔编码", FieldType = FieldType.String, FieldLength = 64 });
+            fields.AppendField(new Field { FieldName = "横坐标", FieldType = FieldType.Double, FieldLength = 20 });
+            fields.AppendField(new Field { FieldName = "纵坐标", FieldType = FieldType.Double, FieldLength = 20 });
+            fields.AppendField(new Field { FieldName = "孔口标高", FieldType = FieldType.Double, FieldLength = 20 });
+            fields.AppendField(new Field { FieldName = "IsCross", FieldType = FieldType.Boolean, FieldLength = 1 });
             return fields;
         }
 

@@ -14,6 +14,8 @@ namespace RalteTec.Geologic.Model.TraitModel
         private long m_oid;
         private RalteTec.GeoObjects.Geometry.IGeometry m_geometry;
         private RalteTec.GeoObjects.Att.Record m_att;
+        private RalteTec.GeoObjects.Info.GeomInfo m_info;
+        private string m_url;
 
         public unsafe GTDAtomOperData()
         {
@@ -54,6 +56,38 @@ namespace RalteTec.Geologic.Model.TraitModel
             get { return m_oid; }
         }
 
+        /// <summary>
+        /// 记录所在的场景图层（以其句柄表示，G3DLayer.GetLayerInstance 据此找回三维图层）
+        /// </summary>
+        public override MapLayer Layer
+        {
+            get
+            {
+                if (m_scene == null || string.IsNullOrEmpty(m_url))
+                    return null;
+                string url = m_url.Replace("/fds/", "/ds/");
+                RalteTec.Scene3D.G3DLayer layer;
+                for (int i = 0; (layer = m_scene.GetLayerEx(i)) != null; i++)
+                {
+                    var cls = layer.GetData() as RalteTec.GeoDataBase.SFeatureCls;
+                    string layerUrl = cls != null ? cls.URL : layer.URL;
+                    if (layerUrl != null && string.Compare(layerUrl.Replace("/fds/", "/ds/"), url, true) == 0)
+                        return new SceneLayerHandle(layer);
+                }
+                return null;
+            }
+        }
+
+        // A scene layer as an edit-history layer: the same handle.
+        private sealed class SceneLayerHandle : MapLayer
+        {
+            public SceneLayerHandle(RalteTec.Scene3D.G3DLayer layer)
+            {
+                Handle = layer.Handle;
+                Name = layer.Name;
+            }
+        }
+
         public override int OperTypeValue
         {
             get { return (int)OperType; }
@@ -72,11 +106,17 @@ namespace RalteTec.Geologic.Model.TraitModel
             if (sfcls == null || oid <= 0)
                 return 0;
             m_sfcls = sfcls;
+            m_url = sfcls.URL;
             m_oid = oid;
             *(long*)m_obj = oid;
-            m_geometry = sfcls.GetGeometry(oid);
-            m_att = sfcls.GetAtt(oid);
-            return m_geometry != null || OperType == OperationType.Add ? 1 : 0;
+            // An added feature is recorded after it was appended: undoing the add takes it out again.
+            bool added = OperType == OperationType.Add;
+            RalteTec.GeoObjects.Geometry.IGeometry geometry = added ? null : sfcls.GetGeometry(oid);
+            // A copy: the tools change the geometry they read in place before writing it back.
+            m_geometry = geometry != null ? geometry.Clone() : null;
+            m_att = added ? null : sfcls.GetAtt(oid);
+            m_info = added ? null : sfcls.GetInfo(oid);
+            return m_geometry != null || (added && sfcls.GetGeometry(oid) != null) ? 1 : 0;
         }
 
         /// <summary>
@@ -106,12 +146,29 @@ namespace RalteTec.Geologic.Model.TraitModel
         {
             if (m_sfcls == null)
                 return;
+            // The tool that recorded the change may have closed its class since: it is opened again by its URL.
+            if (!m_sfcls.HasOpen())
+            {
+                m_sfcls = new RalteTec.GeoDataBase.SFeatureCls();
+                if (!m_sfcls.Open(m_url))
+                    return;
+            }
             RalteTec.GeoObjects.Geometry.IGeometry now = m_sfcls.GetGeometry(m_oid);
             RalteTec.GeoObjects.Att.Record att = m_sfcls.GetAtt(m_oid);
-            if (m_geometry != null)
-                m_sfcls.Update(m_oid, m_geometry, m_att, null);
+            RalteTec.GeoObjects.Info.GeomInfo info = m_sfcls.GetInfo(m_oid);
+            // A missing recorded geometry means the feature did not exist; a deleted feature comes back under a new id.
+            if (m_geometry == null)
+            {
+                if (now != null)
+                    m_sfcls.Delete(m_oid);
+            }
+            else if (now != null)
+                m_sfcls.Update(m_oid, m_geometry, m_att, m_info);
+            else
+                m_oid = m_sfcls.Append(m_geometry, m_att, m_info);
             m_geometry = now;
             m_att = att;
+            m_info = info;
         }
 
         /// <summary>

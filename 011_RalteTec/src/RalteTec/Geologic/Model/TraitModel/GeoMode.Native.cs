@@ -262,7 +262,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>Copies the features ids of src to dest; newIds gets their new ids.</summary>
-        public static void CopyGeomTo(SFeatureCls src, SFeatureCls dest, List<long> ids, ref List<long> newIds)
+        public static void CopyGeomTo(SFeatureCls dest, SFeatureCls src, List<long> ids, ref List<long> newIds)
         {
             if (newIds == null)
                 newIds = new List<long>();
