@@ -21,9 +21,17 @@ using Xunit;
 
 namespace RalteTec.Tests.WorkSpace
 {
-    public class WorkSpaceTests
+    public class WorkSpaceTests : IDisposable
     {
         private static readonly string Dir = Path.Combine(Path.GetTempPath(), "ralte014-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Dir))
+            {
+                Directory.Delete(Dir, true);
+            }
+        }
 
         private static IApplication App
         {
@@ -505,6 +513,43 @@ namespace RalteTec.Tests.WorkSpace
             OnForm("MessageBoxForm", form => form.Close());
             TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportMapStyle", map));
             Assert.Equal("5", layer.GetPropertyEx("LineWidth"));
+        }
+
+        [Fact]
+        public void RecentFile_ThatNoLongerExists_IsRemovedWhenTheUserSaysYes()
+        {
+            string missing = Path.Combine(Dir, "gone.mapx");
+            IRecentFileGroup recent = App.RecentFileManager["RecentDocument"];
+            TestHost.Ui(() => recent.Insert(0, missing));
+            bool asked = false;
+            OnForm("MessageBoxForm", form =>
+            {
+                asked = true;
+                form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+            });
+            TestHost.Ui(() => ((RecentFileGroup)recent).Click(missing));
+            Assert.True(asked);
+            Assert.False(TestHost.Ui(() => Enumerable.Range(0, recent.Count).Any(i => recent[i] == missing)));
+            Assert.NotEqual(missing, Doc.GetFilePath());
+        }
+
+        [Fact]
+        public void NewDocument_WithAMissingTemplate_SaysSoAndCreatesNothing()
+        {
+            TestHost.Ui(() => { Doc.Close(false); Doc.New(); });
+            bool told = false, stillOpen = false;
+            OnForm("NewDocumentForm", form =>
+            {
+                Find<Control>(form, "buttonEdit_TemplatePath").Text = Path.Combine(Dir, "missing.mapx");
+                OnForm("MessageBoxForm", box => { told = true; box.Close(); });
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+                stillOpen = form.Visible;
+                Find<Button>(form, "simpleButton_Cancel").PerformClick();
+            });
+            TestHost.Click<CmdCreate>();
+            Assert.True(told);
+            Assert.True(stillOpen);
+            Assert.Equal(0, Doc.GetMaps().Count);
         }
     }
 }

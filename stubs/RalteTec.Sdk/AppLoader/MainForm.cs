@@ -307,7 +307,7 @@ namespace RalteTec.AppLoader
                 var strip = new ToolStrip { Text = bar.Caption, GripStyle = ToolStripGripStyle.Visible };
                 strip.Items.AddRange(BuildItems(bar.IItems, false).ToArray());
                 toolStrips[bar] = strip;
-                toolPanel.Join(strip, toolPanel.Rows.Length);
+                toolPanel.Join(strip);
             }
             foreach (IStatusBar bar in container.StatusBars.Values.OrderBy(b => b.IsDefaultStatusBar ? 0 : 1))
             {
@@ -664,7 +664,14 @@ namespace RalteTec.AppLoader
                 if (barShown.TryGetValue(bar, out bool shown))
                     visible = visible && shown;
                 if (toolStrips.TryGetValue(bar, out ToolStrip strip))
+                {
+                    // A hidden bar leaves the panel, so its row closes up.
+                    if (visible && strip.Parent != toolPanel)
+                        toolPanel.Join(strip);
+                    else if (!visible && strip.Parent == toolPanel)
+                        toolPanel.Controls.Remove(strip);
                     strip.Visible = visible;
+                }
                 if (barItems.TryGetValue(bar, out var items))
                 {
                     foreach (ToolStripItem item in items)

@@ -56,9 +56,9 @@ namespace RalteTec.GeoObjects
         ENT_LINE = Entity, ENT_POLYGON = Entity, ENT_VOL = Entity, entityClass = Entity, enumGeomEntity = Entity, enumGeomType3DEntity = Entity,
         enumGStructEntity = Entity, enumTUBE = Entity, GEM_SOLID = Entity, geoAnyBody = Entity, GeoAnyEntity = Entity, GeoEntity = Entity,
         geoEntity = Entity, GeomAnyEntity = Entity, GeomEntity = Entity, geomEntity = Entity, GeomPipe = Entity, GeomTypeEntity = Entity,
-        GeoMultiEntity = Entity, MapEntity = Entity, GeomMultiLine = Entity,
+        GeoMultiEntity = Entity, MapEntity = Entity, ModTypeVector = Entity, GeomMultiLine = Entity,
 
-        Model = 7, geomModel = Model, ModTypeVector = Model,
+        Model = 7, geomModel = Model,
 
         CAD = 8,
 

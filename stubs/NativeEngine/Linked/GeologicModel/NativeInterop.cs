@@ -247,32 +247,28 @@ internal static unsafe partial class NativeInterop
 
     internal static int GeoBHImport_CreateGDB(CBHImport* p, CGDataBase* gdb, sbyte* name, int dsID) { return State.Of<Boreholes.Import>(p).CreateClasses((IntPtr)gdb, Ansi.FromAnsi(name), dsID); }
 
-    // ---- map import (G3DMapImport): grid spacing and counts, kept in the record
+    // ---- map import (G3DMapImport): grid spacing and counts in the record's fields (see MapImport)
 
     internal static void ehd(G3DMapImport* p, double v) { State.Of<MapImportParams>(p).Height = v; }
 
-    internal static void ehc(G3DMapImport* p, double v) { State.Of<MapImportParams>(p).XGap = v; }
+    internal static void ehc(G3DMapImport* p, double v) { MapImport.SetDouble(p, 232, v); }
 
-    internal static void ehb(G3DMapImport* p, double v) { State.Of<MapImportParams>(p).YGap = v; }
+    internal static void ehb(G3DMapImport* p, double v) { MapImport.SetDouble(p, 240, v); }
 
-    internal static void eha(G3DMapImport* p, double v) { State.Of<MapImportParams>(p).XGapRas = v; }
+    internal static void eha(G3DMapImport* p, double v) { MapImport.SetDouble(p, 256, v); }
 
-    internal static void egz(G3DMapImport* p, double v) { State.Of<MapImportParams>(p).YGapRas = v; }
+    internal static void egz(G3DMapImport* p, double v) { MapImport.SetDouble(p, 264, v); }
 
-    internal static void egy(G3DMapImport* p, int v) { State.Of<MapImportParams>(p).XNum = v; }
+    internal static void egy(G3DMapImport* p, int v) { MapImport.SetInt(p, 248, v); }
 
-    internal static void egx(G3DMapImport* p, int v) { State.Of<MapImportParams>(p).YNum = v; }
+    internal static void egx(G3DMapImport* p, int v) { MapImport.SetInt(p, 252, v); }
 
-    internal static void egw(G3DMapImport* p, int v) { State.Of<MapImportParams>(p).XNumRas = v; }
+    internal static void egw(G3DMapImport* p, int v) { MapImport.SetInt(p, 272, v); }
 
-    internal static void egv(G3DMapImport* p, int v) { State.Of<MapImportParams>(p).YNumRas = v; }
+    internal static void egv(G3DMapImport* p, int v) { MapImport.SetInt(p, 276, v); }
 
-    /// <summary>Checks the parameters: a positive gap or count in each direction.</summary>
-    internal static int egr(G3DMapImport* p)
-    {
-        var st = State.Of<MapImportParams>(p);
-        return (st.XGap > 0 || st.XNum > 0) && (st.YGap > 0 || st.YNum > 0) ? 1 : 0;
-    }
+    /// <summary>Imports the map (see MapImport.Run): 1 when a grid is set and something was made, else 0.</summary>
+    internal static int egr(G3DMapImport* p) { return MapImport.Run(p, State.Of<MapImportParams>(p)); }
 
     internal static void egq(G3DMapImport* p, CGDataBase* gdb) { State.Of<MapImportParams>(p).Gdb = (IntPtr)gdb; }
 
@@ -286,6 +282,7 @@ internal static unsafe partial class NativeInterop
             State.Of<MapImportParams>(p).LineLayerUrl = Ansi.FromAnsi(url);
         else
             State.Of<MapImportParams>(p).LayerUrl = Ansi.FromAnsi(url);
+        MapImport.DefaultGrid(p, Ansi.FromAnsi(url));
     }
 
     internal static void G3DMapImport_SetFileField(G3DMapImport* p, FileFldFlgStruct* f)
@@ -299,8 +296,7 @@ internal static unsafe partial class NativeInterop
         public readonly System.Collections.Generic.Dictionary<int, string> SurfaceNames = new System.Collections.Generic.Dictionary<int, string>();
         public readonly System.Collections.Generic.Dictionary<string, string> HeightFields = new System.Collections.Generic.Dictionary<string, string>();
         public string LineName, LayerUrl, LineLayerUrl;
-        public double Height, XGap, YGap, XGapRas, YGapRas;
-        public int XNum, YNum, XNumRas, YNumRas;
+        public double Height;
         public IntPtr Gdb;
     }
 

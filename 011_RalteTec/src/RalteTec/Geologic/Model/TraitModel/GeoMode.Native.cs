@@ -70,14 +70,40 @@ namespace RalteTec.Geologic.Model.TraitModel
         {
             if (secs == null)
                 return 0;
+            // Each region carries the number of its section (mpLayer, from 1) and a 剖面编号 field for the caller.
+            if (regFCls != null && regFCls.Fields != null && regFCls.Fields.FindField("mpLayer") < 0)
+            {
+                Fields fields = regFCls.Fields.Clone();
+                fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.LONG, FieldLength = 10 });
+                fields.AppendField(new Field { FieldName = "剖面编号", FieldType = FieldType.String, FieldLength = 64 });
+                regFCls.UpdateFields(fields);
+            }
             int made = 0;
             for (int i = 0; i < num && i < secs.Length; i++)
             {
+                var before = new HashSet<long>(RegionIDs(regFCls));
                 int n = ImportSectMap(db, secs[i], regFCls, linFCls, borderlineFCls, split, keepAtt, texture, dxScale, dyScale, false, callBack);
                 if (n > 0)
                     made += n;
+                foreach (long id in RegionIDs(regFCls))
+                {
+                    if (before.Contains(id))
+                        continue;
+                    Record att = regFCls.GetAtt(id) ?? new Record(regFCls.Fields);
+                    att.SetValue("mpLayer", i + 1);
+                    regFCls.UpdateAtt(id, att);
+                }
             }
             return made;
+        }
+
+        private static List<long> RegionIDs(SFeatureCls cls)
+        {
+            var ids = new List<long>();
+            RecordSet set = cls != null ? cls.Select(new QueryDef()) : null;
+            for (bool more = set != null && set.MoveFirst(); more; more = set.MoveNext())
+                ids.Add(set.CurrentID);
+            return ids;
         }
 
         /// <summary>The attribute structure of the feature class at the URL (null when there is none).</summary>
@@ -227,26 +253,20 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
-        /// Checks 2D sections against each other: each section class of urls must exist and carry the fields;
-        /// returns the number of consistent sections.
+        /// Checks crossing 2D sections: urls holds three strings a section (its name, the URL of its borehole
+        /// tracks, the URL of its stratum regions). Where two sections cross, their strata are compared (checkLine:
+        /// boundaries, checkReg: thicknesses, checkAtt: the fields), within the tolerance; each mismatch goes to the
+        /// log file. Returns the number of crossings checked.
         /// </summary>
         public static unsafe int Check2DSectConsistency(vecStr urls, Fields fields, bool checkAtt, bool checkLine, bool checkReg, double tolerance, string logFile)
         {
             if (urls == null)
                 return 0;
-            int ok = 0;
-            for (int i = 0; i < urls.GetSize(); i++)
-            {
-                Fields f = GetFCLSAttStru(urls[i]);
-                bool good = f != null;
-                for (int k = 0; good && fields != null && k < fields.Count; k++)
-                    good = f.FindField(fields.GetItem(k).FieldName) >= 0;
-                if (good)
-                    ok++;
-                else
-                    ObjCls.BaseGmInfo.GeoCfgLog("section not consistent: " + urls[i], logFile);
-            }
-            return ok;
+            var sections = new List<string[]>();
+            for (int i = 0; i + 2 < urls.GetSize(); i += 3)
+                sections.Add(new[] { urls[i], urls[i + 1], urls[i + 2] });
+            return NativeEngine.SectionCheck.Check(sections, fields, checkAtt, checkLine, checkReg, tolerance,
+                msg => ObjCls.BaseGmInfo.GeoCfgLog(msg, logFile), (n, msg) => SectImportMsgHand?.Invoke(n, msg));
         }
 
         public static void UpDateGeoInfo(SFeatureCls cls, int id, EntityInfo info)
