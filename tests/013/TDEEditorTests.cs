@@ -1,0 +1,1278 @@
+// Tests of part 013 (the 3D scene editor) through its commands, tools and dialogs as the program joins them:
+// a scene view is opened on a scene made here, a command is clicked, the scene is clicked or the dialog answered,
+// then the result is read back from the feature classes and the scene.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.Geometry3D;
+using RalteTec.PluginEngine;
+using RalteTec.Scene3D;
+using RalteTec.TDEEditor.Plugin;
+using Xunit;
+
+namespace RalteTec.Tests.TDEEditor
+{
+    public class TDEEditorTests
+    {
+        private static readonly string Dir = Path.Combine(Path.GetTempPath(), "ralte013-" + Guid.NewGuid().ToString("N"));
+
+        // An exception the answer to a dialog threw (the answer runs on the UI thread).
+        private static Exception answerError;
+
+        private static IApplication App
+        {
+            get { return TestHost.App; }
+        }
+
+        /// <summary>A new document with one scene holding the layers, shown in a scene view looking at all of them.</summary>
+        private static SceneControl OpenScene(params G3DLayer[] layers)
+        {
+            return TestHost.Ui(() =>
+            {
+                App.Document.Close(false);
+                App.Document.New();
+                var scene = new Scene { Name = "scene1" };
+                foreach (G3DLayer layer in layers)
+                    scene.Append(layer);
+                App.Document.GetScenes().Append(scene);
+                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewScene", scene);
+                SceneControl control = ((ISceneContentsView)App.ActiveContentsView).SceneControl;
+                control.SetViewRect(new Rect3D(-100, -100, 0, 100, 100, 50));
+                return control;
+            });
+        }
+
+        /// <summary>The test database of the local data source (made once).</summary>
+        private static DataBase Gdb()
+        {
+            var server = new Server();
+            server.Connect("RalteTecLocal", "", "");
+            int id = server.GetDBID("t013");
+            if (id <= 0)
+                id = server.CreateGDB("t013", null, null);
+            return server.OpenGDB(id);
+        }
+
+        private static string NewName()
+        {
+            return "c" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        private static SFeatureCls NewClass(GeomType type)
+        {
+            var cls = new SFeatureCls(Gdb());
+            cls.Create(NewName(), type);
+            return cls;
+        }
+
+        private static string TempFile(string name)
+        {
+            Directory.CreateDirectory(Dir);
+            return Path.Combine(Dir, Guid.NewGuid().ToString("N").Substring(0, 6) + name);
+        }
+
+        /// <summary>Answers the next open or save file dialog with the path.</summary>
+        private static void OnFileDialog(string path)
+        {
+            OnForm("DialogForm", form =>
+            {
+                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
+                name.Text = path;
+                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
+        /// <summary>Clicks the first button of a button editor.</summary>
+        private static void PressEditButton(Control root, string name)
+        {
+            var edit = (DevExpress.XtraEditors.ButtonEdit)Find(root, name);
+            typeof(DevExpress.XtraEditors.ButtonEdit).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(edit, new object[] { new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(edit.Properties.Buttons[0]) });
+        }
+
+        /// <summary>A closed box from (x0,y0,z0) to (x1,y1,z1) as a body of 12 triangles.</summary>
+        private static GeoAnyEntity Box(double x0, double y0, double z0, double x1, double y1, double z1)
+        {
+            var dots = new Dots3D();
+            foreach (double z in new[] { z0, z1 })
+            {
+                dots.Append(x0, y0, z);
+                dots.Append(x1, y0, z);
+                dots.Append(x1, y1, z);
+                dots.Append(x0, y1, z);
+            }
+            uint[] triangles = { 0, 2, 1, 0, 3, 2, 4, 5, 6, 4, 6, 7, 0, 1, 5, 0, 5, 4, 1, 2, 6, 1, 6, 5, 2, 3, 7, 2, 7, 6, 3, 0, 4, 3, 4, 7 };
+            var body = new GeoAnyEntity();
+            body.AppendSurface().Set(dots, triangles, null, null);
+            return body;
+        }
+
+        /// <summary>A model layer over a class of bodies with the boxes (the scene's active layer).</summary>
+        private static ModelLayer BoxLayer(out SFeatureCls cls, params GeoAnyEntity[] boxes)
+        {
+            cls = NewClass(GeomType.Entity);
+            foreach (GeoAnyEntity box in boxes)
+                cls.Append(box, null, new RalteTec.GeoObjects.Info.EntityInfo());
+            var layer = new ModelLayer { Name = "boxes", URL = cls.URL };
+            layer.AttachData(cls);
+            layer.State = LayerState.Active;
+            return layer;
+        }
+
+        /// <summary>Clicks the scene window at the point (a press and a release of the button).</summary>
+        private static void ClickScene(SceneControl control, Point point, MouseButtons button = MouseButtons.Left)
+        {
+            TestHost.Ui(() =>
+            {
+                var args = new MouseEventArgs(button, 1, point.X, point.Y, 0);
+                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+            });
+        }
+
+        private static Point Center(SceneControl control)
+        {
+            return TestHost.Ui(() => new Point(control.Width / 2, control.Height / 2));
+        }
+
+        /// <summary>Answers the next form with the type name that opens (the part's internal forms, message boxes).</summary>
+        private static void OnForm(string typeName, Action<Form> answer)
+        {
+            TestHost.Ui(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception e)
+                    {
+                        answerError = e;
+                    }
+                };
+                timer.Start();
+            });
+        }
+
+        private static void AnswerMessageBox(DialogResult result)
+        {
+            OnForm("MessageBoxForm", f => f.DialogResult = result);
+        }
+
+        /// <summary>Waits (up to 10 s) until the condition holds, letting the UI thread run meanwhile.</summary>
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                Exception error = answerError;
+                answerError = null;
+                if (error != null)
+                    throw new Exception("The dialog's answer failed: " + error.Message, error);
+                if (TestHost.Ui(condition))
+                    return true;
+                System.Threading.Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        private static IEnumerable<Control> Descendants(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control c in Descendants(child))
+                    yield return c;
+            }
+        }
+
+        private static Control Find(Control root, string name)
+        {
+            return root.Controls.Find(name, true).First();
+        }
+
+        /// <summary>Sets a named editor of the form: its Value, else its EditValue, else its Text.</summary>
+        private static void SetValue(Control root, string name, object value)
+        {
+            Control control = Find(root, name);
+            foreach (string property in new[] { "Value", "EditValue", "Text" })
+            {
+                PropertyInfo info = control.GetType().GetProperty(property, BindingFlags.Instance | BindingFlags.Public);
+                if (info != null && info.CanWrite)
+                {
+                    object converted = info.PropertyType == typeof(object) ? value : Convert.ChangeType(value, info.PropertyType);
+                    info.SetValue(control, converted, null);
+                    return;
+                }
+            }
+        }
+
+        private static void Press(Control root, string name)
+        {
+            ((Button)Find(root, name)).PerformClick();
+        }
+
+        private static Rect3D Extent(SFeatureCls cls, long id)
+        {
+            return ((IGeometry3D)cls.GetGeometry(id)).CalRect3D();
+        }
+
+        /// <summary>Edits the item with the caption in a property grid as the grid does: its value set, the change told.</summary>
+        private static void EditProperty(PropertyGrid grid, string label, object value)
+        {
+            Func<GridItem> find = () =>
+            {
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                return All(root).First(i => i.Label == label);
+            };
+            GridItem item = find();
+            object old = item.Value;
+            object owner = item.Parent != null && item.Parent.Value != null && item.Parent.GridItemType == GridItemType.Property ? item.Parent.Value : grid.SelectedObject;
+            item.PropertyDescriptor.SetValue(owner, value);
+            grid.Refresh();
+            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new PropertyValueChangedEventArgs(find(), old) });
+        }
+
+        private static IEnumerable<GridItem> All(GridItem item)
+        {
+            yield return item;
+            foreach (GridItem child in item.GridItems)
+                foreach (GridItem g in All(child))
+                    yield return g;
+        }
+
+        /// <summary>A closed ring through the corners (as a region or a line class's line).</summary>
+        private static GeoVarLine Ring(params double[] xy)
+        {
+            var line = new GeoVarLine();
+            for (int i = 0; i + 1 < xy.Length; i += 2)
+                line.Append(new Dot3D(xy[i], xy[i + 1], 0));
+            return line;
+        }
+
+        private static GeoPolygon Square(double x0, double y0, double x1, double y1)
+        {
+            var lines = new GeoLines();
+            lines.Append(Ring(x0, y0, x1, y0, x1, y1, x0, y1, x0, y0));
+            var polygon = new GeoPolygon();
+            polygon.Append(lines);
+            return polygon;
+        }
+
+        /// <summary>A 3D vector layer over a class of the geometries.</summary>
+        private static Vector3DLayer VectorLayer(GeomType type, out SFeatureCls cls, params IGeometry[] geometries)
+        {
+            cls = NewClass(type);
+            foreach (IGeometry g in geometries)
+                cls.Append(g, null, null);
+            var layer = new Vector3DLayer { Name = "vectors", URL = cls.URL, State = LayerState.Visible };
+            layer.AttachData(cls);
+            return layer;
+        }
+
+        private static SFeatureCls Opened(string url)
+        {
+            var cls = new SFeatureCls();
+            return cls.Open(url) ? cls : null;
+        }
+
+        /// <summary>Closes the wait form of a long job with its button once the job has ended.</summary>
+        private static void CloseWaitFormWhenDone()
+        {
+            OnForm("WaitForm", w =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Button button = w.Controls.OfType<Button>().First();
+                    if (w.IsDisposed || !w.Visible)
+                        timer.Stop();
+                    else if (button.Text == "关闭")
+                    {
+                        timer.Stop();
+                        button.PerformClick();
+                    }
+                };
+                timer.Start();
+            });
+        }
+
+        private static int Triangles(SFeatureCls cls)
+        {
+            int n = 0;
+            for (long id = 1; id < 1000; id++)
+                n += Triangles(cls.GetGeometry(id));
+            return n;
+        }
+
+        private static int Triangles(IGeometry g)
+        {
+            int n = 0;
+            if (g is GeoAnyEntity)
+                for (int i = 0; i < ((GeoAnyEntity)g).GetSurfaceNum(); i++)
+                    n += ((GeoAnyEntity)g).GetSurface(i).GetTriangleNum();
+            else if (g is GeoAnySurface)
+                n += ((GeoAnySurface)g).GetTriangleNum();
+            else if (g is GeoMultiEntity)
+                for (int i = 0; i < ((GeoMultiEntity)g).GetNum(); i++)
+                    n += Triangles(((GeoMultiEntity)g).Get(i));
+            else if (g is GeoMultiSurface)
+                for (int i = 0; i < ((GeoMultiSurface)g).GetNum(); i++)
+                    n += Triangles(((GeoMultiSurface)g).Get(i));
+            return n;
+        }
+
+        [Fact]
+        public void Delete_PickedModel_IsRemovedFromItsClass()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            TestHost.Click<DeleteCommand>();
+            AnswerMessageBox(DialogResult.OK);
+            ClickScene(control, Center(control));
+            Assert.Equal(0, cls.Count);
+        }
+    
+        [Fact]
+        public void Move_PickedModel_ByTheOffsetsGiven()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            TestHost.Click<MoveCommand>();
+            OnForm("MoveModelForm", f =>
+            {
+                SetValue(f, "ztBarContainerEdit_X", 30.0);
+                SetValue(f, "ztBarContainerEdit_Z", 5.0);
+                Press(f, "simpleButton_OK");
+            });
+            ClickScene(control, Center(control));
+            Assert.True(WaitFor(() => Extent(cls, 1).XMin > 19));
+            Rect3D moved = Extent(cls, 1);
+            Assert.Equal(20, moved.XMin, 6);
+            Assert.Equal(5, moved.ZMin, 6);
+        }
+
+        [Fact]
+        public void Rotate_PickedModel_AboutItsCentre()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-20, -5, 0, 20, 5, 10)));
+            TestHost.Click<RotateCommand>();
+            OnForm("RotateModelForm", f =>
+            {
+                SetValue(f, "zTBarContainerEdit_zDegree", 90.0);
+                Press(f, "simpleButton_OK");
+            });
+            ClickScene(control, Center(control));
+            Assert.True(WaitFor(() => Extent(cls, 1).YMax > 15));
+            Rect3D turned = Extent(cls, 1);
+            Assert.Equal(-5, turned.XMin, 6);
+            Assert.Equal(20, turned.YMax, 6);
+        }
+    
+        [Fact]
+        public void GraphicParameters_FillColourOfPickedModel_IsStored()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            TestHost.Click<SceneParamModify>();
+            bool edited = false;
+            OnForm("ModifyGraphParam", f =>
+            {
+                EditProperty((PropertyGrid)Find(f, "propertyGrid1"), RalteTec.UI.Controls.Properties.Resources.String_FillColor, 5);
+                edited = true;
+                f.Close();
+            });
+            ClickScene(control, Center(control));
+            Assert.True(WaitFor(() => edited));
+            Assert.Equal(5, cls.GetInfo(1).FillColor);
+        }
+
+        [Fact]
+        public void Attributes_ValueEditedForPickedModel_IsStored()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+            var cls = new SFeatureCls(Gdb());
+            cls.Create("att" + Guid.NewGuid().ToString("N").Substring(0, 6), GeomType.Entity, 0, 0, fields);
+            var att = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+            att.SetValue("name", "old");
+            cls.Append(Box(-10, -10, 0, 10, 10, 20), att, new RalteTec.GeoObjects.Info.EntityInfo());
+            var layer = new ModelLayer { Name = "boxes", URL = cls.URL, State = LayerState.Active };
+            layer.AttachData(cls);
+            SceneControl control = OpenScene(layer);
+            TestHost.Click<SceneAttributeModify>();
+            bool edited = false;
+            OnForm("ModifyFieldValue", f =>
+            {
+                var grid = Descendants(f).OfType<DevExpress.XtraVerticalGrid.VGridControl>().First();
+                var row = grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().First(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName == "name");
+                grid.SetCellValue(row, 0, "new");
+                edited = true;
+                f.Close();
+            });
+            ClickScene(control, Center(control));
+            Assert.True(WaitFor(() => edited));
+            Assert.Equal("new", cls.GetAtt(1).GetValue("name"));
+        }
+    
+        [Fact]
+        public void ImageOutput_WritesTheViewToTheFile()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string file = TempFile("view.png");
+            OnForm("ImageOutputForm", f =>
+            {
+                OnFileDialog(file);
+                PressEditButton(f, "buttonEdit_ResultPath");
+                Press(f, "simpleButton_OK");
+            });
+            TestHost.Click<ImageOutputCommand>();
+            Assert.True(File.Exists(file));
+            using (var image = Image.FromFile(file))
+                Assert.True(image.Width > 0);
+        }
+
+        [Fact]
+        public void VideoOutput_RecordsTheViewIntoAnAviFile()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string file = TempFile("fly.avi");
+            bool started = false;
+            OnForm("VideoOutputForm", f =>
+            {
+                OnFileDialog(file);
+                PressEditButton(f, "buttonEdit_ResultPath");
+                Press(f, "simpleButton_Start");
+                started = true;
+            });
+            TestHost.Click<VideoOutputCommand>();
+            Assert.True(WaitFor(() => started));
+            System.Threading.Thread.Sleep(300);
+            TestHost.Ui(() =>
+            {
+                Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().First(x => x.GetType().Name == "VideoOutputForm");
+                Press(form, "simpleButton_End");
+                Press(form, "simpleButton_Exit");
+            });
+            Assert.True(new FileInfo(file).Length > 0);
+            Assert.Equal("RIFF", new string(File.ReadAllBytes(file).Take(4).Select(b => (char)b).ToArray()));
+        }
+
+        [Fact]
+        public void PointCloud_AddedFromTextFile_AndRemoved()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string file = TempFile("dots.txt");
+            File.WriteAllText(file, "1 2 3\n4 5 6\n7,8,9\n");
+            OnFileDialog(file);
+            TestHost.Click<AddDotsCommand>();
+            Assert.Equal(3, TestHost.Ui(() => CloudDots(control)));
+            TestHost.Click<RemoveDotsCommand>();
+            Assert.Equal(0, TestHost.Ui(() => CloudDots(control)));
+        }
+
+        private static int CloudDots(SceneControl control)
+        {
+            var clouds = (IEnumerable<Dots3D>)typeof(SceneControl).GetProperty("DotClouds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control, null);
+            return clouds.Sum(d => d.Count);
+        }
+
+        [Fact]
+        public void ImportModel_ObjFile_BecomesALayerOfTheScene()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string file = TempFile("tri.obj");
+            File.WriteAllText(file, "v 0 0 0\nv 10 0 0\nv 10 10 5\nv 0 10 5\nf 1 2 3 4\n");
+            string url = Gdb().URL + "/sfcls/" + NewName();
+            OnForm("DataTrans3D", f =>
+            {
+                SetValue(f, "textBox_File", file);
+                SetValue(f, "textBox_Result", url);
+                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            TestHost.Click<DataTrans3DCommand>();
+            var imported = new SFeatureCls();
+            Assert.True(imported.Open(url));
+            Assert.Equal(1, imported.Count);
+            Assert.Equal(2, ((GeoAnySurface)imported.GetGeometry(1)).GetTriangleNum());
+            Assert.Equal(2, TestHost.Ui(() => control.GetScene(0).LayerCount));
+        }
+
+        [Fact]
+        public void SkyLine_OfTheView_IsALineClassShownInTheScene()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            TestHost.Click<CreateSkyLine>();
+            Scene scene = TestHost.Ui(() => control.GetScene(0));
+            Assert.Equal(2, scene.LayerCount);
+            var line = (SFeatureCls)scene.GetLayer(1).GetData();
+            Assert.Equal(GeomType.Line, line.GeomType);
+            Dots3D dots = ((IGeoLine)line.GetGeometry(1)).Get3Dots();
+            Assert.Equal(20, Enumerable.Range(0, dots.Count).Max(i => dots.GetItem(i).Z), 6);
+        }
+    
+        [Fact]
+        public void BuildFromRegions_ClosedBodies_OfTheHeightGiven()
+        {
+            SFeatureCls regions;
+            SceneControl control = OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10), Square(20, 0, 30, 10)));
+            OnForm("Create3DModelForm", f =>
+            {
+                SetValue(f, "buttonEdit_StrHeight", "30");
+                ((DevExpress.XtraEditors.CheckEdit)Find(f, "checkEdit_AddLayer")).Checked = true;
+                Press(f, "simpleButton_OK");
+            });
+            TestHost.Click<CreateClosedSursByReg>();
+            SFeatureCls result = Opened(regions.URL + "_result");
+            Assert.NotNull(result);
+            Assert.Equal(2, result.Count);
+            Rect3D body = Extent(result, 1);
+            Assert.Equal(30, body.ZMax - body.ZMin, 6);
+            Assert.Equal(10, body.XMax - body.XMin, 6);
+            Assert.Equal(2, TestHost.Ui(() => control.GetScene(0).LayerCount));
+        }
+
+        [Fact]
+        public void BuildFromLines_VerticalWalls_OfTheHeightGiven()
+        {
+            SFeatureCls lines;
+            OpenScene(VectorLayer(GeomType.Line, out lines, Ring(0, 0, 50, 0, 50, 40)));
+            OnForm("Create3DModelForm", f =>
+            {
+                SetValue(f, "textEdit_Height", "25");
+                Press(f, "simpleButton_OK");
+            });
+            TestHost.Click<CreateVerticalSursByLine>();
+            SFeatureCls result = Opened(lines.URL + "_result");
+            Assert.NotNull(result);
+            Assert.Equal(1, result.Count);
+            Rect3D wall = Extent(result, 1);
+            Assert.Equal(25, wall.ZMax - wall.ZMin, 6);
+            Assert.Equal(50, wall.XMax - wall.XMin, 6);
+        }
+    
+        [Fact]
+        public void BuildFromPickedRegion_ClosedSurfaceInTheActiveModelLayer()
+        {
+            SFeatureCls regions, surfaces = NewClass(GeomType.Surface);
+            var models = new ModelLayer { Name = "models", URL = surfaces.URL, State = LayerState.Active };
+            models.AttachData(surfaces);
+            SceneControl control = OpenScene(VectorLayer(GeomType.Region, out regions, Square(-10, -10, 10, 10)), models);
+            TestHost.Click<CreateClosedSursByPickReg>();
+            OnForm("CreateModelForm", f =>
+            {
+                SetValue(f, "textEdit_Width", "15");
+                SetValue(f, "textEdit_Offset", "0");
+                Press(f, "simpleButton_OK");
+            });
+            ClickScene(control, Center(control));
+            Assert.True(WaitFor(() => surfaces.Count == 1));
+            Rect3D built = Extent(surfaces, 1);
+            Assert.Equal(15, built.ZMax - built.ZMin, 6);
+            Assert.Equal(20, built.XMax - built.XMin, 6);
+        }
+    
+        [Fact]
+        public void CutByAxisPlane_SplitsTheActiveLayerIntoTwoClasses()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string[] urls = null;
+            OnForm("CutSfclsByXYZForm", f =>
+            {
+                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_Cut");
+                f.Close();
+            });
+            TestHost.Click<CutSfclsByXYZ>();
+            Assert.True(WaitFor(() => urls != null && Opened(urls[1]) != null && System.Windows.Forms.Application.OpenForms.Cast<Form>().All(x => x.GetType().Name != "CutSfclsByXYZForm")));
+            SFeatureCls below = Opened(urls[0]), above = Opened(urls[1]);
+            Assert.Equal(0, Extent(below, 1).ZMin, 6);
+            Assert.Equal(20, Extent(above, 1).ZMax, 6);
+            Assert.Equal(12, Triangles(below) + Triangles(above));
+            Assert.Equal(3, TestHost.Ui(() => control.GetScene(0).LayerCount));
+        }
+
+        [Fact]
+        public void CutByPlaneThroughAB_SplitsTheActiveLayerIntoTwoClasses()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string[] urls = null;
+            OnForm("CutSfclsByABForm", f =>
+            {
+                SetValue(f, "spinEdit_AX", 0m);
+                SetValue(f, "spinEdit_AY", -50m);
+                SetValue(f, "spinEdit_BX", 0m);
+                SetValue(f, "spinEdit_BY", 50m);
+                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_Cut");
+                f.Close();
+            });
+            TestHost.Click<CutSfclsByAB>();
+            Assert.True(WaitFor(() => urls != null && Opened(urls[1]) != null && System.Windows.Forms.Application.OpenForms.Cast<Form>().All(x => x.GetType().Name != "CutSfclsByABForm")));
+            SFeatureCls left = Opened(urls[0]), right = Opened(urls[1]);
+            Assert.Equal(-10, Extent(left, 1).XMin, 6);
+            Assert.Equal(10, Extent(right, 1).XMax, 6);
+            Assert.Equal(12, Triangles(left) + Triangles(right));
+        }
+    
+        /// <summary>Answers a cut form: keeps its result URLs, cuts, waits for the cut and closes the form. Returns the two classes.</summary>
+        private static SFeatureCls[] CutWithForm(string formName, Action<Form> fill, Action start)
+        {
+            string[] urls = null;
+            bool closed = false;
+            OnForm(formName, f =>
+            {
+                if (fill != null)
+                    fill(f);
+                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_Cut");
+                f.Close();
+                closed = true;
+            });
+            start();
+            Assert.True(WaitFor(() => closed));
+            return urls.Select(Opened).ToArray();
+        }
+
+        [Fact]
+        public void CutByCylinder_KeepsEveryTriangleInOneOfTheTwoClasses()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            SFeatureCls[] results = CutWithForm("CutByCylinderForm", null, () => TestHost.Click<CutSfclsByCylinder>());
+            Assert.True(results.Any(r => r != null && r.Count > 0));
+            Assert.Equal(12, results.Where(r => r != null).Sum(Triangles));
+        }
+
+        [Fact]
+        public void CutByBox_KeepsEveryTriangleInOneOfTheTwoClasses()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            SFeatureCls[] results = CutWithForm("CutByBoxForm", null, () => TestHost.Click<CutEntityByDrawEntity>());
+            Assert.True(results.Any(r => r != null && r.Count > 0));
+            Assert.Equal(12, results.Where(r => r != null).Sum(Triangles));
+        }
+
+        [Fact]
+        public void CutByPipe_AlongTheDrawnLine()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            Point c = Center(control);
+            SFeatureCls[] results = CutWithForm("CutByPipeForm", null, () =>
+            {
+                TestHost.Click<CutEntityByPipe>();
+                ClickScene(control, new Point(c.X - 60, c.Y));
+                ClickScene(control, new Point(c.X + 60, c.Y));
+                ClickScene(control, new Point(c.X + 60, c.Y), MouseButtons.Right);
+            });
+            Assert.True(results.Any(r => r != null && r.Count > 0));
+            Assert.Equal(12, results.Where(r => r != null).Sum(Triangles));
+        }
+    
+        /// <summary>Answers the form of result classes with OK; returns (after the job) the two classes.</summary>
+        private static Func<SFeatureCls[]> ResultsOf(string formName)
+        {
+            string[] urls = null;
+            OnForm(formName, f =>
+            {
+                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_OK");
+            });
+            return () =>
+            {
+                Assert.True(WaitFor(() => urls != null && System.Windows.Forms.Application.OpenForms.Cast<Form>().All(x => x.GetType().Name != "WaitForm")));
+                return urls.Select(Opened).ToArray();
+            };
+        }
+
+        /// <summary>Draws a line across the scene window through its centre (two clicks, then the right button ends it).</summary>
+        private static void DrawLineAcross(SceneControl control)
+        {
+            Point c = Center(control);
+            ClickScene(control, new Point(c.X - 60, c.Y + 5));
+            ClickScene(control, new Point(c.X + 60, c.Y + 5));
+            ClickScene(control, new Point(c.X + 60, c.Y + 5), MouseButtons.Right);
+        }
+
+        [Fact]
+        public void CutByDrawnSurface_SplitsTheLayerIntoTheTwoResultClasses()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            Func<SFeatureCls[]> results = ResultsOf("CutSfclsForm");
+            TestHost.Click<CutSfclsByDrawSurfaceCmd>();
+            DrawLineAcross(control);
+            SFeatureCls[] classes = results();
+            Assert.Equal(12, classes.Where(r => r != null).Sum(Triangles));
+            Assert.True(classes.All(r => r != null && r.Count == 1));
+        }
+
+        [Fact]
+        public void CutPickedModel_ByDrawnSurface()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20), Box(40, 40, 0, 50, 50, 5)));
+            Func<SFeatureCls[]> results = ResultsOf("CutFeatureForm");
+            TestHost.Click<CutSfclsBySelect>();
+            ClickScene(control, Center(control));
+            DrawLineAcross(control);
+            SFeatureCls[] classes = results();
+            Assert.Equal(12, classes.Where(r => r != null).Sum(Triangles));
+        }
+    
+        [Fact]
+        public void TopologyCheck_FindsTheRepeatedTriangle()
+        {
+            GeoAnyEntity faulty = Box(-10, -10, 0, 10, 10, 20);
+            GeoAnySurface surface = faulty.GetSurface(0);
+            surface.Set(surface.GetPoints(), surface.GetTriangles().Concat(new uint[] { 0, 2, 1 }).ToArray(), null, null);
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, faulty, Box(30, 30, 0, 40, 40, 10)));
+            int faultyFeatures = -1;
+            OnForm("TopoCheckForm", f =>
+            {
+                var layers = (DevExpress.XtraEditors.ImageComboBoxEdit)Find(f, "imageComboBoxEdit_Layers");
+                if (layers.EditValue == null)
+                    layers.SelectedIndex = 0;
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_Check");
+                faultyFeatures = ((DevExpress.XtraTreeList.TreeList)Find(f, "treeList_OID")).Nodes.Count;
+                f.Close();
+            });
+            TestHost.Click<TopoCheckSfcls>();
+            Assert.True(WaitFor(() => faultyFeatures >= 0));
+            Assert.Equal(1, faultyFeatures);
+        }
+    
+        /// <summary>A terrain layer over a grid file: a round hill 100 high at (0,0) on a 200 x 200 plain at height 0.</summary>
+        private static TerrainLayer Hill()
+        {
+            string file = TempFile("hill.asc");
+            var text = new System.Text.StringBuilder("ncols 40\nnrows 40\nxllcorner -100\nyllcorner -100\ncellsize 5\n");
+            for (int r = 0; r < 40; r++)
+            {
+                for (int c = 0; c < 40; c++)
+                {
+                    double x = -100 + c * 5 + 2.5, y = 100 - r * 5 - 2.5;
+                    double h = Math.Max(0, 100 - Math.Sqrt(x * x + y * y) * 2);
+                    text.Append(h.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture)).Append(' ');
+                }
+                text.Append('\n');
+            }
+            File.WriteAllText(file, text.ToString());
+            return new TerrainLayer { Name = "hill", URL = file, State = LayerState.Visible };
+        }
+
+        /// <summary>The result line the scene window shows at its foot.</summary>
+        private static string ResultText(SceneControl control)
+        {
+            return TestHost.Ui(() => control.Controls.OfType<Label>().Select(l => l.Text).FirstOrDefault() ?? "");
+        }
+
+        /// <summary>Clicks the points (scene x, y of the view OpenScene sets), then ends with the right button.</summary>
+        private static void ClickPoints(SceneControl control, bool end, params int[] xy)
+        {
+            Point c = Center(control);
+            double scale = TestHost.Ui(() => Math.Min(control.Width, control.Height) / 200.0);
+            Func<int, Point> at = i => new Point(c.X + (int)Math.Round(xy[i] * scale), c.Y - (int)Math.Round(xy[i + 1] * scale));
+            for (int i = 0; i + 1 < xy.Length; i += 2)
+                ClickScene(control, at(i));
+            if (end)
+                ClickScene(control, at(0), MouseButtons.Right);
+        }
+
+        [Fact]
+        public void Slope_OfTheDrawnRegion_IsShown()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<GradeAnalyze>();
+            ClickPoints(control, true, -60, -60, 60, -60, 60, 60, -60, 60);
+            string text = ResultText(control);
+            Assert.True(text.StartsWith("Slope: mean"), text);
+        }
+
+        [Fact]
+        public void Aspect_OfTheDrawnRegion_IsShown()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<SlopeDirectionAnalyze>();
+            ClickPoints(control, true, -60, -60, 60, -60, 60, 60, -60, 60);
+            string text = ResultText(control);
+            Assert.True(text.StartsWith("Aspect: mean"), text);
+        }
+
+        [Fact]
+        public void PointQuery_GivesTheTerrainHeightThere()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<SingleDotInfoQuery>();
+            ClickPoints(control, false, 0, 0);
+            string text = ResultText(control);
+            double z = double.Parse(text.Split(new[] { "Z " }, StringSplitOptions.None)[1].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture);
+            Assert.True(z > 90, text);
+        }
+
+        [Fact]
+        public void TwoPointVisibility_AcrossTheHill_IsBlocked()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<IsEyeableOfTwoDots>();
+            ClickPoints(control, false, -90, 0, 90, 0);
+            Assert.Equal("The two points do not see each other", ResultText(control));
+        }
+    
+        /// <summary>Opens an analysis form with the command and answers it (on the UI thread), then waits for the answer.</summary>
+        private static void OpenForm<TCommand>(string formName, Action<Form> answer) where TCommand : class, ICommand
+        {
+            bool answered = false;
+            OnForm(formName, f =>
+            {
+                answer(f);
+                answered = true;
+            });
+            TestHost.Click<TCommand>();
+            Assert.True(WaitFor(() => answered));
+        }
+
+        private static double Number(string text, string label)
+        {
+            string rest = text.Substring(text.IndexOf(label, StringComparison.Ordinal) + label.Length).Trim();
+            return double.Parse(rest.Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
+        public void Flood_ToTheHeightGiven_CoversTheLowGroundOfTheRegion()
+        {
+            SceneControl control = OpenScene(Hill());
+            OpenForm<FloodAnalyze>("FloodAnalyzeForm", f =>
+            {
+                SetValue(f, "spinEdit_Height", 50m);
+                Press(f, "simpleButton_SelAnalyzeArea");
+            });
+            ClickPoints(control, true, -60, -60, 60, -60, 60, 60, -60, 60);
+            double area = Number(ResultText(control), "Flooded area:");
+            Assert.True(area > 0 && area < 14400, ResultText(control));
+        }
+
+        [Fact]
+        public void CutFill_AtTheHeightGiven_GivesCutAndFill()
+        {
+            SceneControl control = OpenScene(Hill());
+            OpenForm<GavageCal>("CutFillCubicCalForm", f =>
+            {
+                SetValue(f, "spinEdit_Height", 50m);
+                Press(f, "simpleButton_AnalyzeArea");
+            });
+            ClickPoints(control, true, -60, -60, 60, -60, 60, 60, -60, 60);
+            string text = ResultText(control);
+            Assert.True(Number(text, "Cut:") > 0 && Number(text, "Fill:") > 0, text);
+        }
+
+        [Fact]
+        public void Viewshed_FromThePointPicked_CountsTheVisibleCells()
+        {
+            SceneControl control = OpenScene(Hill());
+            OpenForm<EyeableRangeAnalyze>("ViewshedForm", f => Press(f, "simpleButton_SelViewPnt"));
+            ClickPoints(control, false, -90, 0);
+            string text = ResultText(control);
+            Assert.StartsWith("Visible cells:", text);
+            double seen = Number(text, "Visible cells:");
+            Assert.True(seen > 0 && seen < 1600, text);
+        }
+
+        [Fact]
+        public void DynamicViewshed_AlongTheDrawnRoute()
+        {
+            SceneControl control = OpenScene(Hill());
+            OpenForm<DynamicViewShedAnalyze>("DynamicViewShedAnalyzeForm", f => Press(f, "simpleButton_SelPath"));
+            ClickPoints(control, true, -90, -90, -90, 90);
+            TestHost.Ui(() => Press(System.Windows.Forms.Application.OpenForms.Cast<Form>().First(x => x.GetType().Name == "DynamicViewShedAnalyzeForm"), "simpleButton_Start"));
+            Assert.True(Number(ResultText(control), "Cells seen along the route:") > 0, ResultText(control));
+        }
+    
+        private static object Internal(SceneControl control, string property)
+        {
+            return TestHost.Ui(() => typeof(SceneControl).GetProperty(property, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control, null));
+        }
+
+        [Fact]
+        public void TerrainSection_AlongTheDrawnLine()
+        {
+            SceneControl control = OpenScene(Hill());
+            OnForm("TerrCutInfoForm", f => Press(f, "simpleButton_OK"));
+            TestHost.Click<TerrainSectionAnalyze>();
+            ClickPoints(control, true, -90, 0, 90, 0);
+            string text = ResultText(control);
+            Assert.StartsWith("Section: length", text);
+            Assert.True(Number(text, "heights") >= 0 && text.Contains(" to 9"), text);
+        }
+
+        [Fact]
+        public void SurfaceDistance_OverTheHill_IsLongerThanTheStraightLine()
+        {
+            SceneControl control = OpenScene(Hill());
+            OnForm("DistanceMeasureForm", f => Press(f, "simpleButton_OK"));
+            TestHost.Click<TerrainSurdistanceCal>();
+            ClickPoints(control, true, -90, 0, 90, 0);
+            string text = ResultText(control);
+            double length = Number(text, "):");
+            Assert.True(length > 180 && length < 400, text);
+        }
+
+        [Fact]
+        public void Area_OfTheDrawnRegion()
+        {
+            SceneControl control = OpenScene(Hill());
+            OnForm("AreaMeasureForm", f => Press(f, "simpleButton_OK"));
+            TestHost.Click<AreaMeasureAnalyze>();
+            ClickPoints(control, true, -50, -50, 50, -50, 50, 50, -50, 50);
+            string text = ResultText(control);
+            Assert.StartsWith("Area (", text);
+            Assert.True(Number(text, "):") >= 10000, text);
+        }
+
+        [Fact]
+        public void SunLight_LightsTheSceneFromTheSun()
+        {
+            SceneControl control = OpenScene(Hill());
+            bool answered = false;
+            OnForm("SunLightInfoForm", f => answered = true);
+            TestHost.Click<SunLightAnalyze>();
+            Assert.NotNull(Internal(control, "SunDirection"));
+        }
+
+        [Fact]
+        public void Explode_MovesTheModelsApart_AndResetPutsThemBack()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-30, -10, 0, -10, 10, 20), Box(10, -10, 0, 30, 10, 20)));
+            OnForm("BombParamForm", f => Press(f, "simpleButton_OK"));
+            TestHost.Click<BombToolAnalyze>();
+            var offsets = (System.Collections.IDictionary)Internal(control, "Offsets");
+            Assert.True(WaitFor(() => offsets.Count == 2));
+            TestHost.Click<BombToolReSet>();
+            Assert.Equal(0, offsets.Count);
+        }
+
+        [Fact]
+        public void ClearAnalysis_EndsTheToolAndTakesItsResultOff()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<SingleDotInfoQuery>();
+            ClickPoints(control, false, 0, 0);
+            Assert.NotEqual("", ResultText(control));
+            TestHost.Click<ClearAnalyzeTool>();
+            Assert.Null(TestHost.Ui(() => control.GetActiveTool()));
+            Assert.Equal("", ResultText(control));
+        }
+    
+        /// <summary>A model layer (active) over a surface class with one n x n grid surface over -50..50: flat at 0 but for a
+        /// spike 50 high in the middle.</summary>
+        private static ModelLayer SpikedGrid(out SFeatureCls cls, int n = 10)
+        {
+            var dots = new Dots3D();
+            for (int j = 0; j <= n; j++)
+                for (int i = 0; i <= n; i++)
+                    dots.Append(-50 + 100.0 * i / n, -50 + 100.0 * j / n, i == n / 2 && j == n / 2 ? 50 : 0);
+            var triangles = new List<uint>();
+            for (int j = 0; j < n; j++)
+                for (int i = 0; i < n; i++)
+                {
+                    uint a = (uint)(j * (n + 1) + i), b = a + 1, c = a + (uint)(n + 1), d = c + 1;
+                    triangles.AddRange(new[] { a, b, d, a, d, c });
+                }
+            var surface = new GeoAnySurface();
+            surface.Set(dots, triangles.ToArray(), null, null);
+            cls = NewClass(GeomType.Surface);
+            cls.Append(surface, null, new RalteTec.GeoObjects.Info.SurfaceInfo());
+            var layer = new ModelLayer { Name = "grid", URL = cls.URL, State = LayerState.Active };
+            layer.AttachData(cls);
+            return layer;
+        }
+
+        /// <summary>Answers a filter form (smooth, subdivide, simplify) with its source layer and a new result class; returns
+        /// the result class once the form is done.</summary>
+        private static SFeatureCls FilterWithForm<TCommand>(string formName, Action<Form> fill = null) where TCommand : class, ICommand
+        {
+            string url = Gdb().URL + "/sfcls/" + NewName();
+            OnForm(formName, f =>
+            {
+                SetValue(f, "buttonEdit_ResultCls", url);
+                if (fill != null)
+                    fill(f);
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_OK");
+            });
+            TestHost.Click<TCommand>();
+            Assert.True(WaitFor(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().All(x => x.GetType().Name != formName && x.GetType().Name != "WaitForm")));
+            return Opened(url);
+        }
+
+        [Fact]
+        public void Smooth_LowersTheSpike_KeepingTheTriangles()
+        {
+            SFeatureCls cls;
+            OpenScene(SpikedGrid(out cls));
+            SFeatureCls result = FilterWithForm<SmoothCommand>("SmoothForm");
+            Assert.NotNull(result);
+            Assert.Equal(200, Triangles(result));
+            Assert.True(Extent(result, 1).ZMax < 50);
+        }
+
+        [Fact]
+        public void Subdivide_MakesMoreTriangles()
+        {
+            SFeatureCls cls;
+            OpenScene(SpikedGrid(out cls));
+            SFeatureCls result = FilterWithForm<SubdivisionCommand>("SubdivisionForm");
+            Assert.NotNull(result);
+            Assert.True(Triangles(result) > 200);
+        }
+
+        [Fact]
+        public void Simplify_MakesFewerTriangles()
+        {
+            SFeatureCls cls;
+            OpenScene(SpikedGrid(out cls));
+            SFeatureCls result = FilterWithForm<SimplifyCommand>("SimplifyForm", f => SetValue(f, "spinEdit_Rate", 50m));
+            Assert.NotNull(result);
+            Assert.True(Triangles(result) < 200 && Triangles(result) > 0);
+        }
+    
+        private static void DoubleClickScene(SceneControl control, Point point)
+        {
+            TestHost.Ui(() => typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 2, point.X, point.Y, 0) }));
+        }
+
+        private static Control InMainWindow(string typeName)
+        {
+            return Descendants(TestHost.App).FirstOrDefault(c => c.GetType().Name == typeName);
+        }
+
+        [Fact]
+        public void PathFly_AlongTheDoubleClickedNodes_MovesTheView()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<PathFlyCommand>();
+            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
+            Assert.NotNull(fly);
+            TestHost.Ui(() => ((DevExpress.XtraEditors.CheckEdit)Find(fly, "checkEdit_ShowPath")).Checked = true);
+            Point c = Center(control);
+            DoubleClickScene(control, new Point(c.X - 100, c.Y));
+            DoubleClickScene(control, new Point(c.X + 100, c.Y));
+            double x0 = 0, y0 = 0, z0 = 0, h = 0, t = 0;
+            TestHost.Ui(() => control.GetViewPos(ref x0, ref y0, ref z0, ref h, ref t));
+            TestHost.Ui(() => Press(fly, "simpleButton_StartEndFly"));
+            Assert.True(WaitFor(() =>
+            {
+                double x = 0, y = 0, z = 0, hh = 0, tt = 0;
+                control.GetViewPos(ref x, ref y, ref z, ref hh, ref tt);
+                return Math.Abs(x - x0) > 1;
+            }));
+        }
+    
+        private static void ClickBarItem(Control owner, string field)
+        {
+            var item = (DevExpress.XtraBars.BarItem)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            item.PerformClick();
+        }
+
+        [Fact]
+        public void Particles_RainAddedWhereClicked_IsARenderElementOfTheScene()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<ParticleManageCommand>();
+            TestHost.Ui(() => ClickBarItem(InMainWindow("ParticleManageCtrl"), "barButtonItem_Rain"));
+            AnswerMessageBox(DialogResult.OK);
+            ClickScene(control, Center(control));
+            Scene scene = TestHost.Ui(() => control.GetScene(0));
+            Assert.True(WaitFor(() => scene.GetRenderElementNum(0) == 1));
+            var rain = (ParticleElement)scene.GetRenderElement(0, 0);
+            Assert.Equal(DefParticleType.Rain, rain.TemplateType);
+            Assert.True(Math.Abs(rain.Position.X) < 2 && Math.Abs(rain.Position.Y) < 2);
+        }
+
+        [Fact]
+        public void Water_AddedWhereClicked_IsARenderElementOfTheScene()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<WaterEffectManage>();
+            TestHost.Ui(() => ClickBarItem(InMainWindow("WaterManageCtrl"), "barButtonItem_Add"));
+            AnswerMessageBox(DialogResult.OK);
+            ClickScene(control, Center(control));
+            Scene scene = TestHost.Ui(() => control.GetScene(0));
+            Assert.True(WaitFor(() => scene.GetRenderElementNum(1) == 1));
+            Assert.IsType<WaterElement>(scene.GetRenderElement(1, 0));
+        }
+    
+        [Fact]
+        public void LinkSceneWithMap_MovingTheSceneMovesTheMap()
+        {
+            RalteTec.GISControl.MapControl map = null;
+            TestHost.Ui(() =>
+            {
+                App.Document.Close(false);
+                App.Document.New();
+                var points = NewClass(GeomType.Point);
+                points.Append(new Dot(0, 0), null, null);
+                points.Append(new Dot(100, 50), null, null);
+                var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "points", URL = points.URL };
+                layer.AttachData(points);
+                var m = new Map { Name = "map1" };
+                m.Append(layer);
+                App.Document.GetMaps().Append(m);
+                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", m);
+                map = ((IMapContentsView)App.ActiveContentsView).MapControl;
+                var scene = new Scene { Name = "scene1" };
+                scene.Append(Hill());
+                App.Document.GetScenes().Append(scene);
+                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewScene", scene);
+            });
+            SceneControl control = TestHost.Ui(() => ((ISceneContentsView)App.ActiveContentsView).SceneControl);
+            OnForm("SceneReferForm", f =>
+            {
+                var edit = (DevExpress.XtraEditors.ImageComboBoxEdit)Find(f, "imageComboBoxEdit_Map");
+                for (int i = 0; i < edit.Properties.Items.Count; i++)
+                {
+                    if (edit.Properties.Items[i].Value == map)
+                        edit.SelectedIndex = i;
+                }
+                Press(f, "simpleButton_OK");
+            });
+            TestHost.Click<SceneReferMap>();
+            TestHost.Ui(() => control.SetViewRect(new Rect3D(1000, 1000, 0, 1200, 1200, 10)));
+            Rect shown = TestHost.Ui(() => map.DispRect);
+            Assert.Equal(1100, (shown.XMin + shown.XMax) / 2, 0);
+            Assert.Equal(1100, (shown.YMin + shown.YMax) / 2, 0);
+        }
+    
+        // Rules and error paths the jobs rest on.
+
+        [Fact]
+        public void Delete_NotConfirmed_KeepsTheModel()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            TestHost.Click<DeleteCommand>();
+            AnswerMessageBox(DialogResult.Cancel);
+            ClickScene(control, Center(control));
+            Assert.Equal(1, cls.Count);
+        }
+
+        [Fact]
+        public void Delete_ClickOnEmptyGround_DeletesNothing()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            TestHost.Click<DeleteCommand>();
+            ClickPoints(control, false, 80, 80);
+            Assert.Equal(1, cls.Count);
+        }
+
+        [Fact]
+        public void Move_Cancelled_LeavesTheModelWhereItWas()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            bool answered = false;
+            TestHost.Click<MoveCommand>();
+            OnForm("MoveModelForm", f =>
+            {
+                SetValue(f, "ztBarContainerEdit_X", 30.0);
+                Press(f, "simpleButton_Cancel");
+                answered = true;
+            });
+            ClickScene(control, Center(control));
+            Assert.True(WaitFor(() => answered));
+            Assert.Equal(-10, Extent(cls, 1).XMin, 6);
+        }
+
+        [Fact]
+        public void ImageOutput_ToAnExistingFile_IsRefusedAndTheFileKept()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string file = TempFile("old.png");
+            File.WriteAllText(file, "old");
+            OnForm("ImageOutputForm", f =>
+            {
+                OnFileDialog(file);
+                AnswerMessageBox(DialogResult.Yes);
+                PressEditButton(f, "buttonEdit_ResultPath");
+                AnswerMessageBox(DialogResult.OK);
+                Press(f, "simpleButton_OK");
+                f.Close();
+            });
+            TestHost.Click<ImageOutputCommand>();
+            Assert.Equal("old", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void BuildFromRegions_IntoAClassThatExists_BuildsNothing()
+        {
+            SFeatureCls regions;
+            OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10)));
+            SFeatureCls taken = NewClass(GeomType.Entity);
+            OnForm("Create3DModelForm", f =>
+            {
+                SetValue(f, "buttonEdit_desLayer", taken.URL);
+                AnswerMessageBox(DialogResult.OK);
+                Press(f, "simpleButton_OK");
+                f.Close();
+            });
+            TestHost.Click<CreateClosedSursByReg>();
+            Assert.Equal(0, taken.Count);
+            Assert.Null(Opened(regions.URL + "_result"));
+        }
+
+        [Fact]
+        public void TwoPointVisibility_OnOpenGround_IsClear()
+        {
+            SceneControl control = OpenScene(Hill());
+            TestHost.Click<IsEyeableOfTwoDots>();
+            ClickPoints(control, false, -90, -90, -90, 90);
+            Assert.Equal("The two points see each other", ResultText(control));
+        }
+
+        [Fact]
+        public void TerrainAnalysis_WithoutTerrain_ShowsNoResult()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            TestHost.Click<GradeAnalyze>();
+            ClickPoints(control, true, -60, -60, 60, -60, 60, 60);
+            Assert.Equal("", ResultText(control));
+        }
+    }
+}
