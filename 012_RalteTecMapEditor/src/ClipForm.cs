@@ -650,7 +650,8 @@ namespace RalteTec.MapEditor
             // strings match the UI.
             thread.SetApartmentState(ApartmentState.STA);
             thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-            thread.Start();
+            // The worker starts once the wait form is shown, so its window exists for the worker's calls.
+            waitForm.Shown += delegate { thread.Start(); };
             // Modal wait form owned by the main window. It blocks here until the worker closes it.
             waitForm.ShowDialog(new Win32Window(XHelp.GetMainWindowHandle()));
 

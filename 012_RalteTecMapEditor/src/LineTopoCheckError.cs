@@ -799,7 +799,7 @@ namespace RalteTec.MapEditor
                 m_CheckInfoForm.SetListViewItem(errorInfos, mapControl, mapLayer, sfcls);
                 // The form is owned by the process main window, so it stays above it without being
                 // modal.
-                m_CheckInfoForm.Show(new WindowHandleWrapper(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle));
+                m_CheckInfoForm.Show(new WindowHandleWrapper(XHelp.GetMainWindowHandle()));
             }
             else
             {

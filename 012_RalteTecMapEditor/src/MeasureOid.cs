@@ -167,7 +167,7 @@ namespace RalteTec.MapEditor
                     // map-control handler is detached before disposal and the field reset, so the
                     // next pick creates a fresh form.
                     if (m_MeasureInfo.SetSelectSet(e.SelSet, m_control) == true)
-                        m_MeasureInfo.Show(new WindowHandleWrapper(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle));
+                        m_MeasureInfo.Show(new WindowHandleWrapper(XHelp.GetMainWindowHandle()));
                     else
                     {
                         m_MeasureInfo.ClearMapControlDisposedEvent();

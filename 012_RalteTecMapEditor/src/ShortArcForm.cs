@@ -13,6 +13,7 @@ namespace RalteTec.MapEditor
         public ShortArcForm(double m_minLength)
         {
             InitializeComponent();
+            spinEdit_MinLength.Value = (decimal)m_minLength;
         }
 
         public double MinLength

@@ -1,39 +1,72 @@
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Update Layer No对话框
+    /// 修改层号：选中要素的层号改为输入的层号
     /// </summary>
     public class UpdateLayerNo : DevExpress.XtraEditors.XtraForm
     {
+        private DevExpress.XtraEditors.LabelControl label_LayerNo;
+        private DevExpress.XtraEditors.SpinEdit spinEdit_LayerNo;
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
+        private VectorLayer vectorLayer;
+        private RalteTec.GeoObjects.Geometry.ObjectIDs objIds;
 
         public UpdateLayerNo(RalteTec.GeoMap.VectorLayer vectorLayer, RalteTec.GeoObjects.Geometry.ObjectIDs objIds)
         {
             InitializeComponent();
+            this.vectorLayer = vectorLayer;
+            this.objIds = objIds;
+            spinEdit_LayerNo.Value = vectorLayer == null ? 0 : vectorLayer.GetCurLayerNo();
+        }
+
+        private void simpleButton_OK_Click(object sender, System.EventArgs e)
+        {
+            if (!LayerNoEdit.HasLayerNoField(vectorLayer))
+                return;
+            IVectorCls cls = vectorLayer.GetData() as IVectorCls;
+            for (int i = 0; objIds != null && i < objIds.Count; i++)
+                LayerNoEdit.SetLayerNo(cls, objIds.GetItem(i).Int64Val, (int)spinEdit_LayerNo.Value);
+            vectorLayer.ReCreateLayerNo();
+            DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         private void InitializeComponent()
         {
             SuspendLayout();
+            label_LayerNo = new DevExpress.XtraEditors.LabelControl();
+            label_LayerNo.Text = Plugin.Properties.Resources.String_LayerNo;
+            label_LayerNo.SetBounds(12, 15, 130, 20);
+            spinEdit_LayerNo = new DevExpress.XtraEditors.SpinEdit();
+            spinEdit_LayerNo.Name = "spinEdit_LayerNo";
+            spinEdit_LayerNo.SetBounds(150, 12, 210, 22);
+            spinEdit_LayerNo.Properties.MinValue = 0;
+            spinEdit_LayerNo.Properties.MaxValue = 100000;
+            spinEdit_LayerNo.Properties.IsFloatValue = false;
+            Controls.Add(label_LayerNo);
+            Controls.Add(spinEdit_LayerNo);
             simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
+            simpleButton_OK.Name = "simpleButton_OK";
             simpleButton_OK.Text = "确定";
-            simpleButton_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            simpleButton_OK.SetBounds(190, 20, 80, 26);
+            simpleButton_OK.SetBounds(190, 48, 80, 26);
+            simpleButton_OK.Click += new System.EventHandler(simpleButton_OK_Click);
             simpleButton_Cancel = new DevExpress.XtraEditors.SimpleButton();
             simpleButton_Cancel.Text = "取消";
             simpleButton_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            simpleButton_Cancel.SetBounds(280, 20, 80, 26);
+            simpleButton_Cancel.SetBounds(280, 48, 80, 26);
             Controls.Add(simpleButton_OK);
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Update Layer No";
+            Text = "修改层号";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(380, 56);
+            ClientSize = new System.Drawing.Size(380, 84);
             ResumeLayout(false);
         }
     }

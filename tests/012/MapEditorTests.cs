@@ -22,12 +22,12 @@ namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorTests
     {
-        private static IApplication App
+        internal static IApplication App
         {
             get { return TestHost.App; }
         }
 
-        private static SFeatureCls NewClass(GeomType type, params IGeometry[] geoms)
+        internal static SFeatureCls NewClass(GeomType type, params IGeometry[] geoms)
         {
             var cls = new SFeatureCls(DataBase.OpenTempDB());
             cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), type);
@@ -36,7 +36,7 @@ namespace RalteTec.Tests.MapEditor
             return cls;
         }
 
-        private static VectorLayer Layer(SFeatureCls cls, string name, LayerState state = LayerState.Active)
+        internal static VectorLayer Layer(SFeatureCls cls, string name, LayerState state = LayerState.Active)
         {
             var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = name, URL = cls.URL };
             layer.AttachData(cls);
@@ -45,7 +45,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         /// <summary>A new document with one map of the layers, shown in a map view looking at (0,0)-(100,100).</summary>
-        private static MapControl OpenMap(params MapLayer[] layers)
+        internal static MapControl OpenMap(params MapLayer[] layers)
         {
             return TestHost.Ui(() =>
             {
@@ -63,7 +63,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         /// <summary>The window point of a map point.</summary>
-        private static Point At(MapControl control, double x, double y)
+        internal static Point At(MapControl control, double x, double y)
         {
             return TestHost.Ui(() =>
             {
@@ -74,7 +74,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         /// <summary>Clicks the map window at the map point (a press and a release of the button).</summary>
-        private static void ClickMap(MapControl control, double x, double y, MouseButtons button = MouseButtons.Left)
+        internal static void ClickMap(MapControl control, double x, double y, MouseButtons button = MouseButtons.Left)
         {
             Point p = At(control, x, y);
             TestHost.Ui(() =>
@@ -85,13 +85,13 @@ namespace RalteTec.Tests.MapEditor
             });
         }
 
-        private static void Run<T>() where T : class, ICommand
+        internal static void Run<T>() where T : class, ICommand
         {
             TestHost.Ui(() => TestHost.Plugin<T>().OnClick());
         }
 
         /// <summary>Presses the button at one map point, moves to another and releases it there.</summary>
-        private static void DragMap(MapControl control, double x0, double y0, double x1, double y1)
+        internal static void DragMap(MapControl control, double x0, double y0, double x1, double y1)
         {
             Point a = At(control, x0, y0), b = At(control, x1, y1);
             TestHost.Ui(() =>
@@ -106,7 +106,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         /// <summary>Selects the features of the layer (all ids given) in the map's select set.</summary>
-        private static void SelectIds(MapControl control, MapLayer layer, params long[] ids)
+        internal static void SelectIds(MapControl control, MapLayer layer, params long[] ids)
         {
             TestHost.Ui(() =>
             {
@@ -116,12 +116,12 @@ namespace RalteTec.Tests.MapEditor
             });
         }
 
-        private static int Selected(MapControl control)
+        internal static int Selected(MapControl control)
         {
             return TestHost.Ui(() => control.ActiveMap.GetSelectSet().Get().Sum(i => i.IDList.Count));
         }
 
-        private static Dot3D PointOf(SFeatureCls cls, long id)
+        internal static Dot3D PointOf(SFeatureCls cls, long id)
         {
             return TestHost.Ui(() =>
             {
@@ -135,7 +135,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         /// <summary>A polyline through the points (x0,y0,x1,y1,...).</summary>
-        private static GeoLines Line(params double[] xy)
+        internal static GeoLines Line(params double[] xy)
         {
             var dots = new Dots3D();
             for (int i = 0; i + 1 < xy.Length; i += 2)
@@ -146,7 +146,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         /// <summary>A rectangle region.</summary>
-        private static GeoPolygon Box(double x0, double y0, double x1, double y1)
+        internal static GeoPolygon Box(double x0, double y0, double x1, double y1)
         {
             var polygon = new GeoPolygon();
             polygon.Append(Line(x0, y0, x1, y0, x1, y1, x0, y1, x0, y0));
@@ -154,7 +154,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         /// <summary>The vertices of a feature (the first line of a line, the outer ring of a region, or the point).</summary>
-        private static List<Dot> Vertices(IVectorCls cls, long id)
+        internal static List<Dot> Vertices(IVectorCls cls, long id)
         {
             return TestHost.Ui(() =>
             {
@@ -175,7 +175,7 @@ namespace RalteTec.Tests.MapEditor
             });
         }
 
-        private static List<long> Ids(IVectorCls cls)
+        internal static List<long> Ids(IVectorCls cls)
         {
             return TestHost.Ui(() =>
             {
@@ -187,15 +187,22 @@ namespace RalteTec.Tests.MapEditor
             });
         }
 
-        [Fact]
-        public void Screenshot()
+        /// <summary>Answers the next form with the type name that opens (internal forms of the part).</summary>
+        internal static void OnForm(string typeName, Action<Form> answer)
         {
-            var line = NewClass(GeomType.Line);
-            OpenMap(Layer(line, "lines"));
-            TestHost.Ui(() => { TestHost.App.Activate(); });
-            System.Threading.Thread.Sleep(1500);
-            TestHost.Ui(() => { });
-            System.Diagnostics.Process.Start("import", "-window root /tmp/s012.png").WaitForExit();
+            TestHost.Ui(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    answer(form);
+                };
+                timer.Start();
+            });
         }
 
         [Fact]
@@ -424,6 +431,334 @@ namespace RalteTec.Tests.MapEditor
             Run<FormatBrush>();
             ClickMap(control, 60, 60);
             Assert.Equal(7, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)cls.GetInfo(2)).SymID));
+        }
+
+        [Fact]
+        public void MultiPolygonCls_ClipsTheLayersBySelectedRegion_IntoNewClasses()
+        {
+            var regions = NewClass(GeomType.Region, Box(0, 0, 50, 50));
+            var lines = NewClass(GeomType.Line, Line(-20, 25, 80, 25), Line(60, 60, 90, 90));
+            VectorLayer regLayer = Layer(regions, "clipper", LayerState.Visible);
+            VectorLayer linLayer = Layer(lines, "lines", LayerState.Visible);
+            MapControl control = OpenMap(regLayer, linLayer);
+            SelectIds(control, regLayer, 1);
+            string dest = null;
+            OnForm("ClipForm", form =>
+            {
+                var table = (System.Data.DataTable)form.GetType().GetField("dataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                foreach (System.Data.DataRow row in table.Rows)
+                    row[0] = row[4] == linLayer;
+                dest = table.Rows.Cast<System.Data.DataRow>().First(r => r[4] == linLayer)[2] as string;
+                form.Controls.Find("simpleButton_Clip", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            Run<MultiPolygonCls>();
+            var clipped = new SFeatureCls(lines.GDataBase);
+            Assert.True(TestHost.Ui(() => clipped.Open(dest)));
+            Assert.Equal(1, clipped.Count);
+            List<Dot> dots = Vertices(clipped, Ids(clipped)[0]);
+            Assert.Equal(0, dots.First().X, 6);
+            Assert.Equal(50, dots.Last().X, 6);
+        }
+
+        [Fact]
+        public void KeybordMapCov_MovesEveryFeatureByTheEnteredOffset()
+        {
+            var cls = NewClass(GeomType.Point, new Dot(10, 10));
+            MapControl control = OpenMap(Layer(cls, "pts"));
+            TestHost.OnDialog<GraphChangeForm>(form =>
+            {
+                ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find("spinEdit_Dx", true).First()).Value = 5;
+                ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find("spinEdit_Dy", true).First()).Value = -2;
+                form.DialogResult = DialogResult.OK;
+            });
+            Run<KeybordMapCov>();
+            Dot3D dot = PointOf(cls, 1);
+            Assert.Equal(15, dot.X, 6);
+            Assert.Equal(8, dot.Y, 6);
+        }
+
+        [Fact]
+        public void BufferAnalyse_MakesARegionAroundEachPointInANewLayer()
+        {
+            var cls = NewClass(GeomType.Point, new Dot(50, 50));
+            MapControl control = OpenMap(Layer(cls, "pts"));
+            SFeatureCls result = null;
+            TestHost.OnDialog<BufferAnalyForm>(form =>
+            {
+                ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find("spinEdit_Radius", true).First()).Value = 10;
+                form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+                result = form.Result;
+            });
+            Run<BufferAnalyse>();
+            Assert.Equal(1, result.Count);
+            Rect box = TestHost.Ui(() => result.GetGeometry(Ids(result)[0]).CalRect());
+            Assert.Equal(40, box.XMin, 3);
+            Assert.Equal(60, box.XMax, 3);
+            Assert.Equal(2, TestHost.Ui(() => control.ActiveMap.LayerCount));
+        }
+
+        [Fact]
+        public void SpatialQuery_SelectsThePointsInsideTheRegions()
+        {
+            var pts = NewClass(GeomType.Point, new Dot(10, 10), new Dot(80, 80), new Dot(20, 30));
+            var regs = NewClass(GeomType.Region, Box(0, 0, 50, 50));
+            MapControl control = OpenMap(Layer(pts, "pts", LayerState.Visible), Layer(regs, "regs", LayerState.Visible));
+            TestHost.OnDialog<RalteTec.MapEditor.Plugin.SpatialQueryForm>(form =>
+            {
+                ((DevExpress.XtraEditors.ComboBoxEdit)form.Controls.Find("comboBoxEdit_QueryLayer", true).First()).SelectedIndex = 0;
+                ((DevExpress.XtraEditors.ComboBoxEdit)form.Controls.Find("comboBoxEdit_Relation", true).First()).SelectedIndex = 2;
+                ((DevExpress.XtraEditors.ComboBoxEdit)form.Controls.Find("comboBoxEdit_ReferLayer", true).First()).SelectedIndex = 1;
+                form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            Run<SpatialQuery>();
+            Assert.Equal(new long[] { 1, 3 }, TestHost.Ui(() => control.ActiveMap.GetSelectSet().Get().SelectMany(i => i.IDList).OrderBy(i => i).ToArray()));
+        }
+
+        [Fact]
+        public void DeletePointOnLine_SelectLineClickVertexThenSave_RemovesTheVertex()
+        {
+            var cls = NewClass(GeomType.Line, Line(10, 10, 50, 50, 90, 10));
+            MapControl control = OpenMap(Layer(cls, "lines"));
+            Run<DeletePointOnLine>();
+            ClickMap(control, 30, 30);
+            ClickMap(control, 50, 50);
+            TestHost.Ui(() => control.ActiveTool.OnContextMenu(0, 0));
+            Assert.Equal(2, Vertices(cls, 1).Count);
+        }
+
+        [Fact]
+        public void CutLine_ClicksOnALine_CutItThereIntoPieces()
+        {
+            var cls = NewClass(GeomType.Line, Line(10, 50, 90, 50));
+            MapControl control = OpenMap(Layer(cls, "lines"));
+            Run<CutLine>();
+            ClickMap(control, 50, 50);
+            TestHost.Ui(() => control.ActiveTool.OnContextMenu(0, 0));
+            Assert.Equal(2, cls.Count);
+        }
+
+        [Fact]
+        public void SmoothLine_ClickedLineGetsMoreVertices()
+        {
+            var cls = NewClass(GeomType.Line, Line(10, 10, 50, 80, 90, 10));
+            MapControl control = OpenMap(Layer(cls, "lines"));
+            TestHost.OnDialog<SmoothForm>(form => form.DialogResult = DialogResult.OK);
+            Run<SmoothLine>();
+            ClickMap(control, 30, 45);
+            Assert.True(Vertices(cls, 1).Count > 3);
+        }
+
+        /// <summary>An annotation layer with a text annotation at each (x, y, text).</summary>
+        internal static VectorLayer AnnLayer(out AnnotationCls cls, params object[] xyText)
+        {
+            var anns = new AnnotationCls(DataBase.OpenTempDB());
+            anns.Create("a" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            for (int i = 0; i + 2 < xyText.Length; i += 3)
+                anns.Append(new TextAnno { AnchorDot = new Dot(Convert.ToDouble(xyText[i]), Convert.ToDouble(xyText[i + 1])), Text = (string)xyText[i + 2] }, null, null);
+            cls = anns;
+            var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "anns", URL = anns.URL };
+            layer.AttachData(anns);
+            layer.State = LayerState.Active;
+            return layer;
+        }
+
+        [Fact]
+        public void ClearReptPnt_DeletesThePointsRepeatingAnEarlierOne()
+        {
+            var cls = NewClass(GeomType.Point, new Dot(50, 50), new Dot(50, 50), new Dot(10, 90));
+            OpenMap(Layer(cls, "pts"));
+            OnForm("MessageBoxForm", f => f.Close());
+            Run<ClearReptPnt>();
+            Assert.Equal(new long[] { 1, 3 }, Ids(cls).ToArray());
+        }
+
+        [Fact]
+        public void LinkString_TheSecondClickedTextIsJoinedToTheFirst()
+        {
+            AnnotationCls cls;
+            MapControl control = OpenMap(AnnLayer(out cls, 20, 20, "Gran", 60, 60, "ite"));
+            Run<LinkString>();
+            ClickMap(control, 20, 20);
+            ClickMap(control, 60, 60);
+            Assert.Equal(1, cls.Count);
+            Assert.Equal("Granite", TestHost.Ui(() => ((GeoAnno)cls.GetGeometry(1)).Text));
+        }
+
+        [Fact]
+        public void ClearShortLine_ListsTheLinesShorterThanTheLength_AndClearDeletesThem()
+        {
+            var cls = NewClass(GeomType.Line, Line(10, 10, 12, 10), Line(10, 50, 90, 50));
+            OpenMap(Layer(cls, "lines"));
+            TestHost.OnDialog<ShortArcForm>(form => { form.MinLength = 5; form.DialogResult = DialogResult.OK; });
+            Run<ClearShortLine>();
+            TestHost.Ui(() =>
+            {
+                TopoCheckInfoForm form = System.Windows.Forms.Application.OpenForms.OfType<TopoCheckInfoForm>().Single();
+                form.Controls.Find("simpleButton_Clear", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+                form.Close();
+            });
+            Assert.Equal(new long[] { 2 }, Ids(cls).ToArray());
+        }
+
+        [Fact]
+        public void ArcToLine_TheRegionsBoundaryIsWrittenToTheLineLayer()
+        {
+            var regs = NewClass(GeomType.Region, Box(10, 10, 60, 60));
+            var lines = NewClass(GeomType.Line);
+            OpenMap(Layer(lines, "lines", LayerState.Editable), Layer(regs, "regs"));
+            TestHost.OnDialog<RegToLinForm>(form => form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick());
+            Run<ArcToLine>();
+            Assert.Equal(1, lines.Count);
+            Assert.Equal(5, Vertices(lines, Ids(lines)[0]).Count);
+        }
+
+        [Fact]
+        public void GalleryInputRegion_RectangleKind_TwoCornersAppendARectangle()
+        {
+            var cls = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(cls, "regs"));
+            TestHost.Ui(() =>
+            {
+                var gallery = (GalleryInputRegion)App.PluginContainer.Galleries[typeof(GalleryInputRegion).ToString()];
+                gallery.ItemClick(gallery.GalleryItems[5]);
+            });
+            ClickMap(control, 10, 10);
+            ClickMap(control, 50, 40);
+            Assert.Equal(1, cls.Count);
+            Rect box = TestHost.Ui(() => cls.GetGeometry(Ids(cls)[0]).CalRect());
+            Assert.Equal(10, box.XMin, 0);
+            Assert.Equal(40, box.YMax, 0);
+        }
+
+        [Fact]
+        public void AddPointOnLine1_SelectAnEdgeThenClickOnIt_AddsAVertexToTheRegion()
+        {
+            var cls = NewClass(GeomType.Region, Box(10, 10, 60, 60));
+            MapControl control = OpenMap(Layer(cls, "regs"));
+            Run<AddPointOnLine1>();
+            ClickMap(control, 35, 10);
+            ClickMap(control, 20, 10);
+            ClickMap(control, 80, 80, MouseButtons.Right);
+            Assert.Equal(6, Vertices(cls, 1).Count);
+        }
+
+        [Fact]
+        public void RegSplitByLin_ALineDrawnAcrossTheRegion_SplitsItInTwo()
+        {
+            var cls = NewClass(GeomType.Region, Box(10, 10, 60, 60));
+            MapControl control = OpenMap(Layer(cls, "regs"));
+            Run<RegSplitByLin>();
+            ClickMap(control, 35, 0);
+            ClickMap(control, 35, 70);
+            ClickMap(control, 35, 70, MouseButtons.Right);
+            Assert.Equal(2, cls.Count);
+            Assert.Equal(new[] { 10.0, 35.0 }, TestHost.Ui(() => Ids(cls).Select(id => Math.Round(cls.GetGeometry(id).CalRect().XMin)).OrderBy(x => x).ToArray()));
+        }
+
+        [Fact]
+        public void EditRegLabel_MakesALabelPointInsideEachRegionInANewLayer()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var cls = new SFeatureCls(db);
+            cls.Create("regs", GeomType.Region);
+            cls.Append(Box(10, 10, 60, 60), null, null);
+            MapControl control = OpenMap(Layer(cls, "regs"));
+            string url = db.URL + "/sfcls/labels";
+            TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(f => { f.FileName = url; f.DialogResult = DialogResult.OK; });
+            OnForm("MessageBoxForm", f => f.Close());
+            Run<EditRegLabel>();
+            IVectorCls labels = TestHost.Ui(() => control.ActiveMap.get_Layer(1).GetData() as IVectorCls);
+            Assert.Equal(1, labels.Count);
+            Dot3D dot = TestHost.Ui(() => ((GeoPoint)labels.GetGeometry(Ids(labels)[0])).Dot);
+            Assert.InRange(dot.X, 10, 60);
+            Assert.InRange(dot.Y, 10, 60);
+        }
+
+        [Fact]
+        public void SetCurPntLayerNoThenDelCurPntLayer_DeletesThePointsOfTheChosenLayerNumber()
+        {
+            var cls = new SFeatureCls(DataBase.OpenTempDB());
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "mpLayer", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
+            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Point, 0, 0, fields);
+            foreach (int no in new[] { 0, 1, 0 })
+            {
+                var att = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                att.SetValue("mpLayer", no);
+                cls.Append(new Dot(no * 10, 10), att, null);
+            }
+            OpenMap(Layer(cls, "pts"));
+            TestHost.OnDialog<SetCurLayerNo>(form =>
+            {
+                ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find("spinEdit_LayerNo", true).First()).Value = 1;
+                form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            Run<SetCurPntLayerNo>();
+            OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+            Run<DelCurPntLayer>();
+            Assert.Equal(new long[] { 1, 3 }, Ids(cls).ToArray());
+        }
+
+        [Fact]
+        public void EnableSnapAndSnapEnd_APointInputNearALineEnd_LandsOnTheEnd()
+        {
+            var lines = NewClass(GeomType.Line, Line(10, 10, 50, 50));
+            var pts = NewClass(GeomType.Point);
+            MapControl control = OpenMap(Layer(pts, "pts"), Layer(lines, "lines", LayerState.Visible));
+            Run<EnableSnap>();
+            Run<SnapEnd>();
+            try
+            {
+                Run<InputPntDefault>();
+                ClickMap(control, 50.4, 49.6);
+            }
+            finally
+            {
+                Run<SnapEnd>();
+                Run<EnableSnap>();
+            }
+            Dot3D dot = PointOf(pts, Ids(pts)[0]);
+            Assert.Equal(50, dot.X, 6);
+            Assert.Equal(50, dot.Y, 6);
+        }
+
+        [Fact]
+        public void CmdBookMarkAdd_KeepsTheRangeUnderItsName_AndDoubleClickJumpsThere()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts"));
+            TestHost.OnDialog<BookMarkCreate>(form =>
+            {
+                form.Controls.Find("textEdit1", true).First().Text = "quarry";
+                foreach (var v in new[] { Tuple.Create("spinEdit_Xmin", 20m), Tuple.Create("spinEdit_Ymin", 20m), Tuple.Create("spinEdit_Xmax", 40m), Tuple.Create("spinEdit_Ymax", 40m) })
+                    ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find(v.Item1, true).First()).Value = v.Item2;
+                form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            Run<CmdBookMarkAdd>();
+            Assert.Equal("quarry", TestHost.Ui(() => control.ActiveMap.GetBookMarks().GetItem(0).Name));
+            TestHost.Ui(() =>
+            {
+                var list = (ListBox)App.PluginContainer.DockWindows["RalteTec.MapEditor.Plugin.BookMarkView"].ChildHWND.Controls.Find("listBox_BookMarks", true).First();
+                list.SelectedIndex = 0;
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            });
+            Rect view = TestHost.Ui(() => control.DispRect);
+            Assert.InRange((view.XMin + view.XMax) / 2, 29, 31);
+            Assert.InRange((view.YMin + view.YMax) / 2, 29, 31);
+        }
+
+        [Fact]
+        public void AddRectangleReg_TwoCornersDrawARectangleInTheMapsGraphicsLayer()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts"));
+            Run<AddRectangleReg>();
+            ClickMap(control, 10, 10);
+            ClickMap(control, 50, 40);
+            IVectorCls regs = TestHost.Ui(() => control.ActiveMap.GraphicsData.RegLayer.GetData() as IVectorCls);
+            Assert.Equal(1, regs.Count);
+            Rect box = TestHost.Ui(() => regs.GetGeometry(Ids(regs)[0]).CalRect());
+            Assert.Equal(50, box.XMax, 0);
         }
     }
 }

@@ -26,6 +26,8 @@ namespace VelvoLor
         private ButtonEdit TEXT_DB;
         private Label[] labels;
         private ButtonEdit[] TEXT_SRC;
+        private ComboBoxEdit COMBO_ISOLINE_FLD;
+        private ComboBoxEdit COMBO_ELEV_FLD;
         private GroupControl groupSel;
         private CheckEdit[] CHECK_SEL;
         private GroupControl groupParam;
@@ -77,8 +79,36 @@ namespace VelvoLor
             if (DialogResult.OK == dlg.ShowDialog())
             {
                 ((ButtonEdit)sender).Text = dlg.FileName;
+                FillFields((ButtonEdit)sender);
             }
             dlg.Dispose();
+        }
+
+        private void TEXT_SRC_Leave(object sender, EventArgs e)
+        {
+            FillFields((ButtonEdit)sender);
+        }
+
+        /// <summary>
+        /// 等值线、高程点需选高程字段：列出所选类的字段。
+        /// </summary>
+        private void FillFields(ButtonEdit edit)
+        {
+            ComboBoxEdit combo = edit == TEXT_SRC[0] ? COMBO_ISOLINE_FLD : (edit == TEXT_SRC[1] ? COMBO_ELEV_FLD : null);
+            if (combo == null)
+                return;
+            combo.Properties.Items.Clear();
+            SFeatureCls cls = new SFeatureCls();
+            if (edit.Text.Length > 0 && cls.Open(edit.Text))
+            {
+                for (int i = 0; i < cls.Fields.Count; i++)
+                {
+                    combo.Properties.Items.Add(cls.Fields[i].FieldName);
+                }
+                cls.Close();
+            }
+            cls.Dispose();
+            combo.SelectedIndex = combo.Properties.Items.Count > 0 ? 0 : -1;
         }
 
         private void BUTTON_OK_Click(object sender, EventArgs e)
@@ -90,7 +120,9 @@ namespace VelvoLor
             }
             DBpath = TEXT_DB.Text;
             geoInfo.isoline.Url = TEXT_SRC[0].Text;
+            geoInfo.isoline.Index = (short)COMBO_ISOLINE_FLD.SelectedIndex;
             geoInfo.elevationDot.Url = TEXT_SRC[1].Text;
+            geoInfo.elevationDot.Index = (short)COMBO_ELEV_FLD.SelectedIndex;
             geoInfo.strGPoint.Url = TEXT_SRC[2].Text;
             geoInfo.strRouting.Url = TEXT_SRC[3].Text;
             geoInfo.strBoundary.Url = TEXT_SRC[4].Text;
@@ -127,6 +159,8 @@ namespace VelvoLor
             this.TEXT_DB = new ButtonEdit();
             this.labels = new Label[Captions.Length];
             this.TEXT_SRC = new ButtonEdit[Captions.Length];
+            this.COMBO_ISOLINE_FLD = new ComboBoxEdit();
+            this.COMBO_ELEV_FLD = new ComboBoxEdit();
             this.groupSel = new GroupControl();
             this.CHECK_SEL = new CheckEdit[SelCaptions.Length];
             this.groupParam = new GroupControl();
@@ -165,11 +199,22 @@ namespace VelvoLor
                 this.TEXT_SRC[i] = new ButtonEdit();
                 this.TEXT_SRC[i].Location = new System.Drawing.Point(80, y);
                 this.TEXT_SRC[i].Name = "TEXT_SRC" + i;
-                this.TEXT_SRC[i].Size = new System.Drawing.Size(380, 21);
+                this.TEXT_SRC[i].Size = new System.Drawing.Size(i < 2 ? 270 : 380, 21);
                 this.TEXT_SRC[i].ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.TEXT_SRC_ButtonClick);
+                this.TEXT_SRC[i].Leave += new EventHandler(this.TEXT_SRC_Leave);
                 this.Controls.Add(this.labels[i]);
                 this.Controls.Add(this.TEXT_SRC[i]);
             }
+            this.COMBO_ISOLINE_FLD.Location = new System.Drawing.Point(360, 44);
+            this.COMBO_ISOLINE_FLD.Name = "COMBO_ISOLINE_FLD";
+            this.COMBO_ISOLINE_FLD.Size = new System.Drawing.Size(100, 21);
+            this.COMBO_ISOLINE_FLD.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.COMBO_ELEV_FLD.Location = new System.Drawing.Point(360, 72);
+            this.COMBO_ELEV_FLD.Name = "COMBO_ELEV_FLD";
+            this.COMBO_ELEV_FLD.Size = new System.Drawing.Size(100, 21);
+            this.COMBO_ELEV_FLD.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.Controls.Add(this.COMBO_ISOLINE_FLD);
+            this.Controls.Add(this.COMBO_ELEV_FLD);
             // 
             // groupSel：生成的模型
             // 

@@ -218,9 +218,6 @@ namespace VelvoLor
             if(hook!=null)
             {
               hk = hook;
-              // Turns the command off right after it is created, whatever the value of Enabled.
-              // This only happens when the host passes a non-null hook.
-              hk.PluginContainer.PluginEnable(this, false);
             }
         }
 

@@ -385,7 +385,7 @@ namespace RalteTec.MapEditor.Plugin
             RalteTec.WorkSpace.WorkSpacePanel.MenuItemOnClickEvent += new RalteTec.WorkSpaceEngine.MenuItemOnClickHandler(WorkSpacePanel_MenuItemOnClickEvent);
 
             // Accepts only "0", "1" or "2"; a missing or any other value is replaced with "1" in
-            // the in-memory settings, which does not write the configuration file.
+            // the configuration file (AppSettings is read-only at run time).
             string mapdocOption = ConfigurationManager.AppSettings["InitDocumentOption"];
             switch (mapdocOption)
             {
@@ -394,7 +394,11 @@ namespace RalteTec.MapEditor.Plugin
                 case "2":
                     break;
                 default :
-                   ConfigurationManager.AppSettings["InitDocumentOption"]="1";
+                   Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                   config.AppSettings.Settings.Remove("InitDocumentOption");
+                   config.AppSettings.Settings.Add("InitDocumentOption", "1");
+                   config.Save(ConfigurationSaveMode.Modified);
+                   ConfigurationManager.RefreshSection("appSettings");
                     break;
             }
         }

@@ -25,7 +25,8 @@ namespace DevExpress.XtraEditors
         public new int SelectedIndex
         {
             get { return Combo.SelectedIndex; }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; Combo.SelectedIndex = value < Properties.Items.Count ? value : -1; }
+            // As a pick in the list: the edit value is taken before SelectedIndexChanged is raised.
+            set { Combo.SelectedIndex = value >= 0 && value < Properties.Items.Count ? value : -1; }
         }
 
         public new ImageComboBoxItem SelectedItem

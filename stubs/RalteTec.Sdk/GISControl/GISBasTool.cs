@@ -105,11 +105,15 @@ namespace RalteTec.GISControl
         protected virtual void Dispose(bool disposing)
         {
         }
+        /// <summary>Tells the tool the view has been redrawn (raises PostRefresh).</summary>
         public void OnPostRefresh(MapControl mapControl, object arg2)
         {
+            RaisePostRefresh();
         }
+        /// <summary>Tells the tool the view is about to be redrawn (raises PreRefresh).</summary>
         public void OnPreRefresh(MapControl mapControl, object arg2)
         {
+            RaisePreRefresh();
         }
     }
 }

@@ -148,36 +148,61 @@ namespace RalteTec.GISControl
         }
         public event RalteTec.GISControl.MapControl.DataViewGetBoundEventHandle DataViewGetBound;
         public event MapControl.PreDrawthemeEventHandle PreDrawtheme;
+        /// <summary>The focus data: geometry (with its info) or features (layer and id) the view marks out, in the order pushed.</summary>
+        internal readonly System.Collections.Generic.List<object[]> FocusData = new System.Collections.Generic.List<object[]>();
+
+        private void Focus(params object[] item)
+        {
+            FocusData.Add(item);
+            Invalidate();
+        }
+
         public void ClearFocusData()
         {
+            FocusData.Clear();
+            Invalidate();
         }
         public void PushFocusData(RalteTec.GeoObjects.Geometry.IGeometry iGeometry, RalteTec.GeoObjects.Info.GeomInfo geomInfo, System.Guid empty)
         {
+            Focus(iGeometry, geomInfo);
         }
         public void PushFocusData(RalteTec.GeoMap.MapLayer layerL, long oid)
         {
+            Focus(layerL, oid);
         }
         public void PushFocusData(RalteTec.GeoObjects.Geometry.GeoPoint gp)
         {
+            Focus(gp, null);
         }
         public ViewRefreshMode MapRefreshMode { get; set; }
         public void PushFocusData(RalteTec.GeoObjects.Geometry.GeoPoint pt, object arg2, System.Guid empty)
         {
+            Focus(pt, arg2);
         }
         public void PushFocusData(RalteTec.GeoObjects.Geometry.GeoPoint node, RalteTec.GeoObjects.Info.GeomInfo geomInfo, System.Guid empty)
         {
+            Focus(node, geomInfo);
         }
         public void PushFocusData(RalteTec.GeoMap.MapLayer layer, long arg2, FocusDataType fOUCUSDATAONLY)
         {
+            Focus(layer, arg2);
         }
         public void PushFocusData(RalteTec.GeoMap.VectorLayer layer, long arg2, FocusDataType fdtEditSelObj)
         {
+            Focus(layer, arg2);
         }
+        /// <summary>The feature last flashed (no animation in the stand-in: the view is redrawn).</summary>
+        internal object[] Flashed;
+
         public void StartFlash(RalteTec.GeoMap.MapLayer layer, long i)
         {
+            Flashed = new object[] { layer, i };
+            Invalidate();
         }
         public void StartFlash(int arg1, int arg2, int arg3)
         {
+            Flashed = new object[] { arg1, arg2, arg3 };
+            Invalidate();
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the GIS SDK's snap tool: gives the map point under the mouse (window point through the view's
 // transformation); when snapping is on in the view's environment, a vertex of a visible feature within the
-// capture radius (pixels) wins.
+// capture radius (pixels) wins; when the environment's snap parameters switch snapping on, the kinds they ask for.
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RalteTec.GeoMap;
@@ -63,6 +63,24 @@ namespace RalteTec.GISControl
             trans.WpToLp(e.X, e.Y, ref lx, ref ly);
             trans.LpToMp(lx, ly, ref mx, ref my);
             var dot = new Dot(mx, my);
+            // Snapping switched on in the view's environment: the kinds and radius set there.
+            RalteTec.GeoMap.EditUtility.SnapDefParam param = new RalteTec.GeoMap.EditUtility.SnapDefParam();
+            control.GisEnvironment.GetSnapParam(ref param);
+            if (param.EnableSnaptor && control.ActiveMap != null)
+            {
+                var snaptor = new Snaptor(control.ActiveMap, trans) { SnaptorRadius = param.CaptureRadius };
+                snaptor.AppendSnapType(param.SnaptorType);
+                List<SelectSetItem> hit;
+                int type;
+                Dot snapped = snaptor.Run(dot, null, false, out hit, out type);
+                if (snapped != null)
+                {
+                    ses = hit ?? ses;
+                    if (Snapted != null)
+                        Snapted(this, new SnapEventArgs());
+                    return new Dot(snapped.X, snapped.Y);
+                }
+            }
             if (SnapEnabled && control.ActiveMap != null)
             {
                 double best = double.MaxValue;

@@ -40,6 +40,7 @@ namespace RalteTec.GISControl
             BackColor = System.Drawing.Color.White;
             editHistory = new EditHistory(() => DispRect);
             display = new ScreenDisplay(GetBuffer);
+            display.Transformation = transformation;
             MouseWheelZoom = true;
             OrigPos = new Dot();
         }
@@ -212,12 +213,12 @@ namespace RalteTec.GISControl
             SetView(new Rect(cx - w, cy - h, cx + w, cy + h), true);
         }
 
-        /// <summary>Redraws the view when it is next painted.</summary>
+        /// <summary>Redraws the view when it is next painted; 1: a redraw is on its way.</summary>
         public int TryRefresh()
         {
             dirty = true;
             Invalidate();
-            return default;
+            return 1;
         }
 
         public override void Refresh()

@@ -308,24 +308,79 @@ namespace RalteTec.GeoDataBase
         {
             get { return core.Data != null && core.Data.Extra.ContainsKey("AnnType") ? (AnnType)core.Data.Extra["AnnType"] : AnnType.TextAnno; }
         }
+        /// <summary>Appends every row of the record set (geometry, attributes, info) to this class.</summary>
         public void AddSet(RecordSet recordSet)
         {
+            if (recordSet == null)
+                return;
+            int pos = recordSet.CursorPos;
+            for (recordSet.MoveFirst(); !recordSet.IsEOF; recordSet.MoveNext())
+                core.Append(recordSet.Geometry, recordSet.Att, recordSet.Info);
+            recordSet.CursorPos = pos;
         }
+
+        /// <summary>Writes each annotation's anchor X (+ offset) and Y (+ offset) into the given fields (index -1: not written) for the rows meeting sql: 1 and num written, 0 when the class is not open, -1 when no row meets sql.</summary>
         public int AnchorDotToFiled(object arg1, object arg2, object arg3, object arg4, string sql, ref int num, object arg7)
         {
-            return default;
+            RecordSet set = core.Select(sql);
+            if (set == null)
+                return 0;
+            if (set.Count == 0)
+                return -1;
+            int xField = System.Convert.ToInt32(arg1), yField = System.Convert.ToInt32(arg3);
+            double xOff = System.Convert.ToDouble(arg2), yOff = System.Convert.ToDouble(arg4);
+            num = 0;
+            for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
+            {
+                XClsData.Row row = core.Row(set.CurrentID);
+                GeoAnno anno = row.Geometry as GeoAnno;
+                if (anno == null || anno.AnchorDot == null)
+                    continue;
+                Record att = row.Att ?? (row.Att = new Record(core.Data.Fields));
+                if (xField >= 0)
+                    att.set_FldVal(xField, anno.AnchorDot.X + xOff);
+                if (yField >= 0)
+                    att.set_FldVal(yField, anno.AnchorDot.Y + yOff);
+                num++;
+            }
+            core.Touch();
+            return 1;
         }
+
+        /// <summary>Writes each annotation's text into the (string) field for the rows meeting sql; false when the field is missing.</summary>
         public bool AnnToField(int arg1, string sql)
         {
-            return default;
+            RecordSet set = core.Select(sql);
+            if (set == null || core.Data.Fields.GetItem(arg1) == null)
+                return false;
+            for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
+            {
+                XClsData.Row row = core.Row(set.CurrentID);
+                GeoAnno anno = row.Geometry as GeoAnno;
+                (row.Att ?? (row.Att = new Record(core.Data.Fields))).set_FldVal(arg1, anno != null ? anno.Text ?? "" : "");
+            }
+            core.Touch();
+            return true;
         }
+
+        /// <summary>Copies the annotations into desCls in the new spatial reference (no projection engine: the coordinates are kept).</summary>
         public bool ProjTrans(RalteTec.GeoObjects.SpatialRef.SRefData desptr, AnnotationCls desCls, RalteTec.GeoObjects.Geometry.ElpTransParam ellparam)
         {
-            return default;
+            if (core.Data == null || desCls == null || !desCls.HasOpen())
+                return false;
+            foreach (XClsData.Row row in core.Data.Rows.Values)
+                desCls.core.Append(row.Geometry is IGeometry ? ((IGeometry)row.Geometry).TransSRS(null, desptr) : row.Geometry, row.Att, row.Info);
+            return true;
         }
+
+        /// <summary>Copies the annotations meeting the query into saveACls; false when either class is not open.</summary>
         public bool SelectToCls(QueryDef queryDefwhere, AnnotationCls saveACls, SelectToClsOption option)
         {
-            return default;
+            RecordSet set = core.IsOpen ? Select(queryDefwhere) : null;
+            if (set == null || saveACls == null || !saveACls.HasOpen())
+                return false;
+            saveACls.AddSet(set);
+            return true;
         }
         /// <summary>Moves, turns and scales every feature (graphic transform); false when the class is empty.</summary>
         public bool Transfrom(RalteTec.GeoObjects.Geometry.TransParams tp, RalteTec.GeoObjects.Geometry.Dot origDot, bool chgParam)
@@ -343,7 +398,7 @@ namespace RalteTec.GeoDataBase
         public object ModelName { get; set; }
         public double ScaleX { get; set; }
         public double ScaleY { get; set; }
-        public System.Collections.Generic.List<RalteTec.GeoDataBase.RuleError> ValidateRule(int ruleID) { return default; }
+        public System.Collections.Generic.List<RalteTec.GeoDataBase.RuleError> ValidateRule(int ruleID) { return core.ValidateRule(ruleID); }
         /// <summary>The relation classes the class takes part in (as origin or destination).</summary>
         public System.Collections.Generic.List<int> Relations
         {

@@ -303,6 +303,41 @@ namespace RalteTec.GeoDataBase
             return new RecordSet(Data, table.Select(filter).Select(r => (long)r["ID"]).ToList());
         }
 
+        /// <summary>The rows breaking an attribute rule of the database (a value outside the field's range or codes); empty for other rules.</summary>
+        public List<RuleError> ValidateRule(int ruleID)
+        {
+            var errors = new List<RuleError>();
+            int clsID;
+            AttRule rule = DB != null && Data != null ? DB.RuleMng.Get(ruleID, out clsID) as AttRule : null;
+            IDomain domain = rule != null ? DB.DomainMng.Get(rule.DmnID) : null;
+            if (domain == null)
+                return errors;
+            string subField = Data.Info.SubTypeField;
+            foreach (var pair in Data.Rows)
+            {
+                Record att = pair.Value.Att;
+                if (att == null || !string.IsNullOrEmpty(subField) && rule.SubType != 0 && Convert.ToString(att.get_FldVal(subField)) != rule.SubType.ToString())
+                    continue;
+                object v = att.get_FldVal(rule.FldName);
+                if (v == null || v is DBNull)
+                    continue;
+                bool ok;
+                if (domain is RangeDomain range)
+                {
+                    double d;
+                    ok = double.TryParse(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)
+                        && d >= range.MinValue && d <= range.MaxValue;
+                }
+                else if (domain is CodeDomain code)
+                    ok = code.Codes.Any(c => c.Key == Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture));
+                else
+                    ok = true;
+                if (!ok)
+                    errors.Add(new RuleError { OID = pair.Key, ruleID = (uint)ruleID, clsIDType = RuleClsIDType.OrigClsID });
+            }
+            return errors;
+        }
+
         private static Type ColumnType(FieldType type)
         {
             switch (type)

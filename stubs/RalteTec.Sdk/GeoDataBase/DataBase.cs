@@ -260,9 +260,22 @@ namespace RalteTec.GeoDataBase
             }
             return false;
         }
+        /// <summary>A new class object of that kind in this database (not yet created or opened); null for a kind that is no class.</summary>
         public IBasCls GetXClass(XClsType xType)
         {
-            return default;
+            switch (xType)
+            {
+                case XClsType.SFeatureCls: return new SFeatureCls(this);
+                case XClsType.AnnotationCls: return new AnnotationCls(this);
+                case XClsType.ObjectCls: return new ObjectCls(this);
+                case XClsType.RelationCls: return new RelationCls(this);
+                case XClsType.GNetLinkCls: return new RalteTec.GeoDataBase.Net.NetCls(this);
+                case XClsType.RasterCatalog: return new RalteTec.GeoDataBase.GeoRaster.RasterCatalog(this);
+                case XClsType.RasterDataset: return new RalteTec.GeoDataBase.GeoRaster.RasterDataSet(this);
+                case XClsType.MapSet: return new MapSet(this);
+                case XClsType.CADCls: return new CADCls(this);
+                default: return null;
+            }
         }
     }
 }

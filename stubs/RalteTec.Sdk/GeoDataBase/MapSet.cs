@@ -164,9 +164,10 @@ namespace RalteTec.GeoDataBase
             return db != null && ClsCore.Remove(db, XClsType.MapSet, db.XClsIsExist(XClsType.MapSet, name));
         }
 
+        /// <summary>The range of the map sheets (null when there are none).</summary>
         public Rect GetRect()
         {
-            return null;
+            return Range;
         }
 
         /// <summary>Creates the map set and opens it; returns its id or 0.</summary>

@@ -295,7 +295,7 @@ namespace RalteTec.GeoDataBase
         {
             return core.Create(new OClsInfo { Name = name, DsID = dsID, SrID = srID }, fields);
         }
-        public System.Collections.Generic.List<RalteTec.GeoDataBase.RuleError> ValidateRule(int ruleID) { return default; }
+        public System.Collections.Generic.List<RalteTec.GeoDataBase.RuleError> ValidateRule(int ruleID) { return core.ValidateRule(ruleID); }
         public double ScaleX { get; set; }
         public double ScaleY { get; set; }
         /// <summary>The relation classes the class takes part in (as origin or destination).</summary>

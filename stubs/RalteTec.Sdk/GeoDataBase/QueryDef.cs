@@ -15,8 +15,10 @@ namespace RalteTec.GeoDataBase
         public void Dispose()
         {
         }
+        /// <summary>Selects the features whose box meets the box of half-size (arg2, arg3) around the point.</summary>
         public void SetNear(RalteTec.GeoObjects.Geometry.Dot dot, double arg2, double arg3)
         {
+            SetRect(dot != null ? new RalteTec.GeoObjects.Geometry.Rect(dot.X - arg2, dot.Y - arg3, dot.X + arg2, dot.Y + arg3) : null, SpaQueryMode.Intersect);
         }
         private RalteTec.GeoObjects.Geometry.Rect spatialRect;
         private RalteTec.GeoObjects.Geometry.GeoPolygon spatialPolygon;

@@ -361,47 +361,158 @@ namespace RalteTec.GeoDataBase
         {
             get { return core.Data != null ? core.Data.Info.FType : GeomType.Unknown; }
         }
+        /// <summary>Appends every row of the record set (geometry, attributes, info) to this class.</summary>
         public void AddSet(RecordSet recordSet)
         {
+            if (recordSet == null)
+                return;
+            int pos = recordSet.CursorPos;
+            for (recordSet.MoveFirst(); !recordSet.IsEOF; recordSet.MoveNext())
+                core.Append(recordSet.Geometry, recordSet.Att, recordSet.Info);
+            recordSet.CursorPos = pos;
         }
+
+        /// <summary>The ids of the rows meeting the filter (all for an empty one).</summary>
+        private System.Collections.Generic.List<long> IdsOf(string sql)
+        {
+            var ids = new System.Collections.Generic.List<long>();
+            RecordSet set = core.Select(sql);
+            if (set == null)
+                return ids;
+            for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
+                ids.Add(set.CurrentID);
+            return ids;
+        }
+
+        /// <summary>Writes a computed value of each feature's geometry into a field: 1 when done, -1 when the class has no rows, 0 when the field is missing.</summary>
+        private int ValueToField(int fieldIndex, System.Func<IGeometry, double> measure, out int num)
+        {
+            num = 0;
+            if (core.Data == null || core.Data.Fields.GetItem(fieldIndex) == null)
+                return 0;
+            if (core.Count == 0)
+                return -1;
+            foreach (XClsData.Row row in core.Data.Rows.Values)
+            {
+                if (row.Att == null)
+                    row.Att = new Record(core.Data.Fields);
+                row.Att.set_FldVal(fieldIndex, measure(row.Geometry as IGeometry));
+                num++;
+            }
+            core.Touch();
+            return 1;
+        }
+
+        /// <summary>Writes each region's area into the field (true area = plane area: no ellipsoid engine).</summary>
         public int AreaToField(bool arg1, int arg2, out int num, object arg4)
         {
-            num = default;
-            return default;
+            return ValueToField(arg2, PlaneGeometry.Area, out num);
         }
+
+        /// <summary>Writes the feature's length (lines) or area and perimeter (regions) into its mpLength / mpArea / mpPerimeter fields.</summary>
         public void CalcGeomFeature(long newOid)
         {
+            XClsData.Row row = core.Row(newOid);
+            IGeometry geometry = row != null ? row.Geometry as IGeometry : null;
+            if (geometry == null)
+                return;
+            Record att = row.Att ?? (row.Att = new Record(core.Data.Fields));
+            Fields fields = core.Data.Fields;
+            bool region = geometry is GeoPolygon || geometry is GeoPolygons;
+            if (!region && fields.FindField("mpLength") >= 0)
+                att.set_FldVal("mpLength", PlaneGeometry.Length(geometry));
+            if (region && fields.FindField("mpArea") >= 0)
+                att.set_FldVal("mpArea", PlaneGeometry.Area(geometry));
+            if (region && fields.FindField("mpPerimeter") >= 0)
+                att.set_FldVal("mpPerimeter", PlaneGeometry.Length(geometry));
+            core.Touch();
         }
+
+        /// <summary>The summed area of the regions meeting the filter; num: how many there are.</summary>
         public double CalTotalArea(bool arg1, string sql, out int num, object arg4)
         {
-            num = default;
-            return default;
+            System.Collections.Generic.List<long> ids = IdsOf(sql);
+            num = ids.Count;
+            double sum = 0;
+            foreach (long id in ids)
+                sum += PlaneGeometry.Area(GetGeometry(id));
+            return sum;
         }
+
+        /// <summary>The summed length of the lines meeting the filter; num: how many there are.</summary>
         public double CalTotalLength(bool arg1, string sql, out int num, object arg4)
         {
-            num = default;
-            return default;
+            System.Collections.Generic.List<long> ids = IdsOf(sql);
+            num = ids.Count;
+            double sum = 0;
+            foreach (long id in ids)
+                sum += PlaneGeometry.Length(GetGeometry(id));
+            return sum;
         }
+
+        /// <summary>Writes each line's length into the field (true length = plane length: no ellipsoid engine).</summary>
         public int LengthToField(bool arg1, int arg2, out int num, object arg4)
         {
-            num = default;
-            return default;
+            return ValueToField(arg2, PlaneGeometry.Length, out num);
         }
+
         public void LengthToField(bool arg1, int indexLength)
         {
+            int num;
+            LengthToField(arg1, indexLength, out num, null);
         }
+
+        /// <summary>Copies the features into desCls in the new spatial reference (no projection engine: the coordinates are kept, the reference is recorded).</summary>
         public bool ProjTrans(RalteTec.GeoObjects.SpatialRef.SRefData desptr, SFeatureCls desCls, RalteTec.GeoObjects.Geometry.ElpTransParam ellparam)
         {
-            return default;
+            if (core.Data == null || desCls == null || !desCls.HasOpen())
+                return false;
+            foreach (XClsData.Row row in core.Data.Rows.Values)
+                desCls.core.Append(row.Geometry is IGeometry ? ((IGeometry)row.Geometry).TransSRS(null, desptr) : row.Geometry, row.Att, row.Info);
+            return true;
         }
+
+        /// <summary>Copies the features meeting the query into saveSCls; false when either class is not open.</summary>
         public bool SelectToCls(QueryDef queryDefwhere, SFeatureCls saveSCls, SelectToClsOption option)
         {
-            return default;
+            RecordSet set = core.IsOpen ? Select(queryDefwhere) : null;
+            if (set == null || saveSCls == null || !saveSCls.HasOpen())
+                return false;
+            saveSCls.AddSet(set);
+            return true;
         }
+
+        /// <summary>Count, sum, maximum, minimum or average of a field over the rows meeting the filter: 1 when computed, 0 when the field is missing or (except count) no row has a number.</summary>
         public int StatisticalField(string name, RalteTec.GeoObjects.Att.StatisticalType type, string sql, out double value)
         {
-            value = default;
-            return default;
+            value = 0;
+            if (core.Data == null || core.Data.Fields.FindField(name) < 0)
+                return 0;
+            var numbers = new System.Collections.Generic.List<double>();
+            System.Collections.Generic.List<long> ids = IdsOf(sql);
+            foreach (long id in ids)
+            {
+                XClsData.Row row = core.Row(id);
+                object v = row.Att != null ? row.Att.get_FldVal(name) : null;
+                double d;
+                if (v != null && double.TryParse(System.Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+                    numbers.Add(d);
+            }
+            if (type == RalteTec.GeoObjects.Att.StatisticalType.STATISTICAL_COUNT)
+            {
+                value = ids.Count;
+                return 1;
+            }
+            if (numbers.Count == 0)
+                return 0;
+            switch (type)
+            {
+                case RalteTec.GeoObjects.Att.StatisticalType.STATISTICAL_SUM: value = System.Linq.Enumerable.Sum(numbers); break;
+                case RalteTec.GeoObjects.Att.StatisticalType.STATISTICAL_MAX: value = System.Linq.Enumerable.Max(numbers); break;
+                case RalteTec.GeoObjects.Att.StatisticalType.STATISTICAL_MIN: value = System.Linq.Enumerable.Min(numbers); break;
+                default: value = System.Linq.Enumerable.Average(numbers); break;
+            }
+            return 1;
         }
         /// <summary>Moves, turns and scales every feature (graphic transform); false when the class is empty.</summary>
         public bool Transfrom(RalteTec.GeoObjects.Geometry.TransParams tp, RalteTec.GeoObjects.Geometry.Dot origDot, bool chgParam)
@@ -416,16 +527,59 @@ namespace RalteTec.GeoDataBase
                 Update(id, RalteTec.GeoMap.EditUtility.FeatureEdits.Map(GetGeometry(id), d => tp.Apply(d, origDot)));
             return ids.Count > 0;
         }
+        /// <summary>Sets the flagged parameters of info2 on the features whose info has the flagged values of info1 (every feature when info1 is null); true when any changed.</summary>
+        private bool ApplyInfo(GeomInfo info2, object info2Flag, GeomInfo info1, object info1Flag, System.Collections.Generic.List<long> ids)
+        {
+            if (info2 == null || info2Flag == null || core.Data == null)
+                return false;
+            var flags2 = System.Array.FindAll(info2Flag.GetType().GetProperties(), p => p.PropertyType == typeof(bool) && (bool)p.GetValue(info2Flag, null));
+            var flags1 = info1 == null || info1Flag == null ? new System.Reflection.PropertyInfo[0]
+                : System.Array.FindAll(info1Flag.GetType().GetProperties(), p => p.PropertyType == typeof(bool) && (bool)p.GetValue(info1Flag, null));
+            bool changed = false;
+            foreach (long id in ids ?? new System.Collections.Generic.List<long>(core.Data.Rows.Keys))
+            {
+                XClsData.Row row = core.Row(id);
+                GeomInfo info = row != null ? row.Info as GeomInfo : null;
+                if (info == null || !info2.GetType().IsInstanceOfType(info))
+                    continue;
+                bool meets = true;
+                foreach (var f in flags1)
+                {
+                    var p = info.GetType().GetProperty(f.Name);
+                    if (p != null && !Equals(p.GetValue(info, null), p.GetValue(info1, null)))
+                        meets = false;
+                }
+                if (!meets)
+                    continue;
+                foreach (var f in flags2)
+                {
+                    var p = info.GetType().GetProperty(f.Name);
+                    if (p != null && p.CanWrite)
+                        p.SetValue(info, p.GetValue(info2, null), null);
+                }
+                changed = true;
+            }
+            if (changed)
+                core.Touch();
+            return changed;
+        }
         public void UpdateInfo(RalteTec.GeoObjects.Info.PntInfo info2, RalteTec.GeoObjects.Info.PntInfoFlag info2Flag, RalteTec.GeoObjects.Info.PntInfo info1, RalteTec.GeoObjects.Info.PntInfoFlag info1Flag)
         {
+            ApplyInfo(info2, info2Flag, info1, info1Flag, null);
         }
+        /// <summary>Sets the flagged parameters of geomInfo on every feature meeting the query.</summary>
         public void UpdateInfo(RalteTec.GeoObjects.Info.GeomInfo geomInfo, RalteTec.GeoObjects.Info.IGeomInfoFlag iGeomInfoFlag, object arg3, object arg4, QueryDef queryDef)
         {
+            RecordSet set = Select(queryDef);
+            var ids = new System.Collections.Generic.List<long>();
+            for (bool more = set != null && set.MoveFirst(); more; more = set.MoveNext())
+                ids.Add(set.CurrentID);
+            ApplyInfo(geomInfo, iGeomInfoFlag, arg3 as GeomInfo, arg4, ids);
         }
         public object ModelName { get; set; }
         public double ScaleX { get; set; }
         public double ScaleY { get; set; }
-        public System.Collections.Generic.List<RalteTec.GeoDataBase.RuleError> ValidateRule(int ruleID) { return default; }
+        public System.Collections.Generic.List<RalteTec.GeoDataBase.RuleError> ValidateRule(int ruleID) { return core.ValidateRule(ruleID); }
         /// <summary>The relation classes the class takes part in (as origin or destination).</summary>
         public System.Collections.Generic.List<int> Relations
         {
@@ -452,11 +606,11 @@ namespace RalteTec.GeoDataBase
         }
         public bool UpdateInfo(RalteTec.GeoObjects.Info.LinInfo info2_2, RalteTec.GeoObjects.Info.LinInfoFlag info2Flag2, RalteTec.GeoObjects.Info.LinInfo info1_2, RalteTec.GeoObjects.Info.LinInfoFlag info1Fla2g2)
         {
-            return default;
+            return ApplyInfo(info2_2, info2Flag2, info1_2, info1Fla2g2, null);
         }
         public bool UpdateInfo(RalteTec.GeoObjects.Info.RegInfo info2_3, RalteTec.GeoObjects.Info.RegInfoFlag info2Flag3, RalteTec.GeoObjects.Info.RegInfo info1_3, RalteTec.GeoObjects.Info.RegInfoFlag info1Flag3)
         {
-            return default;
+            return ApplyInfo(info2_3, info2Flag3, info1_3, info1Flag3, null);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace RalteTec.GeoDataBase
 
         FeatureDataSet = 1, FeatureDataset = FeatureDataSet, XFds = FeatureDataSet, FDS = FeatureDataSet, XCLS_DATASET = FeatureDataSet,
         SFeatureDs = FeatureDataSet, XDataset = FeatureDataSet, XDATASET = FeatureDataSet, DataSet = FeatureDataSet, CT_DataSet = FeatureDataSet,
-        xcls_FDS = FeatureDataSet, XCT_FeatureDataset = FeatureDataSet, XCLS_FeatureDataset = FeatureDataSet, eGeoDataSetCls = FeatureDataSet,
+        xcls_FDS = FeatureDataSet, enumOdDt = FeatureDataSet, XCT_FeatureDataset = FeatureDataSet, XCLS_FeatureDataset = FeatureDataSet, eGeoDataSetCls = FeatureDataSet,
         Type_EnvelopClass = FeatureDataSet, FT_REGION = FeatureDataSet, FeatureLinkClass = FeatureDataSet, CompLayer = FeatureDataSet,
 
         SFeatureCls = 2, SimpleFeatureCls = SFeatureCls, XSFCls = SFeatureCls, SFEATURECLS = SFeatureCls, XCLST_SimpleFeature = SFeatureCls,
@@ -27,7 +27,7 @@ namespace RalteTec.GeoDataBase
         XACLS = AnnotationCls, CT_Ann = AnnotationCls, FT_LINE = AnnotationCls, XCLS_ParcelClass = AnnotationCls, Type_AnnotextClass = AnnotationCls,
 
         ObjectCls = 4, XOCls = ObjectCls, FDT = ObjectCls, XCT_ObjectCls = ObjectCls, OCls = ObjectCls, XCLST_ObjectCls = ObjectCls,
-        Object = ObjectCls, ObjCls = ObjectCls, ObjectDataset = ObjectCls, ObjectClass = ObjectCls, enumOdDt = ObjectCls, CT_CADCls = ObjectCls,
+        Object = ObjectCls, ObjCls = ObjectCls, ObjectDataset = ObjectCls, ObjectClass = ObjectCls, CT_CADCls = ObjectCls,
         FT_POINT = ObjectCls, XCLS_RasterCatalog = ObjectCls, Type_RegionClass = ObjectCls,
 
         RelationCls = 5, XRCls = RelationCls, RC = RelationCls, RelCls = RelationCls, RelationDataset = RelationCls, RelationClass = RelationCls,

@@ -1,12 +1,14 @@
-// Stand-in for the GIS SDK's colour library: colour numbers of a system library mapped to RGB.
+// Stand-in for the GIS SDK's colour library: numbered colours of a system library (RGB, name, in use or free for
+// reuse) and its special (spot) colours as CMYK, kept in memory.
 using System;
-using System.Drawing;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalteTec.GeoMap
 {
     public class ColorLibrary
     {
-        private static readonly System.Drawing.Color[] colors =
+        private static readonly System.Drawing.Color[] standard =
         {
             System.Drawing.Color.Black, System.Drawing.Color.Black, System.Drawing.Color.Blue, System.Drawing.Color.Green,
             System.Drawing.Color.Cyan, System.Drawing.Color.Red, System.Drawing.Color.Magenta, System.Drawing.Color.Brown,
@@ -16,19 +18,28 @@ namespace RalteTec.GeoMap
 
         internal static readonly ColorLibrary Default = new ColorLibrary();
 
-        // Colours added to the library after the standard ones (numbers from colors.Length on).
-        private readonly System.Collections.Generic.List<System.Drawing.Color> added = new System.Collections.Generic.List<System.Drawing.Color>();
+        private class Entry
+        {
+            public System.Drawing.Color Rgb;
+            public string Name = "";
+            public bool Valid = true;
+        }
+
+        // The colours by number (the index).
+        private readonly List<Entry> entries = standard.Select(c => new Entry { Rgb = c }).ToList();
+        private readonly List<byte[]> specials = new List<byte[]>();
+
+        /// <summary>The system library the colours belong to.</summary>
+        internal SystemLibrary Owner { get; set; }
 
         public int Count
         {
-            get { return colors.Length + added.Count; }
+            get { return entries.Count; }
         }
 
         public System.Drawing.Color GetColor(int colorNo)
         {
-            if (colorNo >= colors.Length && colorNo < Count)
-                return added[colorNo - colors.Length];
-            return colorNo >= 0 && colorNo < colors.Length ? colors[colorNo] : System.Drawing.Color.White;
+            return colorNo >= 0 && colorNo < entries.Count ? entries[colorNo].Rgb : System.Drawing.Color.White;
         }
 
         /// <summary>The number of the library colour nearest to the RGB value.</summary>
@@ -36,9 +47,12 @@ namespace RalteTec.GeoMap
         {
             int best = 1;
             double bestDistance = double.MaxValue;
-            for (int i = 1; i < colors.Length; i++)
+            for (int i = 1; i < entries.Count; i++)
             {
-                double d = Math.Pow(colors[i].R - r, 2) + Math.Pow(colors[i].G - g, 2) + Math.Pow(colors[i].B - b, 2);
+                if (!entries[i].Valid)
+                    continue;
+                System.Drawing.Color c = entries[i].Rgb;
+                double d = Math.Pow(c.R - r, 2) + Math.Pow(c.G - g, 2) + Math.Pow(c.B - b, 2);
                 if (d < bestDistance)
                 {
                     bestDistance = d;
@@ -47,76 +61,119 @@ namespace RalteTec.GeoMap
             }
             return best;
         }
-        /// <summary>Adds the colour; its new number.</summary>
+
+        /// <summary>Adds the colour at the next number, which the colour gets; the number.</summary>
         public int AddColor(Color clr)
         {
-            added.Add(System.Drawing.Color.FromArgb(clr.R, clr.G, clr.B));
-            return Count - 1;
+            entries.Add(new Entry { Rgb = System.Drawing.Color.FromArgb(clr.R, clr.G, clr.B), Name = clr.Name ?? "" });
+            clr.ColorNo = entries.Count - 1;
+            return clr.ColorNo;
         }
+
+        /// <summary>Adds a special colour (CMYK); its index.</summary>
         public int AddSpecialColor(int arg1, int arg2, int arg3, int arg4)
         {
-            return default;
+            specials.Add(new[] { (byte)arg1, (byte)arg2, (byte)arg3, (byte)arg4 });
+            return specials.Count - 1;
         }
+
         public void CmykToRgb(byte cValue, byte mValue, byte yValue, byte kValue, out byte rValue, out byte gValue, out byte bValue)
         {
-            rValue = default;
-            gValue = default;
-            bValue = default;
+            rValue = (byte)((255 - cValue) * (255 - kValue) / 255);
+            gValue = (byte)((255 - mValue) * (255 - kValue) / 255);
+            bValue = (byte)((255 - yValue) * (255 - kValue) / 255);
         }
+
+        /// <summary>The numbers free for a new colour (those of removed colours).</summary>
         public int[] GetCanUseColorNos()
         {
-            return default;
+            return Enumerable.Range(0, entries.Count).Where(i => !entries[i].Valid).ToArray();
         }
+
         /// <summary>The library colour of the number (null when there is none).</summary>
         public Color GetColorByNo(int c_colorNo)
         {
-            if (c_colorNo < 0 || c_colorNo >= Count)
+            if (c_colorNo < 0 || c_colorNo >= entries.Count)
                 return null;
-            System.Drawing.Color c = GetColor(c_colorNo);
-            return new Color { ColorNo = c_colorNo, R = c.R, G = c.G, B = c.B };
+            Entry e = entries[c_colorNo];
+            return new Color { ColorNo = c_colorNo, Name = e.Name, R = e.Rgb.R, G = e.Rgb.G, B = e.Rgb.B };
         }
+
+        /// <summary>The number of the i-th colour.</summary>
         public int GetColorNo(int i)
         {
-            return default;
+            return i;
         }
+
         public void GetSpecialColor(int index, out byte cValue, out byte mValue, out byte yValue, out byte kValue)
         {
-            cValue = default;
-            mValue = default;
-            yValue = default;
-            kValue = default;
+            byte[] v = index >= 0 && index < specials.Count ? specials[index] : new byte[4];
+            cValue = v[0];
+            mValue = v[1];
+            yValue = v[2];
+            kValue = v[3];
         }
+
         public SystemLibrary GetSystemLibrary()
         {
-            return default;
+            return Owner;
         }
+
         public bool IsColorValid(int colorNo)
         {
-            return default;
+            return colorNo >= 0 && colorNo < entries.Count && entries[colorNo].Valid;
         }
+
         public bool RemoveLastSpecialColor()
         {
-            return default;
+            if (specials.Count == 0)
+                return false;
+            specials.RemoveAt(specials.Count - 1);
+            return true;
         }
+
+        /// <summary>The library is kept in memory as it is changed: nothing is left to write.</summary>
         public void Save()
         {
         }
+
+        /// <summary>Marks the colour of the number in use or removed (free for reuse).</summary>
         public bool SetColorValidFlag(int index, bool arg2)
         {
-            return default;
+            if (index < 0 || index >= entries.Count)
+                return false;
+            entries[index].Valid = arg2;
+            return true;
         }
+
         public void SetSpecialColor(int index, byte c, byte m, byte y, byte k)
         {
+            if (index >= 0 && index < specials.Count)
+                specials[index] = new[] { c, m, y, k };
         }
+
+        /// <summary>Stores the colour (RGB and name) at its number, which is in use again.</summary>
         public bool UpdateColor(Color changeClr)
         {
-            return default;
+            if (changeClr == null || changeClr.ColorNo < 0 || changeClr.ColorNo >= entries.Count)
+                return false;
+            Entry e = entries[changeClr.ColorNo];
+            e.Rgb = System.Drawing.Color.FromArgb(changeClr.R, changeClr.G, changeClr.B);
+            e.Name = changeClr.Name ?? "";
+            e.Valid = true;
+            return true;
         }
+
         public int ColorCount
         {
-            get { return Count; }
+            get { return entries.Count; }
         }
+
         public object Handle { get; set; }
-        public int SpecialColorCount { get; set; }
+
+        public int SpecialColorCount
+        {
+            get { return specials.Count; }
+        }
     }
 }

@@ -19,6 +19,15 @@ namespace RalteTec.GeoMap
                 g.Clear(System.Drawing.Color.White);
         }
 
+        /// <summary>Draws a layer into the display's image (when it draws into one) through its transformation.</summary>
+        internal void Draw(MapLayer layer)
+        {
+            if (gridImage == null)
+                return;
+            using (var g = System.Drawing.Graphics.FromImage(gridImage))
+                MapPainter.Draw(g, layer, Transformation);
+        }
+
         public void Dispose()
         {
         }
@@ -42,9 +51,12 @@ namespace RalteTec.GeoMap
                 }
             }
         }
+        /// <summary>The transformation the display draws through (a view's display shares the view's).</summary>
+        internal Transformation Transformation = new Transformation();
+
         public Transformation GetTransformation()
         {
-            return default;
+            return Transformation;
         }
         private readonly UserDrawGeoInfo userDrawGeoInfo = new UserDrawGeoInfo();
 
@@ -59,14 +71,52 @@ namespace RalteTec.GeoMap
         public void MoveTo(RalteTec.GeoObjects.Geometry.Dot lpdot)
         {
         }
+        /// <summary>A sample of a line, point or region look as an image (plain GDI+: a line, a dot or a filled box in the
+        /// info's colour from the system library's colours), encoded in the image type into buf.</summary>
+        private static void SampleImage(int colorNo, int width, int height, ImgType type, int backColor, System.Guid sysLibGuid, System.Action<System.Drawing.Graphics, System.Drawing.Color> draw, ref byte[] buf)
+        {
+            if (width <= 0 || height <= 0)
+                return;
+            SystemLibrary library = SystemLibrarys.GetSystemLibrarys().GetSystemLibrary(sysLibGuid);
+            ColorLibrary colors = library != null ? library.GetColorLibrary() : null;
+            System.Drawing.Color color = colors != null ? colors.GetColor(colorNo) : System.Drawing.Color.Black;
+            System.Drawing.Color back = colors != null ? colors.GetColor(backColor) : System.Drawing.Color.White;
+            using (var image = new System.Drawing.Bitmap(width, height))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(image))
+                {
+                    g.Clear(back);
+                    draw(g, color);
+                }
+                System.Drawing.Imaging.ImageFormat format = type == ImgType.PNG ? System.Drawing.Imaging.ImageFormat.Png
+                    : type == ImgType.JPG ? System.Drawing.Imaging.ImageFormat.Jpeg : type == ImgType.GIF ? System.Drawing.Imaging.ImageFormat.Gif : System.Drawing.Imaging.ImageFormat.Bmp;
+                using (var stream = new System.IO.MemoryStream())
+                {
+                    image.Save(stream, format);
+                    buf = stream.ToArray();
+                }
+            }
+        }
         public static void RecLinSymbolToImageFile(RalteTec.GeoObjects.Info.LinInfo gInfo, int width, int height, ImgType imtBMP, bool arg5, int backColor, bool arg7, System.Guid sysLibGuid, ref byte[] buf)
         {
+            if (gInfo == null)
+                return;
+            SampleImage(gInfo.OutClr != null && gInfo.OutClr.Length > 0 ? gInfo.OutClr[0] : 0, width, height, imtBMP, backColor, sysLibGuid,
+                (g, c) => { using (var pen = new System.Drawing.Pen(c, 2)) g.DrawLine(pen, width / 8, height / 2, width - width / 8, height / 2); }, ref buf);
         }
         public static void RecPntSymbolToImageFile(RalteTec.GeoObjects.Info.PntInfo gInfo, int width, int height, ImgType imtBMP, bool arg5, int backColor, bool arg7, System.Guid sysLibGuid, ref byte[] buf)
         {
+            if (gInfo == null)
+                return;
+            SampleImage(gInfo.OutClr != null && gInfo.OutClr.Length > 0 ? gInfo.OutClr[0] : 0, width, height, imtBMP, backColor, sysLibGuid,
+                (g, c) => { using (var brush = new System.Drawing.SolidBrush(c)) g.FillEllipse(brush, width / 4, height / 4, width / 2, height / 2); }, ref buf);
         }
         public static void RecRegSymbolToImageFile(RalteTec.GeoObjects.Info.RegInfo gInfo, int width, int height, ImgType imtBMP, bool arg5, int backColor, bool arg7, System.Guid sysLibGuid, ref byte[] buf)
         {
+            if (gInfo == null)
+                return;
+            SampleImage(gInfo.FillClr, width, height, imtBMP, backColor, sysLibGuid,
+                (g, c) => { using (var brush = new System.Drawing.SolidBrush(c)) g.FillRectangle(brush, width / 8, height / 8, width - width / 4, height - height / 4); }, ref buf);
         }
         public void SetBrush(object xorColor, int arg2, int arg3, int arg4, int arg5)
         {

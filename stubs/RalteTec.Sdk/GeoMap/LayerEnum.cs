@@ -14,7 +14,7 @@ namespace RalteTec.GeoMap
         public bool MoveToFirst()
         {
             next = 0;
-            return default;
+            return map.LayerCount > 0;
         }
 
         /// <summary>The next layer, or null after the last.</summary>

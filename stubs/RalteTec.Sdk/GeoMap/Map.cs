@@ -270,23 +270,43 @@ namespace RalteTec.GeoMap
         {
             return Name ?? base.ToString();
         }
+        private readonly RalteTec.PlugUtility.BookMarks bookMarks = new RalteTec.PlugUtility.BookMarks();
+
+        /// <summary>The map's bookmarks (the list itself: what is appended to it stays with the map).</summary>
         public RalteTec.PlugUtility.BookMarks GetBookMarks()
         {
-            return default;
+            return bookMarks;
         }
         /// <summary>The layers of the given kinds; with onlyTopVisibleLayer only visible ones.</summary>
         public System.Collections.Generic.List<RalteTec.GeoMap.MapLayer> GetEditLayer(EditLayerType editVector, bool onlyTopVisibleLayer)
         {
             return GetEditLayer(editVector, onlyTopVisibleLayer ? SelectLayerControl.Visible : SelectLayerControl.All);
         }
+        private System.Guid legendBoardLib = System.Guid.Empty;
+        private int legendBoardStyle = -1;
+
+        /// <summary>The legend board style of the map (its system library and style number): 1 when one is set, 0 when none (guid and pos left as given).</summary>
         public int GetLegendBoardInfo(ref System.Guid guid, ref int pos)
         {
-            return default;
+            if (legendBoardStyle < 0)
+                return 0;
+            guid = legendBoardLib;
+            pos = legendBoardStyle;
+            return 1;
         }
+        /// <summary>Sets the map's legend board style (style number -1: none).</summary>
         public void SetLegendBoardInfo(System.Guid sysLibraryGuid, int styleNo)
         {
+            legendBoardLib = sysLibraryGuid;
+            legendBoardStyle = styleNo;
         }
-        public GraphicsData GraphicsData { get; set; }
+        private GraphicsData graphicsData;
+        /// <summary>The map's drawing layers (points, lines, regions, annotations in memory), made when first asked for.</summary>
+        public GraphicsData GraphicsData
+        {
+            get { return graphicsData ?? (graphicsData = new GraphicsData()); }
+            set { graphicsData = value; }
+        }
         public LayerEnum LayerEnum
         {
             get { return new LayerEnum(this); }

@@ -71,12 +71,14 @@ namespace RalteTec.GeoMap
             IsValid = false;
         }
 
-        /// <summary>Connects the layer to the data its URL names.</summary>
-        /// <summary>Draws the layer on a display (the stand-in has no renderer: nothing is drawn).</summary>
+        /// <summary>Draws the layer on a display (plainly, with GDI+: features outlined and filled, no symbols).</summary>
         public virtual void DrawBase(Display display)
         {
+            if (display != null)
+                display.Draw(this);
         }
 
+        /// <summary>Connects the layer to the data its URL names.</summary>
         public virtual bool ConnectData()
         {
             IsValid = data != null || !string.IsNullOrEmpty(url);
@@ -99,6 +101,11 @@ namespace RalteTec.GeoMap
         {
         }
 
+        internal void RaisePropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
         protected override void OnPropertyChanged(string propertyName)
         {
             base.OnPropertyChanged(propertyName);
@@ -109,21 +116,48 @@ namespace RalteTec.GeoMap
         {
             return Name ?? base.ToString();
         }
+        /// <summary>A new layer of the same kind on the same data (name, URL, state and kinds copied).</summary>
         public MapLayer Clone()
         {
-            return default;
+            MapLayer copy;
+            try
+            {
+                copy = (MapLayer)Activator.CreateInstance(GetType(), true);
+            }
+            catch (MissingMethodException)
+            {
+                return (MapLayer)MemberwiseClone();
+            }
+            copy.Name = Name;
+            copy.url = url;
+            copy.state = state;
+            copy.data = data;
+            copy.IsValid = IsValid;
+            copy.clsType = clsType;
+            copy.GeometryType = GeometryType;
+            copy.Themes = Themes;
+            return copy;
         }
+        /// <summary>Deletes a feature of the layer's data class.</summary>
         public bool Delete(long item)
         {
-            return default;
+            var vector = GetData() as RalteTec.GeoDataBase.IVectorCls;
+            return vector != null && vector.Delete(item);
         }
+        /// <summary>The spatial reference of the layer's data (from its database; null when it has none).</summary>
         public RalteTec.GeoObjects.SpatialRef.SRefData GetSrefInfo()
         {
-            return default;
+            RalteTec.GeoDataBase.IBasCls cls = GetData();
+            return cls != null && cls.GDataBase != null && cls.SrID > 0 ? cls.GDataBase.SpatialRefMng.Get(cls.SrID) : null;
         }
+        /// <summary>The features of the layer's data meeting the query, as a selection in this layer.</summary>
         public SelectSet Select(RalteTec.GeoDataBase.QueryDef queryDef, bool arg2, Transformation trans, SelectOption selOption)
         {
-            return default;
+            var set = new SelectSet();
+            var vector = GetData() as RalteTec.GeoDataBase.IVectorCls;
+            if (vector != null)
+                set.Append(this, vector.Select(queryDef));
+            return set;
         }
         private RalteTec.GeoDataBase.XClsType clsType;
 

@@ -24,6 +24,13 @@ namespace RalteTec.GeoMap
                 DrawLayer(g, map.get_Layer(i), trans, ref index);
         }
 
+        /// <summary>Draws one layer (a group: its layers) through a transformation.</summary>
+        public static void Draw(Graphics g, MapLayer layer, Transformation trans)
+        {
+            int index = 0;
+            DrawLayer(g, layer, trans, ref index);
+        }
+
         private static void DrawLayer(Graphics g, MapLayer layer, Transformation trans, ref int index)
         {
             if (layer == null || layer.State == LayerState.Invisible)

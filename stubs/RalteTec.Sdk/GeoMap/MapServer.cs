@@ -88,9 +88,5 @@ namespace RalteTec.GeoMap
         {
             IsValid = false;
         }
-        public string GetMapServerType(object arcGIS_IMSHttp)
-        {
-            return default;
-        }
     }
 }

@@ -1,11 +1,11 @@
 // Stand-in for the GIS SDK's sketch node kinds: one value per kind (free line, point, annotation, region, analytic shapes),
-// each spelling the callers use an alias of it.
+// each spelling the callers use an alias of it. A free line is also the "analysed" (discretised) kind.
 namespace RalteTec.GeoMap
 {
     public enum NodeType
     {
         NullType = 0, ntNone = NullType, NTNone = NullType, NODE_NULL = NullType, E_NULL_NODE = NullType, gwNull = NullType, NODE_INVALID = NullType, NODE_UNDEF = NullType, UNDEFINE = NullType, UNKNOWN = NullType, TYPE_UNKNOWN = NullType, LNT_UNKNOWN = NullType, ERRORNODE = NullType,
-        Normal = 1, NormalNode = Normal, NORMALLINE = Normal, NODE_LINE = Normal, NT_LinkNode = Normal, E_LINE_NODE = Normal, eLine = Normal, enumNodeLINE = Normal, enumNODELine = Normal, GeoLine = Normal, gwLine = Normal, Line = Normal, LINENODE = Normal, LineOrArc = Normal, nlLine = Normal, NODE_LINES = Normal, NODE_POLYLINE = Normal, NODE_3DLINE = Normal, NT_GeoLine = Normal, NTLin = Normal, POLYLINE = Normal, SNT_Line = Normal, TYPE_LINE = Normal, ntSketch = Normal, gwCenterSketch = Normal, NODE_DEFAULT = Normal, NODE_LINEMID = Normal, NT_Guide = Normal,
+        Normal = 1, NormalNode = Normal, NORMALLINE = Normal, NODE_LINE = Normal, NT_LinkNode = Normal, E_LINE_NODE = Normal, eLine = Normal, enumNodeLINE = Normal, enumNODELine = Normal, GeoLine = Normal, gwLine = Normal, Line = Normal, LINENODE = Normal, LineOrArc = Normal, nlLine = Normal, NODE_LINES = Normal, NODE_POLYLINE = Normal, NODE_3DLINE = Normal, NT_GeoLine = Normal, NTLin = Normal, POLYLINE = Normal, SNT_Line = Normal, TYPE_LINE = Normal, ntSketch = Normal, gwCenterSketch = Normal, NODE_DEFAULT = Normal, NODE_LINEMID = Normal, NT_Guide = Normal, NodeAnalyse = Normal, ANALYCISLINE = Normal, NDT_From = Normal,
         Point = 2, NODE_POINT_TYPE = Point, NT_Point = Point, POINT_NODE = Point, PMARKER = Point, Single = Point,
         ND_ANNO = 3, NODE_ANN = ND_ANNO, NODE_ANNO = ND_ANNO, TEXT = ND_ANNO,
         PolygonNode = 4, NDT_Polygon = PolygonNode, NODE_3DPOLYGON = PolygonNode, NT_Gon = PolygonNode, ntPolygon = PolygonNode, Region = PolygonNode, NDT_Ring = PolygonNode, SKETCH_LINE_AND_AREA = PolygonNode,
@@ -17,7 +17,6 @@ namespace RalteTec.GeoMap
         Ellipse = 10, EllipseNode = Ellipse, NDT_Ellipse = Ellipse, NODE_ELLIPSE = Ellipse, NT_Ell = Ellipse, NT_Ellipse = Ellipse, NTEllipseArc = Ellipse, NODE_3DELLIPSE = Ellipse,
         Rectangle = 11, NT_Rect = Rectangle, NODE_RECT = Rectangle, NODE_RECTANGLE = Rectangle, RectNode = Rectangle, NTRect = Rectangle,
         Rectangle1 = 12, NT_Rect1 = Rectangle1, NODE_VRECT = Rectangle1,
-        NodeAnalyse = 13, ANALYCISLINE = NodeAnalyse, NDT_From = NodeAnalyse,
-        ALL = 14, SNT_All = ALL,
+        ALL = 13, SNT_All = ALL,
     }
 }

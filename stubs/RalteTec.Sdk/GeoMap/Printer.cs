@@ -92,9 +92,27 @@ namespace RalteTec.GeoMap
         public void Dispose()
         {
         }
+        /// <summary>Shows the printer's property sheet (paper, margins, orientation, copies); true when it was closed with OK and the settings taken.</summary>
         public bool SetPrintProperty()
         {
-            return default;
+            var copy = new Printer();
+            copy.CopyInfo(this);
+            using (var form = new System.Windows.Forms.Form { Text = "Printer properties", ClientSize = new System.Drawing.Size(340, 380) })
+            {
+                var buttons = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Bottom, Height = 34, FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft };
+                var cancel = new System.Windows.Forms.Button { Text = "Cancel", DialogResult = System.Windows.Forms.DialogResult.Cancel };
+                var ok = new System.Windows.Forms.Button { Text = "OK", DialogResult = System.Windows.Forms.DialogResult.OK };
+                buttons.Controls.Add(cancel);
+                buttons.Controls.Add(ok);
+                form.Controls.Add(new System.Windows.Forms.PropertyGrid { Dock = System.Windows.Forms.DockStyle.Fill, SelectedObject = copy });
+                form.Controls.Add(buttons);
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return false;
+            }
+            CopyInfo(copy);
+            return true;
         }
         public int MinBottomMargin { get; set; }
         public int MinLeftMargin { get; set; }

@@ -3,9 +3,5 @@ namespace RalteTec.GeoMap
 {
     public class RasCatalogLayer : MapLayer
     {
-        public RalteTec.GeoDataBase.IBasCls GetData()
-        {
-            return default;
-        }
     }
 }

@@ -3,7 +3,7 @@ namespace RalteTec.GeoMap
 {
     public enum SelectDataType
     {
-        All = 0, Composite = All, DataType_Elem = All, DataTypeAll = All, E_ELEM = All, enumSelectDataTypeOrd = All, Fillet = All, Geo = All,
+        All = 0, eSelDataGraphic = All, enumDataGeoFeature = All, Composite = All, DataType_Elem = All, DataTypeAll = All, E_ELEM = All, enumSelectDataTypeOrd = All, Fillet = All, Geo = All,
         GeomObjs = All, Insidious = All, LayerAll = All, LayerComplex = All, Map = All, Obj = All, OBJECT = All, ObjSelect = All, SameTypeData = All,
         sdt_GeoDataBase = All, sdtAny = All, sdtProj = All, sdtRecord = All, SelAllGeo = All, SelCompound = All, SelDataAll = All,
         SelDateType_Framework = All, SelectData = All, SelectData_SElem = All, SelectDataType_All = All, SelectFeatureData = All, SelFeature = All,
@@ -17,7 +17,7 @@ namespace RalteTec.GeoMap
         sdtArea = Region, SELDT_REGION = Region, Select_Region = Region, SelectData_Reg = Region, SelectRegion = Region, SelectRegs = Region,
         SelectTypeRegion = Region, SelRegion = Region, selRegion = Region,
         Annotation = 4, ANNOTATION = Annotation, AnnotationSelect = Annotation, dtGeoText = Annotation, dtTag = Annotation,
-        enumAnnotation = Annotation, enumDataGeoFeature = Annotation, enumSelectDataLayerAnno = Annotation, eSelDataGraphic = Annotation,
+        enumAnnotation = Annotation, enumSelectDataLayerAnno = Annotation,
         LayerAnnotation = Annotation, PntText = Annotation, sdtAnnotation = Annotation, SelAnno = Annotation, selAnno = Annotation,
         seldatAnno = Annotation, SelectAnno = Annotation, SelectData_Ann = Annotation, SelectText = Annotation, SelectTypeSymbol = Annotation,
         SelectTypeText = Annotation, SelTypeText = Annotation, Symbol = Annotation, Text = Annotation,

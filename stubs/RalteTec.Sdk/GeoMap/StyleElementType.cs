@@ -7,6 +7,6 @@ namespace RalteTec.GeoMap
         LegendBoard,
         GridSty,
         eSymbol,
-        ET_LegendBoard,
+        ET_LegendBoard = LegendBoard,
     }
 }

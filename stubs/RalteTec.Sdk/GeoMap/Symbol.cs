@@ -16,12 +16,16 @@ namespace RalteTec.GeoMap
             symbolType = type;
         }
 
+        private SDot orgXY = new SDot();
+
         public SDot GetOrgXY()
         {
-            return default;
+            return orgXY;
         }
         public void SetOrgXY(SDot dot)
         {
+            if (dot != null)
+                orgXY = dot;
         }
         public string ClassName { get; set; }
         public SymbolGeomType GeomType { get; set; }

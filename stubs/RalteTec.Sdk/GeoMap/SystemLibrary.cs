@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's system library (symbols and colours), here only its colour library.
+// Stand-in for the GIS SDK's system library: its colour, symbol and font libraries (3D symbols and resources not kept).
 using System;
 
 namespace RalteTec.GeoMap
@@ -14,14 +14,18 @@ namespace RalteTec.GeoMap
 
         public ColorLibrary GetColorLibrary()
         {
+            ColorLibrary.Default.Owner = this;
             return ColorLibrary.Default;
         }
         public void Dispose()
         {
         }
+        private FontLibrary fontLibrary;
+        private SymbolLibrary symbolLibrary;
+
         public FontLibrary GetFontLibrary()
         {
-            return default;
+            return fontLibrary ?? (fontLibrary = new FontLibrary { Owner = this });
         }
         public Resource3DLibrary GetResource3DLibrary()
         {
@@ -33,7 +37,7 @@ namespace RalteTec.GeoMap
         }
         public SymbolLibrary GetSymbolLibrary()
         {
-            return default;
+            return symbolLibrary ?? (symbolLibrary = new SymbolLibrary { Owner = this });
         }
         public string FilePath { get; set; }
         public string Name { get; set; }

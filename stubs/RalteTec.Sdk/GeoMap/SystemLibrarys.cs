@@ -23,15 +23,21 @@ namespace RalteTec.GeoMap
         }
         public SystemLibrary GetDefaultSystemLibrary()
         {
-            return default;
+            return defaultLibrary;
         }
+        /// <summary>The libraries are kept in memory as they are changed: there is nothing to read again.</summary>
         public void ReOpen()
         {
         }
-        public int Count { get; set; }
+        /// <summary>The number of system libraries (the default one).</summary>
+        public int Count
+        {
+            get { return 1; }
+        }
+        /// <summary>The i-th library (0: the default one); null when out of range.</summary>
         public SystemLibrary GetSystemLibrary(int i)
         {
-            return default;
+            return i == 0 ? defaultLibrary : null;
         }
     }
 }

@@ -1,22 +1,50 @@
-// Stand-in for the GIS SDK's unique theme.
+// Stand-in for the GIS SDK's unique theme: features whose field has a value of an item are shown with that item's
+// style, the others with the default style.
+using System.Collections.Generic;
+
 namespace RalteTec.GeoMap
 {
     public class UniqueTheme : Theme
     {
+        private readonly List<UniqueThemeInfo> items = new List<UniqueThemeInfo>();
+        private ThemeInfo defaultInfo = new ThemeInfo();
+
+        public UniqueTheme()
+        {
+            Type = ThemeType.Unique;
+            Visible = true;
+        }
+
+        /// <summary>The field whose values choose the items.</summary>
+        public string FieldName { get; set; }
+
+        public int Append(UniqueThemeInfo info)
+        {
+            items.Add(info);
+            return items.Count - 1;
+        }
+
         public ThemeInfo GetDefaultInfo()
         {
-            return default;
+            return defaultInfo;
         }
         public ThemeInfo GetItem(int index)
         {
-            return default;
+            return index >= 0 && index < items.Count ? items[index] : null;
         }
         public void SetDefaultInfo(ThemeInfo info)
         {
+            if (info != null)
+                defaultInfo = info;
         }
         public void SetItem(int index, UniqueThemeInfo uniqueThemeInfo)
         {
+            if (uniqueThemeInfo != null && index >= 0 && index < items.Count)
+                items[index] = uniqueThemeInfo;
         }
-        public int Count { get; set; }
+        public int Count
+        {
+            get { return items.Count; }
+        }
     }
 }

@@ -10,8 +10,11 @@ namespace RalteTec.GeoMap
         private RalteTec.GeoObjects.Att.Record att;
         private RalteTec.GeoObjects.Info.GeomInfo info;
 
+        /// <summary>Marks the layer's data as changed: the layer tells its listeners (property "Edition"), so views draw it again.</summary>
         public static void IncreaseLayerEdition(MapLayer pSFtLayer)
         {
+            if (pSFtLayer != null)
+                pSFtLayer.RaisePropertyChanged("Edition");
         }
         /// <summary>Records the feature of the layer: its geometry, attributes and info now (nothing for an addition).</summary>
         public void SetOperData(MapLayer gridLinLayer, long oid, bool arg3)
@@ -70,11 +73,13 @@ namespace RalteTec.GeoMap
         }
         public void SetOperData(MapLayer layer, long arg2)
         {
+            SetOperData(layer, arg2, true);
         }
         public OperationDataType OperDataType { get; set; }
         public OperationType OperType { get; set; }
         public void SetOperData(MapLayer gridLinLayer, object oid, bool arg3)
         {
+            SetOperData(gridLinLayer, System.Convert.ToInt64(oid), arg3);
         }
         public void Dispose()
         {

@@ -56,27 +56,56 @@ namespace RalteTec.GeoMap
             }
             set { geometryType = value; }
         }
+        // The sub-layers of the layer: the distinct values of its data's mpLayer field, each shown or hidden.
+        private System.Collections.Generic.List<int> layerNos;
+        private readonly System.Collections.Generic.Dictionary<int, bool> layerOn = new System.Collections.Generic.Dictionary<int, bool>();
+        private int curLayerNo;
+
+        /// <summary>The sub-layer new features go into (0 until another is chosen).</summary>
         public int GetCurLayerNo()
         {
-            return default;
+            return curLayerNo;
         }
         public int GetLayerCount()
         {
-            return default;
+            if (layerNos == null)
+                ReCreateLayerNo();
+            return layerNos.Count;
         }
+        /// <summary>The i-th sub-layer (by number) and whether it is shown; null when out of range.</summary>
         public layerItem GetLayerInfo(int i)
         {
-            return default;
+            if (layerNos == null)
+                ReCreateLayerNo();
+            if (i < 0 || i >= layerNos.Count)
+                return null;
+            bool on;
+            return new layerItem { LayerNo = layerNos[i], IsOnOrOff = !layerOn.TryGetValue(layerNos[i], out on) || on };
         }
-        public RalteTec.GeoObjects.SpatialRef.SRefData GetSrefInfo()
-        {
-            return default;
-        }
+        /// <summary>Collects the sub-layer numbers again from the data's mpLayer values.</summary>
         public void ReCreateLayerNo()
         {
+            var nos = new System.Collections.Generic.SortedSet<int>();
+            var vector = GetData() as RalteTec.GeoDataBase.IVectorCls;
+            RalteTec.GeoDataBase.RecordSet set = vector != null ? vector.Select((RalteTec.GeoDataBase.QueryDef)null) : null;
+            for (bool more = set != null && set.MoveFirst(); more; more = set.MoveNext())
+            {
+                object v = set.Att != null ? set.Att.get_FldVal("mpLayer") : null;
+                int no;
+                if (v != null && int.TryParse(System.Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture), out no))
+                    nos.Add(no);
+            }
+            layerNos = new System.Collections.Generic.List<int>(nos);
         }
+        /// <summary>Chooses the sub-layer new features go into.</summary>
+        public void SetCurLayerNo(int layerNo)
+        {
+            curLayerNo = layerNo;
+        }
+        /// <summary>Shows or hides a sub-layer.</summary>
         public void TurnOnOffLayer(int arg1, bool arg2)
         {
+            layerOn[arg1] = arg2;
         }
         public bool DispCoord { get; set; }
         public bool FollowZoom { get; set; }

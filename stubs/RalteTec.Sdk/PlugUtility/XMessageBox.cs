@@ -63,17 +63,19 @@ namespace RalteTec.PlugUtility
         {
             return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
+        /// <summary>A Yes / No question with a caption.</summary>
         public static System.Windows.Forms.DialogResult QuestionEx(string text, string string_Prompt)
         {
-            return default;
+            return QuestionEx(text, string_Prompt, MessageBoxDefaultButton.Button1);
         }
+        /// <summary>A Yes / No question, with Cancel too when arg2 is true.</summary>
         public static System.Windows.Forms.DialogResult QuestionEx(string text, bool arg2)
         {
-            return default;
+            return QuestionEx(text, DefaultCaption, arg2);
         }
         public static System.Windows.Forms.DialogResult QuestionEx(string text, string string_Prompt, bool arg3)
         {
-            return default;
+            return MessageBox.Show(text, string_Prompt, arg3 ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
     }
 }

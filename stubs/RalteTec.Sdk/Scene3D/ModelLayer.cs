@@ -25,10 +25,13 @@ namespace RalteTec.Scene3D
             return cachePath;
         }
 
+        /// <summary>Sets the folder the layer's model cache is made in: 1, or 0 for an empty path.</summary>
         public int SetCachePath(string path)
         {
-            cachePath = path ?? "";
-            return default;
+            if (string.IsNullOrEmpty(path))
+                return 0;
+            cachePath = path;
+            return 1;
         }
 
         public void SetVisible(bool visible)
@@ -38,9 +41,11 @@ namespace RalteTec.Scene3D
             else if (State == RalteTec.GeoMap.LayerState.Invisible)
                 State = RalteTec.GeoMap.LayerState.Visible;
         }
+        /// <summary>How the models are drawn: streamed (a tiled model dataset opened from a file or folder) or as the models of a
+        /// geodatabase class (a GDBP URL).</summary>
         public ModelRenderType GetRenderType()
         {
-            return default;
+            return !string.IsNullOrEmpty(URL) && !URL.StartsWith("GDBP://", System.StringComparison.OrdinalIgnoreCase) ? ModelRenderType.Render_StreamModel : ModelRenderType.Render_Model;
         }
         public System.Guid SysLibraryGuid { get; set; }
     }

@@ -4,5 +4,6 @@ namespace RalteTec.Scene3D
     public enum ModelRenderType
     {
         Render_StreamModel,
+        Render_Model,
     }
 }

@@ -171,6 +171,12 @@ namespace RalteTec.Scene3D
             Invalidate();
         }
 
+        /// <summary>Redraws after a change of the layer of that render index (no change kind given).</summary>
+        public void UpdateScene(Scene scene, uint arg2, object arg3)
+        {
+            Invalidate();
+        }
+
         public void UpdateScene(Scene scene, string url, bool reload)
         {
             Invalidate();
@@ -631,28 +637,51 @@ namespace RalteTec.Scene3D
             if (activeTool != null)
                 activeTool.OnKeyUp(this, e);
         }
+        // The 3D symbols shown over the scenes (a symbol preview), each with its system library.
+        private readonly List<KeyValuePair<System.Guid, RalteTec.GeoMap.Symbol3D>> symbols = new List<KeyValuePair<System.Guid, RalteTec.GeoMap.Symbol3D>>();
+
+        /// <summary>Shows a 3D symbol of a system library in the view.</summary>
         public void Append(System.Guid sysLibGuid, RalteTec.GeoMap.Symbol3D symbol3D, int arg3)
         {
+            if (symbol3D == null)
+                return;
+            symbols.Add(new KeyValuePair<System.Guid, RalteTec.GeoMap.Symbol3D>(sysLibGuid, symbol3D));
+            Invalidate();
         }
         /// <summary>Builds the level-of-detail cache of a model layer of the scene (no renderer here: reports whether the layer exists).</summary>
         public static bool Gen3DDataCache2(Scene scene, int modelLayerIndex, LodType newLodType, float lodPercent)
         {
             return scene != null && modelLayerIndex >= 0 && lodPercent > 0;
         }
+        private byte skyStartFlag;
+
+        /// <summary>The view's sky box settings (StartFlag above 0: shown).</summary>
         public void GetSky(ref Sky m_Sky)
         {
+            if (m_Sky == null)
+                m_Sky = new Sky();
+            m_Sky.StartFlag = skyStartFlag;
         }
         public void SetSky(Sky m_Sky)
         {
+            if (m_Sky == null)
+                return;
+            skyStartFlag = m_Sky.StartFlag;
+            Invalidate();
         }
+        /// <summary>Whether the navigation tool and the plotting tool window are shown over the view.</summary>
+        public bool NavigateToolShown { get; private set; } = true;
+        public bool PlantUIShown { get; private set; } = true;
+
         public void ShowNavigateTool(bool arg1)
         {
+            NavigateToolShown = arg1;
+            Invalidate();
         }
         public void ShowPlantUIState(bool arg1)
         {
-        }
-        public void UpdateScene(Scene scene, uint arg2, object arg3)
-        {
+            PlantUIShown = arg1;
+            Invalidate();
         }
     }
 }

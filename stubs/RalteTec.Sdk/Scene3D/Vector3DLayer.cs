@@ -20,9 +20,12 @@ namespace RalteTec.Scene3D
         /// <summary>The system library the layer's colours come from (null: none given).</summary>
         public RalteTec.GeoMap.SystemLibrary SysLibrary { get; set; }
 
+        private readonly Themes3D themes = new Themes3D();
+
+        /// <summary>The layer's 3D themes.</summary>
         public Themes3D Get3DThemes()
         {
-            return default;
+            return themes;
         }
     }
 }

@@ -69,6 +69,8 @@ namespace RalteTec.Scene3D
             for (int i = 0; i < found.Num; i++)
             {
                 Result3DItem item = found[i];
+                if (m_only != null && !m_only.Exists(m => m.SddEntity == item.Info.SddEntity && m.LayerIndex == item.Info.LayerIndex && m.ModelID == item.Info.ModelID))
+                    continue;
                 Scene scene = m_control.GetScene(item.Info.SddEntity);
                 G3DLayer layer = scene != null ? scene.GetLayerEx((int)item.Info.LayerIndex) : null;
                 RalteTec.GeoDataBase.SFeatureCls cls = layer != null ? layer.GetData() as RalteTec.GeoDataBase.SFeatureCls : null;
@@ -136,14 +138,23 @@ namespace RalteTec.Scene3D
             }
         }
 
+        // While set, only these models are snapped to.
+        private List<ModelInfo> m_only;
+
         /// <summary>
-        /// 鼠标移动时在给定模型上吸附（第一个模型记为吸附的模型），返回 1 表示吸附成功
+        /// 鼠标移动时在给定模型上吸附（只吸附这些模型上的点），返回 1 表示吸附成功
         /// </summary>
         public int OnMouseMovePickLabel(object sender, MouseEventArgs e, List<ModelInfo> models)
         {
+            m_only = models != null && models.Count > 0 ? models : null;
             int ok = OnMouseMove(sender, e, 1);
-            if (ok > 0 && models != null && models.Count > 0)
-                m_modelInfo = models[0];
+            m_only = null;
+            if (ok > 0 && models != null && models.Count > 0 && m_modelInfo == null)
+            {
+                m_isSuccess = false;
+                m_currentType = SnapType3D.Snaptor3DNone;
+                return 0;
+            }
             return ok;
         }
 

@@ -39,10 +39,10 @@ internal static unsafe class CUnitCellFun
 {
     internal static void dtor(CUnitCell* p) { State.Drop(p); }
 
-    /// <summary>Fits the section lines to the section regions: the number of regions with a line.</summary>
-    internal static long AdjustSection(CUnitCell* p, CSFeatureCls* lines, CSFeatureCls* regs) { return Sections.UnitCells(lines, regs, null); }
+    /// <summary>Adjusts the section surfaces to the outline of their layout lines (see Sections.AdjustToOutline).</summary>
+    internal static long AdjustSection(CUnitCell* p, CSFeatureCls* sections, CSFeatureCls* layout) { return Sections.AdjustToOutline(sections, layout); }
 
-    /// <summary>One unit cell per section region crossed by a section line: their region ids.</summary>
+    /// <summary>One unit cell per closed layout line (or region) that a section surface crosses: their ids.</summary>
     internal static long MakeUnitCell(CUnitCell* p, CSFeatureCls* lines, CSFeatureCls* regs, int type, ref int[] ids, ref int count)
     {
         var list = new System.Collections.Generic.List<int>();
@@ -79,7 +79,7 @@ internal static unsafe class CGDBBHLayDataFun
 
 internal static unsafe class CZCheckFun
 {
-    internal static int PRBFindAndWriteBackAttitude(CGDataBase* gdb, int routeCls, int pointCls, int attCls, bool log) { return Catalogue.CheckClasses(gdb, routeCls, pointCls, attCls); }
+    internal static int PRBFindAndWriteBackAttitude(CGDataBase* gdb, int boundaryCls, int attitudeCls, int newCls, bool log) { return RouteCheck.WriteBackAttitude(gdb, boundaryCls, attitudeCls, newCls); }
 
-    internal static int AdjustRoutByChangNodeLoca(CGDataBase* gdb, int routeCls, int pointCls, bool log) { return Catalogue.CheckClasses(gdb, routeCls, pointCls, pointCls); }
+    internal static int AdjustRoutByChangNodeLoca(CGDataBase* gdb, int routeCls, int newCls, bool log) { return RouteCheck.MergeNodes(gdb, routeCls, newCls); }
 }

@@ -177,20 +177,5 @@ namespace NativeEngine
             }
             return n;
         }
-
-        /// <summary>Whether the route, point and attitude classes all exist in the database: 1, else 0.</summary>
-        public static int CheckClasses(void* gdb, int routeCls, int pointCls, int attCls)
-        {
-            if (gdb == null)
-                return 0;
-            var db = new DataBase((IntPtr)gdb);
-            foreach (int id in new[] { routeCls, pointCls, attCls })
-            {
-                var cls = new SFeatureCls(db);
-                if (!cls.Open(id))
-                    return 0;
-            }
-            return 1;
-        }
     }
 }

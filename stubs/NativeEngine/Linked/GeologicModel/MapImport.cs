@@ -101,7 +101,7 @@ namespace NativeEngine
         }
 
         /// <summary>Heights by inverse distance from the points and line vertices of the height files (file URL to field).</summary>
-        private static Func<double, double, double> Interpolation(Dictionary<string, string> files)
+        public static Func<double, double, double> Interpolation(Dictionary<string, string> files)
         {
             var samples = new List<double[]>();
             foreach (KeyValuePair<string, string> f in files)

@@ -321,7 +321,7 @@ internal unsafe partial class Module1
 
     internal static short GetDim(CGeoObjCls* o) { return (short)(State.Of<Catalogue.GeoObj>(o).Record?.Dim ?? 0); }
 
-    internal static int IsSingle(CGeoObjCls* o) { return State.Of<Catalogue.GeoObj>(o).Record?.SubIDs.Count == 1 ? 1 : 0; }
+    internal static int IsSingle(CGeoObjCls* o) { return State.Of<Catalogue.GeoObj>(o).Record?.SubIDs.Count < 2 ? 1 : 0; }
 
     internal static CSFeatureCls* GetSFclsPtr(CGeoObjCls* o, int clsID) { return (CSFeatureCls*)State.Of<Catalogue.GeoObj>(o).FeatureClass(clsID); }
 

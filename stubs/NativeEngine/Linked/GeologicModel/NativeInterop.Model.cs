@@ -31,37 +31,48 @@ internal static unsafe partial class NativeInterop
         return t.IsOpen ? 1 : 0;
     }
 
-    /// <summary>The flat surfaces of the boundary regions (the URL at Bond) as a new surface class in the database; its id.</summary>
-    internal static int BuildBaseModel(CGDataBase* gdb, Geo_DataURL_Stru* urls)
+    /// <summary>The field-route base model of the data sources (see BaseModel.Build): the ids of the classes made.</summary>
+    internal static System.Collections.Generic.List<int> BuildBaseModel(CGDataBase* gdb, Geo_DataURL_Stru* urls, bool* sel, double cellX, double cellY)
     {
-        SFeatureCls regs = Features.Open(Ansi.FromAnsi(urls->Bond.Url));
-        if (regs == null)
-            return 0;
-        var dest = new SFeatureCls(new DataBase((IntPtr)gdb));
-        int id = dest.Create(regs.ClsName + ".Base", RalteTec.GeoObjects.GeomType.Surface, 0, 0, regs.Fields);
-        if (id > 0)
-            foreach (long fid in Features.Ids(regs))
-            {
-                GeoAnySurface s = Sections.Flat(regs.GetGeometry(fid));
-                if (s != null)
-                    dest.Append(s, regs.GetAtt(fid), null);
-            }
-        return id;
+        return BaseModel.Build((IntPtr)gdb, urls, sel, cellX, cellY);
     }
 
-    /// <summary>Copies the elevation points (the URL at Elev) into a new point class of the database, which Elev then names.</summary>
+    /// <summary>
+    /// Copies each data source (a feature class URL) into a new class of the database, registered as the object of its
+    /// kind (2D), and names the copy in the record; sources that do not open are left as they are.
+    /// </summary>
     internal static void DataSourceToGdb(CGDataBase* gdb, Geo_DataURL_Stru* urls)
     {
-        SFeatureCls src = Features.Open(Ansi.FromAnsi(urls->Elev.Url));
+        var db = new RalteTec.GeoDataBase.DataBase((IntPtr)gdb);
+        CopySource(db, &urls->Elev, 2042);
+        CopySource(db, &urls->IsoLine, 2041);
+        CopySource(db, &urls->Attitude, 2013);
+        CopySource(db, &urls->Bond, 2032);
+        CopySource(db, &urls->Route, 2012);
+        CopySource(db, &urls->GPoint, 2011);
+        CopySource(db, &urls->GLabel, 2023);
+        CopySource(db, &urls->GPoly, 2021);
+        CopySource(db, &urls->GLine, 2022);
+        CopySource(db, &urls->GBond, 2031);
+    }
+
+    private static void CopySource(RalteTec.GeoDataBase.DataBase db, Geo_DataURL_Stru.Source* source, int geoType)
+    {
+        SFeatureCls src = Features.Open(Ansi.FromAnsi(source->Url));
         if (src == null)
             return;
-        var dest = new SFeatureCls(new DataBase((IntPtr)gdb));
-        if (dest.Create(src.ClsName + ".Copy", RalteTec.GeoObjects.GeomType.Point, 0, 0, src.Fields) <= 0)
+        var dest = new SFeatureCls(db);
+        string name = src.ClsName;
+        int id = dest.Create(name, src.GeomType, 0, 0, src.Fields);
+        if (id <= 0)
+            id = dest.Create(name + ".Copy", src.GeomType, 0, 0, src.Fields);
+        if (id <= 0)
             return;
-        foreach (long id in Features.Ids(src))
-            dest.Append(src.GetGeometry(id), src.GetAtt(id), src.GetInfo(id));
+        foreach (long fid in Features.Ids(src))
+            dest.Append(src.GetGeometry(fid), src.GetAtt(fid), src.GetInfo(fid));
+        Catalogue.Register(gdb: (void*)db.Handle, geoID: id, geoType: geoType, dependent: 0, dim: 2);
         sbyte* url = Ansi.ToAnsi(dest.URL);
-        Ansi.CopyN(urls->Elev.Url, url, 255);
+        Ansi.CopyN(source->Url, url, 255);
         Heap.Free(url);
     }
 

@@ -356,23 +356,37 @@ internal static unsafe partial class NativeInterop
         return cls != null && cls.Fields != null ? cls.Fields.Clone() : null;
     }
 
-    /// <summary>Closes each region of the class at regUrl down by dist: the bodies into class entID, the region surfaces into class bottomID; the number of bodies.</summary>
-    internal static int GeoModeDSJ(CGDataBase* gdb, sbyte* regUrl, double dist, int entID, int bottomID)
+    /// <summary>
+    /// The Quaternary cover: the surfaces of the 3D map class mapID whose record holds one of names (inside the range
+    /// of the boundary class at regUrl, when it opens) moved down by thickness into class bottomID, and closed into
+    /// bodies into class entID (when it opens); the number of surfaces taken.
+    /// </summary>
+    internal static int GeoModeDSJ(CGDataBase* gdb, int mapID, sbyte* regUrl, System.Collections.Generic.List<string> names, double thickness, int entID, int bottomID)
     {
         var db = new RalteTec.GeoDataBase.DataBase((IntPtr)gdb);
-        RalteTec.GeoDataBase.SFeatureCls regs = Features.Open(Ansi.FromAnsi(regUrl)), ents = new RalteTec.GeoDataBase.SFeatureCls(db), bottoms = new RalteTec.GeoDataBase.SFeatureCls(db);
-        if (regs == null || !ents.Open(entID) || dist <= 0)
+        RalteTec.GeoDataBase.SFeatureCls map = new RalteTec.GeoDataBase.SFeatureCls(db), bound = Features.Open(Ansi.FromAnsi(regUrl)),
+            ents = new RalteTec.GeoDataBase.SFeatureCls(db), bottoms = new RalteTec.GeoDataBase.SFeatureCls(db);
+        if (!map.Open(mapID) || !bottoms.Open(bottomID) || thickness <= 0 || names == null)
             return 0;
-        bool withBottom = bottoms.Open(bottomID);
+        bool withBodies = ents.Open(entID);
+        RalteTec.GeoObjects.Geometry.Rect range = bound != null ? bound.Range : null;
         int n = 0;
-        foreach (long id in Features.Ids(regs))
+        foreach (long id in Features.Ids(map))
         {
-            GeoAnySurface s = Sections.Flat(regs.GetGeometry(id));
-            if (s == null)
+            GeoAnySurface s = map.GetGeometry(id) as GeoAnySurface;
+            RalteTec.GeoObjects.Att.Record att = map.GetAtt(id);
+            if (s == null || s.IsEmpty || att == null || map.Fields == null)
                 continue;
-            ents.Append(Surfaces.Extrude(s, dist), regs.GetAtt(id), null);
-            if (withBottom)
-                bottoms.Append(s.Move(0, 0, -dist), regs.GetAtt(id), null);
+            bool named = false;
+            for (int f = 0; f < map.Fields.Count && !named; f++)
+                named = names.Contains(Convert.ToString(att.GetValue(map.Fields.GetItem(f).FieldName)));
+            Rect3D r = s.CalRect3D();
+            double cx = (r.XMin + r.XMax) / 2, cy = (r.YMin + r.YMax) / 2;
+            if (!named || (range != null && (cx < range.XMin || cx > range.XMax || cy < range.YMin || cy > range.YMax)))
+                continue;
+            bottoms.Append(s.Move(0, 0, -thickness), att, null);
+            if (withBodies)
+                ents.Append(Surfaces.Extrude(s, thickness), att, null);
             n++;
         }
         return n;
@@ -414,7 +428,8 @@ internal static unsafe partial class NativeInterop
         State.Of<EditTool>(t).Dragging = false;
     }
 
-    internal static int CG3DMoveTool__GetMoveType(CG3DMoveTool* t) { return State.Of<EditTool>(t).MoveType; }
+    // The kind of handle move in progress; -1 while no drag is on.
+    internal static int CG3DMoveTool__GetMoveType(CG3DMoveTool* t) { return State.Of<EditTool>(t).Dragging ? State.Of<EditTool>(t).MoveType : -1; }
 
     internal static bool CG3DMoveTool__OnMouseMove(CG3DMoveTool* t, int flags, int wParam, int type)
     {

@@ -16,6 +16,7 @@ namespace NativeEngine
         public readonly string[] Urls = new string[4];
         private readonly List<List<double[]>> lines = new List<List<double[]>>();
         private readonly List<GeoAnySurface> made = new List<GeoAnySurface>();
+        private DataBase db;
 
         public int Init()
         {
@@ -33,6 +34,7 @@ namespace NativeEngine
             lines.Clear();
             if (c == null)
                 return 0;
+            db = db ?? c.GDataBase;
             foreach (long id in Features.Ids(c))
             {
                 IGeometry g = c.GetGeometry(id);
@@ -52,10 +54,19 @@ namespace NativeEngine
             return lines.Count;
         }
 
-        /// <summary>Writes the section lines into the class as the assist lines (kept as the model's assist-line URL); their number.</summary>
+        /// <summary>
+        /// Writes the section lines into the class (none given: a scratch class beside the section class) as the assist
+        /// lines (kept as the model's assist-line URL); their number.
+        /// </summary>
         public int WriteLines(void* cls)
         {
             SFeatureCls c = Features.Of(cls);
+            if (c == null && cls == null && db != null)
+            {
+                c = new SFeatureCls(db);
+                if (c.Create("辅助线_" + Guid.NewGuid().ToString("N").Substring(0, 8), RalteTec.GeoObjects.GeomType.Line, 0, 0, null) <= 0)
+                    c = null;
+            }
             if (c == null)
                 return 0;
             foreach (List<double[]> pts in lines)

@@ -86,6 +86,10 @@ namespace NativeEngine
             if (d != null)
                 for (int i = 0; i < d.Count; i++)
                     pts.Add(new[] { d.GetItem(i).X, d.GetItem(i).Y });
+            // A surface gives its vertices (an upright section surface: its plan footprint).
+            Dots3D sd = g is GeoAnySurface ? ((GeoAnySurface)g).GetPoints() : null;
+            for (int i = 0; sd != null && i < sd.Count; i++)
+                pts.Add(new[] { sd.GetItem(i).X, sd.GetItem(i).Y });
             var poly = g as GeoPolygon;
             GeoLines ring = poly != null && poly.CircleNum > 0 ? poly.Get(0) : null;
             for (int k = 0; ring != null && k < ring.Count; k++)
@@ -218,13 +222,23 @@ namespace NativeEngine
             return line;
         }
 
-        /// <summary>The regions of regs that a line of lines crosses (a line point inside the region); their ids go to ids.</summary>
+        /// <summary>
+        /// The regions of regs (or closed lines, such as a section's plan layout lines) that a line or surface of lines
+        /// crosses (one of its points, or its centre, inside the region); their ids go to ids.
+        /// </summary>
         public static long UnitCells(void* lines, void* regs, List<int> ids)
         {
             SFeatureCls l = Features.Of(lines), r = Features.Of(regs);
             if (l == null || r == null)
                 return 0;
-            var linePts = Features.Ids(l).SelectMany(id => Points(l.GetGeometry(id))).ToList();
+            var linePts = new List<double[]>();
+            foreach (long id in Features.Ids(l))
+            {
+                List<double[]> p = Points(l.GetGeometry(id));
+                linePts.AddRange(p);
+                if (p.Count > 0)
+                    linePts.Add(new[] { p.Average(q => q[0]), p.Average(q => q[1]) });
+            }
             long n = 0;
             foreach (long id in Features.Ids(r))
             {
@@ -237,6 +251,63 @@ namespace NativeEngine
                 }
             }
             return n;
+        }
+
+        /// <summary>
+        /// Adjusts the section surfaces of sections to the unit cell outlined by the closed layout lines of layout: a
+        /// surface point outside the outline in plan moves onto the nearest point of it (its elevation kept). The number
+        /// of surfaces changed.
+        /// </summary>
+        public static long AdjustToOutline(void* sections, void* layout)
+        {
+            SFeatureCls s = Features.Of(sections), l = Features.Of(layout);
+            if (s == null || l == null)
+                return 0;
+            List<double[]> outline = Features.Ids(l).Select(id => Points(l.GetGeometry(id))).FirstOrDefault(p => p.Count >= 3);
+            if (outline == null)
+                return 0;
+            long n = 0;
+            foreach (long id in Features.Ids(s))
+            {
+                GeoAnySurface sur = s.GetGeometry(id) as GeoAnySurface;
+                if (sur == null || sur.IsEmpty)
+                    continue;
+                Dots3D pts = sur.GetPoints(), moved = new Dots3D();
+                bool changed = false;
+                for (int i = 0; i < pts.Count; i++)
+                {
+                    Dot3D d = pts.GetItem(i);
+                    double[] q = Inside(outline, d.X, d.Y) ? new[] { d.X, d.Y } : Nearest(outline, d.X, d.Y);
+                    changed |= q[0] != d.X || q[1] != d.Y;
+                    moved.Append(new Dot3D(q[0], q[1], d.Z));
+                }
+                if (!changed)
+                    continue;
+                var adjusted = new GeoAnySurface();
+                adjusted.Set(moved, sur.GetTriangles(), null, null);
+                s.Update(id, adjusted);
+                n++;
+            }
+            return n;
+        }
+
+        private static double[] Nearest(List<double[]> ring, double x, double y)
+        {
+            double best = double.MaxValue;
+            double[] at = ring[0];
+            for (int i = 0; i < ring.Count; i++)
+            {
+                double[] a = ring[i], b = ring[(i + 1) % ring.Count];
+                double dx = b[0] - a[0], dy = b[1] - a[1], len2 = dx * dx + dy * dy;
+                double r = len2 > 0 ? Math.Max(0, Math.Min(1, ((x - a[0]) * dx + (y - a[1]) * dy) / len2)) : 0;
+                double px = a[0] + dx * r, py = a[1] + dy * r, d = (px - x) * (px - x) + (py - y) * (py - y);
+                if (d < best)
+                {
+                    best = d;
+                    at = new[] { px, py };
+                }
+            }
+            return at;
         }
 
         private static bool Inside(List<double[]> poly, double x, double y)

@@ -395,11 +395,27 @@ namespace NativeEngine
             return segs;
         }
 
-        /// <summary>Closes each surface of the class at surUrl into a body depth deep, into the class at etyUrl; the number of bodies.</summary>
-        public static int ExtrudeClass(string surUrl, double depth, string etyUrl)
+        /// <summary>
+        /// Closes each surface of the class at surUrl into a body down to the elevation bottom (a flat base), into the
+        /// class at etyUrl, which is made when missing and registered as a geological body; the number of bodies.
+        /// </summary>
+        public static int ExtrudeClass(string surUrl, double bottom, string etyUrl)
         {
             SFeatureCls src = Features.Open(surUrl), dest = Features.Open(etyUrl);
-            if (src == null || dest == null)
+            if (src == null)
+                return 0;
+            if (dest == null && etyUrl != null && etyUrl.IndexOf("/sfcls/", StringComparison.OrdinalIgnoreCase) > 0)
+            {
+                DataBase db = DataBase.OpenByURL(etyUrl);
+                var made = new SFeatureCls(db);
+                string name = etyUrl.Substring(etyUrl.LastIndexOf('/') + 1);
+                if (db != null && made.Create(name, RalteTec.GeoObjects.GeomType.Entity, 0, 0, src.Fields) > 0)
+                {
+                    Catalogue.Register((void*)db.Handle, made.ClsID, (int)RalteTec.Geologic.Model.ObjCls.GMLayerType.GM_DZT_3D_Ent, 0, 3);
+                    dest = made;
+                }
+            }
+            if (dest == null)
                 return 0;
             int n = 0;
             foreach (long id in Features.Ids(src))
@@ -407,20 +423,21 @@ namespace NativeEngine
                 GeoAnySurface s = src.GetGeometry(id) as GeoAnySurface;
                 if (s == null || s.IsEmpty)
                     continue;
-                dest.Append(Extrude(s, depth), null, null);
+                dest.Append(Extrude(s, 0, bottom), src.GetAtt(id), null);
                 n++;
             }
             return n;
         }
 
-        /// <summary>The body closed by the surface, the surface moved down by depth, and the side walls between their borders.</summary>
-        public static GeoAnyEntity Extrude(GeoAnySurface s, double depth)
+        /// <summary>The body closed by the surface, the surface moved down by depth (or to the elevation bottom), and the side walls between their borders.</summary>
+        public static GeoAnyEntity Extrude(GeoAnySurface s, double depth, double? bottom = null)
         {
+            Func<double, double> low = z => bottom ?? z - depth;
             var e = new GeoAnyEntity();
             List<double[]> p = Pts(s);
             uint[] t = s.GetTriangles();
             Put(e.AppendSurface(), p, t);
-            Put(e.AppendSurface(), p.Select(q => new[] { q[0], q[1], q[2] - depth }).ToList(), t);
+            Put(e.AppendSurface(), p.Select(q => new[] { q[0], q[1], low(q[2]) }).ToList(), t);
             var edges = new Dictionary<long, int>();
             for (int i = 0; i + 2 < t.Length; i += 3)
                 for (int k = 0; k < 3; k++)
@@ -437,8 +454,8 @@ namespace NativeEngine
                 uint k = (uint)side.Count;
                 side.Add(p[a]);
                 side.Add(p[b]);
-                side.Add(new[] { p[b][0], p[b][1], p[b][2] - depth });
-                side.Add(new[] { p[a][0], p[a][1], p[a][2] - depth });
+                side.Add(new[] { p[b][0], p[b][1], low(p[b][2]) });
+                side.Add(new[] { p[a][0], p[a][1], low(p[a][2]) });
                 st.AddRange(new[] { k, k + 1, k + 2, k, k + 2, k + 3 });
             }
             Put(e.AppendSurface(), side, st);

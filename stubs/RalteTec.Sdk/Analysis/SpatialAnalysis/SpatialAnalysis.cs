@@ -35,9 +35,59 @@ namespace RalteTec.Analysis.SpatialAnalysis
         public void Dispose()
         {
         }
+        /// <summary>Overlays two classes into the result class, feature by feature (no overlay engine: features are kept whole,
+        /// not cut): union takes both; intersect the input's features meeting an overlay feature; erase those meeting none;
+        /// identity all the input's; symmetric difference the features of each meeting none of the other; update the input's
+        /// meeting none, then all the overlay's. False when a class is not open.</summary>
         public bool OverLay(RalteTec.GeoDataBase.SFeatureCls zdsf, RalteTec.GeoDataBase.SFeatureCls bdsf, RalteTec.GeoDataBase.SFeatureCls resultsf, OverlayOption overlayoption)
         {
-            return default;
+            if (zdsf == null || bdsf == null || resultsf == null || !zdsf.HasOpen() || !bdsf.HasOpen() || !resultsf.HasOpen())
+                return false;
+            OverlayType type = overlayoption != null ? overlayoption.OverlayType : OverlayType.eUnit;
+            var a = Features(zdsf);
+            var b = Features(bdsf);
+            System.Func<RalteTec.GeoObjects.Geometry.IGeometry, System.Collections.Generic.List<long>, RalteTec.GeoDataBase.SFeatureCls, bool> meets =
+                (g, others, cls) => others.Exists(o => Meet(g, cls.GetGeometry(o)));
+            foreach (long id in a)
+            {
+                RalteTec.GeoObjects.Geometry.IGeometry g = zdsf.GetGeometry(id);
+                bool hit = meets(g, b, bdsf);
+                bool keep = type == OverlayType.eUnit || type == OverlayType.eIdentity || (type == OverlayType.eIntersect ? hit : !hit);
+                if (keep)
+                    resultsf.Append(g, zdsf.GetAtt(id), zdsf.GetInfo(id));
+            }
+            foreach (long id in b)
+            {
+                RalteTec.GeoObjects.Geometry.IGeometry g = bdsf.GetGeometry(id);
+                bool keep = type == OverlayType.eUnit || type == OverlayType.eUpdate || type == OverlayType.eSymDiff && !meets(g, a, zdsf);
+                if (keep)
+                    resultsf.Append(g, bdsf.GetAtt(id), bdsf.GetInfo(id));
+            }
+            return true;
+        }
+
+        private static System.Collections.Generic.List<long> Features(RalteTec.GeoDataBase.SFeatureCls cls)
+        {
+            var ids = new System.Collections.Generic.List<long>();
+            RalteTec.GeoDataBase.RecordSet set = cls.SelectAllFeature();
+            for (bool more = set != null && set.MoveFirst(); more; more = set.MoveNext())
+                ids.Add(set.CurrentID);
+            return ids;
+        }
+
+        /// <summary>Two geometries meet: one is a polygon the other has a point in or crosses, or their lines cross.</summary>
+        private static bool Meet(RalteTec.GeoObjects.Geometry.IGeometry g1, RalteTec.GeoObjects.Geometry.IGeometry g2)
+        {
+            if (g1 == null || g2 == null)
+                return false;
+            var p1 = g1 as RalteTec.GeoObjects.Geometry.GeoPolygon;
+            var p2 = g2 as RalteTec.GeoObjects.Geometry.GeoPolygon;
+            if (p1 != null)
+                return p1.Intersects(g2);
+            if (p2 != null)
+                return p2.Intersects(g1);
+            var l1 = g1 as RalteTec.GeoObjects.Geometry.GeoVarLine;
+            return l1 != null && l1.Crosses(g2);
         }
         public double Tolerance { get; set; }
     }

@@ -20,9 +20,32 @@ namespace RalteTec.Analysis.SpatialAnalysis
             regions = sfCls;
         }
         public event CallBackHandle CallBackEvent;
+        /// <summary>Makes the region the lines enclose around the point (the smallest face holding it) in the region class with the
+        /// info given; its id, or 0 when the lines enclose none there.</summary>
         public long AutoMakeRegion(SFeatureCls linSFeatClass, RalteTec.GeoObjects.Geometry.Dot pLp, RalteTec.GeoObjects.Info.RegInfo regInfo)
         {
-            return default;
+            if (regions == null || linSFeatClass == null || pLp == null)
+                return 0;
+            var lines = new List<List<RalteTec.GeoObjects.Geometry.Dot>>();
+            RecordSet set = linSFeatClass.Select((QueryDef)null);
+            for (bool ok = set != null && set.MoveFirst(); ok; ok = set.MoveNext())
+            {
+                List<RalteTec.GeoObjects.Geometry.Dot> pts = TopoNet.Points(set.Geometry);
+                if (pts.Count >= 2)
+                    lines.Add(pts);
+            }
+            List<RalteTec.GeoObjects.Geometry.Dot> best = null;
+            foreach (var face in TopoNet.FromLines(lines, tolerance).Faces())
+            {
+                if (RalteTec.GeoObjects.Geometry.PlaneGeometry.InRing(face, pLp.X, pLp.Y)
+                    && (best == null || System.Math.Abs(RalteTec.GeoObjects.Geometry.PlaneGeometry.SignedArea(face)) < System.Math.Abs(RalteTec.GeoObjects.Geometry.PlaneGeometry.SignedArea(best))))
+                    best = face;
+            }
+            if (best == null)
+                return 0;
+            long id = regions.Append(TopoNet.Polygon(new List<List<RalteTec.GeoObjects.Geometry.Dot>> { best }), null, regInfo ?? new RalteTec.GeoObjects.Info.RegInfo());
+            net = null;
+            return id;
         }
         public void Close()
         {
@@ -58,9 +81,13 @@ namespace RalteTec.Analysis.SpatialAnalysis
             TopoNet.Arc arc = ArcOf(selArcID);
             return arc != null ? arc.From + 1 : 0;
         }
+        // The changes the last region edit made (OpType 1 add, 2 delete, 3 modify; EntiyType 9 region).
+        private readonly List<RalteTec.GeoObjects.Info.TopoOptionItem> lastOps = new List<RalteTec.GeoObjects.Info.TopoOptionItem>();
+
+        /// <summary>The changes the last union made to the regions, in order.</summary>
         public System.Collections.Generic.List<RalteTec.GeoObjects.Info.TopoOptionItem> GetLastTopoOp()
         {
-            return default;
+            return new List<RalteTec.GeoObjects.Info.TopoOptionItem>(lastOps);
         }
         /// <summary>The arcs bounding the region.</summary>
         public RalteTec.GeoObjects.Geometry.ObjectIDs GetRegArcIDs(long oid)
@@ -134,9 +161,28 @@ namespace RalteTec.Analysis.SpatialAnalysis
             }
             return false;
         }
+        /// <summary>Builds the topology again and redraws each region (of objIDs, or all) from its arcs; regionFIDs gets the regions rebuilt.</summary>
         public void Rebuild(RalteTec.GeoObjects.Geometry.ObjectIDs objIDs, out RalteTec.GeoObjects.Geometry.ObjectIDs regionFIDs)
         {
-            regionFIDs = default;
+            regionFIDs = new RalteTec.GeoObjects.Geometry.ObjectIDs();
+            if (regions == null)
+                return;
+            ConstructTopo();
+            var ids = new List<long>();
+            if (objIDs != null)
+                for (int i = 0; i < objIDs.Count; i++)
+                    ids.Add(objIDs.GetItem(i).Int64Val);
+            else
+            {
+                RecordSet set = regions.Select((QueryDef)null);
+                for (bool ok = set != null && set.MoveFirst(); ok; ok = set.MoveNext())
+                    ids.Add(set.CurrentID);
+            }
+            foreach (long id in ids)
+            {
+                if (Rebuild(id))
+                    regionFIDs.Append(new RalteTec.GeoObjects.Geometry.ObjectID { Int64Val = id });
+            }
         }
         public void ReSetConstructTopo()
         {
@@ -193,10 +239,84 @@ namespace RalteTec.Analysis.SpatialAnalysis
                 ConstructTopo();
             return n;
         }
+        /// <summary>Merges the regions into one: the arcs between them drop out and the first keeps the outline (with its attributes),
+        /// the others are deleted. outOids gets the merged region(s) (one per separate outline); returns how many.</summary>
         public int UnionRegion(RalteTec.GeoObjects.Geometry.ObjectIDs oids, out RalteTec.GeoObjects.Geometry.ObjectIDs outOids)
         {
-            outOids = default;
-            return default;
+            outOids = new RalteTec.GeoObjects.Geometry.ObjectIDs();
+            lastOps.Clear();
+            if (regions == null || oids == null || oids.Count < 2)
+                return 0;
+            var ids = new List<long>();
+            for (int i = 0; i < oids.Count; i++)
+                ids.Add(oids.GetItem(i).Int64Val);
+            var rings = new Dictionary<long, List<List<RalteTec.GeoObjects.Geometry.Dot>>>();
+            foreach (long id in ids)
+            {
+                List<List<RalteTec.GeoObjects.Geometry.Dot>> r = TopoNet.Rings(regions.GetGeometry(id));
+                if (r.Count > 0)
+                    rings[id] = r;
+            }
+            if (rings.Count < 2)
+                return 0;
+            // One label for the merged region: arcs with it on both sides are inside and drop out.
+            const long merged = long.MaxValue;
+            TopoNet union = TopoNet.FromRegions(rings, tolerance);
+            foreach (TopoNet.Arc arc in union.Arcs)
+            {
+                if (rings.ContainsKey(arc.Left))
+                    arc.Left = merged;
+                if (rings.ContainsKey(arc.Right))
+                    arc.Right = merged;
+            }
+            union.Arcs.RemoveAll(a => a.Left == merged && a.Right == merged);
+            List<List<RalteTec.GeoObjects.Geometry.Dot>> outline = union.RingsOf(merged);
+            if (outline.Count == 0)
+                return 0;
+            // Outer rings (anticlockwise) each start a region; a clockwise ring is a hole of the outer ring holding it.
+            var parts = new List<List<List<RalteTec.GeoObjects.Geometry.Dot>>>();
+            foreach (var ring in outline)
+            {
+                if (RalteTec.GeoObjects.Geometry.PlaneGeometry.SignedArea(ring) > 0)
+                    parts.Add(new List<List<RalteTec.GeoObjects.Geometry.Dot>> { ring });
+                else
+                {
+                    var holder = parts.Find(p => RalteTec.GeoObjects.Geometry.PlaneGeometry.InRing(p[0], ring[0].X, ring[0].Y));
+                    if (holder != null)
+                        holder.Add(ring);
+                }
+            }
+            long first = ids[0];
+            var att = regions.GetAtt(first);
+            var info = regions.GetInfo(first);
+            for (int p = 0; p < parts.Count; p++)
+            {
+                long id;
+                if (p == 0)
+                {
+                    Raise(first, RalteTec.GeoMap.OperationType.Modify);
+                    regions.Update(first, TopoNet.Polygon(parts[p]), att, info);
+                    id = first;
+                    lastOps.Add(new RalteTec.GeoObjects.Info.TopoOptionItem { OpType = 3, EntiyType = 9, Oid = id, Sfcls = regions });
+                }
+                else
+                {
+                    id = regions.Append(TopoNet.Polygon(parts[p]), att != null ? att.Clone() : null, info);
+                    Raise(id, RalteTec.GeoMap.OperationType.Add);
+                    lastOps.Add(new RalteTec.GeoObjects.Info.TopoOptionItem { OpType = 1, EntiyType = 9, Oid = id, Sfcls = regions });
+                }
+                outOids.Append(new RalteTec.GeoObjects.Geometry.ObjectID { Int64Val = id });
+            }
+            foreach (long id in ids)
+            {
+                if (id == first || !rings.ContainsKey(id))
+                    continue;
+                Raise(id, RalteTec.GeoMap.OperationType.Delete);
+                regions.Delete(id);
+                lastOps.Add(new RalteTec.GeoObjects.Info.TopoOptionItem { OpType = 2, EntiyType = 9, Oid = id, Sfcls = regions });
+            }
+            net = null;
+            return outOids.Count;
         }
         /// <summary>Gives the arc a new shape (its ends stay on its nodes) and rebuilds the regions on both its sides.</summary>
         public bool UpdateArcPos(long selArcID, RalteTec.GeoObjects.Geometry.IGeoLine iGeoLine)

@@ -20,8 +20,10 @@ namespace RalteTec.Analysis.StatAnalysis
             return fields.Count - 1;
         }
 
+        /// <summary>Sets up the statistics of the fields appended (the summaries of an earlier run are dropped).</summary>
         public void BuildClassInfo()
         {
+            summaries.Clear();
         }
 
         /// <summary>Reads every record of the set and works out each field's max, min, standard deviation and error.</summary>

@@ -101,6 +101,9 @@ namespace RalteTec.GISControl.IATool
                 return 0;
             if (!started)
                 Start();
+            // A right press ends the drawing (a tool that got the context menu first has ended it already).
+            if (e.Button == MouseButtons.Right)
+                return EndDrawing() ? 1 : 0;
             if (e.Button != MouseButtons.Left)
                 return 0;
             if (e.Clicks >= 2 && RequiredClicks == 0)

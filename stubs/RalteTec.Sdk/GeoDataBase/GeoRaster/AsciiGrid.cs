@@ -49,5 +49,36 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return false;
             }
         }
+
+        /// <summary>Writes the grid in the form Read reads (square cells of the range's width per column).</summary>
+        internal static bool Write(string path, double[,] cells, Rect range)
+        {
+            if (cells == null || range == null || string.IsNullOrEmpty(path))
+                return false;
+            int rows = cells.GetLength(0), cols = cells.GetLength(1);
+            var lines = new List<string>
+            {
+                "ncols " + cols, "nrows " + rows,
+                "xllcorner " + range.XMin.ToString("R", CultureInfo.InvariantCulture),
+                "yllcorner " + range.YMin.ToString("R", CultureInfo.InvariantCulture),
+                "cellsize " + ((range.XMax - range.XMin) / cols).ToString("R", CultureInfo.InvariantCulture)
+            };
+            for (int r = 0; r < rows; r++)
+            {
+                var row = new string[cols];
+                for (int c = 0; c < cols; c++)
+                    row[c] = cells[r, c].ToString("R", CultureInfo.InvariantCulture);
+                lines.Add(string.Join(" ", row));
+            }
+            try
+            {
+                File.WriteAllLines(path, lines);
+                return true;
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException || e is NotSupportedException)
+            {
+                return false;
+            }
+        }
     }
 }

@@ -163,9 +163,27 @@ namespace RalteTec.GeoDataBase.GeoRaster
             return db != null && ClsCore.Remove(db, XClsType.RasterCatalog, db.XClsIsExist(XClsType.RasterCatalog, name));
         }
 
+        /// <summary>The range of the catalog's raster datasets together (null when none has a grid).</summary>
         public Rect GetRect()
         {
-            return null;
+            Rect range = null;
+            for (int i = 0; i < GetItemNum(); i++)
+            {
+                RasterDataSet ds = GetItem(i);
+                Rect r = ds != null ? ds.GetRect() : null;
+                if (r == null)
+                    continue;
+                if (range == null)
+                    range = r.Clone();
+                else
+                {
+                    range.XMin = System.Math.Min(range.XMin, r.XMin);
+                    range.YMin = System.Math.Min(range.YMin, r.YMin);
+                    range.XMax = System.Math.Max(range.XMax, r.XMax);
+                    range.YMax = System.Math.Max(range.YMax, r.YMax);
+                }
+            }
+            return range;
         }
 
         /// <summary>Creates the catalog and opens it; returns its id or 0.</summary>

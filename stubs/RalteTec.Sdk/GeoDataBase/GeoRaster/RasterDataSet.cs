@@ -165,9 +165,10 @@ namespace RalteTec.GeoDataBase.GeoRaster
             return db != null && ClsCore.Remove(db, XClsType.RasterDataset, db.XClsIsExist(XClsType.RasterDataset, name));
         }
 
+        /// <summary>The map range the grid covers (null for a dataset with no grid).</summary>
         public Rect GetRect()
         {
-            return null;
+            return Cells != null ? GetMapRange() : null;
         }
 
         /// <summary>Creates an empty raster dataset (in a catalog when rcatID &gt; 0) and opens it; returns its id or 0.</summary>
@@ -211,9 +212,16 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return core.Data != null && core.Data.Extra.TryGetValue("Cells", out cells) ? cells as double[,] : null;
             }
         }
+        /// <summary>The value of the cell in the row (from the top) and column; NaN outside the grid.</summary>
+        public double GetCellValue(int row, int col)
+        {
+            double[,] cells = Cells;
+            return cells != null && row >= 0 && col >= 0 && row < cells.GetLength(0) && col < cells.GetLength(1) ? cells[row, col] : double.NaN;
+        }
+        /// <summary>The dataset's spatial reference from its database (null for a dataset opened from a file, which has none).</summary>
         public RalteTec.GeoObjects.SpatialRef.SRefData GetProj()
         {
-            return default;
+            return core.DB != null && SrID > 0 ? core.DB.SpatialRefMng.Get(SrID) : null;
         }
         /// <summary>The band's statistics (band 1 is the grid); null for another band or a dataset with no grid.</summary>
         public RalteTec.GeoDataBase.RasterBand GetRasterBand(int bandNo)
@@ -241,6 +249,19 @@ namespace RalteTec.GeoDataBase.GeoRaster
         }
         /// <summary>Opens a grid file: an ASCII grid (ncols, nrows, xllcorner, yllcorner, cellsize, [nodata_value], then the
         /// rows from the top). False when the file cannot be read as one.</summary>
+        /// <summary>Gives the open dataset its grid and placing.</summary>
+        internal void SetGrid(double[,] cells, Rect range)
+        {
+            core.Touch();
+            core.Data.Extra["Cells"] = cells;
+            core.Data.Extra["Range"] = range;
+            Width = cells.GetLength(1);
+            Height = cells.GetLength(0);
+            XResolution = (range.XMax - range.XMin) / Width;
+            YResolution = (range.YMax - range.YMin) / Height;
+            BandCount = 1;
+        }
+
         public bool OpenByURL(string filename, RasAccessType rasAccessType)
         {
             double[,] cells;
@@ -259,8 +280,26 @@ namespace RalteTec.GeoDataBase.GeoRaster
             BandCount = 1;
             return true;
         }
+        /// <summary>Moves, turns and scales the grid's placing: its range becomes the box around its transformed corners.</summary>
         public void Transfrom(RalteTec.GeoObjects.Geometry.TransParams tp, RalteTec.GeoObjects.Geometry.Dot origDot, bool chgParam)
         {
+            object range;
+            if (tp == null || core.Data == null || !core.Data.Extra.TryGetValue("Range", out range))
+                return;
+            RalteTec.GeoObjects.Geometry.Rect r = (RalteTec.GeoObjects.Geometry.Rect)range;
+            var box = new RalteTec.GeoObjects.Geometry.Dots();
+            box.Append(tp.Apply(new RalteTec.GeoObjects.Geometry.Dot(r.XMin, r.YMin), origDot));
+            box.Append(tp.Apply(new RalteTec.GeoObjects.Geometry.Dot(r.XMax, r.YMin), origDot));
+            box.Append(tp.Apply(new RalteTec.GeoObjects.Geometry.Dot(r.XMin, r.YMax), origDot));
+            box.Append(tp.Apply(new RalteTec.GeoObjects.Geometry.Dot(r.XMax, r.YMax), origDot));
+            RalteTec.GeoObjects.Geometry.Rect moved = box.CalRect();
+            core.Touch();
+            core.Data.Extra["Range"] = moved;
+            if (Width > 0 && Height > 0)
+            {
+                XResolution = (moved.XMax - moved.XMin) / Width;
+                YResolution = (moved.YMax - moved.YMin) / Height;
+            }
         }
         public sbyte BandCount { get; set; }
         public int Height { get; set; }

@@ -165,9 +165,27 @@ namespace RalteTec.GeoDataBase.Net
             return db != null && ClsCore.Remove(db, XClsType.NetCls, db.XClsIsExist(XClsType.NetCls, name));
         }
 
+        /// <summary>The range of the classes the network is built from (null when they have none).</summary>
         public Rect GetRect()
         {
-            return null;
+            Rect range = null;
+            foreach (int clsID in SFClsIDList)
+            {
+                SFeatureCls cls = GDataBase != null ? GetSFCls(clsID) : null;
+                Rect r = cls != null ? cls.Range : null;
+                if (r == null || r.XMax < r.XMin)
+                    continue;
+                if (range == null)
+                    range = r.Clone();
+                else
+                {
+                    range.XMin = Math.Min(range.XMin, r.XMin);
+                    range.YMin = Math.Min(range.YMin, r.YMin);
+                    range.XMax = Math.Max(range.XMax, r.XMax);
+                    range.YMax = Math.Max(range.YMax, r.YMax);
+                }
+            }
+            return range;
         }
 
         /// <summary>Creates the network from line classes of a feature dataset and opens it; returns its id or 0.</summary>
@@ -270,29 +288,105 @@ namespace RalteTec.GeoDataBase.Net
             object value;
             return core.Data != null && core.Data.Extra.TryGetValue("Fld" + clsID + type, out value) ? (string)value : "";
         }
+        /// <summary>An element of the network: a feature (class 0 for a junction made where line ends meet) and, for an edge, its end nodes.</summary>
+        private class Elem
+        {
+            public int ClsID;
+            public long FID;
+            public Dot At;
+            public int From, To;
+        }
+
+        /// <summary>The network's edges and nodes, built from its classes: each line feature an edge, each point feature a node,
+        /// and a junction node where line ends meet with no point feature there. Ids start at 1.</summary>
+        private void Topology(out List<Elem> edges, out List<Elem> nodes)
+        {
+            edges = new List<Elem>();
+            nodes = new List<Elem>();
+            var lines = new List<KeyValuePair<Elem, IGeometry>>();
+            foreach (int clsID in SFClsIDList)
+            {
+                SFeatureCls cls = GDataBase != null ? GetSFCls(clsID) : null;
+                if (cls == null)
+                    continue;
+                foreach (var pair in cls.core.Data.Rows)
+                {
+                    IGeometry g = pair.Value.Geometry as IGeometry;
+                    if (g is GeoPoint point && point.Dot != null)
+                        nodes.Add(new Elem { ClsID = clsID, FID = pair.Key, At = new Dot(point.Dot.X, point.Dot.Y) });
+                    else if (g is IGeoLine || g is GeoLines)
+                        lines.Add(new KeyValuePair<Elem, IGeometry>(new Elem { ClsID = clsID, FID = pair.Key }, g));
+                }
+            }
+            foreach (var line in lines)
+            {
+                List<Dot> dots = PlaneGeometry.Points(line.Value);
+                if (dots.Count == 0)
+                    continue;
+                line.Key.From = NodeAt(nodes, dots[0]);
+                line.Key.To = NodeAt(nodes, dots[dots.Count - 1]);
+                edges.Add(line.Key);
+            }
+        }
+
+        private static int NodeAt(List<Elem> nodes, Dot at)
+        {
+            int i = nodes.FindIndex(n => Math.Abs(n.At.X - at.X) < 1e-9 && Math.Abs(n.At.Y - at.Y) < 1e-9);
+            if (i < 0)
+            {
+                nodes.Add(new Elem { At = at });
+                i = nodes.Count - 1;
+            }
+            return i + 1;
+        }
+
+        /// <summary>The edge of a line feature, or 0.</summary>
         public int GetEdge(int fromClsID, int arg2)
         {
-            return default;
+            List<Elem> edges, nodes;
+            Topology(out edges, out nodes);
+            return edges.FindIndex(e => e.ClsID == fromClsID && e.FID == arg2) + 1;
         }
+        /// <summary>The end nodes of an edge (0 for an edge that does not exist).</summary>
         public void GetEdgeFromToNod(int nodID, out int fromNodID, out int toNodID)
         {
-            fromNodID = default;
-            toNodID = default;
+            List<Elem> edges, nodes;
+            Topology(out edges, out nodes);
+            bool found = nodID > 0 && nodID <= edges.Count;
+            fromNodID = found ? edges[nodID - 1].From : 0;
+            toNodID = found ? edges[nodID - 1].To : 0;
         }
+        /// <summary>The feature of an edge (e = ElemType.E) or node (ElemType.N); false when there is no such element or it is a junction with no feature.</summary>
         public bool GetElement(int edgeID, object e, out int tempClsID, out long fid, out short subID)
         {
-            tempClsID = default;
-            fid = default;
-            subID = default;
-            return default;
+            List<Elem> edges, nodes;
+            Topology(out edges, out nodes);
+            List<Elem> list = e is ElemType && (ElemType)e == ElemType.N ? nodes : edges;
+            Elem elem = edgeID > 0 && edgeID <= list.Count ? list[edgeID - 1] : null;
+            tempClsID = elem != null ? elem.ClsID : 0;
+            fid = elem != null ? elem.FID : 0;
+            subID = 0;
+            return elem != null && elem.ClsID > 0;
         }
+        /// <summary>The node of a point feature, or 0.</summary>
         public int GetNod(NetElemGeom netElem)
         {
-            return default;
+            List<Elem> edges, nodes;
+            Topology(out edges, out nodes);
+            return netElem == null ? 0 : nodes.FindIndex(n => n.ClsID == netElem.FClsID && n.FID == netElem.FID) + 1;
         }
+        /// <summary>The edges that start or end at the node.</summary>
         public System.Collections.Generic.List<int> GetNodeConnEdgeIDs(int nodID)
         {
-            return default;
+            List<Elem> edges, nodes;
+            Topology(out edges, out nodes);
+            var ids = new List<int>();
+            for (int i = 0; i < edges.Count; i++)
+            {
+                if (edges[i].From == nodID || edges[i].To == nodID)
+                    ids.Add(i + 1);
+            }
+            return ids;
         }
     }
 }

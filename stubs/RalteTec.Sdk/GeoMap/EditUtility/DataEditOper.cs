@@ -286,38 +286,71 @@ namespace RalteTec.GeoMap.EditUtility
             });
         }
 
-        /// <summary>Removes repeated neighbouring points (closer than the radius) from the lines of the layer.</summary>
+        /// <summary>Deletes the point (or annotation) features of the layer lying within the radius of an earlier one.</summary>
         public void ClearRepeatPoint(MapLayer lyr, double cleanRadius)
         {
-            MapLines(dots =>
+            IVectorCls cls = Cls(lyr);
+            if (cls == null)
+                return;
+            List<Dot> kept = new List<Dot>();
+            List<long> repeated = new List<long>();
+            RecordSet set = cls.Select((QueryDef)null);
+            for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
             {
-                Dots3D result = new Dots3D();
-                for (int i = 0; i < dots.Count; i++)
-                {
-                    Dot3D p = dots.GetItem(i);
-                    if (result.Count > 0)
-                    {
-                        Dot3D q = result.GetItem(result.Count - 1);
-                        if (Math.Sqrt((p.X - q.X) * (p.X - q.X) + (p.Y - q.Y) * (p.Y - q.Y)) <= cleanRadius)
-                            continue;
-                    }
-                    result.Append(p.Clone());
-                }
-                return result;
-            });
+                Rect r = set.Geometry == null ? null : set.Geometry.CalRect();
+                if (r == null)
+                    continue;
+                Dot p = new Dot((r.XMin + r.XMax) / 2, (r.YMin + r.YMax) / 2);
+                if (kept.Exists(q => Math.Sqrt((p.X - q.X) * (p.X - q.X) + (p.Y - q.Y) * (p.Y - q.Y)) <= cleanRadius))
+                    repeated.Add(set.CurrentID);
+                else
+                    kept.Add(p);
+            }
+            foreach (long id in repeated)
+                FeatureEdits.Delete(history, lyr, id);
         }
 
+        // Applies the change to every line of the features: each line of a line feature, each ring of a region (kept closed).
         private bool MapLines(Func<Dots3D, Dots3D> f)
         {
             bool done = false;
             foreach (var feature in Features())
             {
                 IVectorCls cls = Cls(feature.Key);
-                IGeoLine line = cls == null ? null : cls.GetGeometry(feature.Value) as IGeoLine;
-                if (line != null)
-                    done |= FeatureEdits.Update(history, feature.Key, feature.Value, new GeoVarLine(f(line.Get3Dots())), null);
+                IGeometry geometry = cls == null ? null : cls.GetGeometry(feature.Value);
+                IGeometry changed = null;
+                if (geometry is IGeoLine)
+                    changed = new GeoVarLine(f(((IGeoLine)geometry).Get3Dots()));
+                else if (geometry is GeoLines)
+                    changed = MapLines((GeoLines)geometry, f, false);
+                else if (geometry is GeoPolygon)
+                {
+                    GeoPolygon polygon = (GeoPolygon)geometry, result = new GeoPolygon();
+                    for (int c = 0; c < polygon.CircleNum; c++)
+                        result.Append(MapLines(polygon.Get(c), f, true));
+                    changed = result;
+                }
+                if (changed != null)
+                    done |= FeatureEdits.Update(history, feature.Key, feature.Value, changed, null);
             }
             return done;
+        }
+
+        private static GeoLines MapLines(GeoLines lines, Func<Dots3D, Dots3D> f, bool closed)
+        {
+            GeoLines result = new GeoLines();
+            for (int i = 0; i < lines.Count; i++)
+            {
+                Dots3D dots = f(lines.GetLine(i).Get3Dots());
+                if (closed && dots.Count > 0)
+                {
+                    Dot3D first = dots.GetItem(0), last = dots.GetItem(dots.Count - 1);
+                    if (first.X != last.X || first.Y != last.Y)
+                        dots.Append(first.Clone());
+                }
+                result.Append(new GeoVarLine(dots));
+            }
+            return result;
         }
 
         private static Dots3D Thin(Dots3D dots, double eps)

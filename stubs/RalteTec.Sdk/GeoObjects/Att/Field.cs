@@ -43,12 +43,16 @@ namespace RalteTec.GeoObjects.Att
         public void Dispose()
         {
         }
+        private ExtField extField;
+
+        /// <summary>The field's extended properties (default value, nullability, shape); null when none were set.</summary>
         public ExtField GetExtField()
         {
-            return default;
+            return extField;
         }
         public void SetExtField(ExtField ext)
         {
+            extField = ext;
         }
     }
 }

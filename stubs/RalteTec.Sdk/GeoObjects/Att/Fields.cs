@@ -88,8 +88,15 @@ namespace RalteTec.GeoObjects.Att
         public void Dispose()
         {
         }
+        /// <summary>Places the fields one after the other in a record: each field's position is the sum of the lengths before it.</summary>
         public void CalLengthOffset()
         {
+            int offset = 0;
+            foreach (Field f in items)
+            {
+                f.PtcPosition = offset;
+                offset += f.FieldLength;
+            }
         }
     }
 }

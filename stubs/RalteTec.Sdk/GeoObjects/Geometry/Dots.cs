@@ -94,7 +94,9 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public int Append(Dots dots)
         {
-            return default;
+            if (dots != null)
+                items.AddRange(dots.items);
+            return items.Count;
         }
     }
 }

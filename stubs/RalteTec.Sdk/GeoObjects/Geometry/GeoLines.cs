@@ -88,9 +88,13 @@ namespace RalteTec.GeoObjects.Geometry
             }
             return result;
         }
+        /// <summary>The summed length of the lines.</summary>
         public double CalLength()
         {
-            return default;
+            double length = 0;
+            foreach (GeoVarLine line in lines)
+                length += line.CalLength();
+            return length;
         }
 
         public RalteTec.GeoObjects.GeometryDimension Dimension

@@ -47,10 +47,14 @@ namespace RalteTec.GeoObjects.Geometry
             return Clone();
         }
 
-        /// <summary>The point in another spatial reference (no projection engine: the coordinates are kept).</summary>
+        /// <summary>The point in another spatial reference (units and rate converted; no projection engine).</summary>
         public IGeometry TransSRS(SRefData fromSref, SRefData toSRef)
         {
-            return Clone();
+            GeoPoint point = Clone();
+            double x = point.Dot.X, y = point.Dot.Y;
+            if (SRefUnitScale.Convert(fromSref, toSRef, ref x, ref y))
+                point.Dot = new Dot3D(x, y, point.Dot.Z);
+            return point;
         }
 
         public void Dispose()
@@ -58,11 +62,12 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public Dot3D Get()
         {
-            return default;
+            return Dot;
         }
+        /// <summary>The point in another spatial reference through an ellipsoid transformation (no projection engine: the coordinates are kept).</summary>
         public object TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData pSrcSRS, RalteTec.GeoObjects.SpatialRef.SRefData pDestSRS, ElpTransParam param)
         {
-            return default;
+            return TransSRS(pSrcSRS, pDestSRS);
         }
 
         public RalteTec.GeoObjects.GeometryDimension Dimension

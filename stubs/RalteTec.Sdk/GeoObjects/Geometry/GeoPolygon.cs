@@ -52,9 +52,10 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return Contains((IGeometry)outCir);
         }
+        /// <summary>The polygons have no point in common.</summary>
         public bool Disjoint(GeoPolygon inPol)
         {
-            return default;
+            return inPol == null || !Intersects((IGeometry)inPol);
         }
         public bool Intersects(IGeometry anyLine, object cleanRadius)
         {
@@ -121,7 +122,7 @@ namespace RalteTec.GeoObjects.Geometry
         }
         public bool Contains(GeoPoint geoPoint)
         {
-            return default;
+            return geoPoint != null && geoPoint.Dot != null && PlaneGeometry.Inside(this, geoPoint.Dot.X, geoPoint.Dot.Y);
         }
 
         public RalteTec.GeoObjects.GeometryDimension Dimension

@@ -14,9 +14,19 @@ namespace RalteTec.GeoObjects.Geometry
         {
             items.Add(newpoly);
         }
+        /// <summary>The polygons merged (no overlay engine: a polygon lying inside another is taken into it; the others stay parts).</summary>
         public IGeometry Merge()
         {
-            return default;
+            GeoPolygons merged = new GeoPolygons();
+            for (int i = 0; i < items.Count; i++)
+            {
+                bool inside = false;
+                for (int j = 0; j < items.Count && !inside; j++)
+                    inside = j != i && items[j].Contains((IGeometry)items[i]) && (j < i || !items[i].Contains((IGeometry)items[j]));
+                if (!inside)
+                    merged.Append((GeoPolygon)items[i].Clone());
+            }
+            return merged;
         }
         public int Count
         {

@@ -131,9 +131,10 @@ namespace RalteTec.GeoObjects.Geometry
         public void Dispose()
         {
         }
+        /// <summary>A segment of the line crosses a segment (or ring edge) of the geometry.</summary>
         public bool Crosses(IGeometry geometry)
         {
-            return default;
+            return geometry != null && PlaneGeometry.AnyCross(PlaneGeometry.Segments(this), PlaneGeometry.Segments(geometry));
         }
         public void Delete(int i)
         {

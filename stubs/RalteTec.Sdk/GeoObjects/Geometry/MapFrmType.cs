@@ -4,5 +4,7 @@ namespace RalteTec.GeoObjects.Geometry
     public enum MapFrmType
     {
         Type_None,
+        /// <summary>A sheet number of the national standard (the 1:1,000,000 sheet, scale letter, row, column).</summary>
+        Type_New,
     }
 }

@@ -133,6 +133,42 @@ namespace RalteTec.GeoObjects.Geometry
             return false;
         }
 
+        /// <summary>The area of a polygon or polygons (the first ring of each outer, the others holes); 0 for other geometry.</summary>
+        internal static double Area(IGeometry geometry)
+        {
+            double area = 0;
+            if (geometry is GeoPolygons polygons)
+            {
+                for (int i = 0; i < polygons.Count; i++)
+                    area += Area(polygons[i]);
+            }
+            else if (geometry is GeoPolygon polygon)
+            {
+                List<List<Dot>> rings = Rings(polygon);
+                for (int i = 0; i < rings.Count; i++)
+                    area += (i == 0 ? 1 : -1) * Math.Abs(SignedArea(rings[i]));
+            }
+            return area;
+        }
+
+        /// <summary>The length of a line or set of lines, or the perimeter of a polygon (all its rings); 0 for points.</summary>
+        internal static double Length(IGeometry geometry)
+        {
+            if (geometry is GeoPolygons polygons)
+            {
+                double sum = 0;
+                for (int i = 0; i < polygons.Count; i++)
+                    sum += Length(polygons[i]);
+                return sum;
+            }
+            if (!(geometry is IGeoLine) && !(geometry is GeoPolygon) && !(geometry is GeoLines))
+                return 0;
+            double length = 0;
+            foreach (Dot[] s in Segments(geometry))
+                length += Math.Sqrt((s[1].X - s[0].X) * (s[1].X - s[0].X) + (s[1].Y - s[0].Y) * (s[1].Y - s[0].Y));
+            return length;
+        }
+
         internal static double SignedArea(List<Dot> ring)
         {
             double area = 0;

@@ -5,6 +5,8 @@ namespace RalteTec.GeoObjects.Geometry
     {
         public Tic(Dot dot, Dot dot2)
         {
+            PracticeDot = dot;
+            TheoryDot = dot2;
         }
         public Dot PracticeDot { get; set; }
         public Dot TheoryDot { get; set; }

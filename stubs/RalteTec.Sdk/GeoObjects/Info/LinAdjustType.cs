@@ -4,5 +4,7 @@ namespace RalteTec.GeoObjects.Info
     public enum LinAdjustType
     {
         altMove,
+        altSmooth,
+        altNoAdjust,
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the GIS SDK's lin info flag.
 namespace RalteTec.GeoObjects.Info
 {
-    public class LinInfoFlag
+    public class LinInfoFlag : IGeomInfoFlag
     {
         public bool AdjustFlag { get; set; }
         public bool HeadType { get; set; }

@@ -1,7 +1,7 @@
 // Stand-in for the GIS SDK's pnt info flag.
 namespace RalteTec.GeoObjects.Info
 {
-    public class PntInfoFlag
+    public class PntInfoFlag : IGeomInfoFlag
     {
         public bool Angle { get; set; }
         public bool Height { get; set; }

@@ -3,9 +3,9 @@ namespace RalteTec.GeoObjects.Info
 {
     public class RegInfo : GeomInfo
     {
-        public object Clone()
+        public new object Clone()
         {
-            return default;
+            return base.Clone();
         }
         public float Angle { get; set; }
         public int EndClr { get; set; }

@@ -1,7 +1,7 @@
 // Stand-in for the GIS SDK's reg info flag.
 namespace RalteTec.GeoObjects.Info
 {
-    public class RegInfoFlag
+    public class RegInfoFlag : IGeomInfoFlag
     {
         public bool EndColor { get; set; }
         public bool FillColor { get; set; }

@@ -3,17 +3,19 @@ namespace RalteTec.GeoObjects.Info
 {
     public class TrueTypeFont : RalteTec.GeoMap.Font
     {
+        /// <summary>The names of the fonts installed on the machine.</summary>
         public static string[] GetFontNames()
         {
-            return default;
+            using (var fonts = new System.Drawing.Text.InstalledFontCollection())
+                return System.Array.ConvertAll(fonts.Families, f => f.Name);
         }
         public void SetEnFontName(string fontname)
         {
+            EnName = fontname;
         }
         public void SetFontName(string fontname)
         {
+            Name = fontname;
         }
-        public string EnName { get; set; }
-        public string Name { get; set; }
     }
 }

@@ -3,24 +3,13 @@ namespace RalteTec.UI.Controls
 {
     public class ColorSelectComboBox : RalteTec.Desktop.UI.Controls.ColorSelectComboBox
     {
-        /// <summary>Raised when the selected colour number changes.</summary>
+        /// <summary>Raised when the user picks another colour in the box (the stand-in box has no colour list to pick from).</summary>
         public event ColorChangedHandler SelectColorChangedEvent;
 
-        public new int SelectColorNumber
-        {
-            get { return base.SelectColorNumber; }
-            set
-            {
-                if (base.SelectColorNumber == value)
-                    return;
-                base.SelectColorNumber = value;
-                SelectColorChangedEvent?.Invoke();
-            }
-        }
-
-        /// <summary>Binds the box to a colour library (the stand-in keeps the colour number only).</summary>
+        /// <summary>Binds the box to a colour library (or the colour library of a system library or its guid).</summary>
         public void Init(object library, object arg2)
         {
+            Init(library, arg2, false);
         }
     }
 }

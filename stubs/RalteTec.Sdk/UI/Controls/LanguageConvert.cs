@@ -3,21 +3,55 @@ namespace RalteTec.UI.Controls
 {
     public static class LanguageConvert
     {
+        // The display names of coded values, in code order (the one language the program ships). A value kept as its
+        // display name is the same string instance, so values compare equal as objects.
+        private static readonly string[] fontShapes = { "Normal", "Left italic", "Italic", "Left shear", "Right shear" };
+        private static readonly string[] fillModes = { "Common gradient", "Linear gradient", "Rectangular gradient", "Circle gradient" };
+        private static readonly string[] adjustTypes = { "Break lin", "Smooth lin", "No adjust" };
+        private static readonly string[] headTypes = { "Round head", "Flat head", "Square head" };
+        private static readonly string[] jointTypes = { "Round", "Square1", "Butt" };
+        private static readonly string[] makeTypes = { "By point", "By rule" };
+
+        /// <summary>The code of a display name (-1 when it is none of them).</summary>
+        private static int CodeOf(string[] names, string text)
+        {
+            return System.Array.IndexOf(names, text);
+        }
+
+        /// <summary>The display name of a code (the code as text when out of range).</summary>
+        private static string NameOf(string[] names, int code)
+        {
+            return code >= 0 && code < names.Length ? names[code] : code.ToString();
+        }
+
+        /// <summary>A value kept as its display name (or code): its display name, as the one shared instance where it is one of them.</summary>
+        private static string Display(string[] names, object value)
+        {
+            if (value is int || value is short || value is byte || value is sbyte)
+                return NameOf(names, System.Convert.ToInt32(value));
+            string text = value as string;
+            int code = CodeOf(names, text);
+            return code >= 0 ? names[code] : text;
+        }
+
+        /// <summary>The code of a font shape's display name (0, Normal, for an unknown one).</summary>
         public static int AnnFontShapeConvert(string ifnx)
         {
-            return default;
+            return System.Math.Max(0, CodeOf(fontShapes, ifnx));
         }
+        /// <summary>The background expansion a text shows (its number; 0 when it has none).</summary>
         public static float BackGroudExpConvert(string backExp)
         {
-            return default;
+            float value;
+            return backExp != null && float.TryParse(System.Text.RegularExpressions.Regex.Match(backExp, @"-?\d+(\.\d+)?").Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
         }
         public static string BGOrContourConvert(int backOrOutline)
         {
             switch (backOrOutline)
             {
-                case 1: return "背景";
-                case 2: return "轮廓";
-                default: return "无";
+                case 1: return "Background";
+                case 2: return "Contour";
+                default: return "None";
             }
         }
         /// <summary>The display name of a field type.</summary>
@@ -31,50 +65,61 @@ namespace RalteTec.UI.Controls
             RalteTec.GeoMap.LayerState value;
             return System.Enum.TryParse(state, true, out value) ? (int)value : -1;
         }
+        /// <summary>The adjust type of its display name (altMove, break line, for an unknown one).</summary>
         public static RalteTec.GeoObjects.Info.LinAdjustType LinAdjustTypeConvert(string arg1)
         {
-            return default;
+            return (RalteTec.GeoObjects.Info.LinAdjustType)System.Math.Max(0, CodeOf(adjustTypes, arg1));
         }
+        /// <summary>A decorating point style is kept as the text shown.</summary>
         public static object LinDePntTypeConvert(string dePntType)
         {
-            return default;
+            return dePntType;
         }
+        /// <summary>A mark mode is kept as the text shown.</summary>
         public static object LineMarkModeConvert(string arg1)
         {
-            return default;
+            return arg1;
         }
         public static RalteTec.GeoObjects.Info.LineStyle LineStyleConvert(string strLinStyID)
         {
             RalteTec.GeoObjects.Info.LineStyle style;
             return System.Enum.TryParse(strLinStyID, out style) ? style : default(RalteTec.GeoObjects.Info.LineStyle);
         }
+        /// <summary>A line head type is kept as its display name.</summary>
         public static string LinHeadTypeConvert(string arg1)
         {
-            return default;
+            return Display(headTypes, arg1);
         }
+        /// <summary>A line joint type is kept as its display name.</summary>
         public static string LinJointTypeConvert(string arg1)
         {
-            return default;
+            return Display(jointTypes, arg1);
         }
+        /// <summary>A control point style is kept as the text shown.</summary>
         public static object LinPntTypeConvert(string pntType)
         {
-            return default;
+            return pntType;
         }
+        /// <summary>A line making method is kept as its display name.</summary>
         public static string LinStyleMakeTypeConvert(string arg1)
         {
-            return default;
+            return Display(makeTypes, arg1);
         }
+        /// <summary>A line type is kept as the text shown.</summary>
         public static object LinTypeConvert(string arg1)
         {
-            return default;
+            return arg1;
         }
+        /// <summary>The code of a fill mode's display name (0, common gradient, for an unknown one).</summary>
         public static int RegPatFillModeConvert(string arg1)
         {
-            return default;
+            return System.Math.Max(0, CodeOf(fillModes, arg1));
         }
+        /// <summary>The line style number a text shows (0 when it has none).</summary>
         public static int SpecificLinTypeConvert(string strLinType)
         {
-            return default;
+            int value;
+            return strLinType != null && int.TryParse(System.Text.RegularExpressions.Regex.Match(strLinType, @"-?\d+").Value, out value) ? value : 0;
         }
         private static readonly System.Collections.Generic.KeyValuePair<RalteTec.GeoDataBase.XClsType, string>[] clsTypeNames =
         {
@@ -174,11 +219,11 @@ namespace RalteTec.UI.Controls
         }
         public static string AnnFontShapeConvert(int ifnx)
         {
-            return default;
+            return NameOf(fontShapes, ifnx);
         }
         public static string BackGroudExpConvert(float backExp)
         {
-            return default;
+            return backExp.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
         /// <summary>The background-or-contour number of its display name (0 none, 1 background, 2 contour).</summary>
         public static int BGOrContourConvert(string text)
@@ -190,15 +235,15 @@ namespace RalteTec.UI.Controls
         }
         public static string LinAdjustTypeConvert(RalteTec.GeoObjects.Info.LinAdjustType adjustFlg)
         {
-            return default;
+            return NameOf(adjustTypes, (int)adjustFlg);
         }
         public static object LinDePntTypeConvert(object dePntType)
         {
-            return default;
+            return dePntType != null ? dePntType.ToString() : "";
         }
         public static object LineMarkModeConvert(object linMode)
         {
-            return default;
+            return linMode != null ? linMode.ToString() : "";
         }
         public static string LineStyleConvert(RalteTec.GeoObjects.Info.LineStyle linStyle)
         {
@@ -206,31 +251,32 @@ namespace RalteTec.UI.Controls
         }
         public static string LinHeadTypeConvert(object headType)
         {
-            return default;
+            return Display(headTypes, headType);
         }
         public static string LinJointTypeConvert(object jointType)
         {
-            return default;
+            return Display(jointTypes, jointType);
         }
         public static object LinPntTypeConvert(object pntType)
         {
-            return default;
+            return pntType != null ? pntType.ToString() : "";
         }
         public static string LinStyleMakeTypeConvert(object makeMethod)
         {
-            return default;
+            return Display(makeTypes, makeMethod);
         }
         public static object LinTypeConvert(object lineType)
         {
-            return default;
+            return lineType != null ? lineType.ToString() : "";
         }
         public static string RegPatFillModeConvert(int fillMode)
         {
-            return default;
+            return NameOf(fillModes, fillMode);
         }
+        /// <summary>The line style number is shown as it is.</summary>
         public static int SpecificLinTypeConvert(int linStyID)
         {
-            return default;
+            return linStyID;
         }
     }
 }

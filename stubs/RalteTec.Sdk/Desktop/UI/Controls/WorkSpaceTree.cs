@@ -650,11 +650,14 @@ namespace RalteTec.Desktop.UI.Controls
             else
                 item.Name = e.Label;
         }
+        /// <summary>Shows a theme made for the layer: the layer's node (and its view) is drawn again with its themes.</summary>
         public void Append3DTheme(RalteTec.Scene3D.Vector3DLayer vector3DLayer, object createdTheme3D)
         {
+            RefreshTheme3D(vector3DLayer, createdTheme3D as RalteTec.Scene3D.Theme3D);
         }
         public void AppendTheme(RalteTec.GeoMap.MapLayer mapLayer, object createdTheme)
         {
+            RefreshTheme(mapLayer, createdTheme as RalteTec.GeoMap.Theme);
         }
         public void Import3DTheme(RalteTec.Scene3D.Vector3DLayer vector3DLayer, string arg2)
         {

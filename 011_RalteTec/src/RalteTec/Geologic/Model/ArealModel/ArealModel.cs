@@ -1058,7 +1058,7 @@ namespace RalteTec.Geologic.Model.ArealModel
         }
 
         /// <summary>
-        /// 由数据源建立基础模型：边界面类的面作为模型面存入数据库，ids 为生成的类ID
+        /// 由数据源建立基础模型：地形面及所选数据源的三维类存入数据库，ids 为生成的类ID
         /// </summary>
         public static unsafe void BulidBaseMdl(DataBase gdb, GeoDataInfo dataInfo, GeoModelSelBool selBool, GeoDemMdlInfo demInfo, GeoFieldLinInfo fieldLinInfo, ref System.Collections.Generic.List<int> ids, IntPtr callBack)
         {
@@ -1068,9 +1068,8 @@ namespace RalteTec.Geologic.Model.ArealModel
                 return;
             Geo_DataURL_Stru* urls = (Geo_DataURL_Stru*)NativeInterop.New((uint)sizeof(Geo_DataURL_Stru));
             RalteTec.Geologic.Model.Module1.GeoDataInfoToStruc(dataInfo, urls);
-            int id = NativeInterop.BuildBaseModel((CGDataBase*)gdb.Handle.ToPointer(), urls);
-            if (id > 0)
-                ids.Add(id);
+            ids.AddRange(NativeInterop.BuildBaseModel((CGDataBase*)gdb.Handle.ToPointer(), urls, selBool == null ? null : (bool*)selBool.Handle.ToPointer(),
+                demInfo == null ? 0 : demInfo.X, demInfo == null ? 0 : demInfo.Y));
             NativeInterop.Delete(urls);
         }
 
@@ -1182,12 +1181,13 @@ namespace RalteTec.Geologic.Model.ArealModel
         }
 
         /// <summary>
-        /// 地层填图建模：由面类按深度生成体（同 GeoMappingStratumEntity_Direct），其余参数为各地层的数据源
+        /// 地层填图建模：模型 pszEtyUrl 由构造面类 strSur 按填图深度生成体（同 GeoMappingStratumEntity_Direct），其余参数为区域、
+        /// 填充线、产状点等数据源
         /// </summary>
-        public int GeoMappingStratumModel(string pszMapSurUrl, GeoMapDepth mapDepth, string pszEtyUrl, string strBoundary, string strAttitude, string strRouting,
-                                          string strGPoint, string strGeoLabel, string strGeoPoly, string strGeoLine, System.Collections.Generic.List<string> strLayers, GeoCndtInfo cndtInfo, IntPtr callBack)
+        public int GeoMappingStratumModel(string pszEtyUrl, GeoMapDepth mapDepth, string strReg, string strSur, string strLin, string strAtt,
+                                          string strBoundary, string strAttitude, string strRouting, string strGPoint, System.Collections.Generic.List<string> strLayers, GeoCndtInfo cndtInfo, IntPtr callBack)
         {
-            return GeoMappingStratumEntity_Direct(pszMapSurUrl, mapDepth, pszEtyUrl);
+            return GeoMappingStratumEntity_Direct(strSur, mapDepth, pszEtyUrl);
         }
 
         //局部RBF重力区域模型插值建模

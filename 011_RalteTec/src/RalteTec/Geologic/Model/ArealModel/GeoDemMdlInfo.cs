@@ -14,6 +14,12 @@ namespace RalteTec.Geologic.Model.ArealModel
 		/// </summary>
 		private readonly ModelInfoHandle m_native;
 
+		public unsafe GeoDemMdlInfo()
+		{
+			m_native = new ModelInfoHandle();
+			m_native.Attach((CDemMdlInfo*)Module1.@new(80));
+		}
+
 		private unsafe void DisposeImpl()
 		{
 			if (((CDemMdlInfo*)m_native) != null)

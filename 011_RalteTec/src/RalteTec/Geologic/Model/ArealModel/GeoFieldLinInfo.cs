@@ -14,6 +14,12 @@ namespace RalteTec.Geologic.Model.ArealModel
 		/// </summary>
 		private readonly FieldLinHandle m_native;
 
+		public unsafe GeoFieldLinInfo()
+		{
+			m_native = new FieldLinHandle();
+			m_native.Attach((CFieldLinInfo*)Module1.@new(88));
+		}
+
 		private unsafe void DisposeImpl()
 		{
 			// Nothing inside this block owns memory of its own, so a single delete_ releases all

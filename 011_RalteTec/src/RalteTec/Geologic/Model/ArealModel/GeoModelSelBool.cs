@@ -14,6 +14,12 @@ namespace RalteTec.Geologic.Model.ArealModel
 		/// </summary>
 		private readonly ModelSelBoolHandle m_native;
 
+		public unsafe GeoModelSelBool()
+		{
+			m_native = new ModelSelBoolHandle();
+			m_native.Attach((CModelSelBool*)Module1.@new(16));
+		}
+
 		private unsafe void DisposeImpl()
 		{
 			// The block is deleted first and the handle is set to zero after, so the pointer is

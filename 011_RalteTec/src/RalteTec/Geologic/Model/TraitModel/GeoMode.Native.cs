@@ -335,15 +335,19 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
-        /// Builds the bottom surface and the closed body of the regions of regPath (the regions closed down by
-        /// dist) into the classes entFID and bottomFID of the database; the number of bodies.
+        /// The Quaternary cover: the surfaces of the 3D map class wpID that carry one of names (within the boundary
+        /// class at regPath, when given) moved down by the thickness layer into class bottomFID and closed into bodies
+        /// into class entFID (0: none); the number of surfaces taken. dist (the inner to outer boundary ratio) is not used.
         /// </summary>
         public static unsafe int GeoModeDSJ(DataBase db, int wpID, int type, string regPath, vecStr names, double dist, double layer, int entFID, int bottomFID)
         {
             if (db == null || regPath == null)
                 return 0;
+            var list = new List<string>();
+            for (int i = 0; names != null && i < names.GetSize(); i++)
+                list.Add(names[i]);
             sbyte* p = NativeInterop.ManagedString2UnmanagedStringA(regPath);
-            int n = NativeInterop.GeoModeDSJ((CGDataBase*)db.Handle.ToPointer(), p, dist, entFID, bottomFID);
+            int n = NativeInterop.GeoModeDSJ((CGDataBase*)db.Handle.ToPointer(), wpID, p, list, layer, entFID, bottomFID);
             NativeInterop.delete_array(p);
             return n;
         }

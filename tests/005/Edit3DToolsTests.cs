@@ -1,0 +1,279 @@
+// Part 005, the 3D edit tools: one test per command and status item that 006's bars place, through the commands the
+// host registered (clicked as their bar items are), then the rules they rest on.
+using System.Linq;
+using System.Windows.Forms;
+using RalteTec.Edit3DTools;
+using RalteTec.GeoObjects.Geometry;
+using Xunit;
+
+namespace RalteTec.Tests.Edit3D
+{
+    public class Edit3DToolsTests
+    {
+        [Fact]
+        public void KeyboardLine_TypedPointsBecomeALineOfTheActiveLineClass()
+        {
+            EditScene s = EditScene.Open();
+            TestHost.OnDialog<Input3DLineCustom>(f =>
+            {
+                f.Controls.Find("memoEdit1", true).First().Text = "0 0 100\r\n50 0 100\r\n50 50 120";
+                f.Controls.Find("simpleButton1", true).OfType<Button>().First().PerformClick();
+            });
+            TestHost.Click<CmdEdit3DToolKeyBordCreateLine>();
+            EditScene.Settle();
+            long oid = EditScene.Ids(s.Lines).Single();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(3, dots.Count);
+            Assert.Equal(120, dots.GetItem(2).Z);
+        }
+
+        [Fact]
+        public void SmoothLine_ADoubleClickedLineGetsASplineThroughItsPoints()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 80, 100, 200, 0, 100, 300, 80, 100, 400, 0, 100);
+            EditScene.Fit();
+            TestHost.OnDialog<SmoothParm>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "20";
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            TestHost.Click<CmdEdit3DToolSmoothLine>();
+            EditScene.Mouse("DoubleClick", 100, 80);
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.True(dots.Count > 5);
+            Assert.Equal(400, dots.GetItem(dots.Count - 1).X, 3);
+            EditScene.StopTool();
+        }
+    
+
+        [Fact]
+        public void MoveLine_ThePickedLineMovesByTheTypedOffset()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolMoveLine>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 50, 10));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(50, dots.GetItem(0).Y, 6);
+            Assert.Equal(110, dots.GetItem(1).Z, 6);
+        }
+
+        [Fact]
+        public void CopyLine_ACopyOfThePickedLineIsAddedAtTheTypedOffset()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolCopyLine>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 50, 0));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            long[] ids = EditScene.Ids(s.Lines);
+            Assert.Equal(2, ids.Length);
+            Assert.Equal(0, EditScene.Dots(s.Lines, oid).GetItem(0).Y, 6);
+            Assert.Equal(50, EditScene.Dots(s.Lines, ids.Single(i => i != oid)).GetItem(0).Y, 6);
+        }
+    
+
+        [Fact]
+        public void MoveSurface_ThePickedSurfaceMovesByTheTypedOffset()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolMoveFaceEnt>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 10, 0, 5));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.Equal(10, points.GetItem(0).X, 6);
+            Assert.Equal(55, points.GetItem(0).Z, 6);
+        }
+
+        [Fact]
+        public void CopySolid_ACopyOfThePickedSolidIsAddedAtTheTypedOffset()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddBox(s.Solids, 0, 0, 50, 0, 50);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolCopyEntity>();
+            EditScene.Mouse("DoubleClick", 25, 25);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 100, 0));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            long copy = EditScene.Ids(s.Solids).Single(i => i != oid);
+            var rect = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(copy)).CalRect3D());
+            Assert.Equal(100, rect.YMin, 6);
+        }
+
+        [Fact]
+        public void Rotate_ThePickedSurfaceTurnsByTheTypedAngle()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolRound>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            TestHost.OnDialog<RoundMode>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(t => !(t is DevExpress.XtraEditors.RadioGroup)).Text = "90";
+                ((Button)f.AcceptButton).PerformClick();
+                f.Close();
+            });
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            var rect = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).CalRect3D());
+            Assert.Equal(100, rect.XMax - rect.XMin, 3);
+            Assert.NotEqual(0, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints().GetItem(0).X), 3);
+        }
+    
+
+        [Fact]
+        public void CreateLine_ASegmentJoinsTheTwoSnappedLineEnds()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 0, 100, 100);
+            EditScene.AddLine(s.Lines, 100, 0, 120, 100, 100, 120);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolCreateLine>();
+            EditScene.Mouse("Move", 0, 100);
+            EditScene.Mouse("DoubleClick", 0, 100);
+            EditScene.Mouse("Move", 100, 100);
+            EditScene.Mouse("DoubleClick", 100, 100);
+            EditScene.StopTool();
+            long[] ids = EditScene.Ids(s.Lines);
+            Assert.Equal(3, ids.Length);
+            Dots3D dots = EditScene.Dots(s.Lines, ids.Max());
+            Assert.Equal(100, dots.GetItem(0).Z, 6);
+            Assert.Equal(120, dots.GetItem(dots.Count - 1).Z, 6);
+        }
+    
+
+        [Fact]
+        public void MovePoint_TheSnappedVertexMovesByTheTypedOffset()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolMovePnt>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Click(50, 0);
+            Assert.Contains(TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Select(i => i.Text).ToArray()),
+                t => t != null && t.StartsWith("当前坐标: X = 50.000"));
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 30));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(130, dots.GetItem(1).Z, 6);
+            Assert.Equal(100, dots.GetItem(0).Z, 6);
+        }
+
+        [Fact]
+        public void SurfacePoint_TheSnappedVertexOfThePickedSurfaceMovesByTheTypedOffset()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolFaceEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(99.5, 99.5);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 20));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.Equal(70, points.GetItem(2).Z, 6);
+            Assert.Equal(50, points.GetItem(0).Z, 6);
+        }
+
+        [Fact]
+        public void DragLineToSurface_ASurfaceSpansThePickedLineAndItsMovedCopy()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DDragLinToSurface>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 50, -20));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            long oid = EditScene.Ids(s.Surfaces).Single();
+            var rect = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).CalRect3D());
+            Assert.Equal(50, rect.YMax - rect.YMin, 6);
+            Assert.Equal(80, rect.ZMin, 6);
+        }
+
+        // ---- rules and error paths the jobs rest on
+
+        [Fact]
+        public void KeyboardLine_RefusesASinglePoint()
+        {
+            EditScene s = EditScene.Open();
+            TestHost.OnDialog<Input3DLineCustom>(f =>
+            {
+                f.Controls.Find("memoEdit1", true).First().Text = "0 0 100";
+                EditScene.OnForm("MessageBoxForm", m => { m.Close(); f.Close(); });
+                f.Controls.Find("simpleButton1", true).OfType<Button>().First().PerformClick();
+            });
+            TestHost.Click<CmdEdit3DToolKeyBordCreateLine>();
+            EditScene.Settle();
+            EditScene.StopTool();
+            Assert.Empty(EditScene.Ids(s.Lines));
+        }
+
+        [Fact]
+        public void MoveParam_RelativeAxesAddTheOffsetAndAbsoluteOnesReplaceTheCoordinate()
+        {
+            TestHost.Ui(() =>
+            {
+                double x = 0, y = 0, z = 0;
+                var dlg = new MoveParam(10, 20, 30);
+                dlg.OnOk += () => { x = dlg.isXPos ? dlg.X : 10 + dlg.X; y = dlg.isYPos ? dlg.Y : 20 + dlg.Y; z = dlg.Z; };
+                var checks = dlg.Controls.OfType<CheckBox>().ToArray();
+                var edits = dlg.Controls.OfType<DevExpress.XtraEditors.TextEdit>().ToArray();
+                checks[0].Checked = false;
+                edits[0].Text = "5";
+                edits[1].Text = "7";
+                dlg.Show();
+                ((Button)dlg.AcceptButton).PerformClick();
+                dlg.Dispose();
+                Assert.Equal(15, x);
+                Assert.Equal(7, y);
+                Assert.Equal(30, z);
+            });
+        }
+
+        [Fact]
+        public void SmoothParm_RefusesANonPositiveStep()
+        {
+            TestHost.Ui(() =>
+            {
+                var dlg = new SmoothParm(1, 200);
+                dlg.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "0";
+                EditScene.OnForm("MessageBoxForm", m => m.Close());
+                dlg.Show();
+                ((Button)dlg.AcceptButton).PerformClick();
+                Assert.Equal(200, dlg.sDis);
+                Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+                dlg.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "5";
+                ((Button)dlg.AcceptButton).PerformClick();
+                Assert.Equal(5, dlg.sDis);
+                dlg.Dispose();
+            });
+        }
+    }
+}

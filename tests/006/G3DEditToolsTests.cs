@@ -1,0 +1,658 @@
+// Part 006, the 3D edit plug-in: one test per job of its menu and tool bars (the command the host registered, clicked
+// as its item is, its dialog answered, the result checked in the feature classes), then the rules they rest on.
+using System.Linq;
+using System.Windows.Forms;
+using RalteTec.Edit3DTools;
+using RalteTec.G3DEditTools.Plugin;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.Tests.Edit3D;
+using Xunit;
+
+namespace RalteTec.Tests.G3DEditTools
+{
+    public class G3DEditToolsTests
+    {
+        [Fact]
+        public void DeleteLine_ADoubleClickedLineGoesAndUndoRedoTakeItBackAndAgain()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CDel_Line_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            Assert.Empty(EditScene.Ids(s.Lines));
+            EditScene.StopTool();
+            TestHost.Click<CmdEdit3DToolUndo>();
+            long back = EditScene.Ids(s.Lines).Single();
+            Assert.Equal(100, EditScene.Dots(s.Lines, back).GetItem(1).X);
+            TestHost.Click<CmdEdit3DToolRedo>();
+            Assert.Empty(EditScene.Ids(s.Lines));
+        }
+
+        [Fact]
+        public void CutLine_ALineCutAtAVertexBecomesTwoLines()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CLine_Cut_Cmd>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Mouse("Move", 50, 0);
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.StopTool();
+            long[] ids = EditScene.Ids(s.Lines);
+            Assert.Equal(2, ids.Length);
+            Assert.Equal(50, EditScene.Dots(s.Lines, oid).GetItem(EditScene.Dots(s.Lines, oid).Count - 1).X, 6);
+        }
+
+        [Fact]
+        public void AddPointsOnLine_ASecondPickOnTheLineInsertsAVertex()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CLine_AddPnts_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.Mouse("DoubleClick", 30, 0);
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(3, dots.Count);
+            Assert.Equal(30, dots.GetItem(1).X, 0);
+        }
+    
+
+        [Fact]
+        public void TwoPointLine_ALineJoinsTheSnappedPointsOfTwoPickedLines()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 0, 100, 100);
+            EditScene.AddLine(s.Lines, 100, 0, 120, 100, 100, 120);
+            EditScene.Fit();
+            TestHost.Click<CLine_Create_Cmd>();
+            EditScene.Mouse("DoubleClick", 0, 50);
+            EditScene.Mouse("DoubleClick", 100, 50);
+            EditScene.Mouse("Move", 0, 100);
+            EditScene.Mouse("DoubleClick", 0, 100);
+            EditScene.Mouse("Move", 100, 100);
+            EditScene.Mouse("DoubleClick", 100, 100);
+            EditScene.StopTool();
+            long[] ids = EditScene.Ids(s.Lines);
+            Assert.Equal(3, ids.Length);
+            Dots3D dots = EditScene.Dots(s.Lines, ids.Max());
+            Assert.Equal(100, dots.GetItem(0).Z, 6);
+            Assert.Equal(120, dots.GetItem(dots.Count - 1).Z, 6);
+        }
+
+        [Fact]
+        public void LinkLines_TwoPickedLinesBecomeOne()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100);
+            EditScene.AddLine(s.Lines, 50, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CLink_Lines_Cmd>();
+            EditScene.Mouse("DoubleClick", 20, 0);
+            EditScene.Mouse("DoubleClick", 80, 0);
+            EditScene.StopTool();
+            long oid = EditScene.Ids(s.Lines).Single();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(100, System.Math.Abs(dots.GetItem(dots.Count - 1).X - dots.GetItem(0).X), 6);
+        }
+
+        [Fact]
+        public void DeletePointsOnLine_TheSnappedVertexIsRemoved()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CLine_DelPnts_Cmd>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Mouse("Move", 50, 0);
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(2, dots.Count);
+            Assert.Equal(100, dots.GetItem(1).X, 6);
+        }
+
+        [Fact]
+        public void SmoothLineClass_EveryLineOfTheActiveClassIsSmoothed()
+        {
+            EditScene s = EditScene.Open();
+            long a = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 80, 100, 200, 0, 100, 300, 80, 100);
+            long b = EditScene.AddLine(s.Lines, 0, 200, 100, 100, 280, 100, 200, 200, 100);
+            TestHost.OnDialog<SmoothParm>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "20";
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Click<CLineSFcls_Smooth_Cmd>();
+            Assert.True(EditScene.Dots(s.Lines, a).Count > 4);
+            Assert.True(EditScene.Dots(s.Lines, b).Count > 3);
+        }
+    
+
+        [Fact]
+        public void ModellingParameters_TheDialogsValuesAreKeptAndSaved()
+        {
+            EditScene.Open();
+            TestHost.OnDialog<ModelingParamForm>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "9";
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            TestHost.Click<CModeling_Param_Set_Cmd>();
+            EditScene.Settle();
+            Assert.Equal(9, ModelingParamMngCls.GetSingleton().colour);
+            string saved = System.IO.File.ReadAllText(System.IO.Path.Combine(Application.StartupPath, "建模参数.xml"));
+            Assert.Contains("colour=\"9\"", saved);
+        }
+
+        [Fact]
+        public void SnapParameters_TheCheckedSnapKindsReachTheLineTools()
+        {
+            EditScene.Open();
+            InputLineParam.LoadParam();
+            Assert.Equal(0x1000 | 0x2000, InputLineParam.PickType);
+        }
+
+        [Fact]
+        public void EditGeometryParameters_ThePickedLinesColourChanges()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.OnDialog<EditGeomsInfoParam>(f =>
+            {
+                ((RalteTec.GeoObjects.Info.LinInfo)f.gInfo).OutClr = new[] { 7, 1, 1 };
+                f.Changed = true;
+                f.Close();
+            });
+            TestHost.Click<CEdit_Param_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.Settle();
+            EditScene.StopTool();
+            var info = TestHost.Ui(() => (RalteTec.GeoObjects.Info.LinInfo)s.Lines.GetInfo(oid));
+            Assert.Equal(7, info.OutClr[0]);
+        }
+
+        [Fact]
+        public void EditRecords_ThePickedLinesAttributeChanges()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.OnDialog<EditRecordsParam>(f =>
+            {
+                f.RecordEdit.SetValue("名称", "断层F1");
+                f.Changed = true;
+                f.Close();
+            });
+            TestHost.Click<CEdit_Rcds_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.Settle();
+            EditScene.StopTool();
+            Assert.Equal("断层F1", TestHost.Ui(() => s.Lines.GetAtt(oid).GetFldToStr("名称")));
+        }
+
+        [Fact]
+        public void ParameterToAttribute_EachLinesColourIsWrittenToTheField()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Activate(s.Lines);
+            TestHost.OnDialog<GeoInfoModifyRecord>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().Last().SelectedIndex = 1;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
+            TestHost.Click<ParamModifyRecord>();
+            EditScene.Settle();
+            Assert.Equal("3", TestHost.Ui(() => s.Lines.GetAtt(oid).GetFldToStr("层号")));
+        }
+
+        [Fact]
+        public void ParameterToParameter_SolidsOfTheOldColourGetTheNewOne()
+        {
+            EditScene s = EditScene.Open();
+            long a = EditScene.AddBox(s.Solids, 0, 0, 10, 0, 10);
+            long b = EditScene.AddBox(s.Solids, 20, 0, 10, 0, 10);
+            TestHost.Ui(() => s.Solids.UpdateInfo(b, new RalteTec.GeoObjects.Info.EntityInfo { FillColor = 8 }));
+            TestHost.Ui(() => EditScene.Activate(s.Solids));
+            TestHost.OnDialog<GeoInfoModifyGeoInfo>(f =>
+            {
+                var edits = f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Where(t => !(t is DevExpress.XtraEditors.ComboBoxEdit)).ToArray();
+                edits[0].Text = "5";
+                edits[1].Text = "2";
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
+            TestHost.Click<ParamModifyParam>();
+            EditScene.Settle();
+            Assert.Equal(2, TestHost.Ui(() => s.Solids.GetInfo(a).FillColor));
+            Assert.Equal(8, TestHost.Ui(() => s.Solids.GetInfo(b).FillColor));
+        }
+
+        [Fact]
+        public void SelectCopyPaste_ASelectedLineIsCopiedIntoTheActiveLineClass()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            var target = s.AddClass("lin", RalteTec.GeoObjects.GeomType.Line);
+            EditScene.Fit();
+            TestHost.Click<CSelect_Obj_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            TestHost.Click<CCopy_Obj_Cmd>();
+            TestHost.Click<CPaste_Obj_Cmd>();
+            EditScene.StopTool();
+            long copy = EditScene.Ids(target).Single();
+            Assert.Equal(100, EditScene.Dots(target, copy).GetItem(1).X, 6);
+            Assert.Single(EditScene.Ids(s.Lines));
+        }
+
+        [Fact]
+        public void StopAll_EndsTheActiveTool()
+        {
+            EditScene s = EditScene.Open();
+            TestHost.Click<CDel_Line_Cmd>();
+            Assert.NotNull(TestHost.Ui(() => EditScene.Scene.GetActiveTool()));
+            TestHost.Click<CmdEdit3DToolStopAll>();
+            Assert.Null(TestHost.Ui(() => EditScene.Scene.GetActiveTool()));
+        }
+
+        [Fact]
+        public void StatusItems_ShowTheOperationOfTheActiveTool()
+        {
+            EditScene.Open();
+            TestHost.Click<CDel_Line_Cmd>();
+            Assert.True(TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Any(i => i.Text == "删除线")));
+            EditScene.StopTool();
+        }
+    
+
+        private static RalteTec.GeoObjects.Geometry3D.GeoAnySurface Surface(EditScene s, long oid)
+        {
+            return TestHost.Ui(() => (RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid));
+        }
+
+        [Fact]
+        public void SurfacePoints_APointIsAddedWhereTheSurfaceIsPickedAndRemovedAgain()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<SurfaceAddPointCmd>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.StopTool();
+            Assert.Equal(5, Surface(s, oid).GetPointNum());
+            TestHost.Click<CSurfaceRemovePnt_Cmd2>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.StopTool();
+            Assert.Equal(4, Surface(s, oid).GetPointNum());
+        }
+
+        [Fact]
+        public void SurfaceShape_SubdividingAPickedSurfaceGivesMoreTriangles()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<Subdivision_Surface_Cmd>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.StopTool();
+            Assert.Equal(8, Surface(s, oid).GetTriangleNum());
+        }
+
+        [Fact]
+        public void TraceContours_TheSurfacesContoursAreWrittenToTheChosenLineClass()
+        {
+            EditScene s = EditScene.Open();
+            var tilted = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var d = new Dots3D();
+            d.Append(new Dot3D(0, 0, 0));
+            d.Append(new Dot3D(100, 0, 100));
+            d.Append(new Dot3D(100, 100, 100));
+            d.Append(new Dot3D(0, 100, 0));
+            tilted.Set(d, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null);
+            TestHost.Ui(() => s.Surfaces.Append(tilted, null, new RalteTec.GeoObjects.Info.SurfaceInfo()));
+            EditScene.Fit();
+            TestHost.OnDialog<SurTraceContourForm>(f =>
+            {
+                var edits = f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Where(t => !(t is DevExpress.XtraEditors.ComboBoxEdit)).ToArray();
+                edits[0].Text = s.Lines.URL;
+                edits[1].Text = "10";
+                edits[2].Text = "20";
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            TestHost.Click<TraceContour_Surface_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 50);
+            EditScene.Settle();
+            EditScene.StopTool();
+            Assert.True(EditScene.Ids(s.Lines).Length >= 4);
+            Assert.All(EditScene.Ids(s.Lines), id => Assert.Equal(0, (EditScene.Dots(s.Lines, id).GetItem(0).Z - 10) % 20, 6));
+        }
+
+        [Fact]
+        public void SurfaceColours_TheLayerTableColoursThePickedSurface()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<Surface_Fea_Clr_Cmd>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            LutEditForm form = EditScene.Form<LutEditForm>();
+            EditScene.Press(form, "应用");
+            TestHost.Ui(() => form.Close());
+            EditScene.StopTool();
+            uint[] colours = Surface(s, oid).GetColor();
+            Assert.NotNull(colours);
+            Assert.Equal(4, colours.Length);
+        }
+
+        [Fact]
+        public void HideSurface_APickedSurfaceIsHidden()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<Surface_Hidden_Cmd>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.StopTool();
+            var model = EditScene.Model(s.Surfaces, oid);
+            object mark = TestHost.Ui(() => typeof(RalteTec.Scene3D.SceneControl).GetMethod("MarkOf", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(EditScene.Scene, new object[] { EditScene.Scene.GetScene(0), (int)model.LayerIndex, (long)oid }));
+            Assert.Equal(RalteTec.Scene3D.CustomDisplayType.HIDE, mark);
+        }
+
+        [Fact]
+        public void SurfaceOperations_TwoAdjacentSurfacesAreMergedIntoOne()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddSurface(s.Surfaces, 0, 0, 50, 50);
+            EditScene.AddSurface(s.Surfaces, 50, 0, 50, 50);
+            EditScene.Fit();
+            TestHost.Click<CCombine_Surfs_Cmd>();
+            EditScene.Mouse("DoubleClick", 20, 20);
+            EditScene.Mouse("DoubleClick", 80, 20);
+            EditScene.StopTool();
+            long merged = EditScene.Ids(s.Surfaces).Single();
+            Assert.Equal(4, Surface(s, merged).GetTriangleNum());
+        }
+
+        [Fact]
+        public void SurfaceBoundary_ThePickedSurfacesBoundaryBecomesALine()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Activate(s.Lines);
+            EditScene.Fit();
+            TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
+            TestHost.Click<Get_Surface_Lin_Cmd>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.StopTool();
+            long line = EditScene.Ids(s.Lines).Single();
+            Assert.True(EditScene.Dots(s.Lines, line).Count >= 4);
+        }
+
+        [Fact]
+        public void ClosedLineToSurface_ASurfaceIsBuiltInsideThePickedLine()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 50, 100, 0, 50, 100, 100, 60, 0, 100, 60, 0, 0, 50);
+            EditScene.Activate(s.Surfaces);
+            EditScene.Fit();
+            TestHost.Click<CLine_To_Surf_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            LinToSurParam form = EditScene.Form<LinToSurParam>();
+            EditScene.Press(form, "构面");
+            EditScene.StopTool();
+            long oid = EditScene.Ids(s.Surfaces).Single();
+            Assert.True(Surface(s, oid).GetTriangleNum() >= 2);
+        }
+    
+
+        [Fact]
+        public void SurfacesToSolid_SixPickedFacesBecomeASolid()
+        {
+            EditScene s = EditScene.Open();
+            var box = EditScene.Box(0, 0, 100, 0, 100);
+            TestHost.Ui(() =>
+            {
+                for (int i = 0; i < box.GetSurfaceNum(); i++)
+                    s.Surfaces.Append(box.GetSurface(i), null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 });
+            });
+            EditScene.Activate(s.Solids);
+            EditScene.Fit();
+            TestHost.Click<CSurf_To_Entys_Cmd>();
+            EditScene.Mouse("DoubleClick", 0, 0);
+            EditScene.Mouse("DoubleClick", 100, 100);
+            EditScene.Mouse("DoubleClick", 50, 50);
+            // Ctrl + right click builds the solid (the tool's own handler for it).
+            TestHost.Ui(() => ((CSurfToEntyCls)EditScene.Scene.GetActiveTool()).CreateEntityBySurf());
+            EditScene.StopTool();
+            long oid = EditScene.Ids(s.Solids).Single();
+            Assert.Equal(6, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()));
+        }
+
+        [Fact]
+        public void SolidBoundary_ThePickedSolidsEdgesBecomeLines()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddBox(s.Solids, 0, 0, 100, 0, 100);
+            EditScene.Activate(s.Lines);
+            EditScene.Fit();
+            TestHost.Click<Get_Entity_Lin_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 50);
+            EditScene.StopTool();
+            Assert.NotEmpty(EditScene.Ids(s.Lines));
+        }
+
+        [Fact]
+        public void MergeSolids_TwoPickedSolidsBecomeOne()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddBox(s.Solids, 0, 0, 50, 0, 50);
+            EditScene.AddBox(s.Solids, 50, 0, 50, 0, 50);
+            EditScene.Fit();
+            TestHost.Click<CCombine_Entys_Cmd>();
+            EditScene.Mouse("DoubleClick", 20, 20);
+            EditScene.Mouse("DoubleClick", 80, 20);
+            EditScene.StopTool();
+            long oid = EditScene.Ids(s.Solids).Single();
+            Assert.True(TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()) >= 6);
+        }
+
+        [Fact]
+        public void ClosureCheck_ListsTheSolidsThatAreNotClosed()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddBox(s.Solids, 0, 0, 50, 0, 50);
+            var open = EditScene.Box(100, 0, 50, 0, 50);
+            var fiveFaces = new RalteTec.GeoObjects.Geometry3D.GeoAnyEntity();
+            for (int i = 1; i < 6; i++)
+            {
+                var f = open.GetSurface(i);
+                fiveFaces.AppendSurface().Set(f.GetPoints(), f.GetTriangles(), null, null);
+            }
+            long openId = TestHost.Ui(() => s.Solids.Append(fiveFaces, null, new RalteTec.GeoObjects.Info.EntityInfo()));
+            EditScene.Activate(s.Solids);
+            TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
+            TestHost.Click<CheckEntitySFClsCMD>();
+            CheckEntityClsForm form = EditScene.Form<CheckEntityClsForm>();
+            string[] listed = TestHost.Ui(() => form.Controls.Find("listBoxControl1", true).OfType<ListBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToArray());
+            TestHost.Ui(() => form.Close());
+            Assert.Equal(new[] { openId.ToString() }, listed);
+        }
+
+        [Fact]
+        public void AppendClasses_TheFeaturesOfTheListedClassesAreAppendedToTheTarget()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            var other = s.AddClass("lin", RalteTec.GeoObjects.GeomType.Line);
+            EditScene.AddLine(other, 0, 50, 100, 100, 50, 100);
+            EditScene.AddLine(other, 0, 80, 100, 100, 80, 100);
+            string target = s.Db.URL + "/sfcls/" + EditScene.Unique("sum");
+            TestHost.OnDialog<CombineSFclsParam>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.MemoEdit>().Single().Text = s.Lines.URL + "\r\n" + other.URL;
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First(t => !(t is DevExpress.XtraEditors.MemoEdit)).Text = target;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Click<Combine_SFcls_Cmd>();
+            EditScene.Settle();
+            var sum = new RalteTec.GeoDataBase.SFeatureCls();
+            Assert.True(TestHost.Ui(() => sum.Open(target)));
+            Assert.Equal(3, TestHost.Ui(() => sum.Count));
+        }
+    
+
+        [Fact]
+        public void ContourLinesToSurface_ASurfaceSpansTheTwoPickedLines()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 0, 100, 0, 0);
+            EditScene.AddLine(s.Lines, 0, 100, 50, 100, 100, 50);
+            EditScene.Activate(s.Surfaces);
+            EditScene.Fit();
+            TestHost.Click<CContouLine_To_Surf_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.Mouse("DoubleClick", 50, 100);
+            ContouLineToSurfaceDlg form = EditScene.Form<ContouLineToSurfaceDlg>();
+            EditScene.Press(form, "建模");
+            EditScene.StopTool();
+            long oid = EditScene.Ids(s.Surfaces).Single();
+            var rect = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).CalRect3D());
+            Assert.Equal(0, rect.ZMin, 6);
+            Assert.Equal(50, rect.ZMax, 6);
+        }
+
+        [Fact]
+        public void AutoMergeSolids_SolidsWithTheSameNameBecomeOne()
+        {
+            EditScene s = EditScene.Open();
+            foreach (double x in new[] { 0.0, 50.0, 200.0 })
+            {
+                long id = EditScene.AddBox(s.Solids, x, 0, 50, 0, 50);
+                TestHost.Ui(() =>
+                {
+                    var att = s.Solids.GetAtt(id);
+                    att.SetValue("名称", x < 100 ? "砂岩" : "泥岩");
+                    s.Solids.UpdateAtt(id, att);
+                });
+            }
+            string target = s.Db.URL + "/sfcls/" + EditScene.Unique("ent");
+            TestHost.OnDialog<AutoCombineEntParam>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.MemoEdit>().Single().Text = s.Solids.URL;
+                var edits = f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Where(t => !(t is DevExpress.XtraEditors.MemoEdit)).ToArray();
+                edits[0].Text = "名称";
+                edits[1].Text = target;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Click<Auto_Combine_Ent_Cmd>();
+            EditScene.Settle();
+            EditScene.StopTool();
+            var merged = new RalteTec.GeoDataBase.SFeatureCls();
+            Assert.True(TestHost.Ui(() => merged.Open(target)));
+            Assert.Equal(2, TestHost.Ui(() => merged.Count));
+        }
+    
+
+        private static System.Collections.Generic.IEnumerable<string> Keys(RalteTec.PluginEngine.IItem[] items)
+        {
+            foreach (var item in (items ?? new RalteTec.PluginEngine.IItem[0]).Where(i => i != null))
+            {
+                if (item is RalteTec.PluginEngine.SubItem sub)
+                {
+                    foreach (string key in Keys(sub.Items))
+                        yield return key;
+                }
+                else
+                    yield return item.Key;
+            }
+        }
+
+        [Fact]
+        public void Bars_EveryItemOfTheMenuAndToolBarsIsARegisteredCommand()
+        {
+            var container = TestHost.App.PluginContainer;
+            var bars = new RalteTec.PluginEngine.IBar[]
+            {
+                container.MenuBars[typeof(Edit3DToolsMenu).ToString()], container.ToolBars[typeof(CustomToolBar).ToString()],
+                container.ToolBars[typeof(LineEditToolBar).ToString()], container.ToolBars[typeof(SurfaceEditToolBar).ToString()],
+                container.ToolBars[typeof(EntityToolBar).ToString()],
+            };
+            string[] keys = bars.SelectMany(b => Keys(b.IItems)).Distinct().ToArray();
+            Assert.True(keys.Length > 60);
+            Assert.Empty(keys.Where(k => !container.Commands.ContainsKey(k)));
+        }
+
+        // ---- rules and error paths the jobs rest on
+
+        [Fact]
+        public void DeleteLine_LeavesSurfacesUnderThePickAlone()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<CDel_Line_Cmd>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.StopTool();
+            Assert.Equal(new[] { oid }, EditScene.Ids(s.Surfaces));
+        }
+
+        [Fact]
+        public void CutLine_APickOnAnotherLineDoesNotCutTheSelectedOne()
+        {
+            EditScene s = EditScene.Open();
+            long a = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            EditScene.AddLine(s.Lines, 0, 100, 100, 100, 100, 100);
+            EditScene.Fit();
+            TestHost.Click<CLine_Cut_Cmd>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Mouse("Move", 50, 100);
+            EditScene.Mouse("DoubleClick", 50, 100);
+            EditScene.StopTool();
+            Assert.Equal(2, EditScene.Ids(s.Lines).Length);
+            Assert.Equal(3, EditScene.Dots(s.Lines, a).Count);
+        }
+
+        [Fact]
+        public void ClosedLineToSurface_RefusesToBuildWithoutABoundaryLine()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.Activate(s.Surfaces);
+            TestHost.Click<CLine_To_Surf_Cmd>();
+            LinToSurParam form = EditScene.Form<LinToSurParam>();
+            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            EditScene.Press(form, "构面");
+            EditScene.Settle();
+            EditScene.StopTool();
+            Assert.Empty(EditScene.Ids(s.Surfaces));
+        }
+
+        [Fact]
+        public void Undo_OfACutGivesTheWholeLineBack()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CLine_Cut_Cmd>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Mouse("Move", 50, 0);
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.StopTool();
+            Assert.Equal(2, EditScene.Ids(s.Lines).Length);
+            TestHost.Click<CmdEdit3DToolUndo>();
+            Assert.Equal(new[] { oid }, EditScene.Ids(s.Lines));
+            Assert.Equal(3, EditScene.Dots(s.Lines, oid).Count);
+        }
+    }
+}

@@ -1,0 +1,418 @@
+// Tests of part 012's tools (jobs 28-42 of its notes): quick mapping, settings, libraries, symbols, vectorising,
+// projection, map frames, checking, attribute tools, themes, legends, output, assist docks, the 3D cache and the
+// workspace layer menus, each through its command as the program joins it.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GISControl;
+using RalteTec.MapEditor;
+using RalteTec.MapEditor.Plugin;
+using RalteTec.PluginEngine;
+using Xunit;
+
+namespace RalteTec.Tests.MapEditor
+{
+    public class MapEditorToolsTests
+    {
+        private static IApplication App
+        {
+            get { return TestHost.App; }
+        }
+
+        private static SFeatureCls NewClass(GeomType type, params IGeometry[] geoms)
+        {
+            var cls = new SFeatureCls(DataBase.OpenTempDB());
+            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), type);
+            foreach (IGeometry geom in geoms)
+                cls.Append(geom, null, null);
+            return cls;
+        }
+
+        private static VectorLayer Layer(SFeatureCls cls, string name, LayerState state = LayerState.Active)
+        {
+            var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = name, URL = cls.URL };
+            layer.AttachData(cls);
+            layer.State = state;
+            return layer;
+        }
+
+        /// <summary>A new document with one map of the layers, shown in a map view looking at (0,0)-(100,100).</summary>
+        private static MapControl OpenMap(params MapLayer[] layers)
+        {
+            return TestHost.Ui(() =>
+            {
+                App.Document.Close(false);
+                App.Document.New();
+                var map = new Map { Name = "map1" };
+                foreach (MapLayer layer in layers)
+                    map.Append(layer);
+                App.Document.GetMaps().Append(map);
+                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", map);
+                MapControl control = ((IMapContentsView)App.ActiveContentsView).MapControl;
+                control.JumpTo(new Rect(0, 0, 100, 100));
+                return control;
+            });
+        }
+
+        /// <summary>Sends a mouse event to the map window at the map point.</summary>
+        private static void Mouse(MapControl control, string name, double x, double y, MouseButtons button = MouseButtons.Left)
+        {
+            TestHost.Ui(() =>
+            {
+                int wx = 0, wy = 0;
+                control.Transformation.LpToWp(x, y, ref wx, ref wy);
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { new MouseEventArgs(button, 1, wx, wy, 0) });
+            });
+        }
+
+        /// <summary>Answers the next visible form whose type has the name (internal forms of the part).</summary>
+        private static void OnForm(string typeName, Action<Form> answer)
+        {
+            TestHost.Ui(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    timer.Dispose();
+                    answer(form);
+                };
+                timer.Start();
+            });
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu, sub-menus opened.</summary>
+        private static void ClickMenu(string menuItemClass, DocumentItem item)
+        {
+            TestHost.Ui(() =>
+            {
+                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
+                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
+                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
+            });
+        }
+
+        /// <summary>A point class with the string fields, one point a row of values.</summary>
+        private static SFeatureCls PointsWithAtts(string[] fieldNames, params string[][] rows)
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            foreach (string name in fieldNames)
+                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = name });
+            var cls = new SFeatureCls(DataBase.OpenTempDB());
+            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Point, 0, 0, fields);
+            for (int i = 0; i < rows.Length; i++)
+            {
+                var rec = new RalteTec.GeoObjects.Att.Record(fields.Clone());
+                for (int j = 0; j < fieldNames.Length; j++)
+                    rec.SetFldFromStr(fieldNames[j], rows[i][j]);
+                cls.Append(new Dot(10 * i, 10 * i), rec, null);
+            }
+            return cls;
+        }
+
+        /// <summary>A polyline through the points (x0,y0,x1,y1,...).</summary>
+        private static GeoLines Line(params double[] xy)
+        {
+            var dots = new Dots3D();
+            for (int i = 0; i + 1 < xy.Length; i += 2)
+                dots.Append(xy[i], xy[i + 1], 0);
+            var lines = new GeoLines();
+            lines.Append(new GeoVarLine(dots));
+            return lines;
+        }
+
+        // Job 28: quick mapping puts the map's range on the layout at the scale given.
+        [Fact]
+        public void RectQuickMap_DragARectangle_PutsItOnTheLayoutAtScale()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
+            TestHost.Click<CmdRectQuickMap>();
+            OnForm("XtraForm", f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().First().Value = 500;
+                f.DialogResult = DialogResult.OK;
+            });
+            Mouse(control, "OnMouseDown", 10, 20);
+            Mouse(control, "OnMouseUp", 60, 70);
+            MapElement element = TestHost.Ui(() => (MapElement)App.Document.GetLayout().GetElement(App.Document.GetLayout().Count - 1));
+            Rect view = element.GetViewRange(), range = element.GetRange();
+            Assert.Equal(10, view.XMin, 0);
+            Assert.Equal(70, view.YMax, 0);
+            Assert.InRange(range.XMax - range.XMin, 99, 101);
+        }
+    
+        // Job 29: the view options dialog sets the map view's ruler and scroll bars.
+        [Fact]
+        public void ViewCtrl_TickRulerAndScrollBars_TheMapViewShowsThem()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
+            TestHost.Ui(() => { control.ShowRuler = false; control.ShowScrollBar = false; });
+            OnForm("ViewOptionForm", f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.CheckEdit>().Take(2).ToList().ForEach(c => c.Checked = true);
+                f.DialogResult = DialogResult.OK;
+            });
+            TestHost.Click<ViewCtrl>();
+            Assert.True(control.ShowRuler && control.ShowScrollBar);
+        }
+    
+        // Job 33: projecting a point between two plane references converts its units and scale.
+        [Fact]
+        public void SimplePntProject_MetresToKilometresAtScale_GivesTheConvertedPoint()
+        {
+            object x = null;
+            OnForm("SimplePntProjectForm", f =>
+            {
+                var from = new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS };
+                var to = new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS, Unit = RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_KMeter, Rate = 10 };
+                f.GetType().GetField("sourRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, from);
+                f.GetType().GetField("destRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, to);
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceX").EditValue = "2500";
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceY").EditValue = "100";
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceZ").EditValue = "0";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
+                x = Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_DestX").EditValue;
+                f.Close();
+            });
+            TestHost.Click<SimplePntProjectCalss>();
+            Assert.Equal(25.0, Convert.ToDouble(x), 6);
+        }
+
+        // Job 34: the sheet-number dialog gives the standard number of the sheet at a longitude and latitude.
+        [Fact]
+        public void MapFrmNo_LonLatAt50000_GivesTheSheetNumberAndRange()
+        {
+            string number = null, range = null;
+            OnForm("MapFrmNoFrom", f =>
+            {
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Lon").Text = "114.5";
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Lat").Text = "39.5";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Calc").PerformClick();
+                number = Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_FrmNo").Text;
+                range = Field<DevExpress.XtraEditors.LabelControl>(f, "label_Range").Text;
+                f.Close();
+            });
+            TestHost.Click<MapFrmNoCommand>();
+            Assert.Equal("J50E003003", number);
+            Assert.Equal("114.5 39.5 - 114.75 39.666667", range);
+        }
+    
+        // Job 36: modifying attributes by attribute sets the ticked field on the records that meet the condition.
+        [Fact]
+        public void ModifyAttByAtt_WhereKindIsA_SetsTheNameOfThoseRecords()
+        {
+            SFeatureCls cls = PointsWithAtts(new[] { "kind", "name" }, new[] { "a", "" }, new[] { "b", "" }, new[] { "a", "" });
+            VectorLayer layer = Layer(cls, "pts");
+            OpenMap(layer);
+            OnForm("XtraForm", f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().First().SelectedIndex = 0;
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First(t => !(t is DevExpress.XtraEditors.ComboBoxEdit)).Text = "a";
+                DataGridView grid = f.Controls.OfType<ToModifyAttribute>().First().Controls.OfType<DataGridView>().First();
+                grid.Rows[1].Cells[0].Value = true;
+                grid.Rows[1].Cells[2].Value = "x";
+                f.DialogResult = DialogResult.OK;
+            });
+            ClickMenu("ModifyAttByAtt", layer);
+            string[] names = TestHost.Ui(() => new long[] { 1, 2, 3 }.Select(id => cls.GetAtt(id).GetFldToStr("name")).ToArray());
+            Assert.Equal(new[] { "x", "", "x" }, names);
+        }
+    
+        // Job 40: the output dock, opened by its command, shows the map view's refresh lines.
+        [Fact]
+        public void CheckOutput_OpensTheOutputDock_WhichLogsTheMapRefresh()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
+            TestHost.Click<CheckOutputCommand>();
+            TestHost.Ui(() => control.Refresh());
+            string text = TestHost.Ui(() => TestHost.Plugin<OutputDockWindow>().ChildHWND.Controls.Find("textBox_Output", true).First().Text);
+            string finished = (string)typeof(CheckOutputCommand).Assembly.GetType("RalteTec.MapEditor.Plugin.Properties.Resources")
+                .GetProperty("String_FinishRefresh", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+            Assert.Contains(finished, text);
+        }
+    
+        // Job 41: the scene's "3D data cache" entry makes the cache folder and sets it on the streamed model layer.
+        [Fact]
+        public void Gen3DDataCache_OnASceneWithAStreamedModel_SetsItsCacheFolder()
+        {
+            var scene = new RalteTec.Scene3D.Scene { Name = "scene1" };
+            var model = new RalteTec.Scene3D.ModelLayer { Name = "tiles", URL = Path.Combine(Path.GetTempPath(), "tiles.osgb") };
+            string folder = Path.Combine(Path.GetTempPath(), "cache" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            TestHost.Ui(() =>
+            {
+                App.Document.Close(false);
+                App.Document.New();
+                App.Document.GetScenes().Append(scene);
+                scene.Append(model);
+            });
+            OnForm("Gen3DDataCacheForm", f =>
+            {
+                Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = folder;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                if (f.Visible)
+                    f.Close();
+            });
+            ClickMenu("Gen3DDataCacheCmd", scene);
+            Assert.Equal(folder, model.GetCachePath());
+            Assert.True(Directory.Exists(folder));
+        }
+    
+        // Job 42: the layer menu's "turn sub-layers on/off" switches every sub-layer (mpLayer) off, and so the layer.
+        [Fact]
+        public void TurnOnOffLayerItem_CloseAll_TurnsTheSubLayersAndTheLayerOff()
+        {
+            SFeatureCls cls = PointsWithAtts(new[] { "mpLayer" }, new[] { "0" }, new[] { "1" }, new[] { "1" });
+            VectorLayer layer = Layer(cls, "pts", LayerState.Visible);
+            OpenMap(layer);
+            OnForm("CustomTurnOnOfflayer", f =>
+            {
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "closeAllButton").PerformClick();
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "okButton").PerformClick();
+            });
+            ClickMenu("TurnOnOffLayerItem", layer);
+            Assert.Equal(2, layer.GetLayerCount());
+            Assert.False(layer.GetLayerInfo(0).IsOnOrOff || layer.GetLayerInfo(1).IsOnOrOff);
+            Assert.Equal(LayerState.LayerOff, layer.State);
+        }
+    
+        // Job 39: "output raster file" (014's command, reaching the editor's map manager) writes the map as an image.
+        [Fact]
+        public void OutRasterFile_AnsweredWithAPathAndSize_WritesTheBitmap()
+        {
+            OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
+            string file = Path.Combine(Path.GetTempPath(), "map" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".bmp");
+            OnForm("RasPrinterForm", f =>
+            {
+                Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_FilePath").Text = file;
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_FileMode").SelectedIndex = 0;
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_ImageWidth").Text = "200";
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_ImageHeight").Text = "100";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<RalteTec.WorkSpace.Plugin.OutRasterFile>();
+            using (var bitmap = new Bitmap(file))
+                Assert.True(bitmap.Width > 0 && bitmap.Height > 0);
+        }
+    
+        // Job 38: picking up a legend from the map makes a legend board of the layer's different styles in its library.
+        [Fact]
+        public void PickupLegendItem_PointsOfTwoStyles_MakeABoardOfTwoItems()
+        {
+            var cls = NewClass(GeomType.Point);
+            TestHost.Ui(() =>
+            {
+                cls.Append(new Dot(10, 10), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
+                cls.Append(new Dot(20, 20), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
+                cls.Append(new Dot(30, 30), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 5 });
+            });
+            VectorLayer layer = Layer(cls, "pts");
+            layer.SysLibrary = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
+            Map map = OpenMap(layer).ActiveMap;
+            OnForm("PickUpLegend", f =>
+            {
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
+                    node.Checked = true;
+                TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            ClickMenu("PickupLegendItem", map);
+            var library = new StyleLibrary();
+            library.Open(Guid.Empty, null);
+            Styles styles = library.GetStyles(StyleElementType.LegendBoard);
+            var board = (LegendBoardStyle)styles.GetStyleByNo(styles.Count - 1);
+            Assert.Equal("map1", board.Name);
+            Assert.Equal(2, board.GetInfo().GetCount());
+        }
+    
+        // Job 37: a new unique theme on a field gets an item a value of the field and joins the layer's themes.
+        [Fact]
+        public void CreateTheme_UniqueOnAField_AddsAThemeWithAnItemPerValue()
+        {
+            VectorLayer layer = Layer(PointsWithAtts(new[] { "kind" }, new[] { "b" }, new[] { "a" }, new[] { "b" }), "pts");
+            OpenMap(layer);
+            OnForm("XtraForm", f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().ElementAt(1).SelectedIndex = 0;
+                f.DialogResult = DialogResult.OK;
+            });
+            ClickMenu("CreateTheme", layer);
+            var theme = (UniqueTheme)layer.Themes.GetTheme(layer.Themes.Count - 1);
+            Assert.Equal("kind", theme.FieldName);
+            Assert.Equal(new[] { "a", "b" }, Enumerable.Range(0, theme.Count).Select(i => ((UniqueThemeInfo)theme.GetItem(i)).Value));
+        }
+    
+        // Job 35: the attribute check opens on the map's visible layer and lists the fields of its class to check.
+        [Fact]
+        public void AttributeCheck_OnTheMap_ListsTheLayersFields()
+        {
+            OpenMap(Layer(PointsWithAtts(new[] { "n", "kind" }, new[] { "1", "b" }, new[] { "2", "a" }), "pts", LayerState.Visible));
+            var fields = new List<string>();
+            OnForm("AttributeCheck", f =>
+            {
+                foreach (System.Data.DataRow row in Field<System.Data.DataTable>(f, "dataTableFld").Rows)
+                    fields.Add(((RalteTec.GeoObjects.Att.Field)row[2]).FieldName);
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeCheck>();
+            Assert.Equal(new[] { "n", "kind" }, fields);
+        }
+
+        // Job 32: interactive vectorising traces the raster's line from the clicked cell; the right click saves it.
+        [Fact]
+        public void IArvsTool_ClickOnARasterLine_TracesItIntoTheLineLayer()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ras" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".asc");
+            var text = new System.Text.StringBuilder("ncols 20\nnrows 20\nxllcorner 0\nyllcorner 0\ncellsize 5\n");
+            for (int row = 0; row < 20; row++)
+                text.AppendLine(string.Join(" ", Enumerable.Range(0, 20).Select(col => row == 10 && col >= 2 && col <= 17 ? "1" : "0")));
+            File.WriteAllText(file, text.ToString());
+            var raster = new RalteTec.GeoDataBase.GeoRaster.RasterDataSet();
+            Assert.True(raster.OpenByURL(file, default(RalteTec.GeoDataBase.GeoRaster.RasAccessType)));
+            var rasterLayer = new RasterLayer { Name = "ras", URL = file, State = LayerState.Active };
+            rasterLayer.AttachData(raster);
+            SFeatureCls lines = NewClass(GeomType.Lin);
+            MapControl control = OpenMap(rasterLayer, Layer(lines, "lines"));
+            TestHost.Click<IArvsToolCommand>();
+            Mouse(control, "OnMouseDown", 50, 46);
+            Mouse(control, "OnMouseUp", 50, 46);
+            Mouse(control, "OnMouseDown", 50, 46, MouseButtons.Right);
+            Assert.Equal(1, TestHost.Ui(() => (int)lines.Count));
+            IGeometry line = TestHost.Ui(() => lines.GetGeometry(1));
+            Assert.Equal(75, line is GeoLines ? ((GeoLines)line).CalLength() : ((IGeoLine)line).CalLength(), 6);
+        }
+    
+        // Refusals: a click without a drag makes no quick map; a theme without a field picked is not made.
+        [Fact]
+        public void QuickMapOfNoArea_AndThemeWithoutField_AreRefused()
+        {
+            VectorLayer layer = Layer(PointsWithAtts(new[] { "kind" }, new[] { "a" }), "pts");
+            MapControl control = OpenMap(layer);
+            int elements = TestHost.Ui(() => App.Document.GetLayout().Count);
+            TestHost.Click<CmdRectQuickMap>();
+            Mouse(control, "OnMouseDown", 10, 20);
+            Mouse(control, "OnMouseUp", 10, 20);
+            Assert.Equal(elements, TestHost.Ui(() => App.Document.GetLayout().Count));
+            Assert.DoesNotContain(TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList()), f => f.Visible && f.GetType() == typeof(DevExpress.XtraEditors.XtraForm));
+            OnForm("XtraForm", f => f.DialogResult = DialogResult.OK);
+            ClickMenu("CreateTheme", layer);
+            Assert.True(layer.Themes == null || layer.Themes.Count == 0);
+        }
+    }
+}
