@@ -156,27 +156,37 @@ namespace RalteTec.MapEditor
             // Matching is case-sensitive.
             if(ConfigurationManager.AppSettings["AnnText"]==null)
             {
-                ConfigurationManager.AppSettings["AnnText"]=this.comboBoxEdit_Content.Text;
+                SetAnnText(this.comboBoxEdit_Content.Text);
             }
             else
             {
                 List<string> stringList = new List<string>(ConfigurationManager.AppSettings["AnnText"].Split('|'));
                 if (!stringList.Contains(this.comboBoxEdit_Content.Text))
                 {
-                    ConfigurationManager.AppSettings["AnnText"] = this.comboBoxEdit_Content.Text + "|" +ConfigurationManager.AppSettings["AnnText"];
+                    SetAnnText(this.comboBoxEdit_Content.Text + "|" +ConfigurationManager.AppSettings["AnnText"]);
                 }
                 else
                 {
                     stringList.Remove(this.comboBoxEdit_Content.Text);
-                    ConfigurationManager.AppSettings["AnnText"] = this.comboBoxEdit_Content.Text;
+                    SetAnnText(this.comboBoxEdit_Content.Text);
                     for(int tmpI=0;tmpI<stringList.Count;++tmpI)
                     {
-                        ConfigurationManager.AppSettings["AnnText"] += "|" + stringList[tmpI];
+                        SetAnnText(ConfigurationManager.AppSettings["AnnText"] + "|" + stringList[tmpI]);
                     }
                 }
             }
             this.SetGeomInfo(this.mapControl, this.geomInfo);
             this.DialogResult = DialogResult.OK;
+        }
+
+        // AppSettings is read-only at run time: the recent texts are written through the configuration file.
+        private static void SetAnnText(string text)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove("AnnText");
+            config.AppSettings.Settings.Add("AnnText", text);
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
         }
 
         /// <summary>

@@ -220,6 +220,43 @@ namespace RalteTec.Tests.Edit3D
         // ---- rules and error paths the jobs rest on
 
         [Fact]
+        public void SmoothMovePoint_TheNeighboursFollowPartlyAndTheEndsStay()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 25, 0, 100, 50, 0, 100, 75, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolLineSmoothMovePnt>();
+            EditScene.Mouse("DoubleClick", 40, 0);
+            EditScene.Click(50, 0);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 40));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(140, dots.GetItem(2).Z, 6);
+            Assert.InRange(dots.GetItem(1).Z, 100.001, 139.999);
+            Assert.Equal(100, dots.GetItem(0).Z, 6);
+        }
+
+        [Fact]
+        public void WeldPoint_TheHeldVertexJumpsOntoTheOtherLinesSnappedVertex()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            EditScene.AddLine(s.Lines, 0, 50, 120, 100, 50, 120);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolLineJoinPnt>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Click(50, 0);
+            EditScene.Mouse("Move", 100, 50);
+            EditScene.Mouse("Down", 100, 50, MouseButtons.Right);
+            EditScene.Mouse("Up", 100, 50, MouseButtons.Right);
+            EditScene.StopTool();
+            Dot3D moved = EditScene.Dots(s.Lines, oid).GetItem(1);
+            Assert.Equal(new[] { 100.0, 50, 120 }, new[] { moved.X, moved.Y, moved.Z });
+        }
+
+        [Fact]
         public void KeyboardLine_RefusesASinglePoint()
         {
             EditScene s = EditScene.Open();

@@ -354,10 +354,11 @@ namespace RalteTec.Tests.MapEditor
             TestHost.OnDialog<RalteTec.MapEditor.InputAnnForm>(form =>
             {
                 form.Controls.Find("comboBoxEdit_Content", true).First().Text = "Granite";
-                form.DialogResult = DialogResult.OK;
+                ((Button)form.Controls.Find("simpleButton_OK", true).First()).PerformClick();
             });
             ClickMap(control, 20, 20);
             Assert.Equal(1, cls.Count);
+            Assert.StartsWith("Granite", System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings["AnnText"].Value);
         }
 
         [Fact]
