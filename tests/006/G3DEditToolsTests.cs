@@ -452,6 +452,22 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
+        public void SolidFaceDelete_TheFacePickedAfterTheSolidIsLeftOutOfTheRebuiltSolid()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddBox(s.Solids, 0, 0, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CEnty_Dele_Surface_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 50);
+            EditScene.Mouse("DoubleClick", 50, 50);
+            // Ctrl + right click rebuilds the solid (the tool's own handler for it); it is open now, so the tool asks first.
+            EditScene.OnForm("MessageBoxForm", f => EditScene.Press(f, "Yes"));
+            TestHost.Ui(() => ((CEntyDeleSurfaceCls)EditScene.Scene.GetActiveTool()).CreateEntityBySurf());
+            EditScene.StopTool();
+            Assert.Equal(5, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()));
+        }
+
+        [Fact]
         public void MergeSolids_TwoPickedSolidsBecomeOne()
         {
             EditScene s = EditScene.Open();

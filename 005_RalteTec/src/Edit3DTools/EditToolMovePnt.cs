@@ -1642,11 +1642,11 @@ namespace RalteTec.Edit3DTools
             }
             // Direction and length of the drag are taken from the vertex's position before the
             // drag began, so the falloff is applied once against the saved copy and not added up
-            // on every mouse move. A vertex still at its start moves nothing.
+            // on every mouse move. A vertex back at its start leaves its neighbours where they were.
             Dot3D dir = new Dot3D(now.X - MidBDot.X, now.Y - MidBDot.Y, now.Z - MidBDot.Z);
             double dis = Math.Sqrt(Math.Pow(dir.X, 2) + Math.Pow(dir.Y, 2) + Math.Pow(dir.Z, 2));
             if (dis == 0)
-                return;
+                dis = double.Epsilon;   // dir stays (0,0,0)
             dir.X = dir.X / dis;
             dir.Y = dir.Y / dis;
             dir.Z = dir.Z / dis;
