@@ -313,7 +313,7 @@ namespace RalteTec.Scene3D
         {
             if (scene == null || ids == null)
                 return;
-            customDisplays.Add(new CustomDisplay { Scene = scene, LayerIndex = layerIndex, Ids = new HashSet<uint>(ids), Type = type });
+            customDisplays.Add(new CustomDisplay { Scene = scene, LayerIndex = layerIndex, Layer = scene.GetLayerEx((int)layerIndex), Ids = new HashSet<uint>(ids), Type = type });
             Invalidate();
         }
 
@@ -343,6 +343,7 @@ namespace RalteTec.Scene3D
         {
             public Scene Scene;
             public uint LayerIndex;
+            public G3DLayer Layer;
             public HashSet<uint> Ids;
             public CustomDisplayType Type;
         }
@@ -369,7 +370,8 @@ namespace RalteTec.Scene3D
         internal CustomDisplayType? MarkOf(Scene scene, int layerIndex, long id)
         {
             foreach (CustomDisplay display in customDisplays)
-                if (display.Scene == scene && display.LayerIndex == layerIndex && display.Ids.Contains((uint)id))
+                // A mark goes with the layer it was made on, not with a later layer at the same index.
+                if (display.Scene == scene && display.LayerIndex == layerIndex && display.Layer == scene.GetLayerEx(layerIndex) && display.Ids.Contains((uint)id))
                     return display.Type;
             return null;
         }

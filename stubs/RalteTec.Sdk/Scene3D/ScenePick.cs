@@ -76,6 +76,9 @@ namespace RalteTec.Scene3D
                         continue;
                     foreach (long id in SceneData.FeatureIds(layer.GetData()))
                     {
+                        // A hidden model is not drawn, so it is not picked either.
+                        if (control.MarkOf(scene, layer.GetLayerRenderIndex(), id) == CustomDisplayType.HIDE)
+                            continue;
                         IGeometry geometry = SceneData.Geometry(layer.GetData(), id);
                         if (geometry != null && (option == null || Wanted(geometry, option.DataType)))
                             yield return new Candidate { Layer = layer, Id = id, SceneIndex = sceneIndex, Geometry = geometry };
