@@ -1,26 +1,32 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Color Edit Form对话框：编辑一个库颜色的 RGB 和颜色号（新建时颜色号默认为第一个空闲号，没有空闲号时为追加）
+    /// Color Edit Form对话框：在 RGB 或 CMYK 编辑器中编辑一个库颜色及其颜色号（新建时颜色号默认为第一个空闲号，没有空闲号时为追加）
     /// </summary>
     public class ColorEditForm : DevExpress.XtraEditors.XtraForm
     {
         private DevExpress.XtraEditors.SpinEdit spinEdit_ColorNo;
         private DevExpress.XtraEditors.LabelControl label_ColorNo;
-        private DevExpress.XtraEditors.SpinEdit spinEdit_R;
-        private DevExpress.XtraEditors.SpinEdit spinEdit_G;
-        private DevExpress.XtraEditors.SpinEdit spinEdit_B;
+        private DevExpress.XtraTab.XtraTabControl tabControl;
+        private RGBcolorEditUI rgbEditUI;
+        private CMYKcolorEditUI cmykEditUI;
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
         private readonly RalteTec.GeoMap.Color color;
+        private bool isUpdating;
 
+        /// <summary>
+        /// The colour is edited in the RGB editor or the CMYK editor (with the library's special colours); each follows
+        /// the other. arg3: a new colour, whose number starts at the first free one.
+        /// </summary>
         public ColorEditForm(RalteTec.GeoMap.ColorLibrary clrLib, RalteTec.GeoMap.Color clr, bool arg3)
         {
+            color = clr != null ? clr.Clone() : new RalteTec.GeoMap.Color { R = 255, G = 255, B = 255 };
+            rgbEditUI = new RGBcolorEditUI(clrLib, color);
+            cmykEditUI = new CMYKcolorEditUI(clrLib, color);
             InitializeComponent();
-            color = clr != null ? clr.Clone() : new RalteTec.GeoMap.Color();
-            spinEdit_R.Value = color.R;
-            spinEdit_G.Value = color.G;
-            spinEdit_B.Value = color.B;
+            rgbEditUI.ColorChanged += rgbEditUI_ColorChanged;
+            cmykEditUI.ColorChanged += cmykEditUI_ColorChanged;
             if (arg3)
             {
                 int[] free = clrLib == null ? new int[0] : clrLib.GetCanUseColorNos();
@@ -39,24 +45,30 @@ namespace RalteTec.MapEditor
         public RalteTec.GeoMap.Color GetColor()
         {
             RalteTec.GeoMap.Color result = color.Clone();
-            result.SetRGB((byte)spinEdit_R.Value, (byte)spinEdit_G.Value, (byte)spinEdit_B.Value);
+            System.Drawing.Color rgb = rgbEditUI.GetColor();
+            result.SetRGB(rgb.R, rgb.G, rgb.B);
             result.ColorNo = ColorNo;
             return result;
         }
 
-        private DevExpress.XtraEditors.SpinEdit AddRow(string caption, int top, decimal max)
+        private void rgbEditUI_ColorChanged(object sender, System.EventArgs e)
         {
-            var label = new DevExpress.XtraEditors.LabelControl();
-            label.Text = caption;
-            label.SetBounds(12, top + 3, 130, 20);
-            var spin = new DevExpress.XtraEditors.SpinEdit();
-            spin.SetBounds(150, top, 200, 22);
-            spin.Properties.MinValue = 0;
-            spin.Properties.MaxValue = max;
-            spin.Properties.IsFloatValue = false;
-            Controls.Add(label);
-            Controls.Add(spin);
-            return spin;
+            if (isUpdating)
+                return;
+            isUpdating = true;
+            System.Drawing.Color rgb = rgbEditUI.GetColor();
+            color.SetRGB(rgb.R, rgb.G, rgb.B);
+            cmykEditUI.UpdateColor();
+            isUpdating = false;
+        }
+
+        private void cmykEditUI_ColorChanged(object sender, System.EventArgs e)
+        {
+            if (isUpdating)
+                return;
+            isUpdating = true;
+            rgbEditUI.UpdateColor(System.Drawing.Color.FromArgb(color.R, color.G, color.B));
+            isUpdating = false;
         }
 
         private void InitializeComponent()
@@ -69,20 +81,28 @@ namespace RalteTec.MapEditor
             spinEdit_ColorNo.SetBounds(150, 12, 200, 22);
             spinEdit_ColorNo.Properties.MinValue = 0;
             spinEdit_ColorNo.Properties.MaxValue = 1000000000;
+            spinEdit_ColorNo.Properties.IsFloatValue = false;
             Controls.Add(label_ColorNo);
             Controls.Add(spinEdit_ColorNo);
-            spinEdit_ColorNo.Properties.IsFloatValue = false;
-            spinEdit_R = AddRow("Red", 42, 255);
-            spinEdit_G = AddRow("Green", 72, 255);
-            spinEdit_B = AddRow("Blue", 102, 255);
+            tabControl = new DevExpress.XtraTab.XtraTabControl();
+            tabControl.SetBounds(12, 44, 380, 250);
+            var rgbPage = new DevExpress.XtraTab.XtraTabPage { Text = "RGB" };
+            rgbEditUI.Dock = System.Windows.Forms.DockStyle.Fill;
+            rgbPage.Controls.Add(rgbEditUI);
+            var cmykPage = new DevExpress.XtraTab.XtraTabPage { Text = "CMYK" };
+            cmykEditUI.Dock = System.Windows.Forms.DockStyle.Fill;
+            cmykPage.Controls.Add(cmykEditUI);
+            tabControl.TabPages.Add(rgbPage);
+            tabControl.TabPages.Add(cmykPage);
+            Controls.Add(tabControl);
             simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
             simpleButton_OK.Text = "确定";
             simpleButton_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            simpleButton_OK.SetBounds(190, 138, 80, 26);
+            simpleButton_OK.SetBounds(222, 304, 80, 26);
             simpleButton_Cancel = new DevExpress.XtraEditors.SimpleButton();
             simpleButton_Cancel.Text = "取消";
             simpleButton_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            simpleButton_Cancel.SetBounds(280, 138, 80, 26);
+            simpleButton_Cancel.SetBounds(312, 304, 80, 26);
             Controls.Add(simpleButton_OK);
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
@@ -92,7 +112,7 @@ namespace RalteTec.MapEditor
             MaximizeBox = false;
             MinimizeBox = false;
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(380, 174);
+            ClientSize = new System.Drawing.Size(404, 340);
             ResumeLayout(false);
         }
     }

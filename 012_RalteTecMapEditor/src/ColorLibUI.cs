@@ -431,8 +431,8 @@ namespace RalteTec.MapEditor
             InitializeComponent();
             this.vtImages = new List<MyItem>();
             this.InitListView(true);
-            // Virtual mode is turned on only after InitListView, because Items.Clear is not
-            // allowed on a list view in virtual mode.
+            // Virtual mode is turned on only after InitListView; Items.Clear is not allowed on a
+            // list view in virtual mode, so the list is emptied through VirtualListSize.
             listView1.VirtualMode = true;
             listView1.CacheVirtualItems += new CacheVirtualItemsEventHandler(listView1_CacheVirtualItems);
             listView1.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(listView1_RetrieveVirtualItem);
@@ -700,7 +700,7 @@ namespace RalteTec.MapEditor
         {
             if (bClearItem)
             {
-                listView1.Items.Clear();
+                listView1.VirtualListSize = 0;
             }
             listView1.SmallImageList = null;
             listView1.LargeImageList = null;

@@ -13,6 +13,7 @@ namespace RalteTec.MapEditor
     public class CreateThemes : System.IDisposable
     {
         private readonly MapLayer layer;
+        private readonly RalteTec.Scene3D.Vector3DLayer layer3D;
         private readonly DevExpress.XtraEditors.XtraForm form = new DevExpress.XtraEditors.XtraForm();
         private readonly DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_Type = new DevExpress.XtraEditors.ComboBoxEdit();
         private readonly DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_Field = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -21,11 +22,17 @@ namespace RalteTec.MapEditor
         public CreateThemes(RalteTec.GeoMap.DocumentItem item, RalteTec.GISControl.MapControl mapControl)
         {
             layer = item as MapLayer;
-            IVectorCls cls = layer == null ? null : layer.GetData() as IVectorCls;
+            layer3D = item as RalteTec.Scene3D.Vector3DLayer;
+            IVectorCls cls = (layer != null ? layer.GetData() : layer3D != null ? layer3D.GetData() : null) as IVectorCls;
             RalteTec.GeoObjects.Att.Fields fields = cls == null ? null : cls.Fields;
             for (int i = 0; fields != null && i < fields.Count; i++)
                 comboBoxEdit_Field.Properties.Items.Add(fields.GetItem(i).FieldName);
-            comboBoxEdit_Type.Properties.Items.Add("Unique");
+            if (layer3D != null)
+                comboBoxEdit_Type.Properties.Items.AddRange(new object[] { "Unique", "Multi-class", "Chart", "Simple" });
+            else if (layer is RasterLayer || layer is RasCatalogLayer)
+                comboBoxEdit_Type.Properties.Items.AddRange(new object[] { "Range classes", "Unique values", "RGB" });
+            else
+                comboBoxEdit_Type.Properties.Items.AddRange(new object[] { "Unique", "Multi-class", "Graduated", "Dot density", "Chart", "Simple", "Random", "Four colour" });
             comboBoxEdit_Type.SelectedIndex = 0;
             InitForm();
         }
@@ -38,9 +45,15 @@ namespace RalteTec.MapEditor
         /// </summary>
         public System.Windows.Forms.DialogResult ShowDialog()
         {
-            if (layer == null || form.ShowDialog() != DialogResult.OK || comboBoxEdit_Field.SelectedIndex < 0)
+            if (layer3D != null)
+                return ShowDialog3D();
+            if (layer is RasterLayer || layer is RasCatalogLayer)
+                return form.ShowDialog() == DialogResult.OK ? Append(RasterTheme(comboBoxEdit_Type.SelectedIndex)) : DialogResult.Cancel;
+            if (layer == null || form.ShowDialog() != DialogResult.OK || (comboBoxEdit_Type.SelectedIndex < 5 && comboBoxEdit_Field.SelectedIndex < 0))
                 return DialogResult.Cancel;
             IVectorCls cls = (IVectorCls)layer.GetData();
+            if (comboBoxEdit_Type.SelectedIndex > 0)
+                return Append(OtherTheme(cls, comboBoxEdit_Type.SelectedIndex, comboBoxEdit_Field.Text));
             UniqueTheme theme = new UniqueTheme();
             theme.FieldName = comboBoxEdit_Field.Text;
             theme.Name = string.IsNullOrEmpty(textEdit_Name.Text) ? theme.FieldName : textEdit_Name.Text;
@@ -57,6 +70,144 @@ namespace RalteTec.MapEditor
             theme.SetDefaultInfo(new ThemeInfo { GeoInfo = StyleOf(layer.GeometryType, 1) });
             if (layer.Themes == null)
                 layer.Themes = new Themes();
+            layer.Themes.Append(theme);
+            CreatedTheme = theme;
+            return DialogResult.OK;
+        }
+
+        /// <summary>
+        /// 其他类型的专题（多重分类、分级符号、点密度、统计图、简单、随机、四色）
+        /// </summary>
+        private Theme OtherTheme(IVectorCls cls, int kind, string field)
+        {
+            switch (kind)
+            {
+                case 1:
+                    var multi = new MultiClassTheme();
+                    multi.SetDefaultInfo(new ThemeInfo { GeoInfo = StyleOf(layer.GeometryType, 1) });
+                    multi.AppendExpression(field, ClassItemType.EClassItemType_Unique);
+                    var values = new SortedSet<string>();
+                    RecordSet set = cls.Select(new QueryDef());
+                    for (bool more = set != null && set.MoveFirst(); more; more = set.MoveNext())
+                        values.Add(set.Att != null ? set.Att.GetFldToStr(field) : "");
+                    foreach (string value in values)
+                        multi.AppendSubItem(field, new ClassItemValue { Type = ClassItemType.EClassItemType_Unique, StartValue = value, EndValue = value });
+                    int color = 2;
+                    if (multi.Make(false))
+                        for (int i = 0; i < multi.ItemCount; i++)
+                            multi.GetItem(i).GeoInfo = StyleOf(layer.GeometryType, color++);
+                    return multi;
+                case 2:
+                    return new GraduatedSymbolTheme { FieldName = field };
+                case 3:
+                    return new DotDensityTheme { FieldName = field };
+                case 4:
+                    var chart = new ChartTheme { ChartType = ChartType.Pie };
+                    chart.RepresentInfo.MinRadius = 5;
+                    chart.AppendItem(field, new ThemeInfo { GeoInfo = new RegInfo { FillClr = 2 } });
+                    return chart;
+                case 5:
+                    var simple = new SimpleTheme();
+                    simple.SetInfo(new ThemeInfo { GeoInfo = StyleOf(layer.GeometryType, 1) });
+                    return simple;
+                case 6:
+                    return new RandomTheme();
+                default:
+                    var fourColor = new FourColorTheme();
+                    fourColor.Make(cls);
+                    return fourColor;
+            }
+        }
+
+        /// <summary>
+        /// 三维矢量层的专题（唯一值、多重分类、统计图、简单），加到图层的三维专题中
+        /// </summary>
+        private DialogResult ShowDialog3D()
+        {
+            if (form.ShowDialog() != DialogResult.OK || (comboBoxEdit_Type.SelectedIndex < 3 && comboBoxEdit_Field.SelectedIndex < 0))
+                return DialogResult.Cancel;
+            int kind = comboBoxEdit_Type.SelectedIndex;
+            string field = comboBoxEdit_Field.Text;
+            GeomType type = layer3D.GeometryType;
+            var values = new SortedSet<string>();
+            RecordSet set = kind < 2 ? ((IVectorCls)layer3D.GetData()).Select(new QueryDef()) : null;
+            for (bool more = set != null && set.MoveFirst(); more; more = set.MoveNext())
+                values.Add(set.Att != null ? set.Att.GetFldToStr(field) : "");
+            RalteTec.Scene3D.Theme3D theme3D;
+            int color = 2;
+            switch (kind)
+            {
+                case 0:
+                    var unique = new UniqueTheme3D { FieldName = field };
+                    foreach (string value in values)
+                        unique.Append(new UniqueThemeInfo { Value = value, Caption = value, GeoInfo = StyleOf3D(type, color++) });
+                    unique.SetDefaultInfo(new ThemeInfo { GeoInfo = StyleOf3D(type, 1) });
+                    theme3D = unique;
+                    break;
+                case 1:
+                    var multi = new MultiClassTheme3D();
+                    multi.SetDefaultInfo(new ThemeInfo { GeoInfo = StyleOf3D(type, 1) });
+                    multi.AddExpression(field, ClassItemType.EClassItemType_Unique);
+                    foreach (string value in values)
+                        multi.AddSubItem(field, new ClassItemValue { Type = ClassItemType.EClassItemType_Unique, StartValue = value, EndValue = value });
+                    for (int i = 0, count = multi.MakeItems(false); i < count; i++)
+                        multi.GetItem(i).GeoInfo = StyleOf3D(type, color++);
+                    theme3D = multi;
+                    break;
+                case 2:
+                    var chart = new ChartTheme3D { ChartType = ChartType.tctPie };
+                    chart.RepresentInfo.MinRadius = 5;
+                    chart.AppendItem(field, new ThemeInfo { GeoInfo = new SurfaceInfo { FillColor = 2 } });
+                    theme3D = chart;
+                    break;
+                default:
+                    var simple = new SimpleTheme3D();
+                    simple.SetInfo(new ThemeInfo { GeoInfo = StyleOf3D(type, 1) });
+                    theme3D = simple;
+                    break;
+            }
+            theme3D.Name = string.IsNullOrEmpty(textEdit_Name.Text) ? comboBoxEdit_Type.Text : textEdit_Name.Text;
+            layer3D.Get3DThemes().Append(theme3D);
+            CreatedTheme3D = theme3D;
+            return DialogResult.OK;
+        }
+
+        private static GeomInfo StyleOf3D(GeomType type, int color)
+        {
+            switch (type)
+            {
+                case GeomType.Line: return new LinInfo3D { OutClr = new int[] { color } };
+                case GeomType.Region: return new SurfaceInfo { FillColor = color };
+                default: return new PntInfo3D { FillColor = color };
+            }
+        }
+
+        /// <summary>
+        /// 栅格层的专题：分段（波段最小至最大值分5段，颜色号5到10）、唯一值、彩色合成
+        /// </summary>
+        private Theme RasterTheme(int kind)
+        {
+            var raster = layer.GetData() as RalteTec.GeoDataBase.GeoRaster.RasterDataSet;
+            switch (kind)
+            {
+                case 0:
+                    var range = new RasRangeTheme();
+                    RasterBand band = raster != null ? raster.GetRasterBand(range.GetBandNo()) : null;
+                    if (band != null)
+                        range.Make(band.MinValue, band.MaxValue, 5, 5, 10);
+                    return range;
+                case 1:
+                    var unique = new RasUniqueTheme();
+                    unique.Make(raster);
+                    return unique;
+                default:
+                    return new RasRGBTheme();
+            }
+        }
+
+        private DialogResult Append(Theme theme)
+        {
+            theme.Name = string.IsNullOrEmpty(textEdit_Name.Text) ? comboBoxEdit_Type.Text : textEdit_Name.Text;
             layer.Themes.Append(theme);
             CreatedTheme = theme;
             return DialogResult.OK;

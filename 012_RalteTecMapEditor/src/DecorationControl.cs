@@ -1,42 +1,40 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Decoration Control控件
+    /// 修饰物参数控件：按修饰物类型生成其参数面板（OwnerControl），编辑后的修饰物XML由Xml给出
     /// </summary>
     public class DecorationControl : DevExpress.XtraEditors.XtraUserControl
     {
-        private DevExpress.XtraEditors.CheckEdit checkEdit_Changed;
-        private DevExpress.XtraEditors.LabelControl label_Changed;
+        private readonly RalteTec.GeoMap.DecorationParamControl paramControl;
 
         public DecorationControl(object type, object arg2, object arg3, bool arg4)
         {
-            InitializeComponent();
+            paramControl = new RalteTec.GeoMap.DecorationParamControl(type as string, arg2 as string);
+            paramControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            paramControl.ParamValueChanged += () => ParamValueChanged?.Invoke();
+            OwnerControl = paramControl;
+            Controls.Add(paramControl);
+            Size = new System.Drawing.Size(380, 240);
         }
 
         public bool Changed
         {
-            get { return checkEdit_Changed.Checked; }
-            set { checkEdit_Changed.Checked = value; }
+            get { return paramControl.Changed; }
         }
 
-        public System.Windows.Forms.Control OwnerControl { get; set; }
+        /// <summary>
+        /// 参数面板
+        /// </summary>
+        public System.Windows.Forms.Control OwnerControl { get; private set; }
 
-        public object Xml { get; set; }
+        /// <summary>
+        /// 修饰物（含所改参数）的XML
+        /// </summary>
+        public string Xml
+        {
+            get { return paramControl.Xml; }
+        }
 
         public event RalteTec.Desktop.UI.Controls.ParamEditControl.ParamSetHandler ParamValueChanged;
-
-        private void InitializeComponent()
-        {
-            SuspendLayout();
-            label_Changed = new DevExpress.XtraEditors.LabelControl();
-            label_Changed.Text = "Changed";
-            label_Changed.SetBounds(12, 15, 130, 20);
-            checkEdit_Changed = new DevExpress.XtraEditors.CheckEdit();
-            checkEdit_Changed.SetBounds(150, 12, 200, 22);
-            Controls.Add(label_Changed);
-            Controls.Add(checkEdit_Changed);
-            Size = new System.Drawing.Size(380, 60);
-            ResumeLayout(false);
-        }
     }
 }

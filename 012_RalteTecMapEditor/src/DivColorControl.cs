@@ -51,6 +51,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Value);
             Controls.Add(spinEdit_Value);
             spinEdit_Value.Properties.IsFloatValue = false;
+            spinEdit_Value.EditValueChanged += (sender, e) => ValueChanged?.Invoke(this, e);
             Size = new System.Drawing.Size(380, 76);
             ResumeLayout(false);
         }

@@ -744,7 +744,7 @@ namespace RalteTec.MapEditor
 			{
 				// The parameter control is rebuilt each time the second page is entered, so it
 				// always reflects the latest first-page input.
-				paramControl.Init(sRefData,range,SRefLenUnit.MILLIMETER,scale,true);
+				paramControl.Init(sRefData,range,SRefLenUnit.SRef_Lat_Lon_Second,scale,true);
 			}
 		}
 
@@ -760,7 +760,7 @@ namespace RalteTec.MapEditor
 			}
 			// The decoration is re-initialised with the final values before the user's parameters
 			// are saved into it.
-			paramControl.MapDecoration.Init(sRefData, range, SRefLenUnit.MILLIMETER, scale);
+			paramControl.MapDecoration.Init(sRefData, range, SRefLenUnit.SRef_Lat_Lon_Second, scale);
 			paramControl.Save();
 			DataCanvas dataCanvas = new DataCanvas(xcls.GetReg(), xcls.GetLin(), xcls.GetPnt(), xcls.GetAnn());
 			if (!paramControl.MapDecoration.Make(dataCanvas))

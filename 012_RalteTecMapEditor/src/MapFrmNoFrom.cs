@@ -9,8 +9,8 @@ namespace RalteTec.MapEditor
     /// </summary>
     public class MapFrmNoFrom : DevExpress.XtraEditors.XtraForm
     {
-        private static readonly ScaleType[] scales = { ScaleType.GST_1000000, ScaleType.GST_500000, ScaleType.GST_250000, ScaleType.GST_100000,
-            ScaleType.GST_50000, ScaleType.GST_25000, ScaleType.GST_10000, ScaleType.GST_5000 };
+        private static readonly ScaleType[] scales = { ScaleType.GST_100000, ScaleType.GST_50000, ScaleType.GST_25000, ScaleType.GST_10000,
+            ScaleType.GST_5000, ScaleType.GST_2500, ScaleType.GST_1000, ScaleType.GST_500 };
         private DevExpress.XtraEditors.TextEdit textEdit_Lon;
         private DevExpress.XtraEditors.TextEdit textEdit_Lat;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_Scale;
@@ -29,11 +29,11 @@ namespace RalteTec.MapEditor
             double lon, lat;
             if (!double.TryParse(textEdit_Lon.Text, out lon) || !double.TryParse(textEdit_Lat.Text, out lat) || comboBoxEdit_Scale.SelectedIndex < 0)
                 return;
-            string frmNo = FrmNoUtility.CalFrmNoByLonLat(lon * 3600, lat * 3600, scales[comboBoxEdit_Scale.SelectedIndex], true, true);
+            string frmNo = FrmNoUtility.CalFrmNoByLonLat(AngleConvert.DToDMS(lon), AngleConvert.DToDMS(lat), scales[comboBoxEdit_Scale.SelectedIndex], true, true);
             textEdit_FrmNo.Text = frmNo ?? "";
             Rect rect = FrmNoUtility.CalRangeByFrmNo(frmNo);
             label_Range.Text = rect == null ? "" : string.Format("{0:0.######} {1:0.######} - {2:0.######} {3:0.######}",
-                rect.XMin / 3600, rect.YMin / 3600, rect.XMax / 3600, rect.YMax / 3600);
+                AngleConvert.DMSToD(rect.XMin), AngleConvert.DMSToD(rect.YMin), AngleConvert.DMSToD(rect.XMax), AngleConvert.DMSToD(rect.YMax));
         }
 
         private void InitializeComponent()

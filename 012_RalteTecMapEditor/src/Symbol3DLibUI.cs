@@ -663,7 +663,7 @@ namespace RalteTec.MapEditor
         private void InitListView(Boolean bClearItem = true)
         {
             if (bClearItem)
-                listView1.Items.Clear();
+                listView1.VirtualListSize = 0;
             // The image lists are detached before they are cleared and replaced, so the view never
             // points at a list that is being emptied. The new lists use 48x48 large and 32x32
             // small images.

@@ -57,7 +57,7 @@ namespace RalteTec.MapEditor
         {
             if (bClearItem)
             {
-                listView1.Items.Clear();
+                listView1.VirtualListSize = 0;
             }
             listView1.SmallImageList = null;
             listView1.LargeImageList = null;

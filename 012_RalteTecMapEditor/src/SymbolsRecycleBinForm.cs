@@ -585,8 +585,8 @@ namespace RalteTec.MapEditor
             vtImages = new List<MyItem>();
             InitListView(true);
 
-            // Virtual mode is switched on only after InitListView has run, so that the Items.Clear
-            // call there works on a non-virtual list.
+            // Virtual mode is switched on only after InitListView has run; Items cannot be touched
+            // once the list is virtual.
             this.listView1.VirtualMode = true;
             this.listView1.CacheVirtualItems += new System.Windows.Forms.CacheVirtualItemsEventHandler(this.listView1_CacheVirtualItems);
             this.listView1.RetrieveVirtualItem += new System.Windows.Forms.RetrieveVirtualItemEventHandler(this.listView1_RetrieveVirtualItem);
@@ -685,7 +685,7 @@ namespace RalteTec.MapEditor
         {
             if (bClearItem)
             {
-                this.listView1.Items.Clear();
+                this.listView1.VirtualListSize = 0;
             }
             // The list view is detached from the old image lists before they are cleared and
             // replaced with fresh 48x48 and 32x32 lists. The new lists are then attached.
@@ -727,7 +727,7 @@ namespace RalteTec.MapEditor
         private void ClearListView()
         {
             typeFlag = -1;
-            this.listView1.Items.Clear();
+            this.listView1.VirtualListSize = 0;
             foreach (var item in vtImages)
             {
                 if (item.Image != null)

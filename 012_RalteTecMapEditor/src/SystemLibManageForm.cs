@@ -89,7 +89,7 @@ namespace RalteTec.MapEditor
 
             vtImages = new List<MyItem>();
             InitListView();
-            // Virtual mode is switched on only after InitListView has cleared Items. Items cannot
+            // Virtual mode is switched on only after InitListView has emptied the list. Items cannot
             // be touched once the list is virtual.
             listView_SearchView.VirtualMode = true;
             listView_SearchView.CacheVirtualItems += new CacheVirtualItemsEventHandler(listView_SearchView_CacheVirtualItems);
@@ -1345,7 +1345,8 @@ namespace RalteTec.MapEditor
         {
             barStaticItem_Search.Visibility = BarItemVisibility.Never;
             listView_SearchView.Visible = false;
-            listView_SearchView.Clear();
+            listView_SearchView.Columns.Clear();
+            listView_SearchView.VirtualListSize = 0;
 
             /* 搜索结果列表 */
             int type = GetTypeByNode(node);
@@ -1591,7 +1592,6 @@ namespace RalteTec.MapEditor
         {
             if (bClearItem)
             {
-                listView_SearchView.Items.Clear();
                 listView_SearchView.VirtualListSize = 0;
             }
 
@@ -1637,7 +1637,7 @@ namespace RalteTec.MapEditor
         private void ClearListView()
         {
             typeFlag = -1;
-            listView_SearchView.Items.Clear();
+            listView_SearchView.VirtualListSize = 0;
             foreach (MyItem item in vtImages)
             {
                 if (item.Image != null)
@@ -2316,7 +2316,7 @@ namespace RalteTec.MapEditor
                     }
                     else
                     {
-                        listView_SearchView.Items.Clear();
+                        listView_SearchView.VirtualListSize = 0;
                         TreeListNode node = treeList1.FocusedNode;
                         if (node != null)
                         {

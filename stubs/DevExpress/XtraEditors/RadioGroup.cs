@@ -32,6 +32,8 @@ namespace DevExpress.XtraEditors
             buttons = made;
             Controls.AddRange(made);
             if (selectedIndex >= items.Count) selectedIndex = -1;
+            // An edit value given before the items (as a designer's resources do) selects its item once they come.
+            if (selectedIndex < 0 && EditValue != null) WriteInner(EditValue);
             ShowSelection();
             ResumeLayout();
         }

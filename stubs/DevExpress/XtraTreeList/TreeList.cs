@@ -77,6 +77,12 @@ namespace DevExpress.XtraTreeList
         public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, FindNodeByID(parentNodeId)); }
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return AppendNode(nodeData, parentNode, null); }
         public TreeListNode AppendNode(object nodeData, int parentNodeId, object tag) { return AppendNode(nodeData, FindNodeByID(parentNodeId), tag); }
+        public TreeListNode AppendNode(object nodeData, int parentNodeId, System.Windows.Forms.CheckState checkState)
+        {
+            TreeListNode node = AppendNode(nodeData, FindNodeByID(parentNodeId));
+            node.Checked = checkState == System.Windows.Forms.CheckState.Checked;
+            return node;
+        }
         public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex)
         {
             TreeListNode node = AppendNode(nodeData, FindNodeByID(parentNodeId));

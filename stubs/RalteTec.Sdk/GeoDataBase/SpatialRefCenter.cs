@@ -17,6 +17,13 @@ namespace RalteTec.GeoDataBase
             {
                 Refs[1] = new SRefData { SRSID = 1, SRSName = "DEFAULT Sref", Type = SRefType.SRT_Unknown };
                 Refs[2] = new SRefData { SRSID = 2, SRSName = "WGS 84", Type = SRefType.SRT_Geograph, Unit = SRefLenUnit.SRLU_Degree };
+                // The standard Xi'an 1980 references the map frame and grid tools start from (Gauss-Kruger zones, central meridian as DDDMMSS).
+                Refs[3] = new SRefData { SRSID = 3, SRSName = "1:1万_西安80_38带3_北", Type = SRefType.SRT_PRJ, ProjName = "Gauss-Kruger", Unit = SRefLenUnit.SRLU_Millimeter, Rate = 10000,
+                    Spheroid = SRefEPType.EPInternationa1980, Zone = 38, ZoneType = SRefZoneType.ThreeZone, Lon = 1140000.0 };
+                Refs[4] = new SRefData { SRSID = 4, SRSName = "地理坐标系(西安)_度", Type = SRefType.SRT_Geograph, Unit = SRefLenUnit.SRLU_Degree,
+                    Spheroid = SRefEPType.EPInternationa1980 };
+                Refs[5] = new SRefData { SRSID = 5, SRSName = "高斯大地坐标系_西安80_39带3_北", Type = SRefType.SRT_PRJ, ProjName = "Gauss-Kruger", Unit = SRefLenUnit.SRLU_Meter,
+                    Spheroid = SRefEPType.EPInternationa1980, Zone = 39, ZoneType = SRefZoneType.ThreeZone, Lon = 1170000.0 };
             }
         }
 

@@ -1,12 +1,18 @@
-// Stand-in for the GIS SDK's circle symbol item.
+// Stand-in for the GIS SDK's circle symbol item: a circle (filled or hollow) in symbol units.
 namespace RalteTec.GeoMap
 {
     public class CircleSymbolItem : SymbolItem
     {
+        public CircleSymbolItem()
+        {
+            Type = SymbolItemType.enumSICirle;
+        }
         public void Set(SDot cen, int rad)
         {
+            Center = Copy(cen);
+            Radius = rad;
         }
-        public RalteTec.GeoObjects.Geometry.Dot Center { get; set; } = new RalteTec.GeoObjects.Geometry.Dot();
+        public SDot Center { get; set; } = new SDot();
         public bool IsFill { get; set; }
         public double Radius { get; set; }
     }

@@ -70,11 +70,11 @@ namespace RalteTec.GeoMap
             return clr.ColorNo;
         }
 
-        /// <summary>Adds a special colour (CMYK); its index.</summary>
+        /// <summary>Appends a special colour (CMYK); the number of special colours (0: not added).</summary>
         public int AddSpecialColor(int arg1, int arg2, int arg3, int arg4)
         {
             specials.Add(new[] { (byte)arg1, (byte)arg2, (byte)arg3, (byte)arg4 });
-            return specials.Count - 1;
+            return specials.Count;
         }
 
         public void CmykToRgb(byte cValue, byte mValue, byte yValue, byte kValue, out byte rValue, out byte gValue, out byte bValue)
@@ -169,7 +169,8 @@ namespace RalteTec.GeoMap
             get { return entries.Count; }
         }
 
-        public object Handle { get; set; }
+        /// <summary>The library's native handle: one per library.</summary>
+        public object Handle { get; set; } = new object();
 
         public int SpecialColorCount
         {

@@ -1,7 +1,11 @@
-// Stand-in for the GIS SDK's decoration title.
+// Stand-in for the GIS SDK's decoration title: the text of a map's title.
 namespace RalteTec.GeoMap
 {
-    public class DecorationTitle : Decoration
+    public class DecorationTitle : DecorationText
     {
+        public DecorationTitle()
+        {
+            Type = "Title";
+        }
     }
 }

@@ -64,7 +64,8 @@ namespace RalteTec.GeoMap
         {
             get { return fonts.Count; }
         }
-        public object Handle { get; set; }
+        /// <summary>The library's native handle: one per library.</summary>
+        public object Handle { get; set; } = new object();
         public RalteTec.GeoObjects.Info.FontLibType LibType { get; set; }
         public string FilePath { get; set; }
     }

@@ -176,9 +176,15 @@ namespace RalteTec.GeoMap
         {
             List<Dots3D> parts;
             NodeType type;
+            bool hasDots = node.GetDots(out parts, out type);
             if (node.Anno != null && data is AnnotationCls)
+            {
+                // The annotation sits at the node's last point (its anchor, or the point appended after it).
+                if (hasDots && parts.Count > 0 && parts[0].Count > 0)
+                    node.Anno.AnchorDot = new Dot(parts[0].GetItem(parts[0].Count - 1).X, parts[0].GetItem(parts[0].Count - 1).Y);
                 return node.Anno;
-            if (!node.GetDots(out parts, out type))
+            }
+            if (!hasDots)
                 return null;
             GeomType kind = data is SFeatureCls ? ((SFeatureCls)data).GeomType : GeomType.Line;
             if (data is AnnotationCls)

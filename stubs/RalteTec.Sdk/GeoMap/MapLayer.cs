@@ -168,6 +168,6 @@ namespace RalteTec.GeoMap
             set { clsType = value; }
         }
         public RalteTec.GeoObjects.GeomType GeometryType { get; set; }
-        public Themes Themes { get; set; }
+        public Themes Themes { get; set; } = new Themes();
     }
 }

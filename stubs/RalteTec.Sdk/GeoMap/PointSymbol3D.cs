@@ -1,56 +1,76 @@
-// Stand-in for the GIS SDK's point symbol3d.
+// Stand-in for the GIS SDK's point 3D symbol: a textured billboard (sub type 1) or a model (sub type 2) with its sizes, angles and colours.
 namespace RalteTec.GeoMap
 {
     public class PointSymbol3D : Symbol3D
     {
+        private bool frontDisplay;
+        private int texPic, fillColor, transparentClr, subType = 1;
+        private float unitWidth, unitHeight;
+        private float[] angle = new float[3], scale = { 1, 1, 1 };
+        private double[] orgXYZ = new double[3];
+
+        public PointSymbol3D()
+        {
+            SetType(SymbolType.ST_3D_POINT);
+        }
         public bool GetFrontDisplay()
         {
-            return default;
+            return frontDisplay;
         }
+        /// <summary>1: a textured point; 2: a model.</summary>
         public int GetSubType()
         {
-            return default;
+            return subType;
         }
         public int GetTexPic()
         {
-            return default;
+            return texPic;
         }
         public void GetUnitSize(ref float unitWidth, ref float unitHeight)
         {
+            unitWidth = this.unitWidth;
+            unitHeight = this.unitHeight;
         }
         public void SetAngle(float arg1, float arg2, float arg3)
         {
-        }
-        public void SetClassName(string classNameStr)
-        {
+            angle = new[] { arg1, arg2, arg3 };
         }
         public void SetFillColor(int arg1)
         {
+            fillColor = arg1;
         }
         public void SetFrontDisplay(bool @checked)
         {
-        }
-        public void SetName(string symName)
-        {
+            frontDisplay = @checked;
         }
         public void SetOrgXYZ(double arg1, double arg2, double arg3)
         {
+            orgXYZ = new[] { arg1, arg2, arg3 };
         }
         public void SetScale(float arg1, float arg2, float arg3)
         {
+            scale = new[] { arg1, arg2, arg3 };
         }
         public void SetTexPic(int arg1)
         {
+            texPic = arg1;
         }
         public void SetTransparentClr(int arg1)
         {
+            transparentClr = arg1;
         }
         public void SetUnitSize(float arg1, float arg2)
         {
+            unitWidth = arg1;
+            unitHeight = arg2;
         }
         public Symbol3D Clone()
         {
-            return default;
+            var copy = (PointSymbol3D)CloneSymbol();
+            copy.angle = (float[])angle.Clone();
+            copy.scale = (float[])scale.Clone();
+            copy.orgXYZ = (double[])orgXYZ.Clone();
+            return copy;
         }
     }
 }

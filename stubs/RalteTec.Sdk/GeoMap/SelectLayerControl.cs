@@ -5,7 +5,7 @@ namespace RalteTec.GeoMap
     public enum SelectLayerControl
     {
         All = 0, All3D = All, AllLayer = All, AllLayerSet = All, ALLSELECT = All, AnyLayer = All, ArbitraryAnnLayer = All, CtrlOnWork = All,
-        enumSelectLayerNormal = All, FindLayerOnly = All, FixSelected = All, Lock = All, Map = All, NORMAL_MODE = All, Null = All, OrEnv = All,
+        enumSelectLayerNormal = All, FixSelected = All, Lock = All, Map = All, NORMAL_MODE = All, Null = All, OrEnv = All,
         SelAllLayer = All, SELECT_ALL = All, SelectFix = All, SelectLayerControl_AllLayer = All, SKL_ALLLAYER = All, skNoFilterLayer = All,
         SLC_AndControl = All, VECTOR = All,
         Visible = 1, AllVisable = Visible, AllVisibleLayer = Visible, CanSelect = Visible, CanSelectVisible = Visible, DspLayerOnly = Visible,
@@ -25,11 +25,13 @@ namespace RalteTec.GeoMap
         SelectAndEditLayer = Editable, SelectEditableLayer = Editable, SelectLayerControl_AllWritableLayer = Editable, SelectLayerCtrl_Edit = Editable,
         SelEditable = Editable, sellayerCanEdit = Editable, SELLC_EDITLAYER = Editable, SLC_NONE = Editable, SLC_OnlyEditLayer = Editable,
         SLC_SELECTED = Editable, TOP_EDITABLE = Editable,
+        // The symbol editor's tools take the first of its editable layers of their kind.
+        FindLayerOnly = Editable, SelectActiveLayerType = Editable, SLC_TOP = Editable,
         Active = 3, ActiveAndSelect = Active, ActiveLayer = Active, E_ACTIVE_LAYER = Active, OneLayer = Active, OnlyActive = Active,
         OnlyActiveLayer = Active, OnlyCurrentLayer = Active, OnlyCurSelectLayer = Active, OnlyTopVisibleLayer = Active, sbSelectActive = Active,
-        sctrlActiveLayer = Active, SelActiveMapAndReferLayers = Active, SELECT_OPERONLY = Active, SelectActiveLayerType = Active,
+        sctrlActiveLayer = Active, SelActiveMapAndReferLayers = Active, SELECT_OPERONLY = Active,
         SelectDisableAndStopFlash = Active, SelectLayerActive = Active, SelectLayerControl_ActiveLayer = Active, SingleTopLayer = Active,
-        slActive = Active, SLC_SEL_TOP = Active, SLC_TOP = Active, slcActive = Active, StopStateSelect = Active, TopLayer = Active, TopOne = Active,
+        slActive = Active, SLC_SEL_TOP = Active, slcActive = Active, StopStateSelect = Active, TopLayer = Active, TopOne = Active,
         VisibleActive = Active,
     }
 }

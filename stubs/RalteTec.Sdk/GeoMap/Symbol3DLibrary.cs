@@ -1,68 +1,147 @@
-// Stand-in for the GIS SDK's symbol3dlibrary.
+// Stand-in for the GIS SDK's 3D symbol library: the point, line and region 3D symbols of a system library by number
+// (one numbering for all kinds), kept in memory; a removed symbol goes to the recycle bin (reused or removed for good).
+using System.Collections.Generic;
+using System.Linq;
+
 namespace RalteTec.GeoMap
 {
     public class Symbol3DLibrary
     {
+        private readonly List<Symbol3D> symbols = new List<Symbol3D>();
+        private readonly HashSet<Symbol3D> removed = new HashSet<Symbol3D>();
+        private readonly Symbol3DClasses classes = new Symbol3DClasses();
+
+        /// <summary>The system library the symbols belong to.</summary>
+        internal SystemLibrary Owner { get; set; }
+
+        /// <summary>The kind a type spelling stands for: 1 point, 2 line, 3 region, 0 any other.</summary>
+        private static int Kind(SymbolType type)
+        {
+            switch (type)
+            {
+                case SymbolType.ST_3D_POINT: case SymbolType.stSymbol3DPoint: case SymbolType.Symtypes0: case SymbolType.GEOM3DPNT:
+                    return 1;
+                case SymbolType.ST_3D_LINE: case SymbolType.stSymbol3DLine: case SymbolType.Symtypes1: case SymbolType.GEOM3DARC:
+                    return 2;
+                case SymbolType.ST_3D_REGION: case SymbolType.stSymbol3DRegion: case SymbolType.Symtypes3: case SymbolType.GEOM3DSURFACE:
+                case SymbolType.enumSYMBOLTYPE_SURFACE:
+                    return 3;
+            }
+            return 0;
+        }
+
+        private Symbol3D Find(object no)
+        {
+            int n = System.Convert.ToInt32(no);
+            return symbols.FirstOrDefault(s => s.No == n);
+        }
+
+        /// <summary>Adds the symbol under the next number (set on it); the number.</summary>
         public int AddSymbol(Symbol3D sym3D)
         {
-            return default;
+            return AddSymbol(symbols.Count == 0 ? 1 : symbols.Max(s => s.No) + 1, sym3D);
         }
+        /// <summary>Adds the symbol under the number; the number, 0 when it is taken or there is no symbol.</summary>
         public int AddSymbol(int arg1, Symbol3D newSym3D)
         {
-            return default;
+            if (newSym3D == null || arg1 <= 0 || Find(arg1) != null)
+                return 0;
+            newSym3D.No = arg1;
+            symbols.Add(newSym3D);
+            return arg1;
         }
-        public void GetCanUseSymbolNos(SymbolType type, ref System.Collections.Generic.List<int> retVal)
+        /// <summary>The numbers a new symbol may take: the gaps below the highest number and the next one.</summary>
+        public void GetCanUseSymbolNos(SymbolType type, ref List<int> retVal)
         {
+            retVal = retVal ?? new List<int>();
+            retVal.Clear();
+            int max = symbols.Count == 0 ? 0 : symbols.Max(s => s.No);
+            retVal.AddRange(Enumerable.Range(1, max + 1).Where(i => Find(i) == null));
         }
         public object GetFilePath()
         {
-            return default;
+            return Owner != null && Owner.FilePath != null ? System.IO.Path.Combine(Owner.FilePath, "Slib") : null;
         }
+        /// <summary>The symbol of the number (in use or in the recycle bin); null when there is none.</summary>
         public void GetSymbol(int index, int arg2, out Symbol3D symbol3D)
         {
-            symbol3D = default;
+            symbol3D = Find(index);
+        }
+        public void GetSymbol(int index, float arg2, out Symbol3D symbol3D)
+        {
+            symbol3D = Find(index);
         }
         public Symbol3DClasses GetSymbol3DClasses()
         {
-            return default;
+            return classes;
         }
         public SystemLibrary GetSystemLibrary()
         {
-            return default;
+            return Owner;
         }
+        /// <summary>Removes for good the symbols of the kind in the recycle bin.</summary>
         public void PermanentRemoveSymbols(object stSymbol3DPoint)
         {
+            int kind = Kind((SymbolType)stSymbol3DPoint);
+            foreach (Symbol3D s in removed.Where(s => Kind(s.GetType()) == kind).ToList())
+            {
+                removed.Remove(s);
+                symbols.Remove(s);
+            }
         }
+        /// <summary>Puts the symbol of the number in the recycle bin; 1, or 0 when there is no such symbol in use.</summary>
         public int RemoveSymbol(SymbolType type, object arg2)
         {
-            return default;
+            Symbol3D s = Find(arg2);
+            return s != null && removed.Add(s) ? 1 : 0;
         }
+        /// <summary>The library is kept in memory: there is nothing to read again.</summary>
         public void ReOpen()
         {
         }
         public void ReUseSymbol(SymbolType type, object arg2)
         {
+            Symbol3D s = Find(arg2);
+            if (s != null)
+                removed.Remove(s);
         }
         public void ReUseSymbols(SymbolType currGeomType)
         {
+            int kind = Kind(currGeomType);
+            removed.RemoveWhere(s => Kind(s.GetType()) == kind);
         }
+        /// <summary>The library is kept in memory as it is changed: nothing is left to write.</summary>
         public void Save()
         {
         }
-        public void SelectRemovedSymbols(SymbolType stSymbol3DPoint, ref System.Collections.Generic.List<int> symbols0)
+        /// <summary>The numbers of the symbols of the kind in the recycle bin.</summary>
+        public void SelectRemovedSymbols(SymbolType stSymbol3DPoint, ref List<int> symbols0)
         {
+            int kind = Kind(stSymbol3DPoint);
+            symbols0 = symbols.Where(s => removed.Contains(s) && Kind(s.GetType()) == kind).Select(s => s.No).ToList();
         }
-        public void SelectSymbols(SymbolType symbolType, ref System.Collections.Generic.List<int> selSymbols)
+        /// <summary>The numbers of the symbols of the kind in use (of every kind for the composite type).</summary>
+        public void SelectSymbols(SymbolType symbolType, ref List<int> selSymbols)
         {
+            int kind = Kind(symbolType);
+            bool all = symbolType == SymbolType.ST_3D_Composite || symbolType == SymbolType.Symtypes358;
+            selSymbols = symbols.Where(s => !removed.Contains(s) && (all || Kind(s.GetType()) == kind)).Select(s => s.No).ToList();
         }
+        /// <summary>Replaces the symbol of the same number; its number (what GetSymbol takes), or 0 when there is none.</summary>
         public int UpdateSymbol(Symbol3D symbol3D)
         {
-            return default;
+            Symbol3D old = symbol3D == null ? null : Find(symbol3D.No);
+            if (old == null)
+                return 0;
+            if (!ReferenceEquals(old, symbol3D))
+            {
+                symbols[symbols.IndexOf(old)] = symbol3D;
+                if (removed.Remove(old))
+                    removed.Add(symbol3D);
+            }
+            return symbol3D.No;
         }
-        public object Handle { get; set; }
-        public void GetSymbol(int index, float arg2, out Symbol3D symbol3D)
-        {
-            symbol3D = default;
-        }
+        /// <summary>The library's native handle: one per library.</summary>
+        public object Handle { get; set; } = new object();
     }
 }

@@ -1,15 +1,23 @@
-// Stand-in for the GIS SDK's symbol classes.
+// Stand-in for the GIS SDK's symbol classes: the class names of a library, in the order they were added.
 namespace RalteTec.GeoMap
 {
     public class SymbolClasses
     {
-        public void Append(string text)
+        private readonly System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+
+        /// <summary>Adds the class name (a name already there is not added twice).</summary>
+        public void Append(string name)
         {
+            if (!string.IsNullOrEmpty(name) && !names.Contains(name))
+                names.Add(name);
         }
         public string GetClassName(int i)
         {
-            return default;
+            return i >= 0 && i < names.Count ? names[i] : null;
         }
-        public int Count { get; set; }
+        public int Count
+        {
+            get { return names.Count; }
+        }
     }
 }

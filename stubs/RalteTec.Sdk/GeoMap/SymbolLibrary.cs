@@ -190,7 +190,8 @@ namespace RalteTec.GeoMap
                 return false;
             }
         }
-        public object Handle { get; set; }
+        /// <summary>The library's native handle: one per library.</summary>
+        public object Handle { get; set; } = new object();
         public int SymbolCount
         {
             get { return symbols.Count(s => !removed.Contains(s)); }

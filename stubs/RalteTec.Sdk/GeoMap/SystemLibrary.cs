@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's system library: its colour, symbol and font libraries (3D symbols and resources not kept).
+// Stand-in for the GIS SDK's system library: its colour, symbol, font and 3D symbol libraries (resources not kept).
 using System;
 
 namespace RalteTec.GeoMap
@@ -12,10 +12,18 @@ namespace RalteTec.GeoMap
 
         public Guid Guid { get; private set; }
 
+        private ColorLibrary colorLibrary;
+        private Symbol3DLibrary symbol3DLibrary;
+
+        /// <summary>The colours: the default library's are the ones maps draw with; each other library has its own.</summary>
         public ColorLibrary GetColorLibrary()
         {
-            ColorLibrary.Default.Owner = this;
-            return ColorLibrary.Default;
+            if (colorLibrary == null)
+            {
+                colorLibrary = Guid == Guid.Empty ? ColorLibrary.Default : new ColorLibrary();
+                colorLibrary.Owner = this;
+            }
+            return colorLibrary;
         }
         public void Dispose()
         {
@@ -25,7 +33,7 @@ namespace RalteTec.GeoMap
 
         public FontLibrary GetFontLibrary()
         {
-            return fontLibrary ?? (fontLibrary = new FontLibrary { Owner = this });
+            return fontLibrary ?? (fontLibrary = new FontLibrary { Owner = this, FilePath = FilePath == null ? null : System.IO.Path.Combine(FilePath, "Clib") });
         }
         public Resource3DLibrary GetResource3DLibrary()
         {
@@ -33,11 +41,11 @@ namespace RalteTec.GeoMap
         }
         public Symbol3DLibrary GetSymbol3DLibrary()
         {
-            return default;
+            return symbol3DLibrary ?? (symbol3DLibrary = new Symbol3DLibrary { Owner = this });
         }
         public SymbolLibrary GetSymbolLibrary()
         {
-            return symbolLibrary ?? (symbolLibrary = new SymbolLibrary { Owner = this });
+            return symbolLibrary ?? (symbolLibrary = new SymbolLibrary { Owner = this, FilePath = FilePath == null ? null : System.IO.Path.Combine(FilePath, "Slib") });
         }
         public string FilePath { get; set; }
         public string Name { get; set; }

@@ -11,9 +11,8 @@ namespace RalteTec.GeoMap
         Unique,
         MultiClassRGB,
         Random,
-        ImageCla,
+        ImageCla = 100, ImageClass = ImageCla,
         Image,
-        ImageClass,
         ImageRGB,
     }
 }

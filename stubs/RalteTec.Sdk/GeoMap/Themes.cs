@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's themes of a map layer: the themes kept in order, exported as XML (name, kind, shown).
+// Stand-in for the GIS SDK's themes of a map layer: the themes kept in order, exported as XML (each theme whole) and imported back.
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -17,8 +17,23 @@ namespace RalteTec.GeoMap
 
         public string Export()
         {
-            return new XElement("Themes", themes.Select(t => new XElement("Theme", new XAttribute("name", t.Name ?? ""),
-                new XAttribute("type", t.Type ?? ""), new XAttribute("visible", t.Visible)))).ToString();
+            return new XElement("Themes", themes.Select(t => ThemeXml.Write("Theme", t))).ToString();
+        }
+
+        /// <summary>Appends the themes of an exported text; the number appended.</summary>
+        public int Import(string xml)
+        {
+            int count = 0;
+            foreach (XElement element in XElement.Parse(xml).Elements("Theme"))
+            {
+                var theme = ThemeXml.Read(element) as Theme;
+                if (theme != null)
+                {
+                    themes.Add(theme);
+                    count++;
+                }
+            }
+            return count;
         }
 
         public Theme GetTheme(int i)

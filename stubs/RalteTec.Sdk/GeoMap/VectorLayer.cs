@@ -111,7 +111,14 @@ namespace RalteTec.GeoMap
         public bool FollowZoom { get; set; }
         public double SymbolScale { get; set; }
         public bool SymbolShow { get; set; }
-        public SystemLibrary SysLibrary { get; set; }
+        private SystemLibrary sysLibrary;
+
+        /// <summary>The layer's system library; the default one until another is set.</summary>
+        public SystemLibrary SysLibrary
+        {
+            get { return sysLibrary ?? (sysLibrary = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary()); }
+            set { sysLibrary = value; }
+        }
         public void Dispose()
         {
         }

@@ -32,17 +32,24 @@ namespace RalteTec.PlugUtility
             bool symbols = CopyInto(gisEnv7x.Slib, gisEnv6x.slib);
             return fonts && symbols;
         }
-        /// <summary>Makes a new library named lib7XName (folder SysLib/name beside the program) from the old layout's folders; ret: its id.</summary>
+        /// <summary>Makes a new library named lib7XName (folder name/Slib and name/Clib in the environment's library folder) from
+        /// the old layout's folders; ret: its id once the libraries are read again.</summary>
         public bool SysLibOldToNew(GISEnv6x gisEnv6x, string lib7XName, ref System.Guid ret)
         {
             if (gisEnv6x == null || string.IsNullOrEmpty(lib7XName))
                 return false;
-            string root = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "SysLib", lib7XName);
-            bool fonts = CopyInto(gisEnv6x.clib, System.IO.Path.Combine(root, "CLib"));
-            bool symbols = CopyInto(gisEnv6x.slib, System.IO.Path.Combine(root, "SLib"));
-            if (!fonts || !symbols)
+            string root = System.IO.Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, lib7XName);
+            if (!System.IO.Directory.Exists(gisEnv6x.clib) || !System.IO.Directory.Exists(gisEnv6x.slib))
                 return false;
-            ret = System.Guid.NewGuid();
+            CopyInto(gisEnv6x.clib, System.IO.Path.Combine(root, "Clib"));
+            CopyInto(gisEnv6x.slib, System.IO.Path.Combine(root, "Slib"));
+            RalteTec.GeoMap.SystemLibrarys libraries = RalteTec.GeoMap.SystemLibrarys.GetSystemLibrarys();
+            libraries.ReOpen();
+            for (int i = 0; i < libraries.Count; i++)
+            {
+                if (libraries.GetSystemLibrary(i).FilePath == root)
+                    ret = libraries.GetSystemLibrary(i).Guid;
+            }
             return true;
         }
     }

@@ -8,6 +8,9 @@ namespace DevExpress.XtraEditors.Repository
         decimal minValue, maxValue, increment = 1;
         bool isFloatValue = true;
 
+        // A spin edit's mask is numeric, as in DevExpress ("f0" shows whole numbers).
+        public RepositoryItemSpinEdit() { Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric; }
+
         // Both limits 0 means no limits, as in DevExpress.
         public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
         public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }

@@ -35,10 +35,13 @@ namespace RalteTec.Analysis.SpatialAnalysis
         public void Dispose()
         {
         }
-        /// <summary>Overlays two classes into the result class, feature by feature (no overlay engine: features are kept whole,
-        /// not cut): union takes both; intersect the input's features meeting an overlay feature; erase those meeting none;
-        /// identity all the input's; symmetric difference the features of each meeting none of the other; update the input's
-        /// meeting none, then all the overlay's. False when a class is not open.</summary>
+        /// <summary>Overlays two classes into the result class. Two region classes are cut: intersect gives each pair's common
+        /// part; erase each input region less the overlay regions; identity both of those; symmetric difference each region of
+        /// either less the other class; union the common parts and both differences; update the input's differences, then all
+        /// the overlay's regions. Other classes are taken feature by feature, kept whole: union takes both; intersect the
+        /// input's features meeting an overlay feature; erase those meeting none; identity all the input's; symmetric
+        /// difference the features of each meeting none of the other; update the input's meeting none, then all the overlay's.
+        /// False when a class is not open.</summary>
         public bool OverLay(RalteTec.GeoDataBase.SFeatureCls zdsf, RalteTec.GeoDataBase.SFeatureCls bdsf, RalteTec.GeoDataBase.SFeatureCls resultsf, OverlayOption overlayoption)
         {
             if (zdsf == null || bdsf == null || resultsf == null || !zdsf.HasOpen() || !bdsf.HasOpen() || !resultsf.HasOpen())
@@ -46,6 +49,8 @@ namespace RalteTec.Analysis.SpatialAnalysis
             OverlayType type = overlayoption != null ? overlayoption.OverlayType : OverlayType.eUnit;
             var a = Features(zdsf);
             var b = Features(bdsf);
+            if (zdsf.GeomType == RalteTec.GeoObjects.GeomType.Region && bdsf.GeomType == RalteTec.GeoObjects.GeomType.Region)
+                return OverLayRegions(zdsf, a, bdsf, b, resultsf, type);
             System.Func<RalteTec.GeoObjects.Geometry.IGeometry, System.Collections.Generic.List<long>, RalteTec.GeoDataBase.SFeatureCls, bool> meets =
                 (g, others, cls) => others.Exists(o => Meet(g, cls.GetGeometry(o)));
             foreach (long id in a)
@@ -63,6 +68,41 @@ namespace RalteTec.Analysis.SpatialAnalysis
                 if (keep)
                     resultsf.Append(g, bdsf.GetAtt(id), bdsf.GetInfo(id));
             }
+            return true;
+        }
+
+        private static bool OverLayRegions(RalteTec.GeoDataBase.SFeatureCls zdsf, System.Collections.Generic.List<long> a,
+            RalteTec.GeoDataBase.SFeatureCls bdsf, System.Collections.Generic.List<long> b, RalteTec.GeoDataBase.SFeatureCls resultsf, OverlayType type)
+        {
+            System.Func<RalteTec.GeoDataBase.SFeatureCls, System.Collections.Generic.List<long>, RalteTec.GeoObjects.Geometry.IGeometry> all = (cls, ids) =>
+            {
+                RalteTec.GeoObjects.Geometry.IGeometry union = new RalteTec.GeoObjects.Geometry.GeoPolygons();
+                foreach (long id in ids)
+                    union = RalteTec.GeoObjects.Geometry.PolygonOverlay.Union(union, cls.GetGeometry(id));
+                return union;
+            };
+            RalteTec.GeoObjects.Geometry.IGeometry allA = all(zdsf, a), allB = all(bdsf, b);
+            System.Action<RalteTec.GeoObjects.Geometry.IGeometry, RalteTec.GeoDataBase.SFeatureCls, long> put = (g, cls, id) =>
+            {
+                var parts = g as RalteTec.GeoObjects.Geometry.GeoPolygons;
+                if (parts == null)
+                    resultsf.Append(g, cls.GetAtt(id), cls.GetInfo(id));
+                for (int i = 0; parts != null && i < parts.Count; i++)
+                    resultsf.Append(parts[i], cls.GetAtt(id), cls.GetInfo(id));
+            };
+            if (type == OverlayType.eUnit || type == OverlayType.eIntersect || type == OverlayType.eIdentity)
+                foreach (long ia in a)
+                    foreach (long ib in b)
+                        put(RalteTec.GeoObjects.Geometry.PolygonOverlay.Intersection(zdsf.GetGeometry(ia), bdsf.GetGeometry(ib)), zdsf, ia);
+            if (type != OverlayType.eIntersect)
+                foreach (long ia in a)
+                    put(RalteTec.GeoObjects.Geometry.PolygonOverlay.Difference(zdsf.GetGeometry(ia), allB), zdsf, ia);
+            if (type == OverlayType.eUnit || type == OverlayType.eSymDiff)
+                foreach (long ib in b)
+                    put(RalteTec.GeoObjects.Geometry.PolygonOverlay.Difference(bdsf.GetGeometry(ib), allA), bdsf, ib);
+            if (type == OverlayType.eUpdate)
+                foreach (long ib in b)
+                    resultsf.Append(bdsf.GetGeometry(ib), bdsf.GetAtt(ib), bdsf.GetInfo(ib));
             return true;
         }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoObjects.Geometry
 {
-    public class GeoPolygon : IGeometry, System.IDisposable
+    public class GeoPolygon : IGeometry, IGeometryExp, System.IDisposable
     {
         private readonly List<GeoLines> circles = new List<GeoLines>();
 
@@ -123,6 +123,42 @@ namespace RalteTec.GeoObjects.Geometry
         public bool Contains(GeoPoint geoPoint)
         {
             return geoPoint != null && geoPoint.Dot != null && PlaneGeometry.Inside(this, geoPoint.Dot.X, geoPoint.Dot.Y);
+        }
+
+        /// <summary>The part of this polygon outside the other region.</summary>
+        public IGeometry Difference(IGeometry another)
+        {
+            return PolygonOverlay.Difference(this, another);
+        }
+
+        /// <summary>The part of this polygon inside the other region.</summary>
+        public IGeometry Intersection(IGeometry another)
+        {
+            return PolygonOverlay.Intersection(this, another);
+        }
+
+        /// <summary>The parts inside one of the two regions but not both.</summary>
+        public IGeometry SymmetricDifference(IGeometry another)
+        {
+            return PolygonOverlay.SymmetricDifference(this, another);
+        }
+
+        /// <summary>The area inside either region.</summary>
+        public IGeometry Union(IGeometry geom2)
+        {
+            return PolygonOverlay.Union(this, geom2);
+        }
+
+        /// <summary>The boundary: the ring as a line, or the rings as lines when there are holes.</summary>
+        public object Boundary()
+        {
+            if (circles.Count == 1 && circles[0].Count == 1)
+                return circles[0].GetLine(0).Clone();
+            GeoLines lines = new GeoLines();
+            foreach (GeoLines circle in circles)
+                for (int i = 0; i < circle.Count; i++)
+                    lines.Append((GeoVarLine)circle.GetLine(i).Clone());
+            return lines;
         }
 
         public RalteTec.GeoObjects.GeometryDimension Dimension

@@ -14,18 +14,16 @@ namespace RalteTec.GeoObjects.Geometry
         {
             items.Add(newpoly);
         }
-        /// <summary>The polygons merged (no overlay engine: a polygon lying inside another is taken into it; the others stay parts).</summary>
+        /// <summary>The polygons merged: the union of all of them, as polygons.</summary>
         public IGeometry Merge()
         {
+            IGeometry union = new GeoPolygons();
+            foreach (GeoPolygon item in items)
+                union = PolygonOverlay.Union(union, item);
+            if (union is GeoPolygons)
+                return union;
             GeoPolygons merged = new GeoPolygons();
-            for (int i = 0; i < items.Count; i++)
-            {
-                bool inside = false;
-                for (int j = 0; j < items.Count && !inside; j++)
-                    inside = j != i && items[j].Contains((IGeometry)items[i]) && (j < i || !items[i].Contains((IGeometry)items[j]));
-                if (!inside)
-                    merged.Append((GeoPolygon)items[i].Clone());
-            }
+            merged.Append((GeoPolygon)union);
             return merged;
         }
         public int Count

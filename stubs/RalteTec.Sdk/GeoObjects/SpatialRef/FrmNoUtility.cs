@@ -1,5 +1,5 @@
 // Stand-in for the GIS SDK's sheet-number utility: the national standard map sheet numbers (1:1,000,000 sheets
-// of 6 by 4 degrees, subdivided per scale), longitudes and latitudes in seconds of arc, northern hemisphere.
+// of 6 by 4 degrees, subdivided per scale), longitudes and latitudes as DDDMMSS.ss values, northern hemisphere.
 using System;
 using RalteTec.GeoObjects.Geometry;
 
@@ -12,8 +12,8 @@ namespace RalteTec.GeoObjects.SpatialRef
         /// <summary>Sheet width and height (seconds) and scale letter of the scale; false for a scale without standard sheets.</summary>
         private static bool SheetOf(ScaleType scale, out double dLon, out double dLat, out char code)
         {
-            double[] lon = { 21600, 10800, 5400, 1800, 900, 0, 450, 225, 112.5 };
-            string codes = "ABCDE\0FGH";
+            double[] lon = { 112.5, 225, 450, 900, 1800, 0, 5400, 10800, 21600 };
+            string codes = "HGFED\0CBA";
             int i = (int)scale - 1;
             dLon = dLat = 0;
             code = '\0';
@@ -25,16 +25,16 @@ namespace RalteTec.GeoObjects.SpatialRef
             return true;
         }
 
-        /// <summary>The central meridian (seconds) of a 6- or 3-degree zone.</summary>
+        /// <summary>The central meridian (DDDMMSS) of a 6- or 3-degree zone.</summary>
         public static object CalCenterByZone(int nZone, bool arg2)
         {
-            return (arg2 ? 6.0 * nZone - 3 : 3.0 * nZone) * 3600;
+            return (arg2 ? 6.0 * nZone - 3 : 3.0 * nZone) * 10000;
         }
 
-        /// <summary>The 6-degree (arg2) or 3-degree zone of a longitude in seconds.</summary>
+        /// <summary>The 6-degree (arg2) or 3-degree zone of a longitude (DDDMMSS).</summary>
         public static int CalZoneByLon(double lon, bool arg2)
         {
-            double degree = lon / 3600;
+            double degree = AngleConvert.DMSToD(lon);
             return arg2 ? (int)Math.Floor(degree / 6) + 1 : (int)Math.Floor((degree + 1.5) / 3);
         }
 
@@ -49,12 +49,12 @@ namespace RalteTec.GeoObjects.SpatialRef
             if (!SheetOf(scaleType, out dLon, out dLat, out code))
                 return null;
             const double eps = 0.001;
-            double lon = xMin + (arg4 ? eps : -eps) + 180 * 3600;
-            double lat = Math.Abs(yMin + (arg5 ? eps : -eps));
+            double lon = AngleConvert.DMSToS(xMin) + (arg4 ? eps : -eps) + 180 * 3600;
+            double lat = Math.Abs(AngleConvert.DMSToS(yMin) + (arg5 ? eps : -eps));
             int millionRow = (int)Math.Floor(lat / MillionLat);
             int millionCol = (int)Math.Floor(lon / MillionLon) + 1;
             string number = ((char)('A' + millionRow)).ToString() + millionCol.ToString("00");
-            if (scaleType == ScaleType.GST_1000000)
+            if (scaleType == ScaleType.GST_100000)
                 return number;
             int rows = (int)Math.Round(MillionLat / dLat);
             int row = rows - (int)Math.Floor((lat - millionRow * MillionLat) / dLat);
@@ -67,7 +67,7 @@ namespace RalteTec.GeoObjects.SpatialRef
             return CalFrmNoByLonLat(xMin, yMin, (ScaleType)scale, arg4, arg5);
         }
 
-        /// <summary>The range (seconds) of a sheet; null for a number that is not a standard one.</summary>
+        /// <summary>The range (DDDMMSS) of a sheet; null for a number that is not a standard one.</summary>
         public static RalteTec.GeoObjects.Geometry.Rect CalRangeByFrmNo(string arg1)
         {
             FrmNoInfo info = ParseFrmNoInfo(arg1);
@@ -79,11 +79,17 @@ namespace RalteTec.GeoObjects.SpatialRef
             double x0 = (int.Parse(arg1.Substring(1, 2)) - 1) * MillionLon - 180 * 3600;
             double y0 = (arg1[0] - 'A') * MillionLat;
             if (arg1.Length == 3)
-                return new Rect(x0, y0, x0 + MillionLon, y0 + MillionLat);
+                return Dms(x0, y0, x0 + MillionLon, y0 + MillionLat);
             int rows = (int)Math.Round(MillionLat / dLat);
             int row = int.Parse(arg1.Substring(4, 3)), col = int.Parse(arg1.Substring(7, 3));
             double x = x0 + (col - 1) * dLon, y = y0 + (rows - row) * dLat;
-            return new Rect(x, y, x + dLon, y + dLat);
+            return Dms(x, y, x + dLon, y + dLat);
+        }
+
+        /// <summary>A range given in seconds as DDDMMSS values.</summary>
+        private static Rect Dms(double x1, double y1, double x2, double y2)
+        {
+            return new Rect(AngleConvert.DToDMS(x1 / 3600), AngleConvert.DToDMS(y1 / 3600), AngleConvert.DToDMS(x2 / 3600), AngleConvert.DToDMS(y2 / 3600));
         }
 
         /// <summary>The scale of a well-formed sheet number; null when it is not one.</summary>
@@ -95,12 +101,12 @@ namespace RalteTec.GeoObjects.SpatialRef
             if (!int.TryParse(arg1.Substring(1, 2), out millionCol) || millionCol < 1 || millionCol > 60)
                 return null;
             if (arg1.Length == 3)
-                return new FrmNoInfo { North = true, Scale = ScaleType.GST_1000000, Type = MapFrmType.Type_New };
+                return new FrmNoInfo { North = true, Scale = ScaleType.GST_100000, Type = MapFrmType.Type_New };
             foreach (ScaleType scale in Enum.GetValues(typeof(ScaleType)))
             {
                 double dLon, dLat;
                 char code;
-                if (scale == ScaleType.GST_1000000 || !SheetOf(scale, out dLon, out dLat, out code) || code != arg1[3])
+                if (scale == ScaleType.GST_100000 || !SheetOf(scale, out dLon, out dLat, out code) || code != arg1[3])
                     continue;
                 int row, col, count = (int)Math.Round(MillionLon / dLon);
                 if (!int.TryParse(arg1.Substring(4, 3), out row) || !int.TryParse(arg1.Substring(7, 3), out col)

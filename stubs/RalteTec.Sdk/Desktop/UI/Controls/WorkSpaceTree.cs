@@ -50,6 +50,7 @@ namespace RalteTec.Desktop.UI.Controls
             public ItemEventArgs(DocumentItem item)
             {
                 Item = item;
+                ThemeInfoIndex = -1;
             }
 
             public DocumentItem Item { get; private set; }
@@ -101,7 +102,10 @@ namespace RalteTec.Desktop.UI.Controls
             {
                 if (rebuilding)
                     return;
-                FocusedNodeChanged?.Invoke(this, new ItemEventArgs(ItemOf(e.Node)));
+                var themeNode = e.Node != null ? e.Node.Tag as ThemeNode : null;
+                FocusedNodeChanged?.Invoke(this, themeNode != null
+                    ? new ItemEventArgs(themeNode.Layer) { Theme = themeNode.Theme, Theme3D = themeNode.Theme3D }
+                    : new ItemEventArgs(ItemOf(e.Node)));
                 StateChanged?.Invoke(this, EventArgs.Empty);
             };
             document.ContentChanged += (s, e) => Rebuild();
@@ -306,12 +310,21 @@ namespace RalteTec.Desktop.UI.Controls
 
         public void RefreshTheme(MapLayer layer, Theme theme)
         {
+            Rebuild();
             RefreshMapView(layer, LayerOperType.Update, true);
         }
 
         public void RefreshTheme3D(G3DLayer layer, Theme3D theme)
         {
-            Invalidate();
+            Rebuild();
+        }
+
+        /// <summary>The tag of a theme's node under its layer.</summary>
+        private class ThemeNode
+        {
+            public DocumentItem Layer;
+            public Theme Theme;
+            public Theme3D Theme3D;
         }
 
         /// <summary>The node (under a parent node, or at the top) whose text is the name.</summary>
@@ -405,6 +418,8 @@ namespace RalteTec.Desktop.UI.Controls
         private void AddLayer(TreeListNode parent, MapLayer layer)
         {
             TreeListNode node = Add(parent, layer);
+            for (int i = 0; layer.Themes != null && i < layer.Themes.Count; i++)
+                AppendNode(new object[] { layer.Themes.GetTheme(i).Name }, node, new ThemeNode { Layer = layer, Theme = layer.Themes.GetTheme(i) });
             MapLayer.PropertyChangeHandle changed = (s, e) => Layer_PropertyChanged?.Invoke(s, e);
             layer.PropertyChanged += changed;
             detachers.Add(() => layer.PropertyChanged -= changed);
@@ -437,6 +452,9 @@ namespace RalteTec.Desktop.UI.Controls
         private void AddLayer3D(TreeListNode parent, G3DLayer layer)
         {
             TreeListNode node = Add(parent, layer);
+            Themes3D themes3D = layer is Vector3DLayer ? ((Vector3DLayer)layer).Get3DThemes() : null;
+            for (int i = 0; themes3D != null && i < themes3D.Count; i++)
+                AppendNode(new object[] { themes3D.GetTheme(i).Name }, node, new ThemeNode { Layer = layer, Theme3D = themes3D.GetTheme(i) });
             G3DLayer.PropertyChangeHandle changed = (s, e) => G3DLayer_PropertyChanged?.Invoke(s, e);
             layer.PropertyChanged += changed;
             detachers.Add(() => layer.PropertyChanged -= changed);
@@ -659,11 +677,19 @@ namespace RalteTec.Desktop.UI.Controls
         {
             RefreshTheme(mapLayer, createdTheme as RalteTec.GeoMap.Theme);
         }
+        /// <summary>Appends the themes of an exported text (Themes3D.ToXML) to the 3D layer and shows them.</summary>
         public void Import3DTheme(RalteTec.Scene3D.Vector3DLayer vector3DLayer, string arg2)
         {
+            if (vector3DLayer.Get3DThemes().Import(arg2) > 0)
+                RefreshTheme3D(vector3DLayer, null);
         }
+        /// <summary>Appends the themes of an exported text (Themes.Export) to the layer and shows them.</summary>
         public void ImportTheme(RalteTec.GeoMap.MapLayer mapLayer, string arg2)
         {
+            if (mapLayer.Themes == null)
+                mapLayer.Themes = new Themes();
+            if (mapLayer.Themes.Import(arg2) > 0)
+                RefreshTheme(mapLayer, null);
         }
     }
 }

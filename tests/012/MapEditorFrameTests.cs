@@ -1,0 +1,352 @@
+// Tests of part 012's map frames (job 34): the basic, standard and custom frames and the grid, each from its command
+// on a map, its dialog answered, to the frame's features in the map's new layers.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GISControl;
+using RalteTec.MapEditor.Plugin;
+using RalteTec.PluginEngine;
+using Xunit;
+
+namespace RalteTec.Tests
+{
+    public class MapEditorFrameTests
+    {
+        private static IApplication App
+        {
+            get { return TestHost.App; }
+        }
+
+        /// <summary>A new document with one empty map, shown in a map view; returns the map.</summary>
+        private static Map OpenMap()
+        {
+            return TestHost.Ui(() =>
+            {
+                App.Document.Close(false);
+                App.Document.New();
+                var map = new Map { Name = "map1" };
+                App.Document.GetMaps().Append(map);
+                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", map);
+                return ((IMapContentsView)App.ActiveContentsView).MapControl.ActiveMap;
+            });
+        }
+
+        /// <summary>The URL of a new database of the local data source.</summary>
+        private static string NewDbUrl()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            string name = "T012F_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Assert.True(server.CreateGDB(name, "", "") > 0);
+            return "GDBP://RalteTecLocal/" + name;
+        }
+
+        /// <summary>Answers the next visible form whose type has the name (internal forms of the part).</summary>
+        private static void OnForm(string typeName, Action<Form> answer)
+        {
+            TestHost.Ui(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    timer.Dispose();
+                    answer(form);
+                };
+                timer.Start();
+            });
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>The features of the map's layer of that name: their "type" attribute and geometry.</summary>
+        private static List<Tuple<string, IGeometry>> Features(Map map, string layerName)
+        {
+            return TestHost.Ui(() =>
+            {
+                MapLayer layer = Enumerable.Range(0, map.LayerCount).Select(i => map.get_Layer(i)).FirstOrDefault(l => l.Name == layerName);
+                Assert.NotNull(layer);
+                var result = new List<Tuple<string, IGeometry>>();
+                object data = layer.GetData();
+                RecordSet set = data is SFeatureCls ? ((SFeatureCls)data).SelectAllFeature() : ((AnnotationCls)data).Select((QueryDef)null);
+                for (bool more = set.MoveFirst(); more; more = set.MoveNext())
+                    result.Add(Tuple.Create(set.Att != null ? set.Att.GetFldToStr("type") : null, set.Geometry));
+                return result;
+            });
+        }
+
+        private static Rect Extent(IEnumerable<Tuple<string, IGeometry>> features, string type)
+        {
+            Rect[] rects = features.Where(f => f.Item1 == type).Select(f => f.Item2.CalRect()).ToArray();
+            Assert.NotEmpty(rects);
+            return new Rect(rects.Min(r => r.XMin), rects.Min(r => r.YMin), rects.Max(r => r.XMax), rects.Max(r => r.YMax));
+        }
+
+        /// <summary>Clicks the wizard's next (or, on its last page, finish) button.</summary>
+        private static void Next(Form form)
+        {
+            var wizard = Field<DevExpress.XtraWizard.WizardControl>(form, "wizardControl1");
+            ((Button)typeof(DevExpress.XtraWizard.WizardControl).GetField("next", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard)).PerformClick();
+        }
+
+        /// <summary>The lengths of the bottom and left sides of the inner frame (its corners bottom-left, bottom-right, top-right, top-left).</summary>
+        private static double[] Sides(IEnumerable<Tuple<string, IGeometry>> features)
+        {
+            GeoVarLine frame = ((GeoLines)features.Single(f => f.Item1 == "InnerFrame").Item2)[0];
+            Func<int, int, double> length = (i, j) => Math.Sqrt(Math.Pow(frame.GetItem(j).X - frame.GetItem(i).X, 2) + Math.Pow(frame.GetItem(j).Y - frame.GetItem(i).Y, 2));
+            return new[] { length(0, 1), length(0, 3) };
+        }
+
+        private static DataGridView FindGrid(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                DataGridView grid = child as DataGridView ?? FindGrid(child);
+                if (grid != null)
+                    return grid;
+            }
+            return null;
+        }
+
+        private static string[] Texts(Map map, string layerName)
+        {
+            return Features(map, layerName).Select(f => ((GeoAnno)f.Item2).Text).ToArray();
+        }
+
+        // Job 34: the basic frame of a sheet number makes the sheet's frame on paper at its scale (a 15' by 10' sheet
+        // at 1:50000 near 39.5°N is about 429 by 370 mm), its kilometre grid, and its titles and neighbours' numbers.
+        [Fact]
+        public void MapFrameBasic_ASheetNumber_MakesItsFrameGridAndTitlesInTheMap()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            OnForm("MapFrameBasicForm", f =>
+            {
+                Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
+                Field<TextEdit>(f, "textEdit_Tfh").Text = "J50E003003";
+                Field<TextEdit>(f, "textEdit_Title").Text = "Hill";
+                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<MapFrameBasicCommand>();
+            var lines = Features(map, "Frame_J50E003003_Lin");
+            double[] sides = Sides(lines);
+            Assert.InRange(sides[0], 425, 433);
+            Assert.InRange(sides[1], 366, 374);
+            Assert.InRange(lines.Count(l => l.Item1 == "Grid"), 35, 42);
+            Assert.Single(Features(map, "Frame_J50E003003_Reg"));
+            string[] texts = Texts(map, "Frame_J50E003003_Ann");
+            Assert.Contains("Hill", texts);
+            Assert.Contains("J50E003003", texts);
+            Assert.Contains("J50E002003", texts);
+            Assert.Contains("1:50000", texts);
+        }
+        // Job 34: the standard frame wizard: a 1:10000 sheet number on the first page, a main title given on the
+        // decorations page, Finish makes the 3'45" by 2'30" sheet near 22.8°N (about 641 by 462 mm) with its grid and scale in the map.
+        [Fact]
+        public void MapFrameStandard_ASheetNumberThroughTheWizard_MakesItsFrameInTheMap()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            OnForm("MapFrameStandardForm", f =>
+            {
+                Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
+                Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
+                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Next(f);
+                // The main title, through its row's edit button in the decorations list and the dialog it opens.
+                object list = Field<object>(Field<object>(f, "paramControl"), "decorationsCotrol");
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(list, "treeList");
+                tree.FocusedNode = tree.Nodes.First(n => ((Decoration)n.Tag).Name == "主标题");
+                OnForm("DecorationForm", d =>
+                {
+                    DataGridView grid = FindGrid(d);
+                    grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "content/text").Cells[1].Value = "Hill";
+                    d.DialogResult = DialogResult.OK;
+                });
+                list.GetType().GetMethod("param_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, null });
+                Next(f);
+            });
+            TestHost.Click<MapFrameStandardCommand>();
+            var lines = Features(map, "Frame_F49G028095_Lin");
+            double[] sides = Sides(lines);
+            Assert.InRange(sides[0], 636, 646);
+            Assert.InRange(sides[1], 457, 466);
+            Assert.Contains(lines, l => l.Item1 == "Grid");
+            Assert.Contains("1:10000", Texts(map, "Frame_F49G028095_Ann"));
+            Assert.Contains("Hill", Texts(map, "Frame_F49G028095_Ann"));
+        }
+
+        // Job 34: the custom frame of a range in metres at 1:10000: the frame on paper is the range a tenth of a
+        // millimetre a metre, with a line every kilometre and its number.
+        [Fact]
+        public void MapFrameCustom_ARangeInMetres_MakesTheFrameAtScaleWithItsKilometreLines()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            OnForm("MapFrameCustomForm", f =>
+            {
+                Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 1;
+                Field<TextEdit>(f, "textEdit_XMin").Text = "500000";
+                Field<TextEdit>(f, "textEdit_XMax").Text = "502000";
+                Field<TextEdit>(f, "textEdit_YMin").Text = "4000000";
+                Field<TextEdit>(f, "textEdit_YMax").Text = "4001500";
+                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Next(f);
+                Next(f);
+            });
+            TestHost.Click<MapFrameCustomCommand>();
+            var lines = Features(map, "Frame_10000_Lin");
+            Rect inner = Extent(lines, "InnerFrame");
+            Assert.Equal(new[] { 50000.0, 400000, 50200, 400150 }, new[] { inner.XMin, inner.YMin, inner.XMax, inner.YMax });
+            Assert.Equal(5, lines.Count(l => l.Item1 == "Grid"));
+            Assert.Contains("01", Texts(map, "Frame_10000_Ann"));
+        }
+
+        // Job 34: the grid tool makes a grid of the rows and columns asked for over the range, and its frame region.
+        [Fact]
+        public void MapFrameGrid_FourColumnsTwoRows_MakesTheGridLinesOverTheRange()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            OnForm("GridToolForm", f =>
+            {
+                Field<TextEdit>(f, "textEdit_XMin").Text = "0";
+                Field<TextEdit>(f, "textEdit_XMax").Text = "400";
+                Field<TextEdit>(f, "textEdit_YMin").Text = "0";
+                Field<TextEdit>(f, "textEdit_YMax").Text = "200";
+                Field<TextEdit>(f, "textEdit_ColumnNum").Text = "4";
+                Field<TextEdit>(f, "textEdit_RowNum").Text = "2";
+                Field<TextEdit>(f, "checkEdit_ClsName").Text = "Grid1";
+                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_AddToMap").Checked = true;
+                Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<MapFrameGridCommand>();
+            var lines = Features(map, "Grid1_Lin");
+            Assert.Equal(8, lines.Count);
+            Assert.Equal(new[] { 0.0, 100, 200, 300, 400 }, lines.Select(l => l.Item2.CalRect()).Where(r => r.XMin == r.XMax).Select(r => r.XMin).OrderBy(x => x));
+            Assert.Single(Features(map, "Grid1_Reg"));
+        }
+
+        // The basic frame by longitude and latitude (DDDMMSS) and a scale from the list names the sheet there: the
+        // scale list's order must meet the sheet scales' order (1:50000 here gives the "E" sheet and class "Frame_5w").
+        [Fact]
+        public void MapFrameBasic_ByLonLatAndScale_NamesTheSheetAtThatScale()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            OnForm("MapFrameBasicForm", f =>
+            {
+                Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 1;
+                Field<ComboBoxEdit>(f, "comboBoxEdit_Scale").SelectedIndex = 3;
+                Field<TextEdit>(f, "textEdit_Lon").Text = "1143500";
+                Field<TextEdit>(f, "textEdit_Lat").Text = "393500";
+                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<MapFrameBasicCommand>();
+            Assert.Contains("J50E003003", Texts(map, "Frame_5w_Ann"));
+        }
+
+        // Making a frame again under the same name asks to clear the old one; agreed, the map's layers are reused and
+        // hold only the new frame. An invalid sheet number is refused and leaves the map as it was.
+        [Fact]
+        public void MapFrameBasic_AgainUnderTheSameName_ClearsAndReusesTheLayers_AndABadNumberIsRefused()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            Action<string> make = number =>
+            {
+                OnForm("MapFrameBasicForm", f =>
+                {
+                    Field<TextEdit>(f, "textEdit_Tfh").Text = number;
+                    Field<TextEdit>(f, "textEdit_ClsName").Text = "Sheet";
+                    Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                    Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                    Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                    if (f.Visible)
+                        f.Close();
+                });
+                TestHost.Click<MapFrameBasicCommand>();
+            };
+            make("J50E003003");
+            int count = Features(map, "Sheet_Lin").Count;
+            OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+            make("J50E003004");
+            Assert.Equal(4, TestHost.Ui(() => map.LayerCount));
+            Assert.Equal(count, Features(map, "Sheet_Lin").Count);
+            Assert.Contains("J50E003004", Texts(map, "Sheet_Ann"));
+            OnForm("MessageBoxForm", m => m.Close());
+            make("J50X999");
+            Assert.Contains("J50E003004", Texts(map, "Sheet_Ann"));
+        }
+        // The frame parameters page feeds the frame: a grid spacing changed there (2 km at 1:10000) spaces the
+        // kilometre lines 200 mm apart on paper.
+        [Fact]
+        public void MapFrameStandard_GridSpacingChangedOnTheParametersPage_SpacesTheLinesSo()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            OnForm("MapFrameStandardForm", f =>
+            {
+                Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
+                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Next(f);
+                var grid = Field<DataGridView>(Field<object>(Field<object>(f, "paramControl"), "frameControl"), "grid");
+                foreach (DataGridViewRow row in grid.Rows)
+                    if ((string)row.Cells[0].Value == "GridDx" || (string)row.Cells[0].Value == "GridDy")
+                        row.Cells[1].Value = "2";
+                Next(f);
+            });
+            TestHost.Click<MapFrameStandardCommand>();
+            double[] xs = Features(map, "Frame_F49G028095_Lin").Where(l => l.Item1 == "Grid").Select(l => l.Item2.CalRect())
+                .Where(r => r.XMax - r.XMin < 1e-6).Select(r => r.XMin).OrderBy(x => x).ToArray();
+            Assert.True(xs.Length >= 2);
+            Assert.All(xs.Skip(1).Zip(xs, (b, a) => b - a), d => Assert.Equal(200, d, 6));
+        }
+        // The custom frame refuses a range whose minimum is not below its maximum: a message, the wizard stays on its
+        // first page, and nothing is made.
+        [Fact]
+        public void MapFrameCustom_AnInvertedRange_IsRefusedOnTheFirstPage()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            int page = -1;
+            OnForm("MapFrameCustomForm", f =>
+            {
+                Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 1;
+                Field<TextEdit>(f, "textEdit_XMin").Text = "502000";
+                Field<TextEdit>(f, "textEdit_XMax").Text = "500000";
+                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                OnForm("MessageBoxForm", m => m.Close());
+                Next(f);
+                page = Field<DevExpress.XtraWizard.WizardControl>(f, "wizardControl1").SelectedPageIndex;
+                f.Close();
+            });
+            TestHost.Click<MapFrameCustomCommand>();
+            Assert.Equal(0, page);
+            Assert.Equal(0, TestHost.Ui(() => map.LayerCount));
+        }
+    }
+}

@@ -1,0 +1,469 @@
+// Tests of part 012's symbol editors (job 31): an editor is opened on a symbol of the system library as the library
+// window opens it (same constructor and arguments), drawn into with its input tools, a graphic parameter changed, and
+// saved; the library then holds the edited symbol.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraEditors;
+using DevExpress.XtraVerticalGrid;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GISControl;
+using RalteTec.MapEditor;
+using RalteTec.Tests.MapEditor;
+using Xunit;
+
+namespace RalteTec.Tests
+{
+    public class MapEditorSymbolTests
+    {
+        private static T F<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>Runs a private handler (menu item, button) of the form.</summary>
+        private static void Call(object o, string name, params object[] args)
+        {
+            TestHost.Ui(() => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args));
+        }
+
+        private static SymbolLibrary Library
+        {
+            get { return SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary().GetSymbolLibrary(); }
+        }
+
+        private static SDot D(int x, int y)
+        {
+            return new SDot { X = x, Y = y };
+        }
+
+        /// <summary>A line symbol of one polyline item, put in the library.</summary>
+        private static VectorSymbol NewLineSymbol()
+        {
+            var symbol = new VectorSymbol(SymbolGeomType.SymbolLine) { Name = "edge" };
+            var item = new PolyLinSymbolItem();
+            item.Set(new[] { D(1000, 5500), D(9000, 5500) }, new[] { 2 });
+            symbol.Append(item);
+            TestHost.Ui(() => Library.Insert(0, symbol));
+            return symbol;
+        }
+
+        /// <summary>Opens the vector symbol editor as the library window does, shows it, hands it on, then closes it unsaved.</summary>
+        private static void InEditor(VectorSymbol symbol, bool isNew, Action<SymbolEditForm, MapControl> act)
+        {
+            SymbolEditForm form = TestHost.Ui(() =>
+            {
+                var f = new SymbolEditForm(Library, symbol, isNew);
+                f.Show();
+                return f;
+            });
+            try
+            {
+                MapControl control = F<MapControl>(form, "mapCtrl");
+                TestHost.Ui(() => control.JumpTo(new Rect(0, 0, 1, 1)));
+                act(form, control);
+            }
+            finally
+            {
+                TestHost.Ui(() =>
+                {
+                    if (form.IsDisposed)
+                        return;
+                    form.GetType().GetField("dirty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, false);
+                    form.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void SymbolEditForm_DrawALineAndRecolourAnItem_SaveUpdatesTheLibrarysSymbol()
+        {
+            VectorSymbol symbol = NewLineSymbol();
+            Symbol shown = null;
+            InEditor(symbol, false, (form, control) =>
+            {
+                form.UpdateSymbolEvent += s => shown = s;
+                Call(form, "barButtonItem_BrokenLine_ItemClick", null, null);
+                MapEditorTests.ClickMap(control, 0.2, 0.2);
+                MapEditorTests.ClickMap(control, 0.8, 0.6);
+                MapEditorTests.ClickMap(control, 0.8, 0.6, MouseButtons.Right);
+                TreeList tree = F<TreeList>(form, "treeList1");
+                Assert.Equal(2, TestHost.Ui(() => tree.Nodes.Count));
+
+                TestHost.Ui(() =>
+                {
+                    tree.FocusedNode = tree.Nodes[0];
+                    VGridControl grid = F<VGridControl>(form, "gridControl");
+                    grid.SetCellValue(grid.Rows[2], 0, 12);
+                });
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolLine, symbol.SymbolNo, symbol.SymbolSubNo);
+            Assert.Same(saved, shown);
+            Assert.Equal(2, saved.Count);
+            Assert.Equal(12, saved.GetItem(0).IntrinsicClr);
+            SDot[] drawn = ((PolyLinSymbolItem)saved.GetItem(1)).GetDots();
+            // The clicked points in symbol units (10000 a frame side), to within the view's pixels.
+            int[] expected = { 2000, 2000, 8000, 6000 }, actual = drawn.SelectMany(d => new[] { d.X, d.Y }).ToArray();
+            Assert.Equal(expected.Length, actual.Length);
+            Assert.All(expected.Zip(actual, (e, a) => Math.Abs(e - a)), off => Assert.InRange(off, 0, 150));
+        }
+
+        [Fact]
+        public void SymbolLibraryWindow_PropertyOfAPointSymbol_OpensTheEditor_WhoseSaveUpdatesTheLibraryAndList()
+        {
+            // A library of its own (the default one keeps its first symbols from editing).
+            string dir = System.IO.Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, "sym" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "Slib"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "Clib"));
+            SystemLibrarys libraries = SystemLibrarys.GetSystemLibrarys();
+            libraries.ReOpen();
+            SystemLibrary library = Enumerable.Range(0, libraries.Count).Select(i => libraries.GetSystemLibrary(i)).First(l => l.Name == System.IO.Path.GetFileName(dir));
+            var symbol = new VectorSymbol(SymbolGeomType.SymbolPoint) { Name = "mark" };
+            var item = new PolyLinSymbolItem();
+            item.Set(new[] { D(1000, 5500), D(9000, 5500) }, new[] { 2 });
+            symbol.Append(item);
+            library.GetSymbolLibrary().Insert(0, symbol);
+            Exception failure = null;
+            Symbol listed = null;
+
+            TestHost.OnDialog<SystemLibManageForm>(manager =>
+            {
+                try
+                {
+                    TreeList tree = F<TreeList>(manager, "treeList1");
+                    tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n.Tag == library).Nodes[0].Nodes[0];
+                    var ui = F<SymbolLibUI>(manager, "pntSymbolLibUI");
+                    ListView list = F<ListView>(ui, "listView1");
+                    list.SelectedIndices.Add(0);
+                    list.FocusedItem = list.Items[0];
+                    TestHost.OnDialog<SymbolEditForm>(editor =>
+                    {
+                        try
+                        {
+                            MapControl control = F<MapControl>(editor, "mapCtrl");
+                            control.JumpTo(new Rect(0, 0, 1, 1));
+                            DrawLine(editor, control);
+                            Call(editor, "barButtonItem_SaveSymbol_ItemClick", null, null);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = ex;
+                        }
+                        editor.Close();
+                    });
+                    ui.GetType().GetMethod("barButtonItem_Property_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ui, new object[] { null, null });
+                    listed = list.Items[0].Tag as Symbol;
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                }
+                manager.Close();
+            });
+            TestHost.Click<RalteTec.MapEditor.Plugin.SystemLibCommand>();
+
+            Assert.Null(failure);
+            var saved = (VectorSymbol)library.GetSymbolLibrary().GetSymbol(SymbolGeomType.SymbolPoint, symbol.SymbolNo, 0);
+            Assert.Equal(2, saved.Count);
+            Assert.Same(saved, listed);
+        }
+
+        [Fact]
+        public void SymbolEditForm_NewRegionSymbolDrawnAndSaved_GoesToTheLibraryUnderTheChosenNumberAndName()
+        {
+            int no = 0;
+            InEditor(new VectorSymbol(SymbolGeomType.SymbolRegion), true, (form, control) =>
+            {
+                Call(form, "barButtonItem_BrokenLineRegion_ItemClick", null, null);
+                MapEditorTests.ClickMap(control, 0.2, 0.2);
+                MapEditorTests.ClickMap(control, 0.8, 0.2);
+                MapEditorTests.ClickMap(control, 0.5, 0.8);
+                MapEditorTests.ClickMap(control, 0.5, 0.8, MouseButtons.Right);
+                Assert.Equal(1, TestHost.Ui(() => F<TreeList>(form, "treeList1").Nodes.Count));
+                TestHost.OnDialog<SaveSymbolForm>(f =>
+                {
+                    no = f.SymNo;
+                    F<TextEdit>(f, "textEdit_SymName").Text = "patch";
+                    f.DialogResult = DialogResult.OK;
+                });
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolRegion, no, 0);
+            Assert.Equal("patch", saved.Name);
+            Assert.Equal(1, saved.Count);
+            Assert.True(((PolygonSymbolItem)saved.GetItem(0)).GetDots().Length >= 3);
+        }
+
+        [Fact]
+        public void SymbolEditForm_NewPointSymbolOfAFontGlyph_IsSavedWithTheGlyph()
+        {
+            int no = 0;
+            InEditor(new VectorSymbol(SymbolGeomType.SymbolPoint), true, (form, control) =>
+            {
+                TestHost.OnDialog<ImportTTFForm>(f =>
+                {
+                    f.FontName = "Arial";
+                    f.SelectValue = 65;
+                    f.DialogResult = DialogResult.OK;
+                });
+                Call(form, "importFromTTF_ItemClick", null, null);
+                TestHost.OnDialog<SaveSymbolForm>(f =>
+                {
+                    no = f.SymNo;
+                    F<TextEdit>(f, "textEdit_SymName").Text = "A";
+                    f.DialogResult = DialogResult.OK;
+                });
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolPoint, no, 0);
+            var glyph = (TTFSymbolItem)saved.GetItem(0);
+            Assert.Equal(1, saved.Count);
+            Assert.Equal("Arial", glyph.FontName);
+            Assert.Equal(65, glyph.CharCode);
+        }
+
+        [Fact]
+        public void SymInputAnn_TextPlacedInANewPointSymbol_IsSavedAsItsTextItem()
+        {
+            int no = 0;
+            InEditor(new VectorSymbol(SymbolGeomType.SymbolPoint), true, (form, control) =>
+            {
+                Call(form, "barButtonItem_InputAnnotation_ItemClick", null, null);
+                MapEditorTests.OnForm("InputAnnForm1", f =>
+                {
+                    F<TextEdit>(f, "textEdit_Content").Text = "N";
+                    f.DialogResult = DialogResult.OK;
+                });
+                MapEditorTests.ClickMap(control, 0.45, 0.35);
+                Assert.Equal(1, TestHost.Ui(() => F<TreeList>(form, "treeList1").Nodes.Count));
+                TestHost.OnDialog<SaveSymbolForm>(f =>
+                {
+                    no = f.SymNo;
+                    f.DialogResult = DialogResult.OK;
+                });
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            var text = (AnnSymbolItem)((VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolPoint, no, 0)).GetItem(0);
+            Assert.Equal("N", text.Ann);
+            Assert.InRange(text.Position.X, 4350, 4650);
+            Assert.InRange(text.Position.Y, 3350, 3650);
+        }
+
+        [Fact]
+        public void RasSymbolEditForm_NameAnchorAndTransparentColourSaved_UpdateTheLibrarysRasterSymbol()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ras-" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (var bitmap = new System.Drawing.Bitmap(24, 16))
+                bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+            var symbol = new RasterSymbol(SymbolGeomType.SymbolPoint) { Name = "pic" };
+            Assert.True(symbol.SetRasterFile(file));
+            System.IO.File.Delete(file);
+            TestHost.Ui(() => Library.Insert(0, symbol));
+            Symbol shown = null;
+            TestHost.Ui(() =>
+            {
+                var form = new RasSymbolEditForm(Library, symbol, false);
+                form.UpdateSymbolEvent += s => shown = s;
+                F<TextEdit>(form, "textEdit_SymName").Text = "well";
+                F<TextEdit>(form, "textEdit_SymPntX").EditValue = 0.5;
+                F<TextEdit>(form, "textEdit_R2").EditValue = 10;
+                F<TextEdit>(form, "textEdit_G2").EditValue = 20;
+                F<TextEdit>(form, "textEdit_B2").EditValue = 30;
+                form.GetType().GetMethod("simpleButton_Save_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                form.Dispose();
+            });
+
+            var saved = (RasterSymbol)Library.GetSymbol(SymbolGeomType.SymbolPoint, symbol.SymbolNo, symbol.SymbolSubNo);
+            Assert.Same(saved, shown);
+            Assert.Equal("well", saved.Name);
+            Assert.Equal(5000, saved.GetOrgXY().X);
+            Assert.Equal(24, saved.GetWidth());
+            byte r, g, b;
+            saved.GetTransparentColor(out r, out g, out b);
+            Assert.Equal(new byte[] { 10, 20, 30 }, new[] { r, g, b });
+            Assert.Equal("pic", symbol.Name);
+        }
+
+        [Fact]
+        public void SymDeleteTool_ClickOnAnItem_TheSavedSymbolLosesIt()
+        {
+            VectorSymbol symbol = NewLineSymbol();
+            var second = new PolyLinSymbolItem();
+            second.Set(new[] { D(1000, 1000), D(9000, 1000) }, new[] { 2 });
+            symbol.Append(second);
+            InEditor(symbol, false, (form, control) =>
+            {
+                Call(form, "barButtonItem_DeleteElement_ItemClick", null, null);
+                MapEditorTests.ClickMap(control, 0.55, 0.55);
+                Assert.Equal(1, TestHost.Ui(() => F<TreeList>(form, "treeList1").Nodes.Count));
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolLine, symbol.SymbolNo, symbol.SymbolSubNo);
+            Assert.Equal(1, saved.Count);
+            Assert.Equal(1000, ((PolyLinSymbolItem)saved.GetItem(0)).GetDots()[0].Y);
+        }
+
+        [Fact]
+        public void Symbol3DEditForm_LineWidthChangedAndOK_TheLibraryKeepsTheNewWidth()
+        {
+            SystemLibrary system = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
+            var symbol = new LineSymbol3D();
+            symbol.SetName("pipe");
+            symbol.SetWidth(20);
+            TestHost.Ui(() => system.GetSymbol3DLibrary().AddSymbol(symbol));
+            Symbol3D saved = TestHost.Ui(() =>
+            {
+                using (var form = new Symbol3DEditForm(system, symbol))
+                {
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    Lin3DSymbolInfoUI ui = F<Lin3DSymbolInfoUI>(form, "lin3DSymbolInfoUI");
+                    F<SpinEdit>(ui, "spinEdit_LinWidth").EditValue = 35m;
+                    form.GetType().GetMethod("simpleButton_OK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    return form.NewSymbol3D;
+                }
+            });
+
+            Assert.Equal(35f, ((LineSymbol3D)saved).GetWidth());
+            Assert.Equal(20f, symbol.GetWidth());
+        }
+
+        [Fact]
+        public void Symbol3DEditForm_PointSizeAndFrontDisplayChangedAndOK_TheLibraryKeepsThem()
+        {
+            SystemLibrary system = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
+            var symbol = new PointSymbol3D();
+            symbol.SetName("tree");
+            symbol.SetUnitSize(1, 1);
+            TestHost.Ui(() => system.GetSymbol3DLibrary().AddSymbol(symbol));
+            TestHost.Ui(() =>
+            {
+                using (var form = new Symbol3DEditForm(system, symbol))
+                {
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    Pnt3DSymbolInfoUI ui = F<Pnt3DSymbolInfoUI>(form, "pnt3DSymbolInfoUI");
+                    F<SpinEdit>(ui, "spinEdit_Width").EditValue = 2.5m;
+                    F<SpinEdit>(ui, "spinEdit_Height").EditValue = 4m;
+                    F<CheckEdit>(ui, "checkEdit_FrontDisp").Checked = true;
+                    form.GetType().GetMethod("simpleButton_OK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+            });
+
+            Symbol3D saved;
+            system.GetSymbol3DLibrary().GetSymbol(symbol.GetNo(), 0, out saved);
+            float width = 0, height = 0;
+            ((PointSymbol3D)saved).GetUnitSize(ref width, ref height);
+            Assert.Equal(new[] { 2.5f, 4f }, new[] { width, height });
+            Assert.True(((PointSymbol3D)saved).GetFrontDisplay());
+        }
+
+        /// <summary>The grid row the property grid reports as changed (its caption and new value).</summary>
+        private class ChangedRow : GridItem
+        {
+            private readonly string label;
+            private readonly object value;
+
+            public ChangedRow(string label, object value)
+            {
+                this.label = label;
+                this.value = value;
+            }
+            public override GridItemCollection GridItems { get { return null; } }
+            public override GridItemType GridItemType { get { return GridItemType.Property; } }
+            public override string Label { get { return label; } }
+            public override GridItem Parent { get { return null; } }
+            public override System.ComponentModel.PropertyDescriptor PropertyDescriptor { get { return null; } }
+            public override object Value { get { return value; } }
+            public override bool Select() { return true; }
+        }
+
+        [Fact]
+        public void SymModifyGraphParamTool_LineColourSetInItsDialog_BecomesTheItemsColour()
+        {
+            VectorSymbol symbol = NewLineSymbol();
+            InEditor(symbol, false, (form, control) =>
+            {
+                Call(form, "barButtonItem_ModifyLineParameters_ItemClick", null, null);
+                MapEditorTests.ClickMap(control, 0.35, 0.55);
+                TestHost.Ui(() =>
+                {
+                    SymModifyGraphParam dialog = System.Windows.Forms.Application.OpenForms.OfType<SymModifyGraphParam>().Single(f => f.Visible);
+                    TreeList tree = F<TreeList>(dialog, "treeList1");
+                    tree.FocusedNode = tree.Nodes[0].Nodes[0];
+                    var lineInfo = (RalteTec.UI.Controls.SymZhLinInfoProperty)F<PropertyGrid>(dialog, "propertyGrid1").SelectedObject;
+                    lineInfo.String_LineItemParam.Color = 9;
+                    dialog.GetType().GetMethod("propertyGrid1_PropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(dialog, new object[] { null, new PropertyValueChangedEventArgs(new ChangedRow("Color", 9), 0) });
+                });
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolLine, symbol.SymbolNo, symbol.SymbolSubNo);
+            Assert.Equal(9, saved.GetItem(0).IntrinsicClr);
+        }
+
+        /// <summary>Draws a line across the editor's frame with its broken-line tool.</summary>
+        private static void DrawLine(SymbolEditForm form, MapControl control)
+        {
+            Call(form, "barButtonItem_BrokenLine_ItemClick", null, null);
+            MapEditorTests.ClickMap(control, 0.15, 0.25);
+            MapEditorTests.ClickMap(control, 0.85, 0.25);
+            MapEditorTests.ClickMap(control, 0.85, 0.25, MouseButtons.Right);
+        }
+
+        [Fact]
+        public void ClosingWithChanges_AnsweredNoKeepsTheLibrarysSymbol_AnsweredYesSavesIt()
+        {
+            VectorSymbol symbol = NewLineSymbol();
+            foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes })
+                InEditor(symbol, false, (form, control) =>
+                {
+                    DrawLine(form, control);
+                    MapEditorTests.OnForm("MessageBoxForm", f => f.DialogResult = answer);
+                    TestHost.Ui(() => form.Close());
+                    Assert.True(TestHost.Ui(() => form.IsDisposed));
+                    var kept = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolLine, symbol.SymbolNo, symbol.SymbolSubNo);
+                    Assert.Equal(answer == DialogResult.Yes ? 2 : 1, kept.Count);
+                });
+        }
+
+        [Fact]
+        public void SavingAnEmptyNewSymbol_IsRefused()
+        {
+            int count = TestHost.Ui(() => Library.SymbolCount);
+            string answered = null;
+            InEditor(new VectorSymbol(SymbolGeomType.SymbolLine), true, (form, control) =>
+            {
+                // The first of the message (refusal) and the save dialog that opens is closed.
+                TestHost.Ui(() =>
+                {
+                    var timer = new Timer { Interval = 50 };
+                    timer.Tick += delegate
+                    {
+                        Form open = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f.GetType().Name == "MessageBoxForm" || f is SaveSymbolForm));
+                        if (open == null)
+                            return;
+                        timer.Stop();
+                        timer.Dispose();
+                        answered = open.GetType().Name;
+                        open.DialogResult = DialogResult.Cancel;
+                    };
+                    timer.Start();
+                });
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+            Assert.Equal("MessageBoxForm", answered);
+            Assert.Equal(count, TestHost.Ui(() => Library.SymbolCount));
+        }
+    }
+}
