@@ -54,7 +54,7 @@ namespace RalteTec.GeoDataBase
         CADCls = 12, CAD = CADCls,
         ModelCls = 13,
         Terrain = 14,
-        SpatialModel = 15,
+        SpatialModel = SFeatureCls,
         Section2D3D = SFeatureCls,
         Geologic3D = 17,
         XC_ZK = 18,

@@ -1,0 +1,51 @@
+// Tests of part 012's edit jobs that pick a feature on the map and change the layers (region split by a line, sub-region
+// search, label points, line direction...), through the commands as the main window runs them on a map made here.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GISControl;
+using RalteTec.MapEditor.Plugin;
+using Xunit;
+using static RalteTec.Tests.MapEditor.MapEditorTests;
+
+namespace RalteTec.Tests
+{
+    public class MapEditorEditTests
+    {
+        /// <summary>A single line as the line input tools store it.</summary>
+        private static GeoVarLine VarLine(params double[] xy)
+        {
+            var dots = new Dots3D();
+            for (int i = 0; i + 1 < xy.Length; i += 2)
+                dots.Append(xy[i], xy[i + 1], 0);
+            return new GeoVarLine(dots);
+        }
+
+        [Fact]
+        public void RegSplit_ClickOnALineAcrossTheRegion_CutsTheRegionInTwo()
+        {
+            var regs = NewClass(GeomType.Region, Box(10, 10, 60, 60));
+            var lines = NewClass(GeomType.Line, VarLine(35, 0, 35, 70));
+            MapControl control = OpenMap(Layer(lines, "lines", LayerState.Visible), Layer(regs, "regs"));
+            Run<RegSplit>();
+            ClickMap(control, 35, 5);
+            Assert.Equal(new[] { 10.0, 35.0 }, TestHost.Ui(() => Ids(regs).Select(id => regs.GetGeometry(id).CalRect().XMin).OrderBy(x => x).ToArray()));
+        }
+
+        [Fact]
+        public void HandSearchChildReg_ThePickedRegionGetsTheRegionInsideItAsAHole()
+        {
+            var regs = NewClass(GeomType.Region, Box(10, 10, 60, 60), Box(30, 30, 40, 40), Box(70, 70, 80, 80));
+            MapControl control = OpenMap(Layer(regs, "regs"));
+            Run<HandSearchChildReg>();
+            ClickMap(control, 15, 20);
+            Assert.Equal(2, TestHost.Ui(() => ((GeoPolygon)regs.GetGeometry(1)).CircleNum));
+            Assert.Equal(1, TestHost.Ui(() => ((GeoPolygon)regs.GetGeometry(3)).CircleNum));
+        }
+    }
+}
