@@ -184,6 +184,17 @@ namespace RalteTec.GDBManager
                 new LinkPersistInfo(this.barButtonItem_ChkDSTool)});
             this.bar1.Text = "GDBCatalogBar";
             // 
+            // barDockControlTop, Bottom, Left, Right
+            // 
+            this.barDockControlTop.CausesValidation = false;
+            this.barDockControlTop.Dock = DockStyle.Top;
+            this.barDockControlBottom.CausesValidation = false;
+            this.barDockControlBottom.Dock = DockStyle.Bottom;
+            this.barDockControlLeft.CausesValidation = false;
+            this.barDockControlLeft.Dock = DockStyle.Left;
+            this.barDockControlRight.CausesValidation = false;
+            this.barDockControlRight.Dock = DockStyle.Right;
+            // 
             // bar items
             // 
             this.barButtonItem_Refresh.Caption = Resources.String_Refresh;

@@ -79,6 +79,26 @@ namespace RalteTec.Tests.GDBManager
             });
         }
 
+        /// <summary>Clicks an item of the catalog's own tool bar by its caption.</summary>
+        private static void BarClick(string caption)
+        {
+            GDBCatalog catalog = Catalog;
+            TestHost.Ui(() => catalog.Controls.OfType<DevExpress.XtraBars.BarDockControl>().SelectMany(d => d.Controls.OfType<ToolStrip>())
+                .SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == caption).PerformClick());
+        }
+
+        /// <summary>Closes the next message box, giving its text.</summary>
+        private static Func<string> OnMessage()
+        {
+            string text = null;
+            OnForm("MessageBoxForm", form =>
+            {
+                text = (string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                form.Close();
+            });
+            return () => text;
+        }
+
         private static void Ok(Form form)
         {
             form.DialogResult = DialogResult.OK;
@@ -238,14 +258,41 @@ namespace RalteTec.Tests.GDBManager
                 Assert.True(dlg.AddSource());
                 Ok(dlg);
             });
-            TestHost.Ui(() => typeof(GDBCatalog).GetMethod("barButtonItem_ConfigDS_ItemClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(Catalog, new object[] { null, null }));
+            BarClick(Res.String_ConfigDataSource);
             TreeListNode node = Node(name);
             Assert.NotNull(node);
             Menu(node, "dataSourcePopMenu", 2);
             Assert.Null(TestHost.Ui(() => node.Tag));
             Menu(node, "dataSourcePopMenu", 1);
             Assert.IsType<Server>(TestHost.Ui(() => node.Tag));
+        }
+
+        // Job 6: the catalog's tool bar: refresh shows a database made elsewhere, search opens the search pane; the storage
+        // service and the check tool, which this system lacks, are reported not installed.
+        [Fact]
+        public void CatalogToolBar()
+        {
+            NewDatabase();
+            string name = NewName("bar");
+            TestHost.Ui(() =>
+            {
+                var server = new Server();
+                server.Connect(Local, "", "");
+                server.CreateGDB(name, Path.Combine(Dir, name + ".hdf"), "");
+            });
+            Assert.Null(Node(Local, name));
+            BarClick(Res.String_Refresh);
+            Assert.NotNull(Node(Local, name));
+
+            BarClick(Res.String_Search);
+            Assert.True(TestHost.Ui(() => TestHost.Plugin<DWSearch>().Search.Visible));
+
+            Func<string> message = OnMessage();
+            BarClick(Res.String_StartStoreService);
+            Assert.Equal(Res.String_NoStoreService, message());
+            message = OnMessage();
+            BarClick(Res.String_DBCheckTool);
+            Assert.StartsWith(Res.String_NoDBCheckTool, message());
         }
 
         // Job 7: a database created in the catalog is there to open; detached it is gone, attached it is back.
