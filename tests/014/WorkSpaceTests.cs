@@ -551,5 +551,24 @@ namespace RalteTec.Tests.WorkSpace
             Assert.True(stillOpen);
             Assert.Equal(0, Doc.GetMaps().Count);
         }
+
+        [Fact]
+        public void LayerTreeMenu_ActiveEntry_KeepsOneActiveLayerPerMap_AndChecksTheStates()
+        {
+            Map map = NewDocumentWithMap();
+            MapLayer first = map.get_Layer(0);
+            var second = new VectorLayer { Name = "second" };
+            TestHost.Ui(() => map.Append(second));
+            Func<DocumentItem, string, ToolStripMenuItem> entry = (item, caption) => TestHost.Ui(() =>
+                WorkSpacePanel.Tree.BuildMenu(item).Items.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith(caption)));
+            ToolStripMenuItem activeFirst = entry(first, "Active"), activeSecond = entry(second, "Active");
+            TestHost.Ui(() => activeFirst.PerformClick());
+            TestHost.Ui(() => activeSecond.PerformClick());
+            Assert.Equal(LayerState.Editable, first.State);
+            Assert.Equal(LayerState.Active, second.State);
+            Assert.True(entry(first, "Editable").Checked);
+            Assert.False(entry(first, "Active").Checked);
+            Assert.True(entry(second, "Active").Checked);
+        }
     }
 }

@@ -156,7 +156,9 @@ namespace RalteTec.WorkSpaceEngine
             {
                 if (type == typeof(GroupLayer))
                     yield return new StyleMenuItem(this, Style + "NewGroupLayer", "New group layer", false);
-                yield return new StyleMenuItem(this, Style + "Visible", "Show or hide", false);
+                yield return new StyleMenuItem(this, Style + "Visible", "Visible", false);
+                yield return new StyleMenuItem(this, Style + "Editable", "Editable", false);
+                yield return new StyleMenuItem(this, Style + "Active", "Active (current edit layer)", false);
                 yield return new StyleMenuItem(this, Style + "Rename", "Rename", true);
                 yield return new StyleMenuItem(this, Style + "Remove", "Remove", false);
                 if (typeof(VectorLayer).IsAssignableFrom(type))

@@ -563,7 +563,7 @@ namespace RalteTec.Desktop.UI.Controls
                     target.Add(new ToolStripSeparator());
                 var entry = new ToolStripMenuItem(menuItem.Caption, menuItem.Bitmap)
                 {
-                    Checked = menuItem.Checked,
+                    Checked = menuItem.Checked || StateChecked(menuItem as WorkSpaceEngine.StyleMenuItem, item),
                     Enabled = engine != null ? engine.IsMenuItemEnabled(menuItem) : menuItem.Enabled,
                     Tag = menuItem
                 };
@@ -603,11 +603,33 @@ namespace RalteTec.Desktop.UI.Controls
                         ((GroupLayer)item).Append(group);
                     break;
                 case Style + "Visible":
-                    if (item is MapLayer)
-                        ((MapLayer)item).State = ((MapLayer)item).State == LayerState.Invisible ? LayerState.Visible : LayerState.Invisible;
-                    else if (item is G3DLayer)
-                        ((G3DLayer)item).State = ((G3DLayer)item).State == LayerState.Invisible ? LayerState.Visible : LayerState.Invisible;
-                    RefreshMapView(item, LayerOperType.Update, true);
+                case Style + "Editable":
+                case Style + "Active":
+                    if (item is MapLayer || item is G3DLayer)
+                    {
+                        LayerState state = StateOf(item);
+                        if (typeName == Style + "Visible")
+                            SetState(item, state == LayerState.Invisible ? LayerState.Visible : LayerState.Invisible);
+                        else if (typeName == Style + "Editable")
+                            SetState(item, state == LayerState.Editable || state == LayerState.Active ? LayerState.Visible : LayerState.Editable);
+                        else if (state == LayerState.Active)
+                            SetState(item, LayerState.Editable);
+                        else
+                        {
+                            // A map (or scene) has one current edit layer: the one active before becomes editable.
+                            DocumentItem owner = item;
+                            while (owner != null && !(owner is Map) && !(owner is Scene))
+                                owner = owner.Parent;
+                            foreach (DocumentItem other in LayersOf(owner))
+                            {
+                                if (other != item && StateOf(other) == LayerState.Active)
+                                    SetState(other, LayerState.Editable);
+                            }
+                            SetState(item, LayerState.Active);
+                        }
+                        RefreshMapView(item, LayerOperType.Update, true);
+                        StateChanged?.Invoke(this, EventArgs.Empty);
+                    }
                     break;
                 case Style + "Rename":
                     TreeListNode node = NodeOf(Nodes, item);
@@ -623,6 +645,61 @@ namespace RalteTec.Desktop.UI.Controls
                     break;
             }
             MenuItemClick?.Invoke(typeName, item);
+        }
+
+        private static LayerState StateOf(DocumentItem item)
+        {
+            return item is MapLayer ? ((MapLayer)item).State : ((G3DLayer)item).State;
+        }
+
+        private static void SetState(DocumentItem item, LayerState state)
+        {
+            if (item is MapLayer)
+                ((MapLayer)item).State = state;
+            else
+                ((G3DLayer)item).State = state;
+        }
+
+        /// <summary>Whether a layer state entry of the layer's menu is checked: visible, editable (or active), active.</summary>
+        private static bool StateChecked(WorkSpaceEngine.StyleMenuItem menuItem, DocumentItem item)
+        {
+            if (menuItem == null || !(item is MapLayer || item is G3DLayer))
+                return false;
+            LayerState state = StateOf(item);
+            switch (menuItem.TypeName)
+            {
+                case Style + "Visible":
+                    return state != LayerState.Invisible;
+                case Style + "Editable":
+                    return state == LayerState.Editable || state == LayerState.Active;
+                case Style + "Active":
+                    return state == LayerState.Active;
+            }
+            return false;
+        }
+
+        /// <summary>The layers of a map or scene, those in groups included.</summary>
+        private static IEnumerable<DocumentItem> LayersOf(DocumentItem owner)
+        {
+            var found = new List<DocumentItem>();
+            var map = owner as Map;
+            var scene = owner as Scene;
+            for (int i = 0; map != null && i < map.LayerCount; i++)
+                AddLayers(map.get_Layer(i), found);
+            for (int i = 0; scene != null && i < scene.LayerCount; i++)
+                AddLayers(scene.GetLayer(i), found);
+            return found;
+        }
+
+        private static void AddLayers(DocumentItem layer, List<DocumentItem> found)
+        {
+            found.Add(layer);
+            var group = layer as GroupLayer;
+            var group3D = layer as Group3DLayer;
+            for (int i = 0; group != null && i < group.Count; i++)
+                AddLayers(group[i], found);
+            for (int i = 0; group3D != null && i < group3D.Count; i++)
+                AddLayers(group3D.GetLayer(i), found);
         }
 
         private void Remove(DocumentItem item)
