@@ -17,7 +17,7 @@ using RalteTec.Analysis.SpatialAnalysis;
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Tool that takes the first editable annotation layer of the active map and merges it with a
+    /// Tool that takes the first editable label point layer of the active map and merges it with a
     /// polygon feature class the user picks; all the work happens on activation, not on mouse
     /// input.
     /// </summary>
@@ -48,7 +48,7 @@ namespace RalteTec.MapEditor
         {
             if (mapControl != null && mapControl.ActiveMap != null)
             {
-                // Only the first selectable and editable annotation layer is used; any others are
+                // Only the first selectable and editable label point layer is used; any others are
                 // ignored.
                 List<MapLayer> labelLayers = mapControl.ActiveMap.GetEditLayer(EditLayerType.Label, SelectLayerControl.SelectableAndEditable);
                 if (labelLayers != null && labelLayers.Count > 0)
@@ -71,10 +71,10 @@ namespace RalteTec.MapEditor
                                 // message, but are still closed below.
                                 if (polygonCls.GeomType == GeomType.GeomPolygon)
                                 {
-                                    // The annotation class goes in the first argument and the
-                                    // picked class in the second; no unmatched areas are deleted
+                                    // The picked region class goes in the first argument and the
+                                    // label class in the second; no unmatched areas are deleted
                                     // and no fields are replaced.
-                                    if (Combine(labelCls, polygonCls, false, null) == true)
+                                    if (Combine(polygonCls, labelCls, false, null) == true)
                                     {
                                         XMessageBox.Information(Plugin.Properties.Resources.String_MergeSuccessfully);
                                     }
@@ -91,7 +91,7 @@ namespace RalteTec.MapEditor
                         } 
                     }
 
-                    // The tool is cleared whenever an annotation layer was found, even if the
+                    // The tool is cleared whenever a label point layer was found, even if the
                     // dialog was cancelled or the merge failed, so the map returns to no active
                     // tool.
                     mapControl.SetBasTool(null);

@@ -47,5 +47,29 @@ namespace RalteTec.Tests
             Assert.Equal(2, TestHost.Ui(() => ((GeoPolygon)regs.GetGeometry(1)).CircleNum));
             Assert.Equal(1, TestHost.Ui(() => ((GeoPolygon)regs.GetGeometry(3)).CircleNum));
         }
+
+        [Fact]
+        public void RegLabelCombine_TheRegionsOfThePickedClassTakeTheAttributesOfTheLabelPointsInside()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012L_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+            var regs = new SFeatureCls(db);
+            regs.Create("regs", GeomType.Region, 0, 0, fields);
+            regs.Append(Box(10, 10, 60, 60), null, null);
+            regs.Append(Box(70, 70, 90, 90), null, null);
+            var labels = new SFeatureCls(db);
+            labels.Create("labels", GeomType.Point, 0, 0, fields);
+            var att = new RalteTec.GeoObjects.Att.Record(labels.Fields);
+            att.SetValue("name", "granite");
+            labels.Append(new GeoPoint(new Dot(20, 20)), att, null);
+            OpenMap(Layer(regs, "regs", LayerState.Visible), Layer(labels, "labels"));
+            TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = regs.URL; dialog.DialogResult = DialogResult.OK; });
+            OnForm("MessageBoxForm", f => f.Close());
+            Run<RegLabelCombine>();
+            Assert.Equal(new object[] { "granite", "" }, TestHost.Ui(() => new[] { regs.GetAtt(1).GetValue("name"), regs.GetAtt(2).GetValue("name") ?? "" }));
+        }
     }
 }

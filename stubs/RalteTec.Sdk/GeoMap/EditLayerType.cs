@@ -9,7 +9,7 @@ namespace RalteTec.GeoMap
     {
         Unknown = 0, EditLayerUnknow = Unknown,
         Point = 1, APoint = Point, CurrentPnt = Point, EditLayerPoint = Point, EditPntLayer = Point, editPntLayer = Point, EditPointLayer = Point,
-        EditPointVector = Point, NodeLayer = Point, PointEditLayer = Point, POINTLAYER = Point, PointLayer = Point, TYPE_POINT = Point,
+        EditPointVector = Point, Label = Point, NodeLayer = Point, PointEditLayer = Point, POINTLAYER = Point, PointLayer = Point, TYPE_POINT = Point,
         Line = 2, ALine = Line, CurrentLin = Line, EDIT_LINELAYER = Line, EditLayerLine = Line, EditLineLayer = Line,
         EditLineVector = Line, editLinLayer = Line, edtLine = Line, G3DLINE = Line, LAYER_LINE = Line,
         LayerModifiableLineMask = Line, LINE = Line, LineEditLayer = Line, LineLayer = Line, LinLayerType = Line, SceneVectorLine = Line,
@@ -21,7 +21,7 @@ namespace RalteTec.GeoMap
         Annotation = 8, AnnLayer = Annotation, Anno = Annotation, AnnoLayer = Annotation, AnnotationCls = Annotation, AnnotationLayer = Annotation,
         AText = Annotation, CurrentAnn = Annotation, eAnnotationLayer = Annotation, editAnnLayer = Annotation, EditAnnoLayer = Annotation,
         EditLayerAnno = Annotation, EditTextAnnLayer = Annotation, EditTextVector = Annotation, EDT_ANNO = Annotation, eExpressLayer = Annotation,
-        ELTText = Annotation, enumAnno = Annotation, Label = Annotation, PntAnnotation = Annotation, SELECT_ANNOTATIONCLS = Annotation,
+        ELTText = Annotation, enumAnno = Annotation, PntAnnotation = Annotation, SELECT_ANNOTATIONCLS = Annotation,
         TextAnn = Annotation, TextEditLayer = Annotation, TYPE_TEXT = Annotation,
         Raster = 0x10, CatalogLayer = Raster, RasterDatasetLayer = Raster, RasterLayer = Raster,
         SurfaceModel = 0x20, GlidLine = SurfaceModel, SL = SurfaceModel, SMDataLayer = SurfaceModel,
