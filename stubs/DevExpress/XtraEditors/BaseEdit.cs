@@ -38,6 +38,10 @@ namespace DevExpress.XtraEditors
             OnPropertiesChanged();
         }
 
+        // Mono's multi-line TextBox takes back its first height when its handle is made, so the inner
+        // control is fitted again once it exists.
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
+
         protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
         protected virtual Control CreateInner() { return null; }
 
