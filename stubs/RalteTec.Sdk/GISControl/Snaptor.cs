@@ -41,7 +41,8 @@ namespace RalteTec.GISControl
         /// <summary>
         /// Snaps a map point to the nearest spot of the map's visible vector features within SnaptorRadius pixels, among the kinds
         /// asked for: points and line ends (End, Head, Tail), segment middles (Middle), the nearest point of a line or region edge
-        /// (Near, Vertical, PartEdge). rlst gets the layer and feature snapped to, type the kind; null when nothing is in reach.
+        /// (Near, Vertical, PartEdge), the crossings of lines and edges (Intersection). rlst gets the layer and feature snapped to,
+        /// type the kind; null when nothing is in reach.
         /// </summary>
         public RalteTec.GeoObjects.Geometry.Dot Run(RalteTec.GeoObjects.Geometry.Dot mpDot, object arg2, bool arg3, out System.Collections.Generic.List<RalteTec.GeoMap.SelectSetItem> rlst, out int type)
         {
@@ -59,6 +60,8 @@ namespace RalteTec.GISControl
             }
             RalteTec.GeoObjects.Geometry.Dot best = null;
             double bestDist = reach;
+            // Segments within reach of the point, with their feature, for the crossings.
+            var near = new System.Collections.Generic.List<System.Tuple<RalteTec.GeoMap.SelectSetItem, RalteTec.GeoObjects.Geometry.Dot[]>>();
             for (int i = 0; i < map.LayerCount; i++)
             {
                 var layer = map.get_Layer(i) as RalteTec.GeoMap.VectorLayer;
@@ -77,9 +80,44 @@ namespace RalteTec.GISControl
                             rlst = new System.Collections.Generic.List<RalteTec.GeoMap.SelectSetItem> { new RalteTec.GeoMap.SelectSetItem(layer, new System.Collections.Generic.List<long> { set.CurrentID }) };
                         }
                     }
+                    if ((snapTypes & SnaptorIntersection) == 0)
+                        continue;
+                    var item = new RalteTec.GeoMap.SelectSetItem(layer, new System.Collections.Generic.List<long> { set.CurrentID });
+                    foreach (RalteTec.GeoObjects.Geometry.Dot[] s in RalteTec.GeoObjects.Geometry.PlaneGeometry.Segments(set.Geometry))
+                    {
+                        if (System.Math.Min(s[0].X, s[1].X) - reach <= mpDot.X && System.Math.Max(s[0].X, s[1].X) + reach >= mpDot.X
+                            && System.Math.Min(s[0].Y, s[1].Y) - reach <= mpDot.Y && System.Math.Max(s[0].Y, s[1].Y) + reach >= mpDot.Y)
+                            near.Add(System.Tuple.Create(item, s));
+                    }
+                }
+            }
+            // Crossings of two segments that are not neighbours on one line.
+            for (int i = 0; i < near.Count; i++)
+            {
+                for (int k = i + 1; k < near.Count; k++)
+                {
+                    RalteTec.GeoObjects.Geometry.Dot[] a = near[i].Item2, b = near[k].Item2;
+                    RalteTec.GeoObjects.Geometry.Dot at;
+                    if (near[i].Item1 == near[k].Item1 && (Same(a[0], b[0]) || Same(a[0], b[1]) || Same(a[1], b[0]) || Same(a[1], b[1])))
+                        continue;
+                    if (!RalteTec.GeoObjects.Geometry.PlaneGeometry.Cross(a[0], a[1], b[0], b[1], out at))
+                        continue;
+                    double d = System.Math.Sqrt((at.X - mpDot.X) * (at.X - mpDot.X) + (at.Y - mpDot.Y) * (at.Y - mpDot.Y));
+                    if (d <= bestDist)
+                    {
+                        bestDist = d;
+                        best = at;
+                        type = SnaptorIntersection;
+                        rlst = new System.Collections.Generic.List<RalteTec.GeoMap.SelectSetItem> { near[i].Item1, near[k].Item1 };
+                    }
                 }
             }
             return best;
+        }
+
+        private static bool Same(RalteTec.GeoObjects.Geometry.Dot a, RalteTec.GeoObjects.Geometry.Dot b)
+        {
+            return a.X == b.X && a.Y == b.Y;
         }
 
         /// <summary>The spots of a geometry one may snap to, with their kind, among the kinds asked for.</summary>
