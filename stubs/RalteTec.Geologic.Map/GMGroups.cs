@@ -8,6 +8,7 @@ namespace RalteTec.Geologic.Map
     public class GMGroups
     {
         // The kinds of geologic object a document or database is divided into, with the names the groups start with.
+        // The field routes (survey points, lines and attitudes, 3011-3013) are kind 10; 140 holds common data, not routes.
         private static readonly KeyValuePair<GMObjType, string>[] kinds =
         {
             new KeyValuePair<GMObjType, string>(GMObjType.Roadline, "野外路线"),
@@ -22,7 +23,6 @@ namespace RalteTec.Geologic.Map
             new KeyValuePair<GMObjType, string>(GMObjType.Geophysical, "地球物理"),
             new KeyValuePair<GMObjType, string>(GMObjType.Geochemical, "地球化学"),
             new KeyValuePair<GMObjType, string>(GMObjType.Cell, "单元格"),
-            new KeyValuePair<GMObjType, string>(GMObjType.NetBase, "野外路线"),
             new KeyValuePair<GMObjType, string>(GMObjType.Column, "柱状图"),
         };
 

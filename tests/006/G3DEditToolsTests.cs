@@ -439,6 +439,31 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
+        public void SurfacesToSolidByDialog_PickedFacesAreListedAndBuiltIntoTheCurrentSolidClass()
+        {
+            EditScene s = EditScene.Open();
+            var box = EditScene.Box(0, 0, 100, 0, 100);
+            TestHost.Ui(() =>
+            {
+                for (int i = 0; i < box.GetSurfaceNum(); i++)
+                    s.Surfaces.Append(box.GetSurface(i), null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 });
+            });
+            EditScene.Activate(s.Solids);
+            EditScene.Fit();
+            TestHost.Click<CSurf_To_Entys_Cmd2>();
+            EditScene.Mouse("DoubleClick", 0, 0);
+            EditScene.Mouse("DoubleClick", 100, 100);
+            EditScene.Mouse("DoubleClick", 50, 50);
+            SurfaceLinkToEntity form = EditScene.Form<SurfaceLinkToEntity>();
+            Assert.Equal(6, TestHost.Ui(() => form.Controls.Find("listBoxControlOIDs", true).OfType<ListBox>().Single().Items.Count));
+            EditScene.Press(form, "构体");
+            TestHost.Ui(() => form.Close());
+            EditScene.StopTool();
+            long oid = EditScene.Ids(s.Solids).Single();
+            Assert.Equal(6, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()));
+        }
+
+        [Fact]
         public void SolidBoundary_ThePickedSolidsEdgesBecomeLines()
         {
             EditScene s = EditScene.Open();

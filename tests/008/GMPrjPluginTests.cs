@@ -84,6 +84,8 @@ namespace RalteTec.Tests.GMPrjPlugin
             TestHost.Ui(() =>
             {
                 Assert.Equal(Path.GetFileNameWithoutExtension(file), ((GMGroups)Tree.RootNode.Tag).m_name);
+                // Each group shows once (the field routes are one group).
+                Assert.Single(Tree.RootNode.Nodes, n => (string)n.GetValue(0) == "野外路线");
                 var layer = (GMSimpleLayer)GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, lines.URL);
                 Assert.Equal(lines.URL, layer.m_g3dLayer.URL);
                 Assert.Equal(db.Name, Tree.m_gdb.Name);

@@ -547,6 +547,7 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Click<CreateClosedSursByReg>();
             SFeatureCls result = Opened(regions.URL + "_result");
             Assert.NotNull(result);
+            Assert.Equal(GeomType.Surface, result.GeomType);
             Assert.Equal(2, result.Count);
             Rect3D body = Extent(result, 1);
             Assert.Equal(30, body.ZMax - body.ZMin, 6);

@@ -19,22 +19,22 @@ namespace RalteTec.GeoObjects
 
         Line = 2, Edge = Line, eGeoLine = Line, eGeomLine = Line,
         eGT_Polyline = Line, eGTLine = Line, eLine = Line, EM_LINE = Line, enmLine = Line,
-        enumGeom3DLine = Line, enumGeomLin = Line, enumGeomLine = Line, enumGEOMLINE = Line, enumGeomPolyline = Line, enumGeomType_GeoLine = Line,
+        enumGeomLin = Line, enumGeomLine = Line, enumGEOMLINE = Line, enumGeomType_GeoLine = Line,
         enumGeomType_Lin = Line, enumGeomTypeLine = Line, enumGStructLine = Line, enumGTGeoline = Line, enumGTLin = Line, enumLIN = Line,
         enumLINE = Line, etLine = Line, geLine = Line, GEM_LINE = Line, geoArc = Line, GeoLin = Line,
-        geoLine = Line, GeoLine = Line, GEOLINE = Line, GeoLine3D = Line, GeoLines = Line, GEOM_LINE = Line,
+        geoLine = Line, GeoLine = Line, GEOLINE = Line, GeoLines = Line, GEOM_LINE = Line,
         Geom_Line = Line, GeomLin = Line, geomLin = Line, GeomLine = Line, geomLine = Line,
         GeomPolyline = Line, GeomType_Line = Line, geoVarLine = Line, GT_GeoVarLine = Line, GT_Line = Line,
         gtARC = Line, GTLine = Line, Lin = Line, LIN = Line, LINE = Line, LineGeom = Line,
         Lines = Line, LinLayer = Line, MapPolyline = Line, ModTypeFaceOfLine = Line, TLine = Line,
         TYPE_LIN = Line,
 
-        Region = 3, arcGeoPolygon = Region, eGT_Polygon = Region, EM_REGION = Region, enmRegion = Region, enumGeom3DReg = Region,
+        Region = 3, arcGeoPolygon = Region, eGT_Polygon = Region, EM_REGION = Region, enmRegion = Region,
         enumGeomReg = Region, enumGeomRegion = Region, enumGEOMREGION = Region, enumGeomType_Reg = Region, enumGeomTypeRegion = Region, enumGTReg = Region,
         enumREG = Region, enumREGION = Region, eRegion = Region, etPolygon = Region, geArea = Region, GEM_REGION = Region,
         GEOM_REGION = Region, geomEPolygon = Region, GeomPolygon = Region, GeomReg = Region, geomReg = Region,
-        GeomRegion = Region, geomRegion = Region, GeomRgn = Region, GeomType_Region = Region, geoPolygon = Region, GEOPOLYGON = Region,
-        GeoPolygon3D = Region, geoRegion = Region, GT_Polygon = Region, GT_Region = Region, GTRegion = Region, MapPolygon = Region,
+        GeomRegion = Region, GeomType_Region = Region, geoPolygon = Region, GEOPOLYGON = Region,
+        geoRegion = Region, GT_Polygon = Region, GT_Region = Region, GTRegion = Region, MapPolygon = Region,
         Polygon = Region, Reg = Region, REG = Region, RegionGeom = Region, TRegion = Region,
 
         Annotation = 4, Ann = Annotation, AnnGeom = Annotation, Anno = Annotation, ANNO = Annotation, eGT_Annotation = Annotation,
@@ -45,18 +45,22 @@ namespace RalteTec.GeoObjects
         Text = Annotation, TextAnn = Annotation, TextAnno = Annotation, TypeTextAnno = Annotation,
 
         Surface = 5, eGeoSurface = Surface, eGT3DSection = Surface, eGT3DSectionUnit = Surface, eGTAnySurface = Surface, EM_SURFACE = Surface,
-        enmSurface = Surface, enumGeomAnySurface = Surface, enumGEOMETRYTYPE_3DMESH = Surface, enumGeomSurface = Surface, enumGeomTIN = Surface, enumGeomType3DSurface = Surface,
+        enmSurface = Surface, enumGEOMETRYTYPE_3DMESH = Surface, enumGeomSurface = Surface, enumGeomTIN = Surface, enumGeomType3DSurface = Surface,
         enumGStructSurface = Surface, eSurface = Surface, GEM_TIN = Surface, GeoAnySurface = Surface, geoAnySurface = Surface, GEOM_STRUCTMESH = Surface,
         GeomAnySurface = Surface, GeomComplexAnySurface = Surface, GeomMultiSurface = Surface, GeomSurface = Surface, geomSurface = Surface,
         GeomTypeSurface = Surface, GeoMultiSurface = Surface, GeoSurface = Surface, geoSurface = Surface, geTriSurface = Surface, ggFace = Surface,
         MapSurface = Surface, simpleC = Surface, SimpleSurface = Surface, SURFACE3D = Surface, Terrain3D = Surface, TYP_ANYSURFACE = Surface,
         TYP_SURFACE = Surface, eGLineZ = Surface, GeomVolume = Surface, GeomMultiPoint = Surface, GeoAnyS = Surface, eBoreHole = Surface, GTPoint3 = Surface,
+        // Callers build or pick 3D surfaces with these (013's surface builds, 006's surface-to-solid picks, 005's drag).
+        enumGeom3DLine = Surface, enumGeomPolyline = Surface, GeomRgn = Surface, sfcls = Surface, GeoPolygon3D = Surface, geomRegion = Surface,
 
         Entity = 6, eGeoEntity = Entity, eGTAnyEntity = Entity, EM_ENTITY = Entity, enmEntity = Entity,
         ENT_LINE = Entity, ENT_POLYGON = Entity, ENT_VOL = Entity, entityClass = Entity, enumGeomEntity = Entity, enumGeomType3DEntity = Entity,
         enumGStructEntity = Entity, enumTUBE = Entity, GEM_SOLID = Entity, geoAnyBody = Entity, GeoAnyEntity = Entity, GeoEntity = Entity,
         geoEntity = Entity, GeomAnyEntity = Entity, GeomEntity = Entity, geomEntity = Entity, GeomPipe = Entity, GeomTypeEntity = Entity,
         GeoMultiEntity = Entity, MapEntity = Entity, ModTypeVector = Entity, GeomMultiLine = Entity,
+        // 013's solid builds, and 006's current solid layer and solid storage layer for surface-to-solid.
+        enumGeom3DReg = Entity, GeoLine3D = Entity, enumGeomAnySurface = Entity,
 
         Model = 7, geomModel = Model,
 
@@ -75,7 +79,7 @@ namespace RalteTec.GeoObjects
 
         Aux = 14,
 
-        ModTypeFace = Surface, PART3D = Entity, GT_Geo = Unknown, geomNODE = Point, sfcls = Unknown,
+        ModTypeFace = Surface, PART3D = Entity, GT_Geo = Unknown, geomNODE = Point,
         GeomDot = 101,
         geomCurve = 102,
     }

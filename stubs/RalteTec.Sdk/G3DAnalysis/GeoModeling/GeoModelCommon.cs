@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.GeoRaster;
+using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
@@ -128,7 +129,8 @@ namespace RalteTec.G3DAnalysis.GeoModeling
 
         #region Every feature of a class
 
-        /// <summary>Bodies from the regions of the class, raised by the height (a number, or the name of a number field).</summary>
+        /// <summary>Bodies from the regions of the class, raised by the height (a number, or the name of a number field); into a
+        /// class that is not a solid class, each body's faces as one multi-surface.</summary>
         public static int CreateClosedSursByReg(SFeatureCls src, SFeatureCls dst, string height, GeomInfo info, bool useSrcColor, bool globe, short attMode, float offset, RasterDataSet dem, double scale)
         {
             return ForEach(src, dst, info, attMode, (geometry, att) =>
@@ -137,6 +139,12 @@ namespace RalteTec.G3DAnalysis.GeoModeling
                 if (region == null)
                     return null;
                 double h = HeightOf(height, att);
+                if (dst.GeomType != GeomType.Entity)
+                {
+                    GeoMultiSurface multi = new GeoMultiSurface();
+                    CreateClosedSurByReg(multi, region, (float)h, offset, dem, 1);
+                    return multi.IsEmpty ? null : multi;
+                }
                 GeoAnyEntity entity = new GeoAnyEntity();
                 CreateClosedSurByReg(entity, region, (float)h, offset, dem, 1);
                 return entity.IsEmpty ? null : entity;
@@ -183,6 +191,11 @@ namespace RalteTec.G3DAnalysis.GeoModeling
         {
             return ForEach(src, dst, info, attMode, (geometry, att) =>
             {
+                if (dst.GeomType != GeomType.Entity)
+                {
+                    GeoMultiSurface multi = new GeoMultiSurface();
+                    return geometry is GeoVarLine && CreatePipeSurByLine(multi, geometry as GeoVarLine, section, pipeInfo, offset, dem, scale) > 0 ? multi : null;
+                }
                 GeoAnyEntity entity = new GeoAnyEntity();
                 return geometry is GeoVarLine && CreatePipeSurByLine(entity, geometry as GeoVarLine, section, pipeInfo, offset, dem, scale) > 0 ? entity : null;
             });
