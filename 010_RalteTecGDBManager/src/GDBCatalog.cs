@@ -197,7 +197,7 @@ namespace RalteTec.GDBManager
                                 if (nodeName == Resources.String_SRS)
                                 {
                                     SpatialRefMng spaRefMng = workSpace.SpatialRefMng;
-                                    var spaRefTypes = Enum.GetValues(typeof(SRefType));
+                                    var spaRefTypes = Enum.GetValues(typeof(SRefType)).Cast<SRefType>().Distinct();    // each kind once, however many names it has
                                     // One group node is added per built-in type that has at least
                                     // one ID of 600 or less. IDs above 600 are collected under the
                                     // user spatial reference node instead.
@@ -382,7 +382,7 @@ namespace RalteTec.GDBManager
                                                 subsubNode.Tag = sr;
                                             }
 
-                                            Array aryType = Enum.GetValues(typeof(SRefType));
+                                            Array aryType = Enum.GetValues(typeof(SRefType)).Cast<SRefType>().Distinct().ToArray();
                                             foreach (var type in aryType)
                                             {
                                                 if ((SRefType)type != SRefType.SRT_Unknown)

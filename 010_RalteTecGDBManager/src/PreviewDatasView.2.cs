@@ -4,6 +4,7 @@ namespace RalteTec.GDBManager
     using DevExpress.XtraEditors;
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -123,7 +124,7 @@ namespace RalteTec.GDBManager
                                 // Enum.GetValues returns the types in ascending value order, so
                                 // the item order follows the SRefType values and not the order of
                                 // the IDs.
-                                foreach (RalteTec.GeoObjects.SpatialRef.SRefType srefType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)))
+                                foreach (RalteTec.GeoObjects.SpatialRef.SRefType srefType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)).Cast<RalteTec.GeoObjects.SpatialRef.SRefType>().Distinct())
                                 {
                                     if (srefType != RalteTec.GeoObjects.SpatialRef.SRefType.SRT_NULL)
                                     {
@@ -208,7 +209,7 @@ namespace RalteTec.GDBManager
                         if (nodeName == RalteTec.GDBManager.Plugin.Properties.Resources.String_SRS)
                         {
                             RalteTec.GeoDataBase.SpatialRefMng spatialRefMng = database.SpatialRefMng;
-                            foreach (RalteTec.GeoObjects.SpatialRef.SRefType srefType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)))
+                            foreach (RalteTec.GeoObjects.SpatialRef.SRefType srefType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)).Cast<RalteTec.GeoObjects.SpatialRef.SRefType>().Distinct())
                             {
                                 if (srefType != RalteTec.GeoObjects.SpatialRef.SRefType.SRT_NULL)
                                 {
@@ -326,7 +327,7 @@ namespace RalteTec.GDBManager
                                     }
                                 }
                             }
-                            foreach (RalteTec.GeoObjects.SpatialRef.SRefType srefType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)))
+                            foreach (RalteTec.GeoObjects.SpatialRef.SRefType srefType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)).Cast<RalteTec.GeoObjects.SpatialRef.SRefType>().Distinct())
                             {
                                 if (srefType != RalteTec.GeoObjects.SpatialRef.SRefType.SRT_NULL)
                                 {
@@ -538,7 +539,7 @@ namespace RalteTec.GDBManager
                                                     group.Items.Add(newItem);
                                                 }
                                             }
-                                            foreach (RalteTec.GeoObjects.SpatialRef.SRefType otherType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)))
+                                            foreach (RalteTec.GeoObjects.SpatialRef.SRefType otherType in Enum.GetValues(typeof(RalteTec.GeoObjects.SpatialRef.SRefType)).Cast<RalteTec.GeoObjects.SpatialRef.SRefType>().Distinct())
                                             {
                                                 if (otherType != RalteTec.GeoObjects.SpatialRef.SRefType.SRT_NULL)
                                                 {

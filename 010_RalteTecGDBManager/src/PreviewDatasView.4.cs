@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -118,7 +119,7 @@ namespace RalteTec.GDBManager
                             {
                                 Bitmap bitmap = RalteTec.Desktop.Resources.Png_SRefGeoFolder_16;
                                 SpatialRefMng sMng = cgdb.SpatialRefMng;
-                                Array typeArray = Enum.GetValues(typeof(SRefType));
+                                Array typeArray = Enum.GetValues(typeof(SRefType)).Cast<SRefType>().Distinct().ToArray();
                                 foreach (object type in typeArray)
                                 {
                                     if ((SRefType)type != SRefType.SRT_Unknown)
@@ -295,7 +296,7 @@ namespace RalteTec.GDBManager
                                                             dataTable.Rows.Add(bitmapDetail, sr.SRSName, LanguageConvert.SRefTypeConvert((SRefType)tag));
                                                         }
                                                     }
-                                                    Array typeArray = Enum.GetValues(typeof(SRefType));
+                                                    Array typeArray = Enum.GetValues(typeof(SRefType)).Cast<SRefType>().Distinct().ToArray();
                                                     foreach (object type_ in typeArray)
                                                     {
                                                         if ((SRefType)type_ != SRefType.SRT_Unknown)

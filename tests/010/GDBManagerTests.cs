@@ -99,6 +99,25 @@ namespace RalteTec.Tests.GDBManager
             return () => text;
         }
 
+        /// <summary>Shows the node's context menu as a right click does and clicks its item of that caption; gives the menu's name.</summary>
+        private static string PopupClick(TreeListNode node, string caption)
+        {
+            GDBCatalog catalog = Catalog;
+            DevExpress.XtraBars.BarItem item = TestHost.Ui(() =>
+            {
+                catalog.LocateToTrNode(node);
+                catalog.ShowPopupMenu(node, System.Drawing.Point.Empty);
+                var menus = typeof(GDBCatalog).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(DevExpress.XtraBars.PopupMenu)).Select(f => (DevExpress.XtraBars.PopupMenu)f.GetValue(catalog));
+                var shown = menus.First(m => m != null && m.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Any(l => l.Item.Tag == node));
+                ((DevExpress.Utils.Menu.IDXDropDownControl)shown).Hide();
+                return shown.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Select(l => l.Item)
+                    .First(i => i.Caption == caption && i.Visibility != DevExpress.XtraBars.BarItemVisibility.Never);
+            });
+            TestHost.Ui(() => item.PerformClick());
+            return item.Name;
+        }
+
         private static void Ok(Form form)
         {
             form.DialogResult = DialogResult.OK;
@@ -403,21 +422,52 @@ namespace RalteTec.Tests.GDBManager
             cls.Close();
         }
 
-        // Job 12: a new spatial reference made in the catalog is in the database.
+        // Job 12: the spatial references show each kind once; the user section's menu makes a new reference and imports
+        // one; a reference's menu exports it, changes it in its properties and deletes it.
         [Fact]
-        public void NewSpatialReference()
+        public void SpatialReferenceMenus()
         {
             DataBase db = NewDatabase();
-            int before = db.SpatialRefMng.GetSRefIDs(RalteTec.GeoObjects.SpatialRef.SRefType.SRT_Unknown).Count;
+            TreeListNode srs = Node(Local, db.Name, Res.String_SRS);
+            var kinds = TestHost.Ui(() => srs.Nodes.Cast<TreeListNode>().Select(n => n[0] as string).ToList());
+            Assert.Equal(kinds.Distinct().Count(), kinds.Count);
+            TreeListNode section = Node(Local, db.Name, Res.String_SRS, RalteTec.UI.Controls.LanguageConvert.SRefTypeConvert(RalteTec.GeoObjects.SpatialRef.SRefType.Section));
+
             string name = NewName("srs");
             TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.CUSpatialReference>(dlg =>
             {
                 Find<TextEdit>(dlg, "textEdit_Name").Text = name;
                 Ok(dlg);
             });
-            Menu(Node(Local, db.Name, Res.String_SRS), "defSrefPopMenu", 1);
-            Assert.Contains(db.SpatialRefMng.GetSRefIDs(RalteTec.GeoObjects.SpatialRef.SRefType.SRT_Unknown).Concat(db.SpatialRefMng.GetSRefIDs(RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GEOCCN)),
-                id => db.SpatialRefMng.Get(id).SRSName == name);
+            Assert.Equal("defSrefPopMenu", PopupClick(section, Res.String_NewGeoCoord));
+            Func<string, TreeListNode> child = n => TestHost.Ui(() => section.Nodes.Cast<TreeListNode>().FirstOrDefault(c => c[0] as string == n && c.Tag is RalteTec.GeoObjects.SpatialRef.SRefData));
+            Func<string, bool> stored = n => TestHost.Ui(() => db.SpatialRefMng.GetID(n) > 0);
+            Assert.NotNull(child(name));
+            Assert.True(stored(name));
+
+            string file = Path.Combine(Dir, name + ".xml");
+            OnFileDialog(file);
+            Assert.Equal("sRefItemPopMenu", PopupClick(child(name), Res.String_Export));
+            Assert.Contains(name, File.ReadAllText(file));
+
+            TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.CUSpatialReference>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = name + "b";
+                Ok(dlg);
+            });
+            PopupClick(child(name), Res.String_Properties);
+            Assert.NotNull(child(name + "b"));
+            Assert.True(stored(name + "b"));
+
+            OnMessageBox("OK");
+            PopupClick(child(name + "b"), Res.String_Delete);
+            Assert.Null(child(name + "b"));
+            Assert.False(stored(name + "b"));
+
+            OnFileDialog(file);
+            PopupClick(section, Res.String_ImportSRef + "Xml");
+            Assert.NotNull(child(name));
+            Assert.True(stored(name));
         }
 
         // Job 13: a range domain made in the domain editor, then an attribute rule using it.
