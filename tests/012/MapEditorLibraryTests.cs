@@ -332,6 +332,34 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void SymbolLibrary_ClassManage_AddRenameDelete_TheLibrarysClassesFollow()
+        {
+            SystemLibrary library = NewLibrary();
+            SymbolClasses classes = library.GetSymbolLibrary().GetSymbolClasses();
+            classes.Append("地层");
+            classes.Append("构造");
+            InManager(f =>
+            {
+                Focus(f, library, SymbolLib, 0);
+                Answer<ClassManageForm>(c =>
+                {
+                    var list = F<DevExpress.XtraEditors.ListBoxControl>(c, "listBoxControl_Classes");
+                    var name = F<DevExpress.XtraEditors.TextEdit>(c, "textEdit_Name");
+                    name.Text = "岩性";
+                    Call(c, "simpleButton_Add_Click");
+                    list.SelectedIndex = 0;
+                    name.Text = "地层单位";
+                    Call(c, "simpleButton_Rename_Click");
+                    list.SelectedIndex = 1;
+                    Call(c, "simpleButton_Delete_Click");
+                    Call(c, "simpleButton_OK_Click");
+                });
+                Call(F<SymbolLibUI>(f, "pntSymbolLibUI"), "barButtonItem_Manage_ItemClick");
+            });
+            Assert.Equal(new[] { "地层单位", "岩性" }, Enumerable.Range(0, classes.Count).Select(classes.GetClassName));
+        }
+
+        [Fact]
         public void ColorLibrary_EditAColourInCmyk_TheLibraryColourTakesTheRgbItGives()
         {
             SystemLibrary library = NewLibrary();

@@ -39,6 +39,16 @@ namespace RalteTec.GeoMap
             if (found != null)
                 res3D = found;
         }
+        /// <summary>The numbers of the resources of the type, in the order they were added.</summary>
+        public void SelectResources(RalteTec.Desktop.UI.Controls.Resource3DType type, ref System.Collections.Generic.List<int> resIDs)
+        {
+            resIDs = items.ConvertAll(r => r.No);
+        }
+        /// <summary>Removes the resource of that number: 1, or 0 when there is none.</summary>
+        public int RemoveResource(RalteTec.Desktop.UI.Controls.Resource3DType type, int resID)
+        {
+            return items.RemoveAll(r => r.No == resID) > 0 ? 1 : 0;
+        }
         /// <summary>The resources live in memory as they are added: nothing is left to write.</summary>
         public void Save()
         {

@@ -11,6 +11,12 @@ namespace RalteTec.GeoMap
             if (!string.IsNullOrEmpty(name) && !names.Contains(name))
                 names.Add(name);
         }
+        /// <summary>Removes the i-th class name.</summary>
+        public void Remove(int i)
+        {
+            if (i >= 0 && i < names.Count)
+                names.RemoveAt(i);
+        }
         public string GetClassName(int i)
         {
             return i >= 0 && i < names.Count ? names[i] : null;

@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's system library: its colour, symbol, font and 3D symbol libraries (resources not kept).
+// Stand-in for the GIS SDK's system library: its colour, symbol, font and 3D symbol and resource libraries.
 using System;
 
 namespace RalteTec.GeoMap
@@ -35,9 +35,12 @@ namespace RalteTec.GeoMap
         {
             return fontLibrary ?? (fontLibrary = new FontLibrary { Owner = this, FilePath = FilePath == null ? null : System.IO.Path.Combine(FilePath, "Clib") });
         }
+        private Resource3DLibrary resource3DLibrary;
+
+        /// <summary>The library's 3D resources (one set per library).</summary>
         public Resource3DLibrary GetResource3DLibrary()
         {
-            return default;
+            return resource3DLibrary ?? (resource3DLibrary = new Resource3DLibrary());
         }
         public Symbol3DLibrary GetSymbol3DLibrary()
         {

@@ -1,0 +1,301 @@
+// Tests of part 012's dialogs that a command opens and reads back: the dialog is answered as a user would fill it,
+// and the command's result (the edited data, the chosen tool, the kept settings) is read.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.SpatialRef;
+using RalteTec.GISControl;
+using RalteTec.MapEditor;
+using RalteTec.MapEditor.Plugin;
+using Xunit;
+using M = RalteTec.Tests.MapEditor.MapEditorTests;
+
+namespace RalteTec.Tests.MapEditor
+{
+    public class MapEditorDialogTests
+    {
+        private static T F<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static void Call(object o, string name)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>A static setting of the editor's internal classes (RvsValueClass, FormatParam).</summary>
+        private static object Setting(string type, string name)
+        {
+            Type t = typeof(InitPlugin).Assembly.GetType("RalteTec.MapEditor." + type);
+            MemberInfo m = t.GetMember(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)[0];
+            return m is System.Reflection.FieldInfo ? ((System.Reflection.FieldInfo)m).GetValue(null) : ((PropertyInfo)m).GetValue(null);
+        }
+
+        private static GeoVarLine VLine(params double[] xy)
+        {
+            var dots = new Dots3D();
+            for (int i = 0; i + 1 < xy.Length; i += 2)
+                dots.Append(xy[i], xy[i + 1], 0);
+            return new GeoVarLine(dots);
+        }
+
+        [Fact]
+        public void CutLineRatio_OneToThree_CutsTheClickedLineAtAQuarterOfItsLength()
+        {
+            SFeatureCls cls = M.NewClass(GeomType.Line, VLine(10, 50, 90, 50));
+            MapControl control = M.OpenMap(M.Layer(cls, "lines"));
+            TestHost.OnDialog<CutLineForm>(f =>
+            {
+                F<RadioGroup>(f, "radioGroup_CutType").SelectedIndex = 1;
+                F<SpinEdit>(f, "spinEdit_FenChild").Value = 1;
+                F<SpinEdit>(f, "spinEdit_FenMother").Value = 3;
+                f.DialogResult = DialogResult.OK;
+            });
+            M.Run<CutLineRatio>();
+            M.ClickMap(control, 50, 50);
+            List<long> ids = M.Ids(cls);
+            Assert.Equal(2, ids.Count);
+            Assert.Equal(new[] { 10.0, 30.0 }, M.Vertices(cls, ids[0]).Select(d => Math.Round(d.X, 6)));
+            Assert.Equal(new[] { 30.0, 90.0 }, M.Vertices(cls, ids[1]).Select(d => Math.Round(d.X, 6)));
+        }
+
+        [Fact]
+        public void FormatBrushOption_AttributesUnticked_TheBrushCopiesOnlyTheGraphicParameters()
+        {
+            M.OpenMap(M.Layer(M.NewClass(GeomType.Line), "lines"));
+            TestHost.OnDialog<FormatOptionForm>(f =>
+            {
+                F<CheckEdit>(f, "checkEdit_Info").Checked = true;
+                F<CheckEdit>(f, "checkEdit_Attr").Checked = false;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<FormatBrushOption>();
+            Assert.Equal("FormatInfo", Setting("FormatParam", "Option").ToString());
+            TestHost.OnDialog<FormatOptionForm>(f =>
+            {
+                F<CheckEdit>(f, "checkEdit_Attr").Checked = true;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<FormatBrushOption>();
+            Assert.Equal("FormatBoth", Setting("FormatParam", "Option").ToString());
+        }
+
+        /// <summary>A line class with a number field "高程" and a horizontal line at each y.</summary>
+        private static SFeatureCls HeightLines(params double[] ys)
+        {
+            var fields = new Fields();
+            fields.AppendField(new Field { FieldName = "高程", FieldType = FieldType.Double });
+            fields.AppendField(new Field { FieldName = "名称", FieldType = FieldType.String });
+            var cls = new SFeatureCls(DataBase.OpenTempDB());
+            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Line, 0, 0, fields);
+            foreach (double y in ys)
+                cls.Append(VLine(10, y, 90, y), new RalteTec.GeoObjects.Att.Record(cls.Fields), null);
+            return cls;
+        }
+
+        [Fact]
+        public void RvsValueSet_TheSettingsAreKeptForTheVectorisingTools()
+        {
+            M.OpenMap(M.Layer(HeightLines(20), "lines"));
+            List<object> fields = null;
+            TestHost.OnDialog<RvsValueSetForm>(f =>
+            {
+                var field = F<ComboBoxEdit>(f, "comboBoxEdit_Field");
+                fields = field.Properties.Items.ToList();
+                field.SelectedIndex = 0;
+                F<SpinEdit>(f, "spinEdit_ReduceRadius").Value = 0.8m;
+                F<SpinEdit>(f, "spinEdit_Setp").Value = 6;
+                F<SpinEdit>(f, "spinEdit_MinLinLength").Value = 2.5m;
+                F<CheckEdit>(f, "checkEdit_SetFields").Checked = true;
+                F<SpinEdit>(f, "spinEdit_HeightUp").Value = 25;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<RvsValueSetCommand>();
+            Assert.Equal(new object[] { "高程" }, fields);
+            Assert.Equal(new object[] { 0.8, 6.0, 2.5, true, "高程", 25f },
+                new[] { "ReduceRadius", "Setp", "dMinLinLength", "setFields", "fieldName", "HeightUp" }.Select(n => Setting("RvsValueClass", n)));
+        }
+
+        [Fact]
+        public void HeightTakeValue_ALineDrawnAcrossThreeLines_GivesThemRisingHeightsFromTheDialog()
+        {
+            SFeatureCls cls = HeightLines(80, 20, 50);
+            MapControl control = M.OpenMap(M.Layer(cls, "lines"));
+            TestHost.OnDialog<HeightSetForm>(f =>
+            {
+                F<ComboBoxEdit>(f, "comboBoxEdit_Field").SelectedIndex = 0;
+                F<SpinEdit>(f, "spinEdit_CurrentHeight").Value = 100;
+                F<SpinEdit>(f, "spinEdit_HeightUp").Value = 10;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<HeightTakeValueToolCommand>();
+            M.ClickMap(control, 50, 5);
+            System.Drawing.Point end = M.At(control, 50, 95);
+            TestHost.Ui(() => typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, end.X, end.Y, 0) }));
+            M.ClickMap(control, 50, 95);
+            Assert.Equal(new[] { 120.0, 100.0, 110.0 }, M.Ids(cls).Select(id => TestHost.Ui(() => Convert.ToDouble(cls.GetAtt(id).get_FldVal("高程")))));
+        }
+
+        [Fact]
+        public void ChangeThemePos_TwoChartLayers_TheChosenOneIsMovedByTheTool()
+        {
+            VectorLayer lines = M.Layer(M.NewClass(GeomType.Line, VLine(10, 10, 20, 20)), "lines");
+            VectorLayer points = M.Layer(M.NewClass(GeomType.Point, new Dot(30, 30)), "points");
+            foreach (VectorLayer layer in new[] { lines, points })
+                layer.Themes.Append(new ChartTheme { Visible = true });
+            MapControl control = M.OpenMap(lines, points);
+            List<string> offered = null;
+            TestHost.OnDialog<SelectLayerForm>(f =>
+            {
+                var list = F<ListBoxControl>(f, "listBoxControl_Layers");
+                offered = list.Items.Cast<string>().ToList();
+                list.SelectedIndex = 1;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<ChangeThemePos>();
+            Assert.Equal(new[] { "lines", "points" }, offered);
+            Assert.Same(points, TestHost.Ui(() => ((MoveThemeTool)control.ActiveTool).Layer));
+        }
+
+        [Fact]
+        public void EditToolBox_ChooseCommands_TheTickedCommandJoinsTheSelectedGroup()
+        {
+            string caption = new EditToolBoxView().Caption;
+            TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == "Windows")
+                .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == caption).PerformClick());
+            Control box = TestHost.Ui(() => TestHost.Plugin<EditToolBoxView>().ChildHWND);
+            var nav = F<DcNavBarControl>(box, "navBarControl1");
+            DevExpress.XtraNavBar.NavBarGroup group = TestHost.Ui(() => nav.Groups.Add());
+            try
+            {
+                TestHost.Ui(() => nav.DcSelectedGroup = group);
+                string key = typeof(CutLineRatio).ToString();
+                bool listed = false;
+                TestHost.OnDialog<AddItemForm>(f =>
+                {
+                    var list = F<CheckedListBoxControl>(f, "checkedListBoxControl_Commands");
+                    var item = list.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().First(i => (string)i.Value == key);
+                    listed = item.CheckState == CheckState.Unchecked;
+                    item.CheckState = CheckState.Checked;
+                    f.DialogResult = DialogResult.OK;
+                });
+                TestHost.Ui(() => F<DevExpress.XtraBars.PopupMenu>(box, "popupMenuGroup").ItemLinks[2].Item.PerformClick());
+                Assert.True(listed);
+                Assert.Equal(new[] { key }, TestHost.Ui(() => group.ItemLinks.Select(l => l.ItemName).ToList()));
+            }
+            finally
+            {
+                TestHost.Ui(() => { nav.Groups.Remove(group); nav.DcSelectedGroup = null; });
+            }
+        }
+
+        [Fact]
+        public void ElpTransParam_AddedInTheDialog_IsKeptInTheTransformationFile()
+        {
+            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            TestHost.OnDialog<ElpTransForm>(f =>
+            {
+                Call(f, "simpleButton_Add_Click");
+                F<TextEdit>(f, "textEdit_Name").Text = name;
+                F<ComboBoxEdit>(f, "comboBoxEdit_TransType").SelectedIndex = 1;
+                SpinEdit[] spins = F<SpinEdit[]>(f, "spinEdits");
+                spins[0].Value = -12.5m;
+                spins[5].Value = 1.25m;
+                spins[6].Value = 3.2m;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<ElpTransCommand>();
+            ElpTransParam kept = TestHost.Ui(() =>
+            {
+                ElpTransformation.LoadElpTransParam(Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.ElpTrans), "TransLst.dat"));
+                return Enumerable.Range(0, ElpTransformation.ElpTransParamCount).Select(ElpTransformation.GetElpTransParam).Single(p => (string)p.TransName == name);
+            });
+            Assert.Equal(new object[] { 1, -12.5, 1.25, 3.2 }, new object[] { kept.TransType, kept.Dx, kept.Rz, kept.Dm });
+        }
+
+        [Fact]
+        public void BatchProject_ARowsParameters_TakeTheChosenEllipsoidTransformation()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var cls = new SFeatureCls(db);
+            cls.Create("lines", GeomType.Line);
+            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            TestHost.Ui(() =>
+            {
+                ElpTransformation.LoadElpTransParam(Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.ElpTrans), "TransLst.dat"));
+                ElpTransformation.AppendElpTransParam(new ElpTransParam { TransName = name, Dx = 7 });
+                ElpTransformation.SaveElpTransParam(Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.ElpTrans), "TransLst.dat"));
+            });
+            object kept = null;
+            TestHost.OnDialog<AllKindsMuticlsProjectForm>(f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { cls.URL }; o.DialogResult = DialogResult.OK; });
+                Call(f, "AppendsimpleButton1_Click");
+                F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                TestHost.OnDialog<SfclsProjectValueForm>(s =>
+                {
+                    var combo = F<ComboBoxEdit>(s, "comboBoxEdit_TransMethod");
+                    combo.SelectedIndex = combo.Properties.Items.IndexOf(name);
+                    Call(s, "simpleButton_OK_Click");
+                });
+                f.GetType().GetMethod("repositoryItemButtonEdit4_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, null });
+                kept = F<DataTable>(f, "dataTable").Rows[0][14];
+                f.Close();
+            });
+            M.Run<MutiClsProjectClass>();
+            Assert.Equal(name, ((ElpTransParam)kept).TransName);
+            Assert.Equal(7.0, ((ElpTransParam)kept).Dx);
+        }
+
+        [Fact]
+        public void Symbol3DEditor_ResourceButton_TheResourceChosenInTheListBecomesTheSymbolsTexture()
+        {
+            SystemLibrary system = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
+            string file = Path.Combine(Path.GetTempPath(), "t012tex.png");
+            using (var bitmap = new System.Drawing.Bitmap(4, 4))
+                bitmap.Save(file);
+            int no = TestHost.Ui(() =>
+            {
+                Resource3DLibrary resources = system.GetResource3DLibrary();
+                var res = new RalteTec.Desktop.UI.Controls.Resource3D();
+                resources.FormResource(file, null, 0, ref res);
+                resources.AddResource(res);
+                return res.GetNo();
+            });
+            var symbol = new PointSymbol3D();
+            TestHost.Ui(() => system.GetSymbol3DLibrary().AddSymbol(symbol));
+            string shown = TestHost.Ui(() =>
+            {
+                using (var form = new Symbol3DEditForm(system, symbol))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Pnt3DSymbolInfoUI ui = F<Pnt3DSymbolInfoUI>(form, "pnt3DSymbolInfoUI");
+                    TestHost.OnDialog<Resource3DLibForm>(r =>
+                    {
+                        DataTable table = F<DataTable>(r, "dataTable");
+                        F<DevExpress.XtraGrid.Views.Grid.GridView>(r, "gridView1").FocusedRowHandle = table.Rows.IndexOf(table.Rows.Cast<DataRow>().First(row => (int)row[0] == no));
+                        Call(r, "simpleButton_OK_Click");
+                    });
+                    ui.GetType().GetMethod("buttonEdit_resID_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ui, new object[] { null, null });
+                    return F<ButtonEdit>(ui, "buttonEdit_resID").Text;
+                }
+            });
+            Assert.Equal(no.ToString(), shown);
+        }
+    }
+}
