@@ -82,11 +82,22 @@ namespace DevExpress.XtraBars
             {
                 BarItemPaintStyle style = link?.PaintStyle ?? PaintStyle;
                 t.DisplayStyle = style == BarItemPaintStyle.CaptionGlyph ? ToolStripItemDisplayStyle.ImageAndText
-                    : style == BarItemPaintStyle.Caption || t.Image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
+                    : style == BarItemPaintStyle.Caption || t.Image == null || (Blank(t.Image) && !string.IsNullOrEmpty(caption)) ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
             }
             if (t is ToolStripMenuItem m) m.ShortcutKeyDisplayString = ShortcutKeyDisplayString;
             if (Alignment == BarItemLinkAlignment.Right) t.Alignment = ToolStripItemAlignment.Right;
             if (Width > 0 && !(t is ToolStripMenuItem)) { t.AutoSize = false; t.Width = Width; }
+        }
+
+        // The project's images are blank placeholders: an item whose glyph shows nothing is shown by its caption.
+        static bool Blank(Image image)
+        {
+            Bitmap b = image as Bitmap;
+            if (b == null || b.Width * b.Height > 4096) return false;
+            for (int y = 0; y < b.Height; y++)
+                for (int x = 0; x < b.Width; x++)
+                    if (b.GetPixel(x, y).A != 0) return false;
+            return true;
         }
 
         protected void Sync()
