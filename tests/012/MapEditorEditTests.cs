@@ -94,5 +94,17 @@ namespace RalteTec.Tests
             Assert.Equal(40, dot.X, 6);
             Assert.Equal(45, dot.Y, 6);
         }
+
+        [Fact]
+        public void ChangeDirection_PickALineOfAnEditableLayer_ClickToTurnIt_RightClickSaves()
+        {
+            var lines = NewClass(GeomType.Line, VarLine(20, 45, 50, 45, 70, 60));
+            MapControl control = OpenMap(Layer(lines, "lines", LayerState.Editable));
+            Run<ChangeDirection>();
+            ClickMap(control, 30, 45);
+            ClickMap(control, 30, 45);
+            ClickMap(control, 30, 45, MouseButtons.Right);
+            Assert.Equal(new[] { 70.0, 50, 20 }, Vertices(lines, 1).Select(d => d.X).ToArray());
+        }
     }
 }

@@ -29,9 +29,11 @@ namespace RalteTec.GeoMap
         SLC_AndControl = Editable,
         // The symbol editor's tools take the first of its editable layers of their kind.
         FindLayerOnly = Editable, SelectActiveLayerType = Editable, SLC_TOP = Editable,
+        // Reversing a line picks it among the map's editable layers.
+        SelActiveMapAndReferLayers = Editable,
         Active = 3, ActiveAndSelect = Active, ActiveLayer = Active, E_ACTIVE_LAYER = Active, OneLayer = Active, OnlyActive = Active,
         OnlyActiveLayer = Active, OnlyCurrentLayer = Active, OnlyCurSelectLayer = Active, OnlyTopVisibleLayer = Active, sbSelectActive = Active,
-        sctrlActiveLayer = Active, SelActiveMapAndReferLayers = Active, SELECT_OPERONLY = Active,
+        sctrlActiveLayer = Active, SELECT_OPERONLY = Active,
         SelectDisableAndStopFlash = Active, SelectLayerActive = Active, SelectLayerControl_ActiveLayer = Active, SingleTopLayer = Active,
         slActive = Active, SLC_SEL_TOP = Active, slcActive = Active, StopStateSelect = Active, TopLayer = Active, TopOne = Active,
         VisibleActive = Active,
