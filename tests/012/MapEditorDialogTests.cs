@@ -297,5 +297,76 @@ namespace RalteTec.Tests.MapEditor
             });
             Assert.Equal(no.ToString(), shown);
         }
+        [Fact]
+        public void MergeLine_TwoLinesMeetingAtASheetEdge_BecomeOneLineJoinedAtTheMiddleOfTheirEnds()
+        {
+            SFeatureCls cls = M.NewClass(GeomType.Line, VLine(10, 50, 49.8, 50.2), VLine(90, 50, 50.2, 50), VLine(10, 80, 90, 80));
+            M.OpenMap(M.Layer(cls, "lines"));
+            M.OnForm("MessageBoxForm", m => m.Close());
+            TestHost.OnDialog<MergeLineForm>(f =>
+            {
+                F<SpinEdit>(f, "spinEdit_Tolerance").Value = 0.5m;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<Common6>();
+            Assert.Equal(new long[] { 1, 3 }, M.Ids(cls));
+            Assert.Equal(new[] { "10,50", "50,50.1", "90,50" }, M.Vertices(cls, 1).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)));
+        }
+
+        [Fact]
+        public void PolygonCut_ModifyClipPolygon_TheEditedVertexMovesInTheClipPolygon()
+        {
+            SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70));
+            VectorLayer layer = M.Layer(regions, "regs");
+            MapControl control = M.OpenMap(layer);
+            M.SelectIds(control, layer, 1);
+            List<string> before = null, after = null;
+            M.OnForm("ClipForm", f =>
+            {
+                TestHost.OnDialog<ModifyPloygonForm>(p =>
+                {
+                    DataTable table = F<DataTable>(p, "dataTable");
+                    before = table.Rows.Cast<DataRow>().Select(r => r[3] + "," + r[4]).ToList();
+                    table.Rows[1][3] = 80.0;
+                    Call(p, "simpleButton_OK_Click");
+                });
+                Call(f, "simpleButton_ModifyPolygon_Click");
+                Dots dots = F<GeoPolygon>(f, "clipPolygon").Get(0).GetLine(0).Get2Dots();
+                after = Enumerable.Range(0, dots.Count).Select(i => dots.GetItem(i).X + "," + dots.GetItem(i).Y).ToList();
+                f.Close();
+            });
+            M.Run<MultiPolygonCls>();
+            Assert.Equal(new[] { "20,20", "60,20", "60,70", "20,70" }, before);
+            Assert.Equal(new[] { "20,20", "80,20", "60,70", "20,70", "20,20" }, after);
+        }
+
+        [Fact]
+        public void ErrorCorrection_BatchCorrect_EveryChosenClassIsMovedByTheControlPoints()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var lines = new SFeatureCls(db);
+            lines.Create("lines", GeomType.Line);
+            lines.Append(VLine(1, 2, 5, 6), null, null);
+            var points = new SFeatureCls(db);
+            points.Create("pts", GeomType.Point);
+            points.Append(new Dot(3, 4), null, null);
+            string gcp = Path.Combine(Path.GetTempPath(), "t012.gr1");
+            File.WriteAllLines(gcp, new[] { "1\t0\t0\t100\t200\t0\t1\t", "2\t10\t0\t110\t200\t0\t1\t", "3\t0\t10\t100\t210\t0\t1\t" });
+            TestHost.Click<GeoCheckCommand>();
+            var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
+            M.OnForm("MessageBoxForm", m => m.Close());
+            TestHost.OnDialog<MutiVectorCorrectForm>(f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { lines.URL, points.URL }; o.DialogResult = DialogResult.OK; });
+                Call(f, "simpleButton_Add_Click");
+                F<ButtonEdit>(f, "buttonEdit_GCPFile").Text = gcp;
+                Call(f, "simpleButton_OK_Click");
+            });
+            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonMutiCheck").PerformClick());
+            Assert.Equal(new[] { "101,202", "105,206" }, M.Vertices(lines, 1).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)));
+            Assert.Equal("103,204", TestHost.Ui(() => { var d = (Dot)points.GetGeometry(1); return Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6); }));
+        }
     }
 }
