@@ -106,5 +106,26 @@ namespace RalteTec.Tests
             ClickMap(control, 30, 45, MouseButtons.Right);
             Assert.Equal(new[] { 70.0, 50, 20 }, Vertices(lines, 1).Select(d => d.X).ToArray());
         }
+
+        [Fact]
+        public void LineToReg_IntoAnExistingRegionLayer_AddsTheRegionTheLinesEnclose()
+        {
+            var lines = NewClass(GeomType.Line, VarLine(10, 10, 60, 10, 60, 60), VarLine(60, 60, 10, 60, 10, 10));
+            var regs = NewClass(GeomType.Region);
+            OpenMap(Layer(NewClass(GeomType.Point), "pts", LayerState.Visible), Layer(regs, "regs", LayerState.Visible), Layer(lines, "lines"));
+            OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+            OnForm("LinArc2RegForm", form =>
+            {
+                ((DevExpress.XtraEditors.CheckEdit)form.Controls.Find("checkEdit2", true).First()).Checked = true;
+                var combo = (RalteTec.Desktop.UI.Controls.LayerSelectComboBox)form.Controls.Find("layerSelectComboBoxInput", true).First();
+                var list = combo.Properties.PopupControl.Controls.OfType<ListBox>().First();
+                list.SelectedIndex = 1;
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            Run<LineToReg>();
+            Assert.Equal(1, regs.Count);
+            Assert.Equal(new[] { 10.0, 10, 60, 60 }, TestHost.Ui(() => { Rect r = regs.GetGeometry(Ids(regs)[0]).CalRect(); return new[] { r.XMin, r.YMin, r.XMax, r.YMax }; }));
+        }
     }
 }

@@ -41,6 +41,18 @@ namespace RalteTec.Desktop.UI.Controls
             return new RepositoryItemLayerSelectComboBox();
         }
 
+        // The chosen layer's name shows (not editable) whatever the text edit style.
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            TextBox box = Inner as TextBox;
+            if (box != null)
+            {
+                box.Visible = true;
+                box.ReadOnly = true;
+            }
+        }
+
         public new RepositoryItemLayerSelectComboBox Properties
         {
             get { return (RepositoryItemLayerSelectComboBox)base.Properties; }
