@@ -200,6 +200,85 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SurfaceWeldPoint_TheSnappedCornerJumpsOntoTheLinesEnd()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.AddLine(s.Lines, 120, 130, 70, 200, 130, 70);
+            EditScene.Activate(s.Surfaces);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolFaceJoinPntEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(100, 100);
+            EditScene.Mouse("Move", 120, 130);
+            EditScene.Mouse("Down", 120, 130, MouseButtons.Right);
+            EditScene.Mouse("Up", 120, 130, MouseButtons.Right);
+            EditScene.StopTool();
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.Equal(new[] { 120.0, 130, 70 }, new[] { points.GetItem(2).X, points.GetItem(2).Y, points.GetItem(2).Z });
+            Assert.Equal(50, points.GetItem(0).Z, 6);
+        }
+
+        [Fact]
+        public void SurfaceSmoothMovePoint_TheVertexMovesByTheTypedOffsetAndItsNeighboursFollow()
+        {
+            EditScene s = EditScene.Open();
+            var grid = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var dots = new Dots3D();
+            for (int j = 0; j < 3; j++)
+                for (int i = 0; i < 3; i++)
+                    dots.Append(new Dot3D(i * 50, j * 50, 50));
+            grid.Set(dots, new uint[] { 0, 1, 4, 0, 4, 3, 1, 2, 5, 1, 5, 4, 3, 4, 7, 3, 7, 6, 4, 5, 8, 4, 8, 7 }, null, null);
+            long oid = TestHost.Ui(() => s.Surfaces.Append(grid, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 }));
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolSurfaceSmoothMovePntEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(50, 50);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, -10));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.Equal(40, points.GetItem(4).Z, 6);
+            Assert.InRange(points.GetItem(1).Z, 40.0, 49.999);
+        }
+
+        [Fact]
+        public void PolylineAndCurve_StartedOffTheLinesTheyTakeTheirPointsOnceFromTheFirstSnap()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 100, 10, 100, 100, 10);
+            EditScene.AddLine(s.Lines, 0, -20, 10, 100, -20, 10);
+            EditScene.Fit();
+            foreach (bool curve in new[] { false, true })
+            {
+                if (curve)
+                    TestHost.Click<CmdEdit3DToolCreateSmoothLine>();
+                else
+                    TestHost.Click<CmdEdit3DToolCreateBrakeLine>();
+                // Nothing under the first clicks: no point yet (no height to take it at).
+                EditScene.Mouse("Move", 30, 40);
+                EditScene.Mouse("DoubleClick", 30, 40);
+                EditScene.Mouse("Move", 0, 100);
+                EditScene.Mouse("DoubleClick", 0, 100);
+                EditScene.Mouse("Move", 60, 40);
+                EditScene.Mouse("DoubleClick", 60, 40);
+                EditScene.Mouse("DoubleClick", 60, 40, MouseButtons.Right);
+                EditScene.StopTool();
+            }
+            long[] made = EditScene.Ids(s.Lines).Skip(2).ToArray();
+            Assert.Equal(2, made.Length);
+            foreach (long id in made)
+            {
+                Dots3D line = EditScene.Dots(s.Lines, id);
+                Assert.Equal(0, line.GetItem(0).X, 6);
+                Assert.NotEqual(0, line.GetItem(1).X, 6);
+                Assert.Equal(60, line.GetItem(line.Count - 1).X, 0);
+                Assert.Equal(10, line.GetItem(line.Count - 1).Z, 6);
+            }
+        }
+
+        [Fact]
         public void DragLineToSurface_ASurfaceSpansThePickedLineAndItsMovedCopy()
         {
             EditScene s = EditScene.Open();

@@ -716,7 +716,7 @@ namespace RalteTec.Edit3DTools
             }
             else
             {
-                if (dotPool == null)
+                if (dotPool == null || dotPool.Count == 0)
                 {
                     return;
                 }
@@ -740,7 +740,6 @@ namespace RalteTec.Edit3DTools
                                 temppoot.Append(intdots.GetItem(j));
                             }
                         }
-                        // With an empty dotPool, ndotCount is 0 and GetItem(-1) is requested.
                         temppoot.Append(dotPool.GetItem(ndotCount - 1));
                         this.dotPool = temppoot.Clone();
                     }

@@ -2341,7 +2341,7 @@ namespace RalteTec.Edit3DTools
 
         /// <summary>
         /// Escape leaves the tool, Tab drops the selection, T toggles shared-vertex handling, L
-        /// toggles the boundary lock, E opens the coordinate dialog in move mode, and R opens the
+        /// toggles the boundary lock, E opens the coordinate dialog in move and smoothing mode, and R opens the
         /// smoothing parameters in smoothing mode.
         /// </summary>
         public override int OnKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -2414,7 +2414,7 @@ namespace RalteTec.Edit3DTools
                 }
             }
 
-            if (e.KeyCode == Keys.E && editOperType == 0)
+            if (e.KeyCode == Keys.E && editOperType != 1)
             {
                 if (MoveParamDlg == null)
                 {

@@ -28,7 +28,7 @@ namespace RalteTec.Scene3D
         }
 
         /// <summary>
-        /// 鼠标移动时吸附：吸附点为鼠标下的场景点（按比例缩放），返回 1 表示吸附成功
+        /// 鼠标移动时吸附：吸附点为鼠标下（容差内）模型上的点（按比例缩放），返回 1 表示吸附成功；鼠标下没有模型时不成功
         /// </summary>
         public int OnMouseMove(object sender, MouseEventArgs e, int flag)
         {
@@ -37,11 +37,11 @@ namespace RalteTec.Scene3D
             m_Snaptor.StartSnaptor();
             Dot3D p = m_control.WpToLp(e.X, e.Y);
             m_dotShow = new Dot3D(p.X / m_Scale.X, p.Y / m_Scale.Y, p.Z / m_Scale.Z);
-            m_isSuccess = Snap3DConfig.IsSnap || flag != 0;
-            m_currentType = m_isSuccess ? SnapType3D.Snaptor3DOnSurf : SnapType3D.Snaptor3DNone;
+            m_currentType = SnapType3D.Snaptor3DNone;
             m_modelInfo = null;
-            if (m_isSuccess)
+            if (Snap3DConfig.IsSnap || flag != 0)
                 SnapToModel(e.X, e.Y, p);
+            m_isSuccess = m_modelInfo != null;
             m_Snaptor.EndSnaptor();
             return m_isSuccess ? 1 : 0;
         }
@@ -60,15 +60,25 @@ namespace RalteTec.Scene3D
             Result3DSet found = null;
             pick.Picked += (s, ev) => found = ev.Sel3DSet;
             pick.Start();
-            pick.OnMouseUp(m_control, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            // The models under the cursor, then those under the corners of the tolerance box (a surface whose vertex is
+            // within the tolerance though the cursor is just off its edge).
+            List<Result3DItem> items = new List<Result3DItem>();
+            int centre = -1;
+            foreach (int[] d in new[] { new[] { 0, 0 }, new[] { -1, -1 }, new[] { 1, -1 }, new[] { -1, 1 }, new[] { 1, 1 } })
+            {
+                found = null;
+                pick.OnMouseUp(m_control, new MouseEventArgs(MouseButtons.Left, 1, x + d[0] * pixels, y + d[1] * pixels, 0));
+                for (int i = 0; found != null && i < found.Num; i++)
+                    items.Add(found[i]);
+                if (centre < 0)
+                    centre = items.Count;
+            }
             pick.Stop();
-            if (found == null)
-                return;
             double best = double.MaxValue;
             Result3DItem onSurf = null;
-            for (int i = 0; i < found.Num; i++)
+            for (int i = 0; i < items.Count; i++)
             {
-                Result3DItem item = found[i];
+                Result3DItem item = items[i];
                 if (m_only != null && !m_only.Exists(m => m.SddEntity == item.Info.SddEntity && m.LayerIndex == item.Info.LayerIndex && m.ModelID == item.Info.ModelID))
                     continue;
                 Scene scene = m_control.GetScene(item.Info.SddEntity);
@@ -93,7 +103,7 @@ namespace RalteTec.Scene3D
                         m_currentType = c.Value;
                     }
                 }
-                if (onSurf == null && !(geometry is IGeoLine))
+                if (onSurf == null && i < centre && !(geometry is IGeoLine))
                     onSurf = item;
             }
             if (m_modelInfo == null && onSurf != null && (m_snapType == 0 || (m_snapType & (uint)SnapType3D.Snaptor3DOnSurf) != 0))

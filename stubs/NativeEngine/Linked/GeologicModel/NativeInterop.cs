@@ -431,11 +431,21 @@ internal static unsafe partial class NativeInterop
     // The kind of handle move in progress; -1 while no drag is on.
     internal static int CG3DMoveTool__GetMoveType(CG3DMoveTool* t) { return State.Of<EditTool>(t).Dragging ? State.Of<EditTool>(t).MoveType : -1; }
 
+    // Whether the shown tool catches a model of its view under the window point (wParam: x low, y high 16 bits).
     internal static bool CG3DMoveTool__OnMouseMove(CG3DMoveTool* t, int flags, int wParam, int type)
     {
         var st = State.Of<EditTool>(t);
         st.MoveType = type;
-        return st.Visible;
+        var view = System.Windows.Forms.Control.FromHandle(st.View) as RalteTec.Scene3D.SceneControl;
+        if (!st.Visible || view == null)
+            return false;
+        bool caught = false;
+        var pick = new RalteTec.Scene3D.PickTool(view);
+        pick.Picked += (s, e) => caught = e.IsSuccess;
+        pick.Start();
+        pick.OnMouseUp(view, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, (short)(wParam & 0xFFFF), (short)(wParam >> 16), 0));
+        pick.Stop();
+        return caught;
     }
 
     internal static void CG3DMoveTool__VisibleTool(CG3DMoveTool* t, bool visible) { State.Of<EditTool>(t).Visible = visible; }
