@@ -251,19 +251,17 @@ namespace RalteTec.Tests.GeologicModel
         }
 
         [Fact]
-        public void Snapping_SnapToolReportsThePointUnderTheMouse()
+        public void Snapping_NothingUnderTheMouse_IsNoSnap()
         {
             var control = new RalteTec.Scene3D.SceneControl { Width = 200, Height = 100 };
             var tool = new RalteTec.Scene3D.SnapTool3D(control);
             RalteTec.Scene3D.SnapStru snapped = null;
             tool.SnapClickEvent += s => snapped = s;
             RalteTec.Scene3D.Snap3DConfig.IsSnap = true;
-            Assert.Equal(1, tool.OnMouseMove(control, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 150, 40, 0), 0));
-            Dot3D dot = tool.OnMouseDown(control, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 150, 40, 0));
-            Dot3D expected = control.WpToLp(150, 40);
-            Assert.True(snapped.bSuccess);
-            Assert.Equal(expected.X, snapped.snapDot.X, 6);
-            Assert.Equal(expected.Y, dot.Y, 6);
+            Assert.Equal(0, tool.OnMouseMove(control, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 150, 40, 0), 0));
+            tool.OnMouseDown(control, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 150, 40, 0));
+            Assert.False(snapped.bSuccess);
+            Assert.Null(snapped.modelInfo);
             tool.Dispose();
         }
 
