@@ -384,6 +384,67 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
+        public void SurfaceCrossing_TheSameLinesWhicheverSurfaceIsPickedFirst()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            var tilted = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var d = new Dots3D();
+            d.Append(new Dot3D(40, -50, 0));
+            d.Append(new Dot3D(60, -50, 100));
+            d.Append(new Dot3D(60, 150, 100));
+            d.Append(new Dot3D(40, 150, 0));
+            tilted.Set(d, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null);
+            TestHost.Ui(() => s.Surfaces.Append(tilted, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 5 }));
+            EditScene.Activate(s.Lines);
+            EditScene.Fit();
+            foreach (double[] picks in new[] { new[] { 20.0, 20, 50, -30 }, new[] { 50.0, -30, 20, 20 } })
+            {
+                TestHost.Click<CSurf_Cut_GetLines_Cmd>();
+                EditScene.Mouse("DoubleClick", picks[0], picks[1]);
+                EditScene.Mouse("DoubleClick", picks[2], picks[3]);
+                EditScene.StopTool();
+            }
+            long[] ids = EditScene.Ids(s.Lines);
+            Assert.Equal(ids.Length / 2 * 2, ids.Length);
+            Assert.NotEmpty(ids);
+            var ends = ids.Select(id => EditScene.Dots(s.Lines, id)).SelectMany(l => new[] { l.GetItem(0), l.GetItem(l.Count - 1) }).ToArray();
+            Assert.All(ends, p => { Assert.Equal(50, p.X, 6); Assert.Equal(50, p.Z, 6); });
+            Assert.Equal(new[] { 0.0, 100 }, new[] { ends.Take(ends.Length / 2).Min(p => p.Y), ends.Take(ends.Length / 2).Max(p => p.Y) });
+            Assert.Equal(new[] { 0.0, 100 }, new[] { ends.Skip(ends.Length / 2).Min(p => p.Y), ends.Skip(ends.Length / 2).Max(p => p.Y) });
+        }
+
+        [Fact]
+        public void SeparatePoints_NewResultClassesAreMadeAndFilled()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 10, 50, 0, 20, 100, 0, 30);
+            var points = s.AddClass("pnt", RalteTec.GeoObjects.GeomType.Point);
+            TestHost.Ui(() =>
+            {
+                var p = new GeoPoints();
+                p.Append(new Dot3D(20, 50, 5));
+                points.Append(p, null, null);
+            });
+            string root = s.Db.URL + "/sfcls/";
+            string[] results = { root + EditScene.Unique("sl"), root + EditScene.Unique("sp"), root + EditScene.Unique("sa") };
+            TestHost.OnDialog<SeparationPointParam>(f =>
+            {
+                var edits = f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().ToArray();
+                string[] urls = { s.Lines.URL, points.URL, results[0], results[1], results[2] };
+                for (int i = 0; i < 5; i++)
+                    edits[i].Text = urls[i];
+                EditScene.OnForm("MessageBoxForm", m => m.Close());
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            TestHost.Click<Separation_Point_Cmd>();
+            EditScene.Settle();
+            EditScene.StopTool();
+            int[] counts = TestHost.Ui(() => results.Select(u => { var c = new RalteTec.GeoDataBase.SFeatureCls(); return c.Open(u) ? (int)c.Count : -1; }).ToArray());
+            Assert.Equal(new[] { 1, 1, 4 }, counts);
+        }
+
+        [Fact]
         public void SurfaceBoundary_ThePickedSurfacesBoundaryBecomesALine()
         {
             EditScene s = EditScene.Open();

@@ -251,14 +251,14 @@ namespace RalteTec.Tests.SectionEdit
         }
 
         /// <summary>Job 8's start: the picked section of the link model laid out in 2D on the map; the 2D section class.</summary>
-        private static SFeatureCls StartLinkedEditing(out SFeatureCls section)
+        private static SFeatureCls StartLinkedEditing(out SFeatureCls section, double pickX = 25)
         {
             DataBase db = SectionData.NewProject();
             section = SectionData.NewLinkSection(db);
             // The edit works on the map's first region layer: a virtual section left from another job is taken off.
             TestHost.Ui(() => Map.ActiveMap.RemoveAll());
             TestHost.Click<LinkEditStart>();
-            SectionData.SceneDoubleClickAt(25, 20);
+            SectionData.SceneDoubleClickAt(pickX, 20);
             SFeatureCls section2D = TestHost.Ui(() => Enumerable.Range(0, Map.ActiveMap.LayerCount).Select(i => Map.ActiveMap.get_Layer(i))
                 .Where(l => l.Name == "联动编辑_临时二维剖面").Select(l => l.GetData() as SFeatureCls).FirstOrDefault());
             Assert.NotNull(section2D);
@@ -300,6 +300,17 @@ namespace RalteTec.Tests.SectionEdit
             TestHost.Click<LinkEditEnd>();
             Assert.Null(LinkEditSingle.GetObj());
             Assert.DoesNotContain("联动编辑_临时二维剖面", TestHost.Ui(() => Enumerable.Range(0, Map.ActiveMap.LayerCount).Select(i => Map.ActiveMap.get_Layer(i).Name).ToList()));
+        }
+
+        [Fact]
+        public void LinkedEditing_PickingTheSecondBlockLaysOutTheSameSection()
+        {
+            SFeatureCls section;
+            List<List<double[]>> regions = Rings(StartLinkedEditing(out section, 75));
+            Assert.Equal(2, regions.Count);
+            Assert.True(Has(regions[0], 0, 0) && Has(regions[0], 50, 100));
+            Assert.True(Has(regions[1], 50, 0) && Has(regions[1], 100, 100));
+            TestHost.Click<LinkEditEnd>();
         }
 
         [Fact]

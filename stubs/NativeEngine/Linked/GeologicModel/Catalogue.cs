@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects.Geometry;
 
 namespace NativeEngine
 {
@@ -161,6 +162,53 @@ namespace NativeEngine
                 catch (Exception)
                 {
                 }
+        }
+
+        /// <summary>
+        /// Separation points: the lines into the line result, the points into the point result, and every point (the
+        /// lines' vertices with their line's attributes, then the points) into the result class; each result class is made
+        /// when missing (the line and point results like their source, the result class like the points). The number of
+        /// points separated; 0 when a source does not open or a result cannot be made.
+        /// </summary>
+        public static int SeparatePoints(string linesUrl, string pointsUrl, string lineOut, string pointOut, string allOut)
+        {
+            SFeatureCls lines = Features.Open(linesUrl), points = Features.Open(pointsUrl);
+            if (lines == null || points == null)
+                return 0;
+            SFeatureCls lineDest = OpenOrMake(lineOut, lines), pointDest = OpenOrMake(pointOut, points), all = OpenOrMake(allOut, points);
+            if (lineDest == null || pointDest == null || all == null)
+                return 0;
+            int n = 0;
+            foreach (long id in Features.Ids(lines))
+            {
+                IGeometry g = lines.GetGeometry(id);
+                lineDest.Append(g, lines.GetAtt(id), lines.GetInfo(id));
+                IGeoLine line = g as IGeoLine;
+                Dots3D d = line != null ? line.Get3Dots() : null;
+                for (int i = 0; d != null && i < d.Count; i++, n++)
+                {
+                    var p = new GeoPoints();
+                    p.Append(d.GetItem(i).Clone());
+                    all.Append(p, lines.GetAtt(id), null);
+                }
+            }
+            foreach (long id in Features.Ids(points))
+            {
+                pointDest.Append(points.GetGeometry(id), points.GetAtt(id), points.GetInfo(id));
+                all.Append(points.GetGeometry(id), points.GetAtt(id), points.GetInfo(id));
+                n++;
+            }
+            return n;
+        }
+
+        // The class at the URL, or a new one there of the kind and fields of the model class.
+        private static SFeatureCls OpenOrMake(string url, SFeatureCls like)
+        {
+            SFeatureCls cls = Features.Open(url);
+            if (cls != null || string.IsNullOrEmpty(url) || url.IndexOf("/sfcls/", StringComparison.OrdinalIgnoreCase) < 0)
+                return cls;
+            cls = new SFeatureCls(DataBase.OpenByURL(url));
+            return cls.Create(url.Substring(url.LastIndexOf('/') + 1), like.GeomType, 0, 0, like.Fields) > 0 ? cls : null;
         }
 
         /// <summary>Copies the features of the class at srcUrl into the class at destUrl; the number copied.</summary>

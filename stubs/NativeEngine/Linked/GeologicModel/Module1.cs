@@ -271,10 +271,10 @@ internal unsafe partial class Module1
 
     // ---- separation points, logs, geological object registration
 
-    /// <summary>Separation points: copies the point class to the result class (the points are already separated).</summary>
-    internal static int dus(sbyte* gdb, sbyte* src, sbyte* field, sbyte* dest, sbyte* tail)
+    /// <summary>Separation points: the line and point classes into their result classes and every point into the result class.</summary>
+    internal static int dus(sbyte* lines, sbyte* points, sbyte* lineOut, sbyte* pointOut, sbyte* allOut)
     {
-        return Catalogue.CopyClass(Ansi.FromAnsi(src), Ansi.FromAnsi(dest));
+        return Catalogue.SeparatePoints(Ansi.FromAnsi(lines), Ansi.FromAnsi(points), Ansi.FromAnsi(lineOut), Ansi.FromAnsi(pointOut), Ansi.FromAnsi(allOut));
     }
 
     internal static void dwg(sbyte* message, sbyte* file) { Catalogue.Log(Ansi.FromAnsi(message), Ansi.FromAnsi(file)); }

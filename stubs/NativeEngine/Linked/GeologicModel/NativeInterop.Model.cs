@@ -141,20 +141,15 @@ internal static unsafe partial class NativeInterop
 
     // ---- trait model helpers
 
-    /// <summary>The crossing segments of the triangles of a with the plane of b's mean height, as lines; their number.</summary>
+    /// <summary>The segments where the triangles of a cross the triangles of b (the same whichever is given first), as lines; their number.</summary>
     internal static int G3DT_InterSurfacesLine(CAnySurface* a, CAnySurface* b, GeoLines lines)
     {
-        GeoAnySurface sb = Surfaces.Of(b);
-        if (sb == null || sb.GetPointNum() == 0)
-            return 0;
-        double z = Enumerable.Range(0, sb.GetPointNum()).Average(i => sb.GetPoints().GetItem(i).Z);
-        var tmp = new Dots3D();
-        var cuts = Surfaces.LevelSegments(a, z);
+        List<double[][]> cuts = Surfaces.CrossSegments(a, b);
         foreach (double[][] seg in cuts)
         {
             var line = new GeoVarLine();
-            line.Append(new Dot3D(seg[0][0], seg[0][1], z));
-            line.Append(new Dot3D(seg[1][0], seg[1][1], z));
+            line.Append(new Dot3D(seg[0][0], seg[0][1], seg[0][2]));
+            line.Append(new Dot3D(seg[1][0], seg[1][1], seg[1][2]));
             lines.Append(line);
         }
         return cuts.Count;
@@ -257,11 +252,17 @@ internal static unsafe partial class NativeInterop
         return n;
     }
 
-    /// <summary>Lays the surfaces of the 3D section flat on the chainage-height plane of line secID into the 2D class (as regions into a region class); their number.</summary>
+    /// <summary>
+    /// Lays the surfaces of the 3D section flat on the chainage-height plane of its trace into the 2D class (as regions
+    /// into a region class); their number. secID is the picked surface of the section: the trace is the first line of
+    /// the centre-line class of that surface's section (the same mpLayer, where the classes have one).
+    /// </summary>
     internal static int SecDIFLibAPI_3DTo2D(CSFeatureCls* sec3D, CSFeatureCls* secLine, int secID, CSFeatureCls* sec2D)
     {
         SFeatureCls s3 = Features.Of(sec3D), l = Features.Of(secLine), s2 = Features.Of(sec2D);
-        var line = l == null ? null : l.GetGeometry(secID) as GeoVarLine;
+        string section = s3 == null ? null : SectionOf(s3, secID);
+        var line = l == null ? null : Features.Ids(l).Where(id => section == null || (SectionOf(l, id) ?? section) == section)
+            .Select(id => l.GetGeometry(id) as GeoVarLine).FirstOrDefault(g => g != null && Sections.PlanPoints(g).Count >= 2);
         if (s3 == null || s2 == null || line == null)
             return 0;
         List<double[]> trace = Sections.PlanPoints(line);
@@ -291,6 +292,13 @@ internal static unsafe partial class NativeInterop
             n++;
         }
         return n;
+    }
+
+    // The section a feature belongs to (its mpLayer); null when its class has no such field.
+    private static string SectionOf(SFeatureCls cls, long id)
+    {
+        RalteTec.GeoObjects.Att.Record att = cls.GetAtt(id);
+        return att != null && att.Fields != null && att.Fields.GetItem("mpLayer") != null ? Convert.ToString(att.GetValue("mpLayer")) : null;
     }
 
     internal static void URLParse_GdbClasses(CGDataBase* gdb, int dsID, StdStringVector* urls)

@@ -368,32 +368,54 @@ namespace NativeEngine
             return lines;
         }
 
-        /// <summary>The segments where the triangles of the surface cross the height z (each two XY points).</summary>
-        public static List<double[][]> LevelSegments(void* handle, double z)
+        /// <summary>The segments where a triangle of a crosses a triangle of b: for each pair, the points where the edges of
+        /// either pierce the other, from the first to the farthest; touching and coplanar pairs give none.</summary>
+        public static List<double[][]> CrossSegments(void* a, void* b)
         {
             var segs = new List<double[][]>();
-            GeoAnySurface s = Of(handle);
-            if (s == null)
+            GeoAnySurface sa = Of(a), sb = Of(b);
+            if (sa == null || sb == null)
                 return segs;
-            List<double[]> p = Pts(s);
-            uint[] t = s.GetTriangles();
-            for (int i = 0; i + 2 < t.Length; i += 3)
-            {
-                var cut = new List<double[]>();
-                for (int k = 0; k < 3; k++)
+            List<double[]> pa = Pts(sa), pb = Pts(sb);
+            uint[] ta = sa.GetTriangles(), tb = sb.GetTriangles();
+            for (int i = 0; i + 2 < ta.Length; i += 3)
+                for (int j = 0; j + 2 < tb.Length; j += 3)
                 {
-                    double[] a = p[(int)t[i + k]], b = p[(int)t[i + (k + 1) % 3]];
-                    if ((a[2] - z) * (b[2] - z) < 0 || (a[2] == z && b[2] != z))
+                    double[][] p = { pa[(int)ta[i]], pa[(int)ta[i + 1]], pa[(int)ta[i + 2]] }, q = { pb[(int)tb[j]], pb[(int)tb[j + 1]], pb[(int)tb[j + 2]] };
+                    var hits = new List<double[]>();
+                    for (int k = 0; k < 3; k++)
                     {
-                        double r = (z - a[2]) / (b[2] - a[2]);
-                        cut.Add(new[] { a[0] + (b[0] - a[0]) * r, a[1] + (b[1] - a[1]) * r });
+                        Pierce(p[k], p[(k + 1) % 3], q, hits);
+                        Pierce(q[k], q[(k + 1) % 3], p, hits);
                     }
+                    double[] far = hits.Count > 1 ? hits.OrderByDescending(h => Dist(h, hits[0])).First() : null;
+                    if (far != null && Dist(far, hits[0]) > 1e-9)
+                        segs.Add(new[] { hits[0], far });
                 }
-                if (cut.Count >= 2)
-                    segs.Add(new[] { cut[0], cut[1] });
-            }
             return segs;
         }
+
+        // Where the segment from o to e passes through the triangle t (not along its plane), added to hits.
+        private static void Pierce(double[] o, double[] e, double[][] t, List<double[]> hits)
+        {
+            double[] d = Sub(e, o), e1 = Sub(t[1], t[0]), e2 = Sub(t[2], t[0]), h = Cross(d, e2);
+            double det = Dot(e1, h);
+            if (Math.Abs(det) < 1e-12)
+                return;
+            double[] s = Sub(o, t[0]), qv = Cross(s, e1);
+            double u = Dot(s, h) / det, v = Dot(d, qv) / det, r = Dot(e2, qv) / det;
+            const double eps = 1e-9;
+            if (u >= -eps && v >= -eps && u + v <= 1 + eps && r >= -eps && r <= 1 + eps)
+                hits.Add(new[] { o[0] + d[0] * r, o[1] + d[1] * r, o[2] + d[2] * r });
+        }
+
+        private static double[] Sub(double[] a, double[] b) { return new[] { a[0] - b[0], a[1] - b[1], a[2] - b[2] }; }
+
+        private static double[] Cross(double[] a, double[] b) { return new[] { a[1] * b[2] - a[2] * b[1], a[2] * b[0] - a[0] * b[2], a[0] * b[1] - a[1] * b[0] }; }
+
+        private static double Dot(double[] a, double[] b) { return a[0] * b[0] + a[1] * b[1] + a[2] * b[2]; }
+
+        private static double Dist(double[] a, double[] b) { double[] d = Sub(a, b); return Math.Sqrt(Dot(d, d)); }
 
         /// <summary>
         /// Closes each surface of the class at surUrl into a body down to the elevation bottom (a flat base), into the
