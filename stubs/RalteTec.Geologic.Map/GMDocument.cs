@@ -66,6 +66,10 @@ namespace RalteTec.Geologic.Map
             {
                 return false;
             }
+            // The project's database is written to its data file with it (closing a database writes it).
+            RalteTec.GeoDataBase.DataBase db = RalteTec.GeoDataBase.DataBase.OpenByURL(GDBURL);
+            if (db != null)
+                db.Close();
             FilePath = path;
             return true;
         }

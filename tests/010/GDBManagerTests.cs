@@ -335,6 +335,46 @@ namespace RalteTec.Tests.GDBManager
             Assert.NotNull(Node(Local, name));
         }
 
+        // Job 7: a database's data file keeps it: the file of a detached database, copied and attached under
+        // another name, gives back its class with the features, attributes and graphic info put in.
+        [Fact]
+        public void DetachedDataFileAttachesWithItsFeatures()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            var cls = new SFeatureCls(db);
+            Assert.True(cls.Open(name));
+            var att = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+            att.SetValue("kind", "spring");
+            cls.Append(new RalteTec.GeoObjects.Geometry.Dot(1, 2), att, new RalteTec.GeoObjects.Info.PntInfo { SymID = 3 });
+            att.SetValue("kind", "well");
+            cls.Append(new RalteTec.GeoObjects.Geometry.Dot(5, 7), att, new RalteTec.GeoObjects.Info.PntInfo { SymID = 4 });
+            cls.Close();
+            string file = db.GetDBInfo(HDFType.MDB)[0].FileName;
+            OnMessageBox("OK");
+            Menu(Node(Local, db.Name), "dataBasePopMenu", 4);
+            string copy = Path.Combine(Dir, NewName("copy") + ".hdf");
+            File.Copy(file, copy);
+            string back = NewName("back");
+            TestHost.OnDialog<AttachDatabase>(dlg =>
+            {
+                Find<ButtonEdit>(dlg, "buttonEdit_DataFile").Text = copy;
+                Find<TextEdit>(dlg, "textEdit_Name").Text = back;
+                Ok(dlg);
+            });
+            Menu(Node(Local), "dataSourcePopMenu", 4);
+            var server = new Server();
+            server.Connect(Local, "", "");
+            var read = new SFeatureCls(server.OpenGDB(back));
+            Assert.True(read.Open(name));
+            Assert.Equal(2, read.Count);
+            Assert.Equal("spring", read.GetAtt(1).GetValue("kind"));
+            Assert.Equal("well", read.GetAtt(2).GetValue("kind"));
+            Assert.Equal(5, ((RalteTec.GeoObjects.Geometry.Dot)read.GetGeometry(2)).X);
+            Assert.Equal(7, ((RalteTec.GeoObjects.Geometry.Dot)read.GetGeometry(2)).Y);
+            Assert.Equal(4, ((RalteTec.GeoObjects.Info.PntInfo)read.GetInfo(2)).SymID);
+        }
+
         // Job 8: a class created in the catalog has the fields given.
         [Fact]
         public void CreateClassWithFields()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's attribute rule: a field of a class (subtype) takes its values from a domain.
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class AttRule : IRule
     {
         public string Name { get; set; }

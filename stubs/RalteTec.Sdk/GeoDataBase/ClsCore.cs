@@ -89,6 +89,8 @@ namespace RalteTec.GeoDataBase
         public XClsInfo Touch()
         {
             Data.Info.ModifyTime = DateTime.Now;
+            if (DB != null && DB.store != null)
+                DB.store.Dirty = true;
             return Data.Info;
         }
 
@@ -173,6 +175,7 @@ namespace RalteTec.GeoDataBase
             if (Data == null || Data.Fields.FindField(fieldName) < 0 || indexes.Contains(fieldName))
                 return false;
             indexes.Add(fieldName);
+            Touch();
             return true;
         }
 

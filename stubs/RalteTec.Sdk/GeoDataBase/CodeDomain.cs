@@ -4,6 +4,7 @@ using RalteTec.GeoObjects.Att;
 
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class CodeDomain : IDomain
     {
         public CodeDomain()

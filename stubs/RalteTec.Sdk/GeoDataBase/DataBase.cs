@@ -76,12 +76,14 @@ namespace RalteTec.GeoDataBase
             get { return (server != null ? server.URL : "GDBP://") + "/" + Name; }
         }
 
+        // A manager handed out may change the database: it is written at its next close.
         public SpatialRefMng SpatialRefMng
         {
             get
             {
                 if (Store == null)
                     return null;
+                store.Dirty = true;
                 return store.SpatialRefMng ?? (store.SpatialRefMng = new SpatialRefMng());
             }
         }
@@ -92,6 +94,7 @@ namespace RalteTec.GeoDataBase
             {
                 if (Store == null)
                     return null;
+                store.Dirty = true;
                 return store.DomainMng ?? (store.DomainMng = new DomainMng());
             }
         }
@@ -102,6 +105,7 @@ namespace RalteTec.GeoDataBase
             {
                 if (Store == null)
                     return null;
+                store.Dirty = true;
                 return store.RuleMng ?? (store.RuleMng = new RuleMng());
             }
         }
@@ -112,6 +116,7 @@ namespace RalteTec.GeoDataBase
             {
                 if (Store == null)
                     return null;
+                store.Dirty = true;
                 return store.LogMng ?? (store.LogMng = new LogMng());
             }
         }
@@ -126,6 +131,7 @@ namespace RalteTec.GeoDataBase
                 {
                     store.Options.Clear();
                     store.Options.AddRange(value.Select(o => new ConfigOption(o.Name, o.Value)));
+                    store.Dirty = true;
                 }
             }
         }
@@ -209,11 +215,15 @@ namespace RalteTec.GeoDataBase
             data.Info.Name = name;
             data.Info.SrID = srID;
             data.Info.ModifyTime = DateTime.Now;
+            store.Dirty = true;
             return true;
         }
 
+        /// <summary>Closes the database, writing what changed to its data file.</summary>
         public void Close()
         {
+            if (Store != null)
+                store.Save();
             opened = false;
         }
 

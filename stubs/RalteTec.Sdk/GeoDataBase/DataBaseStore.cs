@@ -1,11 +1,15 @@
-// Stand-in for the GIS SDK's stored geodatabase: its classes by kind and id, its managers and options, in memory.
+// Stand-in for the GIS SDK's stored geodatabase: its classes by kind and id, its managers and options, kept in its
+// data file (one serialised file a database).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using RalteTec.GeoDataBase.Config;
 
 namespace RalteTec.GeoDataBase
 {
+    [Serializable]
     internal class DataBaseStore
     {
         private static int nextKey = 1;
@@ -27,15 +31,71 @@ namespace RalteTec.GeoDataBase
         public string LogFile = "";
         public string Guid;
         public DateTime CreateTime;
+        [NonSerialized]
         public ServerStore Server;
+        [NonSerialized]
         public readonly IntPtr Handle;
-        public readonly Dictionary<XClsType, SortedDictionary<int, XClsData>> Classes = new Dictionary<XClsType, SortedDictionary<int, XClsData>>();
-        public readonly List<ConfigOption> Options = new List<ConfigOption>();
+        public Dictionary<XClsType, SortedDictionary<int, XClsData>> Classes = new Dictionary<XClsType, SortedDictionary<int, XClsData>>();
+        public List<ConfigOption> Options = new List<ConfigOption>();
         public SpatialRefMng SpatialRefMng;
         public DomainMng DomainMng;
         public RuleMng RuleMng;
         public LogMng LogMng;
         private int nextClsID = 1;
+        /// <summary>True when the data changed since the data file was read or written.</summary>
+        [NonSerialized]
+        public bool Dirty;
+        /// <summary>True for a database listed by its data source whose data file is not read yet.</summary>
+        [NonSerialized]
+        public bool Unread;
+
+        /// <summary>Reads the data file once (a listed database is read when first opened); false when it holds no database.</summary>
+        public bool Read()
+        {
+            if (!Unread)
+                return true;
+            DataBaseStore read;
+            try
+            {
+                using (FileStream stream = File.OpenRead(DataFile))
+                    read = (DataBaseStore)new BinaryFormatter().Deserialize(stream);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            Guid = read.Guid;
+            CreateTime = read.CreateTime;
+            Classes = read.Classes;
+            Options = read.Options;
+            SpatialRefMng = read.SpatialRefMng;
+            DomainMng = read.DomainMng;
+            RuleMng = read.RuleMng;
+            LogMng = read.LogMng;
+            nextClsID = read.nextClsID;
+            Unread = false;
+            return true;
+        }
+
+        /// <summary>Writes the database to its data file when it changed.</summary>
+        public void Save()
+        {
+            if (!Dirty || Unread || string.IsNullOrEmpty(DataFile))
+                return;
+            Dirty = false;
+            try
+            {
+                var stream = new MemoryStream();
+                new BinaryFormatter().Serialize(stream, this);
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(DataFile)));
+                File.WriteAllBytes(DataFile, stream.ToArray());
+            }
+            catch (Exception ex)
+            {
+                Dirty = true;
+                Console.Error.WriteLine("Database " + Name + " not written to " + DataFile + ": " + ex.Message);
+            }
+        }
 
         public SortedDictionary<int, XClsData> Of(XClsType type)
         {
@@ -64,11 +124,13 @@ namespace RalteTec.GeoDataBase
             int id = nextClsID++;
             data.Info.ID = id;
             Of(data.Info.Type)[id] = data;
+            Dirty = true;
             return id;
         }
 
         public bool Remove(XClsType type, int id)
         {
+            Dirty = true;
             return Of(type).Remove(id);
         }
     }

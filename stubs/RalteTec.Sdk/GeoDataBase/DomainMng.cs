@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace RalteTec.GeoDataBase
 {
+    [Serializable]
     public class DomainMng
     {
         private readonly SortedDictionary<int, IDomain> domains = new SortedDictionary<int, IDomain>();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class E2ERule : IRule
     {
         private readonly List<int[]> items = new List<int[]>();

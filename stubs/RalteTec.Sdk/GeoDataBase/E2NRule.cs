@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's edge-to-node connection rule of a network.
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class E2NRule : IRule
     {
         public string Name { get; set; }

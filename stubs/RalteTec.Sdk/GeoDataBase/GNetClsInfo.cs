@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's description of a network class.
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class GNetClsInfo : XClsInfo
     {
         public int TopoNodClsID { get; set; }

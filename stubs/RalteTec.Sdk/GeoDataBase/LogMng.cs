@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace RalteTec.GeoDataBase
 {
+    [Serializable]
     public class LogMng
     {
         private readonly SortedDictionary<int, KeyValuePair<LogType, string>> logs = new SortedDictionary<int, KeyValuePair<LogType, string>>();

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's layer class of a map set: a name and the class it shows.
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class MapSetLayInfo
     {
         public string Name { get; set; }

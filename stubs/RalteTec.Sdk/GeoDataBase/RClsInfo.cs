@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's description of a relation class: the two classes it joins and how.
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class RClsInfo : XClsInfo
     {
         public RClsInfo()

@@ -3,6 +3,7 @@ using RalteTec.GeoObjects.Att;
 
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class RangeDomain : IDomain
     {
         public string Name { get; set; }

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's relation rule: how many destination objects an origin object may have.
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class RelRule : IRule
     {
         public string Name { get; set; }

@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class RuleMng
     {
         private readonly SortedDictionary<int, KeyValuePair<int, IRule>> rules = new SortedDictionary<int, KeyValuePair<int, IRule>>();

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's data source connection: logs in to a configured data source and manages its databases.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using RalteTec.GeoDataBase.Config;
 
@@ -92,7 +93,7 @@ namespace RalteTec.GeoDataBase
         public DataBase OpenGDB(int id)
         {
             DataBaseStore db = store != null ? store.Get(id) : null;
-            return db != null ? new DataBase(db, this) : null;
+            return db != null && db.Read() ? new DataBase(db, this) : null;
         }
 
         public DataBase OpenGDB(string name)
@@ -100,14 +101,24 @@ namespace RalteTec.GeoDataBase
             return OpenGDB(GetDBID(name));
         }
 
-        /// <summary>Creates an empty database; returns its id, or -1003 when the name is taken (0 when not connected or no name).</summary>
+        /// <summary>
+        /// Creates an empty database kept in the data file (one in the data source folder when none is named); returns
+        /// its id, or -1003 when the name is taken (0 when not connected or no name).
+        /// </summary>
         public int CreateGDB(string name, string dataFile, string logFile)
         {
             if (store == null || string.IsNullOrEmpty(name))
                 return 0;
             if (store.Get(name) != null)
                 return -1003;
-            var db = new DataBaseStore(name) { DataFile = dataFile ?? "", LogFile = logFile ?? "" };
+            if (string.IsNullOrEmpty(dataFile))
+            {
+                // A data file left by a detached database is kept: the new one gets a file of its own.
+                dataFile = store.DefaultDataFile(name);
+                for (int i = 1; File.Exists(dataFile); i++)
+                    dataFile = store.DefaultDataFile(name + "_" + i);
+            }
+            var db = new DataBaseStore(name) { DataFile = dataFile, LogFile = logFile ?? "", Dirty = true };
             return store.Add(db);
         }
 
@@ -117,9 +128,9 @@ namespace RalteTec.GeoDataBase
         }
 
         /// <summary>
-        /// Attaches the database kept in a data file under a name: a file detached before comes back with its
-        /// classes, another file gives an empty database. Returns the id, or -1003 (name taken), -1004 (file
-        /// attached already).
+        /// Attaches the database kept in a data file under a name: the file's database comes back with its classes, a
+        /// missing file gives an empty database. Returns the id, or -1003 (name taken), -1004 (file attached already),
+        /// -1 (the file holds no database).
         /// </summary>
         public int AttachGDB(string name, string dataFile, string logFile, bool forcedGuid)
         {
@@ -127,15 +138,14 @@ namespace RalteTec.GeoDataBase
                 return 0;
             if (store.Get(name) != null)
                 return -1003;
-            if (!string.IsNullOrEmpty(dataFile) && store.DataBases.Any(d => string.Compare(d.DataFile, dataFile, StringComparison.OrdinalIgnoreCase) == 0))
+            if (string.IsNullOrEmpty(dataFile))
+                dataFile = store.DefaultDataFile(name);
+            if (store.DataBases.Any(d => string.Compare(d.DataFile, dataFile, StringComparison.OrdinalIgnoreCase) == 0))
                 return -1004;
-            DataBaseStore db;
-            if (string.IsNullOrEmpty(dataFile) || !ServerStore.Detached.TryGetValue(dataFile, out db))
-                db = new DataBaseStore(name) { DataFile = dataFile ?? "" };
-            else
-                ServerStore.Detached.Remove(dataFile);
-            db.Name = name;
-            db.LogFile = logFile ?? "";
+            bool exists = File.Exists(dataFile);
+            var db = new DataBaseStore(name) { DataFile = dataFile, LogFile = logFile ?? "", Unread = exists, Dirty = !exists || forcedGuid };
+            if (!db.Read())
+                return -1;
             if (forcedGuid)
                 db.Guid = Guid.NewGuid().ToString();
             return store.Add(db);
@@ -146,9 +156,8 @@ namespace RalteTec.GeoDataBase
             DataBaseStore db = store != null ? store.Get(id) : null;
             if (db == null)
                 return false;
-            store.DataBases.Remove(db);
-            if (!string.IsNullOrEmpty(db.DataFile))
-                ServerStore.Detached[db.DataFile] = db;
+            db.Save();
+            store.Remove(db);
             return true;
         }
 
@@ -157,14 +166,15 @@ namespace RalteTec.GeoDataBase
             return DetachGDB(GetDBID(name));
         }
 
-        /// <summary>Removes a database and its contents for good.</summary>
+        /// <summary>Removes a database and its contents (its data file) for good.</summary>
         public bool DeleteGDB(string name)
         {
             DataBaseStore db = store != null ? store.Get(name) : null;
             if (db == null)
                 return false;
-            store.DataBases.Remove(db);
+            store.Remove(db);
             DataBaseStore.ByHandle.Remove(db.Handle);
+            File.Delete(db.DataFile);
             return true;
         }
 

@@ -6,8 +6,10 @@ using RalteTec.GeoObjects.SpatialRef;
 
 namespace RalteTec.GeoDataBase
 {
+    [Serializable]
     public class SpatialRefCenter
     {
+        [Serializable]
         internal class Store
         {
             public readonly SortedDictionary<int, SRefData> Refs = new SortedDictionary<int, SRefData>();

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's spatial reference manager of a database (its spatial reference center).
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class SpatialRefMng : SpatialRefCenter
     {
         public SpatialRefMng()

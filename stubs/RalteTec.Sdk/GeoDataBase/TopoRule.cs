@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's topology rule between an origin class and a destination class.
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     public class TopoRule : IRule
     {
         public string Name { get; set; }

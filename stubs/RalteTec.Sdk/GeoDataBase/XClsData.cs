@@ -1,11 +1,13 @@
-// Stand-in for the GIS SDK's stored class: its description, attribute structure and rows, kept in memory.
+// Stand-in for the GIS SDK's stored class: its description, attribute structure and rows, kept in its database.
 using System.Collections.Generic;
 using RalteTec.GeoObjects.Att;
 
 namespace RalteTec.GeoDataBase
 {
+    [System.Serializable]
     internal class XClsData
     {
+        [System.Serializable]
         internal class Row
         {
             public object Geometry;

@@ -4,6 +4,7 @@ using RalteTec.GeoObjects;
 
 namespace RalteTec.GeoDataBase
 {
+    [Serializable]
     public class XClsInfo : IXClsInfo
     {
         public XClsInfo()

@@ -133,12 +133,13 @@ namespace RalteTec.GeoMap
             return DocumentXml.Write(this);
         }
 
-        /// <summary>Writes the document to its file; false when it has none yet.</summary>
+        /// <summary>Writes the document to its file, and what changed in the databases to their data files; false when it has none yet.</summary>
         public bool Save()
         {
             if (string.IsNullOrEmpty(filePath))
                 return false;
             File.WriteAllText(filePath, ToXML(), Encoding.UTF8);
+            RalteTec.GeoDataBase.ServerStore.SaveAll();
             IsNew = false;
             dirty = false;
             SavedDocument?.Invoke(this, EventArgs.Empty);
@@ -150,6 +151,7 @@ namespace RalteTec.GeoMap
             if (string.IsNullOrEmpty(path))
                 return false;
             File.WriteAllText(path, ToXML(), Encoding.UTF8);
+            RalteTec.GeoDataBase.ServerStore.SaveAll();
             filePath = path;
             IsNew = false;
             dirty = false;

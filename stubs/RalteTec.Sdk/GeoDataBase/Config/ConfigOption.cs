@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's named option (a database or system setting).
 namespace RalteTec.GeoDataBase.Config
 {
+    [System.Serializable]
     public class ConfigOption
     {
         public ConfigOption()

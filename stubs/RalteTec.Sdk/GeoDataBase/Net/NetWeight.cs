@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoDataBase.Net
 {
+    [System.Serializable]
     public class NetWeight
     {
         public NetWeight()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's ext field.
 namespace RalteTec.GeoObjects.Att
 {
+    [System.Serializable]
     public class ExtField
     {
         public object DefVal { get; set; }

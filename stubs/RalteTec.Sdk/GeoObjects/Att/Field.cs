@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's attribute field definition.
 namespace RalteTec.GeoObjects.Att
 {
+    [System.Serializable]
     public class Field : System.IDisposable
     {
         public Field()

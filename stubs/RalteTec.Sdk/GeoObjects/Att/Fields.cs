@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoObjects.Att
 {
+    [Serializable]
     public class Fields : System.IDisposable
     {
         public Field this[int index]
@@ -18,6 +19,7 @@ namespace RalteTec.GeoObjects.Att
             get { return (short)items.Count; }
         }
 
+        [System.NonSerialized]
         private System.Runtime.InteropServices.GCHandle nativeHandle;
 
         /// <summary>The native engine's handle of this field list (a GCHandle to it).</summary>

@@ -5,6 +5,7 @@ using System.Globalization;
 
 namespace RalteTec.GeoObjects.Att
 {
+    [Serializable]
     public class Record
     {
         private Fields fields;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoObjects.Att
 {
+    [System.Serializable]
     public class SubTypes
     {
         private readonly List<SubType> items = new List<SubType>();

@@ -1,8 +1,10 @@
 // Stand-in for the GIS SDK's 3D point.
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class Dot3D
     {
+        [System.NonSerialized]
         private System.IntPtr nativeCopy;
 
         /// <summary>The native engine's copy of this value (X, Y, Z as doubles), refreshed on each read.</summary>

@@ -4,8 +4,10 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [Serializable]
     public class Dots
     {
+        [System.NonSerialized]
         private System.Runtime.InteropServices.GCHandle nativeHandle;
 
         /// <summary>The native engine's handle of this object (a GCHandle to it).</summary>

@@ -5,8 +5,10 @@ using RalteTec.GeoObjects.Geometry3D;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [Serializable]
     public class Dots3D
     {
+        [System.NonSerialized]
         private System.Runtime.InteropServices.GCHandle nativeHandle;
 
         /// <summary>The native engine's handle of this object (a GCHandle to it).</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's annotation geometry: a text (or image) placed at an anchor point.
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class GeoAnno : IGeometry
     {
         public Dot AnchorDot { get; set; } = new Dot();

@@ -3,6 +3,7 @@ using System;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [Serializable]
     public class GeoArc : GeoVarLine
     {
         private Dot center = new Dot();

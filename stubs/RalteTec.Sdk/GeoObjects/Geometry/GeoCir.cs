@@ -3,6 +3,7 @@ using System;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [Serializable]
     public class GeoCir : GeoVarLine
     {
         private Dot center = new Dot();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class GeoLines : IGeometry, System.IDisposable
     {
         private readonly List<GeoVarLine> lines = new List<GeoVarLine>();

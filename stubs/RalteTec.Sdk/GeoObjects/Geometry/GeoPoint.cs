@@ -3,6 +3,7 @@ using RalteTec.GeoObjects.SpatialRef;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class GeoPoint : IGeometry, System.IDisposable
     {
         public GeoPoint()

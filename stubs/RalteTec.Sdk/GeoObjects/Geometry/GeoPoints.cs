@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's multipoint: a list of 3D points kept as one feature.
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class GeoPoints : IGeometry
     {
         private Dots3D dots = new Dots3D();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class GeoPolygon : IGeometry, IGeometryExp, System.IDisposable
     {
         private readonly List<GeoLines> circles = new List<GeoLines>();

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's geo polygons.
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class GeoPolygons : IGeometry
     {
         private readonly System.Collections.Generic.List<GeoPolygon> items = new System.Collections.Generic.List<GeoPolygon>();

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's axis-parallel rectangle: two corners, dispersed into a closed line's points.
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class GeoRect : GeoVarLine
     {
         private Dot lb = new Dot();

@@ -3,8 +3,10 @@ using System;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [Serializable]
     public class GeoVarLine : IGeoLine
     {
+        [System.NonSerialized]
         private System.Runtime.InteropServices.GCHandle nativeHandle;
 
         /// <summary>The native engine's handle of this object (a GCHandle to it).</summary>

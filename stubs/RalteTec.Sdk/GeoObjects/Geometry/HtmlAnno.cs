@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's multi-line (html) annotation: a formatted text in a box at an anchor.
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class HtmlAnno : GeoAnno
     {
         public float Height { get; set; }

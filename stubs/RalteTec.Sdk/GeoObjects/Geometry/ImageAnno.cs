@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's image annotation: a picture placed at an anchor, with a size and an angle.
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class ImageAnno : GeoAnno
     {
         public float Angle { get; set; }

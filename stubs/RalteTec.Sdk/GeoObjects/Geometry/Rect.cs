@@ -1,8 +1,10 @@
 // Stand-in for the GIS SDK's rectangle (a range in map, logical or device coordinates).
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class Rect
     {
+        [System.NonSerialized]
         private System.IntPtr nativeCopy;
 
         /// <summary>The native engine's copy of this value (XMin, YMin, XMax, YMax as doubles), refreshed on each read.</summary>

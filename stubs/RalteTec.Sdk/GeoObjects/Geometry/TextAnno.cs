@@ -3,6 +3,7 @@ using RalteTec.GeoObjects.Info;
 
 namespace RalteTec.GeoObjects.Geometry
 {
+    [System.Serializable]
     public class TextAnno : GeoAnno
     {
         private AnnInfo annInfo;

@@ -6,8 +6,10 @@ using RalteTec.GeoObjects.Info;
 
 namespace RalteTec.GeoObjects.Geometry3D
 {
+    [Serializable]
     public class GeoAnySurface : IGeometry3D
     {
+        [System.NonSerialized]
         private System.Runtime.InteropServices.GCHandle nativeHandle;
 
         /// <summary>The native engine's handle of this object (a GCHandle to it).</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's 3D body display information.
 namespace RalteTec.GeoObjects.Info
 {
+    [System.Serializable]
     public class EntityInfo : GeomInfo
     {
         public override GeomType Type

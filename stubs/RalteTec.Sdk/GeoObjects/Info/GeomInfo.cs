@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's display information of a geometry (the base of point, line, region ... infos).
 namespace RalteTec.GeoObjects.Info
 {
+    [System.Serializable]
     public class GeomInfo
     {
         /// <summary>The kind of geometry the information is for.</summary>
@@ -19,6 +20,7 @@ namespace RalteTec.GeoObjects.Info
         {
             return (GeomInfo)MemberwiseClone();
         }
+        [field: System.NonSerialized]
         public DevExpress.XtraEditors.Controls.ImageComboBoxItem Ovprnt { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's line display information.
 namespace RalteTec.GeoObjects.Info
 {
+    [System.Serializable]
     public class LinInfo : GeomInfo, System.IDisposable
     {
         public LinInfo()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's 3D line display information.
 namespace RalteTec.GeoObjects.Info
 {
+    [System.Serializable]
     public class LinInfo3D : GeomInfo
     {
         public override GeomType Type

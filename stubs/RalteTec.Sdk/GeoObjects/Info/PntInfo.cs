@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's point display information (a symbol of a library, its size, angle and colours).
 namespace RalteTec.GeoObjects.Info
 {
+    [System.Serializable]
     public class PntInfo : GeomInfo
     {
         public PntInfo()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's reg info.
 namespace RalteTec.GeoObjects.Info
 {
+    [System.Serializable]
     public class RegInfo : GeomInfo
     {
         public new object Clone()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's text annotation display information (sizes in map units).
 namespace RalteTec.GeoObjects.Info
 {
+    [System.Serializable]
     public class TextAnnInfo : AnnInfo
     {
         public override GeomType Type

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 
 namespace RalteTec.GeoObjects.Metadata
 {
+    [Serializable]
     public class GeoMetadata
     {
         public MDIdentification Ident { get; set; }

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's metadata contact (address, phone, mail).
 namespace RalteTec.GeoObjects.Metadata
 {
+    [System.Serializable]
     public class MDContact
     {
         public string Country { get; set; }

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's metadata distributor.
 namespace RalteTec.GeoObjects.Metadata
 {
+    [System.Serializable]
     public class MDDistributor
     {
         public string Name { get; set; }

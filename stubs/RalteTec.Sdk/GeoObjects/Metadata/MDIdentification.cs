@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's metadata identification section (title, keywords, abstract).
 namespace RalteTec.GeoObjects.Metadata
 {
+    [System.Serializable]
     public class MDIdentification
     {
         public string Title { get; set; }

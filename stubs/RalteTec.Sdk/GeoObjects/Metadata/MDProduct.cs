@@ -3,6 +3,7 @@ using System;
 
 namespace RalteTec.GeoObjects.Metadata
 {
+    [Serializable]
     public class MDProduct
     {
         public DateTime ProduceDate { get; set; }

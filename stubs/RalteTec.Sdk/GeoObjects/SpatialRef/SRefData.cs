@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's spatial reference description (kept as set; no projection engine behind it).
 namespace RalteTec.GeoObjects.SpatialRef
 {
+    [System.Serializable]
     public class SRefData : System.IDisposable
     {
         public SRefData()
