@@ -50,7 +50,7 @@ namespace RalteTec.MapEditor
             waitForm.Close();
         }
 
-        private static void AddRings(GeoPolygon polygon, List<Dots> rings)
+        internal static void AddRings(GeoPolygon polygon, List<Dots> rings)
         {
             for (int c = 0; polygon != null && c < polygon.CircleNum; c++)
                 for (int l = 0; l < polygon.Get(c).Count; l++)
@@ -58,7 +58,7 @@ namespace RalteTec.MapEditor
         }
 
         /// <summary>The part of the geometry inside (inner) or outside the rings; null when nothing is left.</summary>
-        private static IGeometry ClipGeometry(IGeometry geometry, List<Dots> rings, bool inner)
+        internal static IGeometry ClipGeometry(IGeometry geometry, List<Dots> rings, bool inner)
         {
             if (geometry == null)
                 return null;
@@ -74,6 +74,16 @@ namespace RalteTec.MapEditor
                 for (int i = 0; i < lines.Count; i++)
                     foreach (Dots piece in ClipLine(lines.GetLine(i).Get2Dots(), rings, inner))
                         result.Append(new GeoVarLine(piece));
+                return result.Count > 0 ? result : null;
+            }
+            if (geometry is IGeoLine)
+            {
+                List<Dots> pieces = ClipLine(((IGeoLine)geometry).Get2Dots(), rings, inner);
+                if (pieces.Count == 1)
+                    return new GeoVarLine(pieces[0]);
+                GeoLines result = new GeoLines();
+                foreach (Dots piece in pieces)
+                    result.Append(new GeoVarLine(piece));
                 return result.Count > 0 ? result : null;
             }
             if (geometry is GeoPolygon)

@@ -297,6 +297,7 @@ namespace RalteTec.Tests.MapEditor
             });
             Assert.Equal(no.ToString(), shown);
         }
+
         [Fact]
         public void MergeLine_TwoLinesMeetingAtASheetEdge_BecomeOneLineJoinedAtTheMiddleOfTheirEnds()
         {
@@ -367,6 +368,79 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonMutiCheck").PerformClick());
             Assert.Equal(new[] { "101,202", "105,206" }, M.Vertices(lines, 1).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)));
             Assert.Equal("103,204", TestHost.Ui(() => { var d = (Dot)points.GetGeometry(1); return Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6); }));
+        }
+
+        [Fact]
+        public void StdFrmClip_TheSheetAtTheMapsCentre_ClipsTheLayersToItsFrame()
+        {
+            SFeatureCls lines = M.NewClass(GeomType.Line, VLine(113.6, 22.55, 114.0, 22.55));
+            M.OpenMap(M.Layer(lines, "lines"));
+            string sheet = null;
+            M.OnForm("ClipForm", f => Call(f, "simpleButton_Clip_Click"));
+            TestHost.OnDialog<StdClipForm>(f =>
+            {
+                F<ComboBoxEdit>(f, "comboBoxEdit_Scale").SelectedIndex = 3;
+                sheet = F<TextEdit>(f, "textEdit_FrmNo").Text;
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<StdFrmClip>();
+            Assert.Equal("F49E009024", sheet);
+            var clipped = new SFeatureCls(lines.GDataBase);
+            Assert.True(clipped.Open("lines_Clip"));
+            Assert.Equal(new[] { 113.75, 114.0 }, M.Vertices(clipped, M.Ids(clipped).Single()).Select(d => Math.Round(d.X, 6)));
+        }
+
+        [Fact]
+        public void ProjectClip_ARegionLayersRegions_ClipTheCheckedLayersIntoANewMap()
+        {
+            SFeatureCls lines = M.NewClass(GeomType.Line, VLine(0, 50, 100, 50), VLine(0, 90, 100, 90));
+            SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70));
+            M.OpenMap(M.Layer(lines, "lines"), M.Layer(regions, "regs"));
+            TestHost.OnDialog<ClipProject>(f =>
+            {
+                F<CheckedListBoxControl>(f, "checkedListBoxControl_Layers").Items[1].CheckState = CheckState.Unchecked;
+                F<TextEdit>(f, "textEdit_NewMap").Text = "clipped";
+                Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<ProjectClip>();
+            Map result = TestHost.Ui(() => TestHost.App.Document.GetMaps()[TestHost.App.Document.GetMaps().Count - 1]);
+            Assert.Equal("clipped", result.Name);
+            Assert.Equal(1, result.LayerCount);
+            var cls = (SFeatureCls)result[0].GetData();
+            Assert.Equal(new[] { 20.0, 60.0 }, M.Vertices(cls, M.Ids(cls).Single()).Select(d => Math.Round(d.X, 6)));
+        }
+
+        [Fact]
+        public void SymbolEditor_PositionControlPoint_TheDotFormSetsTheSymbolsOriginAndClosesWithTheTool()
+        {
+            var symbol = new VectorSymbol(SymbolGeomType.SymbolLine) { Name = "edge" };
+            SymbolLibrary library = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary().GetSymbolLibrary();
+            TestHost.Ui(() => library.Insert(0, symbol));
+            SymbolEditForm form = TestHost.Ui(() => { var f = new SymbolEditForm(library, symbol, false); f.Show(); return f; });
+            try
+            {
+                TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(form, "barButtonItem_PositonControlPoint").PerformClick());
+                SetSDotForm dot = TestHost.Ui(() => Application.OpenForms.OfType<SetSDotForm>().Single());
+                double scale = TestHost.Ui(() => (double)form.GetType().GetMethod("GetScale", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
+                TestHost.Ui(() =>
+                {
+                    F<SpinEdit>(dot, "spinEdit_X").Value = (decimal)(scale * 0.25);
+                    F<SpinEdit>(dot, "spinEdit_Y").Value = (decimal)(scale * 0.5);
+                    Call(dot, "simpleButton_Apply_Click");
+                });
+                SDot org = TestHost.Ui(() => form.GetSymbol().GetOrgXY());
+                Assert.Equal(new[] { 2500, 5000 }, new[] { org.X, org.Y });
+                TestHost.Ui(() => F<MapControl>(form, "mapCtrl").SetBasTool(null));
+                Assert.Empty(TestHost.Ui(() => Application.OpenForms.OfType<SetSDotForm>().ToList()));
+            }
+            finally
+            {
+                TestHost.Ui(() =>
+                {
+                    form.GetType().GetField("dirty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, false);
+                    form.Close();
+                });
+            }
         }
     }
 }
