@@ -107,6 +107,23 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void RvsValueSet_TheSettingsAreKeptForTheVectorisingTools()
         {
+            string[] names = { "ReduceRadius", "Setp", "dMinLinLength", "setFields", "fieldName", "HeightUp" };
+            Type settings = typeof(InitPlugin).Assembly.GetType("RalteTec.MapEditor.RvsValueClass");
+            object[] kept = names.Select(n => Setting("RvsValueClass", n)).ToArray();
+            try
+            {
+                RvsValueSet(names);
+            }
+            finally
+            {
+                // The settings are shared by the vectorising tools of the other tests.
+                for (int i = 0; i < names.Length; i++)
+                    settings.GetField(names[i]).SetValue(null, kept[i]);
+            }
+        }
+
+        private static void RvsValueSet(string[] names)
+        {
             M.OpenMap(M.Layer(HeightLines(20), "lines"));
             List<object> fields = null;
             TestHost.OnDialog<RvsValueSetForm>(f =>
@@ -123,8 +140,7 @@ namespace RalteTec.Tests.MapEditor
             });
             M.Run<RvsValueSetCommand>();
             Assert.Equal(new object[] { "高程" }, fields);
-            Assert.Equal(new object[] { 0.8, 6.0, 2.5, true, "高程", 25f },
-                new[] { "ReduceRadius", "Setp", "dMinLinLength", "setFields", "fieldName", "HeightUp" }.Select(n => Setting("RvsValueClass", n)));
+            Assert.Equal(new object[] { 0.8, 6.0, 2.5, true, "高程", 25f }, names.Select(n => Setting("RvsValueClass", n)));
         }
 
         [Fact]
