@@ -909,6 +909,9 @@ namespace RalteTec.Tests.TDEEditor
             Assert.StartsWith("Visible cells:", text);
             double seen = Number(text, "Visible cells:");
             Assert.True(seen > 0 && seen < 1600, text);
+            // A later click is the new viewpoint: on the hill's slope the hill hides more of the ground.
+            ClickPoints(control, false, -20, -30);
+            Assert.True(Number(ResultText(control), "Visible cells:") < seen, ResultText(control));
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace RalteTec.Scene3D
         private List<Dot3D> region;
         private Graphics3D graphics;
         private bool pickRegion;
+        private bool pickPoint;
 
         public TerrainAnalyzeTool(SceneControl control)
         {
@@ -40,13 +41,16 @@ namespace RalteTec.Scene3D
             return 1;
         }
 
-        /// <summary>Starts picking what the settings ask for next; with nothing to pick, works the analysis out again.</summary>
+        /// <summary>Starts picking what the settings ask for next; with nothing to pick, works the analysis out again (a point
+        /// input, once started, takes each later click as the new point until a region is picked).</summary>
         public override void Start()
         {
             base.Start();
             input.Clear();
             pickRegion = WantsRegion();
-            if (!pickRegion && !WantsPoint())
+            if (pickRegion || WantsPoint())
+                pickPoint = !pickRegion;
+            else
                 UpdateData();
         }
 
@@ -75,7 +79,7 @@ namespace RalteTec.Scene3D
             if (e.Button == MouseButtons.Left)
             {
                 input.Add(control.WpToLp(e.X, e.Y));
-                if (!pickRegion && WantsPoint() && input.Count >= PointsNeeded())
+                if (!pickRegion && pickPoint && input.Count >= PointsNeeded())
                     Finish();
                 return 1;
             }
