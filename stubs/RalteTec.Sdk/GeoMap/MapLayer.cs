@@ -109,7 +109,7 @@ namespace RalteTec.GeoMap
         protected override void OnPropertyChanged(string propertyName)
         {
             base.OnPropertyChanged(propertyName);
-            PropertyChanged?.Invoke(this, new LayerEventArgs(propertyName));
+            PropertyChanged?.Invoke(this, new LayerEventArgs(propertyName) { Layer = this });
         }
 
         public override string ToString()
