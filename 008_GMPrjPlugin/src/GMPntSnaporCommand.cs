@@ -24,12 +24,9 @@ namespace GMPrjPlugin
         {
             get { return null; }
         }
-        /// <summary>
-        /// Always reports unchecked, so the toolbar gives no sign of whether snapping is on.
-        /// </summary>
         public bool Checked
         {
-            get { return false; }
+            get { return Snap3DConfig.IsSnap; }
         }
         public bool Enabled
         {
@@ -52,6 +49,7 @@ namespace GMPrjPlugin
         {
             // Flips the shared flag; two clicks bring back the previous setting.
             Snap3DConfig.IsSnap = !Snap3DConfig.IsSnap;
+            hk.PluginContainer.SetCommandCheckState(this, Snap3DConfig.IsSnap);
         }
 
         public void OnCreate(IApplication hook)

@@ -246,6 +246,35 @@ namespace RalteTec.Tests.GMPrjPlugin
             TestHost.Click<GMPCloseCommand>();
             Assert.NotNull(TestHost.Ui(() => Tree.RootNode));
         }
+
+        /// <summary>The check mark of a host menu item, found by its caption path.</summary>
+        private static bool MenuChecked(params string[] path)
+        {
+            return TestHost.Ui(() =>
+            {
+                ToolStripItemCollection items = TestHost.App.MainMenuStrip.Items;
+                ToolStripMenuItem item = null;
+                foreach (string caption in path)
+                {
+                    item = items.OfType<ToolStripMenuItem>().First(i => i.Text == caption);
+                    items = item.DropDownItems;
+                }
+                return item.Checked;
+            });
+        }
+
+        [Fact]
+        public void ViewLayoutAndPointSnapItems_ShowTheStoredStates()
+        {
+            string state = CtrlCommand.GetViewState();
+            Assert.Equal(state[1] == '1', MenuChecked("视图布局", "地理地图"));
+            Assert.Equal(state[2] == '1', MenuChecked("视图布局", "剖面视图"));
+            Assert.Equal(state[3] == '1', MenuChecked("视图布局", "钻孔柱状图"));
+            TestHost.Click<GMPntSnaporCommand>();
+            Assert.Equal(Snap3DConfig.IsSnap, MenuChecked("Commands", "-", "点捕捉"));
+            TestHost.Click<GMPntSnaporCommand>();
+            Assert.Equal(Snap3DConfig.IsSnap, MenuChecked("Commands", "-", "点捕捉"));
+        }
     }
 
 }

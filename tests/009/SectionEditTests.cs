@@ -503,5 +503,19 @@ namespace RalteTec.Tests.SectionEdit
             TestHost.Click<LinkEditAddPnt>();
             Assert.Contains("没有启动工具", message);
         }
+
+        [Fact]
+        public void EndingLinkedEditing_HidesItsToolBar_AndTheToolBarsMenuShowsItAgain()
+        {
+            Func<bool> shown = () => TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>()
+                .SelectMany(p => p.Controls.OfType<ToolStrip>()).Any(s => s.Text == "二三维联动编辑工具条"));
+            TestHost.Click<LinkEditStart>();
+            TestHost.Click<LinkEditEnd>();
+            Assert.False(shown());
+            TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Windows").DropDownItems
+                .OfType<ToolStripMenuItem>().First(i => i.Text == "Tool bars").DropDownItems.OfType<ToolStripMenuItem>()
+                .First(i => i.Text == "二三维联动编辑工具条").PerformClick());
+            Assert.True(shown());
+        }
     }
 }

@@ -60,5 +60,16 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(1, regions.Count);
             Assert.Equal(0, points.Count);
         }
+
+        [Fact]
+        public void RegionTopologyCheck_OpensItsErrorWindowOverTheMainWindow()
+        {
+            OpenMap(Layer(NewClass(GeomType.Region, Box(10, 10, 40, 40), Box(30, 30, 60, 60)), "regs"));
+            Run<RegTopError>();
+            Form errors = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "TopoErrorForm"));
+            Assert.NotNull(errors);
+            Assert.Same(TestHost.App, TestHost.Ui(() => errors.Owner));
+            TestHost.Ui(() => errors.Close());
+        }
     }
 }

@@ -1278,5 +1278,18 @@ namespace RalteTec.Tests.TDEEditor
             ClickPoints(control, true, -60, -60, 60, -60, 60, 60);
             Assert.Equal("", ResultText(control));
         }
+
+        [Fact]
+        public void CreateModelSplitButton_IsEnabledWhileAnyOfItsEntriesIs()
+        {
+            SFeatureCls cls;
+            OpenScene(VectorLayer(GeomType.Region, out cls, Square(0, 0, 10, 10)));
+            Assert.False(TestHost.Ui(() => App.PluginContainer.PluginIsEnable(TestHost.Plugin<CreateClosedSursByReg>())));
+            Assert.True(TestHost.Ui(() => App.PluginContainer.PluginIsEnable(TestHost.Plugin<CreateClosedEntitysByReg>())));
+            ToolStripSplitButton split = TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>().SelectMany(p => p.Controls.OfType<ToolStrip>())
+                .SelectMany(s => s.Items.OfType<ToolStripSplitButton>())
+                .First(b => b.DropDownItems.Cast<ToolStripItem>().Any(i => i.Text == TestHost.Plugin<CreateClosedEntitysByReg>().Caption)));
+            Assert.True(TestHost.Ui(() => split.Enabled));
+        }
     }
 }

@@ -570,5 +570,16 @@ namespace RalteTec.Tests.WorkSpace
             Assert.False(entry(first, "Active").Checked);
             Assert.True(entry(second, "Active").Checked);
         }
+
+        [Fact]
+        public void SaveAs_KeepsTheDocumentInTheRecentFilesBesideTheSettings()
+        {
+            NewDocumentWithMap();
+            string path = TempFile(".mapx");
+            OnFileDialog(path);
+            TestHost.Click<CmdSaveAs>();
+            string kept = Path.Combine(Path.GetDirectoryName(typeof(RalteTec.AppLoader.MainForm).Assembly.Location), "RalteTecApplication.RecentFiles.txt");
+            Assert.Contains("RecentDocument\t" + path, File.ReadAllLines(kept));
+        }
     }
 }

@@ -16,7 +16,8 @@ namespace RalteTec.AppLoader
         private readonly string[] arguments;
         private readonly PluginContainer container;
         private readonly StateManager stateManager = new StateManager();
-        private readonly RecentFileManager recentFileManager = new RecentFileManager();
+        private readonly RecentFileManager recentFileManager = new RecentFileManager(
+            Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "RalteTecApplication.RecentFiles.txt"));
         private readonly RalteTec.GeoMap.Document document = new RalteTec.GeoMap.Document();
         private readonly RalteTec.WorkSpaceEngine.IWorkSpace workSpace = new RalteTec.WorkSpaceEngine.WorkSpace();
         private IContentsView activeView;
@@ -34,10 +35,14 @@ namespace RalteTec.AppLoader
         private readonly Dictionary<object, TabPage> pages = new Dictionary<object, TabPage>();
         private readonly Dictionary<object, List<ToolStripItem>> itemsOf = new Dictionary<object, List<ToolStripItem>>();
         private readonly Dictionary<object, bool> enabledOf = new Dictionary<object, bool>();
+        private readonly Dictionary<object, bool> checkedOf = new Dictionary<object, bool>();
+        // The split buttons of tool bars with the plug-ins of their entries (enabled while any entry is).
+        private readonly Dictionary<ToolStripSplitButton, List<object>> splitEntries = new Dictionary<ToolStripSplitButton, List<object>>();
         private readonly Dictionary<GalleryItem, List<ToolStripMenuItem>> galleryItems = new Dictionary<GalleryItem, List<ToolStripMenuItem>>();
         private readonly Dictionary<IBar, List<ToolStripItem>> barItems = new Dictionary<IBar, List<ToolStripItem>>();
         private readonly Dictionary<IBar, ToolStrip> toolStrips = new Dictionary<IBar, ToolStrip>();
         private readonly Dictionary<IBar, bool> barShown = new Dictionary<IBar, bool>();
+        private readonly Dictionary<IBar, ToolStripMenuItem> barEntries = new Dictionary<IBar, ToolStripMenuItem>();
         private readonly HashSet<string> listedKeys = new HashSet<string>();
 
         public MainForm(string[] args)
@@ -343,6 +348,20 @@ namespace RalteTec.AppLoader
                 item.Click += delegate { RunClick(() => ActivateDockWindow(CreateDockWindow(key))); };
                 windows.DropDownItems.Add(item);
             }
+            // The tool bars, checked while shown: a click shows or hides one.
+            var bars = new ToolStripMenuItem("Tool bars");
+            foreach (IToolBar bar in container.ToolBars.Values)
+            {
+                var item = new ToolStripMenuItem(SafeGet(() => bar.Caption) ?? bar.GetType().ToString())
+                {
+                    Checked = !barShown.TryGetValue(bar, out bool shown) || shown
+                };
+                item.Click += delegate { SetBarVisible(bar, !item.Checked); };
+                barEntries[bar] = item;
+                bars.DropDownItems.Add(item);
+            }
+            windows.DropDownItems.Add(new ToolStripSeparator());
+            windows.DropDownItems.Add(bars);
             var recent = new ToolStripMenuItem("Recent");
             recent.DropDownOpening += delegate
             {
@@ -425,9 +444,29 @@ namespace RalteTec.AppLoader
             ToolStripDropDownItem button;
             if (command != null && heading == null)
             {
+                // Each entry keeps its own state; the button runs its first command while that one is enabled.
                 var split = new ToolStripSplitButton(caption, image);
-                split.ButtonClick += delegate { RunClick(command.OnClick); };
+                split.ButtonClick += delegate
+                {
+                    if (IsEnabled(command))
+                        RunClick(command.OnClick);
+                };
                 Track(command, split);
+                var below = new HashSet<ToolStripItem>();
+                Action<IEnumerable<ToolStripItem>> collect = null;
+                collect = items =>
+                {
+                    foreach (ToolStripItem child in items)
+                    {
+                        below.Add(child);
+                        if (child is ToolStripDropDownItem dropDownItem)
+                            collect(dropDownItem.DropDownItems.Cast<ToolStripItem>());
+                    }
+                };
+                collect(children);
+                var entries = itemsOf.Where(p => p.Value.Any(below.Contains)).Select(p => p.Key).ToList();
+                splitEntries[split] = entries;
+                split.Enabled = entries.Any(IsEnabled);
                 button = split;
             }
             else
@@ -504,13 +543,13 @@ namespace RalteTec.AppLoader
             Image image = SafeGet(() => command.Bitmap);
             if (menu)
             {
-                item = new ToolStripMenuItem(command.Caption, image) { Checked = command.Checked };
+                item = new ToolStripMenuItem(command.Caption, image) { Checked = IsChecked(command) };
             }
             else
             {
                 item = new ToolStripButton(command.Caption, image)
                 {
-                    Checked = command.Checked,
+                    Checked = IsChecked(command),
                     DisplayStyle = Shows(image) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text
                 };
             }
@@ -579,13 +618,38 @@ namespace RalteTec.AppLoader
             return itemsOf.TryGetValue(plugin, out var list) ? list : Enumerable.Empty<ToolStripItem>();
         }
 
+        /// <summary>The check state last set for the command, or else its own.</summary>
+        private bool IsChecked(ICommand command)
+        {
+            return checkedOf.TryGetValue(command, out bool check) ? check : command.Checked;
+        }
+
+        /// <summary>The enabled state last set for the plug-in, or else its own.</summary>
+        private bool IsEnabled(object plugin)
+        {
+            if (enabledOf.TryGetValue(plugin, out bool enabled))
+                return enabled;
+            var command = plugin as ICommand;
+            try
+            {
+                return command == null || command.Enabled;
+            }
+            catch (Exception)
+            {
+                return true;
+            }
+        }
+
         internal void SetItemState(object plugin, bool? enabled, bool? check, Image image)
         {
+            // Kept, so that items built later (the menus are built after the plug-ins' OnCreate) show them too.
             if (enabled.HasValue)
                 enabledOf[plugin] = enabled.Value;
+            if (check.HasValue)
+                checkedOf[plugin] = check.Value;
             foreach (ToolStripItem item in ItemsOf(plugin))
             {
-                if (enabled.HasValue)
+                if (enabled.HasValue && !(item is ToolStripSplitButton))
                     item.Enabled = enabled.Value;
                 if (check.HasValue && item is ToolStripButton button)
                     button.Checked = check.Value;
@@ -594,11 +658,16 @@ namespace RalteTec.AppLoader
                 if (image != null)
                     item.Image = image;
             }
+            if (enabled.HasValue)
+            {
+                foreach (var pair in splitEntries.Where(p => p.Value.Contains(plugin)))
+                    pair.Key.Enabled = pair.Value.Any(IsEnabled);
+            }
         }
 
         internal bool IsItemEnabled(object plugin)
         {
-            return enabledOf.TryGetValue(plugin, out bool enabled) ? enabled : ItemsOf(plugin).All(i => i.Enabled);
+            return enabledOf.TryGetValue(plugin, out bool enabled) ? enabled : ItemsOf(plugin).Where(i => !(i is ToolStripSplitButton)).All(i => i.Enabled);
         }
 
         internal void SetItemVisible(object plugin, bool visible)
@@ -651,6 +720,8 @@ namespace RalteTec.AppLoader
         internal void SetBarVisible(IBar bar, bool visible)
         {
             barShown[bar] = visible;
+            if (barEntries.TryGetValue(bar, out ToolStripMenuItem entry))
+                entry.Checked = visible;
             UpdateBarVisibility();
         }
 

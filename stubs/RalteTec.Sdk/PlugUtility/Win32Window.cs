@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's window-handle wrapper (an owner for dialogs).
+// Stand-in for the GIS SDK's window-handle wrapper (an owner for dialogs). A zero handle (what the process's main
+// window handle is under Mono) stands for the program's main window, as XHelp.GetMainWindowHandle gives it.
 using System;
 using System.Windows.Forms;
 
@@ -8,7 +9,7 @@ namespace RalteTec.PlugUtility
     {
         public Win32Window(IntPtr handle)
         {
-            Handle = handle;
+            Handle = handle != IntPtr.Zero ? handle : XHelp.GetMainWindowHandle();
         }
 
         public IntPtr Handle { get; private set; }

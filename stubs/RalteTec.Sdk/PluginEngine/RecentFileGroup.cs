@@ -17,6 +17,9 @@ namespace RalteTec.PluginEngine
 
         public event RecentFileClickHandler RecentFileClickEvent;
 
+        /// <summary>Called after the list changed (the manager keeps it in its file).</summary>
+        internal System.Action Changed;
+
         public string Caption { get; private set; }
 
         public int Count
@@ -35,11 +38,13 @@ namespace RalteTec.PluginEngine
             files.Insert(Math.Min(index, files.Count), filePath);
             if (files.Count > maxCount)
                 files.RemoveRange(maxCount, files.Count - maxCount);
+            Changed?.Invoke();
         }
 
         public void Remove(string filePath)
         {
             files.RemoveAll(f => string.Equals(f, filePath, StringComparison.OrdinalIgnoreCase));
+            Changed?.Invoke();
         }
 
         public void Click(string filePath)
