@@ -95,9 +95,10 @@ namespace RalteTec.GDBManager
 						CreateSubNodeWithoutExpand(parNode);
 					}
 					string clsTypeName = LanguageConvert.XClsTypeConvert(xClsType);
-					// A dsID of 0 means a class that belongs to no dataset, so its container is
-					// found directly under the spatial data node by the localized type name.
-					if (dsID == 0)
+					// A dsID of 0 means a class that belongs to no dataset, and -1 one that cannot be in a
+					// dataset (a dataset, map set or raster catalog), so its container is found directly
+					// under the spatial data node by the localized type name.
+					if (dsID <= 0)
 					{
 						retNode = GetTrNodeByName(parNode, clsTypeName);
 					}

@@ -389,6 +389,50 @@ namespace RalteTec.Tests.GDBManager
             cls.Close();
         }
 
+        // Job 8: a dataset, map set, raster catalog and domain made in the catalog show under their nodes at once; a data
+        // source disconnected and connected again shows its databases.
+        [Fact]
+        public void CreatedDataShowsAtOnce()
+        {
+            DataBase db = NewDatabase();
+            Func<TreeListNode, string, bool> under = (parent, name) => TestHost.Ui(() => parent.Nodes.Cast<TreeListNode>().Any(n => n[0] as string == name));
+            TreeListNode data = Node(Local, db.Name, Res.String_SpatialData);
+            foreach (var create in new[] { Tuple.Create(XClsType.FeatureDataSet, typeof(CreateFeatureDataSet)), Tuple.Create(XClsType.MapSet, typeof(CreateMapSet)),
+                Tuple.Create(XClsType.RasterCatalog, typeof(CreateRasterCatalog)) })
+            {
+                string name = NewName("new");
+                TestHost.OnDialog<CreateXCls>(dlg =>
+                {
+                    dlg.ClsType = create.Item1;
+                    Ok(dlg);
+                });
+                OnForm(create.Item2.Name, dlg =>
+                {
+                    Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                    Ok(dlg);
+                });
+                Menu(data, "spaceDataPopMenu", 1);
+                string container = RalteTec.UI.Controls.LanguageConvert.XClsTypeConvert(create.Item1);
+                Assert.True(under(TestHost.Ui(() => data.Nodes.Cast<TreeListNode>().First(n => n[0] as string == container)), name), container);
+            }
+
+            string domain = NewName("dom");
+            TestHost.OnDialog<GDBDomain>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
+                Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
+                Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
+                Ok(dlg);
+            });
+            Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
+            Assert.True(under(Node(Local, db.Name, Res.String_Domain), domain), "domain");
+
+            TreeListNode source = Node(Local);
+            Menu(source, "dataSourcePopMenu", 2);
+            Menu(source, "dataSourcePopMenu", 1);
+            Assert.True(under(source, db.Name), "connect");
+        }
+
         // Job 9: a text table imports as an object class with its rows.
         [Fact]
         public void TableImport()

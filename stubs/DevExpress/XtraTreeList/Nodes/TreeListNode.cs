@@ -109,7 +109,9 @@ namespace DevExpress.XtraTreeList.Nodes
         public bool Expanded
         {
             get { return Display.IsExpanded; }
-            set { if (value) Display.Expand(); else Display.Collapse(); }
+            // A node with no children (and no expand button) does not expand; the view would keep it marked expanded, and its
+            // children added later would never be asked for when it is expanded.
+            set { if (!value) Display.Collapse(); else if (HasChildren) Display.Expand(); }
         }
 
         public void ExpandAll() { Display.ExpandAll(); }
