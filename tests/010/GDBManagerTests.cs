@@ -204,15 +204,18 @@ namespace RalteTec.Tests.GDBManager
             Assert.Contains(Local, TestHost.Ui(() => catalog.GetRootNodes().Cast<TreeListNode>().Select(n => n[0] as string).ToList()));
         }
 
-        // Job 2: a typed location focuses its node; up one level goes to the parent.
+        // Job 2: a typed location focuses its node, the one the tree shows selected, from a tree just refreshed; up one
+        // level goes to the parent.
         [Fact]
         public void LocationAndUpOneLevel()
         {
             DataBase db = NewDatabase();
             string cls = NewPointClass(db);
             string url = "GDBP://" + Local + "/" + db.Name + "/sfcls/" + cls;
+            BarClick(Res.String_Refresh);
             TestHost.Ui(() => TestHost.Plugin<CurrentLocation>().EditValueChanged(url));
             Assert.Equal(cls, TestHost.Ui(() => Catalog.FocusedNode[0] as string));
+            Assert.Same(TestHost.Ui(() => Catalog.FocusedNode), TestHost.Ui(() => ((TreeView)Catalog.Controls.OfType<MyTreeList>().First()).SelectedNode.Tag));
             Assert.Equal(url, TestHost.Ui(() => TestHost.Plugin<CurrentLocation>().Items[0].value as string));
             TestHost.Click<UpOneLevel>();
             Assert.Equal(Res.String_SFCls, TestHost.Ui(() => Catalog.FocusedNode[0] as string));

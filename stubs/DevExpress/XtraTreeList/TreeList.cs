@@ -152,7 +152,15 @@ namespace DevExpress.XtraTreeList
                 if (value == null) { SelectedNode = null; SetFocused(null); }
                 // The view may have moved its selection without a focus change (a collapse selects the parent).
                 else if (SelectedNode == value.Display) SetFocused(value);
-                else SelectedNode = value.Display;
+                else
+                {
+                    // The node's parents are opened first: the view would open them while selecting the node, and a focus
+                    // change made on the way (a handler of BeforeExpand) would leave the view's selection on a parent.
+                    var parents = new System.Collections.Generic.Stack<TreeListNode>();
+                    for (TreeListNode p = value.ParentNode; p != null; p = p.ParentNode) parents.Push(p);
+                    while (parents.Count > 0) parents.Pop().Expanded = true;
+                    SelectedNode = value.Display;
+                }
             }
         }
 
