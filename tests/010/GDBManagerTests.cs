@@ -614,6 +614,38 @@ namespace RalteTec.Tests.GDBManager
             cls.Close();
         }
 
+        // Job 14: the class menu's preview draws the class's features on the graph tab's map and lists their attributes.
+        [Fact]
+        public void PreviewDrawsAndListsFeatures()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TestHost.Ui(() =>
+            {
+                var cls = new SFeatureCls(db);
+                cls.Open(name);
+                for (int i = 0; i < 3; i++)
+                {
+                    var att = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                    att.SetValue("kind", "k" + i);
+                    cls.Append(new RalteTec.GeoObjects.Geometry.Dot(i * 10, i * 5), att, null);
+                }
+                cls.Close();
+            });
+            Menu(ClassNode(db, name), "sfClsSubPopMenu", 1);
+            var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
+            XClsInfoView view = TestHost.Ui(() => cv.DataCV.xClsView);
+            Assert.Equal(1, TestHost.Ui(() => view.SelectedTabPageIndex));
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Func<string, object> field = f => typeof(XClsInfoView).GetField(f, flags).GetValue(view);
+            RalteTec.GeoMap.Map map = TestHost.Ui(() => ((RalteTec.GISControl.MapControl)field("mapControl1")).ActiveMap);
+            Assert.Equal(3, TestHost.Ui(() => ((SFeatureCls)((RalteTec.GeoMap.VectorLayer)map[0]).GetData()).Count));
+
+            TestHost.Ui(() => ((CheckEdit)field("checkEdit_Att")).Checked = true);
+            DataGridView rows = TestHost.Ui(() => ((Control)field("attControl1")).Controls.OfType<DataGridView>().First());
+            Assert.Equal(new[] { "k0", "k1", "k2" }, TestHost.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["kind"].Value as string).ToArray()));
+        }
+
         // Rules: names are unique within a database; an empty name is refused.
         [Fact]
         public void DuplicateClassNameRefused()
