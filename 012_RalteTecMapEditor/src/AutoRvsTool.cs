@@ -29,9 +29,8 @@ namespace RalteTec.MapEditor
         public void AutoRvs(MapLayer ml, GeomInfo geomInfo, double dMinLinLength)
         {
             VectorLayer VectorLayer = ml as VectorLayer;            
-            // The out argument replaces the local cast, so the passed layer ml never reaches the
-            // tracer.
-            rvstool.AutoRvs(out VectorLayer, geomInfo, dMinLinLength);                      
+            // The passed layer ml goes to the tracer, which writes the traced lines into it.
+            rvstool.AutoRvs(ref VectorLayer, geomInfo, dMinLinLength);                      
         }
     }
 }

@@ -52,15 +52,20 @@ namespace RalteTec.MapEditor
         }
 
         /// <summary>
-        /// 把所有长度不小于 dMinLinLength 的线划跟踪成线，放进一个新建的临时线图层
+        /// 把所有长度不小于 dMinLinLength 的线划跟踪成线，放进给定的线图层；没有给定图层时放进一个新建的临时线图层
         /// </summary>
-        public void AutoRvs(out RalteTec.GeoMap.VectorLayer vectorLayer, RalteTec.GeoObjects.Info.GeomInfo geomInfo, double dMinLinLength)
+        public void AutoRvs(ref RalteTec.GeoMap.VectorLayer vectorLayer, RalteTec.GeoObjects.Info.GeomInfo geomInfo, double dMinLinLength)
         {
-            vectorLayer = null;
             if (raster == null || raster.Width == 0)
                 return;
-            var cls = new SFeatureCls(DataBase.OpenTempDB());
-            cls.Create("rvs" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Line);
+            var cls = vectorLayer != null ? vectorLayer.GetData() as SFeatureCls : null;
+            if (cls == null)
+            {
+                cls = new SFeatureCls(DataBase.OpenTempDB());
+                cls.Create("rvs" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Line);
+                vectorLayer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = cls.ClsName, URL = cls.URL };
+                vectorLayer.AttachData(cls);
+            }
             var visited = new HashSet<long>();
             for (int row = 0; row < raster.Height; row++)
             {
@@ -70,15 +75,9 @@ namespace RalteTec.MapEditor
                         continue;
                     Dots3D dots = Trace(row, col, visited);
                     if (dots.Count > 1 && Length(dots) >= dMinLinLength)
-                    {
-                        var lines = new GeoLines();
-                        lines.Append(new GeoVarLine(dots));
-                        cls.Append(lines, null, geomInfo);
-                    }
+                        cls.Append(new GeoVarLine(dots), null, geomInfo);
                 }
             }
-            vectorLayer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = cls.ClsName, URL = cls.URL };
-            vectorLayer.AttachData(cls);
         }
 
         public void Close()

@@ -1,5 +1,6 @@
 // Tests of part 012's edit jobs that pick a feature on the map and change the layers (region split by a line, sub-region
-// search, label points, line direction...), through the commands as the main window runs them on a map made here.
+// search, label points, line direction...) and of its tools (projection, attribute connection, print layout, style
+// libraries), through the commands as the main window runs them on a map made here.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -126,6 +127,142 @@ namespace RalteTec.Tests
             Run<LineToReg>();
             Assert.Equal(1, regs.Count);
             Assert.Equal(new[] { 10.0, 10, 60, 60 }, TestHost.Ui(() => { Rect r = regs.GetGeometry(Ids(regs)[0]).CalRect(); return new[] { r.XMin, r.YMin, r.XMax, r.YMax }; }));
+        }
+
+        [Fact]
+        public void DeleteReg_AfterAMove_DeletesOnlyTheClickedRegion()
+        {
+            var regs = NewClass(GeomType.Region, Box(10, 10, 30, 30), Box(50, 50, 70, 70));
+            MapControl control = OpenMap(Layer(regs, "regs"));
+            Run<MoveReg>();
+            ClickMap(control, 20, 20);
+            DragMap(control, 20, 20, 25, 20);
+            Run<DeleteReg>();
+            ClickMap(control, 60, 60);
+            Assert.Equal(new long[] { 1 }, Ids(regs).ToArray());
+            Assert.Equal(15, TestHost.Ui(() => regs.GetGeometry(1).CalRect().XMin), 0);
+        }
+
+        [Fact]
+        public void AutoRvsToolCommand_TracesTheRastersLinesIntoTheEditableLineLayer()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ras" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".asc");
+            var text = new System.Text.StringBuilder("ncols 20\nnrows 20\nxllcorner 0\nyllcorner 0\ncellsize 5\n");
+            for (int row = 0; row < 20; row++)
+                text.AppendLine(string.Join(" ", Enumerable.Range(0, 20).Select(col => (row == 10 && col >= 2 && col <= 17) || (col == 4 && row >= 2 && row <= 8) ? "1" : "0")));
+            System.IO.File.WriteAllText(file, text.ToString());
+            var raster = new RalteTec.GeoDataBase.GeoRaster.RasterDataSet();
+            Assert.True(raster.OpenByURL(file, default(RalteTec.GeoDataBase.GeoRaster.RasAccessType)));
+            var rasterLayer = new RasterLayer { Name = "ras", URL = file, State = LayerState.Editable };
+            rasterLayer.AttachData(raster);
+            var lines = NewClass(GeomType.Line);
+            OpenMap(rasterLayer, Layer(lines, "lines"));
+            Run<AutoRvsToolCommand>();
+            Assert.Equal(new[] { 30.0, 75 }, TestHost.Ui(() => Ids(lines).Select(id => ((IGeoLine)lines.GetGeometry(id)).CalLength()).OrderBy(l => l).ToArray()));
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>Clicks the button of a button edit.</summary>
+        private static void ClickButton(Control buttonEdit)
+        {
+            buttonEdit.Controls.OfType<Button>().First(b => b.Visible).PerformClick();
+        }
+
+        [Fact]
+        public void SimplePntProjectCalss_AGeographicPointChosenReferencesToGaussKruger_IsProjectedInTheZone()
+        {
+            OpenMap(Layer(NewClass(GeomType.Point), "pts"));
+            double[] result = null;
+            OnForm("SimplePntProjectForm", f =>
+            {
+                foreach (var pick in new[] { Tuple.Create("buttonEdit_SourceSRef", "地理坐标系(西安)_度"), Tuple.Create("buttonEdit_DestSRef", "高斯大地坐标系_西安80_39带3_北") })
+                {
+                    TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(m =>
+                    {
+                        var list = m.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
+                        list.SelectedIndex = list.Items.IndexOf(pick.Item2);
+                        m.DialogResult = DialogResult.OK;
+                    });
+                    ClickButton(Field<Control>(f, pick.Item1));
+                }
+                Field<Control>(f, "textEdit_SourceX").Text = "117.5";
+                Field<Control>(f, "textEdit_SourceY").Text = "30.5";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
+                result = new[] { Convert.ToDouble(Field<Control>(f, "textEdit_DestX").Text), Convert.ToDouble(Field<Control>(f, "textEdit_DestY").Text) };
+                f.Close();
+            });
+            Run<SimplePntProjectCalss>();
+            Assert.Equal(548000, result[0], 0);
+            Assert.Equal(3375650, result[1], 0);
+        }
+
+        [Fact]
+        public void CommandAttributeConnect_DataAChosen_ListsItsFieldsToConnect()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012A_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "code", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+            var a = new SFeatureCls(db);
+            a.Create("rocks", GeomType.Point, 0, 0, fields);
+            a.Append(new GeoPoint(new Dot(10, 10)), new RalteTec.GeoObjects.Att.Record(a.Fields), null);
+            OpenMap(Layer(a, "rocks"));
+            int rows = -1;
+            OnForm("AttributeConnect", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = a.URL; d.DialogResult = DialogResult.OK; });
+                ClickButton(Field<Control>(f, "buttonEdit_DataA"));
+                rows = ((DevExpress.XtraGrid.Views.Grid.GridView)Field<DevExpress.XtraGrid.GridControl>(f, "gridControl_ConnectFlds").MainView).RowCount;
+                f.Close();
+            });
+            Run<CommandAttributeConnect>();
+            Assert.Equal(2, rows);
+        }
+
+        [Fact]
+        public void LayoutMapSetting_OpensThePrintLayoutDialog_WithItsSplitStrap()
+        {
+            OpenMap(Layer(NewClass(GeomType.Line, VarLine(10, 10, 90, 90)), "lines"));
+            bool strap = false;
+            OnForm("PrintLayoutForm", f =>
+            {
+                strap = Field<RalteTec.PlugUtility.StrapControl>(f, "strapControl_Split").Parent != null;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            Run<LayoutMapSetting>();
+            Assert.True(strap);
+        }
+
+        [Fact]
+        public void StyleLibManager_AddsRenamesAndRemovesStylesOfTheChosenLibraryAndKind()
+        {
+            SystemLibrary library = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
+            Styles styles = null;
+            int added = -1, left = -1;
+            string name = null;
+            OnForm("StyleLibManagerForm", f =>
+            {
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Type").SelectedIndex = 2;
+                var open = new StyleLibrary();
+                open.Open(library.Guid, null);
+                styles = open.GetStyles(StyleElementType.GridSty);
+                int before = styles.Count;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Add").PerformClick();
+                added = styles.Count - before;
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Name").Text = "grid A";
+                name = ((Style)styles.GetStyleByNo(styles.Count - 1)).Name;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Remove").PerformClick();
+                left = styles.Count - before;
+                f.Close();
+            });
+            Run<StyleLibManager>();
+            Assert.Equal(new object[] { 1, "grid A", 0 }, new object[] { added, name, left });
         }
     }
 }

@@ -74,9 +74,18 @@ namespace DevExpress.XtraGrid
         void Bind()
         {
             Grid.DataSource = null;
-            Grid.DataMember = dataMember;
+            Grid.DataMember = HasList(dataSource, dataMember) ? dataMember : string.Empty;
             Grid.DataSource = dataSource;
             mainView?.OnDataSourceChanged();
+        }
+
+        // Whether the source has a list of that name (a table of a data set, a relation of a table); a name it lacks shows
+        // the source itself.
+        static bool HasList(object source, string member)
+        {
+            if (source == null || string.IsNullOrEmpty(member)) return false;
+            PropertyDescriptor property = ListBindingHelper.GetListItemProperties(source).Find(member, true);
+            return property != null && property.PropertyType != typeof(string) && typeof(System.Collections.IEnumerable).IsAssignableFrom(property.PropertyType);
         }
 
         public void RefreshDataSource() { Bind(); }

@@ -92,10 +92,9 @@ namespace RalteTec.GISControl
             TryRefresh();
         }
 
+        /// <summary>Flashes a feature (the selection is left as it is).</summary>
         public void StartFlash(MapLayer layer, long id, int interval, int count, int times)
         {
-            if (activeMap != null && layer != null)
-                activeMap.GetSelectSet().Append(layer, new System.Collections.Generic.List<long> { id });
             StartFlash();
         }
 

@@ -17,6 +17,15 @@ namespace RalteTec.GeoMap
             return items.Count - 1;
         }
 
+        /// <summary>Removes the style of that number (the later ones move up one); false when there is none.</summary>
+        internal bool Delete(int pos)
+        {
+            if (pos < 0 || pos >= items.Count)
+                return false;
+            items.RemoveAt(pos);
+            return true;
+        }
+
         /// <summary>The style of that number; null when there is none.</summary>
         public object GetStyleByNo(int pos)
         {

@@ -1,5 +1,5 @@
 // Stand-in for the GIS SDK's spatial reference chooser (a dialog): picks one of a database's references
-// (or shows a given one); SpatialReference is the result.
+// (or of the system's, a given one first); SpatialReference is the result.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -36,13 +36,28 @@ namespace RalteTec.GeoObjects.SpatialRef
         {
         }
 
-        /// <summary>Shows a given reference.</summary>
+        /// <summary>Chooses one of the system's references, the given one selected first (in place of the system's one of its name).</summary>
         public SpatialReferenceManager(SRefData sRefData, bool readOnly)
         {
-            if (sRefData != null)
-                refs.Add(sRefData.Clone());
+            var system = new RalteTec.GeoDataBase.SpatialRefMng();
+            foreach (SRefType type in Enum.GetValues(typeof(SRefType)))
+            {
+                foreach (int id in system.GetSRefIDs(type))
+                {
+                    if (!refs.Exists(r => r.SRSID == id))
+                        refs.Add(system.Get(id));
+                }
+            }
+            int at = sRefData != null ? refs.FindIndex(r => r.SRSName == sRefData.SRSName) : -1;
+            if (sRefData != null && at < 0)
+            {
+                refs.Add(null);
+                at = refs.Count - 1;
+            }
+            if (at >= 0)
+                refs[at] = sRefData.Clone();
             InitializeComponent("Spatial reference");
-            list.SelectedIndex = refs.Count > 0 ? 0 : -1;
+            list.SelectedIndex = at;
         }
 
         /// <summary>The chosen reference (a copy); null when none is chosen.</summary>

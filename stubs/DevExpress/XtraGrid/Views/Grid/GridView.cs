@@ -257,7 +257,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         CurrencyManager Manager
         {
-            get { GridControl g = GridControl; return g?.DataSource == null ? null : Grid.BindingContext[g.DataSource, g.DataMember] as CurrencyManager; }
+            get { GridControl g = GridControl; return g?.DataSource == null ? null : Grid.BindingContext[g.DataSource, Grid.DataMember] as CurrencyManager; }
         }
 
         // The row handle of the item at a position of the data source.
