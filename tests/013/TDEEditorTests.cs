@@ -688,15 +688,20 @@ namespace RalteTec.Tests.TDEEditor
             SFeatureCls cls;
             SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
             Point c = Center(control);
-            SFeatureCls[] results = CutWithForm("CutByPipeForm", null, () =>
+            Action start = () =>
             {
                 TestHost.Click<CutEntityByPipe>();
                 ClickScene(control, new Point(c.X - 60, c.Y));
                 ClickScene(control, new Point(c.X + 60, c.Y));
                 ClickScene(control, new Point(c.X + 60, c.Y), MouseButtons.Right);
-            });
+            };
+            SFeatureCls[] results = CutWithForm("CutByPipeForm", null, start);
             Assert.True(results.Any(r => r != null && r.Count > 0));
             Assert.Equal(12, results.Where(r => r != null).Sum(Triangles));
+            // A second cut is offered names no class has yet, and fills those classes.
+            SFeatureCls[] again = CutWithForm("CutByPipeForm", null, start);
+            Assert.Empty(again.Where(r => r != null).Select(r => r.URL).Intersect(results.Where(r => r != null).Select(r => r.URL)));
+            Assert.Equal(12, again.Where(r => r != null).Sum(Triangles));
         }
     
         /// <summary>Answers the form of result classes with OK; returns (after the job) the two classes.</summary>

@@ -52,7 +52,7 @@ namespace RalteTec.GeoDataBase
         Table = 10,
         DEMNetwork = 11,
         CADCls = 12, CAD = CADCls,
-        ModelCls = 13,
+        ModelCls = SFeatureCls,
         Terrain = 14,
         SpatialModel = SFeatureCls,
         Section2D3D = SFeatureCls,
