@@ -44,6 +44,14 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (ListViewItem i in list.Items) ((GalleryItem)i.Tag).Checked = i.Selected;
         }
 
+        // The designer sizes the control while its layout is suspended and resumes it without a layout pass, so the
+        // docked list would keep its first size: it follows the client area itself.
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            base.OnClientSizeChanged(e);
+            list.Bounds = ClientRectangle;
+        }
+
         public RibbonHitInfo CalcHitInfo(Point pt) { return new RibbonHitInfo(list.GetItemAt(pt.X, pt.Y)?.Tag as GalleryItem); }
 
         internal void MakeVisible(GalleryItem item)
