@@ -252,6 +252,25 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
+        public void OriginalDisplay_OnTheLayoutView_CentresThePage()
+        {
+            NewDocumentWithMap();
+            TestHost.Click<OpenLayoutView>();
+            LayoutControl control = TestHost.Ui(() => ((ILayoutContentsView)App.ActiveContentsView).LayoutControl);
+            TestHost.Click<OriginalDisplay>();
+            TestHost.Ui(() =>
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            });
+            double width = 0, height = 0;
+            TestHost.Ui(() => Doc.GetLayout().GetLayoutSize(ref width, ref height));
+            Rect shown = TestHost.Ui(() => control.Transformation.GetDispRect());
+            Assert.Equal(width / 2, (shown.XMin + shown.XMax) / 2, 6);
+            Assert.Equal(height / 2, (shown.YMin + shown.YMax) / 2, 6);
+        }
+
+        [Fact]
         public void ZoomInZoomOutPanAndRestore_ChangeTheView()
         {
             MapControl control = OpenMapView(NewDocumentWithMap());

@@ -301,14 +301,15 @@ namespace RalteTec.WorkSpace.Plugin
                 return;
             }
             System.Windows.Forms.Screen sc = System.Windows.Forms.Screen.PrimaryScreen;
-            // The device context is borrowed from the layout window and released right after the
-            // two size queries, before any drawing.
+            // The device context is borrowed from the layout window and released before the
+            // resolution is read (a Graphics holding its device context answers nothing).
             System.Drawing.Graphics gh = System.Drawing.Graphics.FromHwnd(layoutControl.Handle);
             IntPtr hdc = gh.GetHdc();
+            gh.ReleaseHdc(hdc);
             // The physical display size in millimetres, from the screen size and its resolution.
             int horzSize = (int)(sc.Bounds.Width / gh.DpiX * 25.4);
             int vertSize = (int)(sc.Bounds.Height / gh.DpiY * 25.4);
-            gh.ReleaseHdc(hdc);
+            gh.Dispose();
 
             int screenWidth = 0, screenHeight = 0;
             screenWidth = sc.Bounds.Width;
