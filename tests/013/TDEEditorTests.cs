@@ -805,16 +805,18 @@ namespace RalteTec.Tests.TDEEditor
             return TestHost.Ui(() => control.Controls.OfType<Label>().Select(l => l.Text).FirstOrDefault() ?? "");
         }
 
-        /// <summary>Clicks the points (scene x, y of the view OpenScene sets), then ends with the right button.</summary>
-        private static void ClickPoints(SceneControl control, bool end, params int[] xy)
+        /// <summary>Clicks the points (scene x, y of the view OpenScene sets), then ends with the right button; returns the
+        /// pixels clicked.</summary>
+        private static Point[] ClickPoints(SceneControl control, bool end, params int[] xy)
         {
             Point c = Center(control);
             double scale = TestHost.Ui(() => Math.Min(control.Width, control.Height) / 200.0);
-            Func<int, Point> at = i => new Point(c.X + (int)Math.Round(xy[i] * scale), c.Y - (int)Math.Round(xy[i + 1] * scale));
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                ClickScene(control, at(i));
+            Point[] at = Enumerable.Range(0, xy.Length / 2).Select(i => new Point(c.X + (int)Math.Round(xy[2 * i] * scale), c.Y - (int)Math.Round(xy[2 * i + 1] * scale))).ToArray();
+            foreach (Point p in at)
+                ClickScene(control, p);
             if (end)
-                ClickScene(control, at(0), MouseButtons.Right);
+                ClickScene(control, at[0], MouseButtons.Right);
+            return at;
         }
 
         [Fact]
@@ -966,10 +968,13 @@ namespace RalteTec.Tests.TDEEditor
             SceneControl control = OpenScene(Hill());
             OnForm("AreaMeasureForm", f => Press(f, "simpleButton_OK"));
             TestHost.Click<AreaMeasureAnalyze>();
-            ClickPoints(control, true, -50, -50, 50, -50, 50, 50, -50, 50);
+            Point[] clicked = ClickPoints(control, true, -50, -50, 50, -50, 50, 50, -50, 50);
             string text = ResultText(control);
-            Assert.StartsWith("Area (", text);
-            Assert.True(Number(text, "):") >= 10000, text);
+            Assert.StartsWith("Area (Horizontal):", text);
+            // The square the clicked pixels give in the scene: a side of about 100, less or more what rounding to whole
+            // pixels makes of it on this screen.
+            Dot3D low = TestHost.Ui(() => control.WpToLp(clicked[0].X, clicked[0].Y)), high = TestHost.Ui(() => control.WpToLp(clicked[2].X, clicked[2].Y));
+            Assert.Equal((high.X - low.X) * (high.Y - low.Y), Number(text, "):"), 2);
         }
 
         [Fact]
