@@ -956,7 +956,7 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Click<TerrainSurdistanceCal>();
             ClickPoints(control, true, -90, 0, 90, 0);
             string text = ResultText(control);
-            // The dialog left with no way chosen: the length is measured over the ground, and named so.
+            // The dialog's own choice, the surface distance: measured over the ground, and named so.
             Assert.StartsWith("Length (Surface):", text);
             double length = Number(text, "):");
             Assert.True(length > 180 && length < 400, text);

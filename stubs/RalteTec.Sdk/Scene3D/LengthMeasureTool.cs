@@ -15,10 +15,9 @@ namespace RalteTec.Scene3D
         {
         }
 
-        /// <summary>The way to measure; one of no name (a dialog left with none chosen) measures over the ground.</summary>
         public void SetMeasureType(LengthMeasureType type, int follow)
         {
-            this.type = Enum.IsDefined(typeof(LengthMeasureType), type) ? type : LengthMeasureType.Surface;
+            this.type = type;
         }
 
         internal override void Finished(List<Dot3D> points)
