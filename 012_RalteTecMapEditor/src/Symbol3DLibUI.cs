@@ -1126,8 +1126,10 @@ namespace RalteTec.MapEditor
                         mi.Item.ImageIndex = pos;
                     }
                 }
-                else
+                else if (mi.Item.ImageIndex != -1)
                 {
+                    // Set only when it changes: Mono repaints the row on every ImageIndex set, and
+                    // the repaint retrieves the row again.
                     mi.Item.ImageIndex = -1;
                 }
 

@@ -19,7 +19,7 @@ namespace RalteTec.GeoMap
         public void Dispose()
         {
         }
-        private string name, className;
+        private string name = "", className = ""; // empty until given, as the library reads them (never null)
         private byte[] bitMap;
         private RalteTec.GeoObjects.Geometry3D.IGeometry3D baseModel;
         private System.Collections.Generic.List<int> baseModelRes = new System.Collections.Generic.List<int>();
