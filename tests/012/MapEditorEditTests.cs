@@ -264,5 +264,116 @@ namespace RalteTec.Tests
             Run<StyleLibManager>();
             Assert.Equal(new object[] { 1, "grid A", 0 }, new object[] { added, name, left });
         }
+
+        /// <summary>Clicks the workspace tree's menu item (by its class name) for the item.</summary>
+        private static void TreeMenu(string menuItemClass, RalteTec.GeoMap.DocumentItem item)
+        {
+            TestHost.Ui(() =>
+            {
+                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
+                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
+                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void LegendBoard_PickedUpSetAndOpened_ShowsEveryItem_APickedItemStylesTheNextPoint_AndClosingKeepsTheBoard()
+        {
+            string slib = RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, name = "lib" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(slib, name));
+            SystemLibrarys libraries = SystemLibrarys.GetSystemLibrarys();
+            libraries.ReOpen();
+            SystemLibrary library = Enumerable.Range(0, libraries.Count).Select(libraries.GetSystemLibrary).First(l => l.Name == name);
+            var pts = NewClass(GeomType.Point);
+            var regs = NewClass(GeomType.Region);
+            TestHost.Ui(() =>
+            {
+                pts.Append(new Dot(10, 10), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
+                pts.Append(new Dot(20, 20), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 5 });
+                regs.Append(Box(60, 60, 90, 90), null, new RalteTec.GeoObjects.Info.RegInfo { PatID = 4 });
+            });
+            VectorLayer pntLayer = Layer(pts, "pts"), regLayer = Layer(regs, "regs", LayerState.Visible);
+            pntLayer.SysLibrary = regLayer.SysLibrary = library;
+            MapControl control = OpenMap(pntLayer, regLayer);
+            Map map = TestHost.Ui(() => control.ActiveMap);
+            OnForm("PickUpLegend", f =>
+            {
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
+                    node.Checked = true;
+                TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TreeMenu("PickupLegendItem", map);
+            TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibSelectorForm>(f =>
+            {
+                ListBox list = f.Controls.OfType<ListBox>().First();
+                list.SelectedItem = list.Items.Cast<object>().First(entry => (Guid)entry.GetType().GetField("Library").GetValue(entry) == library.Guid);
+                f.DialogResult = DialogResult.OK;
+            });
+            TreeMenu("SetLegendBoardMenuItem", map);
+            TreeMenu("LookLegendBoardMenuItem", map);
+            var board = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.OfType<RalteTec.MapEditor.LegendBoardForm>().Single());
+            var shown = TestHost.Ui(() => Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").m_AllLegendItems);
+            Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.PointType, LegendBoardItemType.RegionType }, shown.Select(item => item.Tag.LegendItemType).ToArray());
+            TestHost.Ui(() => Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").SelectLegendItem = shown[1]);
+            Run<InputPntDefault>();
+            ClickMap(control, 50, 80);
+            Assert.Equal(5, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(3)).SymID));
+            TestHost.Ui(() => board.Close());
+            var styles = new StyleLibrary();
+            styles.Open(library.Guid, null);
+            Assert.Equal(3, ((LegendBoardStyle)styles.GetStyles(StyleElementType.LegendBoard).GetStyleByNo(0)).GetInfo().GetCount());
+        }
+
+        [Fact]
+        public void ModifyPrmByPrm_ThePointsMeetingTheTypedConditionTakeTheTypedResult()
+        {
+            var pts = NewClass(GeomType.Point);
+            TestHost.Ui(() =>
+            {
+                pts.Append(new Dot(10, 10), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2, Height = 3 });
+                pts.Append(new Dot(20, 20), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 5 });
+            });
+            VectorLayer layer = Layer(pts, "pts");
+            OpenMap(layer);
+            OnForm("UMParamByParam", f =>
+            {
+                Control condition = Field<Control>(f, "groupControl_Condition"), result = Field<Control>(f, "groupControl_Result");
+                ((DevExpress.XtraEditors.CheckEdit)condition.Controls.Find("checkEdit_Height", true)[0]).Checked = true;
+                condition.Controls.Find("spinEdit_Height", true)[0].Controls.OfType<NumericUpDown>().First().Text = "3";
+                ((DevExpress.XtraEditors.CheckEdit)result.Controls.Find("checkEdit_Angle", true)[0]).Checked = true;
+                result.Controls.Find("spinEdit_Angle", true)[0].Controls.OfType<NumericUpDown>().First().Text = "45";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TreeMenu("ModifyPrmByPrm", layer);
+            Assert.Equal(new[] { 45f, 0f }, TestHost.Ui(() => new[] { ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(1)).Angle, ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(2)).Angle }));
+        }
+
+        [Fact]
+        public void Gen3DDataCacheCmd_WithTheDialogsDefaultLevelsOfDetail_MakesEveryLayersCache()
+        {
+            var scene = new RalteTec.Scene3D.Scene { Name = "scene1" };
+            var model = new RalteTec.Scene3D.ModelLayer { Name = "tiles", URL = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tiles.osgb") };
+            TestHost.Ui(() =>
+            {
+                App.Document.Close(false);
+                App.Document.New();
+                App.Document.GetScenes().Append(scene);
+                scene.Append(model);
+            });
+            int before = -1, after = -1;
+            OnForm("Gen3DDataCacheForm", f =>
+            {
+                var table = Field<System.Data.DataTable>(f, "dt");
+                before = table.Rows.Count;
+                Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cache" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                after = table.Rows.Count;
+                if (f.Visible)
+                    f.Close();
+            });
+            TreeMenu("Gen3DDataCacheCmd", scene);
+            Assert.Equal(new[] { 1, 0 }, new[] { before, after });
+        }
     }
 }

@@ -60,6 +60,20 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        // A number typed and not yet taken (the spin takes it when it loses the focus) is the value, as a NumericUpDown
+        // reads it on .NET.
+        public override object EditValue
+        {
+            get
+            {
+                decimal typed;
+                if (!Updating && decimal.TryParse(Spin.Text, out typed) && typed != Spin.Value && typed >= Spin.Minimum && typed <= Spin.Maximum)
+                    Spin.Value = typed;
+                return base.EditValue;
+            }
+            set { base.EditValue = value; }
+        }
+
         public event EventHandler ValueChanged;
 
         protected override void OnEditValueChanged(EventArgs e)

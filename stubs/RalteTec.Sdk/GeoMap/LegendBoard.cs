@@ -35,6 +35,12 @@ namespace RalteTec.GeoMap
             return true;
         }
 
+        /// <summary>A board of the same items and classes.</summary>
+        internal LegendBoard Copy()
+        {
+            return new LegendBoard { items = new List<LegendBoardItemInfo>(items), classes = new List<LegendClassInfo>(classes) };
+        }
+
         public void Close()
         {
             items = new List<LegendBoardItemInfo>();

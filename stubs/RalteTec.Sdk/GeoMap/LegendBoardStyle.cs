@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's legend board style: a legend board kept as a library style.
+// Stand-in for the GIS SDK's legend board style: a legend board kept as a library style (handed out and taken in as a
+// copy, so closing a board read from it leaves the style's board as it is).
 namespace RalteTec.GeoMap
 {
     public class LegendBoardStyle : Style
@@ -9,12 +10,19 @@ namespace RalteTec.GeoMap
 
         public LegendBoard GetInfo()
         {
-            return info;
+            return info.Copy();
         }
 
         public void SetInfo(LegendBoard board)
         {
-            info = board ?? new LegendBoard();
+            info = board != null ? board.Copy() : new LegendBoard();
+        }
+
+        public override Style Clone()
+        {
+            var clone = (LegendBoardStyle)base.Clone();
+            clone.info = info.Copy();
+            return clone;
         }
     }
 }

@@ -650,10 +650,11 @@ namespace RalteTec.Scene3D
             symbols.Add(new KeyValuePair<System.Guid, RalteTec.GeoMap.Symbol3D>(sysLibGuid, symbol3D));
             Invalidate();
         }
-        /// <summary>Builds the level-of-detail cache of a model layer of the scene (no renderer here: reports whether the layer exists).</summary>
+        /// <summary>Builds the level-of-detail cache of a model layer of the scene (no renderer here: reports whether the layer exists).
+        /// The ratio kind sets its levels itself; the absolute and min-max kinds take a percent above 0.</summary>
         public static bool Gen3DDataCache2(Scene scene, int modelLayerIndex, LodType newLodType, float lodPercent)
         {
-            return scene != null && modelLayerIndex >= 0 && lodPercent > 0;
+            return scene != null && modelLayerIndex >= 0 && (newLodType == LodType.LOD_TYPE_RATIO || lodPercent > 0);
         }
         private byte skyStartFlag;
 

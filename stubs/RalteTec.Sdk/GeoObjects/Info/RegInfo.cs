@@ -4,6 +4,10 @@ namespace RalteTec.GeoObjects.Info
     [System.Serializable]
     public class RegInfo : GeomInfo
     {
+        public override GeomType Type
+        {
+            get { return GeomType.Region; }
+        }
         public new object Clone()
         {
             return base.Clone();
