@@ -167,7 +167,7 @@ namespace RalteTec.GeoMap
             get { return GetData() != null ? GetData().ClsType : clsType; }
             set { clsType = value; }
         }
-        public RalteTec.GeoObjects.GeomType GeometryType { get; set; }
+        public virtual RalteTec.GeoObjects.GeomType GeometryType { get; set; }
         public Themes Themes { get; set; } = new Themes();
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's kinds of data a selection takes (callers spell each kind several ways; one value per kind).
+// Stand-in for the GIS SDK's kinds of data a selection takes (callers spell each kind several ways; one value per kind;
+// the kinds are bits that callers join, e.g. points and annotations).
 namespace RalteTec.GeoMap
 {
     public enum SelectDataType
@@ -13,14 +14,14 @@ namespace RalteTec.GeoMap
         Line = 2, AnalysisLineType = Line, enumSELECTLine = Line, GeoLine = Line, LayerLine = Line, LIN = Line, LINE = Line, LineSelect = Line,
         LineSelectMask = Line, OnlyLine = Line, Polyline = Line, SDT_Line = Line, sdtLine = Line, SEL_DATA_LINE = Line,
         SELECT_LINE = Line, SelectDataType_Line = Line, SelectLine = Line, SelectLines = Line, SelectTypeLine = Line, SelLine = Line, selLine = Line,
-        Region = 3, LayerRegion = Region, PolygonSelect = Region, Reg = Region, RegClsOnly = Region, RGN = Region, SDT_GeoPolygon = Region, SDT_GeoPolyline = Region,
+        Region = 4, LayerRegion = Region, PolygonSelect = Region, Reg = Region, RegClsOnly = Region, RGN = Region, SDT_GeoPolygon = Region, SDT_GeoPolyline = Region,
         sdtArea = Region, SELDT_REGION = Region, Select_Region = Region, SelectData_Reg = Region, SelectRegion = Region, SelectRegs = Region,
         SelectTypeRegion = Region, SelRegion = Region, selRegion = Region,
-        Annotation = 4, ANNOTATION = Annotation, AnnotationSelect = Annotation, dtGeoText = Annotation, dtTag = Annotation,
+        Annotation = 8, ANNOTATION = Annotation, AnnotationSelect = Annotation, dtGeoText = Annotation, dtTag = Annotation,
         enumAnnotation = Annotation, enumSelectDataLayerAnno = Annotation,
         LayerAnnotation = Annotation, PntText = Annotation, sdtAnnotation = Annotation, SelAnno = Annotation, selAnno = Annotation,
         seldatAnno = Annotation, SelectAnno = Annotation, SelectData_Ann = Annotation, SelectText = Annotation, SelectTypeSymbol = Annotation,
         SelectTypeText = Annotation, SelTypeText = Annotation, Symbol = Annotation, Text = Annotation,
-        None = 5, sdtNone = None, SelectDataType_None = None, SelectNone = None, selUnknow = None,
+        None = 16, sdtNone = None, SelectDataType_None = None, SelectNone = None, selUnknow = None,
     }
 }

@@ -41,7 +41,7 @@ namespace RalteTec.GeoMap
         }
 
         /// <summary>The geometry kind of the layer's data: the data class's GeomType when it has one.</summary>
-        public GeomType GeometryType
+        public override GeomType GeometryType
         {
             get
             {

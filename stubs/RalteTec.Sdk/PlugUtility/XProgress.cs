@@ -49,7 +49,12 @@ namespace RalteTec.PlugUtility
         public static WaitDialog CreateWaitDialog(bool canCancel, IWin32Window owner)
         {
             WaitDialog dialog = new WaitDialog(canCancel);
-            dialog.Show(owner);
+            // An owner that is no window of this program (a main window handle the platform does not give) is left out.
+            Control window = owner != null ? Control.FromHandle(owner.Handle) : null;
+            if (window != null)
+                dialog.Show(window);
+            else
+                dialog.Show();
             return dialog;
         }
 

@@ -95,22 +95,19 @@ namespace RalteTec.GISControl.IATool
             return hits;
         }
 
-        // None sets no type filter (the edit tools treat it as "any").
+        // The kinds joined in the type; none of them (All, None) sets no type filter (the edit tools treat it as "any").
         private static EditLayerType KindsOf(SelectDataType type)
         {
-            switch (type)
-            {
-                case SelectDataType.Point:
-                    return EditLayerType.Point;
-                case SelectDataType.Line:
-                    return EditLayerType.Line;
-                case SelectDataType.Region:
-                    return EditLayerType.Region;
-                case SelectDataType.Annotation:
-                    return EditLayerType.Annotation;
-                default:
-                    return EditLayerType.Vector;
-            }
+            EditLayerType kinds = 0;
+            if ((type & SelectDataType.Point) != 0)
+                kinds |= EditLayerType.Point;
+            if ((type & SelectDataType.Line) != 0)
+                kinds |= EditLayerType.Line;
+            if ((type & SelectDataType.Region) != 0)
+                kinds |= EditLayerType.Region;
+            if ((type & SelectDataType.Annotation) != 0)
+                kinds |= EditLayerType.Annotation;
+            return kinds == 0 ? EditLayerType.Vector : kinds;
         }
 
         private static bool Inside(Rect r, Rect box)
