@@ -10,14 +10,28 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public AbsAngLenForm(string caption, bool arg2)
+        /// <summary>
+        /// 输入角度（度，-360 到 360），标题为 caption
+        /// </summary>
+        public AbsAngLenForm(string caption, bool isAngle)
         {
             InitializeComponent();
+            Text = caption;
+            label_Value.Text = isAngle ? "角度(度):" : "长度:";
+            if (isAngle)
+            {
+                spinEdit_Value.Properties.MinValue = -360;
+                spinEdit_Value.Properties.MaxValue = 360;
+            }
         }
 
+        /// <summary>
+        /// 输入长度（不小于 0），标题为 caption
+        /// </summary>
         public AbsAngLenForm(string caption)
+            : this(caption, false)
         {
-            InitializeComponent();
+            spinEdit_Value.Properties.MinValue = 0;
         }
 
         public double Value
@@ -30,7 +44,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_Value = new DevExpress.XtraEditors.LabelControl();
-            label_Value.Text = "Value";
+            label_Value.Text = "长度:";
             label_Value.SetBounds(12, 15, 130, 20);
             spinEdit_Value = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Value.SetBounds(150, 12, 200, 22);
@@ -51,7 +65,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Abs Ang Len Form";
+            Text = "输入";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

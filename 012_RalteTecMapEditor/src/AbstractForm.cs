@@ -1,3 +1,5 @@
+using System;
+
 namespace RalteTec.MapEditor
 {
     /// <summary>
@@ -10,9 +12,17 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public AbstractForm(string string_ChamferRadiusSet, string string_ChamferRadius, decimal arg3, decimal arg4, decimal arg5)
+        /// <summary>
+        /// 以给定的标题、标签、最小值、初值与步长输入一个值（倒角半径等）
+        /// </summary>
+        public AbstractForm(string string_ChamferRadiusSet, string string_ChamferRadius, decimal minValue, decimal value, decimal increment)
         {
             InitializeComponent();
+            Text = string_ChamferRadiusSet;
+            label_Eps.Text = string_ChamferRadius + ":";
+            spinEdit_Eps.Properties.MinValue = minValue;
+            spinEdit_Eps.Properties.Increment = increment;
+            spinEdit_Eps.Value = Math.Max(minValue, value);
         }
 
         public AbstractForm()
@@ -30,7 +40,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_Eps = new DevExpress.XtraEditors.LabelControl();
-            label_Eps.Text = "Eps";
+            label_Eps.Text = "抽稀容差:";
             label_Eps.SetBounds(12, 15, 130, 20);
             spinEdit_Eps = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Eps.SetBounds(150, 12, 200, 22);
@@ -51,7 +61,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Abstract Form";
+            Text = "线抽稀";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

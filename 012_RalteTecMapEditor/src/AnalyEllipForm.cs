@@ -18,9 +18,13 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
+        /// <summary>
+        /// 以光标处的图上坐标开始
+        /// </summary>
         public AnalyEllipForm(double scrx, double scry)
         {
             InitializeComponent();
+            SetXY(scrx, scry);
         }
 
         public double Angle
@@ -53,15 +57,20 @@ namespace RalteTec.MapEditor
             set { spinEdit_Y.Value = (decimal)value; }
         }
 
+        /// <summary>
+        /// 再次使用时换成光标处的图上坐标，其余各项保留上次的输入
+        /// </summary>
         public void SetXY(double mpX, double mpY)
         {
+            X = mpX;
+            Y = mpY;
         }
 
         private void InitializeComponent()
         {
             SuspendLayout();
             label_Angle = new DevExpress.XtraEditors.LabelControl();
-            label_Angle.Text = "Angle";
+            label_Angle.Text = "旋转角(度):";
             label_Angle.SetBounds(12, 15, 130, 20);
             spinEdit_Angle = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Angle.SetBounds(150, 12, 200, 22);
@@ -70,7 +79,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Angle);
             Controls.Add(spinEdit_Angle);
             label_Ra = new DevExpress.XtraEditors.LabelControl();
-            label_Ra.Text = "Ra";
+            label_Ra.Text = "长半轴:";
             label_Ra.SetBounds(12, 43, 130, 20);
             spinEdit_Ra = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Ra.SetBounds(150, 40, 200, 22);
@@ -79,7 +88,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Ra);
             Controls.Add(spinEdit_Ra);
             label_Rb = new DevExpress.XtraEditors.LabelControl();
-            label_Rb.Text = "Rb";
+            label_Rb.Text = "短半轴:";
             label_Rb.SetBounds(12, 71, 130, 20);
             spinEdit_Rb = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Rb.SetBounds(150, 68, 200, 22);
@@ -88,7 +97,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Rb);
             Controls.Add(spinEdit_Rb);
             label_X = new DevExpress.XtraEditors.LabelControl();
-            label_X.Text = "X";
+            label_X.Text = "中心X:";
             label_X.SetBounds(12, 99, 130, 20);
             spinEdit_X = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_X.SetBounds(150, 96, 200, 22);
@@ -97,7 +106,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_X);
             Controls.Add(spinEdit_X);
             label_Y = new DevExpress.XtraEditors.LabelControl();
-            label_Y.Text = "Y";
+            label_Y.Text = "中心Y:";
             label_Y.SetBounds(12, 127, 130, 20);
             spinEdit_Y = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Y.SetBounds(150, 124, 200, 22);
@@ -122,7 +131,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Analy Ellip Form";
+            Text = "输入椭圆(图上坐标)";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

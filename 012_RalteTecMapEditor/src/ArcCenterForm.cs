@@ -18,9 +18,13 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
+        /// <summary>
+        /// 以光标处的图上坐标为圆心开始
+        /// </summary>
         public ArcCenterForm(double scrx, double scry)
         {
             InitializeComponent();
+            CenterDot = new RalteTec.GeoObjects.Geometry.Dot(scrx, scry);
         }
 
         public RalteTec.GeoObjects.Geometry.Dot CenterDot
@@ -57,7 +61,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_CenterDotX = new DevExpress.XtraEditors.LabelControl();
-            label_CenterDotX.Text = "Center Dot X";
+            label_CenterDotX.Text = "圆心X:";
             label_CenterDotX.SetBounds(12, 15, 130, 20);
             spinEdit_CenterDotX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_CenterDotX.SetBounds(150, 12, 200, 22);
@@ -66,7 +70,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_CenterDotX);
             Controls.Add(spinEdit_CenterDotX);
             label_CenterDotY = new DevExpress.XtraEditors.LabelControl();
-            label_CenterDotY.Text = "Center Dot Y";
+            label_CenterDotY.Text = "圆心Y:";
             label_CenterDotY.SetBounds(12, 43, 130, 20);
             spinEdit_CenterDotY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_CenterDotY.SetBounds(150, 40, 200, 22);
@@ -75,7 +79,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_CenterDotY);
             Controls.Add(spinEdit_CenterDotY);
             label_EndAngle = new DevExpress.XtraEditors.LabelControl();
-            label_EndAngle.Text = "End Angle";
+            label_EndAngle.Text = "终止角(度):";
             label_EndAngle.SetBounds(12, 71, 130, 20);
             spinEdit_EndAngle = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_EndAngle.SetBounds(150, 68, 200, 22);
@@ -84,7 +88,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_EndAngle);
             Controls.Add(spinEdit_EndAngle);
             label_Radius = new DevExpress.XtraEditors.LabelControl();
-            label_Radius.Text = "Radius";
+            label_Radius.Text = "半径:";
             label_Radius.SetBounds(12, 99, 130, 20);
             spinEdit_Radius = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Radius.SetBounds(150, 96, 200, 22);
@@ -93,7 +97,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Radius);
             Controls.Add(spinEdit_Radius);
             label_StartAngle = new DevExpress.XtraEditors.LabelControl();
-            label_StartAngle.Text = "Start Angle";
+            label_StartAngle.Text = "起始角(度):";
             label_StartAngle.SetBounds(12, 127, 130, 20);
             spinEdit_StartAngle = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_StartAngle.SetBounds(150, 124, 200, 22);
@@ -118,7 +122,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Arc Center Form";
+            Text = "输入圆心半径弧";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -16,9 +16,15 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
+        /// <summary>
+        /// 从当前的缩放中心开始，比例为 100%
+        /// </summary>
         public ChangeLineParamForm(RalteTec.GeoObjects.Geometry.Dot dotCenter)
         {
             InitializeComponent();
+            dtCenter = dotCenter;
+            ZoomScaleX = 100;
+            ZoomScaleY = 100;
         }
 
         public RalteTec.GeoObjects.Geometry.Dot dtCenter
@@ -49,7 +55,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_dtCenterX = new DevExpress.XtraEditors.LabelControl();
-            label_dtCenterX.Text = "dt Center X";
+            label_dtCenterX.Text = "中心X:";
             label_dtCenterX.SetBounds(12, 15, 130, 20);
             spinEdit_dtCenterX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_dtCenterX.SetBounds(150, 12, 200, 22);
@@ -58,7 +64,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_dtCenterX);
             Controls.Add(spinEdit_dtCenterX);
             label_dtCenterY = new DevExpress.XtraEditors.LabelControl();
-            label_dtCenterY.Text = "dt Center Y";
+            label_dtCenterY.Text = "中心Y:";
             label_dtCenterY.SetBounds(12, 43, 130, 20);
             spinEdit_dtCenterY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_dtCenterY.SetBounds(150, 40, 200, 22);
@@ -67,7 +73,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_dtCenterY);
             Controls.Add(spinEdit_dtCenterY);
             label_ZoomScaleX = new DevExpress.XtraEditors.LabelControl();
-            label_ZoomScaleX.Text = "Zoom Scale X";
+            label_ZoomScaleX.Text = "X向比例(%):";
             label_ZoomScaleX.SetBounds(12, 71, 130, 20);
             spinEdit_ZoomScaleX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_ZoomScaleX.SetBounds(150, 68, 200, 22);
@@ -76,7 +82,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_ZoomScaleX);
             Controls.Add(spinEdit_ZoomScaleX);
             label_ZoomScaleY = new DevExpress.XtraEditors.LabelControl();
-            label_ZoomScaleY.Text = "Zoom Scale Y";
+            label_ZoomScaleY.Text = "Y向比例(%):";
             label_ZoomScaleY.SetBounds(12, 99, 130, 20);
             spinEdit_ZoomScaleY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_ZoomScaleY.SetBounds(150, 96, 200, 22);
@@ -100,7 +106,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Change Line Param Form";
+            Text = "缩放参数";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

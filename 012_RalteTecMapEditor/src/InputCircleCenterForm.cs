@@ -14,9 +14,13 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
+        /// <summary>
+        /// 以光标处的图上坐标开始
+        /// </summary>
         public InputCircleCenterForm(double scrx, double scry)
         {
             InitializeComponent();
+            SetXY(scrx, scry);
         }
 
         public double R
@@ -37,15 +41,20 @@ namespace RalteTec.MapEditor
             set { spinEdit_Y.Value = (decimal)value; }
         }
 
+        /// <summary>
+        /// 再次使用时换成光标处的图上坐标，其余各项保留上次的输入
+        /// </summary>
         public void SetXY(double mpX, double mpY)
         {
+            X = mpX;
+            Y = mpY;
         }
 
         private void InitializeComponent()
         {
             SuspendLayout();
             label_R = new DevExpress.XtraEditors.LabelControl();
-            label_R.Text = "R";
+            label_R.Text = "半径:";
             label_R.SetBounds(12, 15, 130, 20);
             spinEdit_R = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_R.SetBounds(150, 12, 200, 22);
@@ -54,7 +63,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_R);
             Controls.Add(spinEdit_R);
             label_X = new DevExpress.XtraEditors.LabelControl();
-            label_X.Text = "X";
+            label_X.Text = "圆心X:";
             label_X.SetBounds(12, 43, 130, 20);
             spinEdit_X = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_X.SetBounds(150, 40, 200, 22);
@@ -63,7 +72,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_X);
             Controls.Add(spinEdit_X);
             label_Y = new DevExpress.XtraEditors.LabelControl();
-            label_Y.Text = "Y";
+            label_Y.Text = "圆心Y:";
             label_Y.SetBounds(12, 71, 130, 20);
             spinEdit_Y = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Y.SetBounds(150, 68, 200, 22);
@@ -86,7 +95,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Input Circle Center Form";
+            Text = "输入圆心和半径(图上坐标)";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -16,9 +16,16 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public InputHeadEndPntForm(double arg1, double arg2, double arg3, double arg4)
+        /// <summary>
+        /// 从给定的首点 (headX, headY) 与末点 (endX, endY) 开始
+        /// </summary>
+        public InputHeadEndPntForm(double headX, double headY, double endX, double endY)
         {
             InitializeComponent();
+            HeadX = headX;
+            HeadY = headY;
+            EndX = endX;
+            EndY = endY;
         }
 
         public double EndX
@@ -49,7 +56,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_EndX = new DevExpress.XtraEditors.LabelControl();
-            label_EndX.Text = "End X";
+            label_EndX.Text = "末点X:";
             label_EndX.SetBounds(12, 15, 130, 20);
             spinEdit_EndX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_EndX.SetBounds(150, 12, 200, 22);
@@ -58,7 +65,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_EndX);
             Controls.Add(spinEdit_EndX);
             label_EndY = new DevExpress.XtraEditors.LabelControl();
-            label_EndY.Text = "End Y";
+            label_EndY.Text = "末点Y:";
             label_EndY.SetBounds(12, 43, 130, 20);
             spinEdit_EndY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_EndY.SetBounds(150, 40, 200, 22);
@@ -67,7 +74,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_EndY);
             Controls.Add(spinEdit_EndY);
             label_HeadX = new DevExpress.XtraEditors.LabelControl();
-            label_HeadX.Text = "Head X";
+            label_HeadX.Text = "首点X:";
             label_HeadX.SetBounds(12, 71, 130, 20);
             spinEdit_HeadX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_HeadX.SetBounds(150, 68, 200, 22);
@@ -76,7 +83,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_HeadX);
             Controls.Add(spinEdit_HeadX);
             label_HeadY = new DevExpress.XtraEditors.LabelControl();
-            label_HeadY.Text = "Head Y";
+            label_HeadY.Text = "首点Y:";
             label_HeadY.SetBounds(12, 99, 130, 20);
             spinEdit_HeadY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_HeadY.SetBounds(150, 96, 200, 22);
@@ -100,7 +107,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Input Head End Pnt Form";
+            Text = "输入对称轴首末点";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

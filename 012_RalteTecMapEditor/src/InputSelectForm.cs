@@ -14,9 +14,13 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public InputSelectForm(RalteTec.GISControl.MapControl mapCtrl, RalteTec.GeoObjects.GeomType line)
+        /// <summary>
+        /// 输入线或区（geomType）的方式与辅助方向
+        /// </summary>
+        public InputSelectForm(RalteTec.GISControl.MapControl mapCtrl, RalteTec.GeoObjects.GeomType geomType)
         {
             InitializeComponent();
+            Text = geomType == RalteTec.GeoObjects.GeomType.Line ? "输入线参数设置" : "输入区参数设置";
         }
 
         public double Angle
@@ -33,14 +37,14 @@ namespace RalteTec.MapEditor
 
         public LinType GetLinType()
         {
-            return comboBoxEdit_LinType.SelectedIndex < 0 ? default(LinType) : (LinType)System.Enum.Parse(typeof(LinType), (string)comboBoxEdit_LinType.SelectedItem);
+            return comboBoxEdit_LinType.SelectedIndex < 0 ? default(LinType) : (LinType)comboBoxEdit_LinType.SelectedIndex;
         }
 
         private void InitializeComponent()
         {
             SuspendLayout();
             label_Angle = new DevExpress.XtraEditors.LabelControl();
-            label_Angle.Text = "Angle";
+            label_Angle.Text = "辅助方向角(度):";
             label_Angle.SetBounds(12, 15, 130, 20);
             spinEdit_Angle = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Angle.SetBounds(150, 12, 200, 22);
@@ -49,18 +53,19 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Angle);
             Controls.Add(spinEdit_Angle);
             label_IsAngle = new DevExpress.XtraEditors.LabelControl();
-            label_IsAngle.Text = "Is Angle";
+            label_IsAngle.Text = "使用辅助方向:";
             label_IsAngle.SetBounds(12, 43, 130, 20);
             checkEdit_IsAngle = new DevExpress.XtraEditors.CheckEdit();
             checkEdit_IsAngle.SetBounds(150, 40, 200, 22);
             Controls.Add(label_IsAngle);
             Controls.Add(checkEdit_IsAngle);
             label_LinType = new DevExpress.XtraEditors.LabelControl();
-            label_LinType.Text = "Lin Type";
+            label_LinType.Text = "输入方式:";
             label_LinType.SetBounds(12, 71, 130, 20);
             comboBoxEdit_LinType = new DevExpress.XtraEditors.ComboBoxEdit();
             comboBoxEdit_LinType.SetBounds(150, 68, 200, 22);
-            comboBoxEdit_LinType.Properties.Items.AddRange(System.Enum.GetNames(typeof(LinType)));
+            comboBoxEdit_LinType.Properties.Items.AddRange(new object[] { "折线", "矩形", "圆心半径圆", "光滑曲线", "流线", "节点连线", "圆心半径弧", "椭圆",
+                "平行四边形", "三点弧", "外接圆", "双线", "内切圆", "垂线", "斜矩形" });
             comboBoxEdit_LinType.SelectedIndex = 0;
             Controls.Add(label_LinType);
             Controls.Add(comboBoxEdit_LinType);
@@ -77,7 +82,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Input Select Form";
+            Text = "输入参数设置";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -18,9 +18,16 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public InputVertRectForm(double scrx, double scry, double arg3, double arg4)
+        /// <summary>
+        /// 以光标处的图上坐标为左下角，给定的宽、高开始，角度为 0
+        /// </summary>
+        public InputVertRectForm(double scrx, double scry, double width, double height)
         {
             InitializeComponent();
+            DotX = scrx;
+            DotY = scry;
+            VerRectWidth = width;
+            VerRectHeight = height;
         }
 
         public double DotX
@@ -57,7 +64,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_DotX = new DevExpress.XtraEditors.LabelControl();
-            label_DotX.Text = "Dot X";
+            label_DotX.Text = "左下角X:";
             label_DotX.SetBounds(12, 15, 130, 20);
             spinEdit_DotX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_DotX.SetBounds(150, 12, 200, 22);
@@ -66,7 +73,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_DotX);
             Controls.Add(spinEdit_DotX);
             label_DotY = new DevExpress.XtraEditors.LabelControl();
-            label_DotY.Text = "Dot Y";
+            label_DotY.Text = "左下角Y:";
             label_DotY.SetBounds(12, 43, 130, 20);
             spinEdit_DotY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_DotY.SetBounds(150, 40, 200, 22);
@@ -75,7 +82,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_DotY);
             Controls.Add(spinEdit_DotY);
             label_VerRectAngle = new DevExpress.XtraEditors.LabelControl();
-            label_VerRectAngle.Text = "Ver Rect Angle";
+            label_VerRectAngle.Text = "角度(度):";
             label_VerRectAngle.SetBounds(12, 71, 130, 20);
             spinEdit_VerRectAngle = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_VerRectAngle.SetBounds(150, 68, 200, 22);
@@ -84,7 +91,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_VerRectAngle);
             Controls.Add(spinEdit_VerRectAngle);
             label_VerRectHeight = new DevExpress.XtraEditors.LabelControl();
-            label_VerRectHeight.Text = "Ver Rect Height";
+            label_VerRectHeight.Text = "高:";
             label_VerRectHeight.SetBounds(12, 99, 130, 20);
             spinEdit_VerRectHeight = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_VerRectHeight.SetBounds(150, 96, 200, 22);
@@ -93,7 +100,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_VerRectHeight);
             Controls.Add(spinEdit_VerRectHeight);
             label_VerRectWidth = new DevExpress.XtraEditors.LabelControl();
-            label_VerRectWidth.Text = "Ver Rect Width";
+            label_VerRectWidth.Text = "宽:";
             label_VerRectWidth.SetBounds(12, 127, 130, 20);
             spinEdit_VerRectWidth = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_VerRectWidth.SetBounds(150, 124, 200, 22);
@@ -118,7 +125,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Input Vert Rect Form";
+            Text = "输入斜矩形";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

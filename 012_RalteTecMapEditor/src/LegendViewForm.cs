@@ -12,15 +12,20 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
+        /// <summary>
+        /// 从图例板当前的显示方式开始
+        /// </summary>
         public LegendViewForm(RalteTec.GeoMap.ShowLegendItemType m_ShowLegendItemType, bool m_ShowToolTip)
         {
             InitializeComponent();
+            ShowLegendItemType = m_ShowLegendItemType;
+            ShowToolTip = m_ShowToolTip;
         }
 
         public RalteTec.GeoMap.ShowLegendItemType ShowLegendItemType
         {
-            get { return comboBoxEdit_ShowLegendItemType.SelectedIndex < 0 ? default(RalteTec.GeoMap.ShowLegendItemType) : (RalteTec.GeoMap.ShowLegendItemType)System.Enum.Parse(typeof(RalteTec.GeoMap.ShowLegendItemType), (string)comboBoxEdit_ShowLegendItemType.SelectedItem); }
-            set { comboBoxEdit_ShowLegendItemType.SelectedItem = value.ToString(); }
+            get { return comboBoxEdit_ShowLegendItemType.SelectedIndex < 0 ? default(RalteTec.GeoMap.ShowLegendItemType) : (RalteTec.GeoMap.ShowLegendItemType)comboBoxEdit_ShowLegendItemType.SelectedIndex; }
+            set { comboBoxEdit_ShowLegendItemType.SelectedIndex = (int)value; }
         }
 
         public bool ShowToolTip
@@ -33,16 +38,16 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_ShowLegendItemType = new DevExpress.XtraEditors.LabelControl();
-            label_ShowLegendItemType.Text = "Show Legend Item Type";
+            label_ShowLegendItemType.Text = "显示图例项类型:";
             label_ShowLegendItemType.SetBounds(12, 15, 130, 20);
             comboBoxEdit_ShowLegendItemType = new DevExpress.XtraEditors.ComboBoxEdit();
             comboBoxEdit_ShowLegendItemType.SetBounds(150, 12, 200, 22);
-            comboBoxEdit_ShowLegendItemType.Properties.Items.AddRange(System.Enum.GetNames(typeof(RalteTec.GeoMap.ShowLegendItemType)));
+            comboBoxEdit_ShowLegendItemType.Properties.Items.AddRange(new object[] { "点", "线", "区", "注记" });
             comboBoxEdit_ShowLegendItemType.SelectedIndex = 0;
             Controls.Add(label_ShowLegendItemType);
             Controls.Add(comboBoxEdit_ShowLegendItemType);
             label_ShowToolTip = new DevExpress.XtraEditors.LabelControl();
-            label_ShowToolTip.Text = "Show Tool Tip";
+            label_ShowToolTip.Text = "显示提示:";
             label_ShowToolTip.SetBounds(12, 43, 130, 20);
             checkEdit_ShowToolTip = new DevExpress.XtraEditors.CheckEdit();
             checkEdit_ShowToolTip.SetBounds(150, 40, 200, 22);
@@ -60,7 +65,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Legend View Form";
+            Text = "图例显示选项";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -22,9 +22,21 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public PrintFormEx(int arg1)
+        /// <summary>
+        /// 打印全部页（1 到 pageCount），一份
+        /// </summary>
+        public PrintFormEx(int pageCount)
         {
             InitializeComponent();
+            pageCount = System.Math.Max(1, pageCount);
+            spinEdit_From.Properties.MinValue = 1;
+            spinEdit_From.Properties.MaxValue = pageCount;
+            spinEdit_To.Properties.MinValue = 1;
+            spinEdit_To.Properties.MaxValue = pageCount;
+            spinEdit_Copy.Properties.MinValue = 1;
+            From = 1;
+            To = pageCount;
+            Copy = 1;
         }
 
         public int Copy
@@ -59,8 +71,8 @@ namespace RalteTec.MapEditor
 
         public RalteTec.GeoObjects.Info.PrintPageStyle PrintPageStyle
         {
-            get { return comboBoxEdit_PrintPageStyle.SelectedIndex < 0 ? default(RalteTec.GeoObjects.Info.PrintPageStyle) : (RalteTec.GeoObjects.Info.PrintPageStyle)System.Enum.Parse(typeof(RalteTec.GeoObjects.Info.PrintPageStyle), (string)comboBoxEdit_PrintPageStyle.SelectedItem); }
-            set { comboBoxEdit_PrintPageStyle.SelectedItem = value.ToString(); }
+            get { return comboBoxEdit_PrintPageStyle.SelectedIndex < 0 ? default(RalteTec.GeoObjects.Info.PrintPageStyle) : (RalteTec.GeoObjects.Info.PrintPageStyle)comboBoxEdit_PrintPageStyle.SelectedIndex; }
+            set { comboBoxEdit_PrintPageStyle.SelectedIndex = (int)value; }
         }
 
         public int To
@@ -73,7 +85,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_Copy = new DevExpress.XtraEditors.LabelControl();
-            label_Copy.Text = "Copy";
+            label_Copy.Text = "份数:";
             label_Copy.SetBounds(12, 15, 130, 20);
             spinEdit_Copy = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Copy.SetBounds(150, 12, 200, 22);
@@ -82,14 +94,14 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Copy);
             Controls.Add(spinEdit_Copy);
             label_EnableSetting = new DevExpress.XtraEditors.LabelControl();
-            label_EnableSetting.Text = "Enable Setting";
+            label_EnableSetting.Text = "允许设置:";
             label_EnableSetting.SetBounds(12, 43, 130, 20);
             checkEdit_EnableSetting = new DevExpress.XtraEditors.CheckEdit();
             checkEdit_EnableSetting.SetBounds(150, 40, 200, 22);
             Controls.Add(label_EnableSetting);
             Controls.Add(checkEdit_EnableSetting);
             label_From = new DevExpress.XtraEditors.LabelControl();
-            label_From.Text = "From";
+            label_From.Text = "起始页:";
             label_From.SetBounds(12, 71, 130, 20);
             spinEdit_From = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_From.SetBounds(150, 68, 200, 22);
@@ -98,30 +110,30 @@ namespace RalteTec.MapEditor
             Controls.Add(label_From);
             Controls.Add(spinEdit_From);
             label_PrinterName = new DevExpress.XtraEditors.LabelControl();
-            label_PrinterName.Text = "Printer Name";
+            label_PrinterName.Text = "打印机:";
             label_PrinterName.SetBounds(12, 99, 130, 20);
             textEdit_PrinterName = new DevExpress.XtraEditors.TextEdit();
             textEdit_PrinterName.SetBounds(150, 96, 200, 22);
             Controls.Add(label_PrinterName);
             Controls.Add(textEdit_PrinterName);
             label_PrinterState = new DevExpress.XtraEditors.LabelControl();
-            label_PrinterState.Text = "Printer State";
+            label_PrinterState.Text = "打印机状态:";
             label_PrinterState.SetBounds(12, 127, 130, 20);
             textEdit_PrinterState = new DevExpress.XtraEditors.TextEdit();
             textEdit_PrinterState.SetBounds(150, 124, 200, 22);
             Controls.Add(label_PrinterState);
             Controls.Add(textEdit_PrinterState);
             label_PrintPageStyle = new DevExpress.XtraEditors.LabelControl();
-            label_PrintPageStyle.Text = "Print Page Style";
+            label_PrintPageStyle.Text = "打印方式:";
             label_PrintPageStyle.SetBounds(12, 155, 130, 20);
             comboBoxEdit_PrintPageStyle = new DevExpress.XtraEditors.ComboBoxEdit();
             comboBoxEdit_PrintPageStyle.SetBounds(150, 152, 200, 22);
-            comboBoxEdit_PrintPageStyle.Properties.Items.AddRange(System.Enum.GetNames(typeof(RalteTec.GeoObjects.Info.PrintPageStyle)));
+            comboBoxEdit_PrintPageStyle.Properties.Items.AddRange(new object[] { "按页码范围打印", "缩放打印" });
             comboBoxEdit_PrintPageStyle.SelectedIndex = 0;
             Controls.Add(label_PrintPageStyle);
             Controls.Add(comboBoxEdit_PrintPageStyle);
             label_To = new DevExpress.XtraEditors.LabelControl();
-            label_To.Text = "To";
+            label_To.Text = "终止页:";
             label_To.SetBounds(12, 183, 130, 20);
             spinEdit_To = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_To.SetBounds(150, 180, 200, 22);
@@ -144,7 +156,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Print Form Ex";
+            Text = "打印";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -14,14 +14,27 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public SmoothForm(RalteTec.GISControl.MapControl m_control, bool arg2)
+        /// <summary>
+        /// 修改光滑参数：从地图编辑参数的光滑半径开始；canMutual 为假时不能改互斥光滑
+        /// </summary>
+        public SmoothForm(RalteTec.GISControl.MapControl m_control, bool canMutual)
+            : this(m_control)
         {
-            InitializeComponent();
+            checkEdit_SmoothMutual.Enabled = canMutual;
         }
 
+        /// <summary>
+        /// 从地图编辑参数的光滑半径开始
+        /// </summary>
         public SmoothForm(RalteTec.GISControl.MapControl mapCtrl)
         {
             InitializeComponent();
+            if (mapCtrl != null)
+            {
+                var param = new RalteTec.GeoMap.EditUtility.EditDefParam();
+                mapCtrl.GisEnvironment.GetEditParam(ref param);
+                Radius = param.SmoothRadius;
+            }
         }
 
         public double Radius
@@ -32,8 +45,8 @@ namespace RalteTec.MapEditor
 
         public RalteTec.GISControl.IATool.SmoothMode SmoothMode
         {
-            get { return comboBoxEdit_SmoothMode.SelectedIndex < 0 ? default(RalteTec.GISControl.IATool.SmoothMode) : (RalteTec.GISControl.IATool.SmoothMode)System.Enum.Parse(typeof(RalteTec.GISControl.IATool.SmoothMode), (string)comboBoxEdit_SmoothMode.SelectedItem); }
-            set { comboBoxEdit_SmoothMode.SelectedItem = value.ToString(); }
+            get { return comboBoxEdit_SmoothMode.SelectedIndex < 0 ? default(RalteTec.GISControl.IATool.SmoothMode) : (RalteTec.GISControl.IATool.SmoothMode)comboBoxEdit_SmoothMode.SelectedIndex; }
+            set { comboBoxEdit_SmoothMode.SelectedIndex = (int)value; }
         }
 
         public bool SmoothMutual
@@ -46,7 +59,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_Radius = new DevExpress.XtraEditors.LabelControl();
-            label_Radius.Text = "Radius";
+            label_Radius.Text = "光滑半径:";
             label_Radius.SetBounds(12, 15, 130, 20);
             spinEdit_Radius = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Radius.SetBounds(150, 12, 200, 22);
@@ -55,16 +68,16 @@ namespace RalteTec.MapEditor
             Controls.Add(label_Radius);
             Controls.Add(spinEdit_Radius);
             label_SmoothMode = new DevExpress.XtraEditors.LabelControl();
-            label_SmoothMode.Text = "Smooth Mode";
+            label_SmoothMode.Text = "光滑方式:";
             label_SmoothMode.SetBounds(12, 43, 130, 20);
             comboBoxEdit_SmoothMode = new DevExpress.XtraEditors.ComboBoxEdit();
             comboBoxEdit_SmoothMode.SetBounds(150, 40, 200, 22);
-            comboBoxEdit_SmoothMode.Properties.Items.AddRange(System.Enum.GetNames(typeof(RalteTec.GISControl.IATool.SmoothMode)));
+            comboBoxEdit_SmoothMode.Properties.Items.AddRange(new object[] { "贝塞尔", "B样条" });
             comboBoxEdit_SmoothMode.SelectedIndex = 0;
             Controls.Add(label_SmoothMode);
             Controls.Add(comboBoxEdit_SmoothMode);
             label_SmoothMutual = new DevExpress.XtraEditors.LabelControl();
-            label_SmoothMutual.Text = "Smooth Mutual";
+            label_SmoothMutual.Text = "互斥光滑:";
             label_SmoothMutual.SetBounds(12, 71, 130, 20);
             checkEdit_SmoothMutual = new DevExpress.XtraEditors.CheckEdit();
             checkEdit_SmoothMutual.SetBounds(150, 68, 200, 22);
@@ -83,7 +96,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Smooth Form";
+            Text = "光滑参数";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

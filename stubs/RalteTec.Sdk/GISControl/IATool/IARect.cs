@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's interactive rectangle tool: two corners give an axis-parallel rectangle.
+// Stand-in for the GIS SDK's interactive rectangle tool: two corners give an axis-parallel rectangle (a GeoRect).
 using System;
 using System.Collections.Generic;
 using RalteTec.GeoMap;
@@ -29,6 +29,18 @@ namespace RalteTec.GISControl.IATool
             d.Append(p[0].X, p[1].Y, 0);
             d.Append(p[0].X, p[0].Y, 0);
             return One(d);
+        }
+
+        protected override IGeometry ToGeometry(List<Dots3D> parts)
+        {
+            if (parts.Count == 0 || parts[0].Count < 5)
+                return base.ToGeometry(parts);
+            Dot3D a = parts[0].GetItem(0), b = parts[0].GetItem(2);
+            GeoRect rect = new GeoRect();
+            rect.SetLBDot(new Dot(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y)));
+            rect.SetRTDot(new Dot(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y)));
+            rect.DisperseToDots(0);
+            return rect;
         }
     }
 }

@@ -177,9 +177,10 @@ namespace RalteTec.GeoDataBase.GeoRaster
             return core.Create(new RdsInfo { Name = name, RcatID = rcatID, SrID = srID }, null);
         }
 
+        /// <summary>Opens by name in the database, by a GDBP:// URL, or a raster file (an ASCII grid).</summary>
         public bool Open(string nameOrUrl, RasAccessType access)
         {
-            return core.Open(nameOrUrl);
+            return core.Open(nameOrUrl) || (System.IO.File.Exists(nameOrUrl) && OpenByURL(nameOrUrl, access));
         }
 
         public void SetInfo(RdsInfo info)
