@@ -3,6 +3,9 @@
 // and symbol pages, the view-field-value dock and the print preview, each through the command or dialog that opens it.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.IO;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -16,113 +19,83 @@ using RalteTec.MapEditor;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.PluginEngine;
 using Xunit;
+using M = RalteTec.Tests.MapEditor.MapEditorTests;
 
 namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorPanelsTests
     {
-        private static IApplication App
-        {
-            get { return TestHost.App; }
-        }
-
-        private static SFeatureCls NewClass(DataBase db, GeomType type, params IGeometry[] geoms)
-        {
-            var cls = new SFeatureCls(db);
-            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), type);
-            foreach (IGeometry geom in geoms)
-                cls.Append(geom, null, null);
-            return cls;
-        }
-
-        private static VectorLayer Layer(SFeatureCls cls, string name, LayerState state = LayerState.Active)
-        {
-            var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = name, URL = cls.URL };
-            layer.AttachData(cls);
-            layer.State = state;
-            return layer;
-        }
-
-        /// <summary>A new document with one map of the layers, shown in a map view looking at (0,0)-(100,100).</summary>
-        private static MapControl OpenMap(params MapLayer[] layers)
-        {
-            return TestHost.Ui(() =>
-            {
-                App.Document.Close(false);
-                App.Document.New();
-                var map = new Map { Name = "map1" };
-                foreach (MapLayer layer in layers)
-                    map.Append(layer);
-                App.Document.GetMaps().Append(map);
-                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", map);
-                MapControl control = ((IMapContentsView)App.ActiveContentsView).MapControl;
-                control.JumpTo(new Rect(0, 0, 100, 100));
-                return control;
-            });
-        }
-
-        /// <summary>Answers the next visible form whose type has the name (internal forms of the part).</summary>
-        private static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    timer.Dispose();
-                    answer(form);
-                };
-                timer.Start();
-            });
-        }
-
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        /// <summary>A polyline through the points (x0,y0,x1,y1,...).</summary>
-        private static GeoLines Line(params double[] xy)
+        private static void Call(object o, string name, params object[] args)
         {
-            var dots = new Dots3D();
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                dots.Append(xy[i], xy[i + 1], 0);
-            var lines = new GeoLines();
-            lines.Append(new GeoVarLine(dots));
-            return lines;
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        /// <summary>A region bounded by the points (x0,y0,x1,y1,...).</summary>
-        private static GeoPolygon Region(params double[] xy)
+        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu, sub-menus opened.</summary>
+        private static void ClickMenu(string menuItemClass, DocumentItem item)
         {
-            var dots = new Dots();
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                dots.Append(xy[i], xy[i + 1]);
-            dots.Append(xy[0], xy[1]);
-            var lines = new GeoLines();
-            lines.Append(new GeoVarLine(dots));
-            var polygon = new GeoPolygon();
-            polygon.Append(lines);
-            return polygon;
+            TestHost.Ui(() =>
+            {
+                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
+                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
+                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
+            });
+        }
+
+        /// <summary>Edits a property of the object in the grid with its dialog editor, as the grid's "..." button does.</summary>
+        private static void EditInGrid(object target, string property)
+        {
+            PropertyDescriptor prop = TypeDescriptor.GetProperties(target)[property];
+            var editor = (UITypeEditor)prop.GetEditor(typeof(UITypeEditor));
+            prop.SetValue(target, editor.EditValue(null, null, prop.GetValue(target)));
+        }
+
+        /// <summary>Presses keys in a dialog as the keyboard does (its key handling first).</summary>
+        private static void PressKeys(Form form, Keys keys)
+        {
+            var message = new Message();
+            form.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { message, keys });
+        }
+
+        /// <summary>A point class with a string field "kind", a point a kind (in a database of the local server when named).</summary>
+        private static SFeatureCls Points(bool named, params string[] kinds)
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "kind", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+            DataBase db = DataBase.OpenTempDB();
+            if (named)
+            {
+                var server = new Server();
+                server.Connect("RalteTecLocal", "", "");
+                db = server.OpenGDB(server.CreateGDB("T012P_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            }
+            var cls = new SFeatureCls(db);
+            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Point, 0, 0, fields);
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                var rec = new RalteTec.GeoObjects.Att.Record(fields.Clone());
+                rec.SetFldFromStr("kind", kinds[i]);
+                cls.Append(new Dot(20 + 30 * i, 50), rec, null);
+            }
+            return cls;
         }
 
         // The topology rule check lists the regions that overlap and the line that crosses itself.
         [Fact]
         public void CheckTopoRule_ListsTheOverlappingRegionsAndTheSelfCrossingLine()
         {
-            DataBase db = DataBase.OpenTempDB();
-            SFeatureCls regions = NewClass(db, GeomType.Reg, Region(10, 10, 50, 10, 50, 50, 10, 50), Region(40, 40, 80, 40, 80, 80, 40, 80), Region(60, 5, 90, 5, 90, 30, 60, 30));
-            SFeatureCls lines = NewClass(db, GeomType.Lin, Line(5, 90, 30, 90, 30, 95), Line(40, 85, 70, 95, 70, 85, 40, 95));
-            db.RuleMng.Append(regions.ClsID, new TopoRule { Name = "overlap", TopoType = TopoRuleType.NoOverlap, OrigClsID = regions.ClsID, DestClsID = regions.ClsID });
-            db.RuleMng.Append(lines.ClsID, new TopoRule { Name = "self cross", TopoType = TopoRuleType.NoSelfCross, OrigClsID = lines.ClsID, DestClsID = lines.ClsID });
-            OpenMap(Layer(regions, "regions"), Layer(lines, "lines", LayerState.Editable));
+            SFeatureCls regions = M.NewClass(GeomType.Reg, M.Box(10, 10, 50, 50), M.Box(40, 40, 80, 80), M.Box(60, 5, 90, 30));
+            SFeatureCls lines = M.NewClass(GeomType.Lin, M.Line(5, 90, 30, 90, 30, 95), M.Line(40, 85, 70, 95, 70, 85, 40, 95));
+            regions.GDataBase.RuleMng.Append(regions.ClsID, new TopoRule { Name = "overlap", TopoType = TopoRuleType.NoOverlap, OrigClsID = regions.ClsID, DestClsID = regions.ClsID });
+            lines.GDataBase.RuleMng.Append(lines.ClsID, new TopoRule { Name = "self cross", TopoType = TopoRuleType.NoSelfCross, OrigClsID = lines.ClsID, DestClsID = lines.ClsID });
+            M.OpenMap(M.Layer(regions, "regions"), M.Layer(lines, "lines", LayerState.Editable));
             Func<int, List<int>> check = index =>
             {
-                OnForm("CheckRules", f =>
+                M.OnForm("CheckRules", f =>
                 {
                     Field<DevExpress.XtraEditors.ImageComboBoxEdit>(f, "imageComboBoxEdit1").SelectedIndex = index;
                     Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Start").PerformClick();
@@ -136,6 +109,512 @@ namespace RalteTec.Tests.MapEditor
             };
             Assert.Equal(new[] { 1, 2 }, check(0));
             Assert.Equal(new[] { 2 }, check(1));
+        }
+
+        // A hot key of the edit parameters, pressed anew in its key dialog, is kept in HotKeyConfig.xml.
+        [Fact]
+        public void EditParam_PreciseInputKeyPressedAnew_IsKeptInHotKeyConfig()
+        {
+            MapControl control = M.OpenMap(M.Layer(M.NewClass(GeomType.Point, new Dot(50, 50)), "pts"));
+            RalteTec.GISControl.HotKey old = TestHost.Ui(() => new HotKeyHelp(control.HotKeyManage).InputEditGroup.AccurateInput);
+            string file = Path.Combine(Path.GetDirectoryName(typeof(HotKeyHelp).Assembly.Location), "HotKeyConfig.xml");
+            string kept = File.Exists(file) ? File.ReadAllText(file) : null;
+            try
+            {
+                M.OnForm("GisEnvironmentParam", f =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                    tree.FocusedNode = tree.Nodes[1].Nodes[1];
+                    M.OnForm("ShortcutKeyEditor", k =>
+                    {
+                        Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Focus();
+                        PressKeys(k, Keys.Control | Keys.Shift | Keys.F);
+                        k.DialogResult = DialogResult.OK;
+                    });
+                    EditInGrid(Field<PropertyGrid>(f, "propertyGrid1").SelectedObject, "String_PreciseInput");
+                    Call(f, "simpleButton_OK_Click", null, EventArgs.Empty);
+                });
+                TestHost.Click<EditParam>();
+                RalteTec.GISControl.HotKey key = new HotKeyHelp().InputEditGroup.AccurateInput;
+                Assert.Equal(new[] { Keys.F, Keys.Control, Keys.Shift }, new[] { key.Key, key.Modifiers1, key.Modifiers2 });
+            }
+            finally
+            {
+                TestHost.Ui(() => control.HotKeyManage.Update(old));
+                if (kept != null)
+                    File.WriteAllText(file, kept);
+                else
+                    File.Delete(file);
+            }
+        }
+
+        // The symbol editor's parameter settings: an edit parameter changed in the grid becomes the editor map's.
+        [Fact]
+        public void SymbolEditor_ParameterSetting_CleanRadiusSetInTheGrid_BecomesTheMapsEditParameter()
+        {
+            var symbol = new VectorSymbol(SymbolGeomType.SymbolLine) { Name = "p" };
+            SymbolEditForm form = TestHost.Ui(() =>
+            {
+                var f = new SymbolEditForm(SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary().GetSymbolLibrary(), symbol, true);
+                f.Show();
+                return f;
+            });
+            try
+            {
+                M.OnForm("SymGisEnvironmentParam", f =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                    tree.FocusedNode = tree.Nodes[1];
+                    tree.FocusedNode = tree.Nodes[0];
+                    object page = Field<PropertyGrid>(f, "propertyGrid1").SelectedObject;
+                    TypeDescriptor.GetProperties(page)["CleanRadius"].SetValue(page, 0.25);
+                    Call(f, "simpleButton1_Click", null, EventArgs.Empty);
+                });
+                TestHost.Ui(() => Call(form, "barButtonItem_ParameterSetting_ItemClick", null, null));
+                var param = new RalteTec.GeoMap.EditUtility.EditDefParam();
+                TestHost.Ui(() => Field<MapControl>(form, "mapCtrl").GisEnvironment.GetEditParam(ref param));
+                Assert.Equal(0.25, param.CleanRadius);
+            }
+            finally
+            {
+                TestHost.Ui(() =>
+                {
+                    form.GetType().GetField("dirty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, false);
+                    form.Close();
+                });
+            }
+        }
+
+        // Annotation to attribute: each annotation's text goes into the string field chosen in the dialog.
+        [Fact]
+        public void AnnoToAttr_TheChosenFieldTakesEachAnnotationsText()
+        {
+            AnnotationCls cls;
+            VectorLayer layer = M.AnnLayer(out cls, 20, 20, "Granite", 60, 60, "Basalt");
+            TestHost.Ui(() =>
+            {
+                var fields = new RalteTec.GeoObjects.Att.Fields();
+                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "n", FieldType = RalteTec.GeoObjects.Att.FieldType.Long });
+                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "rock", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+                cls.Fields = fields;
+            });
+            M.OpenMap(layer);
+            M.OnForm("AnnToField", f =>
+            {
+                Assert.Equal(new object[] { "rock" }, Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Fields").Items.Cast<object>());
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            M.Run<AnnoToAttr>();
+            Assert.Equal(new[] { "Granite", "Basalt" }, TestHost.Ui(() => new long[] { 1, 2 }.Select(id => cls.GetAtt(id).GetFldToStr("rock")).ToArray()));
+        }
+
+        // Rotating a point: the precise-input key opens the angle dialog at the point's angle; its angle becomes the point's.
+        [Fact]
+        public void RoatePnt_AngleKeyedIntoItsDialog_BecomesThePointsAngle()
+        {
+            SFeatureCls cls = M.NewClass(GeomType.Point);
+            TestHost.Ui(() => cls.Append(new Dot(50, 50), null, new RalteTec.GeoObjects.Info.PntInfo()));
+            MapControl control = M.OpenMap(M.Layer(cls, "pts"));
+            M.Run<RoatePnt>();
+            M.ClickMap(control, 50, 50);
+            double start = double.NaN;
+            M.OnForm("ModifyAngle", f =>
+            {
+                start = (double)Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value;
+                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value = 200;
+                f.DialogResult = DialogResult.OK;
+            });
+            TestHost.Ui(() => Call(control, "OnKeyDown", new KeyEventArgs(Keys.A)));
+            Assert.Equal(0, start);
+            Assert.Equal(-160, TestHost.Ui(() => (double)((RalteTec.GeoObjects.Info.PntInfo)cls.GetInfo(1)).Angle));
+        }
+
+        // Modify parameters by attribute: the field's values are listed for the condition, and the condition is saved by name.
+        [Fact]
+        public void ModifyPrmByAtt_ListsTheFieldsValues_AndSavesTheConditionUnderItsName()
+        {
+            VectorLayer layer = M.Layer(Points(false, "b", "a", "b"), "pts");
+            M.OpenMap(layer);
+            string name = "kind " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            object[] values = null;
+            M.OnForm("UMParamByAttr", f =>
+            {
+                object query = Field<object>(f, "query");
+                Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_Fields").SelectedIndex = 0;
+                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_GetFldValue").PerformClick();
+                values = Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_FldValues").Items.Cast<object>().ToArray();
+                Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text = "kind = 'a'";
+                M.OnForm("SaveSQLSentence", s =>
+                {
+                    Field<DevExpress.XtraEditors.TextEdit>(s, "textEdit_Name").Text = name;
+                    Field<DevExpress.XtraEditors.SimpleButton>(s, "simpleButton_OK").PerformClick();
+                });
+                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_Save").PerformClick();
+                f.Close();
+            });
+            ClickMenu("ModifyPrmByAtt", layer);
+            Assert.Equal(new object[] { "'b'", "'a'" }, values);
+            Assert.Contains(name, TestHost.Ui(() => Field<ListBox>(new RalteTec.Desktop.UI.Controls.SQLrecords(), "list").Items.Cast<object>().ToList()));
+        }
+
+        // Attribute summary: its attribute-table button shows the chosen class's records.
+        [Fact]
+        public void AttributeSummary_AttributeTable_ShowsTheClasssRecords()
+        {
+            SFeatureCls cls = Points(true, "b", "a", "c");
+            int rows = -1;
+            M.OnForm("AttributeSummary", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
+                Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                M.OnForm("ViewAttribute", v =>
+                {
+                    rows = Field<AttControl>(v, "attControl").Controls.OfType<DataGridView>().First().Rows.Count;
+                    v.Close();
+                });
+                Call(f, "simpleButton_Attribute_Click", null, EventArgs.Empty);
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeSummary>();
+            Assert.Equal(3, rows);
+        }
+
+        // Select by attribute: the condition built on the chosen layer's field selects the features that meet it.
+        [Fact]
+        public void Select3_ConditionOnTheLayersFieldValue_SelectsTheFeaturesMeetingIt()
+        {
+            VectorLayer layer = M.Layer(Points(false, "b", "a", "b"), "pts");
+            MapControl control = M.OpenMap(layer);
+            object[] values = null;
+            M.OnForm("QueryExpressForm", f =>
+            {
+                Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Fields").SelectedIndex = 0;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_GetValues").PerformClick();
+                values = Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Values").Items.Cast<object>().ToArray();
+                ((QueryExpressForm)f).SqlExpress = "kind = 'b'";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            M.Run<Select3>();
+            Assert.Equal(new object[] { "'b'", "'a'" }, values);
+            Assert.Equal(new long[] { 1, 3 }, TestHost.Ui(() => control.ActiveMap.GetSelectSet().Get().Single().IDList.OrderBy(i => i).ToArray()));
+        }
+
+        // Interactive spatial query: the ticked layer's features inside the rectangle clicked go to a new layer.
+        [Fact]
+        public void ExtractFeature_RectangleOverTheTickedLayer_PutsThePointsInsideIntoANewLayer()
+        {
+            SFeatureCls cls = Points(true, "a", "b", "c");
+            MapControl control = M.OpenMap(M.Layer(cls, "pts"));
+            M.OnForm("InterActiveQueryForm", f => Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick());
+            M.OnForm("MessageBoxForm", f => f.Close());
+            M.Run<ExtractFeature>();
+            M.ClickMap(control, 10, 40);
+            M.ClickMap(control, 60, 60);
+            MapLayer result = TestHost.Ui(() => control.ActiveMap.get_Layer(control.ActiveMap.LayerCount - 1));
+            Assert.Equal("pts_Query", result.Name);
+            Assert.Equal(2, TestHost.Ui(() => M.Ids((IVectorCls)result.GetData()).Count));
+        }
+
+        // Separating a feature among several under the click: the one chosen in the list is the one separated.
+        [Fact]
+        public void Decompose_TheFeatureChosenAmongTheOverlapping_IsSeparated()
+        {
+            GeoLines twoParts = M.Line(10, 50, 90, 50);
+            twoParts.Append(M.Line(10, 70, 90, 70).GetLine(0));
+            SFeatureCls cls = M.NewClass(GeomType.Line, M.Line(10, 50, 90, 50), twoParts);
+            MapControl control = M.OpenMap(M.Layer(cls, "lines"));
+            string[] entries = null;
+            M.OnForm("SingleSelectOidForm", f =>
+            {
+                var list = Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Items");
+                entries = list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                list.SelectedIndex = 1;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            M.Run<Decompose>();
+            M.ClickMap(control, 50, 50);
+            Assert.Equal(new[] { "lines  OID: 1", "lines  OID: 2" }, entries);
+            Assert.Equal(3, M.Ids(cls).Count);
+        }
+
+        // The colour editor's lightness bar: a click at its top makes the edited colour white, which the library gets.
+        [Fact]
+        public void ColorLibrary_CreateColour_TopOfTheLightnessBarGivesWhite()
+        {
+            string dir = Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, "lib" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(Path.Combine(dir, "Slib"));
+            Directory.CreateDirectory(Path.Combine(dir, "Clib"));
+            SystemLibrarys.GetSystemLibrarys().ReOpen();
+            SystemLibrarys libraries = SystemLibrarys.GetSystemLibrarys();
+            SystemLibrary library = Enumerable.Range(0, libraries.Count).Select(i => libraries.GetSystemLibrary(i)).First(l => l.Name == Path.GetFileName(dir));
+            ColorLibrary colors = library.GetColorLibrary();
+            int count = colors.ColorCount;
+            TestHost.OnDialog<SystemLibManageForm>(f =>
+            {
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n.Tag == library).Nodes[2];
+                TestHost.OnDialog<ColorEditForm>(c =>
+                {
+                    Control bar = Field<Control>(Field<RGBcolorEditUI>(c, "rgbEditUI"), "lControl");
+                    Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 0, 0));
+                    c.DialogResult = DialogResult.OK;
+                });
+                Call(Field<ColorLibUI>(f, "colorLibUI"), "barButtonItem_CreateClr_ItemClick", null, null);
+                f.Close();
+            });
+            TestHost.Click<SystemLibCommand>();
+            Assert.Equal(count + 1, colors.ColorCount);
+            Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 255), colors.GetColor(count));
+        }
+
+        // The line colour picker of the edit bar: its swatches are the library's colours; a click makes that the line colour.
+        [Fact]
+        public void GDLinEditor_ClickOnASwatch_MakesItsColourTheLineColour()
+        {
+            M.OpenMap(M.Layer(M.NewClass(GeomType.Line, M.Line(0, 0, 100, 100)), "lines"));
+            var picker = TestHost.Ui(() => (ColorScrollableControl)TestHost.Plugin<GDLinEditor>().DropDownControl);
+            TestHost.Ui(() =>
+            {
+                picker.Size = new System.Drawing.Size(200, 200);
+                Call(picker, "panel_Swatches_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 2 + 20 + 9, 2 + 9, 0));
+            });
+            var info = TestHost.Ui(() =>
+            {
+                Type manager = typeof(GDLinEditor).Assembly.GetType("RalteTec.MapEditor.DataEditManager");
+                object edits = manager.GetMethod("GetDataEditManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { M.App });
+                return (RalteTec.GeoObjects.Info.LinInfo)manager.GetMethod("GetGeomInfo").Invoke(edits, new object[] { GeomType.enumGTLin });
+            });
+            Assert.Equal(2, picker.SelectColorNumber);
+            Assert.Equal(2, info.OutClr[0]);
+        }
+
+        // A simple theme of a 3D point layer: the colour set in the themes dock becomes the theme's point colour.
+        [Fact]
+        public void SimpleTheme3D_ColourSetInTheDock_BecomesTheThemesPointColour()
+        {
+            SFeatureCls cls = Points(false, "a");
+            var layer = new RalteTec.Scene3D.Vector3DLayer { Name = "pts3d", URL = cls.URL, State = LayerState.Visible };
+            layer.AttachData(cls);
+            TestHost.Ui(() =>
+            {
+                M.App.Document.Close(false);
+                M.App.Document.New();
+                var scene = new RalteTec.Scene3D.Scene { Name = "scene1" };
+                M.App.Document.GetScenes().Append(scene);
+                scene.Append(layer);
+            });
+            M.OnForm("XtraForm", f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().First().SelectedIndex = 3;
+                f.DialogResult = DialogResult.OK;
+            });
+            ClickMenu("CreateTheme", layer);
+            var theme = (SimpleTheme3D)layer.Get3DThemes().GetTheme(0);
+            TestHost.Ui(() =>
+            {
+                RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
+                var handler = (Delegate)typeof(RalteTec.Desktop.UI.Controls.WorkSpaceTree).GetField("FocusedNodeChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+                handler.DynamicInvoke(tree, new RalteTec.Desktop.UI.Controls.WorkSpaceTree.ItemEventArgs(layer) { Theme3D = theme, ThemeInfoIndex = -1 });
+                var ui = Field<SimpleTheme3DUI>(TestHost.Plugin<ThemesView>().panel.ui3D, "smp3DTHUI");
+                Field<DevExpress.XtraEditors.SpinEdit>(Field<PntInfo3DControl>(ui, "pntInfo3DCtrl"), "spinEdit_Color").Value = 7;
+            });
+            Assert.Equal(7, theme.GetInfo().GeoInfo.FillColor);
+        }
+
+        // The 3D symbol editor: a surface symbol's item colour and a model symbol's rotation edited on their pages are kept.
+        [Fact]
+        public void Symbol3DEditForm_SurfaceItemColourAndModelRotation_AreKeptByTheLibrary()
+        {
+            SystemLibrary system = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
+            var surface = new SurfaceSymbol3D();
+            surface.SetName("rock");
+            var item = new SurSymbolItem();
+            item.SetFillColor(5, true);
+            surface.AddItem(item);
+            var model = new PointSymbol3D();
+            model.SetName("house");
+            model.SetBaseModel(new RalteTec.GeoObjects.Geometry3D.GeoAnySurface(), null);
+            TestHost.Ui(() => { system.GetSymbol3DLibrary().AddSymbol(surface); system.GetSymbol3DLibrary().AddSymbol(model); });
+            Func<Symbol3D, string, Action<Control>, Symbol3D> edit = (symbol, page, change) => TestHost.Ui(() =>
+            {
+                using (var form = new Symbol3DEditForm(system, symbol))
+                {
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    change(Field<Control>(form, page));
+                    Call(form, "simpleButton_OK_Click", null, EventArgs.Empty);
+                    return form.NewSymbol3D;
+                }
+            });
+            var savedSurface = (SurfaceSymbol3D)edit(surface, "sur3DSymbolInfoUI", ui => Field<DevExpress.XtraEditors.SpinEdit>(ui, "spinEdit_FillColor").Value = 9);
+            var savedModel = (PointSymbol3D)edit(model, "modelSymbolInfoUI", ui => Field<DevExpress.XtraEditors.SpinEdit[]>(ui, "spinEdit_Angle")[2].Value = 45);
+            SurSymbolItem savedItem = null;
+            savedSurface.GetItem(0, ref savedItem);
+            float x = 0, y = 0, z = 0;
+            savedModel.GetAngle(ref x, ref y, ref z);
+            Assert.Equal(9, savedItem.GetFillColor(true));
+            Assert.Equal(45f, z);
+        }
+
+        // Viewing a feature: the clicked feature is listed in the element attribute dock with its attributes and coordinates.
+        [Fact]
+        public void CmdViewFieldValue_ClickedFeature_IsListedInTheDockWithItsAttributes()
+        {
+            MapControl control = M.OpenMap(M.Layer(Points(false, "b", "a"), "pts"));
+            M.Run<CmdViewFieldValue>();
+            M.ClickMap(control, 50, 50);
+            ViewItemAttr dock = TestHost.Ui(() => DwViewItemAttr.ViewCtrl);
+            Assert.Equal(new object[] { "pts  OID: 2" }, TestHost.Ui(() => Field<DevExpress.XtraEditors.ListBoxControl>(dock, "listBoxControl_Items").Items.Cast<object>().ToArray()));
+            DataGridView grid = Field<DataGridView>(dock, "grid_Attributes");
+            Assert.Equal(new object[] { "kind", "a" }, TestHost.Ui(() => new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value }));
+            Assert.Equal(new object[] { "50, 50" }, TestHost.Ui(() => Field<DevExpress.XtraEditors.ListBoxControl>(dock, "listBoxControl_Dots").Items.Cast<object>().ToArray()));
+        }
+
+        // Print preview: the page shows the map drawn on it.
+        [Fact]
+        public void RunPrintView_ThePreviewPageShowsTheMap()
+        {
+            M.OpenMap(M.Layer(M.NewClass(GeomType.Region, M.Box(0, 0, 100, 100)), "regs"));
+            System.Drawing.Bitmap page = null;
+            M.OnForm("PreviewForm", f =>
+            {
+                Control preview = Field<Control>(f, "previewControl");
+                page = new System.Drawing.Bitmap(preview.Width, preview.Height);
+                using (var g = System.Drawing.Graphics.FromImage(page))
+                    Call(preview, "OnPaint", new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, preview.Width, preview.Height)));
+                f.Close();
+            });
+            TestHost.Click<RunPrintView>();
+            // The region's bluish fill is drawn on the (white) page among the grey background and the black edges.
+            var colours = new HashSet<System.Drawing.Color>();
+            for (int x = 0; x < page.Width; x += 3)
+                for (int y = 0; y < page.Height; y += 3)
+                    colours.Add(page.GetPixel(x, y));
+            Assert.Contains(colours, c => c.B > c.R + 20);
+        }
+
+        /// <summary>Runs the batch projection with the transformation list (TransLst.dat of the library settings) holding the names.</summary>
+        private static void InBatchProjection(string[] transNames, Action<Form> act)
+        {
+            string list = Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.EnumLib), "TransLst.dat");
+            string kept = File.Exists(list) ? File.ReadAllText(list) : null;
+            File.WriteAllLines(list, transNames);
+            try
+            {
+                M.OnForm("AllKindsMuticlsProjectForm", f =>
+                {
+                    act(f);
+                    f.Close();
+                });
+                TestHost.Click<MutiClsProjectClass>();
+            }
+            finally
+            {
+                if (kept != null)
+                    File.WriteAllText(list, kept);
+                else
+                    File.Delete(list);
+            }
+        }
+
+        private static void AddToProjection(Form f, params string[] files)
+        {
+            TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileNames = files; d.DialogResult = DialogResult.OK; });
+            Call(f, "AppendsimpleButton1_Click", null, EventArgs.Empty);
+        }
+
+        // Batch projection's batch change: the ticked prefix, suffix, folder and ellipsoid parameters go to the chosen rows.
+        [Fact]
+        public void MutiClsProject_BatchChange_GivesTheRowsTheNamesFolderAndParameters()
+        {
+            SFeatureCls a = Points(true, "a"), b = Points(true, "b");
+            DataRow[] rows = null;
+            InBatchProjection(new[] { "T1", "T2" }, f =>
+            {
+                AddToProjection(f, a.URL, b.URL);
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
+                view.SelectRow(0);
+                view.SelectRow(1);
+                M.OnForm("MutiplyForm", m =>
+                {
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Prefix").Checked = true;
+                    Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Prefix").Text = "p_";
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
+                    Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_s";
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
+                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = "/tmp/out";
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_ElpTrans").Checked = true;
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(m, "comboBoxEdit_ElpTrans").SelectedIndex = 2;
+                    m.DialogResult = DialogResult.OK;
+                });
+                Call(f, "mutiplysimpleButton3_Click", null, EventArgs.Empty);
+                rows = Field<DataTable>(f, "dataTable").Rows.Cast<DataRow>().ToArray();
+            });
+            Assert.Equal(new[] { "p_" + a.ClsName + "_s", "p_" + b.ClsName + "_s" }, rows.Select(r => (string)r[4]));
+            Assert.All(rows, r => Assert.Equal("/tmp/out", r[5]));
+            Assert.All(rows, r => Assert.Equal("T2", ((ElpTransParam)r[14]).TransName));
+        }
+
+        // Batch projection of a raster: its parameters dialog starts from the row's and gives the row the ones chosen.
+        [Fact]
+        public void MutiClsProject_RasterRowParameters_AreTheOnesChosenInItsDialog()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ras" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".asc");
+            File.WriteAllText(file, "ncols 2\nnrows 1\nxllcorner 0\nyllcorner 0\ncellsize 10\n1 2\n");
+            DataRow row = null;
+            int start = -1;
+            InBatchProjection(new[] { "T1", "T2" }, f =>
+            {
+                AddToProjection(f, file);
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                M.OnForm("RsProjectValueForm", r =>
+                {
+                    start = Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Type").SelectedIndex;
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Project").SelectedIndex = 1;
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Resample").SelectedIndex = 2;
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Type").SelectedIndex = 3;
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_ElpTrans").SelectedIndex = 1;
+                    r.DialogResult = DialogResult.OK;
+                });
+                Call(f, "repositoryItemButtonEdit4_ButtonClick", null, null);
+                row = Field<DataTable>(f, "dataTable").Rows[0];
+            });
+            Assert.Equal(0, start);
+            Assert.Equal(new[] { 1, 2, 3 }, (int[])row[11]);
+            Assert.Equal("T1", ((ElpTransParam)row[14]).TransName);
+        }
+
+        // Precise input of a line: the ellipse, circle and slanted-rectangle dialogs start at the cursor's map point.
+        [Fact]
+        public void GalleryInputLine_PreciseInputKey_OpensTheShapesDialogAtTheCursor()
+        {
+            SFeatureCls cls = M.NewClass(GeomType.Line);
+            MapControl control = M.OpenMap(M.Layer(cls, "lines"));
+            System.Drawing.Point at = M.At(control, 30, 40);
+            Func<int, string, Func<Form, double[]>, double[]> start = (kind, form, read) =>
+            {
+                double[] values = null;
+                TestHost.Ui(() =>
+                {
+                    var gallery = (GalleryInputLine)M.App.PluginContainer.Galleries[typeof(GalleryInputLine).ToString()];
+                    gallery.ItemClick(gallery.GalleryItems[kind]);
+                });
+                M.OnForm(form, f =>
+                {
+                    values = read(f);
+                    f.DialogResult = DialogResult.OK;
+                });
+                TestHost.Ui(() =>
+                {
+                    Call(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+                    Call(control, "OnKeyDown", new KeyEventArgs(Keys.A));
+                });
+                return values.Select(v => Math.Round(v)).ToArray();
+            };
+            Assert.Equal(new double[] { 30, 40 }, start(11, "AnalyEllipForm", f => new[] { ((AnalyEllipForm)f).X, ((AnalyEllipForm)f).Y }));
+            Assert.Equal(new double[] { 30, 40 }, start(8, "InputCircleCenterForm", f => new[] { ((InputCircleCenterForm)f).X, ((InputCircleCenterForm)f).Y }));
+            Assert.Equal(new double[] { 30, 40, 10, 20 }, start(6, "InputVertRectForm", f =>
+                new[] { ((InputVertRectForm)f).DotX, ((InputVertRectForm)f).DotY, ((InputVertRectForm)f).VerRectWidth, ((InputVertRectForm)f).VerRectHeight }));
         }
     }
 }

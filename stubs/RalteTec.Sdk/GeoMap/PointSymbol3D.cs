@@ -4,7 +4,7 @@ namespace RalteTec.GeoMap
     public class PointSymbol3D : Symbol3D
     {
         private bool frontDisplay;
-        private int texPic, fillColor, transparentClr, subType = 1;
+        private int texPic, fillColor, transparentClr;
         private float unitWidth, unitHeight;
         private float[] angle = new float[3], scale = { 1, 1, 1 };
         private double[] orgXYZ = new double[3];
@@ -13,14 +13,38 @@ namespace RalteTec.GeoMap
         {
             SetType(SymbolType.ST_3D_POINT);
         }
+        /// <summary>The model's rotation about x, y and z (degrees).</summary>
+        public void GetAngle(ref float x, ref float y, ref float z)
+        {
+            x = angle[0];
+            y = angle[1];
+            z = angle[2];
+        }
+        /// <summary>The model's origin offset.</summary>
+        public void GetOrgXYZ(ref double x, ref double y, ref double z)
+        {
+            x = orgXYZ[0];
+            y = orgXYZ[1];
+            z = orgXYZ[2];
+        }
+        /// <summary>The model's scale along x, y and z.</summary>
+        public void GetScale(ref float x, ref float y, ref float z)
+        {
+            x = scale[0];
+            y = scale[1];
+            z = scale[2];
+        }
         public bool GetFrontDisplay()
         {
             return frontDisplay;
         }
-        /// <summary>1: a textured point; 2: a model.</summary>
+        /// <summary>1: a textured point; 2: a model (a symbol with a base model).</summary>
         public int GetSubType()
         {
-            return subType;
+            RalteTec.GeoObjects.Geometry3D.IGeometry3D model;
+            var resources = new System.Collections.Generic.List<int>();
+            GetBaseModel(out model, ref resources);
+            return model != null ? 2 : 1;
         }
         public int GetTexPic()
         {

@@ -1,32 +1,88 @@
-// Stand-in for the GIS SDK's sur symbol item.
+// Stand-in for the GIS SDK's item of a surface 3D symbol: for each face (front: true, back: false) its fill colour,
+// texture (resource number), texture and trim kinds, transparent colour, unit size and zoom.
 namespace RalteTec.GeoMap
 {
     public class SurSymbolItem : SymbolItem
     {
-        public int GetTexPic(bool arg1)
+        private class Face
         {
-            return default;
+            public int FillColor, TexPic, TransparentClr;
+            public sbyte TexType, TrimType;
+            public float UnitWidth, UnitHeight, ZoomX = 1, ZoomY = 1;
+
+            public Face Copy()
+            {
+                return (Face)MemberwiseClone();
+            }
         }
-        public void SetFillColor(int arg1, bool arg2)
+
+        private Face front = new Face(), back = new Face();
+
+        private Face Of(bool isFront)
         {
+            return isFront ? front : back;
         }
-        public void SetTexPic(int resID, bool arg2)
+
+        public int GetFillColor(bool isFront)
         {
+            return Of(isFront).FillColor;
         }
-        public void SetTexType(sbyte arg1, bool arg2)
+        public int GetTexPic(bool isFront)
         {
+            return Of(isFront).TexPic;
         }
-        public void SetTransparentClr(int arg1, bool arg2)
+        public int GetTransparentClr(bool isFront)
         {
+            return Of(isFront).TransparentClr;
         }
-        public void SetTrimType(sbyte arg1, bool arg2)
+        public void GetUnitSize(ref float width, ref float height, bool isFront)
         {
+            width = Of(isFront).UnitWidth;
+            height = Of(isFront).UnitHeight;
         }
-        public void SetUnitSize(float arg1, float arg2, bool arg3)
+        public void GetZoom(ref float x, ref float y, bool isFront)
         {
+            x = Of(isFront).ZoomX;
+            y = Of(isFront).ZoomY;
         }
-        public void SetZoom(float arg1, float arg2, bool arg3)
+        public void SetFillColor(int color, bool isFront)
         {
+            Of(isFront).FillColor = color;
+        }
+        public void SetTexPic(int resID, bool isFront)
+        {
+            Of(isFront).TexPic = resID;
+        }
+        public void SetTexType(sbyte type, bool isFront)
+        {
+            Of(isFront).TexType = type;
+        }
+        public void SetTransparentClr(int color, bool isFront)
+        {
+            Of(isFront).TransparentClr = color;
+        }
+        public void SetTrimType(sbyte type, bool isFront)
+        {
+            Of(isFront).TrimType = type;
+        }
+        public void SetUnitSize(float width, float height, bool isFront)
+        {
+            Of(isFront).UnitWidth = width;
+            Of(isFront).UnitHeight = height;
+        }
+        public void SetZoom(float x, float y, bool isFront)
+        {
+            Of(isFront).ZoomX = x;
+            Of(isFront).ZoomY = y;
+        }
+
+        /// <summary>A copy of the item (its faces copied too).</summary>
+        public override SymbolItem Clone()
+        {
+            var copy = (SurSymbolItem)base.Clone();
+            copy.front = front.Copy();
+            copy.back = back.Copy();
+            return copy;
         }
     }
 }
