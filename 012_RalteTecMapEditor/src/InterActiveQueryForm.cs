@@ -41,9 +41,26 @@ namespace RalteTec.MapEditor
                         continue;
                     // The result class goes beside the layer's class in its database, under the layer's name.
                     string url = cls.GDataBase != null ? cls.GDataBase.URL + (cls is AnnotationCls ? "/acls/" : "/sfcls/") + layer.Name + "_Query" : "";
-                    layerTable.Rows.Add(true, layer.Name, cls is AnnotationCls ? "注记" : Convert.ToString(layer.GeometryType), "", layer, url);
+                    layerTable.Rows.Add(true, layer.Name, KindOf(cls, layer.GeometryType), "", layer, url);
                 }
             grid.DataSource = layerTable;
+        }
+
+        private static string KindOf(IVectorCls cls, RalteTec.GeoObjects.GeomType type)
+        {
+            if (cls is AnnotationCls)
+                return "注记";
+            switch (type)
+            {
+                case RalteTec.GeoObjects.GeomType.Point:
+                    return "点";
+                case RalteTec.GeoObjects.GeomType.Line:
+                    return "线";
+                case RalteTec.GeoObjects.GeomType.Region:
+                    return "区";
+                default:
+                    return Convert.ToString(type);
+            }
         }
 
         /// <summary>

@@ -181,7 +181,7 @@ namespace RalteTec.MapEditor
             labelControl_Values.SetBounds(308, 44, 60, 20);
             simpleButton_GetValues = new DevExpress.XtraEditors.SimpleButton();
             simpleButton_GetValues.Name = "simpleButton_GetValues";
-            simpleButton_GetValues.Text = "获取值";
+            simpleButton_GetValues.Text = "取值";
             simpleButton_GetValues.SetBounds(378, 40, 70, 22);
             simpleButton_GetValues.Click += new EventHandler(simpleButton_GetValues_Click);
             listBoxControl_Values = new DevExpress.XtraEditors.ListBoxControl();

@@ -616,5 +616,40 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new double[] { 30, 40, 10, 20 }, start(6, "InputVertRectForm", f =>
                 new[] { ((InputVertRectForm)f).DotX, ((InputVertRectForm)f).DotY, ((InputVertRectForm)f).VerRectWidth, ((InputVertRectForm)f).VerRectHeight }));
         }
+
+        // A raster range theme's sections dialog: the class width follows the number of classes over the value range.
+        [Fact]
+        public void RasterRangeTheme_SectionsDialog_ClassWidthFollowsTheCount()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ras" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".asc");
+            File.WriteAllText(file, "ncols 4\nnrows 1\nxllcorner 0\nyllcorner 0\ncellsize 10\n0 5 10 15\n");
+            var raster = new RalteTec.GeoDataBase.GeoRaster.RasterDataSet();
+            raster.OpenByURL(file, default(RalteTec.GeoDataBase.GeoRaster.RasAccessType));
+            var layer = new RasterLayer { Name = "ras", URL = file, State = LayerState.Visible };
+            layer.AttachData(raster);
+            M.OpenMap(layer);
+            M.OnForm("XtraForm", f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().First().SelectedIndex = 0;
+                f.DialogResult = DialogResult.OK;
+            });
+            ClickMenu("CreateTheme", layer);
+            Theme theme = layer.Themes.GetTheme(layer.Themes.Count - 1);
+            decimal width = -1;
+            M.OnForm("SectionsSet", f =>
+            {
+                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerCount").Value = 4;
+                width = Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerSpace").Value;
+                f.Close();
+            });
+            TestHost.Ui(() =>
+            {
+                RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
+                var handler = (Delegate)typeof(RalteTec.Desktop.UI.Controls.WorkSpaceTree).GetField("FocusedNodeChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+                handler.DynamicInvoke(tree, new RalteTec.Desktop.UI.Controls.WorkSpaceTree.ItemEventArgs(layer) { Theme = theme, ThemeInfoIndex = -1 });
+                Call(Field<RSThemeUI>(TestHost.Plugin<ThemesView>().panel.ui, "rsRangeTHUI"), "simpleButton_Sections_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(3.75m, width);
+        }
     }
 }
