@@ -182,7 +182,7 @@ namespace RalteTec.MapEditor
             simpleButton_GetValues = new DevExpress.XtraEditors.SimpleButton();
             simpleButton_GetValues.Name = "simpleButton_GetValues";
             simpleButton_GetValues.Text = "取值";
-            simpleButton_GetValues.SetBounds(378, 40, 70, 22);
+            simpleButton_GetValues.SetBounds(378, 36, 70, 26);
             simpleButton_GetValues.Click += new EventHandler(simpleButton_GetValues_Click);
             listBoxControl_Values = new DevExpress.XtraEditors.ListBoxControl();
             listBoxControl_Values.Name = "listBoxControl_Values";
