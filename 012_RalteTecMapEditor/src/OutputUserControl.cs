@@ -67,9 +67,10 @@ namespace RalteTec.MapEditor
                 comboBoxEdit_Source.Properties.Items.Add(key);
             }
             text.Append(content);
-            if (show)
+            if (show && comboBoxEdit_Source.Text != key)
                 comboBoxEdit_Source.SelectedIndex = comboBoxEdit_Source.Properties.Items.IndexOf(key);
-            ShowCurrent();
+            else if (comboBoxEdit_Source.SelectedIndex >= 0 && comboBoxEdit_Source.Text == key)
+                textBox_Output.AppendText(content);
         }
 
         private void ShowCurrent()
