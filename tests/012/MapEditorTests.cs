@@ -606,7 +606,7 @@ namespace RalteTec.Tests.MapEditor
         {
             var regs = NewClass(GeomType.Region, Box(10, 10, 60, 60));
             var lines = NewClass(GeomType.Line);
-            OpenMap(Layer(lines, "lines", LayerState.Editable), Layer(regs, "regs"));
+            OpenMap(Layer(NewClass(GeomType.Point), "pts", LayerState.Editable), Layer(regs, "regs"), Layer(lines, "lines", LayerState.Editable));
             TestHost.OnDialog<RegToLinForm>(form => form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick());
             Run<ArcToLine>();
             Assert.Equal(1, lines.Count);
