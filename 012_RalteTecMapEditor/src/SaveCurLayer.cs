@@ -25,7 +25,7 @@ namespace RalteTec.MapEditor
         /// 构造函数，传入地图控件和要保存的图层类型
         /// </summary>
         /// <param name="mapcontrol"></param>
-        /// <param name="n">0,线，1，面，2点，3注释</param>
+        /// <param name="n">0点，1线，2面，3注释</param>
         public SaveCurLayer(MapControl mapcontrol,int n)
         {
             mapControl = mapcontrol;
@@ -55,17 +55,17 @@ namespace RalteTec.MapEditor
             switch (m_GeomType)
             {
                 case 0:
-                mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.LineLayer, SelectLayerControl.SelOnly);
+                mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.NodeLayer, SelectLayerControl.SelOnly);
 
                 m_SCls = mMapLayersList[0].GetData() as SFeatureCls;
                     break;
                 case 1:
-                mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.RegionLayer, SelectLayerControl.SelOnly);
+                mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.LineLayer, SelectLayerControl.SelOnly);
 
                 m_SCls = mMapLayersList[0].GetData() as SFeatureCls;
                     break;
                 case 2:
-                mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.NodeLayer, SelectLayerControl.SelOnly);
+                mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.RegionLayer, SelectLayerControl.SelOnly);
 
                 m_SCls = mMapLayersList[0].GetData() as SFeatureCls;
                     break;
@@ -120,7 +120,7 @@ namespace RalteTec.MapEditor
             bool OK = false;
 
 
-			// Types 0 to 2 (line, region, point) go through SFeatureCls; only type 3 (annotation)
+			// Types 0 to 2 (point, line, region) go through SFeatureCls; only type 3 (annotation)
 			// goes through AnnotationCls.
 			if (m_GeomType != 3)
 			{

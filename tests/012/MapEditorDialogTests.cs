@@ -427,6 +427,34 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void FindAndReplaceAnnText_FindAllThenReplaceAll_ChangesTheFoundTextsOnly()
+        {
+            AnnotationCls cls;
+            M.OpenMap(M.AnnLayer(out cls, 20, 20, "Granite", 60, 60, "Basalt"));
+            M.Run<FindAndReplaceAnnText>();
+            Form form = TestHost.Ui(() => Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.GetType().Name == "FindAndReplace"));
+            try
+            {
+                DataGridView grid = TestHost.Ui(() => F<DevExpress.XtraGrid.GridControl>(form, "gridControl1").Controls.OfType<DataGridView>().Single());
+                TestHost.Ui(() =>
+                {
+                    F<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPage = F<DevExpress.XtraTab.XtraTabPage>(form, "xtraTabPage_Replace");
+                    F<ComboBoxEdit>(form, "comboBoxEdit_FindText").Text = "Gran";
+                    F<ComboBoxEdit>(form, "comboBoxEdit_ReplaceText").Text = "Dior";
+                    F<SimpleButton>(form, "simpleButton_FindAll").PerformClick();
+                    grid.Refresh();
+                });
+                Assert.Equal(new[] { "Granite" }, TestHost.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray()));
+                TestHost.Ui(() => F<SimpleButton>(form, "simpleButton_ReplaceAll").PerformClick());
+                Assert.Equal(new[] { "Diorite", "Basalt" }, TestHost.Ui(() => M.Ids(cls).Select(id => ((TextAnno)cls.GetGeometry(id)).Text).ToArray()));
+            }
+            finally
+            {
+                TestHost.Ui(() => form.Close());
+            }
+        }
+
+        [Fact]
         public void SymbolEditor_PositionControlPoint_TheDotFormSetsTheSymbolsOriginAndClosesWithTheTool()
         {
             var symbol = new VectorSymbol(SymbolGeomType.SymbolLine) { Name = "edge" };

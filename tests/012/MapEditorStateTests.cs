@@ -1,12 +1,16 @@
 // Tests of part 012's commands as the layer states of the map enable them: a layer made active from the workspace
 // tree's layer menu, the flags that stand for a map of vector data, and the layer an edit writes into.
+using System;
 using System.Linq;
 using System.Windows.Forms;
+using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
 using RalteTec.GISControl;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.PluginEngine;
+using RalteTec.UI.Controls;
 using Xunit;
 using static RalteTec.Tests.MapEditor.MapEditorTests;
 
@@ -70,6 +74,46 @@ namespace RalteTec.Tests.MapEditor
             Assert.NotNull(errors);
             Assert.Same(TestHost.App, TestHost.Ui(() => errors.Owner));
             TestHost.Ui(() => errors.Close());
+        }
+
+        [Fact]
+        public void SaveRegion_CopiesTheActiveRegionLayersCurrentSubLayerIntoANewLayerOfTheMap()
+        {
+            var server = new Server();
+            server.Connect("RalteTecLocal", "", "");
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var fields = new Fields();
+            fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
+            var regions = new SFeatureCls(db);
+            regions.Create("regs", GeomType.Region, 0, 0, fields);
+            foreach (var box in new[] { Box(10, 10, 40, 40), Box(50, 50, 90, 90), Box(60, 10, 90, 30) })
+            {
+                var record = new RalteTec.GeoObjects.Att.Record(regions.Fields);
+                record.SetValue("mpLayer", box.CalRect().YMin == 50 ? 1 : 0);
+                regions.Append(box, record, null);
+            }
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pnts", LayerState.Editable), Layer(regions, "regs"));
+            TestHost.OnDialog<GDBSaveFileDialog>(f =>
+            {
+                f.FileName = db.URL + "/sfcls/saved";
+                f.DialogResult = DialogResult.OK;
+            });
+            Run<SaveCurRegLayer>();
+            MapLayer saved = TestHost.Ui(() => control.ActiveMap.get_Layer(control.ActiveMap.LayerCount - 1));
+            Assert.Equal("saved", saved.Name);
+            Assert.Equal(new[] { 10.0, 60 }, TestHost.Ui(() => Ids((IVectorCls)saved.GetData()).Select(id => ((IVectorCls)saved.GetData()).GetGeometry(id).CalRect().XMin).OrderBy(x => x).ToArray()));
+        }
+
+        [Fact]
+        public void ModifyElementParams_OnAMapOfLineAndRegionLayers_OpensOnTheSelectedRegion()
+        {
+            VectorLayer regions = Layer(NewClass(GeomType.Region, Box(10, 10, 30, 30)), "regs", LayerState.Editable);
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Line), "lines", LayerState.Editable), regions);
+            SelectIds(control, regions, 1);
+            Run<ParamModify>();
+            Form form = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "ModifyGraphParam"));
+            TestHost.Ui(() => control.SetBasTool(null));
+            Assert.NotNull(form);
         }
     }
 }

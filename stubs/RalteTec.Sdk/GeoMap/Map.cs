@@ -313,7 +313,8 @@ namespace RalteTec.GeoMap
         }
         /// <summary>
         /// The layers (groups opened) whose kind is among the given kinds and whose state the control allows: any, visible,
-        /// editable (editable or active) or the active one; the active (current edit) layer comes first.
+        /// editable (editable or active) or the active one; the active (current edit) layer comes first. No kind (a compound
+        /// tool's) takes layers of every kind.
         /// </summary>
         public System.Collections.Generic.List<RalteTec.GeoMap.MapLayer> GetEditLayer(EditLayerType editVector, SelectLayerControl onlyTopVisibleLayer)
         {
@@ -332,7 +333,7 @@ namespace RalteTec.GeoMap
                     CollectEditLayers(group[i], kinds, control, result);
                 return;
             }
-            if (layer == null || (KindOf(layer) & kinds) == 0)
+            if (layer == null || (kinds != EditLayerType.Unknown && (KindOf(layer) & kinds) == 0))
                 return;
             LayerState state = layer.State;
             bool ok;
