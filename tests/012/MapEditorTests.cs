@@ -590,7 +590,7 @@ namespace RalteTec.Tests.MapEditor
         {
             var cls = NewClass(GeomType.Line, Line(10, 10, 12, 10), Line(10, 50, 90, 50));
             OpenMap(Layer(cls, "lines"));
-            TestHost.OnDialog<ShortArcForm>(form => { form.MinLength = 5; form.DialogResult = DialogResult.OK; });
+            TestHost.OnDialog<ShortArcForm>(form => { form.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().Single().Controls.OfType<NumericUpDown>().Single().Text = "5"; form.DialogResult = DialogResult.OK; });
             Run<ClearShortLine>();
             TestHost.Ui(() =>
             {
