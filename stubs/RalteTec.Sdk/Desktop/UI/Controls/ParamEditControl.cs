@@ -13,7 +13,8 @@ namespace RalteTec.Desktop.UI.Controls
             Dock = System.Windows.Forms.DockStyle.Fill,
             AllowUserToAddRows = false,
             AllowUserToDeleteRows = false,
-            RowHeadersVisible = false
+            RowHeadersVisible = false,
+            AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill
         };
 
         public ParamEditControl()
