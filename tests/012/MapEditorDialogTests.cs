@@ -455,6 +455,27 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void ModifyString_ClickOnAnAnnotation_OpensItsTextInTheAnnotationTextDialog()
+        {
+            AnnotationCls cls;
+            MapControl control = M.OpenMap(M.AnnLayer(out cls, 20, 20, "Granite", 60, 60, "Basalt"));
+            M.Run<ModifyString>();
+            M.ClickMap(control, 20, 20);
+            Form form = TestHost.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "ModifyAnnText"));
+            try
+            {
+                Assert.NotNull(form);
+                Func<DevExpress.XtraVerticalGrid.Rows.VGridRows, IEnumerable<object>> values = null;
+                values = rows => rows.SelectMany(r => (r.Properties.Value == null ? new object[0] : new[] { r.Properties.Value }).Concat(values(r.ChildRows)));
+                Assert.Equal(new object[] { "Granite" }, TestHost.Ui(() => values(F<DevExpress.XtraVerticalGrid.VGridControl>(form, "vGridControl1").Rows).ToArray()));
+            }
+            finally
+            {
+                TestHost.Ui(() => control.SetBasTool(null));
+            }
+        }
+
+        [Fact]
         public void SymbolEditor_PositionControlPoint_TheDotFormSetsTheSymbolsOriginAndClosesWithTheTool()
         {
             var symbol = new VectorSymbol(SymbolGeomType.SymbolLine) { Name = "edge" };

@@ -40,12 +40,14 @@ namespace RalteTec.GeoMap
             return base.ConnectData();
         }
 
-        /// <summary>The geometry kind of the layer's data: the data class's GeomType when it has one.</summary>
+        /// <summary>The geometry kind of the layer's data: the data class's GeomType when it has one, annotation for an annotation class.</summary>
         public override GeomType GeometryType
         {
             get
             {
                 object data = GetData();
+                if (data is RalteTec.GeoDataBase.AnnotationCls)
+                    return GeomType.Annotation;
                 if (data != null)
                 {
                     var property = data.GetType().GetProperty("GeomType");
