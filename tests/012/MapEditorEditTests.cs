@@ -109,6 +109,31 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void ModifyLineAttribute_ClickALine_TheValueEditedInTheDialogIsStored()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+            var lines = new SFeatureCls(DataBase.OpenTempDB());
+            lines.Create("named" + Guid.NewGuid().ToString("N").Substring(0, 6), GeomType.Line, 0, 0, fields);
+            var att = new RalteTec.GeoObjects.Att.Record(lines.Fields);
+            att.SetValue("name", "fault");
+            lines.Append(VarLine(20, 45, 70, 45), att, null);
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts", LayerState.Editable), Layer(lines, "lines"));
+            Run<ModifyLineAttribute>();
+            ClickMap(control, 30, 45);
+            TestHost.Ui(() =>
+            {
+                Form form = Application.OpenForms.OfType<RalteTec.MapEditor.ModifyFieldValue>().Single(f => f.Visible);
+                var grid = Field<RalteTec.Desktop.UI.Controls.FieldValueEditor>(form, "fldValueEditor").Controls.OfType<DevExpress.XtraVerticalGrid.VGridControl>().Single();
+                var row = grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().Single(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName == "name");
+                Assert.Equal("fault", row.Properties.Value);
+                grid.SetCellValue(row, 0, "granite");
+                form.Close();
+            });
+            Assert.Equal("granite", TestHost.Ui(() => lines.GetAtt(1).GetValue("name")));
+        }
+
+        [Fact]
         public void LineToReg_IntoAnExistingRegionLayer_AddsTheRegionTheLinesEnclose()
         {
             var lines = NewClass(GeomType.Line, VarLine(10, 10, 60, 10, 60, 60), VarLine(60, 60, 10, 60, 10, 10));
