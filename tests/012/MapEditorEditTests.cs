@@ -143,10 +143,6 @@ namespace RalteTec.Tests
             OnForm("LinArc2RegForm", form =>
             {
                 ((DevExpress.XtraEditors.CheckEdit)form.Controls.Find("checkEdit2", true).First()).Checked = true;
-                var combo = (RalteTec.Desktop.UI.Controls.LayerSelectComboBox)form.Controls.Find("layerSelectComboBoxInput", true).First();
-                var list = combo.Properties.PopupControl.Controls.OfType<ListBox>().First();
-                list.SelectedIndex = 1;
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
                 form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
             });
             Run<LineToReg>();
