@@ -182,6 +182,19 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
+        public void Close_AMapViewHoldingTheFocus_ClosesAgainAfterReopening()
+        {
+            for (int round = 0; round < 2; round++)
+            {
+                Map map = NewDocumentWithMap();
+                MapControl control = OpenMapView(map);
+                TestHost.Ui(() => TestHost.App.ActiveControl = control);
+                TestHost.Click<CmdClose>();
+                Assert.False(App.PluginContainer.ContentsViews.ContainsKey(map.Handle + "$MapView"));
+            }
+        }
+
+        [Fact]
         public void Open_ReadsMapsAndLayersBack_AndRecentFilesReopen()
         {
             NewDocumentWithMap();

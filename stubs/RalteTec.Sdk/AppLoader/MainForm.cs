@@ -884,6 +884,9 @@ namespace RalteTec.AppLoader
                 container.ContentsViews.Remove(key);
             if (activeView == view)
                 activeView = null;
+            // Focus leaves the page first: WinForms (Mono) would move it on removal through a tab index that is gone.
+            if (ActiveControl != null && page.Contains(ActiveControl))
+                ActiveControl = centre;
             centre.TabPages.Remove(page);
             page.Controls.Clear();
         }
