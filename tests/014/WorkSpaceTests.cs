@@ -195,6 +195,15 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
+        public void MainWindow_EveryTopMenuIsPlacedOnTheMenuBar_AndEveryShownToolBarWithinTheWindow()
+        {
+            Assert.Empty(TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.Cast<ToolStripItem>()
+                .Where(i => i.Placement != ToolStripItemPlacement.Main).Select(i => i.Text).ToList()));
+            Assert.Empty(TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>().SelectMany(p => p.Controls.OfType<ToolStrip>()
+                .Where(s => s.Visible && (s.Right > p.ClientSize.Width || s.Width == 0))).Select(s => s.Text).ToList()));
+        }
+
+        [Fact]
         public void Open_ReadsMapsAndLayersBack_AndRecentFilesReopen()
         {
             NewDocumentWithMap();

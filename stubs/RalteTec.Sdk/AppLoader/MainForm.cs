@@ -22,8 +22,8 @@ namespace RalteTec.AppLoader
         private readonly RalteTec.WorkSpaceEngine.IWorkSpace workSpace = new RalteTec.WorkSpaceEngine.WorkSpace();
         private IContentsView activeView;
 
-        private readonly MenuStrip menuStrip = new MenuStrip();
-        private readonly ToolStripPanel toolPanel = new ToolStripPanel { Dock = DockStyle.Top };
+        private readonly MenuStrip menuStrip = new MenuStrip { LayoutStyle = ToolStripLayoutStyle.Flow };
+        private readonly ToolStripPanel toolPanel = new BarPanel { Dock = DockStyle.Top };
         private readonly StatusStrip statusStrip = new StatusStrip();
         private readonly TabControl centre = new TabControl { Dock = DockStyle.Fill };
         private readonly Dictionary<DockingStyle, TabControl> docks = new Dictionary<DockingStyle, TabControl>();
@@ -922,6 +922,36 @@ namespace RalteTec.AppLoader
             foreach (IPlugin plugin in container.Plugins.Values.ToList())
                 container.RaisePluginUnLoaded(plugin);
             base.OnFormClosing(e);
+        }
+        /// <summary>
+        /// The tool bar panel: the shown bars side by side in their order, a new row where the next one does not fit, each at most
+        /// as wide as the window (the rest of its items behind its overflow button); the panel is as high as its rows.
+        /// </summary>
+        private sealed class BarPanel : ToolStripPanel
+        {
+            protected override void OnLayout(LayoutEventArgs e)
+            {
+                int width = ClientSize.Width, x = 0, y = 0, rowHeight = 0;
+                foreach (Control strip in Controls)
+                {
+                    if (!strip.Visible)
+                        continue;
+                    strip.AutoSize = false;
+                    Size size = strip.GetPreferredSize(Size.Empty);
+                    size.Width = Math.Min(size.Width, width);
+                    if (x > 0 && x + size.Width > width)
+                    {
+                        x = 0;
+                        y += rowHeight;
+                        rowHeight = 0;
+                    }
+                    strip.Bounds = new Rectangle(x, y, size.Width, size.Height);
+                    x += size.Width;
+                    rowHeight = Math.Max(rowHeight, size.Height);
+                }
+                AutoSize = false;
+                Height = y + rowHeight;
+            }
         }
     }
 }
