@@ -70,6 +70,24 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 30.0, 90.0 }, M.Vertices(cls, ids[1]).Select(d => Math.Round(d.X, 6)));
         }
 
+        // Blunting corner: the radius dialog opens at the radius the command gives, and the radius typed in it is the tool's.
+        [Fact]
+        public void BluntAngle_RadiusDialog_StartsAtTheGivenRadius_AndTheTypedRadiusIsTheTools()
+        {
+            MapControl control = M.OpenMap(M.Layer(M.NewClass(GeomType.Line, VLine(10, 10, 50, 50, 90, 10)), "lines"));
+            decimal start = -1;
+            TestHost.OnDialog<AbstractForm>(f =>
+            {
+                SpinEdit radius = f.Controls.OfType<SpinEdit>().Single();
+                start = radius.Value;
+                radius.Value = 2.5m;
+                f.DialogResult = DialogResult.OK;
+            });
+            M.Run<BluntAngle>();
+            Assert.Equal(10m, start);
+            Assert.Equal(2.5, TestHost.Ui(() => F<double>(control.ActiveTool, "m_Eps")));
+        }
+
         [Fact]
         public void FormatBrushOption_AttributesUnticked_TheBrushCopiesOnlyTheGraphicParameters()
         {
