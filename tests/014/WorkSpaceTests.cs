@@ -204,6 +204,15 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
+        public void SplitButtonWithAnEmptyCaption_ShowsItsCommandsCaption()
+        {
+            string entry = TestHost.Plugin<RalteTec.G3DSectionEdit.Plugin.UnitlSectionModeCreateLine>().Caption;
+            ToolStripSplitButton split = TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>().SelectMany(p => p.Controls.OfType<ToolStrip>())
+                .SelectMany(s => s.Items.OfType<ToolStripSplitButton>()).First(b => b.DropDownItems.Cast<ToolStripItem>().Any(i => i.Text == entry)));
+            Assert.Equal(TestHost.Plugin<RalteTec.G3DSectionEdit.Plugin.UnitlSectionMode2>().Caption, TestHost.Ui(() => split.Text));
+        }
+
+        [Fact]
         public void Open_ReadsMapsAndLayersBack_AndRecentFilesReopen()
         {
             NewDocumentWithMap();

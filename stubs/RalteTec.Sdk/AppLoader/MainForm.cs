@@ -432,7 +432,9 @@ namespace RalteTec.AppLoader
                 container.Commands.TryGetValue(subItem.Key, out command);
                 container.SubItems.TryGetValue(subItem.Key, out heading);
             }
-            string caption = subItem.Caption ?? (heading != null ? SafeGet(() => heading.Caption) : null) ?? (command != null ? SafeGet(() => command.Caption) : null);
+            // An empty caption (as a bar may give its split button) is taken as none: the heading's or the command's shows.
+            string caption = new[] { subItem.Caption, heading != null ? SafeGet(() => heading.Caption) : null, command != null ? SafeGet(() => command.Caption) : null }
+                .FirstOrDefault(c => !string.IsNullOrEmpty(c));
             Image image = (heading != null ? SafeGet(() => heading.Bitmap) : null) ?? (command != null ? SafeGet(() => command.Bitmap) : null);
             ToolStripItem[] children = BuildItems(subItem.Items, true).ToArray();
             if (menu)
