@@ -130,14 +130,32 @@ namespace RalteTec.MapEditor
         /// </summary>
         private void Bind(IMapContentsView mapView)
         {
+            if (mapControl != null)
+                mapControl.BasToolChanged -= new MapControl.BasToolChangedEventHandle(mapControl_BasToolChanged);
+            mapControl = mapView != null ? mapView.MapControl : null;
+            if (mapControl != null)
+                mapControl.BasToolChanged += new MapControl.BasToolChangedEventHandle(mapControl_BasToolChanged);
+            Watch();
+        }
+
+        private void Watch()
+        {
             if (watchedSet != null)
                 watchedSet.SelectSetChanged -= new SelectSet.SelectSetChangedHandler(watchedSet_SelectSetChanged);
-            mapControl = mapView != null ? mapView.MapControl : null;
             watchedSet = mapControl != null && mapControl.ActiveMap != null ? mapControl.ActiveMap.GetSelectSet() : null;
             if (watchedSet != null)
                 watchedSet.SelectSetChanged += new SelectSet.SelectSetChangedHandler(watchedSet_SelectSetChanged);
             FillFilters();
             FillItems();
+        }
+
+        /// <summary>
+        /// 视图换上时其地图可能还未打开：换工具时跟上当前地图的选择集
+        /// </summary>
+        private void mapControl_BasToolChanged(object sender, BasToolChangedEventArgs e)
+        {
+            if (mapControl.ActiveMap == null ? watchedSet != null : mapControl.ActiveMap.GetSelectSet() != watchedSet)
+                Watch();
         }
 
         private void watchedSet_SelectSetChanged(SelectSet selSet)

@@ -456,11 +456,14 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(45f, z);
         }
 
-        // Viewing a feature: the clicked feature is listed in the element attribute dock with its attributes and coordinates.
+        // Viewing a feature: the clicked feature is listed in the element attribute dock with its attributes and coordinates,
+        // also on a map opened after the dock.
         [Fact]
         public void CmdViewFieldValue_ClickedFeature_IsListedInTheDockWithItsAttributes()
         {
-            MapControl control = M.OpenMap(M.Layer(Points(false, "b", "a"), "pts"));
+            MapControl control = M.OpenMap(M.Layer(Points(false, "c", "d"), "first"));
+            M.Run<CmdViewFieldValue>();
+            control = M.OpenMap(M.Layer(Points(false, "b", "a"), "pts"));
             M.Run<CmdViewFieldValue>();
             M.ClickMap(control, 50, 50);
             ViewItemAttr dock = TestHost.Ui(() => DwViewItemAttr.ViewCtrl);
