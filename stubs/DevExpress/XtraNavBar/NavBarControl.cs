@@ -59,6 +59,8 @@ namespace DevExpress.XtraNavBar
             links.Clear();
             clients.Clear();
             int y = AutoScrollPosition.Y, width = ClientSize.Width;
+            // Groups taller than the control leave room for the vertical scroll bar, so no horizontal one shows.
+            if (AutoScrollMinSize.Height > ClientSize.Height) width -= SystemInformation.VerticalScrollBarWidth;
             foreach (NavBarGroup g in Groups)
             {
                 if (g.ControlContainer != null) g.ControlContainer.Visible = false;

@@ -7,6 +7,7 @@ namespace DevExpress.XtraNavBar
     {
         bool expanded, visible = true;
         string caption;
+        int groupClientHeight = 100;
 
         public NavBarGroup() { ItemLinks = new NavLinkCollection(this); }
 
@@ -17,7 +18,7 @@ namespace DevExpress.XtraNavBar
         public string Name { get; set; }
         public object Tag { get; set; }
         public NavBarGroupStyle GroupStyle { get; set; }
-        public int GroupClientHeight { get; set; } = 100;
+        public int GroupClientHeight { get { return groupClientHeight; } set { groupClientHeight = value; Changed(); } }
         public NavBarGroupControlContainer ControlContainer { get; set; }
 
         public string Caption { get { return caption; } set { caption = value; Changed(); } }

@@ -503,7 +503,9 @@ namespace RalteTec.AppLoader
             }
             if (container.DropDowns.TryGetValue(key, out IDropDown dropDown))
             {
-                var button = new ToolStripDropDownButton(dropDown.Caption, dropDown.Bitmap) { ToolTipText = dropDown.Tooltip };
+                // A drop-down with no caption and a blank glyph (012's colour pickers) shows its tooltip as its text.
+                string caption = string.IsNullOrEmpty(dropDown.Caption) && !Shows(dropDown.Bitmap) ? dropDown.Tooltip : dropDown.Caption;
+                var button = new ToolStripDropDownButton(caption, dropDown.Bitmap) { ToolTipText = dropDown.Tooltip };
                 if (!menu)
                     button.DisplayStyle = Shows(dropDown.Bitmap) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
                 var popup = new ToolStripDropDown();
