@@ -419,7 +419,7 @@ namespace RalteTec.MapEditor
             this.checkEdit_SelAll.Name = "checkEdit_SelAll";
             this.checkEdit_SelAll.Properties.AllowGrayed = true;
             this.checkEdit_SelAll.Properties.Appearance.Options.UseBackColor = true;
-            this.checkEdit_SelAll.Properties.Caption = resources.GetString("checkEdit_SelAll.Properties.Caption");
+            this.checkEdit_SelAll.Properties.Caption = Resources.String1;
             this.checkEdit_SelAll.Properties.GlyphAlignment = ((DevExpress.Utils.HorzAlignment)(resources.GetObject("checkEdit_SelAll.Properties.GlyphAlignment")));
             this.checkEdit_SelAll.CheckedChanged += new System.EventHandler(this.checkEdit_SelAll_CheckedChanged);
             // 
