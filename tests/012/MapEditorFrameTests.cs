@@ -379,5 +379,28 @@ namespace RalteTec.Tests
             var title = System.Xml.Linq.XDocument.Load(file).Root.Elements("Decoration").Single(e => (string)e.Attribute("name") == "主标题");
             Assert.Equal("Hill", (string)title.Element("content").Element("text"));
         }
+
+        // A new decoration's location (the decoration list's New dialog): its place in the location grid, from the
+        // SDK's layout documents, is kept in the decorations under the name given.
+        [Fact]
+        public void DecorationNew_AnXPlaceInTheLocationGrid_IsKeptUnderTheNewName()
+        {
+            var decorations = new MapDecoration();
+            decorations.Add(new DecorationTitle { Name = "主标题" });
+            OnForm("DecorationNew", d =>
+            {
+                DataGridView grid = FindGrid(Field<GroupControl>(d, "groupControl_Location"));
+                grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "x/p").Cells[1].Value = "25.5";
+                Field<TextEdit>(d, "textEdit_Name").Text = "图名";
+                OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.OK);
+                Field<SimpleButton>(d, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Ui(() => new RalteTec.MapEditor.DecorationNew(decorations).ShowDialog());
+            double x, y, a, b, c, e;
+            string s1, s2, s3, s4, s5, s6, s7, s8;
+            byte angle;
+            Assert.Equal(1, decorations.GetLocation("图名", out x, out y, out s1, out s2, out s3, out s4, out a, out b, out s5, out s6, out s7, out s8, out c, out e, out angle));
+            Assert.Equal(25.5, x);
+        }
     }
 }

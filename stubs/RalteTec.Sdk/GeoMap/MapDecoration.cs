@@ -63,7 +63,7 @@ namespace RalteTec.GeoMap
         public void Dispose()
         {
         }
-        /// <summary>Reads the decorations of a &lt;MapDecoration&gt; document (as ToXML writes it).</summary>
+        /// <summary>Reads the decorations and their set places of a &lt;MapDecoration&gt; document (as ToXML writes it).</summary>
         public void FromXML(object arg1)
         {
             var doc = new System.Xml.XmlDocument();
@@ -78,11 +78,17 @@ namespace RalteTec.GeoMap
             if (doc.DocumentElement == null || doc.DocumentElement.Name != "MapDecoration")
                 return;
             decorations.Clear();
+            locations.Clear();
             foreach (System.Xml.XmlNode node in doc.DocumentElement.ChildNodes)
             {
                 var element = node as System.Xml.XmlElement;
                 if (element == null)
                     continue;
+                if (element.Name == "Location")
+                {
+                    locations[element.GetAttribute("name")] = new[] { System.Xml.XmlConvert.ToDouble(element.GetAttribute("x")), System.Xml.XmlConvert.ToDouble(element.GetAttribute("y")) };
+                    continue;
+                }
                 Decoration decoration = New(element.GetAttribute("type"));
                 if (decoration.FromElement(element))
                     decorations.Add(decoration);
@@ -105,12 +111,15 @@ namespace RalteTec.GeoMap
         {
             return decorations.Find(d => d.Name == arg1);
         }
-        /// <summary>The place of the named decoration; 1 when it exists, else 0.</summary>
+        /// <summary>The place of the named decoration (the one set, else the laid out one); 1 when it exists, else 0.</summary>
         public int GetLocation(string arg1, out double x, out double y, out string leftname, out string topname, out string rightname, out string bellowname, out double rotation, out double offset, out string viewfieldname, out string align, out string downlayerfieldname, out string downlayeralign, out double viewmaxvalue, out double viewminvalue, out byte placedPos)
         {
             Decoration decoration = Get(arg1);
-            x = decoration != null ? decoration.X : 0;
-            y = decoration != null ? decoration.Y : 0;
+            double[] place;
+            if (decoration == null || !locations.TryGetValue(arg1, out place))
+                place = decoration != null ? new[] { decoration.X, decoration.Y } : new double[2];
+            x = place[0];
+            y = place[1];
             leftname = topname = rightname = bellowname = "";
             rotation = offset = 0;
             viewfieldname = align = downlayerfieldname = downlayeralign = "";
@@ -142,6 +151,9 @@ namespace RalteTec.GeoMap
             var builder = new System.Text.StringBuilder("<MapDecoration>");
             foreach (Decoration decoration in decorations)
                 builder.Append(decoration.ToXML());
+            foreach (var place in locations)
+                if (Get(place.Key) != null)
+                    builder.AppendFormat("<Location name=\"{0}\" x=\"{1}\" y=\"{2}\"/>", System.Security.SecurityElement.Escape(place.Key), System.Xml.XmlConvert.ToString(place.Value[0]), System.Xml.XmlConvert.ToString(place.Value[1]));
             return builder.Append("</MapDecoration>").ToString();
         }
         public int Num
