@@ -1,7 +1,7 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Add GCPForm对话框
+    /// 添加控制点对话框
     /// </summary>
     public class AddGCPForm : DevExpress.XtraEditors.XtraForm
     {
@@ -53,7 +53,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_RealityX = new DevExpress.XtraEditors.LabelControl();
-            label_RealityX.Text = "Reality X";
+            label_RealityX.Text = "实际X:";
             label_RealityX.SetBounds(12, 15, 130, 20);
             spinEdit_RealityX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_RealityX.SetBounds(150, 12, 200, 22);
@@ -62,7 +62,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_RealityX);
             Controls.Add(spinEdit_RealityX);
             label_RealityY = new DevExpress.XtraEditors.LabelControl();
-            label_RealityY.Text = "Reality Y";
+            label_RealityY.Text = "实际Y:";
             label_RealityY.SetBounds(12, 43, 130, 20);
             spinEdit_RealityY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_RealityY.SetBounds(150, 40, 200, 22);
@@ -71,7 +71,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_RealityY);
             Controls.Add(spinEdit_RealityY);
             label_TheoryX = new DevExpress.XtraEditors.LabelControl();
-            label_TheoryX.Text = "Theory X";
+            label_TheoryX.Text = "理论X:";
             label_TheoryX.SetBounds(12, 71, 130, 20);
             spinEdit_TheoryX = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_TheoryX.SetBounds(150, 68, 200, 22);
@@ -80,7 +80,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_TheoryX);
             Controls.Add(spinEdit_TheoryX);
             label_TheoryY = new DevExpress.XtraEditors.LabelControl();
-            label_TheoryY.Text = "Theory Y";
+            label_TheoryY.Text = "理论Y:";
             label_TheoryY.SetBounds(12, 99, 130, 20);
             spinEdit_TheoryY = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_TheoryY.SetBounds(150, 96, 200, 22);
@@ -104,7 +104,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Add GCPForm";
+            Text = "添加控制点";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -1,7 +1,7 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Angle Length Form对话框
+    /// 角度和长度对话框
     /// </summary>
     public class AngleLengthForm : DevExpress.XtraEditors.XtraForm
     {
@@ -33,7 +33,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_AngleInput = new DevExpress.XtraEditors.LabelControl();
-            label_AngleInput.Text = "Angle Input";
+            label_AngleInput.Text = "角度:";
             label_AngleInput.SetBounds(12, 15, 130, 20);
             spinEdit_AngleInput = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_AngleInput.SetBounds(150, 12, 200, 22);
@@ -42,7 +42,7 @@ namespace RalteTec.MapEditor
             Controls.Add(label_AngleInput);
             Controls.Add(spinEdit_AngleInput);
             label_LengthInput = new DevExpress.XtraEditors.LabelControl();
-            label_LengthInput.Text = "Length Input";
+            label_LengthInput.Text = "长度:";
             label_LengthInput.SetBounds(12, 43, 130, 20);
             spinEdit_LengthInput = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_LengthInput.SetBounds(150, 40, 200, 22);
@@ -64,7 +64,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Angle Length Form";
+            Text = "角度和长度";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -75,7 +75,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_ColorNo = new DevExpress.XtraEditors.LabelControl();
-            label_ColorNo.Text = "Color No";
+            label_ColorNo.Text = "颜色号:";
             label_ColorNo.SetBounds(12, 15, 130, 20);
             spinEdit_ColorNo = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_ColorNo.SetBounds(150, 12, 200, 22);
@@ -107,7 +107,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Color";
+            Text = "颜色";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -1,7 +1,7 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Combinate Form对话框
+    /// 合并对话框
     /// </summary>
     public class CombinateForm : DevExpress.XtraEditors.XtraForm
     {
@@ -24,7 +24,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_CombinateType = new DevExpress.XtraEditors.LabelControl();
-            label_CombinateType.Text = "Combinate Type";
+            label_CombinateType.Text = "合并方式:";
             label_CombinateType.SetBounds(12, 15, 130, 20);
             comboBoxEdit_CombinateType = new DevExpress.XtraEditors.ComboBoxEdit();
             comboBoxEdit_CombinateType.SetBounds(150, 12, 200, 22);
@@ -44,7 +44,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Combinate Form";
+            Text = "合并";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -1,7 +1,7 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Group Name Form对话框
+    /// 组名称对话框
     /// </summary>
     public class GroupNameForm : DevExpress.XtraEditors.XtraForm
     {
@@ -25,7 +25,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_NewText = new DevExpress.XtraEditors.LabelControl();
-            label_NewText.Text = "New Text";
+            label_NewText.Text = "组名:";
             label_NewText.SetBounds(12, 15, 130, 20);
             textEdit_NewText = new DevExpress.XtraEditors.TextEdit();
             textEdit_NewText.SetBounds(150, 12, 200, 22);
@@ -43,7 +43,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Group Name Form";
+            Text = "组名称";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

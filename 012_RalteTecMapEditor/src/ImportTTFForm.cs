@@ -1,7 +1,7 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Import TTFForm对话框
+    /// 导入TrueType字体对话框
     /// </summary>
     public class ImportTTFForm : DevExpress.XtraEditors.XtraForm
     {
@@ -41,21 +41,21 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_ConvertToVector = new DevExpress.XtraEditors.LabelControl();
-            label_ConvertToVector.Text = "Convert To Vector";
+            label_ConvertToVector.Text = "转为矢量:";
             label_ConvertToVector.SetBounds(12, 15, 130, 20);
             checkEdit_ConvertToVector = new DevExpress.XtraEditors.CheckEdit();
             checkEdit_ConvertToVector.SetBounds(150, 12, 200, 22);
             Controls.Add(label_ConvertToVector);
             Controls.Add(checkEdit_ConvertToVector);
             label_FontName = new DevExpress.XtraEditors.LabelControl();
-            label_FontName.Text = "Font Name";
+            label_FontName.Text = "字体名称:";
             label_FontName.SetBounds(12, 43, 130, 20);
             textEdit_FontName = new DevExpress.XtraEditors.TextEdit();
             textEdit_FontName.SetBounds(150, 40, 200, 22);
             Controls.Add(label_FontName);
             Controls.Add(textEdit_FontName);
             label_SelectValue = new DevExpress.XtraEditors.LabelControl();
-            label_SelectValue.Text = "Select Value";
+            label_SelectValue.Text = "字符编码:";
             label_SelectValue.SetBounds(12, 71, 130, 20);
             spinEdit_SelectValue = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_SelectValue.SetBounds(150, 68, 200, 22);
@@ -76,7 +76,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Import TTFForm";
+            Text = "导入TrueType字体";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

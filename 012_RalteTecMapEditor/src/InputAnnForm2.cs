@@ -1,7 +1,7 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Input Ann Form2对话框
+    /// 输入注记对话框
     /// </summary>
     public class InputAnnForm2 : DevExpress.XtraEditors.XtraForm
     {
@@ -25,7 +25,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_AnnText = new DevExpress.XtraEditors.LabelControl();
-            label_AnnText.Text = "Ann Text";
+            label_AnnText.Text = "注记内容:";
             label_AnnText.SetBounds(12, 15, 130, 20);
             textEdit_AnnText = new DevExpress.XtraEditors.TextEdit();
             textEdit_AnnText.SetBounds(150, 12, 200, 22);
@@ -43,7 +43,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Input Ann Form2";
+            Text = "输入注记";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -69,7 +69,7 @@ namespace RalteTec.MapEditor
             textEdit_SymName = new DevExpress.XtraEditors.TextEdit();
             textEdit_SymName.SetBounds(120, 40, 240, 22);
             label_ClassName = new DevExpress.XtraEditors.LabelControl();
-            label_ClassName.Text = "Class";
+            label_ClassName.Text = "类别:";
             label_ClassName.SetBounds(12, 71, 100, 20);
             comboBoxEdit_ClassName = new DevExpress.XtraEditors.ComboBoxEdit();
             comboBoxEdit_ClassName.SetBounds(120, 68, 240, 22);
@@ -91,7 +91,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Save Symbol";
+            Text = "保存符号";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

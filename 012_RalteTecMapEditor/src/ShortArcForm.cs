@@ -1,7 +1,7 @@
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// Short Arc Form对话框
+    /// 删除微短线对话框
     /// </summary>
     public class ShortArcForm : DevExpress.XtraEditors.XtraForm
     {
@@ -26,7 +26,7 @@ namespace RalteTec.MapEditor
         {
             SuspendLayout();
             label_MinLength = new DevExpress.XtraEditors.LabelControl();
-            label_MinLength.Text = "Min Length";
+            label_MinLength.Text = "最小长度:";
             label_MinLength.SetBounds(12, 15, 130, 20);
             spinEdit_MinLength = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_MinLength.SetBounds(150, 12, 200, 22);
@@ -47,7 +47,7 @@ namespace RalteTec.MapEditor
             Controls.Add(simpleButton_Cancel);
             AcceptButton = simpleButton_OK;
             CancelButton = simpleButton_Cancel;
-            Text = "Short Arc Form";
+            Text = "删除微短线";
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
