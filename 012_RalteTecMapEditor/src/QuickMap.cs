@@ -32,13 +32,13 @@ namespace RalteTec.MapEditor
             if (map == null || range == null || range.XMax <= range.XMin || range.YMax <= range.YMin)
                 return null;
             form = new DevExpress.XtraEditors.XtraForm();
-            form.Text = "Quick map";
-            var label_Title = new DevExpress.XtraEditors.LabelControl { Text = "Title" };
+            form.Text = "快速成图";
+            var label_Title = new DevExpress.XtraEditors.LabelControl { Text = "标题:" };
             label_Title.SetBounds(12, 15, 100, 20);
             textEdit_Title = new DevExpress.XtraEditors.TextEdit();
             textEdit_Title.SetBounds(120, 12, 200, 22);
             textEdit_Title.Text = map.Name;
-            var label_Scale = new DevExpress.XtraEditors.LabelControl { Text = "Scale 1:" };
+            var label_Scale = new DevExpress.XtraEditors.LabelControl { Text = "比例尺 1:" };
             label_Scale.SetBounds(12, 45, 100, 20);
             spinEdit_Scale = new DevExpress.XtraEditors.SpinEdit();
             spinEdit_Scale.SetBounds(120, 42, 200, 22);
