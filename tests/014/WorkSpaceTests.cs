@@ -143,17 +143,22 @@ namespace RalteTec.Tests.WorkSpace
             Assert.Same(Doc, WorkSpacePanel.Tree.Document);
         }
 
+        // The dialog opens on the template tree's first node (no position saved), whose gallery lists the templates.
         [Fact]
         public void NewDocument_FromEmptyMapTemplate_HasAMapWithItsView()
         {
+            string[] shown = null;
             OnForm("NewDocumentForm", form =>
             {
-                string template = Directory.GetFiles(RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.Templates), "*.mapx")
-                    .First(f => File.ReadAllText(f).Contains("<Map "));
-                Find<Control>(form, "buttonEdit_TemplatePath").Text = template;
+                var gallery = Find<DevExpress.XtraBars.Ribbon.GalleryControl>(form, "galleryControl");
+                var items = gallery.Gallery.Groups.SelectMany(g => g.Items).ToList();
+                shown = items.Select(i => i.Caption).ToArray();
+                typeof(DevExpress.XtraBars.Ribbon.GalleryControl).GetMethod("Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(gallery, new object[] { items.First(i => i.Caption == "空地图") });
                 Find<Button>(form, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<CmdCreate>();
+            Assert.Equal(new[] { "空文档", "空地图", "空场景" }, shown);
             Assert.Equal(1, Doc.GetMaps().Count);
             Assert.IsAssignableFrom<IMapContentsView>(App.ActiveContentsView);
         }

@@ -97,6 +97,8 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = new TreeListNode(this, parentNode, nextId++, nodeData) { Tag = tag };
             (parentNode == null ? Nodes : parentNode.Nodes).Add(node);
             NodeChanged?.Invoke(this, new NodeChangedEventArgs(node));
+            // The tree's first node takes the focus when none has it.
+            if (focused == null && parentNode == null && Nodes.Count == 1) FocusedNode = node;
             return node;
         }
 
