@@ -180,12 +180,14 @@ namespace RalteTec.Tests.Edit3D
             });
         }
 
-        /// <summary>Answers the next form of the type name (message boxes included) that opens.</summary>
-        public static void OnForm(string typeName, Action<Form> answer)
+        /// <summary>Answers the next form of the type name (message boxes included) that opens; stop the timer returned
+        /// where the form may not open.</summary>
+        public static System.Windows.Forms.Timer OnForm(string typeName, Action<Form> answer)
         {
+            System.Windows.Forms.Timer timer = null;
             TestHost.Ui(() =>
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += delegate
                 {
                     Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
@@ -196,6 +198,7 @@ namespace RalteTec.Tests.Edit3D
                 };
                 timer.Start();
             });
+            return timer;
         }
 
         /// <summary>The window point of a scene point (the stand-in scene is seen from above).</summary>

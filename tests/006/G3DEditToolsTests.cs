@@ -489,14 +489,26 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.Activate(s.Solids);
             EditScene.Fit();
             TestHost.Click<CSurf_To_Entys_Cmd>();
-            EditScene.Mouse("DoubleClick", 0, 0);
-            EditScene.Mouse("DoubleClick", 100, 100);
-            EditScene.Mouse("DoubleClick", 50, 50);
-            // Ctrl + right click builds the solid (the tool's own handler for it).
+            PickBoxFaces();
+            // Ctrl + right click builds the solid (the tool's own handler for it); were the faces not closed, it would ask first.
+            var question = EditScene.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => ((CSurfToEntyCls)EditScene.Scene.GetActiveTool()).CreateEntityBySurf());
+            TestHost.Ui(() => question.Stop());
             EditScene.StopTool();
             long oid = EditScene.Ids(s.Solids).Single();
             Assert.Equal(6, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()));
+        }
+
+        /// <summary>Picks the six faces of the fitted box (0, 0)-(100, 100) as seen from above, where a pick toggles each face
+        /// under it: top and bottom in the middle, each upright side 2 pixels outside its outline, where no other face is.</summary>
+        private static void PickBoxFaces()
+        {
+            double pixel = TestHost.Ui(() => 100.0 / (EditScene.ToScreen(100, 0).X - EditScene.ToScreen(0, 0).X));
+            EditScene.Mouse("DoubleClick", 50, 50);
+            EditScene.Mouse("DoubleClick", -2 * pixel, 50);
+            EditScene.Mouse("DoubleClick", 100 + 2 * pixel, 50);
+            EditScene.Mouse("DoubleClick", 50, -2 * pixel);
+            EditScene.Mouse("DoubleClick", 50, 100 + 2 * pixel);
         }
 
         [Fact]
@@ -512,9 +524,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.Activate(s.Solids);
             EditScene.Fit();
             TestHost.Click<CSurf_To_Entys_Cmd2>();
-            EditScene.Mouse("DoubleClick", 0, 0);
-            EditScene.Mouse("DoubleClick", 100, 100);
-            EditScene.Mouse("DoubleClick", 50, 50);
+            PickBoxFaces();
             SurfaceLinkToEntity form = EditScene.Form<SurfaceLinkToEntity>();
             Assert.Equal(6, TestHost.Ui(() => form.Controls.Find("listBoxControlOIDs", true).OfType<ListBox>().Single().Items.Count));
             EditScene.Press(form, "构体");
