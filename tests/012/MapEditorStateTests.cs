@@ -7,6 +7,8 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.Info;
 using RalteTec.GISControl;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.PluginEngine;
@@ -114,6 +116,43 @@ namespace RalteTec.Tests.MapEditor
             Form form = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "ModifyGraphParam"));
             TestHost.Ui(() => control.SetBasTool(null));
             Assert.NotNull(form);
+        }
+
+        [Fact]
+        public void ModifyElementParams_ValuesChangedInTheGridOnTheLayer_ReachTheSelectedPointAndLine()
+        {
+            SFeatureCls points = NewClass(GeomType.Point, new Dot(30, 30));
+            SFeatureCls lines = NewClass(GeomType.Line, Line(10, 60, 80, 70));
+            VectorLayer pointLayer = Layer(points, "pnts", LayerState.Editable), lineLayer = Layer(lines, "lines", LayerState.Editable);
+            MapControl control = OpenMap(pointLayer, lineLayer);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Action<MapLayer, string, object> change = (layer, property, value) =>
+            {
+                SelectIds(control, layer, 1);
+                Run<ParamModify>();
+                TestHost.Ui(() =>
+                {
+                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().First(f => f.Visible && f.GetType().Name == "ModifyGraphParam");
+                    var tree = (DevExpress.XtraTreeList.TreeList)form.GetType().GetField("treeList1", flags).GetValue(form);
+                    var grid = (PropertyGrid)form.GetType().GetField("propertyGrid1", flags).GetValue(form);
+                    tree.FocusedNode = tree.Nodes[0];
+                    GridItem root = grid.SelectedGridItem;
+                    while (root.Parent != null)
+                        root = root.Parent;
+                    // The row the grid shows for the property, changed as the grid does and reported by its caption.
+                    GridItem row = root.GridItems[0].GridItems.Cast<GridItem>().Single(i => i.PropertyDescriptor.Name == property);
+                    row.PropertyDescriptor.SetValue(row.Parent.Value, value);
+                    typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", flags).Invoke(grid, new object[] { new PropertyValueChangedEventArgs(row, null) });
+                    control.SetBasTool(null);
+                    form.Close();
+                });
+            };
+            change(pointLayer, "Height", 7f);
+            change(pointLayer, "Color", 5);
+            change(lineLayer, "Color", 6);
+            Assert.Equal(7f, ((PntInfo)points.GetInfo(1)).Height);
+            Assert.Equal(5, ((PntInfo)points.GetInfo(1)).OutClr[0]);
+            Assert.Equal(6, ((LinInfo)lines.GetInfo(1)).OutClr[0]);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's line style.
+// Stand-in for the GIS SDK's line style (the *LIN names are the same five styles by their other names).
 namespace RalteTec.GeoObjects.Info
 {
     public enum LineStyle
@@ -8,10 +8,10 @@ namespace RalteTec.GeoObjects.Info
         LINDUAN,
         DIANLIU,
         ARROW,
-        COMMONLIN,
-        SHAPELIN,
-        FALSELIN,
-        CLINE,
-        ARROWLIN,
+        COMMONLIN = COMM,
+        SHAPELIN = SPEC,
+        FALSELIN = LINDUAN,
+        CLINE = DIANLIU,
+        ARROWLIN = ARROW,
     }
 }

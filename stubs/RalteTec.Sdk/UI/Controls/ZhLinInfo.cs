@@ -22,7 +22,7 @@ namespace RalteTec.UI.Controls
             set { Lin.LinStyID = value; }
         }
 
-        [ZhDisplayName("颜色")]
+        [ZhDisplayName("线颜色")]
         public int Color
         {
             get { return Lin.OutClr[0]; }

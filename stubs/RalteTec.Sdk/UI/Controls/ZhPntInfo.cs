@@ -22,7 +22,7 @@ namespace RalteTec.UI.Controls
             set { Pnt.SymID = value; }
         }
 
-        [ZhDisplayName("宽度")]
+        [ZhDisplayName("宽度：")]
         public float Width
         {
             get { return Pnt.Width; }
@@ -43,7 +43,7 @@ namespace RalteTec.UI.Controls
             set { Pnt.Angle = value; }
         }
 
-        [ZhDisplayName("颜色")]
+        [ZhDisplayName("符号颜色")]
         public int Color
         {
             get { return Pnt.OutClr[0]; }
