@@ -161,7 +161,10 @@ namespace RalteTec.Tests
             Run<DeleteReg>();
             ClickMap(control, 60, 60);
             Assert.Equal(new long[] { 1 }, Ids(regs).ToArray());
-            Assert.Equal(15, TestHost.Ui(() => regs.GetGeometry(1).CalRect().XMin), 0);
+            // The drag moves by whole pixels: the region moves by what the two pixels are apart on the map.
+            System.Drawing.Point a = At(control, 20, 20), b = At(control, 25, 20);
+            double moved = TestHost.Ui(() => control.Transformation.WpToLp(b.X, b.Y).X - control.Transformation.WpToLp(a.X, a.Y).X);
+            Assert.Equal(10 + moved, TestHost.Ui(() => regs.GetGeometry(1).CalRect().XMin), 6);
         }
 
         [Fact]
