@@ -608,11 +608,12 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
-        public void LayerTreeMenu_ActiveEntry_KeepsOneActiveLayerPerMap_AndChecksTheStates()
+        public void LayerTreeMenu_ActiveEntry_KeepsOneActiveLayerOfAKindPerMap_AndChecksTheStates()
         {
             Map map = NewDocumentWithMap();
             MapLayer first = map.get_Layer(0);
             var second = new VectorLayer { Name = "second" };
+            second.AttachData(first.GetData());
             TestHost.Ui(() => map.Append(second));
             Func<DocumentItem, string, ToolStripMenuItem> entry = (item, caption) => TestHost.Ui(() =>
                 WorkSpacePanel.Tree.BuildMenu(item).Items.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith(caption)));

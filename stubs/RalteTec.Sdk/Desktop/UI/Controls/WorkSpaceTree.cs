@@ -616,13 +616,13 @@ namespace RalteTec.Desktop.UI.Controls
                             SetState(item, LayerState.Editable);
                         else
                         {
-                            // A map (or scene) has one current edit layer: the one active before becomes editable.
+                            // A map (or scene) has one current edit layer of each kind: the one of this kind active before becomes editable.
                             DocumentItem owner = item;
                             while (owner != null && !(owner is Map) && !(owner is Scene))
                                 owner = owner.Parent;
                             foreach (DocumentItem other in LayersOf(owner))
                             {
-                                if (other != item && StateOf(other) == LayerState.Active)
+                                if (other != item && StateOf(other) == LayerState.Active && KindOf(other) == KindOf(item))
                                     SetState(other, LayerState.Editable);
                             }
                             SetState(item, LayerState.Active);
@@ -650,6 +650,12 @@ namespace RalteTec.Desktop.UI.Controls
         private static LayerState StateOf(DocumentItem item)
         {
             return item is MapLayer ? ((MapLayer)item).State : ((G3DLayer)item).State;
+        }
+
+        /// <summary>The layer's kind (point, line, region, annotation, raster, …).</summary>
+        private static EditLayerType KindOf(DocumentItem item)
+        {
+            return item is MapLayer ? Map.KindOf((MapLayer)item) : SceneLayerKind.KindOf((G3DLayer)item);
         }
 
         private static void SetState(DocumentItem item, LayerState state)
