@@ -154,5 +154,48 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(5, ((PntInfo)points.GetInfo(1)).OutClr[0]);
             Assert.Equal(6, ((LinInfo)lines.GetInfo(1)).OutClr[0]);
         }
+
+        [Fact]
+        public void LayersMadeActiveFromTheTree_StayActiveOnePerKind_AndEnableBuffer()
+        {
+            VectorLayer points = Layer(NewClass(GeomType.Point), "pnts", LayerState.Visible);
+            VectorLayer lines = Layer(NewClass(GeomType.Line), "lines", LayerState.Visible);
+            VectorLayer regions = Layer(NewClass(GeomType.Region), "regs", LayerState.Visible);
+            VectorLayer moreLines = Layer(NewClass(GeomType.Line), "lines2", LayerState.Visible);
+            OpenMap(points, lines, regions, moreLines);
+            ClickState("Active", points);
+            ClickState("Active", lines);
+            ClickState("Active", regions);
+            Assert.True(Enabled<BufferAnalyse>());
+            ClickState("Active", moreLines);
+            Assert.Equal(new[] { LayerState.Active, LayerState.Editable, LayerState.Active, LayerState.Active },
+                new[] { points.State, lines.State, regions.State, moreLines.State });
+        }
+
+        [Fact]
+        public void PasteOfCopiedPointLineAndRegion_AddsEachOnceToTheLayerOfItsKind()
+        {
+            SFeatureCls points = NewClass(GeomType.Point, new Dot(20, 20));
+            SFeatureCls lines = NewClass(GeomType.Line, Line(10, 60, 80, 70));
+            SFeatureCls regions = NewClass(GeomType.Region, Box(40, 10, 60, 30));
+            var anns = new AnnotationCls(DataBase.OpenTempDB());
+            anns.Create("a" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var annLayer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "anns", URL = anns.URL };
+            annLayer.AttachData(anns);
+            annLayer.State = LayerState.Editable;
+            VectorLayer pointLayer = Layer(points, "pnts", LayerState.Editable), lineLayer = Layer(lines, "lines", LayerState.Editable),
+                regionLayer = Layer(regions, "regs", LayerState.Editable);
+            MapControl control = OpenMap(pointLayer, lineLayer, regionLayer, annLayer);
+            TestHost.Ui(() =>
+            {
+                SelectSet set = control.ActiveMap.GetSelectSet();
+                set.Clear();
+                foreach (MapLayer layer in new MapLayer[] { pointLayer, lineLayer, regionLayer })
+                    set.Append(layer, new System.Collections.Generic.List<long> { 1 });
+            });
+            TestHost.Ui(() => ((ICommand)App.PluginContainer.Plugins["RalteTec.MapEditor.Plugin.Copy"]).OnClick());
+            TestHost.Ui(() => ((ICommand)App.PluginContainer.Plugins["RalteTec.MapEditor.Plugin.Paste"]).OnClick());
+            Assert.Equal(new long[] { 2, 2, 2, 0 }, new long[] { points.Count, lines.Count, regions.Count, anns.Count });
+        }
     }
 }

@@ -157,12 +157,14 @@ namespace RalteTec.GeoMap.EditUtility
             return Paste(null);
         }
 
-        /// <summary>Appends what Copy took to the layer (null: each to its own layer); returns the new features.</summary>
+        /// <summary>Appends what Copy took of the layer's kind to the layer (null: each to its own layer); returns the new features.</summary>
         public List<SelectSetItem> Paste(MapLayer pNodeLayer)
         {
             SelectSet pasted = new SelectSet();
             foreach (Clip clip in clipboard)
             {
+                if (pNodeLayer != null && Map.KindOf(clip.Layer) != Map.KindOf(pNodeLayer))
+                    continue;
                 MapLayer layer = pNodeLayer ?? clip.Layer;
                 long id = FeatureEdits.Append(history, layer, clip.Geometry.Clone(), clip.Att, clip.Info);
                 if (id > 0)
