@@ -257,6 +257,29 @@ namespace RalteTec.Tests.MapEditor
             Assert.Contains(name, TestHost.Ui(() => Field<ListBox>(new RalteTec.Desktop.UI.Controls.SQLrecords(), "list").Items.Cast<object>().ToList()));
         }
 
+        // Modify parameters by attribute: the query test tells how many features meet the condition.
+        [Fact]
+        public void ModifyPrmByAtt_QueryTest_TellsHowManyFeaturesMeetTheCondition()
+        {
+            VectorLayer layer = M.Layer(Points(false, "b", "a", "b"), "pts");
+            M.OpenMap(layer);
+            string message = null;
+            M.OnForm("UMParamByAttr", f =>
+            {
+                object query = Field<object>(f, "query");
+                Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text = "kind = 'b'";
+                M.OnForm("MessageBoxForm", m =>
+                {
+                    message = Field<string>(m, "msgbox_text");
+                    m.Close();
+                });
+                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_QueryTest").PerformClick();
+                f.Close();
+            });
+            ClickMenu("ModifyPrmByAtt", layer);
+            Assert.Equal("Found 2 records that match the condition.", message);
+        }
+
         // Attribute summary: its attribute-table button shows the chosen class's records.
         [Fact]
         public void AttributeSummary_AttributeTable_ShowsTheClasssRecords()
@@ -277,6 +300,38 @@ namespace RalteTec.Tests.MapEditor
             });
             TestHost.Click<CommandAttributeSummary>();
             Assert.Equal(3, rows);
+        }
+
+        // Attribute summary: the sum of area logs the regions' total area and how many regions it took.
+        [Fact]
+        public void AttributeSummary_SumOfArea_LogsTheTotalAreaAndTheRegionCount()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "h", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
+            var server = new Server();
+            server.Connect("RalteTecLocal", "", "");
+            var cls = new SFeatureCls(server.OpenGDB(server.CreateGDB("T012S_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", "")));
+            cls.Create("r" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Region, 0, 0, fields);
+            cls.Append(M.Box(0, 0, 10, 10), null, null);
+            cls.Append(M.Box(20, 0, 40, 20), null, null);
+            string output = null;
+            M.OnForm("AttributeSummary", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
+                Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (string)n[0] == "总面积：");
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                var memo = Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                string opened = memo.Text;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == opened && DateTime.Now < end; )
+                    System.Windows.Forms.Application.DoEvents();
+                output = memo.Text;
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeSummary>();
+            Assert.Contains("总面积：500（2个要素）", output);
         }
 
         // Select by attribute: the condition built on the chosen layer's field selects the features that meet it.
