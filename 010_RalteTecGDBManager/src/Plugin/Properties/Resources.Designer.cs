@@ -994,12 +994,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_ImportFrameError", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Import ralte tec s ref".</summary>
+        /// <summary>Looks up a string like "Import RalteTec spatial reference".</summary>
         internal static string String_ImportMapGISSRef
         {
             get { return ResourceManager.GetString("String_ImportMapGISSRef", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Import spatial reference".</summary>
+        /// <summary>Looks up a string like "Import spatial reference from ".</summary>
         internal static string String_ImportSRef
         {
             get { return ResourceManager.GetString("String_ImportSRef", resourceCulture); }
@@ -1289,7 +1289,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Mapset", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Mapset no frame".</summary>
+        /// <summary>Looks up a string like "The map set has no frames, so ".</summary>
         internal static string String_MapsetNoFrame
         {
             get { return ResourceManager.GetString("String_MapsetNoFrame", resourceCulture); }
@@ -1974,7 +1974,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_WillDeleteFrames", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Will not relate data".</summary>
+        /// <summary>Looks up a string like "the new layer classes will not be related to any data. Continue?".</summary>
         internal static string String_WillNotRelateData
         {
             get { return ResourceManager.GetString("String_WillNotRelateData", resourceCulture); }

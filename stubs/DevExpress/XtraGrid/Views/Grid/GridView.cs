@@ -70,7 +70,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CancelEventHandler ShowingEditor;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event RowAllowEventHandler BeforeLeaveRow;
-        // Raised for group rows; rows are not drawn grouped here (grouping keeps them together by sorting), so nothing raises it.
+        // Raised for a group's caption: the grouped column, kept first and sorted, shows it on the group's first row.
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
 
         // ---- binding and columns -------------------------------------------------------------
@@ -373,7 +373,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         // Image-combo columns show the description of the item whose value the cell holds.
         void FormatCell(DataGridViewCellFormattingEventArgs e)
         {
-            if (ColumnAt(e.ColumnIndex)?.ColumnEdit is RepositoryItemImageComboBox combo)
+            GridColumn column = ColumnAt(e.ColumnIndex);
+            if (column != null && column.GroupIndex >= 0 && e.RowIndex >= 0)
+            {
+                // A group row's caption stands on the group's first row; the rows after it leave the cell empty.
+                bool first = e.RowIndex == 0 || !Equals(Grid.Rows[e.RowIndex - 1].Cells[e.ColumnIndex].Value, e.Value);
+                GridGroupRowInfo info = new GridGroupRowInfo { GroupText = first ? Convert.ToString(e.Value) : "" };
+                if (first) CustomDrawGroupRow?.Invoke(this, new RowObjectCustomDrawEventArgs(e.RowIndex) { Info = info });
+                e.Value = info.GroupText;
+                e.FormattingApplied = true;
+                return;
+            }
+            if (column?.ColumnEdit is RepositoryItemImageComboBox combo)
             {
                 ImageComboBoxItem item = combo.Items.GetItem(e.Value);
                 if (item != null) { e.Value = item.Description; e.FormattingApplied = true; }
