@@ -257,17 +257,27 @@ namespace RalteTec.Tests.MapEditor
             Assert.Contains(name, TestHost.Ui(() => Field<ListBox>(new RalteTec.Desktop.UI.Controls.SQLrecords(), "list").Items.Cast<object>().ToList()));
         }
 
-        // Modify parameters by attribute: the query test tells how many features meet the condition.
+        // Modify parameters by attribute: a condition built from the field, the sign button and the value is
+        // what the query test counts the features of.
         [Fact]
-        public void ModifyPrmByAtt_QueryTest_TellsHowManyFeaturesMeetTheCondition()
+        public void ModifyPrmByAtt_ConditionBuiltWithItsButtons_QueryTestTellsHowManyFeaturesMeetIt()
         {
             VectorLayer layer = M.Layer(Points(false, "b", "a", "b"), "pts");
             M.OpenMap(layer);
-            string message = null;
+            string message = null, condition = null;
             M.OnForm("UMParamByAttr", f =>
             {
                 object query = Field<object>(f, "query");
-                Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text = "kind = 'b'";
+                Action<DevExpress.XtraEditors.ListBoxControl, int> doubleClick = (list, index) =>
+                {
+                    list.SelectedIndex = index;
+                    Call(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                };
+                doubleClick(Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_Fields"), 0);
+                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_SignEqual").PerformClick();
+                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_GetFldValue").PerformClick();
+                doubleClick(Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_FldValues"), 0);
+                condition = Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text;
                 M.OnForm("MessageBoxForm", m =>
                 {
                     message = Field<string>(m, "msgbox_text");
@@ -277,6 +287,7 @@ namespace RalteTec.Tests.MapEditor
                 f.Close();
             });
             ClickMenu("ModifyPrmByAtt", layer);
+            Assert.Equal("kind='b'", condition);
             Assert.Equal("Found 2 records that match the condition.", message);
         }
 
@@ -300,6 +311,27 @@ namespace RalteTec.Tests.MapEditor
             });
             TestHost.Click<CommandAttributeSummary>();
             Assert.Equal(3, rows);
+        }
+
+        // Array copy: the selected point is copied into the rows and columns keyed into its dialog, at their spacing.
+        [Fact]
+        public void ArrayCopy_TwoRowsOfTwoColumns_CopiesThePointAtTheSpacings()
+        {
+            SFeatureCls cls = M.NewClass(GeomType.Point, new Dot(20, 50));
+            VectorLayer layer = M.Layer(cls, "pts");
+            MapControl control = M.OpenMap(layer);
+            M.SelectIds(control, layer, 1);
+            M.OnForm("CopyArray", f =>
+            {
+                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Row").Value = 2;
+                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Column").Value = 2;
+                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_RowGap").Value = 5;
+                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_ColumnGap").Value = 10;
+                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value = 0;
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            M.Run<ArrayCopy>();
+            Assert.Equal(new[] { "20,50", "20,55", "30,50", "30,55" }, M.Ids(cls).Select(id => M.PointOf(cls, id)).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)).OrderBy(s => s));
         }
 
         // Attribute summary: the sum of area logs the regions' total area and how many regions it took.
