@@ -264,13 +264,19 @@ namespace RalteTec.Tests.G3DEditTools
             Assert.Null(TestHost.Ui(() => EditScene.Scene.GetActiveTool()));
         }
 
+        // The operation item of the status bar names the tool's operation while it is active and no operation once it stops.
         [Fact]
-        public void StatusItems_ShowTheOperationOfTheActiveTool()
+        public void StatusItems_ShowTheOperationOfTheActiveTool_AndNoneOnceItStops()
         {
             EditScene.Open();
+            System.Func<string[]> texts = () => TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Select(i => i.Text).ToArray());
             TestHost.Click<CDel_Line_Cmd>();
-            Assert.True(TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Any(i => i.Text == "删除线")));
-            EditScene.StopTool();
+            string[] active = texts();
+            TestHost.Click<CmdEdit3DToolStopAll>();
+            string[] stopped = texts();
+            Assert.Contains("删除线", active);
+            Assert.DoesNotContain("删除线", stopped);
+            Assert.Contains("无操作", stopped);
         }
     
 

@@ -241,10 +241,11 @@ namespace RalteTec.Tests.GMPrjPlugin
         [Fact]
         public void CloseCancelledAtThePrompt_KeepsTheProjectOpen()
         {
-            CreateProject();
+            string file = CreateProject();
             TestHost.OnDialog<XtraFormIsSave>(f => ((Button)f.Controls["simpleButtonCancel"]).PerformClick());
             TestHost.Click<GMPCloseCommand>();
-            Assert.NotNull(TestHost.Ui(() => Tree.RootNode));
+            Assert.Equal(Path.GetFileNameWithoutExtension(file), TestHost.Ui(() => ((GMGroups)Tree.RootNode.Tag).m_name));
+            Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<GMPCloseCommand>())));
         }
 
         /// <summary>The check mark of a host menu item, found by its caption path.</summary>
@@ -270,10 +271,11 @@ namespace RalteTec.Tests.GMPrjPlugin
             Assert.Equal(state[1] == '1', MenuChecked("视图布局", "地理地图"));
             Assert.Equal(state[2] == '1', MenuChecked("视图布局", "剖面视图"));
             Assert.Equal(state[3] == '1', MenuChecked("视图布局", "钻孔柱状图"));
+            bool snap = Snap3DConfig.IsSnap;
             TestHost.Click<GMPntSnaporCommand>();
-            Assert.Equal(Snap3DConfig.IsSnap, MenuChecked("Commands", "-", "点捕捉"));
+            Assert.Equal(new[] { !snap, !snap }, new[] { Snap3DConfig.IsSnap, MenuChecked("Commands", "-", "点捕捉") });
             TestHost.Click<GMPntSnaporCommand>();
-            Assert.Equal(Snap3DConfig.IsSnap, MenuChecked("Commands", "-", "点捕捉"));
+            Assert.Equal(new[] { snap, snap }, new[] { Snap3DConfig.IsSnap, MenuChecked("Commands", "-", "点捕捉") });
         }
     }
 

@@ -88,10 +88,26 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(2.5, TestHost.Ui(() => F<double>(control.ActiveTool, "m_Eps")));
         }
 
+        // Format brush option: with the attributes unticked, the brush gives the clicked point the selected point's symbol
+        // and keeps the clicked point's own attribute.
         [Fact]
         public void FormatBrushOption_AttributesUnticked_TheBrushCopiesOnlyTheGraphicParameters()
         {
-            M.OpenMap(M.Layer(M.NewClass(GeomType.Line), "lines"));
+            var fields = new Fields();
+            fields.AppendField(new Field { FieldName = "kind", FieldType = FieldType.String });
+            var cls = new SFeatureCls(DataBase.OpenTempDB());
+            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Point, 0, 0, fields);
+            TestHost.Ui(() =>
+            {
+                foreach (var p in new[] { Tuple.Create(20.0, "a", 7), Tuple.Create(60.0, "b", 1) })
+                {
+                    var record = new RalteTec.GeoObjects.Att.Record(fields.Clone());
+                    record.SetFldFromStr("kind", p.Item2);
+                    cls.Append(new Dot(p.Item1, p.Item1), record, new RalteTec.GeoObjects.Info.PntInfo { SymID = p.Item3 });
+                }
+            });
+            VectorLayer layer = M.Layer(cls, "pts");
+            MapControl control = M.OpenMap(layer);
             TestHost.OnDialog<FormatOptionForm>(f =>
             {
                 F<CheckEdit>(f, "checkEdit_Info").Checked = true;
@@ -99,14 +115,11 @@ namespace RalteTec.Tests.MapEditor
                 Call(f, "simpleButton_OK_Click");
             });
             M.Run<FormatBrushOption>();
-            Assert.Equal("FormatInfo", Setting("FormatParam", "Option").ToString());
-            TestHost.OnDialog<FormatOptionForm>(f =>
-            {
-                F<CheckEdit>(f, "checkEdit_Attr").Checked = true;
-                Call(f, "simpleButton_OK_Click");
-            });
-            M.Run<FormatBrushOption>();
-            Assert.Equal("FormatBoth", Setting("FormatParam", "Option").ToString());
+            M.SelectIds(control, layer, 1);
+            M.Run<FormatBrush>();
+            M.ClickMap(control, 60, 60);
+            Assert.Equal(7, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)cls.GetInfo(2)).SymID));
+            Assert.Equal("b", TestHost.Ui(() => cls.GetAtt(2).GetFldToStr("kind")));
         }
 
         /// <summary>A line class with a number field "高程" and a horizontal line at each y.</summary>

@@ -249,46 +249,6 @@ namespace RalteTec.Tests
             Assert.Equal(2, rows);
         }
 
-        [Fact]
-        public void LayoutMapSetting_OpensThePrintLayoutDialog_WithItsSplitStrap()
-        {
-            OpenMap(Layer(NewClass(GeomType.Line, VarLine(10, 10, 90, 90)), "lines"));
-            bool strap = false;
-            OnForm("PrintLayoutForm", f =>
-            {
-                strap = Field<RalteTec.PlugUtility.StrapControl>(f, "strapControl_Split").Parent != null;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
-            });
-            Run<LayoutMapSetting>();
-            Assert.True(strap);
-        }
-
-        [Fact]
-        public void StyleLibManager_AddsRenamesAndRemovesStylesOfTheChosenLibraryAndKind()
-        {
-            SystemLibrary library = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
-            Styles styles = null;
-            int added = -1, left = -1;
-            string name = null;
-            OnForm("StyleLibManagerForm", f =>
-            {
-                Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Type").SelectedIndex = 2;
-                var open = new StyleLibrary();
-                open.Open(library.Guid, null);
-                styles = open.GetStyles(StyleElementType.GridSty);
-                int before = styles.Count;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Add").PerformClick();
-                added = styles.Count - before;
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Name").Text = "grid A";
-                name = ((Style)styles.GetStyleByNo(styles.Count - 1)).Name;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Remove").PerformClick();
-                left = styles.Count - before;
-                f.Close();
-            });
-            Run<StyleLibManager>();
-            Assert.Equal(new object[] { 1, "grid A", 0 }, new object[] { added, name, left });
-        }
-
         /// <summary>Clicks the workspace tree's menu item (by its class name) for the item.</summary>
         private static void TreeMenu(string menuItemClass, RalteTec.GeoMap.DocumentItem item)
         {

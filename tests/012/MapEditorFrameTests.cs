@@ -349,35 +349,38 @@ namespace RalteTec.Tests
             Assert.Equal(0, TestHost.Ui(() => map.LayerCount));
         }
 
-        // The decoration template editor (from the frame parameters page): the main title's text changed there is saved
-        // into the user's template file.
+        // The decoration template editor (from the frame parameters page): the main title's text changed there is saved as
+        // a template, which the frame then takes its decorations from.
         [Fact]
-        public void MapFrameStandard_EditTemplate_SavesTheEditedDecorationsIntoTheTemplate()
+        public void MapFrameStandard_EditTemplate_TheFrameTakesTheEditedMainTitle()
         {
-            OpenMap();
+            Map map = OpenMap();
             string url = NewDbUrl();
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tpl" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".decsty");
             OnForm("MapFrameStandardForm", f =>
             {
                 Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
                 Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
                 Next(f);
                 object param = Field<object>(f, "paramControl");
-                param.GetType().GetField("isUserTemplate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(param, true);
-                Field<ButtonEdit>(param, "buttonEdit_Template").Text = file;
                 OnForm("DecorationTemplateEditor", d =>
                 {
                     var list = Field<ListBoxControl>(d, "listBox_Decorations");
                     list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(item => item.ToString().StartsWith("主标题"));
                     Field<TextEdit>(d, "textEdit_Text").Text = "Hill";
-                    d.DialogResult = DialogResult.OK;
+                    OnForm("DialogForm", save =>
+                    {
+                        save.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
+                        save.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                    });
+                    Field<SimpleButton>(d, "simpleButton_OK").PerformClick();
                 });
                 Field<SimpleButton>(param, "simpleButton_EditTemplate").PerformClick();
-                f.Close();
+                Next(f);
             });
             TestHost.Click<MapFrameStandardCommand>();
-            var title = System.Xml.Linq.XDocument.Load(file).Root.Elements("Decoration").Single(e => (string)e.Attribute("name") == "主标题");
-            Assert.Equal("Hill", (string)title.Element("content").Element("text"));
+            Assert.Contains("Hill", Texts(map, "Frame_F49G028095_Ann"));
         }
 
         // A new decoration's location (the decoration list's New dialog): its place in the location grid, from the

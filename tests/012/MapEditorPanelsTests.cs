@@ -560,27 +560,34 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new object[] { "50, 50" }, TestHost.Ui(() => Field<DevExpress.XtraEditors.ListBoxControl>(dock, "listBoxControl_Dots").Items.Cast<object>().ToArray()));
         }
 
-        // Print preview: the page shows the map drawn on it.
+        // Print preview after the layout map setting: the output range set there (500 by 100 mm from the corner of an A4
+        // page upright with 10 mm margins, 190 by 277 mm to print on) is previewed over the three pages it takes.
         [Fact]
-        public void RunPrintView_ThePreviewPageShowsTheMap()
+        public void LayoutMapSettingThenRunPrintView_TheRangeSetIsPreviewedOverThePagesItTakes()
         {
             M.OpenMap(M.Layer(M.NewClass(GeomType.Region, M.Box(0, 0, 100, 100)), "regs"));
-            System.Drawing.Bitmap page = null;
+            M.OnForm("PrintLayoutForm", f =>
+            {
+                var paper = Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Paper");
+                paper.SelectedIndex = paper.Properties.Items.IndexOf("A4");
+                Field<DevExpress.XtraEditors.CheckEdit>(f, "checkEdit_Vertical").Checked = true;
+                foreach (string side in new[] { "Left", "Right", "Top", "Bottom" })
+                    Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_" + side).Value = 10;
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapXOffset").Text = "0";
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapYOffset").Text = "0";
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapWidth").Text = "500";
+                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapHeight").Text = "100";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            M.Run<LayoutMapSetting>();
+            int pages = -1;
             M.OnForm("PreviewForm", f =>
             {
-                Control preview = Field<Control>(f, "previewControl");
-                page = new System.Drawing.Bitmap(preview.Width, preview.Height);
-                using (var g = System.Drawing.Graphics.FromImage(page))
-                    Call(preview, "OnPaint", new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, preview.Width, preview.Height)));
+                pages = Field<VScrollBar>(Field<Control>(f, "previewControl"), "vScrollBar_Pages").Maximum + 1;
                 f.Close();
             });
             TestHost.Click<RunPrintView>();
-            // The region's bluish fill is drawn on the (white) page among the grey background and the black edges.
-            var colours = new HashSet<System.Drawing.Color>();
-            for (int x = 0; x < page.Width; x += 3)
-                for (int y = 0; y < page.Height; y += 3)
-                    colours.Add(page.GetPixel(x, y));
-            Assert.Contains(colours, c => c.B > c.R + 20);
+            Assert.Equal(3, pages);
         }
 
         /// <summary>Runs the batch projection with the transformation list (TransLst.dat of the library settings) holding the names.</summary>

@@ -68,14 +68,16 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void RegionTopologyCheck_OpensItsErrorWindowOverTheMainWindow()
+        public void RegionTopologyCheck_ListsTheOverlapOfTheTwoRegions_InItsWindowOverTheMainWindow()
         {
-            OpenMap(Layer(NewClass(GeomType.Region, Box(10, 10, 40, 40), Box(30, 30, 60, 60)), "regs"));
+            OpenMap(Layer(NewClass(GeomType.Region, Box(10, 10, 40, 40), Box(30, 30, 60, 60), Box(70, 70, 90, 90)), "regs"));
             Run<RegTopError>();
             Form errors = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "TopoErrorForm"));
-            Assert.NotNull(errors);
             Assert.Same(TestHost.App, TestHost.Ui(() => errors.Owner));
+            var tree = (DevExpress.XtraTreeList.TreeList)errors.GetType().GetField("treeList1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(errors);
+            var listed = TestHost.Ui(() => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => (RalteTec.GeoMap.EditUtility.RegTopoErrorInfo)n.Tag).Select(i => i.ErrType + " " + i.RegId1 + " " + i.RegId2).ToArray());
             TestHost.Ui(() => errors.Close());
+            Assert.Equal(new[] { RegTopErrType.REG_TOPO_OVERLAP + " 1 2" }, listed);
         }
 
         [Fact]
@@ -107,15 +109,30 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void ModifyElementParams_OnAMapOfLineAndRegionLayers_OpensOnTheSelectedRegion()
+        public void ModifyElementParams_OnAMapOfLineAndRegionLayers_TheFillColourChangedInTheGridReachesTheSelectedRegion()
         {
-            VectorLayer regions = Layer(NewClass(GeomType.Region, Box(10, 10, 30, 30)), "regs", LayerState.Editable);
+            SFeatureCls regionCls = NewClass(GeomType.Region, Box(10, 10, 30, 30));
+            VectorLayer regions = Layer(regionCls, "regs", LayerState.Editable);
             MapControl control = OpenMap(Layer(NewClass(GeomType.Line), "lines", LayerState.Editable), regions);
             SelectIds(control, regions, 1);
             Run<ParamModify>();
-            Form form = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "ModifyGraphParam"));
-            TestHost.Ui(() => control.SetBasTool(null));
-            Assert.NotNull(form);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            TestHost.Ui(() =>
+            {
+                Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().First(f => f.Visible && f.GetType().Name == "ModifyGraphParam");
+                var tree = (DevExpress.XtraTreeList.TreeList)form.GetType().GetField("treeList1", flags).GetValue(form);
+                var grid = (PropertyGrid)form.GetType().GetField("propertyGrid1", flags).GetValue(form);
+                tree.FocusedNode = tree.Nodes[0];
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                GridItem row = root.GridItems[0].GridItems.Cast<GridItem>().Single(i => i.PropertyDescriptor.Name == "FillColor");
+                row.PropertyDescriptor.SetValue(row.Parent.Value, 9);
+                typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", flags).Invoke(grid, new object[] { new PropertyValueChangedEventArgs(row, null) });
+                control.SetBasTool(null);
+                form.Close();
+            });
+            Assert.Equal(9, ((RegInfo)regionCls.GetInfo(1)).FillClr);
         }
 
         [Fact]

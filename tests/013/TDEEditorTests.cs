@@ -977,14 +977,24 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal((high.X - low.X) * (high.Y - low.Y), Number(text, "):"), 2);
         }
 
+        // Sunlight: the altitude and azimuth set in its settings window in plane mode are where the scene is lit from.
         [Fact]
-        public void SunLight_LightsTheSceneFromTheSun()
+        public void SunLight_AnglesSetInPlaneMode_AreWhereTheSceneIsLitFrom()
         {
             SceneControl control = OpenScene(Hill());
-            bool answered = false;
-            OnForm("SunLightInfoForm", f => answered = true);
+            Form settings = null;
+            OnForm("SunLightInfoForm", f =>
+            {
+                settings = f;
+                ((DevExpress.XtraEditors.CheckEdit)Find(f, "checkEdit_IsPlaneMode")).Checked = true;
+                SetValue(f, "spinEdit_Altitude", 30m);
+                SetValue(f, "spinEdit_Azimuth", 120m);
+            });
             TestHost.Click<SunLightAnalyze>();
-            Assert.NotNull(Internal(control, "SunDirection"));
+            Func<double[]> direction = () => TestHost.Ui(() => (double[])Internal(control, "SunDirection"));
+            bool lit = WaitFor(() => direction() != null && direction()[0] == 30 && direction()[1] == 120);
+            TestHost.Ui(() => settings.Close());
+            Assert.True(lit, string.Join(", ", direction() ?? new double[0]));
         }
 
         [Fact]
@@ -1066,23 +1076,24 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
-        public void Subdivide_MakesMoreTriangles()
+        public void Subdivide_Simple_SplitsEachTriangleIntoFour()
         {
             SFeatureCls cls;
             OpenScene(SpikedGrid(out cls));
-            SFeatureCls result = FilterWithForm<SubdivisionCommand>("SubdivisionForm");
-            Assert.NotNull(result);
-            Assert.True(Triangles(result) > 200);
+            SFeatureCls result = FilterWithForm<SubdivisionCommand>("SubdivisionForm", f => ((DevExpress.XtraEditors.ComboBoxEdit)Find(f, "comboBoxEdit_SubdivisionAlgorithm")).SelectedIndex = 1);
+            // The simple subdivision splits each of the 200 triangles into four at its edges' midpoints; the spike's top stays.
+            Assert.Equal(800, Triangles(result));
+            Assert.Equal(50, Extent(result, 1).ZMax, 6);
         }
 
         [Fact]
-        public void Simplify_MakesFewerTriangles()
+        public void Simplify_AtHalf_KeepsHalfTheTriangles()
         {
             SFeatureCls cls;
             OpenScene(SpikedGrid(out cls));
             SFeatureCls result = FilterWithForm<SimplifyCommand>("SimplifyForm", f => SetValue(f, "spinEdit_Rate", 50m));
-            Assert.NotNull(result);
-            Assert.True(Triangles(result) < 200 && Triangles(result) > 0);
+            // Half of the 200 triangles are kept (an edge collapsed on the border takes one triangle with it, inside two).
+            Assert.InRange(Triangles(result), 99, 100);
         }
     
         private static void DoubleClickScene(SceneControl control, Point point)
