@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's sketch tool: a basic map tool that draws its input as sketch nodes of the view's sketch list.
+// Stand-in for the GIS SDK's sketch tool: a basic map tool that draws its input as sketch nodes of a sketch list of its own.
 using RalteTec.GeoMap;
 
 namespace RalteTec.GISControl
@@ -12,13 +12,13 @@ namespace RalteTec.GISControl
         {
         }
 
-        /// <summary>The sketch list the tool's nodes live in: the map view's, else one of its own.</summary>
+        /// <summary>The sketch list the tool's nodes live in, its own: a sketch another input left unfinished is not saved with this one's.</summary>
         public GisSketchList SketchList
         {
             get
             {
                 if (sketchList == null)
-                    sketchList = Ctrl != null ? Ctrl.SketchList : new GisSketchList();
+                    sketchList = new GisSketchList();
                 return sketchList;
             }
             set { sketchList = value; }
