@@ -36,5 +36,46 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new long[] { 1, 1, 0 }, new long[] { points.Count, lines.Count, regions.Count });
             Assert.Equal(2, Vertices(lines, Ids(lines)[0]).Count);
         }
+
+        /// <summary>A circle of n vertices about (cx, cy), the first repeated at the end.</summary>
+        private static GeoLines Circle(double cx, double cy, double r, int n)
+        {
+            var xy = new List<double>();
+            for (int i = 0; i <= n; i++)
+            {
+                double a = 2 * Math.PI * (i % n) / n;
+                xy.Add(cx + r * Math.Cos(a));
+                xy.Add(cy + r * Math.Sin(a));
+            }
+            return Line(xy.ToArray());
+        }
+
+        /// <summary>Answers the next tolerance (or radius) dialog with the value typed into its box and OK.</summary>
+        private static void TypeValue(string value)
+        {
+            TestHost.OnDialog<RalteTec.MapEditor.AbstractForm>(form =>
+            {
+                form.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().First().Text = value;
+                form.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void RarefyLine_ACircleOfRadius30WithTolerance2_KeepsThePointsThatKeepItRound()
+        {
+            var lines = NewClass(GeomType.Line, Circle(50, 50, 30, 72));
+            MapControl control = OpenMap(Layer(lines, "lines"));
+            TypeValue("2");
+            Run<AbstractLine>();
+            ClickMap(control, 80, 50);
+            List<Dot> kept = Vertices(lines, 1);
+            Assert.InRange(kept.Count, 9, 40);
+            // The middle of each kept side is no farther than the tolerance inside the circle.
+            for (int i = 1; i < kept.Count; i++)
+            {
+                double mx = (kept[i - 1].X + kept[i].X) / 2 - 50, my = (kept[i - 1].Y + kept[i].Y) / 2 - 50;
+                Assert.InRange(Math.Sqrt(mx * mx + my * my), 28, 30.01);
+            }
+        }
     }
 }

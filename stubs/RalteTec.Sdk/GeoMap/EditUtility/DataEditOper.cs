@@ -248,7 +248,7 @@ namespace RalteTec.GeoMap.EditUtility
             return done;
         }
 
-        /// <summary>Thins the lines: drops points nearer than eps to the line through their neighbours.</summary>
+        /// <summary>Thins the lines: keeps the points a line within eps of them needs.</summary>
         public bool Abstract(double eps, SRefData sref)
         {
             return MapLines(dots => Thin(dots, eps));
@@ -355,22 +355,43 @@ namespace RalteTec.GeoMap.EditUtility
             return result;
         }
 
+        /// <summary>Keeps the points the line needs so that no dropped point is farther than eps from it (Douglas-Peucker).</summary>
         private static Dots3D Thin(Dots3D dots, double eps)
         {
             if (dots.Count < 3)
                 return dots.Clone();
+            bool[] keep = new bool[dots.Count];
+            keep[0] = keep[dots.Count - 1] = true;
+            KeepFarthest(dots, 0, dots.Count - 1, eps, keep);
             Dots3D result = new Dots3D();
-            result.Append(dots.GetItem(0).Clone());
-            for (int i = 1; i < dots.Count - 1; i++)
-            {
-                Dot3D a = result.GetItem(result.Count - 1), p = dots.GetItem(i), b = dots.GetItem(i + 1);
-                double dx = b.X - a.X, dy = b.Y - a.Y, len = Math.Sqrt(dx * dx + dy * dy);
-                double d = len == 0 ? Math.Sqrt((p.X - a.X) * (p.X - a.X) + (p.Y - a.Y) * (p.Y - a.Y)) : Math.Abs((p.X - a.X) * dy - (p.Y - a.Y) * dx) / len;
-                if (d > eps)
-                    result.Append(p.Clone());
-            }
-            result.Append(dots.GetItem(dots.Count - 1).Clone());
+            for (int i = 0; i < dots.Count; i++)
+                if (keep[i])
+                    result.Append(dots.GetItem(i).Clone());
             return result;
+        }
+
+        /// <summary>Keeps the point between first and last farthest from the segment first-last (from the point where they meet) when it is farther than eps, then does the same on both sides.</summary>
+        private static void KeepFarthest(Dots3D dots, int first, int last, double eps, bool[] keep)
+        {
+            Dot3D a = dots.GetItem(first), b = dots.GetItem(last);
+            double dx = b.X - a.X, dy = b.Y - a.Y, len = Math.Sqrt(dx * dx + dy * dy), far = eps;
+            int farthest = -1;
+            for (int i = first + 1; i < last; i++)
+            {
+                Dot3D p = dots.GetItem(i);
+                double t = len == 0 ? 0 : Math.Max(0, Math.Min(1, ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / (len * len)));
+                double ex = p.X - (a.X + t * dx), ey = p.Y - (a.Y + t * dy), d = Math.Sqrt(ex * ex + ey * ey);
+                if (d > far)
+                {
+                    far = d;
+                    farthest = i;
+                }
+            }
+            if (farthest < 0)
+                return;
+            keep[farthest] = true;
+            KeepFarthest(dots, first, farthest, eps, keep);
+            KeepFarthest(dots, farthest, last, eps, keep);
         }
 
         public int AttributeUpdate(Record rcd)
