@@ -77,5 +77,21 @@ namespace RalteTec.Tests.MapEditor
                 Assert.InRange(Math.Sqrt(mx * mx + my * my), 28, 30.01);
             }
         }
+
+        [Fact]
+        public void BluntingCorner_RoundsTheCornerOfTheClickedLineWithTheGivenRadius()
+        {
+            var lines = NewClass(GeomType.Line, Line(10, 10, 50, 10, 50, 60));
+            MapControl control = OpenMap(Layer(lines, "lines"));
+            TypeValue("5");
+            Run<BluntAngle>();
+            ClickMap(control, 30, 10);
+            List<Dot> points = Vertices(lines, 1);
+            Assert.True(points.Count > 4);
+            Assert.DoesNotContain(points, d => Math.Abs(d.X - 50) < 1e-6 && Math.Abs(d.Y - 10) < 1e-6);
+            // Between the two ends every point is on the arc of radius 5 touching both sides.
+            foreach (Dot d in points.Skip(1).Take(points.Count - 2))
+                Assert.Equal(5, Math.Sqrt((d.X - 45) * (d.X - 45) + (d.Y - 15) * (d.Y - 15)), 6);
+        }
     }
 }

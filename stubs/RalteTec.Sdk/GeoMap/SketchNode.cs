@@ -135,10 +135,56 @@ namespace RalteTec.GeoMap
             return ok;
         }
 
+        /// <summary>The node's parts as points; with the blunt-corner state on, each inner corner rounded with the radius.</summary>
         public int GetDiscretizationDots(out List<Dots3D> dots3DList, out NodeType nodeType)
         {
             GetDots(out dots3DList, out nodeType);
+            if (AngleConstrained && ConstraintAngle > 0)
+                dots3DList = dots3DList.ConvertAll(part => Blunt(part, ConstraintAngle));
             return dots3DList.Count;
+        }
+
+        /// <summary>The line with each inner corner replaced by an arc of the radius touching both sides (smaller where a side is too short for it).</summary>
+        private static Dots3D Blunt(Dots3D dots, double radius)
+        {
+            Dots3D result = new Dots3D();
+            for (int i = 0; i < dots.Count; i++)
+            {
+                Dot3D b = dots.GetItem(i);
+                if (i == 0 || i == dots.Count - 1)
+                {
+                    result.Append(b.Clone());
+                    continue;
+                }
+                Dot3D a = dots.GetItem(i - 1), c = dots.GetItem(i + 1);
+                double la = Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y)), lc = Math.Sqrt((c.X - b.X) * (c.X - b.X) + (c.Y - b.Y) * (c.Y - b.Y));
+                if (la == 0 || lc == 0)
+                    continue;
+                double ux = (a.X - b.X) / la, uy = (a.Y - b.Y) / la, vx = (c.X - b.X) / lc, vy = (c.Y - b.Y) / lc;
+                double half = Math.Acos(Math.Max(-1, Math.Min(1, ux * vx + uy * vy))) / 2;
+                if (half < 1e-9 || Math.PI / 2 - half < 1e-9)
+                {
+                    result.Append(b.Clone());
+                    continue;
+                }
+                // The tangent points lie t from the corner on each side; a side gives at most half its length.
+                double t = Math.Min(radius / Math.Tan(half), Math.Min(la, lc) / 2), r = t * Math.Tan(half);
+                double bx = ux + vx, by = uy + vy, bl = Math.Sqrt(bx * bx + by * by), d = r / Math.Sin(half);
+                double cx = b.X + bx / bl * d, cy = b.Y + by / bl * d;
+                double a0 = Math.Atan2(b.Y + uy * t - cy, b.X + ux * t - cx), a1 = Math.Atan2(b.Y + vy * t - cy, b.X + vx * t - cx);
+                double sweep = a1 - a0;
+                while (sweep > Math.PI)
+                    sweep -= 2 * Math.PI;
+                while (sweep < -Math.PI)
+                    sweep += 2 * Math.PI;
+                int n = Math.Max(2, (int)Math.Ceiling(Math.Abs(sweep) / (Math.PI / 36)));
+                for (int k = 0; k <= n; k++)
+                {
+                    double ang = a0 + sweep * k / n;
+                    result.Append(new Dot3D(cx + r * Math.Cos(ang), cy + r * Math.Sin(ang), b.Z));
+                }
+            }
+            return result;
         }
 
         /// <summary>Replaces the node's points by the given parts.</summary>
