@@ -9,6 +9,7 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl;
 using RalteTec.MapEditor.Plugin;
+using RalteTec.PluginEngine;
 using Xunit;
 using static RalteTec.Tests.MapEditor.MapEditorTests;
 
@@ -92,6 +93,31 @@ namespace RalteTec.Tests.MapEditor
             // Between the two ends every point is on the arc of radius 5 touching both sides.
             foreach (Dot d in points.Skip(1).Take(points.Count - 2))
                 Assert.Equal(5, Math.Sqrt((d.X - 45) * (d.X - 45) + (d.Y - 15) * (d.Y - 15)), 6);
+        }
+
+        [Fact]
+        public void DoubleLineWithoutTheMiddleLine_SavesOnlyTheTwoSides_MitredAtTheCorner()
+        {
+            var lines = NewClass(GeomType.Line);
+            MapControl control = OpenMap(Layer(lines, "lines"));
+            OnForm("SetDBlineDlg", form =>
+            {
+                form.Controls.Find("textEdit_Distance", true).First().Text = "10";
+                ((DevExpress.XtraEditors.CheckEdit)form.Controls.Find("checkEdit_MiddleLine", true).First()).Checked = false;
+                ((Button)form.Controls.Find("simpleButton_OK", true).First()).PerformClick();
+            });
+            TestHost.Ui(() => ((ICommand)TestHost.App.PluginContainer.Plugins["RalteTec.MapEditor.Plugin.InputDoubleLine"]).OnClick());
+            ClickMap(control, 10, 20);
+            ClickMap(control, 50, 20);
+            ClickMap(control, 50, 70);
+            ClickMap(control, 50, 70, MouseButtons.Right);
+            List<long> ids = Ids(lines);
+            Assert.Equal(2, ids.Count);
+            // The corner of each side is where its two sides, 5 from the clicked ones, meet (within the clicks' pixel).
+            var corners = ids.Select(id => Vertices(lines, id)[1]).OrderBy(d => d.X).ToList();
+            double[] expected = { 45, 25, 55, 15 }, actual = { corners[0].X, corners[0].Y, corners[1].X, corners[1].Y };
+            for (int i = 0; i < 4; i++)
+                Assert.InRange(actual[i], expected[i] - 0.5, expected[i] + 0.5);
         }
     }
 }

@@ -179,6 +179,7 @@ namespace RalteTec.GISControl.IATool
             List<Dots3D> parts = Build(new List<Dot>(clicks));
             if (Node != null)
                 Node.SetNodeInfo(parts);
+            OnNodeUpdated(new List<Dot>(clicks));
             clicks.Clear();
             Finish?.Invoke(this, new ToolEventArgs(ToGeometry(parts)));
             if (Control != null)
