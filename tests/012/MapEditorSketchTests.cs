@@ -119,5 +119,52 @@ namespace RalteTec.Tests.MapEditor
             for (int i = 0; i < 4; i++)
                 Assert.InRange(actual[i], expected[i] - 0.5, expected[i] + 0.5);
         }
+
+        /// <summary>Sends a mouse event of the button (None: a hover) to the map window at the map point.</summary>
+        private static void Mouse(MapControl control, string name, double x, double y, MouseButtons button)
+        {
+            System.Drawing.Point p = At(control, x, y);
+            TestHost.Ui(() => typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, 0) }));
+        }
+
+        [Fact]
+        public void RotatePolygon_TurnsTheSelectedRegionAboutTheCentreMovedToTheClickedCorner()
+        {
+            var regions = NewClass(GeomType.Region, Box(20, 20, 40, 40));
+            MapControl control = OpenMap(Layer(regions, "regs"));
+            // A refusal ("Nonsupport analysis symbol item") is told in a message box: closed here and counted.
+            bool refused = false;
+            var watch = TestHost.Ui(() => new Timer { Interval = 50 });
+            watch.Tick += delegate
+            {
+                Form box = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    refused = true;
+                    box.Close();
+                }
+            };
+            TestHost.Ui(() => watch.Start());
+            Run<RotateFeature>();
+            DragMap(control, 10, 10, 50, 50);
+            TestHost.Ui(() => watch.Dispose());
+            Assert.False(refused);
+            // The centre starts in the middle of the region: it is dragged to the corner (40, 40).
+            Mouse(control, "OnMouseMove", 30, 30, MouseButtons.None);
+            Mouse(control, "OnMouseDown", 30, 30, MouseButtons.Left);
+            Mouse(control, "OnMouseMove", 40, 40, MouseButtons.Left);
+            Mouse(control, "OnMouseUp", 40, 40, MouseButtons.Left);
+            // A quarter turn counter-clockwise about it: from east of the centre to north of it.
+            Mouse(control, "OnMouseMove", 60, 40, MouseButtons.None);
+            Mouse(control, "OnMouseDown", 60, 40, MouseButtons.Left);
+            Mouse(control, "OnMouseMove", 40, 60, MouseButtons.Left);
+            Mouse(control, "OnMouseUp", 40, 60, MouseButtons.Left);
+            Rect box = TestHost.Ui(() => regions.GetGeometry(1).CalRect());
+            // Within what the clicks' pixels move the centre and the angle.
+            double[] expected = { 40, 20, 60, 40 }, actual = { box.XMin, box.YMin, box.XMax, box.YMax };
+            for (int i = 0; i < 4; i++)
+                Assert.InRange(actual[i], expected[i] - 1.5, expected[i] + 1.5);
+        }
     }
 }
