@@ -44,7 +44,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Resources.String_ModifyUniform; }
+            get { return Resources.String_UnifiedModify; }
         }
 
         public IMenuItem[] Items
