@@ -104,6 +104,38 @@ namespace RalteTec.Tests.VelvoLor
             return cls;
         }
 
+        /// <summary>
+        /// Answers the next geodatabase open dialog through its controls: the database's name typed and opened, the class
+        /// picked in the list, Open pressed (Cancel when the list lacks it); offered gets the names the list showed.
+        /// </summary>
+        internal static void PickGdbClass(DataBase db, string name, System.Collections.Generic.List<string> offered)
+        {
+            TestHost.OnDialog<GDBOpenFileDialog>(f =>
+            {
+                Ctl<TextBox>(f, "textBox_Name").Text = db.Name;
+                Ctl<Button>(f, "button_OK").PerformClick();
+                ListViewItem[] items = Ctl<ListView>(f, "listView_Items").Items.Cast<ListViewItem>().ToArray();
+                offered.AddRange(items.Select(i => i.Text));
+                ListViewItem item = items.FirstOrDefault(i => i.Text == name);
+                if (item != null)
+                    item.Selected = true;
+                Ctl<Button>(f, item != null ? "button_OK" : "button_Cancel").PerformClick();
+            });
+        }
+
+        /// <summary>Answers the next geodatabase folder dialog through its controls: the database chosen in the tree under its data source, OK pressed.</summary>
+        internal static void PickGdbFolder(DataBase db)
+        {
+            TestHost.OnDialog<GDBSelectFolderDialog>(f =>
+            {
+                TreeView tree = Ctl<TreeView>(f, "treeView_Catalog");
+                TreeNode source = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "RalteTecLocal");
+                source.Expand();
+                tree.SelectedNode = source.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == db.Name);
+                Ctl<Button>(f, tree.SelectedNode != null ? "button_OK" : "button_Cancel").PerformClick();
+            });
+        }
+
         /// <summary>Answers the next geodatabase folder dialog with the path.</summary>
         internal static void OnGdbFolder(string path)
         {
@@ -229,7 +261,9 @@ namespace RalteTec.Tests.VelvoLor
             DataBase source = FieldData();
             TestHost.OnDialog<PutInData>(f =>
             {
-                Ctl<Control>(f, "TEXT_DB").Text = db.URL;
+                Ctl<Control>(f, "TEXT_DB").Text = "";
+                PickGdbFolder(db);
+                EditButton(Ctl<Control>(f, "TEXT_DB")).PerformClick();
                 FillSources(f, source);
                 Ctl<Button>(f, "BUTTON_OK").PerformClick();
             });
@@ -334,15 +368,20 @@ namespace RalteTec.Tests.VelvoLor
             SFeatureCls regs = NewClass(db, "geomap", GeomType.Region, Box(0, 0, 100, 50), Box(100, 0, 200, 50));
             SFeatureCls lines = NewClass(db, "geobound", GeomType.Line, Line(100, 0, 100, 50));
             TestHost.Click<DataImportTool>();
-            OnGdbFile(regs.URL);
+            var offered = new System.Collections.Generic.List<string>();
+            PickGdbClass(db, "geomap", offered);
             TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS3DFclsURL")).PerformClick());
-            OnGdbFile(lines.URL);
+            Assert.Contains("geomap", offered);
+            Assert.DoesNotContain("geobound", offered);
+            offered.Clear();
+            PickGdbClass(db, "geobound", offered);
             TestHost.Ui(() =>
             {
                 G3DDataImport form = Open<G3DDataImport>();
                 EditButton(Ctl<Control>(form, "textBoxStrS2DFclsURL")).PerformClick();
                 Ctl<Control>(form, "textBoxHeightValue").Text = "120";
             });
+            Assert.DoesNotContain("geomap", offered);
             G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
 

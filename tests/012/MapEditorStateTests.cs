@@ -99,8 +99,12 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pnts", LayerState.Editable), Layer(regions, "regs"));
             TestHost.OnDialog<GDBSaveFileDialog>(f =>
             {
-                f.FileName = db.URL + "/sfcls/saved";
-                f.DialogResult = DialogResult.OK;
+                var tree = (TreeView)f.Controls.Find("treeView_Catalog", true).Single();
+                TreeNode source = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "RalteTecLocal");
+                source.Expand();
+                tree.SelectedNode = source.Nodes.Cast<TreeNode>().Single(n => n.Text == db.Name);
+                f.Controls.Find("textBox_Name", true).Single().Text = "saved";
+                ((Button)f.Controls.Find("button_OK", true).Single()).PerformClick();
             });
             Run<SaveCurRegLayer>();
             MapLayer saved = TestHost.Ui(() => control.ActiveMap.get_Layer(control.ActiveMap.LayerCount - 1));
