@@ -614,6 +614,45 @@ namespace RalteTec.Tests.GDBManager
             cls.Close();
         }
 
+        // Job 14: the metadata tab is usable and reads as words: one row of tabs; its bar spans the tab, its items on it
+        // (or in its overflow menu where the view is narrow; edit brings save and cancel); the edit grid's rows, the display list and the annex buttons read as words, the annex
+        // drop-down not lying over the tab.
+        [Fact]
+        public void MetadataTabReadable()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TestHost.Ui(() => Catalog.LocateToTrNode(ClassNode(db, name)));
+            var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
+            TestHost.Ui(() => TestHost.App.PluginContainer.ActiveContentsView(cv));
+            XClsInfoView view = TestHost.Ui(() => cv.DataCV.xClsView);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Func<string, object> field = f => typeof(XClsInfoView).GetField(f, flags).GetValue(view);
+            TestHost.Ui(() => view.SelectedTabPageIndex = 2);
+            var page = (Control)field("xtraTabPage_Metadata");
+            Assert.Equal(0, TestHost.Ui(() => page.Top));
+
+            var dock = (Control)field("standaloneBarDockControl1");
+            ToolStrip bar = TestHost.Ui(() => dock.Controls.OfType<ToolStrip>().Single());
+            Func<string[]> onBar = () => TestHost.Ui(() => bar.Items.Cast<ToolStripItem>()
+                .Where(i => !(i is ToolStripSeparator) && i.Available && dock.Width == page.ClientSize.Width
+                    && (i.Placement == ToolStripItemPlacement.Main && bar.ClientRectangle.Contains(i.Bounds) || i.Placement == ToolStripItemPlacement.Overflow && bar.OverflowButton.Visible))
+                .Select(i => i.Text).ToArray());
+            Assert.Equal(new[] { "Synchronize metadata", "Edit metadata", "Validate metadata", "Import metadata", "Export metadata" }, onBar());
+            TestHost.Ui(() => bar.Items.Cast<ToolStripItem>().First(i => i.Text == "Edit metadata").PerformClick());
+            Assert.Equal(new[] { "Save metadata", "Cancel" }, onBar());
+
+            DataGridView rows = TestHost.Ui(() => ((Control)field("propertyGridControl_MetadataEdit")).Controls.OfType<DataGridView>().First());
+            string[] captions = TestHost.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => ((string)r.Cells[0].Value).Trim()).ToArray());
+            Assert.Contains("Identification", captions);
+            Assert.Contains("Title", captions);
+            Assert.DoesNotContain(captions, c => c.StartsWith("String_") || c.Length == 0);
+            Assert.Equal(new object[] { "RalteTec style", "FGDC style" }, TestHost.Ui(() => ((ComboBoxEdit)field("comboBoxEdit_MSDisplayMode")).Properties.Items.Cast<object>().ToArray()));
+            Assert.Equal(new[] { "Load...", "Clear", "Thumbnail" }, TestHost.Ui(() => new[] { "simpleButton_MDAnnexLoad", "simpleButton_MDAnnexClear", "simpleButton_MDThumbnail" }.Select(b => ((Control)field(b)).Text).ToArray()));
+            Assert.False(TestHost.Ui(() => ((Control)field("popupContainerControl1")).Visible));
+            TestHost.Ui(() => bar.Items.Cast<ToolStripItem>().First(i => i.Text == "Cancel").PerformClick());
+        }
+
         // Job 14: the class menu's preview draws the class's features on the graph tab's map and lists their attributes.
         [Fact]
         public void PreviewDrawsAndListsFeatures()

@@ -76,6 +76,8 @@ namespace DevExpress.XtraBars
             t.Enabled = enabled;
             t.Image = Image;
             t.Available = visibility != BarItemVisibility.Never;
+            // Mono places an item hidden before its strip was first laid out only when the strip lays out again.
+            if (t.Available && t.Placement == ToolStripItemPlacement.None) t.Owner?.PerformLayout();
             if (t.Owner is ToolStripDropDownMenu || t is ToolStripMenuItem)
                 t.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             else

@@ -6,6 +6,9 @@ namespace DevExpress.XtraEditors
 {
     public class PopupContainerControl : Panel, ISupportInitialize
     {
+        // Hidden where it is placed; its edit shows it in the drop-down.
+        public PopupContainerControl() { Visible = false; }
+
         public PopupContainerEdit OwnerEdit { get; internal set; }
 
         public void BeginInit() { }

@@ -19,7 +19,12 @@ namespace DevExpress.XtraEditors
         protected override void OnButtonClick(ButtonPressedEventArgs e)
         {
             base.OnButtonClick(e);
-            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown) ShowPopup();
+            // The button opens the drop-down, and closes it again when it is open.
+            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown)
+            {
+                if (dropDown != null && dropDown.Visible) ClosePopup();
+                else ShowPopup();
+            }
         }
 
         void ShowPopup()

@@ -20,6 +20,19 @@ namespace DevExpress.XtraTab
             set { SelectedTab = value; }
         }
 
+        /// <summary>False hides the row of page headers: the pages then take the whole control.</summary>
+        public DefaultBoolean ShowTabHeader
+        {
+            get { return showTabHeader; }
+            set { showTabHeader = value; PerformLayout(); }
+        }
+        DefaultBoolean showTabHeader = DefaultBoolean.Default;
+
+        public override System.Drawing.Rectangle DisplayRectangle
+        {
+            get { return showTabHeader == DefaultBoolean.False ? ClientRectangle : base.DisplayRectangle; }
+        }
+
         public int SelectedTabPageIndex
         {
             get { return SelectedIndex; }
