@@ -453,6 +453,120 @@ namespace RalteTec.Tests.GDBManager
             cls.Close();
         }
 
+        // Job 9: a class exported in each kind its menu offers (file data, geodatabase data, table, other) imports back
+        // through the matching import as a class with the same features: the polygons, a hole kept, and the attributes.
+        [Fact]
+        public void ExportedClassImportsBack()
+        {
+            DataBase db = NewDatabase();
+            string name = NewName("reg");
+            var fields = new Fields();
+            fields.AppendField(new Field { FieldName = "name", FieldType = FieldType.CharString, MskLength = 40 });
+            fields.AppendField(new Field { FieldName = "depth", FieldType = FieldType.Double });
+            Func<double[][], RalteTec.GeoObjects.Geometry.GeoPolygon> polygon = rings =>
+            {
+                var area = new RalteTec.GeoObjects.Geometry.GeoLines();
+                foreach (double[] ring in rings)
+                {
+                    var line = new RalteTec.GeoObjects.Geometry.GeoVarLine();
+                    for (int i = 0; i < ring.Length; i += 2)
+                        line.Append(new RalteTec.GeoObjects.Geometry.Dot(ring[i], ring[i + 1]));
+                    area.Append(line);
+                }
+                var p = new RalteTec.GeoObjects.Geometry.GeoPolygon();
+                p.Append(area);
+                return p;
+            };
+            TestHost.Ui(() =>
+            {
+                var cls = new SFeatureCls(db);
+                cls.Create(name, GeomType.Region, 0, 0, fields);
+                var att = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                att.SetValue("name", "lake");
+                att.SetValue("depth", 2.5);
+                cls.Append(polygon(new[] { new double[] { 0, 0, 10, 0, 10, 10, 0, 10, 0, 0 }, new double[] { 4, 4, 6, 4, 6, 6, 4, 4 } }), att, null);
+                att.SetValue("name", "bay, \"north\"");
+                att.SetValue("depth", 7.0);
+                cls.Append(polygon(new[] { new double[] { 20, 0, 30, 0, 25, 8.125, 20, 0 } }), att, null);
+                cls.Close();
+            });
+            Func<IVectorCls, long, string> feature = (cls, id) =>
+            {
+                var p = (RalteTec.GeoObjects.Geometry.GeoPolygon)cls.GetGeometry(id);
+                var rings = Enumerable.Range(0, p.CircleNum).SelectMany(a => Enumerable.Range(0, p.Get(a).Count).Select(r => p.Get(a).GetLine(r).Get3Dots()))
+                    .Select(d => string.Join(" ", Enumerable.Range(0, d.Count).Select(i => d.GetItem(i).X + "," + d.GetItem(i).Y)));
+                return string.Join(" | ", rings) + " / " + cls.GetAtt(id).GetValue("name") + " / " + cls.GetAtt(id).GetValue("depth");
+            };
+            var original = new SFeatureCls(db);
+            original.Open(name);
+            string[] expected = { feature(original, 1), feature(original, 2) };
+            original.Close();
+            Directory.CreateDirectory(Dir);
+            string[] extensions = { ".wp", ".sfcls", ".csv", ".txt" };
+            for (int kind = 0; kind < extensions.Length; kind++)
+            {
+                string file = Path.Combine(Dir, name + "_" + kind + extensions[kind]);
+                OnFileDialog(file);
+                Menu(ClassNode(db, name), "sfClsSubPopMenu", 201 + kind);
+                Assert.True(File.Exists(file), file);
+                OnFileDialog(file);
+                Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 201 + kind);
+                var back = new SFeatureCls(db);
+                Assert.True(back.Open(name + "_" + kind), extensions[kind]);
+                Assert.Equal(GeomType.Region, back.GeomType);
+                Assert.Equal(FieldType.Double, back.Fields.GetItem("depth").FieldType);
+                Assert.Equal(expected, new[] { feature(back, 1), feature(back, 2) });
+                back.Close();
+            }
+        }
+
+        // Job 9: a picture imports as a raster dataset of its pixels (red, green and blue bands); the dataset exported as
+        // image data and as geodatabase data imports back with the same cells.
+        [Fact]
+        public void PictureImportsWithItsPixels()
+        {
+            DataBase db = NewDatabase();
+            string name = NewName("pic");
+            Directory.CreateDirectory(Dir);
+            string file = Path.Combine(Dir, name + ".png");
+            using (var picture = new System.Drawing.Bitmap(3, 2))
+            {
+                picture.SetPixel(0, 0, System.Drawing.Color.FromArgb(255, 0, 0));
+                picture.SetPixel(1, 0, System.Drawing.Color.FromArgb(0, 128, 0));
+                picture.SetPixel(2, 0, System.Drawing.Color.FromArgb(0, 0, 64));
+                picture.SetPixel(0, 1, System.Drawing.Color.FromArgb(10, 20, 30));
+                picture.SetPixel(1, 1, System.Drawing.Color.FromArgb(40, 50, 60));
+                picture.SetPixel(2, 1, System.Drawing.Color.FromArgb(70, 80, 90));
+                picture.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            TreeListNode rasters = Node(Local, db.Name, Res.String_SpatialData, Res.String_RasterDataSet);
+            OnFileDialog(file);
+            Menu(rasters, "rasterPopMenu", 201);
+            Func<string, string> pixels = n => TestHost.Ui(() =>
+            {
+                var ras = new RalteTec.GeoDataBase.GeoRaster.RasterDataSet(db);
+                if (!ras.Open(n, RalteTec.GeoDataBase.GeoRaster.RasAccessType.Read))
+                    return null;
+                string text = ras.Width + "x" + ras.Height + "x" + ras.BandCount + ":" + string.Join(" ", Enumerable.Range(0, 6).Select(i => ras.GetCellValue(i / 3, i % 3)))
+                    + ":" + string.Join(" ", Enumerable.Range(1, ras.BandCount).Select(b => ras.GetRasterBand(b).MeanValue));
+                ras.Close();
+                return text;
+            });
+            Assert.Equal("3x2x3:255 0 0 10 40 70:" + 62.5 + " " + (278 / 6.0) + " " + (244 / 6.0), pixels(name));
+
+            string[] extensions = { ".tif", ".ras" };
+            for (int kind = 0; kind < extensions.Length; kind++)
+            {
+                string copy = Path.Combine(Dir, name + "_" + kind + extensions[kind]);
+                OnFileDialog(copy);
+                Menu(Node(Local, db.Name, Res.String_SpatialData, Res.String_RasterDataSet, name), "rasterSubPopMenu", 201 + kind);
+                Assert.True(File.Exists(copy), copy);
+                OnFileDialog(copy);
+                Menu(rasters, "rasterPopMenu", 201 + kind);
+                Assert.Equal(pixels(name), pixels(name + "_" + kind));
+            }
+        }
+
         // Job 10: rename shows the new name; copy and paste makes a second class; empty clears it; delete removes it.
         [Fact]
         public void RenameCopyPasteEmptyDelete()

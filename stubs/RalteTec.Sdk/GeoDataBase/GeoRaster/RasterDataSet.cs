@@ -224,10 +224,23 @@ namespace RalteTec.GeoDataBase.GeoRaster
         {
             return core.DB != null && SrID > 0 ? core.DB.SpatialRefMng.Get(SrID) : null;
         }
-        /// <summary>The band's statistics (band 1 is the grid); null for another band or a dataset with no grid.</summary>
+        /// <summary>The band's statistics (band 1 is the grid); null for a band the dataset has not.</summary>
         public RalteTec.GeoDataBase.RasterBand GetRasterBand(int bandNo)
         {
-            return bandNo == 1 && Cells != null ? new RalteTec.GeoDataBase.RasterBand(Cells) : null;
+            double[][,] bands = Bands;
+            return bandNo >= 1 && bandNo <= bands.Length ? new RalteTec.GeoDataBase.RasterBand(bands[bandNo - 1]) : null;
+        }
+
+        // The cell values of each band, band 1 (the grid) first; none for a dataset with no grid.
+        internal double[][,] Bands
+        {
+            get
+            {
+                object bands = null;
+                if (core.Data != null && core.Data.Extra.TryGetValue("Bands", out bands))
+                    return (double[][,])bands;
+                return Cells != null ? new[] { Cells } : new double[0][,];
+            }
         }
 
         /// <summary>The type of the cell values (the grid keeps doubles).</summary>
@@ -248,37 +261,29 @@ namespace RalteTec.GeoDataBase.GeoRaster
         {
             return false;
         }
-        /// <summary>Opens a grid file: an ASCII grid (ncols, nrows, xllcorner, yllcorner, cellsize, [nodata_value], then the
-        /// rows from the top). False when the file cannot be read as one.</summary>
-        /// <summary>Gives the open dataset its grid and placing.</summary>
-        internal void SetGrid(double[,] cells, Rect range)
+        /// <summary>Gives the open dataset its bands (of one size; the first is the grid) and placing.</summary>
+        internal void SetGrid(double[][,] bands, Rect range)
         {
             core.Touch();
-            core.Data.Extra["Cells"] = cells;
+            core.Data.Extra["Cells"] = bands[0];
+            core.Data.Extra["Bands"] = bands;
             core.Data.Extra["Range"] = range;
-            Width = cells.GetLength(1);
-            Height = cells.GetLength(0);
-            XResolution = (range.XMax - range.XMin) / Width;
-            YResolution = (range.YMax - range.YMin) / Height;
-            BandCount = 1;
         }
 
+        /// <summary>Opens a grid file: an ASCII grid (ncols, nrows, xllcorner, yllcorner, cellsize, [nodata_value], then the
+        /// rows from the top). False when the file cannot be read as one.</summary>
         public bool OpenByURL(string filename, RasAccessType rasAccessType)
         {
-            double[,] cells;
+            double[][,] bands;
             Rect range;
-            if (!AsciiGrid.Read(filename, out cells, out range))
+            if (!AsciiGrid.Read(filename, out bands, out range))
                 return false;
             XClsData data = new XClsData(new RdsInfo { Name = System.IO.Path.GetFileNameWithoutExtension(filename), Type = XClsType.RasterDataset }, null);
-            data.Extra["Cells"] = cells;
+            data.Extra["Cells"] = bands[0];
+            data.Extra["Bands"] = bands;
             data.Extra["Range"] = range;
             core.Data = data;
             fileName = filename;
-            Width = cells.GetLength(1);
-            Height = cells.GetLength(0);
-            XResolution = (range.XMax - range.XMin) / Width;
-            YResolution = (range.YMax - range.YMin) / Height;
-            BandCount = 1;
             return true;
         }
         /// <summary>Moves, turns and scales the grid's placing: its range becomes the box around its transformed corners.</summary>
@@ -296,16 +301,12 @@ namespace RalteTec.GeoDataBase.GeoRaster
             RalteTec.GeoObjects.Geometry.Rect moved = box.CalRect();
             core.Touch();
             core.Data.Extra["Range"] = moved;
-            if (Width > 0 && Height > 0)
-            {
-                XResolution = (moved.XMax - moved.XMin) / Width;
-                YResolution = (moved.YMax - moved.YMin) / Height;
-            }
         }
-        public sbyte BandCount { get; set; }
-        public int Height { get; set; }
-        public int Width { get; set; }
-        public double XResolution { get; set; }
-        public double YResolution { get; set; }
+        // The size, bands and cell size follow the grid kept in the dataset (a dataset opened by name or id has them too).
+        public sbyte BandCount { get { return (sbyte)Bands.Length; } }
+        public int Height { get { return Cells != null ? Cells.GetLength(0) : 0; } }
+        public int Width { get { return Cells != null ? Cells.GetLength(1) : 0; } }
+        public double XResolution { get { Rect r = GetMapRange(); return Width > 0 ? (r.XMax - r.XMin) / Width : 0; } }
+        public double YResolution { get { Rect r = GetMapRange(); return Height > 0 ? (r.YMax - r.YMin) / Height : 0; } }
     }
 }

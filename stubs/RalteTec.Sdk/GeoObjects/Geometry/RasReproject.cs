@@ -14,12 +14,12 @@ namespace RalteTec.GeoObjects.Geometry
         /// makes a raster dataset in that database, a file name an ASCII grid file. 1 when written, 0 otherwise.</summary>
         private int Project(string desName, RalteTec.GeoObjects.SpatialRef.SRefData desptr)
         {
-            double[,] cells = source != null ? source.Cells : null;
-            if (cells == null || string.IsNullOrEmpty(desName))
+            double[][,] bands = source != null ? source.Bands : null;
+            if (bands == null || bands.Length == 0 || string.IsNullOrEmpty(desName))
                 return 0;
             Rect range = source.GetMapRange();
             if (!desName.StartsWith("GDBP://", System.StringComparison.OrdinalIgnoreCase))
-                return RalteTec.GeoDataBase.GeoRaster.AsciiGrid.Write(desName, cells, range) ? 1 : 0;
+                return RalteTec.GeoDataBase.GeoRaster.AsciiGrid.Write(desName, bands, range) ? 1 : 0;
             RalteTec.GeoDataBase.DataBase db = RalteTec.GeoDataBase.DataBase.OpenByURL(desName);
             if (db == null)
                 return 0;
@@ -33,7 +33,7 @@ namespace RalteTec.GeoObjects.Geometry
             var dest = new RalteTec.GeoDataBase.GeoRaster.RasterDataSet(db);
             if (dest.Create(desName.Substring(desName.LastIndexOf('/') + 1), 0, srID) <= 0)
                 return 0;
-            dest.SetGrid((double[,])cells.Clone(), range);
+            dest.SetGrid(System.Array.ConvertAll(bands, b => (double[,])b.Clone()), range);
             return 1;
         }
         public int RsProjectByPnt(string desName, RalteTec.GeoObjects.SpatialRef.SRefData desptr, ElpTransParam ellparam, sbyte arg4, int arg5, int arg6)
