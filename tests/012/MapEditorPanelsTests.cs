@@ -366,6 +366,41 @@ namespace RalteTec.Tests.MapEditor
             Assert.Contains("总面积：500（2个要素）", output);
         }
 
+        // Attribute summary: the areas rebuilt into a field are summed under the sum node, and the log names the operation.
+        [Fact]
+        public void AttributeSummary_SumOfTheRebuiltAreaField_LogsTheSumByName()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "h", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
+            var server = new Server();
+            server.Connect("RalteTecLocal", "", "");
+            var cls = new SFeatureCls(server.OpenGDB(server.CreateGDB("T012U_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", "")));
+            cls.Create("r" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Region, 0, 0, fields);
+            cls.Append(M.Box(0, 0, 10, 10), null, null);
+            cls.Append(M.Box(20, 0, 40, 20), null, null);
+            string output = null;
+            M.OnForm("AttributeSummary", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
+                Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                var memo = Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                foreach (string node in new[] { "Rebuild area", "求和" })
+                {
+                    tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (string)n[0] == node);
+                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                    string before = memo.Text;
+                    Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
+                    for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == before && DateTime.Now < end; )
+                        System.Windows.Forms.Application.DoEvents();
+                }
+                output = memo.Text;
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeSummary>();
+            Assert.Contains("求和 of field h over the records matching the condition: 500", output);
+        }
+
         // Select by attribute: the condition built on the chosen layer's field selects the features that meet it.
         [Fact]
         public void Select3_ConditionOnTheLayersFieldValue_SelectsTheFeaturesMeetingIt()
