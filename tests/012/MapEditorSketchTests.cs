@@ -23,7 +23,9 @@ namespace RalteTec.Tests.MapEditor
             var points = NewClass(GeomType.Point);
             var lines = NewClass(GeomType.Line);
             var regions = NewClass(GeomType.Region);
-            MapControl control = OpenMap(Layer(points, "pnts"), Layer(lines, "lines"), Layer(regions, "regs"));
+            // The point layer is made active last: the current edit layer the point input writes into.
+            VectorLayer regionLayer = Layer(regions, "regs"), lineLayer = Layer(lines, "lines");
+            MapControl control = OpenMap(Layer(points, "pnts"), lineLayer, regionLayer);
             Run<InputEllipseReg>();
             ClickMap(control, 50, 50);
             ClickMap(control, 80, 50);

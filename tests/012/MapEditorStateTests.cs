@@ -218,5 +218,24 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Ui(() => ((ICommand)App.PluginContainer.Plugins["RalteTec.MapEditor.Plugin.Paste"]).OnClick());
             Assert.Equal(new long[] { 2, 2, 2, 0 }, new long[] { points.Count, lines.Count, regions.Count, anns.Count });
         }
+
+        [Fact]
+        public void RegionInput_WithPointLineAndRegionLayersMadeActive_WritesIntoTheRegionLayerMadeActiveLast()
+        {
+            VectorLayer points = Layer(NewClass(GeomType.Point), "pnts", LayerState.Visible);
+            VectorLayer lines = Layer(NewClass(GeomType.Line), "lines", LayerState.Visible);
+            var regions = NewClass(GeomType.Region);
+            VectorLayer regionLayer = Layer(regions, "regs", LayerState.Visible);
+            MapControl control = OpenMap(points, lines, regionLayer);
+            ClickState("Active", points);
+            ClickState("Active", lines);
+            ClickState("Active", regionLayer);
+            Run<InputBrokenReg>();
+            ClickMap(control, 10, 10);
+            ClickMap(control, 60, 10);
+            ClickMap(control, 60, 60);
+            ClickMap(control, 60, 60, MouseButtons.Right);
+            Assert.Equal(new long[] { 0, 0, 1 }, new long[] { ((SFeatureCls)points.GetData()).Count, ((SFeatureCls)lines.GetData()).Count, regions.Count });
+        }
     }
 }

@@ -313,15 +313,15 @@ namespace RalteTec.GeoMap
         }
         /// <summary>
         /// The layers (groups opened) whose kind is among the given kinds and whose state the control allows: any, visible,
-        /// editable (editable or active) or the active one; the active (current edit) layer comes first. No kind (a compound
-        /// tool's) takes layers of every kind.
+        /// editable (editable or active) or the active one; the active layers (one of each kind) come first, the current edit
+        /// layer (the one made active last) before the others. No kind (a compound tool's) takes layers of every kind.
         /// </summary>
         public System.Collections.Generic.List<RalteTec.GeoMap.MapLayer> GetEditLayer(EditLayerType editVector, SelectLayerControl onlyTopVisibleLayer)
         {
             var result = new System.Collections.Generic.List<MapLayer>();
             for (int i = 0; i < LayerCount; i++)
                 CollectEditLayers(get_Layer(i), editVector, onlyTopVisibleLayer, result);
-            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(result, l => l.State == LayerState.Active ? 0 : 1));
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(result, l => l.State == LayerState.Active ? -l.ActivatedAt : 1));
         }
 
         private static void CollectEditLayers(MapLayer layer, EditLayerType kinds, SelectLayerControl control, System.Collections.Generic.List<MapLayer> result)

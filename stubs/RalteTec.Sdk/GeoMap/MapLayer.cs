@@ -33,9 +33,16 @@ namespace RalteTec.GeoMap
                 if (state == value)
                     return;
                 state = value;
+                if (value == LayerState.Active)
+                    ActivatedAt = ++activations;
                 OnPropertyChanged("State");
             }
         }
+
+        private static long activations;
+
+        /// <summary>When the layer was last made active: of a map's active layers (one of each kind) the latest is the current edit layer.</summary>
+        internal long ActivatedAt { get; private set; }
 
         public virtual LayerType Type
         {
