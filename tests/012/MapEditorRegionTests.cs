@@ -179,7 +179,11 @@ namespace RalteTec.Tests
             overlay.Append(Box(40, 40, 80, 80), null, null);
             OpenMap(Layer(input, "input"), Layer(overlay, "overlay"));
             string url = db.URL + "/sfcls/erased";
-            TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(dialog => { dialog.FileName = url; dialog.DialogResult = DialogResult.OK; });
+            TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(dialog =>
+            {
+                dialog.Controls.Find("textBox_Name", true).First().Text = url;
+                ((Button)dialog.Controls.Find("button_OK", true).First()).PerformClick();
+            });
             TestHost.OnDialog<RalteTec.MapEditor.OverLayerForm>(form =>
             {
                 var second = (RalteTec.Desktop.UI.Controls.LayerSelectComboBox)form.Controls.Find("layerSelectComboBox1", true).First();
