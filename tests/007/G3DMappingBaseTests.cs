@@ -231,6 +231,38 @@ namespace RalteTec.Tests.G3DMappingBase
                 Assert.True(TestHost.Ui(() => local.Nodes.Cast<TreeListNode>().Any(n => ((GMGroups)n.Tag).m_name == Path.GetFileNameWithoutExtension(file))));
         }
 
+        // The objects registered in a database are kept with it: its data file, read again (a copy attached, as a restart
+        // reads the file), gives the model tree the same models after its 刷新.
+        [Fact]
+        public void ModelTree_ListsTheModelsOfADatabaseReadBackFromItsDataFile()
+        {
+            DataBase db = NewDb();
+            string clsName = NewObject(db, 2011, 2, 5, 5, 0).ClsName;
+            string file = db.GetDBInfo(HDFType.MDB)[0].FileName;
+            db.Close();
+            string copy = Path.Combine(Dir, Unique("back") + ".hdf");
+            File.Copy(file, copy);
+            var svr = new Server();
+            svr.Connect("RalteTecLocal", "", "");
+            string name = Path.GetFileNameWithoutExtension(copy);
+            Assert.True(svr.AttachGDB(name, copy, "") > 0);
+
+            XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
+            TreeList list = Field<TreeList>(modelTree, "treeList1");
+            TestHost.Ui(() => Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
+            TreeListNode local = TestHost.Ui(() => list.Nodes.Cast<TreeListNode>().First(n => ((GMServer)n.Tag).m_name == "RalteTecLocal"));
+            // The database alone is read (as its refresh does), so other tests' databases play no part.
+            TreeListNode dbNode = TestHost.Ui(() =>
+            {
+                TreeListNode node = list.AppendNode(new object[] { name }, local);
+                node.Tag = new GMGroups { m_name = name };
+                typeof(XtraModelTreeControl).GetField("m_ListNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(modelTree, node);
+                Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
+                return node;
+            });
+            TestHost.Ui(() => Assert.Equal(clsName, ((GMSimpleLayer)All(dbNode.Nodes).Single(n => n.Tag is GMSimpleLayer).Tag).m_name));
+        }
+
         [Fact]
         public void AddModel_LoadsA3DModelIntoTheSceneAndA2DOneIntoItsMap()
         {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using RalteTec.GeoDataBase.Config;
 
@@ -41,6 +42,9 @@ namespace RalteTec.GeoDataBase
         public DomainMng DomainMng;
         public RuleMng RuleMng;
         public LogMng LogMng;
+        /// <summary>What the native engine keeps with the database (its object catalogue), by name.</summary>
+        [OptionalField]
+        public Dictionary<string, byte[]> EngineData = new Dictionary<string, byte[]>();
         private int nextClsID = 1;
         /// <summary>True when the data changed since the data file was read or written.</summary>
         [NonSerialized]
@@ -72,6 +76,7 @@ namespace RalteTec.GeoDataBase
             DomainMng = read.DomainMng;
             RuleMng = read.RuleMng;
             LogMng = read.LogMng;
+            EngineData = read.EngineData ?? new Dictionary<string, byte[]>();
             nextClsID = read.nextClsID;
             Unread = false;
             return true;

@@ -1,8 +1,11 @@
-// Stand-in for the native engine's geological object catalogue: objects registered per database, the object
-// classes (CGeoObjCls) and their sub-classes, the mapping project configurations (CGeoMappingCfg), the log.
+// Stand-in for the native engine's geological object catalogue: objects registered per database (kept with the database,
+// in its data file), the object classes (CGeoObjCls) and their sub-classes, the mapping project configurations
+// (CGeoMappingCfg), the log.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
 
@@ -10,6 +13,7 @@ namespace NativeEngine
 {
     internal static unsafe class Catalogue
     {
+        [Serializable]
         public sealed class GeoRecord
         {
             public int GeoID, GeoType, Dependent, Dim;
@@ -17,15 +21,35 @@ namespace NativeEngine
             public readonly List<int> SubIDs = new List<int>();
         }
 
-        /// <summary>The registered objects of each database (by its handle).</summary>
+        /// <summary>The registered objects of each database (by its handle), as its store keeps them.</summary>
         public static readonly Dictionary<IntPtr, Dictionary<int, GeoRecord>> Registered = new Dictionary<IntPtr, Dictionary<int, GeoRecord>>();
+
+        private const string KeptName = "GeoObjects";
 
         public static Dictionary<int, GeoRecord> Of(IntPtr gdb)
         {
             Dictionary<int, GeoRecord> map;
             if (!Registered.TryGetValue(gdb, out map))
-                Registered[gdb] = map = new Dictionary<int, GeoRecord>();
+                Registered[gdb] = map = Kept(gdb) ?? new Dictionary<int, GeoRecord>();
             return map;
+        }
+
+        // The objects the database keeps (read with its data file); null when it keeps none.
+        private static Dictionary<int, GeoRecord> Kept(IntPtr gdb)
+        {
+            byte[] data = KeptData.Get(gdb, KeptName);
+            if (data == null)
+                return null;
+            using (var stream = new MemoryStream(data))
+                return (Dictionary<int, GeoRecord>)new BinaryFormatter().Deserialize(stream);
+        }
+
+        /// <summary>Keeps a database's objects with it after a change, to be written with its data file.</summary>
+        public static void Keep(IntPtr gdb)
+        {
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, Of(gdb));
+            KeptData.Set(gdb, KeptName, stream.ToArray());
         }
 
         public static int Register(void* gdb, int geoID, int geoType, int dependent, int dim)
@@ -39,12 +63,16 @@ namespace NativeEngine
             r.GeoType = geoType;
             r.Dependent = dependent;
             r.Dim = dim;
+            Keep((IntPtr)gdb);
             return 1;
         }
 
         public static int Unregister(void* gdb, int geoID)
         {
-            return gdb != null && Of((IntPtr)gdb).Remove(geoID) ? 1 : 0;
+            if (gdb == null || !Of((IntPtr)gdb).Remove(geoID))
+                return 0;
+            Keep((IntPtr)gdb);
+            return 1;
         }
 
         /// <summary>A geological object class: the database it is connected to and the object it has open.</summary>
@@ -95,6 +123,7 @@ namespace NativeEngine
                 int id = map.Count == 0 ? 1 : map.Keys.Max() + 1;
                 map[id] = new GeoRecord { GeoID = id, Name = name, GeoType = geoType, Dim = dim };
                 GeoID = id;
+                Keep(Gdb);
                 return id;
             }
 
@@ -104,13 +133,17 @@ namespace NativeEngine
                 if (r == null || r.SubIDs.Contains(clsID))
                     return 0;
                 r.SubIDs.Add(clsID);
+                Keep(Gdb);
                 return 1;
             }
 
             public int Detach(int clsID)
             {
                 GeoRecord r = Record;
-                return r != null && r.SubIDs.Remove(clsID) ? 1 : 0;
+                if (r == null || !r.SubIDs.Remove(clsID))
+                    return 0;
+                Keep(Gdb);
+                return 1;
             }
 
             public int DetachAll()
@@ -119,6 +152,7 @@ namespace NativeEngine
                 if (r == null)
                     return 0;
                 r.SubIDs.Clear();
+                Keep(Gdb);
                 return 1;
             }
 
