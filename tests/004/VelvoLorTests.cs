@@ -540,16 +540,32 @@ namespace RalteTec.Tests.VelvoLor
                 Assert.Equal(3, Ctl<DataGridView>(form, "dataGridView").Rows.Count);
                 Ctl<Button>(form, "simpleButton2").PerformClick();
                 EditButton(Ctl<Control>(form, "textBox1")).PerformClick();
-                ((CheckBox)Ctl<Control>(form, "checkEditAutoLog")).Checked = false;
             });
             G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionCheckParam>(), "buttonDO").PerformClick());
 
-            string[] log = File.ReadAllLines(Path.Combine(dir, "Check.log"));
+            string file = Path.Combine(dir, "Check.log");
+            string[] log = File.ReadAllLines(file);
             Assert.Contains(log, l => l.Contains("层界不一致") && l.Contains("-10"));
             Assert.Contains(log, l => l.Contains("层界不一致") && l.Contains("-12"));
             Assert.Contains(log, l => l.Contains("第1层层厚不一致"));
             Assert.DoesNotContain(log, l => l.Contains("far") || l.Contains("属性"));
+            // 自动打开检查日志 (on as the dialog opens) shows the log in Notepad: the stand-in runs with the log's name.
+            Func<string, string> commandLine = pid =>
+            {
+                try
+                {
+                    return File.ReadAllText("/proc/" + pid + "/cmdline");
+                }
+                catch (Exception)
+                {
+                    return "";
+                }
+            };
+            string viewer = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(n => n.All(char.IsDigit))
+                .FirstOrDefault(n => commandLine(n).Contains("notepad.exe\0" + file));
+            Assert.NotNull(viewer);
+            System.Diagnostics.Process.GetProcessById(int.Parse(viewer)).Kill();
         }
 
         [Fact]
