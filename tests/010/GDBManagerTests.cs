@@ -623,6 +623,43 @@ namespace RalteTec.Tests.GDBManager
             cls.Close();
         }
 
+        // Rule of jobs 11 and 13: a field type reads as one name of its own in the attribute structure editor and in the
+        // domain editor, and the type of that name is the one stored.
+        [Fact]
+        public void FieldTypesReadAsTheirNames()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            System.Collections.Generic.Dictionary<string, string> types = null;
+            TestHost.OnDialog<RalteTec.Desktop.UI.Controls.FieldsStructureEditor>(dlg =>
+            {
+                types = dlg.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                    .ToDictionary(r => (string)r.Cells[0].FormattedValue, r => (string)r.Cells[1].FormattedValue);
+                Ok(dlg);
+            });
+            Menu(ClassNode(db, name), "sfClsSubPopMenu", 3);
+            Assert.Equal("String", types["kind"]);
+            var cls = new SFeatureCls(db);
+            cls.Open(name);
+            Assert.Equal(FieldType.CharString, cls.Fields.GetItem("kind").FieldType);
+            cls.Close();
+
+            object[] items = null;
+            TestHost.OnDialog<GDBDomain>(dlg =>
+            {
+                ComboBoxEdit fieldType = Find<ComboBoxEdit>(dlg, "comboBox_FieldType");
+                items = fieldType.Properties.Items.ToArray();
+                fieldType.SelectedIndex = 1;
+                Find<TextEdit>(dlg, "textEdit_Name").Text = NewName("dom");
+                Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
+                Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
+                Ok(dlg);
+            });
+            Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
+            Assert.Equal(new object[] { "Integer", "Double", "String" }, items);
+            Assert.Equal(FieldType.Double, db.DomainMng.Get(db.DomainMng.GetIDList(DomainType.DMT_RANGE).Single()).FieldType);
+        }
+
         // Job 12: the spatial references show each kind once; the user section's menu makes a new reference and imports
         // one; a reference's menu exports it, changes it in its properties and deletes it.
         [Fact]

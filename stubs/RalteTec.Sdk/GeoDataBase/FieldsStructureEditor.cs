@@ -49,7 +49,7 @@ namespace RalteTec.Desktop.UI.Controls
             for (int i = 0; fields != null && i < fields.Count; i++)
             {
                 Field f = fields.GetItem(i);
-                table.Rows.Add(f.FieldName, f.FieldType.ToString(), f.MskLength, f.PointLength);
+                table.Rows.Add(f.FieldName, RalteTec.UI.Controls.LanguageConvert.FieldTypeConvert(f.FieldType), f.MskLength, f.PointLength);
             }
         }
 

@@ -4,6 +4,7 @@ using DevExpress.XtraEditors;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Att;
 using RalteTec.PlugUtility;
+using RalteTec.UI.Controls;
 using Resources = RalteTec.GDBManager.Plugin.Properties.Resources;
 
 namespace RalteTec.GDBManager.Plugin.General
@@ -40,7 +41,7 @@ namespace RalteTec.GDBManager.Plugin.General
             comboBox_Type.Properties.Items.AddRange(new object[] { Resources.String_RangeDomain, Resources.String_CodeDomain });
             comboBox_Type.SelectedIndex = 0;
             comboBox_FieldType = AddRow(Resources.String_FieldType, new ComboBoxEdit { Name = "comboBox_FieldType" });
-            comboBox_FieldType.Properties.Items.AddRange(new object[] { FieldType.Int.ToString(), FieldType.Double.ToString(), FieldType.CharString.ToString() });
+            comboBox_FieldType.Properties.Items.AddRange(new object[] { LanguageConvert.FieldTypeConvert(FieldType.Int), LanguageConvert.FieldTypeConvert(FieldType.Double), LanguageConvert.FieldTypeConvert(FieldType.CharString) });
             comboBox_FieldType.SelectedIndex = 0;
             textEdit_Min = AddRow(Resources.String_MinValue, new TextEdit { Name = "textEdit_Min" });
             textEdit_Max = AddRow(Resources.String_MaxValue, new TextEdit { Name = "textEdit_Max" });

@@ -11,6 +11,9 @@ namespace RalteTec.UI.Controls
         private static readonly string[] headTypes = { "Round head", "Flat head", "Square head" };
         private static readonly string[] jointTypes = { "Round", "Square1", "Butt" };
         private static readonly string[] makeTypes = { "By point", "By rule" };
+        // The one name each field type shows (the enum gives a type several names, and any of them may come out of its ToString).
+        private static readonly string[] fieldTypes = { "Unknown", "Boolean", "Byte", "Short", "Integer", "Long", "Float", "Double", "Char", "String",
+            "WChar", "Text", "Date", "Time", "DateTime", "GUID", "AutoID", "IDRef", "Color" };
 
         /// <summary>The code of a display name (-1 when it is none of them).</summary>
         private static int CodeOf(string[] names, string text)
@@ -54,10 +57,11 @@ namespace RalteTec.UI.Controls
                 default: return "None";
             }
         }
-        /// <summary>The display name of a field type.</summary>
+        /// <summary>The display name of a field type (one of the enum's names for it, so it parses back).</summary>
         public static string FieldTypeConvert(RalteTec.GeoObjects.Att.FieldType fieldType)
         {
-            return fieldType.ToString();
+            int code = (int)fieldType;
+            return code >= 0 && code < fieldTypes.Length ? fieldTypes[code] : fieldType.ToString();
         }
         /// <summary>The layer state (a GeoMap.LayerState value) a state name shows; -1 for an unknown name.</summary>
         public static int LayerStateConvert(string state)
