@@ -522,6 +522,40 @@ namespace RalteTec.Tests.VelvoLor
             });
         }
 
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        static extern IntPtr XOpenDisplay(IntPtr name);
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        static extern int XFree(IntPtr data);
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>The names of the top-level windows of every program on the tests' display (another program's too).</summary>
+        static string[] WindowNames()
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero), root, parent, children;
+            int count;
+            XQueryTree(display, XDefaultRootWindow(display), out root, out parent, out children, out count);
+            var names = new string[count];
+            for (int i = 0; i < count; i++)
+            {
+                IntPtr name;
+                names[i] = XFetchName(display, System.Runtime.InteropServices.Marshal.ReadIntPtr(children, i * IntPtr.Size), out name) != 0
+                    ? System.Runtime.InteropServices.Marshal.PtrToStringAnsi(name) : "";
+                if (name != IntPtr.Zero)
+                    XFree(name);
+            }
+            if (children != IntPtr.Zero)
+                XFree(children);
+            XCloseDisplay(display);
+            return names;
+        }
+
         [Fact]
         public void SectionCheck_LogsWhereCrossingSectionsDisagreeOnTheirStrata()
         {
@@ -550,7 +584,8 @@ namespace RalteTec.Tests.VelvoLor
             Assert.Contains(log, l => l.Contains("层界不一致") && l.Contains("-12"));
             Assert.Contains(log, l => l.Contains("第1层层厚不一致"));
             Assert.DoesNotContain(log, l => l.Contains("far") || l.Contains("属性"));
-            // 自动打开检查日志 (on as the dialog opens) shows the log in Notepad: the stand-in runs with the log's name.
+            // 自动打开检查日志 (on as the dialog opens) shows the log in Notepad: the stand-in runs with the log's name as the
+            // dialog gives it (its '\' dropped by Mono's command line) and shows the file in a window named after it.
             Func<string, string> commandLine = pid =>
             {
                 try
@@ -563,8 +598,11 @@ namespace RalteTec.Tests.VelvoLor
                 }
             };
             string viewer = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(n => n.All(char.IsDigit))
-                .FirstOrDefault(n => commandLine(n).Contains("notepad.exe\0" + file));
+                .FirstOrDefault(n => commandLine(n).Contains("notepad.exe\0" + dir));
             Assert.NotNull(viewer);
+            for (int i = 0; i < 300 && !WindowNames().Any(n => n.StartsWith("Check.log - ")); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Contains(WindowNames(), n => n.StartsWith("Check.log - "));
             System.Diagnostics.Process.GetProcessById(int.Parse(viewer)).Kill();
         }
 

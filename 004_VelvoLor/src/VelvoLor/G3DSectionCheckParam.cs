@@ -1011,9 +1011,8 @@ namespace VelvoLor
             mappingCfg.GetGMGC(ref mapGlobeinfo);//获取全局信息
 
             // The default log sits at the root path from the global config. Changing the log
-            // folder keeps the file name Check.log. The path is joined with the system's separator:
-            // Notepad gets it on a command line, where Mono drops a '\'.
-            textBox1.Text = System.IO.Path.Combine(mapGlobeinfo.szRootPath, "Check.log");
+            // folder keeps the file name Check.log.
+            textBox1.Text = mapGlobeinfo.szRootPath + "\\Check.log";
             groupBox2.Enabled = false;
             groupBox3.Enabled = false;
         }
@@ -1089,7 +1088,7 @@ namespace VelvoLor
             sfd.FolderType = RalteTec.UI.Controls.FolderType.Custom;
             if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                textBox1.Text = System.IO.Path.Combine(sfd.SelectedPath, "Check.log");
+                textBox1.Text = sfd.SelectedPath + @"\Check.log";
             }
         }
     }
