@@ -39,15 +39,15 @@ namespace RalteTec.MapEditor
             }
         }
 
-        public int ZoomScaleX
+        public double ZoomScaleX
         {
-            get { return (int)spinEdit_ZoomScaleX.Value; }
+            get { return (double)spinEdit_ZoomScaleX.Value; }
             set { spinEdit_ZoomScaleX.Value = (decimal)value; }
         }
 
-        public int ZoomScaleY
+        public double ZoomScaleY
         {
-            get { return (int)spinEdit_ZoomScaleY.Value; }
+            get { return (double)spinEdit_ZoomScaleY.Value; }
             set { spinEdit_ZoomScaleY.Value = (decimal)value; }
         }
 
@@ -92,8 +92,8 @@ namespace RalteTec.MapEditor
             Controls.Add(spinEdit_ZoomScaleY);
             spinEdit_dtCenterX.Properties.IsFloatValue = true;
             spinEdit_dtCenterY.Properties.IsFloatValue = true;
-            spinEdit_ZoomScaleX.Properties.IsFloatValue = false;
-            spinEdit_ZoomScaleY.Properties.IsFloatValue = false;
+            spinEdit_ZoomScaleX.Properties.IsFloatValue = true;
+            spinEdit_ZoomScaleY.Properties.IsFloatValue = true;
             simpleButton_OK = new DevExpress.XtraEditors.SimpleButton();
             simpleButton_OK.Text = "确定";
             simpleButton_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
