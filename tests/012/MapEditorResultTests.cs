@@ -63,5 +63,52 @@ namespace RalteTec.Tests.MapEditor
             Rect r = TestHost.Ui(() => regs.GetGeometry(1).CalRect());
             Assert.Equal(new[] { 40.0, 20 }, new[] { r.XMax - r.XMin, r.YMax - r.YMin });
         }
+
+        [Fact]
+        public void MutiClsProjectClass_APointClassOfGeographicReference_IsProjectedAsTheSinglePointProjectionProjectsIt()
+        {
+            string url;
+            DataBase db = NewDataBase(out url);
+            var pts = new SFeatureCls(db);
+            pts.Create("pts", GeomType.Point);
+            pts.SrID = db.SpatialRefMng.GetID("地理坐标系(西安)_度");
+            pts.Append(new Dot(117.5, 30.5), null, null);
+            pts.Append(new Dot(118, 31), null, null);
+            DataRow row = null;
+            M.OnForm("AllKindsMuticlsProjectForm", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileNames = new[] { pts.URL }; d.DialogResult = DialogResult.OK; });
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "AppendsimpleButton1").PerformClick();
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").SelectRow(0);
+                M.OnForm("MutiplyForm", m =>
+                {
+                    TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(s =>
+                    {
+                        var list = s.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
+                        list.SelectedIndex = list.Items.IndexOf("高斯大地坐标系_西安80_39带3_北");
+                        s.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                    });
+                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_SRef").Controls.OfType<Button>().First(b => b.Visible).PerformClick();
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
+                    Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_gk";
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+                    Field<DevExpress.XtraEditors.SimpleButton>(m, "simpleButton_OK").PerformClick();
+                });
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "mutiplysimpleButton3").PerformClick();
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "OKsimpleButton1").PerformClick();
+                row = Field<DataTable>(f, "dataTable").Rows[0];
+                f.Close();
+            });
+            TestHost.Click<MutiClsProjectClass>();
+            Assert.Equal(ProjDestDataErrorType.NoError, (ProjDestDataErrorType)row[12]);
+            var projected = new SFeatureCls();
+            Assert.True(projected.Open(url + "/sfcls/pts_gk"));
+            Dot first = (Dot)projected.GetGeometry(1);
+            // The single-point projection gives (548000, 3375650) for (117.5, 30.5) in this zone.
+            Assert.Equal(548000, first.X, 0);
+            Assert.Equal(3375650, first.Y, 0);
+            Assert.Equal("高斯大地坐标系_西安80_39带3_北", projected.GDataBase.SpatialRefMng.Get(projected.SrID).SRSName);
+        }
     }
 }

@@ -56,10 +56,12 @@ namespace RalteTec.GeoObjects.Geometry
             return new Rect(X, Y, X, Y);
         }
 
-        /// <summary>The geometry in another spatial reference (no projection engine: the coordinates are kept).</summary>
+        /// <summary>The point in another spatial reference (units and rate converted, Gauss-Kruger between geographic and plane).</summary>
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef)
         {
-            return Clone();
+            double x = X, y = Y;
+            RalteTec.GeoObjects.SpatialRef.SRefUnitScale.Convert(fromSref, toSRef, ref x, ref y);
+            return new Dot(x, y);
         }
 
         public void Dispose()

@@ -27,9 +27,13 @@ namespace RalteTec.GeoObjects.Geometry
             return copy;
         }
 
+        /// <summary>The annotation with its anchor in another spatial reference (as Dot.TransSRS).</summary>
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef)
         {
-            return Clone();
+            GeoAnno copy = (GeoAnno)Clone();
+            if (copy.AnchorDot != null)
+                copy.AnchorDot = (Dot)copy.AnchorDot.TransSRS(fromSref, toSRef);
+            return copy;
         }
 
         public virtual RalteTec.GeoObjects.GeometryDimension Dimension

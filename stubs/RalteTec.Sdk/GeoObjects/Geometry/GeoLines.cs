@@ -60,10 +60,13 @@ namespace RalteTec.GeoObjects.Geometry
             return copy;
         }
 
-        /// <summary>The geometry in another spatial reference (no projection engine: the coordinates are kept).</summary>
+        /// <summary>The lines in another spatial reference, each as GeoVarLine.TransSRS.</summary>
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef)
         {
-            return Clone();
+            GeoLines copy = new GeoLines();
+            foreach (GeoVarLine line in lines)
+                copy.Append((GeoVarLine)line.TransSRS(fromSref, toSRef));
+            return copy;
         }
 
         public void Dispose()

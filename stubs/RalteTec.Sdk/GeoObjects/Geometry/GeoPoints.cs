@@ -32,11 +32,18 @@ namespace RalteTec.GeoObjects.Geometry
             return new Rect(r.XMin, r.YMin, r.XMax, r.YMax);
         }
 
-        /// <summary>A copy in the target spatial reference: the same coordinates when both references are the same (or one is
-        /// not given); null when they differ, as no projection is worked here.</summary>
+        /// <summary>A copy in the target spatial reference, point by point (as Dot.TransSRS; heights kept).</summary>
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef)
         {
-            return fromSref == null || toSRef == null || fromSref == toSRef ? Clone() : null;
+            GeoPoints copy = (GeoPoints)Clone();
+            for (int i = 0; i < copy.dots.Count; i++)
+            {
+                Dot3D dot = copy.dots.GetItem(i);
+                double x = dot.X, y = dot.Y;
+                RalteTec.GeoObjects.SpatialRef.SRefUnitScale.Convert(fromSref, toSRef, ref x, ref y);
+                copy.dots.SetItem(i, new Dot3D(x, y, dot.Z));
+            }
+            return copy;
         }
 
         public IGeometry Clone()

@@ -71,10 +71,13 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return Intersects(anyLine) && !Contains(anyLine);
         }
-        /// <summary>The polygon in another spatial reference (no projection engine: the coordinates are kept).</summary>
+        /// <summary>The polygon in another spatial reference, ring by ring (as GeoLines.TransSRS).</summary>
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData mapProj, RalteTec.GeoObjects.SpatialRef.SRefData layerProj)
         {
-            return Clone();
+            GeoPolygon copy = new GeoPolygon();
+            foreach (GeoLines lines in circles)
+                copy.Append((GeoLines)lines.TransSRS(mapProj, layerProj));
+            return copy;
         }
         public Dots3D[] Dots { get; set; }
 

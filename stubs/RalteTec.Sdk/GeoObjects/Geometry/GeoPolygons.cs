@@ -43,7 +43,13 @@ namespace RalteTec.GeoObjects.Geometry
                 copy.Append((GeoPolygon)p.Clone());
             return copy;
         }
-        public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef) { return Clone(); }
+        public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef)
+        {
+            GeoPolygons copy = new GeoPolygons();
+            foreach (GeoPolygon p in items)
+                copy.Append((GeoPolygon)p.TransSRS(fromSref, toSRef));
+            return copy;
+        }
 
         public RalteTec.GeoObjects.GeometryDimension Dimension
         {

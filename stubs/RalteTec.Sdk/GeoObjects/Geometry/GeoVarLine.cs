@@ -124,10 +124,13 @@ namespace RalteTec.GeoObjects.Geometry
             return copy;
         }
 
-        /// <summary>The geometry in another spatial reference (no projection engine: the coordinates are kept).</summary>
+        /// <summary>The line in another spatial reference, point by point (as Dot.TransSRS).</summary>
         public IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData fromSref, RalteTec.GeoObjects.SpatialRef.SRefData toSRef)
         {
-            return Clone();
+            GeoVarLine copy = (GeoVarLine)Clone();
+            for (int i = 0; i < copy.dots.Count; i++)
+                copy.dots.SetItem(i, (Dot)copy.dots.GetItem(i).TransSRS(fromSref, toSRef));
+            return copy;
         }
 
         public void Dispose()
