@@ -270,6 +270,10 @@ namespace RalteTec.MapEditor
             this.checkEdit_DistanceLp.Properties.Caption = resources.GetString("checkEdit_DistanceLp.Properties.Caption");
             this.checkEdit_DistanceLp.Properties.CheckStyle = ((DevExpress.XtraEditors.Controls.CheckStyles)(-1));
             this.checkEdit_DistanceLp.CheckedChanged += new System.EventHandler(this.checkEdit_DistanceLp_CheckedChanged);
+            // The dialog opens on a free line (its coordinate list shown, the other fields hidden) in map units.
+            this.comboBoxEdit_LinType.SelectedIndex = 0;
+            this.checkEdit_CoordMp.Checked = true;
+            this.checkEdit_DistanceMp.Checked = true;
             // 
             // ManualLineForm
             // 

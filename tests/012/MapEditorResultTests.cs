@@ -110,5 +110,24 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(3375650, first.Y, 0);
             Assert.Equal("高斯大地坐标系_西安80_39带3_北", projected.GDataBase.SpatialRefMng.Get(projected.SrID).SRSName);
         }
+
+        [Fact]
+        public void KeyboardInputLine_PointsTypedAsTheDialogOpens_AreSavedAsALine()
+        {
+            SFeatureCls lines = M.NewClass(GeomType.Line);
+            M.OpenMap(M.Layer(lines, "lines"));
+            bool memoShown = false, xShown = true;
+            M.OnForm("ManualLineForm", f =>
+            {
+                memoShown = Field<Control>(f, "memoEdit1").Visible;
+                xShown = Field<Control>(f, "textEdit_X").Visible;
+                Field<Control>(f, "memoEdit1").Text = "10,10\r\n50 20\r\n80,60";
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            M.Run<KeyboardInputLine>();
+            Assert.True(memoShown);
+            Assert.False(xShown);
+            Assert.Equal(new[] { 10.0, 50, 80 }, M.Vertices(lines, M.Ids(lines).Single()).Select(d => d.X).ToArray());
+        }
     }
 }
