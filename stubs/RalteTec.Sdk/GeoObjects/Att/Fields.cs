@@ -33,15 +33,17 @@ namespace RalteTec.GeoObjects.Att
             }
         }
 
+        /// <summary>A copy of the index-th field (as AppendField keeps a copy): changing it leaves the list as it is.</summary>
         public Field GetItem(int index)
         {
-            return index >= 0 && index < items.Count ? items[index] : null;
+            return index >= 0 && index < items.Count ? items[index].Clone() : null;
         }
 
+        /// <summary>A copy of the field of that name (case ignored), or null.</summary>
         public Field GetItem(string name)
         {
             int i = FindField(name);
-            return i >= 0 ? items[i] : null;
+            return i >= 0 ? items[i].Clone() : null;
         }
 
         /// <summary>Index of the field of that name (case ignored), or -1.</summary>
