@@ -5,7 +5,8 @@ namespace RalteTec.MapEditor
     /// </summary>
     public class LegendViewForm : DevExpress.XtraEditors.XtraForm
     {
-        private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_ShowLegendItemType;
+        // 点、线、区、注记各一个勾选框，依次对应 ShowLegendItemType 的 Point、Line、Region、Annotation 位
+        private DevExpress.XtraEditors.CheckEdit[] checkEdit_ShowLegendItemType;
         private DevExpress.XtraEditors.CheckEdit checkEdit_ShowToolTip;
         private DevExpress.XtraEditors.LabelControl label_ShowLegendItemType;
         private DevExpress.XtraEditors.LabelControl label_ShowToolTip;
@@ -22,10 +23,24 @@ namespace RalteTec.MapEditor
             ShowToolTip = m_ShowToolTip;
         }
 
+        /// <summary>
+        /// 勾选的图例项类型（位组合）
+        /// </summary>
         public RalteTec.GeoMap.ShowLegendItemType ShowLegendItemType
         {
-            get { return comboBoxEdit_ShowLegendItemType.SelectedIndex < 0 ? default(RalteTec.GeoMap.ShowLegendItemType) : (RalteTec.GeoMap.ShowLegendItemType)comboBoxEdit_ShowLegendItemType.SelectedIndex; }
-            set { comboBoxEdit_ShowLegendItemType.SelectedIndex = (int)value; }
+            get
+            {
+                RalteTec.GeoMap.ShowLegendItemType kinds = default(RalteTec.GeoMap.ShowLegendItemType);
+                for (int i = 0; i < checkEdit_ShowLegendItemType.Length; i++)
+                    if (checkEdit_ShowLegendItemType[i].Checked)
+                        kinds |= (RalteTec.GeoMap.ShowLegendItemType)(1 << i);
+                return kinds;
+            }
+            set
+            {
+                for (int i = 0; i < checkEdit_ShowLegendItemType.Length; i++)
+                    checkEdit_ShowLegendItemType[i].Checked = ((int)value & (1 << i)) != 0;
+            }
         }
 
         public bool ShowToolTip
@@ -40,12 +55,16 @@ namespace RalteTec.MapEditor
             label_ShowLegendItemType = new DevExpress.XtraEditors.LabelControl();
             label_ShowLegendItemType.Text = "显示图例项类型:";
             label_ShowLegendItemType.SetBounds(12, 15, 130, 20);
-            comboBoxEdit_ShowLegendItemType = new DevExpress.XtraEditors.ComboBoxEdit();
-            comboBoxEdit_ShowLegendItemType.SetBounds(150, 12, 200, 22);
-            comboBoxEdit_ShowLegendItemType.Properties.Items.AddRange(new object[] { "点", "线", "区", "注记" });
-            comboBoxEdit_ShowLegendItemType.SelectedIndex = 0;
             Controls.Add(label_ShowLegendItemType);
-            Controls.Add(comboBoxEdit_ShowLegendItemType);
+            string[] kinds = { "点", "线", "区", "注记" };
+            checkEdit_ShowLegendItemType = new DevExpress.XtraEditors.CheckEdit[kinds.Length];
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                checkEdit_ShowLegendItemType[i] = new DevExpress.XtraEditors.CheckEdit();
+                checkEdit_ShowLegendItemType[i].Text = kinds[i];
+                checkEdit_ShowLegendItemType[i].SetBounds(150 + 52 * i, 12, 50, 22);
+                Controls.Add(checkEdit_ShowLegendItemType[i]);
+            }
             label_ShowToolTip = new DevExpress.XtraEditors.LabelControl();
             label_ShowToolTip.Text = "显示提示:";
             label_ShowToolTip.SetBounds(12, 43, 130, 20);

@@ -177,5 +177,77 @@ namespace RalteTec.Tests.MapEditor
             Assert.True(connected.Open(b.URL));
             Assert.Equal(new object[] { "r1", "w1", "r2", "w2" }, new long[] { 1, 2 }.SelectMany(id => new[] { connected.GetAtt(id).GetValue("name"), connected.GetAtt(id).GetValue("name_1") }).ToArray());
         }
+
+        /// <summary>Clicks the workspace tree's menu item (by its class name) for the item.</summary>
+        private static void TreeMenu(string menuItemClass, DocumentItem item)
+        {
+            TestHost.Ui(() =>
+            {
+                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
+                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
+                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void LegendBoard_ViewOptionsWithLinesUnticked_ShowTheKindsAsTheyWere_AndTheBoardKeepsPointsAndRegions()
+        {
+            string name = "lib" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, name));
+            SystemLibrarys libraries = SystemLibrarys.GetSystemLibrarys();
+            libraries.ReOpen();
+            SystemLibrary library = Enumerable.Range(0, libraries.Count).Select(libraries.GetSystemLibrary).First(l => l.Name == name);
+            SFeatureCls pts = M.NewClass(GeomType.Point), regs = M.NewClass(GeomType.Region);
+            TestHost.Ui(() =>
+            {
+                pts.Append(new Dot(10, 10), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
+                regs.Append(M.Box(60, 60, 90, 90), null, new RalteTec.GeoObjects.Info.RegInfo { PatID = 4 });
+            });
+            VectorLayer pntLayer = M.Layer(pts, "pts"), regLayer = M.Layer(regs, "regs", LayerState.Visible);
+            pntLayer.SysLibrary = regLayer.SysLibrary = library;
+            MapControl control = M.OpenMap(pntLayer, regLayer);
+            Map map = TestHost.Ui(() => control.ActiveMap);
+            M.OnForm("PickUpLegend", f =>
+            {
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
+                    node.Checked = true;
+                TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TreeMenu("PickupLegendItem", map);
+            TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibSelectorForm>(f =>
+            {
+                ListBox list = f.Controls.OfType<ListBox>().First();
+                list.SelectedItem = list.Items.Cast<object>().First(entry => (Guid)entry.GetType().GetField("Library").GetValue(entry) == library.Guid);
+                f.DialogResult = DialogResult.OK;
+            });
+            TreeMenu("SetLegendBoardMenuItem", map);
+            TreeMenu("LookLegendBoardMenuItem", map);
+            LegendBoardForm board = TestHost.Ui(() => Application.OpenForms.OfType<LegendBoardForm>().Single());
+            try
+            {
+                Func<Action<DevExpress.XtraEditors.CheckEdit[]>, bool[]> options = answer =>
+                {
+                    bool[] shown = null;
+                    M.OnForm("LegendViewForm", f =>
+                    {
+                        var kinds = Field<DevExpress.XtraEditors.CheckEdit[]>(f, "checkEdit_ShowLegendItemType");
+                        shown = kinds.Select(k => k.Checked).ToArray();
+                        answer(kinds);
+                        Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                    });
+                    TestHost.Ui(() => Call(board, "barButtonViewOption_ItemClick", null, null));
+                    return shown;
+                };
+                Assert.Equal(new[] { true, true, true, true }, options(kinds => kinds[1].Checked = false));
+                Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.RegionType },
+                    TestHost.Ui(() => Field<LegendScrollableControl>(board, "m_UC").m_AllLegendItems.Select(item => item.Tag.LegendItemType).ToArray()));
+                Assert.Equal(new[] { true, false, true, true }, options(kinds => { }));
+            }
+            finally
+            {
+                TestHost.Ui(() => board.Close());
+            }
+        }
     }
 }
