@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// 分类管理：符号库（或三维符号库）的分类的添加、重命名和删除；确定后写回分类集合
+    /// 分类管理：符号库（或三维符号库）的分类的添加、重命名和删除；确定后按做过的顺序写回分类集合
+    /// （重命名、删除经分类集合也改到库中该类的符号）
     /// </summary>
     public class ClassManageForm : DevExpress.XtraEditors.XtraForm
     {
@@ -17,6 +18,8 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
         private RalteTec.GeoMap.SymbolClasses classes;
         private RalteTec.GeoMap.Symbol3DClasses classes3D;
+        // 列表上做过的添加、重命名、删除，确定时依次施于分类集合（列表与集合同序）
+        private List<System.Action> edits = new List<System.Action>();
 
         public ClassManageForm(RalteTec.GeoMap.SymbolClasses classes)
         {
@@ -56,7 +59,10 @@ namespace RalteTec.MapEditor
         {
             string name = NewName();
             if (name != null)
+            {
                 listBoxControl_Classes.SelectedIndex = listBoxControl_Classes.Items.Add(name);
+                edits.Add(() => { if (classes != null) classes.Append(name); if (classes3D != null) classes3D.Append(name); });
+            }
         }
 
         private void simpleButton_Rename_Click(object sender, System.EventArgs e)
@@ -64,32 +70,25 @@ namespace RalteTec.MapEditor
             int index = listBoxControl_Classes.SelectedIndex;
             string name = index < 0 ? null : NewName();
             if (name != null)
+            {
                 listBoxControl_Classes.Items[index] = name;
+                edits.Add(() => { if (classes != null) classes.SetClassName(index, name); if (classes3D != null) classes3D.SetClassName(index, name); });
+            }
         }
 
         private void simpleButton_Delete_Click(object sender, System.EventArgs e)
         {
-            if (listBoxControl_Classes.SelectedIndex >= 0)
-                listBoxControl_Classes.Items.RemoveAt(listBoxControl_Classes.SelectedIndex);
+            int index = listBoxControl_Classes.SelectedIndex;
+            if (index >= 0)
+            {
+                listBoxControl_Classes.Items.RemoveAt(index);
+                edits.Add(() => { if (classes != null) classes.Remove(index); if (classes3D != null) classes3D.Remove(index); });
+            }
         }
 
         private void simpleButton_OK_Click(object sender, System.EventArgs e)
         {
-            List<string> names = new List<string>();
-            foreach (object item in listBoxControl_Classes.Items)
-                names.Add((string)item);
-            if (classes != null)
-            {
-                while (classes.Count > 0)
-                    classes.Remove(classes.Count - 1);
-                names.ForEach(classes.Append);
-            }
-            if (classes3D != null)
-            {
-                while (classes3D.Count > 0)
-                    classes3D.Remove(classes3D.Count - 1);
-                names.ForEach(classes3D.Append);
-            }
+            edits.ForEach(edit => edit());
             DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 

@@ -332,12 +332,15 @@ namespace RalteTec.Tests
         }
 
         [Fact]
-        public void SymbolLibrary_ClassManage_AddRenameDelete_TheLibrarysClassesFollow()
+        public void SymbolLibrary_ClassManage_AddRenameDelete_TheLibrarysClassesAndTheirSymbolsFollow()
         {
             SystemLibrary library = NewLibrary();
             SymbolClasses classes = library.GetSymbolLibrary().GetSymbolClasses();
             classes.Append("地层");
             classes.Append("构造");
+            VectorSymbol stratum = AddPointSymbol(library, "sand"), fault = AddPointSymbol(library, "fault");
+            stratum.ClassName = "地层";
+            fault.ClassName = "构造";
             InManager(f =>
             {
                 Focus(f, library, SymbolLib, 0);
@@ -357,6 +360,8 @@ namespace RalteTec.Tests
                 Call(F<SymbolLibUI>(f, "pntSymbolLibUI"), "barButtonItem_Manage_ItemClick");
             });
             Assert.Equal(new[] { "地层单位", "岩性" }, Enumerable.Range(0, classes.Count).Select(classes.GetClassName));
+            // The renamed class keeps its symbol; the deleted class's symbol is left unclassified.
+            Assert.Equal(new object[] { "地层单位", "" }, new[] { stratum.ClassName, fault.ClassName });
         }
 
         [Fact]

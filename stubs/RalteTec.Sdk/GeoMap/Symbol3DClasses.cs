@@ -5,17 +5,33 @@ namespace RalteTec.GeoMap
     {
         private readonly System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
 
+        /// <summary>Told a class's old and new name when it is renamed ("" when it is removed), so the library's symbols follow.</summary>
+        internal System.Action<string, string> Renamed;
+
         /// <summary>Adds the class name (a name already there is not added twice).</summary>
         public void Append(string name)
         {
             if (!string.IsNullOrEmpty(name) && !names.Contains(name))
                 names.Add(name);
         }
-        /// <summary>Removes the i-th class name.</summary>
+        /// <summary>Removes the i-th class name; the library's symbols of that class are left unclassified.</summary>
         public void Remove(int i)
         {
             if (i >= 0 && i < names.Count)
+            {
+                if (Renamed != null)
+                    Renamed(names[i], "");
                 names.RemoveAt(i);
+            }
+        }
+        /// <summary>Renames the i-th class (not to an empty name or one already there); the library's symbols of the class take the new name.</summary>
+        public void SetClassName(int i, string name)
+        {
+            if (i < 0 || i >= names.Count || string.IsNullOrEmpty(name) || names.Contains(name))
+                return;
+            if (Renamed != null)
+                Renamed(names[i], name);
+            names[i] = name;
         }
         public string GetClassName(int i)
         {

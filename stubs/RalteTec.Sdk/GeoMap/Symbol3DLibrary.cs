@@ -14,6 +14,11 @@ namespace RalteTec.GeoMap
         /// <summary>The system library the symbols belong to.</summary>
         internal SystemLibrary Owner { get; set; }
 
+        public Symbol3DLibrary()
+        {
+            classes.Renamed = (oldName, newName) => symbols.ForEach(s => { if (s.GetClassName() == oldName) s.SetClassName(newName); });
+        }
+
         /// <summary>The kind a type spelling stands for: 1 point, 2 line, 3 region, 0 any other.</summary>
         private static int Kind(SymbolType type)
         {

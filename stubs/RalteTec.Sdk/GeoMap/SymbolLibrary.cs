@@ -17,6 +17,11 @@ namespace RalteTec.GeoMap
         /// <summary>The system library the symbols belong to.</summary>
         internal SystemLibrary Owner { get; set; }
 
+        public SymbolLibrary()
+        {
+            classes.Renamed = (oldName, newName) => symbols.ForEach(s => { if (s.ClassName == oldName) s.ClassName = newName; });
+        }
+
         private static SymbolGeomType Kind(object geomType)
         {
             return geomType is SymbolGeomType ? (SymbolGeomType)geomType : (SymbolGeomType)Convert.ToInt32(geomType);
