@@ -236,7 +236,8 @@ namespace RalteTec.Tests
                 Call(f, "simpleButton_RecycleBin_Click");
             });
             Assert.True(removed);
-            Assert.Same(symbol, symbols.GetSymbol(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0));
+            // Closing the recycle bin saves the library and reads it again: the symbol is back, read from its file.
+            Assert.Equal("well", ((Symbol)symbols.GetSymbol(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0)).Name);
         }
 
         [Fact]

@@ -249,5 +249,32 @@ namespace RalteTec.Tests.MapEditor
                 TestHost.Ui(() => board.Close());
             }
         }
+
+        [Fact]
+        public void SymbolLibrary_ASymbolRenamedInTheManager_IsInTheLibraryReadAgainFromItsFile()
+        {
+            string dir = System.IO.Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, "lib" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "Slib"));
+            SystemLibrarys libraries = SystemLibrarys.GetSystemLibrarys();
+            libraries.ReOpen();
+            SystemLibrary library = Enumerable.Range(0, libraries.Count).Select(libraries.GetSystemLibrary).First(l => l.FilePath == dir);
+            var symbol = new VectorSymbol(SymbolGeomType.sgmPoint) { Name = "well", ClassName = "地层" };
+            symbol.Append(new CircleSymbolItem { Center = new SDot { X = 5000, Y = 5000 }, Radius = 2000 });
+            library.GetSymbolLibrary().Insert(0, symbol);
+            M.OnForm("SystemLibManageForm", f =>
+            {
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n.Tag == library).Nodes[0].Nodes[0];
+                var ui = Field<SymbolLibUI>(f, "pntSymbolLibUI");
+                Call(ui, "listView1_AfterLabelEdit", ui, new LabelEditEventArgs(0, "spring"));
+                f.Close();
+            });
+            TestHost.Click<SystemLibCommand>();
+            // The library as the next start reads it: a new one on the same folder.
+            var read = new SymbolLibrary { FilePath = library.GetSymbolLibrary().FilePath };
+            read.ReOpen();
+            var kept = (VectorSymbol)read.GetSymbol(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0);
+            Assert.Equal(new object[] { "spring", "地层", 2000.0 }, new object[] { kept.Name, kept.ClassName, ((CircleSymbolItem)kept.GetItem(0)).Radius });
+        }
     }
 }

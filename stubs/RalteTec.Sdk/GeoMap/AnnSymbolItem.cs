@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's ann symbol item: a text of the symbol at a position in symbol units, with its text info.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class AnnSymbolItem : SymbolItem
     {
         public AnnSymbolItem()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's arc symbol item: a circular arc (centre, radius, angles in degrees) in symbol units.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class ArcSymbolItem : SymbolItem
     {
         public ArcSymbolItem()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's circle symbol item: a circle (filled or hollow) in symbol units.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class CircleSymbolItem : SymbolItem
     {
         public CircleSymbolItem()

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's line 3D symbol: a textured tube or band with its mode, texture, trim, width and colours.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class LineSymbol3D : Symbol3D
     {
         private int mode = 1, texPic, texType = 1, trimType, fillColor, transparentClr;

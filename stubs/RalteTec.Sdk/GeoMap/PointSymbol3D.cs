@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's point 3D symbol: a textured billboard (sub type 1) or a model (sub type 2) with its sizes, angles and colours.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class PointSymbol3D : Symbol3D
     {
         private bool frontDisplay;

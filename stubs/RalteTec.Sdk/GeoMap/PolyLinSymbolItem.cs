@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's poly lin symbol item: a polyline of the symbol in symbol units (0..10000 a side).
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class PolyLinSymbolItem : SymbolItem
     {
         private SDot[] dots = new SDot[0];

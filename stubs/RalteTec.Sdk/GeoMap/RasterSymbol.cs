@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's raster symbol: an image (its file's bytes and size) with a transparent colour, over the symbol's kind and numbers.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class RasterSymbol : Symbol
     {
         private byte[] image;

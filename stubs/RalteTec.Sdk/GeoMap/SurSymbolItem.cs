@@ -2,8 +2,10 @@
 // texture (resource number), texture and trim kinds, transparent colour, unit size and zoom.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class SurSymbolItem : SymbolItem
     {
+        [System.Serializable]
         private class Face
         {
             public int FillColor, TexPic, TransparentClr;

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's surface 3D symbol: its items (each a textured or filled face pair), kept in memory.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class SurfaceSymbol3D : Symbol3D
     {
         private System.Collections.Generic.List<SurSymbolItem> items = new System.Collections.Generic.List<SurSymbolItem>();

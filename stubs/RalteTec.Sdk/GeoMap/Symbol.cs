@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's symbol.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class Symbol
     {
         private SymbolType symbolType;

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's 3D symbol: its kind, number, name, class, picture and base model, kept in memory.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class Symbol3D
     {
         private SymbolType symbolType;

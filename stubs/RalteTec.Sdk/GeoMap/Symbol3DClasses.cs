@@ -8,6 +8,12 @@ namespace RalteTec.GeoMap
         /// <summary>Told a class's old and new name when it is renamed ("" when it is removed), so the library's symbols follow.</summary>
         internal System.Action<string, string> Renamed;
 
+        /// <summary>The names themselves, as the library writes and reads them.</summary>
+        internal System.Collections.Generic.List<string> Names
+        {
+            get { return names; }
+        }
+
         /// <summary>Adds the class name (a name already there is not added twice).</summary>
         public void Append(string name)
         {

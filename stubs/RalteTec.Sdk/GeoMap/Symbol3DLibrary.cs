@@ -1,5 +1,7 @@
 // Stand-in for the GIS SDK's 3D symbol library: the point, line and region 3D symbols of a system library by number
 // (one numbering for all kinds), kept in memory; a removed symbol goes to the recycle bin (reused or removed for good).
+// Save writes the whole library (symbols, recycle bin, classes) to its data file, which ReOpen (and the system library,
+// on first use) reads.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -17,6 +19,12 @@ namespace RalteTec.GeoMap
         public Symbol3DLibrary()
         {
             classes.Renamed = (oldName, newName) => symbols.ForEach(s => { if (s.GetClassName() == oldName) s.SetClassName(newName); });
+        }
+
+        /// <summary>The data file: Symbols3D.dat in the library's folder (GetFilePath), the default library's in the program's configuration folder.</summary>
+        private string DataFile
+        {
+            get { return System.IO.Path.Combine((string)GetFilePath() ?? RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Sys, "Symbols3D.dat"); }
         }
 
         /// <summary>The kind a type spelling stands for: 1 point, 2 line, 3 region, 0 any other.</summary>
@@ -100,9 +108,25 @@ namespace RalteTec.GeoMap
             Symbol3D s = Find(arg2);
             return s != null && removed.Add(s) ? 1 : 0;
         }
-        /// <summary>The library is kept in memory: there is nothing to read again.</summary>
+        /// <summary>Reads the library again from its data file, as Save last wrote it (kept as it is when there is no file).</summary>
         public void ReOpen()
         {
+            object[] read;
+            try
+            {
+                using (System.IO.FileStream stream = System.IO.File.OpenRead(DataFile))
+                    read = (object[])new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+            }
+            catch (System.Exception)
+            {
+                return;
+            }
+            symbols.Clear();
+            symbols.AddRange((List<Symbol3D>)read[0]);
+            removed.Clear();
+            removed.UnionWith((List<Symbol3D>)read[1]);
+            classes.Names.Clear();
+            classes.Names.AddRange((List<string>)read[2]);
         }
         public void ReUseSymbol(SymbolType type, object arg2)
         {
@@ -115,9 +139,12 @@ namespace RalteTec.GeoMap
             int kind = Kind(currGeomType);
             removed.RemoveWhere(s => Kind(s.GetType()) == kind);
         }
-        /// <summary>The library is kept in memory as it is changed: nothing is left to write.</summary>
+        /// <summary>Writes the library (its symbols, recycle bin and classes) to its data file.</summary>
         public void Save()
         {
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(DataFile));
+            using (System.IO.FileStream stream = System.IO.File.Create(DataFile))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new object[] { symbols, removed.ToList(), classes.Names });
         }
         /// <summary>The numbers of the symbols of the kind in the recycle bin.</summary>
         public void SelectRemovedSymbols(SymbolType stSymbol3DPoint, ref List<int> symbols0)

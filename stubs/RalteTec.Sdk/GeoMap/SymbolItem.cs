@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's symbol item: one drawing piece of a vector symbol (its kind, colour and pen use).
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class SymbolItem
     {
         public SymbolItemColorUseMode ColorUseMode { get; set; }

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's symbol library: the point, line and region symbols of a system library by kind, number
 // and sub-number, kept in memory; a removed symbol goes to the recycle bin (reused or removed for good from there);
-// symbols are written to and read from an XML file (kind, numbers, name, class).
+// symbols are written to and read from an XML file (kind, numbers, name, class). Save writes the whole library (symbols,
+// recycle bin, classes) to its data file, which ReOpen (and the system library, on first use) reads.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +21,12 @@ namespace RalteTec.GeoMap
         public SymbolLibrary()
         {
             classes.Renamed = (oldName, newName) => symbols.ForEach(s => { if (s.ClassName == oldName) s.ClassName = newName; });
+        }
+
+        /// <summary>The data file: Symbols.dat in the library's folder (FilePath), the default library's in the program's configuration folder.</summary>
+        private string DataFile
+        {
+            get { return System.IO.Path.Combine(FilePath ?? RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Sys, "Symbols.dat"); }
         }
 
         private static SymbolGeomType Kind(object geomType)
@@ -109,9 +116,25 @@ namespace RalteTec.GeoMap
             Symbol s = Find(geomType, symbolNo, symbolSubNo);
             return s != null && removed.Add(s);
         }
-        /// <summary>The library is kept in memory: there is nothing to read again.</summary>
+        /// <summary>Reads the library again from its data file, as Save last wrote it (kept as it is when there is no file).</summary>
         public void ReOpen()
         {
+            object[] read;
+            try
+            {
+                using (System.IO.FileStream stream = System.IO.File.OpenRead(DataFile))
+                    read = (object[])new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            symbols.Clear();
+            symbols.AddRange((List<Symbol>)read[0]);
+            removed.Clear();
+            removed.UnionWith((List<Symbol>)read[1]);
+            classes.Names.Clear();
+            classes.Names.AddRange((List<string>)read[2]);
         }
         public void ReUseSymbol(object geomType, object symbolNo, object symbolSubNo)
         {
@@ -123,9 +146,12 @@ namespace RalteTec.GeoMap
         {
             removed.RemoveWhere(s => s.GeomType == currGeomType);
         }
-        /// <summary>The library is kept in memory as it is changed: nothing is left to write.</summary>
+        /// <summary>Writes the library (its symbols, recycle bin and classes) to its data file.</summary>
         public void Save()
         {
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(DataFile));
+            using (System.IO.FileStream stream = System.IO.File.Create(DataFile))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new object[] { symbols, removed.ToList(), classes.Names });
         }
         public void SelectRemovedSymbols(SymbolGeomType sgmPoint, ref Symbols symbols0)
         {

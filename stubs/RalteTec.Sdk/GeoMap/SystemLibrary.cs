@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's system library: its colour, symbol, font and 3D symbol and resource libraries.
+// Stand-in for the GIS SDK's system library: its colour, symbol, font and 3D symbol and resource libraries (the symbol
+// libraries read from their data files on first use).
 using System;
 
 namespace RalteTec.GeoMap
@@ -44,11 +45,21 @@ namespace RalteTec.GeoMap
         }
         public Symbol3DLibrary GetSymbol3DLibrary()
         {
-            return symbol3DLibrary ?? (symbol3DLibrary = new Symbol3DLibrary { Owner = this });
+            if (symbol3DLibrary == null)
+            {
+                symbol3DLibrary = new Symbol3DLibrary { Owner = this };
+                symbol3DLibrary.ReOpen();
+            }
+            return symbol3DLibrary;
         }
         public SymbolLibrary GetSymbolLibrary()
         {
-            return symbolLibrary ?? (symbolLibrary = new SymbolLibrary { Owner = this, FilePath = FilePath == null ? null : System.IO.Path.Combine(FilePath, "Slib") });
+            if (symbolLibrary == null)
+            {
+                symbolLibrary = new SymbolLibrary { Owner = this, FilePath = FilePath == null ? null : System.IO.Path.Combine(FilePath, "Slib") };
+                symbolLibrary.ReOpen();
+            }
+            return symbolLibrary;
         }
         public string FilePath { get; set; }
         public string Name { get; set; }

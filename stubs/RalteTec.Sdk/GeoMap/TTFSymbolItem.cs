@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's ttfsymbol item: a TrueType glyph (font, character, anchor and size in symbol units).
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class TTFSymbolItem : SymbolItem
     {
         public TTFSymbolItem()

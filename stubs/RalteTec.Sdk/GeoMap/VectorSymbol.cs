@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's vector symbol: its drawing items in order and its origin, over the symbol's kind and numbers.
 namespace RalteTec.GeoMap
 {
+    [System.Serializable]
     public class VectorSymbol : Symbol
     {
         private System.Collections.Generic.List<SymbolItem> items = new System.Collections.Generic.List<SymbolItem>();
