@@ -276,5 +276,33 @@ namespace RalteTec.Tests.MapEditor
             var kept = (VectorSymbol)read.GetSymbol(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0);
             Assert.Equal(new object[] { "spring", "地层", 2000.0 }, new object[] { kept.Name, kept.ClassName, ((CircleSymbolItem)kept.GetItem(0)).Radius });
         }
+
+        [Fact]
+        public void LineToReg_OKAsTheDialogOpens_AddsTheRegionsOfTheClosedAndCrossingLinesInANewLayer()
+        {
+            string url;
+            DataBase db = NewDataBase(out url);
+            var lines = new SFeatureCls(db);
+            lines.Create("lines", GeomType.Line);
+            foreach (double[] xy in new[] { new double[] { 10, 10, 40, 10, 40, 40, 10, 40, 10, 10 }, new double[] { 50, 20, 90, 20 }, new double[] { 55, 10, 70, 60 }, new double[] { 85, 10, 65, 60 } })
+            {
+                var dots = new Dots3D();
+                for (int i = 0; i + 1 < xy.Length; i += 2)
+                    dots.Append(xy[i], xy[i + 1], 0);
+                lines.Append(new GeoVarLine(dots), null, null);
+            }
+            M.OpenMap(M.Layer(M.NewClass(GeomType.Point), "pts", LayerState.Editable), M.Layer(lines, "lines"), M.Layer(M.NewClass(GeomType.Region), "regs", LayerState.Editable));
+            M.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+            M.OnForm("LinArc2RegForm", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(d => { d.FileName = url + "/sfcls/faces"; d.DialogResult = DialogResult.OK; });
+                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButtonOK").PerformClick();
+            });
+            M.Run<LineToReg>();
+            var faces = new SFeatureCls();
+            Assert.True(faces.Open(url + "/sfcls/faces"));
+            // The closed line's square, and the triangle the three crossing lines enclose.
+            Assert.Equal(new[] { 10.0, 58 }, M.Ids(faces).Select(id => Math.Round(faces.GetGeometry(id).CalRect().XMin)).OrderBy(x => x).ToArray());
+        }
     }
 }
