@@ -152,8 +152,11 @@ namespace RalteTec.TDEEditor
                 return null;
             if (geomType == GeomType.Unknown)
                 geomType = srcCls.GeomType;
+            // A class named in a dataset (.../ds/dataset/sfcls/name) is made in that dataset.
+            int ds = url.IndexOf("/ds/", StringComparison.OrdinalIgnoreCase);
+            int dsID = ds > 0 ? db.XClsIsExist(XClsType.FeatureDataSet, url.Substring(ds + 4).Split('/')[0]) : 0;
             SFeatureCls cls = new SFeatureCls(db);
-            if (cls.Create(name, geomType, 0, srcCls.SrID, srcCls.Fields) <= 0)
+            if (cls.Create(name, geomType, dsID, srcCls.SrID, srcCls.Fields) <= 0)
                 return null;
             return cls;
         }

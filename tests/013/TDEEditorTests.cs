@@ -556,6 +556,37 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
+        public void BuildFromRegions_IntoAClassNamedInADataset_MakesItInThatDataset()
+        {
+            SFeatureCls regions;
+            OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10)));
+            DataBase db = Gdb();
+            string dataset = NewName(), name = NewName();
+            int dsID = db.CreateFds(dataset, 0);
+            OnForm("Create3DModelForm", f =>
+            {
+                SetValue(f, "buttonEdit_StrHeight", "30");
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(d =>
+                {
+                    var tree = (TreeView)Find(d, "treeView_Catalog");
+                    TreeNode source = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "RalteTecLocal");
+                    source.Expand();
+                    TreeNode database = source.Nodes.Cast<TreeNode>().Single(n => n.Text == db.Name);
+                    database.Expand();
+                    tree.SelectedNode = database.Nodes.Cast<TreeNode>().Single(n => n.Text == dataset);
+                    Find(d, "textBox_Name").Text = name;
+                    Press(d, "button_OK");
+                });
+                PressEditButton(f, "buttonEdit_desLayer");
+                Press(f, "simpleButton_OK");
+            });
+            TestHost.Click<CreateClosedSursByReg>();
+            int id = db.XClsIsExist(XClsType.SFeatureCls, name);
+            Assert.True(id > 0);
+            Assert.Contains(id, db.GetXclses(XClsType.SFeatureCls, dsID));
+        }
+
+        [Fact]
         public void BuildFromLines_VerticalWalls_OfTheHeightGiven()
         {
             SFeatureCls lines;

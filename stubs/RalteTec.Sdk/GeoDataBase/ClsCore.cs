@@ -54,6 +54,11 @@ namespace RalteTec.GeoDataBase
             if (DB == null && info.Name != null && info.Name.StartsWith("GDBP://", StringComparison.OrdinalIgnoreCase))
             {
                 DB = DataBase.OpenByURL(info.Name);
+                string source, dbName;
+                List<string> rest;
+                // A class named in a dataset (.../ds/dataset/kind/name) is made in that dataset.
+                if (DB != null && GdbUrl.Split(info.Name, out source, out dbName, out rest) && rest.Count > 3 && GdbUrl.TypeOf(rest[0]) == XClsType.FeatureDataSet)
+                    info.DsID = DB.XClsIsExist(XClsType.FeatureDataSet, rest[1]);
                 info.Name = info.Name.Substring(info.Name.LastIndexOf('/') + 1);
             }
             if (DB == null || DB.Store == null)
