@@ -110,6 +110,9 @@ namespace RalteTec.Tests.MapEditor
             MapLayer saved = TestHost.Ui(() => control.ActiveMap.get_Layer(control.ActiveMap.LayerCount - 1));
             Assert.Equal("saved", saved.Name);
             Assert.Equal(new[] { 10.0, 60 }, TestHost.Ui(() => Ids((IVectorCls)saved.GetData()).Select(id => ((IVectorCls)saved.GetData()).GetGeometry(id).CalRect().XMin).OrderBy(x => x).ToArray()));
+            // The copies keep the source's fields and values.
+            Assert.Equal(new[] { "mpLayer=0", "mpLayer=0" }, TestHost.Ui(() => Ids((IVectorCls)saved.GetData()).Select(id => ((IVectorCls)saved.GetData()).GetAtt(id))
+                .Select(att => string.Join(",", Enumerable.Range(0, att.Fields.Count).Select(i => att.Fields.GetItem(i).FieldName + "=" + att.GetFldToStr(att.Fields.GetItem(i).FieldName)))).ToArray()));
         }
 
         [Fact]

@@ -383,6 +383,9 @@ namespace RalteTec.GeoDataBase
             RecordSet set = core.IsOpen ? Select(queryDefwhere) : null;
             if (set == null || saveACls == null || !saveACls.HasOpen())
                 return false;
+            // A class made without fields takes the source's, so the copies keep their attributes.
+            if (saveACls.Fields.Count == 0)
+                saveACls.Fields = Fields;
             saveACls.AddSet(set);
             return true;
         }

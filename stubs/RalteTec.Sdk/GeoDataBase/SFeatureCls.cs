@@ -482,6 +482,9 @@ namespace RalteTec.GeoDataBase
             RecordSet set = core.IsOpen ? Select(queryDefwhere) : null;
             if (set == null || saveSCls == null || !saveSCls.HasOpen())
                 return false;
+            // A class made without fields takes the source's, so the copies keep their attributes.
+            if (saveSCls.Fields.Count == 0)
+                saveSCls.Fields = Fields;
             saveSCls.AddSet(set);
             return true;
         }
