@@ -16,6 +16,8 @@ namespace RalteTec.GeoObjects
         GeoPoints = Point, GT_Point = Point, GT_Spot = Point, MapPoint = Point,
         Pnt = Point, PNT = Point, PntLayer = Point, PointExp = Point, PointGeom = Point, Points = Point,
         SFPoints = Point, TDot = Point, TYPE_PNT = Point, TypePoint = Point,
+        // Region label points (012 makes their class for Label points merge, which takes point layers).
+        eTextPoint = Point,
 
         Line = 2, Edge = Line, eGeoLine = Line, eGeomLine = Line,
         eGT_Polyline = Line, eGTLine = Line, eLine = Line, EM_LINE = Line, enmLine = Line,
@@ -39,7 +41,7 @@ namespace RalteTec.GeoObjects
 
         Annotation = 4, Ann = Annotation, AnnGeom = Annotation, Anno = Annotation, ANNO = Annotation, eGT_Annotation = Annotation,
         enmTxtAnno = Annotation, enumANNOTATION = Annotation, enumGeomAnno = Annotation, enumGeomText = Annotation, enumGEOMTEXT = Annotation, enumGeomType_Ann = Annotation,
-        enumGeomTypeAnno = Annotation, enumGeomTypeAnnotation = Annotation, enumGeomTypeText = Annotation, enumTEXT = Annotation, etAnnotation = Annotation, eTextPoint = Annotation,
+        enumGeomTypeAnno = Annotation, enumGeomTypeAnnotation = Annotation, enumGeomTypeText = Annotation, enumTEXT = Annotation, etAnnotation = Annotation,
         GEM_TEXT = Annotation, GEOANNO = Annotation, geomAnn = Annotation, GeomAnno = Annotation, GeomAnnotation = Annotation, geomLabel = Annotation,
         geomLblLine = Annotation, GeomText = Annotation, GeomType_Annotation = Annotation, GeoText = Annotation, geoText = Annotation, TAnnotation = Annotation,
         Text = Annotation, TextAnn = Annotation, TextAnno = Annotation, TypeTextAnno = Annotation,

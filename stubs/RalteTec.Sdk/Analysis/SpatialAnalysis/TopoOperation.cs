@@ -34,7 +34,13 @@ namespace RalteTec.Analysis.SpatialAnalysis
                     return d != null && RalteTec.GeoObjects.Geometry.PlaneGeometry.Inside(polygon, d.X, d.Y);
                 });
                 if (label > 0)
-                    regCls.Update(id, polygon, pntCls.GetAtt(label), pntCls.GetInfo(label) ?? regCls.GetInfo(id));
+                {
+                    // The label's values go into the region's record; fields the label has not keep the region's values.
+                    RalteTec.GeoObjects.Att.Record att = regCls.GetAtt(id) ?? new RalteTec.GeoObjects.Att.Record(regCls.Fields), labelAtt = pntCls.GetAtt(label);
+                    for (int i = 0; labelAtt != null && labelAtt.Fields != null && i < labelAtt.Fields.Count; i++)
+                        att.set_FldVal(labelAtt.Fields.GetItem(i).FieldName, labelAtt.get_FldVal(i));
+                    regCls.Update(id, polygon, att, pntCls.GetInfo(label) ?? regCls.GetInfo(id));
+                }
                 else if (bDelNoLabel)
                     regCls.Delete(id);
             }
