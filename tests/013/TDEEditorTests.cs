@@ -644,7 +644,9 @@ namespace RalteTec.Tests.TDEEditor
             SFeatureCls below = Opened(urls[0]), above = Opened(urls[1]);
             Assert.Equal(0, Extent(below, 1).ZMin, 6);
             Assert.Equal(20, Extent(above, 1).ZMax, 6);
-            Assert.Equal(12, Triangles(below) + Triangles(above));
+            // The box's sides are cut through at the plane (z 10): the pieces meet there.
+            Assert.Equal(10, Extent(below, 1).ZMax, 6);
+            Assert.Equal(10, Extent(above, 1).ZMin, 6);
             Assert.Equal(3, TestHost.Ui(() => control.GetScene(0).LayerCount));
         }
 
@@ -670,7 +672,8 @@ namespace RalteTec.Tests.TDEEditor
             SFeatureCls left = Opened(urls[0]), right = Opened(urls[1]);
             Assert.Equal(-10, Extent(left, 1).XMin, 6);
             Assert.Equal(10, Extent(right, 1).XMax, 6);
-            Assert.Equal(12, Triangles(left) + Triangles(right));
+            Assert.Equal(0, Extent(left, 1).XMax, 6);
+            Assert.Equal(0, Extent(right, 1).XMin, 6);
         }
     
         /// <summary>Answers a cut form: keeps its result URLs, cuts, waits for the cut and closes the form. Returns the two classes.</summary>
@@ -693,24 +696,33 @@ namespace RalteTec.Tests.TDEEditor
             return urls.Select(Opened).ToArray();
         }
 
+        /// <summary>The piece of the box (-10..10 across) a body through it cut out of its top and bottom: narrower than the box.</summary>
+        private static void CutOutOfTopAndBottom(SFeatureCls inside)
+        {
+            Rect3D r = Extent(inside, 1);
+            Assert.True(r.XMin > -10 && r.XMax < 10 && r.YMin > -10 && r.YMax < 10, r.XMin + ".." + r.XMax + ", " + r.YMin + ".." + r.YMax);
+            Assert.Equal(0, r.ZMin, 6);
+            Assert.Equal(20, r.ZMax, 6);
+        }
+
         [Fact]
-        public void CutByCylinder_KeepsEveryTriangleInOneOfTheTwoClasses()
+        public void CutByCylinder_ThePieceInTheCylinderGoesToTheFirstClass()
         {
             SFeatureCls cls;
             OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
             SFeatureCls[] results = CutWithForm("CutByCylinderForm", null, () => TestHost.Click<CutSfclsByCylinder>());
-            Assert.True(results.Any(r => r != null && r.Count > 0));
-            Assert.Equal(12, results.Where(r => r != null).Sum(Triangles));
+            CutOutOfTopAndBottom(results[0]);
+            Assert.Equal(20, Extent(results[1], 1).XMax - Extent(results[1], 1).XMin, 6);
         }
 
         [Fact]
-        public void CutByBox_KeepsEveryTriangleInOneOfTheTwoClasses()
+        public void CutByBox_ThePieceInTheBoxGoesToTheFirstClass()
         {
             SFeatureCls cls;
             OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
             SFeatureCls[] results = CutWithForm("CutByBoxForm", null, () => TestHost.Click<CutEntityByDrawEntity>());
-            Assert.True(results.Any(r => r != null && r.Count > 0));
-            Assert.Equal(12, results.Where(r => r != null).Sum(Triangles));
+            CutOutOfTopAndBottom(results[0]);
+            Assert.Equal(20, Extent(results[1], 1).XMax - Extent(results[1], 1).XMin, 6);
         }
 
         [Fact]
@@ -727,12 +739,14 @@ namespace RalteTec.Tests.TDEEditor
                 ClickScene(control, new Point(c.X + 60, c.Y), MouseButtons.Right);
             };
             SFeatureCls[] results = CutWithForm("CutByPipeForm", null, start);
-            Assert.True(results.Any(r => r != null && r.Count > 0));
-            Assert.Equal(12, results.Where(r => r != null).Sum(Triangles));
+            // The tunnel runs through the box's sides: its mouths, cut out of them, go to the first class.
+            Rect3D mouths = Extent(results[0], 1);
+            Assert.True(mouths.YMin > -10 && mouths.YMax < 10 && mouths.ZMin > 0 && mouths.ZMax < 20);
+            Assert.Equal(20, mouths.XMax - mouths.XMin, 6);
             // A second cut is offered names no class has yet, and fills those classes.
             SFeatureCls[] again = CutWithForm("CutByPipeForm", null, start);
             Assert.Empty(again.Where(r => r != null).Select(r => r.URL).Intersect(results.Where(r => r != null).Select(r => r.URL)));
-            Assert.Equal(12, again.Where(r => r != null).Sum(Triangles));
+            Assert.Equal(mouths.ZMax, Extent(again[0], 1).ZMax, 6);
         }
     
         /// <summary>Answers the form of result classes with OK; returns (after the job) the two classes.</summary>
@@ -750,6 +764,15 @@ namespace RalteTec.Tests.TDEEditor
                 Assert.True(WaitFor(() => urls != null && System.Windows.Forms.Application.OpenForms.Cast<Form>().All(x => x.GetType().Name != "WaitForm")));
                 return urls.Select(Opened).ToArray();
             };
+        }
+
+        /// <summary>The two pieces of the box (-10..10 in y) a cut across y gave meet inside it: where the one ends, the other begins.</summary>
+        private static void MeetAcrossY(SFeatureCls[] pieces)
+        {
+            Rect3D a = Extent(pieces[0], 1), b = Extent(pieces[1], 1);
+            double at = Math.Min(a.YMax, b.YMax);
+            Assert.True(at > -10 && at < 10, at.ToString());
+            Assert.Equal(at, Math.Max(a.YMin, b.YMin), 6);
         }
 
         /// <summary>Draws a line across the scene window through its centre (two clicks, then the right button ends it).</summary>
@@ -770,8 +793,8 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Click<CutSfclsByDrawSurfaceCmd>();
             DrawLineAcross(control);
             SFeatureCls[] classes = results();
-            Assert.Equal(12, classes.Where(r => r != null).Sum(Triangles));
             Assert.True(classes.All(r => r != null && r.Count == 1));
+            MeetAcrossY(classes);
         }
 
         [Fact]
@@ -783,8 +806,7 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Click<CutSfclsBySelect>();
             ClickScene(control, Center(control));
             DrawLineAcross(control);
-            SFeatureCls[] classes = results();
-            Assert.Equal(12, classes.Where(r => r != null).Sum(Triangles));
+            MeetAcrossY(results());
         }
     
         [Fact]
