@@ -743,6 +743,38 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
+        public void CutLine_ThePiecesKeepTheHeightsOfTheLine()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 40, 50, 0, 60, 100, 0, 80);
+            EditScene.Fit();
+            TestHost.Click<CLine_Cut_Cmd>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Mouse("Move", 50, 0);
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.StopTool();
+            long other = EditScene.Ids(s.Lines).Single(id => id != oid);
+            Dots3D a = EditScene.Dots(s.Lines, oid), b = EditScene.Dots(s.Lines, other);
+            Assert.Equal(new double[] { 40, 60 }, Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).Z));
+            Assert.Equal(new double[] { 60, 80 }, Enumerable.Range(0, b.Count).Select(i => b.GetItem(i).Z));
+        }
+
+        [Fact]
+        public void LinkLines_TheEndTheLinesShareIsOnePoint()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100);
+            EditScene.AddLine(s.Lines, 50, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CLink_Lines_Cmd>();
+            EditScene.Mouse("DoubleClick", 20, 0);
+            EditScene.Mouse("DoubleClick", 80, 0);
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, EditScene.Ids(s.Lines).Single());
+            Assert.Equal(new double[] { 0, 50, 100 }, Enumerable.Range(0, dots.Count).Select(i => dots.GetItem(i).X));
+        }
+
+        [Fact]
         public void ClosedLineToSurface_RefusesToBuildWithoutABoundaryLine()
         {
             EditScene s = EditScene.Open();

@@ -85,6 +85,9 @@ internal static unsafe class GeoModelLib
             List<double[]> next = pts(lines[best]);
             if (dist(end, next.Last()) < dist(end, next[0]))
                 next.Reverse();
+            // Ends at the same place become one point.
+            if (dist(end, next[0]) <= 1e-12)
+                next.RemoveAt(0);
             chain.AddRange(next);
             order.Add(best);
             left.Remove(best);

@@ -36,8 +36,8 @@ namespace NativeEngine
             return pts;
         }
 
-        /// <summary>Replaces the points of the line behind a handle.</summary>
-        public static void SetPoints(void* handle, List<double[]> pts)
+        /// <summary>Replaces the points of the line behind a handle (a line written with heights keeps them).</summary>
+        public static void SetPoints(void* handle, List<double[]> pts, bool heights = false)
         {
             object o = State.Managed<object>(handle);
             if (o is Dots)
@@ -57,7 +57,7 @@ namespace NativeEngine
             else if (o is GeoVarLine)
             {
                 GeoVarLine l = (GeoVarLine)o;
-                bool is3D = Dimension(handle) == 3;
+                bool is3D = heights || Dimension(handle) == 3;
                 l.Clear();
                 foreach (double[] p in pts)
                 {
@@ -182,12 +182,12 @@ namespace NativeEngine
             int at = dot == null ? -1 : NearestVertex(pts, dot);
             if (at <= 0 || at >= pts.Count - 1)
                 return 0;
-            SetPoints(out1, pts.GetRange(0, at + 1));
-            SetPoints(out2, pts.GetRange(at, pts.Count - at));
+            SetPoints(out1, pts.GetRange(0, at + 1), Dimension(line) == 3);
+            SetPoints(out2, pts.GetRange(at, pts.Count - at), Dimension(line) == 3);
             return 1;
         }
 
-        /// <summary>Joins line2 to line1 at their nearest ends; the result is line1.</summary>
+        /// <summary>Joins line2 to line1 at their nearest ends (ends at the same place become one point); the result is line1.</summary>
         public static int Link(void* line1, void* line2)
         {
             List<double[]> a = Points(line1), b = Points(line2);
@@ -198,6 +198,8 @@ namespace NativeEngine
             double min = Math.Min(Math.Min(ee, eb), Math.Min(be, bb));
             if (min == eb || min == be)
                 b.Reverse();
+            if (min <= 1e-12)
+                b.RemoveAt(min == ee || min == eb ? 0 : b.Count - 1);
             if (min == be || min == bb)
             {
                 b.AddRange(a);
