@@ -369,7 +369,7 @@ namespace RalteTec.Tests.SectionEdit
             SectionData.ClickAt(Map, Map.Transformation, OnBoundary(section2D, 90), 90);
             int smoothed = Rings(section2D)[0].Count;
             Assert.True(smoothed > 6, smoothed.ToString());
-            Assert.Equal(smoothed, Points3D(section, 1).Count);
+            Assert.Equal(smoothed - 1, Points3D(section, 1).Count);
 
             TestHost.OnDialog<RalteTec.MapEditor.InputRadius>(f =>
             {
@@ -487,6 +487,49 @@ namespace RalteTec.Tests.SectionEdit
             SectionData.ClickAt(Map, Map.Transformation, 50, 100);
             SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
             Assert.All(Rings(section2D), r => Assert.True(Has(r, 50, 100) && Has(r, 50, 0)));
+            TestHost.Click<LinkEditEnd>();
+        }
+
+        /// <summary>Job 8's start once more, on the section of the project open: the 2D section class.</summary>
+        private static SFeatureCls LinkedEditingAgain()
+        {
+            TestHost.Click<LinkEditStart>();
+            SectionData.SceneDoubleClickAt(25, 20);
+            TestHost.Ui(() => Map.DispRect = new Rect(-10, -10, 110, 110));
+            return TestHost.Ui(() => Enumerable.Range(0, Map.ActiveMap.LayerCount).Select(i => Map.ActiveMap.get_Layer(i))
+                .Where(l => l.Name == "联动编辑_临时二维剖面").Select(l => l.GetData() as SFeatureCls).FirstOrDefault());
+        }
+
+        [Fact]
+        public void LinkedEditing_ASecondSession_Updates3DSectionToo()
+        {
+            SFeatureCls section;
+            StartLinkedEditing(out section);
+            TestHost.Click<LinkEditEnd>();
+            LinkedEditingAgain();
+            TestHost.Click<LinkEditAddPnt>();
+            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
+            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
+            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
+            double[] p = SectionData.OnPixel(Map.Transformation, 65, 30);
+            Assert.Contains(new[] { p[0], 20, p[1] }, Points3D(section, 1), new Coords());
+            Assert.Contains(new[] { p[0], 20, p[1] }, Points3D(section, 2), new Coords());
+            TestHost.Click<LinkEditEnd>();
+        }
+
+        [Fact]
+        public void LinkedEditing_RegionsEditedInOneSessionAreLaidOutWithOneClosingPointInTheNext()
+        {
+            SFeatureCls section;
+            StartLinkedEditing(out section);
+            TestHost.Click<LinkEditAddPnt>();
+            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
+            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
+            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
+            TestHost.Click<LinkEditEnd>();
+            List<List<double[]>> regions = Rings(LinkedEditingAgain());
+            Assert.Equal(2, regions.Count);
+            Assert.All(regions, r => Assert.Equal(6, r.Count));
             TestHost.Click<LinkEditEnd>();
         }
 

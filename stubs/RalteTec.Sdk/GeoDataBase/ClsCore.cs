@@ -247,6 +247,8 @@ namespace RalteTec.GeoDataBase
             if (Data != null)
             {
                 Data.Rows.Clear();
+                // An emptied class numbers its features from 1 again.
+                Data.NextRowID = 1;
                 Touch();
             }
         }

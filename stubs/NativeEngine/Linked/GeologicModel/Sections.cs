@@ -117,6 +117,9 @@ namespace NativeEngine
         /// <summary>The upright surface of a section polygon: its points placed along the trace, fan triangles.</summary>
         public static GeoAnySurface Upright(IList<double[]> trace, List<double[]> polygon, double dxScale, double dyScale, bool texture)
         {
+            // A closed outline stands up without its repeated closing point.
+            if (polygon.Count > 3 && polygon[0][0] == polygon[polygon.Count - 1][0] && polygon[0][1] == polygon[polygon.Count - 1][1])
+                polygon = polygon.GetRange(0, polygon.Count - 1);
             var d = new Dots3D();
             foreach (double[] p in polygon)
             {
