@@ -25,7 +25,8 @@ namespace DevExpress.XtraEditors
 
         public string[] Lines
         {
-            get { return Box.Lines; }
+            // the text's lines, as typed (Mono's TextBox.Lines has been seen to fail on wrapped lines)
+            get { return Text.Length == 0 ? new string[0] : Text.Split(new[] { "\r\n", "\r", "\n" }, System.StringSplitOptions.None); }
             set { Text = string.Join("\r\n", value); }
         }
 
