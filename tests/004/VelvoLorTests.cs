@@ -400,6 +400,56 @@ namespace RalteTec.Tests.VelvoLor
             });
         }
 
+        [Fact]
+        public void DataImport_InterpolatesTheHeightsFromEachAddedPointAndContourClass()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            NewClass(db, "geomap", GeomType.Region, Box(0, 0, 100, 100));
+            NewClass(db, "geobound", GeomType.Line, Line(100, 0, 100, 100));
+            var contours = new SFeatureCls(db);
+            contours.Create("contours", GeomType.Line, 0, 0, FieldsOf("高程"));
+            Feature(contours, Line(0, 0, 0, 100), 100);
+            var points = new SFeatureCls(db);
+            points.Create("points", GeomType.Point, 0, 0, FieldsOf("高程"));
+            Feature(points, new Dot(100, 0), 110);
+            Feature(points, new Dot(100, 100), 150);
+            TestHost.Click<DataImportTool>();
+            PickGdbClass(db, "geomap", new System.Collections.Generic.List<string>());
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS3DFclsURL")).PerformClick());
+            PickGdbClass(db, "geobound", new System.Collections.Generic.List<string>());
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS2DFclsURL")).PerformClick());
+            // 添加 takes both height classes at once, chosen in the list; each row then gets its 高程 field when picked.
+            TestHost.OnDialog<GDBOpenFileDialog>(f =>
+            {
+                Ctl<TextBox>(f, "textBox_Name").Text = db.Name;
+                Ctl<Button>(f, "button_OK").PerformClick();
+                foreach (ListViewItem item in Ctl<ListView>(f, "listView_Items").Items)
+                    item.Selected = item.Text == "contours" || item.Text == "points";
+                Ctl<Button>(f, "button_OK").PerformClick();
+            });
+            TestHost.Ui(() =>
+            {
+                G3DDataImport form = Open<G3DDataImport>();
+                Ctl<RadioButton>(form, "radioButtonHInter").PerformClick();
+                Ctl<Button>(form, "buttonAddData").PerformClick();
+                ListBox files = Ctl<ListBox>(form, "listBoxH");
+                Assert.Equal(2, files.Items.Count);
+                for (int i = 0; i < files.Items.Count; i++)
+                    files.SelectedIndex = i;
+            });
+            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
+
+            var surfaces = new SFeatureCls(db);
+            Assert.True(surfaces.Open("geomap_三维"));
+            Dots3D corners = ((GeoAnySurface)surfaces.GetGeometry(1)).GetPoints();
+            Assert.Equal(new[] { 100.0, 110, 150, 100 }, Enumerable.Range(0, 4).Select(i => corners.GetItem(i).Z).ToArray());
+            var bounds = new SFeatureCls(db);
+            Assert.True(bounds.Open("geobound_三维"));
+            Dots3D ends = ((GeoVarLine)bounds.GetGeometry(1)).Get3Dots();
+            Assert.Equal(new[] { 110.0, 150 }, new[] { ends.GetItem(0).Z, ends.GetItem(1).Z });
+        }
+
         /// <summary>Imports the section sec1 (a new source) into data set 剖面 of the project from the 剖面导入 command.</summary>
         internal static SFeatureCls ImportSection(DataBase db)
         {

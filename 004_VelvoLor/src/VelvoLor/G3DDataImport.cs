@@ -477,7 +477,6 @@ namespace VelvoLor
             }
             
             int nStrCap = fileDialog.FileNames.Length;
-            FileFldFlgSt fileTempFldSt = new FileFldFlgSt();
             foreach (string strTemp in fileDialog.FileNames)
             {
                 // A file already in the list is skipped, so fileList gets no duplicate entries.
@@ -486,6 +485,7 @@ namespace VelvoLor
                     continue;
                 }
                 this.listBoxH.Items.Add(strTemp);
+                FileFldFlgSt fileTempFldSt = new FileFldFlgSt();
                 fileTempFldSt.strFileName = strTemp;
                 fileTempFldSt.lFldName = "";
                 fileList.Add(fileTempFldSt);

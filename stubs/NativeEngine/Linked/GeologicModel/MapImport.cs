@@ -117,6 +117,11 @@ namespace NativeEngine
                     IGeometry g = cls.GetGeometry(id);
                     if (g is Dot)
                         samples.Add(new[] { ((Dot)g).X, ((Dot)g).Y, v });
+                    else if (g is GeoPoint)
+                        samples.Add(new[] { ((GeoPoint)g).Dot.X, ((GeoPoint)g).Dot.Y, v });
+                    else if (g is GeoPoints)
+                        for (int i = 0; i < ((GeoPoints)g).Count; i++)
+                            samples.Add(new[] { ((GeoPoints)g).GetDots().GetItem(i).X, ((GeoPoints)g).GetDots().GetItem(i).Y, v });
                     else
                         foreach (double[] pt in Sections.PlanPoints(g))
                             samples.Add(new[] { pt[0], pt[1], v });

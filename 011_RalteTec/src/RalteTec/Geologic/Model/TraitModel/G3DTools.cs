@@ -6,12 +6,17 @@ using RalteTec.GeoObjects.Geometry3D;
 namespace RalteTec.Geologic.Model.TraitModel
 {
     /// <summary>
-    /// Wraps a native FileFldFlgStruct. m_obj is a raw pointer that this class never allocates or
-    /// frees, so whoever sets it owns it.
+    /// Wraps a native FileFldFlgStruct, made with the wrapper. m_obj is a raw pointer that this class
+    /// never frees.
     /// </summary>
     public unsafe class FileFldFlgSt
     {
         public FileFldFlgStruct* m_obj;
+
+        public FileFldFlgSt()
+        {
+            m_obj = (FileFldFlgStruct*)Module1.@new(sizeof(FileFldFlgStruct));
+        }
 
         public string strFileName
         {
