@@ -450,6 +450,35 @@ namespace RalteTec.Tests.VelvoLor
             Assert.Equal(new[] { 110.0, 150 }, new[] { ends.GetItem(0).Z, ends.GetItem(1).Z });
         }
 
+        [Fact]
+        public void DataImport_TakesARegionClassTypedAsItsURLInTheDatabase()
+        {
+            DataBase db = G3DMappingBaseTests.NewDb();
+            NewClass(db, "typedmap", GeomType.Region, Box(0, 0, 10, 10));
+            string url = db.URL + "/sfcls/typedmap";
+            TestHost.Click<DataImportTool>();
+            TestHost.OnDialog<GDBOpenFileDialog>(f =>
+            {
+                Ctl<TextBox>(f, "textBox_Name").Text = url;
+                // A refusal ("找不到…") is closed, and the dialog with it, so the test fails rather than waits.
+                var refusal = new Timer { Interval = 50, Enabled = true };
+                refusal.Tick += delegate { Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToList().ForEach(m => m.Close()); };
+                Ctl<Button>(f, "button_OK").PerformClick();
+                refusal.Dispose();
+                if (f.DialogResult != DialogResult.OK)
+                    f.Close();
+            });
+            string picked = TestHost.Ui(() =>
+            {
+                G3DDataImport form = Open<G3DDataImport>();
+                EditButton(Ctl<Control>(form, "textBoxStrS3DFclsURL")).PerformClick();
+                string text = Ctl<Control>(form, "textBoxStrS3DFclsURL").Text;
+                form.Close();
+                return text;
+            });
+            Assert.Equal(url, picked);
+        }
+
         /// <summary>Imports the section sec1 (a new source) into data set 剖面 of the project from the 剖面导入 command.</summary>
         internal static SFeatureCls ImportSection(DataBase db)
         {
@@ -775,7 +804,9 @@ namespace RalteTec.Tests.VelvoLor
             var map = new SFeatureCls(db);
             map.Open("Geopoly.wp_3D");
             TestHost.Click<ModeCommand>();
-            OnGdbFile(map.URL);
+            // The region picker lists the 3D regions (and the terrain) the base model made.
+            var offered = new System.Collections.Generic.List<string>();
+            PickGdbClass(db, "Geopoly.wp_3D", offered);
             TestHost.Ui(() =>
             {
                 G3DOhterModeling form = Open<G3DOhterModeling>();
@@ -795,6 +826,7 @@ namespace RalteTec.Tests.VelvoLor
             var bodies = new SFeatureCls(db);
             Assert.True(bodies.Open("第四系体"));
             Assert.Equal(1, bodies.Count);
+            Assert.Contains("地形面", offered);
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 // Stand-in for the browsing pane the GIS SDK's geodatabase choosers share: a tree of the data sources, their databases
 // and feature datasets (and the disk's folders where files may be chosen), and a list of what the chosen one holds of
-// the kinds a filter lets through ("sfcls", "sfclsp"/"sfclsl"/"sfclsr"/"sfclss"/"sfclse" for point, line, region,
-// surface and entity classes, "acls", "ocls", "rcls", "ncls", "rcat", "ras", "mapset", and file patterns like "*.wt").
+// the kinds a filter lets through ("sfcls", "sfclsp"/"sfclsl"/"sfclsr"/"sfclss"/"sfclse" for point, line, region
+// (2D and 3D), surface and entity classes, "acls", "ocls", "rcls", "ncls", "rcat", "ras", "mapset", and file patterns like "*.wt").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -308,7 +308,7 @@ namespace RalteTec.UI.Controls
                         case "sfcls": return true;
                         case "sfclsp": if (entry.Geom == GeomType.Point) return true; break;
                         case "sfclsl": if (entry.Geom == GeomType.Line) return true; break;
-                        case "sfclsr": if (entry.Geom == GeomType.Region) return true; break;
+                        case "sfclsr": if (entry.Geom == GeomType.Region || entry.Geom == GeomType.Surface) return true; break;
                         case "sfclss": if (entry.Geom == GeomType.Surface) return true; break;
                         case "sfclse": if (entry.Geom == GeomType.Entity) return true; break;
                     }
@@ -354,7 +354,7 @@ namespace RalteTec.UI.Controls
                     return new Entry { Kind = Kind.DataBase, Name = dbName, Path = GDBURLHelp.GetDataBase(text) };
                 XClsType type = GdbUrl.TypeOf(rest[rest.Count - 2]);
                 int id = type != XClsType.Unknown ? db.XClsIsExist(type, rest[rest.Count - 1]) : 0;
-                if (id <= 0 || (type == XClsType.FeatureDataSet) != (rest.Count == 2))
+                if (id <= 0 || (type == XClsType.FeatureDataSet && rest.Count != 2))
                     return null;
                 if (type == XClsType.FeatureDataSet)
                     return new Entry { Kind = Kind.DataSet, Name = rest[1], Path = text.TrimEnd('/') };
