@@ -61,10 +61,10 @@ namespace RalteTec.MapEditor
                     }
                 }
 
-                // Modifiers1 and Modifiers2 are only tested against zero, so any nonzero value
-                // adds its prefix.
-                toStr = (hk.Modifiers1 == 0 ? "" : "Ctrl+") +
-                        (hk.Modifiers2 == 0 ? "" : "Shift+") +
+                // Any nonzero Modifiers1 shows as Ctrl and Modifiers2 as Shift, except a place
+                // that holds Alt, which shows as Alt.
+                toStr = (hk.Modifiers1 == 0 ? "" : hk.Modifiers1 == Keys.Alt ? "Alt+" : "Ctrl+") +
+                        (hk.Modifiers2 == 0 ? "" : hk.Modifiers2 == Keys.Alt ? "Alt+" : "Shift+") +
                         (hk.Key == 0 ? "" : keyStr);
             }
 

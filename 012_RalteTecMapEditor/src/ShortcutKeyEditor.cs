@@ -1,11 +1,12 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using RalteTec.GISControl;
 
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// 热键设置：在按键框中按下组合键（Ctrl、Shift 加一个键），确定后给出新的热键；
+    /// 热键设置：在按键框中按下组合键（Ctrl、Alt、Shift 中至多两个加一个键），确定后给出新的热键；
     /// 编辑的是热键的副本，取消时原热键不变
     /// </summary>
     internal class ShortcutKeyEditor : DevExpress.XtraEditors.XtraForm
@@ -58,8 +59,10 @@ namespace RalteTec.MapEditor
             if (code == Keys.ControlKey || code == Keys.ShiftKey || code == Keys.Menu)
                 code = Keys.None;
             hotKey.Key = code;
-            hotKey.Modifiers1 = (keyData & Keys.Control) == Keys.Control ? Keys.Control : Keys.None;
-            hotKey.Modifiers2 = (keyData & Keys.Shift) == Keys.Shift ? Keys.Shift : Keys.None;
+            // The two modifier places take the held Ctrl, Alt and Shift in that order (Alt+Shift: Alt, Shift).
+            Keys[] held = new[] { Keys.Control, Keys.Alt, Keys.Shift }.Where(m => (keyData & m) == m).ToArray();
+            hotKey.Modifiers1 = held.Length > 0 ? held[0] : Keys.None;
+            hotKey.Modifiers2 = held.Length > 1 ? held[1] : Keys.None;
             textEdit_Key.Text = HotKeyValue.ToString();
         }
 

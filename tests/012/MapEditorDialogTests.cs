@@ -216,6 +216,24 @@ namespace RalteTec.Tests.MapEditor
             Assert.Same(points, TestHost.Ui(() => ((MoveThemeTool)control.ActiveTool).Layer));
         }
 
+        // With no saved layout the tool box opens on its default: the point, line and region edit commands in a group each,
+        // every one a registered command.
+        [Fact]
+        public void EditToolBox_Default_GroupsThePointLineAndRegionEditCommands()
+        {
+            string caption = new EditToolBoxView().Caption;
+            TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == "Windows")
+                .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == caption).PerformClick());
+            var nav = F<DcNavBarControl>(TestHost.Ui(() => TestHost.Plugin<EditToolBoxView>().ChildHWND), "navBarControl1");
+            Dictionary<string, List<string>> groups = TestHost.Ui(() => nav.Groups.Cast<DevExpress.XtraNavBar.NavBarGroup>()
+                .ToDictionary(g => g.Caption, g => g.ItemLinks.Select(l => l.ItemName).ToList()));
+            Assert.Equal(new[] { "Point edit", "Line edit", "Region edit" }, groups.Keys.Take(3));
+            Assert.Contains(typeof(DeletePnt).ToString(), groups["Point edit"]);
+            Assert.Contains(typeof(InputBrokenLine).ToString(), groups["Line edit"]);
+            Assert.Contains(typeof(InputBrokenReg).ToString(), groups["Region edit"]);
+            Assert.All(groups.Values.SelectMany(g => g), name => Assert.True(TestHost.App.PluginContainer.Commands.ContainsKey(name), name));
+        }
+
         [Fact]
         public void EditToolBox_ChooseCommands_TheTickedCommandJoinsTheSelectedGroup()
         {

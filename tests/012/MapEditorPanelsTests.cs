@@ -111,10 +111,11 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 2 }, check(1));
         }
 
-        // A hot key of the edit parameters, pressed anew in its key dialog, is kept in HotKeyConfig.xml.
+        // A hot key of the edit parameters, pressed anew in its key dialog, is kept in HotKeyConfig.xml, Alt with it.
         [Fact]
         public void EditParam_PreciseInputKeyPressedAnew_IsKeptInHotKeyConfig()
         {
+            string shown = null;
             MapControl control = M.OpenMap(M.Layer(M.NewClass(GeomType.Point, new Dot(50, 50)), "pts"));
             RalteTec.GISControl.HotKey old = TestHost.Ui(() => new HotKeyHelp(control.HotKeyManage).InputEditGroup.AccurateInput);
             string file = Path.Combine(Path.GetDirectoryName(typeof(HotKeyHelp).Assembly.Location), "HotKeyConfig.xml");
@@ -128,7 +129,8 @@ namespace RalteTec.Tests.MapEditor
                     M.OnForm("ShortcutKeyEditor", k =>
                     {
                         Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Focus();
-                        PressKeys(k, Keys.Control | Keys.Shift | Keys.F);
+                        PressKeys(k, Keys.Alt | Keys.Shift | Keys.P);
+                        shown = Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Text;
                         k.DialogResult = DialogResult.OK;
                     });
                     EditInGrid(Field<PropertyGrid>(f, "propertyGrid1").SelectedObject, "String_PreciseInput");
@@ -136,7 +138,8 @@ namespace RalteTec.Tests.MapEditor
                 });
                 TestHost.Click<EditParam>();
                 RalteTec.GISControl.HotKey key = new HotKeyHelp().InputEditGroup.AccurateInput;
-                Assert.Equal(new[] { Keys.F, Keys.Control, Keys.Shift }, new[] { key.Key, key.Modifiers1, key.Modifiers2 });
+                Assert.Equal("Alt+Shift+P", shown);
+                Assert.Equal(new[] { Keys.P, Keys.Alt, Keys.Shift }, new[] { key.Key, key.Modifiers1, key.Modifiers2 });
             }
             finally
             {

@@ -82,7 +82,7 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void BluntingCorner_RoundsTheCornerOfTheClickedLineWithTheGivenRadius()
+        public void BluntingCorner_RoundsTheCornerOfTheClickedLineWithTheGivenRadius_WithNoRepeatedVertex()
         {
             var lines = NewClass(GeomType.Line, Line(10, 10, 50, 10, 50, 60));
             MapControl control = OpenMap(Layer(lines, "lines"));
@@ -95,6 +95,11 @@ namespace RalteTec.Tests.MapEditor
             // Between the two ends every point is on the arc of radius 5 touching both sides.
             foreach (Dot d in points.Skip(1).Take(points.Count - 2))
                 Assert.Equal(5, Math.Sqrt((d.X - 45) * (d.X - 45) + (d.Y - 15) * (d.Y - 15)), 6);
+            // Blunting the rounded line again (its arc's short sides meet halfway) writes no point twice in a row.
+            ClickMap(control, 30, 10);
+            points = Vertices(lines, 1);
+            Assert.True(points.Count > 4);
+            Assert.All(points.Skip(1).Select((d, i) => Math.Abs(d.X - points[i].X) + Math.Abs(d.Y - points[i].Y)), gap => Assert.True(gap > 1e-6));
         }
 
         [Fact]

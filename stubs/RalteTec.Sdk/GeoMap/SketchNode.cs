@@ -144,16 +144,23 @@ namespace RalteTec.GeoMap
             return dots3DList.Count;
         }
 
-        /// <summary>The line with each inner corner replaced by an arc of the radius touching both sides (smaller where a side is too short for it).</summary>
+        /// <summary>The line with each inner corner replaced by an arc of the radius touching both sides (smaller where a side is too short for it);
+        /// a point where the last one is (two arcs meeting halfway along a short side) is written once.</summary>
         private static Dots3D Blunt(Dots3D dots, double radius)
         {
             Dots3D result = new Dots3D();
+            Action<Dot3D> add = d =>
+            {
+                Dot3D last = result.Count > 0 ? result.GetItem(result.Count - 1) : null;
+                if (last == null || Math.Abs(last.X - d.X) + Math.Abs(last.Y - d.Y) > 1e-9 * (1 + Math.Abs(d.X) + Math.Abs(d.Y)))
+                    result.Append(d);
+            };
             for (int i = 0; i < dots.Count; i++)
             {
                 Dot3D b = dots.GetItem(i);
                 if (i == 0 || i == dots.Count - 1)
                 {
-                    result.Append(b.Clone());
+                    add(b.Clone());
                     continue;
                 }
                 Dot3D a = dots.GetItem(i - 1), c = dots.GetItem(i + 1);
@@ -164,7 +171,7 @@ namespace RalteTec.GeoMap
                 double half = Math.Acos(Math.Max(-1, Math.Min(1, ux * vx + uy * vy))) / 2;
                 if (half < 1e-9 || Math.PI / 2 - half < 1e-9)
                 {
-                    result.Append(b.Clone());
+                    add(b.Clone());
                     continue;
                 }
                 // The tangent points lie t from the corner on each side; a side gives at most half its length.
@@ -181,7 +188,7 @@ namespace RalteTec.GeoMap
                 for (int k = 0; k <= n; k++)
                 {
                     double ang = a0 + sweep * k / n;
-                    result.Append(new Dot3D(cx + r * Math.Cos(ang), cy + r * Math.Sin(ang), b.Z));
+                    add(new Dot3D(cx + r * Math.Cos(ang), cy + r * Math.Sin(ang), b.Z));
                 }
             }
             return result;
