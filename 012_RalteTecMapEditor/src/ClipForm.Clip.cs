@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
@@ -9,17 +10,19 @@ namespace RalteTec.MapEditor
     partial class ClipForm
     {
         /// <summary>
-        /// 后台线程执行裁剪：选中的每个矢量图层生成目标类。内裁（clipType为0）保留裁剪区内的部分，外裁保留区外的部分：
-        /// 点按是否落在区内取舍，线在与区边界的交点处断开后按段取舍，区按裁剪区逐边裁切；结束后关闭等待窗口
+        /// 后台线程执行裁剪：选中的每个矢量图层（含注记图层）生成目标类。裁剪区为所画多边形或所选区图层（区文件）的每个区。
+        /// 内裁（clipType为0）保留裁剪区内的部分，外裁保留区外的部分：点、注记按是否落在某个区内取舍，线在与区边界的交点处断开后按段取舍，
+        /// 区按每个裁剪区逐边裁切；结束后关闭等待窗口
         /// </summary>
         private void ClipLayer(object arg)
         {
             hasCompleted = false;
-            List<Dots> clipRings = new List<Dots>();
+            List<List<Dots>> clipRings = new List<List<Dots>>();
             AddRings(clipPolygon, clipRings);
-            if (clipSFCls != null && clipSFCls.HasOpen())
+            SFeatureCls clipCls = clipSFCls ?? (clipLayer != null ? clipLayer.GetData() as SFeatureCls : null);
+            if (clipCls != null && clipCls.HasOpen())
             {
-                RecordSet clipSet = clipSFCls.Select((QueryDef)null);
+                RecordSet clipSet = clipCls.Select((QueryDef)null);
                 for (clipSet.MoveFirst(); !clipSet.IsEOF; clipSet.MoveNext())
                     AddRings(clipSet.Geometry as GeoPolygon, clipRings);
             }
@@ -29,13 +32,15 @@ namespace RalteTec.MapEditor
                 if (waitForm.Canceled)
                     break;
                 MapLayer layer = row[4] as MapLayer;
-                SFeatureCls src = (bool)row[0] && layer != null ? layer.GetData() as SFeatureCls : null;
+                IVectorCls src = (bool)row[0] && layer != null ? layer.GetData() as IVectorCls : null;
                 if (src == null || src.GDataBase == null)
                     continue;
                 waitForm.SetMessage(row[2] as string);
-                SFeatureCls dest = new SFeatureCls(src.GDataBase);
-                int id = dest.Create(row[2] as string, src.GeomType, src.DsID, src.SrID, src.Fields);
-                if (id <= 0 || !dest.Open(id))
+                AnnotationCls srcAnn = src as AnnotationCls;
+                IVectorCls dest = srcAnn != null ? (IVectorCls)new AnnotationCls(src.GDataBase) : new SFeatureCls(src.GDataBase);
+                int id = srcAnn != null ? ((AnnotationCls)dest).Create(row[2] as string, srcAnn.AnnType, srcAnn.DsID, src.SrID, src.Fields)
+                    : ((SFeatureCls)dest).Create(row[2] as string, ((SFeatureCls)src).GeomType, ((SFeatureCls)src).DsID, src.SrID, src.Fields);
+                if (id <= 0 || !dest.Open(id, 0))
                     continue;
                 RecordSet set = src.Select((QueryDef)null);
                 for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
@@ -50,19 +55,23 @@ namespace RalteTec.MapEditor
             waitForm.Close();
         }
 
-        internal static void AddRings(GeoPolygon polygon, List<Dots> rings)
+        /// <summary>Adds the polygon's rings as one clip region.</summary>
+        internal static void AddRings(GeoPolygon polygon, List<List<Dots>> regions)
         {
+            List<Dots> rings = new List<Dots>();
             for (int c = 0; polygon != null && c < polygon.CircleNum; c++)
                 for (int l = 0; l < polygon.Get(c).Count; l++)
                     rings.Add(polygon.Get(c).GetLine(l).Get2Dots());
+            if (rings.Count > 0)
+                regions.Add(rings);
         }
 
-        /// <summary>The part of the geometry inside (inner) or outside the rings; null when nothing is left.</summary>
-        internal static IGeometry ClipGeometry(IGeometry geometry, List<Dots> rings, bool inner)
+        /// <summary>The part of the geometry inside (inner) or outside the clip regions; null when nothing is left.</summary>
+        internal static IGeometry ClipGeometry(IGeometry geometry, List<List<Dots>> rings, bool inner)
         {
             if (geometry == null)
                 return null;
-            if (geometry is Dot || geometry is GeoPoint || geometry is GeoPoints)
+            if (geometry is Dot || geometry is GeoPoint || geometry is GeoPoints || geometry is GeoAnno)
             {
                 Rect r = geometry.CalRect();
                 return r != null && Inside(rings, new Dot((r.XMin + r.XMax) / 2, (r.YMin + r.YMax) / 2)) == inner ? geometry.Clone() : null;
@@ -94,7 +103,7 @@ namespace RalteTec.MapEditor
                     for (int l = 0; l < polygon.Get(c).Count; l++)
                     {
                         Dots ring = polygon.Get(c).GetLine(l).Get2Dots();
-                        foreach (Dots clipRing in rings)
+                        foreach (Dots clipRing in rings.SelectMany(region => region))
                         {
                             Dots part = inner ? ClipRing(ring, clipRing) : ring;
                             if (!inner && Inside(rings, Center(ring)) && AllInside(ring, clipRing))
@@ -112,8 +121,8 @@ namespace RalteTec.MapEditor
             return geometry.Clone();
         }
 
-        /// <summary>The pieces of the polyline inside (inner) or outside the rings, split where it crosses them.</summary>
-        private static List<Dots> ClipLine(Dots dots, List<Dots> rings, bool inner)
+        /// <summary>The pieces of the polyline inside (inner) or outside the clip regions, split where it crosses their rings.</summary>
+        private static List<Dots> ClipLine(Dots dots, List<List<Dots>> rings, bool inner)
         {
             List<Dots> pieces = new List<Dots>();
             Dots current = null;
@@ -121,7 +130,7 @@ namespace RalteTec.MapEditor
             {
                 Dot a = dots.GetItem(i), b = dots.GetItem(i + 1);
                 List<double> cuts = new List<double> { 0, 1 };
-                foreach (Dots ring in rings)
+                foreach (Dots ring in rings.SelectMany(region => region))
                     for (int j = 0; j + 1 < ring.Count; j++)
                     {
                         double t;
@@ -188,7 +197,7 @@ namespace RalteTec.MapEditor
 
         private static bool AllInside(Dots ring, Dots clip)
         {
-            List<Dots> clips = new List<Dots> { clip };
+            List<List<Dots>> clips = new List<List<Dots>> { new List<Dots> { clip } };
             for (int i = 0; i < ring.Count; i++)
                 if (!Inside(clips, ring.GetItem(i)))
                     return false;
@@ -236,18 +245,23 @@ namespace RalteTec.MapEditor
             return t > 0 && t < 1 && u >= 0 && u <= 1;
         }
 
-        // Even-odd rule over all rings.
-        private static bool Inside(List<Dots> rings, Dot p)
+        // Inside any clip region, each on its own by the even-odd rule over its rings (so where regions overlap the point stays in).
+        private static bool Inside(List<List<Dots>> regions, Dot p)
         {
-            bool inside = false;
-            foreach (Dots ring in rings)
-                for (int i = 0, j = ring.Count - 1; i < ring.Count; j = i++)
-                {
-                    Dot a = ring.GetItem(i), b = ring.GetItem(j);
-                    if ((a.Y > p.Y) != (b.Y > p.Y) && p.X < (b.X - a.X) * (p.Y - a.Y) / (b.Y - a.Y) + a.X)
-                        inside = !inside;
-                }
-            return inside;
+            foreach (List<Dots> rings in regions)
+            {
+                bool inside = false;
+                foreach (Dots ring in rings)
+                    for (int i = 0, j = ring.Count - 1; i < ring.Count; j = i++)
+                    {
+                        Dot a = ring.GetItem(i), b = ring.GetItem(j);
+                        if ((a.Y > p.Y) != (b.Y > p.Y) && p.X < (b.X - a.X) * (p.Y - a.Y) / (b.Y - a.Y) + a.X)
+                            inside = !inside;
+                    }
+                if (inside)
+                    return true;
+            }
+            return false;
         }
     }
 }

@@ -456,10 +456,34 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void ProjectClip_ARegionLayersRegions_ClipTheCheckedLayersIntoANewMap()
+        public void RegFileClip_TheChosenRegionLayer_KeepsWhatLiesInsideItInEveryTickedLayer_AnnotationsToo()
+        {
+            SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70));
+            SFeatureCls points = M.NewClass(GeomType.Point, new Dot(30, 30), new Dot(80, 80));
+            AnnotationCls anns;
+            M.OpenMap(M.Layer(regions, "regs"), M.Layer(points, "pts", LayerState.Editable), M.AnnLayer(out anns, 40, 40, "in", 90, 20, "out"));
+            string clipRegion = null;
+            M.OnForm("ClipForm", f =>
+            {
+                clipRegion = F<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox").Text;
+                F<SimpleButton>(f, "simpleButton_Clip").PerformClick();
+            });
+            M.Run<RegFileClip>();
+            Assert.Equal("regs", clipRegion);
+            var clippedPoints = new SFeatureCls(points.GDataBase);
+            Assert.True(TestHost.Ui(() => clippedPoints.Open("pts_Clip")));
+            Assert.Equal(new[] { 30.0 }, M.Ids(clippedPoints).Select(id => M.PointOf(clippedPoints, id).X));
+            var clippedAnns = new AnnotationCls(anns.GDataBase);
+            Assert.True(TestHost.Ui(() => clippedAnns.Open("anns_Clip")));
+            Assert.Equal(new[] { "in" }, TestHost.Ui(() => M.Ids(clippedAnns).Select(id => ((TextAnno)clippedAnns.GetGeometry(id)).Text).ToArray()));
+        }
+
+        [Fact]
+        public void ProjectClip_ARegionLayersRegions_EachClipsTheCheckedLayersOnItsOwnIntoANewMap()
         {
             SFeatureCls lines = M.NewClass(GeomType.Line, VLine(0, 50, 100, 50), VLine(0, 90, 100, 90));
-            SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70));
+            // Two overlapping clip regions: the line keeps what lies in either, the overlap too.
+            SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70), M.Box(40, 30, 80, 60));
             M.OpenMap(M.Layer(lines, "lines"), M.Layer(regions, "regs"));
             TestHost.OnDialog<ClipProject>(f =>
             {
@@ -472,7 +496,8 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal("clipped", result.Name);
             Assert.Equal(1, result.LayerCount);
             var cls = (SFeatureCls)result[0].GetData();
-            Assert.Equal(new[] { 20.0, 60.0 }, M.Vertices(cls, M.Ids(cls).Single()).Select(d => Math.Round(d.X, 6)));
+            List<Dot> dots = M.Vertices(cls, M.Ids(cls).Single());
+            Assert.Equal(new[] { 20.0, 80.0 }, new[] { dots.First().X, dots.Last().X }.Select(x => Math.Round(x, 6)));
         }
 
         [Fact]

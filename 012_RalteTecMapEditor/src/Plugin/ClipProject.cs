@@ -84,7 +84,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.PlugUtility.XMessageBox.Information("请选择裁剪区所在的区图层");
                 return;
             }
-            List<Dots> rings = new List<Dots>();
+            List<List<Dots>> rings = new List<List<Dots>>();
             SFeatureCls clipCls = (SFeatureCls)regionLayers[comboBoxEdit_ClipLayer.SelectedIndex].GetData();
             RecordSet clipSet = clipCls.Select((QueryDef)null);
             for (bool more = clipSet != null && clipSet.MoveFirst(); more; more = clipSet.MoveNext())
