@@ -81,6 +81,33 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void ARegionDrawnAfterSetCurrentLayerNo_GetsThatNumberAndItsAreaAndPerimeterInTheSystemFields()
+        {
+            var fields = new Fields();
+            foreach (string name in new[] { "mpLayer", "mpArea", "mpPerimeter" })
+                fields.AppendField(new Field { FieldName = name, FieldType = name == "mpLayer" ? FieldType.Int : FieldType.Double, FieldLength = 15 });
+            var regions = new SFeatureCls(DataBase.OpenTempDB());
+            regions.Create("regs", GeomType.Region, 0, 0, fields);
+            MapControl control = OpenMap(Layer(regions, "regs"));
+            TestHost.OnDialog<RalteTec.MapEditor.SetCurLayerNo>(form =>
+            {
+                ((DevExpress.XtraEditors.SpinEdit)form.Controls.Find("spinEdit_LayerNo", true).First()).Value = 5;
+                form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            Run<SetCurRegLayerNo>();
+            Run<InputRectReg>();
+            ClickMap(control, 10, 10);
+            ClickMap(control, 50, 40);
+            RalteTec.GeoObjects.Att.Record att = TestHost.Ui(() => regions.GetAtt(Ids(regions).Single()));
+            // The corners land on whole pixels: the area and perimeter are the drawn rectangle's.
+            Rect box = TestHost.Ui(() => regions.GetGeometry(Ids(regions).Single()).CalRect());
+            double w = box.XMax - box.XMin, h = box.YMax - box.YMin;
+            Assert.InRange(w * h, 1000, 1400);
+            Assert.Equal(new[] { 5, Math.Round(w * h, 6), Math.Round(2 * (w + h), 6) },
+                new[] { "mpLayer", "mpArea", "mpPerimeter" }.Select(name => Math.Round(Convert.ToDouble(att.get_FldVal(name)), 6)));
+        }
+
+        [Fact]
         public void SaveRegion_CopiesTheActiveRegionLayersCurrentSubLayerIntoANewLayerOfTheMap()
         {
             var server = new Server();

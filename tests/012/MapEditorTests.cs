@@ -614,6 +614,28 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void ArcToLine_IntoANewLayer_WritesEachLinesLengthIntoItsLengthField()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var regs = new SFeatureCls(db);
+            regs.Create("regs", GeomType.Region);
+            regs.Append(Box(10, 10, 60, 60), null, null);
+            regs.Append(Box(70, 10, 80, 30), null, null);
+            MapControl control = OpenMap(Layer(regs, "regs"));
+            TestHost.OnDialog<RegToLinForm>(form =>
+            {
+                ((DevExpress.XtraEditors.CheckEdit)form.Controls.Find("checkEdit_New", true).First()).Checked = true;
+                form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(f => { f.FileName = db.URL + "/sfcls/bounds"; f.DialogResult = DialogResult.OK; });
+            Run<ArcToLine>();
+            IVectorCls lines = TestHost.Ui(() => control.ActiveMap.get_Layer(1).GetData() as IVectorCls);
+            Assert.Equal(new[] { 60.0, 200.0 }, TestHost.Ui(() => Ids(lines).Select(id => Math.Round(Convert.ToDouble(lines.GetAtt(id).get_FldVal("mpLength")), 6)).OrderBy(x => x).ToArray()));
+        }
+
+        [Fact]
         public void GalleryInputRegion_RectangleKind_TwoCornersAppendARectangle()
         {
             var cls = NewClass(GeomType.Region);

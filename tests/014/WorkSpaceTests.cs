@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
@@ -480,6 +481,9 @@ namespace RalteTec.Tests.WorkSpace
             MapLayer layer = map.get_Layer(1);
             Assert.Equal("roads", layer.Name);
             Assert.Equal(GeomType.Line, ((SFeatureCls)layer.GetData()).GeomType);
+            // The default fields carry the names the editor reads: the sub-layer number and, for lines, the length.
+            Fields fields = ((SFeatureCls)layer.GetData()).Fields;
+            Assert.Equal(new[] { "mpLayer", "mpLength" }, Enumerable.Range(0, fields.Count).Select(i => fields.GetItem(i).FieldName));
         }
 
         [Fact]

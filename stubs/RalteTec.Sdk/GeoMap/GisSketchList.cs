@@ -72,7 +72,8 @@ namespace RalteTec.GeoMap
 
         /// <summary>
         /// Saves every node that has points (or an annotation) as a new feature of the layer's class, with the
-        /// attributes and graphic info given; returns the new ids. Points, lines or regions follow the class.
+        /// attributes and graphic info given (and the layer's current sub-layer number, length, area and perimeter in
+        /// its mpLayer, mpLength, mpArea and mpPerimeter fields); returns the new ids. Points, lines or regions follow the class.
         /// </summary>
         public void SaveTo(MapLayer layer, GeomInfo info, Record att, out long[] ids)
         {
@@ -90,6 +91,8 @@ namespace RalteTec.GeoMap
                     id = ((AnnotationCls)data).Append(geometry, att, info);
                 if (id > 0)
                 {
+                    if (layer is VectorLayer)
+                        ((VectorLayer)layer).StampNewFeature(id);
                     result.Add(id);
                     node.Layer = layer;
                     node.OID = id;

@@ -104,6 +104,17 @@ namespace RalteTec.GeoMap
         {
             curLayerNo = layerNo;
         }
+        /// <summary>Gives a feature just stored through the layer the current sub-layer number (mpLayer) and its length, or area
+        /// and perimeter (mpLength, mpArea, mpPerimeter), where its class has those fields.</summary>
+        internal void StampNewFeature(long id)
+        {
+            var cls = GetData() as RalteTec.GeoDataBase.IVectorCls;
+            RalteTec.GeoObjects.Att.Record att = cls != null ? cls.GetAtt(id) : null;
+            if (att != null && att.SetValue("mpLayer", curLayerNo))
+                cls.UpdateAtt(id, att);
+            if (cls is RalteTec.GeoDataBase.SFeatureCls)
+                ((RalteTec.GeoDataBase.SFeatureCls)cls).CalcGeomFeature(id);
+        }
         /// <summary>Shows or hides a sub-layer.</summary>
         public void TurnOnOffLayer(int arg1, bool arg2)
         {
