@@ -501,6 +501,49 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void JoinEdgeCmd_ThreeEditableLineLayers_AreListedAndTheSheetsLinesJoinAtTheJoinLine()
+        {
+            SFeatureCls left = M.NewClass(GeomType.Line, VLine(10, 50, 49, 50));
+            SFeatureCls right = M.NewClass(GeomType.Line, VLine(51, 50.5, 90, 50.5));
+            SFeatureCls join = M.NewClass(GeomType.Line, VLine(50, 0, 50, 100));
+            M.OpenMap(M.Layer(left, "left", LayerState.Editable), M.Layer(right, "right", LayerState.Editable), M.Layer(join, "join", LayerState.Editable));
+            M.Run<JoinEdgeCmd>();
+            Form form = TestHost.Ui(() => Application.OpenForms.OfType<JoinEdgeForm>().Single());
+            // The check and the join report in message boxes, closed as they open.
+            var closer = TestHost.Ui(() => new Timer { Interval = 50 });
+            closer.Tick += delegate
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                    m.Close();
+            };
+            TestHost.Ui(() => closer.Start());
+            try
+            {
+                TestHost.Ui(() =>
+                {
+                    foreach (var pick in new[] { "comboBoxEdit_LeftLayer:left", "comboBoxEdit_RightLayer:right", "comboBoxEdit_IoinLinLayer:join" })
+                    {
+                        ComboBoxEdit box = F<ComboBoxEdit>(form, pick.Split(':')[0]);
+                        box.SelectedIndex = box.Properties.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(pick.Split(':')[1]);
+                    }
+                    F<TextEdit>(form, "textEdit_Tolerance").Text = "2";
+                    F<CheckEdit>(form, "checkEdit_Geom").Checked = true;
+                    F<SimpleButton>(form, "simpleButton_Check").PerformClick();
+                    F<SimpleButton>(form, "simpleButton_Join").PerformClick();
+                });
+            }
+            finally
+            {
+                TestHost.Ui(() =>
+                {
+                    closer.Dispose();
+                    form.Close();
+                });
+            }
+            Assert.Equal("50,50.25 50,50.25", string.Join(" ", new[] { M.Vertices(left, 1).Last(), M.Vertices(right, 1).First() }.Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6))));
+        }
+
+        [Fact]
         public void FindAndReplaceAnnText_FindAllThenReplaceAll_ChangesTheFoundTextsOnly()
         {
             AnnotationCls cls;

@@ -31,10 +31,12 @@ namespace RalteTec.GeoMap
         FindLayerOnly = Editable, SelectActiveLayerType = Editable, SLC_TOP = Editable,
         // Reversing a line picks it among the map's editable layers.
         SelActiveMapAndReferLayers = Editable,
+        // Frame link edge lists the map's editable layers for its two sheets and the join line.
+        SelectDisableAndStopFlash = Editable,
         Active = 3, ActiveAndSelect = Active, ActiveLayer = Active, E_ACTIVE_LAYER = Active, OneLayer = Active, OnlyActive = Active,
         OnlyActiveLayer = Active, OnlyCurrentLayer = Active, OnlyCurSelectLayer = Active, OnlyTopVisibleLayer = Active, sbSelectActive = Active,
         sctrlActiveLayer = Active, SELECT_OPERONLY = Active,
-        SelectDisableAndStopFlash = Active, SelectLayerActive = Active, SelectLayerControl_ActiveLayer = Active, SingleTopLayer = Active,
+        SelectLayerActive = Active, SelectLayerControl_ActiveLayer = Active, SingleTopLayer = Active,
         slActive = Active, SLC_SEL_TOP = Active, slcActive = Active, StopStateSelect = Active, TopLayer = Active, TopOne = Active,
         VisibleActive = Active,
         // Saving the current sub-layer takes the layer chosen as the current one.
