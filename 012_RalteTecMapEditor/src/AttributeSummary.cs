@@ -110,7 +110,7 @@ namespace RalteTec.MapEditor
                             // LoadFields switch on. The display order does not follow them; for
                             // lines, 10 is listed before 9.
                             this.treeList1.AppendNode(new object[] { Resources.String_RecordsCount, 1 }, -1);
-                            this.treeList1.AppendNode(new object[] { Resources.String_Sum, 2 }, -1);
+                            this.treeList1.AppendNode(new object[] { Resources.String_Summary, 2 }, -1);
                             this.treeList1.AppendNode(new object[] { Resources.String_MaximumValue, 3 }, -1);
                             this.treeList1.AppendNode(new object[] { Resources.String_MinimumValue, 4 }, -1);
                             this.treeList1.AppendNode(new object[] { Resources.String_AverageValue, 5 }, -1);
@@ -337,7 +337,7 @@ namespace RalteTec.MapEditor
                             case 2://总和
                                 {
                                     type = StatisticalType.STATISTICAL_SUM;
-                                    typeName = Resources.String_Sum;
+                                    typeName = Resources.String_Summary;
                                 }
                                 break;
                             case 3://最大值

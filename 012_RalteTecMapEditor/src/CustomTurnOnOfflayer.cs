@@ -143,7 +143,7 @@ namespace RalteTec.MapEditor
                 RalteTec.GeoMap.layerItem pItem = vectorLayer.GetLayerInfo(i);
 
                 // LayerNo serves as a row index into dataTable1, so number k gets the name of the
-                // k-th config entry; a negative or larger number shows the unknown name (未知).
+                // k-th config entry; a negative or larger number shows "UNKNOWN".
                 if (pItem.LayerNo >= 0 && pItem.LayerNo < dataTable1.Rows.Count)
                 {
                     dataTable2.Rows.Add(new Object[] { pItem.LayerNo.ToString(), 
@@ -152,7 +152,7 @@ namespace RalteTec.MapEditor
                 }
                 else
                 {
-                    dataTable2.Rows.Add(new Object[] { pItem.LayerNo.ToString(), Plugin.Properties.Resources.String_Unknown,
+                    dataTable2.Rows.Add(new Object[] { pItem.LayerNo.ToString(), "UNKNOWN",
                                                        pItem.IsOnOrOff == true ? "ON" : "OFF" });
                 }
             }
@@ -277,7 +277,7 @@ namespace RalteTec.MapEditor
             int Count2 = 0;
             for (int a = 0; a < dataTable2.Rows.Count; a++)
             {
-                // Every row is applied, including unchanged and unknown-named ones; the number string
+                // Every row is applied, including unchanged and "UNKNOWN" ones; the number string
                 // goes back through Convert.ToInt32.
                 vectorLayer.TurnOnOffLayer(Convert.ToInt32(dataTable2.Rows[a][0].ToString()),
                 dataTable2.Rows[a][2].ToString() == "ON" ? true : false);

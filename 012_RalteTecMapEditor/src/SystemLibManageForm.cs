@@ -1353,7 +1353,7 @@ namespace RalteTec.MapEditor
             if (type == 1)
             {
                 ColumnHeader columnName = new ColumnHeader();
-                columnName.Text = Resources.String_Name;
+                columnName.Text = Resources.String_Name1;
                 columnName.Width = 120;
                 ColumnHeader columnNo = new ColumnHeader();
                 columnNo.Text = Resources.String_Number1;
@@ -1369,7 +1369,7 @@ namespace RalteTec.MapEditor
             else if (type > 1)
             {
                 ColumnHeader columnName = new ColumnHeader();
-                columnName.Text = Resources.String_Name;
+                columnName.Text = Resources.String_Name1;
                 columnName.Width = 120;
                 ColumnHeader columnType = new ColumnHeader();
                 columnType.Text = Resources.String_Type;

@@ -21,7 +21,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_Move + "(&M)"; }
+            get { return RalteTec.MapEditor.Plugin.Properties.Resources.String_MoveElement + "(&M)"; }
         }
 
         public string Category

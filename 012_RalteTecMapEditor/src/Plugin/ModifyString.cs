@@ -27,7 +27,7 @@ namespace RalteTec.MapEditor.Plugin
             get
             {
                 // The access key R is also used by ClearReptPnt's caption.
-                return Properties.Resources.String_ModifyText + "(&R)";
+                return Properties.Resources.String_ModifyString + "(&R)";
             }
         }
 

@@ -44,7 +44,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Resources.String_UnifiedModify; }
+            get { return Resources.String_ModifyUniform; }
         }
 
         public IMenuItem[] Items
