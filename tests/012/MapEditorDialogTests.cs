@@ -436,6 +436,30 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void ErrorCorrection_VectorCheck_TheControlPointFileButtonTakesTheFileChosenInItsDialog()
+        {
+            string gcp = Path.Combine(Path.GetTempPath(), "t012v.gr1");
+            File.WriteAllLines(gcp, new[] { "1\t0\t0\t100\t200\t0\t1\t" });
+            TestHost.Click<GeoCheckCommand>();
+            var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
+            M.OnForm("MessageBoxForm", m => m.Close());
+            string chosen = null;
+            TestHost.OnDialog<VectorCheckForm>(f =>
+            {
+                M.OnForm("DialogForm", open =>
+                {
+                    open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = gcp;
+                    open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                });
+                f.GetType().GetMethod("buttonEdit3_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, null });
+                chosen = F<ButtonEdit>(f, "buttonEdit3").Text;
+                f.Close();
+            });
+            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemVectorCheck").PerformClick());
+            Assert.Equal(gcp, chosen);
+        }
+
+        [Fact]
         public void StdFrmClip_TheSheetAtTheMapsCentre_ClipsTheLayersToItsFrame()
         {
             SFeatureCls lines = M.NewClass(GeomType.Line, VLine(113.6, 22.55, 114.0, 22.55));

@@ -177,11 +177,17 @@ namespace RalteTec.Tests
             var overlay = new SFeatureCls(db);
             overlay.Create("overlay", GeomType.Region);
             overlay.Append(Box(40, 40, 80, 80), null, null);
+            new SFeatureCls(db).Create("points", GeomType.Point);
             OpenMap(Layer(input, "input"), Layer(overlay, "overlay"));
             string url = db.URL + "/sfcls/erased";
+            string[] listed = null;
             TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(dialog =>
             {
-                dialog.Controls.Find("textBox_Name", true).First().Text = url;
+                // The result dialog opens the database typed and lists its classes of the result's kind (regions).
+                dialog.Controls.Find("textBox_Name", true).First().Text = db.URL;
+                ((Button)dialog.Controls.Find("button_OK", true).First()).PerformClick();
+                listed = ((ListView)dialog.Controls.Find("listView_Items", true).First()).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                dialog.Controls.Find("textBox_Name", true).First().Text = "erased";
                 ((Button)dialog.Controls.Find("button_OK", true).First()).PerformClick();
             });
             TestHost.OnDialog<RalteTec.MapEditor.OverLayerForm>(form =>
@@ -200,6 +206,7 @@ namespace RalteTec.Tests
             var result = new SFeatureCls();
             Assert.True(TestHost.Ui(() => result.Open(url, 0)));
             Assert.Equal(new[] { 400.0, 2500 - 400 }, Ids(result).Select(id => Math.Round(Area(result, id), 6)).OrderBy(a => a).ToArray());
+            Assert.Equal(new[] { "input", "overlay" }, listed);
         }
     }
 }

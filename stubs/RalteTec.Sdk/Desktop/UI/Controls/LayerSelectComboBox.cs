@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -167,11 +168,10 @@ namespace RalteTec.Desktop.UI.Controls
 
         private bool Passes(DocumentItem item)
         {
-            string kinds = filter ?? "";
-            int bar = kinds.LastIndexOf('|');
-            if (bar >= 0)
-                kinds = kinds.Substring(bar + 1);
-            if (kinds.Trim().Length == 0)
+            // The kinds of every entry of a "caption|kinds|caption|kinds" filter; a filter with no '|' is kinds alone.
+            string[] parts = (filter ?? "").Split('|');
+            string kinds = string.Join(";", parts.Where((part, i) => parts.Length == 1 || i % 2 == 1));
+            if (kinds.Trim(';', ' ').Length == 0)
                 return true;
             string url = (item is G3DLayer ? (item as G3DLayer).URL : item is MapLayer ? (item as MapLayer).URL : null) ?? "";
             GeomType type = item is G3DLayer ? (item as G3DLayer).GeometryType : item is VectorLayer ? (item as VectorLayer).GeometryType : GeomType.Unknown;
