@@ -30,10 +30,10 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
-        public void CutLine_ALineCutAtAVertexBecomesTwoLines()
+        public void CutLine_ALineCutAtAVertexBecomesTwoLinesThatKeepItsHeights()
         {
             EditScene s = EditScene.Open();
-            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 40, 50, 0, 60, 100, 0, 80);
             EditScene.Fit();
             TestHost.Click<CLine_Cut_Cmd>();
             EditScene.Mouse("DoubleClick", 25, 0);
@@ -43,6 +43,9 @@ namespace RalteTec.Tests.G3DEditTools
             long[] ids = EditScene.Ids(s.Lines);
             Assert.Equal(2, ids.Length);
             Assert.Equal(50, EditScene.Dots(s.Lines, oid).GetItem(EditScene.Dots(s.Lines, oid).Count - 1).X, 6);
+            Dots3D a = EditScene.Dots(s.Lines, oid), b = EditScene.Dots(s.Lines, ids.Single(id => id != oid));
+            Assert.Equal(new double[] { 40, 60 }, Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).Z));
+            Assert.Equal(new double[] { 60, 80 }, Enumerable.Range(0, b.Count).Select(i => b.GetItem(i).Z));
         }
 
         [Fact]
@@ -84,7 +87,7 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
-        public void LinkLines_TwoPickedLinesBecomeOne()
+        public void LinkLines_TwoPickedLinesBecomeOneWithTheEndTheyShareOnce()
         {
             EditScene s = EditScene.Open();
             EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100);
@@ -97,6 +100,7 @@ namespace RalteTec.Tests.G3DEditTools
             long oid = EditScene.Ids(s.Lines).Single();
             Dots3D dots = EditScene.Dots(s.Lines, oid);
             Assert.Equal(100, System.Math.Abs(dots.GetItem(dots.Count - 1).X - dots.GetItem(0).X), 6);
+            Assert.Equal(new double[] { 0, 50, 100 }, Enumerable.Range(0, dots.Count).Select(i => dots.GetItem(i).X));
         }
 
         [Fact]
@@ -740,38 +744,6 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.StopTool();
             Assert.Equal(2, EditScene.Ids(s.Lines).Length);
             Assert.Equal(3, EditScene.Dots(s.Lines, a).Count);
-        }
-
-        [Fact]
-        public void CutLine_ThePiecesKeepTheHeightsOfTheLine()
-        {
-            EditScene s = EditScene.Open();
-            long oid = EditScene.AddLine(s.Lines, 0, 0, 40, 50, 0, 60, 100, 0, 80);
-            EditScene.Fit();
-            TestHost.Click<CLine_Cut_Cmd>();
-            EditScene.Mouse("DoubleClick", 25, 0);
-            EditScene.Mouse("Move", 50, 0);
-            EditScene.Mouse("DoubleClick", 50, 0);
-            EditScene.StopTool();
-            long other = EditScene.Ids(s.Lines).Single(id => id != oid);
-            Dots3D a = EditScene.Dots(s.Lines, oid), b = EditScene.Dots(s.Lines, other);
-            Assert.Equal(new double[] { 40, 60 }, Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).Z));
-            Assert.Equal(new double[] { 60, 80 }, Enumerable.Range(0, b.Count).Select(i => b.GetItem(i).Z));
-        }
-
-        [Fact]
-        public void LinkLines_TheEndTheLinesShareIsOnePoint()
-        {
-            EditScene s = EditScene.Open();
-            EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100);
-            EditScene.AddLine(s.Lines, 50, 0, 100, 100, 0, 100);
-            EditScene.Fit();
-            TestHost.Click<CLink_Lines_Cmd>();
-            EditScene.Mouse("DoubleClick", 20, 0);
-            EditScene.Mouse("DoubleClick", 80, 0);
-            EditScene.StopTool();
-            Dots3D dots = EditScene.Dots(s.Lines, EditScene.Ids(s.Lines).Single());
-            Assert.Equal(new double[] { 0, 50, 100 }, Enumerable.Range(0, dots.Count).Select(i => dots.GetItem(i).X));
         }
 
         [Fact]
