@@ -7,7 +7,6 @@ using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl;
-using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor
@@ -52,7 +51,7 @@ namespace RalteTec.MapEditor
             double radius = (double)spinEdit_Radius.Value;
             if (comboBoxEdit_Layer.SelectedIndex < 0 || radius <= 0 || textEdit_ResultName.Text.Trim() == string.Empty)
             {
-                XMessageBox.Information(Resources.String_InputPrompt);
+                XMessageBox.Information("请选择图层，输入大于0的缓冲半径和结果类名。");
                 return;
             }
             MapLayer layer = layers[comboBoxEdit_Layer.SelectedIndex];

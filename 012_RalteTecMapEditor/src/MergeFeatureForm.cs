@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
-using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor
@@ -49,12 +48,12 @@ namespace RalteTec.MapEditor
                     sources.Add((SFeatureCls)layers[i].GetData());
             if (sources.Count < 2)
             {
-                XMessageBox.Information(Resources.String_SelectElement);
+                XMessageBox.Information("请至少选择两个图层。");
                 return;
             }
             if (sources.Exists(c => c.GeomType != sources[0].GeomType) || textEdit_ResultName.Text.Trim() == string.Empty)
             {
-                XMessageBox.Information(Resources.String_InputPrompt);
+                XMessageBox.Information("所选图层须为同一种几何类型，并输入结果类名。");
                 return;
             }
             SFeatureCls dest = new SFeatureCls(sources[0].GDataBase);

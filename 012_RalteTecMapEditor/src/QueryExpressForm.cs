@@ -5,7 +5,6 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GISControl;
-using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor
@@ -142,7 +141,7 @@ namespace RalteTec.MapEditor
         {
             if (comboBoxEdit_Layer.Visible && SelectedMapLayer == null)
             {
-                XMessageBox.Information(Resources.String_InputPrompt);
+                XMessageBox.Information("请选择图层。");
                 return;
             }
             DialogResult = DialogResult.OK;

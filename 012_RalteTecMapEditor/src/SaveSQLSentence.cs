@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor
@@ -33,7 +32,7 @@ namespace RalteTec.MapEditor
         {
             if (SQLSentenceName.Length == 0)
             {
-                XMessageBox.Information(Resources.String_InputPrompt);
+                XMessageBox.Information("请输入语句描述。");
                 return;
             }
             DialogResult = DialogResult.OK;

@@ -660,8 +660,8 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(FieldType.Double, db.DomainMng.Get(db.DomainMng.GetIDList(DomainType.DMT_RANGE).Single()).FieldType);
         }
 
-        // Job 12: the spatial references show each kind once; the user section's menu makes a new reference and imports
-        // one; a reference's menu exports it, changes it in its properties and deletes it.
+        // Job 12: the spatial references show each kind once; the user section's menu makes a new reference (of the unit
+        // chosen by its name) and imports one; a reference's menu exports it, changes it in its properties and deletes it.
         [Fact]
         public void SpatialReferenceMenus()
         {
@@ -675,6 +675,7 @@ namespace RalteTec.Tests.GDBManager
             TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.CUSpatialReference>(dlg =>
             {
                 Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                Find<ComboBoxEdit>(dlg, "comboBox_Unit").SelectedItem = "Kilometer";
                 Ok(dlg);
             });
             Assert.Equal("defSrefPopMenu", PopupClick(section, Res.String_NewGeoCoord));
@@ -682,6 +683,7 @@ namespace RalteTec.Tests.GDBManager
             Func<string, bool> stored = n => TestHost.Ui(() => db.SpatialRefMng.GetID(n) > 0);
             Assert.NotNull(child(name));
             Assert.True(stored(name));
+            Assert.Equal(RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_KMeter, TestHost.Ui(() => db.SpatialRefMng.Get(db.SpatialRefMng.GetID(name)).Unit));
 
             string file = Path.Combine(Dir, name + ".xml");
             OnFileDialog(file);

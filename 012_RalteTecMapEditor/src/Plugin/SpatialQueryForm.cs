@@ -5,7 +5,6 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl;
-using RalteTec.MapEditor.Plugin.Properties;
 using RalteTec.PlugUtility;
 
 namespace RalteTec.MapEditor.Plugin
@@ -48,7 +47,7 @@ namespace RalteTec.MapEditor.Plugin
             int q = comboBoxEdit_QueryLayer.SelectedIndex, r = comboBoxEdit_ReferLayer.SelectedIndex;
             if (q < 0 || r < 0)
             {
-                XMessageBox.Information(Resources.String_InputPrompt);
+                XMessageBox.Information("请选择查询图层和参考图层。");
                 return;
             }
             MapLayer queryLayer = layers[q], referLayer = layers[r];

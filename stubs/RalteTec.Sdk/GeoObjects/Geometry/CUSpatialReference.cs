@@ -2,8 +2,10 @@
 // change (read only for a built-in one); SpatialReference is the result.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using RalteTec.UI.Controls;
 
 namespace RalteTec.GeoObjects.SpatialRef
 {
@@ -40,6 +42,35 @@ namespace RalteTec.GeoObjects.SpatialRef
         /// <summary>The reference as edited (after OK).</summary>
         public SRefData SpatialReference { get; set; }
 
+        // Each kind once (the enums' aliases share a value), shown by name.
+        private static readonly SRefLenUnit[] Units = Enum.GetValues(typeof(SRefLenUnit)).Cast<SRefLenUnit>().Distinct().ToArray();
+        private static readonly SRefEPType[] Spheroids = Enum.GetValues(typeof(SRefEPType)).Cast<SRefEPType>().Distinct().ToArray();
+        private static readonly SRefPrjType[] Projections = Enum.GetValues(typeof(SRefPrjType)).Cast<SRefPrjType>().Distinct().ToArray();
+
+        private static string UnitName(SRefLenUnit unit)
+        {
+            switch (unit)
+            {
+                case SRefLenUnit.SRLU_Meter: return "Meter";
+                case SRefLenUnit.SRLU_KMeter: return "Kilometer";
+                case SRefLenUnit.SRLU_Decimeter: return "Decimeter";
+                case SRefLenUnit.SRLU_Centimeter: return "Centimeter";
+                case SRefLenUnit.SRLU_Millimeter: return "Millimeter";
+                case SRefLenUnit.SRLU_Degree: return "Degree";
+                case SRefLenUnit.SRLU_Minute: return "Minute";
+                case SRefLenUnit.SRLU_Sec: return "Second";
+                case SRefLenUnit.SRLU_Mil: return "Mil";
+                case SRefLenUnit.SRUDDDMMSS: return "Degree-minute-second (DDDMMSS)";
+                case SRefLenUnit.enumSRefLenFoot: return "Foot";
+                case SRefLenUnit.enumSRefLenInch: return "Inch";
+                case SRefLenUnit.enumSRefLenMile: return "Mile";
+                case SRefLenUnit.enumSRefLenNauticalMile: return "Nautical mile";
+                case SRefLenUnit.enumSRefLenYard: return "Yard";
+                case SRefLenUnit.enumSRefLenDecaMeter: return "Decameter";
+                default: return "Unknown";
+            }
+        }
+
         private void InitializeComponent()
         {
             Text = "Spatial reference";
@@ -61,12 +92,12 @@ namespace RalteTec.GeoObjects.SpatialRef
                 top += 32;
             }
             textEdit_Name.Text = data.SRSName ?? "";
-            comboBox_Unit.Properties.Items.AddRange(Enum.GetNames(typeof(SRefLenUnit)));
-            comboBox_Unit.SelectedItem = data.Unit.ToString();
-            comboBox_Spheroid.Properties.Items.AddRange(Enum.GetNames(typeof(SRefEPType)));
-            comboBox_Spheroid.SelectedItem = data.Spheroid.ToString();
-            comboBox_Projection.Properties.Items.AddRange(Enum.GetNames(typeof(SRefPrjType)));
-            comboBox_Projection.SelectedItem = data.ProjType.ToString();
+            comboBox_Unit.Properties.Items.AddRange(Units.Select(u => (object)UnitName(u)).ToArray());
+            comboBox_Unit.SelectedIndex = Array.IndexOf(Units, data.Unit);
+            comboBox_Spheroid.Properties.Items.AddRange(Spheroids.Select(t => (object)LanguageConvert.SRefEPTypeConvert(t)).ToArray());
+            comboBox_Spheroid.SelectedIndex = Array.IndexOf(Spheroids, data.Spheroid);
+            comboBox_Projection.Properties.Items.AddRange(Projections.Select(t => (object)LanguageConvert.SRefPrjTypeConvert(t)).ToArray());
+            comboBox_Projection.SelectedIndex = Array.IndexOf(Projections, data.ProjType);
             comboBox_Projection.Enabled = !readOnly && data.Type == SRefType.SRT_PRJ;
             spin_Zone.Value = data.Zone;
             spin_Zone.Enabled = comboBox_Projection.Enabled;
@@ -92,9 +123,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     SRefData result = data.Clone();
                     result.SRSName = textEdit_Name.Text.Trim();
-                    result.Unit = (SRefLenUnit)Enum.Parse(typeof(SRefLenUnit), comboBox_Unit.Text);
-                    result.Spheroid = (SRefEPType)Enum.Parse(typeof(SRefEPType), comboBox_Spheroid.Text);
-                    result.ProjType = (SRefPrjType)Enum.Parse(typeof(SRefPrjType), comboBox_Projection.Text);
+                    result.Unit = Units[comboBox_Unit.SelectedIndex];
+                    result.Spheroid = Spheroids[comboBox_Spheroid.SelectedIndex];
+                    result.ProjType = Projections[comboBox_Projection.SelectedIndex];
                     result.Zone = (int)spin_Zone.Value;
                     SpatialReference = result;
                 }

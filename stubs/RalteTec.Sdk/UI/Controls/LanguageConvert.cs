@@ -174,12 +174,24 @@ namespace RalteTec.UI.Controls
 
         public static string SRefEPTypeConvert(RalteTec.GeoObjects.SpatialRef.SRefEPType type)
         {
-            return type.ToString();
+            switch (type)
+            {
+                case RalteTec.GeoObjects.SpatialRef.SRefEPType.EPGeodeticBeijing54: return "Beijing 1954";
+                case RalteTec.GeoObjects.SpatialRef.SRefEPType.EPInternationa1980: return "International 1980";
+                default: return type.ToString();
+            }
         }
 
         public static string SRefPrjTypeConvert(RalteTec.GeoObjects.SpatialRef.SRefPrjType type)
         {
-            return type.ToString();
+            switch (type)
+            {
+                case RalteTec.GeoObjects.SpatialRef.SRefPrjType.SRT_UTM: return "UTM";
+                case RalteTec.GeoObjects.SpatialRef.SRefPrjType.SP_PrjZone: return "Gauss-Kruger (zones)";
+                case RalteTec.GeoObjects.SpatialRef.SRefPrjType.SRPT_DEGREE: return "None (longitude and latitude)";
+                case RalteTec.GeoObjects.SpatialRef.SRefPrjType.PgrMercator: return "Mercator";
+                default: return type.ToString();
+            }
         }
 
         public static string WgtTypeConvert(RalteTec.GeoDataBase.Net.WgtType type)
