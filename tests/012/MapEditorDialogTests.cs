@@ -435,6 +435,44 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal("103,204", TestHost.Ui(() => { var d = (Dot)points.GetGeometry(1); return Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6); }));
         }
 
+        // The correction dialog moves a class in place by its formulas (E=x+250, N=2*y), then by a control point file
+        // whose theory points lie 250 east of the practice ones.
+        [Fact]
+        public void ErrorCorrection_ByFormulasThenByControlPoints_MovesThePointsAsTheyGive()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var points = new SFeatureCls(db);
+            points.Create("pts", GeomType.Point);
+            points.Append(new Dot(3, 4), null, null);
+            string gcp = Path.Combine(Path.GetTempPath(), "t012shift.gr1");
+            File.WriteAllLines(gcp, new[] { "1\t0\t0\t250\t0\t0\t1\t", "2\t10\t0\t260\t0\t0\t1\t", "3\t0\t10\t250\t10\t0\t1\t" });
+            TestHost.Click<GeoCheckCommand>();
+            var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
+            Func<string> at = () => TestHost.Ui(() => { var d = (Dot)points.GetGeometry(1); return Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6); });
+            var moved = new List<string>();
+            TestHost.OnDialog<VectorCheckForm>(f =>
+            {
+                F<ButtonEdit>(f, "buttonEdit1").Text = points.URL;
+                F<CheckEdit>(f, "checkEdit3").Checked = true;
+                F<CheckEdit>(f, "checkEditCorrectByMath").Checked = true;
+                F<TextEdit>(f, "textEdit1").Text = "x+250";
+                F<TextEdit>(f, "textEdit2").Text = "2*y";
+                M.OnForm("MessageBoxForm", m => m.Close());
+                Call(f, "simpleButton1_Click");
+                moved.Add(at());
+                F<CheckEdit>(f, "checkEditCorrectByGCPFile").Checked = true;
+                F<ButtonEdit>(f, "buttonEdit3").Text = gcp;
+                M.OnForm("MessageBoxForm", m => m.Close());
+                Call(f, "simpleButton1_Click");
+                moved.Add(at());
+                f.DialogResult = DialogResult.Cancel;
+            });
+            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemVectorCheck").PerformClick());
+            Assert.Equal(new[] { "253,8", "503,8" }, moved);
+        }
+
         [Fact]
         public void ErrorCorrection_VectorCheck_TheControlPointFileButtonTakesTheFileChosenInItsDialog()
         {

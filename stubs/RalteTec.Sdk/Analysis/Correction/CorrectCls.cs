@@ -1,6 +1,8 @@
 // Stand-in for the GIS SDK's vector correction: a transformation fitted by least squares to control points
-// (practice -> theory; affine, plus the second-order terms when there are enough points for them) applied to
-// every point of a class's features, in place or into another class.
+// (practice -> theory; affine, plus the second-order terms when there are enough points for them), or given by
+// formulas ("E=...", "N=...", "A=..." over x, y and z: numbers, + - * / ^, brackets, sin cos tan sqrt abs), applied to
+// every point of a class's features, in place or into another class. The features' points are plane ones: E and N
+// are computed with z = 0, and the height formula has no height to write.
 using System;
 using System.Collections.Generic;
 using RalteTec.GeoDataBase;
@@ -12,10 +14,146 @@ namespace RalteTec.Analysis.Correction
     public class CorrectCls
     {
         private double[] cx, cy;
+        private Func<double, double, double, double> east, north;
 
-        /// <summary>A correction given by formulas (E=, N=, A=): no formula engine here, so it stays unusable (Handle zero).</summary>
+        /// <summary>A correction given by formulas (E=, N=, A=, in that order); Handle is zero when one of them cannot be read.</summary>
         public CorrectCls(string arg1, object arg2, string arg3, object arg4, string arg5, object arg6)
         {
+            Func<double, double, double, double> e = Formula.Read(arg1, "E"), n = Formula.Read(arg3, "N"), a = Formula.Read(arg5, "A");
+            if (e == null || n == null || a == null)
+                return;
+            east = e;
+            north = n;
+            Handle = new IntPtr(1);
+        }
+
+        /// <summary>A formula "name=expression" over x, y and z, read into a function; null when it is not one.</summary>
+        private class Formula
+        {
+            private readonly string text;
+            private int at;
+
+            private Formula(string text)
+            {
+                this.text = text;
+            }
+
+            public static Func<double, double, double, double> Read(string formula, string name)
+            {
+                string[] sides = (formula ?? "").Replace(" ", "").Split('=');
+                if (sides.Length != 2 || !string.Equals(sides[0], name, StringComparison.OrdinalIgnoreCase) || sides[1].Length == 0)
+                    return null;
+                var reader = new Formula(sides[1].ToLowerInvariant());
+                Func<double, double, double, double> f = reader.Sum();
+                return f != null && reader.at == reader.text.Length ? f : null;
+            }
+
+            private bool Take(char c)
+            {
+                if (at < text.Length && text[at] == c)
+                {
+                    at++;
+                    return true;
+                }
+                return false;
+            }
+
+            private Func<double, double, double, double> Sum()
+            {
+                Func<double, double, double, double> left = Product();
+                while (left != null)
+                {
+                    Func<double, double, double, double> l = left, r;
+                    if (Take('+'))
+                        left = (r = Product()) == null ? null : (x, y, z) => l(x, y, z) + r(x, y, z);
+                    else if (Take('-'))
+                        left = (r = Product()) == null ? null : (x, y, z) => l(x, y, z) - r(x, y, z);
+                    else
+                        break;
+                }
+                return left;
+            }
+
+            private Func<double, double, double, double> Product()
+            {
+                Func<double, double, double, double> left = Power();
+                while (left != null)
+                {
+                    Func<double, double, double, double> l = left, r;
+                    if (Take('*'))
+                        left = (r = Power()) == null ? null : (x, y, z) => l(x, y, z) * r(x, y, z);
+                    else if (Take('/'))
+                        left = (r = Power()) == null ? null : (x, y, z) => l(x, y, z) / r(x, y, z);
+                    else
+                        break;
+                }
+                return left;
+            }
+
+            private Func<double, double, double, double> Power()
+            {
+                Func<double, double, double, double> b = Unary(), p;
+                if (b == null || !Take('^'))
+                    return b;
+                return (p = Power()) == null ? null : (x, y, z) => Math.Pow(b(x, y, z), p(x, y, z));
+            }
+
+            private Func<double, double, double, double> Unary()
+            {
+                if (Take('+'))
+                    return Unary();
+                if (Take('-'))
+                {
+                    Func<double, double, double, double> u = Unary();
+                    return u == null ? null : (x, y, z) => -u(x, y, z);
+                }
+                return Atom();
+            }
+
+            private static readonly Dictionary<string, Func<double, double>> Functions = new Dictionary<string, Func<double, double>>
+            {
+                { "sin", Math.Sin }, { "cos", Math.Cos }, { "tan", Math.Tan }, { "sqrt", Math.Sqrt }, { "abs", Math.Abs }
+            };
+
+            private Func<double, double, double, double> Atom()
+            {
+                if (Take('('))
+                {
+                    Func<double, double, double, double> inner = Sum();
+                    return inner != null && Take(')') ? inner : null;
+                }
+                int start = at;
+                if (at < text.Length && (char.IsDigit(text[at]) || text[at] == '.'))
+                {
+                    while (at < text.Length && (char.IsDigit(text[at]) || text[at] == '.'))
+                        at++;
+                    // An exponent: e, a sign maybe, digits.
+                    if (at + 1 < text.Length && text[at] == 'e' && (char.IsDigit(text[at + 1]) || "+-".IndexOf(text[at + 1]) >= 0))
+                    {
+                        at += 2;
+                        while (at < text.Length && char.IsDigit(text[at]))
+                            at++;
+                    }
+                    double value;
+                    if (!double.TryParse(text.Substring(start, at - start), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+                        return null;
+                    return (x, y, z) => value;
+                }
+                while (at < text.Length && char.IsLetter(text[at]))
+                    at++;
+                string word = text.Substring(start, at - start);
+                switch (word)
+                {
+                    case "x": return (x, y, z) => x;
+                    case "y": return (x, y, z) => y;
+                    case "z": return (x, y, z) => z;
+                }
+                Func<double, double> function;
+                if (!Functions.TryGetValue(word, out function) || !Take('('))
+                    return null;
+                Func<double, double, double, double> argument = Sum();
+                return argument != null && Take(')') ? (x, y, z) => function(argument(x, y, z)) : null;
+            }
         }
 
         /// <summary>Fits the transformation to the control points; Handle is zero when too few of them are given.</summary>
@@ -87,6 +225,8 @@ namespace RalteTec.Analysis.Correction
 
         private Dot Apply(Dot d)
         {
+            if (east != null)
+                return new Dot(east(d.X, d.Y, 0), north(d.X, d.Y, 0));
             double[] row = Terms(d.X, d.Y, cx.Length);
             double x = 0, y = 0;
             for (int i = 0; i < row.Length; i++)
