@@ -64,16 +64,21 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 40.0, 20 }, new[] { r.XMax - r.XMin, r.YMax - r.YMin });
         }
 
-        [Fact]
-        public void MutiClsProjectClass_APointClassOfGeographicReference_IsProjectedAsTheSinglePointProjectionProjectsIt()
+        /// <summary>A class of (117.5, 30.5) and (118, 31) in degrees (Xi'an 1980).</summary>
+        private static SFeatureCls GeographicPoints(DataBase db)
         {
-            string url;
-            DataBase db = NewDataBase(out url);
             var pts = new SFeatureCls(db);
             pts.Create("pts", GeomType.Point);
             pts.SrID = db.SpatialRefMng.GetID("地理坐标系(西安)_度");
             pts.Append(new Dot(117.5, 30.5), null, null);
             pts.Append(new Dot(118, 31), null, null);
+            return pts;
+        }
+
+        /// <summary>Projects the class in the batch projection to the Gauss-Kruger zone 39 (3 degrees), its name with "_gk", the
+        /// batch change's other choices made by target; the row after the run.</summary>
+        private static DataRow ProjectInBatch(SFeatureCls pts, Action<Form> target)
+        {
             DataRow row = null;
             M.OnForm("AllKindsMuticlsProjectForm", f =>
             {
@@ -91,8 +96,7 @@ namespace RalteTec.Tests.MapEditor
                     Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_SRef").Controls.OfType<Button>().First(b => b.Visible).PerformClick();
                     Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
                     Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_gk";
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
-                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+                    target(m);
                     Field<DevExpress.XtraEditors.SimpleButton>(m, "simpleButton_OK").PerformClick();
                 });
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "mutiplysimpleButton3").PerformClick();
@@ -101,6 +105,19 @@ namespace RalteTec.Tests.MapEditor
                 f.Close();
             });
             TestHost.Click<MutiClsProjectClass>();
+            return row;
+        }
+
+        [Fact]
+        public void MutiClsProjectClass_APointClassOfGeographicReference_IsProjectedAsTheSinglePointProjectionProjectsIt()
+        {
+            string url;
+            SFeatureCls pts = GeographicPoints(NewDataBase(out url));
+            DataRow row = ProjectInBatch(pts, m =>
+            {
+                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+            });
             Assert.Equal(ProjDestDataErrorType.NoError, (ProjDestDataErrorType)row[12]);
             var projected = new SFeatureCls();
             Assert.True(projected.Open(url + "/sfcls/pts_gk"));
@@ -109,6 +126,46 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(548000, first.X, 0);
             Assert.Equal(3375650, first.Y, 0);
             Assert.Equal("高斯大地坐标系_西安80_39带3_北", projected.GDataBase.SpatialRefMng.Get(projected.SrID).SRSName);
+        }
+
+        // Into a disk folder, through a seven-parameter transformation that turns 36" about the Z axis: the point file
+        // written opens back as a class, its first point where (117.49, 30.5) projects (547039.78, 3375645.40), 36" west.
+        [Fact]
+        public void MutiClsProjectClass_IntoAFolderThroughASevenParameterTransformation_WritesAPointFileOfTheMovedPoints()
+        {
+            string url;
+            SFeatureCls pts = GeographicPoints(NewDataBase(out url));
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t012p_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(folder);
+            string list = System.IO.Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.ElpTrans), "TransLst.dat");
+            string kept = System.IO.File.Exists(list) ? System.IO.File.ReadAllText(list) : null;
+            System.IO.File.WriteAllLines(list, new[] { "rz36\t1\t1\t1\t0\t0\t0\t0\t0\t36\t0" });
+            DataRow row;
+            try
+            {
+                row = ProjectInBatch(pts, m =>
+                {
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
+                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = folder;
+                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_ElpTrans").Checked = true;
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(m, "comboBoxEdit_ElpTrans").SelectedIndex = 1;
+                });
+            }
+            finally
+            {
+                if (kept != null)
+                    System.IO.File.WriteAllText(list, kept);
+                else
+                    System.IO.File.Delete(list);
+            }
+            Assert.Equal(ProjDestDataErrorType.NoError, (ProjDestDataErrorType)row[12]);
+            var written = new SFeatureCls();
+            Assert.True(written.Open("file:///" + System.IO.Path.Combine(folder, "pts_gk.wt")));
+            Assert.Equal(2, written.Count);
+            Dot first = (Dot)written.GetGeometry(1);
+            Assert.InRange(first.X, 547039.68, 547039.88);
+            Assert.InRange(first.Y, 3375645.30, 3375645.50);
+            written.Close();
         }
 
         [Fact]

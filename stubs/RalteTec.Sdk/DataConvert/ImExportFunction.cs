@@ -175,7 +175,7 @@ namespace RalteTec.DataConvert
         }
 
         /// <summary>Reads a text table: an object class of its rows, or a feature or annotation class when it leads with geometry.</summary>
-        private static bool ImportTable(DataBase db, int dsID, string name, string file)
+        internal static bool ImportTable(DataBase db, int dsID, string name, string file)
         {
             string[] lines;
             try
@@ -368,6 +368,12 @@ namespace RalteTec.DataConvert
             {
                 return false;
             }
+        }
+
+        /// <summary>Writes a class to a file in its plain text form (as the export writes it).</summary>
+        internal static void WriteTable(IVectorCls cls, string path)
+        {
+            File.WriteAllLines(path, Lines(cls).ToArray());
         }
 
         /// <summary>The class as lines of text: the column names, then a line a feature.</summary>

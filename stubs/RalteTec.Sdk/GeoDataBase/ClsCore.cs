@@ -1,4 +1,8 @@
-// Stand-in for the GIS SDK's class access shared by every kind of class: open, create, rows, query.
+// Stand-in for the GIS SDK's class access shared by every kind of class: open, create, rows, query. A class named by a
+// file:/// URL (a point .wt, line .wl or region .wp file; "@ann" after a .wt names its annotations) is kept in a database
+// of its own while open: opening reads the file, closing writes it, in the plain form of the stand-in's import and
+// export (DataConvert/ImExportFunction.cs). Such a file holds points or annotations: the other part of a .wt is empty,
+// and is written to the file only when the file holds none of the first.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -27,6 +31,91 @@ namespace RalteTec.GeoDataBase
             get { return Data != null && DB != null && DB.Store != null; }
         }
 
+        /// <summary>The file of a class named by a file:/// URL, while it is open (null for a class of a database).</summary>
+        public string FilePath;
+        private bool fileAnn, fileNew;
+
+        private static bool IsFileUrl(string url)
+        {
+            return url != null && url.StartsWith("file:///", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The path a file:/// URL names (its '\' the system's separator); ann: it names a .wt file's annotations.</summary>
+        private static string FileOf(string url, out bool ann)
+        {
+            string path = url.Substring("file:///".Length);
+            ann = path.EndsWith("@ann", StringComparison.OrdinalIgnoreCase);
+            if (ann)
+                path = path.Substring(0, path.Length - 4);
+            if (System.IO.Path.DirectorySeparatorChar != '/')
+                return path;
+            // "file:///" + "/folder\\name.wt" as the callers join them, or "file:///folder/name.wt".
+            path = path.Replace('\\', '/');
+            return path.StartsWith("/") ? path : "/" + path;
+        }
+
+        /// <summary>Reads the class of a file into a database of its own (an empty class of this kind when the file holds the other part).</summary>
+        private bool OpenFile(string url)
+        {
+            bool ann;
+            string path = FileOf(url, out ann);
+            string name = System.IO.Path.GetFileNameWithoutExtension(path);
+            DataBase db = System.IO.File.Exists(path) ? DataBase.OpenTempDB() : null;
+            if (db == null || !RalteTec.DataConvert.ImExportFunction.ImportTable(db, 0, name, path))
+            {
+                DataBase.FreeTempDB(db);
+                return false;
+            }
+            DB = db;
+            int id = db.XClsIsExist(kind, name);
+            if (id > 0)
+                Open(id);
+            else if (kind == XClsType.SFeatureCls || kind == XClsType.AnnotationCls)
+                Create(kind == XClsType.SFeatureCls ? new SFClsInfo { Name = name, FType = FileKind(path) } : (XClsInfo)new AClsInfo { Name = name, FType = RalteTec.GeoObjects.GeomType.Annotation }, null);
+            if (Data == null)
+            {
+                DataBase.FreeTempDB(db);
+                DB = null;
+                return false;
+            }
+            FilePath = path;
+            fileAnn = ann;
+            db.store.Dirty = false;
+            return true;
+        }
+
+        /// <summary>The kind of features a file's extension names.</summary>
+        private static RalteTec.GeoObjects.GeomType FileKind(string path)
+        {
+            switch (System.IO.Path.GetExtension(path).ToLowerInvariant())
+            {
+                case ".wl": return RalteTec.GeoObjects.GeomType.Line;
+                case ".wp": return RalteTec.GeoObjects.GeomType.Region;
+                default: return RalteTec.GeoObjects.GeomType.Point;
+            }
+        }
+
+        /// <summary>Writes the class to its file (made anew, or changed since it was read), unless the file holds features of the other part of a .wt.</summary>
+        private void WriteFile()
+        {
+            if (!fileNew && !DB.store.Dirty)
+                return;
+            bool annotations = kind == XClsType.AnnotationCls;
+            if (System.IO.File.Exists(FilePath))
+            {
+                string[] lines = System.IO.File.ReadAllLines(FilePath);
+                if (lines.Length > 1 && lines[0].StartsWith("WKT:") && lines[0].StartsWith("WKT:Annotation") != annotations && lines.Skip(1).Any(l => l.Trim().Length > 0))
+                    return;
+            }
+            IVectorCls cls;
+            if (annotations)
+                cls = new AnnotationCls(DB);
+            else
+                cls = new SFeatureCls(DB);
+            (annotations ? ((AnnotationCls)cls).core : ((SFeatureCls)cls).core).Data = Data;
+            RalteTec.DataConvert.ImExportFunction.WriteTable(cls, FilePath);
+        }
+
         public bool Open(int id)
         {
             Data = DB != null && DB.Store != null ? DB.Store.Get(kind, id) : null;
@@ -36,6 +125,8 @@ namespace RalteTec.GeoDataBase
         /// <summary>Opens by class name, or by a GDBP:// URL (which also opens the database).</summary>
         public bool Open(string nameOrUrl)
         {
+            if (IsFileUrl(nameOrUrl))
+                return OpenFile(nameOrUrl);
             if (nameOrUrl != null && nameOrUrl.StartsWith("GDBP://", StringComparison.OrdinalIgnoreCase))
             {
                 DataBase db;
@@ -51,6 +142,21 @@ namespace RalteTec.GeoDataBase
 
         public int Create(XClsInfo info, Fields fields)
         {
+            if (IsFileUrl(info.Name))
+            {
+                string path = FileOf(info.Name, out fileAnn);
+                DB = DataBase.OpenTempDB();
+                info.Name = System.IO.Path.GetFileNameWithoutExtension(path);
+                int made = Create(info, fields);
+                if (made > 0)
+                {
+                    FilePath = path;
+                    fileNew = true;
+                }
+                else
+                    DataBase.FreeTempDB(DB);
+                return made;
+            }
             if (DB == null && info.Name != null && info.Name.StartsWith("GDBP://", StringComparison.OrdinalIgnoreCase))
             {
                 DB = DataBase.OpenByURL(info.Name);
@@ -73,6 +179,15 @@ namespace RalteTec.GeoDataBase
 
         public void Close()
         {
+            if (FilePath != null)
+            {
+                if (Data != null)
+                    WriteFile();
+                DataBase.FreeTempDB(DB);
+                DB = null;
+                FilePath = null;
+                fileNew = false;
+            }
             Data = null;
         }
 
@@ -105,11 +220,28 @@ namespace RalteTec.GeoDataBase
             {
                 if (Data == null)
                     return "";
+                if (FilePath != null)
+                    return "file:///" + FilePath + (fileAnn ? "@ann" : "");
                 string url = DB.URL + "/";
                 if (Data.Info.DsID > 0 && kind != XClsType.RasterDataset && kind != XClsType.FeatureDataSet)
                     url += "ds/" + DB.GetXclsName(XClsType.FeatureDataSet, Data.Info.DsID) + "/";
                 return url + UrlSegment(kind) + "/" + Data.Info.Name;
             }
+        }
+
+        /// <summary>A feature's geometry in another spatial reference: its TransSRS, or each of its points through the ellipsoid transformation.</summary>
+        public static object Project(object geometry, RalteTec.GeoObjects.SpatialRef.SRefData from, RalteTec.GeoObjects.SpatialRef.SRefData to, ElpTransParam param)
+        {
+            if (!(geometry is IGeometry))
+                return geometry;
+            if (param == null)
+                return ((IGeometry)geometry).TransSRS(from, to);
+            return RalteTec.GeoMap.EditUtility.FeatureEdits.Map((IGeometry)geometry, d =>
+            {
+                double x = d.X, y = d.Y;
+                RalteTec.GeoObjects.SpatialRef.SRefUnitScale.Convert(from, to, param, ref x, ref y);
+                return new Dot(x, y);
+            });
         }
 
         public static string UrlSegment(XClsType type)

@@ -462,15 +462,15 @@ namespace RalteTec.GeoDataBase
             LengthToField(arg1, indexLength, out num, null);
         }
 
-        /// <summary>Copies the features into desCls, projected from this class's spatial reference into desptr (the geometries' TransSRS),
-        /// and gives desCls that reference.</summary>
+        /// <summary>Copies the features into desCls, projected from this class's spatial reference into desptr (the geometries' TransSRS, or
+        /// point by point through the ellipsoid transformation when one is given), and gives desCls that reference.</summary>
         public bool ProjTrans(RalteTec.GeoObjects.SpatialRef.SRefData desptr, SFeatureCls desCls, RalteTec.GeoObjects.Geometry.ElpTransParam ellparam)
         {
             if (core.Data == null || desCls == null || !desCls.HasOpen())
                 return false;
             RalteTec.GeoObjects.SpatialRef.SRefData srcptr = GDataBase != null ? GDataBase.SpatialRefMng.Get(SrID) : null;
             foreach (XClsData.Row row in core.Data.Rows.Values)
-                desCls.core.Append(row.Geometry is IGeometry ? ((IGeometry)row.Geometry).TransSRS(srcptr, desptr) : row.Geometry, row.Att, row.Info);
+                desCls.core.Append(ClsCore.Project(row.Geometry, srcptr, desptr, ellparam), row.Att, row.Info);
             if (desptr != null && desCls.GDataBase != null)
                 desCls.SrID = desCls.GDataBase.SpatialRefMng.AppendEx(desptr);
             return true;

@@ -65,10 +65,14 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return Dot;
         }
-        /// <summary>The point in another spatial reference through an ellipsoid transformation (no projection engine: the coordinates are kept).</summary>
+        /// <summary>The point in another spatial reference through an ellipsoid transformation (as TransSRS without one when it is null).</summary>
         public object TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData pSrcSRS, RalteTec.GeoObjects.SpatialRef.SRefData pDestSRS, ElpTransParam param)
         {
-            return TransSRS(pSrcSRS, pDestSRS);
+            GeoPoint point = Clone();
+            double x = point.Dot.X, y = point.Dot.Y;
+            if (SRefUnitScale.Convert(pSrcSRS, pDestSRS, param, ref x, ref y))
+                point.Dot = new Dot3D(x, y, point.Dot.Z);
+            return point;
         }
 
         public RalteTec.GeoObjects.GeometryDimension Dimension

@@ -1,6 +1,9 @@
 // Stand-in for the GIS SDK's coordinate conversion between spatial references, as far as the stand-in's
 // references go: their length/angle units and scale rate, and the Gauss-Kruger projection between geographic and plane
-// (on the plane reference's ellipsoid; no datum shift).
+// (on the plane reference's ellipsoid; no datum shift unless an ellipsoid transformation is given: then the point goes
+// to longitude and latitude, to earth-centred X, Y, Z on the transformation's source ellipsoid, through its three shifts
+// or seven parameters (the Bursa model: shifts in metres, rotations in seconds, scale in ppm) and back onto its
+// destination ellipsoid).
 namespace RalteTec.GeoObjects.SpatialRef
 {
     internal static class SRefUnitScale
@@ -54,35 +57,106 @@ namespace RalteTec.GeoObjects.SpatialRef
             return sref.Type == SRefType.SRT_PRJ && sref.ProjName != null && sref.ProjName.IndexOf("Gauss", System.StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
+        /// <summary>The semi-major axis (metres) and flattening of an ellipsoid kind.</summary>
+        private static double[] Ellipsoid(SRefEPType kind)
+        {
+            switch (kind)
+            {
+                case SRefEPType.EPGeodeticBeijing54: return new[] { 6378245, 1 / 298.3 };
+                default: return new[] { 6378140, 1 / 298.257 };
+            }
+        }
+
         /// <summary>Between a geographic reference and a Gauss-Kruger plane (false for other projections: kept).</summary>
         private static bool Project(SRefData from, SRefData to, ref double x, ref double y)
         {
             SRefData plane = IsGeographic(from) ? to : from;
             if (!IsGauss(plane))
                 return false;
-            double a, f;
-            switch (plane.Spheroid)
-            {
-                case SRefEPType.EPGeodeticBeijing54: a = 6378245; f = 1 / 298.3; break;
-                default: a = 6378140; f = 1 / 298.257; break;
-            }
-            double centre = plane.Lon is double && (double)plane.Lon != 0 ? AngleConvert.DMSToD((double)plane.Lon)
-                : plane.ZoneType == SRefZoneType.ThreeZone ? plane.Zone * 3 : plane.Zone * 6 - 3;
-            // A plane in paper units at 1:Rate (1:1万 in millimetres: one unit is 10 m on the ground).
-            double rate = plane.Rate == 0 ? 1 : plane.Rate;
             if (IsGeographic(from))
             {
-                double[] en = GaussForward(a, f, x * Factor(from.AngUnit), y * Factor(from.AngUnit), centre);
-                x = en[0] / rate / Factor(to.Unit);
-                y = en[1] / rate / Factor(to.Unit);
+                ToPlane(plane, x * Factor(from.AngUnit), y * Factor(from.AngUnit), ref x, ref y);
             }
             else
             {
-                double[] lonLat = GaussInverse(a, f, x * Factor(from.Unit) * rate, y * Factor(from.Unit) * rate, centre);
+                double[] lonLat = ToDegrees(from, x, y);
                 x = lonLat[0] / Factor(to.AngUnit);
                 y = lonLat[1] / Factor(to.AngUnit);
             }
             return true;
+        }
+
+        // The central meridian of a Gauss-Kruger plane, and its map units per metre on the ground (a plane in paper units at
+        // 1:Rate, 1:1万 in millimetres: one unit is 10 m on the ground).
+        private static double Centre(SRefData plane)
+        {
+            return plane.Lon is double && (double)plane.Lon != 0 ? AngleConvert.DMSToD((double)plane.Lon)
+                : plane.ZoneType == SRefZoneType.ThreeZone ? plane.Zone * 3 : plane.Zone * 6 - 3;
+        }
+
+        private static double Rate(SRefData plane)
+        {
+            return plane.Rate == 0 ? 1 : plane.Rate;
+        }
+
+        /// <summary>Longitude and latitude (degrees) of a point of a geographic or Gauss-Kruger reference.</summary>
+        private static double[] ToDegrees(SRefData sref, double x, double y)
+        {
+            if (IsGeographic(sref))
+                return new[] { x * Factor(sref.AngUnit), y * Factor(sref.AngUnit) };
+            double[] e = Ellipsoid(sref.Spheroid);
+            return GaussInverse(e[0], e[1], x * Factor(sref.Unit) * Rate(sref), y * Factor(sref.Unit) * Rate(sref), Centre(sref));
+        }
+
+        /// <summary>A point given by longitude and latitude (degrees) in the map units of a Gauss-Kruger plane.</summary>
+        private static void ToPlane(SRefData plane, double lon, double lat, ref double x, ref double y)
+        {
+            double[] e = Ellipsoid(plane.Spheroid);
+            double[] en = GaussForward(e[0], e[1], lon, lat, Centre(plane));
+            x = en[0] / Rate(plane) / Factor(plane.Unit);
+            y = en[1] / Rate(plane) / Factor(plane.Unit);
+        }
+
+        /// <summary>
+        /// Converts (x, y) from one reference into another through an ellipsoid transformation (each reference geographic or a
+        /// Gauss-Kruger plane); without one, or for other references, as Convert does. False when kept.
+        /// </summary>
+        internal static bool Convert(SRefData from, SRefData to, RalteTec.GeoObjects.Geometry.ElpTransParam param, ref double x, ref double y)
+        {
+            if (param == null || from == null || to == null || !(IsGeographic(from) || IsGauss(from)) || !(IsGeographic(to) || IsGauss(to)))
+                return Convert(from, to, ref x, ref y);
+            double[] lonLat = ToDegrees(from, x, y);
+            lonLat = Transform(param, lonLat[0], lonLat[1]);
+            if (IsGeographic(to))
+            {
+                x = lonLat[0] / Factor(to.AngUnit);
+                y = lonLat[1] / Factor(to.AngUnit);
+            }
+            else
+                ToPlane(to, lonLat[0], lonLat[1], ref x, ref y);
+            return true;
+        }
+
+        /// <summary>Longitude and latitude (degrees) on the transformation's source ellipsoid to those on its destination ellipsoid.</summary>
+        private static double[] Transform(RalteTec.GeoObjects.Geometry.ElpTransParam p, double lon, double lat)
+        {
+            double[] src = Ellipsoid((SRefEPType)p.SourceElp), dst = Ellipsoid((SRefEPType)p.DestElp);
+            double e2 = 2 * src[1] - src[1] * src[1], b = lat * System.Math.PI / 180, l = lon * System.Math.PI / 180;
+            double n = src[0] / System.Math.Sqrt(1 - e2 * System.Math.Sin(b) * System.Math.Sin(b));
+            double x = n * System.Math.Cos(b) * System.Math.Cos(l), y = n * System.Math.Cos(b) * System.Math.Sin(l), z = n * (1 - e2) * System.Math.Sin(b);
+            // Three parameters shift only; seven also turn (seconds) and scale (ppm).
+            double seconds = p.TransType == 1 ? System.Math.PI / 180 / 3600 : 0, rx = p.Rx * seconds, ry = p.Ry * seconds, rz = p.Rz * seconds;
+            double m = p.TransType == 1 ? p.Dm * 1e-6 : 0;
+            double x2 = p.Dx + (1 + m) * x + rz * y - ry * z, y2 = p.Dy + (1 + m) * y - rz * x + rx * z, z2 = p.Dz + (1 + m) * z + ry * x - rx * y;
+            // Back to latitude on the destination ellipsoid, by iteration (the height is left out).
+            e2 = 2 * dst[1] - dst[1] * dst[1];
+            double r = System.Math.Sqrt(x2 * x2 + y2 * y2), lat2 = System.Math.Atan2(z2, r * (1 - e2));
+            for (int i = 0; i < 10; i++)
+            {
+                double n2 = dst[0] / System.Math.Sqrt(1 - e2 * System.Math.Sin(lat2) * System.Math.Sin(lat2)), h = r / System.Math.Cos(lat2) - n2;
+                lat2 = System.Math.Atan2(z2, r * (1 - e2 * n2 / (n2 + h)));
+            }
+            return new[] { System.Math.Atan2(y2, x2) * 180 / System.Math.PI, lat2 * 180 / System.Math.PI };
         }
 
         // The meridian arc from the equator to the latitude (radians), in metres.
