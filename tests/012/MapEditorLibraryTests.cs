@@ -310,6 +310,31 @@ namespace RalteTec.Tests
             Assert.True(File.Exists(Path.Combine(back, "old6", "CLib", "font.fnt")));
         }
 
+        // A fresh start's default library (with no data file of its own) has the plain symbols the program ships: Look over
+        // symbol lists its point, line and region ones, the manager's 3D point page its 3D points.
+        [Fact]
+        public void DefaultLibrary_AtAFreshStart_ListsTheShippedSymbolsOfEveryKind()
+        {
+            string[] listed = null;
+            TestHost.OnDialog<RalteTec.UI.Controls.SymbolSelectFormEx>(f =>
+            {
+                listed = f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + i.SubItems[2].Text).ToArray();
+                ((Button)f.CancelButton).PerformClick();
+            });
+            TestHost.Click<LookOverSymbolPlugin>();
+            string[] points3D = null;
+            InManager(f =>
+            {
+                Focus(f, SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary(), Symbol3DLib, 0);
+                ListView list = F<ListView>(F<Symbol3DLibUI>(f, "pntSymbol3DLibUI"), "listView1");
+                points3D = Enumerable.Range(0, list.Items.Count).Select(i => list.Items[i].Text).ToArray();
+            });
+            Assert.Contains("点实心圆", listed);
+            Assert.Contains("线实线", listed);
+            Assert.Contains("区实心填充", listed);
+            Assert.Contains("三维点", points3D);
+        }
+
         [Fact]
         public void Symbol3DLibrary_RenameThenDelete_TheSymbolIsRenamedThenInTheRecycleBin()
         {

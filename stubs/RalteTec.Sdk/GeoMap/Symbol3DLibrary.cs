@@ -1,7 +1,8 @@
 // Stand-in for the GIS SDK's 3D symbol library: the point, line and region 3D symbols of a system library by number
 // (one numbering for all kinds), kept in memory; a removed symbol goes to the recycle bin (reused or removed for good).
 // Save writes the whole library (symbols, recycle bin, classes) to its data file, which ReOpen (and the system library,
-// on first use) reads.
+// on first use) reads; the default library, while it has no data file, reads the plain 3D symbols the program ships beside
+// where that file is kept (Symbols3D.xml).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -119,6 +120,8 @@ namespace RalteTec.GeoMap
             }
             catch (System.Exception)
             {
+                if (GetFilePath() == null && !System.IO.File.Exists(DataFile))
+                    ReadShipped(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(DataFile), "Symbols3D.xml"));
                 return;
             }
             symbols.Clear();
@@ -172,6 +175,53 @@ namespace RalteTec.GeoMap
                     removed.Add(symbol3D);
             }
             return symbol3D.No;
+        }
+        /// <summary>Puts the shipped 3D symbols of the file (kind, number, name, class, colour and size) in place of the library's.</summary>
+        private void ReadShipped(string file)
+        {
+            System.Xml.Linq.XElement root;
+            try
+            {
+                root = System.Xml.Linq.XElement.Load(file);
+            }
+            catch (System.Exception)
+            {
+                return;
+            }
+            symbols.Clear();
+            removed.Clear();
+            foreach (System.Xml.Linq.XElement e in root.Elements("Symbol3D"))
+            {
+                int color = (int)e.Attribute("color");
+                Symbol3D symbol;
+                switch ((string)e.Attribute("type"))
+                {
+                    case "Point":
+                        var point = new PointSymbol3D();
+                        float[] size = ((string)e.Attribute("size")).Split(',').Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                        point.SetUnitSize(size[0], size[1]);
+                        point.SetFillColor(color);
+                        symbol = point;
+                        break;
+                    case "Line":
+                        var line = new LineSymbol3D();
+                        line.SetWidth((float)e.Attribute("width"));
+                        line.SetFillColor(color);
+                        symbol = line;
+                        break;
+                    default:
+                        var surface = new SurfaceSymbol3D();
+                        var face = new SurSymbolItem();
+                        face.SetFillColor(color, true);
+                        face.SetFillColor(color, false);
+                        surface.AddItem(face);
+                        symbol = surface;
+                        break;
+                }
+                symbol.SetName((string)e.Attribute("name"));
+                symbol.SetClassName((string)e.Attribute("class"));
+                AddSymbol((int)e.Attribute("no"), symbol);
+            }
         }
         /// <summary>The library's native handle: one per library.</summary>
         public object Handle { get; set; } = new object();

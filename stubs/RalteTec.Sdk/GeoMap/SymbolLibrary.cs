@@ -1,7 +1,8 @@
 // Stand-in for the GIS SDK's symbol library: the point, line and region symbols of a system library by kind, number
 // and sub-number, kept in memory; a removed symbol goes to the recycle bin (reused or removed for good from there);
 // symbols are written to and read from an XML file (kind, numbers, name, class). Save writes the whole library (symbols,
-// recycle bin, classes) to its data file, which ReOpen (and the system library, on first use) reads.
+// recycle bin, classes) to its data file, which ReOpen (and the system library, on first use) reads; the default library,
+// while it has no data file, reads the plain symbols the program ships beside where that file is kept (Symbols.xml).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -116,7 +117,8 @@ namespace RalteTec.GeoMap
             Symbol s = Find(geomType, symbolNo, symbolSubNo);
             return s != null && removed.Add(s);
         }
-        /// <summary>Reads the library again from its data file, as Save last wrote it (kept as it is when there is no file).</summary>
+        /// <summary>Reads the library again from its data file, as Save last wrote it (kept as it is when there is no file; the
+        /// default library's shipped symbols when it has none).</summary>
         public void ReOpen()
         {
             object[] read;
@@ -127,6 +129,8 @@ namespace RalteTec.GeoMap
             }
             catch (Exception)
             {
+                if (FilePath == null && !System.IO.File.Exists(DataFile))
+                    ReadShipped(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(DataFile), "Symbols.xml"));
                 return;
             }
             symbols.Clear();
@@ -219,6 +223,59 @@ namespace RalteTec.GeoMap
             catch (Exception)
             {
                 return false;
+            }
+        }
+        /// <summary>Puts the shipped symbols of the file (the XML form with each symbol's drawing items) in place of the library's.</summary>
+        private void ReadShipped(string file)
+        {
+            XElement root;
+            try
+            {
+                root = XElement.Load(file);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            symbols.Clear();
+            removed.Clear();
+            foreach (XElement e in root.Elements("Symbol"))
+            {
+                var symbol = new VectorSymbol((SymbolGeomType)Enum.Parse(typeof(SymbolGeomType), (string)e.Attribute("geom")))
+                {
+                    SymbolNo = (int)e.Attribute("no"),
+                    SymbolSubNo = (int)e.Attribute("sub"),
+                    Name = (string)e.Attribute("name"),
+                    ClassName = (string)e.Attribute("class")
+                };
+                foreach (XElement i in e.Elements())
+                {
+                    SDot[] dots = ((string)i.Attribute("points")).Split(' ').Select(d => d.Split(','))
+                        .Select(d => new SDot { X = int.Parse(d[0]), Y = int.Parse(d[1]) }).ToArray();
+                    SymbolItem item;
+                    if (i.Name == "Circle")
+                    {
+                        var circle = new CircleSymbolItem { IsFill = (bool)i.Attribute("fill") };
+                        circle.Set(dots[0], (int)i.Attribute("radius"));
+                        item = circle;
+                    }
+                    else if (i.Name == "Polygon")
+                    {
+                        var polygon = new PolygonSymbolItem();
+                        polygon.Set(dots, new[] { dots.Length });
+                        item = polygon;
+                    }
+                    else
+                    {
+                        var line = new PolyLinSymbolItem();
+                        line.Set(dots, new[] { dots.Length });
+                        item = line;
+                    }
+                    item.IntrinsicClr = (int)i.Attribute("color");
+                    item.IntrinsicPenWid = (double)i.Attribute("width");
+                    symbol.Append(item);
+                }
+                symbols.Add(symbol);
             }
         }
         /// <summary>The library's native handle: one per library.</summary>
