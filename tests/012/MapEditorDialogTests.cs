@@ -497,6 +497,44 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(gcp, chosen);
         }
 
+        // The correction view's Input GCP: a click on a vertex of a data layer, snapped to it, opens the control point dialog
+        // on that vertex; the theory point typed there joins the control points.
+        [Fact]
+        public void ErrorCorrection_InputGcp_AClickSnappedToAVertexAddsItsControlPoint()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var lines = new SFeatureCls(db);
+            lines.Create("lines", GeomType.Line);
+            lines.Append(VLine(10, 20, 60, 20, 60, 70), null, null);
+            TestHost.Click<GeoCheckCommand>();
+            var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
+            TestHost.OnDialog<VectorLayerManagerForm>(f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { lines.URL }; o.DialogResult = DialogResult.OK; });
+                F<SimpleButton>(f, "simpleButtonAddLayerLeft").PerformClick();
+                Call(f, "simpleButtonOK_Click");
+            });
+            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemLayerManager").PerformClick());
+            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemInputGCP").PerformClick());
+            var left = F<MapControl>(check, "m_MapControlLeft");
+            System.Drawing.Point at = M.At(left, 60, 20);
+            TestHost.OnDialog<AddGCPForm>(g =>
+            {
+                F<SpinEdit>(g, "spinEdit_TheoryX").Value = 310;
+                g.DialogResult = DialogResult.OK;
+            });
+            TestHost.Ui(() =>
+            {
+                var args = new MouseEventArgs(MouseButtons.Left, 1, at.X + 1, at.Y + 1, 0);
+                foreach (string name in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(left, new object[] { args });
+            });
+            DataTable gcps = F<DataTable>(check, "m_TableGCP");
+            Assert.Equal(new object[] { 60.0, 20.0, 310.0, 20.0 }, TestHost.Ui(() => gcps.Rows.Cast<DataRow>().Single().ItemArray.Skip(1).Take(4).ToArray()));
+        }
+
         [Fact]
         public void StdFrmClip_TheSheetAtTheMapsCentre_ClipsTheLayersToItsFrame()
         {

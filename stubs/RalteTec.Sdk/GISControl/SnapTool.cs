@@ -77,7 +77,7 @@ namespace RalteTec.GISControl
                 {
                     ses = hit ?? ses;
                     if (Snapted != null)
-                        Snapted(this, new SnapEventArgs());
+                        Snapted(this, new SnapEventArgs { SnapType = type });
                     return new Dot(snapped.X, snapped.Y);
                 }
             }
@@ -111,7 +111,7 @@ namespace RalteTec.GISControl
                 {
                     dot = new Dot(found.X, found.Y);
                     if (Snapted != null)
-                        Snapted(this, new SnapEventArgs());
+                        Snapted(this, new SnapEventArgs { SnapType = Snaptor.SnaptorEnd });
                 }
             }
             return dot;
