@@ -367,6 +367,7 @@ namespace RalteTec.Tests.VelvoLor
             DataBase db = G3DMappingBaseTests.NewProject();
             SFeatureCls regs = NewClass(db, "geomap", GeomType.Region, Box(0, 0, 100, 50), Box(100, 0, 200, 50));
             SFeatureCls lines = NewClass(db, "geobound", GeomType.Line, Line(100, 0, 100, 50));
+            lines.UpdateInfo(1, new RalteTec.GeoObjects.Info.LinInfo { OutClr = new[] { 5, 1, 1 } });
             TestHost.Click<DataImportTool>();
             var offered = new System.Collections.Generic.List<string>();
             PickGdbClass(db, "geomap", offered);
@@ -393,6 +394,7 @@ namespace RalteTec.Tests.VelvoLor
             var bounds = new SFeatureCls(db);
             Assert.True(bounds.Open("geobound_三维"));
             Assert.Equal(1, bounds.Count);
+            Assert.Equal(5, ((RalteTec.GeoObjects.Info.LinInfo)bounds.GetInfo(1)).OutClr[0]);
             TestHost.Ui(() =>
             {
                 Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, surfaces.URL));

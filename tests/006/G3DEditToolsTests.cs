@@ -363,6 +363,37 @@ namespace RalteTec.Tests.G3DEditTools
             Assert.Equal(4, colours.Length);
         }
 
+        // The texture chooser offers classes too: a line class picked in it gives the surface its texture.
+        [Fact]
+        public void SurfaceTexture_AClassPickedInTheChooserTexturesThePickedSurface()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.OnDialog<SetSurTexForm>(f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d =>
+                {
+                    d.Controls.Find("textBox_Name", true).Single().Text = s.Db.Name;
+                    ((Button)d.Controls.Find("button_OK", true).Single()).PerformClick();
+                    ListViewItem item = ((ListView)d.Controls.Find("listView_Items", true).Single()).Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == s.Lines.ClsName);
+                    if (item != null)
+                        item.Selected = true;
+                    ((Button)d.Controls.Find(item != null ? "button_OK" : "button_Cancel", true).Single()).PerformClick();
+                });
+                Control path = f.Controls.Find("buttonEdit_Path", true).Single();
+                path.Controls.OfType<Button>().First().PerformClick();
+                EditScene.Press(f, path.Text == s.Lines.URL ? "确定" : "取消");
+            });
+            var refusal = EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Click<Set_Surface_Tex_Cmd>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Settle();
+            EditScene.StopTool();
+            TestHost.Ui(() => refusal.Stop());
+            Assert.True(TestHost.Ui(() => s.Surfaces.GetInfo(oid).PatID) > 0);
+        }
+
         [Fact]
         public void HideSurface_APickedSurfaceIsHidden()
         {
@@ -744,6 +775,31 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.StopTool();
             Assert.Equal(2, EditScene.Ids(s.Lines).Length);
             Assert.Equal(3, EditScene.Dots(s.Lines, a).Count);
+        }
+
+        // A cut between vertices is made at the clicked place on the line, with the line's height there; a click whose
+        // nearest place on the line is its end cuts nothing.
+        [Fact]
+        public void CutLine_BetweenVerticesThePiecesMeetAtTheClickedPlace_AndNoClickEmptiesTheLine()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 40, 50, 0, 60, 100, 0, 80);
+            EditScene.Fit();
+            double pixel = 100.0 / TestHost.Ui(() => EditScene.ToScreen(100, 0).X - EditScene.ToScreen(0, 0).X);
+            TestHost.Click<CLine_Cut_Cmd>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Mouse("DoubleClick", 10, 0);
+            EditScene.Mouse("DoubleClick", 75, 0);
+            EditScene.Mouse("DoubleClick", 100 + 2 * pixel, 0);
+            EditScene.StopTool();
+            long[] ids = EditScene.Ids(s.Lines);
+            Dots3D a = EditScene.Dots(s.Lines, oid), b = EditScene.Dots(s.Lines, ids.Single(id => id != oid));
+            Dot3D cut = a.GetItem(1);
+            Assert.Equal(2, a.Count);
+            Assert.Equal(new[] { cut.X, 50, 100 }, Enumerable.Range(0, b.Count).Select(i => b.GetItem(i).X));
+            Assert.InRange(cut.X, 10 - pixel, 10 + pixel);
+            Assert.Equal(40 + cut.X * 0.4, cut.Z, 6);
+            Assert.Equal(cut.Z, b.GetItem(0).Z, 6);
         }
 
         [Fact]

@@ -175,15 +175,41 @@ namespace NativeEngine
             return 1;
         }
 
-        /// <summary>Splits the line at its point nearest to dot into out1 (start..point) and out2 (point..end).</summary>
+        /// <summary>Splits the line at the point on it nearest to dot (its height taken along that segment) into out1
+        /// (start..point) and out2 (point..end); 0 when that point is an end of the line (or it has fewer than two points).</summary>
         public static int Cut(void* line, D_3DOT* dot, void* out1, void* out2)
         {
             List<double[]> pts = Points(line);
-            int at = dot == null ? -1 : NearestVertex(pts, dot);
-            if (at <= 0 || at >= pts.Count - 1)
+            if (dot == null || pts.Count < 2)
                 return 0;
-            SetPoints(out1, pts.GetRange(0, at + 1), Dimension(line) == 3);
-            SetPoints(out2, pts.GetRange(at, pts.Count - at), Dimension(line) == 3);
+            int seg = 0;
+            double t = 0, bd = double.MaxValue;
+            for (int i = 0; i + 1 < pts.Count; i++)
+            {
+                double[] a = pts[i], b = pts[i + 1];
+                double dx = b[0] - a[0], dy = b[1] - a[1], dz = b[2] - a[2], len2 = dx * dx + dy * dy + dz * dz;
+                double u = len2 > 0 ? Math.Max(0, Math.Min(1, ((dot->x - a[0]) * dx + (dot->y - a[1]) * dy + (dot->z - a[2]) * dz) / len2)) : 0;
+                double d = Dist2(new[] { a[0] + u * dx, a[1] + u * dy, a[2] + u * dz }, dot);
+                if (d < bd)
+                {
+                    bd = d;
+                    seg = i;
+                    t = u;
+                }
+            }
+            if ((seg == 0 && t <= 0) || (seg == pts.Count - 2 && t >= 1))
+                return 0;
+            double[] p0 = pts[seg], p1 = pts[seg + 1];
+            double[] at = { p0[0] + t * (p1[0] - p0[0]), p0[1] + t * (p1[1] - p0[1]), p0[2] + t * (p1[2] - p0[2]) };
+            // The point of the cut ends the first piece and starts the second, once (a vertex there is that point).
+            List<double[]> first = pts.GetRange(0, t < 1 ? seg + 1 : seg + 2), second = pts.GetRange(t > 0 ? seg + 1 : seg, pts.Count - (t > 0 ? seg + 1 : seg));
+            if (t > 0 && t < 1)
+            {
+                first.Add(at);
+                second.Insert(0, at);
+            }
+            SetPoints(out1, first, Dimension(line) == 3);
+            SetPoints(out2, second, Dimension(line) == 3);
             return 1;
         }
 

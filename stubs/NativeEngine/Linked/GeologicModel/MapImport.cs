@@ -1,5 +1,6 @@
 // Stand-in for the native engine's plane geological map import (G3DMapImport): the regions and boundary lines of a
-// 2D map become 3D surfaces and lines, at one height or at heights interpolated from height points and lines.
+// 2D map become 3D surfaces and lines (the lines keep their graphics), at one height or at heights interpolated from
+// height points and lines.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -90,7 +91,7 @@ namespace NativeEngine
                         var line = new GeoVarLine();
                         foreach (double[] pt in Sections.PlanPoints(lines.GetGeometry(id)))
                             line.Append(new Dot3D(pt[0], pt[1], z(pt[0], pt[1])));
-                        dest.Append(line, lines.GetAtt(id), null);
+                        dest.Append(line, lines.GetAtt(id), lines.GetInfo(id));
                     }
                     Catalogue.Register((void*)st.Gdb, lineID, (int)RalteTec.Geologic.Model.ObjCls.GMObjType.GM_3D_GEOLOGIC_LINE, 0, 3);
                 }

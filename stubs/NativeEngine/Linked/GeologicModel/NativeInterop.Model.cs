@@ -341,12 +341,16 @@ internal static unsafe partial class NativeInterop
 
     private static readonly List<string> textures = new List<string>();
 
-    /// <summary>Maps the image over the surface (its XY range, repeated xRep by yRep times); the texture number, 0 when the file is missing.</summary>
+    /// <summary>
+    /// Maps the source over the surface (its XY range, repeated xRep by yRep times): an image, base map, map document or 6x
+    /// file on disk, or a class (GDBP:// URL); the texture number, 0 when the source is missing.
+    /// </summary>
     internal static int SurfTex_SetTexture(CAnySurface* sur, sbyte* path, int xRep, int yRep)
     {
         GeoAnySurface s = Surfaces.Of(sur);
         string file = Ansi.FromAnsi(path);
-        if (s == null || !File.Exists(file))
+        bool exists = file != null && (file.StartsWith("GDBP://", StringComparison.OrdinalIgnoreCase) ? new SFeatureCls().Open(file) : File.Exists(file));
+        if (s == null || !exists)
             return 0;
         s.CalcTextureCoor();
         Dots tex = s.GetTexturePosition(0);

@@ -27,7 +27,7 @@ namespace RalteTec.Geologic.Model.ArealModel
         }
 
         /// <summary>
-        /// 给面贴纹理图片 path（XRep、YRep 为两个方向的重复次数），返回纹理号（图片不存在时返回 0）
+        /// 给面贴纹理 path（影像、底图、地图文档、6x 文件或简单要素类；XRep、YRep 为两个方向的重复次数），返回纹理号（不存在时返回 0）
         /// </summary>
         public static unsafe int SetAnySurfaceTex(ref RalteTec.GeoObjects.Geometry3D.GeoAnySurface surface, string path, int mode, int xRep, int yRep)
         {
