@@ -500,6 +500,31 @@ namespace RalteTec.Tests.WorkSpace
             Assert.Equal("http://localhost/tiles/world", layer.URL);
         }
 
+        // The server list offers the image map service type, whose browse button picks a tile file for the layer.
+        [Fact]
+        public void LayerTreeMenu_AddServerLayer_TheImageServiceTypeBrowsesForATileFile()
+        {
+            Map map = NewDocumentWithMap();
+            string tiles = TempFile(".tdf");
+            File.WriteAllText(tiles, "");
+            OnForm("AddServerLayerForm", form =>
+            {
+                var types = Find<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxEdit_Types");
+                types.SelectedIndex = types.Properties.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "ArcGIS_IMSHttp");
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d =>
+                {
+                    Find<Control>(d, "textBox_Name").Text = tiles;
+                    Find<Button>(d, "button_OK").PerformClick();
+                });
+                Control url = Find<Control>(form, "buttonEdit_URL");
+                url.Controls.OfType<Button>().First().PerformClick();
+                Find<Button>(form, url.Text == tiles ? "simpleButton_OK" : "simpleButton_Cancel").PerformClick();
+            });
+            ClickMenu("AddServerLayer", map);
+            var layer = Assert.IsType<ImageLayer>(map.get_Layer(1));
+            Assert.Equal(tiles, layer.URL);
+        }
+
         [Fact]
         public void LayerTreeMenu_CustomSortOrdersTheLayersByName()
         {
@@ -609,6 +634,47 @@ namespace RalteTec.Tests.WorkSpace
             Assert.True(told);
             Assert.True(stillOpen);
             Assert.Equal(0, Doc.GetMaps().Count);
+        }
+
+        // A map style's layers come ticked as the style says (their check boxes drawn); OK makes each ticked layer's class,
+        // with the style's fields, in the chosen database under its prefixed name, shown in the new map.
+        [Fact]
+        public void NewDocument_FromAMapStyle_MakesTheTickedLayersClassesInTheChosenDatabase()
+        {
+            TestHost.Ui(() => { Doc.Close(false); Doc.New(); });
+            var server = new Server();
+            server.Connect("RalteTecLocal", "", "");
+            string dbName = "st" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            server.CreateGDB(dbName, null, null);
+            DataBase db = server.OpenGDB(dbName);
+            string style = TempFile(".mapsty");
+            File.WriteAllText(style, "<MapStyle Version=\"1\" Name=\"geology\">"
+                + "<LayerStyle Version=\"1\" Name=\"wells\" Type=\"SimpleLayer\" SubType=\"1\" State=\"Visible\" IsCreate=\"true\">"
+                + "<Field Name=\"depth\" Type=\"Double\" Length=\"8\" MskLength=\"8\" PointLength=\"2\" /></LayerStyle>"
+                + "<LayerStyle Version=\"1\" Name=\"faults\" Type=\"SimpleLayer\" SubType=\"2\" State=\"Visible\" IsCreate=\"false\" /></MapStyle>");
+            bool[] ticked = null;
+            bool boxesDrawn = false;
+            OnForm("NewDocumentForm", form =>
+            {
+                Find<Control>(form, "buttonEdit_TemplatePath").Text = style;
+                var layers = Find<DevExpress.XtraTreeList.TreeList>(form, "treelist_Layers");
+                ticked = layers.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Checked).ToArray();
+                boxesDrawn = ((TreeView)layers).CheckBoxes && ((TreeView)layers).StateImageList == null;
+                Find<Control>(form, "comboBoxEdit_GDBPath").Text = db.URL;
+                Find<Control>(form, "textEdit_Prefix").Text = "p_";
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<CmdCreate>();
+            Assert.Equal(new[] { true, false }, ticked);
+            Assert.True(boxesDrawn);
+            MapLayer layer = TestHost.Ui(() => Doc.GetMaps().GetMap(0).get_Layer(0));
+            Assert.Equal("p_wells", layer.Name);
+            Assert.Equal(1, TestHost.Ui(() => Doc.GetMaps().GetMap(0).LayerCount));
+            var cls = (SFeatureCls)TestHost.Ui(() => layer.GetData());
+            Assert.Equal(db.XClsIsExist(XClsType.SFeatureCls, "p_wells"), cls.ClsID);
+            Assert.Equal(GeomType.Point, cls.GeomType);
+            Assert.NotNull(cls.Fields.GetItem("depth"));
+            Assert.Equal(0, db.XClsIsExist(XClsType.SFeatureCls, "p_faults"));
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace DevExpress.XtraTreeList
         public new object StateImageList
         {
             get { return stateImageList; }
-            set { stateImageList = value; base.StateImageList = ImageCollection.ToImageList(value); }
+            set { stateImageList = value; ApplyOptions(); }
         }
 
         public object SelectImageList
@@ -342,6 +342,8 @@ namespace DevExpress.XtraTreeList
         internal void ApplyOptions()
         {
             CheckBoxes = OptionsView.ShowCheckBoxes;
+            // The view draws state images in place of check boxes, so a tree that shows check boxes leaves them out.
+            base.StateImageList = CheckBoxes ? null : ImageCollection.ToImageList(stateImageList);
             ShowRootLines = OptionsView.ShowRoot;
             ShowPlusMinus = OptionsView.ShowButtons;
         }

@@ -19,6 +19,11 @@ namespace RalteTec.GeoMap
             {
                 ServerType = "VectorMapServer", SampleURL = "http://localhost/mapserver", NeedURL = true,
                 Description = "Layers of a vector map service", Versions = new[] { "1.1.1", "1.3.0" }, BrowseType = MapServerBrowseType.Vector
+            },
+            new MapServerInfo
+            {
+                ServerType = "ArcGIS_IMSHttp", SampleURL = "http://localhost/servlet/com.esri.esrimap.Esrimap?ServiceName=world", NeedURL = true,
+                Description = "Images of an image map service over HTTP, or its tiles in a tile file", Versions = new[] { "Default" }, BrowseType = MapServerBrowseType.Tile
             }
         };
 

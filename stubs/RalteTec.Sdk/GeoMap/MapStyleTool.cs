@@ -1,12 +1,14 @@
 // Stand-in for the GIS SDK's map style tool: map styles (.mapsty) and layer styles (.lysty) are XML files of
-// this stand-in holding layer names, kinds, states and properties; they are applied to layers and maps, or a
-// new map is built from them.
+// this stand-in holding layer names, kinds, states, properties, whether each layer is to be created and its
+// class's fields; they are applied to layers and maps, or a new map is built from them (its classes made).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
+using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
 
 namespace RalteTec.GeoMap
 {
@@ -60,13 +62,19 @@ namespace RalteTec.GeoMap
                 var layer = new XElement(layers[(int)info.Index]);
                 layer.SetAttributeValue("Name", info.LayerName);
                 if (info.attStru != null)
-                    layer.SetAttributeValue("Fields", info.attStru.Count);
+                {
+                    layer.Elements("Field").Remove();
+                    WriteFields(layer, info.attStru);
+                }
                 result.Add(layer);
             }
             return result.ToString();
         }
 
-        /// <summary>A new map with a vector layer for each layer of the style, its class URL under the database URL.</summary>
+        /// <summary>
+        /// A new map with a vector layer for each layer of the style, its class URL under the database (or dataset) URL; the
+        /// class of each simple or annotation layer is made there when none of its name is, with the style's fields (fields flag).
+        /// </summary>
         public static Map CreateMapByMapStyle(string mapStyle, string gdbUrl, string prefix, string postfix, long flag, int option)
         {
             XElement root = Parse(mapStyle);
@@ -84,6 +92,15 @@ namespace RalteTec.GeoMap
                 if (info.LyrType != LayerType.LabelLayer)
                     layer.GeometryType = (GeomType)info.LyrSubType;
                 layer.URL = (gdbUrl ?? "").TrimEnd('/') + (info.LyrType == LayerType.LabelLayer ? "/acls/" : "/sfcls/") + name;
+                Fields fields = (flag & FieldsFlag) != 0 ? info.attStru : null;
+                if (info.LyrType == LayerType.LabelLayer)
+                {
+                    if (!new AnnotationCls().Open(layer.URL))
+                        new AnnotationCls().Create(layer.URL, AnnType.TextAnno, 0, 0, fields);
+                }
+                else if (info.LyrType == LayerType.SimpleLayer && !new SFeatureCls().Open(layer.URL))
+                    new SFeatureCls().Create(layer.URL, (GeomType)info.LyrSubType, 0, 0, fields);
+                layer.ConnectData();
                 Apply(element, layer, flag);
                 map.Append(layer);
             }
@@ -169,6 +186,9 @@ namespace RalteTec.GeoMap
             if (layer.GetProperty("LayerClassCode", out code) && code is int)
                 element.Add(new XAttribute("ClassCode", code));
             WriteProperties(element, layer);
+            element.Add(new XAttribute("IsCreate", true));
+            if (layer.GetData() != null && layer.GetData().Fields != null)
+                WriteFields(element, layer.GetData().Fields);
             return element;
         }
 
@@ -182,8 +202,41 @@ namespace RalteTec.GeoMap
                 LayerName = (string)element.Attribute("Name"),
                 LyrType = type,
                 LyrSubType = (int?)element.Attribute("SubType") ?? 0,
-                LengendClassCode = (int?)element.Attribute("ClassCode") ?? 0
+                LengendClassCode = (int?)element.Attribute("ClassCode") ?? 0,
+                IsCreate = (bool?)element.Attribute("IsCreate") ?? false,
+                attStru = ReadFields(element)
             };
+        }
+
+        private static void WriteFields(XElement element, Fields fields)
+        {
+            for (int i = 0; i < fields.Count; i++)
+            {
+                Field field = fields.GetItem(i);
+                element.Add(new XElement("Field", new XAttribute("Name", field.FieldName ?? ""), new XAttribute("Type", field.FieldType),
+                    new XAttribute("Length", field.FieldLength), new XAttribute("MskLength", field.MskLength), new XAttribute("PointLength", field.PointLength)));
+            }
+        }
+
+        /// <summary>The fields of a layer's class the style holds; null when it holds none.</summary>
+        private static Fields ReadFields(XElement element)
+        {
+            Fields fields = null;
+            foreach (XElement item in element.Elements("Field"))
+            {
+                FieldType type;
+                Enum.TryParse((string)item.Attribute("Type"), out type);
+                fields = fields ?? new Fields();
+                fields.AppendField(new Field
+                {
+                    FieldName = (string)item.Attribute("Name"),
+                    FieldType = type,
+                    FieldLength = (int?)item.Attribute("Length") ?? 0,
+                    MskLength = (int?)item.Attribute("MskLength") ?? 0,
+                    PointLength = (int?)item.Attribute("PointLength") ?? 0
+                });
+            }
+            return fields;
         }
 
         private static long Match(XElement style, MapLayer layer)
