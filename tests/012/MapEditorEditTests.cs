@@ -249,6 +249,59 @@ namespace RalteTec.Tests
             Assert.Equal(2, rows);
         }
 
+        // Attribute connect's wizard closes its form on Cancel, on Escape and, the join made, on Finish.
+        [Fact]
+        public void AttributeConnect_Wizard_ClosesOnCancelOnEscapeAndOnFinish()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012W_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            Func<string, SFeatureCls> make = name =>
+            {
+                var fields = new RalteTec.GeoObjects.Att.Fields();
+                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "code", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
+                var cls = new SFeatureCls(db);
+                cls.Create(name, GeomType.Point, 0, 0, fields);
+                var rec = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                rec.SetValue("code", 1);
+                cls.Append(new GeoPoint(new Dot(10, 10)), rec, null);
+                return cls;
+            };
+            SFeatureCls a = make("wells"), b = make("rocks");
+            OpenMap(Layer(a, "wells"));
+            var results = new List<DialogResult>();
+            Action<Action<Form>> open = answer =>
+            {
+                OnForm("AttributeConnect", f =>
+                {
+                    answer(f);
+                    results.Add(f.DialogResult);
+                    if (f.DialogResult == DialogResult.None)
+                        f.Close();
+                });
+                Run<CommandAttributeConnect>();
+            };
+            Func<Form, Control> wizard = f => Field<Control>(f, "wizardControl1");
+            open(f => wizard(f).Controls.OfType<Button>().Single(x => x.Text == "Cancel").PerformClick());
+            open(f => typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Field<Control>(f, "buttonEdit_DataA"), new object[] { Keys.Escape }));
+            open(f =>
+            {
+                foreach (var pick in new[] { Tuple.Create("buttonEdit_DataA", a.URL), Tuple.Create("buttonEdit_DataB", b.URL) })
+                {
+                    TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = pick.Item2; d.DialogResult = DialogResult.OK; });
+                    ClickButton(Field<Control>(f, pick.Item1));
+                }
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 1;
+                Button next = wizard(f).Controls.OfType<Button>().Single(x => x.Text == "Next >");
+                next.PerformClick();
+                next.PerformClick();
+                Field<Control>(f, "radioGroup_FldRename").Controls.OfType<RadioButton>().ElementAt(1).PerformClick();
+                next.PerformClick();
+            });
+            Assert.Equal(new[] { DialogResult.Cancel, DialogResult.Cancel, DialogResult.OK }, results.ToArray());
+        }
+
         /// <summary>Clicks the workspace tree's menu item (by its class name) for the item.</summary>
         private static void TreeMenu(string menuItemClass, RalteTec.GeoMap.DocumentItem item)
         {

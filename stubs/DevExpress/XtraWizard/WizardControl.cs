@@ -1,4 +1,5 @@
-// Stands in for DevExpress.XtraWizard.WizardControl on WinForms: one page at a time, with Back and Next (Finish) buttons.
+// Stands in for DevExpress.XtraWizard.WizardControl on WinForms: one page at a time, with Back, Next (Finish) and Cancel buttons;
+// Finish (when FinishClick does not cancel it) and Cancel or Escape close the form the wizard is on.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -11,16 +12,17 @@ namespace DevExpress.XtraWizard
     public class WizardControl : Control, ISupportInitialize
     {
         const int TitleHeight = 40, ButtonBarHeight = 40;
-        readonly Button back = new Button(), next = new Button();
+        readonly Button back = new Button(), next = new Button(), cancel = new Button { Text = "Cancel" };
         BaseWizardPage selected;
 
         public WizardControl()
         {
             Pages = new WizardPageCollection(this);
             Dock = DockStyle.Fill;
-            foreach (Button b in new[] { back, next }) { b.Size = new Size(80, 25); Controls.Add(b); }
+            foreach (Button b in new[] { back, next, cancel }) { b.Size = new Size(80, 25); Controls.Add(b); }
             back.Click += (s, e) => Go(SelectedPageIndex - 1, Direction.Backward);
             next.Click += (s, e) => { if (SelectedPageIndex == Pages.Count - 1) Finish(); else Go(SelectedPageIndex + 1, Direction.Forward); };
+            cancel.Click += (s, e) => CloseForm(DialogResult.Cancel);
             UpdateButtons();
         }
 
@@ -66,7 +68,25 @@ namespace DevExpress.XtraWizard
         void Finish()
         {
             if (selected is WizardPage page && !page.Validate(Direction.Forward)) return;
-            FinishClick?.Invoke(this, new CancelEventArgs());
+            CancelEventArgs e = new CancelEventArgs();
+            FinishClick?.Invoke(this, e);
+            if (!e.Cancel) CloseForm(DialogResult.OK);
+        }
+
+        // Closes the form the wizard is on with a result (its FinishClick handler may have closed it already).
+        void CloseForm(DialogResult result)
+        {
+            Form form = FindForm();
+            if (form == null || form.IsDisposed) return;
+            if (form.Modal) form.DialogResult = result;
+            else form.Close();
+        }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Escape) return base.ProcessDialogKey(keyData);
+            CloseForm(DialogResult.Cancel);
+            return true;
         }
 
         internal void OnPagesChanged(BaseWizardPage added)
@@ -99,8 +119,9 @@ namespace DevExpress.XtraWizard
             Rectangle area = new Rectangle(0, TitleHeight, Width, Math.Max(0, Height - TitleHeight - ButtonBarHeight));
             foreach (BaseWizardPage p in Pages) p.Bounds = area;
             int y = Height - ButtonBarHeight + 8;
-            next.Location = new Point(Width - 90, y);
-            back.Location = new Point(Width - 175, y);
+            cancel.Location = new Point(Width - 90, y);
+            next.Location = new Point(Width - 175, y);
+            back.Location = new Point(Width - 260, y);
         }
 
         protected override void OnPaint(PaintEventArgs e)
