@@ -604,7 +604,7 @@ namespace RalteTec.Tests.GDBManager
             Assert.Null(ClassNode(db, renamed));
         }
 
-        // Job 11: the attribute structure editor adds a field to the class.
+        // Job 11: the attribute structure editor adds the fields typed into its new row, less a typed row deleted, to the class.
         [Fact]
         public void AttributeStructure()
         {
@@ -612,15 +612,91 @@ namespace RalteTec.Tests.GDBManager
             string name = NewPointClass(db);
             TestHost.OnDialog<RalteTec.Desktop.UI.Controls.FieldsStructureEditor>(dlg =>
             {
-                dlg.FieldsTable.Rows.Add("depth", "Double", 12);
+                DataGridView grid = dlg.Controls.OfType<DataGridView>().Single();
+                TypeRow(grid, "depth", "Double", "12");
+                TypeRow(grid, "tmp", "Int", "4");
+                DeleteRow(grid, "tmp");
                 Ok(dlg);
             });
             Menu(ClassNode(db, name), "sfClsSubPopMenu", 3);
+            Assert.Equal(new[] { "kind " + FieldType.CharString + " 20", "depth " + FieldType.Double + " 12" }, FieldsOf(db, name));
+        }
+
+        // Rule of job 8: the create dialog's fields are the rows typed into its grid's new row, less a typed row deleted.
+        [Fact]
+        public void CreateDialogTakesTypedFields()
+        {
+            DataBase db = NewDatabase();
+            string name = NewName("pts");
+            TestHost.OnDialog<CreateXCls>(dlg =>
+            {
+                dlg.ClsType = XClsType.SFeatureCls;
+                Ok(dlg);
+            });
+            TestHost.OnDialog<CreateSFeatureCls>(dlg =>
+            {
+                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                DataGridView grid = Find<DevExpress.XtraGrid.GridControl>(dlg, "gridControl_Fields").Controls.OfType<DataGridView>().Single();
+                TypeRow(grid, "depth", "Double", "12");
+                TypeRow(grid, "tmp", "Int", "4");
+                TypeRow(grid, "kind", "String", "20");
+                DeleteRow(grid, "tmp");
+                Ok(dlg);
+            });
+            Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 1);
+            Assert.Equal(new[] { "depth " + FieldType.Double + " 12", "kind " + FieldType.CharString + " 20" }, FieldsOf(db, name));
+        }
+
+        /// <summary>Types the values into the grid's new row, cell by cell, as the keyboard does.</summary>
+        private static void TypeRow(DataGridView grid, params string[] values)
+        {
+            int row = grid.NewRowIndex;
+            for (int i = 0; i < values.Length; i++)
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[i];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = values[i];
+                grid.EndEdit();
+            }
+        }
+
+        /// <summary>Selects the row with that first cell and presses Delete.</summary>
+        private static void DeleteRow(DataGridView grid, string first)
+        {
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[0].Value, first));
+            grid.CurrentCell = row.Cells[0];
+            grid.ClearSelection();
+            row.Selected = true;
+            typeof(DataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        private static string[] FieldsOf(DataBase db, string name)
+        {
             var cls = new SFeatureCls(db);
             cls.Open(name);
-            Assert.True(cls.Fields.FindField("depth") >= 0);
-            Assert.True(cls.Fields.FindField("kind") >= 0);
+            string[] fields = Enumerable.Range(0, cls.Fields.Count).Select(i => cls.Fields.GetItem(i))
+                .Select(f => f.FieldName + " " + f.FieldType + " " + f.MskLength).ToArray();
             cls.Close();
+            return fields;
+        }
+
+        // Rule of job 2: a source opened (as Right-arrow opens it) while disconnected lists its databases as soon as it is
+        // connected again.
+        [Fact]
+        public void SourceOpenedWhileDisconnectedListsItsDatabasesOnConnect()
+        {
+            DataBase db = NewDatabase();
+            TreeListNode source = Node(Local);
+            Menu(source, "dataSourcePopMenu", 2);
+            TestHost.Ui(() =>
+            {
+                Catalog.LocateToTrNode(source);
+                source.TreeList.SelectedNode.Expand();
+            });
+            Menu(source, "dataSourcePopMenu", 1);
+            Assert.Contains(db.Name, TestHost.Ui(() => source.Nodes.Cast<TreeListNode>().Select(n => n[0] as string).ToList()));
         }
 
         // Rule of jobs 11 and 13: a field type reads as one name of its own in the attribute structure editor and in the

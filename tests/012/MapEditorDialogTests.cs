@@ -327,6 +327,72 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void BatchProject_DesSrsPickedWithTheCellsButton_IsKeptWhenTheCellsEditorCloses()
+        {
+            var server = new Server();
+            Assert.True(server.Connect("RalteTecLocal", "", ""));
+            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            var cls = new SFeatureCls(db);
+            cls.Create("lines", GeomType.Line);
+            object picked = null, kept = null;
+            TestHost.OnDialog<AllKindsMuticlsProjectForm>(f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { cls.URL }; o.DialogResult = DialogResult.OK; });
+                Call(f, "AppendsimpleButton1_Click");
+                var view = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
+                var desSrs = F<DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit>(f, "repositoryItemButtonEdit2");
+                DataGridView grid = F<DevExpress.XtraGrid.GridControl>(f, "gridControl1").Controls.OfType<DataGridView>().Single();
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = view.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.ColumnEdit == desSrs);
+                grid.BeginEdit(true);
+                TestHost.OnDialog<SpatialReferenceManager>(m =>
+                {
+                    ListBoxControl list = F<ListBoxControl>(m, "list");
+                    list.SelectedIndex = list.Items.Count - 1;
+                    picked = list.SelectedItem;
+                    m.DialogResult = DialogResult.OK;
+                });
+                grid.Controls.OfType<ButtonEdit>().Single().Controls.OfType<Button>().First(b => b.Visible).PerformClick();
+                view.CloseEditor();
+                kept = F<DataTable>(f, "dataTable").Rows[0][3];
+                f.Close();
+            });
+            M.Run<MutiClsProjectClass>();
+            Assert.NotNull(picked);
+            Assert.Equal(picked, kept);
+        }
+
+        [Fact]
+        public void PolygonCut_LayersTickedInTheGrid_EnableClip()
+        {
+            SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70));
+            SFeatureCls points = M.NewClass(GeomType.Point, new Dot(30, 30));
+            VectorLayer layer = M.Layer(regions, "regs");
+            MapControl control = M.OpenMap(layer, M.Layer(points, "pts", LayerState.Visible));
+            M.SelectIds(control, layer, 1);
+            bool unticked = true, ticked = false;
+            object[] rows = null;
+            M.OnForm("ClipForm", f =>
+            {
+                F<CheckEdit>(f, "checkEdit_SelectAll").Checked = true;
+                F<CheckEdit>(f, "checkEdit_SelectAll").Checked = false;
+                unticked = F<SimpleButton>(f, "simpleButton_Clip").Enabled;
+                DataGridView grid = F<DevExpress.XtraGrid.GridControl>(f, "gridControl1").Controls.OfType<DataGridView>().Single();
+                int isClip = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "IsClip").Index;
+                MethodInfo mouseDown = typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (int row in new[] { 0, 1 })
+                    mouseDown.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(isClip, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                ticked = F<SimpleButton>(f, "simpleButton_Clip").Enabled;
+                rows = F<DataTable>(f, "dataTable").Rows.Cast<DataRow>().Select(r => r[0]).ToArray();
+                f.Close();
+            });
+            M.Run<MultiPolygonCls>();
+            Assert.False(unticked);
+            Assert.True(ticked);
+            Assert.Equal(new object[] { true, true }, rows);
+        }
+
+        [Fact]
         public void Symbol3DEditor_ResourceButton_TheResourceChosenInTheListBecomesTheSymbolsTexture()
         {
             SystemLibrary system = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();

@@ -316,6 +316,36 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(3, rows);
         }
 
+        // Attribute summary: an operation chosen reloads the field grid, which focuses its first field, so the summary runs
+        // with no field clicked.
+        [Fact]
+        public void AttributeSummary_NoFieldClicked_CountsTheFirstFieldsRecords()
+        {
+            SFeatureCls cls = Points(true, "b", "a", "c");
+            string output = null;
+            M.OnForm("AttributeSummary", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
+                Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var operations = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                operations.FocusedNode = operations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 2);
+                operations.FocusedNode = operations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 1);
+                int before = ((string)Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length;
+                Call(f, "simpleButton_Execute_Click", null, EventArgs.Empty);
+                // The summary runs on its own thread and writes its lines back when done.
+                for (int i = 0; i < 250 && (output = (string)Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length == before; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeSummary>();
+            string count = (string)typeof(CommandAttributeSummary).Assembly.GetType("RalteTec.MapEditor.Plugin.Properties.Resources")
+                .GetProperty("String_CountComplexCondition", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+            Assert.Contains(string.Format(count, 3.0), output);
+        }
+
         // Array copy: the selected point is copied into the rows and columns keyed into its dialog, at their spacing.
         [Fact]
         public void ArrayCopy_TwoRowsOfTwoColumns_CopiesThePointAtTheSpacings()

@@ -1182,6 +1182,38 @@ namespace RalteTec.Tests.TDEEditor
             }));
         }
     
+        // Fly manager: numbers typed into a path node's cells, with Tab between them, are the node's position.
+        [Fact]
+        public void PathFly_NodePositionTypedWithTabBetweenCells_IsTheNodesPosition()
+        {
+            OpenScene(Hill());
+            TestHost.Click<PathFlyCommand>();
+            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
+            TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
+            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
+            TestHost.Ui(() => grid.CurrentCell = grid.Rows[0].Cells[0]);
+            TypeThenTab(grid, "250");
+            TypeThenTab(grid, "180");
+            Dot3D pos = TestHost.Ui(() =>
+                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos);
+            Assert.Equal(new[] { 250.0, 180.0 }, new[] { pos.X, pos.Y });
+        }
+
+        /// <summary>Types the text into the grid's current cell, its first key opening the cell's editor, then presses Tab.</summary>
+        private static void TypeThenTab(DataGridView grid, string text)
+        {
+            TestHost.Ui(() =>
+            {
+                grid.BeginEdit(true);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyPressEventArgs(text[0]) });
+                TextBox box = grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single().Controls.OfType<TextBox>().Single();
+                box.SelectedText = text.Substring(1);
+                var tab = new PreviewKeyDownEventArgs(Keys.Tab);
+                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { tab });
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Tab) });
+            });
+        }
+
         private static void ClickBarItem(Control owner, string field)
         {
             var item = (DevExpress.XtraBars.BarItem)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);

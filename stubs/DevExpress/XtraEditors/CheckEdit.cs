@@ -13,6 +13,7 @@ namespace DevExpress.XtraEditors
         readonly RepositoryItemCheckEdit properties;
         ToolTip tip;
         string toolTip;
+        bool quiet;
 
         public CheckEdit() : this(null) { }
 
@@ -39,8 +40,20 @@ namespace DevExpress.XtraEditors
             base.OnClick(e);
         }
 
+        // Shows a grid cell's value without raising the change events, as the grid's in-place check editor.
+        internal void Show(object value)
+        {
+            quiet = true;
+            try { EditValue = value; }
+            finally { quiet = false; }
+        }
+
+        // A tick by the user (a click on the cell of a grid's check column).
+        internal void Toggle() { OnClick(EventArgs.Empty); }
+
         protected override void OnCheckedChanged(EventArgs e)
         {
+            if (quiet) return;
             if (Checked && InRadioGroup && Parent != null)
                 foreach (Control c in Parent.Controls)
                     if (c != this && c is CheckEdit other && other.properties.RadioGroupIndex == properties.RadioGroupIndex)

@@ -40,6 +40,16 @@ namespace DevExpress.XtraEditors
             return box;
         }
 
+        // A key typed into the grid cell that opened this in-place editor: it starts the text, as typed here.
+        internal void TakeKey(char key)
+        {
+            KeyPressEventArgs e = new KeyPressEventArgs(key);
+            OnKeyPress(e);
+            if (e.Handled || Box == null || Box.ReadOnly || !Box.Visible || !Properties.Mask.AllowsKey(key)) return;
+            Box.Text = key.ToString();
+            Box.SelectionStart = Box.TextLength;
+        }
+
         protected override void OnPropertiesChanged()
         {
             TextBox box = Box;

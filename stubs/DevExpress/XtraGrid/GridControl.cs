@@ -75,7 +75,7 @@ namespace DevExpress.XtraGrid
         {
             Grid.DataSource = null;
             Grid.DataMember = HasList(dataSource, dataMember) ? dataMember : string.Empty;
-            Grid.DataSource = dataSource;
+            Grid.DataSource = mainView != null && mainView.ShowsRows ? null : dataSource;
             mainView?.OnDataSourceChanged();
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's attribute structure editor (a dialog): edits the fields of a class (applied to the
 // class on OK) or a free list of fields; ClassFields is the result.
 using System;
+using System.Linq;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,6 +16,8 @@ namespace RalteTec.Desktop.UI.Controls
         private readonly IBasCls cls;
         private readonly DataTable table = new DataTable();
         private readonly DataGridView grid = new DataGridView();
+        // True while the grid writes to the table (or the table's row to the grid).
+        private bool storing;
 
         /// <summary>Edits a free list of fields.</summary>
         public FieldsStructureEditor(DataBase db, Fields attStru)
@@ -61,7 +64,32 @@ namespace RalteTec.Desktop.UI.Controls
             grid.Location = new Point(8, 8);
             grid.Size = new Size(464, 272);
             grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            grid.DataSource = table;
+            // The grid shows the table's rows unbound, each holding its row: Mono's DataGridView bound to a table loses or
+            // breaks on the rows typed into its new row. A typed cell is written to the row, the first in a new row adds one.
+            foreach (DataColumn c in table.Columns)
+                grid.Columns.Add(c.ColumnName, c.ColumnName);
+            foreach (DataRow row in table.Rows)
+                ShowRow(row);
+            table.RowChanged += (s, e) => { if (!storing && e.Action == DataRowAction.Add) ShowRow(e.Row); };
+            grid.CellValueChanged += (s, e) => { if (!storing && e.RowIndex >= 0) Store(grid.Rows[e.RowIndex]); };
+            // Mono commits the first cell typed into the new row only when it adds the next new row.
+            grid.UserAddedRow += (s, e) => { if (e.Row.Index > 0) Store(grid.Rows[e.Row.Index - 1]); };
+            // The rows the Delete key removes (Mono's raises no UserDeletingRow) take their rows out of the table.
+            grid.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode != Keys.Delete || grid.IsCurrentCellInEditMode)
+                    return;
+                var selected = grid.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Tag is DataRow).ToList();
+                grid.BeginInvoke((MethodInvoker)delegate
+                {
+                    foreach (DataGridViewRow gridRow in selected)
+                    {
+                        var row = (DataRow)gridRow.Tag;
+                        if (!grid.Rows.Contains(gridRow) && row.RowState != DataRowState.Deleted && row.RowState != DataRowState.Detached)
+                            row.Delete();
+                    }
+                });
+            };
             var ok = new SimpleButton { Text = "OK", Location = new Point(300, 292), Size = new Size(80, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, DialogResult = DialogResult.OK };
             var cancel = new SimpleButton { Text = "Cancel", Location = new Point(390, 292), Size = new Size(80, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, DialogResult = DialogResult.Cancel };
             Controls.Add(grid);
@@ -69,6 +97,40 @@ namespace RalteTec.Desktop.UI.Controls
             Controls.Add(cancel);
             AcceptButton = ok;
             CancelButton = cancel;
+        }
+
+        private void ShowRow(DataRow row)
+        {
+            storing = true;
+            try { grid.Rows[grid.Rows.Add(row.ItemArray)].Tag = row; }
+            finally { storing = false; }
+        }
+
+        private void Store(DataGridViewRow gridRow)
+        {
+            if (gridRow.IsNewRow)
+                return;
+            storing = true;
+            try
+            {
+                DataRow row = gridRow.Tag as DataRow;
+                if (row == null)
+                {
+                    row = table.NewRow();
+                    table.Rows.Add(row);
+                    gridRow.Tag = row;
+                }
+                for (int i = 0; i < table.Columns.Count; i++)
+                {
+                    string typed = Convert.ToString(gridRow.Cells[i].Value);
+                    int number;
+                    if (table.Columns[i].DataType == typeof(int))
+                        row[i] = int.TryParse(typed, out number) ? (object)number : DBNull.Value;
+                    else
+                        row[i] = string.IsNullOrEmpty(typed) ? (object)DBNull.Value : typed;
+                }
+            }
+            finally { storing = false; }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -84,6 +84,8 @@ namespace RalteTec.GDBManager.Plugin.TemplateUse
         {
             var grid = new GridControl { Name = "gridControl_Fields" };
             var view = new GridView();
+            // 字段行在末尾的新行中输入
+            view.OptionsView.NewItemRowPosition = NewItemRowPosition.Bottom;
             grid.MainView = view;
             grid.ViewCollection.Add(view);
             view.GridControl = grid;

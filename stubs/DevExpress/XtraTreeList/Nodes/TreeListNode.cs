@@ -121,7 +121,13 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return Nodes.Count > 0 || placeholder != null; }
             set
             {
-                if (value && Nodes.Count == 0 && placeholder == null) Display.Nodes.Add(placeholder = new TreeNode());
+                if (value && Nodes.Count == 0 && placeholder == null)
+                {
+                    Display.Nodes.Add(placeholder = new TreeNode());
+                    // Mono's TreeView marks a node with no children expanded when asked to open it (Right-arrow); such a node
+                    // shows closed once it may have children, so opening it asks for them.
+                    if (Display.IsExpanded) Display.Collapse();
+                }
                 else if (!value && placeholder != null) RemovePlaceholder();
             }
         }

@@ -21,6 +21,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // Called when the grid control's data source (or this view) was set.
         internal virtual void OnDataSourceChanged() { }
+        // Whether the view shows the rows itself rather than the grid binding them to the data source.
+        internal virtual bool ShowsRows { get { return false; } }
 
         public void BeginInit() { }
         public void EndInit() { }

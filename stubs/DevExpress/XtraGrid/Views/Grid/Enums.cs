@@ -3,4 +3,5 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public enum DrawFocusRectStyle { None, RowFocus, RowFullFocus }
     public enum GroupDrawMode { Default, Office2003 }
+    public enum NewItemRowPosition { None, Top, Bottom }
 }

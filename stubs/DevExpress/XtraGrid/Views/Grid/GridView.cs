@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -25,6 +26,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         Control activeEditor;
         int activeRow;
         GridColumn activeColumn;
+        // The value the active editor was shown with: an editor whose value is still this one posts nothing.
+        object activeValue;
+        // The table view whose rows the grid shows while the view shows the rows itself, and whether the view is writing to it.
+        DataView followed;
+        bool storing;
+        // The bound list, whose changes leave a grid given rows with its first row focused.
+        IBindingList watched;
 
         public GridView()
         {
@@ -80,9 +88,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return Manager?.GetItemProperties() ?? new PropertyDescriptorCollection(null); }
         }
 
+        // With a new item row the view shows a table's rows itself, unbound, each holding its data row: Mono's DataGridView
+        // bound to a table loses the rows typed into its new row. Typed values go to the data rows; a row typed into the new
+        // row adds one.
+        internal override bool ShowsRows { get { return OptionsView.NewItemRowPosition != NewItemRowPosition.None; } }
+
         internal override void OnDataSourceChanged()
         {
             Hook();
+            if (followed != null) followed.ListChanged -= OnFollowedListChanged;
+            followed = ShowsRows ? Manager?.List as DataView : null;
+            if (followed != null) followed.ListChanged += OnFollowedListChanged;
+            if (watched != null) watched.ListChanged -= OnWatchedListChanged;
+            watched = ShowsRows ? null : Manager?.List as IBindingList;
+            if (watched != null) watched.ListChanged += OnWatchedListChanged;
             if (Columns.Count == 0 && GridControl?.DataSource != null)
             {
                 int i = 0;
@@ -90,6 +109,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     Columns.Add(new GridColumn { Name = "col" + p.Name, FieldName = p.Name, Caption = p.DisplayName, VisibleIndex = i++ });
             }
             OnColumnsChanged();
+            if (GridControl?.MainView == this) FocusFirstRow();
         }
 
         // Builds the DataGridView columns from the visible GridColumns.
@@ -115,12 +135,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 dc.DefaultCellStyle.Format = c.DisplayFormat.FormatString;
                 dc.Tag = c;
                 dc.SortMode = c.OptionsColumn.AllowSort != DefaultBoolean.False ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
-                dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
+                // A tick in a check column is the view's own (Tick), so the cell does not toggle itself.
+                dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || c.ColumnEdit is RepositoryItemCheckEdit;
                 if (c.AppearanceCell.Options.UseTextOptions)
                     dc.DefaultCellStyle.Alignment = c.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter
                         : c.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
                 g.Columns.Add(dc);
             }
+            if (ShowsRows) FillRows();
             GridColumn groupBy = Columns.FirstOrDefault(c => c.GroupIndex >= 0 && c.Visible);
             if (groupBy != null && g.DataSource != null) g.Sort(g.Columns[0], ListSortDirection.Ascending);
             ApplySort();
@@ -143,6 +165,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (g == null) return;
             g.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             g.MultiSelect = OptionsSelection.MultiSelect;
+            g.AllowUserToAddRows = g.AllowUserToDeleteRows = ShowsRows && !g.ReadOnly;
             g.RowHeadersVisible = OptionsView.ShowIndicator;
             g.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             g.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
@@ -165,6 +188,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.CurrentCellChanged += (s, e) => OnCurrentCellChanged();
             g.CellValueChanged += (s, e) =>
             {
+                if (storing) return;
+                if (ShowsRows && e.RowIndex >= 0) Store(e.RowIndex);
                 if (e.RowIndex >= 0 && ColumnAt(e.ColumnIndex) is GridColumn c)
                     CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, c, g.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
             };
@@ -178,13 +203,111 @@ namespace DevExpress.XtraGrid.Views.Grid
                 BeforeLeaveRow?.Invoke(this, a);
                 e.Cancel = !a.Allow;
             };
+            // Mono commits the first cell typed into the new row only when it adds the next new row.
+            g.UserAddedRow += (s, e) => { if (ShowsRows && e.Row.Index > 0) Store(e.Row.Index - 1); };
+            g.KeyDown += (s, e) => { if (e.KeyCode == Keys.Delete && ShowsRows && !g.IsCurrentCellInEditMode) RemoveDeleted(); };
             g.CellBeginEdit += (s, e) => OnCellBeginEdit(e);
+            g.CellMouseDown += (s, e) => { if (e.Button == MouseButtons.Left && e.RowIndex >= 0) Tick(e.RowIndex, ColumnAt(e.ColumnIndex)); };
+            g.KeyDown += (s, e) => { if (e.KeyCode == Keys.Space && g.CurrentCell != null && Tick(g.CurrentCell.RowIndex, ColumnAt(g.CurrentCell.ColumnIndex))) e.Handled = true; };
+            // A key that opened an editor reaches the grid, not the editor that took the focus: the editor takes it.
+            g.KeyPress += (s, e) => { if (activeEditor is TextEdit t && !char.IsControl(e.KeyChar)) { t.TakeKey(e.KeyChar); e.Handled = true; } };
             g.CellFormatting += (s, e) => FormatCell(e);
             g.CellPainting += (s, e) => PaintCell(e);
             g.RowPostPaint += (s, e) => PaintIndicator(e);
             g.RowPrePaint += (s, e) => ApplyConditions(e.RowIndex);
             g.DataError += (s, e) => e.ThrowException = false;
             g.Scroll += (s, e) => CloseEditor();
+        }
+
+        void OnWatchedListChanged(object sender, ListChangedEventArgs e) { if (Grid != null) FocusFirstRow(); }
+
+        // A grid given rows focuses its first row.
+        void FocusFirstRow()
+        {
+            if (Grid.CurrentCell == null && Grid.Rows.Count > 0 && !Grid.Rows[0].IsNewRow) FocusedRowHandle = 0;
+        }
+
+        // Shows the table's rows, each holding its data row, followed by the new item row.
+        void FillRows()
+        {
+            DataGridView g = Grid;
+            g.Rows.Clear();
+            if (followed == null || g.Columns.Count == 0) return;
+            storing = true;
+            try
+            {
+                foreach (DataRowView item in followed) ShowItem(g.Rows[g.Rows.Add()], item.Row);
+            }
+            finally { storing = false; }
+            FocusFirstRow();
+        }
+
+        void ShowItem(DataGridViewRow row, DataRow data)
+        {
+            row.Tag = data;
+            foreach (DataGridViewColumn dc in Grid.Columns)
+                row.Cells[dc.Index].Value = (dc.Tag as GridColumn)?.FieldName is string f && data.Table.Columns.Contains(f) ? data[f] : null;
+        }
+
+        // A changed row shows its values; other changes of the table show the rows anew.
+        void OnFollowedListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (storing || Grid == null) return;
+            DataRow data = e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < followed.Count ? followed[e.NewIndex].Row : null;
+            DataGridViewRow row = data == null ? null : Grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == data);
+            if (row == null) { FillRows(); return; }
+            storing = true;
+            try { ShowItem(row, data); }
+            finally { storing = false; }
+        }
+
+        // Writes a row's cells to its data row; a row with none (typed into the new row) adds one to the table.
+        void Store(int rowIndex)
+        {
+            DataGridViewRow row = Grid.Rows[rowIndex];
+            if (row.IsNewRow || followed == null) return;
+            storing = true;
+            try
+            {
+                DataRow data = row.Tag as DataRow;
+                if (data == null)
+                {
+                    data = followed.Table.NewRow();
+                    followed.Table.Rows.Add(data);
+                    row.Tag = data;
+                }
+                foreach (DataGridViewColumn dc in Grid.Columns)
+                {
+                    DataColumn column = (dc.Tag as GridColumn)?.FieldName is string f ? data.Table.Columns[f] : null;
+                    if (column == null || column.ReadOnly) continue;
+                    object typed = row.Cells[dc.Index].Value;
+                    object value = DBNull.Value;
+                    if (typed != null && !(typed is string t && t.Length == 0 && column.DataType != typeof(string)))
+                        try { value = column.DataType.IsInstanceOfType(typed) ? typed : Convert.ChangeType(typed, column.DataType); }
+                        catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
+                    if (!Equals(data[column], value)) data[column] = value;
+                }
+            }
+            finally { storing = false; }
+        }
+
+        // The rows the Delete key removes (Mono's raises no UserDeletingRow) take their data rows out of the table.
+        void RemoveDeleted()
+        {
+            List<DataGridViewRow> selected = Grid.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Tag is DataRow).ToList();
+            Grid.BeginInvoke((MethodInvoker)delegate
+            {
+                storing = true;
+                try
+                {
+                    foreach (DataGridViewRow row in selected)
+                    {
+                        DataRow data = (DataRow)row.Tag;
+                        if (!Grid.Rows.Contains(row) && data.RowState != DataRowState.Deleted && data.RowState != DataRowState.Detached) data.Delete();
+                    }
+                }
+                finally { storing = false; }
+            });
         }
 
         void OnCurrentCellChanged()
@@ -224,7 +347,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        public object GetRow(int rowHandle) { return IsValid(rowHandle) ? Grid.Rows[rowHandle].DataBoundItem : null; }
+        public object GetRow(int rowHandle)
+        {
+            if (!IsValid(rowHandle)) return null;
+            DataGridViewRow row = Grid.Rows[rowHandle];
+            return row.DataBoundItem ?? (row.Tag is DataRow data && followed != null ? followed.Cast<DataRowView>().FirstOrDefault(v => v.Row == data) : null);
+        }
         public DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as DataRowView)?.Row; }
         public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
 
@@ -286,7 +414,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void RefreshData() { Manager?.Refresh(); Grid?.Invalidate(); }
-        public void RefreshRow(int rowHandle) { if (IsValid(rowHandle)) Grid.InvalidateRow(rowHandle); }
+        public void RefreshRow(int rowHandle)
+        {
+            if (!IsValid(rowHandle)) return;
+            Grid.InvalidateRow(rowHandle);
+            // An editor open on the row and not changed by the user shows the row's value (a handler of its button set it).
+            if (activeEditor != null && activeRow == rowHandle && Equals(RepositoryItem.GetEditValue(activeEditor), activeValue))
+            {
+                RepositoryItem.SetEditValue(activeEditor, GetRowCellValue(rowHandle, activeColumn));
+                activeValue = RepositoryItem.GetEditValue(activeEditor);
+            }
+        }
         public void BestFitColumns() { Grid?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); }
 
         public void BeginUpdate() { Grid?.SuspendLayout(); }
@@ -352,8 +490,61 @@ namespace DevExpress.XtraGrid.Views.Grid
             editor.Bounds = Grid.GetCellDisplayRectangle(GridColumnOf(column).Index, row, false);
             Grid.Controls.Add(editor);
             RepositoryItem.SetEditValue(editor, GetRowCellValue(row, column));
+            activeValue = RepositoryItem.GetEditValue(editor);
             editor.Leave += (s, e) => CloseEditor();
+            HookTab(editor);
             editor.Focus();
+        }
+
+        // Tab (Shift+Tab) in an editor closes it and goes on to the next (previous) cell, as it does between cells.
+        void HookTab(Control control)
+        {
+            control.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Tab && !e.Control && !e.Alt) e.IsInputKey = true; };
+            control.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode != Keys.Tab || e.Control || e.Alt || e.Handled || activeEditor == null) return;
+                e.Handled = e.SuppressKeyPress = true;
+                bool back = e.Shift;
+                Grid.BeginInvoke((MethodInvoker)(() => Tab(back)));
+            };
+            foreach (Control c in control.Controls) HookTab(c);
+        }
+
+        void Tab(bool back)
+        {
+            DataGridViewColumn dc = GridColumnOf(activeColumn);
+            int row = activeRow;
+            if (activeEditor == null || dc == null) return;
+            CloseEditor();
+            DataGridViewColumn[] shown = Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
+            int at = Array.IndexOf(shown, dc) + (back ? -1 : 1);
+            if (at < 0) { row--; at = shown.Length - 1; }
+            else if (at >= shown.Length) { row++; at = 0; }
+            Grid.Focus();
+            if (row >= 0 && row < Grid.Rows.Count) Grid.CurrentCell = Grid.Rows[row].Cells[shown[at].Index];
+            else Grid.Parent?.SelectNextControl(Grid.Parent is GridControl gc ? (Control)gc : Grid, !back, true, true, true);
+        }
+
+        // A click (or Space) on a check column's cell ticks it as the column's check editor would: the editor's CheckedChanged
+        // is raised with the row focused and its value not yet posted, then the value is posted.
+        bool Tick(int row, GridColumn column)
+        {
+            DataGridViewColumn dc = GridColumnOf(column);
+            if (!(column?.ColumnEdit is RepositoryItemCheckEdit) || dc == null || !IsValid(row) || Grid.Rows[row].IsNewRow) return false;
+            if (Grid.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly) return true;
+            CloseEditor();
+            if (Grid.CurrentCell != Grid.Rows[row].Cells[dc.Index]) Grid.CurrentCell = Grid.Rows[row].Cells[dc.Index];
+            CancelEventArgs showing = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, showing);
+            if (showing.Cancel) return true;
+            using (CheckEdit edit = (CheckEdit)column.ColumnEdit.CreateEditor())
+            {
+                edit.Show(GetRowCellValue(row, column));
+                object old = edit.EditValue;
+                edit.Toggle();
+                if (!Equals(edit.EditValue, old)) Post(row, column, edit.EditValue);
+            }
+            return true;
         }
 
         public void CloseEditor()
@@ -361,11 +552,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             Control editor = activeEditor;
             if (editor == null) return;
             activeEditor = null;
-            BaseContainerValidateEditorEventArgs v = new BaseContainerValidateEditorEventArgs(RepositoryItem.GetEditValue(editor));
-            ValidatingEditor?.Invoke(this, v);
-            if (v.Valid) SetRowCellValue(activeRow, activeColumn, v.Value);
+            // An editor whose value the user did not change posts nothing (its row may have been set meanwhile).
+            object value = RepositoryItem.GetEditValue(editor);
+            if (!Equals(value, activeValue)) Post(activeRow, activeColumn, value);
             Grid.Controls.Remove(editor);
             editor.Dispose();
+        }
+
+        void Post(int row, GridColumn column, object value)
+        {
+            BaseContainerValidateEditorEventArgs v = new BaseContainerValidateEditorEventArgs(value);
+            ValidatingEditor?.Invoke(this, v);
+            if (v.Valid) SetRowCellValue(row, column, v.Value);
         }
 
         // ---- drawing ---------------------------------------------------------------------------
@@ -433,10 +631,17 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         internal GridView View;
         bool showIndicator = true, showColumnHeaders = true, columnAutoWidth = true;
+        NewItemRowPosition newItemRowPosition;
 
         public bool ShowIndicator { get { return showIndicator; } set { showIndicator = value; View?.ApplyOptions(); } }
         public bool ShowColumnHeaders { get { return showColumnHeaders; } set { showColumnHeaders = value; View?.ApplyOptions(); } }
         public bool ColumnAutoWidth { get { return columnAutoWidth; } set { columnAutoWidth = value; View?.ApplyOptions(); } }
+        // A row to type a new item into, kept last (the grid's new row, also for Top).
+        public NewItemRowPosition NewItemRowPosition
+        {
+            get { return newItemRowPosition; }
+            set { newItemRowPosition = value; if (View?.GridControl?.MainView == View) View.GridControl.RefreshDataSource(); }
+        }
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
