@@ -486,8 +486,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
                 // line1 keeps the original feature ID and line2 becomes a new feature, so existing
                 // references to the ID follow the first part.
-                if (GeoMode.CutLine(line, dot, ref line1, ref line2) < 1)
-                    return;
+                GeoMode.CutLine(line, dot, ref line1, ref line2);
 
                 // Delete and insert are recorded inside one history transaction so a single undo
                 // restores the uncut line.

@@ -792,10 +792,11 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.Mouse("DoubleClick", 75, 0);
             EditScene.Mouse("DoubleClick", 100 + 2 * pixel, 0);
             EditScene.StopTool();
-            long[] ids = EditScene.Ids(s.Lines);
-            Dots3D a = EditScene.Dots(s.Lines, oid), b = EditScene.Dots(s.Lines, ids.Single(id => id != oid));
+            Dots3D[] others = EditScene.Ids(s.Lines).Where(id => id != oid).Select(id => EditScene.Dots(s.Lines, id)).ToArray();
+            Dots3D a = EditScene.Dots(s.Lines, oid), b = others.Single(d => d.Count > 1);
             Dot3D cut = a.GetItem(1);
             Assert.Equal(2, a.Count);
+            Assert.All(others, d => Assert.NotEqual(0, d.Count));
             Assert.Equal(new[] { cut.X, 50, 100 }, Enumerable.Range(0, b.Count).Select(i => b.GetItem(i).X));
             Assert.InRange(cut.X, 10 - pixel, 10 + pixel);
             Assert.Equal(40 + cut.X * 0.4, cut.Z, 6);

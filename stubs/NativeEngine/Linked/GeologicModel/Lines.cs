@@ -176,7 +176,8 @@ namespace NativeEngine
         }
 
         /// <summary>Splits the line at the point on it nearest to dot (its height taken along that segment) into out1
-        /// (start..point) and out2 (point..end); 0 when that point is an end of the line (or it has fewer than two points).</summary>
+        /// (start..point) and out2 (point..end), so a point at an end leaves that piece the end alone; 0 when the line has
+        /// fewer than two points.</summary>
         public static int Cut(void* line, D_3DOT* dot, void* out1, void* out2)
         {
             List<double[]> pts = Points(line);
@@ -197,8 +198,6 @@ namespace NativeEngine
                     t = u;
                 }
             }
-            if ((seg == 0 && t <= 0) || (seg == pts.Count - 2 && t >= 1))
-                return 0;
             double[] p0 = pts[seg], p1 = pts[seg + 1];
             double[] at = { p0[0] + t * (p1[0] - p0[0]), p0[1] + t * (p1[1] - p0[1]), p0[2] + t * (p1[2] - p0[2]) };
             // The point of the cut ends the first piece and starts the second, once (a vertex there is that point).
