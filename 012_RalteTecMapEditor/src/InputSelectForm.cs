@@ -64,8 +64,8 @@ namespace RalteTec.MapEditor
             label_LinType.SetBounds(12, 71, 130, 20);
             comboBoxEdit_LinType = new DevExpress.XtraEditors.ComboBoxEdit();
             comboBoxEdit_LinType.SetBounds(150, 68, 200, 22);
-            comboBoxEdit_LinType.Properties.Items.AddRange(new object[] { "折线", "矩形", "圆心半径圆", "光滑曲线", "流线", "节点连线", "圆心半径弧", "椭圆",
-                "平行四边形", "三点弧", "外接圆", "双线", "内切圆", "垂线", "斜矩形" });
+            comboBoxEdit_LinType.Properties.Items.AddRange(new object[] { "折线", "光滑曲线", "双线", "圆心半径弧", "三点弧", "矩形", "平行四边形",
+                "圆心半径圆", "内切圆", "外接圆", "椭圆", "正交线", "正交矩形", "节点连线" });
             comboBoxEdit_LinType.SelectedIndex = 0;
             Controls.Add(label_LinType);
             Controls.Add(comboBoxEdit_LinType);

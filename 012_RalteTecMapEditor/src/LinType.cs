@@ -2,20 +2,20 @@ namespace RalteTec.MapEditor
 {
     public enum LinType
     {
-        Default,
-        Rectangle,
-        CircleCenter,
-        Bezier,
         Random,
-        LinkNode,
-        ArcCenter,
-        Ellipse,
-        Paralle,
-        ArcThreePnt,
-        CircumCircle,
+        Bezier,
         Double,
+        ArcCenter,
+        ArcThreePnt,
+        Rectangle,
+        Paralle,
+        CircleCenter,
         InscribedCircle,
+        CircumCircle,
+        Ellipse,
         VerLine,
         VertRectangle,
+        LinkNode,
+        Default = Random,
     }
 }

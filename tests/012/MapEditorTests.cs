@@ -342,6 +342,20 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void InputRegParamSet_ItsDialogsPolylineAnswered_ClicksAppendARegion()
+        {
+            var cls = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(cls, "regs"));
+            TestHost.OnDialog<InputSelectForm>(form => ((Button)form.AcceptButton).PerformClick());
+            Run<InputRegParamSet>();
+            ClickMap(control, 10, 10);
+            ClickMap(control, 60, 10);
+            ClickMap(control, 60, 60);
+            ClickMap(control, 60, 60, MouseButtons.Right);
+            Assert.Equal(1, cls.Count);
+        }
+
+        [Fact]
         public void InputAnnoDef_ClickAndTextAppendAnAnnotation()
         {
             var cls = new AnnotationCls(DataBase.OpenTempDB());
