@@ -914,6 +914,44 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(new[] { "k0", "k1", "k2" }, TestHost.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["kind"].Value as string).ToArray()));
         }
 
+        // Job 10: Empty in the preview list's menu clears a point class listed there (the list shows point joined to the
+        // class kind, the point class type the menu's Empty takes).
+        [Fact]
+        public void PreviewListEmptiesPointClass()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TestHost.Ui(() =>
+            {
+                var cls = new SFeatureCls(db);
+                cls.Open(name);
+                cls.Append(new RalteTec.GeoObjects.Geometry.Dot(1, 2), null, null);
+                cls.Close();
+            });
+            TreeListNode folder = Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls);
+            TestHost.Ui(() => Catalog.LocateToTrNode(folder));
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            PreviewDatasView view = TestHost.Ui(() => ((CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]).DataCV.previewView);
+            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(PreviewDatasView).GetField("gridView1", flags).GetValue(view);
+            TestHost.Ui(() =>
+            {
+                int row = Enumerable.Range(0, grid.RowCount).First(r => grid.GetDataRow(r)?[1] as string == name);
+                Assert.Equal(Res.String_PSFCls, grid.GetDataRow(row)[2]);
+                grid.ClearSelection();
+                grid.SelectRow(row);
+            });
+            OnMessageBox("OK");
+            TestHost.Ui(() => typeof(PreviewDatasView).GetMethod("GridPopupMenuItemClick", flags).Invoke(view, new object[] { new DevExpress.XtraBars.BarButtonItem { Id = 22 } }));
+            Assert.Equal(0, TestHost.Ui(() =>
+            {
+                var cls = new SFeatureCls(db);
+                cls.Open(name);
+                int count = cls.Count;
+                cls.Close();
+                return count;
+            }));
+        }
+
         // Rules: names are unique within a database; an empty name is refused.
         [Fact]
         public void DuplicateClassNameRefused()

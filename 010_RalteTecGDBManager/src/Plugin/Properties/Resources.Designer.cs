@@ -169,7 +169,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_AddError", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Add frame error".</summary>
+        /// <summary>Looks up a string like "The coordinate system could not be added.".</summary>
         internal static string String_AddFrameError
         {
             get { return ResourceManager.GetString("String_AddFrameError", resourceCulture); }
@@ -224,7 +224,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_AttachDatabase", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Attach database batched".</summary>
+        /// <summary>Looks up a string like "Attach databases in a batch".</summary>
         internal static string String_AttachDatabaseBatched
         {
             get { return ResourceManager.GetString("String_AttachDatabaseBatched", resourceCulture); }
@@ -234,12 +234,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_AttributeRule", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Auto generate mappsheet".</summary>
+        /// <summary>Looks up a string like "Generate map sheets automatically".</summary>
         internal static string String_AutoGenerateMappsheet
         {
             get { return ResourceManager.GetString("String_AutoGenerateMappsheet", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Auto generate mapsheet".</summary>
+        /// <summary>Looks up a string like "Generate map sheets automatically".</summary>
         internal static string String_AutoGenerateMapsheet
         {
             get { return ResourceManager.GetString("String_AutoGenerateMapsheet", resourceCulture); }
@@ -374,7 +374,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_ClassProperties", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Clear frame failed".</summary>
+        /// <summary>Looks up a string like "The frames could not be cleared.".</summary>
         internal static string String_ClearFrameFailed
         {
             get { return ResourceManager.GetString("String_ClearFrameFailed", resourceCulture); }
@@ -384,7 +384,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_ClearLog", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Clear lyr cls failed".</summary>
+        /// <summary>Looks up a string like "The layer classes could not be cleared.".</summary>
         internal static string String_ClearLyrClsFailed
         {
             get { return ResourceManager.GetString("String_ClearLyrClsFailed", resourceCulture); }
@@ -414,7 +414,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_CommonFile", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Complex".</summary>
+        /// <summary>Looks up a string like "Complex ".</summary>
         internal static string String_Complex
         {
             get { return ResourceManager.GetString("String_Complex", resourceCulture); }
@@ -479,12 +479,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_CreateMapsheet", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Create net cls".</summary>
+        /// <summary>Looks up a string like "A connectivity rule needs a network class in a dataset: create one first.".</summary>
         internal static string String_CreateNetCls
         {
             get { return ResourceManager.GetString("String_CreateNetCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Create relation cls".</summary>
+        /// <summary>Looks up a string like "There is no relation class for a relation rule: create one first.".</summary>
         internal static string String_CreateRelationCls
         {
             get { return ResourceManager.GetString("String_CreateRelationCls", resourceCulture); }
@@ -584,12 +584,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_DataList", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Data manage".</summary>
+        /// <summary>Looks up a string like "Data management".</summary>
         internal static string String_DataManage
         {
             get { return ResourceManager.GetString("String_DataManage", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Data manage tool bar".</summary>
+        /// <summary>Looks up a string like "Data management tool bar".</summary>
         internal static string String_DataManageToolBar
         {
             get { return ResourceManager.GetString("String_DataManageToolBar", resourceCulture); }
@@ -619,17 +619,17 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_DatabaseName", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Datas".</summary>
+        /// <summary>Looks up a string like " data item(s)".</summary>
         internal static string String_Datas
         {
             get { return ResourceManager.GetString("String_Datas", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Datas clear failed".</summary>
+        /// <summary>Looks up a string like "These data could not be cleared: ".</summary>
         internal static string String_DatasClearFailed
         {
             get { return ResourceManager.GetString("String_DatasClearFailed", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Datas del feailed".</summary>
+        /// <summary>Looks up a string like "These data could not be deleted: ".</summary>
         internal static string String_DatasDelFeailed
         {
             get { return ResourceManager.GetString("String_DatasDelFeailed", resourceCulture); }
@@ -639,17 +639,17 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Dataset", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Dataset belonged".</summary>
+        /// <summary>Looks up a string like "In dataset".</summary>
         internal static string String_DatasetBelonged
         {
             get { return ResourceManager.GetString("String_DatasetBelonged", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Dataset delete".</summary>
+        /// <summary>Looks up a string like "Delete the dataset and all the classes in it?".</summary>
         internal static string String_DatasetDelete
         {
             get { return ResourceManager.GetString("String_DatasetDelete", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Dataset delete ex".</summary>
+        /// <summary>Looks up a string like "The dataset was not deleted: ".</summary>
         internal static string String_DatasetDeleteEx
         {
             get { return ResourceManager.GetString("String_DatasetDeleteEx", resourceCulture); }
@@ -794,7 +794,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_EDF", resourceCulture); }
         }
-        /// <summary>Looks up a string like "ESF cls".</summary>
+        /// <summary>Looks up a string like "Entity Simple Feature Classes".</summary>
         internal static string String_ESFCls
         {
             get { return ResourceManager.GetString("String_ESFCls", resourceCulture); }
@@ -829,7 +829,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_EmptyACls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Empty data".</summary>
+        /// <summary>Looks up a string like "Remove all data of the selected classes?".</summary>
         internal static string String_EmptyData
         {
             get { return ResourceManager.GetString("String_EmptyData", resourceCulture); }
@@ -859,7 +859,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_EnableLog", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Entity".</summary>
+        /// <summary>Looks up a string like "Entity ".</summary>
         internal static string String_Entity
         {
             get { return ResourceManager.GetString("String_Entity", resourceCulture); }
@@ -909,7 +909,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Folder", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Follow DB add error".</summary>
+        /// <summary>Looks up a string like "These databases could not be attached:".</summary>
         internal static string String_FollowDBAddError
         {
             get { return ResourceManager.GetString("String_FollowDBAddError", resourceCulture); }
@@ -944,12 +944,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_FrameCount", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Frame manage".</summary>
+        /// <summary>Looks up a string like "Manage frames".</summary>
         internal static string String_FrameManage
         {
             get { return ResourceManager.GetString("String_FrameManage", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Frame XML".</summary>
+        /// <summary>Looks up a string like "Spatial reference ".</summary>
         internal static string String_FrameXML
         {
             get { return ResourceManager.GetString("String_FrameXML", resourceCulture); }
@@ -969,7 +969,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_GeoDatabase", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Geom type".</summary>
+        /// <summary>Looks up a string like "Geometry type".</summary>
         internal static string String_GeomType
         {
             get { return ResourceManager.GetString("String_GeomType", resourceCulture); }
@@ -989,7 +989,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Import", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Import frame error".</summary>
+        /// <summary>Looks up a string like "The coordinate system could not be imported.".</summary>
         internal static string String_ImportFrameError
         {
             get { return ResourceManager.GetString("String_ImportFrameError", resourceCulture); }
@@ -1014,7 +1014,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_IndexExist", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Index manage".</summary>
+        /// <summary>Looks up a string like "Index management".</summary>
         internal static string String_IndexManage
         {
             get { return ResourceManager.GetString("String_IndexManage", resourceCulture); }
@@ -1024,7 +1024,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_IndexManagement", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Is attributed".</summary>
+        /// <summary>Looks up a string like "Has attributes".</summary>
         internal static string String_IsAttributed
         {
             get { return ResourceManager.GetString("String_IsAttributed", resourceCulture); }
@@ -1034,7 +1034,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_IsDeleteDomain", resourceCulture); }
         }
-        /// <summary>Looks up a string like "LSF cls".</summary>
+        /// <summary>Looks up a string like "Line Simple Feature Classes".</summary>
         internal static string String_LSFCls
         {
             get { return ResourceManager.GetString("String_LSFCls", resourceCulture); }
@@ -1049,7 +1049,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Level", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Line".</summary>
+        /// <summary>Looks up a string like "Line ".</summary>
         internal static string String_Line
         {
             get { return ResourceManager.GetString("String_Line", resourceCulture); }
@@ -1064,12 +1064,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_LoginLog", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Lyr cls count".</summary>
+        /// <summary>Looks up a string like "Layer class count".</summary>
         internal static string String_LyrClsCount
         {
             get { return ResourceManager.GetString("String_LyrClsCount", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Lyr cls manage".</summary>
+        /// <summary>Looks up a string like "Manage layer classes".</summary>
         internal static string String_LyrClsManage
         {
             get { return ResourceManager.GetString("String_LyrClsManage", resourceCulture); }
@@ -1274,7 +1274,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_MapGISXData", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Map set layer att".</summary>
+        /// <summary>Looks up a string like "Map set layers".</summary>
         internal static string String_MapSetLayerAtt
         {
             get { return ResourceManager.GetString("String_MapSetLayerAtt", resourceCulture); }
@@ -1314,22 +1314,22 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_MinValue", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Modified data AS".</summary>
+        /// <summary>Looks up a string like "Change the attribute structure of the selected data?".</summary>
         internal static string String_ModifiedDataAS
         {
             get { return ResourceManager.GetString("String_ModifiedDataAS", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Modified data SRS".</summary>
+        /// <summary>Looks up a string like "Change the spatial reference of the selected data?".</summary>
         internal static string String_ModifiedDataSRS
         {
             get { return ResourceManager.GetString("String_ModifiedDataSRS", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Modified SRS".</summary>
+        /// <summary>Looks up a string like "Modify spatial reference".</summary>
         internal static string String_ModifiedSRS
         {
             get { return ResourceManager.GetString("String_ModifiedSRS", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Modify AS".</summary>
+        /// <summary>Looks up a string like "Modify attribute structure".</summary>
         internal static string String_ModifyAS
         {
             get { return ResourceManager.GetString("String_ModifyAS", resourceCulture); }
@@ -1364,7 +1364,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NameEmptyOrExist", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Net SF cls not move".</summary>
+        /// <summary>Looks up a string like "A class in a network cannot be moved.".</summary>
         internal static string String_NetSFClsNotMove
         {
             get { return ResourceManager.GetString("String_NetSFClsNotMove", resourceCulture); }
@@ -1374,12 +1374,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NetWEdit", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Net weight".</summary>
+        /// <summary>Looks up a string like "Weights".</summary>
         internal static string String_NetWeight
         {
             get { return ResourceManager.GetString("String_NetWeight", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Net weight count".</summary>
+        /// <summary>Looks up a string like "Weight count".</summary>
         internal static string String_NetWeightCount
         {
             get { return ResourceManager.GetString("String_NetWeightCount", resourceCulture); }
@@ -1434,7 +1434,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NoIntField", resourceCulture); }
         }
-        /// <summary>Looks up a string like "No lin in dataset".</summary>
+        /// <summary>Looks up a string like "The dataset has no line class that is not in a network already.".</summary>
         internal static string String_NoLinInDataset
         {
             get { return ResourceManager.GetString("String_NoLinInDataset", resourceCulture); }
@@ -1469,7 +1469,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_NotIncrease", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Not s ref xml".</summary>
+        /// <summary>Looks up a string like "The file holds no spatial reference.".</summary>
         internal static string String_NotSRefXml
         {
             get { return ResourceManager.GetString("String_NotSRefXml", resourceCulture); }
@@ -1489,12 +1489,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_OpenFailed", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Open net class fail".</summary>
+        /// <summary>Looks up a string like "The network class could not be opened.".</summary>
         internal static string String_OpenNetClassFail
         {
             get { return ResourceManager.GetString("String_OpenNetClassFail", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Organized element".</summary>
+        /// <summary>Looks up a string like "Member classes".</summary>
         internal static string String_OrganizedElement
         {
             get { return ResourceManager.GetString("String_OrganizedElement", resourceCulture); }
@@ -1504,7 +1504,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_OriginalClass", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Other datas".</summary>
+        /// <summary>Looks up a string like "Other data".</summary>
         internal static string String_OtherDatas
         {
             get { return ResourceManager.GetString("String_OtherDatas", resourceCulture); }
@@ -1514,12 +1514,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Owner", resourceCulture); }
         }
-        /// <summary>Looks up a string like "PSF cls".</summary>
+        /// <summary>Looks up a string like "Point Simple Feature Classes".</summary>
         internal static string String_PSFCls
         {
             get { return ResourceManager.GetString("String_PSFCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Participated geo net".</summary>
+        /// <summary>Looks up a string like "Geometric network".</summary>
         internal static string String_ParticipatedGeoNet
         {
             get { return ResourceManager.GetString("String_ParticipatedGeoNet", resourceCulture); }
@@ -1544,7 +1544,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Picture", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Point".</summary>
+        /// <summary>Looks up a string like "Point ".</summary>
         internal static string String_Point
         {
             get { return ResourceManager.GetString("String_Point", resourceCulture); }
@@ -1584,7 +1584,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_RCls", resourceCulture); }
         }
-        /// <summary>Looks up a string like "RSF cls".</summary>
+        /// <summary>Looks up a string like "Region Simple Feature Classes".</summary>
         internal static string String_RSFCls
         {
             get { return ResourceManager.GetString("String_RSFCls", resourceCulture); }
@@ -1629,17 +1629,17 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_RangeError", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ras col count".</summary>
+        /// <summary>Looks up a string like "Column count".</summary>
         internal static string String_RasColCount
         {
             get { return ResourceManager.GetString("String_RasColCount", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ras data type".</summary>
+        /// <summary>Looks up a string like "Raster data type".</summary>
         internal static string String_RasDataType
         {
             get { return ResourceManager.GetString("String_RasDataType", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Ras row count".</summary>
+        /// <summary>Looks up a string like "Row count".</summary>
         internal static string String_RasRowCount
         {
             get { return ResourceManager.GetString("String_RasRowCount", resourceCulture); }
@@ -1649,7 +1649,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_RasterCatalog", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Raster catalog belonged".</summary>
+        /// <summary>Looks up a string like "In raster catalog".</summary>
         internal static string String_RasterCatalogBelonged
         {
             get { return ResourceManager.GetString("String_RasterCatalogBelonged", resourceCulture); }
@@ -1664,7 +1664,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_RasterImageLimit", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Rds moveout failed".</summary>
+        /// <summary>Looks up a string like "These raster datasets could not be moved out: ".</summary>
         internal static string String_RdsMoveoutFailed
         {
             get { return ResourceManager.GetString("String_RdsMoveoutFailed", resourceCulture); }
@@ -1679,12 +1679,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Refresh", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Region".</summary>
+        /// <summary>Looks up a string like "Region ".</summary>
         internal static string String_Region
         {
             get { return ResourceManager.GetString("String_Region", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Rel notify type".</summary>
+        /// <summary>Looks up a string like "Notification type".</summary>
         internal static string String_RelNotifyType
         {
             get { return ResourceManager.GetString("String_RelNotifyType", resourceCulture); }
@@ -1739,7 +1739,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SRefsDeleteFailed", resourceCulture); }
         }
-        /// <summary>Looks up a string like "SSF cls".</summary>
+        /// <summary>Looks up a string like "Surface Simple Feature Classes".</summary>
         internal static string String_SSFCls
         {
             get { return ResourceManager.GetString("String_SSFCls", resourceCulture); }
@@ -1769,17 +1769,17 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SelectInputtedPath", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Select SRS".</summary>
+        /// <summary>Looks up a string like "Select a spatial reference".</summary>
         internal static string String_SelectSRS
         {
             get { return ResourceManager.GetString("String_SelectSRS", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sf cls count in net".</summary>
+        /// <summary>Looks up a string like "Member class count".</summary>
         internal static string String_SfClsCountInNet
         {
             get { return ResourceManager.GetString("String_SfClsCountInNet", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Simple".</summary>
+        /// <summary>Looks up a string like "Simple ".</summary>
         internal static string String_Simple
         {
             get { return ResourceManager.GetString("String_Simple", resourceCulture); }
@@ -1854,12 +1854,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SureToClear", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sure to clear frame".</summary>
+        /// <summary>Looks up a string like "Remove all frames of the map set?".</summary>
         internal static string String_SureToClearFrame
         {
             get { return ResourceManager.GetString("String_SureToClearFrame", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sure to clear lyr cls".</summary>
+        /// <summary>Looks up a string like "Remove all layer classes of the map set?".</summary>
         internal static string String_SureToClearLyrCls
         {
             get { return ResourceManager.GetString("String_SureToClearLyrCls", resourceCulture); }
@@ -1869,12 +1869,12 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_SureToDelDomains", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Sure to move out rds".</summary>
+        /// <summary>Looks up a string like "Move the selected raster datasets out of the catalog?".</summary>
         internal static string String_SureToMoveOutRds
         {
             get { return ResourceManager.GetString("String_SureToMoveOutRds", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Surface".</summary>
+        /// <summary>Looks up a string like "Surface ".</summary>
         internal static string String_Surface
         {
             get { return ResourceManager.GetString("String_Surface", resourceCulture); }
@@ -1919,7 +1919,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Tolerance", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Top pnt s feature cls".</summary>
+        /// <summary>Looks up a string like "Node class".</summary>
         internal static string String_TopPntSFeatureCls
         {
             get { return ResourceManager.GetString("String_TopPntSFeatureCls", resourceCulture); }
@@ -1934,7 +1934,7 @@ namespace RalteTec.GDBManager.Plugin.Properties
         {
             get { return ResourceManager.GetString("String_Type", resourceCulture); }
         }
-        /// <summary>Looks up a string like "Un combined layer".</summary>
+        /// <summary>Looks up a string like "Not combined".</summary>
         internal static string String_UnCombinedLayer
         {
             get { return ResourceManager.GetString("String_UnCombinedLayer", resourceCulture); }
