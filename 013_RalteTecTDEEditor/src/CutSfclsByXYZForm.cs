@@ -541,7 +541,7 @@ namespace RalteTec.TDEEditor
             // 
             // groupControl3：结果要素类
             // 
-            this.groupControl3.Text = Resource.String_SFCls;
+            this.groupControl3.Text = "Results";
             this.groupControl3.Location = new Point(12, 160);
             this.groupControl3.Size = new Size(360, 84);
             this.labelControl1.Text = "1:";
