@@ -914,8 +914,8 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(new[] { "k0", "k1", "k2" }, TestHost.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["kind"].Value as string).ToArray()));
         }
 
-        // Job 10: Empty in the preview list's menu clears a point class listed there (the list shows point joined to the
-        // class kind, the point class type the menu's Empty takes).
+        // Job 10: Empty and Delete in the preview list's menu clear and delete a point class listed there (the list shows
+        // point joined to the class kind, the point class type the menu's Empty takes and Delete reads as a simple feature class).
         [Fact]
         public void PreviewListEmptiesPointClass()
         {
@@ -950,6 +950,9 @@ namespace RalteTec.Tests.GDBManager
                 cls.Close();
                 return count;
             }));
+            OnMessageBox("OK");
+            TestHost.Ui(() => typeof(PreviewDatasView).GetMethod("GridPopupMenuItemClick", flags).Invoke(view, new object[] { new DevExpress.XtraBars.BarButtonItem { Id = 21 } }));
+            Assert.Equal(0, db.XClsIsExist(XClsType.SFeatureCls, name));
         }
 
         // Rules: names are unique within a database; an empty name is refused.

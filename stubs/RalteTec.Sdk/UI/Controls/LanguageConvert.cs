@@ -149,12 +149,12 @@ namespace RalteTec.UI.Controls
             return clsType.ToString();
         }
 
-        /// <summary>The kind of class a display name (or kind name) gives; Unknown when none does.</summary>
+        /// <summary>The kind of class a display name (or kind name) gives, also after a geometry ("Point Simple Feature Classes"); Unknown when none does.</summary>
         public static RalteTec.GeoDataBase.XClsType XClsTypeConvert(this string name)
         {
             foreach (var pair in clsTypeNames)
             {
-                if (pair.Value == name)
+                if (pair.Value == name || name != null && name.EndsWith(" " + pair.Value))
                     return pair.Key;
             }
             RalteTec.GeoDataBase.XClsType type;
