@@ -616,15 +616,18 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void ArcToLine_TheRegionsBoundaryIsWrittenToTheLineLayer()
+        public void ArcToLine_TheRegionsBoundaryIsWrittenToTheLineLayer_LeavingTheRegionLayersClassOpenAndTheStepToUndo()
         {
             var regs = NewClass(GeomType.Region, Box(10, 10, 60, 60));
             var lines = NewClass(GeomType.Line);
-            OpenMap(Layer(NewClass(GeomType.Point), "pts", LayerState.Editable), Layer(regs, "regs"), Layer(lines, "lines", LayerState.Editable));
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts", LayerState.Editable), Layer(regs, "regs"), Layer(lines, "lines", LayerState.Editable));
             TestHost.OnDialog<RegToLinForm>(form => form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick());
             Run<ArcToLine>();
             Assert.Equal(1, lines.Count);
             Assert.Equal(5, Vertices(lines, Ids(lines)[0]).Count);
+            Assert.True(regs.HasOpen());
+            Assert.True(TestHost.Ui(() => control.EditHistory.Undo()));
+            Assert.Equal(0, lines.Count);
         }
 
         [Fact]

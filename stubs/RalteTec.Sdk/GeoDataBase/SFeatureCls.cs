@@ -181,9 +181,14 @@ namespace RalteTec.GeoDataBase
             return open;
         }
 
+        /// <summary>The map layers the class is attached to (MapLayer.AttachData).</summary>
+        internal int Layers;
+
+        /// <summary>Closes the class, unless a map layer shows it: disposing the class a layer gave (GetData) leaves the layer's class open.</summary>
         public void Dispose()
         {
-            core.Close();
+            if (Layers == 0)
+                core.Close();
         }
 
         /// <summary>A copy of the class's metadata (a new, empty one when it has none and create is true).</summary>

@@ -138,9 +138,9 @@ namespace RalteTec.GeoMap
             return true;
         }
 
+        /// <summary>Leaves the steps: a view's history (MapControl.EditHistory) stays with its view when a caller disposes it.</summary>
         public void Dispose()
         {
-            Reset();
         }
 
         private void Replay(Step step, bool undo)

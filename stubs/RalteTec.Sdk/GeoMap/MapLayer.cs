@@ -64,6 +64,12 @@ namespace RalteTec.GeoMap
         /// <summary>Shows the class in the layer; a layer without a URL takes the class's.</summary>
         public bool AttachData(object dataClass)
         {
+            if (dataClass != data)
+            {
+                DetachData();
+                if (dataClass is RalteTec.GeoDataBase.SFeatureCls)
+                    ((RalteTec.GeoDataBase.SFeatureCls)dataClass).Layers++;
+            }
             data = dataClass;
             IsValid = dataClass != null;
             var cls = dataClass as RalteTec.GeoDataBase.IBasCls;
@@ -74,6 +80,8 @@ namespace RalteTec.GeoMap
 
         public void DetachData()
         {
+            if (data is RalteTec.GeoDataBase.SFeatureCls)
+                ((RalteTec.GeoDataBase.SFeatureCls)data).Layers--;
             data = null;
             IsValid = false;
         }
