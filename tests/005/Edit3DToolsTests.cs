@@ -162,13 +162,13 @@ namespace RalteTec.Tests.Edit3D
     
 
         [Fact]
-        public void MovePoint_TheSnappedVertexMovesByTheTypedOffset()
+        public void MovePoint_ALineDoubleClickedByTheMouseIsPicked_AndItsSnappedVertexMovesByTheTypedOffset()
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
             EditScene.Fit();
             TestHost.Click<CmdEdit3DToolMovePnt>();
-            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.DoubleClick(25, 0);
             EditScene.Click(50, 0);
             Assert.Contains(TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Select(i => i.Text).ToArray()),
                 t => t != null && t.StartsWith("当前坐标: X = 50.000"));

@@ -229,6 +229,15 @@ namespace RalteTec.Tests.Edit3D
             Mouse("Up", x, y, button);
         }
 
+        /// <summary>A double click on the scene view at a scene point, as a mouse gives it: a click, a second press, the double click, the release.</summary>
+        public static void DoubleClick(double x, double y)
+        {
+            Click(x, y);
+            Mouse("Down", x, y);
+            Mouse("DoubleClick", x, y);
+            Mouse("Up", x, y);
+        }
+
         /// <summary>A key released on the scene view.</summary>
         public static void Key(Keys key)
         {

@@ -369,12 +369,15 @@ internal static unsafe partial class NativeInterop
 
     internal static double[] CG3DEditTool__GetPos(void* t) { return (double[])State.Of<EditTool>(t).Pos.Clone(); }
 
+    /// <summary>A press on the shown tool's anchor (within 10 pixels of it in the view) starts a drag: 1; elsewhere -1, no move.</summary>
     internal static int CG3DEditTool__Down(void* t, int x, int y)
     {
         var st = State.Of<EditTool>(t);
-        st.Dragging = st.Visible;
+        var view = System.Windows.Forms.Control.FromHandle(st.View) as RalteTec.Scene3D.SceneControl;
+        Dot3D a = view != null ? view.WpToLp(x, y) : null, r = view != null ? view.WpToLp(x + 10, y) : null;
+        st.Dragging = st.Visible && (a == null || Math.Abs(a.X - st.Pos[0]) <= r.X - a.X && Math.Abs(a.Y - st.Pos[1]) <= r.X - a.X);
         st.Last = new[] { x, y };
-        return st.Dragging ? 1 : 0;
+        return st.Dragging ? 1 : -1;
     }
 
     /// <summary>Moves the anchor by the mouse motion in scene units (through the view's WpToLp); 1 while dragging.</summary>
