@@ -49,6 +49,21 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
+        public void CutLine_ALineDrawnInOneColourAsRegionBoundaryToLineWritesIt_IsCutInTwo()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 40, 100, 0, 80);
+            TestHost.Ui(() => s.Lines.UpdateInfo(oid, new RalteTec.GeoObjects.Info.LinInfo { OutClr = new[] { 1 } }));
+            EditScene.Fit();
+            TestHost.Click<CLine_Cut_Cmd>();
+            EditScene.Mouse("DoubleClick", 25, 0);
+            EditScene.Mouse("Move", 50, 0);
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.StopTool();
+            Assert.Equal(2, EditScene.Ids(s.Lines).Length);
+        }
+
+        [Fact]
         public void AddPointsOnLine_ASecondPickOnTheLineInsertsAVertex()
         {
             EditScene s = EditScene.Open();

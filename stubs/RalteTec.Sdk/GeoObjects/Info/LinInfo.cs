@@ -18,7 +18,23 @@ namespace RalteTec.GeoObjects.Info
 
         public int LinStyID { get; set; }
         public int LibID { get; set; }
-        public int[] OutClr { get; set; }
+        private int[] outClr;
+
+        /// <summary>The line's three outline colours (its native three-entry array): an array of fewer sets the first of them.</summary>
+        public int[] OutClr
+        {
+            get { return outClr; }
+            set
+            {
+                if (value != null && value.Length < 3 && outClr != null)
+                {
+                    int[] all = (int[])outClr.Clone();
+                    System.Array.Copy(value, all, value.Length);
+                    value = all;
+                }
+                outClr = value;
+            }
+        }
         public float[] OutPenW { get; set; }
         public double XScale { get; set; }
         public double YScale { get; set; }
