@@ -16,25 +16,21 @@ namespace RalteTec.GeoObjects.Info
             get { return GeomType.Line; }
         }
 
+        /// <summary>A copy with its own three outline colours (the native info's three entries): an array of fewer gives the first of them.</summary>
+        public override GeomInfo Clone()
+        {
+            var copy = (LinInfo)base.Clone();
+            if (OutClr != null && OutClr.Length < 3)
+            {
+                copy.OutClr = new int[3];
+                System.Array.Copy(OutClr, copy.OutClr, OutClr.Length);
+            }
+            return copy;
+        }
+
         public int LinStyID { get; set; }
         public int LibID { get; set; }
-        private int[] outClr;
-
-        /// <summary>The line's three outline colours (its native three-entry array): an array of fewer sets the first of them.</summary>
-        public int[] OutClr
-        {
-            get { return outClr; }
-            set
-            {
-                if (value != null && value.Length < 3 && outClr != null)
-                {
-                    int[] all = (int[])outClr.Clone();
-                    System.Array.Copy(value, all, value.Length);
-                    value = all;
-                }
-                outClr = value;
-            }
-        }
+        public int[] OutClr { get; set; }
         public float[] OutPenW { get; set; }
         public double XScale { get; set; }
         public double YScale { get; set; }
