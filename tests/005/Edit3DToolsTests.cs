@@ -48,73 +48,73 @@ namespace RalteTec.Tests.Edit3D
     
 
         [Fact]
-        public void MoveLine_ThePickedLineMovesByTheTypedOffset()
+        public void MoveLine_ThePickedLineMovesAlongTheDraggedXArrowByTheDraggedAmount()
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
             EditScene.Fit();
             TestHost.Click<CmdEdit3DToolMoveLine>();
             EditScene.Mouse("DoubleClick", 50, 0);
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 50, 10));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            double unit = EditScene.DragHandle(40, 0, 30, 17);
             EditScene.StopTool();
             Dots3D dots = EditScene.Dots(s.Lines, oid);
-            Assert.Equal(50, dots.GetItem(0).Y, 6);
-            Assert.Equal(110, dots.GetItem(1).Z, 6);
+            Assert.Equal(30 * unit, dots.GetItem(0).X, 6);
+            Assert.Equal(0, dots.GetItem(0).Y, 6);
+            Assert.Equal(100, dots.GetItem(1).Z, 6);
         }
 
         [Fact]
-        public void CopyLine_ACopyOfThePickedLineIsAddedAtTheTypedOffset()
+        public void CopyLine_ACopyOfThePickedLineIsAddedWhereTheXOYPlaneHandleIsDragged()
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
             EditScene.Fit();
             TestHost.Click<CmdEdit3DToolCopyLine>();
             EditScene.Mouse("DoubleClick", 50, 0);
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 50, 0));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            double unit = EditScene.DragHandle(15, -15, 20, -10);
             EditScene.StopTool();
             long[] ids = EditScene.Ids(s.Lines);
             Assert.Equal(2, ids.Length);
             Assert.Equal(0, EditScene.Dots(s.Lines, oid).GetItem(0).Y, 6);
-            Assert.Equal(50, EditScene.Dots(s.Lines, ids.Single(i => i != oid)).GetItem(0).Y, 6);
+            Dot3D copy = EditScene.Dots(s.Lines, ids.Single(i => i != oid)).GetItem(0);
+            Assert.Equal(new[] { 20 * unit, 10 * unit, 100 }, new[] { copy.X, copy.Y, copy.Z }, new Near());
         }
     
 
         [Fact]
-        public void MoveSurface_ThePickedSurfaceMovesByTheTypedOffset()
+        public void MoveSurface_ThePickedSurfaceMovesUpTheDraggedZArrowByTheDraggedAmount_ThenByTheTypedOffset()
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
             EditScene.Fit();
             TestHost.Click<CmdEdit3DToolMoveFaceEnt>();
             EditScene.Mouse("DoubleClick", 30, 40);
+            double unit = EditScene.DragHandle(-28, 28, -20, 20);
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.Equal(new[] { 0, 0, 50 + 20 * System.Math.Sqrt(2) * unit }, new[] { points.GetItem(0).X, points.GetItem(0).Y, points.GetItem(0).Z }, new Near());
             TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 10, 0, 5));
             EditScene.Key(Keys.E);
             EditScene.Settle();
             EditScene.StopTool();
-            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
             Assert.Equal(10, points.GetItem(0).X, 6);
-            Assert.Equal(55, points.GetItem(0).Z, 6);
+            Assert.Equal(55 + 20 * System.Math.Sqrt(2) * unit, points.GetItem(0).Z, 6);
         }
 
         [Fact]
-        public void CopySolid_ACopyOfThePickedSolidIsAddedAtTheTypedOffset()
+        public void CopySolid_ACopyOfThePickedSolidIsAddedUpTheDraggedYArrow()
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddBox(s.Solids, 0, 0, 50, 0, 50);
             EditScene.Fit();
             TestHost.Click<CmdEdit3DToolCopyEntity>();
             EditScene.Mouse("DoubleClick", 25, 25);
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 100, 0));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            double unit = EditScene.DragHandle(0, -40, 9, -25);
             EditScene.StopTool();
             long copy = EditScene.Ids(s.Solids).Single(i => i != oid);
             var rect = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(copy)).CalRect3D());
-            Assert.Equal(100, rect.YMin, 6);
+            Assert.Equal(new[] { 0, 25 * unit, 0 }, new[] { rect.XMin, rect.YMin, rect.ZMin }, new Near());
+            Assert.Equal(0, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).CalRect3D()).YMin, 6);
         }
 
         [Fact]
@@ -162,7 +162,7 @@ namespace RalteTec.Tests.Edit3D
     
 
         [Fact]
-        public void MovePoint_ALineDoubleClickedByTheMouseIsPicked_AndItsSnappedVertexMovesByTheTypedOffset()
+        public void MovePoint_ALineDoubleClickedByTheMouseIsPicked_AndItsSnappedVertexMovesWhereTheXOYPlaneHandleIsDragged()
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
@@ -170,19 +170,16 @@ namespace RalteTec.Tests.Edit3D
             TestHost.Click<CmdEdit3DToolMovePnt>();
             EditScene.DoubleClick(25, 0);
             EditScene.Click(50, 0);
-            Assert.Contains(TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Select(i => i.Text).ToArray()),
-                t => t != null && t.StartsWith("当前坐标: X = 50.000"));
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 30));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            Assert.Equal(50, EditScene.Handle().X, 3);
+            double unit = EditScene.DragHandle(15, -15, 20, -10);
             EditScene.StopTool();
             Dots3D dots = EditScene.Dots(s.Lines, oid);
-            Assert.Equal(130, dots.GetItem(1).Z, 6);
-            Assert.Equal(100, dots.GetItem(0).Z, 6);
+            Assert.Equal(new[] { 50 + 20 * unit, 10 * unit, 100 }, new[] { dots.GetItem(1).X, dots.GetItem(1).Y, dots.GetItem(1).Z }, new Near());
+            Assert.Equal(0, dots.GetItem(0).Y, 6);
         }
 
         [Fact]
-        public void SurfacePoint_TheSnappedVertexOfThePickedSurfaceMovesByTheTypedOffset()
+        public void SurfacePoint_TheSnappedVertexOfThePickedSurfaceMovesUpTheDraggedZArrow()
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
@@ -190,12 +187,10 @@ namespace RalteTec.Tests.Edit3D
             TestHost.Click<CmdEdit3DToolFaceEdit>();
             EditScene.Mouse("DoubleClick", 30, 40);
             EditScene.Click(99.5, 99.5);
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 20));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            double unit = EditScene.DragHandle(-28, 28, -20, 20);
             EditScene.StopTool();
             var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
-            Assert.Equal(70, points.GetItem(2).Z, 6);
+            Assert.Equal(new[] { 100, 100, 50 + 20 * System.Math.Sqrt(2) * unit }, new[] { points.GetItem(2).X, points.GetItem(2).Y, points.GetItem(2).Z }, new Near());
             Assert.Equal(50, points.GetItem(0).Z, 6);
         }
 
@@ -220,7 +215,7 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
-        public void SurfaceSmoothMovePoint_TheVertexMovesByTheTypedOffsetAndItsNeighboursFollow()
+        public void SurfaceSmoothMovePoint_TheVertexMovesDownTheDraggedZArrowAndItsNeighboursFollow()
         {
             EditScene s = EditScene.Open();
             var grid = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
@@ -234,13 +229,11 @@ namespace RalteTec.Tests.Edit3D
             TestHost.Click<CmdEdit3DToolSurfaceSmoothMovePntEdit>();
             EditScene.Mouse("DoubleClick", 30, 40);
             EditScene.Click(50, 50);
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, -10));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            double dz = 20 * System.Math.Sqrt(2) * EditScene.DragHandle(-28, 28, 20, -20);
             EditScene.StopTool();
             var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
-            Assert.Equal(40, points.GetItem(4).Z, 6);
-            Assert.InRange(points.GetItem(1).Z, 40.0, 49.999);
+            Assert.Equal(new[] { 50, 50, 50 - dz }, new[] { points.GetItem(4).X, points.GetItem(4).Y, points.GetItem(4).Z }, new Near());
+            Assert.InRange(points.GetItem(1).Z, 50 - dz, 49.999);
         }
 
         [Fact]
@@ -279,21 +272,18 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
-        public void DragLineToSurface_ASurfaceSpansThePickedLineAndItsMovedCopy()
+        public void DragLineToSurface_ASurfaceSpansThePickedLineAndItsCopyDraggedUpTheYArrow()
         {
             EditScene s = EditScene.Open();
             EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
             EditScene.Fit();
             TestHost.Click<CmdEdit3DDragLinToSurface>();
             EditScene.Mouse("DoubleClick", 50, 0);
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 50, -20));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            double unit = EditScene.DragHandle(0, -40, 0, -25);
             EditScene.StopTool();
             long oid = EditScene.Ids(s.Surfaces).Single();
             var rect = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).CalRect3D());
-            Assert.Equal(50, rect.YMax - rect.YMin, 6);
-            Assert.Equal(80, rect.ZMin, 6);
+            Assert.Equal(new[] { 0, 25 * unit, 100, 100 }, new[] { rect.YMin, rect.YMax, rect.ZMin, rect.ZMax }, new Near());
         }
 
         // ---- rules and error paths the jobs rest on
@@ -307,13 +297,11 @@ namespace RalteTec.Tests.Edit3D
             TestHost.Click<CmdEdit3DToolLineSmoothMovePnt>();
             EditScene.Mouse("DoubleClick", 40, 0);
             EditScene.Click(50, 0);
-            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 40));
-            EditScene.Key(Keys.E);
-            EditScene.Settle();
+            double dz = 20 * System.Math.Sqrt(2) * EditScene.DragHandle(-28, 28, -20, 20);
             EditScene.StopTool();
             Dots3D dots = EditScene.Dots(s.Lines, oid);
-            Assert.Equal(140, dots.GetItem(2).Z, 6);
-            Assert.InRange(dots.GetItem(1).Z, 100.001, 139.999);
+            Assert.Equal(new[] { 50, 0, 100 + dz }, new[] { dots.GetItem(2).X, dots.GetItem(2).Y, dots.GetItem(2).Z }, new Near());
+            Assert.InRange(dots.GetItem(1).Z, 100.001, 100 + dz - 0.001);
             Assert.Equal(100, dots.GetItem(0).Z, 6);
         }
 
@@ -371,6 +359,14 @@ namespace RalteTec.Tests.Edit3D
                 Assert.Equal(7, y);
                 Assert.Equal(30, z);
             });
+        }
+
+        // Coordinates equal to six places.
+        private class Near : System.Collections.Generic.IEqualityComparer<double>
+        {
+            public bool Equals(double a, double b) { return System.Math.Abs(a - b) < 1e-6; }
+
+            public int GetHashCode(double a) { return 0; }
         }
 
         [Fact]

@@ -212,13 +212,44 @@ namespace RalteTec.Tests.Edit3D
         /// <summary>A mouse event on the scene view at a scene point, as the view gets it ("Move", "Down", "Up", "DoubleClick").</summary>
         public static void Mouse(string what, double x, double y, MouseButtons button = MouseButtons.Left)
         {
+            System.Drawing.Point p = TestHost.Ui(() => ToScreen(x, y));
+            Pixel(what, p.X, p.Y, what == "Move" ? MouseButtons.None : button);
+        }
+
+        private static void Pixel(string what, int x, int y, MouseButtons button)
+        {
             TestHost.Ui(() =>
             {
-                System.Drawing.Point p = ToScreen(x, y);
-                var e = new MouseEventArgs(what == "Move" ? MouseButtons.None : button, what == "DoubleClick" ? 2 : 1, p.X, p.Y, 0);
+                var e = new MouseEventArgs(button, what == "DoubleClick" ? 2 : 1, x, y, 0);
                 typeof(Control).GetMethod("OnMouse" + what, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
                     .Invoke(Scene, new object[] { e });
             });
+        }
+
+        /// <summary>Where the active tool's move handle is, as the status bar shows it (当前坐标: X = …, Y = …, Z = …).</summary>
+        public static Dot3D Handle()
+        {
+            string text = TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Select(i => i.Text).Last(t => t != null && t.StartsWith("当前坐标")));
+            double[] v = text.Substring(text.IndexOf(':') + 1).Split(',').Select(c => double.Parse(c.Split('=')[1])).ToArray();
+            return new Dot3D(v[0], v[1], v[2]);
+        }
+
+        /// <summary>
+        /// A drag of the move handle with the left button, as a mouse gives it: pressed (offX, offY) pixels off the handle's window
+        /// point (on the arrow or plane handle drawn there), moved by (dx, dy) pixels in four steps, released. Gives the scene units
+        /// one pixel spans.
+        /// </summary>
+        public static double DragHandle(int offX, int offY, int dx, int dy)
+        {
+            Dot3D h = Handle();
+            System.Drawing.Point p = TestHost.Ui(() => ToScreen(h.X, h.Y));
+            p.Offset(offX, offY);
+            Pixel("Move", p.X, p.Y, MouseButtons.None);
+            Pixel("Down", p.X, p.Y, MouseButtons.Left);
+            for (int i = 1; i <= 4; i++)
+                Pixel("Move", p.X + dx * i / 4, p.Y + dy * i / 4, MouseButtons.Left);
+            Pixel("Up", p.X + dx, p.Y + dy, MouseButtons.Left);
+            return TestHost.Ui(() => Scene.WpToLp(1, 0).X - Scene.WpToLp(0, 0).X);
         }
 
         /// <summary>A click on the scene view at a scene point: move there, press, release.</summary>

@@ -363,35 +363,127 @@ internal static unsafe partial class NativeInterop
         return textures.IndexOf(file) + 1;
     }
 
-    // ---- the 3D move and round tools: an anchor point dragged by the mouse in the scene view
+    // ---- the 3D move and round tools: a handle at a scene point, dragged by the mouse in the scene view
 
-    internal static void CG3DEditTool__SetPos(void* t, double x, double y, double z) { State.Of<EditTool>(t).Pos = new[] { x, y, z }; }
+    internal static void CG3DEditTool__SetPos(void* t, double x, double y, double z)
+    {
+        var st = State.Of<EditTool>(t);
+        st.Pos = new[] { x, y, z };
+        st.Placed = true;
+        var view = System.Windows.Forms.Control.FromHandle(st.View);
+        if (view != null)
+            view.Invalidate();
+    }
 
     internal static double[] CG3DEditTool__GetPos(void* t) { return (double[])State.Of<EditTool>(t).Pos.Clone(); }
 
-    /// <summary>A press on the shown tool's anchor (within 10 pixels of it in the view) starts a drag: 1; elsewhere -1, no move.</summary>
+    // The move tool's parts on the view (seen from above: x east, y north), from its anchor: the X, Y and Z arrows, 80 pixels
+    // (Z, pointing at the viewer, drawn down to the left), then the XOY, XOZ and YOZ plane handles, 30 pixels along their two axes.
+    private static readonly double[][] toolAxes = { new[] { 1.0, 0 }, new[] { 0, -1.0 }, new[] { -Math.Sqrt(0.5), Math.Sqrt(0.5) } };
+    private static readonly int[][] toolPlanes = { new[] { 0, 1 }, new[] { 0, 2 }, new[] { 1, 2 } };
+
+    /// <summary>The window point of the anchor and the scene units one pixel spans; null without a view.</summary>
+    private static double[] ToolAnchor(EditTool st)
+    {
+        var view = System.Windows.Forms.Control.FromHandle(st.View) as RalteTec.Scene3D.SceneControl;
+        if (view == null)
+            return null;
+        Dot3D o = view.WpToLp(0, 0), r = view.WpToLp(1, 0);
+        double k = r.X - o.X;
+        return new[] { (st.Pos[0] - o.X) / k, (o.Y - st.Pos[1]) / k, k };
+    }
+
+    // The window vector (px, py) as a * the first axis + b * the second: { a, b } in pixels.
+    private static double[] OnAxes(int[] plane, double px, double py)
+    {
+        double[] u = toolAxes[plane[0]], v = toolAxes[plane[1]];
+        double det = u[0] * v[1] - u[1] * v[0];
+        return new[] { (px * v[1] - py * v[0]) / det, (u[0] * py - u[1] * px) / det };
+    }
+
+    /// <summary>
+    /// The part of the shown tool (placed by SetPos) under the window point: 0, 1, 2 the X, Y, Z arrows (within 5 pixels), 3, 4, 5 the XOY, XOZ, YOZ
+    /// plane handles; the round tool's one part is its anchor (within 10 pixels), 1; -1 none.
+    /// </summary>
+    private static int ToolPart(EditTool st, int x, int y)
+    {
+        double[] a = st.Visible && st.Placed ? ToolAnchor(st) : null;
+        if (a == null)
+            return -1;
+        double px = x - a[0], py = y - a[1];
+        if (st.Round)
+            return Math.Abs(px) <= 10 && Math.Abs(py) <= 10 ? 1 : -1;
+        for (int i = 0; i < 3; i++)
+        {
+            double along = px * toolAxes[i][0] + py * toolAxes[i][1];
+            if (along >= 0 && along <= 80 && Math.Abs(px * toolAxes[i][1] - py * toolAxes[i][0]) <= 5)
+                return i;
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            double[] ab = OnAxes(toolPlanes[i], px, py);
+            if (ab[0] >= 0 && ab[0] <= 30 && ab[1] >= 0 && ab[1] <= 30)
+                return i + 3;
+        }
+        return -1;
+    }
+
+    /// <summary>A press on a part of the shown tool starts dragging it: the part (see ToolPart); elsewhere -1, no move.</summary>
     internal static int CG3DEditTool__Down(void* t, int x, int y)
     {
         var st = State.Of<EditTool>(t);
-        var view = System.Windows.Forms.Control.FromHandle(st.View) as RalteTec.Scene3D.SceneControl;
-        Dot3D a = view != null ? view.WpToLp(x, y) : null, r = view != null ? view.WpToLp(x + 10, y) : null;
-        st.Dragging = st.Visible && (a == null || Math.Abs(a.X - st.Pos[0]) <= r.X - a.X && Math.Abs(a.Y - st.Pos[1]) <= r.X - a.X);
+        st.MoveType = ToolPart(st, x, y);
+        st.Dragging = st.MoveType >= 0;
         st.Last = new[] { x, y };
-        return st.Dragging ? 1 : -1;
+        return st.MoveType;
     }
 
-    /// <summary>Moves the anchor by the mouse motion in scene units (through the view's WpToLp); 1 while dragging.</summary>
+    /// <summary>
+    /// While dragging, moves the anchor by the mouse motion along the grabbed arrow or in the grabbed plane, in scene units,
+    /// from (from) to (to): the part + 1. Else -(part + 1) while over a part of the tool, 0 elsewhere.
+    /// </summary>
     internal static int CG3DEditTool__Move(void* t, int x, int y, double[] from, double[] to)
     {
         var st = State.Of<EditTool>(t);
-        var view = System.Windows.Forms.Control.FromHandle(st.View) as RalteTec.Scene3D.SceneControl;
-        if (!st.Dragging || view == null)
+        if (!st.Dragging)
+            return -(ToolPart(st, x, y) + 1);
+        double[] a = ToolAnchor(st);
+        if (a == null)
             return 0;
-        Dot3D a = view.WpToLp(st.Last[0], st.Last[1]), b = view.WpToLp(x, y);
+        double px = x - st.Last[0], py = y - st.Last[1];
         Array.Copy(st.Pos, from, 3);
-        st.Pos = new[] { st.Pos[0] + b.X - a.X, st.Pos[1] + b.Y - a.Y, st.Pos[2] };
+        var pos = (double[])st.Pos.Clone();
+        if (st.MoveType < 3)
+            pos[st.MoveType] += (px * toolAxes[st.MoveType][0] + py * toolAxes[st.MoveType][1]) * a[2];
+        else
+        {
+            int[] plane = toolPlanes[st.MoveType - 3];
+            double[] ab = OnAxes(plane, px, py);
+            pos[plane[0]] += ab[0] * a[2];
+            pos[plane[1]] += ab[1] * a[2];
+        }
+        CG3DEditTool__SetPos(t, pos[0], pos[1], pos[2]);
         Array.Copy(st.Pos, to, 3);
         st.Last = new[] { x, y };
-        return 1;
+        return st.MoveType + 1;
+    }
+
+    /// <summary>Draws the shown, placed move tool over its view: red, green and blue arrows, the plane handles between them.</summary>
+    internal static void DrawEditTool(EditTool st, System.Drawing.Graphics g)
+    {
+        double[] a = st.Visible && st.Placed ? ToolAnchor(st) : null;
+        if (a == null)
+            return;
+        var colors = new[] { System.Drawing.Color.Red, System.Drawing.Color.Lime, System.Drawing.Color.Blue };
+        for (int i = 0; i < 3; i++)
+        {
+            double[] u = toolAxes[toolPlanes[i][0]], v = toolAxes[toolPlanes[i][1]];
+            var corners = new[] { 0, 1, 3, 2 }.Select(c => new System.Drawing.PointF(
+                (float)(a[0] + 30 * ((c & 1) * u[0] + (c >> 1) * v[0])), (float)(a[1] + 30 * ((c & 1) * u[1] + (c >> 1) * v[1])))).ToArray();
+            using (var b = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(90, System.Drawing.Color.Yellow)))
+                g.FillPolygon(b, corners);
+            using (var pen = new System.Drawing.Pen(colors[i], 3) { EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor })
+                g.DrawLine(pen, (float)a[0], (float)a[1], (float)(a[0] + 80 * toolAxes[i][0]), (float)(a[1] + 80 * toolAxes[i][1]));
+        }
     }
 }

@@ -418,9 +418,28 @@ internal static unsafe partial class NativeInterop
 
     // ---- 3D move and round tools: the view they work in, the move kind they track
 
-    internal static CG3DMoveTool* CG3DMoveTool__Construct(CG3DMoveTool* t, HWND__* view) { State.Of<EditTool>(t).View = (IntPtr)view; return t; }
+    // The move tool draws itself over its view (DrawEditTool) until it is uninitialized.
+    internal static CG3DMoveTool* CG3DMoveTool__Construct(CG3DMoveTool* t, HWND__* view)
+    {
+        var st = State.Of<EditTool>(t);
+        st.View = (IntPtr)view;
+        var c = System.Windows.Forms.Control.FromHandle(st.View);
+        if (c != null)
+            c.Paint += st.Paint;
+        return t;
+    }
 
-    internal static void CG3DMoveTool__Uninitialize(CG3DMoveTool* t) { State.Drop(t); }
+    internal static void CG3DMoveTool__Uninitialize(CG3DMoveTool* t)
+    {
+        var st = State.Of<EditTool>(t);
+        var c = System.Windows.Forms.Control.FromHandle(st.View);
+        if (c != null)
+        {
+            c.Paint -= st.Paint;
+            c.Invalidate();
+        }
+        State.Drop(t);
+    }
 
     internal static void CG3DMoveTool__OnMouseUp(CG3DMoveTool* t, int flags, int point)
     {
@@ -428,14 +447,13 @@ internal static unsafe partial class NativeInterop
         State.Of<EditTool>(t).Dragging = false;
     }
 
-    // The kind of handle move in progress; -1 while no drag is on.
+    // The part of the tool being dragged (0 to 5: X, Y, Z, XOY, XOZ, YOZ); -1 while no drag is on.
     internal static int CG3DMoveTool__GetMoveType(CG3DMoveTool* t) { return State.Of<EditTool>(t).Dragging ? State.Of<EditTool>(t).MoveType : -1; }
 
     // Whether the shown tool catches a model of its view under the window point (wParam: x low, y high 16 bits).
     internal static bool CG3DMoveTool__OnMouseMove(CG3DMoveTool* t, int flags, int wParam, int type)
     {
         var st = State.Of<EditTool>(t);
-        st.MoveType = type;
         var view = System.Windows.Forms.Control.FromHandle(st.View) as RalteTec.Scene3D.SceneControl;
         if (!st.Visible || view == null)
             return false;
@@ -448,9 +466,20 @@ internal static unsafe partial class NativeInterop
         return caught;
     }
 
-    internal static void CG3DMoveTool__VisibleTool(CG3DMoveTool* t, bool visible) { State.Of<EditTool>(t).Visible = visible; }
+    internal static void CG3DMoveTool__VisibleTool(CG3DMoveTool* t, bool visible)
+    {
+        State.Of<EditTool>(t).Visible = visible;
+        var c = System.Windows.Forms.Control.FromHandle(State.Of<EditTool>(t).View);
+        if (c != null)
+            c.Invalidate();
+    }
 
-    internal static CG3DRoundTool* CG3DRoundTool__Construct(CG3DRoundTool* t, HWND__* view) { State.Of<EditTool>(t).View = (IntPtr)view; return t; }
+    internal static CG3DRoundTool* CG3DRoundTool__Construct(CG3DRoundTool* t, HWND__* view)
+    {
+        State.Of<EditTool>(t).View = (IntPtr)view;
+        State.Of<EditTool>(t).Round = true;
+        return t;
+    }
 
     internal static void CG3DRoundTool__Uninitialize(CG3DRoundTool* t) { State.Drop(t); }
 
@@ -468,7 +497,11 @@ internal static unsafe partial class NativeInterop
         public int MoveType;
         public bool Visible = true;
         public bool Dragging;
+        public bool Round;
+        public bool Placed;
         public double[] Pos = new double[3];
         public int[] Last = new int[2];
+
+        public void Paint(object sender, System.Windows.Forms.PaintEventArgs e) { DrawEditTool(this, e.Graphics); }
     }
 }

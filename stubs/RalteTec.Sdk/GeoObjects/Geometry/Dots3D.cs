@@ -29,9 +29,10 @@ namespace RalteTec.GeoObjects.Geometry
             get { return items.Count; }
         }
 
+        /// <summary>A copy of the point at the index (changing it leaves the list as it is; SetItem puts a point back).</summary>
         public Dot3D GetItem(int index)
         {
-            return items[index];
+            return items[index].Clone();
         }
 
         public void SetItem(int index, Dot3D dot)

@@ -236,7 +236,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
-        /// 鼠标按下：开始拖动，返回 1
+        /// 鼠标按下：按在手柄上开始拖动，返回所按部分 0~5（X、Y、Z 轴，XOY、XOZ、YOZ 平面），未按在手柄上返回 -1
         /// </summary>
         public unsafe int onMouseDown(object s, MouseEventArgs e)
         {
@@ -246,9 +246,10 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
-        /// 鼠标移动：拖动中返回 1，oldPos 为移动前、newPos 为移动后的位置
+        /// 鼠标移动：拖动中返回所拖部分 + 1（大于 0），pos 为手柄的新位置、move 为这一步沿所拖轴或平面的移动量；
+        /// 未拖动时停在手柄上返回 -1~-6（X、Y、Z 轴，XOY、XOZ、YOZ 平面），否则返回 0
         /// </summary>
-        public unsafe int onMouseMove(object s, MouseEventArgs e, ref RalteTec.GeoObjects.Geometry.Dot3D oldPos, ref RalteTec.GeoObjects.Geometry.Dot3D newPos)
+        public unsafe int onMouseMove(object s, MouseEventArgs e, ref RalteTec.GeoObjects.Geometry.Dot3D pos, ref RalteTec.GeoObjects.Geometry.Dot3D move)
         {
             if (this.m_pObj == null || e == null)
                 return 0;
@@ -256,8 +257,8 @@ namespace RalteTec.Geologic.Model.TraitModel
             int moved = NativeInterop.CG3DEditTool__Move(this.m_pObj, e.X, e.Y, from, to);
             if (moved > 0)
             {
-                oldPos = new RalteTec.GeoObjects.Geometry.Dot3D(from[0], from[1], from[2]);
-                newPos = new RalteTec.GeoObjects.Geometry.Dot3D(to[0], to[1], to[2]);
+                pos = new RalteTec.GeoObjects.Geometry.Dot3D(to[0], to[1], to[2]);
+                move = new RalteTec.GeoObjects.Geometry.Dot3D(to[0] - from[0], to[1] - from[1], to[2] - from[2]);
             }
             return moved;
         }
