@@ -604,6 +604,54 @@ namespace RalteTec.Tests.GDBManager
             Assert.Null(ClassNode(db, renamed));
         }
 
+        // Rule of the catalog's drag: the class URLs it drags (joined with ';') become layers of the map or scene they are
+        // dropped on in the workspace tree: vector layers in a map; in a scene a 3D vector layer on points, a model layer on
+        // bodies. A dataset's URL and one naming no class add nothing.
+        [Fact]
+        public void DraggedClassesBecomeLayersOfTheMapOrSceneDroppedOn()
+        {
+            DataBase db = NewDatabase();
+            string points = NewPointClass(db);
+            string bodies = NewName("bod");
+            new SFeatureCls(db).Create(bodies, GeomType.Entity);
+            string pointsUrl = (string)ClassNode(db, points).Tag;
+            string drag = string.Join(";", pointsUrl, (string)ClassNode(db, bodies).Tag, pointsUrl.Replace("/sfcls/" + points, "/ds/" + points),
+                pointsUrl + "x");
+            var map = new RalteTec.GeoMap.Map { Name = NewName("map") };
+            var scene = new RalteTec.Scene3D.Scene { Name = NewName("scene") };
+            RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
+            TestHost.Ui(() =>
+            {
+                tree.Document.GetMaps().Append(map);
+                tree.Document.GetScenes().Append(scene);
+                Control page = tree;
+                while (!(page is TabPage))
+                    page = page.Parent;
+                ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+                ((TreeView)tree).ExpandAll();
+                foreach (object item in new object[] { map, scene })
+                {
+                    TreeNode node = TreeNodes(((TreeView)tree).Nodes).First(n => (n.Tag as TreeListNode)?.Tag == item);
+                    var at = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2));
+                    typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(tree, new object[] { new DragEventArgs(new DataObject(drag), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                }
+                tree.Document.GetMaps().Remove(map);
+                tree.Document.GetScenes().Remove(scene);
+            });
+            Assert.Equal(2, map.LayerCount);
+            Assert.Equal(points, Assert.IsType<RalteTec.GeoMap.VectorLayer>(map.get_Layer(0)).GetData().ClsName);
+            Assert.Equal(bodies, Assert.IsType<RalteTec.GeoMap.VectorLayer>(map.get_Layer(1)).GetData().ClsName);
+            Assert.Equal(2, scene.LayerCount);
+            Assert.Equal(points, Assert.IsType<RalteTec.Scene3D.Vector3DLayer>(scene.GetLayer(0)).Name);
+            Assert.Equal(bodies, Assert.IsType<RalteTec.Scene3D.ModelLayer>(scene.GetLayer(1)).Name);
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> TreeNodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(TreeNodes(n.Nodes)));
+        }
+
         // Job 11: the attribute structure editor adds the fields typed into its new row, less a typed row deleted, to the class.
         [Fact]
         public void AttributeStructure()

@@ -148,6 +148,16 @@ namespace RalteTec.AppLoader
                     if (last != null && last.Tag is IDockWindow dw)
                         Run(() => dw.OnActive(true));
                 };
+                // A drag held over a tab shows its page (a class dragged from the catalog onto the workspace tree docked with it).
+                tabs.AllowDrop = true;
+                tabs.DragOver += (s, e) =>
+                {
+                    for (int i = 0; i < tabs.TabCount; i++)
+                    {
+                        if (tabs.GetTabRect(i).Contains(tabs.PointToClient(new Point(e.X, e.Y))))
+                            tabs.SelectedIndex = i;
+                    }
+                };
                 tabs.MouseUp += (s, e) =>
                 {
                     if (e.Button != MouseButtons.Middle)

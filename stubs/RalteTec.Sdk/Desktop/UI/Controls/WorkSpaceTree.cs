@@ -98,6 +98,7 @@ namespace RalteTec.Desktop.UI.Controls
             nameColumn.FieldName = "Name";
             nameColumn.Visible = true;
             OptionsView.ShowColumns = false;
+            AllowDrop = true;
             base.FocusedNodeChanged += (s, e) =>
             {
                 if (rebuilding)
@@ -533,6 +534,62 @@ namespace RalteTec.Desktop.UI.Controls
             DocumentItem item = ItemOf(CalcHitInfo(e.Location).Node);
             if (item != null)
                 ItemMouseDoubleClick?.Invoke(this, new MouseItemEventArgs(item, e));
+        }
+
+        /// <summary>The map, scene or group layer under them that a drag of class URLs (the catalog's) is over; null elsewhere.</summary>
+        private DocumentItem DropTarget(DragEventArgs e)
+        {
+            DocumentItem item = ItemOf(CalcHitInfo(PointToClient(new Point(e.X, e.Y))).Node);
+            return e.Data.GetDataPresent(typeof(string)) && (item is Map || item is GroupLayer || item is Scene || item is Group3DLayer) ? item : null;
+        }
+
+        protected override void OnDragEnter(DragEventArgs e)
+        {
+            base.OnDragEnter(e);
+            e.Effect = DropTarget(e) != null ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            e.Effect = DropTarget(e) != null ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        /// <summary>Each class URL dropped (joined with ';') becomes a layer of the map, scene or group layer dropped on.</summary>
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            DocumentItem target = DropTarget(e);
+            if (target != null)
+                foreach (string url in ((string)e.Data.GetData(typeof(string))).Split(';'))
+                    AddClassLayer(target, url);
+        }
+
+        /// <summary>Adds a layer on the class the URL names to a map, scene or group layer: in a map a vector or annotation layer
+        /// (or a raster layer on a raster dataset), in a scene a 3D vector layer on a point, line or region class and a model
+        /// layer on a surface or body class; false (nothing added) when the URL names no class.</summary>
+        public static bool AddClassLayer(DocumentItem target, string url)
+        {
+            RalteTec.GeoDataBase.XClsType type = GetTypeFromUrl(url);
+            if (target is Map || target is GroupLayer)
+            {
+                MapLayer layer = type == RalteTec.GeoDataBase.XClsType.SFeatureCls || type == RalteTec.GeoDataBase.XClsType.AnnotationCls ? MapLayerHelp.CreateMapLayerByUrl(url, true) : null;
+                RalteTec.GeoDataBase.IBasCls raster = type == RalteTec.GeoDataBase.XClsType.RasterDataset ? SceneData.Open(url) : null;
+                if (raster != null)
+                {
+                    layer = new RasterLayer { URL = url, Name = raster.ClsName };
+                    layer.AttachData(raster);
+                }
+                return layer != null && (target is Map ? ((Map)target).Append(layer) : ((GroupLayer)target).Append(layer)) >= 0;
+            }
+            var sfcls = type == RalteTec.GeoDataBase.XClsType.SFeatureCls ? SceneData.Open(url) as RalteTec.GeoDataBase.SFeatureCls : null;
+            if (sfcls == null)
+                return false;
+            G3DLayer layer3D = sfcls.GeomType == RalteTec.GeoObjects.GeomType.Surface || sfcls.GeomType == RalteTec.GeoObjects.GeomType.Entity ? new ModelLayer() : new Vector3DLayer();
+            layer3D.URL = url;
+            layer3D.Name = sfcls.ClsName;
+            layer3D.AttachData(sfcls);
+            return (target is Scene ? ((Scene)target).Append(layer3D) : ((Group3DLayer)target).Append(layer3D)) >= 0;
         }
 
         /// <summary>The context menu of the item: the workspace engine's entries for its kind.</summary>
