@@ -79,10 +79,15 @@ namespace RalteTec.Tests.MapEditor
         /// batch change's other choices made by target; the row after the run.</summary>
         private static DataRow ProjectInBatch(SFeatureCls pts, Action<Form> target)
         {
+            return ProjectInBatch(pts.URL, target);
+        }
+
+        private static DataRow ProjectInBatch(string source, Action<Form> target)
+        {
             DataRow row = null;
             M.OnForm("AllKindsMuticlsProjectForm", f =>
             {
-                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileNames = new[] { pts.URL }; d.DialogResult = DialogResult.OK; });
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileNames = new[] { source }; d.DialogResult = DialogResult.OK; });
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "AppendsimpleButton1").PerformClick();
                 Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").SelectRow(0);
                 M.OnForm("MutiplyForm", m =>
@@ -165,6 +170,41 @@ namespace RalteTec.Tests.MapEditor
             Dot first = (Dot)written.GetGeometry(1);
             Assert.InRange(first.X, 547039.68, 547039.88);
             Assert.InRange(first.Y, 3375645.30, 3375645.50);
+            written.Close();
+        }
+
+        // The point file a batch projection writes into a folder keeps the class's fields and values; added back in the batch
+        // dialog, it is projected again, into a database, with them.
+        [Fact]
+        public void MutiClsProjectClass_TheFileWrittenIntoAFolder_IsAddedBackAndProjectedAgain_KeepingTheFields()
+        {
+            string url;
+            SFeatureCls pts = GeographicPoints(NewDataBase(out url));
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "code", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
+            pts.Fields = fields;
+            var att = new RalteTec.GeoObjects.Att.Record(pts.Fields);
+            att.SetFldFromStr("code", "7");
+            pts.UpdateAtt(1, att);
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t012p_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(folder);
+            DataRow first = ProjectInBatch(pts, m =>
+            {
+                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
+                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = folder;
+            });
+            DataRow again = ProjectInBatch(System.IO.Path.Combine(folder, "pts_gk.wt"), m =>
+            {
+                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+            });
+            Assert.Equal(new[] { ProjDestDataErrorType.NoError, ProjDestDataErrorType.NoError }, new[] { (ProjDestDataErrorType)first[12], (ProjDestDataErrorType)again[12] });
+            Assert.Equal("pts_gk_gk", again[4]);
+            var written = new SFeatureCls();
+            var projected = new SFeatureCls();
+            Assert.True(written.Open("file:///" + System.IO.Path.Combine(folder, "pts_gk.wt")));
+            Assert.True(projected.Open(url + "/sfcls/pts_gk_gk"));
+            Assert.Equal(new[] { "7", "7" }, new[] { written.GetAtt(1).GetFldToStr("code"), projected.GetAtt(1).GetFldToStr("code") });
             written.Close();
         }
 

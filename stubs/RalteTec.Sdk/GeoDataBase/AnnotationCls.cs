@@ -370,6 +370,9 @@ namespace RalteTec.GeoDataBase
             if (core.Data == null || desCls == null || !desCls.HasOpen())
                 return false;
             RalteTec.GeoObjects.SpatialRef.SRefData srcptr = GDataBase != null ? GDataBase.SpatialRefMng.Get(SrID) : null;
+            // A class made without fields takes the source's, so the copies keep their attributes.
+            if (desCls.Fields.Count == 0)
+                desCls.Fields = Fields;
             foreach (XClsData.Row row in core.Data.Rows.Values)
                 desCls.core.Append(ClsCore.Project(row.Geometry, srcptr, desptr, ellparam), row.Att, row.Info);
             if (desptr != null && desCls.GDataBase != null)

@@ -1,8 +1,8 @@
 // Stand-in for the GIS SDK's class access shared by every kind of class: open, create, rows, query. A class named by a
-// file:/// URL (a point .wt, line .wl or region .wp file; "@ann" after a .wt names its annotations) is kept in a database
-// of its own while open: opening reads the file, closing writes it, in the plain form of the stand-in's import and
-// export (DataConvert/ImExportFunction.cs). Such a file holds points or annotations: the other part of a .wt is empty,
-// and is written to the file only when the file holds none of the first.
+// file:/// URL (a point .wt, line .wl or region .wp file; "@ann" after a .wt names its annotations) is named as the file,
+// extension and all, and kept in a database of its own while open: opening reads the file, closing writes it, in the
+// plain form of the stand-in's import and export (DataConvert/ImExportFunction.cs). Such a file holds points or
+// annotations: the other part of a .wt is empty, and is written to the file only when the file holds none of the first.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -59,7 +59,7 @@ namespace RalteTec.GeoDataBase
         {
             bool ann;
             string path = FileOf(url, out ann);
-            string name = System.IO.Path.GetFileNameWithoutExtension(path);
+            string name = System.IO.Path.GetFileName(path);
             DataBase db = System.IO.File.Exists(path) ? DataBase.OpenTempDB() : null;
             if (db == null || !RalteTec.DataConvert.ImExportFunction.ImportTable(db, 0, name, path))
             {
@@ -146,7 +146,7 @@ namespace RalteTec.GeoDataBase
             {
                 string path = FileOf(info.Name, out fileAnn);
                 DB = DataBase.OpenTempDB();
-                info.Name = System.IO.Path.GetFileNameWithoutExtension(path);
+                info.Name = System.IO.Path.GetFileName(path);
                 int made = Create(info, fields);
                 if (made > 0)
                 {
