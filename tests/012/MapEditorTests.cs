@@ -341,6 +341,33 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(1, cls.Count);
         }
 
+        // The input tools register the map with the view's history between Start and End: what they append is that step.
+        [Fact]
+        public void InputPointAndRegion_UndoTakesEachBack_AndRedoPutsItBack()
+        {
+            var pts = NewClass(GeomType.Point);
+            var regs = NewClass(GeomType.Region);
+            VectorLayer regsLayer = Layer(regs, "regs", LayerState.Editable);
+            MapControl control = OpenMap(Layer(pts, "pts"), regsLayer);
+            Run<InputPntDefault>();
+            ClickMap(control, 30, 40);
+            TestHost.Ui(() => regsLayer.State = LayerState.Active);
+            Run<InputBrokenReg>();
+            ClickMap(control, 10, 10);
+            ClickMap(control, 60, 10);
+            ClickMap(control, 60, 60);
+            ClickMap(control, 60, 60, MouseButtons.Right);
+            Assert.Equal(new[] { 1, 1 }, new[] { pts.Count, regs.Count });
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Undo>();
+            Assert.Equal(new[] { 1, 0 }, new[] { pts.Count, regs.Count });
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Undo>();
+            Assert.Equal(new[] { 0, 0 }, new[] { pts.Count, regs.Count });
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Redo>();
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Redo>();
+            Assert.Equal(new[] { 1, 1 }, new[] { pts.Count, regs.Count });
+            Assert.InRange(PointOf(pts, pts.Select((QueryDef)null).CurrentID).X, 29, 31);
+        }
+
         [Fact]
         public void InputRegParamSet_ItsDialogsPolylineAnswered_ClicksAppendARegion()
         {

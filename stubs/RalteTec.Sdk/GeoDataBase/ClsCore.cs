@@ -321,6 +321,9 @@ namespace RalteTec.GeoDataBase
             get { return Data != null ? Data.Rows.Count : 0; }
         }
 
+        /// <summary>Raised after a row is appended, updated or deleted: the class's data, the row's id, the row before (null: appended) and after (null: deleted); an edit history records it.</summary>
+        internal static event Action<XClsData, long, XClsData.Row, XClsData.Row> RowChanged;
+
         public long Append(object geometry, Record att, object info)
         {
             if (Data == null)
@@ -333,6 +336,7 @@ namespace RalteTec.GeoDataBase
                 Info = info is GeomInfo ? ((GeomInfo)info).Clone() : info
             };
             Touch();
+            RowChanged?.Invoke(Data, id, null, Data.Rows[id]);
             return id;
         }
 
@@ -356,6 +360,7 @@ namespace RalteTec.GeoDataBase
             XClsData.Row row = Row(id);
             if (row == null)
                 return false;
+            var before = new XClsData.Row { Geometry = row.Geometry, Att = row.Att, Info = row.Info };
             if (geometry != null)
                 row.Geometry = geometry is IGeometry ? ((IGeometry)geometry).Clone() : geometry;
             if (att != null)
@@ -363,14 +368,19 @@ namespace RalteTec.GeoDataBase
             if (info != null)
                 row.Info = info is GeomInfo ? ((GeomInfo)info).Clone() : info;
             Touch();
+            RowChanged?.Invoke(Data, id, before, row);
             return true;
         }
 
         public bool Delete(long id)
         {
+            XClsData.Row row = Row(id);
             bool done = Data != null && Data.Rows.Remove(id);
             if (done)
+            {
                 Touch();
+                RowChanged?.Invoke(Data, id, row, null);
+            }
             return done;
         }
 

@@ -8,12 +8,23 @@ namespace RalteTec.GeoMap
     public abstract class DocumentItem
     {
         private static long lastHandle;
+        private static readonly Dictionary<IntPtr, WeakReference> items = new Dictionary<IntPtr, WeakReference>();
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
         private string name;
 
         protected DocumentItem()
         {
             Handle = new IntPtr(Interlocked.Increment(ref lastHandle));
+            lock (items)
+                items[Handle] = new WeakReference(this);
+        }
+
+        /// <summary>The item a handle was given to (null when none, or it is gone); an edit history finds its registered maps so.</summary>
+        internal static DocumentItem FromHandle(IntPtr handle)
+        {
+            WeakReference item;
+            lock (items)
+                return items.TryGetValue(handle, out item) ? item.Target as DocumentItem : null;
         }
 
         public IntPtr Handle { get; protected set; }

@@ -2,7 +2,10 @@
 // redone as a whole, each remembering the display rectangle it was made in.
 using System;
 using System.Collections.Generic;
+using RalteTec.GeoDataBase;
+using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.Info;
 
 namespace RalteTec.GeoMap
 {
@@ -15,6 +18,10 @@ namespace RalteTec.GeoMap
             public string Name;
             public Rect DispRect;
             public readonly List<AtomOperData> Operations = new List<AtomOperData>();
+            // The rows of registered maps' classes changed in the step (their state before the first change, and their record),
+            // and those an appended operation records itself.
+            public readonly Dictionary<Tuple<XClsData, long>, Tuple<XClsData.Row, AtomOperData>> Rows = new Dictionary<Tuple<XClsData, long>, Tuple<XClsData.Row, AtomOperData>>();
+            public readonly HashSet<Tuple<XClsData, long>> Appended = new HashSet<Tuple<XClsData, long>>();
         }
 
         private readonly Func<Rect> currentDispRect;
@@ -49,15 +56,17 @@ namespace RalteTec.GeoMap
             get { return redoSteps.Count > 0; }
         }
 
-        /// <summary>Opens a step; the operations appended until End are undone together.</summary>
+        /// <summary>Opens a step; the operations appended until End, and the features appended to, updated in or deleted from the classes of the registered maps (AppendDevEnv), are undone together.</summary>
         public void Start(string name)
         {
             End();
             open = new Step { Name = name, DispRect = currentDispRect() };
+            ClsCore.RowChanged += RowChanged;
         }
 
         public void End()
         {
+            ClsCore.RowChanged -= RowChanged;
             if (open == null)
                 return;
             undoSteps.Add(open);
@@ -72,6 +81,16 @@ namespace RalteTec.GeoMap
             bool single = open == null;
             if (single)
                 open = new Step { DispRect = currentDispRect() };
+            // The operation records its feature's change itself: the step keeps no second record of it.
+            XClsData cls = data.Layer != null ? DataOf(data.Layer.GetData()) : null;
+            if (cls != null)
+            {
+                var key = Tuple.Create(cls, data.OID);
+                Tuple<XClsData.Row, AtomOperData> row;
+                if (open.Rows.TryGetValue(key, out row))
+                    open.Operations.Remove(row.Item2);
+                open.Appended.Add(key);
+            }
             open.Operations.Add(data);
             if (single)
                 End();
@@ -94,6 +113,7 @@ namespace RalteTec.GeoMap
         /// <summary>Drops the last recorded step without undoing it.</summary>
         public void RemovePreData()
         {
+            ClsCore.RowChanged -= RowChanged;
             if (open != null)
                 open = null;
             else if (undoSteps.Count > 0)
@@ -132,6 +152,7 @@ namespace RalteTec.GeoMap
 
         public bool Reset()
         {
+            ClsCore.RowChanged -= RowChanged;
             open = null;
             undoSteps.Clear();
             redoSteps.Clear();
@@ -141,6 +162,43 @@ namespace RalteTec.GeoMap
         /// <summary>Leaves the steps: a view's history (MapControl.EditHistory) stays with its view when a caller disposes it.</summary>
         public void Dispose()
         {
+        }
+
+        /// <summary>Records in the open step a change to a row of a class a registered map (or layer) shows, from its state before the step's first change.</summary>
+        private void RowChanged(XClsData cls, long id, XClsData.Row before, XClsData.Row after)
+        {
+            var key = Tuple.Create(cls, id);
+            MapLayer layer = open == null || open.Appended.Contains(key) ? null : RegisteredLayer(cls);
+            if (layer == null)
+                return;
+            Tuple<XClsData.Row, AtomOperData> row;
+            if (open.Rows.TryGetValue(key, out row))
+                open.Operations.Remove(row.Item2);
+            else
+                row = Tuple.Create(before == null ? null : new XClsData.Row { Geometry = (before.Geometry as IGeometry)?.Clone(), Att = before.Att, Info = before.Info }, (AtomOperData)null);
+            XClsData.Row old = row.Item1;
+            var change = new RalteTec.GeoMap.EditUtility.FeatureChange(layer, id, old?.Geometry as IGeometry, old?.Att, old?.Info as GeomInfo,
+                (after?.Geometry as IGeometry)?.Clone(), after?.Att, after?.Info as GeomInfo);
+            open.Rows[key] = Tuple.Create(old, (AtomOperData)change);
+            open.Operations.Add(change);
+        }
+
+        private MapLayer RegisteredLayer(XClsData cls)
+        {
+            foreach (IntPtr handle in devEnvs)
+            {
+                DocumentItem item = DocumentItem.FromHandle(handle);
+                List<MapLayer> layers = item is Map ? ((Map)item).GetEditLayer(EditLayerType.Unknown, SelectLayerControl.All) : new List<MapLayer> { item as MapLayer };
+                foreach (MapLayer layer in layers)
+                    if (layer != null && DataOf(layer.GetData()) == cls)
+                        return layer;
+            }
+            return null;
+        }
+
+        private static XClsData DataOf(object cls)
+        {
+            return cls is SFeatureCls ? ((SFeatureCls)cls).core.Data : cls is AnnotationCls ? ((AnnotationCls)cls).core.Data : null;
         }
 
         private void Replay(Step step, bool undo)
