@@ -541,7 +541,9 @@ namespace RalteTec.Tests.VelvoLor
         {
             DataBase db = G3DMappingBaseTests.NewProject();
             SFeatureCls section = ImportSection(db);
-            NewClass(db, "平面布置线." + section.ClsName, GeomType.Line, Line(990, 1990, 1110, 1990, 1110, 2010, 990, 2010, 990, 1990));
+            var layout = new SFeatureCls(db);
+            layout.Create("平面布置线." + section.ClsName, GeomType.Line, section.DsID, 0, null);
+            layout.Append(Line(990, 1990, 1110, 1990, 1110, 2010, 990, 2010, 990, 1990), null, null);
             Activate(section.URL);
             Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<PmToUnitCell>())));
             TestHost.Click<PmToUnitCell>();
@@ -692,7 +694,9 @@ namespace RalteTec.Tests.VelvoLor
         {
             DataBase db = G3DMappingBaseTests.NewProject();
             SFeatureCls section = ImportSection(db);
-            NewClass(db, "平面布置线." + section.ClsName, GeomType.Line, Line(1010, 1990, 1090, 1990, 1090, 2010, 1010, 2010, 1010, 1990));
+            var layout = new SFeatureCls(db);
+            layout.Create("平面布置线." + section.ClsName, GeomType.Line, section.DsID, 0, null);
+            layout.Append(Line(1010, 1990, 1090, 1990, 1090, 2010, 1010, 2010, 1010, 1990), null, null);
             Activate(section.URL);
             Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<Inter3DPmAdjust>())));
             TestHost.Click<Inter3DPmAdjust>();

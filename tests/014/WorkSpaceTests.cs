@@ -677,6 +677,33 @@ namespace RalteTec.Tests.WorkSpace
             Assert.Equal(0, db.XClsIsExist(XClsType.SFeatureCls, "p_faults"));
         }
 
+        // A style's class made in a dataset is made there, and shown, when the database outside it holds one of the name.
+        [Fact]
+        public void NewDocument_FromAMapStyleIntoADataset_MakesTheClassThere_BesideOneOfTheNameOutside()
+        {
+            TestHost.Ui(() => { Doc.Close(false); Doc.New(); });
+            var server = new Server();
+            server.Connect("RalteTecLocal", "", "");
+            string dbName = "st" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            server.CreateGDB(dbName, null, null);
+            DataBase db = server.OpenGDB(dbName);
+            int outside = new SFeatureCls(db).Create("wells", GeomType.Point, 0, 0, null);
+            int ds = db.CreateFds("ds1", 0);
+            string style = TempFile(".mapsty");
+            File.WriteAllText(style, "<MapStyle Version=\"1\" Name=\"geology\">"
+                + "<LayerStyle Version=\"1\" Name=\"wells\" Type=\"SimpleLayer\" SubType=\"1\" State=\"Visible\" IsCreate=\"true\" /></MapStyle>");
+            OnForm("NewDocumentForm", form =>
+            {
+                Find<Control>(form, "buttonEdit_TemplatePath").Text = style;
+                Find<Control>(form, "comboBoxEdit_GDBPath").Text = db.URL + "/ds/ds1";
+                Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            TestHost.Click<CmdCreate>();
+            var cls = (SFeatureCls)TestHost.Ui(() => Doc.GetMaps().GetMap(0).get_Layer(0).GetData());
+            Assert.NotEqual(outside, cls.ClsID);
+            Assert.Equal(ds, db.GetXclsInfo(XClsType.SFeatureCls, cls.ClsID).DsID);
+        }
+
         [Fact]
         public void LayerTreeMenu_ActiveEntry_KeepsOneActiveLayerOfAKindPerMap_AndChecksTheStates()
         {

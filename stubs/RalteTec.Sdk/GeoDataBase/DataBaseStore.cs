@@ -121,10 +121,16 @@ namespace RalteTec.GeoDataBase
             return Of(type).Values.FirstOrDefault(c => string.Compare(c.Info.Name, name, StringComparison.OrdinalIgnoreCase) == 0);
         }
 
-        /// <summary>Stores a new class under the next id; returns the id, or 0 when the name is empty or taken.</summary>
+        /// <summary>The class of the name in a dataset (0: outside every dataset).</summary>
+        public XClsData Find(XClsType type, string name, int dsID)
+        {
+            return Of(type).Values.FirstOrDefault(c => string.Compare(c.Info.Name, name, StringComparison.OrdinalIgnoreCase) == 0 && c.Info.DsID == dsID);
+        }
+
+        /// <summary>Stores a new class under the next id; returns the id, or 0 when the name is empty or taken in its dataset.</summary>
         public int Add(XClsData data)
         {
-            if (string.IsNullOrEmpty(data.Info.Name) || Find(data.Info.Type, data.Info.Name) != null)
+            if (string.IsNullOrEmpty(data.Info.Name) || Find(data.Info.Type, data.Info.Name, data.Info.DsID) != null)
                 return 0;
             int id = nextClsID++;
             data.Info.ID = id;

@@ -42,7 +42,7 @@ namespace RalteTec.GeoDataBase
             }
         }
 
-        /// <summary>Opens the database of a class URL and finds the class; false when either is missing.</summary>
+        /// <summary>Opens the database of a class URL and finds the class (in the dataset the URL names); false when either is missing.</summary>
         public static bool Resolve(string url, out DataBase db, out XClsType type, out int id)
         {
             db = null;
@@ -56,7 +56,12 @@ namespace RalteTec.GeoDataBase
             if (db == null)
                 return false;
             type = TypeOf(rest[rest.Count - 2]);
-            id = db.XClsIsExist(type, rest[rest.Count - 1]);
+            // A class named in a dataset (.../ds/dataset/kind/name) is the one of that dataset; one named outside, the one outside any (else any of the name).
+            bool inDs = rest.Count > 3 && TypeOf(rest[0]) == XClsType.FeatureDataSet;
+            int dsID = inDs ? db.XClsIsExist(XClsType.FeatureDataSet, rest[1]) : 0;
+            string name = rest[rest.Count - 1];
+            XClsData data = db.Store == null || (inDs && dsID == 0) ? null : db.store.Find(type, name, dsID) ?? (inDs ? null : db.store.Find(type, name));
+            id = data != null ? data.Info.ID : 0;
             return id > 0;
         }
     }
