@@ -1199,6 +1199,21 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(new[] { 250.0, 180.0 }, new[] { pos.X, pos.Y });
         }
 
+        // Fly manager: a number typed into a node's spin cell (its turn angle), its first key opening the editor, is the node's angle.
+        [Fact]
+        public void PathFly_AngleTypedIntoASpinCell_IsTheNodesAngle()
+        {
+            OpenScene(Hill());
+            TestHost.Click<PathFlyCommand>();
+            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
+            TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
+            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
+            TestHost.Ui(() => grid.CurrentCell = grid.Rows[0].Cells[3]);
+            TypeThenTab(grid, "130");
+            Assert.Equal(130f, TestHost.Ui(() =>
+                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].RotateAngle));
+        }
+
         /// <summary>Types the text into the grid's current cell, its first key opening the cell's editor, then presses Tab.</summary>
         private static void TypeThenTab(DataGridView grid, string text)
         {
@@ -1206,7 +1221,7 @@ namespace RalteTec.Tests.TDEEditor
             {
                 grid.BeginEdit(true);
                 typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyPressEventArgs(text[0]) });
-                TextBox box = grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single().Controls.OfType<TextBox>().Single();
+                TextBox box = Descendants(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single()).OfType<TextBox>().Single();
                 box.SelectedText = text.Substring(1);
                 var tab = new PreviewKeyDownEventArgs(Keys.Tab);
                 typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { tab });

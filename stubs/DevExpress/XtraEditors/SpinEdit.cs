@@ -46,6 +46,16 @@ namespace DevExpress.XtraEditors
             return Convert.ToDecimal(value);
         }
 
+        // A key typed into the grid cell that opened this in-place editor starts the number, as typed into the spin.
+        internal override void TakeKey(char key)
+        {
+            KeyPressEventArgs e = new KeyPressEventArgs(key);
+            OnKeyPress(e);
+            if (e.Handled || Spin.ReadOnly || !Properties.Mask.AllowsKey(key)) return;
+            Spin.Text = key.ToString();
+            Spin.Select(1, 0);
+        }
+
         protected override object ReadInner() { return Spin.Value; }
 
         protected override void WriteInner(object value)

@@ -41,7 +41,7 @@ namespace DevExpress.XtraEditors
         }
 
         // A key typed into the grid cell that opened this in-place editor: it starts the text, as typed here.
-        internal void TakeKey(char key)
+        internal virtual void TakeKey(char key)
         {
             KeyPressEventArgs e = new KeyPressEventArgs(key);
             OnKeyPress(e);
