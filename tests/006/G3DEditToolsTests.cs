@@ -34,6 +34,7 @@ namespace RalteTec.Tests.G3DEditTools
         {
             EditScene s = EditScene.Open();
             long oid = EditScene.AddLine(s.Lines, 0, 0, 40, 50, 0, 60, 100, 0, 80);
+            TestHost.Ui(() => s.Lines.UpdateInfo(oid, new RalteTec.GeoObjects.Info.LinInfo { OutClr = new[] { 1 } }));
             EditScene.Fit();
             TestHost.Click<CLine_Cut_Cmd>();
             EditScene.Mouse("DoubleClick", 25, 0);
@@ -46,21 +47,6 @@ namespace RalteTec.Tests.G3DEditTools
             Dots3D a = EditScene.Dots(s.Lines, oid), b = EditScene.Dots(s.Lines, ids.Single(id => id != oid));
             Assert.Equal(new double[] { 40, 60 }, Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).Z));
             Assert.Equal(new double[] { 60, 80 }, Enumerable.Range(0, b.Count).Select(i => b.GetItem(i).Z));
-        }
-
-        [Fact]
-        public void CutLine_ALineDrawnInOneColourAsRegionBoundaryToLineWritesIt_IsCutInTwo()
-        {
-            EditScene s = EditScene.Open();
-            long oid = EditScene.AddLine(s.Lines, 0, 0, 40, 100, 0, 80);
-            TestHost.Ui(() => s.Lines.UpdateInfo(oid, new RalteTec.GeoObjects.Info.LinInfo { OutClr = new[] { 1 } }));
-            EditScene.Fit();
-            TestHost.Click<CLine_Cut_Cmd>();
-            EditScene.Mouse("DoubleClick", 25, 0);
-            EditScene.Mouse("Move", 50, 0);
-            EditScene.Mouse("DoubleClick", 50, 0);
-            EditScene.StopTool();
-            Assert.Equal(2, EditScene.Ids(s.Lines).Length);
         }
 
         [Fact]
