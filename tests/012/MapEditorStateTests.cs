@@ -53,6 +53,16 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void CommandsNamingSeveralLayerKinds_AreEnabledByAnyOfThem_TheMeasureToolsByAMapView()
+        {
+            OpenMap(Layer(NewClass(GeomType.Line), "lines", LayerState.Active));
+            Assert.Equal(new[] { true, true, true, true },
+                new[] { Enabled<BufferAnalyse>(), Enabled<SpatialAnalyse>(), Enabled<MeasureElement>(), Enabled<DisMeasure>() });
+            OpenMap(Layer(NewClass(GeomType.Point), "pnts", LayerState.Editable));
+            Assert.Equal(new[] { true, true, false, false }, new[] { Enabled<Combinate>(), Enabled<Decompose>(), Enabled<MeasureElement>(), Enabled<BufferAnalyse>() });
+        }
+
+        [Fact]
         public void RegionInput_WritesIntoTheActiveRegionLayer_NotTheFirstLayer()
         {
             var points = NewClass(GeomType.Point);

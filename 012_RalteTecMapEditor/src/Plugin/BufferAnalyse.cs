@@ -96,7 +96,7 @@ namespace RalteTec.MapEditor.Plugin
         private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
         {
             // Enabled when any point, line or polygon layer is active, going by the flag names.
-            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Line_Active | StateEnum.Point_Active | StateEnum.Polygon_Active);
+            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Line_Active | StateEnum.Point_Active | StateEnum.Polygon_Active, false);
         }
 
         public string Tooltip

@@ -87,7 +87,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             // Merging changes data, so it needs an editable point, line or polygon layer, not just
             // an active one.
-            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Point_Editable | StateEnum.Line_Editable | StateEnum.Polygon_Editable);
+            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Point_Editable | StateEnum.Line_Editable | StateEnum.Polygon_Editable, false);
         }
     }
 }

@@ -85,7 +85,7 @@ namespace RalteTec.MapEditor.Plugin
         private void StateManager_StateChangedEvent(object sender, StateEventArgs e)
         {
             // Uses the same editable layer flags as merging, since splitting also changes data.
-            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Point_Editable | StateEnum.Line_Editable | StateEnum.Polygon_Editable);
+            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Point_Editable | StateEnum.Line_Editable | StateEnum.Polygon_Editable, false);
         }
     }
 }

@@ -86,7 +86,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             // Unlike the other measuring tools, this keys on visible line or polygon layers, not
             // just an open map view.
-            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Line_Visible | StateEnum.Polygon_Visible);
+            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Line_Visible | StateEnum.Polygon_Visible, false);
         }
     }
 }

@@ -91,7 +91,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             // Uses the same active point, line or polygon flags as the buffer command, so the two
             // enable together.
-            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Line_Active | StateEnum.Point_Active | StateEnum.Polygon_Active);
+            DesktopStateManager.SetPluginEnable(this.hk, this, e, StateEnum.Line_Active | StateEnum.Point_Active | StateEnum.Polygon_Active, false);
         }
 
         public string Tooltip
