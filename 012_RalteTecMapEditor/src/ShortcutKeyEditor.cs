@@ -59,8 +59,11 @@ namespace RalteTec.MapEditor
             if (code == Keys.ControlKey || code == Keys.ShiftKey || code == Keys.Menu)
                 code = Keys.None;
             hotKey.Key = code;
-            // The two modifier places take the held Ctrl, Alt and Shift in that order (Alt+Shift: Alt, Shift).
+            // The two modifier places take the held Ctrl, Alt and Shift in that order (Alt+Shift: Alt, Shift);
+            // Shift alone goes in the second place, the one shown as Shift.
             Keys[] held = new[] { Keys.Control, Keys.Alt, Keys.Shift }.Where(m => (keyData & m) == m).ToArray();
+            if (held.Length == 1 && held[0] == Keys.Shift)
+                held = new[] { Keys.None, Keys.Shift };
             hotKey.Modifiers1 = held.Length > 0 ? held[0] : Keys.None;
             hotKey.Modifiers2 = held.Length > 1 ? held[1] : Keys.None;
             textEdit_Key.Text = HotKeyValue.ToString();

@@ -111,7 +111,8 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 2 }, check(1));
         }
 
-        // A hot key of the edit parameters, pressed anew in its key dialog, is kept in HotKeyConfig.xml, Alt with it.
+        // A hot key of the edit parameters, pressed anew in its key dialog, shows the modifiers held (Shift alone as Shift) and is kept
+        // in HotKeyConfig.xml, Alt with it.
         [Fact]
         public void EditParam_PreciseInputKeyPressedAnew_IsKeptInHotKeyConfig()
         {
@@ -129,8 +130,11 @@ namespace RalteTec.Tests.MapEditor
                     M.OnForm("ShortcutKeyEditor", k =>
                     {
                         Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Focus();
-                        PressKeys(k, Keys.Alt | Keys.Shift | Keys.P);
-                        shown = Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Text;
+                        foreach (Keys keys in new[] { Keys.Shift | Keys.P, Keys.Control | Keys.Alt | Keys.K, Keys.Alt | Keys.Shift | Keys.P })
+                        {
+                            PressKeys(k, keys);
+                            shown += (shown == null ? "" : " ") + Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Text;
+                        }
                         k.DialogResult = DialogResult.OK;
                     });
                     EditInGrid(Field<PropertyGrid>(f, "propertyGrid1").SelectedObject, "String_PreciseInput");
@@ -138,7 +142,7 @@ namespace RalteTec.Tests.MapEditor
                 });
                 TestHost.Click<EditParam>();
                 RalteTec.GISControl.HotKey key = new HotKeyHelp().InputEditGroup.AccurateInput;
-                Assert.Equal("Alt+Shift+P", shown);
+                Assert.Equal("Shift+P Ctrl+Alt+K Alt+Shift+P", shown);
                 Assert.Equal(new[] { Keys.P, Keys.Alt, Keys.Shift }, new[] { key.Key, key.Modifiers1, key.Modifiers2 });
             }
             finally
