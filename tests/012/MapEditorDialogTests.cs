@@ -645,6 +645,31 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void RegFileClip_ClipRegionBox_DropsDownTheMapsRegionLayers_AndTheOneChosenThereClips()
+        {
+            SFeatureCls points = M.NewClass(GeomType.Point, new Dot(30, 30), new Dot(80, 80));
+            M.OpenMap(M.Layer(M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70)), "regs"), M.Layer(points, "pts", LayerState.Editable),
+                M.Layer(M.NewClass(GeomType.Region, M.Box(70, 70, 90, 90)), "regs2", LayerState.Visible));
+            string[] listed = null;
+            M.OnForm("ClipForm", f =>
+            {
+                var box = F<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox");
+                box.Controls.OfType<Button>().Single().PerformClick();
+                // The list the box's button drops down, in its drop-down.
+                ListBox list = box.Properties.PopupControl.Controls.OfType<ListBox>().Single(l => l.TopLevelControl is ToolStripDropDown);
+                listed = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                list.SelectedIndex = 1;
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                F<SimpleButton>(f, "simpleButton_Clip").PerformClick();
+            });
+            M.Run<RegFileClip>();
+            Assert.Equal(new[] { "regs", "regs2" }, listed);
+            var clippedPoints = new SFeatureCls(points.GDataBase);
+            Assert.True(TestHost.Ui(() => clippedPoints.Open("pts_Clip")));
+            Assert.Equal(new[] { 80.0 }, M.Ids(clippedPoints).Select(id => M.PointOf(clippedPoints, id).X));
+        }
+
+        [Fact]
         public void ProjectClip_ARegionLayersRegions_EachClipsTheCheckedLayersOnItsOwnIntoANewMap()
         {
             SFeatureCls lines = M.NewClass(GeomType.Line, VLine(0, 50, 100, 50), VLine(0, 90, 100, 90));

@@ -20,6 +20,9 @@ namespace DevExpress.XtraEditors
         // How many of the first buttons the inner control already draws itself (the arrow of a combo box, a spinner).
         protected virtual int OwnButtons { get { return 0; } }
 
+        // The kind of the one button an editor given no buttons shows.
+        protected virtual ButtonPredefines DefaultButtonKind { get { return ButtonPredefines.Ellipsis; } }
+
         public event ButtonPressedEventHandler ButtonClick;
 
         protected override void OnPropertiesChanged()
@@ -29,7 +32,7 @@ namespace DevExpress.XtraEditors
             EditorButtonCollection buttons = Properties.Buttons;
             int first = OwnButtons;
             if (buttons.Count == 0 && first == 0)
-                shown = new Control[] { MakeButton(new EditorButton()) };
+                shown = new Control[] { MakeButton(new EditorButton(DefaultButtonKind)) };
             else
             {
                 shown = new Control[Math.Max(0, buttons.Count - first)];

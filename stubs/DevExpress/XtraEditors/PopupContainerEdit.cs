@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupContainerEdit(); }
         public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
+        // Given no buttons, it shows the drop-down button.
+        protected override ButtonPredefines DefaultButtonKind { get { return ButtonPredefines.Combo; } }
 
         protected override void OnButtonClick(ButtonPressedEventArgs e)
         {
