@@ -16,7 +16,8 @@ namespace RalteTec.Tests.Edit3D
             EditScene s = EditScene.Open();
             TestHost.OnDialog<Input3DLineCustom>(f =>
             {
-                f.Controls.Find("memoEdit1", true).First().Text = "0 0 100\r\n50 0 100\r\n50 50 120";
+                // one point a line, broken as a typed Enter breaks it in the memo under Mono
+                f.Controls.Find("memoEdit1", true).First().Text = "0 0 100\n50 0 100\n50 50 120";
                 f.Controls.Find("simpleButton1", true).OfType<Button>().First().PerformClick();
             });
             TestHost.Click<CmdEdit3DToolKeyBordCreateLine>();

@@ -23,6 +23,13 @@ namespace DevExpress.XtraEditors
             return box;
         }
 
+        public override string Text
+        {
+            // its lines broken by "\r\n", as DevExpress's memo gives them (Mono's TextBox breaks a typed line with "\n")
+            get { return base.Text.Replace("\r\n", "\n").Replace("\n", "\r\n"); }
+            set { base.Text = value; }
+        }
+
         public string[] Lines
         {
             // the text's lines, as typed (Mono's TextBox.Lines has been seen to fail on wrapped lines)
