@@ -1192,14 +1192,15 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
             DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
             TestHost.Ui(() => grid.CurrentCell = grid.Rows[0].Cells[0]);
-            TypeThenTab(grid, "250");
-            TypeThenTab(grid, "180");
+            TypeThen(grid, "250", Keys.Tab);
+            TypeThen(grid, "180", Keys.Tab);
             Dot3D pos = TestHost.Ui(() =>
                 ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos);
             Assert.Equal(new[] { 250.0, 180.0 }, new[] { pos.X, pos.Y });
         }
 
-        // Fly manager: a number typed into a node's spin cell (its turn angle), its first key opening the editor, is the node's angle.
+        // Fly manager: a number typed into a node's spin cell (its turn angle), its first key opening the editor, is the node's angle
+        // once Return closes the editor.
         [Fact]
         public void PathFly_AngleTypedIntoASpinCell_IsTheNodesAngle()
         {
@@ -1209,13 +1210,36 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
             DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
             TestHost.Ui(() => grid.CurrentCell = grid.Rows[0].Cells[3]);
-            TypeThenTab(grid, "130");
-            Assert.Equal(130f, TestHost.Ui(() =>
-                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].RotateAngle));
+            TypeThen(grid, "130", Keys.Enter);
+            Assert.True(WaitFor(() =>
+                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].RotateAngle == 130f));
         }
 
-        /// <summary>Types the text into the grid's current cell, its first key opening the cell's editor, then presses Tab.</summary>
-        private static void TypeThenTab(DataGridView grid, string text)
+        // Fly manager: a height typed after one click on a node's text cell is the node's height once Return closes the editor,
+        // and the grid has the focus back for the next cell's keys.
+        [Fact]
+        public void PathFly_HeightTypedAfterOneClickThenReturn_IsTheNodesHeight()
+        {
+            OpenScene(Hill());
+            TestHost.Click<PathFlyCommand>();
+            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
+            TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
+            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
+            TestHost.Ui(() =>
+            {
+                Rectangle cell = grid.GetCellDisplayRectangle(2, 0, false);
+                var args = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { args });
+            });
+            TypeThen(grid, "58", Keys.Enter);
+            Assert.True(WaitFor(() => grid.Focused && !grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Any()));
+            Assert.Equal(58.0, TestHost.Ui(() =>
+                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos.Z));
+        }
+
+        /// <summary>Types the text into the grid's current cell, its first key opening the cell's editor, then presses the key.</summary>
+        private static void TypeThen(DataGridView grid, string text, Keys key)
         {
             TestHost.Ui(() =>
             {
@@ -1223,9 +1247,8 @@ namespace RalteTec.Tests.TDEEditor
                 typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyPressEventArgs(text[0]) });
                 TextBox box = Descendants(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single()).OfType<TextBox>().Single();
                 box.SelectedText = text.Substring(1);
-                var tab = new PreviewKeyDownEventArgs(Keys.Tab);
-                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { tab });
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Tab) });
+                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new PreviewKeyDownEventArgs(key) });
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(key) });
             });
         }
 

@@ -170,6 +170,8 @@ namespace DevExpress.XtraVerticalGrid
             if (c == null) return;
             editor = null;
             Post(editedRow, RepositoryItem.GetEditValue(c));
+            // The focus the editor had goes back to the grid (Mono's leaves it on no control, and the grid takes no more keys).
+            if (c.ContainsFocus) grid.Focus();
             grid.Controls.Remove(c);
             c.Dispose();
         }

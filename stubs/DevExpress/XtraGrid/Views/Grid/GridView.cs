@@ -496,16 +496,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             editor.Focus();
         }
 
-        // Tab (Shift+Tab) in an editor closes it and goes on to the next (previous) cell, as it does between cells.
+        // Tab (Shift+Tab) in an editor closes it and goes on to the next (previous) cell, as it does between cells; Return
+        // closes it, its value posted (a memo's Return starts a line).
         void HookTab(Control control)
         {
-            control.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Tab && !e.Control && !e.Alt) e.IsInputKey = true; };
+            bool enter = !(control is TextBox box && box.Multiline && box.AcceptsReturn);
+            control.PreviewKeyDown += (s, e) => { if ((e.KeyCode == Keys.Tab || enter && e.KeyCode == Keys.Enter) && !e.Control && !e.Alt) e.IsInputKey = true; };
             control.KeyDown += (s, e) =>
             {
-                if (e.KeyCode != Keys.Tab || e.Control || e.Alt || e.Handled || activeEditor == null) return;
+                if (!(e.KeyCode == Keys.Tab || enter && e.KeyCode == Keys.Enter) || e.Control || e.Alt || e.Handled || activeEditor == null) return;
                 e.Handled = e.SuppressKeyPress = true;
                 bool back = e.Shift;
-                Grid.BeginInvoke((MethodInvoker)(() => Tab(back)));
+                Grid.BeginInvoke(e.KeyCode == Keys.Enter ? (MethodInvoker)CloseEditor : () => Tab(back));
             };
             foreach (Control c in control.Controls) HookTab(c);
         }
@@ -555,6 +557,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             // An editor whose value the user did not change posts nothing (its row may have been set meanwhile).
             object value = RepositoryItem.GetEditValue(editor);
             if (!Equals(value, activeValue)) Post(activeRow, activeColumn, value);
+            // The focus the editor had goes back to the grid (Mono's leaves it on no control, and the grid takes no more keys).
+            if (editor.ContainsFocus) Grid.Focus();
             Grid.Controls.Remove(editor);
             editor.Dispose();
         }
