@@ -46,9 +46,20 @@ namespace DevExpress.XtraEditors
         {
             Button btn = new Button { Dock = DockStyle.Right, Width = 22, Padding = Padding.Empty, Visible = b.Visible, Enabled = b.Enabled, TabStop = false };
             if (b.Image != null) btn.Image = b.Image;
-            else btn.Text = b.Kind == ButtonPredefines.Ellipsis ? "..." : (b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown) ? "v" : b.Caption;
+            // The kinds' glyphs are drawn: Mono's button shows no text that does not fit it whole ("..." at 21 pixels high).
+            else btn.Paint += (s, e) => DrawGlyph(e.Graphics, btn, b.Kind);
             btn.Click += (s, e) => OnButtonClick(new ButtonPressedEventArgs(b));
             return btn;
+        }
+
+        // Three dots (Ellipsis) or an arrow pointing down (Combo, DropDown) in the middle of the button.
+        static void DrawGlyph(Graphics g, Button btn, ButtonPredefines kind)
+        {
+            int x = btn.Width / 2, y = btn.Height / 2;
+            Brush brush = btn.Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText;
+            if (kind == ButtonPredefines.Ellipsis)
+                for (int i = -1; i <= 1; i++) g.FillRectangle(brush, x + i * 4 - 1, y + 1, 2, 2);
+            else g.FillPolygon(brush, new[] { new Point(x - 4, y - 2), new Point(x + 4, y - 2), new Point(x, y + 2) });
         }
 
         protected virtual void OnButtonClick(ButtonPressedEventArgs e)
