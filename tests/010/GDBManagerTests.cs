@@ -604,19 +604,16 @@ namespace RalteTec.Tests.GDBManager
             Assert.Null(ClassNode(db, renamed));
         }
 
-        // Rule of the catalog's drag: the class URLs it drags (joined with ';') become layers of the map or scene they are
-        // dropped on in the workspace tree: vector layers in a map; in a scene a 3D vector layer on points, a model layer on
-        // bodies. A dataset's URL and one naming no class add nothing.
+        // Rule of the catalog's drag: a class pressed and dragged at once, another selected before, becomes the one layer
+        // of the map or scene it is dropped on in the workspace tree: a vector layer in a map; in a scene a 3D vector layer
+        // on points, a model layer on bodies.
         [Fact]
-        public void DraggedClassesBecomeLayersOfTheMapOrSceneDroppedOn()
+        public void PressDraggedClassBecomesTheLayerOfTheMapOrSceneDroppedOn()
         {
             DataBase db = NewDatabase();
             string points = NewPointClass(db);
             string bodies = NewName("bod");
             new SFeatureCls(db).Create(bodies, GeomType.Entity);
-            string pointsUrl = (string)ClassNode(db, points).Tag;
-            string drag = string.Join(";", pointsUrl, (string)ClassNode(db, bodies).Tag, pointsUrl.Replace("/sfcls/" + points, "/ds/" + points),
-                pointsUrl + "x");
             var map = new RalteTec.GeoMap.Map { Name = NewName("map") };
             var scene = new RalteTec.Scene3D.Scene { Name = NewName("scene") };
             RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
@@ -624,27 +621,110 @@ namespace RalteTec.Tests.GDBManager
             {
                 tree.Document.GetMaps().Append(map);
                 tree.Document.GetScenes().Append(scene);
-                Control page = tree;
-                while (!(page is TabPage))
-                    page = page.Parent;
-                ((TabControl)page.Parent).SelectedTab = (TabPage)page;
-                ((TreeView)tree).ExpandAll();
-                foreach (object item in new object[] { map, scene })
-                {
-                    TreeNode node = TreeNodes(((TreeView)tree).Nodes).First(n => (n.Tag as TreeListNode)?.Tag == item);
-                    var at = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2));
-                    typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(tree, new object[] { new DragEventArgs(new DataObject(drag), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
-                }
-                tree.Document.GetMaps().Remove(map);
-                tree.Document.GetScenes().Remove(scene);
             });
-            Assert.Equal(2, map.LayerCount);
+            try
+            {
+                PressDrag(ClassNode(db, bodies), ClassNode(db, points), map);
+                PressDrag(ClassNode(db, points), ClassNode(db, bodies), scene);
+                PressDrag(ClassNode(db, bodies), ClassNode(db, points), scene);
+            }
+            finally
+            {
+                TestHost.Ui(() =>
+                {
+                    tree.Document.GetMaps().Remove(map);
+                    tree.Document.GetScenes().Remove(scene);
+                });
+            }
+            Assert.Equal(1, map.LayerCount);
             Assert.Equal(points, Assert.IsType<RalteTec.GeoMap.VectorLayer>(map.get_Layer(0)).GetData().ClsName);
-            Assert.Equal(bodies, Assert.IsType<RalteTec.GeoMap.VectorLayer>(map.get_Layer(1)).GetData().ClsName);
             Assert.Equal(2, scene.LayerCount);
-            Assert.Equal(points, Assert.IsType<RalteTec.Scene3D.Vector3DLayer>(scene.GetLayer(0)).Name);
-            Assert.Equal(bodies, Assert.IsType<RalteTec.Scene3D.ModelLayer>(scene.GetLayer(1)).Name);
+            Assert.Equal(bodies, Assert.IsType<RalteTec.Scene3D.ModelLayer>(scene.GetLayer(0)).Name);
+            Assert.Equal(points, Assert.IsType<RalteTec.Scene3D.Vector3DLayer>(scene.GetLayer(1)).Name);
+        }
+
+        /// <summary>With one node selected in the catalog, presses on another and moves at once, as a hand does; the drag the
+        /// catalog starts is held over the workspace's dock tab, then released on the workspace tree's item. Mono's drag loop
+        /// follows the X pointer (moved by Cursor.Position) and drops at the button release posted to it.</summary>
+        private static void PressDrag(TreeListNode selected, TreeListNode pressed, object item)
+        {
+            GDBCatalog catalog = Catalog;
+            Control source = TestHost.Ui(() =>
+            {
+                catalog.LocateToTrNode(selected);
+                return Find<Control>(catalog, "treeList1");
+            });
+            Control target = RalteTec.WorkSpace.WorkSpacePanel.Tree, page = target;
+            while (!(page is TabPage))
+                page = page.Parent;
+            var tabs = (TabControl)page.Parent;
+            // The drag source hears of the target's answer to a move over the workspace tree.
+            bool over = false, answered = false;
+            DragEventHandler onTree = (s, e) => over = true;
+            GiveFeedbackEventHandler feedback = (s, e) => answered = over;
+            System.Drawing.Point at = TestHost.Ui(() =>
+            {
+                target.DragOver += onTree;
+                source.GiveFeedback += feedback;
+                return Centre(source, pressed);
+            });
+            TestHost.Ui(() => Mouse(source, "OnMouseDown", at));
+            IAsyncResult drag = source.BeginInvoke((MethodInvoker)delegate
+            {
+                for (int i = 1; i <= 2; i++)
+                    Mouse(source, "OnMouseMove", new System.Drawing.Point(at.X + i * (SystemInformation.DragSize.Width + 1), at.Y));
+            });
+            Func<Func<bool>, bool> poll = done =>
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; System.Threading.Thread.Sleep(50))
+                    if (done())
+                        return true;
+                return false;
+            };
+            Pointer(source, () =>
+            {
+                System.Drawing.Rectangle tab = tabs.GetTabRect(tabs.TabPages.IndexOf((TabPage)page));
+                return tabs.PointToScreen(new System.Drawing.Point(tab.X + tab.Width / 2, tab.Y + tab.Height / 2));
+            });
+            bool shown = poll(() => (bool)source.Invoke((Func<bool>)(() => tabs.SelectedTab == page)));
+            Pointer(source, () => target.PointToScreen(Centre(target, item)));
+            bool taken = poll(() => answered);
+            Release(source);
+            Assert.True(drag.AsyncWaitHandle.WaitOne(10000));
+            TestHost.Ui(() =>
+            {
+                target.DragOver -= onTree;
+                source.GiveFeedback -= feedback;
+            });
+            Assert.True(shown && taken, "the drag shows the workspace tab and reaches its tree");
+        }
+
+        /// <summary>The centre of the label of the tree's node showing the item (a TreeListNode or a node's Tag), scrolled into view.</summary>
+        private static System.Drawing.Point Centre(Control tree, object item)
+        {
+            TreeNode node = TreeNodes(((TreeView)tree).Nodes).First(n => n.Tag == item || (n.Tag as TreeListNode)?.Tag == item);
+            node.EnsureVisible();
+            return new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2);
+        }
+
+        private static void Mouse(Control control, string name, System.Drawing.Point at)
+        {
+            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, name == "OnMouseDown" ? 1 : 0, at.X, at.Y, 0) });
+        }
+
+        /// <summary>Moves the X pointer, that Mono's drag loop follows, to the screen point.</summary>
+        private static void Pointer(Control control, Func<System.Drawing.Point> to)
+        {
+            control.Invoke((MethodInvoker)(() => Cursor.Position = to()));
+        }
+
+        /// <summary>Posts the left button's release to the control's thread, as the X server's event comes; it ends Mono's drag loop.</summary>
+        private static void Release(Control control)
+        {
+            var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
+            control.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { control.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x202), IntPtr.Zero, IntPtr.Zero })));
         }
 
         private static System.Collections.Generic.IEnumerable<TreeNode> TreeNodes(TreeNodeCollection nodes)

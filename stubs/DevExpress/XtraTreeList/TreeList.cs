@@ -20,6 +20,7 @@ namespace DevExpress.XtraTreeList
         TreeListNode focused;
         object stateImageList, selectImageList;
         bool dragging;
+        Rectangle dragFrom;
 
         public TreeList()
         {
@@ -171,7 +172,10 @@ namespace DevExpress.XtraTreeList
             if (focused == node) return;
             TreeListNode old = focused;
             focused = node;
-            if (!(OptionsSelection.MultiSelect && (ModifierKeys & Keys.Control) != 0)) Selection.Set(node);
+            bool ctrl = OptionsSelection.MultiSelect && (ModifierKeys & Keys.Control) != 0;
+            // A plain press on a node of a multi-selection moves the focus only: the selection stays, to be dragged.
+            if (!ctrl && OptionsSelection.MultiSelect && !dragFrom.IsEmpty && Selection.Contains(node)) ShowSelection(Nodes);
+            else if (!ctrl) Selection.Set(node);
             else if (node != null) { if (Selection.Contains(node)) Selection.Remove(node); else Selection.Add(node); }
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
         }
@@ -212,6 +216,8 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
         {
+            // The view's own select at a mouse release is left out: the press focused the node (OnMouseDown).
+            if (e.Action == TreeViewAction.ByMouse) { e.Cancel = true; return; }
             base.OnBeforeSelect(e);
             TreeListNode node = e.Node?.Tag as TreeListNode;
             BeforeFocusNodeEventArgs args = new BeforeFocusNodeEventArgs(focused, node) { CanFocus = node != null };
@@ -260,17 +266,26 @@ namespace DevExpress.XtraTreeList
             LabelEdit = hit.Node != null && hit.Node == focused;
             if (hit.Node != null && hit.HitInfoType == HitInfoType.SelectImage) SelectImageClick?.Invoke(this, new NodeClickEventArgs(hit.Node));
             base.OnMouseDown(e);
+            // As DevExpress does once the MouseDown handlers have run, a left press on a node focuses and selects it (with Ctrl
+            // in a multi-select tree it adds the node to the selection or takes it out), and the node may be dragged from there.
+            bool onNode = e.Button == MouseButtons.Left && hit.Node != null && hit.HitInfoType != HitInfoType.Button;
+            Size size = SystemInformation.DragSize;
+            dragFrom = onNode ? new Rectangle(e.X - size.Width / 2, e.Y - size.Height / 2, size.Width, size.Height) : Rectangle.Empty;
+            dragging = false;
+            if (onNode) FocusedNode = hit.Node;
         }
 
-        protected override void OnItemDrag(ItemDragEventArgs e)
+        // The node pressed is dragged once the mouse leaves the drag size around the press, wherever it moves to.
+        protected override void OnMouseMove(MouseEventArgs e)
         {
-            dragging = OptionsBehavior.DragNodes;
-            base.OnItemDrag(e);
+            if (!dragFrom.IsEmpty && (e.Button & MouseButtons.Left) != 0 && !dragFrom.Contains(e.Location)) dragging = OptionsBehavior.DragNodes;
+            base.OnMouseMove(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             dragging = false;
+            dragFrom = Rectangle.Empty;
             base.OnMouseUp(e);
         }
 
