@@ -82,7 +82,7 @@ namespace RalteTec.Tests.MapEditor
             return ProjectInBatch(pts.URL, target);
         }
 
-        private static DataRow ProjectInBatch(string source, Action<Form> target)
+        private static DataRow ProjectInBatch(string source, Action<Form> target, string sref = "高斯大地坐标系_西安80_39带3_北")
         {
             DataRow row = null;
             M.OnForm("AllKindsMuticlsProjectForm", f =>
@@ -95,7 +95,7 @@ namespace RalteTec.Tests.MapEditor
                     TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(s =>
                     {
                         var list = s.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
-                        list.SelectedIndex = list.Items.IndexOf("高斯大地坐标系_西安80_39带3_北");
+                        list.SelectedIndex = list.Items.IndexOf(sref);
                         s.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
                     });
                     Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_SRef").Controls.OfType<Button>().First(b => b.Visible).PerformClick();
@@ -173,10 +173,10 @@ namespace RalteTec.Tests.MapEditor
             written.Close();
         }
 
-        // The point file a batch projection writes into a folder keeps the class's fields and values; added back in the batch
-        // dialog, it is projected again, into a database, with them.
+        // The point file a batch projection writes into a folder keeps the class's fields, values and reference; added back in
+        // the batch dialog, it shows that reference and is projected again, into a database, with them: back to degrees.
         [Fact]
-        public void MutiClsProjectClass_TheFileWrittenIntoAFolder_IsAddedBackAndProjectedAgain_KeepingTheFields()
+        public void MutiClsProjectClass_TheFileWrittenIntoAFolder_IsAddedBackAndProjectedAgain_KeepingTheFieldsAndReference()
         {
             string url;
             SFeatureCls pts = GeographicPoints(NewDataBase(out url));
@@ -197,14 +197,17 @@ namespace RalteTec.Tests.MapEditor
             {
                 Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
                 Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
-            });
+            }, "地理坐标系(西安)_度");
             Assert.Equal(new[] { ProjDestDataErrorType.NoError, ProjDestDataErrorType.NoError }, new[] { (ProjDestDataErrorType)first[12], (ProjDestDataErrorType)again[12] });
-            Assert.Equal("pts_gk_gk", again[4]);
+            Assert.Equal(new object[] { "pts_gk_gk", "高斯大地坐标系_西安80_39带3_北" }, new[] { again[4], again[2] });
             var written = new SFeatureCls();
             var projected = new SFeatureCls();
             Assert.True(written.Open("file:///" + System.IO.Path.Combine(folder, "pts_gk.wt")));
             Assert.True(projected.Open(url + "/sfcls/pts_gk_gk"));
             Assert.Equal(new[] { "7", "7" }, new[] { written.GetAtt(1).GetFldToStr("code"), projected.GetAtt(1).GetFldToStr("code") });
+            Dot back = (Dot)projected.GetGeometry(1);
+            Assert.Equal(new[] { 117.5, 30.5 }, new[] { Math.Round(back.X, 6), Math.Round(back.Y, 6) });
+            Assert.Equal("地理坐标系(西安)_度", projected.GDataBase.SpatialRefMng.Get(projected.SrID).SRSName);
             written.Close();
         }
 

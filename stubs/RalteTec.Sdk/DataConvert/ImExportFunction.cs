@@ -6,7 +6,8 @@
 //   "name:FieldType" (a bare name is a text field); a feature class leads with "WKT:<geometry kind>", each feature's
 //   geometry in well-known text with heights (TIN for a triangulated surface, GEOMETRYCOLLECTION for several surfaces
 //   or bodies); an annotation class leads with "WKT:Annotation" and "Text", the anchor point and the annotation's text;
-//   a value holding a comma or a quote is quoted ("" for a quote).
+//   a value holding a comma or a quote is quoted ("" for a quote). A class with a spatial reference has a line before
+//   them: "SRS:" and the reference's values, "SRSName=…,Type=…" (a file without it reads as a class without one).
 // A raster dataset is written as an ASCII grid (.ras, every band) or a picture (.tif); pictures are read into a raster
 // dataset of their red, green and blue bands, ASCII grids (.ras, .txt, .grd, .asc) of their bands.
 using System;
@@ -24,13 +25,14 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
+using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.PluginEngine;
 
 namespace RalteTec.DataConvert
 {
     public class ImExportFunction : IFunction
     {
-        private const string GeometryColumn = "WKT", TextColumn = "Text";
+        private const string GeometryColumn = "WKT", TextColumn = "Text", ReferenceLine = "SRS:";
         private static readonly string[] Pictures = { ".bmp", ".jpg", ".jpeg", ".png", ".gif", ".tif", ".tiff" };
         private static readonly string[] Grids = { ".ras", ".txt", ".grd", ".asc" };
         // The field types by value, as the header writes them (each is a name of the type that reads back).
@@ -186,6 +188,9 @@ namespace RalteTec.DataConvert
             {
                 return false;
             }
+            SRefData sref = lines.Length > 0 && lines[0].StartsWith(ReferenceLine) ? Reference(lines[0].Substring(ReferenceLine.Length)) : null;
+            if (sref != null)
+                lines = lines.Skip(1).ToArray();
             if (lines.Length == 0)
                 return false;
             char sep = lines[0].Contains('\t') ? '\t' : ',';
@@ -227,6 +232,8 @@ namespace RalteTec.DataConvert
             }
             if (cls == null)
                 return false;
+            if (sref != null)
+                cls.SrID = db.SpatialRefMng.AppendEx(sref);
             Fields created = cls.Fields;
             foreach (string line in lines.Skip(1).Where(l => l.Trim().Length > 0))
             {
@@ -245,6 +252,22 @@ namespace RalteTec.DataConvert
             }
             cls.Close();
             return true;
+        }
+
+        /// <summary>A spatial reference from its values as the reference line gives them ("Name=value" cells).</summary>
+        private static SRefData Reference(string line)
+        {
+            var sref = new SRefData();
+            foreach (string cell in Cells(line, ','))
+            {
+                int eq = cell.IndexOf('=');
+                System.Reflection.PropertyInfo p = eq > 0 ? typeof(SRefData).GetProperty(cell.Substring(0, eq)) : null;
+                string value = eq > 0 ? cell.Substring(eq + 1) : "";
+                if (p != null && p.CanWrite && value.Length > 0)
+                    p.SetValue(sref, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, value) : p.PropertyType == typeof(object) ? double.Parse(value, CultureInfo.InvariantCulture)
+                        : Convert.ChangeType(value, p.PropertyType, CultureInfo.InvariantCulture), null);
+            }
+            return sref;
         }
 
         /// <summary>The cells of a line: split at the separator outside quotes; a quoted cell has its quotes taken off.</summary>
@@ -395,6 +418,10 @@ namespace RalteTec.DataConvert
                 header.Add(Cell(field.FieldName + ":" + (type >= 0 && type < FieldTypes.Length ? FieldTypes[type] : field.FieldType.ToString())));
             }
             var lines = new List<string> { string.Join(",", header.ToArray()) };
+            SRefData sref = cls.GDataBase != null ? cls.GDataBase.SpatialRefMng.Get(cls.SrID) : null;
+            if (sref != null)
+                lines.Insert(0, ReferenceLine + string.Join(",", typeof(SRefData).GetProperties().Where(p => p.CanWrite && p.Name != "SRSID")
+                    .Select(p => Cell(p.Name + "=" + Convert.ToString(p.GetValue(sref, null), CultureInfo.InvariantCulture))).ToArray()));
             RecordSet rows = cls.Select((QueryDef)null);
             for (rows.MoveFirst(); !rows.IsEOF; rows.MoveNext())
             {

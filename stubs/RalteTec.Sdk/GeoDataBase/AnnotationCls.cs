@@ -370,6 +370,8 @@ namespace RalteTec.GeoDataBase
             if (core.Data == null || desCls == null || !desCls.HasOpen())
                 return false;
             RalteTec.GeoObjects.SpatialRef.SRefData srcptr = GDataBase != null ? GDataBase.SpatialRefMng.Get(SrID) : null;
+            if (srcptr == null)
+                return false;
             // A class made without fields takes the source's, so the copies keep their attributes.
             if (desCls.Fields.Count == 0)
                 desCls.Fields = Fields;

@@ -103,7 +103,7 @@ namespace RalteTec.GeoDataBase
             bool annotations = kind == XClsType.AnnotationCls;
             if (System.IO.File.Exists(FilePath))
             {
-                string[] lines = System.IO.File.ReadAllLines(FilePath);
+                string[] lines = System.IO.File.ReadAllLines(FilePath).SkipWhile(l => l.StartsWith("SRS:")).ToArray();
                 if (lines.Length > 1 && lines[0].StartsWith("WKT:") && lines[0].StartsWith("WKT:Annotation") != annotations && lines.Skip(1).Any(l => l.Trim().Length > 0))
                     return;
             }
