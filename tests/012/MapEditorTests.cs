@@ -697,6 +697,16 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(40, box.YMax, 0);
         }
 
+        // Full view of a map with a layer of an empty class beside one of data is centred on the data, not on a range from 0,0 to it.
+        [Fact]
+        public void Restore_AMapWithAnEmptyLayer_FitsTheOtherLayersData()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "empty"), Layer(NewClass(GeomType.Region, Box(200, 200, 300, 300)), "regs"));
+            TestHost.Click<RalteTec.WorkSpace.Plugin.Restore>();
+            Rect shown = TestHost.Ui(() => control.DispRect);
+            Assert.Equal(new[] { 250.0, 250 }, new[] { Math.Round((shown.XMin + shown.XMax) / 2), Math.Round((shown.YMin + shown.YMax) / 2) });
+        }
+
         [Fact]
         public void AddPointOnLine1_SelectAnEdgeThenClickOnIt_AddsAVertexToTheRegion()
         {

@@ -233,7 +233,8 @@ namespace RalteTec.GeoMap
             foreach (MapLayer layer in mapLayers)
             {
                 Rect rect = layer.Range;
-                if (rect == null)
+                // A layer of a class with nothing in it (its range 0..0) adds nothing.
+                if (rect == null || (layer.GetData() as RalteTec.GeoDataBase.IVectorCls)?.Count == 0)
                     continue;
                 if (result == null)
                     result = rect.Clone();
