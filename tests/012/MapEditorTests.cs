@@ -707,6 +707,37 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 250.0, 250 }, new[] { Math.Round((shown.XMin + shown.XMax) / 2), Math.Round((shown.YMin + shown.YMax) / 2) });
         }
 
+        // Pressed at one corner and moved, the rectangle follows the mouse (drawn on the view); released at the other, it is appended.
+        [Fact]
+        public void GalleryInputRegion_RectangleKind_DraggedBetweenCorners_ShowsTheBoxAndAppendsIt()
+        {
+            var cls = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(cls, "regs"));
+            TestHost.Ui(() =>
+            {
+                var gallery = (GalleryInputRegion)App.PluginContainer.Galleries[typeof(GalleryInputRegion).ToString()];
+                gallery.ItemClick(gallery.GalleryItems[5]);
+            });
+            Point a = At(control, 10, 10), b = At(control, 50, 40);
+            Action<string, Point> send = (name, p) => TestHost.Ui(() => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) }));
+            send("OnMouseDown", a);
+            send("OnMouseMove", b);
+            int dark = TestHost.Ui(() =>
+            {
+                using (var shown = new Bitmap(control.Width, control.Height))
+                {
+                    control.DrawToBitmap(shown, new Rectangle(0, 0, control.Width, control.Height));
+                    return Enumerable.Range(a.X, b.X - a.X).Count(x => shown.GetPixel(x, b.Y).GetBrightness() < 0.5);
+                }
+            });
+            Assert.True(dark > 0, "no box drawn along the moved-to corner's edge");
+            send("OnMouseUp", b);
+            Assert.Equal(1, cls.Count);
+            Rect box = TestHost.Ui(() => cls.GetGeometry(Ids(cls)[0]).CalRect());
+            Assert.Equal(new[] { 10.0, 10, 50, 40 }, new[] { box.XMin, box.YMin, box.XMax, box.YMax }.Select(v => Math.Round(v)).ToArray());
+        }
+
         [Fact]
         public void AddPointOnLine1_SelectAnEdgeThenClickOnIt_AddsAVertexToTheRegion()
         {

@@ -227,6 +227,12 @@ namespace RalteTec.GISControl
             base.Refresh();
         }
 
+        /// <summary>The box a tool drags, drawn dotted over the view as the zoom box is (empty: none).</summary>
+        internal Rectangle Rubber
+        {
+            set { rubber = value; Invalidate(); }
+        }
+
         /// <summary>The range of the whole content (null when empty).</summary>
         protected abstract Rect EntireRange { get; }
 

@@ -1,5 +1,5 @@
 // Stand-in for the GIS SDK's interactive drawing tool: turns a sketch tool's clicks into the points of a sketch node
-// (a polyline, or a shape fixed by its clicks) and reports the drawing through Finish.
+// (a polyline, or a shape fixed by its clicks; a box also by a drag) and reports the drawing through Finish.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -13,6 +13,7 @@ namespace RalteTec.GISControl.IATool
         private readonly List<Dot> clicks = new List<Dot>();
         private bool started;
         private bool paused;
+        private System.Drawing.Point pressed;
 
         public IABasTool()
         {
@@ -38,6 +39,12 @@ namespace RalteTec.GISControl.IATool
         protected virtual int RequiredClicks
         {
             get { return 0; }
+        }
+
+        /// <summary>A box from its first corner: shown as a rubber band while the mouse moves, ended by a release away from the press.</summary>
+        protected virtual bool Drags
+        {
+            get { return false; }
         }
 
         /// <summary>The fewest clicks a free drawing needs.</summary>
@@ -71,11 +78,13 @@ namespace RalteTec.GISControl.IATool
         public void Pause()
         {
             paused = true;
+            ShowRubber(System.Drawing.Rectangle.Empty);
         }
 
         public void Cancel()
         {
             clicks.Clear();
+            ShowRubber(System.Drawing.Rectangle.Empty);
             if (Node != null)
                 Node.ClearDots();
         }
@@ -108,6 +117,7 @@ namespace RalteTec.GISControl.IATool
                 return 0;
             if (e.Clicks >= 2 && RequiredClicks == 0)
                 return EndDrawing() ? 1 : 0;
+            pressed = e.Location;
             clicks.Add(Constrain(clicks, ToLogical(e.X, e.Y)));
             UpdateNode();
             if (RequiredClicks > 0 && clicks.Count >= RequiredClicks)
@@ -117,12 +127,25 @@ namespace RalteTec.GISControl.IATool
 
         public int OnMouseMove(object sender, MouseEventArgs e)
         {
-            return 0;
+            if (!Drags || paused || clicks.Count != 1 || Control == null)
+                return 0;
+            int x = 0, y = 0;
+            (Trans ?? Control.Transformation).LpToWp(clicks[0].X, clicks[0].Y, ref x, ref y);
+            ShowRubber(System.Drawing.Rectangle.FromLTRB(Math.Min(x, e.X), Math.Min(y, e.Y), Math.Max(x, e.X), Math.Max(y, e.Y)));
+            return 1;
         }
 
         public int OnMouseUp(object sender, MouseEventArgs e)
         {
-            return 0;
+            if (!Drags || paused || clicks.Count != 1 || e.Button != MouseButtons.Left || Math.Abs(e.X - pressed.X) + Math.Abs(e.Y - pressed.Y) <= 4)
+                return 0;
+            return OnMouseDown(sender, e);
+        }
+
+        private void ShowRubber(System.Drawing.Rectangle box)
+        {
+            if (Control != null)
+                Control.Rubber = box;
         }
 
         public int OnContextMenu(int x, int y)
@@ -181,6 +204,7 @@ namespace RalteTec.GISControl.IATool
                 Node.SetNodeInfo(parts);
             OnNodeUpdated(new List<Dot>(clicks));
             clicks.Clear();
+            ShowRubber(System.Drawing.Rectangle.Empty);
             Finish?.Invoke(this, new ToolEventArgs(ToGeometry(parts)));
             if (Control != null)
                 Control.TryRefresh();

@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's interactive rectangle tool: two corners give an axis-parallel rectangle (a GeoRect).
+// Stand-in for the GIS SDK's interactive rectangle tool: two corners, clicked or dragged between, give an axis-parallel
+// rectangle (a GeoRect).
 using System;
 using System.Collections.Generic;
 using RalteTec.GeoMap;
@@ -16,6 +17,11 @@ namespace RalteTec.GISControl.IATool
         protected override int RequiredClicks
         {
             get { return 2; }
+        }
+
+        protected override bool Drags
+        {
+            get { return true; }
         }
 
         protected override List<Dots3D> Build(List<Dot> p)
