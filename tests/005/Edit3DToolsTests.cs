@@ -142,6 +142,23 @@ namespace RalteTec.Tests.Edit3D
     
 
         [Fact]
+        public void Rotate_ThePickedSurfaceTurnsAboutXByTheXRingDragged_AndASecondDragOnItGoesOnTurning()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolRound>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            System.Func<RalteTec.GeoObjects.Geometry3D.Rect3D> extent = () => TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).CalRect3D());
+            // the middle of the X ring, dragged 20 pixels down: 20 degrees
+            EditScene.DragHandle(-30, -12, 0, 20);
+            Assert.Equal(new[] { 100, 100 * System.Math.Sin(System.Math.PI / 9) }, new[] { extent().XMax - extent().XMin, extent().ZMax - extent().ZMin }, new Near());
+            EditScene.DragHandle(-30, -12, 0, 20);
+            EditScene.StopTool();
+            Assert.Equal(new[] { 100, 100 * System.Math.Sin(2 * System.Math.PI / 9) }, new[] { extent().XMax - extent().XMin, extent().ZMax - extent().ZMin }, new Near());
+        }
+
+        [Fact]
         public void CreateLine_ASegmentJoinsTheTwoSnappedLineEnds()
         {
             EditScene s = EditScene.Open();

@@ -381,6 +381,8 @@ internal static unsafe partial class NativeInterop
     // (Z, pointing at the viewer, drawn down to the left), then the XOY, XOZ and YOZ plane handles, 30 pixels along their two axes.
     private static readonly double[][] toolAxes = { new[] { 1.0, 0 }, new[] { 0, -1.0 }, new[] { -Math.Sqrt(0.5), Math.Sqrt(0.5) } };
     private static readonly int[][] toolPlanes = { new[] { 0, 1 }, new[] { 0, 2 }, new[] { 1, 2 } };
+    // The round tool's X, Y and Z rings: quarter rings of 60 pixels about the anchor in the YOZ, XOZ and XOY planes.
+    private static readonly int[][] ringPlanes = { toolPlanes[2], toolPlanes[1], toolPlanes[0] };
 
     /// <summary>The window point of the anchor and the scene units one pixel spans; null without a view.</summary>
     private static double[] ToolAnchor(EditTool st)
@@ -403,7 +405,7 @@ internal static unsafe partial class NativeInterop
 
     /// <summary>
     /// The part of the shown tool (placed by SetPos) under the window point: 0, 1, 2 the X, Y, Z arrows (within 5 pixels), 3, 4, 5 the XOY, XOZ, YOZ
-    /// plane handles; the round tool's one part is its anchor (within 10 pixels), 1; -1 none.
+    /// plane handles; the round tool's parts are its X, Y, Z rings, 0, 1, 2 (within 6 pixels); -1 none.
     /// </summary>
     private static int ToolPart(EditTool st, int x, int y)
     {
@@ -411,8 +413,14 @@ internal static unsafe partial class NativeInterop
         if (a == null)
             return -1;
         double px = x - a[0], py = y - a[1];
+        for (int i = 0; st.Round && i < 3; i++)
+        {
+            double[] ab = OnAxes(ringPlanes[i], px, py);
+            if (ab[0] >= 0 && ab[1] >= 0 && Math.Abs(Math.Sqrt(ab[0] * ab[0] + ab[1] * ab[1]) - 60) <= 6)
+                return i;
+        }
         if (st.Round)
-            return Math.Abs(px) <= 10 && Math.Abs(py) <= 10 ? 1 : -1;
+            return -1;
         for (int i = 0; i < 3; i++)
         {
             double along = px * toolAxes[i][0] + py * toolAxes[i][1];
@@ -440,7 +448,8 @@ internal static unsafe partial class NativeInterop
 
     /// <summary>
     /// While dragging, moves the anchor by the mouse motion along the grabbed arrow or in the grabbed plane, in scene units,
-    /// from (from) to (to): the part + 1. Else -(part + 1) while over a part of the tool, 0 elsewhere.
+    /// from (from) to (to): the part + 1. The round tool's centre stays (from): to is the turn about the grabbed axis, in degrees,
+    /// of the mouse about the anchor in this step. Else -(part + 1) while over a part of the tool, 0 elsewhere.
     /// </summary>
     internal static int CG3DEditTool__Move(void* t, int x, int y, double[] from, double[] to)
     {
@@ -452,6 +461,14 @@ internal static unsafe partial class NativeInterop
             return 0;
         double px = x - st.Last[0], py = y - st.Last[1];
         Array.Copy(st.Pos, from, 3);
+        if (st.Round)
+        {
+            double turn = Math.Atan2(st.Last[1] - a[1], st.Last[0] - a[0]) - Math.Atan2(y - a[1], x - a[0]);
+            Array.Clear(to, 0, 3);
+            to[st.MoveType] = Math.IEEERemainder(turn, 2 * Math.PI) * 180 / Math.PI;
+            st.Last = new[] { x, y };
+            return st.MoveType + 1;
+        }
         var pos = (double[])st.Pos.Clone();
         if (st.MoveType < 3)
             pos[st.MoveType] += (px * toolAxes[st.MoveType][0] + py * toolAxes[st.MoveType][1]) * a[2];
@@ -468,13 +485,26 @@ internal static unsafe partial class NativeInterop
         return st.MoveType + 1;
     }
 
-    /// <summary>Draws the shown, placed move tool over its view: red, green and blue arrows, the plane handles between them.</summary>
+    /// <summary>
+    /// Draws the shown, placed tool over its view: the move tool's red, green and blue arrows, the plane handles between them;
+    /// the round tool's red, green and blue X, Y and Z rings.
+    /// </summary>
     internal static void DrawEditTool(EditTool st, System.Drawing.Graphics g)
     {
         double[] a = st.Visible && st.Placed ? ToolAnchor(st) : null;
         if (a == null)
             return;
         var colors = new[] { System.Drawing.Color.Red, System.Drawing.Color.Lime, System.Drawing.Color.Blue };
+        for (int i = 0; st.Round && i < 3; i++)
+        {
+            double[] u = toolAxes[ringPlanes[i][0]], v = toolAxes[ringPlanes[i][1]];
+            var ring = Enumerable.Range(0, 16).Select(k => k * Math.PI / 30).Select(t => new System.Drawing.PointF(
+                (float)(a[0] + 60 * (Math.Cos(t) * u[0] + Math.Sin(t) * v[0])), (float)(a[1] + 60 * (Math.Cos(t) * u[1] + Math.Sin(t) * v[1])))).ToArray();
+            using (var pen = new System.Drawing.Pen(colors[i], 3))
+                g.DrawLines(pen, ring);
+        }
+        if (st.Round)
+            return;
         for (int i = 0; i < 3; i++)
         {
             double[] u = toolAxes[toolPlanes[i][0]], v = toolAxes[toolPlanes[i][1]];

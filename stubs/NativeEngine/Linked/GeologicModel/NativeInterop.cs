@@ -418,7 +418,7 @@ internal static unsafe partial class NativeInterop
 
     // ---- 3D move and round tools: the view they work in, the move kind they track
 
-    // The move tool draws itself over its view (DrawEditTool) until it is uninitialized.
+    // The move and round tools draw themselves over their view (DrawEditTool) until they are uninitialized.
     internal static CG3DMoveTool* CG3DMoveTool__Construct(CG3DMoveTool* t, HWND__* view)
     {
         var st = State.Of<EditTool>(t);
@@ -476,12 +476,12 @@ internal static unsafe partial class NativeInterop
 
     internal static CG3DRoundTool* CG3DRoundTool__Construct(CG3DRoundTool* t, HWND__* view)
     {
-        State.Of<EditTool>(t).View = (IntPtr)view;
+        CG3DMoveTool__Construct((CG3DMoveTool*)t, view);
         State.Of<EditTool>(t).Round = true;
         return t;
     }
 
-    internal static void CG3DRoundTool__Uninitialize(CG3DRoundTool* t) { State.Drop(t); }
+    internal static void CG3DRoundTool__Uninitialize(CG3DRoundTool* t) { CG3DMoveTool__Uninitialize((CG3DMoveTool*)t); }
 
     internal static void CG3DRoundTool__OnMouseUp(CG3DRoundTool* t, int flags, int point)
     {
@@ -489,7 +489,7 @@ internal static unsafe partial class NativeInterop
         State.Of<EditTool>(t).Dragging = false;
     }
 
-    internal static void CG3DRoundTool__VisibleTool(CG3DRoundTool* t, bool visible) { State.Of<EditTool>(t).Visible = visible; }
+    internal static void CG3DRoundTool__VisibleTool(CG3DRoundTool* t, bool visible) { CG3DMoveTool__VisibleTool((CG3DMoveTool*)t, visible); }
 
     internal sealed class EditTool
     {

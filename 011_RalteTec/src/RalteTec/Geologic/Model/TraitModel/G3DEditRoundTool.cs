@@ -238,12 +238,12 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
-        /// 鼠标按下：开始旋转，pos 为旋转中心，返回 1
+        /// 鼠标按下：按在 X、Y、Z 轴的旋转手柄上开始旋转，返回所按的轴 0、1、2，未按在手柄上返回 -1；pos 为旋转中心
         /// </summary>
         public unsafe int onMouseDown(object s, MouseEventArgs e, ref RalteTec.GeoObjects.Geometry.Dot3D pos)
         {
             if (this.m_pObj == null || e == null)
-                return 0;
+                return -1;
             int down = NativeInterop.CG3DEditTool__Down(this.m_pObj, e.X, e.Y);
             double[] c = NativeInterop.CG3DEditTool__GetPos(this.m_pObj);
             pos = new RalteTec.GeoObjects.Geometry.Dot3D(c[0], c[1], c[2]);
@@ -251,7 +251,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         }
 
         /// <summary>
-        /// 鼠标移动：旋转中返回 1，angles 为绕 X、Y、Z 轴的转角（度）
+        /// 鼠标移动：旋转中返回所按的轴 + 1，angles 为这一步绕 X、Y、Z 轴的转角（度，只有所按的轴不为 0）
         /// </summary>
         public unsafe int onMouseMove(object s, MouseEventArgs e, ref RalteTec.GeoObjects.Geometry.Dot3D angles)
         {
@@ -260,7 +260,7 @@ namespace RalteTec.Geologic.Model.TraitModel
             double[] from = new double[3], to = new double[3];
             int moved = NativeInterop.CG3DEditTool__Move(this.m_pObj, e.X, e.Y, from, to);
             if (moved > 0)
-                angles = new RalteTec.GeoObjects.Geometry.Dot3D(0, 0, Math.Atan2(to[1] - from[1], to[0] - from[0]) * 180 / Math.PI);
+                angles = new RalteTec.GeoObjects.Geometry.Dot3D(to[0], to[1], to[2]);
             return moved;
         }
 
