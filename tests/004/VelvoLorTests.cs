@@ -403,6 +403,42 @@ namespace RalteTec.Tests.VelvoLor
         }
 
         [Fact]
+        public void DataImport_AnLShapedRegionBecomesTrianglesCoveringItOnce()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            var ring = new GeoLines();
+            // from its lower left corner, so its inner corner lies on the line through the first point's neighbours
+            ring.Append(Line(10.1, 20.2, 70.1, 20.2, 70.1, 50.2, 40.1, 50.2, 40.1, 80.2, 10.1, 80.2, 10.1, 20.2));
+            var region = new GeoPolygon();
+            region.Append(ring);
+            NewClass(db, "lmap", GeomType.Region, region);
+            TestHost.Click<DataImportTool>();
+            PickGdbClass(db, "lmap", new System.Collections.Generic.List<string>());
+            TestHost.Ui(() =>
+            {
+                EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS3DFclsURL")).PerformClick();
+                Ctl<Control>(Open<G3DDataImport>(), "textBoxHeightValue").Text = "217.5";
+            });
+            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
+
+            var surfaces = new SFeatureCls(db);
+            Assert.True(surfaces.Open("lmap_三维"));
+            var surface = (GeoAnySurface)surfaces.GetGeometry(1);
+            Dots3D p = surface.GetPoints();
+            uint[] t = surface.GetTriangles();
+            Assert.Equal(6, p.Count);
+            // each triangle's area in plan, counter-clockwise positive
+            double[] areas = Enumerable.Range(0, t.Length / 3).Select(i =>
+            {
+                Dot3D a = p.GetItem((int)t[3 * i]), b = p.GetItem((int)t[3 * i + 1]), c = p.GetItem((int)t[3 * i + 2]);
+                return ((b.X - a.X) * (c.Y - a.Y) - (b.Y - a.Y) * (c.X - a.X)) / 2;
+            }).ToArray();
+            Assert.All(areas, area => Assert.True(area > 1));
+            Assert.Equal(2700, areas.Sum(), 6);
+        }
+
+        [Fact]
         public void DataImport_InterpolatesTheHeightsFromEachAddedPointAndContourClass()
         {
             DataBase db = G3DMappingBaseTests.NewProject();

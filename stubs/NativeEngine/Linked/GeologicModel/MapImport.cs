@@ -70,11 +70,9 @@ namespace NativeEngine
                         var d = new Dots3D();
                         foreach (double[] pt in pts)
                             d.Append(new Dot3D(pt[0], pt[1], z(pt[0], pt[1])));
-                        var tris = new List<uint>();
-                        for (int i = 1; i + 1 < pts.Count; i++)
-                            tris.AddRange(new[] { 0u, (uint)i, (uint)(i + 1) });
+                        // The region's outline, cut into triangles by ears, without its repeated closing point.
                         var s = new GeoAnySurface();
-                        s.Set(d, tris.ToArray(), null, null);
+                        RalteTec.G3DAnalysis.GeoModeling.GeoModelCommon.CreateAnySurface(s, d, null, null, 0, null);
                         dest.Append(s, regs.GetAtt(id), null);
                     }
                     Catalogue.Register((void*)st.Gdb, surfaceID, (int)RalteTec.Geologic.Model.ObjCls.GMObjType.GM_3D_GEOLOGIC_MAP, 0, 3);

@@ -390,11 +390,12 @@ namespace RalteTec.G3DAnalysis.GeoModeling
                 {
                     int ia = left[(i + left.Count - 1) % left.Count], ib = left[i], ic = left[(i + 1) % left.Count];
                     double ax = u(ring[ia]), ay = v(ring[ia]), bx = u(ring[ib]), by = v(ring[ib]), cx = u(ring[ic]), cy = v(ring[ic]);
-                    if ((bx - ax) * (cy - ay) - (by - ay) * (cx - ax) <= 0)
+                    double cross = (bx - ax) * (cy - ay) - (by - ay) * (cx - ax);
+                    if (cross <= 0)
                         continue;
                     bool inside = false;
                     foreach (int j in left)
-                        if (j != ia && j != ib && j != ic && InTriangle(u(ring[j]), v(ring[j]), ax, ay, bx, by, cx, cy))
+                        if (j != ia && j != ib && j != ic && InTriangle(u(ring[j]), v(ring[j]), ax, ay, bx, by, cx, cy, cross * 1e-9))
                             inside = true;
                     if (inside)
                         continue;
@@ -414,12 +415,13 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             return triangles.Count >= 3;
         }
 
-        private static bool InTriangle(double px, double py, double ax, double ay, double bx, double by, double cx, double cy)
+        // In the triangle or on its edges; a point off an edge by rounding alone (within eps) counts as on it.
+        private static bool InTriangle(double px, double py, double ax, double ay, double bx, double by, double cx, double cy, double eps)
         {
             double d1 = (px - bx) * (ay - by) - (ax - bx) * (py - by);
             double d2 = (px - cx) * (by - cy) - (bx - cx) * (py - cy);
             double d3 = (px - ax) * (cy - ay) - (cx - ax) * (py - ay);
-            bool neg = d1 < 0 || d2 < 0 || d3 < 0, pos = d1 > 0 || d2 > 0 || d3 > 0;
+            bool neg = d1 < -eps || d2 < -eps || d3 < -eps, pos = d1 > eps || d2 > eps || d3 > eps;
             return !(neg && pos);
         }
 
