@@ -555,6 +555,31 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(2, TestHost.Ui(() => control.GetScene(0).LayerCount));
         }
 
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void BuildFromRegions_CopyingTheAttributeFields_GivesTheBodiesTheSourcesFields_AndTheAttributesTheirValues(int mode)
+        {
+            SFeatureCls regions;
+            OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10)));
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "岩性", FieldType = RalteTec.GeoObjects.Att.FieldType.CharString, FieldLength = 20 });
+            regions.Fields = fields;
+            var att = new RalteTec.GeoObjects.Att.Record(regions.Fields);
+            att.SetValue("岩性", "砂岩");
+            regions.UpdateAtt(1, att);
+            OnForm("Create3DModelForm", f =>
+            {
+                SetValue(f, "buttonEdit_StrHeight", "30");
+                ((DevExpress.XtraEditors.ComboBoxEdit)Find(f, "comboBoxEdit_TransMode")).SelectedIndex = mode;
+                Press(f, "simpleButton_OK");
+            });
+            TestHost.Click<CreateClosedSursByReg>();
+            SFeatureCls result = Opened(regions.URL + "_result");
+            Assert.Equal(0, result.Fields.FindField("岩性"));
+            Assert.Equal(mode == 2 ? "砂岩" : null, result.GetAtt(1).GetValue("岩性"));
+        }
+
         [Fact]
         public void BuildFromRegions_IntoAClassNamedInADataset_MakesItInThatDataset()
         {

@@ -201,11 +201,14 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             });
         }
 
-        // Appends what the maker makes of each feature of the source (with its attributes unless the mode is 0); returns how many.
+        // Appends what the maker makes of each feature of the source (mode 0: no attributes, 1: the source's fields, 2: the fields
+        // and each feature's values; a class made without fields takes the source's); returns how many.
         private static int ForEach(SFeatureCls src, SFeatureCls dst, GeomInfo info, short attMode, Func<IGeometry, Record, IGeometry> make)
         {
             if (src == null || dst == null || src.core.Data == null)
                 return 0;
+            if (attMode != 0 && dst.Fields != null && dst.Fields.Count == 0)
+                dst.Fields = src.Fields;
             int n = 0;
             foreach (long id in new List<long>(src.core.Data.Rows.Keys))
             {
@@ -217,7 +220,7 @@ namespace RalteTec.G3DAnalysis.GeoModeling
                 foreach (IGeometry part in Parts(geometry))
                 {
                     IGeometry made = make(part, att);
-                    if (made != null && dst.Append(made, attMode != 0 ? att : null, info) > 0)
+                    if (made != null && dst.Append(made, attMode == 2 ? att : null, info) > 0)
                         n++;
                 }
             }
