@@ -237,6 +237,29 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
+        public void Open_ReadsTheSceneLayersStatesBack_HiddenAndEditable()
+        {
+            Map map = NewDocumentWithMap();
+            var scene = new Scene { Name = "scene1" };
+            G3DLayer hidden = new Vector3DLayer { Name = "hidden", URL = map.get_Layer(0).URL }, editable = new Vector3DLayer { Name = "editable", URL = map.get_Layer(0).URL };
+            TestHost.Ui(() =>
+            {
+                scene.Append(hidden);
+                scene.Append(editable);
+                Doc.GetScenes().Append(scene);
+            });
+            foreach (var entry in new[] { Tuple.Create(hidden, "Visible"), Tuple.Create(editable, "Editable") })
+                TestHost.Ui(() => WorkSpacePanel.Tree.BuildMenu(entry.Item1).Items.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith(entry.Item2)).PerformClick());
+            string path = TempFile(".mapx");
+            TestHost.Ui(() => Doc.SaveAs(path));
+            TestHost.Click<CmdClose>();
+            OnFileDialog(path);
+            TestHost.Click<CmdOpen>();
+            Scene read = TestHost.Ui(() => Doc.GetScenes().GetScene(0));
+            Assert.Equal(new[] { LayerState.Invisible, LayerState.Editable }, TestHost.Ui(() => new[] { read.GetLayer(0).State, read.GetLayer(1).State }));
+        }
+
+        [Fact]
         public void Exit_IsCancelledWhenTheDocumentRefusesToClose()
         {
             NewDocumentWithMap();

@@ -139,7 +139,7 @@ namespace RalteTec.GeoMap
         private static XElement WriteLayer3D(G3DLayer layer)
         {
             var element = new XElement("Layer", new XAttribute("Type", layer.GetType().FullName), new XAttribute("Name", layer.Name ?? ""),
-                new XAttribute("URL", layer.URL ?? ""));
+                new XAttribute("URL", layer.URL ?? ""), new XAttribute("State", layer.State));
             WriteProperties(element, layer);
             var group = layer as Group3DLayer;
             if (group != null)
@@ -156,6 +156,9 @@ namespace RalteTec.GeoMap
             var layer = (G3DLayer)Activator.CreateInstance(type);
             layer.Name = (string)element.Attribute("Name");
             layer.URL = (string)element.Attribute("URL");
+            LayerState state;
+            if (Enum.TryParse((string)element.Attribute("State"), out state))
+                layer.State = state;
             ReadProperties(element, layer);
             var group = layer as Group3DLayer;
             if (group != null)
