@@ -241,7 +241,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         public unsafe int onMouseDown(object s, MouseEventArgs e)
         {
             if (this.m_pObj == null || e == null)
-                return 0;
+                return -1;
             return NativeInterop.CG3DEditTool__Down(this.m_pObj, e.X, e.Y);
         }
 
