@@ -201,8 +201,9 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
-        public void MainWindow_EveryTopMenuIsPlacedOnTheMenuBar_AndEveryShownToolBarWithinTheWindow()
+        public void MainWindow_LiesWithinTheScreen_EveryTopMenuIsPlacedOnTheMenuBar_AndEveryShownToolBarWithinTheWindow()
         {
+            Assert.True(TestHost.Ui(() => Screen.PrimaryScreen.WorkingArea.Contains(TestHost.App.Bounds)));
             Assert.Empty(TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.Cast<ToolStripItem>()
                 .Where(i => i.Placement != ToolStripItemPlacement.Main).Select(i => i.Text).ToList()));
             Assert.Empty(TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>().SelectMany(p => p.Controls.OfType<ToolStrip>()

@@ -50,7 +50,8 @@ namespace RalteTec.AppLoader
             arguments = args ?? new string[0];
             container = new PluginContainer(this);
             Text = "RalteTec";
-            Size = new Size(1280, 800);
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             WindowState = FormWindowState.Maximized;
             BuildFrame();
             LoadPlugins(Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
