@@ -716,8 +716,10 @@ namespace RalteTec.Tests.VelvoLor
                     return "";
                 }
             };
-            string viewer = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(n => n.All(char.IsDigit))
-                .FirstOrDefault(n => commandLine(n).Contains("notepad.exe\0" + dir));
+            string viewer = null;
+            for (int i = 0; i < 300 && (viewer = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(n => n.All(char.IsDigit))
+                .FirstOrDefault(n => commandLine(n).Contains("notepad.exe\0" + dir))) == null; i++)
+                System.Threading.Thread.Sleep(100);
             Assert.NotNull(viewer);
             for (int i = 0; i < 300 && !WindowNames().Any(n => n.StartsWith("Check.log - ")); i++)
                 System.Threading.Thread.Sleep(100);

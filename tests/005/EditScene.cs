@@ -204,26 +204,33 @@ namespace RalteTec.Tests.Edit3D
         /// <summary>The window point of a scene point (the stand-in scene is seen from above).</summary>
         public static System.Drawing.Point ToScreen(double x, double y)
         {
+            return ToScreen(Scene, x, y);
+        }
+
+        private static System.Drawing.Point ToScreen(SceneControl scene, double x, double y)
+        {
             var method = typeof(SceneControl).GetMethod("ToScreen", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            var p = (System.Drawing.PointF)method.Invoke(Scene, new object[] { x, y });
+            var p = (System.Drawing.PointF)method.Invoke(scene, new object[] { x, y });
             return System.Drawing.Point.Round(p);
         }
 
-        /// <summary>A mouse event on the scene view at a scene point, as the view gets it ("Move", "Down", "Up", "DoubleClick").</summary>
+        /// <summary>A mouse event on the scene view at a scene point, as the view gets it ("Move", "Down", "Up", "DoubleClick"),
+        /// at the window point of the view's layout then.</summary>
         public static void Mouse(string what, double x, double y, MouseButtons button = MouseButtons.Left)
         {
-            System.Drawing.Point p = TestHost.Ui(() => ToScreen(x, y));
-            Pixel(what, p.X, p.Y, what == "Move" ? MouseButtons.None : button);
-        }
-
-        private static void Pixel(string what, int x, int y, MouseButtons button)
-        {
+            SceneControl scene = Scene;
             TestHost.Ui(() =>
             {
-                var e = new MouseEventArgs(button, what == "DoubleClick" ? 2 : 1, x, y, 0);
-                typeof(Control).GetMethod("OnMouse" + what, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
-                    .Invoke(Scene, new object[] { e });
+                System.Drawing.Point p = ToScreen(scene, x, y);
+                Pixel(scene, what, p.X, p.Y, what == "Move" ? MouseButtons.None : button);
             });
+        }
+
+        private static void Pixel(SceneControl scene, string what, int x, int y, MouseButtons button)
+        {
+            var e = new MouseEventArgs(button, what == "DoubleClick" ? 2 : 1, x, y, 0);
+            typeof(Control).GetMethod("OnMouse" + what, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
+                .Invoke(scene, new object[] { e });
         }
 
         /// <summary>Where the active tool's move handle is, as the status bar shows it (当前坐标: X = …, Y = …, Z = …).</summary>
@@ -237,19 +244,23 @@ namespace RalteTec.Tests.Edit3D
         /// <summary>
         /// A drag of the move handle with the left button, as a mouse gives it: pressed (offX, offY) pixels off the handle's window
         /// point (on the arrow or plane handle drawn there), moved by (dx, dy) pixels in four steps, released. Gives the scene units
-        /// one pixel spans.
+        /// one pixel spans in the drag, which runs in one step of the window (the view is not laid out again within it).
         /// </summary>
         public static double DragHandle(int offX, int offY, int dx, int dy)
         {
             Dot3D h = Handle();
-            System.Drawing.Point p = TestHost.Ui(() => ToScreen(h.X, h.Y));
-            p.Offset(offX, offY);
-            Pixel("Move", p.X, p.Y, MouseButtons.None);
-            Pixel("Down", p.X, p.Y, MouseButtons.Left);
-            for (int i = 1; i <= 4; i++)
-                Pixel("Move", p.X + dx * i / 4, p.Y + dy * i / 4, MouseButtons.Left);
-            Pixel("Up", p.X + dx, p.Y + dy, MouseButtons.Left);
-            return TestHost.Ui(() => Scene.WpToLp(1, 0).X - Scene.WpToLp(0, 0).X);
+            SceneControl scene = Scene;
+            return TestHost.Ui(() =>
+            {
+                System.Drawing.Point p = ToScreen(scene, h.X, h.Y);
+                p.Offset(offX, offY);
+                Pixel(scene, "Move", p.X, p.Y, MouseButtons.None);
+                Pixel(scene, "Down", p.X, p.Y, MouseButtons.Left);
+                for (int i = 1; i <= 4; i++)
+                    Pixel(scene, "Move", p.X + dx * i / 4, p.Y + dy * i / 4, MouseButtons.Left);
+                Pixel(scene, "Up", p.X + dx, p.Y + dy, MouseButtons.Left);
+                return scene.WpToLp(1, 0).X - scene.WpToLp(0, 0).X;
+            });
         }
 
         /// <summary>A click on the scene view at a scene point: move there, press, release.</summary>

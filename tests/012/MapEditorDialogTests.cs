@@ -188,9 +188,12 @@ namespace RalteTec.Tests.MapEditor
             });
             M.Run<HeightTakeValueToolCommand>();
             M.ClickMap(control, 50, 5);
-            System.Drawing.Point end = M.At(control, 50, 95);
-            TestHost.Ui(() => typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, end.X, end.Y, 0) }));
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Point end = M.WindowPoint(control, 50, 95);
+                typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, end.X, end.Y, 0) });
+            });
             M.ClickMap(control, 50, 95);
             Assert.Equal(new[] { 120.0, 100.0, 110.0 }, M.Ids(cls).Select(id => TestHost.Ui(() => Convert.ToDouble(cls.GetAtt(id).get_FldVal("高程")))));
         }

@@ -157,13 +157,11 @@ namespace RalteTec.Tests
             MapControl control = OpenMap(Layer(regs, "regs"));
             Run<MoveReg>();
             ClickMap(control, 20, 20);
-            DragMap(control, 20, 20, 25, 20);
+            double moved = DragMap(control, 20, 20, 25, 20);
             Run<DeleteReg>();
             ClickMap(control, 60, 60);
             Assert.Equal(new long[] { 1 }, Ids(regs).ToArray());
             // The drag moves by whole pixels: the region moves by what the two pixels are apart on the map.
-            System.Drawing.Point a = At(control, 20, 20), b = At(control, 25, 20);
-            double moved = TestHost.Ui(() => control.Transformation.WpToLp(b.X, b.Y).X - control.Transformation.WpToLp(a.X, a.Y).X);
             Assert.Equal(10 + moved, TestHost.Ui(() => regs.GetGeometry(1).CalRect().XMin), 6);
         }
 

@@ -759,7 +759,6 @@ namespace RalteTec.Tests.MapEditor
         {
             SFeatureCls cls = M.NewClass(GeomType.Line);
             MapControl control = M.OpenMap(M.Layer(cls, "lines"));
-            System.Drawing.Point at = M.At(control, 30, 40);
             Func<int, string, Func<Form, double[]>, double[]> start = (kind, form, read) =>
             {
                 double[] values = null;
@@ -775,6 +774,7 @@ namespace RalteTec.Tests.MapEditor
                 });
                 TestHost.Ui(() =>
                 {
+                    System.Drawing.Point at = M.WindowPoint(control, 30, 40);
                     Call(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
                     Call(control, "OnKeyDown", new KeyEventArgs(Keys.A));
                 });

@@ -130,9 +130,12 @@ namespace RalteTec.Tests.MapEditor
         /// <summary>Sends a mouse event of the button (None: a hover) to the map window at the map point.</summary>
         private static void Mouse(MapControl control, string name, double x, double y, MouseButtons button)
         {
-            System.Drawing.Point p = At(control, x, y);
-            TestHost.Ui(() => typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, 0) }));
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Point p = WindowPoint(control, x, y);
+                typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, 0) });
+            });
         }
 
         [Fact]

@@ -65,20 +65,23 @@ namespace RalteTec.Tests.MapEditor
         /// <summary>The window point of a map point.</summary>
         internal static Point At(MapControl control, double x, double y)
         {
-            return TestHost.Ui(() =>
-            {
-                int wx = 0, wy = 0;
-                control.Transformation.LpToWp(x, y, ref wx, ref wy);
-                return new Point(wx, wy);
-            });
+            return TestHost.Ui(() => WindowPoint(control, x, y));
+        }
+
+        /// <summary>The window point of a map point, on the UI thread, at the view's layout then.</summary>
+        internal static Point WindowPoint(MapControl control, double x, double y)
+        {
+            int wx = 0, wy = 0;
+            control.Transformation.LpToWp(x, y, ref wx, ref wy);
+            return new Point(wx, wy);
         }
 
         /// <summary>Clicks the map window at the map point (a press and a release of the button).</summary>
         internal static void ClickMap(MapControl control, double x, double y, MouseButtons button = MouseButtons.Left)
         {
-            Point p = At(control, x, y);
             TestHost.Ui(() =>
             {
+                Point p = WindowPoint(control, x, y);
                 var args = new MouseEventArgs(button, 1, p.X, p.Y, 0);
                 foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
                     typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
@@ -90,18 +93,20 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Ui(() => TestHost.Plugin<T>().OnClick());
         }
 
-        /// <summary>Presses the button at one map point, moves to another and releases it there.</summary>
-        internal static void DragMap(MapControl control, double x0, double y0, double x1, double y1)
+        /// <summary>Presses the button at one map point, moves to another and releases it there, in one step of the window (the
+        /// view is not laid out again within it); gives how far apart in x the pixels pressed and released are on the map.</summary>
+        internal static double DragMap(MapControl control, double x0, double y0, double x1, double y1)
         {
-            Point a = At(control, x0, y0), b = At(control, x1, y1);
-            TestHost.Ui(() =>
+            return TestHost.Ui(() =>
             {
+                Point a = WindowPoint(control, x0, y0), b = WindowPoint(control, x1, y1);
                 Action<string, Point> send = (name, p) => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
                 send("OnMouseDown", a);
                 send("OnMouseMove", new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2));
                 send("OnMouseMove", b);
                 send("OnMouseUp", b);
+                return control.Transformation.WpToLp(b.X, b.Y).X - control.Transformation.WpToLp(a.X, a.Y).X;
             });
         }
 

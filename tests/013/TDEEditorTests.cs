@@ -130,12 +130,14 @@ namespace RalteTec.Tests.TDEEditor
         /// <summary>Clicks the scene window at the point (a press and a release of the button).</summary>
         private static void ClickScene(SceneControl control, Point point, MouseButtons button = MouseButtons.Left)
         {
-            TestHost.Ui(() =>
-            {
-                var args = new MouseEventArgs(button, 1, point.X, point.Y, 0);
-                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
-            });
+            TestHost.Ui(() => SendClick(control, point, button));
+        }
+
+        private static void SendClick(SceneControl control, Point point, MouseButtons button)
+        {
+            var args = new MouseEventArgs(button, 1, point.X, point.Y, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
         }
 
         private static Point Center(SceneControl control)
@@ -883,18 +885,21 @@ namespace RalteTec.Tests.TDEEditor
             return TestHost.Ui(() => control.Controls.OfType<Label>().Select(l => l.Text).FirstOrDefault() ?? "");
         }
 
-        /// <summary>Clicks the points (scene x, y of the view OpenScene sets), then ends with the right button; returns the
-        /// pixels clicked.</summary>
-        private static Point[] ClickPoints(SceneControl control, bool end, params int[] xy)
+        /// <summary>Clicks the points (scene x, y of the view OpenScene sets), then ends with the right button, in one step of the
+        /// window (the view is not laid out again within it); returns the scene points of the pixels clicked.</summary>
+        private static Dot3D[] ClickPoints(SceneControl control, bool end, params int[] xy)
         {
-            Point c = Center(control);
-            double scale = TestHost.Ui(() => Math.Min(control.Width, control.Height) / 200.0);
-            Point[] at = Enumerable.Range(0, xy.Length / 2).Select(i => new Point(c.X + (int)Math.Round(xy[2 * i] * scale), c.Y - (int)Math.Round(xy[2 * i + 1] * scale))).ToArray();
-            foreach (Point p in at)
-                ClickScene(control, p);
-            if (end)
-                ClickScene(control, at[0], MouseButtons.Right);
-            return at;
+            return TestHost.Ui(() =>
+            {
+                double scale = Math.Min(control.Width, control.Height) / 200.0;
+                Point[] at = Enumerable.Range(0, xy.Length / 2).Select(i => new Point(control.Width / 2 + (int)Math.Round(xy[2 * i] * scale), control.Height / 2 - (int)Math.Round(xy[2 * i + 1] * scale))).ToArray();
+                Dot3D[] clicked = at.Select(p => control.WpToLp(p.X, p.Y)).ToArray();
+                foreach (Point p in at)
+                    SendClick(control, p, MouseButtons.Left);
+                if (end)
+                    SendClick(control, at[0], MouseButtons.Right);
+                return clicked;
+            });
         }
 
         [Fact]
@@ -1046,13 +1051,12 @@ namespace RalteTec.Tests.TDEEditor
             SceneControl control = OpenScene(Hill());
             OnForm("AreaMeasureForm", f => Press(f, "simpleButton_OK"));
             TestHost.Click<AreaMeasureAnalyze>();
-            Point[] clicked = ClickPoints(control, true, -50, -50, 50, -50, 50, 50, -50, 50);
+            Dot3D[] clicked = ClickPoints(control, true, -50, -50, 50, -50, 50, 50, -50, 50);
             string text = ResultText(control);
             Assert.StartsWith("Area (Horizontal):", text);
             // The square the clicked pixels give in the scene: a side of about 100, less or more what rounding to whole
             // pixels makes of it on this screen.
-            Dot3D low = TestHost.Ui(() => control.WpToLp(clicked[0].X, clicked[0].Y)), high = TestHost.Ui(() => control.WpToLp(clicked[2].X, clicked[2].Y));
-            Assert.Equal((high.X - low.X) * (high.Y - low.Y), Number(text, "):"), 2);
+            Assert.Equal((clicked[2].X - clicked[0].X) * (clicked[2].Y - clicked[0].Y), Number(text, "):"), 2);
         }
 
         // Sunlight: the altitude and azimuth set in its settings window in plane mode are where the scene is lit from.
