@@ -247,7 +247,7 @@ namespace RalteTec.Tests.Edit3D
             TestHost.Click<CmdEdit3DToolSurfaceSmoothMovePntEdit>();
             EditScene.Mouse("DoubleClick", 30, 40);
             EditScene.Click(50, 50);
-            double dz = 20 * System.Math.Sqrt(2) * EditScene.DragHandle(-28, 28, 20, -20);
+            double dz = 20 * System.Math.Sqrt(2) * EditScene.DragHandle(-7, 7, 20, -20);
             EditScene.StopTool();
             var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
             Assert.Equal(new[] { 50, 50, 50 - dz }, new[] { points.GetItem(4).X, points.GetItem(4).Y, points.GetItem(4).Z }, new Near());
@@ -261,6 +261,7 @@ namespace RalteTec.Tests.Edit3D
             EditScene.AddLine(s.Lines, 0, 100, 10, 100, 100, 10);
             EditScene.AddLine(s.Lines, 0, -20, 10, 100, -20, 10);
             EditScene.Fit();
+            var ends = new System.Collections.Generic.List<Dot3D>();
             foreach (bool curve in new[] { false, true })
             {
                 if (curve)
@@ -273,18 +274,19 @@ namespace RalteTec.Tests.Edit3D
                 EditScene.Mouse("Move", 0, 100);
                 EditScene.Mouse("DoubleClick", 0, 100);
                 EditScene.Mouse("Move", 60, 40);
-                EditScene.Mouse("DoubleClick", 60, 40);
+                // The end is the scene point of the pixel clicked, near (60, 40) by what a pixel spans.
+                ends.Add(EditScene.Mouse("DoubleClick", 60, 40));
                 EditScene.Mouse("DoubleClick", 60, 40, MouseButtons.Right);
                 EditScene.StopTool();
             }
             long[] made = EditScene.Ids(s.Lines).Skip(2).ToArray();
             Assert.Equal(2, made.Length);
-            foreach (long id in made)
+            for (int k = 0; k < 2; k++)
             {
-                Dots3D line = EditScene.Dots(s.Lines, id);
+                Dots3D line = EditScene.Dots(s.Lines, made[k]);
                 Assert.Equal(0, line.GetItem(0).X, 6);
                 Assert.NotEqual(0, line.GetItem(1).X, 6);
-                Assert.Equal(60, line.GetItem(line.Count - 1).X, 0);
+                Assert.Equal(ends[k].X, line.GetItem(line.Count - 1).X, 6);
                 Assert.Equal(10, line.GetItem(line.Count - 1).Z, 6);
             }
         }

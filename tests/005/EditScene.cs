@@ -43,7 +43,8 @@ namespace RalteTec.Tests.Edit3D
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
-        /// <summary>A new project with empty line, surface and solid classes shown in the scene and active.</summary>
+        /// <summary>A new project with empty line, surface and solid classes shown in the scene and active; the scene is shown alone
+        /// in the mapping view (as maximising it does), whatever panes the view was left with.</summary>
         public static EditScene Open()
         {
             var s = new EditScene();
@@ -58,6 +59,7 @@ namespace RalteTec.Tests.Edit3D
             s.Surfaces = s.AddClass("sur", GeomType.Surface);
             s.Solids = s.AddClass("ent", GeomType.Entity);
             SaveSnapParams();
+            TestHost.Ui(() => GMRunTime.SetViewShow(App, CtrlType.GMW_SCENECTRL, true));
             return s;
         }
 
@@ -215,14 +217,15 @@ namespace RalteTec.Tests.Edit3D
         }
 
         /// <summary>A mouse event on the scene view at a scene point, as the view gets it ("Move", "Down", "Up", "DoubleClick"),
-        /// at the window point of the view's layout then.</summary>
-        public static void Mouse(string what, double x, double y, MouseButtons button = MouseButtons.Left)
+        /// at the window point of the view's layout then; gives the scene point of that pixel.</summary>
+        public static Dot3D Mouse(string what, double x, double y, MouseButtons button = MouseButtons.Left)
         {
             SceneControl scene = Scene;
-            TestHost.Ui(() =>
+            return TestHost.Ui(() =>
             {
                 System.Drawing.Point p = ToScreen(scene, x, y);
                 Pixel(scene, what, p.X, p.Y, what == "Move" ? MouseButtons.None : button);
+                return scene.WpToLp(p.X, p.Y);
             });
         }
 
