@@ -659,12 +659,13 @@ namespace RalteTec.Tests.GDBManager
                 page = page.Parent;
             var tabs = (TabControl)page.Parent;
             // The drag source hears of the target's answer to a move over the workspace tree.
-            bool over = false, answered = false;
-            DragEventHandler onTree = (s, e) => over = true;
+            bool over = false, answered = false, dropped = false;
+            DragEventHandler onTree = (s, e) => over = true, onDrop = (s, e) => dropped = true;
             GiveFeedbackEventHandler feedback = (s, e) => answered = over;
             System.Drawing.Point at = TestHost.Ui(() =>
             {
                 target.DragOver += onTree;
+                target.DragDrop += onDrop;
                 source.GiveFeedback += feedback;
                 return Centre(source, pressed);
             });
@@ -691,12 +692,15 @@ namespace RalteTec.Tests.GDBManager
             bool taken = poll(() => answered);
             Release(source);
             Assert.True(drag.AsyncWaitHandle.WaitOne(10000));
+            // The drop comes to the tree as a message of its own, after the drag loop has ended.
+            bool done = poll(() => (bool)source.Invoke((Func<bool>)(() => dropped)));
             TestHost.Ui(() =>
             {
                 target.DragOver -= onTree;
+                target.DragDrop -= onDrop;
                 source.GiveFeedback -= feedback;
             });
-            Assert.True(shown && taken, "the drag shows the workspace tab and reaches its tree");
+            Assert.True(shown && taken && done, "the drag shows the workspace tab, reaches its tree and is dropped there");
         }
 
         /// <summary>The centre of the label of the tree's node showing the item (a TreeListNode or a node's Tag), scrolled into view.</summary>
