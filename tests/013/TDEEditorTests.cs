@@ -1267,6 +1267,47 @@ namespace RalteTec.Tests.TDEEditor
                 ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos.Z));
         }
 
+        // Fly manager: after a dialog (the path's save dialog) closes, one click on a node's Height cell gives the grid the keys,
+        // and 58 typed there, then Return, is the node's height.
+        [Fact]
+        public void PathFly_HeightTypedAfterADialogAndOneClick_IsTheNodesHeight()
+        {
+            OpenScene(Hill());
+            TestHost.Click<PathFlyCommand>();
+            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
+            TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
+            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
+            TestHost.Ui(() => grid.Focus());
+            OnFileDialog(TempFile(".pat"));
+            TestHost.Ui(() => Press(fly, "simpleButton_Save"));
+            TestHost.Ui(() =>
+            {
+                Rectangle cell = grid.GetCellDisplayRectangle(2, 0, false);
+                IntPtr at = (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2));
+                foreach (int message in new[] { 0x201, 0x202 })
+                    SendMessage(grid, message, (IntPtr)(message == 0x201 ? 1 : 0), at);
+            });
+            foreach (char key in "58\r")
+                TestHost.Ui(() =>
+                {
+                    Control focused = Descendants(fly).FirstOrDefault(c => c.Focused);
+                    if (focused == null)
+                        return;
+                    SendMessage(focused, 0x100, (IntPtr)key, IntPtr.Zero);
+                    if (key != '\r')
+                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
+                });
+            Assert.True(WaitFor(() =>
+                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos.Z == 58));
+        }
+
+        /// <summary>Hands the control a window message (a mouse button or a key), as Mono's message loop does.</summary>
+        private static void SendMessage(Control control, int message, IntPtr wParam, IntPtr lParam)
+        {
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { Message.Create(control.Handle, message, wParam, lParam) });
+        }
+
         /// <summary>Types the text into the grid's current cell, its first key opening the cell's editor, then presses the key.</summary>
         private static void TypeThen(DataGridView grid, string text, Keys key)
         {

@@ -919,6 +919,25 @@ namespace RalteTec.AppLoader
 
         #endregion
 
+        /// <summary>
+        /// A modal dialog enables the window again as it closes; the window takes the focus back to the control that had it, as
+        /// Windows does when it activates a dialog's owner. Mono leaves the focus on no window where no window manager activates
+        /// one, and a click then makes a control (a grid) the active one without handing it the keys.
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled && IsHandleCreated)
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    Control active = ActiveControl;
+                    while (active is ContainerControl inner && inner.ActiveControl != null)
+                        active = inner.ActiveControl;
+                    if (!System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(f => f.ContainsFocus) && (active == null || !active.Focus()))
+                        Focus();
+                });
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             var args = new ApplicationClosingEventArgs();
