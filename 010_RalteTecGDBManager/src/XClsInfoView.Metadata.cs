@@ -147,6 +147,8 @@ namespace RalteTec.GDBManager
         {
             if (metadataUI == null)
                 return;
+            // A tool bar takes no focus, so the cell still being edited posts its value first.
+            propertyGridControl_MetadataEdit.CloseEditor();
             GeoMetadata metadata = metadataUI.Save();
             ResetMetadataUI(false);
             SetMetadata(metadata);

@@ -1014,6 +1014,67 @@ namespace RalteTec.Tests.GDBManager
             TestHost.Ui(() => bar.Items.Cast<ToolStripItem>().First(i => i.Text == "Cancel").PerformClick());
         }
 
+        // Job 14: in a metadata editor opened afresh after Cancel (a subtitle left typed there), the title typed after one click on
+        // the Title cell, then saved at once from the tool bar (which takes no focus, so the cell is still being edited), is the
+        // class's title and validates; the subtitle typed before Cancel is not.
+        [Fact]
+        public void MetadataTitleTypedInAFreshEditorAndSavedAtOnce_IsStoredAndValid()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TestHost.Ui(() => Catalog.LocateToTrNode(ClassNode(db, name)));
+            var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
+            TestHost.Ui(() => TestHost.App.PluginContainer.ActiveContentsView(cv));
+            XClsInfoView view = TestHost.Ui(() => cv.DataCV.xClsView);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Func<string, DevExpress.XtraBars.BarItem> item = f => (DevExpress.XtraBars.BarItem)typeof(XClsInfoView).GetField(f, flags).GetValue(view);
+            DataGridView rows = TestHost.Ui(() => ((Control)typeof(XClsInfoView).GetField("propertyGridControl_MetadataEdit", flags).GetValue(view)).Controls.OfType<DataGridView>().First());
+            TestHost.Ui(() => view.SelectedTabPageIndex = 2);
+            foreach (string[] edit in new[] { new[] { "Subtitle", "Draft", "barButtonItem_MDCancel" }, new[] { "Title", "Survey points", "barButtonItem_MDSave" } })
+            {
+                TestHost.Ui(() => item("barButtonItem_MDEdit").PerformClick());
+                TestHost.Ui(() =>
+                {
+                    int row = rows.Rows.Cast<DataGridViewRow>().First(r => ((string)r.Cells[0].Value).Trim() == edit[0]).Index;
+                    System.Drawing.Rectangle cell = rows.GetCellDisplayRectangle(1, row, false);
+                    System.Drawing.Point at = new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+                    Control pressed = rows.GetChildAtPoint(at) ?? rows;
+                    at = pressed.PointToClient(rows.PointToScreen(at));
+                    foreach (int message in new[] { 0x201, 0x202 })
+                        SendMessage(pressed, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X));
+                });
+                foreach (char key in edit[1])
+                    TestHost.Ui(() =>
+                    {
+                        Control focused = Descendants(view).FirstOrDefault(c => c.Focused);
+                        if (focused == null)
+                            return;
+                        SendMessage(focused, 0x100, (IntPtr)char.ToUpperInvariant(key), IntPtr.Zero);
+                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
+                    });
+                TestHost.Ui(() => item(edit[2]).PerformClick());
+            }
+            var cls = new SFeatureCls(db);
+            Assert.True(cls.Open(name));
+            Assert.Equal(new[] { "Survey points", null }, new[] { cls.GetMetadata(false)?.Ident?.Title, cls.GetMetadata(false)?.Ident?.SubTitle });
+            cls.Close();
+            Func<string> message = OnMessage();
+            TestHost.Ui(() => item("barButtonItem_MDValidate").PerformClick());
+            Assert.Equal(Res.String_MetadataValid, message());
+        }
+
+        /// <summary>Hands the control a window message (a mouse button or a key), as Mono's message loop does.</summary>
+        private static void SendMessage(Control control, int message, IntPtr wParam, IntPtr lParam)
+        {
+            typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { Message.Create(control.Handle, message, wParam, lParam) });
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
         // Job 14: the class menu's preview draws the class's features on the graph tab's map and lists their attributes.
         [Fact]
         public void PreviewDrawsAndListsFeatures()

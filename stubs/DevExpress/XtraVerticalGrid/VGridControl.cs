@@ -38,7 +38,9 @@ namespace DevExpress.XtraVerticalGrid
             grid.CellBeginEdit += (s, e) => OnCellBeginEdit(e);
             grid.CellEndEdit += (s, e) => { BaseRow row = RowAt(e.RowIndex); if (row != null) Post(row, grid.Rows[e.RowIndex].Cells[1].Value); };
             grid.CellPainting += (s, e) => PaintValue(e);
-            grid.MouseDown += (s, e) => OnMouseDown(e);
+            // A press gives the grid the keys, as it does a DevExpress grid: Mono only makes the pressed grid the active control,
+            // which hands it no focus while none is in the window (after a cell's edit is cancelled, or a dialog has closed).
+            grid.MouseDown += (s, e) => { grid.Focus(); OnMouseDown(e); };
             grid.MouseUp += (s, e) => OnMouseUp(e);
             grid.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
             grid.DataError += (s, e) => e.ThrowException = false;
@@ -92,8 +94,11 @@ namespace DevExpress.XtraVerticalGrid
         {
             if (updating > 0) return;
             filling = true;
+            BaseRow edited = grid.IsCurrentCellInEditMode ? RowAt(grid.CurrentCell.RowIndex) : null;
             shown.Clear();
             Collect(Rows);
+            // A cell edit open on a row that is gone (the rows of a new object) goes with it, its text posted nowhere.
+            if (edited != null && !shown.Contains(edited)) grid.CancelEdit();
             if (grid.Rows.Count != shown.Count) { grid.Rows.Clear(); if (shown.Count > 0) grid.Rows.Add(shown.Count); }
             for (int i = 0; i < shown.Count; i++)
             {
