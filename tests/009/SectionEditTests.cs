@@ -548,13 +548,15 @@ namespace RalteTec.Tests.SectionEdit
         }
 
         [Fact]
-        public void EndingLinkedEditing_HidesItsToolBar_AndTheToolBarsMenuShowsItAgain()
+        public void EndingLinkedEditing_HidesItsToolBar_WhichStaysInTheWindowToBeDisposedWithIt_AndTheToolBarsMenuShowsItAgain()
         {
-            Func<bool> shown = () => TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>()
-                .SelectMany(p => p.Controls.OfType<ToolStrip>()).Any(s => s.Text == "二三维联动编辑工具条"));
+            ToolStrip bar = TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>()
+                .SelectMany(p => p.Controls.OfType<ToolStrip>()).First(s => s.Text == "二三维联动编辑工具条"));
+            Func<bool> shown = () => TestHost.Ui(() => bar.Visible);
             TestHost.Click<LinkEditStart>();
             TestHost.Click<LinkEditEnd>();
             Assert.False(shown());
+            Assert.Same(TestHost.App, TestHost.Ui(() => bar.TopLevelControl));
             TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Windows").DropDownItems
                 .OfType<ToolStripMenuItem>().First(i => i.Text == "Tool bars").DropDownItems.OfType<ToolStripMenuItem>()
                 .First(i => i.Text == "二三维联动编辑工具条").PerformClick());

@@ -749,15 +749,10 @@ namespace RalteTec.AppLoader
                 bool visible = string.IsNullOrEmpty(attach) || attach == activeKey;
                 if (barShown.TryGetValue(bar, out bool shown))
                     visible = visible && shown;
+                // A hidden bar stays in the panel, so its controls are disposed with the window; the panel lays out the shown
+                // bars only, so its row closes up.
                 if (toolStrips.TryGetValue(bar, out ToolStrip strip))
-                {
-                    // A hidden bar leaves the panel, so its row closes up.
-                    if (visible && strip.Parent != toolPanel)
-                        toolPanel.Join(strip);
-                    else if (!visible && strip.Parent == toolPanel)
-                        toolPanel.Controls.Remove(strip);
                     strip.Visible = visible;
-                }
                 if (barItems.TryGetValue(bar, out var items))
                 {
                     foreach (ToolStripItem item in items)
