@@ -1147,11 +1147,31 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
-        public void Smooth_LowersTheSpike_KeepingTheTriangles()
+        public void Smooth_LowersTheSpike_KeepingTheTriangles_AndItsLayerChooserShowsTheLayerNameWhole()
         {
             SFeatureCls cls;
-            OpenScene(SpikedGrid(out cls));
-            SFeatureCls result = FilterWithForm<SmoothCommand>("SmoothForm");
+            ModelLayer layer = SpikedGrid(out cls);
+            layer.Name = "lenses6_result";
+            OpenScene(layer);
+            bool drawnWhole = false;
+            SFeatureCls result = FilterWithForm<SmoothCommand>("SmoothForm", f =>
+            {
+                // The chooser's list draws the name on its line as on a line three times as high: its underscore is not cut off.
+                var list = (ListBox)((RalteTec.Desktop.UI.Controls.LayerSelectComboBox)Find(f, "layerSelectComboBox_SourceCls")).Properties.PopupControl.Controls[0];
+                Func<Bitmap> draw = () =>
+                {
+                    var bitmap = new Bitmap(list.Width, list.Height);
+                    list.DrawToBitmap(bitmap, new Rectangle(Point.Empty, list.Size));
+                    return bitmap;
+                };
+                int height = list.ItemHeight;
+                Bitmap onItsLine = draw();
+                list.ItemHeight = 3 * height;
+                Bitmap onATallLine = draw();
+                list.ItemHeight = height;
+                drawnWhole = Enumerable.Range(0, list.Width).All(x => Enumerable.Range(0, list.Height).All(y => onItsLine.GetPixel(x, y) == onATallLine.GetPixel(x, y)));
+            });
+            Assert.True(drawnWhole);
             Assert.NotNull(result);
             Assert.Equal(200, Triangles(result));
             Assert.True(Extent(result, 1).ZMax < 50);

@@ -16,6 +16,13 @@ namespace DevExpress.XtraEditors
 
         public new CheckedListBoxItemCollection Items { get; }
 
+        // A line as high as "万_" and a row for the focus rectangle, so that Mono shows the underscores of an item (as BaseListBoxControl's).
+        public override int ItemHeight
+        {
+            get { return System.Math.Max(base.ItemHeight, TextRenderer.MeasureText("万_", Font).Height + 1); }
+            set { base.ItemHeight = value; }
+        }
+
         public SortOrder SortOrder
         {
             get { return Sorted ? SortOrder.Ascending : SortOrder.None; }

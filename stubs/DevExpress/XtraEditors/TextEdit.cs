@@ -21,7 +21,9 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreateInner()
         {
-            TextBox box = new TextBox();
+            // A single border (as the DevExpress editors draw) leaves Mono's one-line box the room for a line with Chinese
+            // text (its fallback font sets the line lower), whose underscores a 3D border cuts off.
+            TextBox box = new TextBox { BorderStyle = BorderStyle.FixedSingle };
             box.TextChanged += (s, e) => { OnInnerChanged(); OnTextChanged(e); };
             box.KeyPress += (s, e) =>
             {

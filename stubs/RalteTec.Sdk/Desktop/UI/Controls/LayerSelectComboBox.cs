@@ -15,7 +15,7 @@ namespace RalteTec.Desktop.UI.Controls
 {
     public class LayerSelectComboBox : PopupContainerEdit
     {
-        private readonly ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly ListBox list = new ListBoxControl { Dock = DockStyle.Fill };
         private readonly List<DocumentItem> items = new List<DocumentItem>();
         private Scene scene;
         private Map map;

@@ -8,7 +8,7 @@ namespace RalteTec.Desktop.UI.Controls
 {
     public class ReSetExpressForm : Form
     {
-        private readonly ListBox fieldList = new ListBox();
+        private readonly ListBox fieldList = new DevExpress.XtraEditors.ListBoxControl();
         private readonly TextBox expressionBox = new TextBox();
 
         public ReSetExpressForm(Fields fields, string expression)

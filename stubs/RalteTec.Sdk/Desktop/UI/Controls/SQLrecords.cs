@@ -5,7 +5,7 @@ namespace RalteTec.Desktop.UI.Controls
     public class SQLrecords : System.Windows.Forms.Form
     {
         private static readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> records = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();
-        private readonly System.Windows.Forms.ListBox list = new System.Windows.Forms.ListBox();
+        private readonly System.Windows.Forms.ListBox list = new DevExpress.XtraEditors.ListBoxControl();
 
         /// <summary>Saves an expression under a description (replacing one of the same description).</summary>
         public static void AddSqlRecord(object sQLSentenceName, string text)

@@ -8,7 +8,7 @@ namespace RalteTec.Desktop.UI.Controls
         private RalteTec.GeoMap.StyleElementType type;
         private System.Collections.Generic.List<RalteTec.GeoMap.SystemLibrary> libraries = new System.Collections.Generic.List<RalteTec.GeoMap.SystemLibrary>();
         private RalteTec.GeoMap.Style initStyle;
-        private readonly System.Windows.Forms.ListBox list = new System.Windows.Forms.ListBox();
+        private readonly System.Windows.Forms.ListBox list = new DevExpress.XtraEditors.ListBoxControl();
         private readonly System.Windows.Forms.Button buttonNew = new System.Windows.Forms.Button { Text = "New" };
 
         private class Entry
