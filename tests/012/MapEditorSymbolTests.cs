@@ -465,5 +465,79 @@ namespace RalteTec.Tests
             Assert.Equal("MessageBoxForm", answered);
             Assert.Equal(count, TestHost.Ui(() => Library.SymbolCount));
         }
+
+        // Rule of the editor's item tree: an item dragged onto the lower half of another moves to its place, and the saved
+        // symbol's items follow (the tree's own drag, through the form's DragOver, drag-image and DragDrop handlers).
+        [Fact]
+        public void SymbolEditForm_ItemDraggedOntoAnother_MovesThere_TheSavedSymbolsItemsFollow()
+        {
+            var symbol = new VectorSymbol(SymbolGeomType.SymbolLine) { Name = "order" };
+            for (int colour = 1; colour <= 3; colour++)
+            {
+                var item = new PolyLinSymbolItem { IntrinsicClr = colour };
+                item.Set(new[] { D(1000, 2000 * colour), D(9000, 2000 * colour) }, new[] { 2 });
+                symbol.Append(item);
+            }
+            TestHost.Ui(() => Library.Insert(0, symbol));
+            int[] shown = null;
+            InEditor(symbol, false, (form, control) =>
+            {
+                var tree = F<TreeList>(form, "treeList1");
+                bool over = false, dropped = false;
+                DragEventHandler onOver = (s, e) => over |= e.Effect == DragDropEffects.Move, onDrop = (s, e) => dropped = true;
+                System.Drawing.Point from = TestHost.Ui(() =>
+                {
+                    tree.DragOver += onOver;
+                    tree.DragDrop += onDrop;
+                    return Row(tree, 0, 0.5);
+                });
+                TestHost.Ui(() => Mouse(tree, "OnMouseDown", from));
+                IAsyncResult drag = tree.BeginInvoke((MethodInvoker)delegate
+                {
+                    for (int i = 1; i <= 2; i++)
+                        Mouse(tree, "OnMouseMove", new System.Drawing.Point(from.X, from.Y + i * (SystemInformation.DragSize.Height + 1)));
+                });
+                // Mono's drag loop follows the X pointer (moved by Cursor.Position, to and fro in the lower half of the third
+                // row till the form lets the move be dropped there) and drops at the button release posted to it.
+                int moves = 0;
+                bool reached = Poll(() =>
+                {
+                    tree.Invoke((MethodInvoker)(() => Cursor.Position = tree.PointToScreen(Row(tree, 2, moves++ % 2 == 0 ? 0.7 : 0.8))));
+                    return over;
+                });
+                var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
+                    .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
+                tree.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { tree.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x202), IntPtr.Zero, IntPtr.Zero })));
+                Assert.True(drag.AsyncWaitHandle.WaitOne(10000));
+                Assert.True(reached && Poll(() => (bool)tree.Invoke((Func<bool>)(() => dropped))), "the item is dragged over the third and dropped there");
+                shown = TestHost.Ui(() => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((SymbolItem)n.Tag).IntrinsicClr).ToArray());
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            Assert.Equal(new[] { 2, 3, 1 }, shown);
+            var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolLine, symbol.SymbolNo, symbol.SymbolSubNo);
+            Assert.Equal(new[] { 2, 3, 1 }, Enumerable.Range(0, saved.Count).Select(i => saved.GetItem(i).IntrinsicClr));
+        }
+
+        /// <summary>A point of the tree's row, at the given fraction of its height.</summary>
+        private static System.Drawing.Point Row(TreeList tree, int index, double height)
+        {
+            System.Drawing.Rectangle bounds = ((TreeView)tree).Nodes[index].Bounds;
+            return new System.Drawing.Point(bounds.X + bounds.Width / 2, bounds.Y + (int)(bounds.Height * height));
+        }
+
+        private static void Mouse(Control control, string name, System.Drawing.Point at)
+        {
+            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, name == "OnMouseDown" ? 1 : 0, at.X, at.Y, 0) });
+        }
+
+        private static bool Poll(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; System.Threading.Thread.Sleep(50))
+                if (done())
+                    return true;
+            return false;
+        }
     }
 }

@@ -19,8 +19,9 @@ namespace DevExpress.XtraTreeList
         int nextId;
         TreeListNode focused;
         object stateImageList, selectImageList;
-        bool dragging;
+        bool dragging, moving;
         Rectangle dragFrom;
+        TreeListNode pressed;
 
         public TreeList()
         {
@@ -115,9 +116,14 @@ namespace DevExpress.XtraTreeList
             SetFocused(null);
         }
 
+        // The node moved keeps the focus: the view's selection follows it with no focus change.
         public void SetNodeIndex(TreeListNode node, int index)
         {
+            bool shown = SelectedNode == node.Display;
+            moving = true;
             (node.ParentNode == null ? Nodes : node.ParentNode.Nodes).Move(node, index);
+            if (shown) SelectedNode = node.Display;
+            moving = false;
         }
 
         public TreeListNode FindNodeByID(int id) { return Find(Nodes, n => n.Id == id); }
@@ -209,8 +215,9 @@ namespace DevExpress.XtraTreeList
         public event EventHandler SelectionChanged;
         public new event BeforeExpandEventHandler BeforeExpand;
         public event NodeClickEventHandler SelectImageClick;
-        // Raised where DevExpress shows a drag image, an in-place editor or a focused column; this tree has none, so nothing raises them.
+        // Asked for the drag image of a node dragged over the tree's nodes (OnDragOver).
         public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
+        // Raised where DevExpress shows an in-place editor or a focused column; this tree has neither, so nothing raises them.
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
 
@@ -219,6 +226,7 @@ namespace DevExpress.XtraTreeList
             // The view's own select at a mouse release is left out: the press focused the node (OnMouseDown).
             if (e.Action == TreeViewAction.ByMouse) { e.Cancel = true; return; }
             base.OnBeforeSelect(e);
+            if (moving) return;
             TreeListNode node = e.Node?.Tag as TreeListNode;
             BeforeFocusNodeEventArgs args = new BeforeFocusNodeEventArgs(focused, node) { CanFocus = node != null };
             BeforeFocusNode?.Invoke(this, args);
@@ -228,7 +236,7 @@ namespace DevExpress.XtraTreeList
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            SetFocused(e.Node?.Tag as TreeListNode);
+            if (!moving) SetFocused(e.Node?.Tag as TreeListNode);
         }
 
         protected override void OnAfterCheck(TreeViewEventArgs e)
@@ -271,15 +279,47 @@ namespace DevExpress.XtraTreeList
             bool onNode = e.Button == MouseButtons.Left && hit.Node != null && hit.HitInfoType != HitInfoType.Button;
             Size size = SystemInformation.DragSize;
             dragFrom = onNode ? new Rectangle(e.X - size.Width / 2, e.Y - size.Height / 2, size.Width, size.Height) : Rectangle.Empty;
+            pressed = onNode ? hit.Node : null;
             dragging = false;
             if (onNode) FocusedNode = hit.Node;
         }
 
-        // The node pressed is dragged once the mouse leaves the drag size around the press, wherever it moves to.
+        // The node pressed is dragged once the mouse leaves the drag size around the press, wherever it moves to: from the
+        // next move on, once the MouseMove handlers (and a subclass's own drag, which takes its place) have had the move, the
+        // tree drags the node itself, as the TreeListNode, and takes it back as a drop (DevExpress lets such a tree accept drops).
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            bool begun = dragging;
             if (!dragFrom.IsEmpty && (e.Button & MouseButtons.Left) != 0 && !dragFrom.Contains(e.Location)) dragging = OptionsBehavior.DragNodes;
             base.OnMouseMove(e);
+            if (!begun || !dragging || dragFrom.IsEmpty) return;
+            AllowDrop = true;
+            DoDragDrop(pressed, DragDropEffects.Move | DragDropEffects.Copy);
+            dragging = false;
+        }
+
+        /// <summary>Starts a drag from the tree; it is the drag of the press, which then starts no node drag of its own.</summary>
+        public new DragDropEffects DoDragDrop(object data, DragDropEffects allowedEffects)
+        {
+            dragFrom = Rectangle.Empty;
+            return base.DoDragDrop(data, allowedEffects);
+        }
+
+        // Before the DragOver handlers, a node dragged over the tree gets the index of its drag image: -1 where it cannot go
+        // (off the nodes, over itself or its own children), 1 before the node under the pointer (the upper half of its row),
+        // 2 after it (the lower half).
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            TreeListNode dragged = e.Data.GetData(typeof(TreeListNode)) as TreeListNode;
+            if (dragged != null && OptionsBehavior.DragNodes)
+            {
+                Point at = PointToClient(new Point(e.X, e.Y));
+                TreeListNode over = CalcHitInfo(at).Node;
+                int index = over == null ? -1 : at.Y < over.Display.Bounds.Y + over.Display.Bounds.Height / 2 ? 1 : 2;
+                for (TreeListNode n = over; n != null; n = n.ParentNode) if (n == dragged) index = -1;
+                CalcNodeDragImageIndex?.Invoke(this, new CalcNodeDragImageIndexEventArgs(over) { ImageIndex = index });
+            }
+            base.OnDragOver(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
