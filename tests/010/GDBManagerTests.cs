@@ -643,15 +643,90 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(points, Assert.IsType<RalteTec.Scene3D.Vector3DLayer>(scene.GetLayer(1)).Name);
         }
 
-        /// <summary>With one node selected in the catalog, presses on another and moves at once, as a hand does; the drag the
-        /// catalog starts is held over the workspace's dock tab, then released on the workspace tree's item. Mono's drag loop
-        /// follows the X pointer (moved by Cursor.Position) and drops at the button release posted to it.</summary>
+        // Rule of the catalog's Ctrl selection: a quick click on the focused class of a multi-selection leaves it the one
+        // selected; Ctrl-clicks add classes, a Ctrl-click on the focused one takes it out (the focus going to another class
+        // of the selection), and a press-drag on the class then focused drags every class left, onto the map dropped on.
+        [Fact]
+        public void CtrlClickedClassesLessTheFocusedOneTakenOut_AreDraggedTogetherFromTheClassThenFocused()
+        {
+            DataBase db = NewDatabase();
+            string a = NewPointClass(db), b = NewPointClass(db), c = NewPointClass(db);
+            var map = new RalteTec.GeoMap.Map { Name = NewName("map") };
+            TreeListNode nodeA = ClassNode(db, a), nodeB = Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls, b);
+            TreeListNode nodeC = Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls, c);
+            var tree = TestHost.Ui(() => Find<DevExpress.XtraTreeList.TreeList>(Catalog, "treeList1"));
+            Func<string[]> selection = () => TestHost.Ui(() => tree.Selection.Select(n => n[0] as string).OrderBy(n => n).ToArray());
+            Click(tree, nodeA, false);
+            Click(tree, nodeB, true);
+            Click(tree, nodeC, true);
+            Assert.Equal(new[] { a, b, c }.OrderBy(n => n), selection());
+            // A quick click: its release waits while the press is handled.
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Point at = Centre(tree, nodeC);
+                Release(tree, at);
+                Mouse(tree, "OnMouseDown", at);
+            });
+            Func<Func<bool>, bool> poll = done =>
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; System.Threading.Thread.Sleep(50))
+                    if (done())
+                        return true;
+                return false;
+            };
+            Assert.True(poll(() => selection().SequenceEqual(new[] { c })), "the quick click leaves the class clicked the one selected");
+            Click(tree, nodeA, true);
+            Click(tree, nodeB, true);
+            Click(tree, nodeB, true);
+            Assert.Equal(new[] { a, c }.OrderBy(n => n), selection());
+            Assert.Same(nodeC, TestHost.Ui(() => tree.FocusedNode));
+
+            RalteTec.Desktop.UI.Controls.WorkSpaceTree workspace = RalteTec.WorkSpace.WorkSpacePanel.Tree;
+            TestHost.Ui(() => workspace.Document.GetMaps().Append(map));
+            try
+            {
+                PressDrag(null, nodeC, map);
+            }
+            finally
+            {
+                TestHost.Ui(() => workspace.Document.GetMaps().Remove(map));
+            }
+            Assert.Equal(new[] { a, c }.OrderBy(n => n), Enumerable.Range(0, map.LayerCount).Select(i => ((RalteTec.GeoMap.VectorLayer)map.get_Layer(i)).GetData().ClsName).OrderBy(n => n));
+        }
+
+        /// <summary>Presses and releases the left button on the node, Ctrl held or not (in Mono's key state, as the X server's key
+        /// event leaves it).</summary>
+        private static void Click(Control tree, TreeListNode node, bool ctrl)
+        {
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            var keys = (byte[])keyboard.GetType().GetField("key_state_table", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(keyboard);
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Point at = Centre(tree, node);
+                keys[(int)Keys.ControlKey] = (byte)(ctrl ? 0x80 : 0);
+                try
+                {
+                    Mouse(tree, "OnMouseDown", at);
+                    Mouse(tree, "OnMouseUp", at);
+                }
+                finally
+                {
+                    keys[(int)Keys.ControlKey] = 0;
+                }
+            });
+        }
+
+        /// <summary>With one node selected in the catalog (none given: the selection as it stands), presses on another and moves
+        /// at once, as a hand does; the drag the catalog starts is held over the workspace's dock tab, then released on the
+        /// workspace tree's item. Mono's drag loop follows the X pointer (moved by Cursor.Position) and drops at the button
+        /// release posted to it.</summary>
         private static void PressDrag(TreeListNode selected, TreeListNode pressed, object item)
         {
             GDBCatalog catalog = Catalog;
             Control source = TestHost.Ui(() =>
             {
-                catalog.LocateToTrNode(selected);
+                if (selected != null)
+                    catalog.LocateToTrNode(selected);
                 return Find<Control>(catalog, "treeList1");
             });
             Control target = RalteTec.WorkSpace.WorkSpacePanel.Tree, page = target;
@@ -723,12 +798,13 @@ namespace RalteTec.Tests.GDBManager
             control.Invoke((MethodInvoker)(() => Cursor.Position = to()));
         }
 
-        /// <summary>Posts the left button's release to the control's thread, as the X server's event comes; it ends Mono's drag loop.</summary>
-        private static void Release(Control control)
+        /// <summary>Posts the left button's release (at the control's point) to the control's thread, as the X server's event
+        /// comes; it ends Mono's drag loop.</summary>
+        private static void Release(Control control, System.Drawing.Point at = default(System.Drawing.Point))
         {
             var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
                 .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
-            control.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { control.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x202), IntPtr.Zero, IntPtr.Zero })));
+            control.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { control.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x202), IntPtr.Zero, (IntPtr)(at.Y << 16 | at.X) })));
         }
 
         private static System.Collections.Generic.IEnumerable<TreeNode> TreeNodes(TreeNodeCollection nodes)

@@ -19,7 +19,7 @@ namespace DevExpress.XtraTreeList
         int nextId;
         TreeListNode focused;
         object stateImageList, selectImageList;
-        bool dragging, moving;
+        bool dragging, moving, ctrlPress;
         Rectangle dragFrom;
         TreeListNode pressed;
 
@@ -178,11 +178,10 @@ namespace DevExpress.XtraTreeList
             if (focused == node) return;
             TreeListNode old = focused;
             focused = node;
-            bool ctrl = OptionsSelection.MultiSelect && (ModifierKeys & Keys.Control) != 0;
-            // A plain press on a node of a multi-selection moves the focus only: the selection stays, to be dragged.
-            if (!ctrl && OptionsSelection.MultiSelect && !dragFrom.IsEmpty && Selection.Contains(node)) ShowSelection(Nodes);
-            else if (!ctrl) Selection.Set(node);
-            else if (node != null) { if (Selection.Contains(node)) Selection.Remove(node); else Selection.Add(node); }
+            // Focusing a node of a multi-selection moves the focus only (a press on it may drag the selection, a handler moves
+            // the focus within it); focusing another node selects it alone, but where a Ctrl press adds it (OnMouseDown).
+            if (OptionsSelection.MultiSelect && Selection.Contains(node)) ShowSelection(Nodes);
+            else if (!ctrlPress) Selection.Set(node);
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
         }
 
@@ -270,18 +269,25 @@ namespace DevExpress.XtraTreeList
         protected override void OnMouseDown(MouseEventArgs e)
         {
             TreeListHitInfo hit = CalcHitInfo(e.Location);
-            // A label edit may start only from ShowEditor or a click on the node that already had the focus.
-            LabelEdit = hit.Node != null && hit.Node == focused;
+            // A label edit may start only from ShowEditor or a click on the node that already had the focus, where the options
+            // let it be edited (the view begins it at the press, before the MouseDown handlers, and runs the messages waiting).
+            LabelEdit = hit.Node != null && hit.Node == focused && LabelEditable;
             if (hit.Node != null && hit.HitInfoType == HitInfoType.SelectImage) SelectImageClick?.Invoke(this, new NodeClickEventArgs(hit.Node));
             base.OnMouseDown(e);
             // As DevExpress does once the MouseDown handlers have run, a left press on a node focuses and selects it (with Ctrl
-            // in a multi-select tree it adds the node to the selection or takes it out), and the node may be dragged from there.
+            // in a multi-select tree it adds the node to the selection or takes it out, the focused one as well, once the node
+            // has the focus), and the node may be dragged from there.
             bool onNode = e.Button == MouseButtons.Left && hit.Node != null && hit.HitInfoType != HitInfoType.Button;
             Size size = SystemInformation.DragSize;
             dragFrom = onNode ? new Rectangle(e.X - size.Width / 2, e.Y - size.Height / 2, size.Width, size.Height) : Rectangle.Empty;
             pressed = onNode ? hit.Node : null;
             dragging = false;
-            if (onNode) FocusedNode = hit.Node;
+            if (!onNode) return;
+            bool selected = Selection.Contains(hit.Node);
+            ctrlPress = OptionsSelection.MultiSelect && (ModifierKeys & Keys.Control) != 0;
+            FocusedNode = hit.Node;
+            if (ctrlPress && focused == hit.Node) { if (selected) Selection.Remove(hit.Node); else Selection.Add(hit.Node); }
+            ctrlPress = false;
         }
 
         // The node pressed is dragged once the mouse leaves the drag size around the press, wherever it moves to: from the
@@ -333,10 +339,18 @@ namespace DevExpress.XtraTreeList
         protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)
         {
             base.OnBeforeLabelEdit(e);
-            var shown = Columns.VisibleColumns;
-            TreeListColumn c = shown.Count == 1 ? shown[0] : null;
-            e.CancelEdit |= c == null || !OptionsBehavior.Editable || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly
-                || (c.ColumnEdit != null && !(c.ColumnEdit is RepositoryItemTextEdit));
+            e.CancelEdit |= !LabelEditable;
+        }
+
+        bool LabelEditable
+        {
+            get
+            {
+                var shown = Columns.VisibleColumns;
+                TreeListColumn c = shown.Count == 1 ? shown[0] : null;
+                return c != null && OptionsBehavior.Editable && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly
+                    && (c.ColumnEdit == null || c.ColumnEdit is RepositoryItemTextEdit);
+            }
         }
 
         protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
