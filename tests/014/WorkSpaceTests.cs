@@ -416,7 +416,7 @@ namespace RalteTec.Tests.WorkSpace
             TestHost.Ui(() => typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) }));
             string position = TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().First().Items.Cast<ToolStripItem>()
-                .Select(i => i.Text).FirstOrDefault(t => t.StartsWith("Current coordinate X")));
+                .Select(i => i.Text).FirstOrDefault(t => t.StartsWith("X: ")));
             Assert.NotNull(position);
         }
 
