@@ -361,11 +361,17 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, model.URL)));
         }
 
+        // Each region becomes a surface of its own outline cut into triangles, an L-shaped one covered once.
         [Fact]
         public void DataImport_LiftsTheMapRegionsAndBoundariesToTheHeightAsSurfacesAndLines()
         {
             DataBase db = G3DMappingBaseTests.NewProject();
-            SFeatureCls regs = NewClass(db, "geomap", GeomType.Region, Box(0, 0, 100, 50), Box(100, 0, 200, 50));
+            var ring = new GeoLines();
+            // from its lower left corner, so its inner corner lies on the line through the first point's neighbours
+            ring.Append(Line(10.1, 20.2, 70.1, 20.2, 70.1, 50.2, 40.1, 50.2, 40.1, 80.2, 10.1, 80.2, 10.1, 20.2));
+            var lShaped = new GeoPolygon();
+            lShaped.Append(ring);
+            SFeatureCls regs = NewClass(db, "geomap", GeomType.Region, lShaped, Box(100, 0, 200, 50));
             SFeatureCls lines = NewClass(db, "geobound", GeomType.Line, Line(100, 0, 100, 50));
             lines.UpdateInfo(1, new RalteTec.GeoObjects.Info.LinInfo { OutClr = new[] { 5, 1, 1 } });
             TestHost.Click<DataImportTool>();
@@ -389,44 +395,10 @@ namespace RalteTec.Tests.VelvoLor
             var surfaces = new SFeatureCls(db);
             Assert.True(surfaces.Open("geomap_三维"));
             Assert.Equal(2, surfaces.Count);
-            Dot3D corner = ((GeoAnySurface)surfaces.GetGeometry(1)).GetPoints().GetItem(1);
-            Assert.Equal(120, corner.Z);
-            var bounds = new SFeatureCls(db);
-            Assert.True(bounds.Open("geobound_三维"));
-            Assert.Equal(1, bounds.Count);
-            Assert.Equal(5, ((RalteTec.GeoObjects.Info.LinInfo)bounds.GetInfo(1)).OutClr[0]);
-            TestHost.Ui(() =>
-            {
-                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, surfaces.URL));
-                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, bounds.URL));
-            });
-        }
-
-        [Fact]
-        public void DataImport_AnLShapedRegionBecomesTrianglesCoveringItOnce()
-        {
-            DataBase db = G3DMappingBaseTests.NewProject();
-            var ring = new GeoLines();
-            // from its lower left corner, so its inner corner lies on the line through the first point's neighbours
-            ring.Append(Line(10.1, 20.2, 70.1, 20.2, 70.1, 50.2, 40.1, 50.2, 40.1, 80.2, 10.1, 80.2, 10.1, 20.2));
-            var region = new GeoPolygon();
-            region.Append(ring);
-            NewClass(db, "lmap", GeomType.Region, region);
-            TestHost.Click<DataImportTool>();
-            PickGdbClass(db, "lmap", new System.Collections.Generic.List<string>());
-            TestHost.Ui(() =>
-            {
-                EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS3DFclsURL")).PerformClick();
-                Ctl<Control>(Open<G3DDataImport>(), "textBoxHeightValue").Text = "217.5";
-            });
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
-            TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
-
-            var surfaces = new SFeatureCls(db);
-            Assert.True(surfaces.Open("lmap_三维"));
             var surface = (GeoAnySurface)surfaces.GetGeometry(1);
             Dots3D p = surface.GetPoints();
             uint[] t = surface.GetTriangles();
+            Assert.Equal(120, p.GetItem(1).Z);
             Assert.Equal(6, p.Count);
             // each triangle's area in plan, counter-clockwise positive
             double[] areas = Enumerable.Range(0, t.Length / 3).Select(i =>
@@ -436,6 +408,15 @@ namespace RalteTec.Tests.VelvoLor
             }).ToArray();
             Assert.All(areas, area => Assert.True(area > 1));
             Assert.Equal(2700, areas.Sum(), 6);
+            var bounds = new SFeatureCls(db);
+            Assert.True(bounds.Open("geobound_三维"));
+            Assert.Equal(1, bounds.Count);
+            Assert.Equal(5, ((RalteTec.GeoObjects.Info.LinInfo)bounds.GetInfo(1)).OutClr[0]);
+            TestHost.Ui(() =>
+            {
+                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, surfaces.URL));
+                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, bounds.URL));
+            });
         }
 
         [Fact]

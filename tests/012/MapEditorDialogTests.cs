@@ -588,7 +588,6 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemLayerManager").PerformClick());
             TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemInputGCP").PerformClick());
             var left = F<MapControl>(check, "m_MapControlLeft");
-            System.Drawing.Point at = M.At(left, 60, 20);
             TestHost.OnDialog<AddGCPForm>(g =>
             {
                 F<SpinEdit>(g, "spinEdit_TheoryX").Value = 310;
@@ -596,6 +595,7 @@ namespace RalteTec.Tests.MapEditor
             });
             TestHost.Ui(() =>
             {
+                System.Drawing.Point at = M.WindowPoint(left, 60, 20);
                 var args = new MouseEventArgs(MouseButtons.Left, 1, at.X + 1, at.Y + 1, 0);
                 foreach (string name in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
                     typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(left, new object[] { args });
@@ -624,39 +624,22 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 113.75, 114.0 }, M.Vertices(clipped, M.Ids(clipped).Single()).Select(d => Math.Round(d.X, 6)));
         }
 
+        // The Clip region box shows the map's first region layer and drops down each; the one chosen there keeps what lies inside
+        // it in every ticked layer, annotations too.
         [Fact]
         public void RegFileClip_TheChosenRegionLayer_KeepsWhatLiesInsideItInEveryTickedLayer_AnnotationsToo()
         {
             SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70));
             SFeatureCls points = M.NewClass(GeomType.Point, new Dot(30, 30), new Dot(80, 80));
             AnnotationCls anns;
-            M.OpenMap(M.Layer(regions, "regs"), M.Layer(points, "pts", LayerState.Editable), M.AnnLayer(out anns, 40, 40, "in", 90, 20, "out"));
-            string clipRegion = null;
-            M.OnForm("ClipForm", f =>
-            {
-                clipRegion = F<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox").Text;
-                F<SimpleButton>(f, "simpleButton_Clip").PerformClick();
-            });
-            M.Run<RegFileClip>();
-            Assert.Equal("regs", clipRegion);
-            var clippedPoints = new SFeatureCls(points.GDataBase);
-            Assert.True(TestHost.Ui(() => clippedPoints.Open("pts_Clip")));
-            Assert.Equal(new[] { 30.0 }, M.Ids(clippedPoints).Select(id => M.PointOf(clippedPoints, id).X));
-            var clippedAnns = new AnnotationCls(anns.GDataBase);
-            Assert.True(TestHost.Ui(() => clippedAnns.Open("anns_Clip")));
-            Assert.Equal(new[] { "in" }, TestHost.Ui(() => M.Ids(clippedAnns).Select(id => ((TextAnno)clippedAnns.GetGeometry(id)).Text).ToArray()));
-        }
-
-        [Fact]
-        public void RegFileClip_ClipRegionBox_DropsDownTheMapsRegionLayers_AndTheOneChosenThereClips()
-        {
-            SFeatureCls points = M.NewClass(GeomType.Point, new Dot(30, 30), new Dot(80, 80));
-            M.OpenMap(M.Layer(M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70)), "regs"), M.Layer(points, "pts", LayerState.Editable),
+            M.OpenMap(M.Layer(regions, "regs"), M.Layer(points, "pts", LayerState.Editable), M.AnnLayer(out anns, 80, 80, "in", 40, 40, "out"),
                 M.Layer(M.NewClass(GeomType.Region, M.Box(70, 70, 90, 90)), "regs2", LayerState.Visible));
+            string clipRegion = null;
             string[] listed = null;
             M.OnForm("ClipForm", f =>
             {
                 var box = F<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox");
+                clipRegion = box.Text;
                 box.Controls.OfType<Button>().Single().PerformClick();
                 // The list the box's button drops down, in its drop-down.
                 ListBox list = box.Properties.PopupControl.Controls.OfType<ListBox>().Single(l => l.TopLevelControl is ToolStripDropDown);
@@ -666,10 +649,14 @@ namespace RalteTec.Tests.MapEditor
                 F<SimpleButton>(f, "simpleButton_Clip").PerformClick();
             });
             M.Run<RegFileClip>();
+            Assert.Equal("regs", clipRegion);
             Assert.Equal(new[] { "regs", "regs2" }, listed);
             var clippedPoints = new SFeatureCls(points.GDataBase);
             Assert.True(TestHost.Ui(() => clippedPoints.Open("pts_Clip")));
             Assert.Equal(new[] { 80.0 }, M.Ids(clippedPoints).Select(id => M.PointOf(clippedPoints, id).X));
+            var clippedAnns = new AnnotationCls(anns.GDataBase);
+            Assert.True(TestHost.Ui(() => clippedAnns.Open("anns_Clip")));
+            Assert.Equal(new[] { "in" }, TestHost.Ui(() => M.Ids(clippedAnns).Select(id => ((TextAnno)clippedAnns.GetGeometry(id)).Text).ToArray()));
         }
 
         [Fact]

@@ -62,12 +62,6 @@ namespace RalteTec.Tests.MapEditor
             });
         }
 
-        /// <summary>The window point of a map point.</summary>
-        internal static Point At(MapControl control, double x, double y)
-        {
-            return TestHost.Ui(() => WindowPoint(control, x, y));
-        }
-
         /// <summary>The window point of a map point, on the UI thread, at the view's layout then.</summary>
         internal static Point WindowPoint(MapControl control, double x, double y)
         {
@@ -723,13 +717,17 @@ namespace RalteTec.Tests.MapEditor
                 var gallery = (GalleryInputRegion)App.PluginContainer.Galleries[typeof(GalleryInputRegion).ToString()];
                 gallery.ItemClick(gallery.GalleryItems[5]);
             });
-            Point a = At(control, 10, 10), b = At(control, 50, 40);
-            Action<string, Point> send = (name, p) => TestHost.Ui(() => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) }));
-            send("OnMouseDown", a);
-            send("OnMouseMove", b);
+            Action<string, double, double> send = (name, x, y) => TestHost.Ui(() =>
+            {
+                Point p = WindowPoint(control, x, y);
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+            });
+            send("OnMouseDown", 10, 10);
+            send("OnMouseMove", 50, 40);
             int dark = TestHost.Ui(() =>
             {
+                Point a = WindowPoint(control, 10, 10), b = WindowPoint(control, 50, 40);
                 using (var shown = new Bitmap(control.Width, control.Height))
                 {
                     control.DrawToBitmap(shown, new Rectangle(0, 0, control.Width, control.Height));
@@ -737,7 +735,7 @@ namespace RalteTec.Tests.MapEditor
                 }
             });
             Assert.True(dark > 0, "no box drawn along the moved-to corner's edge");
-            send("OnMouseUp", b);
+            send("OnMouseUp", 50, 40);
             Assert.Equal(1, cls.Count);
             Rect box = TestHost.Ui(() => cls.GetGeometry(Ids(cls)[0]).CalRect());
             Assert.Equal(new[] { 10.0, 10, 50, 40 }, new[] { box.XMin, box.YMin, box.XMax, box.YMax }.Select(v => Math.Round(v)).ToArray());

@@ -535,15 +535,27 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(20, Enumerable.Range(0, dots.Count).Max(i => dots.GetItem(i).Z), 6);
         }
     
-        [Fact]
-        public void BuildFromRegions_ClosedBodies_OfTheHeightGiven()
+        // Closed bodies of the height given, one for each region, added as a layer of the scene; as the copy mode says, with no
+        // fields (0), the regions' fields (1) or their fields and values (2).
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void BuildFromRegions_ClosedBodies_OfTheHeightGiven_CopyingTheAttributeFieldsOrTheAttributes(int mode)
         {
             SFeatureCls regions;
             SceneControl control = OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10), Square(20, 0, 30, 10)));
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "岩性", FieldType = RalteTec.GeoObjects.Att.FieldType.CharString, FieldLength = 20 });
+            regions.Fields = fields;
+            var att = new RalteTec.GeoObjects.Att.Record(regions.Fields);
+            att.SetValue("岩性", "砂岩");
+            regions.UpdateAtt(1, att);
             OnForm("Create3DModelForm", f =>
             {
                 SetValue(f, "buttonEdit_StrHeight", "30");
                 ((DevExpress.XtraEditors.CheckEdit)Find(f, "checkEdit_AddLayer")).Checked = true;
+                ((DevExpress.XtraEditors.ComboBoxEdit)Find(f, "comboBoxEdit_TransMode")).SelectedIndex = mode;
                 Press(f, "simpleButton_OK");
             });
             TestHost.Click<CreateClosedSursByReg>();
@@ -555,31 +567,9 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(30, body.ZMax - body.ZMin, 6);
             Assert.Equal(10, body.XMax - body.XMin, 6);
             Assert.Equal(2, TestHost.Ui(() => control.GetScene(0).LayerCount));
-        }
-
-        [Theory]
-        [InlineData(1)]
-        [InlineData(2)]
-        public void BuildFromRegions_CopyingTheAttributeFields_GivesTheBodiesTheSourcesFields_AndTheAttributesTheirValues(int mode)
-        {
-            SFeatureCls regions;
-            OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10)));
-            var fields = new RalteTec.GeoObjects.Att.Fields();
-            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "岩性", FieldType = RalteTec.GeoObjects.Att.FieldType.CharString, FieldLength = 20 });
-            regions.Fields = fields;
-            var att = new RalteTec.GeoObjects.Att.Record(regions.Fields);
-            att.SetValue("岩性", "砂岩");
-            regions.UpdateAtt(1, att);
-            OnForm("Create3DModelForm", f =>
-            {
-                SetValue(f, "buttonEdit_StrHeight", "30");
-                ((DevExpress.XtraEditors.ComboBoxEdit)Find(f, "comboBoxEdit_TransMode")).SelectedIndex = mode;
-                Press(f, "simpleButton_OK");
-            });
-            TestHost.Click<CreateClosedSursByReg>();
-            SFeatureCls result = Opened(regions.URL + "_result");
-            Assert.Equal(0, result.Fields.FindField("岩性"));
-            Assert.Equal(mode == 2 ? "砂岩" : null, result.GetAtt(1).GetValue("岩性"));
+            Assert.Equal(mode == 0 ? -1 : 0, result.Fields.FindField("岩性"));
+            if (mode > 0)
+                Assert.Equal(mode == 2 ? "砂岩" : null, result.GetAtt(1).GetValue("岩性"));
         }
 
         [Fact]
@@ -1231,60 +1221,29 @@ namespace RalteTec.Tests.TDEEditor
             }));
         }
     
-        // Fly manager: numbers typed into a path node's cells, with Tab between them, are the node's position.
+        // Fly manager: keys typed after a click on a path node's cell go into it, its first key opening the cell's editor: numbers
+        // with Tab between the cells are the node's position, one in its spin cell its turn angle, one in its height cell (after the
+        // spin cell's editor closed) its height, Return closing each editor with its value posted and the grid keeping the keys.
         [Fact]
-        public void PathFly_NodePositionTypedWithTabBetweenCells_IsTheNodesPosition()
+        public void PathFly_NumbersTypedAfterAClickOnANodesCells_AreTheNodesPositionAngleAndHeight()
         {
             OpenScene(Hill());
             TestHost.Click<PathFlyCommand>();
             Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
             TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
             DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
-            TestHost.Ui(() => grid.CurrentCell = grid.Rows[0].Cells[0]);
-            TypeThen(grid, "250", Keys.Tab);
-            TypeThen(grid, "180", Keys.Tab);
-            Dot3D pos = TestHost.Ui(() =>
-                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos);
-            Assert.Equal(new[] { 250.0, 180.0 }, new[] { pos.X, pos.Y });
-        }
-
-        // Fly manager: a number typed into a node's spin cell (its turn angle), its first key opening the editor, is the node's angle
-        // once Return closes the editor.
-        [Fact]
-        public void PathFly_AngleTypedIntoASpinCell_IsTheNodesAngle()
-        {
-            OpenScene(Hill());
-            TestHost.Click<PathFlyCommand>();
-            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
-            TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
-            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
-            TestHost.Ui(() => grid.CurrentCell = grid.Rows[0].Cells[3]);
-            TypeThen(grid, "130", Keys.Enter);
-            Assert.True(WaitFor(() =>
-                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].RotateAngle == 130f));
-        }
-
-        // Fly manager: a height typed after one click on a node's text cell is the node's height once Return closes the editor,
-        // and the grid has the focus back for the next cell's keys.
-        [Fact]
-        public void PathFly_HeightTypedAfterOneClickThenReturn_IsTheNodesHeight()
-        {
-            OpenScene(Hill());
-            TestHost.Click<PathFlyCommand>();
-            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
-            TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
-            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
-            TestHost.Ui(() =>
-            {
-                Rectangle cell = grid.GetCellDisplayRectangle(2, 0, false);
-                var args = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { args });
-            });
-            TypeThen(grid, "58", Keys.Enter);
+            Func<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo> node = () =>
+                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0];
+            ClickCell(grid, 0, 0);
+            Type(fly, "250\t180\t");
+            Assert.True(WaitFor(() => node().Pos.X == 250 && node().Pos.Y == 180));
+            ClickCell(grid, 3, 0);
+            Type(fly, "130\r");
+            Assert.True(WaitFor(() => node().RotateAngle == 130f));
+            ClickCell(grid, 2, 0);
+            Type(fly, "58\r");
             Assert.True(WaitFor(() => grid.Focused && !grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Any()));
-            Assert.Equal(58.0, TestHost.Ui(() =>
-                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos.Z));
+            Assert.Equal(58.0, TestHost.Ui(() => node().Pos.Z));
         }
 
         // Fly manager: after a dialog (the path's save dialog) closes, one click on a node's Height cell gives the grid the keys,
@@ -1300,23 +1259,8 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Ui(() => grid.Focus());
             OnFileDialog(TempFile(".pat"));
             TestHost.Ui(() => Press(fly, "simpleButton_Save"));
-            TestHost.Ui(() =>
-            {
-                Rectangle cell = grid.GetCellDisplayRectangle(2, 0, false);
-                IntPtr at = (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2));
-                foreach (int message in new[] { 0x201, 0x202 })
-                    SendMessage(grid, message, (IntPtr)(message == 0x201 ? 1 : 0), at);
-            });
-            foreach (char key in "58\r")
-                TestHost.Ui(() =>
-                {
-                    Control focused = Descendants(fly).FirstOrDefault(c => c.Focused);
-                    if (focused == null)
-                        return;
-                    SendMessage(focused, 0x100, (IntPtr)key, IntPtr.Zero);
-                    if (key != '\r')
-                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
-                });
+            ClickCell(grid, 2, 0);
+            Type(fly, "58\r");
             Assert.True(WaitFor(() =>
                 ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos.Z == 58));
         }
@@ -1328,18 +1272,32 @@ namespace RalteTec.Tests.TDEEditor
                 .Invoke(control, new object[] { Message.Create(control.Handle, message, wParam, lParam) });
         }
 
-        /// <summary>Types the text into the grid's current cell, its first key opening the cell's editor, then presses the key.</summary>
-        private static void TypeThen(DataGridView grid, string text, Keys key)
+        /// <summary>Clicks the grid's cell (a press and a release of the left button, as window messages).</summary>
+        private static void ClickCell(DataGridView grid, int column, int row)
         {
             TestHost.Ui(() =>
             {
-                grid.BeginEdit(true);
-                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyPressEventArgs(text[0]) });
-                TextBox box = Descendants(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single()).OfType<TextBox>().Single();
-                box.SelectedText = text.Substring(1);
-                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new PreviewKeyDownEventArgs(key) });
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(key) });
+                Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+                IntPtr at = (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2));
+                foreach (int message in new[] { 0x201, 0x202 })
+                    SendMessage(grid, message, (IntPtr)(message == 0x201 ? 1 : 0), at);
             });
+        }
+
+        /// <summary>Types the keys (characters, \t for Tab, \r for Return) one by one, each to the root's control holding the focus
+        /// when it comes, as the keyboard does (none when no control holds it).</summary>
+        private static void Type(Control root, string keys)
+        {
+            foreach (char key in keys)
+                TestHost.Ui(() =>
+                {
+                    Control focused = Descendants(root).FirstOrDefault(c => c.Focused);
+                    if (focused == null)
+                        return;
+                    SendMessage(focused, 0x100, (IntPtr)key, IntPtr.Zero);
+                    if (key != '\r' && key != '\t')
+                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
+                });
         }
 
         private static void ClickBarItem(Control owner, string field)

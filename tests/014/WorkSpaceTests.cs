@@ -219,26 +219,10 @@ namespace RalteTec.Tests.WorkSpace
             Assert.Equal(TestHost.Plugin<RalteTec.G3DSectionEdit.Plugin.UnitlSectionMode2>().Caption, TestHost.Ui(() => split.Text));
         }
 
+        // A map's layers and a scene's layers' states (hidden, editable, set in the workspace tree) come back after Save, Close and
+        // Open, and the document reopens from the recent files.
         [Fact]
         public void Open_ReadsMapsAndLayersBack_AndRecentFilesReopen()
-        {
-            NewDocumentWithMap();
-            string path = TempFile(".mapx");
-            TestHost.Ui(() => Doc.SaveAs(path));
-            TestHost.Click<CmdClose>();
-            OnFileDialog(path);
-            TestHost.Click<CmdOpen>();
-            Assert.Equal("map1", Doc.GetMaps().GetMap(0).Name);
-            Assert.Equal("points", Doc.GetMaps().GetMap(0).get_Layer(0).Name);
-            IRecentFileGroup recent = App.RecentFileManager["RecentDocument"];
-            Assert.Equal(path, recent[0]);
-            TestHost.Click<CmdClose>();
-            TestHost.Ui(() => ((RecentFileGroup)recent).Click(path));
-            Assert.Equal(path, Doc.GetFilePath());
-        }
-
-        [Fact]
-        public void Open_ReadsTheSceneLayersStatesBack_HiddenAndEditable()
         {
             Map map = NewDocumentWithMap();
             var scene = new Scene { Name = "scene1" };
@@ -256,8 +240,15 @@ namespace RalteTec.Tests.WorkSpace
             TestHost.Click<CmdClose>();
             OnFileDialog(path);
             TestHost.Click<CmdOpen>();
+            Assert.Equal("map1", Doc.GetMaps().GetMap(0).Name);
+            Assert.Equal("points", Doc.GetMaps().GetMap(0).get_Layer(0).Name);
             Scene read = TestHost.Ui(() => Doc.GetScenes().GetScene(0));
             Assert.Equal(new[] { LayerState.Invisible, LayerState.Editable }, TestHost.Ui(() => new[] { read.GetLayer(0).State, read.GetLayer(1).State }));
+            IRecentFileGroup recent = App.RecentFileManager["RecentDocument"];
+            Assert.Equal(path, recent[0]);
+            TestHost.Click<CmdClose>();
+            TestHost.Ui(() => ((RecentFileGroup)recent).Click(path));
+            Assert.Equal(path, Doc.GetFilePath());
         }
 
         [Fact]
@@ -661,7 +652,8 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         // A map style's layers come ticked as the style says (their check boxes drawn); OK makes each ticked layer's class,
-        // with the style's fields, in the chosen database under its prefixed name, shown in the new map.
+        // with the style's fields, in the chosen database's dataset under its prefixed name, shown in the new map, when the
+        // database holds one of the name outside the dataset.
         [Fact]
         public void NewDocument_FromAMapStyle_MakesTheTickedLayersClassesInTheChosenDatabase()
         {
@@ -671,6 +663,8 @@ namespace RalteTec.Tests.WorkSpace
             string dbName = "st" + Guid.NewGuid().ToString("N").Substring(0, 8);
             server.CreateGDB(dbName, null, null);
             DataBase db = server.OpenGDB(dbName);
+            int outside = new SFeatureCls(db).Create("p_wells", GeomType.Point, 0, 0, null);
+            int ds = db.CreateFds("ds1", 0);
             string style = TempFile(".mapsty");
             File.WriteAllText(style, "<MapStyle Version=\"1\" Name=\"geology\">"
                 + "<LayerStyle Version=\"1\" Name=\"wells\" Type=\"SimpleLayer\" SubType=\"1\" State=\"Visible\" IsCreate=\"true\">"
@@ -684,7 +678,7 @@ namespace RalteTec.Tests.WorkSpace
                 var layers = Find<DevExpress.XtraTreeList.TreeList>(form, "treelist_Layers");
                 ticked = layers.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Checked).ToArray();
                 boxesDrawn = ((TreeView)layers).CheckBoxes && ((TreeView)layers).StateImageList == null;
-                Find<Control>(form, "comboBoxEdit_GDBPath").Text = db.URL;
+                Find<Control>(form, "comboBoxEdit_GDBPath").Text = db.URL + "/ds/ds1";
                 Find<Control>(form, "textEdit_Prefix").Text = "p_";
                 Find<Button>(form, "simpleButton_OK").PerformClick();
             });
@@ -695,37 +689,11 @@ namespace RalteTec.Tests.WorkSpace
             Assert.Equal("p_wells", layer.Name);
             Assert.Equal(1, TestHost.Ui(() => Doc.GetMaps().GetMap(0).LayerCount));
             var cls = (SFeatureCls)TestHost.Ui(() => layer.GetData());
-            Assert.Equal(db.XClsIsExist(XClsType.SFeatureCls, "p_wells"), cls.ClsID);
+            Assert.NotEqual(outside, cls.ClsID);
+            Assert.Equal(ds, db.GetXclsInfo(XClsType.SFeatureCls, cls.ClsID).DsID);
             Assert.Equal(GeomType.Point, cls.GeomType);
             Assert.NotNull(cls.Fields.GetItem("depth"));
             Assert.Equal(0, db.XClsIsExist(XClsType.SFeatureCls, "p_faults"));
-        }
-
-        // A style's class made in a dataset is made there, and shown, when the database outside it holds one of the name.
-        [Fact]
-        public void NewDocument_FromAMapStyleIntoADataset_MakesTheClassThere_BesideOneOfTheNameOutside()
-        {
-            TestHost.Ui(() => { Doc.Close(false); Doc.New(); });
-            var server = new Server();
-            server.Connect("RalteTecLocal", "", "");
-            string dbName = "st" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            server.CreateGDB(dbName, null, null);
-            DataBase db = server.OpenGDB(dbName);
-            int outside = new SFeatureCls(db).Create("wells", GeomType.Point, 0, 0, null);
-            int ds = db.CreateFds("ds1", 0);
-            string style = TempFile(".mapsty");
-            File.WriteAllText(style, "<MapStyle Version=\"1\" Name=\"geology\">"
-                + "<LayerStyle Version=\"1\" Name=\"wells\" Type=\"SimpleLayer\" SubType=\"1\" State=\"Visible\" IsCreate=\"true\" /></MapStyle>");
-            OnForm("NewDocumentForm", form =>
-            {
-                Find<Control>(form, "buttonEdit_TemplatePath").Text = style;
-                Find<Control>(form, "comboBoxEdit_GDBPath").Text = db.URL + "/ds/ds1";
-                Find<Button>(form, "simpleButton_OK").PerformClick();
-            });
-            TestHost.Click<CmdCreate>();
-            var cls = (SFeatureCls)TestHost.Ui(() => Doc.GetMaps().GetMap(0).get_Layer(0).GetData());
-            Assert.NotEqual(outside, cls.ClsID);
-            Assert.Equal(ds, db.GetXclsInfo(XClsType.SFeatureCls, cls.ClsID).DsID);
         }
 
         [Fact]
