@@ -194,32 +194,44 @@ namespace RalteTec.Tests
             buttonEdit.Controls.OfType<Button>().First(b => b.Visible).PerformClick();
         }
 
+        // A geographic point, then one of the next zone west at 1:10000 in millimetres ((114.37, 22.61) there), is projected
+        // into the zone as the Transverse Mercator formula gives it (the second to a millimetre).
         [Fact]
-        public void SimplePntProjectCalss_AGeographicPointChosenReferencesToGaussKruger_IsProjectedInTheZone()
+        public void SimplePntProjectCalss_AGeographicPointOrOneOfTheNextZone_IsProjectedInTheZoneAsTheFormulaGives()
         {
             OpenMap(Layer(NewClass(GeomType.Point), "pts"));
-            double[] result = null;
+            double[] geographic = null, plane = null;
             OnForm("SimplePntProjectForm", f =>
             {
-                foreach (var pick in new[] { Tuple.Create("buttonEdit_SourceSRef", "地理坐标系(西安)_度"), Tuple.Create("buttonEdit_DestSRef", "高斯大地坐标系_西安80_39带3_北") })
+                Action<string, string> pick = (edit, name) =>
                 {
                     TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(m =>
                     {
                         var list = m.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
-                        list.SelectedIndex = list.Items.IndexOf(pick.Item2);
+                        list.SelectedIndex = list.Items.IndexOf(name);
                         m.DialogResult = DialogResult.OK;
                     });
-                    ClickButton(Field<Control>(f, pick.Item1));
-                }
-                Field<Control>(f, "textEdit_SourceX").Text = "117.5";
-                Field<Control>(f, "textEdit_SourceY").Text = "30.5";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
-                result = new[] { Convert.ToDouble(Field<Control>(f, "textEdit_DestX").Text), Convert.ToDouble(Field<Control>(f, "textEdit_DestY").Text) };
+                    ClickButton(Field<Control>(f, edit));
+                };
+                Func<string, string, double[]> project = (x, y) =>
+                {
+                    Field<Control>(f, "textEdit_SourceX").Text = x;
+                    Field<Control>(f, "textEdit_SourceY").Text = y;
+                    Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
+                    return new[] { Convert.ToDouble(Field<Control>(f, "textEdit_DestX").Text), Convert.ToDouble(Field<Control>(f, "textEdit_DestY").Text) };
+                };
+                pick("buttonEdit_SourceSRef", "地理坐标系(西安)_度");
+                pick("buttonEdit_DestSRef", "高斯大地坐标系_西安80_39带3_北");
+                geographic = project("117.5", "30.5");
+                pick("buttonEdit_SourceSRef", "1:1万_西安80_38带3_北");
+                plane = project("53804.1645", "250139.6862");
                 f.Close();
             });
             Run<SimplePntProjectCalss>();
-            Assert.Equal(548000, result[0], 0);
-            Assert.Equal(3375650, result[1], 0);
+            Assert.Equal(548000, geographic[0], 0);
+            Assert.Equal(3375650, geographic[1], 0);
+            Assert.InRange(plane[0], 229529.840, 229529.842);
+            Assert.InRange(plane[1], 2503737.330, 2503737.332);
         }
 
         [Fact]

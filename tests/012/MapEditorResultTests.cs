@@ -113,24 +113,57 @@ namespace RalteTec.Tests.MapEditor
             return row;
         }
 
+        // A class of geographic points, and one of the next zone west at 1:10000 in millimetres, go into the zone as the single
+        // point projection puts them: the second, (114.37, 22.61), through longitude and latitude, where the Transverse Mercator
+        // formula gives it, to a millimetre.
         [Fact]
-        public void MutiClsProjectClass_APointClassOfGeographicReference_IsProjectedAsTheSinglePointProjectionProjectsIt()
+        public void MutiClsProjectClass_APointClassOfGeographicReferenceOrOfTheNextZone_IsProjectedAsTheSinglePointProjectionProjectsIt()
         {
             string url;
-            SFeatureCls pts = GeographicPoints(NewDataBase(out url));
-            DataRow row = ProjectInBatch(pts, m =>
+            DataBase db = NewDataBase(out url);
+            SFeatureCls pts = GeographicPoints(db);
+            var zone38 = new SFeatureCls(db);
+            zone38.Create("pts38", GeomType.Point);
+            zone38.SrID = db.SpatialRefMng.GetID("1:1万_西安80_38带3_北");
+            zone38.Append(new Dot(53804.1645, 250139.6862), null, null);
+            Action<Form> intoTheDataBase = m =>
             {
                 Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
                 Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
-            });
-            Assert.Equal(ProjDestDataErrorType.NoError, (ProjDestDataErrorType)row[12]);
+            };
+            DataRow row = ProjectInBatch(pts, intoTheDataBase), row38 = ProjectInBatch(zone38, intoTheDataBase);
+            Assert.Equal(new[] { ProjDestDataErrorType.NoError, ProjDestDataErrorType.NoError }, new[] { (ProjDestDataErrorType)row[12], (ProjDestDataErrorType)row38[12] });
             var projected = new SFeatureCls();
+            var projected38 = new SFeatureCls();
             Assert.True(projected.Open(url + "/sfcls/pts_gk"));
-            Dot first = (Dot)projected.GetGeometry(1);
+            Assert.True(projected38.Open(url + "/sfcls/pts38_gk"));
+            Dot first = (Dot)projected.GetGeometry(1), first38 = (Dot)projected38.GetGeometry(1);
             // The single-point projection gives (548000, 3375650) for (117.5, 30.5) in this zone.
             Assert.Equal(548000, first.X, 0);
             Assert.Equal(3375650, first.Y, 0);
+            Assert.InRange(first38.X, 229529.840, 229529.842);
+            Assert.InRange(first38.Y, 2503737.330, 2503737.332);
             Assert.Equal("高斯大地坐标系_西安80_39带3_北", projected.GDataBase.SpatialRefMng.Get(projected.SrID).SRSName);
+        }
+
+        // A projection the stand-in has no formula for (a Gauss-Kruger plane onto the default plane, which lies nowhere on the
+        // earth) fails: the row tells so and no class is left.
+        [Fact]
+        public void MutiClsProjectClass_OntoAPlaneNoProjectionReaches_IsReportedFailed()
+        {
+            string url;
+            DataBase db = NewDataBase(out url);
+            var pts = new SFeatureCls(db);
+            pts.Create("pts", GeomType.Point);
+            pts.SrID = db.SpatialRefMng.GetID("高斯大地坐标系_西安80_39带3_北");
+            pts.Append(new Dot(229529.841, 2503737.331), null, null);
+            DataRow row = ProjectInBatch(pts.URL, m =>
+            {
+                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+            }, "DEFAULT Sref");
+            Assert.Equal(ProjDestDataErrorType.ConvertError, (ProjDestDataErrorType)row[12]);
+            Assert.False(new SFeatureCls().Open(url + "/sfcls/pts_gk"));
         }
 
         // Into a disk folder, through a seven-parameter transformation that turns 36" about the Z axis: the point file

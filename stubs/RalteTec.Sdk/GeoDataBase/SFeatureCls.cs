@@ -468,13 +468,15 @@ namespace RalteTec.GeoDataBase
         }
 
         /// <summary>Copies the features into desCls, projected from this class's spatial reference into desptr (the geometries' TransSRS, or
-        /// point by point through the ellipsoid transformation when one is given), and gives desCls that reference.</summary>
+        /// point by point through the ellipsoid transformation when one is given), and gives desCls that reference; false (nothing copied) when
+        /// the references are ones the stand-in cannot convert between.</summary>
         public bool ProjTrans(RalteTec.GeoObjects.SpatialRef.SRefData desptr, SFeatureCls desCls, RalteTec.GeoObjects.Geometry.ElpTransParam ellparam)
         {
             if (core.Data == null || desCls == null || !desCls.HasOpen())
                 return false;
             RalteTec.GeoObjects.SpatialRef.SRefData srcptr = GDataBase != null ? GDataBase.SpatialRefMng.Get(SrID) : null;
-            if (srcptr == null)
+            double x = 0, y = 0;
+            if (srcptr == null || !RalteTec.GeoObjects.SpatialRef.SRefUnitScale.Convert(srcptr, desptr, ellparam, ref x, ref y))
                 return false;
             // A class made without fields takes the source's, so the copies keep their attributes.
             if (desCls.Fields.Count == 0)

@@ -48,13 +48,14 @@ namespace RalteTec.GeoObjects.Geometry
             return Clone();
         }
 
-        /// <summary>The point in another spatial reference (units and rate converted; no projection engine).</summary>
+        /// <summary>The point in another spatial reference (as SRefUnitScale converts it); null when it cannot be converted.</summary>
         public IGeometry TransSRS(SRefData fromSref, SRefData toSRef)
         {
             GeoPoint point = Clone();
             double x = point.Dot.X, y = point.Dot.Y;
-            if (SRefUnitScale.Convert(fromSref, toSRef, ref x, ref y))
-                point.Dot = new Dot3D(x, y, point.Dot.Z);
+            if (!SRefUnitScale.Convert(fromSref, toSRef, ref x, ref y))
+                return null;
+            point.Dot = new Dot3D(x, y, point.Dot.Z);
             return point;
         }
 
@@ -65,13 +66,14 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return Dot;
         }
-        /// <summary>The point in another spatial reference through an ellipsoid transformation (as TransSRS without one when it is null).</summary>
+        /// <summary>The point in another spatial reference through an ellipsoid transformation (as TransSRS without one when it is null); null when it cannot be converted.</summary>
         public object TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData pSrcSRS, RalteTec.GeoObjects.SpatialRef.SRefData pDestSRS, ElpTransParam param)
         {
             GeoPoint point = Clone();
             double x = point.Dot.X, y = point.Dot.Y;
-            if (SRefUnitScale.Convert(pSrcSRS, pDestSRS, param, ref x, ref y))
-                point.Dot = new Dot3D(x, y, point.Dot.Z);
+            if (!SRefUnitScale.Convert(pSrcSRS, pDestSRS, param, ref x, ref y))
+                return null;
+            point.Dot = new Dot3D(x, y, point.Dot.Z);
             return point;
         }
 

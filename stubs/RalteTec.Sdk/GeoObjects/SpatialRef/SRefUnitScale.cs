@@ -1,6 +1,6 @@
 // Stand-in for the GIS SDK's coordinate conversion between spatial references, as far as the stand-in's
 // references go: their length/angle units and scale rate, and the Gauss-Kruger projection between geographic and plane
-// (on the plane reference's ellipsoid; no datum shift unless an ellipsoid transformation is given: then the point goes
+// and between two such planes (on each plane reference's ellipsoid; no datum shift unless an ellipsoid transformation is given: then the point goes
 // to longitude and latitude, to earth-centred X, Y, Z on the transformation's source ellipsoid, through its three shifts
 // or seven parameters (the Bursa model: shifts in metres, rotations in seconds, scale in ppm) and back onto its
 // destination ellipsoid).
@@ -35,15 +35,19 @@ namespace RalteTec.GeoObjects.SpatialRef
         }
 
         /// <summary>
-        /// Converts (x, y) given in the map units of one reference into the map units of another: both plane or both
-        /// geographic; otherwise (a projection would be needed) the coordinates are kept. False when kept.
+        /// Converts (x, y) given in the map units of one reference into the map units of another: through longitude and
+        /// latitude where either is a Gauss-Kruger plane or one is geographic, else by units (both geographic, or two planes of
+        /// one projection); between other projections the coordinates are kept. False when kept.
         /// </summary>
         internal static bool Convert(SRefData from, SRefData to, ref double x, ref double y)
         {
             if (from == null || to == null)
                 return false;
-            if (IsGeographic(from) != IsGeographic(to))
+            if (IsGeographic(from) != IsGeographic(to) || IsGauss(from) || IsGauss(to))
                 return Project(from, to, ref x, ref y);
+            if ((from.Type == SRefType.SRT_PRJ || to.Type == SRefType.SRT_PRJ) && !IsGeographic(from) && (from.Type != to.Type || from.ProjName != to.ProjName
+                || from.ProjType != to.ProjType || from.Spheroid != to.Spheroid || from.Zone != to.Zone || from.ZoneType != to.ZoneType || !Equals(from.Lon, to.Lon)))
+                return false;
             double f = IsGeographic(from) ? Factor(from.AngUnit) : Factor(from.Unit);
             double t = IsGeographic(to) ? Factor(to.AngUnit) : Factor(to.Unit);
             double scale = f / (from.Rate == 0 ? 1 : from.Rate) * (to.Rate == 0 ? 1 : to.Rate) / t;
@@ -67,22 +71,19 @@ namespace RalteTec.GeoObjects.SpatialRef
             }
         }
 
-        /// <summary>Between a geographic reference and a Gauss-Kruger plane (false for other projections: kept).</summary>
+        /// <summary>Between geographic references and Gauss-Kruger planes, through longitude and latitude (false for other references: kept).</summary>
         private static bool Project(SRefData from, SRefData to, ref double x, ref double y)
         {
-            SRefData plane = IsGeographic(from) ? to : from;
-            if (!IsGauss(plane))
+            if (!(IsGeographic(from) || IsGauss(from)) || !(IsGeographic(to) || IsGauss(to)))
                 return false;
-            if (IsGeographic(from))
+            double[] lonLat = ToDegrees(from, x, y);
+            if (IsGeographic(to))
             {
-                ToPlane(plane, x * Factor(from.AngUnit), y * Factor(from.AngUnit), ref x, ref y);
-            }
-            else
-            {
-                double[] lonLat = ToDegrees(from, x, y);
                 x = lonLat[0] / Factor(to.AngUnit);
                 y = lonLat[1] / Factor(to.AngUnit);
             }
+            else
+                ToPlane(to, lonLat[0], lonLat[1], ref x, ref y);
             return true;
         }
 
