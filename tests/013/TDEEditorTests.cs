@@ -849,6 +849,41 @@ namespace RalteTec.Tests.TDEEditor
             Assert.True(WaitFor(() => faultyFeatures >= 0));
             Assert.Equal(1, faultyFeatures);
         }
+
+        // The check's answer is whether it ran; a class without faults is told so, with no feature listed, in a box of the main
+        // window's thread (the check runs on a thread of its own, under a progress dialog; a box of that thread takes no clicks).
+        [Fact]
+        public void TopologyCheck_OfAClassWithoutFaults_SaysThereIsNone()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string message = null;
+            bool ofTheMainThread = false;
+            int faultyFeatures = -1;
+            OnForm("MessageBoxForm", m =>
+            {
+                message = (string)m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m);
+                ofTheMainThread = !m.InvokeRequired;
+                m.Close();
+            });
+            OnForm("TopoCheckForm", f =>
+            {
+                var layers = (DevExpress.XtraEditors.ImageComboBoxEdit)Find(f, "imageComboBoxEdit_Layers");
+                if (layers.EditValue == null)
+                    layers.SelectedIndex = 0;
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_Check");
+                faultyFeatures = ((DevExpress.XtraTreeList.TreeList)Find(f, "treeList_OID")).Nodes.Count;
+                f.Close();
+            });
+            TestHost.Click<TopoCheckSfcls>();
+            Assert.True(WaitFor(() => faultyFeatures >= 0));
+            string none = (string)typeof(TopoCheckSfcls).Assembly.GetType("RalteTec.TDEEditor.Plugin.Properties.Resources")
+                .GetProperty("String_NoneErrorInfo", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+            Assert.Equal(none, message);
+            Assert.True(ofTheMainThread);
+            Assert.Equal(0, faultyFeatures);
+        }
     
         /// <summary>A terrain layer over a grid file: a round hill 100 high at (0,0) on a 200 x 200 plain at height 0.</summary>
         private static TerrainLayer Hill()

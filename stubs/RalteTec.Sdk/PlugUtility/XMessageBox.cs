@@ -7,6 +7,14 @@ namespace RalteTec.PlugUtility
     {
         private const string DefaultCaption = "RalteTec";
 
+        // A box asked for on a worker thread is shown on the main window's thread: under Mono a box of a second thread takes
+        // no input while a dialog of the main thread is modal (as the progress dialog is while a check runs on a thread).
+        private static DialogResult Show(System.Func<DialogResult> show)
+        {
+            Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            return main != null && main.InvokeRequired ? (DialogResult)main.Invoke(show) : show();
+        }
+
         public static DialogResult Information(string text)
         {
             return Information(text, DefaultCaption);
@@ -14,12 +22,12 @@ namespace RalteTec.PlugUtility
 
         public static DialogResult Information(string text, string caption)
         {
-            return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return Show(() => MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information));
         }
 
         public static DialogResult Information(string text, string caption, MessageBoxButtons buttons)
         {
-            return MessageBox.Show(text, caption, buttons, MessageBoxIcon.Information);
+            return Show(() => MessageBox.Show(text, caption, buttons, MessageBoxIcon.Information));
         }
 
         /// <summary>An OK / Cancel question.</summary>
@@ -30,12 +38,12 @@ namespace RalteTec.PlugUtility
 
         public static DialogResult Question(string text, MessageBoxDefaultButton defaultButton)
         {
-            return MessageBox.Show(text, DefaultCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, defaultButton);
+            return Show(() => MessageBox.Show(text, DefaultCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, defaultButton));
         }
 
         public static DialogResult Question(string text, string caption)
         {
-            return MessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            return Show(() => MessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question));
         }
 
         /// <summary>A Yes / No question.</summary>
@@ -51,7 +59,7 @@ namespace RalteTec.PlugUtility
 
         public static DialogResult QuestionEx(string text, string caption, MessageBoxDefaultButton defaultButton)
         {
-            return MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton);
+            return Show(() => MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton));
         }
 
         public static DialogResult Warning(string text)
@@ -61,7 +69,7 @@ namespace RalteTec.PlugUtility
 
         public static DialogResult Warning(string text, string caption)
         {
-            return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return Show(() => MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning));
         }
         /// <summary>A Yes / No question with a caption.</summary>
         public static System.Windows.Forms.DialogResult QuestionEx(string text, string string_Prompt)
@@ -75,7 +83,7 @@ namespace RalteTec.PlugUtility
         }
         public static System.Windows.Forms.DialogResult QuestionEx(string text, string string_Prompt, bool arg3)
         {
-            return MessageBox.Show(text, string_Prompt, arg3 ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            return Show(() => MessageBox.Show(text, string_Prompt, arg3 ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question));
         }
     }
 }

@@ -16,8 +16,8 @@ namespace RalteTec.G3DAnalysis.Topo
 
         public event ProHandler Progress;
 
-        /// <summary>Checks every 3D feature of the class; points closer than the tolerance count as one. Returns the number of
-        /// faults, or -1 when cancelled.</summary>
+        /// <summary>Checks every 3D feature of the class; points closer than the tolerance count as one. Returns 1 when checked
+        /// (the faults, none for a clean class, in errors), 0 when there is no class to check, or -1 when cancelled.</summary>
         public int TopoErrorCheck(SFeatureCls sfcls, out List<TopoErrorInfo> errors, TopoCheckOption option, double tolerance)
         {
             errors = new List<TopoErrorInfo>();
@@ -41,7 +41,7 @@ namespace RalteTec.G3DAnalysis.Topo
                 if (cancel)
                     return -1;
             }
-            return errors.Count;
+            return 1;
         }
 
         /// <summary>Repairs the geometry in place (merges repeated points, drops unused points and repeated or degenerate
