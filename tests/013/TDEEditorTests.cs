@@ -499,13 +499,14 @@ namespace RalteTec.Tests.TDEEditor
             return clouds.Sum(d => d.Count);
         }
 
+        // The imported model's layer names its class, so the smoothing takes it as its source layer.
         [Fact]
-        public void ImportModel_ObjFile_BecomesALayerOfTheScene()
+        public void ImportModel_ObjFile_BecomesALayerOfTheSceneThatSmooths()
         {
             SFeatureCls cls;
             SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
-            string file = TempFile("tri.obj");
-            File.WriteAllText(file, "v 0 0 0\nv 10 0 0\nv 10 10 5\nv 0 10 5\nf 1 2 3 4\n");
+            string file = TempFile("pyramid.obj");
+            File.WriteAllText(file, "v 0 0 0\nv 10 0 0\nv 10 10 0\nv 0 10 0\nv 5 5 8\nf 1 2 5\nf 2 3 5\nf 3 4 5\nf 4 1 5\nf 1 4 3 2\n");
             string url = Gdb().URL + "/sfcls/" + NewName();
             OnForm("DataTrans3D", f =>
             {
@@ -517,8 +518,18 @@ namespace RalteTec.Tests.TDEEditor
             var imported = new SFeatureCls();
             Assert.True(imported.Open(url));
             Assert.Equal(1, imported.Count);
-            Assert.Equal(2, ((GeoAnySurface)imported.GetGeometry(1)).GetTriangleNum());
+            Assert.Equal(6, ((GeoAnySurface)imported.GetGeometry(1)).GetTriangleNum());
             Assert.Equal(2, TestHost.Ui(() => control.GetScene(0).LayerCount));
+            SFeatureCls smoothed = FilterWithForm<SmoothCommand>("SmoothForm", f =>
+            {
+                var source = (RalteTec.Desktop.UI.Controls.LayerSelectComboBox)Find(f, "layerSelectComboBox_SourceCls");
+                ListBox list = source.Properties.PopupControl.Controls.OfType<ListBox>().First();
+                list.SelectedIndex = list.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(imported.ClsName);
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            });
+            Assert.NotNull(smoothed);
+            Assert.Equal(6, Triangles(smoothed));
+            Assert.True(Extent(smoothed, 1).ZMax < 8);
         }
 
         [Fact]
@@ -1153,16 +1164,16 @@ namespace RalteTec.Tests.TDEEditor
             return layer;
         }
 
-        /// <summary>Answers a filter form (smooth, subdivide, simplify) with its source layer and a new result class; returns
-        /// the result class once the form is done.</summary>
+        /// <summary>Answers a filter form (smooth, subdivide, simplify) with its source layer and a new result class (given after
+        /// the other choices, as choosing a source layer proposes one); returns the result class once the form is done.</summary>
         private static SFeatureCls FilterWithForm<TCommand>(string formName, Action<Form> fill = null) where TCommand : class, ICommand
         {
             string url = Gdb().URL + "/sfcls/" + NewName();
             OnForm(formName, f =>
             {
-                SetValue(f, "buttonEdit_ResultCls", url);
                 if (fill != null)
                     fill(f);
+                SetValue(f, "buttonEdit_ResultCls", url);
                 CloseWaitFormWhenDone();
                 Press(f, "simpleButton_OK");
             });

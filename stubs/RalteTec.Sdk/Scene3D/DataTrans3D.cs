@@ -71,7 +71,7 @@ namespace RalteTec.Scene3D
             }
             cls.Append(surface, null, new SurfaceInfo());
             imported = true;
-            ModelLayer layer = new ModelLayer { Name = url.Substring(slash + 1) };
+            ModelLayer layer = new ModelLayer { Name = url.Substring(slash + 1), URL = cls.URL };
             layer.AttachData(cls);
             Scene scene = control != null ? control.GetScene(0) : null;
             if (scene != null)
