@@ -40,6 +40,37 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(2, Vertices(lines, Ids(lines)[0]).Count);
         }
 
+        /// <summary>Rests the mouse near the map point, presses the exact-point key (A) and types the point into the dialog it opens, then OK.</summary>
+        private static void TypePoint(MapControl control, string x, string y)
+        {
+            OnForm("InputLocationForm", form =>
+            {
+                form.Controls.Find("textEdit_X", true).First().Text = x;
+                form.Controls.Find("textEdit_Y", true).First().Text = y;
+                form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Point p = WindowPoint(control, double.Parse(x) + 1, double.Parse(y) + 1);
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(Control).GetMethod("OnMouseMove", flags).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0) });
+                typeof(Control).GetMethod("OnKeyDown", flags).Invoke(control, new object[] { new KeyEventArgs(Keys.A) });
+            });
+        }
+
+        [Fact]
+        public void PointsTypedInTheExactPointDialog_AreStoredAsTyped()
+        {
+            var regions = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(regions, "regs"));
+            Run<InputBrokenReg>();
+            TypePoint(control, "20.5", "12.25");
+            TypePoint(control, "70.125", "15.5");
+            TypePoint(control, "45.75", "80.375");
+            ClickMap(control, 45.75, 80.375, MouseButtons.Right);
+            Assert.Equal(new[] { 20.5, 12.25, 70.125, 15.5, 45.75, 80.375, 20.5, 12.25 }, Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }).ToArray());
+        }
+
         /// <summary>A circle of n vertices about (cx, cy), the first repeated at the end.</summary>
         private static GeoLines Circle(double cx, double cy, double r, int n)
         {

@@ -101,6 +101,7 @@ namespace RalteTec.GISControl.IATool
         /// <summary>The drawing so far, as a geometry.</summary>
         public IGeometry GetDispersed()
         {
+            TakeNodePoints();
             return clicks.Count == 0 ? null : ToGeometry(Build(new List<Dot>(clicks)));
         }
 
@@ -110,6 +111,7 @@ namespace RalteTec.GISControl.IATool
                 return 0;
             if (!started)
                 Start();
+            TakeNodePoints();
             // A right press ends the drawing (a tool that got the context menu first has ended it already).
             if (e.Button == MouseButtons.Right)
                 return EndDrawing() ? 1 : 0;
@@ -189,6 +191,21 @@ namespace RalteTec.GISControl.IATool
             OnNodeUpdated(new List<Dot>(clicks));
         }
 
+        /// <summary>Takes the node's points for the clicks where the caller has put others in their place (a point typed in exactly
+        /// for the last click), while the node holds the clicks as they are (a polyline's points, not a shape built of them).</summary>
+        private void TakeNodePoints()
+        {
+            List<Dots3D> mine = Build(new List<Dot>(clicks)), now;
+            NodeType type;
+            if (Node == null || mine.Count != 1 || mine[0].Count != clicks.Count || !Node.GetDots(out now, out type) || now.Count != 1 || now[0].Count != clicks.Count)
+                return;
+            for (int i = 0; i < clicks.Count; i++)
+                if (mine[0].GetItem(i).X != clicks[i].X || mine[0].GetItem(i).Y != clicks[i].Y)
+                    return;
+            for (int i = 0; i < clicks.Count; i++)
+                clicks[i] = new Dot(now[0].GetItem(i).X, now[0].GetItem(i).Y);
+        }
+
         /// <summary>Called after the node got the new points (a double line fills its side nodes here).</summary>
         protected virtual void OnNodeUpdated(List<Dot> points)
         {
@@ -196,6 +213,7 @@ namespace RalteTec.GISControl.IATool
 
         private bool EndDrawing()
         {
+            TakeNodePoints();
             int needed = RequiredClicks > 0 ? RequiredClicks : MinClicks;
             if (clicks.Count < needed)
                 return false;
