@@ -361,7 +361,7 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, model.URL)));
         }
 
-        // Each region becomes a surface of its own outline cut into triangles, an L-shaped one covered once.
+        // Each region becomes a surface of its own outline less its holes cut into triangles, an L-shaped one covered once, a box's hole left open.
         [Fact]
         public void DataImport_LiftsTheMapRegionsAndBoundariesToTheHeightAsSurfacesAndLines()
         {
@@ -371,7 +371,11 @@ namespace RalteTec.Tests.VelvoLor
             ring.Append(Line(10.1, 20.2, 70.1, 20.2, 70.1, 50.2, 40.1, 50.2, 40.1, 80.2, 10.1, 80.2, 10.1, 20.2));
             var lShaped = new GeoPolygon();
             lShaped.Append(ring);
-            SFeatureCls regs = NewClass(db, "geomap", GeomType.Region, lShaped, Box(100, 0, 200, 50));
+            GeoPolygon holed = Box(100, 0, 200, 50);
+            var hole = new GeoLines();
+            hole.Append(Line(130, 15, 130, 35, 170, 35, 170, 15, 130, 15));
+            holed.Append(hole);
+            SFeatureCls regs = NewClass(db, "geomap", GeomType.Region, lShaped, holed);
             SFeatureCls lines = NewClass(db, "geobound", GeomType.Line, Line(100, 0, 100, 50));
             lines.UpdateInfo(1, new RalteTec.GeoObjects.Info.LinInfo { OutClr = new[] { 5, 1, 1 } });
             TestHost.Click<DataImportTool>();
@@ -395,19 +399,20 @@ namespace RalteTec.Tests.VelvoLor
             var surfaces = new SFeatureCls(db);
             Assert.True(surfaces.Open("geomap_三维"));
             Assert.Equal(2, surfaces.Count);
-            var surface = (GeoAnySurface)surfaces.GetGeometry(1);
-            Dots3D p = surface.GetPoints();
-            uint[] t = surface.GetTriangles();
-            Assert.Equal(120, p.GetItem(1).Z);
-            Assert.Equal(6, p.Count);
-            // each triangle's area in plan, counter-clockwise positive
-            double[] areas = Enumerable.Range(0, t.Length / 3).Select(i =>
+            Assert.Equal(120, ((GeoAnySurface)surfaces.GetGeometry(1)).GetPoints().GetItem(1).Z);
+            foreach (long id in new long[] { 1, 2 })
             {
-                Dot3D a = p.GetItem((int)t[3 * i]), b = p.GetItem((int)t[3 * i + 1]), c = p.GetItem((int)t[3 * i + 2]);
-                return ((b.X - a.X) * (c.Y - a.Y) - (b.Y - a.Y) * (c.X - a.X)) / 2;
-            }).ToArray();
-            Assert.All(areas, area => Assert.True(area > 1));
-            Assert.Equal(2700, areas.Sum(), 6);
+                var surface = (GeoAnySurface)surfaces.GetGeometry(id);
+                Dots3D p = surface.GetPoints();
+                uint[] t = surface.GetTriangles();
+                Assert.Equal(id == 1 ? 6 : 8, p.Count);
+                // each triangle's area in plan, counter-clockwise positive, and its centre
+                Dot3D[][] triangles = Enumerable.Range(0, t.Length / 3).Select(i => new[] { p.GetItem((int)t[3 * i]), p.GetItem((int)t[3 * i + 1]), p.GetItem((int)t[3 * i + 2]) }).ToArray();
+                double[] areas = triangles.Select(d => ((d[1].X - d[0].X) * (d[2].Y - d[0].Y) - (d[1].Y - d[0].Y) * (d[2].X - d[0].X)) / 2).ToArray();
+                Assert.All(areas, area => Assert.True(area > 1));
+                Assert.Equal(id == 1 ? 2700 : 5000 - 800, areas.Sum(), 6);
+                Assert.DoesNotContain(triangles.Select(d => new Dot((d[0].X + d[1].X + d[2].X) / 3, (d[0].Y + d[1].Y + d[2].Y) / 3)), c => c.X > 130 && c.X < 170 && c.Y > 15 && c.Y < 35);
+            }
             var bounds = new SFeatureCls(db);
             Assert.True(bounds.Open("geobound_三维"));
             Assert.Equal(1, bounds.Count);

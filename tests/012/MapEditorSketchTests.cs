@@ -71,6 +71,40 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 20.5, 12.25, 70.125, 15.5, 45.75, 80.375, 20.5, 12.25 }, Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }).ToArray());
         }
 
+        /// <summary>Clicks the entry (by its place) of the context menu a right click on the map shows.</summary>
+        private static void ClickContextMenu(MapControl control, double x, double y, int entry)
+        {
+            ClickMap(control, x, y, MouseButtons.Right);
+            TestHost.Ui(() =>
+            {
+                var menu = (DevExpress.XtraBars.PopupMenu)control.ActiveTool.GetType().GetField("popupMenu1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(control.ActiveTool);
+                var strip = (ContextMenuStrip)typeof(DevExpress.XtraBars.PopupMenu).GetField("strip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(menu);
+                strip.Items[entry].PerformClick();
+            });
+        }
+
+        [Fact]
+        public void RegionWithHoles_TheOuterSquareAndTheSquareDrawnAfterPartialFinish_AreStoredAsOneRegionWithAHole()
+        {
+            var regions = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(regions, "regs"));
+            Run<InputHolesReg>();
+            foreach (double[] p in new[] { new[] { 5.0, 5 }, new[] { 95.0, 5 }, new[] { 95.0, 95 }, new[] { 5.0, 95 } })
+                ClickMap(control, p[0], p[1]);
+            ClickContextMenu(control, 5, 95, 1);
+            foreach (double[] p in new[] { new[] { 30.0, 30 }, new[] { 70.0, 30 }, new[] { 70.0, 70 }, new[] { 30.0, 70 } })
+                ClickMap(control, p[0], p[1]);
+            ClickContextMenu(control, 30, 70, 0);
+            Assert.Equal(1, regions.Count);
+            var region = (GeoPolygon)TestHost.Ui(() => regions.GetGeometry(1));
+            Assert.Equal(2, region.CircleNum);
+            Rect outer = region.Get(0).CalRect(), hole = region.Get(1).CalRect();
+            // Within the clicks' pixels.
+            double[] expected = { 5, 5, 95, 95, 30, 30, 70, 70 }, actual = { outer.XMin, outer.YMin, outer.XMax, outer.YMax, hole.XMin, hole.YMin, hole.XMax, hole.YMax };
+            for (int i = 0; i < 8; i++)
+                Assert.InRange(actual[i], expected[i] - 1, expected[i] + 1);
+        }
+
         /// <summary>A circle of n vertices about (cx, cy), the first repeated at the end.</summary>
         private static GeoLines Circle(double cx, double cy, double r, int n)
         {

@@ -199,7 +199,8 @@ namespace RalteTec.GeoMap
                 return new Dot(parts[0].GetItem(0).X, parts[0].GetItem(0).Y);
             if (kind == GeomType.Region)
             {
-                GeoLines ring = new GeoLines();
+                // Each part is a ring of its own: the first the outline, the others its holes.
+                GeoPolygon polygon = new GeoPolygon();
                 foreach (Dots3D part in parts)
                 {
                     if (part.Count < 3)
@@ -208,13 +209,11 @@ namespace RalteTec.GeoMap
                     Dot3D first = closed.GetItem(0), last = closed.GetItem(closed.Count - 1);
                     if (first.X != last.X || first.Y != last.Y)
                         closed.Append(first.Clone());
+                    GeoLines ring = new GeoLines();
                     ring.Append(new GeoVarLine(closed));
+                    polygon.Append(ring);
                 }
-                if (ring.Count == 0)
-                    return null;
-                GeoPolygon polygon = new GeoPolygon();
-                polygon.Append(ring);
-                return polygon;
+                return polygon.CircleNum == 0 ? null : polygon;
             }
             if (parts[0].Count < 2)
                 return null;

@@ -70,9 +70,12 @@ namespace NativeEngine
                         var d = new Dots3D();
                         foreach (double[] pt in pts)
                             d.Append(new Dot3D(pt[0], pt[1], z(pt[0], pt[1])));
-                        // The region's outline, cut into triangles by ears, without its repeated closing point.
+                        // The region's outline less its holes, cut into triangles by ears, without its repeated closing point.
+                        var holes = new Dots3D();
+                        foreach (double[] pt in Sections.HolePoints(regs.GetGeometry(id)))
+                            holes.Append(new Dot3D(pt[0], pt[1], z(pt[0], pt[1])));
                         var s = new GeoAnySurface();
-                        RalteTec.G3DAnalysis.GeoModeling.GeoModelCommon.CreateAnySurface(s, d, null, null, 0, null);
+                        RalteTec.G3DAnalysis.GeoModeling.GeoModelCommon.CreateAnySurface(s, d, holes, null, 0, null);
                         dest.Append(s, regs.GetAtt(id), null);
                     }
                     Catalogue.Register((void*)st.Gdb, surfaceID, (int)RalteTec.Geologic.Model.ObjCls.GMObjType.GM_3D_GEOLOGIC_MAP, 0, 3);

@@ -53,6 +53,17 @@ namespace NativeEngine
         /// <summary>The XY points of a line or region (x, y).</summary>
         public static List<double[]> PlanPoints(IGeometry g) { return g == null ? new List<double[]>() : Points(g); }
 
+        /// <summary>The XY points of a region's holes (its rings after the first), one ring after another as stored, each closed.</summary>
+        public static List<double[]> HolePoints(IGeometry g)
+        {
+            var pts = new List<double[]>();
+            var poly = g as GeoPolygon;
+            for (int c = 1; poly != null && c < poly.CircleNum; c++)
+                for (int k = 0; k < poly.Get(c).Count; k++)
+                    pts.AddRange(Points(poly.Get(c).GetLine(k)));
+            return pts;
+        }
+
         /// <summary>The distance along the polyline to its point nearest (x, y).</summary>
         public static double Chainage(IList<double[]> trace, double x, double y)
         {

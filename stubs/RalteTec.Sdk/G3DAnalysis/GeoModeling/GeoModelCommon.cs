@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.GeoObjects;
@@ -17,10 +18,19 @@ namespace RalteTec.G3DAnalysis.GeoModeling
     {
         #region One geometry
 
-        /// <summary>Fills the surface with the polygon the outline points close (other arguments: holes and texture, not used).</summary>
+        /// <summary>Fills the surface with the polygon the outline points close, less the holes: their rings one after another, each
+        /// closed by its first point (other arguments: texture, not used).</summary>
         public static int CreateAnySurface(GeoAnySurface surface, Dots3D outline, Dots3D holes, Dots texture, int textureNum, double[] parameters)
         {
-            return SetPolygon(surface, ToList(outline)) ? 1 : 0;
+            List<List<Dot3D>> rings = new List<List<Dot3D>> { new List<Dot3D>() };
+            foreach (Dot3D d in ToList(holes))
+            {
+                List<Dot3D> ring = rings[rings.Count - 1];
+                ring.Add(d);
+                if (ring.Count > 3 && d.X == ring[0].X && d.Y == ring[0].Y && d.Z == ring[0].Z)
+                    rings.Add(new List<Dot3D>());
+            }
+            return SetPolygon(surface, ToList(outline), rings) ? 1 : 0;
         }
 
         /// <summary>Fills the surface with the wall between two rings of as many points.</summary>
@@ -359,8 +369,8 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             return true;
         }
 
-        // The polygon the points close, cut into triangles by ears in the plane it lies in most.
-        private static bool SetPolygon(GeoAnySurface surface, List<Dot3D> ring)
+        // The polygon the points close (less the holes), cut into triangles by ears in the plane it lies in most.
+        private static bool SetPolygon(GeoAnySurface surface, List<Dot3D> ring, List<List<Dot3D>> holes = null)
         {
             if (ring.Count > 3 && ring[0].X == ring[ring.Count - 1].X && ring[0].Y == ring[ring.Count - 1].Y && ring[0].Z == ring[ring.Count - 1].Z)
                 ring = ring.GetRange(0, ring.Count - 1);
@@ -384,6 +394,42 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             List<int> left = new List<int>();
             for (int i = 0; i < ring.Count; i++)
                 left.Add(area >= 0 ? i : ring.Count - 1 - i);
+            // The holes' points follow the outline's (in a copy); turn: twice the signed area of a-b-c in the plane.
+            ring = new List<Dot3D>(ring);
+            Func<int, int, int, double> turn = (a, b, c) => (u(ring[b]) - u(ring[a])) * (v(ring[c]) - v(ring[a])) - (v(ring[b]) - v(ring[a])) * (u(ring[c]) - u(ring[a]));
+            // Each hole, the one reaching farthest in u first, is bridged from its farthest point to the nearest outline point
+            // that sees it, and the outline goes round the hole the other way and back over the bridge.
+            List<List<int>> around = new List<List<int>>();
+            foreach (List<Dot3D> hole in holes ?? new List<List<Dot3D>>())
+            {
+                List<Dot3D> open = hole.Count > 3 && hole[0].X == hole[hole.Count - 1].X && hole[0].Y == hole[hole.Count - 1].Y ? hole.GetRange(0, hole.Count - 1) : hole;
+                if (open.Count < 3)
+                    continue;
+                List<int> h = Enumerable.Range(ring.Count, open.Count).ToList();
+                ring.AddRange(open);
+                if (Enumerable.Range(1, h.Count - 2).Sum(k => turn(h[0], h[k], h[k + 1])) > 0)
+                    h.Reverse();
+                int far = h.IndexOf(h.OrderByDescending(k => u(ring[k])).First());
+                around.Add(h.Skip(far).Concat(h.Take(far)).ToList());
+            }
+            // within: q lies in the corner a-p-c on its inner (left) side; crosses: a-b and c-d cross inside both; far2: squared distance.
+            Func<int, int, int, int, bool> within = (a, p, c, q) => turn(a, p, c) >= 0 ? turn(a, p, q) >= 0 && turn(p, c, q) >= 0 : turn(a, p, q) >= 0 || turn(p, c, q) >= 0;
+            Func<int, int, int, int, bool> crosses = (a, b, c, d) => turn(a, b, c) * turn(a, b, d) < 0 && turn(c, d, a) * turn(c, d, b) < 0;
+            Func<int, int, double> far2 = (a, b) => Math.Pow(u(ring[a]) - u(ring[b]), 2) + Math.Pow(v(ring[a]) - v(ring[b]), 2);
+            foreach (List<int> h in around.OrderByDescending(x => u(ring[x[0]])))
+            {
+                int m = h[0], best = -1;
+                List<int[]> edges = around.SelectMany(x => x.Select((k, i) => new[] { k, x[(i + 1) % x.Count] })).Concat(left.Select((k, i) => new[] { k, left[(i + 1) % left.Count] })).ToList();
+                for (int i = 0; i < left.Count; i++)
+                {
+                    int p = left[i];
+                    if ((best < 0 || far2(p, m) < far2(left[best], m)) && within(left[(i + left.Count - 1) % left.Count], p, left[(i + 1) % left.Count], m)
+                        && within(h[h.Count - 1], m, h[1], p) && !edges.Any(e => crosses(p, m, e[0], e[1])))
+                        best = i;
+                }
+                if (best >= 0)
+                    left.InsertRange(best + 1, h.Concat(new[] { m, left[best] }));
+            }
             List<uint> triangles = new List<uint>();
             int guard = 0;
             while (left.Count > 3 && guard++ < 10000)

@@ -62,9 +62,10 @@ namespace RalteTec.GeoObjects.Geometry
         {
             return Intersects(anyLine);
         }
+        /// <summary>The polygons' boundaries meet (cross or touch): a hole drawn inside an outline is refused so.</summary>
         public bool Intersects(GeoPolygon outCir)
         {
-            return Intersects((IGeometry)outCir);
+            return outCir != null && PlaneGeometry.AnyCross(PlaneGeometry.Segments(this), PlaneGeometry.Segments(outCir));
         }
         /// <summary>The geometry lies partly inside the polygon and partly outside.</summary>
         public bool Overlaps(IGeometry anyLine, object cleanRadius)
@@ -79,7 +80,30 @@ namespace RalteTec.GeoObjects.Geometry
                 copy.Append((GeoLines)lines.TransSRS(mapProj, layerProj));
             return copy;
         }
-        public Dots3D[] Dots { get; set; }
+        /// <summary>Each ring's points; set, they become the rings (the first the outline, the others its holes).</summary>
+        public Dots3D[] Dots
+        {
+            get
+            {
+                return circles.ConvertAll(c =>
+                {
+                    Dots3D dots = new Dots3D();
+                    for (int i = 0; i < c.Count; i++)
+                        dots.Append(c.GetLine(i).Get3Dots());
+                    return dots;
+                }).ToArray();
+            }
+            set
+            {
+                circles.Clear();
+                foreach (Dots3D ring in value ?? new Dots3D[0])
+                {
+                    GeoLines lines = new GeoLines();
+                    lines.Append(new GeoVarLine(ring));
+                    circles.Add(lines);
+                }
+            }
+        }
 
         /// <summary>Every point of the geometry lies inside the polygon and none of its segments crosses the boundary.</summary>
         public bool Contains(IGeometry geometry)
