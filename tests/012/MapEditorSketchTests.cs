@@ -69,6 +69,13 @@ namespace RalteTec.Tests.MapEditor
             TypePoint(control, "45.75", "80.375");
             ClickMap(control, 45.75, 80.375, MouseButtons.Right);
             Assert.Equal(new[] { 20.5, 12.25, 70.125, 15.5, 45.75, 80.375, 20.5, 12.25 }, Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }).ToArray());
+            // Region with holes closes its ring by a click on the first point's pixel: the ring closes on the typed point.
+            Run<InputHolesReg>();
+            TypePoint(control, "10.5", "20.25");
+            TypePoint(control, "60.125", "20.75");
+            TypePoint(control, "35.375", "70.5");
+            ClickContextMenu(control, 50, 50, 0);
+            Assert.Equal(new[] { 10.5, 20.25, 60.125, 20.75, 35.375, 70.5, 10.5, 20.25 }, Vertices(regions, 2).SelectMany(d => new[] { d.X, d.Y }).ToArray());
         }
 
         /// <summary>Clicks the entry (by its place) of the context menu a right click on the map shows.</summary>

@@ -120,7 +120,7 @@ namespace RalteTec.GISControl.IATool
             if (e.Clicks >= 2 && RequiredClicks == 0)
                 return EndDrawing() ? 1 : 0;
             pressed = e.Location;
-            clicks.Add(Constrain(clicks, ToLogical(e.X, e.Y)));
+            clicks.Add(Constrain(clicks, OnFirst(e) ? clicks[0] : ToLogical(e.X, e.Y)));
             UpdateNode();
             if (RequiredClicks > 0 && clicks.Count >= RequiredClicks)
                 EndDrawing();
@@ -176,6 +176,14 @@ namespace RalteTec.GISControl.IATool
         protected virtual Dot Constrain(List<Dot> previous, Dot point)
         {
             return point;
+        }
+
+        /// <summary>A later click on the first point's pixel, as a ring is closed: it is the first point itself (one typed in exactly stays so).</summary>
+        private bool OnFirst(MouseEventArgs e)
+        {
+            Transformation t = Trans ?? (Control != null ? Control.Transformation : null);
+            double x = 0, y = 0;
+            return clicks.Count > 1 && t != null && t.LpToWp(clicks[0].X, clicks[0].Y, ref x, ref y) && Math.Abs(x - e.X) < 1 && Math.Abs(y - e.Y) < 1;
         }
 
         private Dot ToLogical(int x, int y)
