@@ -483,12 +483,14 @@ namespace RalteTec.Tests
             InEditor(symbol, false, (form, control) =>
             {
                 var tree = F<TreeList>(form, "treeList1");
-                bool over = false, dropped = false;
+                bool over = false, answered = false, dropped = false;
                 DragEventHandler onOver = (s, e) => over |= e.Effect == DragDropEffects.Move, onDrop = (s, e) => dropped = true;
+                QueryContinueDragEventHandler onAsk = (s, e) => answered |= over && e.Action == DragAction.Continue;
                 System.Drawing.Point from = TestHost.Ui(() =>
                 {
                     tree.DragOver += onOver;
                     tree.DragDrop += onDrop;
+                    tree.QueryContinueDrag += onAsk;
                     return Row(tree, 0, 0.5);
                 });
                 TestHost.Ui(() => Mouse(tree, "OnMouseDown", from));
@@ -498,12 +500,13 @@ namespace RalteTec.Tests
                         Mouse(tree, "OnMouseMove", new System.Drawing.Point(from.X, from.Y + i * (SystemInformation.DragSize.Height + 1)));
                 });
                 // Mono's drag loop follows the X pointer (moved by Cursor.Position, to and fro in the lower half of the third
-                // row till the form lets the move be dropped there) and drops at the button release posted to it.
+                // row till the form lets the move be dropped there and the drag has had that answer, as it asks to go on) and
+                // drops at the button release posted to it.
                 int moves = 0;
                 bool reached = Poll(() =>
                 {
                     tree.Invoke((MethodInvoker)(() => Cursor.Position = tree.PointToScreen(Row(tree, 2, moves++ % 2 == 0 ? 0.7 : 0.8))));
-                    return over;
+                    return answered;
                 });
                 var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
                     .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
