@@ -78,6 +78,35 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 10.5, 20.25, 60.125, 20.75, 35.375, 70.5, 10.5, 20.25 }, Vertices(regions, 2).SelectMany(d => new[] { d.X, d.Y }).ToArray());
         }
 
+        // A pressed where the main window's focus is opens the exact-point dialog, and pressed again after its OK, with no click
+        // on the map, opens it again.
+        [Fact]
+        public void ExactPointKeyPressedAfterTheDialogsOk_OpensItAgain()
+        {
+            var regions = NewClass(GeomType.Region);
+            OpenMap(Layer(regions, "regs"));
+            Run<InputBrokenReg>();
+            int opened = 0;
+            foreach (string x in new[] { "20", "70" })
+            {
+                OnForm("InputLocationForm", form =>
+                {
+                    opened++;
+                    form.Controls.Find("textEdit_X", true).First().Text = x;
+                    form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+                });
+                TestHost.Ui(() =>
+                {
+                    Control focused = TestHost.App;
+                    while (!focused.Focused && focused.Controls.Cast<Control>().Any(c => c.ContainsFocus))
+                        focused = focused.Controls.Cast<Control>().First(c => c.ContainsFocus);
+                    typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(focused, new object[] { Message.Create(focused.Handle, 0x100, (IntPtr)Keys.A, IntPtr.Zero) });
+                });
+            }
+            Assert.Equal(2, opened);
+        }
+
         /// <summary>Clicks the entry (by its place) of the context menu a right click on the map shows.</summary>
         private static void ClickContextMenu(MapControl control, double x, double y, int entry)
         {

@@ -426,6 +426,18 @@ namespace RalteTec.GISControl
                 ZoomAt(e.Location, e.Delta > 0 ? 0.8 : 1.25);
         }
 
+        /// <summary>
+        /// A view given the focus (a click, or an input tool that takes the keys) is its window's active control, which the window
+        /// focuses again after a dialog; Mono gives a container control the focus without telling any window.
+        /// </summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            Form form = FindForm();
+            if (form != null)
+                form.ActiveControl = this;
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
