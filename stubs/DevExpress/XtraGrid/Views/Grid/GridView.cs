@@ -469,6 +469,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
+            // The character of the key that opened the cell's editor begins the edit again: the editor stays, as making a new
+            // one ran the waiting messages and lost the keys typed meanwhile.
+            if (activeEditor != null && activeRow == e.RowIndex && activeColumn == ColumnAt(e.ColumnIndex)) { e.Cancel = true; return; }
             CancelEventArgs showing = new CancelEventArgs();
             ShowingEditor?.Invoke(this, showing);
             GridColumn column = ColumnAt(e.ColumnIndex);
