@@ -82,22 +82,29 @@ namespace RalteTec.Tests.MapEditor
             return ProjectInBatch(pts.URL, target);
         }
 
-        private static DataRow ProjectInBatch(string source, Action<Form> target, string sref = "高斯大地坐标系_西安80_39带3_北")
+        private static DataRow ProjectInBatch(string source, Action<Form> target, string sref = "高斯大地坐标系_西安80_39带3_北", string sourceRef = null)
         {
             DataRow row = null;
+            Action<string> pick = name => TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(s =>
+            {
+                var list = s.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
+                list.SelectedIndex = list.Items.IndexOf(name);
+                s.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            });
             M.OnForm("AllKindsMuticlsProjectForm", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileNames = new[] { source }; d.DialogResult = DialogResult.OK; });
                 Field<DevExpress.XtraEditors.SimpleButton>(f, "AppendsimpleButton1").PerformClick();
                 Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").SelectRow(0);
+                if (sourceRef != null)
+                {
+                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                    pick(sourceRef);
+                    Call(f, "repositoryItemButtonEdit1_ButtonClick", null, null);
+                }
                 M.OnForm("MutiplyForm", m =>
                 {
-                    TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(s =>
-                    {
-                        var list = s.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
-                        list.SelectedIndex = list.Items.IndexOf(sref);
-                        s.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
-                    });
+                    pick(sref);
                     Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_SRef").Controls.OfType<Button>().First(b => b.Visible).PerformClick();
                     Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
                     Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_gk";
@@ -144,6 +151,37 @@ namespace RalteTec.Tests.MapEditor
             Assert.InRange(first38.X, 229529.840, 229529.842);
             Assert.InRange(first38.Y, 2503737.330, 2503737.332);
             Assert.Equal("高斯大地坐标系_西安80_39带3_北", projected.GDataBase.SpatialRefMng.Get(projected.SrID).SRSName);
+        }
+
+        // A raster file of degrees, 113.8..114.05 x 22.9..23.1, given that reference in its row, goes into the zone at 1:10000 in a
+        // dataset named with the prefix: its range starts at x 47948.04, where the single-point projection puts (113.8, 22.9), and
+        // at y 253346.44, where it puts (114, 22.9) on the central meridian (1.39 below that corner), and its cells move with it.
+        [Fact]
+        public void MutiClsProjectClass_ARasterFileOfDegrees_IsProjectedIntoTheZoneAsADatasetNamedWithItsPrefix()
+        {
+            string url;
+            DataBase db = NewDataBase(out url);
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t012r_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(folder);
+            string file = System.IO.Path.Combine(folder, "relief7.msi");
+            System.IO.File.WriteAllLines(file, new[] { "ncols 25", "nrows 20", "xllcorner 113.8", "yllcorner 22.9", "cellsize 0.01" }
+                .Concat(Enumerable.Range(0, 20).Select(r => string.Join(" ", Enumerable.Range(0, 25).Select(c => r * 100 + c)))));
+            DataRow row = ProjectInBatch(file, m =>
+            {
+                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Prefix").Checked = true;
+                Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Prefix").Text = "p7_";
+                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+            }, "1:1万_西安80_38带3_北", "地理坐标系(西安)_度");
+            Assert.Equal(ProjDestDataErrorType.NoError, (ProjDestDataErrorType)row[12]);
+            var projected = new RalteTec.GeoDataBase.GeoRaster.RasterDataSet(db);
+            Assert.True(projected.Open("p7_relief7_gk"));
+            Rect range = projected.GetMapRange();
+            Assert.InRange(range.XMin, 47948.03, 47948.05);
+            Assert.InRange(range.YMin, 253346.43, 253346.45);
+            // (113.805, 22.905), the centre of the source's bottom left cell, is (47999.41, 253403.14) in the zone.
+            Assert.Equal(1900, projected.GetCellValue((int)((range.YMax - 253403.14) / projected.YResolution), (int)((47999.41 - range.XMin) / projected.XResolution)));
+            Assert.Equal("1:1万_西安80_38带3_北", projected.GetProj().SRSName);
         }
 
         // A projection the stand-in has no formula for (a Gauss-Kruger plane onto the default plane, which lies nowhere on the

@@ -270,10 +270,12 @@ namespace RalteTec.GeoDataBase.GeoRaster
             core.Data.Extra["Range"] = range;
         }
 
-        /// <summary>Opens a grid file: an ASCII grid (ncols, nrows, xllcorner, yllcorner, cellsize, [nodata_value], then the
-        /// rows from the top). False when the file cannot be read as one.</summary>
+        /// <summary>Opens a raster dataset by its GDBP:// URL, or a grid file: an ASCII grid (ncols, nrows, xllcorner, yllcorner,
+        /// cellsize, [nodata_value], then the rows from the top). False when the file cannot be read as one.</summary>
         public bool OpenByURL(string filename, RasAccessType rasAccessType)
         {
+            if (filename != null && filename.StartsWith("GDBP://", StringComparison.OrdinalIgnoreCase))
+                return core.Open(filename);
             double[][,] bands;
             Rect range;
             if (!AsciiGrid.Read(filename, out bands, out range))
