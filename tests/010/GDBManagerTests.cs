@@ -1021,7 +1021,10 @@ namespace RalteTec.Tests.GDBManager
             Assert.NotEmpty(db.RuleMng.GetIDList(RuleType.RT_ATTRIBUTERULE));
         }
 
-        // Job 14: a class shows in the info view (graph tab opens it); metadata edited there is saved with the class.
+        // Job 14: a class shows in the info view (graph tab opens it); metadata edited there is saved with the class: in an editor
+        // opened afresh after Cancel (a subtitle left typed there), the title typed after one click on the Title cell, then saved
+        // at once from the tool bar (which takes no focus, so the cell is still being edited), is the class's title and
+        // validates; the subtitle typed before Cancel is not.
         [Fact]
         public void InfoViewAndMetadata()
         {
@@ -1037,18 +1040,40 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(name, TestHost.Ui(() => cv.DataCV.GetCurClsInXClsView()?.ClsName));
 
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            Func<string, object> field = f => typeof(XClsInfoView).GetField(f, flags).GetValue(view);
-            TestHost.Ui(() =>
+            Func<string, DevExpress.XtraBars.BarItem> item = f => (DevExpress.XtraBars.BarItem)typeof(XClsInfoView).GetField(f, flags).GetValue(view);
+            DataGridView rows = TestHost.Ui(() => ((Control)typeof(XClsInfoView).GetField("propertyGridControl_MetadataEdit", flags).GetValue(view)).Controls.OfType<DataGridView>().First());
+            TestHost.Ui(() => view.SelectedTabPageIndex = 2);
+            foreach (string[] edit in new[] { new[] { "Subtitle", "Draft", "barButtonItem_MDCancel" }, new[] { "Title", "Survey points", "barButtonItem_MDSave" } })
             {
-                view.SelectedTabPageIndex = 2;
-                ((DevExpress.XtraBars.BarItem)field("barButtonItem_MDEdit")).PerformClick();
-                ((GeoMetadataUI)field("metadataUI")).String_MDTitle = "Survey points";
-                ((DevExpress.XtraBars.BarItem)field("barButtonItem_MDSave")).PerformClick();
-            });
+                TestHost.Ui(() => item("barButtonItem_MDEdit").PerformClick());
+                TestHost.Ui(() =>
+                {
+                    int row = rows.Rows.Cast<DataGridViewRow>().First(r => ((string)r.Cells[0].Value).Trim() == edit[0]).Index;
+                    System.Drawing.Rectangle cell = rows.GetCellDisplayRectangle(1, row, false);
+                    System.Drawing.Point at = new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+                    Control pressed = rows.GetChildAtPoint(at) ?? rows;
+                    at = pressed.PointToClient(rows.PointToScreen(at));
+                    foreach (int message in new[] { 0x201, 0x202 })
+                        SendMessage(pressed, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X));
+                });
+                foreach (char key in edit[1])
+                    TestHost.Ui(() =>
+                    {
+                        Control focused = Descendants(view).FirstOrDefault(c => c.Focused);
+                        if (focused == null)
+                            return;
+                        SendMessage(focused, 0x100, (IntPtr)char.ToUpperInvariant(key), IntPtr.Zero);
+                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
+                    });
+                TestHost.Ui(() => item(edit[2]).PerformClick());
+            }
             var cls = new SFeatureCls(db);
             Assert.True(cls.Open(name));
-            Assert.Equal("Survey points", cls.GetMetadata(false).Ident.Title);
+            Assert.Equal(new[] { "Survey points", null }, new[] { cls.GetMetadata(false)?.Ident?.Title, cls.GetMetadata(false)?.Ident?.SubTitle });
             cls.Close();
+            Func<string> message = OnMessage();
+            TestHost.Ui(() => item("barButtonItem_MDValidate").PerformClick());
+            Assert.Equal(Res.String_MetadataValid, message());
         }
 
         // Job 14: the metadata tab is usable and reads as words: one row of tabs; its bar spans the tab, its items on it
@@ -1088,55 +1113,6 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(new[] { "Load...", "Clear", "Thumbnail" }, TestHost.Ui(() => new[] { "simpleButton_MDAnnexLoad", "simpleButton_MDAnnexClear", "simpleButton_MDThumbnail" }.Select(b => ((Control)field(b)).Text).ToArray()));
             Assert.False(TestHost.Ui(() => ((Control)field("popupContainerControl1")).Visible));
             TestHost.Ui(() => bar.Items.Cast<ToolStripItem>().First(i => i.Text == "Cancel").PerformClick());
-        }
-
-        // Job 14: in a metadata editor opened afresh after Cancel (a subtitle left typed there), the title typed after one click on
-        // the Title cell, then saved at once from the tool bar (which takes no focus, so the cell is still being edited), is the
-        // class's title and validates; the subtitle typed before Cancel is not.
-        [Fact]
-        public void MetadataTitleTypedInAFreshEditorAndSavedAtOnce_IsStoredAndValid()
-        {
-            DataBase db = NewDatabase();
-            string name = NewPointClass(db);
-            TestHost.Ui(() => Catalog.LocateToTrNode(ClassNode(db, name)));
-            var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
-            TestHost.Ui(() => TestHost.App.PluginContainer.ActiveContentsView(cv));
-            XClsInfoView view = TestHost.Ui(() => cv.DataCV.xClsView);
-            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            Func<string, DevExpress.XtraBars.BarItem> item = f => (DevExpress.XtraBars.BarItem)typeof(XClsInfoView).GetField(f, flags).GetValue(view);
-            DataGridView rows = TestHost.Ui(() => ((Control)typeof(XClsInfoView).GetField("propertyGridControl_MetadataEdit", flags).GetValue(view)).Controls.OfType<DataGridView>().First());
-            TestHost.Ui(() => view.SelectedTabPageIndex = 2);
-            foreach (string[] edit in new[] { new[] { "Subtitle", "Draft", "barButtonItem_MDCancel" }, new[] { "Title", "Survey points", "barButtonItem_MDSave" } })
-            {
-                TestHost.Ui(() => item("barButtonItem_MDEdit").PerformClick());
-                TestHost.Ui(() =>
-                {
-                    int row = rows.Rows.Cast<DataGridViewRow>().First(r => ((string)r.Cells[0].Value).Trim() == edit[0]).Index;
-                    System.Drawing.Rectangle cell = rows.GetCellDisplayRectangle(1, row, false);
-                    System.Drawing.Point at = new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
-                    Control pressed = rows.GetChildAtPoint(at) ?? rows;
-                    at = pressed.PointToClient(rows.PointToScreen(at));
-                    foreach (int message in new[] { 0x201, 0x202 })
-                        SendMessage(pressed, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X));
-                });
-                foreach (char key in edit[1])
-                    TestHost.Ui(() =>
-                    {
-                        Control focused = Descendants(view).FirstOrDefault(c => c.Focused);
-                        if (focused == null)
-                            return;
-                        SendMessage(focused, 0x100, (IntPtr)char.ToUpperInvariant(key), IntPtr.Zero);
-                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
-                    });
-                TestHost.Ui(() => item(edit[2]).PerformClick());
-            }
-            var cls = new SFeatureCls(db);
-            Assert.True(cls.Open(name));
-            Assert.Equal(new[] { "Survey points", null }, new[] { cls.GetMetadata(false)?.Ident?.Title, cls.GetMetadata(false)?.Ident?.SubTitle });
-            cls.Close();
-            Func<string> message = OnMessage();
-            TestHost.Ui(() => item("barButtonItem_MDValidate").PerformClick());
-            Assert.Equal(Res.String_MetadataValid, message());
         }
 
         /// <summary>Hands the control a window message (a mouse button or a key), as Mono's message loop does.</summary>
