@@ -145,12 +145,14 @@ namespace RalteTec.Tests.TDEEditor
             return TestHost.Ui(() => new Point(control.Width / 2, control.Height / 2));
         }
 
-        /// <summary>Answers the next form with the type name that opens (the part's internal forms, message boxes).</summary>
-        private static void OnForm(string typeName, Action<Form> answer)
+        /// <summary>Answers the next form with the type name that opens (the part's internal forms, message boxes); stop the
+        /// timer returned where the form may not open.</summary>
+        private static System.Windows.Forms.Timer OnForm(string typeName, Action<Form> answer)
         {
+            System.Windows.Forms.Timer timer = null;
             TestHost.Ui(() =>
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += delegate
                 {
                     Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
@@ -168,6 +170,7 @@ namespace RalteTec.Tests.TDEEditor
                 };
                 timer.Start();
             });
+            return timer;
         }
 
         private static void AnswerMessageBox(DialogResult result)
@@ -837,63 +840,46 @@ namespace RalteTec.Tests.TDEEditor
             MeetAcrossY(results());
         }
     
+        // The check lists the faulty feature of a layer with a repeated triangle; a clean layer beside it is told to have none,
+        // with no feature listed, in a box of the main window's thread (the check runs on a thread of its own, under a progress
+        // dialog; a box of that thread takes no clicks).
         [Fact]
-        public void TopologyCheck_FindsTheRepeatedTriangle()
+        public void TopologyCheck_FindsTheRepeatedTriangle_AndSaysACleanLayerHasNone()
         {
             GeoAnyEntity faulty = Box(-10, -10, 0, 10, 10, 20);
             GeoAnySurface surface = faulty.GetSurface(0);
             surface.Set(surface.GetPoints(), surface.GetTriangles().Concat(new uint[] { 0, 2, 1 }).ToArray(), null, null);
-            SFeatureCls cls;
-            OpenScene(BoxLayer(out cls, faulty, Box(30, 30, 0, 40, 40, 10)));
-            int faultyFeatures = -1;
-            OnForm("TopoCheckForm", f =>
-            {
-                var layers = (DevExpress.XtraEditors.ImageComboBoxEdit)Find(f, "imageComboBoxEdit_Layers");
-                if (layers.EditValue == null)
-                    layers.SelectedIndex = 0;
-                CloseWaitFormWhenDone();
-                Press(f, "simpleButton_Check");
-                faultyFeatures = ((DevExpress.XtraTreeList.TreeList)Find(f, "treeList_OID")).Nodes.Count;
-                f.Close();
-            });
-            TestHost.Click<TopoCheckSfcls>();
-            Assert.True(WaitFor(() => faultyFeatures >= 0));
-            Assert.Equal(1, faultyFeatures);
-        }
-
-        // The check's answer is whether it ran; a class without faults is told so, with no feature listed, in a box of the main
-        // window's thread (the check runs on a thread of its own, under a progress dialog; a box of that thread takes no clicks).
-        [Fact]
-        public void TopologyCheck_OfAClassWithoutFaults_SaysThereIsNone()
-        {
-            SFeatureCls cls;
-            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
-            string message = null;
+            SFeatureCls cls, clean;
+            OpenScene(BoxLayer(out cls, faulty, Box(30, 30, 0, 40, 40, 10)), BoxLayer(out clean, Box(-10, -10, 0, 10, 10, 20)));
+            var messages = new string[2];
             bool ofTheMainThread = false;
-            int faultyFeatures = -1;
-            OnForm("MessageBoxForm", m =>
-            {
-                message = (string)m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m);
-                ofTheMainThread = !m.InvokeRequired;
-                m.Close();
-            });
+            int[] faultyFeatures = null;
             OnForm("TopoCheckForm", f =>
             {
                 var layers = (DevExpress.XtraEditors.ImageComboBoxEdit)Find(f, "imageComboBoxEdit_Layers");
-                if (layers.EditValue == null)
-                    layers.SelectedIndex = 0;
-                CloseWaitFormWhenDone();
-                Press(f, "simpleButton_Check");
-                faultyFeatures = ((DevExpress.XtraTreeList.TreeList)Find(f, "treeList_OID")).Nodes.Count;
+                faultyFeatures = Enumerable.Range(0, 2).Select(i =>
+                {
+                    layers.SelectedIndex = i;
+                    System.Windows.Forms.Timer box = OnForm("MessageBoxForm", m =>
+                    {
+                        messages[i] = (string)m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m);
+                        ofTheMainThread = !m.InvokeRequired;
+                        m.Close();
+                    });
+                    CloseWaitFormWhenDone();
+                    Press(f, "simpleButton_Check");
+                    box.Dispose();
+                    return ((DevExpress.XtraTreeList.TreeList)Find(f, "treeList_OID")).Nodes.Count;
+                }).ToArray();
                 f.Close();
             });
             TestHost.Click<TopoCheckSfcls>();
-            Assert.True(WaitFor(() => faultyFeatures >= 0));
+            Assert.True(WaitFor(() => faultyFeatures != null));
             string none = (string)typeof(TopoCheckSfcls).Assembly.GetType("RalteTec.TDEEditor.Plugin.Properties.Resources")
                 .GetProperty("String_NoneErrorInfo", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-            Assert.Equal(none, message);
+            Assert.Equal(new[] { 1, 0 }, faultyFeatures);
+            Assert.Equal(new[] { null, none }, messages);
             Assert.True(ofTheMainThread);
-            Assert.Equal(0, faultyFeatures);
         }
     
         /// <summary>A terrain layer over a grid file: a round hill 100 high at (0,0) on a 200 x 200 plain at height 0.</summary>
