@@ -40,7 +40,8 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(2, Vertices(lines, Ids(lines)[0]).Count);
         }
 
-        /// <summary>Rests the mouse near the map point, presses the exact-point key (A) and types the point into the dialog it opens, then OK.</summary>
+        /// <summary>Rests the mouse near the map point, presses the exact-point key (A) where the main window's focus is and types the
+        /// point into the dialog it opens, then OK.</summary>
         private static void TypePoint(MapControl control, string x, string y)
         {
             OnForm("InputLocationForm", form =>
@@ -54,10 +55,14 @@ namespace RalteTec.Tests.MapEditor
                 System.Drawing.Point p = WindowPoint(control, double.Parse(x) + 1, double.Parse(y) + 1);
                 var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                 typeof(Control).GetMethod("OnMouseMove", flags).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0) });
-                typeof(Control).GetMethod("OnKeyDown", flags).Invoke(control, new object[] { new KeyEventArgs(Keys.A) });
+                Control focused = TestHost.App;
+                while (!focused.Focused && focused.Controls.Cast<Control>().Any(c => c.ContainsFocus))
+                    focused = focused.Controls.Cast<Control>().First(c => c.ContainsFocus);
+                typeof(Control).GetMethod("WndProc", flags).Invoke(focused, new object[] { Message.Create(focused.Handle, 0x100, (IntPtr)Keys.A, IntPtr.Zero) });
             });
         }
 
+        // Each point is typed in the dialog that A opens, pressed again after the last dialog's OK with no click on the map.
         [Fact]
         public void PointsTypedInTheExactPointDialog_AreStoredAsTyped()
         {
@@ -76,35 +81,6 @@ namespace RalteTec.Tests.MapEditor
             TypePoint(control, "35.375", "70.5");
             ClickContextMenu(control, 50, 50, 0);
             Assert.Equal(new[] { 10.5, 20.25, 60.125, 20.75, 35.375, 70.5, 10.5, 20.25 }, Vertices(regions, 2).SelectMany(d => new[] { d.X, d.Y }).ToArray());
-        }
-
-        // A pressed where the main window's focus is opens the exact-point dialog, and pressed again after its OK, with no click
-        // on the map, opens it again.
-        [Fact]
-        public void ExactPointKeyPressedAfterTheDialogsOk_OpensItAgain()
-        {
-            var regions = NewClass(GeomType.Region);
-            OpenMap(Layer(regions, "regs"));
-            Run<InputBrokenReg>();
-            int opened = 0;
-            foreach (string x in new[] { "20", "70" })
-            {
-                OnForm("InputLocationForm", form =>
-                {
-                    opened++;
-                    form.Controls.Find("textEdit_X", true).First().Text = x;
-                    form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
-                });
-                TestHost.Ui(() =>
-                {
-                    Control focused = TestHost.App;
-                    while (!focused.Focused && focused.Controls.Cast<Control>().Any(c => c.ContainsFocus))
-                        focused = focused.Controls.Cast<Control>().First(c => c.ContainsFocus);
-                    typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(focused, new object[] { Message.Create(focused.Handle, 0x100, (IntPtr)Keys.A, IntPtr.Zero) });
-                });
-            }
-            Assert.Equal(2, opened);
         }
 
         /// <summary>Clicks the entry (by its place) of the context menu a right click on the map shows.</summary>
