@@ -1255,7 +1255,8 @@ namespace RalteTec.Tests.TDEEditor
     
         // Fly manager: keys typed after a click on a path node's cell go into it, its first key opening the cell's editor: numbers
         // with Tab between the cells are the node's position, one in its spin cell its turn angle, one in its height cell (after the
-        // spin cell's editor closed) its height, Return closing each editor with its value posted and the grid keeping the keys.
+        // spin cell's editor closed and a dialog, the path's save dialog, has closed) its height, Return closing each editor with
+        // its value posted and the grid keeping the keys.
         [Fact]
         public void PathFly_NumbersTypedAfterAClickOnANodesCells_AreTheNodesPositionAngleAndHeight()
         {
@@ -1272,29 +1273,12 @@ namespace RalteTec.Tests.TDEEditor
             ClickCell(grid, 3, 0);
             Type(fly, "130\r");
             Assert.True(WaitFor(() => node().RotateAngle == 130f));
-            ClickCell(grid, 2, 0);
-            Type(fly, "58\r");
-            Assert.True(WaitFor(() => grid.Focused && !grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Any()));
-            Assert.Equal(58.0, TestHost.Ui(() => node().Pos.Z));
-        }
-
-        // Fly manager: after a dialog (the path's save dialog) closes, one click on a node's Height cell gives the grid the keys,
-        // and 58 typed there, then Return, is the node's height.
-        [Fact]
-        public void PathFly_HeightTypedAfterADialogAndOneClick_IsTheNodesHeight()
-        {
-            OpenScene(Hill());
-            TestHost.Click<PathFlyCommand>();
-            Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
-            TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
-            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
-            TestHost.Ui(() => grid.Focus());
             OnFileDialog(TempFile(".pat"));
             TestHost.Ui(() => Press(fly, "simpleButton_Save"));
             ClickCell(grid, 2, 0);
             Type(fly, "58\r");
-            Assert.True(WaitFor(() =>
-                ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0].Pos.Z == 58));
+            Assert.True(WaitFor(() => grid.Focused && !grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Any()));
+            Assert.Equal(58.0, TestHost.Ui(() => node().Pos.Z));
         }
 
         /// <summary>Hands the control a window message (a mouse button or a key), as Mono's message loop does.</summary>
