@@ -469,8 +469,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
-            // The character of the key that opened the cell's editor begins the edit again: the editor stays, as making a new
-            // one ran the waiting messages and lost the keys typed meanwhile.
+            // An edit begun again on the cell whose editor is open (as the character of the key that opened it begins one) keeps
+            // that editor and the keys typed into it.
             if (activeEditor != null && activeRow == e.RowIndex && activeColumn == ColumnAt(e.ColumnIndex)) { e.Cancel = true; return; }
             CancelEventArgs showing = new CancelEventArgs();
             ShowingEditor?.Invoke(this, showing);
