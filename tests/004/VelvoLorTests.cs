@@ -30,7 +30,7 @@ namespace RalteTec.Tests.VelvoLor
         {
             get
             {
-                string dir = Path.Combine(Path.GetTempPath(), "t004", G3DMappingBaseTests.Unique("d"));
+                string dir = Path.Combine(Path.GetTempPath(), "t004", TestHost.Unique("d"));
                 Directory.CreateDirectory(dir);
                 return dir;
             }
@@ -53,17 +53,6 @@ namespace RalteTec.Tests.VelvoLor
             return edit.Controls.OfType<Button>().First();
         }
 
-        /// <summary>Answers the next open file dialog with the path.</summary>
-        internal static void OnFileDialog(string path)
-        {
-            G3DMappingBaseTests.OnForm("DialogForm", form =>
-            {
-                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
-                name.Text = path;
-                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
-        }
-
         /// <summary>Answers the next geodatabase file dialog with the URL.</summary>
         internal static void OnGdbFile(string url)
         {
@@ -75,20 +64,11 @@ namespace RalteTec.Tests.VelvoLor
             });
         }
 
-        /// <summary>A line of the points (x, y pairs).</summary>
-        internal static GeoVarLine Line(params double[] xy)
-        {
-            var line = new GeoVarLine();
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                line.Append(new Dot(xy[i], xy[i + 1]));
-            return line;
-        }
-
         /// <summary>A rectangle region.</summary>
         internal static GeoPolygon Box(double x0, double y0, double x1, double y1)
         {
             var ring = new GeoLines();
-            ring.Append(Line(x0, y0, x1, y0, x1, y1, x0, y1, x0, y0));
+            ring.Append(TestHost.Line(x0, y0, x1, y0, x1, y1, x0, y1, x0, y0));
             var polygon = new GeoPolygon();
             polygon.Append(ring);
             return polygon;
@@ -158,7 +138,7 @@ namespace RalteTec.Tests.VelvoLor
             int ds = db.CreateFds(name, 0);
             var trace = new SFeatureCls(db);
             trace.Create(name + "地层线", GeomType.Line, ds, 0, null);
-            trace.Append(Line(x0, y0, x1, y1), null, null);
+            trace.Append(TestHost.Line(x0, y0, x1, y1), null, null);
             var trackFields = new Fields();
             trackFields.AppendField(new Field { FieldName = "横坐标", FieldType = FieldType.Double });
             trackFields.AppendField(new Field { FieldName = "纵坐标", FieldType = FieldType.Double });
@@ -169,7 +149,7 @@ namespace RalteTec.Tests.VelvoLor
                 var att = new Record(trackFields);
                 att.SetValue("横坐标", t[1]);
                 att.SetValue("纵坐标", t[2]);
-                tracks.Append(Line(t[0], 0, t[0], -30), att, null);
+                tracks.Append(TestHost.Line(t[0], 0, t[0], -30), att, null);
             }
             var regFields = new Fields();
             regFields.AppendField(new Field { FieldName = "地层", FieldType = FieldType.String });
@@ -222,18 +202,18 @@ namespace RalteTec.Tests.VelvoLor
             DataBase db = G3DMappingBaseTests.NewDb();
             var iso = new SFeatureCls(db);
             iso.Create(FieldSources[0], GeomType.Line, 0, 0, FieldsOf("ID", "NAME", "TYPE", "CODE", "高程"));
-            Feature(iso, Line(0, 20, 100, 20), 1, 0, 0, 0, 100);
-            Feature(iso, Line(0, 80, 100, 80), 2, 0, 0, 0, 140);
+            Feature(iso, TestHost.Line(0, 20, 100, 20), 1, 0, 0, 0, 100);
+            Feature(iso, TestHost.Line(0, 80, 100, 80), 2, 0, 0, 0, 140);
             var elev = new SFeatureCls(db);
             elev.Create(FieldSources[1], GeomType.Point, 0, 0, FieldsOf("高程"));
             Feature(elev, new Dot(50, 50), 120);
             NewClass(db, FieldSources[2], GeomType.Point, new Dot(10, 10));
-            NewClass(db, FieldSources[3], GeomType.Line, Line(10, 10, 50, 50, 50, 50, 90, 90));
-            NewClass(db, FieldSources[4], GeomType.Line, Line(50, 0, 50, 100));
+            NewClass(db, FieldSources[3], GeomType.Line, TestHost.Line(10, 10, 50, 50, 50, 50, 90, 90));
+            NewClass(db, FieldSources[4], GeomType.Line, TestHost.Line(50, 0, 50, 100));
             var att = new SFeatureCls(db);
             att.Create(FieldSources[5], GeomType.Point, 0, 0, FieldsOf("倾向", "倾角"));
             Feature(att, new Dot(25, 50), 90, 30);
-            NewClass(db, FieldSources[6], GeomType.Line, Line(50, 0, 50, 100));
+            NewClass(db, FieldSources[6], GeomType.Line, TestHost.Line(50, 0, 50, 100));
             var poly = new SFeatureCls(db);
             poly.Create(FieldSources[7], GeomType.Region, 0, 0, FieldsOf("地层"));
             Feature(poly, Box(0, 0, 50, 100), "Q");
@@ -297,7 +277,7 @@ namespace RalteTec.Tests.VelvoLor
         {
             string mdb = BoreholeSource();
             TestHost.Click<ZKImportTool>();
-            OnFileDialog(mdb);
+            TestHost.OnFileDialog(mdb);
             TestHost.Ui(() =>
             {
                 G3DZKImport form = Open<G3DZKImport>();
@@ -351,7 +331,7 @@ namespace RalteTec.Tests.VelvoLor
                 Assert.Equal(holes.URL + ".Lay", Ctl<Control>(form, "textBoxHoleLayPath").Text);
                 return Ctl<Control>(form, "textBoxModelName").Text;
             });
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DBHModeling>(), "buttonOK").PerformClick());
 
             var model = new SFeatureCls(db);
@@ -368,15 +348,15 @@ namespace RalteTec.Tests.VelvoLor
             DataBase db = G3DMappingBaseTests.NewProject();
             var ring = new GeoLines();
             // from its lower left corner, so its inner corner lies on the line through the first point's neighbours
-            ring.Append(Line(10.1, 20.2, 70.1, 20.2, 70.1, 50.2, 40.1, 50.2, 40.1, 80.2, 10.1, 80.2, 10.1, 20.2));
+            ring.Append(TestHost.Line(10.1, 20.2, 70.1, 20.2, 70.1, 50.2, 40.1, 50.2, 40.1, 80.2, 10.1, 80.2, 10.1, 20.2));
             var lShaped = new GeoPolygon();
             lShaped.Append(ring);
             GeoPolygon holed = Box(100, 0, 200, 50);
             var hole = new GeoLines();
-            hole.Append(Line(130, 15, 130, 35, 170, 35, 170, 15, 130, 15));
+            hole.Append(TestHost.Line(130, 15, 130, 35, 170, 35, 170, 15, 130, 15));
             holed.Append(hole);
             SFeatureCls regs = NewClass(db, "geomap", GeomType.Region, lShaped, holed);
-            SFeatureCls lines = NewClass(db, "geobound", GeomType.Line, Line(100, 0, 100, 50));
+            SFeatureCls lines = NewClass(db, "geobound", GeomType.Line, TestHost.Line(100, 0, 100, 50));
             lines.UpdateInfo(1, new RalteTec.GeoObjects.Info.LinInfo { OutClr = new[] { 5, 1, 1 } });
             TestHost.Click<DataImportTool>();
             var offered = new System.Collections.Generic.List<string>();
@@ -393,7 +373,7 @@ namespace RalteTec.Tests.VelvoLor
                 Ctl<Control>(form, "textBoxHeightValue").Text = "120";
             });
             Assert.DoesNotContain("geomap", offered);
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
 
             var surfaces = new SFeatureCls(db);
@@ -429,10 +409,10 @@ namespace RalteTec.Tests.VelvoLor
         {
             DataBase db = G3DMappingBaseTests.NewProject();
             NewClass(db, "geomap", GeomType.Region, Box(0, 0, 100, 100));
-            NewClass(db, "geobound", GeomType.Line, Line(100, 0, 100, 100));
+            NewClass(db, "geobound", GeomType.Line, TestHost.Line(100, 0, 100, 100));
             var contours = new SFeatureCls(db);
             contours.Create("contours", GeomType.Line, 0, 0, FieldsOf("高程"));
-            Feature(contours, Line(0, 0, 0, 100), 100);
+            Feature(contours, TestHost.Line(0, 0, 0, 100), 100);
             var points = new SFeatureCls(db);
             points.Create("points", GeomType.Point, 0, 0, FieldsOf("高程"));
             Feature(points, new Dot(100, 0), 110);
@@ -461,7 +441,7 @@ namespace RalteTec.Tests.VelvoLor
                 for (int i = 0; i < files.Items.Count; i++)
                     files.SelectedIndex = i;
             });
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
 
             var surfaces = new SFeatureCls(db);
@@ -523,7 +503,7 @@ namespace RalteTec.Tests.VelvoLor
                 EditButton(Ctl<Control>(form, "textBoxGDBPath")).PerformClick();
                 Assert.Equal("sec1区", Ctl<Control>(form, "textBoxRegName").Text);
             });
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionImport>(), "buttonImport").PerformClick());
             var surfaces = new SFeatureCls(db);
             Assert.True(surfaces.Open("sec1区"));
@@ -565,7 +545,7 @@ namespace RalteTec.Tests.VelvoLor
             SFeatureCls section = ImportSection(db);
             var layout = new SFeatureCls(db);
             layout.Create("平面布置线." + section.ClsName, GeomType.Line, section.DsID, 0, null);
-            layout.Append(Line(990, 1990, 1110, 1990, 1110, 2010, 990, 2010, 990, 1990), null, null);
+            layout.Append(TestHost.Line(990, 1990, 1110, 1990, 1110, 2010, 990, 2010, 990, 1990), null, null);
             Activate(section.URL);
             Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<PmToUnitCell>())));
             TestHost.Click<PmToUnitCell>();
@@ -595,7 +575,7 @@ namespace RalteTec.Tests.VelvoLor
             });
             OnGdbFolder(db.URL + "/ds/剖面");
             TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DSectionImport>(), "textBoxGDBPath2")).PerformClick());
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionImport>(), "simpleButton1").PerformClick());
 
             var surfaces = new SFeatureCls(db);
@@ -612,15 +592,15 @@ namespace RalteTec.Tests.VelvoLor
             DataBase db = G3DMappingBaseTests.NewProject();
             SFeatureCls section = ImportSection(db);
             var modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
-            var list = G3DMappingBaseTests.Field<DevExpress.XtraTreeList.TreeList>(modelTree, "treeList1");
+            var list = TestHost.Field<DevExpress.XtraTreeList.TreeList>(modelTree, "treeList1");
             TestHost.Ui(() =>
             {
-                G3DMappingBaseTests.Call(modelTree, "barButtonItemRefresh_ItemClick", null, null);
+                TestHost.Call(modelTree, "barButtonItemRefresh_ItemClick", null, null);
                 var local = list.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => ((GMServer)n.Tag).m_name == "RalteTecLocal");
                 var node = list.AppendNode(new object[] { db.Name }, local);
                 node.Tag = new GMGroups { m_name = db.Name };
                 typeof(XtraModelTreeControl).GetField("m_ListNode", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(modelTree, node);
-                G3DMappingBaseTests.Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
+                TestHost.Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
                 var group = node.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => ((GMGroup)n.Tag).RootType == GMObjType.ZoneOfProfile);
                 Assert.Contains(group.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>(), n => n.Tag is GMSimpleLayer && ((GMSimpleLayer)n.Tag).m_layerURL == section.URL);
                 local.Nodes.Remove(node);
@@ -680,7 +660,7 @@ namespace RalteTec.Tests.VelvoLor
                 Ctl<Button>(form, "simpleButton2").PerformClick();
                 EditButton(Ctl<Control>(form, "textBox1")).PerformClick();
             });
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionCheckParam>(), "buttonDO").PerformClick());
 
             string file = Path.Combine(dir, "Check.log");
@@ -720,7 +700,7 @@ namespace RalteTec.Tests.VelvoLor
             SFeatureCls section = ImportSection(db);
             var layout = new SFeatureCls(db);
             layout.Create("平面布置线." + section.ClsName, GeomType.Line, section.DsID, 0, null);
-            layout.Append(Line(1010, 1990, 1090, 1990, 1090, 2010, 1010, 2010, 1010, 1990), null, null);
+            layout.Append(TestHost.Line(1010, 1990, 1090, 1990, 1090, 2010, 1010, 2010, 1010, 1990), null, null);
             Activate(section.URL);
             Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<Inter3DPmAdjust>())));
             TestHost.Click<Inter3DPmAdjust>();
@@ -845,7 +825,7 @@ namespace RalteTec.Tests.VelvoLor
                 Ctl<Control>(form, "textBoxDSJDepth").Text = "10.0";
                 ((CheckBox)Ctl<Control>(form, "checkBoxDSJEnt")).Checked = true;
             });
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DOhterModeling>(), "buttonGoDSJ").PerformClick());
 
             var bottom = new SFeatureCls(db);
@@ -880,9 +860,9 @@ namespace RalteTec.Tests.VelvoLor
                 choose("COMBO_ROUTING", "ROUTING.WL");
                 choose("COMBO_ROUTING_NEW", "路线调整");
             });
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DPRBCheck>(), "BUTTON_ATTITUDE").PerformClick());
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DPRBCheck>(), "BUTTON_ROUTING").PerformClick());
 
             Assert.Equal(1, bounds.Count);
@@ -953,7 +933,7 @@ namespace RalteTec.Tests.VelvoLor
             });
             OnGdbFolder(db.URL + "/ds/剖面");
             TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DSectionImport>(), "textBoxGDBPath")).PerformClick());
-            G3DMappingBaseTests.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionImport>(), "buttonImport").PerformClick());
 
             Assert.Equal(2, first.Count);
@@ -969,7 +949,7 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.OnDialog<PutInData>(f =>
             {
                 Ctl<Control>(f, "TEXT_DB").Text = "";
-                G3DMappingBaseTests.OnForm("MessageBoxForm", m => m.Close());
+                TestHost.OnForm("MessageBoxForm", m => m.Close());
                 Ctl<Button>(f, "BUTTON_OK").PerformClick();
                 open = f.Visible && f.DialogResult == DialogResult.None;
                 f.Close();

@@ -350,7 +350,7 @@ namespace RalteTec.Tests.Edit3D
             TestHost.OnDialog<Input3DLineCustom>(f =>
             {
                 f.Controls.Find("memoEdit1", true).First().Text = "0 0 100";
-                EditScene.OnForm("MessageBoxForm", m => { m.Close(); f.Close(); });
+                TestHost.OnForm("MessageBoxForm", m => { m.Close(); f.Close(); });
                 f.Controls.Find("simpleButton1", true).OfType<Button>().First().PerformClick();
             });
             TestHost.Click<CmdEdit3DToolKeyBordCreateLine>();
@@ -396,7 +396,7 @@ namespace RalteTec.Tests.Edit3D
             {
                 var dlg = new SmoothParm(1, 200);
                 dlg.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "0";
-                EditScene.OnForm("MessageBoxForm", m => m.Close());
+                TestHost.OnForm("MessageBoxForm", m => m.Close());
                 dlg.Show();
                 ((Button)dlg.AcceptButton).PerformClick();
                 Assert.Equal(200, dlg.sDis);

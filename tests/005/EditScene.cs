@@ -12,6 +12,7 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
 using RalteTec.PluginEngine;
 using RalteTec.Scene3D;
+using RalteTec.Tests.G3DMappingBase;
 using Xunit;
 
 namespace RalteTec.Tests.Edit3D
@@ -28,19 +29,9 @@ namespace RalteTec.Tests.Edit3D
             get { return TestHost.App; }
         }
 
-        public static XtraEditTreeControl Tree
-        {
-            get { return TestHost.Ui(() => TestHost.Plugin<CLDockEditTreeView>().WorkSpace); }
-        }
-
         public static SceneControl Scene
         {
             get { return TestHost.Ui(() => (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL)); }
-        }
-
-        public static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
         /// <summary>A new project with empty line, surface and solid classes shown in the scene and active; the scene is shown alone
@@ -50,11 +41,11 @@ namespace RalteTec.Tests.Edit3D
             var s = new EditScene();
             var svr = new Server();
             Assert.True(svr.Connect("RalteTecLocal", "", ""));
-            s.Db = svr.OpenGDB(svr.CreateGDB(Unique("T005_"), "", ""));
+            s.Db = svr.OpenGDB(svr.CreateGDB(TestHost.Unique("T005_"), "", ""));
             string dir = Path.Combine(Path.GetTempPath(), "t005");
             Directory.CreateDirectory(dir);
-            string name = Unique("P");
-            TestHost.Ui(() => Assert.True(Tree.NewDocument(name, Path.Combine(dir, name + ".gmw"), s.Db.URL)));
+            string name = TestHost.Unique("P");
+            TestHost.Ui(() => Assert.True(G3DMappingBaseTests.Tree.NewDocument(name, Path.Combine(dir, name + ".gmw"), s.Db.URL)));
             s.Lines = s.AddClass("lin", GeomType.Line);
             s.Surfaces = s.AddClass("sur", GeomType.Surface);
             s.Solids = s.AddClass("ent", GeomType.Entity);
@@ -70,7 +61,7 @@ namespace RalteTec.Tests.Edit3D
             var fields = new RalteTec.GeoObjects.Att.Fields();
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "名称", FieldType = RalteTec.GeoObjects.Att.FieldType.CharString, FieldLength = 20 });
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "层号", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
-            Assert.True(cls.Create(Unique(prefix), type, 0, 0, fields) > 0);
+            Assert.True(cls.Create(TestHost.Unique(prefix), type, 0, 0, fields) > 0);
             TestHost.Ui(() =>
             {
                 Assert.Equal(1, GMRunTime.AddCommonData(App, cls.URL, 3, true, CtrlType.GMW_SCENECTRL));
@@ -84,7 +75,7 @@ namespace RalteTec.Tests.Edit3D
             TestHost.Ui(() =>
             {
                 var layer = (GMSimpleLayer)GMRunTime.GetGMLayerByURL(App, cls.URL);
-                Tree.GetTreeList.FocusedNode = layer.m_treeNode;
+                G3DMappingBaseTests.Tree.GetTreeList.FocusedNode = layer.m_treeNode;
             });
         }
 
@@ -180,27 +171,6 @@ namespace RalteTec.Tests.Edit3D
                     ids.Add(set.CurrentID);
                 return ids.ToArray();
             });
-        }
-
-        /// <summary>Answers the next form of the type name (message boxes included) that opens; stop the timer returned
-        /// where the form may not open.</summary>
-        public static System.Windows.Forms.Timer OnForm(string typeName, Action<Form> answer)
-        {
-            System.Windows.Forms.Timer timer = null;
-            TestHost.Ui(() =>
-            {
-                timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    answer(form);
-                };
-                timer.Start();
-            });
-            return timer;
         }
 
         /// <summary>The window point of a scene point (the stand-in scene is seen from above).</summary>
@@ -317,17 +287,7 @@ namespace RalteTec.Tests.Edit3D
         /// <summary>Clicks the form's button with the caption.</summary>
         public static void Press(Form form, string caption)
         {
-            TestHost.Ui(() => All(form).OfType<Button>().First(b => b.Text == caption).PerformClick());
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                    yield return d;
-            }
+            TestHost.Ui(() => TestHost.Descendants(form).OfType<Button>().First(b => b.Text == caption).PerformClick());
         }
 
         /// <summary>Lets the UI thread run a while (dialogs answered by a timer get their turn).</summary>

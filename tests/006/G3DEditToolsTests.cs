@@ -131,7 +131,7 @@ namespace RalteTec.Tests.G3DEditTools
                 f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "20";
                 ((Button)f.AcceptButton).PerformClick();
             });
-            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Click<CLineSFcls_Smooth_Cmd>();
             Assert.True(EditScene.Dots(s.Lines, a).Count > 4);
             Assert.True(EditScene.Dots(s.Lines, b).Count > 3);
@@ -212,7 +212,7 @@ namespace RalteTec.Tests.G3DEditTools
                 f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().Last().SelectedIndex = 1;
                 ((Button)f.AcceptButton).PerformClick();
             });
-            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
             TestHost.Click<ParamModifyRecord>();
             EditScene.Settle();
@@ -234,7 +234,7 @@ namespace RalteTec.Tests.G3DEditTools
                 edits[1].Text = "2";
                 ((Button)f.AcceptButton).PerformClick();
             });
-            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
             TestHost.Click<ParamModifyParam>();
             EditScene.Settle();
@@ -386,7 +386,7 @@ namespace RalteTec.Tests.G3DEditTools
                 path.Controls.OfType<Button>().First().PerformClick();
                 EditScene.Press(f, path.Text == s.Lines.URL ? "确定" : "取消");
             });
-            var refusal = EditScene.OnForm("MessageBoxForm", f => f.Close());
+            var refusal = TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Click<Set_Surface_Tex_Cmd>();
             EditScene.Mouse("DoubleClick", 30, 40);
             EditScene.Settle();
@@ -469,14 +469,14 @@ namespace RalteTec.Tests.G3DEditTools
                 points.Append(p, null, null);
             });
             string root = s.Db.URL + "/sfcls/";
-            string[] results = { root + EditScene.Unique("sl"), root + EditScene.Unique("sp"), root + EditScene.Unique("sa") };
+            string[] results = { root + TestHost.Unique("sl"), root + TestHost.Unique("sp"), root + TestHost.Unique("sa") };
             TestHost.OnDialog<SeparationPointParam>(f =>
             {
                 var edits = f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().ToArray();
                 string[] urls = { s.Lines.URL, points.URL, results[0], results[1], results[2] };
                 for (int i = 0; i < 5; i++)
                     edits[i].Text = urls[i];
-                EditScene.OnForm("MessageBoxForm", m => m.Close());
+                TestHost.OnForm("MessageBoxForm", m => m.Close());
                 ((Button)f.AcceptButton).PerformClick();
             });
             TestHost.Click<Separation_Point_Cmd>();
@@ -533,7 +533,7 @@ namespace RalteTec.Tests.G3DEditTools
             TestHost.Click<CSurf_To_Entys_Cmd>();
             PickBoxFaces();
             // Ctrl + right click builds the solid (the tool's own handler for it); were the faces not closed, it would ask first.
-            var question = EditScene.OnForm("MessageBoxForm", f => f.Close());
+            var question = TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => ((CSurfToEntyCls)EditScene.Scene.GetActiveTool()).CreateEntityBySurf());
             TestHost.Ui(() => question.Stop());
             EditScene.StopTool();
@@ -599,7 +599,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.Mouse("DoubleClick", 50, 50);
             EditScene.Mouse("DoubleClick", 50, 50);
             // Ctrl + right click rebuilds the solid (the tool's own handler for it); it is open now, so the tool asks first.
-            EditScene.OnForm("MessageBoxForm", f => EditScene.Press(f, "Yes"));
+            TestHost.OnForm("MessageBoxForm", f => EditScene.Press(f, "Yes"));
             TestHost.Ui(() => ((CEntyDeleSurfaceCls)EditScene.Scene.GetActiveTool()).CreateEntityBySurf());
             EditScene.StopTool();
             Assert.Equal(5, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()));
@@ -650,14 +650,14 @@ namespace RalteTec.Tests.G3DEditTools
             var other = s.AddClass("lin", RalteTec.GeoObjects.GeomType.Line);
             EditScene.AddLine(other, 0, 50, 100, 100, 50, 100);
             EditScene.AddLine(other, 0, 80, 100, 100, 80, 100);
-            string target = s.Db.URL + "/sfcls/" + EditScene.Unique("sum");
+            string target = s.Db.URL + "/sfcls/" + TestHost.Unique("sum");
             TestHost.OnDialog<CombineSFclsParam>(f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.MemoEdit>().Single().Text = s.Lines.URL + "\r\n" + other.URL;
                 f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First(t => !(t is DevExpress.XtraEditors.MemoEdit)).Text = target;
                 ((Button)f.AcceptButton).PerformClick();
             });
-            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Click<Combine_SFcls_Cmd>();
             EditScene.Settle();
             var sum = new RalteTec.GeoDataBase.SFeatureCls();
@@ -700,7 +700,7 @@ namespace RalteTec.Tests.G3DEditTools
                     s.Solids.UpdateAtt(id, att);
                 });
             }
-            string target = s.Db.URL + "/sfcls/" + EditScene.Unique("ent");
+            string target = s.Db.URL + "/sfcls/" + TestHost.Unique("ent");
             TestHost.OnDialog<AutoCombineEntParam>(f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.MemoEdit>().Single().Text = s.Solids.URL;
@@ -709,7 +709,7 @@ namespace RalteTec.Tests.G3DEditTools
                 edits[1].Text = target;
                 ((Button)f.AcceptButton).PerformClick();
             });
-            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Click<Auto_Combine_Ent_Cmd>();
             EditScene.Settle();
             EditScene.StopTool();
@@ -811,7 +811,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.Activate(s.Surfaces);
             TestHost.Click<CLine_To_Surf_Cmd>();
             LinToSurParam form = EditScene.Form<LinToSurParam>();
-            EditScene.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             EditScene.Press(form, "构面");
             EditScene.Settle();
             EditScene.StopTool();

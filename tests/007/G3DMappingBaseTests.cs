@@ -52,17 +52,12 @@ namespace RalteTec.Tests.G3DMappingBase
             }
         }
 
-        internal static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
         /// <summary>A new database of the data source (the local one unless named).</summary>
         internal static DataBase NewDb(string server = "RalteTecLocal", string user = "", string pwd = "")
         {
             var svr = new Server();
             Assert.True(svr.Connect(server, user, pwd));
-            return svr.OpenGDB(svr.CreateGDB(Unique("T007_"), "", ""));
+            return svr.OpenGDB(svr.CreateGDB(TestHost.Unique("T007_"), "", ""));
         }
 
         /// <summary>
@@ -72,7 +67,7 @@ namespace RalteTec.Tests.G3DMappingBase
         internal static SFeatureCls NewObject(DataBase db, int geoType, short dim, params double[] xyz)
         {
             var cls = new SFeatureCls(db);
-            int id = cls.Create(Unique("cls"), dim == 3 ? GeomType.Line : GeomType.Point);
+            int id = cls.Create(TestHost.Unique("cls"), dim == 3 ? GeomType.Line : GeomType.Point);
             Assert.True(id > 0);
             for (int i = 0; i + 2 < xyz.Length; i += 3)
             {
@@ -99,19 +94,9 @@ namespace RalteTec.Tests.G3DMappingBase
         internal static DataBase NewProject()
         {
             DataBase db = NewDb();
-            string name = Unique("P");
+            string name = TestHost.Unique("P");
             TestHost.Ui(() => Assert.True(Tree.NewDocument(name, Path.Combine(Dir, name + ".gmw"), db.URL)));
             return db;
-        }
-
-        internal static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-        }
-
-        internal static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         private static IEnumerable<TreeListNode> All(TreeListNodes nodes)
@@ -124,36 +109,18 @@ namespace RalteTec.Tests.G3DMappingBase
             }
         }
 
-        /// <summary>Answers the next form of the type name (forms inside the program, message boxes) that opens.</summary>
-        internal static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    answer(form);
-                };
-                timer.Start();
-            });
-        }
-
         [Fact]
         public void ModelTree_LogsInToAServerAndListsItsDatabasesGroupsAndModels()
         {
-            string server = Unique("Svr");
+            string server = TestHost.Unique("Svr");
             SvcConfig.Set(new SvcInfo(server, ConnectType.ORACLE, "host") { User = "geo", Password = "pw" });
             try
             {
                 DataBase db = NewDb(server, "geo", "pw");
                 SFeatureCls cls = NewObject(db, 3051, 3, 0, 0, 100);
                 XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
-                TreeList list = Field<TreeList>(modelTree, "treeList1");
-                TestHost.Ui(() => Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
+                TreeList list = TestHost.Field<TreeList>(modelTree, "treeList1");
+                TestHost.Ui(() => TestHost.Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
                 TreeListNode serverNode = TestHost.Ui(() => list.Nodes.Cast<TreeListNode>().First(n => ((GMServer)n.Tag).m_name == server));
 
                 TestHost.OnDialog<XtraFormConnect>(f =>
@@ -162,8 +129,8 @@ namespace RalteTec.Tests.G3DMappingBase
                     f.Controls["textEditPassword"].Text = "pw";
                     ((Button)f.AcceptButton).PerformClick();
                 });
-                OnForm("MessageBoxForm", f => f.Close());
-                TestHost.Ui(() => Call(modelTree, "InitServerNode", serverNode));
+                TestHost.OnForm("MessageBoxForm", f => f.Close());
+                TestHost.Ui(() => TestHost.Call(modelTree, "InitServerNode", serverNode));
 
                 TestHost.Ui(() =>
                 {
@@ -189,8 +156,8 @@ namespace RalteTec.Tests.G3DMappingBase
             SFeatureCls cls = NewObject(db, 2011, 2, 5, 5, 0);
             string clsName = cls.ClsName;
             XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
-            TreeList list = Field<TreeList>(modelTree, "treeList1");
-            TestHost.Ui(() => Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
+            TreeList list = TestHost.Field<TreeList>(modelTree, "treeList1");
+            TestHost.Ui(() => TestHost.Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
             TreeListNode local = TestHost.Ui(() => list.Nodes.Cast<TreeListNode>().First(n => ((GMServer)n.Tag).m_name == "RalteTecLocal"));
             // The database alone is read (as its refresh does), so other tests' databases play no part.
             TreeListNode dbNode = TestHost.Ui(() =>
@@ -198,7 +165,7 @@ namespace RalteTec.Tests.G3DMappingBase
                 TreeListNode node = list.AppendNode(new object[] { db.Name }, local);
                 node.Tag = new GMGroups { m_name = db.Name };
                 typeof(XtraModelTreeControl).GetField("m_ListNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(modelTree, node);
-                Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
+                TestHost.Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
                 return node;
             });
             TreeListNode layerNode = TestHost.Ui(() => All(dbNode.Nodes).Single(n => n.Tag is GMSimpleLayer));
@@ -206,12 +173,12 @@ namespace RalteTec.Tests.G3DMappingBase
             TestHost.Ui(() =>
             {
                 typeof(XtraModelTreeControl).GetField("m_ListNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(modelTree, layerNode);
-                Call(modelTree, "barButtonItemDelete_ItemClick", null, null);
+                TestHost.Call(modelTree, "barButtonItemDelete_ItemClick", null, null);
             });
             Assert.Equal(0, db.XClsIsExist(XClsType.SFeatureCls, clsName));
             Assert.False(TestHost.Ui(() => All(dbNode.Nodes).Any(n => n.Tag is GMSimpleLayer)));
 
-            string file = Path.Combine(Dir, Unique("att") + ".hdf");
+            string file = Path.Combine(Dir, TestHost.Unique("att") + ".hdf");
             TestHost.OnDialog<XtraFormAddGDB>(f =>
             {
                 f.AddFile(file);
@@ -222,7 +189,7 @@ namespace RalteTec.Tests.G3DMappingBase
             Exception reread = Record.Exception(() => TestHost.Ui(() =>
             {
                 typeof(XtraModelTreeControl).GetField("m_ListNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(modelTree, local);
-                Call(modelTree, "barButtonItemAddGDB_ItemClick", null, null);
+                TestHost.Call(modelTree, "barButtonItemAddGDB_ItemClick", null, null);
             }));
             var svr = new Server();
             svr.Connect("RalteTecLocal", "", "");
@@ -240,7 +207,7 @@ namespace RalteTec.Tests.G3DMappingBase
             string clsName = NewObject(db, 2011, 2, 5, 5, 0).ClsName;
             string file = db.GetDBInfo(HDFType.MDB)[0].FileName;
             db.Close();
-            string copy = Path.Combine(Dir, Unique("back") + ".hdf");
+            string copy = Path.Combine(Dir, TestHost.Unique("back") + ".hdf");
             File.Copy(file, copy);
             var svr = new Server();
             svr.Connect("RalteTecLocal", "", "");
@@ -248,8 +215,8 @@ namespace RalteTec.Tests.G3DMappingBase
             Assert.True(svr.AttachGDB(name, copy, "") > 0);
 
             XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
-            TreeList list = Field<TreeList>(modelTree, "treeList1");
-            TestHost.Ui(() => Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
+            TreeList list = TestHost.Field<TreeList>(modelTree, "treeList1");
+            TestHost.Ui(() => TestHost.Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
             TreeListNode local = TestHost.Ui(() => list.Nodes.Cast<TreeListNode>().First(n => ((GMServer)n.Tag).m_name == "RalteTecLocal"));
             // The database alone is read (as its refresh does), so other tests' databases play no part.
             TreeListNode dbNode = TestHost.Ui(() =>
@@ -257,7 +224,7 @@ namespace RalteTec.Tests.G3DMappingBase
                 TreeListNode node = list.AppendNode(new object[] { name }, local);
                 node.Tag = new GMGroups { m_name = name };
                 typeof(XtraModelTreeControl).GetField("m_ListNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(modelTree, node);
-                Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
+                TestHost.Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
                 return node;
             });
             TestHost.Ui(() => Assert.Equal(clsName, ((GMSimpleLayer)All(dbNode.Nodes).Single(n => n.Tag is GMSimpleLayer).Tag).m_name));
@@ -363,7 +330,7 @@ namespace RalteTec.Tests.G3DMappingBase
                 TreeListNode featureNode = layer.m_treeNode.Nodes[1];
                 long oid = ((GMFeatureLayer)featureNode.Tag).FeatureID;
                 featureNode.Checked = false;
-                Call(Tree, "treeList1_AfterCheckNode", Tree.GetTreeList, new NodeEventArgs(featureNode));
+                TestHost.Call(Tree, "treeList1_AfterCheckNode", Tree.GetTreeList, new NodeEventArgs(featureNode));
                 bool visible = true;
                 Assert.Equal(1, GMRunTime.GetFVisiable(App, lines.URL, oid, ref visible));
                 Assert.False(visible);
@@ -372,7 +339,7 @@ namespace RalteTec.Tests.G3DMappingBase
                 XtraEditTreeControl.ICommandUnvisiableHandle handler = layers => hidden.AddRange(layers);
                 XtraEditTreeControl.ICommandUnvisiableEvent += handler;
                 layer.m_treeNode.Checked = false;
-                Call(Tree, "treeList1_AfterCheckNode", Tree.GetTreeList, new NodeEventArgs(layer.m_treeNode));
+                TestHost.Call(Tree, "treeList1_AfterCheckNode", Tree.GetTreeList, new NodeEventArgs(layer.m_treeNode));
                 XtraEditTreeControl.ICommandUnvisiableEvent -= handler;
                 Assert.Equal(LayerState.Invisible, layer.m_g3dLayer.State);
                 Assert.Contains(layer, hidden);
@@ -440,7 +407,7 @@ namespace RalteTec.Tests.G3DMappingBase
             TestHost.Ui(() =>
             {
                 typeof(XtraEditTreeControl).GetField("menuNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Tree, layer.m_treeNode.ParentNode);
-                Call(Tree, "barButtonItemScale_ItemClick", null, null);
+                TestHost.Call(Tree, "barButtonItemScale_ItemClick", null, null);
             });
             XtraEditTreeControl.ICommandChangeScaleEvent -= handler;
             Assert.Equal(4, TestHost.Ui(() => ((ModelLayer)layer.m_g3dLayer).GetScale().Z));

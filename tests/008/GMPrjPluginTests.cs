@@ -29,22 +29,11 @@ namespace RalteTec.Tests.GMPrjPlugin
             get { return G3DMappingBaseTests.Tree; }
         }
 
-        /// <summary>Answers the next open or save file dialog with the path.</summary>
-        private static void OnFileDialog(string path)
-        {
-            G3DMappingBaseTests.OnForm("DialogForm", form =>
-            {
-                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
-                name.Text = path;
-                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
-        }
-
         /// <summary>Creates a project from the 项目/创建 menu command; returns its file.</summary>
         private static string CreateProject()
         {
             TestHost.Ui(() => Tree.CloseDocument());
-            string name = G3DMappingBaseTests.Unique("GMP");
+            string name = TestHost.Unique("GMP");
             TestHost.OnDialog<FormGMPCreate>(f =>
             {
                 f.PrjName = name;
@@ -79,7 +68,7 @@ namespace RalteTec.Tests.GMPrjPlugin
             Assert.False(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<GMPCloseCommand>())));
             Assert.Equal(0, TestHost.Ui(() => G3DMappingBaseTests.View.SceneCtrl.GetScene(0).LayerCount));
 
-            OnFileDialog(file);
+            TestHost.OnFileDialog(file);
             TestHost.Click<GMPOpenCommand>();
             TestHost.Ui(() =>
             {
@@ -97,8 +86,8 @@ namespace RalteTec.Tests.GMPrjPlugin
         public void SaveAs_WritesTheProjectToAnotherFile()
         {
             CreateProject();
-            string other = Path.Combine(G3DMappingBaseTests.Dir, G3DMappingBaseTests.Unique("as") + ".gmw");
-            OnFileDialog(other);
+            string other = Path.Combine(G3DMappingBaseTests.Dir, TestHost.Unique("as") + ".gmw");
+            TestHost.OnFileDialog(other);
             TestHost.Click<GMPSaveAsCommand>();
             Assert.True(File.Exists(other));
             Assert.Equal(other, TestHost.Ui(() => Tree.GeoDocument.FilePath));
@@ -215,7 +204,7 @@ namespace RalteTec.Tests.GMPrjPlugin
             {
                 f.PrjName = name;
                 f.PrjPath = G3DMappingBaseTests.Dir;
-                G3DMappingBaseTests.OnForm("MessageBoxForm", box => { box.Close(); f.Close(); });
+                TestHost.OnForm("MessageBoxForm", box => { box.Close(); f.Close(); });
                 ((Button)f.AcceptButton).PerformClick();
             });
             TestHost.Click<GMPCreateCommand>();
@@ -231,7 +220,7 @@ namespace RalteTec.Tests.GMPrjPlugin
             TestHost.OnDialog<XtraFormAccuracy>(f =>
             {
                 f.Accuracy = "-1";
-                G3DMappingBaseTests.OnForm("MessageBoxForm", box => { box.Close(); f.Close(); });
+                TestHost.OnForm("MessageBoxForm", box => { box.Close(); f.Close(); });
                 ((Button)f.AcceptButton).PerformClick();
             });
             TestHost.Click<GMSetAccuracyCommand>();

@@ -14,6 +14,7 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.Geologic.Map;
 using RalteTec.Geologic.Model.ObjCls;
 using RalteTec.PluginEngine;
+using RalteTec.Tests.G3DMappingBase;
 using Xunit;
 using Record = RalteTec.GeoObjects.Att.Record;
 using Application = System.Windows.Forms.Application;
@@ -28,31 +29,16 @@ namespace RalteTec.Tests.SectionEdit
             get { return TestHost.App; }
         }
 
-        internal static XtraEditTreeControl Tree
-        {
-            get { return TestHost.Ui(() => ((CLDockEditTreeView)App.PluginContainer.DockWindows[typeof(CLDockEditTreeView).ToString()]).WorkSpace); }
-        }
-
-        internal static XtraViewControl View
-        {
-            get { return TestHost.Ui(() => ((CContentsEditView)App.PluginContainer.ContentsViews[typeof(CContentsEditView).ToString()]).EditView); }
-        }
-
-        internal static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
         /// <summary>A new database with a mapping project open on it.</summary>
         internal static DataBase NewProject()
         {
             var svr = new Server();
             Assert.True(svr.Connect("RalteTecLocal", "", ""));
-            DataBase db = svr.OpenGDB(svr.CreateGDB(Unique("T009_"), "", ""));
+            DataBase db = svr.OpenGDB(svr.CreateGDB(TestHost.Unique("T009_"), "", ""));
             string dir = Path.Combine(Path.GetTempPath(), "t009");
             Directory.CreateDirectory(dir);
-            string name = Unique("P");
-            TestHost.Ui(() => Assert.True(Tree.NewDocument(name, Path.Combine(dir, name + ".gmw"), db.URL)));
+            string name = TestHost.Unique("P");
+            TestHost.Ui(() => Assert.True(G3DMappingBaseTests.Tree.NewDocument(name, Path.Combine(dir, name + ".gmw"), db.URL)));
             return db;
         }
 
@@ -83,11 +69,11 @@ namespace RalteTec.Tests.SectionEdit
         /// </summary>
         internal static SFeatureCls NewSectionModel(DataBase db)
         {
-            int ds = db.CreateFds(Unique("D"), 0);
+            int ds = db.CreateFds(TestHost.Unique("D"), 0);
             var fields = new Fields();
             fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
             fields.AppendField(new Field { FieldName = "地层编码", FieldType = FieldType.String, FieldLength = 20 });
-            string name = Unique("S");
+            string name = TestHost.Unique("S");
             SFeatureCls section = Class(db, ds, name, GeomType.Surface, fields);
             for (int i = 0; i < 2; i++)
             {
@@ -129,11 +115,11 @@ namespace RalteTec.Tests.SectionEdit
         /// </summary>
         internal static SFeatureCls NewLinkSection(DataBase db)
         {
-            int ds = db.CreateFds(Unique("D"), 0);
+            int ds = db.CreateFds(TestHost.Unique("D"), 0);
             var fields = new Fields();
             fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
             fields.AppendField(new Field { FieldName = "地层编码", FieldType = FieldType.String, FieldLength = 20 });
-            string name = Unique("L");
+            string name = TestHost.Unique("L");
             SFeatureCls section = Class(db, ds, name, GeomType.Surface, fields);
             foreach (double x in new[] { 0.0, 50 })
             {
@@ -180,9 +166,9 @@ namespace RalteTec.Tests.SectionEdit
         {
             TestHost.Ui(() =>
             {
-                Control scene = View.SceneCtrl;
+                Control scene = G3DMappingBaseTests.View.SceneCtrl;
                 var p = (System.Drawing.PointF)scene.GetType().GetMethod("ToScreen", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scene, new object[] { x, y });
-                Call(scene, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, (int)Math.Round(p.X), (int)Math.Round(p.Y), 0));
+                TestHost.Call(scene, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, (int)Math.Round(p.X), (int)Math.Round(p.Y), 0));
             });
         }
 
@@ -192,19 +178,9 @@ namespace RalteTec.Tests.SectionEdit
             return TestHost.Ui(() =>
             {
                 var layer = (GMSimpleLayer)GMRunTime.GetGMLayerByURL(App, url);
-                Tree.GetTreeList.FocusedNode = layer.m_treeNode;
+                G3DMappingBaseTests.Tree.GetTreeList.FocusedNode = layer.m_treeNode;
                 return layer;
             });
-        }
-
-        internal static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        internal static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
         /// <summary>Sends a mouse button press and release to a view at the pixel of a map point (as a click on it does).</summary>
@@ -218,10 +194,10 @@ namespace RalteTec.Tests.SectionEdit
         {
             TestHost.Ui(() =>
             {
-                Call(view, "OnMouseDown", Mouse(trans, x0, y0, button));
+                TestHost.Call(view, "OnMouseDown", Mouse(trans, x0, y0, button));
                 if (x1 != x0 || y1 != y0)
-                    Call(view, "OnMouseMove", Mouse(trans, x1, y1, button));
-                Call(view, "OnMouseUp", Mouse(trans, x1, y1, button));
+                    TestHost.Call(view, "OnMouseMove", Mouse(trans, x1, y1, button));
+                TestHost.Call(view, "OnMouseUp", Mouse(trans, x1, y1, button));
             });
         }
 
@@ -242,24 +218,6 @@ namespace RalteTec.Tests.SectionEdit
             double wx = 0, wy = 0;
             trans.LpToWp(x, y, ref wx, ref wy);
             return new MouseEventArgs(button, 1, (int)Math.Round(wx), (int)Math.Round(wy), 0);
-        }
-
-        /// <summary>Answers the next form of the type name that opens (message boxes are "MessageBoxForm").</summary>
-        internal static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    answer(form);
-                };
-                timer.Start();
-            });
         }
 
         /// <summary>The open form of the type (shown by the job), or null.</summary>

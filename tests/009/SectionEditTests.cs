@@ -11,6 +11,7 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.GISControl;
+using RalteTec.Tests.G3DMappingBase;
 using Xunit;
 
 namespace RalteTec.Tests.SectionEdit
@@ -19,7 +20,7 @@ namespace RalteTec.Tests.SectionEdit
     {
         private static MapControl Map
         {
-            get { return SectionData.View.BaseMapCtrl; }
+            get { return G3DMappingBaseTests.View.BaseMapCtrl; }
         }
 
         /// <summary>The outer rings of the features of a region class, rounded to 0.1, in id order.</summary>
@@ -49,12 +50,12 @@ namespace RalteTec.Tests.SectionEdit
 
         private static void Text(Form form, string field, string text)
         {
-            SectionData.Field<TextEdit>(form, field).Text = text;
+            TestHost.Field<TextEdit>(form, field).Text = text;
         }
 
         private static void Ok(Form form)
         {
-            SectionData.Call(form, form is DragParam || form is FaultParam || form is AttStruSel || form is UserSurfaceSfcls || form is CreateSurfaceForm || form is SaveUntilCell
+            TestHost.Call(form, form is DragParam || form is FaultParam || form is AttStruSel || form is UserSurfaceSfcls || form is CreateSurfaceForm || form is SaveUntilCell
                 ? "simpleButtonOK_Click" : "simpleButton_OK_Click", null, EventArgs.Empty);
         }
 
@@ -66,11 +67,11 @@ namespace RalteTec.Tests.SectionEdit
             // A virtual section another job left uncommitted: the prompt to clear it is answered Yes.
             DummySectionData left = DummySectionData.CreateSingtion();
             if (left.GetSectionURL() != "" && left.Section3DLayer != null)
-                SectionData.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+                TestHost.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
             TestHost.Click<UnitlMakeDumSectionMode>();
             DummSection dialog = SectionData.Open<DummSection>();
             Assert.NotNull(dialog);
-            TestHost.Ui(() => SectionData.Call(dialog, "simpleButton1_Click", null, EventArgs.Empty));
+            TestHost.Ui(() => TestHost.Call(dialog, "simpleButton1_Click", null, EventArgs.Empty));
             return DummySectionData.CreateSingtion();
         }
 
@@ -174,7 +175,7 @@ namespace RalteTec.Tests.SectionEdit
                 Text(f, "textEditName", "单元");
                 Ok(f);
             });
-            SectionData.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Click<UnitlSectionSave>();
 
             string prefix = section.URL.Substring(0, section.URL.LastIndexOf('/') + 1);
@@ -373,7 +374,7 @@ namespace RalteTec.Tests.SectionEdit
 
             TestHost.OnDialog<RalteTec.MapEditor.InputRadius>(f =>
             {
-                f.Radius = double.Parse(SectionData.Field<TextEdit>(f, "textEdit_Length").Text) / 11;
+                f.Radius = double.Parse(TestHost.Field<TextEdit>(f, "textEdit_Length").Text) / 11;
                 Ok(f);
             });
             TestHost.Click<LinkEditReduce>();
@@ -416,9 +417,9 @@ namespace RalteTec.Tests.SectionEdit
 
             // The jump looks at the middle of the section (plan x 50) from beside it.
             TestHost.Click<LinkEditJump>();
-            var scene = SectionData.View.SceneCtrl;
-            double x = TestHost.Ui(() => (double)SectionData.Field<double>(scene, "centerX"));
-            double y = TestHost.Ui(() => (double)SectionData.Field<double>(scene, "centerY"));
+            var scene = G3DMappingBaseTests.View.SceneCtrl;
+            double x = TestHost.Ui(() => (double)TestHost.Field<double>(scene, "centerX"));
+            double y = TestHost.Ui(() => (double)TestHost.Field<double>(scene, "centerY"));
             Assert.Equal(50, x, 3);
             Assert.NotEqual(20, y, 3);
             TestHost.Click<LinkEditEnd>();
@@ -471,7 +472,7 @@ namespace RalteTec.Tests.SectionEdit
             SFeatureCls section;
             DummySectionData data = StartVirtualSection(out section);
             TestHost.Click<DumSectionAddFault>();
-            TestHost.OnDialog<FaultParam>(f => SectionData.Call(f, "Close"));
+            TestHost.OnDialog<FaultParam>(f => TestHost.Call(f, "Close"));
             SectionData.ClickAt(Map, Map.Transformation, 500, 110);
             SectionData.ClickAt(Map, Map.Transformation, 600, -10);
             Assert.Equal(2, Rings(Open(data.GetSectionURL())).Count);
@@ -538,9 +539,9 @@ namespace RalteTec.Tests.SectionEdit
         {
             TestHost.Ui(() => LinkEditSingle.Clear());
             string message = null;
-            SectionData.OnForm("MessageBoxForm", f =>
+            TestHost.OnForm("MessageBoxForm", f =>
             {
-                message = SectionData.Field<string>(f, "msgbox_text");
+                message = TestHost.Field<string>(f, "msgbox_text");
                 f.Close();
             });
             TestHost.Click<LinkEditAddPnt>();

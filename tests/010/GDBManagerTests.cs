@@ -35,48 +35,10 @@ namespace RalteTec.Tests.GDBManager
             }
         }
 
-        private static string NewName(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First();
-        }
-
-        /// <summary>Answers the next form with the type name that opens (message boxes, file dialogs).</summary>
-        private static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    answer(form);
-                };
-                timer.Start();
-            });
-        }
-
         /// <summary>Answers the next message box with the button of that text ("OK", "Cancel", ...).</summary>
         private static void OnMessageBox(string button)
         {
-            OnForm("MessageBoxForm", form => form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
-        }
-
-        private static void OnFileDialog(string path)
-        {
-            OnForm("DialogForm", form =>
-            {
-                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
-                name.Text = path;
-                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
+            TestHost.OnForm("MessageBoxForm", form => form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
         }
 
         /// <summary>Clicks an item of the catalog's own tool bar by its caption.</summary>
@@ -91,7 +53,7 @@ namespace RalteTec.Tests.GDBManager
         private static Func<string> OnMessage()
         {
             string text = null;
-            OnForm("MessageBoxForm", form =>
+            TestHost.OnForm("MessageBoxForm", form =>
             {
                 text = (string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
                 form.Close();
@@ -152,12 +114,12 @@ namespace RalteTec.Tests.GDBManager
         /// <summary>A new database on the local data source, created through the source's menu.</summary>
         private static DataBase NewDatabase()
         {
-            string name = NewName("db");
+            string name = TestHost.Unique("db");
             Directory.CreateDirectory(Dir);
             TestHost.OnDialog<CreateGeoDataBase>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
-                Find<TextEdit>(dlg, "textEdit_DataFile").Text = Path.Combine(Dir, name + ".hdf");
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                TestHost.Find<TextEdit>(dlg, "textEdit_DataFile").Text = Path.Combine(Dir, name + ".hdf");
                 Ok(dlg);
             });
             Menu(Node(Local), "dataSourcePopMenu", 3);
@@ -172,7 +134,7 @@ namespace RalteTec.Tests.GDBManager
         /// <summary>A point class with a string field "kind", created through the spatial data menu.</summary>
         private static string NewPointClass(DataBase db)
         {
-            string name = NewName("pts");
+            string name = TestHost.Unique("pts");
             TestHost.OnDialog<CreateXCls>(dlg =>
             {
                 dlg.ClsType = XClsType.SFeatureCls;
@@ -180,7 +142,7 @@ namespace RalteTec.Tests.GDBManager
             });
             TestHost.OnDialog<CreateSFeatureCls>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
                 dlg.FieldsTable.Rows.Add("kind", "String", 20);
                 Ok(dlg);
             });
@@ -246,7 +208,7 @@ namespace RalteTec.Tests.GDBManager
             SearchDatas search = TestHost.Ui(() => TestHost.Plugin<DWSearch>().Search);
             TestHost.Ui(() =>
             {
-                Find<ComboBoxEdit>(search, "comboBox_Text").Text = cls.Substring(1);
+                TestHost.Find<ComboBoxEdit>(search, "comboBox_Text").Text = cls.Substring(1);
                 search.Search();
             });
             DataTable results = TestHost.Ui(() => search.Results);
@@ -262,7 +224,7 @@ namespace RalteTec.Tests.GDBManager
         {
             TestHost.OnDialog<PreviewSettings>(dlg =>
             {
-                Find<SpinEdit>(dlg, "spinEdit_Vector").Value = 1234;
+                TestHost.Find<SpinEdit>(dlg, "spinEdit_Vector").Value = 1234;
                 Ok(dlg);
             });
             TestHost.Click<PreviewOptions>();
@@ -273,10 +235,10 @@ namespace RalteTec.Tests.GDBManager
         [Fact]
         public void DataSourceConfigAndConnect()
         {
-            string name = NewName("src");
+            string name = TestHost.Unique("src");
             TestHost.OnDialog<ClientConfigManage>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
                 Assert.True(dlg.AddSource());
                 Ok(dlg);
             });
@@ -295,7 +257,7 @@ namespace RalteTec.Tests.GDBManager
         public void CatalogToolBar()
         {
             NewDatabase();
-            string name = NewName("bar");
+            string name = TestHost.Unique("bar");
             TestHost.Ui(() =>
             {
                 var server = new Server();
@@ -330,8 +292,8 @@ namespace RalteTec.Tests.GDBManager
             Assert.Null(Node(Local, name));
             TestHost.OnDialog<AttachDatabase>(dlg =>
             {
-                Find<ButtonEdit>(dlg, "buttonEdit_DataFile").Text = file;
-                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                TestHost.Find<ButtonEdit>(dlg, "buttonEdit_DataFile").Text = file;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
                 Ok(dlg);
             });
             Menu(Node(Local), "dataSourcePopMenu", 4);
@@ -356,13 +318,13 @@ namespace RalteTec.Tests.GDBManager
             string file = db.GetDBInfo(HDFType.MDB)[0].FileName;
             OnMessageBox("OK");
             Menu(Node(Local, db.Name), "dataBasePopMenu", 4);
-            string copy = Path.Combine(Dir, NewName("copy") + ".hdf");
+            string copy = Path.Combine(Dir, TestHost.Unique("copy") + ".hdf");
             File.Copy(file, copy);
-            string back = NewName("back");
+            string back = TestHost.Unique("back");
             TestHost.OnDialog<AttachDatabase>(dlg =>
             {
-                Find<ButtonEdit>(dlg, "buttonEdit_DataFile").Text = copy;
-                Find<TextEdit>(dlg, "textEdit_Name").Text = back;
+                TestHost.Find<ButtonEdit>(dlg, "buttonEdit_DataFile").Text = copy;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = back;
                 Ok(dlg);
             });
             Menu(Node(Local), "dataSourcePopMenu", 4);
@@ -403,15 +365,15 @@ namespace RalteTec.Tests.GDBManager
             foreach (var create in new[] { Tuple.Create(XClsType.FeatureDataSet, typeof(CreateFeatureDataSet)), Tuple.Create(XClsType.MapSet, typeof(CreateMapSet)),
                 Tuple.Create(XClsType.RasterCatalog, typeof(CreateRasterCatalog)) })
             {
-                string name = NewName("new");
+                string name = TestHost.Unique("new");
                 TestHost.OnDialog<CreateXCls>(dlg =>
                 {
                     dlg.ClsType = create.Item1;
                     Ok(dlg);
                 });
-                OnForm(create.Item2.Name, dlg =>
+                TestHost.OnForm(create.Item2.Name, dlg =>
                 {
-                    Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                    TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
                     Ok(dlg);
                 });
                 Menu(data, "spaceDataPopMenu", 1);
@@ -419,12 +381,12 @@ namespace RalteTec.Tests.GDBManager
                 Assert.True(under(TestHost.Ui(() => data.Nodes.Cast<TreeListNode>().First(n => n[0] as string == container)), name), container);
             }
 
-            string domain = NewName("dom");
+            string domain = TestHost.Unique("dom");
             TestHost.OnDialog<GDBDomain>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
-                Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
-                Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
                 Ok(dlg);
             });
             Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
@@ -442,10 +404,10 @@ namespace RalteTec.Tests.GDBManager
         {
             DataBase db = NewDatabase();
             Directory.CreateDirectory(Dir);
-            string name = NewName("tab");
+            string name = TestHost.Unique("tab");
             string file = Path.Combine(Dir, name + ".csv");
             File.WriteAllLines(file, new[] { "name,depth", "a,1.5", "b,2.5" });
-            OnFileDialog(file);
+            TestHost.OnFileDialog(file);
             Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 203);
             var cls = new ObjectCls(db);
             Assert.True(cls.Open(name));
@@ -459,7 +421,7 @@ namespace RalteTec.Tests.GDBManager
         public void ExportedClassImportsBack()
         {
             DataBase db = NewDatabase();
-            string name = NewName("reg");
+            string name = TestHost.Unique("reg");
             var fields = new Fields();
             fields.AppendField(new Field { FieldName = "name", FieldType = FieldType.CharString, MskLength = 40 });
             fields.AppendField(new Field { FieldName = "depth", FieldType = FieldType.Double });
@@ -506,10 +468,10 @@ namespace RalteTec.Tests.GDBManager
             for (int kind = 0; kind < extensions.Length; kind++)
             {
                 string file = Path.Combine(Dir, name + "_" + kind + extensions[kind]);
-                OnFileDialog(file);
+                TestHost.OnFileDialog(file);
                 Menu(ClassNode(db, name), "sfClsSubPopMenu", 201 + kind);
                 Assert.True(File.Exists(file), file);
-                OnFileDialog(file);
+                TestHost.OnFileDialog(file);
                 Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 201 + kind);
                 var back = new SFeatureCls(db);
                 Assert.True(back.Open(name + "_" + kind), extensions[kind]);
@@ -526,7 +488,7 @@ namespace RalteTec.Tests.GDBManager
         public void PictureImportsWithItsPixels()
         {
             DataBase db = NewDatabase();
-            string name = NewName("pic");
+            string name = TestHost.Unique("pic");
             Directory.CreateDirectory(Dir);
             string file = Path.Combine(Dir, name + ".png");
             using (var picture = new System.Drawing.Bitmap(3, 2))
@@ -540,7 +502,7 @@ namespace RalteTec.Tests.GDBManager
                 picture.Save(file, System.Drawing.Imaging.ImageFormat.Png);
             }
             TreeListNode rasters = Node(Local, db.Name, Res.String_SpatialData, Res.String_RasterDataSet);
-            OnFileDialog(file);
+            TestHost.OnFileDialog(file);
             Menu(rasters, "rasterPopMenu", 201);
             Func<string, string> pixels = n => TestHost.Ui(() =>
             {
@@ -558,10 +520,10 @@ namespace RalteTec.Tests.GDBManager
             for (int kind = 0; kind < extensions.Length; kind++)
             {
                 string copy = Path.Combine(Dir, name + "_" + kind + extensions[kind]);
-                OnFileDialog(copy);
+                TestHost.OnFileDialog(copy);
                 Menu(Node(Local, db.Name, Res.String_SpatialData, Res.String_RasterDataSet, name), "rasterSubPopMenu", 201 + kind);
                 Assert.True(File.Exists(copy), copy);
-                OnFileDialog(copy);
+                TestHost.OnFileDialog(copy);
                 Menu(rasters, "rasterPopMenu", 201 + kind);
                 Assert.Equal(pixels(name), pixels(name + "_" + kind));
             }
@@ -576,7 +538,7 @@ namespace RalteTec.Tests.GDBManager
             string renamed = name + "r";
             TestHost.OnDialog<XClsRename>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = renamed;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = renamed;
                 Ok(dlg);
             });
             Menu(ClassNode(db, name), "sfClsSubPopMenu", 13);
@@ -612,10 +574,10 @@ namespace RalteTec.Tests.GDBManager
         {
             DataBase db = NewDatabase();
             string points = NewPointClass(db);
-            string bodies = NewName("bod");
+            string bodies = TestHost.Unique("bod");
             new SFeatureCls(db).Create(bodies, GeomType.Entity);
-            var map = new RalteTec.GeoMap.Map { Name = NewName("map") };
-            var scene = new RalteTec.Scene3D.Scene { Name = NewName("scene") };
+            var map = new RalteTec.GeoMap.Map { Name = TestHost.Unique("map") };
+            var scene = new RalteTec.Scene3D.Scene { Name = TestHost.Unique("scene") };
             RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
             TestHost.Ui(() =>
             {
@@ -651,10 +613,10 @@ namespace RalteTec.Tests.GDBManager
         {
             DataBase db = NewDatabase();
             string a = NewPointClass(db), b = NewPointClass(db), c = NewPointClass(db);
-            var map = new RalteTec.GeoMap.Map { Name = NewName("map") };
+            var map = new RalteTec.GeoMap.Map { Name = TestHost.Unique("map") };
             TreeListNode nodeA = ClassNode(db, a), nodeB = Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls, b);
             TreeListNode nodeC = Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls, c);
-            var tree = TestHost.Ui(() => Find<DevExpress.XtraTreeList.TreeList>(Catalog, "treeList1"));
+            var tree = TestHost.Ui(() => TestHost.Find<DevExpress.XtraTreeList.TreeList>(Catalog, "treeList1"));
             Func<string[]> selection = () => TestHost.Ui(() => tree.Selection.Select(n => n[0] as string).OrderBy(n => n).ToArray());
             Click(tree, nodeA, false);
             Click(tree, nodeB, true);
@@ -664,17 +626,10 @@ namespace RalteTec.Tests.GDBManager
             TestHost.Ui(() =>
             {
                 System.Drawing.Point at = Centre(tree, nodeC);
-                Release(tree, at);
-                Mouse(tree, "OnMouseDown", at);
+                TestHost.Release(tree, at);
+                TestHost.Mouse(tree, "OnMouseDown", at);
             });
-            Func<Func<bool>, bool> poll = done =>
-            {
-                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; System.Threading.Thread.Sleep(50))
-                    if (done())
-                        return true;
-                return false;
-            };
-            Assert.True(poll(() => selection().SequenceEqual(new[] { c })), "the quick click leaves the class clicked the one selected");
+            Assert.True(TestHost.Poll(() => selection().SequenceEqual(new[] { c })), "the quick click leaves the class clicked the one selected");
             Click(tree, nodeA, true);
             Click(tree, nodeB, true);
             Click(tree, nodeB, true);
@@ -706,8 +661,8 @@ namespace RalteTec.Tests.GDBManager
                 keys[(int)Keys.ControlKey] = (byte)(ctrl ? 0x80 : 0);
                 try
                 {
-                    Mouse(tree, "OnMouseDown", at);
-                    Mouse(tree, "OnMouseUp", at);
+                    TestHost.Mouse(tree, "OnMouseDown", at);
+                    TestHost.Mouse(tree, "OnMouseUp", at);
                 }
                 finally
                 {
@@ -727,7 +682,7 @@ namespace RalteTec.Tests.GDBManager
             {
                 if (selected != null)
                     catalog.LocateToTrNode(selected);
-                return Find<Control>(catalog, "treeList1");
+                return TestHost.Find<Control>(catalog, "treeList1");
             });
             Control target = RalteTec.WorkSpace.WorkSpacePanel.Tree, page = target;
             while (!(page is TabPage))
@@ -744,31 +699,24 @@ namespace RalteTec.Tests.GDBManager
                 source.GiveFeedback += feedback;
                 return Centre(source, pressed);
             });
-            TestHost.Ui(() => Mouse(source, "OnMouseDown", at));
+            TestHost.Ui(() => TestHost.Mouse(source, "OnMouseDown", at));
             IAsyncResult drag = source.BeginInvoke((MethodInvoker)delegate
             {
                 for (int i = 1; i <= 2; i++)
-                    Mouse(source, "OnMouseMove", new System.Drawing.Point(at.X + i * (SystemInformation.DragSize.Width + 1), at.Y));
+                    TestHost.Mouse(source, "OnMouseMove", new System.Drawing.Point(at.X + i * (SystemInformation.DragSize.Width + 1), at.Y));
             });
-            Func<Func<bool>, bool> poll = done =>
-            {
-                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; System.Threading.Thread.Sleep(50))
-                    if (done())
-                        return true;
-                return false;
-            };
             Pointer(source, () =>
             {
                 System.Drawing.Rectangle tab = tabs.GetTabRect(tabs.TabPages.IndexOf((TabPage)page));
                 return tabs.PointToScreen(new System.Drawing.Point(tab.X + tab.Width / 2, tab.Y + tab.Height / 2));
             });
-            bool shown = poll(() => (bool)source.Invoke((Func<bool>)(() => tabs.SelectedTab == page)));
+            bool shown = TestHost.Poll(() => (bool)source.Invoke((Func<bool>)(() => tabs.SelectedTab == page)));
             Pointer(source, () => target.PointToScreen(Centre(target, item)));
-            bool taken = poll(() => answered);
-            Release(source);
+            bool taken = TestHost.Poll(() => answered);
+            TestHost.Release(source);
             Assert.True(drag.AsyncWaitHandle.WaitOne(10000));
             // The drop comes to the tree as a message of its own, after the drag loop has ended.
-            bool done = poll(() => (bool)source.Invoke((Func<bool>)(() => dropped)));
+            bool done = TestHost.Poll(() => (bool)source.Invoke((Func<bool>)(() => dropped)));
             TestHost.Ui(() =>
             {
                 target.DragOver -= onTree;
@@ -786,25 +734,10 @@ namespace RalteTec.Tests.GDBManager
             return new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2);
         }
 
-        private static void Mouse(Control control, string name, System.Drawing.Point at)
-        {
-            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, name == "OnMouseDown" ? 1 : 0, at.X, at.Y, 0) });
-        }
-
         /// <summary>Moves the X pointer, that Mono's drag loop follows, to the screen point.</summary>
         private static void Pointer(Control control, Func<System.Drawing.Point> to)
         {
             control.Invoke((MethodInvoker)(() => Cursor.Position = to()));
-        }
-
-        /// <summary>Posts the left button's release (at the control's point) to the control's thread, as the X server's event
-        /// comes; it ends Mono's drag loop.</summary>
-        private static void Release(Control control, System.Drawing.Point at = default(System.Drawing.Point))
-        {
-            var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
-            control.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { control.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x202), IntPtr.Zero, (IntPtr)(at.Y << 16 | at.X) })));
         }
 
         private static System.Collections.Generic.IEnumerable<TreeNode> TreeNodes(TreeNodeCollection nodes)
@@ -835,7 +768,7 @@ namespace RalteTec.Tests.GDBManager
         public void CreateDialogTakesTypedFields()
         {
             DataBase db = NewDatabase();
-            string name = NewName("pts");
+            string name = TestHost.Unique("pts");
             TestHost.OnDialog<CreateXCls>(dlg =>
             {
                 dlg.ClsType = XClsType.SFeatureCls;
@@ -843,8 +776,8 @@ namespace RalteTec.Tests.GDBManager
             });
             TestHost.OnDialog<CreateSFeatureCls>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
-                DataGridView grid = Find<DevExpress.XtraGrid.GridControl>(dlg, "gridControl_Fields").Controls.OfType<DataGridView>().Single();
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                DataGridView grid = TestHost.Find<DevExpress.XtraGrid.GridControl>(dlg, "gridControl_Fields").Controls.OfType<DataGridView>().Single();
                 TypeRow(grid, "depth", "Double", "12");
                 TypeRow(grid, "tmp", "Int", "4");
                 TypeRow(grid, "kind", "String", "20");
@@ -931,12 +864,12 @@ namespace RalteTec.Tests.GDBManager
             object[] items = null;
             TestHost.OnDialog<GDBDomain>(dlg =>
             {
-                ComboBoxEdit fieldType = Find<ComboBoxEdit>(dlg, "comboBox_FieldType");
+                ComboBoxEdit fieldType = TestHost.Find<ComboBoxEdit>(dlg, "comboBox_FieldType");
                 items = fieldType.Properties.Items.ToArray();
                 fieldType.SelectedIndex = 1;
-                Find<TextEdit>(dlg, "textEdit_Name").Text = NewName("dom");
-                Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
-                Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = TestHost.Unique("dom");
+                TestHost.Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
                 Ok(dlg);
             });
             Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
@@ -955,11 +888,11 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(kinds.Distinct().Count(), kinds.Count);
             TreeListNode section = Node(Local, db.Name, Res.String_SRS, RalteTec.UI.Controls.LanguageConvert.SRefTypeConvert(RalteTec.GeoObjects.SpatialRef.SRefType.Section));
 
-            string name = NewName("srs");
+            string name = TestHost.Unique("srs");
             TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.CUSpatialReference>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = name;
-                Find<ComboBoxEdit>(dlg, "comboBox_Unit").SelectedItem = "Kilometer";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                TestHost.Find<ComboBoxEdit>(dlg, "comboBox_Unit").SelectedItem = "Kilometer";
                 Ok(dlg);
             });
             Assert.Equal("defSrefPopMenu", PopupClick(section, Res.String_NewGeoCoord));
@@ -970,13 +903,13 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_KMeter, TestHost.Ui(() => db.SpatialRefMng.Get(db.SpatialRefMng.GetID(name)).Unit));
 
             string file = Path.Combine(Dir, name + ".xml");
-            OnFileDialog(file);
+            TestHost.OnFileDialog(file);
             Assert.Equal("sRefItemPopMenu", PopupClick(child(name), Res.String_Export));
             Assert.Contains(name, File.ReadAllText(file));
 
             TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.CUSpatialReference>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = name + "b";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name + "b";
                 Ok(dlg);
             });
             PopupClick(child(name), Res.String_Properties);
@@ -988,7 +921,7 @@ namespace RalteTec.Tests.GDBManager
             Assert.Null(child(name + "b"));
             Assert.False(stored(name + "b"));
 
-            OnFileDialog(file);
+            TestHost.OnFileDialog(file);
             PopupClick(section, Res.String_ImportSRef + "Xml");
             Assert.NotNull(child(name));
             Assert.True(stored(name));
@@ -1000,21 +933,21 @@ namespace RalteTec.Tests.GDBManager
         {
             DataBase db = NewDatabase();
             NewPointClass(db);
-            string domain = NewName("dom");
+            string domain = TestHost.Unique("dom");
             TestHost.OnDialog<GDBDomain>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
-                Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
-                Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
                 Ok(dlg);
             });
             Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
             Assert.Single(db.DomainMng.GetIDList(DomainType.DMT_RANGE) ?? new System.Collections.Generic.List<int>());
 
-            string rule = NewName("rule");
+            string rule = TestHost.Unique("rule");
             TestHost.OnDialog<CreateAttRule>(dlg =>
             {
-                Find<TextEdit>(dlg, "textEdit_Name").Text = rule;
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = rule;
                 Ok(dlg);
             });
             Menu(Node(Local, db.Name, Res.String_Rule, Res.String_AttributeRule), "rulePopMenu", 1);
@@ -1054,17 +987,9 @@ namespace RalteTec.Tests.GDBManager
                     Control pressed = rows.GetChildAtPoint(at) ?? rows;
                     at = pressed.PointToClient(rows.PointToScreen(at));
                     foreach (int message in new[] { 0x201, 0x202 })
-                        SendMessage(pressed, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X));
+                        TestHost.SendMessage(pressed, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X));
                 });
-                foreach (char key in edit[1])
-                    TestHost.Ui(() =>
-                    {
-                        Control focused = Descendants(view).FirstOrDefault(c => c.Focused);
-                        if (focused == null)
-                            return;
-                        SendMessage(focused, 0x100, (IntPtr)char.ToUpperInvariant(key), IntPtr.Zero);
-                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
-                    });
+                TestHost.Type(view, edit[1]);
                 TestHost.Ui(() => item(edit[2]).PerformClick());
             }
             var cls = new SFeatureCls(db);
@@ -1113,18 +1038,6 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(new[] { "Load...", "Clear", "Thumbnail" }, TestHost.Ui(() => new[] { "simpleButton_MDAnnexLoad", "simpleButton_MDAnnexClear", "simpleButton_MDThumbnail" }.Select(b => ((Control)field(b)).Text).ToArray()));
             Assert.False(TestHost.Ui(() => ((Control)field("popupContainerControl1")).Visible));
             TestHost.Ui(() => bar.Items.Cast<ToolStripItem>().First(i => i.Text == "Cancel").PerformClick());
-        }
-
-        /// <summary>Hands the control a window message (a mouse button or a key), as Mono's message loop does.</summary>
-        private static void SendMessage(Control control, int message, IntPtr wParam, IntPtr lParam)
-        {
-            typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(control, new object[] { Message.Create(control.Handle, message, wParam, lParam) });
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control root)
-        {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         // Job 14: the class menu's preview draws the class's features on the graph tab's map and lists their attributes.
@@ -1205,7 +1118,7 @@ namespace RalteTec.Tests.GDBManager
         public void DuplicateClassNameRefused()
         {
             DataBase db = DataBase.OpenTempDB();
-            string name = NewName("dup");
+            string name = TestHost.Unique("dup");
             Assert.True(new SFeatureCls(db).Create(name, GeomType.Line, 0, 0, new Fields()) > 0);
             Assert.True(new SFeatureCls(db).Create(name, GeomType.Line, 0, 0, new Fields()) <= 0);
             Assert.True(new SFeatureCls(db).Create("", GeomType.Line, 0, 0, new Fields()) <= 0);
@@ -1217,16 +1130,16 @@ namespace RalteTec.Tests.GDBManager
         {
             var server = new Server();
             Assert.True(server.Connect(Local, "", ""));
-            string name = NewName("rdb");
+            string name = TestHost.Unique("rdb");
             Assert.True(server.CreateGDB(name, "", "") > 0);
             Assert.Equal(-1003, server.CreateGDB(name, "", ""));
             string file = Path.Combine(Dir, name + ".hdf");
-            int id = server.AttachGDB(NewName("att"), file, "");
+            int id = server.AttachGDB(TestHost.Unique("att"), file, "");
             Assert.True(id > 0);
-            Assert.Equal(-1004, server.AttachGDB(NewName("att"), file, ""));
+            Assert.Equal(-1004, server.AttachGDB(TestHost.Unique("att"), file, ""));
             new ObjectCls(server.OpenGDB(id)).Create("kept", 0, 0, new Fields());
             Assert.True(server.DetachGDB(id));
-            DataBase back = server.OpenGDB(server.AttachGDB(NewName("back"), file, ""));
+            DataBase back = server.OpenGDB(server.AttachGDB(TestHost.Unique("back"), file, ""));
             Assert.True(back.XClsIsExist(XClsType.ObjectCls, "kept") > 0);
             Assert.True(server.DeleteGDB(name));
             Assert.Null(server.OpenGDB(name));

@@ -36,14 +36,6 @@ namespace RalteTec.Tests.GeologicModel
             return cls;
         }
 
-        private static GeoVarLine Line(params double[] xy)
-        {
-            var line = new GeoVarLine();
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                line.Append(new Dot(xy[i], xy[i + 1]));
-            return line;
-        }
-
         private static GeoAnySurface Square(double z)
         {
             var s = new GeoAnySurface();
@@ -84,11 +76,11 @@ namespace RalteTec.Tests.GeologicModel
         {
             DataBase db = NewDb();
             SFeatureCls trace = NewCls(db, "trace", GeomType.Line);
-            trace.Append(Line(1000, 2000, 1000, 2100), null, null);
+            trace.Append(TestHost.Line(1000, 2000, 1000, 2100), null, null);
             SFeatureCls regs = NewCls(db, "regs", GeomType.Line);
-            regs.Append(Line(0, 50, 40, 50, 40, 80, 0, 80), null, null);
+            regs.Append(TestHost.Line(0, 50, 40, 50, 40, 80, 0, 80), null, null);
             SFeatureCls pos = NewCls(db, "pos", GeomType.Line);
-            pos.Append(Line(20, 100, 20, 0), null, null);
+            pos.Append(TestHost.Line(20, 100, 20, 0), null, null);
             SFeatureCls surfaces = NewCls(db, "sect3d", GeomType.Surface), centre = NewCls(db, "centre", GeomType.Line);
             var sec = new SectImpotParam { strPubPath = db.URL + "/sfcls/", strSecLinName = "trace", strRegName = "regs", strLinName = "pos" };
             int n = GeoMode.ImportSectMap(db, sec, surfaces, null, centre, true, true, false, 0.02, 0.02, false, IntPtr.Zero);

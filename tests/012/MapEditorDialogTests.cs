@@ -24,16 +24,6 @@ namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorDialogTests
     {
-        private static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static void Call(object o, string name)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>A static setting of the editor's internal classes (RvsValueClass, FormatParam).</summary>
         private static object Setting(string type, string name)
         {
@@ -42,24 +32,16 @@ namespace RalteTec.Tests.MapEditor
             return m is System.Reflection.FieldInfo ? ((System.Reflection.FieldInfo)m).GetValue(null) : ((PropertyInfo)m).GetValue(null);
         }
 
-        private static GeoVarLine VLine(params double[] xy)
-        {
-            var dots = new Dots3D();
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                dots.Append(xy[i], xy[i + 1], 0);
-            return new GeoVarLine(dots);
-        }
-
         [Fact]
         public void CutLineRatio_OneToThree_CutsTheClickedLineAtAQuarterOfItsLength()
         {
-            SFeatureCls cls = M.NewClass(GeomType.Line, VLine(10, 50, 90, 50));
+            SFeatureCls cls = M.NewClass(GeomType.Line, M.VarLine(10, 50, 90, 50));
             MapControl control = M.OpenMap(M.Layer(cls, "lines"));
             TestHost.OnDialog<CutLineForm>(f =>
             {
-                F<RadioGroup>(f, "radioGroup_CutType").SelectedIndex = 1;
-                F<SpinEdit>(f, "spinEdit_FenChild").Value = 1;
-                F<SpinEdit>(f, "spinEdit_FenMother").Value = 3;
+                TestHost.Field<RadioGroup>(f, "radioGroup_CutType").SelectedIndex = 1;
+                TestHost.Field<SpinEdit>(f, "spinEdit_FenChild").Value = 1;
+                TestHost.Field<SpinEdit>(f, "spinEdit_FenMother").Value = 3;
                 f.DialogResult = DialogResult.OK;
             });
             M.Run<CutLineRatio>();
@@ -74,7 +56,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void BluntAngle_RadiusDialog_StartsAtTheGivenRadius_AndTheTypedRadiusIsTheTools()
         {
-            MapControl control = M.OpenMap(M.Layer(M.NewClass(GeomType.Line, VLine(10, 10, 50, 50, 90, 10)), "lines"));
+            MapControl control = M.OpenMap(M.Layer(M.NewClass(GeomType.Line, M.VarLine(10, 10, 50, 50, 90, 10)), "lines"));
             decimal start = -1;
             TestHost.OnDialog<AbstractForm>(f =>
             {
@@ -85,7 +67,7 @@ namespace RalteTec.Tests.MapEditor
             });
             M.Run<BluntAngle>();
             Assert.Equal(10m, start);
-            Assert.Equal(2.5, TestHost.Ui(() => F<double>(control.ActiveTool, "m_Eps")));
+            Assert.Equal(2.5, TestHost.Ui(() => TestHost.Field<double>(control.ActiveTool, "m_Eps")));
         }
 
         // Format brush option: with the attributes unticked, the brush gives the clicked point the selected point's symbol
@@ -110,9 +92,9 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = M.OpenMap(layer);
             TestHost.OnDialog<FormatOptionForm>(f =>
             {
-                F<CheckEdit>(f, "checkEdit_Info").Checked = true;
-                F<CheckEdit>(f, "checkEdit_Attr").Checked = false;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Field<CheckEdit>(f, "checkEdit_Info").Checked = true;
+                TestHost.Field<CheckEdit>(f, "checkEdit_Attr").Checked = false;
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<FormatBrushOption>();
             M.SelectIds(control, layer, 1);
@@ -131,7 +113,7 @@ namespace RalteTec.Tests.MapEditor
             var cls = new SFeatureCls(DataBase.OpenTempDB());
             cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Line, 0, 0, fields);
             foreach (double y in ys)
-                cls.Append(VLine(10, y, 90, y), new RalteTec.GeoObjects.Att.Record(cls.Fields), null);
+                cls.Append(M.VarLine(10, y, 90, y), new RalteTec.GeoObjects.Att.Record(cls.Fields), null);
             return cls;
         }
 
@@ -159,15 +141,15 @@ namespace RalteTec.Tests.MapEditor
             List<object> fields = null;
             TestHost.OnDialog<RvsValueSetForm>(f =>
             {
-                var field = F<ComboBoxEdit>(f, "comboBoxEdit_Field");
+                var field = TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Field");
                 fields = field.Properties.Items.ToList();
                 field.SelectedIndex = 0;
-                F<SpinEdit>(f, "spinEdit_ReduceRadius").Value = 0.8m;
-                F<SpinEdit>(f, "spinEdit_Setp").Value = 6;
-                F<SpinEdit>(f, "spinEdit_MinLinLength").Value = 2.5m;
-                F<CheckEdit>(f, "checkEdit_SetFields").Checked = true;
-                F<SpinEdit>(f, "spinEdit_HeightUp").Value = 25;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Field<SpinEdit>(f, "spinEdit_ReduceRadius").Value = 0.8m;
+                TestHost.Field<SpinEdit>(f, "spinEdit_Setp").Value = 6;
+                TestHost.Field<SpinEdit>(f, "spinEdit_MinLinLength").Value = 2.5m;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SetFields").Checked = true;
+                TestHost.Field<SpinEdit>(f, "spinEdit_HeightUp").Value = 25;
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<RvsValueSetCommand>();
             Assert.Equal(new object[] { "高程" }, fields);
@@ -181,10 +163,10 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = M.OpenMap(M.Layer(cls, "lines"));
             TestHost.OnDialog<HeightSetForm>(f =>
             {
-                F<ComboBoxEdit>(f, "comboBoxEdit_Field").SelectedIndex = 0;
-                F<SpinEdit>(f, "spinEdit_CurrentHeight").Value = 100;
-                F<SpinEdit>(f, "spinEdit_HeightUp").Value = 10;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Field").SelectedIndex = 0;
+                TestHost.Field<SpinEdit>(f, "spinEdit_CurrentHeight").Value = 100;
+                TestHost.Field<SpinEdit>(f, "spinEdit_HeightUp").Value = 10;
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<HeightTakeValueToolCommand>();
             M.ClickMap(control, 50, 5);
@@ -201,7 +183,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void ChangeThemePos_TwoChartLayers_TheChosenOneIsMovedByTheTool()
         {
-            VectorLayer lines = M.Layer(M.NewClass(GeomType.Line, VLine(10, 10, 20, 20)), "lines");
+            VectorLayer lines = M.Layer(M.NewClass(GeomType.Line, M.VarLine(10, 10, 20, 20)), "lines");
             VectorLayer points = M.Layer(M.NewClass(GeomType.Point, new Dot(30, 30)), "points");
             foreach (VectorLayer layer in new[] { lines, points })
                 layer.Themes.Append(new ChartTheme { Visible = true });
@@ -209,10 +191,10 @@ namespace RalteTec.Tests.MapEditor
             List<string> offered = null;
             TestHost.OnDialog<SelectLayerForm>(f =>
             {
-                var list = F<ListBoxControl>(f, "listBoxControl_Layers");
+                var list = TestHost.Field<ListBoxControl>(f, "listBoxControl_Layers");
                 offered = list.Items.Cast<string>().ToList();
                 list.SelectedIndex = 1;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<ChangeThemePos>();
             Assert.Equal(new[] { "lines", "points" }, offered);
@@ -227,7 +209,7 @@ namespace RalteTec.Tests.MapEditor
             string caption = new EditToolBoxView().Caption;
             TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == "Windows")
                 .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == caption).PerformClick());
-            var nav = F<DcNavBarControl>(TestHost.Ui(() => TestHost.Plugin<EditToolBoxView>().ChildHWND), "navBarControl1");
+            var nav = TestHost.Field<DcNavBarControl>(TestHost.Ui(() => TestHost.Plugin<EditToolBoxView>().ChildHWND), "navBarControl1");
             Dictionary<string, List<string>> groups = TestHost.Ui(() => nav.Groups.Cast<DevExpress.XtraNavBar.NavBarGroup>()
                 .ToDictionary(g => g.Caption, g => g.ItemLinks.Select(l => l.ItemName).ToList()));
             Assert.Equal(new[] { "Point edit", "Line edit", "Region edit" }, groups.Keys.Take(3));
@@ -244,7 +226,7 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == "Windows")
                 .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == caption).PerformClick());
             Control box = TestHost.Ui(() => TestHost.Plugin<EditToolBoxView>().ChildHWND);
-            var nav = F<DcNavBarControl>(box, "navBarControl1");
+            var nav = TestHost.Field<DcNavBarControl>(box, "navBarControl1");
             DevExpress.XtraNavBar.NavBarGroup group = TestHost.Ui(() => nav.Groups.Add());
             try
             {
@@ -253,13 +235,13 @@ namespace RalteTec.Tests.MapEditor
                 bool listed = false;
                 TestHost.OnDialog<AddItemForm>(f =>
                 {
-                    var list = F<CheckedListBoxControl>(f, "checkedListBoxControl_Commands");
+                    var list = TestHost.Field<CheckedListBoxControl>(f, "checkedListBoxControl_Commands");
                     var item = list.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().First(i => (string)i.Value == key);
                     listed = item.CheckState == CheckState.Unchecked;
                     item.CheckState = CheckState.Checked;
                     f.DialogResult = DialogResult.OK;
                 });
-                TestHost.Ui(() => F<DevExpress.XtraBars.PopupMenu>(box, "popupMenuGroup").ItemLinks[2].Item.PerformClick());
+                TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.PopupMenu>(box, "popupMenuGroup").ItemLinks[2].Item.PerformClick());
                 Assert.True(listed);
                 Assert.Equal(new[] { key }, TestHost.Ui(() => group.ItemLinks.Select(l => l.ItemName).ToList()));
             }
@@ -275,14 +257,14 @@ namespace RalteTec.Tests.MapEditor
             string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
             TestHost.OnDialog<ElpTransForm>(f =>
             {
-                Call(f, "simpleButton_Add_Click");
-                F<TextEdit>(f, "textEdit_Name").Text = name;
-                F<ComboBoxEdit>(f, "comboBoxEdit_TransType").SelectedIndex = 1;
-                SpinEdit[] spins = F<SpinEdit[]>(f, "spinEdits");
+                TestHost.Call(f, "simpleButton_Add_Click");
+                TestHost.Field<TextEdit>(f, "textEdit_Name").Text = name;
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_TransType").SelectedIndex = 1;
+                SpinEdit[] spins = TestHost.Field<SpinEdit[]>(f, "spinEdits");
                 spins[0].Value = -12.5m;
                 spins[5].Value = 1.25m;
                 spins[6].Value = 3.2m;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<ElpTransCommand>();
             ElpTransParam kept = TestHost.Ui(() =>
@@ -312,16 +294,16 @@ namespace RalteTec.Tests.MapEditor
             TestHost.OnDialog<AllKindsMuticlsProjectForm>(f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { cls.URL }; o.DialogResult = DialogResult.OK; });
-                Call(f, "AppendsimpleButton1_Click");
-                F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                TestHost.Call(f, "AppendsimpleButton1_Click");
+                TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
                 TestHost.OnDialog<SfclsProjectValueForm>(s =>
                 {
-                    var combo = F<ComboBoxEdit>(s, "comboBoxEdit_TransMethod");
+                    var combo = TestHost.Field<ComboBoxEdit>(s, "comboBoxEdit_TransMethod");
                     combo.SelectedIndex = combo.Properties.Items.IndexOf(name);
-                    Call(s, "simpleButton_OK_Click");
+                    TestHost.Call(s, "simpleButton_OK_Click");
                 });
                 f.GetType().GetMethod("repositoryItemButtonEdit4_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, null });
-                kept = F<DataTable>(f, "dataTable").Rows[0][14];
+                kept = TestHost.Field<DataTable>(f, "dataTable").Rows[0][14];
                 f.Close();
             });
             M.Run<MutiClsProjectClass>();
@@ -341,23 +323,23 @@ namespace RalteTec.Tests.MapEditor
             TestHost.OnDialog<AllKindsMuticlsProjectForm>(f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { cls.URL }; o.DialogResult = DialogResult.OK; });
-                Call(f, "AppendsimpleButton1_Click");
-                var view = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
-                var desSrs = F<DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit>(f, "repositoryItemButtonEdit2");
-                DataGridView grid = F<DevExpress.XtraGrid.GridControl>(f, "gridControl1").Controls.OfType<DataGridView>().Single();
+                TestHost.Call(f, "AppendsimpleButton1_Click");
+                var view = TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
+                var desSrs = TestHost.Field<DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit>(f, "repositoryItemButtonEdit2");
+                DataGridView grid = TestHost.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl1").Controls.OfType<DataGridView>().Single();
                 view.FocusedRowHandle = 0;
                 view.FocusedColumn = view.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.ColumnEdit == desSrs);
                 grid.BeginEdit(true);
                 TestHost.OnDialog<SpatialReferenceManager>(m =>
                 {
-                    ListBoxControl list = F<ListBoxControl>(m, "list");
+                    ListBoxControl list = TestHost.Field<ListBoxControl>(m, "list");
                     list.SelectedIndex = list.Items.Count - 1;
                     picked = list.SelectedItem;
                     m.DialogResult = DialogResult.OK;
                 });
                 grid.Controls.OfType<ButtonEdit>().Single().Controls.OfType<Button>().First(b => b.Visible).PerformClick();
                 view.CloseEditor();
-                kept = F<DataTable>(f, "dataTable").Rows[0][3];
+                kept = TestHost.Field<DataTable>(f, "dataTable").Rows[0][3];
                 f.Close();
             });
             M.Run<MutiClsProjectClass>();
@@ -375,18 +357,18 @@ namespace RalteTec.Tests.MapEditor
             M.SelectIds(control, layer, 1);
             bool unticked = true, ticked = false;
             object[] rows = null;
-            M.OnForm("ClipForm", f =>
+            TestHost.OnForm("ClipForm", f =>
             {
-                F<CheckEdit>(f, "checkEdit_SelectAll").Checked = true;
-                F<CheckEdit>(f, "checkEdit_SelectAll").Checked = false;
-                unticked = F<SimpleButton>(f, "simpleButton_Clip").Enabled;
-                DataGridView grid = F<DevExpress.XtraGrid.GridControl>(f, "gridControl1").Controls.OfType<DataGridView>().Single();
+                TestHost.Field<CheckEdit>(f, "checkEdit_SelectAll").Checked = true;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SelectAll").Checked = false;
+                unticked = TestHost.Field<SimpleButton>(f, "simpleButton_Clip").Enabled;
+                DataGridView grid = TestHost.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl1").Controls.OfType<DataGridView>().Single();
                 int isClip = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "IsClip").Index;
                 MethodInfo mouseDown = typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
                 foreach (int row in new[] { 0, 1 })
                     mouseDown.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(isClip, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
-                ticked = F<SimpleButton>(f, "simpleButton_Clip").Enabled;
-                rows = F<DataTable>(f, "dataTable").Rows.Cast<DataRow>().Select(r => r[0]).ToArray();
+                ticked = TestHost.Field<SimpleButton>(f, "simpleButton_Clip").Enabled;
+                rows = TestHost.Field<DataTable>(f, "dataTable").Rows.Cast<DataRow>().Select(r => r[0]).ToArray();
                 f.Close();
             });
             M.Run<MultiPolygonCls>();
@@ -418,15 +400,15 @@ namespace RalteTec.Tests.MapEditor
                 {
                     form.Show();
                     Application.DoEvents();
-                    Pnt3DSymbolInfoUI ui = F<Pnt3DSymbolInfoUI>(form, "pnt3DSymbolInfoUI");
+                    Pnt3DSymbolInfoUI ui = TestHost.Field<Pnt3DSymbolInfoUI>(form, "pnt3DSymbolInfoUI");
                     TestHost.OnDialog<Resource3DLibForm>(r =>
                     {
-                        DataTable table = F<DataTable>(r, "dataTable");
-                        F<DevExpress.XtraGrid.Views.Grid.GridView>(r, "gridView1").FocusedRowHandle = table.Rows.IndexOf(table.Rows.Cast<DataRow>().First(row => (int)row[0] == no));
-                        Call(r, "simpleButton_OK_Click");
+                        DataTable table = TestHost.Field<DataTable>(r, "dataTable");
+                        TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(r, "gridView1").FocusedRowHandle = table.Rows.IndexOf(table.Rows.Cast<DataRow>().First(row => (int)row[0] == no));
+                        TestHost.Call(r, "simpleButton_OK_Click");
                     });
                     ui.GetType().GetMethod("buttonEdit_resID_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ui, new object[] { null, null });
-                    return F<ButtonEdit>(ui, "buttonEdit_resID").Text;
+                    return TestHost.Field<ButtonEdit>(ui, "buttonEdit_resID").Text;
                 }
             });
             Assert.Equal(no.ToString(), shown);
@@ -435,13 +417,13 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void MergeLine_TwoLinesMeetingAtASheetEdge_BecomeOneLineJoinedAtTheMiddleOfTheirEnds()
         {
-            SFeatureCls cls = M.NewClass(GeomType.Line, VLine(10, 50, 49.8, 50.2), VLine(90, 50, 50.2, 50), VLine(10, 80, 90, 80));
+            SFeatureCls cls = M.NewClass(GeomType.Line, M.VarLine(10, 50, 49.8, 50.2), M.VarLine(90, 50, 50.2, 50), M.VarLine(10, 80, 90, 80));
             M.OpenMap(M.Layer(cls, "lines"));
-            M.OnForm("MessageBoxForm", m => m.Close());
+            TestHost.OnForm("MessageBoxForm", m => m.Close());
             TestHost.OnDialog<MergeLineForm>(f =>
             {
-                F<SpinEdit>(f, "spinEdit_Tolerance").Value = 0.5m;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Field<SpinEdit>(f, "spinEdit_Tolerance").Value = 0.5m;
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<Common6>();
             Assert.Equal(new long[] { 1, 3 }, M.Ids(cls));
@@ -456,17 +438,17 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = M.OpenMap(layer);
             M.SelectIds(control, layer, 1);
             List<string> before = null, after = null;
-            M.OnForm("ClipForm", f =>
+            TestHost.OnForm("ClipForm", f =>
             {
                 TestHost.OnDialog<ModifyPloygonForm>(p =>
                 {
-                    DataTable table = F<DataTable>(p, "dataTable");
+                    DataTable table = TestHost.Field<DataTable>(p, "dataTable");
                     before = table.Rows.Cast<DataRow>().Select(r => r[3] + "," + r[4]).ToList();
                     table.Rows[1][3] = 80.0;
-                    Call(p, "simpleButton_OK_Click");
+                    TestHost.Call(p, "simpleButton_OK_Click");
                 });
-                Call(f, "simpleButton_ModifyPolygon_Click");
-                Dots dots = F<GeoPolygon>(f, "clipPolygon").Get(0).GetLine(0).Get2Dots();
+                TestHost.Call(f, "simpleButton_ModifyPolygon_Click");
+                Dots dots = TestHost.Field<GeoPolygon>(f, "clipPolygon").Get(0).GetLine(0).Get2Dots();
                 after = Enumerable.Range(0, dots.Count).Select(i => dots.GetItem(i).X + "," + dots.GetItem(i).Y).ToList();
                 f.Close();
             });
@@ -483,7 +465,7 @@ namespace RalteTec.Tests.MapEditor
             DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
             var lines = new SFeatureCls(db);
             lines.Create("lines", GeomType.Line);
-            lines.Append(VLine(1, 2, 5, 6), null, null);
+            lines.Append(M.VarLine(1, 2, 5, 6), null, null);
             var points = new SFeatureCls(db);
             points.Create("pts", GeomType.Point);
             points.Append(new Dot(3, 4), null, null);
@@ -491,15 +473,15 @@ namespace RalteTec.Tests.MapEditor
             File.WriteAllLines(gcp, new[] { "1\t0\t0\t100\t200\t0\t1\t", "2\t10\t0\t110\t200\t0\t1\t", "3\t0\t10\t100\t210\t0\t1\t" });
             TestHost.Click<GeoCheckCommand>();
             var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
-            M.OnForm("MessageBoxForm", m => m.Close());
+            TestHost.OnForm("MessageBoxForm", m => m.Close());
             TestHost.OnDialog<MutiVectorCorrectForm>(f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { lines.URL, points.URL }; o.DialogResult = DialogResult.OK; });
-                Call(f, "simpleButton_Add_Click");
-                F<ButtonEdit>(f, "buttonEdit_GCPFile").Text = gcp;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Call(f, "simpleButton_Add_Click");
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_GCPFile").Text = gcp;
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
-            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonMutiCheck").PerformClick());
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(check, "barButtonMutiCheck").PerformClick());
             Assert.Equal(new[] { "101,202", "105,206" }, M.Vertices(lines, 1).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)));
             Assert.Equal("103,204", TestHost.Ui(() => { var d = (Dot)points.GetGeometry(1); return Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6); }));
         }
@@ -523,22 +505,22 @@ namespace RalteTec.Tests.MapEditor
             var moved = new List<string>();
             TestHost.OnDialog<VectorCheckForm>(f =>
             {
-                F<ButtonEdit>(f, "buttonEdit1").Text = points.URL;
-                F<CheckEdit>(f, "checkEdit3").Checked = true;
-                F<CheckEdit>(f, "checkEditCorrectByMath").Checked = true;
-                F<TextEdit>(f, "textEdit1").Text = "x+250";
-                F<TextEdit>(f, "textEdit2").Text = "2*y";
-                M.OnForm("MessageBoxForm", m => m.Close());
-                Call(f, "simpleButton1_Click");
+                TestHost.Field<ButtonEdit>(f, "buttonEdit1").Text = points.URL;
+                TestHost.Field<CheckEdit>(f, "checkEdit3").Checked = true;
+                TestHost.Field<CheckEdit>(f, "checkEditCorrectByMath").Checked = true;
+                TestHost.Field<TextEdit>(f, "textEdit1").Text = "x+250";
+                TestHost.Field<TextEdit>(f, "textEdit2").Text = "2*y";
+                TestHost.OnForm("MessageBoxForm", m => m.Close());
+                TestHost.Call(f, "simpleButton1_Click");
                 moved.Add(at());
-                F<CheckEdit>(f, "checkEditCorrectByGCPFile").Checked = true;
-                F<ButtonEdit>(f, "buttonEdit3").Text = gcp;
-                M.OnForm("MessageBoxForm", m => m.Close());
-                Call(f, "simpleButton1_Click");
+                TestHost.Field<CheckEdit>(f, "checkEditCorrectByGCPFile").Checked = true;
+                TestHost.Field<ButtonEdit>(f, "buttonEdit3").Text = gcp;
+                TestHost.OnForm("MessageBoxForm", m => m.Close());
+                TestHost.Call(f, "simpleButton1_Click");
                 moved.Add(at());
                 f.DialogResult = DialogResult.Cancel;
             });
-            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemVectorCheck").PerformClick());
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(check, "barButtonItemVectorCheck").PerformClick());
             Assert.Equal(new[] { "253,8", "503,8" }, moved);
         }
 
@@ -549,20 +531,20 @@ namespace RalteTec.Tests.MapEditor
             File.WriteAllLines(gcp, new[] { "1\t0\t0\t100\t200\t0\t1\t" });
             TestHost.Click<GeoCheckCommand>();
             var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
-            M.OnForm("MessageBoxForm", m => m.Close());
+            TestHost.OnForm("MessageBoxForm", m => m.Close());
             string chosen = null;
             TestHost.OnDialog<VectorCheckForm>(f =>
             {
-                M.OnForm("DialogForm", open =>
+                TestHost.OnForm("DialogForm", open =>
                 {
                     open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = gcp;
                     open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
                 });
                 f.GetType().GetMethod("buttonEdit3_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, null });
-                chosen = F<ButtonEdit>(f, "buttonEdit3").Text;
+                chosen = TestHost.Field<ButtonEdit>(f, "buttonEdit3").Text;
                 f.Close();
             });
-            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemVectorCheck").PerformClick());
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(check, "barButtonItemVectorCheck").PerformClick());
             Assert.Equal(gcp, chosen);
         }
 
@@ -576,21 +558,21 @@ namespace RalteTec.Tests.MapEditor
             DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
             var lines = new SFeatureCls(db);
             lines.Create("lines", GeomType.Line);
-            lines.Append(VLine(10, 20, 60, 20, 60, 70), null, null);
+            lines.Append(M.VarLine(10, 20, 60, 20, 60, 70), null, null);
             TestHost.Click<GeoCheckCommand>();
             var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
             TestHost.OnDialog<VectorLayerManagerForm>(f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { lines.URL }; o.DialogResult = DialogResult.OK; });
-                F<SimpleButton>(f, "simpleButtonAddLayerLeft").PerformClick();
-                Call(f, "simpleButtonOK_Click");
+                TestHost.Field<SimpleButton>(f, "simpleButtonAddLayerLeft").PerformClick();
+                TestHost.Call(f, "simpleButtonOK_Click");
             });
-            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemLayerManager").PerformClick());
-            TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(check, "barButtonItemInputGCP").PerformClick());
-            var left = F<MapControl>(check, "m_MapControlLeft");
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(check, "barButtonItemLayerManager").PerformClick());
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(check, "barButtonItemInputGCP").PerformClick());
+            var left = TestHost.Field<MapControl>(check, "m_MapControlLeft");
             TestHost.OnDialog<AddGCPForm>(g =>
             {
-                F<SpinEdit>(g, "spinEdit_TheoryX").Value = 310;
+                TestHost.Field<SpinEdit>(g, "spinEdit_TheoryX").Value = 310;
                 g.DialogResult = DialogResult.OK;
             });
             TestHost.Ui(() =>
@@ -600,22 +582,22 @@ namespace RalteTec.Tests.MapEditor
                 foreach (string name in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
                     typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(left, new object[] { args });
             });
-            DataTable gcps = F<DataTable>(check, "m_TableGCP");
+            DataTable gcps = TestHost.Field<DataTable>(check, "m_TableGCP");
             Assert.Equal(new object[] { 60.0, 20.0, 310.0, 20.0 }, TestHost.Ui(() => gcps.Rows.Cast<DataRow>().Single().ItemArray.Skip(1).Take(4).ToArray()));
         }
 
         [Fact]
         public void StdFrmClip_TheSheetAtTheMapsCentre_ClipsTheLayersToItsFrame()
         {
-            SFeatureCls lines = M.NewClass(GeomType.Line, VLine(113.6, 22.55, 114.0, 22.55));
+            SFeatureCls lines = M.NewClass(GeomType.Line, M.VarLine(113.6, 22.55, 114.0, 22.55));
             M.OpenMap(M.Layer(lines, "lines"));
             string sheet = null;
-            M.OnForm("ClipForm", f => Call(f, "simpleButton_Clip_Click"));
+            TestHost.OnForm("ClipForm", f => TestHost.Call(f, "simpleButton_Clip_Click"));
             TestHost.OnDialog<StdClipForm>(f =>
             {
-                F<ComboBoxEdit>(f, "comboBoxEdit_Scale").SelectedIndex = 3;
-                sheet = F<TextEdit>(f, "textEdit_FrmNo").Text;
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Scale").SelectedIndex = 3;
+                sheet = TestHost.Field<TextEdit>(f, "textEdit_FrmNo").Text;
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<StdFrmClip>();
             Assert.Equal("F49E009024", sheet);
@@ -636,9 +618,9 @@ namespace RalteTec.Tests.MapEditor
                 M.Layer(M.NewClass(GeomType.Region, M.Box(70, 70, 90, 90)), "regs2", LayerState.Visible));
             string clipRegion = null;
             string[] listed = null;
-            M.OnForm("ClipForm", f =>
+            TestHost.OnForm("ClipForm", f =>
             {
-                var box = F<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox");
+                var box = TestHost.Field<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox");
                 clipRegion = box.Text;
                 box.Controls.OfType<Button>().Single().PerformClick();
                 // The list the box's button drops down, in its drop-down.
@@ -646,7 +628,7 @@ namespace RalteTec.Tests.MapEditor
                 listed = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
                 list.SelectedIndex = 1;
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
-                F<SimpleButton>(f, "simpleButton_Clip").PerformClick();
+                TestHost.Field<SimpleButton>(f, "simpleButton_Clip").PerformClick();
             });
             M.Run<RegFileClip>();
             Assert.Equal("regs", clipRegion);
@@ -662,15 +644,15 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void ProjectClip_ARegionLayersRegions_EachClipsTheCheckedLayersOnItsOwnIntoANewMap()
         {
-            SFeatureCls lines = M.NewClass(GeomType.Line, VLine(0, 50, 100, 50), VLine(0, 90, 100, 90));
+            SFeatureCls lines = M.NewClass(GeomType.Line, M.VarLine(0, 50, 100, 50), M.VarLine(0, 90, 100, 90));
             // Two overlapping clip regions: the line keeps what lies in either, the overlap too.
             SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 60, 70), M.Box(40, 30, 80, 60));
             M.OpenMap(M.Layer(lines, "lines"), M.Layer(regions, "regs"));
             TestHost.OnDialog<ClipProject>(f =>
             {
-                F<CheckedListBoxControl>(f, "checkedListBoxControl_Layers").Items[1].CheckState = CheckState.Unchecked;
-                F<TextEdit>(f, "textEdit_NewMap").Text = "clipped";
-                Call(f, "simpleButton_OK_Click");
+                TestHost.Field<CheckedListBoxControl>(f, "checkedListBoxControl_Layers").Items[1].CheckState = CheckState.Unchecked;
+                TestHost.Field<TextEdit>(f, "textEdit_NewMap").Text = "clipped";
+                TestHost.Call(f, "simpleButton_OK_Click");
             });
             M.Run<ProjectClip>();
             Map result = TestHost.Ui(() => TestHost.App.Document.GetMaps()[TestHost.App.Document.GetMaps().Count - 1]);
@@ -684,9 +666,9 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void JoinEdgeCmd_ThreeEditableLineLayers_AreListedAndTheSheetsLinesJoinAtTheJoinLine()
         {
-            SFeatureCls left = M.NewClass(GeomType.Line, VLine(10, 50, 49, 50));
-            SFeatureCls right = M.NewClass(GeomType.Line, VLine(51, 50.5, 90, 50.5));
-            SFeatureCls join = M.NewClass(GeomType.Line, VLine(50, 0, 50, 100));
+            SFeatureCls left = M.NewClass(GeomType.Line, M.VarLine(10, 50, 49, 50));
+            SFeatureCls right = M.NewClass(GeomType.Line, M.VarLine(51, 50.5, 90, 50.5));
+            SFeatureCls join = M.NewClass(GeomType.Line, M.VarLine(50, 0, 50, 100));
             M.OpenMap(M.Layer(left, "left", LayerState.Editable), M.Layer(right, "right", LayerState.Editable), M.Layer(join, "join", LayerState.Editable));
             M.Run<JoinEdgeCmd>();
             Form form = TestHost.Ui(() => Application.OpenForms.OfType<JoinEdgeForm>().Single());
@@ -704,13 +686,13 @@ namespace RalteTec.Tests.MapEditor
                 {
                     foreach (var pick in new[] { "comboBoxEdit_LeftLayer:left", "comboBoxEdit_RightLayer:right", "comboBoxEdit_IoinLinLayer:join" })
                     {
-                        ComboBoxEdit box = F<ComboBoxEdit>(form, pick.Split(':')[0]);
+                        ComboBoxEdit box = TestHost.Field<ComboBoxEdit>(form, pick.Split(':')[0]);
                         box.SelectedIndex = box.Properties.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(pick.Split(':')[1]);
                     }
-                    F<TextEdit>(form, "textEdit_Tolerance").Text = "2";
-                    F<CheckEdit>(form, "checkEdit_Geom").Checked = true;
-                    F<SimpleButton>(form, "simpleButton_Check").PerformClick();
-                    F<SimpleButton>(form, "simpleButton_Join").PerformClick();
+                    TestHost.Field<TextEdit>(form, "textEdit_Tolerance").Text = "2";
+                    TestHost.Field<CheckEdit>(form, "checkEdit_Geom").Checked = true;
+                    TestHost.Field<SimpleButton>(form, "simpleButton_Check").PerformClick();
+                    TestHost.Field<SimpleButton>(form, "simpleButton_Join").PerformClick();
                 });
             }
             finally
@@ -733,17 +715,17 @@ namespace RalteTec.Tests.MapEditor
             Form form = TestHost.Ui(() => Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.GetType().Name == "FindAndReplace"));
             try
             {
-                DataGridView grid = TestHost.Ui(() => F<DevExpress.XtraGrid.GridControl>(form, "gridControl1").Controls.OfType<DataGridView>().Single());
+                DataGridView grid = TestHost.Ui(() => TestHost.Field<DevExpress.XtraGrid.GridControl>(form, "gridControl1").Controls.OfType<DataGridView>().Single());
                 TestHost.Ui(() =>
                 {
-                    F<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPage = F<DevExpress.XtraTab.XtraTabPage>(form, "xtraTabPage_Replace");
-                    F<ComboBoxEdit>(form, "comboBoxEdit_FindText").Text = "Gran";
-                    F<ComboBoxEdit>(form, "comboBoxEdit_ReplaceText").Text = "Dior";
-                    F<SimpleButton>(form, "simpleButton_FindAll").PerformClick();
+                    TestHost.Field<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPage = TestHost.Field<DevExpress.XtraTab.XtraTabPage>(form, "xtraTabPage_Replace");
+                    TestHost.Field<ComboBoxEdit>(form, "comboBoxEdit_FindText").Text = "Gran";
+                    TestHost.Field<ComboBoxEdit>(form, "comboBoxEdit_ReplaceText").Text = "Dior";
+                    TestHost.Field<SimpleButton>(form, "simpleButton_FindAll").PerformClick();
                     grid.Refresh();
                 });
                 Assert.Equal(new[] { "Granite" }, TestHost.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray()));
-                TestHost.Ui(() => F<SimpleButton>(form, "simpleButton_ReplaceAll").PerformClick());
+                TestHost.Ui(() => TestHost.Field<SimpleButton>(form, "simpleButton_ReplaceAll").PerformClick());
                 Assert.Equal(new[] { "Diorite", "Basalt" }, TestHost.Ui(() => M.Ids(cls).Select(id => ((TextAnno)cls.GetGeometry(id)).Text).ToArray()));
             }
             finally
@@ -765,7 +747,7 @@ namespace RalteTec.Tests.MapEditor
                 Assert.NotNull(form);
                 Func<DevExpress.XtraVerticalGrid.Rows.VGridRows, IEnumerable<object>> values = null;
                 values = rows => rows.SelectMany(r => (r.Properties.Value == null ? new object[0] : new[] { r.Properties.Value }).Concat(values(r.ChildRows)));
-                Assert.Equal(new object[] { "Granite" }, TestHost.Ui(() => values(F<DevExpress.XtraVerticalGrid.VGridControl>(form, "vGridControl1").Rows).ToArray()));
+                Assert.Equal(new object[] { "Granite" }, TestHost.Ui(() => values(TestHost.Field<DevExpress.XtraVerticalGrid.VGridControl>(form, "vGridControl1").Rows).ToArray()));
             }
             finally
             {
@@ -782,18 +764,18 @@ namespace RalteTec.Tests.MapEditor
             SymbolEditForm form = TestHost.Ui(() => { var f = new SymbolEditForm(library, symbol, false); f.Show(); return f; });
             try
             {
-                TestHost.Ui(() => F<DevExpress.XtraBars.BarItem>(form, "barButtonItem_PositonControlPoint").PerformClick());
+                TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(form, "barButtonItem_PositonControlPoint").PerformClick());
                 SetSDotForm dot = TestHost.Ui(() => Application.OpenForms.OfType<SetSDotForm>().Single());
                 double scale = TestHost.Ui(() => (double)form.GetType().GetMethod("GetScale", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
                 TestHost.Ui(() =>
                 {
-                    F<SpinEdit>(dot, "spinEdit_X").Value = (decimal)(scale * 0.25);
-                    F<SpinEdit>(dot, "spinEdit_Y").Value = (decimal)(scale * 0.5);
-                    Call(dot, "simpleButton_Apply_Click");
+                    TestHost.Field<SpinEdit>(dot, "spinEdit_X").Value = (decimal)(scale * 0.25);
+                    TestHost.Field<SpinEdit>(dot, "spinEdit_Y").Value = (decimal)(scale * 0.5);
+                    TestHost.Call(dot, "simpleButton_Apply_Click");
                 });
                 SDot org = TestHost.Ui(() => form.GetSymbol().GetOrgXY());
                 Assert.Equal(new[] { 2500, 5000 }, new[] { org.X, org.Y });
-                TestHost.Ui(() => F<MapControl>(form, "mapCtrl").SetBasTool(null));
+                TestHost.Ui(() => TestHost.Field<MapControl>(form, "mapCtrl").SetBasTool(null));
                 Assert.Empty(TestHost.Ui(() => Application.OpenForms.OfType<SetSDotForm>().ToList()));
             }
             finally

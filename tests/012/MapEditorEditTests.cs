@@ -18,15 +18,6 @@ namespace RalteTec.Tests
 {
     public class MapEditorEditTests
     {
-        /// <summary>A single line as the line input tools store it.</summary>
-        private static GeoVarLine VarLine(params double[] xy)
-        {
-            var dots = new Dots3D();
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                dots.Append(xy[i], xy[i + 1], 0);
-            return new GeoVarLine(dots);
-        }
-
         [Fact]
         public void RegSplit_ClickOnALineAcrossTheRegion_CutsTheRegionInTwo()
         {
@@ -68,7 +59,7 @@ namespace RalteTec.Tests
             labels.Append(new GeoPoint(new Dot(20, 20)), att, null);
             OpenMap(Layer(regs, "regs", LayerState.Visible), Layer(labels, "labels"));
             TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = regs.URL; dialog.DialogResult = DialogResult.OK; });
-            OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             Run<RegLabelCombine>();
             Assert.Equal(new object[] { "granite", "" }, TestHost.Ui(() => new[] { regs.GetAtt(1).GetValue("name"), regs.GetAtt(2).GetValue("name") ?? "" }));
         }
@@ -124,7 +115,7 @@ namespace RalteTec.Tests
             TestHost.Ui(() =>
             {
                 Form form = Application.OpenForms.OfType<RalteTec.MapEditor.ModifyFieldValue>().Single(f => f.Visible);
-                var grid = Field<RalteTec.Desktop.UI.Controls.FieldValueEditor>(form, "fldValueEditor").Controls.OfType<DevExpress.XtraVerticalGrid.VGridControl>().Single();
+                var grid = TestHost.Field<RalteTec.Desktop.UI.Controls.FieldValueEditor>(form, "fldValueEditor").Controls.OfType<DevExpress.XtraVerticalGrid.VGridControl>().Single();
                 var row = grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().Single(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName == "name");
                 Assert.Equal("fault", row.Properties.Value);
                 grid.SetCellValue(row, 0, "granite");
@@ -139,8 +130,8 @@ namespace RalteTec.Tests
             var lines = NewClass(GeomType.Line, VarLine(10, 10, 60, 10, 60, 60), VarLine(60, 60, 10, 60, 10, 10));
             var regs = NewClass(GeomType.Region);
             OpenMap(Layer(NewClass(GeomType.Point), "pts", LayerState.Visible), Layer(regs, "regs", LayerState.Visible), Layer(lines, "lines"));
-            OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
-            OnForm("LinArc2RegForm", form =>
+            TestHost.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+            TestHost.OnForm("LinArc2RegForm", form =>
             {
                 ((DevExpress.XtraEditors.CheckEdit)form.Controls.Find("checkEdit2", true).First()).Checked = true;
                 form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
@@ -183,11 +174,6 @@ namespace RalteTec.Tests
             Assert.Equal(new[] { 30.0, 75 }, TestHost.Ui(() => Ids(lines).Select(id => ((IGeoLine)lines.GetGeometry(id)).CalLength()).OrderBy(l => l).ToArray()));
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
-        }
-
         /// <summary>Clicks the button of a button edit.</summary>
         private static void ClickButton(Control buttonEdit)
         {
@@ -201,7 +187,7 @@ namespace RalteTec.Tests
         {
             OpenMap(Layer(NewClass(GeomType.Point), "pts"));
             double[] geographic = null, plane = null;
-            OnForm("SimplePntProjectForm", f =>
+            TestHost.OnForm("SimplePntProjectForm", f =>
             {
                 Action<string, string> pick = (edit, name) =>
                 {
@@ -211,14 +197,14 @@ namespace RalteTec.Tests
                         list.SelectedIndex = list.Items.IndexOf(name);
                         m.DialogResult = DialogResult.OK;
                     });
-                    ClickButton(Field<Control>(f, edit));
+                    ClickButton(TestHost.Field<Control>(f, edit));
                 };
                 Func<string, string, double[]> project = (x, y) =>
                 {
-                    Field<Control>(f, "textEdit_SourceX").Text = x;
-                    Field<Control>(f, "textEdit_SourceY").Text = y;
-                    Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
-                    return new[] { Convert.ToDouble(Field<Control>(f, "textEdit_DestX").Text), Convert.ToDouble(Field<Control>(f, "textEdit_DestY").Text) };
+                    TestHost.Field<Control>(f, "textEdit_SourceX").Text = x;
+                    TestHost.Field<Control>(f, "textEdit_SourceY").Text = y;
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
+                    return new[] { Convert.ToDouble(TestHost.Field<Control>(f, "textEdit_DestX").Text), Convert.ToDouble(TestHost.Field<Control>(f, "textEdit_DestY").Text) };
                 };
                 pick("buttonEdit_SourceSRef", "地理坐标系(西安)_度");
                 pick("buttonEdit_DestSRef", "高斯大地坐标系_西安80_39带3_北");
@@ -248,11 +234,11 @@ namespace RalteTec.Tests
             a.Append(new GeoPoint(new Dot(10, 10)), new RalteTec.GeoObjects.Att.Record(a.Fields), null);
             OpenMap(Layer(a, "rocks"));
             int rows = -1;
-            OnForm("AttributeConnect", f =>
+            TestHost.OnForm("AttributeConnect", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = a.URL; d.DialogResult = DialogResult.OK; });
-                ClickButton(Field<Control>(f, "buttonEdit_DataA"));
-                rows = ((DevExpress.XtraGrid.Views.Grid.GridView)Field<DevExpress.XtraGrid.GridControl>(f, "gridControl_ConnectFlds").MainView).RowCount;
+                ClickButton(TestHost.Field<Control>(f, "buttonEdit_DataA"));
+                rows = ((DevExpress.XtraGrid.Views.Grid.GridView)TestHost.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl_ConnectFlds").MainView).RowCount;
                 f.Close();
             });
             Run<CommandAttributeConnect>();
@@ -282,7 +268,7 @@ namespace RalteTec.Tests
             var results = new List<DialogResult>();
             Action<Action<Form>> open = answer =>
             {
-                OnForm("AttributeConnect", f =>
+                TestHost.OnForm("AttributeConnect", f =>
                 {
                     answer(f);
                     results.Add(f.DialogResult);
@@ -291,36 +277,25 @@ namespace RalteTec.Tests
                 });
                 Run<CommandAttributeConnect>();
             };
-            Func<Form, Control> wizard = f => Field<Control>(f, "wizardControl1");
+            Func<Form, Control> wizard = f => TestHost.Field<Control>(f, "wizardControl1");
             open(f => wizard(f).Controls.OfType<Button>().Single(x => x.Text == "Cancel").PerformClick());
             open(f => typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(Field<Control>(f, "buttonEdit_DataA"), new object[] { Keys.Escape }));
+                .Invoke(TestHost.Field<Control>(f, "buttonEdit_DataA"), new object[] { Keys.Escape }));
             open(f =>
             {
                 foreach (var pick in new[] { Tuple.Create("buttonEdit_DataA", a.URL), Tuple.Create("buttonEdit_DataB", b.URL) })
                 {
                     TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = pick.Item2; d.DialogResult = DialogResult.OK; });
-                    ClickButton(Field<Control>(f, pick.Item1));
+                    ClickButton(TestHost.Field<Control>(f, pick.Item1));
                 }
-                Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 1;
+                TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 1;
                 Button next = wizard(f).Controls.OfType<Button>().Single(x => x.Text == "Next >");
                 next.PerformClick();
                 next.PerformClick();
-                Field<Control>(f, "radioGroup_FldRename").Controls.OfType<RadioButton>().ElementAt(1).PerformClick();
+                TestHost.Field<Control>(f, "radioGroup_FldRename").Controls.OfType<RadioButton>().ElementAt(1).PerformClick();
                 next.PerformClick();
             });
             Assert.Equal(new[] { DialogResult.Cancel, DialogResult.Cancel, DialogResult.OK }, results.ToArray());
-        }
-
-        /// <summary>Clicks the workspace tree's menu item (by its class name) for the item.</summary>
-        private static void TreeMenu(string menuItemClass, RalteTec.GeoMap.DocumentItem item)
-        {
-            TestHost.Ui(() =>
-            {
-                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
-                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
-                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
-            });
         }
 
         [Fact]
@@ -343,26 +318,26 @@ namespace RalteTec.Tests
             pntLayer.SysLibrary = regLayer.SysLibrary = library;
             MapControl control = OpenMap(pntLayer, regLayer);
             Map map = TestHost.Ui(() => control.ActiveMap);
-            OnForm("PickUpLegend", f =>
+            TestHost.OnForm("PickUpLegend", f =>
             {
-                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
                     node.Checked = true;
                 TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
-            TreeMenu("PickupLegendItem", map);
+            TestHost.ClickMenu("PickupLegendItem", map);
             TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibSelectorForm>(f =>
             {
                 ListBox list = f.Controls.OfType<ListBox>().First();
                 list.SelectedItem = list.Items.Cast<object>().First(entry => (Guid)entry.GetType().GetField("Library").GetValue(entry) == library.Guid);
                 f.DialogResult = DialogResult.OK;
             });
-            TreeMenu("SetLegendBoardMenuItem", map);
-            TreeMenu("LookLegendBoardMenuItem", map);
+            TestHost.ClickMenu("SetLegendBoardMenuItem", map);
+            TestHost.ClickMenu("LookLegendBoardMenuItem", map);
             var board = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.OfType<RalteTec.MapEditor.LegendBoardForm>().Single());
-            var shown = TestHost.Ui(() => Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").m_AllLegendItems);
+            var shown = TestHost.Ui(() => TestHost.Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").m_AllLegendItems);
             Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.PointType, LegendBoardItemType.RegionType }, shown.Select(item => item.Tag.LegendItemType).ToArray());
-            TestHost.Ui(() => Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").SelectLegendItem = shown[1]);
+            TestHost.Ui(() => TestHost.Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").SelectLegendItem = shown[1]);
             Run<InputPntDefault>();
             ClickMap(control, 50, 80);
             Assert.Equal(5, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(3)).SymID));
@@ -383,16 +358,16 @@ namespace RalteTec.Tests
             });
             VectorLayer layer = Layer(pts, "pts");
             OpenMap(layer);
-            OnForm("UMParamByParam", f =>
+            TestHost.OnForm("UMParamByParam", f =>
             {
-                Control condition = Field<Control>(f, "groupControl_Condition"), result = Field<Control>(f, "groupControl_Result");
+                Control condition = TestHost.Field<Control>(f, "groupControl_Condition"), result = TestHost.Field<Control>(f, "groupControl_Result");
                 ((DevExpress.XtraEditors.CheckEdit)condition.Controls.Find("checkEdit_Height", true)[0]).Checked = true;
                 condition.Controls.Find("spinEdit_Height", true)[0].Controls.OfType<NumericUpDown>().First().Text = "3";
                 ((DevExpress.XtraEditors.CheckEdit)result.Controls.Find("checkEdit_Angle", true)[0]).Checked = true;
                 result.Controls.Find("spinEdit_Angle", true)[0].Controls.OfType<NumericUpDown>().First().Text = "45";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
-            TreeMenu("ModifyPrmByPrm", layer);
+            TestHost.ClickMenu("ModifyPrmByPrm", layer);
             Assert.Equal(new[] { 45f, 0f }, TestHost.Ui(() => new[] { ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(1)).Angle, ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(2)).Angle }));
         }
 
@@ -409,17 +384,17 @@ namespace RalteTec.Tests
                 scene.Append(model);
             });
             int before = -1, after = -1;
-            OnForm("Gen3DDataCacheForm", f =>
+            TestHost.OnForm("Gen3DDataCacheForm", f =>
             {
-                var table = Field<System.Data.DataTable>(f, "dt");
+                var table = TestHost.Field<System.Data.DataTable>(f, "dt");
                 before = table.Rows.Count;
-                Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cache" + Guid.NewGuid().ToString("N").Substring(0, 8));
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cache" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
                 after = table.Rows.Count;
                 if (f.Visible)
                     f.Close();
             });
-            TreeMenu("Gen3DDataCacheCmd", scene);
+            TestHost.ClickMenu("Gen3DDataCacheCmd", scene);
             Assert.Equal(new[] { 1, 0 }, new[] { before, after });
         }
     }

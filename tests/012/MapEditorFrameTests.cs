@@ -49,30 +49,6 @@ namespace RalteTec.Tests
             return "GDBP://RalteTecLocal/" + name;
         }
 
-        /// <summary>Answers the next visible form whose type has the name (internal forms of the part).</summary>
-        private static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    timer.Dispose();
-                    answer(form);
-                };
-                timer.Start();
-            });
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
         /// <summary>The features of the map's layer of that name: their "type" attribute and geometry.</summary>
         private static List<Tuple<string, IGeometry>> Features(Map map, string layerName)
         {
@@ -99,7 +75,7 @@ namespace RalteTec.Tests
         /// <summary>Clicks the wizard's next (or, on its last page, finish) button.</summary>
         private static void Next(Form form)
         {
-            var wizard = Field<DevExpress.XtraWizard.WizardControl>(form, "wizardControl1");
+            var wizard = TestHost.Field<DevExpress.XtraWizard.WizardControl>(form, "wizardControl1");
             ((Button)typeof(DevExpress.XtraWizard.WizardControl).GetField("next", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard)).PerformClick();
         }
 
@@ -134,14 +110,14 @@ namespace RalteTec.Tests
         {
             Map map = OpenMap();
             string url = NewDbUrl();
-            OnForm("MapFrameBasicForm", f =>
+            TestHost.OnForm("MapFrameBasicForm", f =>
             {
-                Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
-                Field<TextEdit>(f, "textEdit_Tfh").Text = "J50E003003";
-                Field<TextEdit>(f, "textEdit_Title").Text = "Hill";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
-                Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
+                TestHost.Field<TextEdit>(f, "textEdit_Tfh").Text = "J50E003003";
+                TestHost.Field<TextEdit>(f, "textEdit_Title").Text = "Hill";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                TestHost.Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<MapFrameBasicCommand>();
             var lines = Features(map, "Frame_J50E003003_Lin");
@@ -163,18 +139,18 @@ namespace RalteTec.Tests
         {
             Map map = OpenMap();
             string url = NewDbUrl();
-            OnForm("MapFrameStandardForm", f =>
+            TestHost.OnForm("MapFrameStandardForm", f =>
             {
-                Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
-                Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                TestHost.Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
+                TestHost.Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
                 Next(f);
                 // The main title, through its row's edit button in the decorations list and the dialog it opens.
-                object list = Field<object>(Field<object>(f, "paramControl"), "decorationsCotrol");
-                var tree = Field<DevExpress.XtraTreeList.TreeList>(list, "treeList");
+                object list = TestHost.Field<object>(TestHost.Field<object>(f, "paramControl"), "decorationsCotrol");
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(list, "treeList");
                 tree.FocusedNode = tree.Nodes.First(n => ((Decoration)n.Tag).Name == "主标题");
-                OnForm("DecorationForm", d =>
+                TestHost.OnForm("DecorationForm", d =>
                 {
                     DataGridView grid = FindGrid(d);
                     grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "content/text").Cells[1].Value = "Hill";
@@ -200,15 +176,15 @@ namespace RalteTec.Tests
         {
             Map map = OpenMap();
             string url = NewDbUrl();
-            OnForm("MapFrameCustomForm", f =>
+            TestHost.OnForm("MapFrameCustomForm", f =>
             {
-                Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 1;
-                Field<TextEdit>(f, "textEdit_XMin").Text = "500000";
-                Field<TextEdit>(f, "textEdit_XMax").Text = "502000";
-                Field<TextEdit>(f, "textEdit_YMin").Text = "4000000";
-                Field<TextEdit>(f, "textEdit_YMax").Text = "4001500";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 1;
+                TestHost.Field<TextEdit>(f, "textEdit_XMin").Text = "500000";
+                TestHost.Field<TextEdit>(f, "textEdit_XMax").Text = "502000";
+                TestHost.Field<TextEdit>(f, "textEdit_YMin").Text = "4000000";
+                TestHost.Field<TextEdit>(f, "textEdit_YMax").Text = "4001500";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
                 Next(f);
                 Next(f);
             });
@@ -226,18 +202,18 @@ namespace RalteTec.Tests
         {
             Map map = OpenMap();
             string url = NewDbUrl();
-            OnForm("GridToolForm", f =>
+            TestHost.OnForm("GridToolForm", f =>
             {
-                Field<TextEdit>(f, "textEdit_XMin").Text = "0";
-                Field<TextEdit>(f, "textEdit_XMax").Text = "400";
-                Field<TextEdit>(f, "textEdit_YMin").Text = "0";
-                Field<TextEdit>(f, "textEdit_YMax").Text = "200";
-                Field<TextEdit>(f, "textEdit_ColumnNum").Text = "4";
-                Field<TextEdit>(f, "textEdit_RowNum").Text = "2";
-                Field<TextEdit>(f, "checkEdit_ClsName").Text = "Grid1";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_AddToMap").Checked = true;
-                Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<TextEdit>(f, "textEdit_XMin").Text = "0";
+                TestHost.Field<TextEdit>(f, "textEdit_XMax").Text = "400";
+                TestHost.Field<TextEdit>(f, "textEdit_YMin").Text = "0";
+                TestHost.Field<TextEdit>(f, "textEdit_YMax").Text = "200";
+                TestHost.Field<TextEdit>(f, "textEdit_ColumnNum").Text = "4";
+                TestHost.Field<TextEdit>(f, "textEdit_RowNum").Text = "2";
+                TestHost.Field<TextEdit>(f, "checkEdit_ClsName").Text = "Grid1";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_AddToMap").Checked = true;
+                TestHost.Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<MapFrameGridCommand>();
             var lines = Features(map, "Grid1_Lin");
@@ -253,15 +229,15 @@ namespace RalteTec.Tests
         {
             Map map = OpenMap();
             string url = NewDbUrl();
-            OnForm("MapFrameBasicForm", f =>
+            TestHost.OnForm("MapFrameBasicForm", f =>
             {
-                Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 1;
-                Field<ComboBoxEdit>(f, "comboBoxEdit_Scale").SelectedIndex = 3;
-                Field<TextEdit>(f, "textEdit_Lon").Text = "1143500";
-                Field<TextEdit>(f, "textEdit_Lat").Text = "393500";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
-                Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 1;
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Scale").SelectedIndex = 3;
+                TestHost.Field<TextEdit>(f, "textEdit_Lon").Text = "1143500";
+                TestHost.Field<TextEdit>(f, "textEdit_Lat").Text = "393500";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                TestHost.Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<MapFrameBasicCommand>();
             Assert.Contains("J50E003003", Texts(map, "Frame_5w_Ann"));
@@ -276,13 +252,13 @@ namespace RalteTec.Tests
             string url = NewDbUrl();
             Action<string> make = number =>
             {
-                OnForm("MapFrameBasicForm", f =>
+                TestHost.OnForm("MapFrameBasicForm", f =>
                 {
-                    Field<TextEdit>(f, "textEdit_Tfh").Text = number;
-                    Field<TextEdit>(f, "textEdit_ClsName").Text = "Sheet";
-                    Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                    Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
-                    Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                    TestHost.Field<TextEdit>(f, "textEdit_Tfh").Text = number;
+                    TestHost.Field<TextEdit>(f, "textEdit_ClsName").Text = "Sheet";
+                    TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                    TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                    TestHost.Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
                     if (f.Visible)
                         f.Close();
                 });
@@ -290,12 +266,12 @@ namespace RalteTec.Tests
             };
             make("J50E003003");
             int count = Features(map, "Sheet_Lin").Count;
-            OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+            TestHost.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
             make("J50E003004");
             Assert.Equal(4, TestHost.Ui(() => map.LayerCount));
             Assert.Equal(count, Features(map, "Sheet_Lin").Count);
             Assert.Contains("J50E003004", Texts(map, "Sheet_Ann"));
-            OnForm("MessageBoxForm", m => m.Close());
+            TestHost.OnForm("MessageBoxForm", m => m.Close());
             make("J50X999");
             Assert.Contains("J50E003004", Texts(map, "Sheet_Ann"));
         }
@@ -306,13 +282,13 @@ namespace RalteTec.Tests
         {
             Map map = OpenMap();
             string url = NewDbUrl();
-            OnForm("MapFrameStandardForm", f =>
+            TestHost.OnForm("MapFrameStandardForm", f =>
             {
-                Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                TestHost.Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
                 Next(f);
-                var grid = Field<DataGridView>(Field<object>(Field<object>(f, "paramControl"), "frameControl"), "grid");
+                var grid = TestHost.Field<DataGridView>(TestHost.Field<object>(TestHost.Field<object>(f, "paramControl"), "frameControl"), "grid");
                 foreach (DataGridViewRow row in grid.Rows)
                     if ((string)row.Cells[0].Value == "GridDx" || (string)row.Cells[0].Value == "GridDy")
                         row.Cells[1].Value = "2";
@@ -332,16 +308,16 @@ namespace RalteTec.Tests
             Map map = OpenMap();
             string url = NewDbUrl();
             int page = -1;
-            OnForm("MapFrameCustomForm", f =>
+            TestHost.OnForm("MapFrameCustomForm", f =>
             {
-                Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 1;
-                Field<TextEdit>(f, "textEdit_XMin").Text = "502000";
-                Field<TextEdit>(f, "textEdit_XMax").Text = "500000";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
-                OnForm("MessageBoxForm", m => m.Close());
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 1;
+                TestHost.Field<TextEdit>(f, "textEdit_XMin").Text = "502000";
+                TestHost.Field<TextEdit>(f, "textEdit_XMax").Text = "500000";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                TestHost.OnForm("MessageBoxForm", m => m.Close());
                 Next(f);
-                page = Field<DevExpress.XtraWizard.WizardControl>(f, "wizardControl1").SelectedPageIndex;
+                page = TestHost.Field<DevExpress.XtraWizard.WizardControl>(f, "wizardControl1").SelectedPageIndex;
                 f.Close();
             });
             TestHost.Click<MapFrameCustomCommand>();
@@ -357,26 +333,26 @@ namespace RalteTec.Tests
             Map map = OpenMap();
             string url = NewDbUrl();
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tpl" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".decsty");
-            OnForm("MapFrameStandardForm", f =>
+            TestHost.OnForm("MapFrameStandardForm", f =>
             {
-                Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
-                Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
-                Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                TestHost.Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
                 Next(f);
-                object param = Field<object>(f, "paramControl");
-                OnForm("DecorationTemplateEditor", d =>
+                object param = TestHost.Field<object>(f, "paramControl");
+                TestHost.OnForm("DecorationTemplateEditor", d =>
                 {
-                    var list = Field<ListBoxControl>(d, "listBox_Decorations");
+                    var list = TestHost.Field<ListBoxControl>(d, "listBox_Decorations");
                     list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(item => item.ToString().StartsWith("主标题"));
-                    Field<TextEdit>(d, "textEdit_Text").Text = "Hill";
-                    OnForm("DialogForm", save =>
+                    TestHost.Field<TextEdit>(d, "textEdit_Text").Text = "Hill";
+                    TestHost.OnForm("DialogForm", save =>
                     {
                         save.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
                         save.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
                     });
-                    Field<SimpleButton>(d, "simpleButton_OK").PerformClick();
+                    TestHost.Field<SimpleButton>(d, "simpleButton_OK").PerformClick();
                 });
-                Field<SimpleButton>(param, "simpleButton_EditTemplate").PerformClick();
+                TestHost.Field<SimpleButton>(param, "simpleButton_EditTemplate").PerformClick();
                 Next(f);
             });
             TestHost.Click<MapFrameStandardCommand>();
@@ -390,13 +366,13 @@ namespace RalteTec.Tests
         {
             var decorations = new MapDecoration();
             decorations.Add(new DecorationTitle { Name = "主标题" });
-            OnForm("DecorationNew", d =>
+            TestHost.OnForm("DecorationNew", d =>
             {
-                DataGridView grid = FindGrid(Field<GroupControl>(d, "groupControl_Location"));
+                DataGridView grid = FindGrid(TestHost.Field<GroupControl>(d, "groupControl_Location"));
                 grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "x/p").Cells[1].Value = "25.5";
-                Field<TextEdit>(d, "textEdit_Name").Text = "图名";
-                OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.OK);
-                Field<SimpleButton>(d, "simpleButton_OK").PerformClick();
+                TestHost.Field<TextEdit>(d, "textEdit_Name").Text = "图名";
+                TestHost.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.OK);
+                TestHost.Field<SimpleButton>(d, "simpleButton_OK").PerformClick();
             });
             TestHost.Ui(() => new RalteTec.MapEditor.DecorationNew(decorations).ShowDialog());
             double x, y, a, b, c, e;

@@ -57,7 +57,7 @@ namespace RalteTec.Tests.MapEditor
                 Ctl<ListView>(f, "listView_Items").Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
                 Ctl<Button>(f, "button_OK").PerformClick();
             });
-            OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
         }
 
         [Fact]
@@ -95,7 +95,7 @@ namespace RalteTec.Tests.MapEditor
                 Ctl<TextBox>(f, "textBox_Name").Text = "labels";
                 Ctl<Button>(f, "button_OK").PerformClick();
             });
-            OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             Run<EditRegLabel>();
             MapLayer labelLayer = TestHost.Ui(() => control.ActiveMap.get_Layer(1));
             TestHost.Ui(() => RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(labelLayer).Items.OfType<ToolStripMenuItem>()

@@ -13,24 +13,12 @@ using RalteTec.GeoMap;
 using RalteTec.MapEditor;
 using RalteTec.MapEditor.Plugin;
 using Xunit;
-using OnForm = RalteTec.Tests.MapEditor.MapEditorTests;
 
 namespace RalteTec.Tests
 {
     public class MapEditorLibraryTests
     {
         private const int SymbolLib = 0, Symbol3DLib = 1, ColorLib = 2, FontLib = 3;
-
-        private static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary>Runs a handler (menu item, button) of the form or control as its item does.</summary>
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args.Length == 0 ? new object[] { null, null } : args);
-        }
 
         private static Exception failure;
 
@@ -73,7 +61,7 @@ namespace RalteTec.Tests
         /// <summary>Focuses, in a tree of system libraries, the library's child node (and that node's child).</summary>
         private static void Focus(Form f, SystemLibrary library, int child, int grandChild = -1)
         {
-            TreeList tree = F<TreeList>(f, "treeList1");
+            TreeList tree = TestHost.Field<TreeList>(f, "treeList1");
             TreeListNode node = tree.Nodes.Cast<TreeListNode>().First(n => n.Tag == library).Nodes[child];
             tree.FocusedNode = grandChild < 0 ? node : node.Nodes[grandChild];
         }
@@ -105,12 +93,12 @@ namespace RalteTec.Tests
             {
                 Answer<CreateSystemLibForm>(c =>
                 {
-                    F<DevExpress.XtraEditors.TextEdit>(c, "textEdit1").Text = name;
-                    F<DevExpress.XtraEditors.CheckEdit>(c, "checkEdit_CreateEmpty").Checked = true;
-                    Call(c, "simpleButton_OK_Click");
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(c, "textEdit1").Text = name;
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(c, "checkEdit_CreateEmpty").Checked = true;
+                    TestHost.Call(c, "simpleButton_OK_Click");
                 });
-                Call(f, "simpleButton_CreateSystemLibrary_Click");
-                roots = F<TreeList>(f, "treeList1").Nodes.Cast<TreeListNode>().Count(n => n[0].ToString() == name);
+                TestHost.Call(f, "simpleButton_CreateSystemLibrary_Click");
+                roots = TestHost.Field<TreeList>(f, "treeList1").Nodes.Cast<TreeListNode>().Count(n => n[0].ToString() == name);
             });
             Assert.NotNull(Library(name));
             Assert.Equal(1, roots);
@@ -126,13 +114,13 @@ namespace RalteTec.Tests
             {
                 Answer<CreateSystemLibForm>(c =>
                 {
-                    OnForm.OnForm("MessageBoxForm", m => m.Close());
-                    F<DevExpress.XtraEditors.TextEdit>(c, "textEdit1").Text = library.Name;
-                    Call(c, "simpleButton_OK_Click");
+                    TestHost.OnForm("MessageBoxForm", m => m.Close());
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(c, "textEdit1").Text = library.Name;
+                    TestHost.Call(c, "simpleButton_OK_Click");
                     result = c.DialogResult;
                     c.Close();
                 });
-                Call(f, "simpleButton_CreateSystemLibrary_Click");
+                TestHost.Call(f, "simpleButton_CreateSystemLibrary_Click");
             });
             Assert.NotEqual(DialogResult.OK, result);
             Assert.Equal(count, SystemLibrarys.GetSystemLibrarys().Count);
@@ -147,16 +135,16 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, ColorLib);
-                var ui = F<ColorLibUI>(f, "colorLibUI");
+                var ui = TestHost.Field<ColorLibUI>(f, "colorLibUI");
                 Answer<ColorEditForm>(c =>
                 {
-                    var rgb = F<RGBcolorEditUI>(c, "rgbEditUI");
-                    F<DevExpress.XtraEditors.SpinEdit>(rgb, "rEdit").Value = 10;
-                    F<DevExpress.XtraEditors.SpinEdit>(rgb, "gEdit").Value = 20;
-                    F<DevExpress.XtraEditors.SpinEdit>(rgb, "bEdit").Value = 30;
+                    var rgb = TestHost.Field<RGBcolorEditUI>(c, "rgbEditUI");
+                    TestHost.Field<DevExpress.XtraEditors.SpinEdit>(rgb, "rEdit").Value = 10;
+                    TestHost.Field<DevExpress.XtraEditors.SpinEdit>(rgb, "gEdit").Value = 20;
+                    TestHost.Field<DevExpress.XtraEditors.SpinEdit>(rgb, "bEdit").Value = 30;
                     c.DialogResult = DialogResult.OK;
                 });
-                Call(ui, "barButtonItem_CreateClr_ItemClick");
+                TestHost.Call(ui, "barButtonItem_CreateClr_ItemClick");
             });
             Assert.Equal(count + 1, colors.ColorCount);
             Assert.Equal(System.Drawing.Color.FromArgb(10, 20, 30), colors.GetColor(count));
@@ -172,13 +160,13 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, ColorLib);
-                var ui = F<ColorLibUI>(f, "colorLibUI");
-                ListView list = F<ListView>(ui, "listView1");
+                var ui = TestHost.Field<ColorLibUI>(f, "colorLibUI");
+                ListView list = TestHost.Field<ListView>(ui, "listView1");
                 Select(list, list.VirtualListSize - 1);
-                Call(ui, "listView1_AfterLabelEdit", list, new LabelEditEventArgs(list.VirtualListSize - 1, "ochre"));
+                TestHost.Call(ui, "listView1_AfterLabelEdit", list, new LabelEditEventArgs(list.VirtualListSize - 1, "ochre"));
                 Select(list, 1, list.VirtualListSize - 1);
-                OnForm.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
-                Call(ui, "barButtonItem_DelClr_ItemClick");
+                TestHost.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+                TestHost.Call(ui, "barButtonItem_DelClr_ItemClick");
             });
             Assert.Equal("ochre", colors.GetColorByNo(last).Name);
             Assert.False(colors.IsColorValid(last));
@@ -193,15 +181,15 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, ColorLib);
-                var ui = F<ColorLibUI>(f, "colorLibUI");
+                var ui = TestHost.Field<ColorLibUI>(f, "colorLibUI");
                 Answer<SpecialColorEditForm>(s =>
                 {
-                    Call(s, "simpleButton_Add_Click");
-                    F<HDControl>(s, "cHDCtrl").Value = 50;
-                    Call(s, "simpleButton_Save_Click");
-                    Call(s, "simpleButton_Exit_Click");
+                    TestHost.Call(s, "simpleButton_Add_Click");
+                    TestHost.Field<HDControl>(s, "cHDCtrl").Value = 50;
+                    TestHost.Call(s, "simpleButton_Save_Click");
+                    TestHost.Call(s, "simpleButton_Exit_Click");
                 });
-                Call(ui, "barButtonItem_SpecialColor_ItemClick");
+                TestHost.Call(ui, "barButtonItem_SpecialColor_ItemClick");
             });
             Assert.Equal(1, colors.SpecialColorCount);
             byte c, m, y, k;
@@ -220,20 +208,20 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, SymbolLib, 0);
-                var ui = F<SymbolLibUI>(f, "pntSymbolLibUI");
-                ListView list = F<ListView>(ui, "listView1");
+                var ui = TestHost.Field<SymbolLibUI>(f, "pntSymbolLibUI");
+                ListView list = TestHost.Field<ListView>(ui, "listView1");
                 Select(list, 0);
-                OnForm.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
-                Call(ui, "barBtnItemDel_ItemClick");
+                TestHost.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+                TestHost.Call(ui, "barBtnItemDel_ItemClick");
                 removed = symbols.GetSymbol(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0) == null;
                 Answer<SymbolsRecycleBinForm>(r =>
                 {
                     Focus(r, library, 0, 0);
-                    Select(F<ListView>(r, "listView1"), 0);
-                    Call(r, "barButtonItem_ReUse_ItemClick");
+                    Select(TestHost.Field<ListView>(r, "listView1"), 0);
+                    TestHost.Call(r, "barButtonItem_ReUse_ItemClick");
                     r.Close();
                 });
-                Call(f, "simpleButton_RecycleBin_Click");
+                TestHost.Call(f, "simpleButton_RecycleBin_Click");
             });
             Assert.True(removed);
             // Closing the recycle bin saves the library and reads it again: the symbol is back, read from its file.
@@ -248,8 +236,8 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, SymbolLib, 0);
-                var ui = F<SymbolLibUI>(f, "pntSymbolLibUI");
-                Call(ui, "listView1_AfterLabelEdit", ui, new LabelEditEventArgs(0, "spring"));
+                var ui = TestHost.Field<SymbolLibUI>(f, "pntSymbolLibUI");
+                TestHost.Call(ui, "listView1_AfterLabelEdit", ui, new LabelEditEventArgs(0, "spring"));
             });
             Assert.Equal("spring", ((Symbol)library.GetSymbolLibrary().GetSymbol(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0)).Name);
         }
@@ -262,10 +250,10 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, FontLib);
-                var ui = F<FontLibUI>(f, "fontLibUI");
-                F<DevExpress.XtraGrid.Views.Grid.GridView>(ui, "gridView1").FocusedRowHandle = 20;
+                var ui = TestHost.Field<FontLibUI>(f, "fontLibUI");
+                TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(ui, "gridView1").FocusedRowHandle = 20;
                 var combo = new DevExpress.XtraEditors.ComboBoxEdit { EditValue = family };
-                Call(ui, "repositoryItemComboBox1_EditValueChanged", combo, EventArgs.Empty);
+                TestHost.Call(ui, "repositoryItemComboBox1_EditValueChanged", combo, EventArgs.Empty);
             });
             Assert.Equal(family, library.GetFontLibrary().GetFontByNo(20).Name);
         }
@@ -284,24 +272,24 @@ namespace RalteTec.Tests
             {
                 Answer<LibCvt6To7Form>(c =>
                 {
-                    F<DevExpress.XtraEditors.TextEdit>(c, "textEdit_Lib7XName").Text = name;
-                    F<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEdit_Lib6XSymPath").Text = Path.Combine(old, "slib");
-                    F<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEdit_Lib6XFntPath").Text = Path.Combine(old, "clib");
-                    OnForm.OnForm("MessageBoxForm", m => m.Close());
-                    Call(c, "simpleButton_Convert_Click");
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(c, "textEdit_Lib7XName").Text = name;
+                    TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEdit_Lib6XSymPath").Text = Path.Combine(old, "slib");
+                    TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEdit_Lib6XFntPath").Text = Path.Combine(old, "clib");
+                    TestHost.OnForm("MessageBoxForm", m => m.Close());
+                    TestHost.Call(c, "simpleButton_Convert_Click");
                 });
-                Call(f, "simpleButton_Convert6To7_Click");
+                TestHost.Call(f, "simpleButton_Convert6To7_Click");
                 Answer<LibCvt7To6Form>(c =>
                 {
                     SystemLibrarys libraries = SystemLibrarys.GetSystemLibrarys();
-                    F<DevExpress.XtraEditors.ComboBoxEdit>(c, "comboBoxEdit_Lib7X").SelectedIndex =
+                    TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(c, "comboBoxEdit_Lib7X").SelectedIndex =
                         Enumerable.Range(0, libraries.Count).First(i => libraries.GetSystemLibrary(i).Name == name);
-                    F<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEdit_Lib6XPath").Text = back;
-                    F<DevExpress.XtraEditors.TextEdit>(c, "buttonEdit_Lib6XName").Text = "old6";
-                    OnForm.OnForm("MessageBoxForm", m => m.Close());
-                    Call(c, "simpleButton_Convert_Click");
+                    TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEdit_Lib6XPath").Text = back;
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(c, "buttonEdit_Lib6XName").Text = "old6";
+                    TestHost.OnForm("MessageBoxForm", m => m.Close());
+                    TestHost.Call(c, "simpleButton_Convert_Click");
                 });
-                Call(f, "simpleButton_Convert7To6_Click");
+                TestHost.Call(f, "simpleButton_Convert7To6_Click");
             });
             SystemLibrary library = Library(name);
             Assert.NotNull(library);
@@ -326,7 +314,7 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary(), Symbol3DLib, 0);
-                ListView list = F<ListView>(F<Symbol3DLibUI>(f, "pntSymbol3DLibUI"), "listView1");
+                ListView list = TestHost.Field<ListView>(TestHost.Field<Symbol3DLibUI>(f, "pntSymbol3DLibUI"), "listView1");
                 points3D = Enumerable.Range(0, list.Items.Count).Select(i => list.Items[i].Text).ToArray();
             });
             Assert.Contains("点实心圆", listed);
@@ -345,10 +333,10 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, Symbol3DLib, 0);
-                var ui = F<Symbol3DLibUI>(f, "pntSymbol3DLibUI");
-                Call(ui, "listView1_AfterLabelEdit", ui, new LabelEditEventArgs(0, "borehole"));
-                Select(F<ListView>(ui, "listView1"), 0);
-                OnForm.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+                var ui = TestHost.Field<Symbol3DLibUI>(f, "pntSymbol3DLibUI");
+                TestHost.Call(ui, "listView1_AfterLabelEdit", ui, new LabelEditEventArgs(0, "borehole"));
+                Select(TestHost.Field<ListView>(ui, "listView1"), 0);
+                TestHost.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
                 ui.barButtonItem_Del_ItemClick(null, null);
             });
             Assert.Equal("borehole", symbol.GetName());
@@ -372,18 +360,18 @@ namespace RalteTec.Tests
                 Focus(f, library, SymbolLib, 0);
                 Answer<ClassManageForm>(c =>
                 {
-                    var list = F<DevExpress.XtraEditors.ListBoxControl>(c, "listBoxControl_Classes");
-                    var name = F<DevExpress.XtraEditors.TextEdit>(c, "textEdit_Name");
+                    var list = TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(c, "listBoxControl_Classes");
+                    var name = TestHost.Field<DevExpress.XtraEditors.TextEdit>(c, "textEdit_Name");
                     name.Text = "岩性";
-                    Call(c, "simpleButton_Add_Click");
+                    TestHost.Call(c, "simpleButton_Add_Click");
                     list.SelectedIndex = 0;
                     name.Text = "地层单位";
-                    Call(c, "simpleButton_Rename_Click");
+                    TestHost.Call(c, "simpleButton_Rename_Click");
                     list.SelectedIndex = 1;
-                    Call(c, "simpleButton_Delete_Click");
-                    Call(c, "simpleButton_OK_Click");
+                    TestHost.Call(c, "simpleButton_Delete_Click");
+                    TestHost.Call(c, "simpleButton_OK_Click");
                 });
-                Call(F<SymbolLibUI>(f, "pntSymbolLibUI"), "barButtonItem_Manage_ItemClick");
+                TestHost.Call(TestHost.Field<SymbolLibUI>(f, "pntSymbolLibUI"), "barButtonItem_Manage_ItemClick");
             });
             Assert.Equal(new[] { "地层单位", "岩性" }, Enumerable.Range(0, classes.Count).Select(classes.GetClassName));
             // The renamed class keeps its symbol; the deleted class's symbol is left unclassified.
@@ -399,19 +387,19 @@ namespace RalteTec.Tests
             InManager(f =>
             {
                 Focus(f, library, ColorLib);
-                var ui = F<ColorLibUI>(f, "colorLibUI");
-                ListView list = F<ListView>(ui, "listView1");
+                var ui = TestHost.Field<ColorLibUI>(f, "colorLibUI");
+                ListView list = TestHost.Field<ListView>(ui, "listView1");
                 Select(list, list.VirtualListSize - 1);
                 Answer<ColorEditForm>(c =>
                 {
-                    var cmyk = F<CMYKcolorEditUI>(c, "cmykEditUI");
-                    F<DivColorControl>(cmyk, "cHDCtrl").Value = 100;
-                    F<DivColorControl>(cmyk, "mHDCtrl").Value = 0;
-                    F<DivColorControl>(cmyk, "yHDCtrl").Value = 0;
-                    F<DivColorControl>(cmyk, "kHDCtrl").Value = 0;
+                    var cmyk = TestHost.Field<CMYKcolorEditUI>(c, "cmykEditUI");
+                    TestHost.Field<DivColorControl>(cmyk, "cHDCtrl").Value = 100;
+                    TestHost.Field<DivColorControl>(cmyk, "mHDCtrl").Value = 0;
+                    TestHost.Field<DivColorControl>(cmyk, "yHDCtrl").Value = 0;
+                    TestHost.Field<DivColorControl>(cmyk, "kHDCtrl").Value = 0;
                     c.DialogResult = DialogResult.OK;
                 });
-                Call(ui, "barButtonItem_EditClr_ItemClick");
+                TestHost.Call(ui, "barButtonItem_EditClr_ItemClick");
             });
             Assert.Equal(System.Drawing.Color.FromArgb(0, 255, 255), colors.GetColor(no));
         }

@@ -25,27 +25,6 @@ namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorPanelsTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu, sub-menus opened.</summary>
-        private static void ClickMenu(string menuItemClass, DocumentItem item)
-        {
-            TestHost.Ui(() =>
-            {
-                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
-                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
-                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
-            });
-        }
-
         /// <summary>Edits a property of the object in the grid with its dialog editor, as the grid's "..." button does.</summary>
         private static void EditInGrid(object target, string property)
         {
@@ -95,15 +74,15 @@ namespace RalteTec.Tests.MapEditor
             M.OpenMap(M.Layer(regions, "regions"), M.Layer(lines, "lines", LayerState.Editable));
             Func<int, List<int>> check = index =>
             {
-                M.OnForm("CheckRules", f =>
+                TestHost.OnForm("CheckRules", f =>
                 {
-                    Field<DevExpress.XtraEditors.ImageComboBoxEdit>(f, "imageComboBoxEdit1").SelectedIndex = index;
-                    Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Start").PerformClick();
+                    TestHost.Field<DevExpress.XtraEditors.ImageComboBoxEdit>(f, "imageComboBoxEdit1").SelectedIndex = index;
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Start").PerformClick();
                 });
                 TestHost.Click<CheckTopoRule>();
                 return TestHost.Ui(() =>
                 {
-                    DataTable table = Field<DataTable>(TestHost.Plugin<CheckRuleView>().ChildHWND, "dataTable");
+                    DataTable table = TestHost.Field<DataTable>(TestHost.Plugin<CheckRuleView>().ChildHWND, "dataTable");
                     return table.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["OID"])).ToList();
                 });
             };
@@ -123,22 +102,22 @@ namespace RalteTec.Tests.MapEditor
             string kept = File.Exists(file) ? File.ReadAllText(file) : null;
             try
             {
-                M.OnForm("GisEnvironmentParam", f =>
+                TestHost.OnForm("GisEnvironmentParam", f =>
                 {
-                    var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                    var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
                     tree.FocusedNode = tree.Nodes[1].Nodes[1];
-                    M.OnForm("ShortcutKeyEditor", k =>
+                    TestHost.OnForm("ShortcutKeyEditor", k =>
                     {
-                        Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Focus();
+                        TestHost.Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Focus();
                         foreach (Keys keys in new[] { Keys.Shift | Keys.P, Keys.Control | Keys.Alt | Keys.K, Keys.Alt | Keys.Shift | Keys.P })
                         {
                             PressKeys(k, keys);
-                            shown += (shown == null ? "" : " ") + Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Text;
+                            shown += (shown == null ? "" : " ") + TestHost.Field<DevExpress.XtraEditors.TextEdit>(k, "textEdit_Key").Text;
                         }
                         k.DialogResult = DialogResult.OK;
                     });
-                    EditInGrid(Field<PropertyGrid>(f, "propertyGrid1").SelectedObject, "String_PreciseInput");
-                    Call(f, "simpleButton_OK_Click", null, EventArgs.Empty);
+                    EditInGrid(TestHost.Field<PropertyGrid>(f, "propertyGrid1").SelectedObject, "String_PreciseInput");
+                    TestHost.Call(f, "simpleButton_OK_Click", null, EventArgs.Empty);
                 });
                 TestHost.Click<EditParam>();
                 RalteTec.GISControl.HotKey key = new HotKeyHelp().InputEditGroup.AccurateInput;
@@ -168,18 +147,18 @@ namespace RalteTec.Tests.MapEditor
             });
             try
             {
-                M.OnForm("SymGisEnvironmentParam", f =>
+                TestHost.OnForm("SymGisEnvironmentParam", f =>
                 {
-                    var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                    var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
                     tree.FocusedNode = tree.Nodes[1];
                     tree.FocusedNode = tree.Nodes[0];
-                    object page = Field<PropertyGrid>(f, "propertyGrid1").SelectedObject;
+                    object page = TestHost.Field<PropertyGrid>(f, "propertyGrid1").SelectedObject;
                     TypeDescriptor.GetProperties(page)["CleanRadius"].SetValue(page, 0.25);
-                    Call(f, "simpleButton1_Click", null, EventArgs.Empty);
+                    TestHost.Call(f, "simpleButton1_Click", null, EventArgs.Empty);
                 });
-                TestHost.Ui(() => Call(form, "barButtonItem_ParameterSetting_ItemClick", null, null));
+                TestHost.Ui(() => TestHost.Call(form, "barButtonItem_ParameterSetting_ItemClick", null, null));
                 var param = new RalteTec.GeoMap.EditUtility.EditDefParam();
-                TestHost.Ui(() => Field<MapControl>(form, "mapCtrl").GisEnvironment.GetEditParam(ref param));
+                TestHost.Ui(() => TestHost.Field<MapControl>(form, "mapCtrl").GisEnvironment.GetEditParam(ref param));
                 Assert.Equal(0.25, param.CleanRadius);
             }
             finally
@@ -206,10 +185,10 @@ namespace RalteTec.Tests.MapEditor
                 cls.Fields = fields;
             });
             M.OpenMap(layer);
-            M.OnForm("AnnToField", f =>
+            TestHost.OnForm("AnnToField", f =>
             {
-                Assert.Equal(new object[] { "rock" }, Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Fields").Items.Cast<object>());
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                Assert.Equal(new object[] { "rock" }, TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Fields").Items.Cast<object>());
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             M.Run<AnnoToAttr>();
             Assert.Equal(new[] { "Granite", "Basalt" }, TestHost.Ui(() => new long[] { 1, 2 }.Select(id => cls.GetAtt(id).GetFldToStr("rock")).ToArray()));
@@ -225,13 +204,13 @@ namespace RalteTec.Tests.MapEditor
             M.Run<RoatePnt>();
             M.ClickMap(control, 50, 50);
             double start = double.NaN;
-            M.OnForm("ModifyAngle", f =>
+            TestHost.OnForm("ModifyAngle", f =>
             {
-                start = (double)Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value;
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value = 200;
+                start = (double)TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value = 200;
                 f.DialogResult = DialogResult.OK;
             });
-            TestHost.Ui(() => Call(control, "OnKeyDown", new KeyEventArgs(Keys.A)));
+            TestHost.Ui(() => TestHost.Call(control, "OnKeyDown", new KeyEventArgs(Keys.A)));
             Assert.Equal(0, start);
             Assert.Equal(-160, TestHost.Ui(() => (double)((RalteTec.GeoObjects.Info.PntInfo)cls.GetInfo(1)).Angle));
         }
@@ -244,24 +223,24 @@ namespace RalteTec.Tests.MapEditor
             M.OpenMap(layer);
             string name = "kind " + Guid.NewGuid().ToString("N").Substring(0, 6);
             object[] values = null;
-            M.OnForm("UMParamByAttr", f =>
+            TestHost.OnForm("UMParamByAttr", f =>
             {
-                object query = Field<object>(f, "query");
-                Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_Fields").SelectedIndex = 0;
-                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_GetFldValue").PerformClick();
-                values = Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_FldValues").Items.Cast<object>().ToArray();
-                Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text = "kind = 'a'";
-                M.OnForm("SaveSQLSentence", s =>
+                object query = TestHost.Field<object>(f, "query");
+                TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_Fields").SelectedIndex = 0;
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_GetFldValue").PerformClick();
+                values = TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_FldValues").Items.Cast<object>().ToArray();
+                TestHost.Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text = "kind = 'a'";
+                TestHost.OnForm("SaveSQLSentence", s =>
                 {
-                    Field<DevExpress.XtraEditors.TextEdit>(s, "textEdit_Name").Text = name;
-                    Field<DevExpress.XtraEditors.SimpleButton>(s, "simpleButton_OK").PerformClick();
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(s, "textEdit_Name").Text = name;
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(s, "simpleButton_OK").PerformClick();
                 });
-                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_Save").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_Save").PerformClick();
                 f.Close();
             });
-            ClickMenu("ModifyPrmByAtt", layer);
+            TestHost.ClickMenu("ModifyPrmByAtt", layer);
             Assert.Equal(new object[] { "'b'", "'a'" }, values);
-            Assert.Contains(name, TestHost.Ui(() => Field<ListBox>(new RalteTec.Desktop.UI.Controls.SQLrecords(), "list").Items.Cast<object>().ToList()));
+            Assert.Contains(name, TestHost.Ui(() => TestHost.Field<ListBox>(new RalteTec.Desktop.UI.Controls.SQLrecords(), "list").Items.Cast<object>().ToList()));
         }
 
         // Modify parameters by attribute: a condition built from the field, the sign button and the value is
@@ -272,28 +251,28 @@ namespace RalteTec.Tests.MapEditor
             VectorLayer layer = M.Layer(Points(false, "b", "a", "b"), "pts");
             M.OpenMap(layer);
             string message = null, condition = null;
-            M.OnForm("UMParamByAttr", f =>
+            TestHost.OnForm("UMParamByAttr", f =>
             {
-                object query = Field<object>(f, "query");
+                object query = TestHost.Field<object>(f, "query");
                 Action<DevExpress.XtraEditors.ListBoxControl, int> doubleClick = (list, index) =>
                 {
                     list.SelectedIndex = index;
-                    Call(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                    TestHost.Call(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
                 };
-                doubleClick(Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_Fields"), 0);
-                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_SignEqual").PerformClick();
-                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_GetFldValue").PerformClick();
-                doubleClick(Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_FldValues"), 0);
-                condition = Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text;
-                M.OnForm("MessageBoxForm", m =>
+                doubleClick(TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_Fields"), 0);
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_SignEqual").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_GetFldValue").PerformClick();
+                doubleClick(TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_FldValues"), 0);
+                condition = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text;
+                TestHost.OnForm("MessageBoxForm", m =>
                 {
-                    message = Field<string>(m, "msgbox_text");
+                    message = TestHost.Field<string>(m, "msgbox_text");
                     m.Close();
                 });
-                Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_QueryTest").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_QueryTest").PerformClick();
                 f.Close();
             });
-            ClickMenu("ModifyPrmByAtt", layer);
+            TestHost.ClickMenu("ModifyPrmByAtt", layer);
             Assert.Equal("kind='b'", condition);
             Assert.Equal("Found 2 records that match the condition.", message);
         }
@@ -304,16 +283,16 @@ namespace RalteTec.Tests.MapEditor
         {
             SFeatureCls cls = Points(true, "b", "a", "c");
             int rows = -1;
-            M.OnForm("AttributeSummary", f =>
+            TestHost.OnForm("AttributeSummary", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
-                Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                M.OnForm("ViewAttribute", v =>
+                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                TestHost.OnForm("ViewAttribute", v =>
                 {
-                    rows = Field<AttControl>(v, "attControl").Controls.OfType<DataGridView>().First().Rows.Count;
+                    rows = TestHost.Field<AttControl>(v, "attControl").Controls.OfType<DataGridView>().First().Rows.Count;
                     v.Close();
                 });
-                Call(f, "simpleButton_Attribute_Click", null, EventArgs.Empty);
+                TestHost.Call(f, "simpleButton_Attribute_Click", null, EventArgs.Empty);
                 f.Close();
             });
             TestHost.Click<CommandAttributeSummary>();
@@ -327,17 +306,17 @@ namespace RalteTec.Tests.MapEditor
         {
             SFeatureCls cls = Points(true, "b", "a", "c");
             string output = null;
-            M.OnForm("AttributeSummary", f =>
+            TestHost.OnForm("AttributeSummary", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
-                Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                var operations = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var operations = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
                 operations.FocusedNode = operations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 2);
                 operations.FocusedNode = operations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 1);
-                int before = ((string)Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length;
-                Call(f, "simpleButton_Execute_Click", null, EventArgs.Empty);
+                int before = ((string)TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length;
+                TestHost.Call(f, "simpleButton_Execute_Click", null, EventArgs.Empty);
                 // The summary runs on its own thread and writes its lines back when done.
-                for (int i = 0; i < 250 && (output = (string)Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length == before; i++)
+                for (int i = 0; i < 250 && (output = (string)TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length == before; i++)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(20);
@@ -358,14 +337,14 @@ namespace RalteTec.Tests.MapEditor
             VectorLayer layer = M.Layer(cls, "pts");
             MapControl control = M.OpenMap(layer);
             M.SelectIds(control, layer, 1);
-            M.OnForm("CopyArray", f =>
+            TestHost.OnForm("CopyArray", f =>
             {
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Row").Value = 2;
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Column").Value = 2;
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_RowGap").Value = 5;
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_ColumnGap").Value = 10;
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value = 0;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Row").Value = 2;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Column").Value = 2;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_RowGap").Value = 5;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_ColumnGap").Value = 10;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value = 0;
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             M.Run<ArrayCopy>();
             Assert.Equal(new[] { "20,50", "20,55", "30,50", "30,55" }, M.Ids(cls).Select(id => M.PointOf(cls, id)).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)).OrderBy(s => s));
@@ -384,16 +363,16 @@ namespace RalteTec.Tests.MapEditor
             cls.Append(M.Box(0, 0, 10, 10), null, null);
             cls.Append(M.Box(20, 0, 40, 20), null, null);
             string output = null;
-            M.OnForm("AttributeSummary", f =>
+            TestHost.OnForm("AttributeSummary", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
-                Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
                 tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (string)n[0] == "总面积：");
-                Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
-                var memo = Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
                 string opened = memo.Text;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
                 for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == opened && DateTime.Now < end; )
                     System.Windows.Forms.Application.DoEvents();
                 output = memo.Text;
@@ -416,18 +395,18 @@ namespace RalteTec.Tests.MapEditor
             cls.Append(M.Box(0, 0, 10, 10), null, null);
             cls.Append(M.Box(20, 0, 40, 20), null, null);
             string output = null;
-            M.OnForm("AttributeSummary", f =>
+            TestHost.OnForm("AttributeSummary", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
-                Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
-                var memo = Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
                 foreach (string node in new[] { "Rebuild area", "求和" })
                 {
                     tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (string)n[0] == node);
-                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                    TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
                     string before = memo.Text;
-                    Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
                     for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == before && DateTime.Now < end; )
                         System.Windows.Forms.Application.DoEvents();
                 }
@@ -445,13 +424,13 @@ namespace RalteTec.Tests.MapEditor
             VectorLayer layer = M.Layer(Points(false, "b", "a", "b"), "pts");
             MapControl control = M.OpenMap(layer);
             object[] values = null;
-            M.OnForm("QueryExpressForm", f =>
+            TestHost.OnForm("QueryExpressForm", f =>
             {
-                Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Fields").SelectedIndex = 0;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_GetValues").PerformClick();
-                values = Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Values").Items.Cast<object>().ToArray();
+                TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Fields").SelectedIndex = 0;
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_GetValues").PerformClick();
+                values = TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Values").Items.Cast<object>().ToArray();
                 ((QueryExpressForm)f).SqlExpress = "kind = 'b'";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             M.Run<Select3>();
             Assert.Equal(new object[] { "'b'", "'a'" }, values);
@@ -464,8 +443,8 @@ namespace RalteTec.Tests.MapEditor
         {
             SFeatureCls cls = Points(true, "a", "b", "c");
             MapControl control = M.OpenMap(M.Layer(cls, "pts"));
-            M.OnForm("InterActiveQueryForm", f => Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick());
-            M.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("InterActiveQueryForm", f => TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             M.Run<ExtractFeature>();
             M.ClickMap(control, 10, 40);
             M.ClickMap(control, 60, 60);
@@ -483,12 +462,12 @@ namespace RalteTec.Tests.MapEditor
             SFeatureCls cls = M.NewClass(GeomType.Line, M.Line(10, 50, 90, 50), twoParts);
             MapControl control = M.OpenMap(M.Layer(cls, "lines"));
             string[] entries = null;
-            M.OnForm("SingleSelectOidForm", f =>
+            TestHost.OnForm("SingleSelectOidForm", f =>
             {
-                var list = Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Items");
+                var list = TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(f, "listBoxControl_Items");
                 entries = list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
                 list.SelectedIndex = 1;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             M.Run<Decompose>();
             M.ClickMap(control, 50, 50);
@@ -510,15 +489,15 @@ namespace RalteTec.Tests.MapEditor
             int count = colors.ColorCount;
             TestHost.OnDialog<SystemLibManageForm>(f =>
             {
-                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
                 tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n.Tag == library).Nodes[2];
                 TestHost.OnDialog<ColorEditForm>(c =>
                 {
-                    Control bar = Field<Control>(Field<RGBcolorEditUI>(c, "rgbEditUI"), "lControl");
-                    Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 0, 0));
+                    Control bar = TestHost.Field<Control>(TestHost.Field<RGBcolorEditUI>(c, "rgbEditUI"), "lControl");
+                    TestHost.Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 0, 0));
                     c.DialogResult = DialogResult.OK;
                 });
-                Call(Field<ColorLibUI>(f, "colorLibUI"), "barButtonItem_CreateClr_ItemClick", null, null);
+                TestHost.Call(TestHost.Field<ColorLibUI>(f, "colorLibUI"), "barButtonItem_CreateClr_ItemClick", null, null);
                 f.Close();
             });
             TestHost.Click<SystemLibCommand>();
@@ -535,7 +514,7 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Ui(() =>
             {
                 picker.Size = new System.Drawing.Size(200, 200);
-                Call(picker, "panel_Swatches_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 2 + 20 + 9, 2 + 9, 0));
+                TestHost.Call(picker, "panel_Swatches_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 2 + 20 + 9, 2 + 9, 0));
             });
             var info = TestHost.Ui(() =>
             {
@@ -562,20 +541,20 @@ namespace RalteTec.Tests.MapEditor
                 M.App.Document.GetScenes().Append(scene);
                 scene.Append(layer);
             });
-            M.OnForm("XtraForm", f =>
+            TestHost.OnForm("XtraForm", f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().First().SelectedIndex = 3;
                 f.DialogResult = DialogResult.OK;
             });
-            ClickMenu("CreateTheme", layer);
+            TestHost.ClickMenu("CreateTheme", layer);
             var theme = (SimpleTheme3D)layer.Get3DThemes().GetTheme(0);
             TestHost.Ui(() =>
             {
                 RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
                 var handler = (Delegate)typeof(RalteTec.Desktop.UI.Controls.WorkSpaceTree).GetField("FocusedNodeChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
                 handler.DynamicInvoke(tree, new RalteTec.Desktop.UI.Controls.WorkSpaceTree.ItemEventArgs(layer) { Theme3D = theme, ThemeInfoIndex = -1 });
-                var ui = Field<SimpleTheme3DUI>(TestHost.Plugin<ThemesView>().panel.ui3D, "smp3DTHUI");
-                Field<DevExpress.XtraEditors.SpinEdit>(Field<PntInfo3DControl>(ui, "pntInfo3DCtrl"), "spinEdit_Color").Value = 7;
+                var ui = TestHost.Field<SimpleTheme3DUI>(TestHost.Plugin<ThemesView>().panel.ui3D, "smp3DTHUI");
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(TestHost.Field<PntInfo3DControl>(ui, "pntInfo3DCtrl"), "spinEdit_Color").Value = 7;
             });
             Assert.Equal(7, theme.GetInfo().GeoInfo.FillColor);
         }
@@ -600,13 +579,13 @@ namespace RalteTec.Tests.MapEditor
                 {
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
-                    change(Field<Control>(form, page));
-                    Call(form, "simpleButton_OK_Click", null, EventArgs.Empty);
+                    change(TestHost.Field<Control>(form, page));
+                    TestHost.Call(form, "simpleButton_OK_Click", null, EventArgs.Empty);
                     return form.NewSymbol3D;
                 }
             });
-            var savedSurface = (SurfaceSymbol3D)edit(surface, "sur3DSymbolInfoUI", ui => Field<DevExpress.XtraEditors.SpinEdit>(ui, "spinEdit_FillColor").Value = 9);
-            var savedModel = (PointSymbol3D)edit(model, "modelSymbolInfoUI", ui => Field<DevExpress.XtraEditors.SpinEdit[]>(ui, "spinEdit_Angle")[2].Value = 45);
+            var savedSurface = (SurfaceSymbol3D)edit(surface, "sur3DSymbolInfoUI", ui => TestHost.Field<DevExpress.XtraEditors.SpinEdit>(ui, "spinEdit_FillColor").Value = 9);
+            var savedModel = (PointSymbol3D)edit(model, "modelSymbolInfoUI", ui => TestHost.Field<DevExpress.XtraEditors.SpinEdit[]>(ui, "spinEdit_Angle")[2].Value = 45);
             SurSymbolItem savedItem = null;
             savedSurface.GetItem(0, ref savedItem);
             float x = 0, y = 0, z = 0;
@@ -626,10 +605,10 @@ namespace RalteTec.Tests.MapEditor
             M.Run<CmdViewFieldValue>();
             M.ClickMap(control, 50, 50);
             ViewItemAttr dock = TestHost.Ui(() => DwViewItemAttr.ViewCtrl);
-            Assert.Equal(new object[] { "pts  OID: 2" }, TestHost.Ui(() => Field<DevExpress.XtraEditors.ListBoxControl>(dock, "listBoxControl_Items").Items.Cast<object>().ToArray()));
-            DataGridView grid = Field<DataGridView>(dock, "grid_Attributes");
+            Assert.Equal(new object[] { "pts  OID: 2" }, TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(dock, "listBoxControl_Items").Items.Cast<object>().ToArray()));
+            DataGridView grid = TestHost.Field<DataGridView>(dock, "grid_Attributes");
             Assert.Equal(new object[] { "kind", "a" }, TestHost.Ui(() => new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value }));
-            Assert.Equal(new object[] { "50, 50" }, TestHost.Ui(() => Field<DevExpress.XtraEditors.ListBoxControl>(dock, "listBoxControl_Dots").Items.Cast<object>().ToArray()));
+            Assert.Equal(new object[] { "50, 50" }, TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(dock, "listBoxControl_Dots").Items.Cast<object>().ToArray()));
         }
 
         // Print preview after the layout map setting: the output range set there (500 by 100 mm from the corner of an A4
@@ -638,24 +617,24 @@ namespace RalteTec.Tests.MapEditor
         public void LayoutMapSettingThenRunPrintView_TheRangeSetIsPreviewedOverThePagesItTakes()
         {
             M.OpenMap(M.Layer(M.NewClass(GeomType.Region, M.Box(0, 0, 100, 100)), "regs"));
-            M.OnForm("PrintLayoutForm", f =>
+            TestHost.OnForm("PrintLayoutForm", f =>
             {
-                var paper = Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Paper");
+                var paper = TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Paper");
                 paper.SelectedIndex = paper.Properties.Items.IndexOf("A4");
-                Field<DevExpress.XtraEditors.CheckEdit>(f, "checkEdit_Vertical").Checked = true;
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(f, "checkEdit_Vertical").Checked = true;
                 foreach (string side in new[] { "Left", "Right", "Top", "Bottom" })
-                    Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_" + side).Value = 10;
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapXOffset").Text = "0";
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapYOffset").Text = "0";
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapWidth").Text = "500";
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapHeight").Text = "100";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                    TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_" + side).Value = 10;
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapXOffset").Text = "0";
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapYOffset").Text = "0";
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapWidth").Text = "500";
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapHeight").Text = "100";
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             M.Run<LayoutMapSetting>();
             int pages = -1;
-            M.OnForm("PreviewForm", f =>
+            TestHost.OnForm("PreviewForm", f =>
             {
-                pages = Field<VScrollBar>(Field<Control>(f, "previewControl"), "vScrollBar_Pages").Maximum + 1;
+                pages = TestHost.Field<VScrollBar>(TestHost.Field<Control>(f, "previewControl"), "vScrollBar_Pages").Maximum + 1;
                 f.Close();
             });
             TestHost.Click<RunPrintView>();
@@ -670,7 +649,7 @@ namespace RalteTec.Tests.MapEditor
             File.WriteAllLines(list, transNames);
             try
             {
-                M.OnForm("AllKindsMuticlsProjectForm", f =>
+                TestHost.OnForm("AllKindsMuticlsProjectForm", f =>
                 {
                     act(f);
                     f.Close();
@@ -689,7 +668,7 @@ namespace RalteTec.Tests.MapEditor
         private static void AddToProjection(Form f, params string[] files)
         {
             TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileNames = files; d.DialogResult = DialogResult.OK; });
-            Call(f, "AppendsimpleButton1_Click", null, EventArgs.Empty);
+            TestHost.Call(f, "AppendsimpleButton1_Click", null, EventArgs.Empty);
         }
 
         // Batch projection's batch change: the ticked prefix, suffix, folder and ellipsoid parameters go to the chosen rows.
@@ -701,23 +680,23 @@ namespace RalteTec.Tests.MapEditor
             InBatchProjection(new[] { "T1", "T2" }, f =>
             {
                 AddToProjection(f, a.URL, b.URL);
-                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
+                var view = TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
                 view.SelectRow(0);
                 view.SelectRow(1);
-                M.OnForm("MutiplyForm", m =>
+                TestHost.OnForm("MutiplyForm", m =>
                 {
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Prefix").Checked = true;
-                    Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Prefix").Text = "p_";
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
-                    Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_s";
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
-                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = "/tmp/out";
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_ElpTrans").Checked = true;
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(m, "comboBoxEdit_ElpTrans").SelectedIndex = 2;
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Prefix").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Prefix").Text = "p_";
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_s";
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = "/tmp/out";
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_ElpTrans").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(m, "comboBoxEdit_ElpTrans").SelectedIndex = 2;
                     m.DialogResult = DialogResult.OK;
                 });
-                Call(f, "mutiplysimpleButton3_Click", null, EventArgs.Empty);
-                rows = Field<DataTable>(f, "dataTable").Rows.Cast<DataRow>().ToArray();
+                TestHost.Call(f, "mutiplysimpleButton3_Click", null, EventArgs.Empty);
+                rows = TestHost.Field<DataTable>(f, "dataTable").Rows.Cast<DataRow>().ToArray();
             });
             Assert.Equal(new[] { "p_" + a.ClsName + "_s", "p_" + b.ClsName + "_s" }, rows.Select(r => (string)r[4]));
             Assert.All(rows, r => Assert.Equal("/tmp/out", r[5]));
@@ -735,18 +714,18 @@ namespace RalteTec.Tests.MapEditor
             InBatchProjection(new[] { "T1", "T2" }, f =>
             {
                 AddToProjection(f, file);
-                Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
-                M.OnForm("RsProjectValueForm", r =>
+                TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                TestHost.OnForm("RsProjectValueForm", r =>
                 {
-                    start = Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Type").SelectedIndex;
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Project").SelectedIndex = 1;
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Resample").SelectedIndex = 2;
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Type").SelectedIndex = 3;
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_ElpTrans").SelectedIndex = 1;
+                    start = TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Type").SelectedIndex;
+                    TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Project").SelectedIndex = 1;
+                    TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Resample").SelectedIndex = 2;
+                    TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_Type").SelectedIndex = 3;
+                    TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(r, "comboBoxEdit_ElpTrans").SelectedIndex = 1;
                     r.DialogResult = DialogResult.OK;
                 });
-                Call(f, "repositoryItemButtonEdit4_ButtonClick", null, null);
-                row = Field<DataTable>(f, "dataTable").Rows[0];
+                TestHost.Call(f, "repositoryItemButtonEdit4_ButtonClick", null, null);
+                row = TestHost.Field<DataTable>(f, "dataTable").Rows[0];
             });
             Assert.Equal(0, start);
             Assert.Equal(new[] { 1, 2, 3 }, (int[])row[11]);
@@ -767,7 +746,7 @@ namespace RalteTec.Tests.MapEditor
                     var gallery = (GalleryInputLine)M.App.PluginContainer.Galleries[typeof(GalleryInputLine).ToString()];
                     gallery.ItemClick(gallery.GalleryItems[kind]);
                 });
-                M.OnForm(form, f =>
+                TestHost.OnForm(form, f =>
                 {
                     values = read(f);
                     f.DialogResult = DialogResult.OK;
@@ -775,8 +754,8 @@ namespace RalteTec.Tests.MapEditor
                 TestHost.Ui(() =>
                 {
                     System.Drawing.Point at = M.WindowPoint(control, 30, 40);
-                    Call(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
-                    Call(control, "OnKeyDown", new KeyEventArgs(Keys.A));
+                    TestHost.Call(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+                    TestHost.Call(control, "OnKeyDown", new KeyEventArgs(Keys.A));
                 });
                 return values.Select(v => Math.Round(v)).ToArray();
             };
@@ -797,18 +776,18 @@ namespace RalteTec.Tests.MapEditor
             var layer = new RasterLayer { Name = "ras", URL = file, State = LayerState.Visible };
             layer.AttachData(raster);
             M.OpenMap(layer);
-            M.OnForm("XtraForm", f =>
+            TestHost.OnForm("XtraForm", f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().First().SelectedIndex = 0;
                 f.DialogResult = DialogResult.OK;
             });
-            ClickMenu("CreateTheme", layer);
+            TestHost.ClickMenu("CreateTheme", layer);
             Theme theme = layer.Themes.GetTheme(layer.Themes.Count - 1);
             decimal width = -1;
-            M.OnForm("SectionsSet", f =>
+            TestHost.OnForm("SectionsSet", f =>
             {
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerCount").Value = 4;
-                width = Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerSpace").Value;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerCount").Value = 4;
+                width = TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerSpace").Value;
                 f.Close();
             });
             TestHost.Ui(() =>
@@ -816,7 +795,7 @@ namespace RalteTec.Tests.MapEditor
                 RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
                 var handler = (Delegate)typeof(RalteTec.Desktop.UI.Controls.WorkSpaceTree).GetField("FocusedNodeChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
                 handler.DynamicInvoke(tree, new RalteTec.Desktop.UI.Controls.WorkSpaceTree.ItemEventArgs(layer) { Theme = theme, ThemeInfoIndex = -1 });
-                Call(Field<RSThemeUI>(TestHost.Plugin<ThemesView>().panel.ui, "rsRangeTHUI"), "simpleButton_Sections_Click", null, EventArgs.Empty);
+                TestHost.Call(TestHost.Field<RSThemeUI>(TestHost.Plugin<ThemesView>().panel.ui, "rsRangeTHUI"), "simpleButton_Sections_Click", null, EventArgs.Empty);
             });
             Assert.Equal(3.75m, width);
         }

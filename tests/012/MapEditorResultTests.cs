@@ -20,16 +20,6 @@ namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorResultTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
         /// <summary>Types the number into a spin edit's box.</summary>
         private static void Type(DevExpress.XtraEditors.SpinEdit spin, string text)
         {
@@ -54,12 +44,12 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = M.OpenMap(M.Layer(regs, "regs"));
             M.Run<ZoomFeature>();
             M.ClickMap(control, 40, 40);
-            M.OnForm("ChangeLineParamForm", f =>
+            TestHost.OnForm("ChangeLineParamForm", f =>
             {
-                Type(Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_ZoomScaleY"), "50");
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                Type(TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_ZoomScaleY"), "50");
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
-            TestHost.Ui(() => Call(control, "OnKeyDown", new KeyEventArgs(Keys.A)));
+            TestHost.Ui(() => TestHost.Call(control, "OnKeyDown", new KeyEventArgs(Keys.A)));
             Rect r = TestHost.Ui(() => regs.GetGeometry(1).CalRect());
             Assert.Equal(new[] { 40.0, 20 }, new[] { r.XMax - r.XMin, r.YMax - r.YMin });
         }
@@ -91,29 +81,29 @@ namespace RalteTec.Tests.MapEditor
                 list.SelectedIndex = list.Items.IndexOf(name);
                 s.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
             });
-            M.OnForm("AllKindsMuticlsProjectForm", f =>
+            TestHost.OnForm("AllKindsMuticlsProjectForm", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileNames = new[] { source }; d.DialogResult = DialogResult.OK; });
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "AppendsimpleButton1").PerformClick();
-                Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").SelectRow(0);
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "AppendsimpleButton1").PerformClick();
+                TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").SelectRow(0);
                 if (sourceRef != null)
                 {
-                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                    TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
                     pick(sourceRef);
-                    Call(f, "repositoryItemButtonEdit1_ButtonClick", null, null);
+                    TestHost.Call(f, "repositoryItemButtonEdit1_ButtonClick", null, null);
                 }
-                M.OnForm("MutiplyForm", m =>
+                TestHost.OnForm("MutiplyForm", m =>
                 {
                     pick(sref);
-                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_SRef").Controls.OfType<Button>().First(b => b.Visible).PerformClick();
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
-                    Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_gk";
+                    TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_SRef").Controls.OfType<Button>().First(b => b.Visible).PerformClick();
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Suffix").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Suffix").Text = "_gk";
                     target(m);
-                    Field<DevExpress.XtraEditors.SimpleButton>(m, "simpleButton_OK").PerformClick();
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(m, "simpleButton_OK").PerformClick();
                 });
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "mutiplysimpleButton3").PerformClick();
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "OKsimpleButton1").PerformClick();
-                row = Field<DataTable>(f, "dataTable").Rows[0];
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "mutiplysimpleButton3").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "OKsimpleButton1").PerformClick();
+                row = TestHost.Field<DataTable>(f, "dataTable").Rows[0];
                 f.Close();
             });
             TestHost.Click<MutiClsProjectClass>();
@@ -135,8 +125,8 @@ namespace RalteTec.Tests.MapEditor
             zone38.Append(new Dot(53804.1645, 250139.6862), null, null);
             Action<Form> intoTheDataBase = m =>
             {
-                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
-                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
             };
             DataRow row = ProjectInBatch(pts, intoTheDataBase), row38 = ProjectInBatch(zone38, intoTheDataBase);
             Assert.Equal(new[] { ProjDestDataErrorType.NoError, ProjDestDataErrorType.NoError }, new[] { (ProjDestDataErrorType)row[12], (ProjDestDataErrorType)row38[12] });
@@ -168,10 +158,10 @@ namespace RalteTec.Tests.MapEditor
                 .Concat(Enumerable.Range(0, 20).Select(r => string.Join(" ", Enumerable.Range(0, 25).Select(c => r * 100 + c)))));
             DataRow row = ProjectInBatch(file, m =>
             {
-                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Prefix").Checked = true;
-                Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Prefix").Text = "p7_";
-                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
-                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Prefix").Checked = true;
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(m, "textEdit_Prefix").Text = "p7_";
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
             }, "1:1万_西安80_38带3_北", "地理坐标系(西安)_度");
             Assert.Equal(ProjDestDataErrorType.NoError, (ProjDestDataErrorType)row[12]);
             var projected = new RalteTec.GeoDataBase.GeoRaster.RasterDataSet(db);
@@ -197,8 +187,8 @@ namespace RalteTec.Tests.MapEditor
             pts.Append(new Dot(229529.841, 2503737.331), null, null);
             DataRow row = ProjectInBatch(pts.URL, m =>
             {
-                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
-                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
             }, "DEFAULT Sref");
             Assert.Equal(ProjDestDataErrorType.ConvertError, (ProjDestDataErrorType)row[12]);
             Assert.False(new SFeatureCls().Open(url + "/sfcls/pts_gk"));
@@ -221,10 +211,10 @@ namespace RalteTec.Tests.MapEditor
             {
                 row = ProjectInBatch(pts, m =>
                 {
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
-                    Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = folder;
-                    Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_ElpTrans").Checked = true;
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(m, "comboBoxEdit_ElpTrans").SelectedIndex = 1;
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = folder;
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_ElpTrans").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(m, "comboBoxEdit_ElpTrans").SelectedIndex = 1;
                 });
             }
             finally
@@ -261,13 +251,13 @@ namespace RalteTec.Tests.MapEditor
             System.IO.Directory.CreateDirectory(folder);
             DataRow first = ProjectInBatch(pts, m =>
             {
-                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
-                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = folder;
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_Folder").Checked = true;
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_Folder").Text = folder;
             });
             DataRow again = ProjectInBatch(System.IO.Path.Combine(folder, "pts_gk.wt"), m =>
             {
-                Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
-                Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(m, "checkEdit_GDB").Checked = true;
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(m, "buttonEdit_GDB").Text = url;
             }, "地理坐标系(西安)_度");
             Assert.Equal(new[] { ProjDestDataErrorType.NoError, ProjDestDataErrorType.NoError }, new[] { (ProjDestDataErrorType)first[12], (ProjDestDataErrorType)again[12] });
             Assert.Equal(new object[] { "pts_gk_gk", "高斯大地坐标系_西安80_39带3_北" }, new[] { again[4], again[2] });
@@ -288,12 +278,12 @@ namespace RalteTec.Tests.MapEditor
             SFeatureCls lines = M.NewClass(GeomType.Line);
             M.OpenMap(M.Layer(lines, "lines"));
             bool memoShown = false, xShown = true;
-            M.OnForm("ManualLineForm", f =>
+            TestHost.OnForm("ManualLineForm", f =>
             {
-                memoShown = Field<Control>(f, "memoEdit1").Visible;
-                xShown = Field<Control>(f, "textEdit_X").Visible;
-                Field<Control>(f, "memoEdit1").Text = "10,10\r\n50 20\r\n80,60";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                memoShown = TestHost.Field<Control>(f, "memoEdit1").Visible;
+                xShown = TestHost.Field<Control>(f, "textEdit_X").Visible;
+                TestHost.Field<Control>(f, "memoEdit1").Text = "10,10\r\n50 20\r\n80,60";
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             M.Run<KeyboardInputLine>();
             Assert.True(memoShown);
@@ -325,20 +315,20 @@ namespace RalteTec.Tests.MapEditor
             SFeatureCls a = make("wells", "w"), b = make("rocks", "r");
             M.OpenMap(M.Layer(a, "wells"));
             int renameAsOpened = -1;
-            M.OnForm("AttributeConnect", f =>
+            TestHost.OnForm("AttributeConnect", f =>
             {
                 foreach (var pick in new[] { Tuple.Create("buttonEdit_DataA", a.URL), Tuple.Create("buttonEdit_DataB", b.URL) })
                 {
                     TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = pick.Item2; d.DialogResult = DialogResult.OK; });
-                    Field<Control>(f, pick.Item1).Controls.OfType<Button>().First(x => x.Visible).PerformClick();
+                    TestHost.Field<Control>(f, pick.Item1).Controls.OfType<Button>().First(x => x.Visible).PerformClick();
                 }
-                Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 1;
-                Button next = Field<Control>(f, "wizardControl1").Controls.OfType<Button>().Single(x => x.Text == "Next >");
+                TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 1;
+                Button next = TestHost.Field<Control>(f, "wizardControl1").Controls.OfType<Button>().Single(x => x.Text == "Next >");
                 next.PerformClick();
                 next.PerformClick();
-                renameAsOpened = Field<DevExpress.XtraEditors.RadioGroup>(f, "radioGroup_FldRename").SelectedIndex;
+                renameAsOpened = TestHost.Field<DevExpress.XtraEditors.RadioGroup>(f, "radioGroup_FldRename").SelectedIndex;
                 // "Add a number (_1, _2, ...)" for A's fields named as B's.
-                Field<Control>(f, "radioGroup_FldRename").Controls.OfType<RadioButton>().ElementAt(1).PerformClick();
+                TestHost.Field<Control>(f, "radioGroup_FldRename").Controls.OfType<RadioButton>().ElementAt(1).PerformClick();
                 next.PerformClick();
                 f.Close();
             });
@@ -347,17 +337,6 @@ namespace RalteTec.Tests.MapEditor
             var connected = new SFeatureCls();
             Assert.True(connected.Open(b.URL));
             Assert.Equal(new object[] { "r1", "w1", "r2", "w2" }, new long[] { 1, 2 }.SelectMany(id => new[] { connected.GetAtt(id).GetValue("name"), connected.GetAtt(id).GetValue("name_1") }).ToArray());
-        }
-
-        /// <summary>Clicks the workspace tree's menu item (by its class name) for the item.</summary>
-        private static void TreeMenu(string menuItemClass, DocumentItem item)
-        {
-            TestHost.Ui(() =>
-            {
-                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
-                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
-                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
-            });
         }
 
         [Fact]
@@ -378,41 +357,41 @@ namespace RalteTec.Tests.MapEditor
             pntLayer.SysLibrary = regLayer.SysLibrary = library;
             MapControl control = M.OpenMap(pntLayer, regLayer);
             Map map = TestHost.Ui(() => control.ActiveMap);
-            M.OnForm("PickUpLegend", f =>
+            TestHost.OnForm("PickUpLegend", f =>
             {
-                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
                     node.Checked = true;
                 TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
-            TreeMenu("PickupLegendItem", map);
+            TestHost.ClickMenu("PickupLegendItem", map);
             TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibSelectorForm>(f =>
             {
                 ListBox list = f.Controls.OfType<ListBox>().First();
                 list.SelectedItem = list.Items.Cast<object>().First(entry => (Guid)entry.GetType().GetField("Library").GetValue(entry) == library.Guid);
                 f.DialogResult = DialogResult.OK;
             });
-            TreeMenu("SetLegendBoardMenuItem", map);
-            TreeMenu("LookLegendBoardMenuItem", map);
+            TestHost.ClickMenu("SetLegendBoardMenuItem", map);
+            TestHost.ClickMenu("LookLegendBoardMenuItem", map);
             LegendBoardForm board = TestHost.Ui(() => Application.OpenForms.OfType<LegendBoardForm>().Single());
             try
             {
                 Func<Action<DevExpress.XtraEditors.CheckEdit[]>, bool[]> options = answer =>
                 {
                     bool[] shown = null;
-                    M.OnForm("LegendViewForm", f =>
+                    TestHost.OnForm("LegendViewForm", f =>
                     {
-                        var kinds = Field<DevExpress.XtraEditors.CheckEdit[]>(f, "checkEdit_ShowLegendItemType");
+                        var kinds = TestHost.Field<DevExpress.XtraEditors.CheckEdit[]>(f, "checkEdit_ShowLegendItemType");
                         shown = kinds.Select(k => k.Checked).ToArray();
                         answer(kinds);
-                        Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                        TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
                     });
-                    TestHost.Ui(() => Call(board, "barButtonViewOption_ItemClick", null, null));
+                    TestHost.Ui(() => TestHost.Call(board, "barButtonViewOption_ItemClick", null, null));
                     return shown;
                 };
                 Assert.Equal(new[] { true, true, true, true }, options(kinds => kinds[1].Checked = false));
                 Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.RegionType },
-                    TestHost.Ui(() => Field<LegendScrollableControl>(board, "m_UC").m_AllLegendItems.Select(item => item.Tag.LegendItemType).ToArray()));
+                    TestHost.Ui(() => TestHost.Field<LegendScrollableControl>(board, "m_UC").m_AllLegendItems.Select(item => item.Tag.LegendItemType).ToArray()));
                 Assert.Equal(new[] { true, false, true, true }, options(kinds => { }));
             }
             finally
@@ -432,12 +411,12 @@ namespace RalteTec.Tests.MapEditor
             var symbol = new VectorSymbol(SymbolGeomType.sgmPoint) { Name = "well", ClassName = "地层" };
             symbol.Append(new CircleSymbolItem { Center = new SDot { X = 5000, Y = 5000 }, Radius = 2000 });
             library.GetSymbolLibrary().Insert(0, symbol);
-            M.OnForm("SystemLibManageForm", f =>
+            TestHost.OnForm("SystemLibManageForm", f =>
             {
-                var tree = Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
                 tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n.Tag == library).Nodes[0].Nodes[0];
-                var ui = Field<SymbolLibUI>(f, "pntSymbolLibUI");
-                Call(ui, "listView1_AfterLabelEdit", ui, new LabelEditEventArgs(0, "spring"));
+                var ui = TestHost.Field<SymbolLibUI>(f, "pntSymbolLibUI");
+                TestHost.Call(ui, "listView1_AfterLabelEdit", ui, new LabelEditEventArgs(0, "spring"));
                 f.Close();
             });
             TestHost.Click<SystemLibCommand>();
@@ -463,11 +442,11 @@ namespace RalteTec.Tests.MapEditor
                 lines.Append(new GeoVarLine(dots), null, null);
             }
             M.OpenMap(M.Layer(M.NewClass(GeomType.Point), "pts", LayerState.Editable), M.Layer(lines, "lines"), M.Layer(M.NewClass(GeomType.Region), "regs", LayerState.Editable));
-            M.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
-            M.OnForm("LinArc2RegForm", f =>
+            TestHost.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+            TestHost.OnForm("LinArc2RegForm", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(d => { d.FileName = url + "/sfcls/faces"; d.DialogResult = DialogResult.OK; });
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButtonOK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButtonOK").PerformClick();
             });
             M.Run<LineToReg>();
             var faces = new SFeatureCls();

@@ -44,22 +44,14 @@ namespace RalteTec.Tests.MapEditor
         /// point into the dialog it opens, then OK.</summary>
         private static void TypePoint(MapControl control, string x, string y)
         {
-            OnForm("InputLocationForm", form =>
+            TestHost.OnForm("InputLocationForm", form =>
             {
                 form.Controls.Find("textEdit_X", true).First().Text = x;
                 form.Controls.Find("textEdit_Y", true).First().Text = y;
                 form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
             });
-            TestHost.Ui(() =>
-            {
-                System.Drawing.Point p = WindowPoint(control, double.Parse(x) + 1, double.Parse(y) + 1);
-                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                typeof(Control).GetMethod("OnMouseMove", flags).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0) });
-                Control focused = TestHost.App;
-                while (!focused.Focused && focused.Controls.Cast<Control>().Any(c => c.ContainsFocus))
-                    focused = focused.Controls.Cast<Control>().First(c => c.ContainsFocus);
-                typeof(Control).GetMethod("WndProc", flags).Invoke(focused, new object[] { Message.Create(focused.Handle, 0x100, (IntPtr)Keys.A, IntPtr.Zero) });
-            });
+            Mouse(control, "OnMouseMove", double.Parse(x) + 1, double.Parse(y) + 1, MouseButtons.None);
+            TestHost.Type(TestHost.App, "a");
         }
 
         // Each point is typed in the dialog that A opens, pressed again after the last dialog's OK with no click on the map.
@@ -184,7 +176,7 @@ namespace RalteTec.Tests.MapEditor
         {
             var lines = NewClass(GeomType.Line);
             MapControl control = OpenMap(Layer(lines, "lines"));
-            OnForm("SetDBlineDlg", form =>
+            TestHost.OnForm("SetDBlineDlg", form =>
             {
                 form.Controls.Find("textEdit_Distance", true).First().Text = "10";
                 ((DevExpress.XtraEditors.CheckEdit)form.Controls.Find("checkEdit_MiddleLine", true).First()).Checked = false;
@@ -202,17 +194,6 @@ namespace RalteTec.Tests.MapEditor
             double[] expected = { 45, 25, 55, 15 }, actual = { corners[0].X, corners[0].Y, corners[1].X, corners[1].Y };
             for (int i = 0; i < 4; i++)
                 Assert.InRange(actual[i], expected[i] - 0.5, expected[i] + 0.5);
-        }
-
-        /// <summary>Sends a mouse event of the button (None: a hover) to the map window at the map point.</summary>
-        private static void Mouse(MapControl control, string name, double x, double y, MouseButtons button)
-        {
-            TestHost.Ui(() =>
-            {
-                System.Drawing.Point p = WindowPoint(control, x, y);
-                typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(control, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, 0) });
-            });
         }
 
         [Fact]

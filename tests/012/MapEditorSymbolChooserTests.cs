@@ -21,11 +21,6 @@ namespace RalteTec.Tests
 {
     public class MapEditorSymbolChooserTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
         private static SymbolLibrary Library
         {
             get { return SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary().GetSymbolLibrary(); }
@@ -69,11 +64,11 @@ namespace RalteTec.Tests
             M.OpenMap(layer);
             string[][] rows = null;
             string shown = null;
-            M.OnForm("UMParamByParam", f =>
+            TestHost.OnForm("UMParamByParam", f =>
             {
-                var result = Field<Control>(f, "pntInfo2");
-                Field<DevExpress.XtraEditors.CheckEdit>(result, "checkEdit_PntSignNo").Checked = true;
-                var symbolButton = Field<SymbolSelectButton>(result, "symbolSelectButton_PntSignNo");
+                var result = TestHost.Field<Control>(f, "pntInfo2");
+                TestHost.Field<DevExpress.XtraEditors.CheckEdit>(result, "checkEdit_PntSignNo").Checked = true;
+                var symbolButton = TestHost.Field<SymbolSelectButton>(result, "symbolSelectButton_PntSignNo");
                 TestHost.OnDialog<SymbolSelectForm>(chooser =>
                 {
                     rows = Rows(chooser);
@@ -81,7 +76,7 @@ namespace RalteTec.Tests
                 });
                 symbolButton.Controls.OfType<Button>().First().PerformClick();
                 shown = symbolButton.Text;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             ClickMenuModifyPrmByPrm(layer);
 
@@ -125,7 +120,7 @@ namespace RalteTec.Tests
 
                 Assert.Contains(rows, r => r[0] == region.SymbolNo.ToString() && r[2] == (string)region.Name);
                 Assert.DoesNotContain(rows, r => r[2] == (string)point.Name);
-                Assert.Equal(1, TestHost.Ui(() => Field<DevExpress.XtraTreeList.TreeList>(form, "treeList1").Nodes.Count));
+                Assert.Equal(1, TestHost.Ui(() => TestHost.Field<DevExpress.XtraTreeList.TreeList>(form, "treeList1").Nodes.Count));
             }
             finally
             {

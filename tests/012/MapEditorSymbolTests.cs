@@ -19,15 +19,10 @@ namespace RalteTec.Tests
 {
     public class MapEditorSymbolTests
     {
-        private static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary>Runs a private handler (menu item, button) of the form.</summary>
+        /// <summary>Runs a private handler (menu item, button) of the form on the UI thread.</summary>
         private static void Call(object o, string name, params object[] args)
         {
-            TestHost.Ui(() => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args));
+            TestHost.Ui(() => TestHost.Call(o, name, args));
         }
 
         private static SymbolLibrary Library
@@ -62,7 +57,7 @@ namespace RalteTec.Tests
             });
             try
             {
-                MapControl control = F<MapControl>(form, "mapCtrl");
+                MapControl control = TestHost.Field<MapControl>(form, "mapCtrl");
                 TestHost.Ui(() => control.JumpTo(new Rect(0, 0, 1, 1)));
                 act(form, control);
             }
@@ -90,13 +85,13 @@ namespace RalteTec.Tests
                 MapEditorTests.ClickMap(control, 0.2, 0.2);
                 MapEditorTests.ClickMap(control, 0.8, 0.6);
                 MapEditorTests.ClickMap(control, 0.8, 0.6, MouseButtons.Right);
-                TreeList tree = F<TreeList>(form, "treeList1");
+                TreeList tree = TestHost.Field<TreeList>(form, "treeList1");
                 Assert.Equal(2, TestHost.Ui(() => tree.Nodes.Count));
 
                 TestHost.Ui(() =>
                 {
                     tree.FocusedNode = tree.Nodes[0];
-                    VGridControl grid = F<VGridControl>(form, "gridControl");
+                    VGridControl grid = TestHost.Field<VGridControl>(form, "gridControl");
                     grid.SetCellValue(grid.Rows[2], 0, 12);
                 });
                 Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
@@ -135,17 +130,17 @@ namespace RalteTec.Tests
             {
                 try
                 {
-                    TreeList tree = F<TreeList>(manager, "treeList1");
+                    TreeList tree = TestHost.Field<TreeList>(manager, "treeList1");
                     tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n.Tag == library).Nodes[0].Nodes[0];
-                    var ui = F<SymbolLibUI>(manager, "pntSymbolLibUI");
-                    ListView list = F<ListView>(ui, "listView1");
+                    var ui = TestHost.Field<SymbolLibUI>(manager, "pntSymbolLibUI");
+                    ListView list = TestHost.Field<ListView>(ui, "listView1");
                     list.SelectedIndices.Add(0);
                     list.FocusedItem = list.Items[0];
                     TestHost.OnDialog<SymbolEditForm>(editor =>
                     {
                         try
                         {
-                            MapControl control = F<MapControl>(editor, "mapCtrl");
+                            MapControl control = TestHost.Field<MapControl>(editor, "mapCtrl");
                             control.JumpTo(new Rect(0, 0, 1, 1));
                             DrawLine(editor, control);
                             Call(editor, "barButtonItem_SaveSymbol_ItemClick", null, null);
@@ -184,11 +179,11 @@ namespace RalteTec.Tests
                 MapEditorTests.ClickMap(control, 0.8, 0.2);
                 MapEditorTests.ClickMap(control, 0.5, 0.8);
                 MapEditorTests.ClickMap(control, 0.5, 0.8, MouseButtons.Right);
-                Assert.Equal(1, TestHost.Ui(() => F<TreeList>(form, "treeList1").Nodes.Count));
+                Assert.Equal(1, TestHost.Ui(() => TestHost.Field<TreeList>(form, "treeList1").Nodes.Count));
                 TestHost.OnDialog<SaveSymbolForm>(f =>
                 {
                     no = f.SymNo;
-                    F<TextEdit>(f, "textEdit_SymName").Text = "patch";
+                    TestHost.Field<TextEdit>(f, "textEdit_SymName").Text = "patch";
                     f.DialogResult = DialogResult.OK;
                 });
                 Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
@@ -216,7 +211,7 @@ namespace RalteTec.Tests
                 TestHost.OnDialog<SaveSymbolForm>(f =>
                 {
                     no = f.SymNo;
-                    F<TextEdit>(f, "textEdit_SymName").Text = "A";
+                    TestHost.Field<TextEdit>(f, "textEdit_SymName").Text = "A";
                     f.DialogResult = DialogResult.OK;
                 });
                 Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
@@ -236,13 +231,13 @@ namespace RalteTec.Tests
             InEditor(new VectorSymbol(SymbolGeomType.SymbolPoint), true, (form, control) =>
             {
                 Call(form, "barButtonItem_InputAnnotation_ItemClick", null, null);
-                MapEditorTests.OnForm("InputAnnForm1", f =>
+                TestHost.OnForm("InputAnnForm1", f =>
                 {
-                    F<TextEdit>(f, "textEdit_Content").Text = "N";
+                    TestHost.Field<TextEdit>(f, "textEdit_Content").Text = "N";
                     f.DialogResult = DialogResult.OK;
                 });
                 MapEditorTests.ClickMap(control, 0.45, 0.35);
-                Assert.Equal(1, TestHost.Ui(() => F<TreeList>(form, "treeList1").Nodes.Count));
+                Assert.Equal(1, TestHost.Ui(() => TestHost.Field<TreeList>(form, "treeList1").Nodes.Count));
                 TestHost.OnDialog<SaveSymbolForm>(f =>
                 {
                     no = f.SymNo;
@@ -272,11 +267,11 @@ namespace RalteTec.Tests
             {
                 var form = new RasSymbolEditForm(Library, symbol, false);
                 form.UpdateSymbolEvent += s => shown = s;
-                F<TextEdit>(form, "textEdit_SymName").Text = "well";
-                F<TextEdit>(form, "textEdit_SymPntX").EditValue = 0.5;
-                F<TextEdit>(form, "textEdit_R2").EditValue = 10;
-                F<TextEdit>(form, "textEdit_G2").EditValue = 20;
-                F<TextEdit>(form, "textEdit_B2").EditValue = 30;
+                TestHost.Field<TextEdit>(form, "textEdit_SymName").Text = "well";
+                TestHost.Field<TextEdit>(form, "textEdit_SymPntX").EditValue = 0.5;
+                TestHost.Field<TextEdit>(form, "textEdit_R2").EditValue = 10;
+                TestHost.Field<TextEdit>(form, "textEdit_G2").EditValue = 20;
+                TestHost.Field<TextEdit>(form, "textEdit_B2").EditValue = 30;
                 form.GetType().GetMethod("simpleButton_Save_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                 form.Dispose();
             });
@@ -303,7 +298,7 @@ namespace RalteTec.Tests
             {
                 Call(form, "barButtonItem_DeleteElement_ItemClick", null, null);
                 MapEditorTests.ClickMap(control, 0.55, 0.55);
-                Assert.Equal(1, TestHost.Ui(() => F<TreeList>(form, "treeList1").Nodes.Count));
+                Assert.Equal(1, TestHost.Ui(() => TestHost.Field<TreeList>(form, "treeList1").Nodes.Count));
                 Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
             });
 
@@ -326,8 +321,8 @@ namespace RalteTec.Tests
                 {
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
-                    Lin3DSymbolInfoUI ui = F<Lin3DSymbolInfoUI>(form, "lin3DSymbolInfoUI");
-                    F<SpinEdit>(ui, "spinEdit_LinWidth").EditValue = 35m;
+                    Lin3DSymbolInfoUI ui = TestHost.Field<Lin3DSymbolInfoUI>(form, "lin3DSymbolInfoUI");
+                    TestHost.Field<SpinEdit>(ui, "spinEdit_LinWidth").EditValue = 35m;
                     form.GetType().GetMethod("simpleButton_OK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     return form.NewSymbol3D;
                 }
@@ -351,10 +346,10 @@ namespace RalteTec.Tests
                 {
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
-                    Pnt3DSymbolInfoUI ui = F<Pnt3DSymbolInfoUI>(form, "pnt3DSymbolInfoUI");
-                    F<SpinEdit>(ui, "spinEdit_Width").EditValue = 2.5m;
-                    F<SpinEdit>(ui, "spinEdit_Height").EditValue = 4m;
-                    F<CheckEdit>(ui, "checkEdit_FrontDisp").Checked = true;
+                    Pnt3DSymbolInfoUI ui = TestHost.Field<Pnt3DSymbolInfoUI>(form, "pnt3DSymbolInfoUI");
+                    TestHost.Field<SpinEdit>(ui, "spinEdit_Width").EditValue = 2.5m;
+                    TestHost.Field<SpinEdit>(ui, "spinEdit_Height").EditValue = 4m;
+                    TestHost.Field<CheckEdit>(ui, "checkEdit_FrontDisp").Checked = true;
                     form.GetType().GetMethod("simpleButton_OK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                 }
             });
@@ -398,9 +393,9 @@ namespace RalteTec.Tests
                 TestHost.Ui(() =>
                 {
                     SymModifyGraphParam dialog = System.Windows.Forms.Application.OpenForms.OfType<SymModifyGraphParam>().Single(f => f.Visible);
-                    TreeList tree = F<TreeList>(dialog, "treeList1");
+                    TreeList tree = TestHost.Field<TreeList>(dialog, "treeList1");
                     tree.FocusedNode = tree.Nodes[0].Nodes[0];
-                    var lineInfo = (RalteTec.UI.Controls.SymZhLinInfoProperty)F<PropertyGrid>(dialog, "propertyGrid1").SelectedObject;
+                    var lineInfo = (RalteTec.UI.Controls.SymZhLinInfoProperty)TestHost.Field<PropertyGrid>(dialog, "propertyGrid1").SelectedObject;
                     lineInfo.String_LineItemParam.Color = 9;
                     dialog.GetType().GetMethod("propertyGrid1_PropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(dialog, new object[] { null, new PropertyValueChangedEventArgs(new ChangedRow("Color", 9), 0) });
@@ -429,7 +424,7 @@ namespace RalteTec.Tests
                 InEditor(symbol, false, (form, control) =>
                 {
                     DrawLine(form, control);
-                    MapEditorTests.OnForm("MessageBoxForm", f => f.DialogResult = answer);
+                    TestHost.OnForm("MessageBoxForm", f => f.DialogResult = answer);
                     TestHost.Ui(() => form.Close());
                     Assert.True(TestHost.Ui(() => form.IsDisposed));
                     var kept = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolLine, symbol.SymbolNo, symbol.SymbolSubNo);
@@ -482,7 +477,7 @@ namespace RalteTec.Tests
             int[] shown = null;
             InEditor(symbol, false, (form, control) =>
             {
-                var tree = F<TreeList>(form, "treeList1");
+                var tree = TestHost.Field<TreeList>(form, "treeList1");
                 bool over = false, answered = false, dropped = false;
                 DragEventHandler onOver = (s, e) => over |= e.Effect == DragDropEffects.Move, onDrop = (s, e) => dropped = true;
                 QueryContinueDragEventHandler onAsk = (s, e) => answered |= over && e.Action == DragAction.Continue;
@@ -493,26 +488,24 @@ namespace RalteTec.Tests
                     tree.QueryContinueDrag += onAsk;
                     return Row(tree, 0, 0.5);
                 });
-                TestHost.Ui(() => Mouse(tree, "OnMouseDown", from));
+                TestHost.Ui(() => TestHost.Mouse(tree, "OnMouseDown", from));
                 IAsyncResult drag = tree.BeginInvoke((MethodInvoker)delegate
                 {
                     for (int i = 1; i <= 2; i++)
-                        Mouse(tree, "OnMouseMove", new System.Drawing.Point(from.X, from.Y + i * (SystemInformation.DragSize.Height + 1)));
+                        TestHost.Mouse(tree, "OnMouseMove", new System.Drawing.Point(from.X, from.Y + i * (SystemInformation.DragSize.Height + 1)));
                 });
                 // Mono's drag loop follows the X pointer (moved by Cursor.Position, to and fro in the lower half of the third
                 // row till the form lets the move be dropped there and the drag has had that answer, as it asks to go on) and
                 // drops at the button release posted to it.
                 int moves = 0;
-                bool reached = Poll(() =>
+                bool reached = TestHost.Poll(() =>
                 {
                     tree.Invoke((MethodInvoker)(() => Cursor.Position = tree.PointToScreen(Row(tree, 2, moves++ % 2 == 0 ? 0.7 : 0.8))));
                     return answered;
                 });
-                var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
-                    .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
-                tree.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { tree.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x202), IntPtr.Zero, IntPtr.Zero })));
+                TestHost.Release(tree);
                 Assert.True(drag.AsyncWaitHandle.WaitOne(10000));
-                Assert.True(reached && Poll(() => (bool)tree.Invoke((Func<bool>)(() => dropped))), "the item is dragged over the third and dropped there");
+                Assert.True(reached && TestHost.Poll(() => (bool)tree.Invoke((Func<bool>)(() => dropped))), "the item is dragged over the third and dropped there");
                 shown = TestHost.Ui(() => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((SymbolItem)n.Tag).IntrinsicClr).ToArray());
                 Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
             });
@@ -529,18 +522,5 @@ namespace RalteTec.Tests
             return new System.Drawing.Point(bounds.X + bounds.Width / 2, bounds.Y + (int)(bounds.Height * height));
         }
 
-        private static void Mouse(Control control, string name, System.Drawing.Point at)
-        {
-            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, name == "OnMouseDown" ? 1 : 0, at.X, at.Y, 0) });
-        }
-
-        private static bool Poll(Func<bool> done)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; System.Threading.Thread.Sleep(50))
-                if (done())
-                    return true;
-            return false;
-        }
     }
 }

@@ -75,10 +75,18 @@ namespace RalteTec.Tests.MapEditor
         {
             TestHost.Ui(() =>
             {
+                TestHost.Click(control, WindowPoint(control, x, y), button);
+            });
+        }
+
+        /// <summary>Sends a mouse event of the button (None: a hover) to the map window at the map point.</summary>
+        internal static void Mouse(MapControl control, string name, double x, double y, MouseButtons button = MouseButtons.Left)
+        {
+            TestHost.Ui(() =>
+            {
                 Point p = WindowPoint(control, x, y);
-                var args = new MouseEventArgs(button, 1, p.X, p.Y, 0);
-                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, 0) });
             });
         }
 
@@ -133,6 +141,15 @@ namespace RalteTec.Tests.MapEditor
             });
         }
 
+        /// <summary>A single line through the points (x0,y0,x1,y1,...), as the line input tools store it.</summary>
+        internal static GeoVarLine VarLine(params double[] xy)
+        {
+            var dots = new Dots3D();
+            for (int i = 0; i + 1 < xy.Length; i += 2)
+                dots.Append(xy[i], xy[i + 1], 0);
+            return new GeoVarLine(dots);
+        }
+
         /// <summary>A polyline through the points (x0,y0,x1,y1,...).</summary>
         internal static GeoLines Line(params double[] xy)
         {
@@ -183,24 +200,6 @@ namespace RalteTec.Tests.MapEditor
                 for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
                     ids.Add(set.CurrentID);
                 return ids;
-            });
-        }
-
-        /// <summary>Answers the next form with the type name that opens (internal forms of the part).</summary>
-        internal static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    answer(form);
-                };
-                timer.Start();
             });
         }
 
@@ -266,17 +265,6 @@ namespace RalteTec.Tests.MapEditor
             });
         }
 
-        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu, sub-menus opened.</summary>
-        private static void ClickMenu(string menuItemClass, DocumentItem item)
-        {
-            TestHost.Ui(() =>
-            {
-                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
-                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
-                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
-            });
-        }
-
         [Fact]
         public void LayerMenu_HasTheEditorsEntries_AndBrowseAttributesShowsTheRows()
         {
@@ -286,7 +274,7 @@ namespace RalteTec.Tests.MapEditor
             List<string> entries = MenuEntries(layer);
             foreach (string name in new[] { "LookRecords", "ThemeManager", "ModifyUniform", "LayerEditSubItem" })
                 Assert.Contains(name, entries);
-            ClickMenu("LookRecords", layer);
+            TestHost.ClickMenu("LookRecords", layer);
             var dock = TestHost.Plugin<DwPropertyView>();
             DataGridView grid = TestHost.Ui(() => dock.ChildHWND.Controls.Find("attControl", true).First().Controls.OfType<DataGridView>().First());
             Assert.Equal(3, TestHost.Ui(() => grid.Rows.Count));
@@ -484,7 +472,7 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = OpenMap(regLayer, linLayer);
             SelectIds(control, regLayer, 1);
             string dest = null;
-            OnForm("ClipForm", form =>
+            TestHost.OnForm("ClipForm", form =>
             {
                 var table = (System.Data.DataTable)form.GetType().GetField("dataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 foreach (System.Data.DataRow row in table.Rows)
@@ -608,7 +596,7 @@ namespace RalteTec.Tests.MapEditor
         {
             var cls = NewClass(GeomType.Point, new Dot(50, 50), new Dot(50, 50), new Dot(10, 90));
             OpenMap(Layer(cls, "pts"));
-            OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             Run<ClearReptPnt>();
             Assert.Equal(new long[] { 1, 3 }, Ids(cls).ToArray());
         }
@@ -778,7 +766,7 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = OpenMap(Layer(cls, "regs"));
             string url = db.URL + "/sfcls/labels";
             TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(f => { f.FileName = url; f.DialogResult = DialogResult.OK; });
-            OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
             Run<EditRegLabel>();
             IVectorCls labels = TestHost.Ui(() => control.ActiveMap.get_Layer(1).GetData() as IVectorCls);
             Assert.Equal(1, labels.Count);
@@ -807,7 +795,7 @@ namespace RalteTec.Tests.MapEditor
                 form.Controls.Find("simpleButton_OK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
             });
             Run<SetCurPntLayerNo>();
-            OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+            TestHost.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
             Run<DelCurPntLayer>();
             Assert.Equal(new long[] { 1, 3 }, Ids(cls).ToArray());
         }

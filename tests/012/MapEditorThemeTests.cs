@@ -55,29 +55,18 @@ namespace RalteTec.Tests
         private static Theme Create(MapLayer layer, int kind, int field)
         {
             Answer(kind, field);
-            ClickMenu("CreateTheme", layer);
+            TestHost.ClickMenu("CreateTheme", layer);
             return layer.Themes.GetTheme(layer.Themes.Count - 1);
         }
 
         private static void Answer(int kind, int field)
         {
-            M.OnForm("XtraForm", f =>
+            TestHost.OnForm("XtraForm", f =>
             {
                 var combos = f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().ToList();
                 combos[0].SelectedIndex = kind;
                 combos[1].SelectedIndex = field;
                 f.DialogResult = DialogResult.OK;
-            });
-        }
-
-        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu.</summary>
-        private static void ClickMenu(string menuItemClass, DocumentItem item)
-        {
-            TestHost.Ui(() =>
-            {
-                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
-                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
-                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
             });
         }
 
@@ -93,17 +82,12 @@ namespace RalteTec.Tests
             });
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
         /// <summary>Applies the dock's edits (its Apply button; with auto-apply on they are in already).</summary>
         private static void Apply(ThemesUI ui)
         {
             TestHost.Ui(() =>
             {
-                if (Field<DevExpress.XtraEditors.SimpleButton>(ui, "simpleButton1").Enabled)
+                if (TestHost.Field<DevExpress.XtraEditors.SimpleButton>(ui, "simpleButton1").Enabled)
                     typeof(ThemesUI).GetMethod("simpleButton1_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ui, new object[] { null, EventArgs.Empty });
             });
         }
@@ -117,7 +101,7 @@ namespace RalteTec.Tests
             var theme = (MultiClassTheme)Create(layer, 1, 0);
             Assert.Equal(new[] { "a", "b" }, Enumerable.Range(0, theme.ItemCount).Select(i => theme.GetItem(i).Caption));
             ThemesUI ui = Focus(layer, theme);
-            var grid = TestHost.Ui(() => Field<DataGridView>(Field<MultiExpClassThemeUI>(ui, "mltExpTHUI"), "grid"));
+            var grid = TestHost.Ui(() => TestHost.Field<DataGridView>(TestHost.Field<MultiExpClassThemeUI>(ui, "mltExpTHUI"), "grid"));
             Assert.Equal(new[] { "a", "b" }, TestHost.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList()));
         }
 
@@ -130,11 +114,11 @@ namespace RalteTec.Tests
             var theme = (ChartTheme)Create(layer, 4, 1);
             Assert.Equal("n", theme.GetItemExp(0));
             ThemesUI ui = Focus(layer, theme);
-            ChartThemeUI chartUi = TestHost.Ui(() => Field<ChartThemeUI>(ui, "chartTHUI"));
-            Assert.True(TestHost.Ui(() => Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop").Controls[0] is PiePropUserControl));
-            TestHost.Ui(() => Field<DevExpress.XtraEditors.ComboBoxEdit>(chartUi, "comboBoxEdit_ChartType").SelectedIndex = 2);
+            ChartThemeUI chartUi = TestHost.Ui(() => TestHost.Field<ChartThemeUI>(ui, "chartTHUI"));
+            Assert.True(TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop").Controls[0] is PiePropUserControl));
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(chartUi, "comboBoxEdit_ChartType").SelectedIndex = 2);
             Assert.Equal(ChartType.Bar, theme.ChartType);
-            Assert.True(TestHost.Ui(() => Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop").Controls[0] is BarPropUserControl));
+            Assert.True(TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop").Controls[0] is BarPropUserControl));
         }
 
         // A dot-density theme, focused under its layer in the workspace tree, opens in the dock with its dot value; a
@@ -146,7 +130,7 @@ namespace RalteTec.Tests
             M.OpenMap(layer);
             var theme = (DotDensityTheme)Create(layer, 3, 1);
             ThemesUI ui = Focus(layer, theme);
-            var spin = TestHost.Ui(() => Field<DevExpress.XtraEditors.SpinEdit>(Field<DotDensityThemeUI>(ui, "dotDsyTHUI"), "spinEdit_DotValue"));
+            var spin = TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.SpinEdit>(TestHost.Field<DotDensityThemeUI>(ui, "dotDsyTHUI"), "spinEdit_DotValue"));
             Assert.Equal(Convert.ToDecimal(theme.Value), TestHost.Ui(() => spin.Value));
             TestHost.Ui(() => spin.Value = 7);
             Assert.Equal(7.0, Convert.ToDouble(theme.Value));
@@ -174,7 +158,7 @@ namespace RalteTec.Tests
             M.OpenMap(layer);
             var theme = (UniqueTheme)Create(layer, 0, 0);
             ThemesUI ui = Focus(layer, theme, 1);
-            TestHost.Ui(() => Field<DevExpress.XtraEditors.SpinEdit>(Field<SimpleThemeUI>(ui, "smpTHUI"), "spinEdit_Color").Value = 9);
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.SpinEdit>(TestHost.Field<SimpleThemeUI>(ui, "smpTHUI"), "spinEdit_Color").Value = 9);
             Apply(ui);
             Assert.Equal(9, ((PntInfo)theme.GetItem(1).GeoInfo).OutClr[0]);
             Assert.NotEqual(9, ((PntInfo)theme.GetItem(0).GeoInfo).OutClr[0]);
@@ -191,11 +175,11 @@ namespace RalteTec.Tests
             var chart = (ChartTheme)Create(layer, 4, 1);
             chart.ChartType = ChartType.Bar;
             string file = Path.Combine(Path.GetTempPath(), "th" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
-            OnFileDialog(file);
-            ClickMenu("ExportTheme", layer);
+            TestHost.OnFileDialog(file);
+            TestHost.ClickMenu("ExportTheme", layer);
             Assert.True(File.Exists(file));
-            OnFileDialog(file);
-            ClickMenu("ImportTheme", other);
+            TestHost.OnFileDialog(file);
+            TestHost.ClickMenu("ImportTheme", other);
             Assert.Equal(2, other.Themes.Count);
             var unique2 = (UniqueTheme)other.Themes.GetTheme(0);
             Assert.Equal(unique.FieldName, unique2.FieldName);
@@ -222,7 +206,7 @@ namespace RalteTec.Tests
                 scene.Append(other);
             });
             Answer(0, 0);
-            ClickMenu("CreateTheme", layer);
+            TestHost.ClickMenu("CreateTheme", layer);
             var theme = (UniqueTheme3D)layer.Get3DThemes().GetTheme(0);
             Assert.Equal(new[] { "a", "b" }, Enumerable.Range(0, theme.GetItemCount()).Select(i => ((UniqueThemeInfo)theme.GetItem(i)).Value));
             Themes3DUI ui = TestHost.Ui(() =>
@@ -232,13 +216,13 @@ namespace RalteTec.Tests
                 handler.DynamicInvoke(tree, new WorkSpaceTree.ItemEventArgs(layer) { Theme3D = theme, ThemeInfoIndex = -1 });
                 return TestHost.Plugin<ThemesView>().panel.ui3D;
             });
-            var grid = TestHost.Ui(() => Field<DataGridView>(Field<MultiExpClassTheme3DUI>(ui, "single3DTHUI"), "grid"));
+            var grid = TestHost.Ui(() => TestHost.Field<DataGridView>(TestHost.Field<MultiExpClassTheme3DUI>(ui, "single3DTHUI"), "grid"));
             Assert.Equal(2, TestHost.Ui(() => grid.Rows.Count));
             string file = Path.Combine(Path.GetTempPath(), "th" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
-            OnFileDialog(file);
-            ClickMenu("ExportTheme", layer);
-            OnFileDialog(file);
-            ClickMenu("ImportTheme", other);
+            TestHost.OnFileDialog(file);
+            TestHost.ClickMenu("ExportTheme", layer);
+            TestHost.OnFileDialog(file);
+            TestHost.ClickMenu("ImportTheme", other);
             var imported = (UniqueTheme3D)other.Get3DThemes().GetTheme(0);
             Assert.Equal("kind", imported.FieldName);
             Assert.Equal(((PntInfo3D)theme.GetItem(1).GeoInfo).FillColor, ((PntInfo3D)imported.GetItem(1).GeoInfo).FillColor);
@@ -257,10 +241,10 @@ namespace RalteTec.Tests
             M.OpenMap(layer);
             var theme = (RasRangeTheme)Create(layer, 0, -1);
             Assert.Equal(5, theme.GetItemCount());
-            RSThemeUI rsUi = TestHost.Ui(() => Field<RSThemeUI>(Focus(layer, theme), "rsRangeTHUI"));
-            M.OnForm("SectionsSet", f =>
+            RSThemeUI rsUi = TestHost.Ui(() => TestHost.Field<RSThemeUI>(Focus(layer, theme), "rsRangeTHUI"));
+            TestHost.OnForm("SectionsSet", f =>
             {
-                Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerCount").Value = 3;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_LayerCount").Value = 3;
                 typeof(SectionsSet).GetMethod("simpleButton_OK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
             });
             TestHost.Ui(() => typeof(RSThemeUI).GetMethod("simpleButton_Sections_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rsUi, new object[] { null, EventArgs.Empty }));
@@ -271,15 +255,5 @@ namespace RalteTec.Tests
             Assert.Equal(5, end);
         }
 
-        /// <summary>Answers the next open or save file dialog with the path.</summary>
-        private static void OnFileDialog(string path)
-        {
-            M.OnForm("DialogForm", form =>
-            {
-                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
-                name.Text = path;
-                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
-        }
     }
 }

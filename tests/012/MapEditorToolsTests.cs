@@ -17,98 +17,12 @@ using RalteTec.MapEditor;
 using RalteTec.MapEditor.Plugin;
 using RalteTec.PluginEngine;
 using Xunit;
+using static RalteTec.Tests.MapEditor.MapEditorTests;
 
 namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorToolsTests
     {
-        private static IApplication App
-        {
-            get { return TestHost.App; }
-        }
-
-        private static SFeatureCls NewClass(GeomType type, params IGeometry[] geoms)
-        {
-            var cls = new SFeatureCls(DataBase.OpenTempDB());
-            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), type);
-            foreach (IGeometry geom in geoms)
-                cls.Append(geom, null, null);
-            return cls;
-        }
-
-        private static VectorLayer Layer(SFeatureCls cls, string name, LayerState state = LayerState.Active)
-        {
-            var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = name, URL = cls.URL };
-            layer.AttachData(cls);
-            layer.State = state;
-            return layer;
-        }
-
-        /// <summary>A new document with one map of the layers, shown in a map view looking at (0,0)-(100,100).</summary>
-        private static MapControl OpenMap(params MapLayer[] layers)
-        {
-            return TestHost.Ui(() =>
-            {
-                App.Document.Close(false);
-                App.Document.New();
-                var map = new Map { Name = "map1" };
-                foreach (MapLayer layer in layers)
-                    map.Append(layer);
-                App.Document.GetMaps().Append(map);
-                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", map);
-                MapControl control = ((IMapContentsView)App.ActiveContentsView).MapControl;
-                control.JumpTo(new Rect(0, 0, 100, 100));
-                return control;
-            });
-        }
-
-        /// <summary>Sends a mouse event to the map window at the map point.</summary>
-        private static void Mouse(MapControl control, string name, double x, double y, MouseButtons button = MouseButtons.Left)
-        {
-            TestHost.Ui(() =>
-            {
-                int wx = 0, wy = 0;
-                control.Transformation.LpToWp(x, y, ref wx, ref wy);
-                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(control, new object[] { new MouseEventArgs(button, 1, wx, wy, 0) });
-            });
-        }
-
-        /// <summary>Answers the next visible form whose type has the name (internal forms of the part).</summary>
-        private static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    timer.Dispose();
-                    answer(form);
-                };
-                timer.Start();
-            });
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu, sub-menus opened.</summary>
-        private static void ClickMenu(string menuItemClass, DocumentItem item)
-        {
-            TestHost.Ui(() =>
-            {
-                Func<ToolStripItemCollection, ToolStripMenuItem> find = null;
-                find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
-                find(RalteTec.WorkSpace.WorkSpacePanel.Tree.BuildMenu(item).Items).PerformClick();
-            });
-        }
-
         /// <summary>A point class with the string fields, one point a row of values.</summary>
         private static SFeatureCls PointsWithAtts(string[] fieldNames, params string[][] rows)
         {
@@ -127,24 +41,13 @@ namespace RalteTec.Tests.MapEditor
             return cls;
         }
 
-        /// <summary>A polyline through the points (x0,y0,x1,y1,...).</summary>
-        private static GeoLines Line(params double[] xy)
-        {
-            var dots = new Dots3D();
-            for (int i = 0; i + 1 < xy.Length; i += 2)
-                dots.Append(xy[i], xy[i + 1], 0);
-            var lines = new GeoLines();
-            lines.Append(new GeoVarLine(dots));
-            return lines;
-        }
-
         // Job 28: quick mapping puts the map's range on the layout at the scale given.
         [Fact]
         public void RectQuickMap_DragARectangle_PutsItOnTheLayoutAtScale()
         {
             MapControl control = OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
             TestHost.Click<CmdRectQuickMap>();
-            OnForm("XtraForm", f =>
+            TestHost.OnForm("XtraForm", f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().First().Value = 500;
                 f.DialogResult = DialogResult.OK;
@@ -164,7 +67,7 @@ namespace RalteTec.Tests.MapEditor
         {
             MapControl control = OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
             TestHost.Ui(() => { control.ShowRuler = false; control.ShowScrollBar = false; });
-            OnForm("ViewOptionForm", f =>
+            TestHost.OnForm("ViewOptionForm", f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.CheckEdit>().Take(2).ToList().ForEach(c => c.Checked = true);
                 f.DialogResult = DialogResult.OK;
@@ -178,17 +81,17 @@ namespace RalteTec.Tests.MapEditor
         public void SimplePntProject_MetresToKilometresAtScale_GivesTheConvertedPoint()
         {
             object x = null;
-            OnForm("SimplePntProjectForm", f =>
+            TestHost.OnForm("SimplePntProjectForm", f =>
             {
                 var from = new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS };
                 var to = new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS, Unit = RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_KMeter, Rate = 10 };
                 f.GetType().GetField("sourRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, from);
                 f.GetType().GetField("destRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, to);
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceX").EditValue = "2500";
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceY").EditValue = "100";
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceZ").EditValue = "0";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
-                x = Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_DestX").EditValue;
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceX").EditValue = "2500";
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceY").EditValue = "100";
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceZ").EditValue = "0";
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
+                x = TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_DestX").EditValue;
                 f.Close();
             });
             TestHost.Click<SimplePntProjectCalss>();
@@ -200,13 +103,13 @@ namespace RalteTec.Tests.MapEditor
         public void MapFrmNo_LonLatAt50000_GivesTheSheetNumberAndRange()
         {
             string number = null, range = null;
-            OnForm("MapFrmNoFrom", f =>
+            TestHost.OnForm("MapFrmNoFrom", f =>
             {
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Lon").Text = "114.5";
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Lat").Text = "39.5";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Calc").PerformClick();
-                number = Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_FrmNo").Text;
-                range = Field<DevExpress.XtraEditors.LabelControl>(f, "label_Range").Text;
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Lon").Text = "114.5";
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Lat").Text = "39.5";
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Calc").PerformClick();
+                number = TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_FrmNo").Text;
+                range = TestHost.Field<DevExpress.XtraEditors.LabelControl>(f, "label_Range").Text;
                 f.Close();
             });
             TestHost.Click<MapFrmNoCommand>();
@@ -221,7 +124,7 @@ namespace RalteTec.Tests.MapEditor
             SFeatureCls cls = PointsWithAtts(new[] { "kind", "name" }, new[] { "a", "" }, new[] { "b", "" }, new[] { "a", "" });
             VectorLayer layer = Layer(cls, "pts");
             OpenMap(layer);
-            OnForm("XtraForm", f =>
+            TestHost.OnForm("XtraForm", f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().First().SelectedIndex = 0;
                 f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First(t => !(t is DevExpress.XtraEditors.ComboBoxEdit)).Text = "a";
@@ -230,7 +133,7 @@ namespace RalteTec.Tests.MapEditor
                 grid.Rows[1].Cells[2].Value = "x";
                 f.DialogResult = DialogResult.OK;
             });
-            ClickMenu("ModifyAttByAtt", layer);
+            TestHost.ClickMenu("ModifyAttByAtt", layer);
             string[] names = TestHost.Ui(() => new long[] { 1, 2, 3 }.Select(id => cls.GetAtt(id).GetFldToStr("name")).ToArray());
             Assert.Equal(new[] { "x", "", "x" }, names);
         }
@@ -262,14 +165,14 @@ namespace RalteTec.Tests.MapEditor
                 App.Document.GetScenes().Append(scene);
                 scene.Append(model);
             });
-            OnForm("Gen3DDataCacheForm", f =>
+            TestHost.OnForm("Gen3DDataCacheForm", f =>
             {
-                Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = folder;
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = folder;
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
                 if (f.Visible)
                     f.Close();
             });
-            ClickMenu("Gen3DDataCacheCmd", scene);
+            TestHost.ClickMenu("Gen3DDataCacheCmd", scene);
             Assert.Equal(folder, model.GetCachePath());
             Assert.True(Directory.Exists(folder));
         }
@@ -281,12 +184,12 @@ namespace RalteTec.Tests.MapEditor
             SFeatureCls cls = PointsWithAtts(new[] { "mpLayer" }, new[] { "0" }, new[] { "1" }, new[] { "1" });
             VectorLayer layer = Layer(cls, "pts", LayerState.Visible);
             OpenMap(layer);
-            OnForm("CustomTurnOnOfflayer", f =>
+            TestHost.OnForm("CustomTurnOnOfflayer", f =>
             {
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "closeAllButton").PerformClick();
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "okButton").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "closeAllButton").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "okButton").PerformClick();
             });
-            ClickMenu("TurnOnOffLayerItem", layer);
+            TestHost.ClickMenu("TurnOnOffLayerItem", layer);
             Assert.Equal(2, layer.GetLayerCount());
             Assert.False(layer.GetLayerInfo(0).IsOnOrOff || layer.GetLayerInfo(1).IsOnOrOff);
             Assert.Equal(LayerState.LayerOff, layer.State);
@@ -298,13 +201,13 @@ namespace RalteTec.Tests.MapEditor
         {
             OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
             string file = Path.Combine(Path.GetTempPath(), "map" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".bmp");
-            OnForm("RasPrinterForm", f =>
+            TestHost.OnForm("RasPrinterForm", f =>
             {
-                Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_FilePath").Text = file;
-                Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_FileMode").SelectedIndex = 0;
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_ImageWidth").Text = "200";
-                Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_ImageHeight").Text = "100";
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_FilePath").Text = file;
+                TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_FileMode").SelectedIndex = 0;
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_ImageWidth").Text = "200";
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_ImageHeight").Text = "100";
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<RalteTec.WorkSpace.Plugin.OutRasterFile>();
             using (var bitmap = new Bitmap(file))
@@ -325,14 +228,14 @@ namespace RalteTec.Tests.MapEditor
             VectorLayer layer = Layer(cls, "pts");
             layer.SysLibrary = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
             Map map = OpenMap(layer).ActiveMap;
-            OnForm("PickUpLegend", f =>
+            TestHost.OnForm("PickUpLegend", f =>
             {
-                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
                     node.Checked = true;
                 TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
-                Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
-            ClickMenu("PickupLegendItem", map);
+            TestHost.ClickMenu("PickupLegendItem", map);
             var library = new StyleLibrary();
             library.Open(Guid.Empty, null);
             Styles styles = library.GetStyles(StyleElementType.LegendBoard);
@@ -347,12 +250,12 @@ namespace RalteTec.Tests.MapEditor
         {
             VectorLayer layer = Layer(PointsWithAtts(new[] { "kind" }, new[] { "b" }, new[] { "a" }, new[] { "b" }), "pts");
             OpenMap(layer);
-            OnForm("XtraForm", f =>
+            TestHost.OnForm("XtraForm", f =>
             {
                 f.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().ElementAt(1).SelectedIndex = 0;
                 f.DialogResult = DialogResult.OK;
             });
-            ClickMenu("CreateTheme", layer);
+            TestHost.ClickMenu("CreateTheme", layer);
             var theme = (UniqueTheme)layer.Themes.GetTheme(layer.Themes.Count - 1);
             Assert.Equal("kind", theme.FieldName);
             Assert.Equal(new[] { "a", "b" }, Enumerable.Range(0, theme.Count).Select(i => ((UniqueThemeInfo)theme.GetItem(i)).Value));
@@ -364,9 +267,9 @@ namespace RalteTec.Tests.MapEditor
         {
             OpenMap(Layer(PointsWithAtts(new[] { "n", "kind" }, new[] { "1", "b" }, new[] { "2", "a" }), "pts", LayerState.Visible));
             var fields = new List<string>();
-            OnForm("AttributeCheck", f =>
+            TestHost.OnForm("AttributeCheck", f =>
             {
-                foreach (System.Data.DataRow row in Field<System.Data.DataTable>(f, "dataTableFld").Rows)
+                foreach (System.Data.DataRow row in TestHost.Field<System.Data.DataTable>(f, "dataTableFld").Rows)
                     fields.Add(((RalteTec.GeoObjects.Att.Field)row[2]).FieldName);
                 f.Close();
             });
@@ -410,8 +313,8 @@ namespace RalteTec.Tests.MapEditor
             Mouse(control, "OnMouseUp", 10, 20);
             Assert.Equal(elements, TestHost.Ui(() => App.Document.GetLayout().Count));
             Assert.DoesNotContain(TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList()), f => f.Visible && f.GetType() == typeof(DevExpress.XtraEditors.XtraForm));
-            OnForm("XtraForm", f => f.DialogResult = DialogResult.OK);
-            ClickMenu("CreateTheme", layer);
+            TestHost.OnForm("XtraForm", f => f.DialogResult = DialogResult.OK);
+            TestHost.ClickMenu("CreateTheme", layer);
             Assert.True(layer.Themes == null || layer.Themes.Count == 0);
         }
     }

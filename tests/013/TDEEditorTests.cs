@@ -79,21 +79,10 @@ namespace RalteTec.Tests.TDEEditor
             return Path.Combine(Dir, Guid.NewGuid().ToString("N").Substring(0, 6) + name);
         }
 
-        /// <summary>Answers the next open or save file dialog with the path.</summary>
-        private static void OnFileDialog(string path)
-        {
-            OnForm("DialogForm", form =>
-            {
-                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
-                name.Text = path;
-                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
-        }
-
         /// <summary>Clicks the first button of a button editor.</summary>
         private static void PressEditButton(Control root, string name)
         {
-            var edit = (DevExpress.XtraEditors.ButtonEdit)Find(root, name);
+            var edit = TestHost.Find<DevExpress.XtraEditors.ButtonEdit>(root, name);
             typeof(DevExpress.XtraEditors.ButtonEdit).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(edit, new object[] { new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(edit.Properties.Buttons[0]) });
         }
@@ -130,14 +119,7 @@ namespace RalteTec.Tests.TDEEditor
         /// <summary>Clicks the scene window at the point (a press and a release of the button).</summary>
         private static void ClickScene(SceneControl control, Point point, MouseButtons button = MouseButtons.Left)
         {
-            TestHost.Ui(() => SendClick(control, point, button));
-        }
-
-        private static void SendClick(SceneControl control, Point point, MouseButtons button)
-        {
-            var args = new MouseEventArgs(button, 1, point.X, point.Y, 0);
-            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
-                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+            TestHost.Ui(() => TestHost.Click(control, point, button));
         }
 
         private static Point Center(SceneControl control)
@@ -145,32 +127,21 @@ namespace RalteTec.Tests.TDEEditor
             return TestHost.Ui(() => new Point(control.Width / 2, control.Height / 2));
         }
 
-        /// <summary>Answers the next form with the type name that opens (the part's internal forms, message boxes); stop the
-        /// timer returned where the form may not open.</summary>
+        /// <summary>Answers the next form with the type name that opens, as TestHost.OnForm does; an exception the answer throws is
+        /// kept for WaitFor to report.</summary>
         private static System.Windows.Forms.Timer OnForm(string typeName, Action<Form> answer)
         {
-            System.Windows.Forms.Timer timer = null;
-            TestHost.Ui(() =>
+            return TestHost.OnForm(typeName, form =>
             {
-                timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
+                try
                 {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    try
-                    {
-                        answer(form);
-                    }
-                    catch (Exception e)
-                    {
-                        answerError = e;
-                    }
-                };
-                timer.Start();
+                    answer(form);
+                }
+                catch (Exception e)
+                {
+                    answerError = e;
+                }
             });
-            return timer;
         }
 
         private static void AnswerMessageBox(DialogResult result)
@@ -194,25 +165,10 @@ namespace RalteTec.Tests.TDEEditor
             return false;
         }
 
-        private static IEnumerable<Control> Descendants(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control c in Descendants(child))
-                    yield return c;
-            }
-        }
-
-        private static Control Find(Control root, string name)
-        {
-            return root.Controls.Find(name, true).First();
-        }
-
         /// <summary>Sets a named editor of the form: its Value, else its EditValue, else its Text.</summary>
         private static void SetValue(Control root, string name, object value)
         {
-            Control control = Find(root, name);
+            Control control = TestHost.Find<Control>(root, name);
             foreach (string property in new[] { "Value", "EditValue", "Text" })
             {
                 PropertyInfo info = control.GetType().GetProperty(property, BindingFlags.Instance | BindingFlags.Public);
@@ -227,7 +183,7 @@ namespace RalteTec.Tests.TDEEditor
 
         private static void Press(Control root, string name)
         {
-            ((Button)Find(root, name)).PerformClick();
+            TestHost.Find<Button>(root, name).PerformClick();
         }
 
         private static Rect3D Extent(SFeatureCls cls, long id)
@@ -400,7 +356,7 @@ namespace RalteTec.Tests.TDEEditor
             bool edited = false;
             OnForm("ModifyGraphParam", f =>
             {
-                EditProperty((PropertyGrid)Find(f, "propertyGrid1"), RalteTec.UI.Controls.Properties.Resources.String_FillColor, 5);
+                EditProperty(TestHost.Find<PropertyGrid>(f, "propertyGrid1"), RalteTec.UI.Controls.Properties.Resources.String_FillColor, 5);
                 edited = true;
                 f.Close();
             });
@@ -426,7 +382,7 @@ namespace RalteTec.Tests.TDEEditor
             bool edited = false;
             OnForm("ModifyFieldValue", f =>
             {
-                var grid = Descendants(f).OfType<DevExpress.XtraVerticalGrid.VGridControl>().First();
+                var grid = TestHost.Descendants(f).OfType<DevExpress.XtraVerticalGrid.VGridControl>().First();
                 var row = grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().First(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName == "name");
                 grid.SetCellValue(row, 0, "new");
                 edited = true;
@@ -445,7 +401,7 @@ namespace RalteTec.Tests.TDEEditor
             string file = TempFile("view.png");
             OnForm("ImageOutputForm", f =>
             {
-                OnFileDialog(file);
+                TestHost.OnFileDialog(file);
                 PressEditButton(f, "buttonEdit_ResultPath");
                 Press(f, "simpleButton_OK");
             });
@@ -464,7 +420,7 @@ namespace RalteTec.Tests.TDEEditor
             bool started = false;
             OnForm("VideoOutputForm", f =>
             {
-                OnFileDialog(file);
+                TestHost.OnFileDialog(file);
                 PressEditButton(f, "buttonEdit_ResultPath");
                 Press(f, "simpleButton_Start");
                 started = true;
@@ -489,7 +445,7 @@ namespace RalteTec.Tests.TDEEditor
             SceneControl control = OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
             string file = TempFile("dots.txt");
             File.WriteAllText(file, "1 2 3\n4 5 6\n7,8,9\n");
-            OnFileDialog(file);
+            TestHost.OnFileDialog(file);
             TestHost.Click<AddDotsCommand>();
             Assert.Equal(3, TestHost.Ui(() => CloudDots(control)));
             TestHost.Click<RemoveDotsCommand>();
@@ -525,7 +481,7 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(2, TestHost.Ui(() => control.GetScene(0).LayerCount));
             SFeatureCls smoothed = FilterWithForm<SmoothCommand>("SmoothForm", f =>
             {
-                var source = (RalteTec.Desktop.UI.Controls.LayerSelectComboBox)Find(f, "layerSelectComboBox_SourceCls");
+                var source = TestHost.Find<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox_SourceCls");
                 ListBox list = source.Properties.PopupControl.Controls.OfType<ListBox>().First();
                 list.SelectedIndex = list.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(imported.ClsName);
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
@@ -568,8 +524,8 @@ namespace RalteTec.Tests.TDEEditor
             OnForm("Create3DModelForm", f =>
             {
                 SetValue(f, "buttonEdit_StrHeight", "30");
-                ((DevExpress.XtraEditors.CheckEdit)Find(f, "checkEdit_AddLayer")).Checked = true;
-                ((DevExpress.XtraEditors.ComboBoxEdit)Find(f, "comboBoxEdit_TransMode")).SelectedIndex = mode;
+                TestHost.Find<DevExpress.XtraEditors.CheckEdit>(f, "checkEdit_AddLayer").Checked = true;
+                TestHost.Find<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_TransMode").SelectedIndex = mode;
                 Press(f, "simpleButton_OK");
             });
             TestHost.Click<CreateClosedSursByReg>();
@@ -599,13 +555,13 @@ namespace RalteTec.Tests.TDEEditor
                 SetValue(f, "buttonEdit_StrHeight", "30");
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBSaveFileDialog>(d =>
                 {
-                    var tree = (TreeView)Find(d, "treeView_Catalog");
+                    var tree = TestHost.Find<TreeView>(d, "treeView_Catalog");
                     TreeNode source = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "RalteTecLocal");
                     source.Expand();
                     TreeNode database = source.Nodes.Cast<TreeNode>().Single(n => n.Text == db.Name);
                     database.Expand();
                     tree.SelectedNode = database.Nodes.Cast<TreeNode>().Single(n => n.Text == dataset);
-                    Find(d, "textBox_Name").Text = name;
+                    TestHost.Find<Control>(d, "textBox_Name").Text = name;
                     Press(d, "button_OK");
                 });
                 PressEditButton(f, "buttonEdit_desLayer");
@@ -665,7 +621,7 @@ namespace RalteTec.Tests.TDEEditor
             string[] urls = null;
             OnForm("CutSfclsByXYZForm", f =>
             {
-                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                urls = new[] { TestHost.Find<Control>(f, "buttonEdit_Result1").Text, TestHost.Find<Control>(f, "buttonEdit_Result2").Text };
                 CloseWaitFormWhenDone();
                 Press(f, "simpleButton_Cut");
                 f.Close();
@@ -693,7 +649,7 @@ namespace RalteTec.Tests.TDEEditor
                 SetValue(f, "spinEdit_AY", -50m);
                 SetValue(f, "spinEdit_BX", 0m);
                 SetValue(f, "spinEdit_BY", 50m);
-                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                urls = new[] { TestHost.Find<Control>(f, "buttonEdit_Result1").Text, TestHost.Find<Control>(f, "buttonEdit_Result2").Text };
                 CloseWaitFormWhenDone();
                 Press(f, "simpleButton_Cut");
                 f.Close();
@@ -716,7 +672,7 @@ namespace RalteTec.Tests.TDEEditor
             {
                 if (fill != null)
                     fill(f);
-                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                urls = new[] { TestHost.Find<Control>(f, "buttonEdit_Result1").Text, TestHost.Find<Control>(f, "buttonEdit_Result2").Text };
                 CloseWaitFormWhenDone();
                 Press(f, "simpleButton_Cut");
                 f.Close();
@@ -786,7 +742,7 @@ namespace RalteTec.Tests.TDEEditor
             string[] urls = null;
             OnForm(formName, f =>
             {
-                urls = new[] { Find(f, "buttonEdit_Result1").Text, Find(f, "buttonEdit_Result2").Text };
+                urls = new[] { TestHost.Find<Control>(f, "buttonEdit_Result1").Text, TestHost.Find<Control>(f, "buttonEdit_Result2").Text };
                 CloseWaitFormWhenDone();
                 Press(f, "simpleButton_OK");
             });
@@ -856,7 +812,7 @@ namespace RalteTec.Tests.TDEEditor
             int[] faultyFeatures = null;
             OnForm("TopoCheckForm", f =>
             {
-                var layers = (DevExpress.XtraEditors.ImageComboBoxEdit)Find(f, "imageComboBoxEdit_Layers");
+                var layers = TestHost.Find<DevExpress.XtraEditors.ImageComboBoxEdit>(f, "imageComboBoxEdit_Layers");
                 faultyFeatures = Enumerable.Range(0, 2).Select(i =>
                 {
                     layers.SelectedIndex = i;
@@ -869,7 +825,7 @@ namespace RalteTec.Tests.TDEEditor
                     CloseWaitFormWhenDone();
                     Press(f, "simpleButton_Check");
                     box.Dispose();
-                    return ((DevExpress.XtraTreeList.TreeList)Find(f, "treeList_OID")).Nodes.Count;
+                    return TestHost.Find<DevExpress.XtraTreeList.TreeList>(f, "treeList_OID").Nodes.Count;
                 }).ToArray();
                 f.Close();
             });
@@ -917,9 +873,9 @@ namespace RalteTec.Tests.TDEEditor
                 Point[] at = Enumerable.Range(0, xy.Length / 2).Select(i => new Point(control.Width / 2 + (int)Math.Round(xy[2 * i] * scale), control.Height / 2 - (int)Math.Round(xy[2 * i + 1] * scale))).ToArray();
                 Dot3D[] clicked = at.Select(p => control.WpToLp(p.X, p.Y)).ToArray();
                 foreach (Point p in at)
-                    SendClick(control, p, MouseButtons.Left);
+                    TestHost.Click(control, p, MouseButtons.Left);
                 if (end)
-                    SendClick(control, at[0], MouseButtons.Right);
+                    TestHost.Click(control, at[0], MouseButtons.Right);
                 return clicked;
             });
         }
@@ -1090,7 +1046,7 @@ namespace RalteTec.Tests.TDEEditor
             OnForm("SunLightInfoForm", f =>
             {
                 settings = f;
-                ((DevExpress.XtraEditors.CheckEdit)Find(f, "checkEdit_IsPlaneMode")).Checked = true;
+                TestHost.Find<DevExpress.XtraEditors.CheckEdit>(f, "checkEdit_IsPlaneMode").Checked = true;
                 SetValue(f, "spinEdit_Altitude", 30m);
                 SetValue(f, "spinEdit_Azimuth", 120m);
             });
@@ -1179,7 +1135,7 @@ namespace RalteTec.Tests.TDEEditor
             SFeatureCls result = FilterWithForm<SmoothCommand>("SmoothForm", f =>
             {
                 // The chooser's list draws the name on its line as on a line three times as high: its underscore is not cut off.
-                var list = (ListBox)((RalteTec.Desktop.UI.Controls.LayerSelectComboBox)Find(f, "layerSelectComboBox_SourceCls")).Properties.PopupControl.Controls[0];
+                var list = (ListBox)TestHost.Find<RalteTec.Desktop.UI.Controls.LayerSelectComboBox>(f, "layerSelectComboBox_SourceCls").Properties.PopupControl.Controls[0];
                 Func<Bitmap> draw = () =>
                 {
                     var bitmap = new Bitmap(list.Width, list.Height);
@@ -1204,7 +1160,7 @@ namespace RalteTec.Tests.TDEEditor
         {
             SFeatureCls cls;
             OpenScene(SpikedGrid(out cls));
-            SFeatureCls result = FilterWithForm<SubdivisionCommand>("SubdivisionForm", f => ((DevExpress.XtraEditors.ComboBoxEdit)Find(f, "comboBoxEdit_SubdivisionAlgorithm")).SelectedIndex = 1);
+            SFeatureCls result = FilterWithForm<SubdivisionCommand>("SubdivisionForm", f => TestHost.Find<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_SubdivisionAlgorithm").SelectedIndex = 1);
             // The simple subdivision splits each of the 200 triangles into four at its edges' midpoints; the spike's top stays.
             Assert.Equal(800, Triangles(result));
             Assert.Equal(50, Extent(result, 1).ZMax, 6);
@@ -1228,7 +1184,7 @@ namespace RalteTec.Tests.TDEEditor
 
         private static Control InMainWindow(string typeName)
         {
-            return Descendants(TestHost.App).FirstOrDefault(c => c.GetType().Name == typeName);
+            return TestHost.Descendants(TestHost.App).FirstOrDefault(c => c.GetType().Name == typeName);
         }
 
         [Fact]
@@ -1238,7 +1194,7 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Click<PathFlyCommand>();
             Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
             Assert.NotNull(fly);
-            TestHost.Ui(() => ((DevExpress.XtraEditors.CheckEdit)Find(fly, "checkEdit_ShowPath")).Checked = true);
+            TestHost.Ui(() => TestHost.Find<DevExpress.XtraEditors.CheckEdit>(fly, "checkEdit_ShowPath").Checked = true);
             Point c = Center(control);
             DoubleClickScene(control, new Point(c.X - 100, c.Y));
             DoubleClickScene(control, new Point(c.X + 100, c.Y));
@@ -1264,28 +1220,21 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Click<PathFlyCommand>();
             Control fly = TestHost.Ui(() => InMainWindow("PathFlyCtrl"));
             TestHost.Ui(() => ClickBarItem(fly, "barBtnItem_Add"));
-            DataGridView grid = TestHost.Ui(() => Find(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
+            DataGridView grid = TestHost.Ui(() => TestHost.Find<Control>(fly, "gridControl1").Controls.OfType<DataGridView>().Single());
             Func<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo> node = () =>
                 ((List<RalteTec.G3DAnalysis.PathFly.PathFlyNodeInfo>)fly.GetType().GetField("nodeInfoLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fly))[0];
             ClickCell(grid, 0, 0);
-            Type(fly, "250\t180\t");
+            TestHost.Type(fly, "250\t180\t");
             Assert.True(WaitFor(() => node().Pos.X == 250 && node().Pos.Y == 180));
             ClickCell(grid, 3, 0);
-            Type(fly, "130\r");
+            TestHost.Type(fly, "130\r");
             Assert.True(WaitFor(() => node().RotateAngle == 130f));
-            OnFileDialog(TempFile(".pat"));
+            TestHost.OnFileDialog(TempFile(".pat"));
             TestHost.Ui(() => Press(fly, "simpleButton_Save"));
             ClickCell(grid, 2, 0);
-            Type(fly, "58\r");
+            TestHost.Type(fly, "58\r");
             Assert.True(WaitFor(() => grid.Focused && !grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Any()));
             Assert.Equal(58.0, TestHost.Ui(() => node().Pos.Z));
-        }
-
-        /// <summary>Hands the control a window message (a mouse button or a key), as Mono's message loop does.</summary>
-        private static void SendMessage(Control control, int message, IntPtr wParam, IntPtr lParam)
-        {
-            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(control, new object[] { Message.Create(control.Handle, message, wParam, lParam) });
         }
 
         /// <summary>Clicks the grid's cell (a press and a release of the left button, as window messages).</summary>
@@ -1296,24 +1245,8 @@ namespace RalteTec.Tests.TDEEditor
                 Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
                 IntPtr at = (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2));
                 foreach (int message in new[] { 0x201, 0x202 })
-                    SendMessage(grid, message, (IntPtr)(message == 0x201 ? 1 : 0), at);
+                    TestHost.SendMessage(grid, message, (IntPtr)(message == 0x201 ? 1 : 0), at);
             });
-        }
-
-        /// <summary>Types the keys (characters, \t for Tab, \r for Return) one by one, each to the root's control holding the focus
-        /// when it comes, as the keyboard does (none when no control holds it).</summary>
-        private static void Type(Control root, string keys)
-        {
-            foreach (char key in keys)
-                TestHost.Ui(() =>
-                {
-                    Control focused = Descendants(root).FirstOrDefault(c => c.Focused);
-                    if (focused == null)
-                        return;
-                    SendMessage(focused, 0x100, (IntPtr)key, IntPtr.Zero);
-                    if (key != '\r' && key != '\t')
-                        SendMessage(focused, 0x102, (IntPtr)key, IntPtr.Zero);
-                });
         }
 
         private static void ClickBarItem(Control owner, string field)
@@ -1376,7 +1309,7 @@ namespace RalteTec.Tests.TDEEditor
             SceneControl control = TestHost.Ui(() => ((ISceneContentsView)App.ActiveContentsView).SceneControl);
             OnForm("SceneReferForm", f =>
             {
-                var edit = (DevExpress.XtraEditors.ImageComboBoxEdit)Find(f, "imageComboBoxEdit_Map");
+                var edit = TestHost.Find<DevExpress.XtraEditors.ImageComboBoxEdit>(f, "imageComboBoxEdit_Map");
                 for (int i = 0; i < edit.Properties.Items.Count; i++)
                 {
                     if (edit.Properties.Items[i].Value == map)
@@ -1441,7 +1374,7 @@ namespace RalteTec.Tests.TDEEditor
             File.WriteAllText(file, "old");
             OnForm("ImageOutputForm", f =>
             {
-                OnFileDialog(file);
+                TestHost.OnFileDialog(file);
                 AnswerMessageBox(DialogResult.Yes);
                 PressEditButton(f, "buttonEdit_ResultPath");
                 AnswerMessageBox(DialogResult.OK);

@@ -82,57 +82,6 @@ namespace RalteTec.Tests.WorkSpace
             return TestHost.Ui(() => ((IMapContentsView)App.ActiveContentsView).MapControl);
         }
 
-        private static void Click(Control control, Point point)
-        {
-            var args = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
-            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
-                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
-        }
-
-        /// <summary>Answers the next form with the type name that opens (internal forms of the part).</summary>
-        private static void OnForm(string typeName, Action<Form> answer)
-        {
-            TestHost.Ui(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    answer(form);
-                };
-                timer.Start();
-            });
-        }
-
-        /// <summary>Answers the next open or save file dialog with the path.</summary>
-        private static void OnFileDialog(string path)
-        {
-            OnForm("DialogForm", form =>
-            {
-                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
-                name.Text = path;
-                form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First();
-        }
-
-        /// <summary>Clicks an entry (by its class name) of the item's workspace-tree context menu.</summary>
-        private static void ClickMenu(string menuItemClass, DocumentItem item)
-        {
-            TestHost.Ui(() =>
-            {
-                ContextMenuStrip menu = WorkSpacePanel.Tree.BuildMenu(item);
-                menu.Items.OfType<ToolStripMenuItem>().First(i => i.Tag != null && i.Tag.GetType().Name == menuItemClass).PerformClick();
-            });
-        }
-
         [Fact]
         public void Start_RegistersFileMenuToolBarStatusBarAndWorkspaceDock()
         {
@@ -149,14 +98,14 @@ namespace RalteTec.Tests.WorkSpace
         public void NewDocument_FromEmptyMapTemplate_HasAMapWithItsView()
         {
             string[] shown = null;
-            OnForm("NewDocumentForm", form =>
+            TestHost.OnForm("NewDocumentForm", form =>
             {
-                var gallery = Find<DevExpress.XtraBars.Ribbon.GalleryControl>(form, "galleryControl");
+                var gallery = TestHost.Find<DevExpress.XtraBars.Ribbon.GalleryControl>(form, "galleryControl");
                 var items = gallery.Gallery.Groups.SelectMany(g => g.Items).ToList();
                 shown = items.Select(i => i.Caption).ToArray();
                 typeof(DevExpress.XtraBars.Ribbon.GalleryControl).GetMethod("Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(gallery, new object[] { items.First(i => i.Caption == "空地图") });
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<CmdCreate>();
             Assert.Equal(new[] { "空文档", "空地图", "空场景" }, shown);
@@ -169,7 +118,7 @@ namespace RalteTec.Tests.WorkSpace
         {
             Map map = NewDocumentWithMap();
             string path = TempFile(".mapx");
-            OnFileDialog(path);
+            TestHost.OnFileDialog(path);
             TestHost.Click<CmdSaveAs>();
             Assert.Equal(path, Doc.GetFilePath());
             TestHost.Ui(() => map.Name = "renamed");
@@ -238,7 +187,7 @@ namespace RalteTec.Tests.WorkSpace
             string path = TempFile(".mapx");
             TestHost.Ui(() => Doc.SaveAs(path));
             TestHost.Click<CmdClose>();
-            OnFileDialog(path);
+            TestHost.OnFileDialog(path);
             TestHost.Click<CmdOpen>();
             Assert.Equal("map1", Doc.GetMaps().GetMap(0).Name);
             Assert.Equal("points", Doc.GetMaps().GetMap(0).get_Layer(0).Name);
@@ -330,10 +279,10 @@ namespace RalteTec.Tests.WorkSpace
             double width = TestHost.Ui(() => control.DispRect.XMax - control.DispRect.XMin);
             var centre = TestHost.Ui(() => new Point(control.ViewWidth / 2, control.ViewHeight / 2));
             TestHost.Click<ZoomIn>();
-            TestHost.Ui(() => Click(control, centre));
+            TestHost.Ui(() => TestHost.Click(control, centre));
             Assert.Equal(width / 2, TestHost.Ui(() => control.DispRect.XMax - control.DispRect.XMin), 6);
             TestHost.Click<ZoomOut>();
-            TestHost.Ui(() => Click(control, centre));
+            TestHost.Ui(() => TestHost.Click(control, centre));
             Assert.Equal(width, TestHost.Ui(() => control.DispRect.XMax - control.DispRect.XMin), 6);
             double left = TestHost.Ui(() => control.DispRect.XMin);
             TestHost.Click<MoveWindow>();
@@ -456,7 +405,7 @@ namespace RalteTec.Tests.WorkSpace
             string image = TempFile(".jpg");
             using (var bitmap = new Bitmap(8, 8))
                 bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Jpeg);
-            OnFileDialog(image);
+            TestHost.OnFileDialog(image);
             if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0)
                 TestHost.Click<HPPrint>();
             else
@@ -468,12 +417,12 @@ namespace RalteTec.Tests.WorkSpace
         {
             NewDocumentWithMap();
             string path = TempFile(".png");
-            OnForm("OutputWebImg", form =>
+            TestHost.OnForm("OutputWebImg", form =>
             {
-                Find<Control>(form, "buttonEdit_File").Text = path;
-                Find<Control>(form, "textEdit_Width").Text = "64";
-                Find<Control>(form, "textEdit_Height").Text = "48";
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.Find<Control>(form, "buttonEdit_File").Text = path;
+                TestHost.Find<Control>(form, "textEdit_Width").Text = "64";
+                TestHost.Find<Control>(form, "textEdit_Height").Text = "48";
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<OutputWebPicture>();
             using (var image = Image.FromFile(path))
@@ -485,14 +434,14 @@ namespace RalteTec.Tests.WorkSpace
         {
             Map map = NewDocumentWithMap();
             string db = TestHost.Ui(() => ((SFeatureCls)map.get_Layer(0).GetData()).GDataBase.URL);
-            OnForm("NewMapLayer", form =>
+            TestHost.OnForm("NewMapLayer", form =>
             {
-                ((ComboBox)Find<Control>(form, "comboBox_GeomType")).SelectedIndex = 1;
-                Find<Control>(form, "textBox_Database").Text = db;
-                Find<Control>(form, "textBox_Name").Text = "roads";
-                Find<Button>(form, "button_OK").PerformClick();
+                ((ComboBox)TestHost.Find<Control>(form, "comboBox_GeomType")).SelectedIndex = 1;
+                TestHost.Find<Control>(form, "textBox_Database").Text = db;
+                TestHost.Find<Control>(form, "textBox_Name").Text = "roads";
+                TestHost.Find<Button>(form, "button_OK").PerformClick();
             });
-            ClickMenu("NewLayer", map);
+            TestHost.ClickMenu("NewLayer", map);
             MapLayer layer = map.get_Layer(1);
             Assert.Equal("roads", layer.Name);
             Assert.Equal(GeomType.Line, ((SFeatureCls)layer.GetData()).GeomType);
@@ -505,12 +454,12 @@ namespace RalteTec.Tests.WorkSpace
         public void LayerTreeMenu_AddServerLayerAddsAnImageLayer()
         {
             Map map = NewDocumentWithMap();
-            OnForm("AddServerLayerForm", form =>
+            TestHost.OnForm("AddServerLayerForm", form =>
             {
-                Find<Control>(form, "buttonEdit_URL").Text = "http://localhost/tiles/world";
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.Find<Control>(form, "buttonEdit_URL").Text = "http://localhost/tiles/world";
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
             });
-            ClickMenu("AddServerLayer", map);
+            TestHost.ClickMenu("AddServerLayer", map);
             var layer = Assert.IsType<ImageLayer>(map.get_Layer(1));
             Assert.Equal("http://localhost/tiles/world", layer.URL);
         }
@@ -522,20 +471,20 @@ namespace RalteTec.Tests.WorkSpace
             Map map = NewDocumentWithMap();
             string tiles = TempFile(".tdf");
             File.WriteAllText(tiles, "");
-            OnForm("AddServerLayerForm", form =>
+            TestHost.OnForm("AddServerLayerForm", form =>
             {
-                var types = Find<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxEdit_Types");
+                var types = TestHost.Find<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxEdit_Types");
                 types.SelectedIndex = types.Properties.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "ArcGIS_IMSHttp");
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d =>
                 {
-                    Find<Control>(d, "textBox_Name").Text = tiles;
-                    Find<Button>(d, "button_OK").PerformClick();
+                    TestHost.Find<Control>(d, "textBox_Name").Text = tiles;
+                    TestHost.Find<Button>(d, "button_OK").PerformClick();
                 });
-                Control url = Find<Control>(form, "buttonEdit_URL");
+                Control url = TestHost.Find<Control>(form, "buttonEdit_URL");
                 url.Controls.OfType<Button>().First().PerformClick();
-                Find<Button>(form, url.Text == tiles ? "simpleButton_OK" : "simpleButton_Cancel").PerformClick();
+                TestHost.Find<Button>(form, url.Text == tiles ? "simpleButton_OK" : "simpleButton_Cancel").PerformClick();
             });
-            ClickMenu("AddServerLayer", map);
+            TestHost.ClickMenu("AddServerLayer", map);
             var layer = Assert.IsType<ImageLayer>(map.get_Layer(1));
             Assert.Equal(tiles, layer.URL);
         }
@@ -549,13 +498,13 @@ namespace RalteTec.Tests.WorkSpace
                 map.Append(new VectorLayer { Name = "c" });
                 map.Append(new VectorLayer { Name = "a" });
             });
-            OnForm("SortLayerOption", form =>
+            TestHost.OnForm("SortLayerOption", form =>
             {
-                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_Name")).Checked = true;
-                ((DevExpress.XtraEditors.RadioGroup)Find<Control>(form, "radioGroup_Name")).SelectedIndex = 0;
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_Name")).Checked = true;
+                ((DevExpress.XtraEditors.RadioGroup)TestHost.Find<Control>(form, "radioGroup_Name")).SelectedIndex = 0;
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
             });
-            ClickMenu("SortByCustom", map);
+            TestHost.ClickMenu("SortByCustom", map);
             Assert.Equal(new[] { "a", "c", "points" }, Enumerable.Range(0, map.LayerCount).Select(i => map.get_Layer(i).Name).ToArray());
         }
 
@@ -566,12 +515,12 @@ namespace RalteTec.Tests.WorkSpace
             VectorLayer layer = (VectorLayer)map.get_Layer(0);
             var cls = (SFeatureCls)layer.GetData();
             int before = cls.Fields.Count;
-            OnForm("FieldsStructureEditor", form =>
+            TestHost.OnForm("FieldsStructureEditor", form =>
             {
                 ((RalteTec.Desktop.UI.Controls.FieldsStructureEditor)form).FieldsTable.Rows.Add("height", "Double", 8, 2);
                 form.DialogResult = DialogResult.OK;
             });
-            ClickMenu("EditFields", layer);
+            TestHost.ClickMenu("EditFields", layer);
             Assert.Equal(before + 1, cls.Fields.Count);
         }
 
@@ -585,13 +534,13 @@ namespace RalteTec.Tests.WorkSpace
             styled.SetProperty("LineWidth", "3");
             string layerStyle = TempFile(".lysty");
             File.WriteAllText(layerStyle, MapStyleTool.ExportLayerStyle(styled));
-            OnForm("ImportLayerStyle", form =>
+            TestHost.OnForm("ImportLayerStyle", form =>
             {
-                Find<Control>(form, "buttonEdit_Path").Text = layerStyle;
-                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_Common")).Checked = true;
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.Find<Control>(form, "buttonEdit_Path").Text = layerStyle;
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_Common")).Checked = true;
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
             });
-            OnForm("MessageBoxForm", form => form.Close());
+            TestHost.OnForm("MessageBoxForm", form => form.Close());
             TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportLayerStyle", layer));
             Assert.Equal("3", layer.GetPropertyEx("LineWidth"));
 
@@ -600,16 +549,16 @@ namespace RalteTec.Tests.WorkSpace
             styledMap.Append(styled);
             string mapStyle = TempFile(".mapsty");
             File.WriteAllText(mapStyle, MapStyleTool.ExportMapStyle(styledMap));
-            OnForm("ImportMapStyle", form =>
+            TestHost.OnForm("ImportMapStyle", form =>
             {
-                OnFileDialog(mapStyle);
-                Find<Control>(form, "buttonEdit_Path").Controls.OfType<Button>().First().PerformClick();
-                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_AllName")).Checked = true;
-                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_SelectAll")).Checked = true;
-                ((DevExpress.XtraEditors.CheckEdit)Find<Control>(form, "checkEdit_Common")).Checked = true;
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.OnFileDialog(mapStyle);
+                TestHost.Find<Control>(form, "buttonEdit_Path").Controls.OfType<Button>().First().PerformClick();
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_AllName")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_SelectAll")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_Common")).Checked = true;
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
             });
-            OnForm("MessageBoxForm", form => form.Close());
+            TestHost.OnForm("MessageBoxForm", form => form.Close());
             TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportMapStyle", map));
             Assert.Equal("5", layer.GetPropertyEx("LineWidth"));
         }
@@ -621,7 +570,7 @@ namespace RalteTec.Tests.WorkSpace
             IRecentFileGroup recent = App.RecentFileManager["RecentDocument"];
             TestHost.Ui(() => recent.Insert(0, missing));
             bool asked = false;
-            OnForm("MessageBoxForm", form =>
+            TestHost.OnForm("MessageBoxForm", form =>
             {
                 asked = true;
                 form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
@@ -637,13 +586,13 @@ namespace RalteTec.Tests.WorkSpace
         {
             TestHost.Ui(() => { Doc.Close(false); Doc.New(); });
             bool told = false, stillOpen = false;
-            OnForm("NewDocumentForm", form =>
+            TestHost.OnForm("NewDocumentForm", form =>
             {
-                Find<Control>(form, "buttonEdit_TemplatePath").Text = Path.Combine(Dir, "missing.mapx");
-                OnForm("MessageBoxForm", box => { told = true; box.Close(); });
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.Find<Control>(form, "buttonEdit_TemplatePath").Text = Path.Combine(Dir, "missing.mapx");
+                TestHost.OnForm("MessageBoxForm", box => { told = true; box.Close(); });
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
                 stillOpen = form.Visible;
-                Find<Button>(form, "simpleButton_Cancel").PerformClick();
+                TestHost.Find<Button>(form, "simpleButton_Cancel").PerformClick();
             });
             TestHost.Click<CmdCreate>();
             Assert.True(told);
@@ -672,15 +621,15 @@ namespace RalteTec.Tests.WorkSpace
                 + "<LayerStyle Version=\"1\" Name=\"faults\" Type=\"SimpleLayer\" SubType=\"2\" State=\"Visible\" IsCreate=\"false\" /></MapStyle>");
             bool[] ticked = null;
             bool boxesDrawn = false;
-            OnForm("NewDocumentForm", form =>
+            TestHost.OnForm("NewDocumentForm", form =>
             {
-                Find<Control>(form, "buttonEdit_TemplatePath").Text = style;
-                var layers = Find<DevExpress.XtraTreeList.TreeList>(form, "treelist_Layers");
+                TestHost.Find<Control>(form, "buttonEdit_TemplatePath").Text = style;
+                var layers = TestHost.Find<DevExpress.XtraTreeList.TreeList>(form, "treelist_Layers");
                 ticked = layers.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Checked).ToArray();
                 boxesDrawn = ((TreeView)layers).CheckBoxes && ((TreeView)layers).StateImageList == null;
-                Find<Control>(form, "comboBoxEdit_GDBPath").Text = db.URL + "/ds/ds1";
-                Find<Control>(form, "textEdit_Prefix").Text = "p_";
-                Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.Find<Control>(form, "comboBoxEdit_GDBPath").Text = db.URL + "/ds/ds1";
+                TestHost.Find<Control>(form, "textEdit_Prefix").Text = "p_";
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
             });
             TestHost.Click<CmdCreate>();
             Assert.Equal(new[] { true, false }, ticked);
@@ -721,7 +670,7 @@ namespace RalteTec.Tests.WorkSpace
         {
             NewDocumentWithMap();
             string path = TempFile(".mapx");
-            OnFileDialog(path);
+            TestHost.OnFileDialog(path);
             TestHost.Click<CmdSaveAs>();
             string kept = Path.Combine(Path.GetDirectoryName(typeof(RalteTec.AppLoader.MainForm).Assembly.Location), "RalteTecApplication.RecentFiles.txt");
             Assert.Contains("RecentDocument\t" + path, File.ReadAllLines(kept));
