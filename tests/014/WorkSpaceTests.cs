@@ -347,17 +347,22 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
-        public void ScaleBox_SetsTheMapScale_AndStatusBarShowsThePosition()
+        public void ScaleBox_SetsTheMapScale_AndStatusBarShowsThePositionAndTheWholeRatio()
         {
             MapControl control = OpenMapView(NewDocumentWithMap());
             var scaleBar = (ScaleBar)App.PluginContainer.EditComboboxes[typeof(ScaleBar).ToString()];
-            TestHost.Ui(() => scaleBar.EditValueChanged("1:5000"));
-            Assert.Equal(5000, TestHost.Ui(() => control.GetMapScale()), 0);
+            TestHost.Ui(() => scaleBar.EditValueChanged("1:350000"));
+            Assert.Equal(350000, TestHost.Ui(() => control.GetMapScale()), 0);
             TestHost.Ui(() => typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) }));
-            string position = TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().First().Items.Cast<ToolStripItem>()
-                .Select(i => i.Text).FirstOrDefault(t => t.StartsWith("X: ")));
-            Assert.NotNull(position);
+            // The view's drawing puts the ratio in its item, which shows it whole (the text no wider than the item).
+            TestHost.Ui(() => control.Refresh());
+            string ratio = "Ratio: " + TestHost.Ui(() => control.DispScale.ToString("F6"));
+            ToolStripItem[] items = TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().First().Items.Cast<ToolStripItem>().ToArray());
+            Assert.NotNull(TestHost.Ui(() => items.FirstOrDefault(i => i.Text.StartsWith("X: "))));
+            ToolStripItem ratioItem = TestHost.Ui(() => items.FirstOrDefault(i => i.Text == ratio));
+            Assert.NotNull(ratioItem);
+            Assert.True(TestHost.Ui(() => TextRenderer.MeasureText(ratio, ratioItem.Font).Width <= ratioItem.Width), ratio);
         }
 
         /// <summary>Records the calls a function gets, in place of the map editor's while a test runs.</summary>
