@@ -201,7 +201,7 @@ namespace RalteTec.Tests.MapEditor
         {
             var regions = NewClass(GeomType.Region, Box(20, 20, 40, 40));
             MapControl control = OpenMap(Layer(regions, "regs"));
-            // A refusal ("Nonsupport analysis symbol item") is told in a message box: closed here and counted.
+            // A refusal ("Features made of parsed symbol items are not supported.") is told in a message box: closed here and counted.
             bool refused = false;
             var watch = TestHost.Ui(() => new Timer { Interval = 50 });
             watch.Tick += delegate

@@ -1,5 +1,5 @@
 // Stand-in for the GIS SDK's topology fault: its kind, the feature (OID), the surface (index, and subIndex within a body of a
-// multi-body; -1 for the whole), and the point (pID), triangle (tID) or edge (segID, two point indexes) at fault.
+// multi-body; -1 for the whole), and the point (pID), triangle (tID) or edge (segID, two point indexes) at fault; -1 where none is.
 namespace RalteTec.G3DAnalysis.Topo
 {
     public class TopoErrorInfo
@@ -10,6 +10,6 @@ namespace RalteTec.G3DAnalysis.Topo
         public int subIndex = -1;
         public int pID = -1;
         public int tID = -1;
-        public int[] segID = new int[2];
+        public int[] segID = { -1, -1 };
     }
 }

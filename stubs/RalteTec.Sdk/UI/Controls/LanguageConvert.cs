@@ -9,7 +9,7 @@ namespace RalteTec.UI.Controls
         private static readonly string[] fillModes = { "Common gradient", "Linear gradient", "Rectangular gradient", "Circle gradient" };
         private static readonly string[] adjustTypes = { "Break lin", "Smooth lin", "No adjust" };
         private static readonly string[] headTypes = { "Round head", "Flat head", "Square head" };
-        private static readonly string[] jointTypes = { "Round", "Square1", "Butt" };
+        private static readonly string[] jointTypes = { "Round", "Square", "Butt" };
         private static readonly string[] makeTypes = { "By point", "By rule" };
         // The one name each field type shows (the enum gives a type several names, and any of them may come out of its ToString).
         private static readonly string[] fieldTypes = { "Unknown", "Boolean", "Byte", "Short", "Integer", "Long", "Float", "Double", "Char", "String",
