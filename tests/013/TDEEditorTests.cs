@@ -506,7 +506,8 @@ namespace RalteTec.Tests.TDEEditor
         }
     
         // Closed bodies of the height given, one for each region, added as a layer of the scene; as the copy mode says, with no
-        // fields (0), the regions' fields (1) or their fields and values (2).
+        // fields (0), the regions' fields (1) or their fields and values (2). The second region's hole stays open in its floor and
+        // roof and has walls of its own.
         [Theory]
         [InlineData(0)]
         [InlineData(1)]
@@ -514,7 +515,9 @@ namespace RalteTec.Tests.TDEEditor
         public void BuildFromRegions_ClosedBodies_OfTheHeightGiven_CopyingTheAttributeFieldsOrTheAttributes(int mode)
         {
             SFeatureCls regions;
-            SceneControl control = OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10), Square(20, 0, 30, 10)));
+            GeoPolygon holed = Square(20, 0, 30, 10);
+            holed.Append(Square(23, 3, 27, 7).Get(0));
+            SceneControl control = OpenScene(VectorLayer(GeomType.Region, out regions, Square(0, 0, 10, 10), holed));
             var fields = new RalteTec.GeoObjects.Att.Fields();
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "岩性", FieldType = RalteTec.GeoObjects.Att.FieldType.CharString, FieldLength = 20 });
             regions.Fields = fields;
@@ -536,10 +539,26 @@ namespace RalteTec.Tests.TDEEditor
             Rect3D body = Extent(result, 1);
             Assert.Equal(30, body.ZMax - body.ZMin, 6);
             Assert.Equal(10, body.XMax - body.XMin, 6);
+            var open = (GeoMultiSurface)result.GetGeometry(2);
+            Assert.Equal(3, open.GetNum());
+            Assert.Equal(new[] { 100.0 - 16, 100 - 16, 0 }, Enumerable.Range(0, 3).Select(i => Math.Round(PlanArea(open.Get(i)), 6)).ToArray());
+            Assert.Equal(2 * (4 + 4), open.Get(2).GetTriangleNum());
             Assert.Equal(2, TestHost.Ui(() => control.GetScene(0).LayerCount));
             Assert.Equal(mode == 0 ? -1 : 0, result.Fields.FindField("岩性"));
             if (mode > 0)
                 Assert.Equal(mode == 2 ? "砂岩" : null, result.GetAtt(1).GetValue("岩性"));
+        }
+
+        /// <summary>The area in plan of the surface's triangles, counter-clockwise positive.</summary>
+        private static double PlanArea(GeoAnySurface surface)
+        {
+            Dots3D p = surface.GetPoints();
+            uint[] t = surface.GetTriangles();
+            return Enumerable.Range(0, t.Length / 3).Sum(i =>
+            {
+                Dot3D a = p.GetItem((int)t[3 * i]), b = p.GetItem((int)t[3 * i + 1]), c = p.GetItem((int)t[3 * i + 2]);
+                return ((b.X - a.X) * (c.Y - a.Y) - (b.Y - a.Y) * (c.X - a.X)) / 2;
+            });
         }
 
         [Fact]

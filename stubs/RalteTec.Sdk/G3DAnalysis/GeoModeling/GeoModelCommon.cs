@@ -39,36 +39,35 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             return SetWall(surface, ToList(bottom), ToList(top)) ? 1 : 0;
         }
 
-        /// <summary>The body the region makes raised from the base height by the height: floor, roof and walls.</summary>
+        /// <summary>The body the region makes raised from the base height by the height: floor and roof (open over its holes) and
+        /// the walls of its outline and of each hole.</summary>
         public static int CreateClosedSurByReg(GeoAnyEntity entity, GeoPolygon region, float height, float baseZ, RasterDataSet dem, int scale)
         {
             int n = 0;
-            foreach (List<Dot3D> ring in Rings(region, baseZ))
-                foreach (GeoAnySurface s in ClosedSurfaces(ring, height))
-                {
-                    Copy(s, entity.AppendSurface());
-                    n++;
-                }
+            foreach (GeoAnySurface s in ClosedSurfaces(Rings(region, baseZ), height))
+            {
+                Copy(s, entity.AppendSurface());
+                n++;
+            }
             return n;
         }
 
         public static int CreateClosedSurByReg(GeoMultiSurface multi, GeoPolygon region, float height, float baseZ, RasterDataSet dem, int scale)
         {
             int n = 0;
-            foreach (List<Dot3D> ring in Rings(region, baseZ))
-                foreach (GeoAnySurface s in ClosedSurfaces(ring, height))
-                {
-                    multi.Append(s);
-                    n++;
-                }
+            foreach (GeoAnySurface s in ClosedSurfaces(Rings(region, baseZ), height))
+            {
+                multi.Append(s);
+                n++;
+            }
             return n;
         }
 
-        /// <summary>The region laid flat at the height.</summary>
+        /// <summary>The region laid flat at the height, open over its holes.</summary>
         public static int CreateHorizontalSurByReg(GeoAnySurface surface, GeoPolygon region, float z, RasterDataSet dem, int scale)
         {
             List<List<Dot3D>> rings = Rings(region, z);
-            return rings.Count > 0 && SetPolygon(surface, rings[0]) ? 1 : 0;
+            return rings.Count > 0 && SetPolygon(surface, rings[0], rings.GetRange(1, rings.Count - 1)) ? 1 : 0;
         }
 
         public static int CreateHorizontalSurByReg(GeoAnySurface surface, GeoPolygon region, float z)
@@ -76,15 +75,11 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             return CreateHorizontalSurByReg(surface, region, z, null, 1);
         }
 
-        /// <summary>The walls standing on the region's outline, from the base height up by the height.</summary>
+        /// <summary>The walls standing on the region's outline and round each of its holes, from the base height up by the height.</summary>
         public static int CreateVerticalSurByReg(GeoAnySurface surface, GeoPolygon region, float height, float baseZ, RasterDataSet dem, int scale)
         {
             List<List<Dot3D>> rings = Rings(region, baseZ);
-            if (rings.Count == 0)
-                return 0;
-            List<Dot3D> ring = new List<Dot3D>(rings[0]);
-            ring.Add(ring[0]);
-            return SetWall(surface, ring, Raised(ring, height)) ? 1 : 0;
+            return rings.Count > 0 && SetWalls(surface, rings, height) ? 1 : 0;
         }
 
         /// <summary>The wall standing on the line, from the base height up by the height.</summary>
@@ -282,7 +277,7 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             return points.ConvertAll(p => new Dot3D(p.X, p.Y, p.Z + height));
         }
 
-        // The region's outer rings (the first ring of each area) at the height, without the closing point.
+        // The region's rings at the height, without the closing point: its outline first, then its holes (as GeoPolygon.Dots).
         private static List<List<Dot3D>> Rings(GeoPolygon region, double z)
         {
             List<List<Dot3D>> rings = new List<List<Dot3D>>();
@@ -300,20 +295,35 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             return rings;
         }
 
-        // Floor, roof and one wall for a ring raised by the height.
-        private static List<GeoAnySurface> ClosedSurfaces(List<Dot3D> ring, double height)
+        // Floor and roof of the outline less the holes, and the walls of all the rings, raised by the height.
+        private static List<GeoAnySurface> ClosedSurfaces(List<List<Dot3D>> rings, double height)
         {
             List<GeoAnySurface> surfaces = new List<GeoAnySurface>();
-            List<Dot3D> top = Raised(ring, height);
+            if (rings.Count == 0)
+                return surfaces;
+            List<List<Dot3D>> top = rings.ConvertAll(r => Raised(r, height));
             GeoAnySurface floor = new GeoAnySurface(), roof = new GeoAnySurface(), wall = new GeoAnySurface();
-            List<Dot3D> closed = new List<Dot3D>(ring) { ring[0] };
-            if (SetPolygon(floor, ring))
+            if (SetPolygon(floor, rings[0], rings.GetRange(1, rings.Count - 1)))
                 surfaces.Add(floor);
-            if (SetPolygon(roof, top))
+            if (SetPolygon(roof, top[0], top.GetRange(1, top.Count - 1)))
                 surfaces.Add(roof);
-            if (SetWall(wall, closed, Raised(closed, height)))
+            if (SetWalls(wall, rings, height))
                 surfaces.Add(wall);
             return surfaces;
+        }
+
+        // The walls standing on the rings (each closed by its first point), raised by the height, as one surface.
+        private static bool SetWalls(GeoAnySurface surface, List<List<Dot3D>> rings, double height)
+        {
+            List<Dot3D> bottom = new List<Dot3D>();
+            List<int> ringOf = new List<int>();
+            for (int r = 0; r < rings.Count; r++)
+                foreach (Dot3D d in rings[r].Concat(new[] { rings[r][0] }))
+                {
+                    bottom.Add(d);
+                    ringOf.Add(r);
+                }
+            return SetWall(surface, bottom, Raised(bottom, height), ringOf);
         }
 
         // The sections of the pipe at each point of the line, joined by walls, closed by the end sections.
@@ -347,8 +357,9 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             return surfaces;
         }
 
-        // The wall between two point rows of as many points (two triangles between each pair of neighbours).
-        private static bool SetWall(GeoAnySurface surface, List<Dot3D> bottom, List<Dot3D> top)
+        // The wall between two point rows of as many points (two triangles between each pair of neighbours; with the ring of each
+        // point given, between neighbours of the same ring only).
+        private static bool SetWall(GeoAnySurface surface, List<Dot3D> bottom, List<Dot3D> top, List<int> ringOf = null)
         {
             int n = Math.Min(bottom.Count, top.Count);
             if (n < 2)
@@ -359,7 +370,7 @@ namespace RalteTec.G3DAnalysis.GeoModeling
             {
                 dots.Append(bottom[i]);
                 dots.Append(top[i]);
-                if (i > 0)
+                if (i > 0 && (ringOf == null || ringOf[i] == ringOf[i - 1]))
                 {
                     uint a = (uint)(2 * i - 2), b = (uint)(2 * i - 1), c = (uint)(2 * i), d = (uint)(2 * i + 1);
                     triangles.AddRange(new[] { a, c, d, a, d, b });
