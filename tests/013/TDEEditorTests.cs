@@ -631,6 +631,38 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(15, built.ZMax - built.ZMin, 6);
             Assert.Equal(20, built.XMax - built.XMin, 6);
         }
+
+        // OK reads the greyed Height box, which keeps its preset value; the picked region is laid flat at the Offset typed, its hole open.
+        [Fact]
+        public void BuildFromPickedRegion_HorizontalSurfaceAtTheOffsetTyped()
+        {
+            SFeatureCls regions, surfaces = NewClass(GeomType.Surface);
+            var models = new ModelLayer { Name = "models", URL = surfaces.URL, State = LayerState.Active };
+            models.AttachData(surfaces);
+            GeoPolygon holed = Square(-10, -10, 10, 10);
+            holed.Append(Square(2, 2, 6, 6).Get(0));
+            SceneControl control = OpenScene(VectorLayer(GeomType.Region, out regions, holed), models);
+            TestHost.Click<CreateHorizontalSursByPickReg>();
+            OnForm("CreateModelForm", f =>
+            {
+                SetValue(f, "textEdit_Offset", "7");
+                try
+                {
+                    Press(f, "simpleButton_OK");
+                }
+                catch
+                {
+                    // A failing OK leaves the dialog open, and the click on the scene waiting for it.
+                    f.Close();
+                    throw;
+                }
+            });
+            ClickScene(control, Center(control));
+            Assert.True(WaitFor(() => surfaces.Count == 1));
+            var surface = (GeoAnySurface)surfaces.GetGeometry(1);
+            Assert.Equal(new[] { 7.0, 7 }, new[] { surface.CalRect3D().ZMin, surface.CalRect3D().ZMax });
+            Assert.Equal(400 - 16, PlanArea(surface), 6);
+        }
     
         [Fact]
         public void CutByAxisPlane_SplitsTheActiveLayerIntoTwoClasses()
