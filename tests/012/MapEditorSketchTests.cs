@@ -109,6 +109,33 @@ namespace RalteTec.Tests.MapEditor
                 Assert.InRange(actual[i], expected[i] - 1, expected[i] + 1);
         }
 
+        // Key A in Rectangle region opens the exact rectangle dialog: its labels, boxes, check boxes and buttons show their texts
+        // apart from one another, and the rectangle typed from its top-left corner, length and width is stored as typed.
+        [Fact]
+        public void RectangleTypedInTheExactRectangleDialog_IsLaidOutAndStoredAsTyped()
+        {
+            var regions = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(regions, "regs"));
+            Run<InputRectReg>();
+            var faults = new List<string>();
+            TestHost.OnForm("InputRectLocationForm", form =>
+            {
+                foreach (Control parent in new Control[] { form }.Concat(form.Controls.OfType<DevExpress.XtraEditors.GroupControl>()))
+                {
+                    List<Control> shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+                    faults.AddRange(shown.Where(c => !(c is DevExpress.XtraEditors.TextEdit) && c.Text.Trim() == "").Select(c => c.Name + " has no text"));
+                    faults.AddRange(from a in shown from b in shown where string.CompareOrdinal(a.Name, b.Name) < 0 && a.Bounds.IntersectsWith(b.Bounds) select a.Name + " overlaps " + b.Name);
+                }
+                foreach (string[] typed in new[] { new[] { "textEditX", "20.5" }, new[] { "textEditY", "80.25" }, new[] { "textEditLength", "60.75" }, new[] { "textEditWidth", "30.5" } })
+                    form.Controls.Find(typed[0], true).First().Text = typed[1];
+                form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            });
+            Mouse(control, "OnMouseMove", 50, 50, MouseButtons.None);
+            TestHost.Type(TestHost.App, "a");
+            Assert.Empty(faults);
+            Assert.Equal(new[] { 20.5, 49.75, 81.25, 49.75, 81.25, 80.25, 20.5, 80.25, 20.5, 49.75 }, Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }).ToArray());
+        }
+
         /// <summary>A circle of n vertices about (cx, cy), the first repeated at the end.</summary>
         private static GeoLines Circle(double cx, double cy, double r, int n)
         {
