@@ -231,7 +231,7 @@ namespace RalteTec.Tests.MapEditor
             try
             {
                 TestHost.Ui(() => nav.DcSelectedGroup = group);
-                string key = typeof(CutLineRatio).ToString();
+                string key = typeof(global::VelvoLor.ZKImportTool).ToString();
                 bool listed = false;
                 TestHost.OnDialog<AddItemForm>(f =>
                 {
@@ -244,10 +244,26 @@ namespace RalteTec.Tests.MapEditor
                 TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.PopupMenu>(box, "popupMenuGroup").ItemLinks[2].Item.PerformClick());
                 Assert.True(listed);
                 Assert.Equal(new[] { key }, TestHost.Ui(() => group.ItemLinks.Select(l => l.ItemName).ToList()));
+                // A click on the command in the box (its group opened) starts it: 钻孔导入 opens its import window.
+                TestHost.Ui(() =>
+                {
+                    group.Expanded = true;
+                    var link = group.ItemLinks.Cast<DevExpress.XtraNavBar.NavBarItemLink>().Single();
+                    System.Drawing.Point at = Enumerable.Range(0, nav.AutoScrollMinSize.Height).Select(y => new System.Drawing.Point(20, y)).First(pt => nav.CalcHitInfo(pt).Link == link);
+                    TestHost.SendMessage(nav, 0x201, (IntPtr)1, (IntPtr)(at.Y << 16 | at.X));
+                    TestHost.SendMessage(nav, 0x202, IntPtr.Zero, (IntPtr)(at.Y << 16 | at.X));
+                });
+                Assert.True(TestHost.Ui(() => Application.OpenForms.OfType<global::VelvoLor.G3DZKImport>().Any(f => f.Visible)));
             }
             finally
             {
-                TestHost.Ui(() => { nav.Groups.Remove(group); nav.DcSelectedGroup = null; });
+                TestHost.Ui(() =>
+                {
+                    nav.Groups.Remove(group);
+                    nav.DcSelectedGroup = null;
+                    foreach (Form f in Application.OpenForms.OfType<global::VelvoLor.G3DZKImport>().ToList())
+                        f.Close();
+                });
             }
         }
 
