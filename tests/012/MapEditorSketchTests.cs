@@ -136,6 +136,27 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 20.5, 49.75, 81.25, 49.75, 81.25, 80.25, 20.5, 80.25, 20.5, 49.75 }, Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }).ToArray());
         }
 
+        // A hole drawn as a rectangle across the outline (Rectangle region in Region with holes) is refused with the warning at
+        // Partial finish, and the region keeps its outline alone.
+        [Fact]
+        public void RegionWithHoles_ARectangleHoleCrossingTheOutline_IsRefusedWithTheWarning()
+        {
+            var regions = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(regions, "regs"));
+            Run<InputHolesReg>();
+            ClickContextMenu(control, 50, 95, 7);
+            DragMap(control, 10, 15, 80, 85);
+            ClickContextMenu(control, 50, 95, 1);
+            DragMap(control, 60, 30, 95, 60);
+            int warnings = 0;
+            TestHost.OnForm("MessageBoxForm", m => { warnings++; m.Close(); });
+            ClickContextMenu(control, 50, 95, 1);
+            ClickContextMenu(control, 50, 95, 0);
+            Assert.Equal(1, warnings);
+            var region = (GeoPolygon)TestHost.Ui(() => regions.GetGeometry(1));
+            Assert.Equal(1, region.CircleNum);
+        }
+
         /// <summary>A circle of n vertices about (cx, cy), the first repeated at the end.</summary>
         private static GeoLines Circle(double cx, double cy, double r, int n)
         {

@@ -98,11 +98,15 @@ namespace RalteTec.GISControl.IATool
             clicks.Clear();
         }
 
-        /// <summary>The drawing so far, as a geometry.</summary>
+        /// <summary>The drawing so far, as a geometry; once ended (a shape by its last click), the one its node keeps.</summary>
         public IGeometry GetDispersed()
         {
             TakeNodePoints();
-            return clicks.Count == 0 ? null : ToGeometry(Build(new List<Dot>(clicks)));
+            List<Dots3D> parts;
+            NodeType type;
+            if (clicks.Count == 0)
+                return Node != null && Node.GetDots(out parts, out type) && parts.Count > 0 && parts[0].Count > 0 ? ToGeometry(parts) : null;
+            return ToGeometry(Build(new List<Dot>(clicks)));
         }
 
         public int OnMouseDown(object sender, MouseEventArgs e)
