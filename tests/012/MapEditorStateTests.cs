@@ -63,21 +63,6 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void RegionInput_WritesIntoTheActiveRegionLayer_NotTheFirstLayer()
-        {
-            var points = NewClass(GeomType.Point);
-            var regions = NewClass(GeomType.Region);
-            MapControl control = OpenMap(Layer(points, "pnts", LayerState.Editable), Layer(regions, "regs", LayerState.Active));
-            Run<InputBrokenReg>();
-            ClickMap(control, 10, 10);
-            ClickMap(control, 60, 10);
-            ClickMap(control, 60, 60);
-            ClickMap(control, 60, 60, MouseButtons.Right);
-            Assert.Equal(1, regions.Count);
-            Assert.Equal(0, points.Count);
-        }
-
-        [Fact]
         public void RegionTopologyCheck_ListsTheOverlapOfTheTwoRegions_InItsWindowOverTheMainWindow()
         {
             OpenMap(Layer(NewClass(GeomType.Region, Box(10, 10, 40, 40), Box(30, 30, 60, 60), Box(70, 70, 90, 90)), "regs"));

@@ -302,35 +302,10 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(2, cls.Count);
         }
 
+        // The input tools append what is clicked to the active layer of its kind, not to the map's first layer, and register the
+        // map with the view's history between Start and End: what they append is that step.
         [Fact]
-        public void InputPntDefault_ClickAppendsAPointThere()
-        {
-            var cls = NewClass(GeomType.Point);
-            MapControl control = OpenMap(Layer(cls, "pts"));
-            Run<InputPntDefault>();
-            ClickMap(control, 30, 40);
-            Assert.Equal(1, cls.Count);
-            Dot3D dot = PointOf(cls, cls.Select((QueryDef)null).CurrentID);
-            Assert.InRange(dot.X, 29, 31);
-            Assert.InRange(dot.Y, 39, 41);
-        }
-
-        [Fact]
-        public void InputBrokenReg_ClicksAppendARegion()
-        {
-            var cls = NewClass(GeomType.Region);
-            MapControl control = OpenMap(Layer(cls, "regs"));
-            Run<InputBrokenReg>();
-            ClickMap(control, 10, 10);
-            ClickMap(control, 60, 10);
-            ClickMap(control, 60, 60);
-            ClickMap(control, 60, 60, MouseButtons.Right);
-            Assert.Equal(1, cls.Count);
-        }
-
-        // The input tools register the map with the view's history between Start and End: what they append is that step.
-        [Fact]
-        public void InputPointAndRegion_UndoTakesEachBack_AndRedoPutsItBack()
+        public void InputPntDefaultAndInputBrokenReg_ClicksAppendAPointAndARegion_UndoTakesEachBack_AndRedoPutsItBack()
         {
             var pts = NewClass(GeomType.Point);
             var regs = NewClass(GeomType.Region);
@@ -352,7 +327,9 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Click<RalteTec.WorkSpace.Plugin.Redo>();
             TestHost.Click<RalteTec.WorkSpace.Plugin.Redo>();
             Assert.Equal(new[] { 1, 1 }, new[] { pts.Count, regs.Count });
-            Assert.InRange(PointOf(pts, pts.Select((QueryDef)null).CurrentID).X, 29, 31);
+            Dot3D dot = PointOf(pts, pts.Select((QueryDef)null).CurrentID);
+            Assert.InRange(dot.X, 29, 31);
+            Assert.InRange(dot.Y, 39, 41);
         }
 
         [Fact]
