@@ -65,29 +65,6 @@ namespace RalteTec.Tests
         }
 
         [Fact]
-        public void SnapIntersect_APointInputNearTheCrossingOfTwoLines_LandsOnTheCrossing()
-        {
-            var lines = NewClass(GeomType.Line, VarLine(20, 45, 70, 45), VarLine(40, 20, 40, 70));
-            var pts = NewClass(GeomType.Point);
-            MapControl control = OpenMap(Layer(pts, "pts"), Layer(lines, "lines", LayerState.Visible));
-            Run<EnableSnap>();
-            Run<SnapIntersect>();
-            try
-            {
-                Run<InputPntDefault>();
-                ClickMap(control, 40.798, 44.172);
-            }
-            finally
-            {
-                Run<SnapIntersect>();
-                Run<EnableSnap>();
-            }
-            Dot3D dot = PointOf(pts, Ids(pts)[0]);
-            Assert.Equal(40, dot.X, 6);
-            Assert.Equal(45, dot.Y, 6);
-        }
-
-        [Fact]
         public void ChangeDirection_PickALineOfAnEditableLayer_ClickToTurnIt_RightClickSaves()
         {
             var lines = NewClass(GeomType.Line, VarLine(20, 45, 50, 45, 70, 60));

@@ -777,27 +777,31 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new long[] { 1, 3 }, Ids(cls).ToArray());
         }
 
-        [Fact]
-        public void EnableSnapAndSnapEnd_APointInputNearALineEnd_LandsOnTheEnd()
+        // Snap to ends, then snap to crossings (of the two lines drawn, each x0,y0,x1,y1): a point input near one lands on it.
+        [Theory]
+        [InlineData(typeof(SnapEnd), new double[] { 10, 10, 50, 50 }, 50.4, 49.6, 50, 50)]
+        [InlineData(typeof(SnapIntersect), new double[] { 20, 45, 70, 45, 40, 20, 40, 70 }, 40.798, 44.172, 40, 45)]
+        public void EnableSnapAndASnapKind_APointInputNearALineEndOrCrossing_LandsOnIt(Type kind, double[] ends, double x, double y, double snappedX, double snappedY)
         {
-            var lines = NewClass(GeomType.Line, Line(10, 10, 50, 50));
+            var lines = NewClass(GeomType.Line, Enumerable.Range(0, ends.Length / 4).Select(i => (IGeometry)Line(ends.Skip(4 * i).Take(4).ToArray())).ToArray());
             var pts = NewClass(GeomType.Point);
             MapControl control = OpenMap(Layer(pts, "pts"), Layer(lines, "lines", LayerState.Visible));
+            Action toggle = () => TestHost.Ui(() => ((ICommand)App.PluginContainer.Plugins[kind.ToString()]).OnClick());
             Run<EnableSnap>();
-            Run<SnapEnd>();
+            toggle();
             try
             {
                 Run<InputPntDefault>();
-                ClickMap(control, 50.4, 49.6);
+                ClickMap(control, x, y);
             }
             finally
             {
-                Run<SnapEnd>();
+                toggle();
                 Run<EnableSnap>();
             }
             Dot3D dot = PointOf(pts, Ids(pts)[0]);
-            Assert.Equal(50, dot.X, 6);
-            Assert.Equal(50, dot.Y, 6);
+            Assert.Equal(snappedX, dot.X, 6);
+            Assert.Equal(snappedY, dot.Y, 6);
         }
 
         [Fact]
