@@ -275,8 +275,11 @@ namespace RalteTec.Tests
             Assert.Equal(new[] { DialogResult.Cancel, DialogResult.Cancel, DialogResult.OK }, results.ToArray());
         }
 
+        // Job 38: a legend board picked up from the map holds an item a style of the layers (two points of one style give one); set
+        // and opened it shows every item, a picked item styles the next point, its view options tick the kinds shown and give back
+        // the ones ticked, and closing keeps the board.
         [Fact]
-        public void LegendBoard_PickedUpSetAndOpened_ShowsEveryItem_APickedItemStylesTheNextPoint_AndClosingKeepsTheBoard()
+        public void LegendBoard_PickedUpSetAndOpened_ShowsAnItemAStyle_APickedItemStylesTheNextPoint_ItsViewOptionsTheKindsShown_AndClosingKeepsTheBoard()
         {
             string slib = RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, name = "lib" + Guid.NewGuid().ToString("N").Substring(0, 8);
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(slib, name));
@@ -287,8 +290,8 @@ namespace RalteTec.Tests
             var regs = NewClass(GeomType.Region);
             TestHost.Ui(() =>
             {
-                pts.Append(new Dot(10, 10), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
-                pts.Append(new Dot(20, 20), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 5 });
+                foreach (int[] p in new[] { new[] { 10, 2 }, new[] { 15, 2 }, new[] { 20, 5 } })
+                    pts.Append(new Dot(p[0], p[0]), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = p[1] });
                 regs.Append(Box(60, 60, 90, 90), null, new RalteTec.GeoObjects.Info.RegInfo { PatID = 4 });
             });
             VectorLayer pntLayer = Layer(pts, "pts"), regLayer = Layer(regs, "regs", LayerState.Visible);
@@ -312,16 +315,33 @@ namespace RalteTec.Tests
             TestHost.ClickMenu("SetLegendBoardMenuItem", map);
             TestHost.ClickMenu("LookLegendBoardMenuItem", map);
             var board = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.OfType<RalteTec.MapEditor.LegendBoardForm>().Single());
-            var shown = TestHost.Ui(() => TestHost.Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").m_AllLegendItems);
-            Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.PointType, LegendBoardItemType.RegionType }, shown.Select(item => item.Tag.LegendItemType).ToArray());
-            TestHost.Ui(() => TestHost.Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").SelectLegendItem = shown[1]);
+            Func<LegendBoardItemType[]> shown = () => TestHost.Ui(() => TestHost.Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").m_AllLegendItems.Select(item => item.Tag.LegendItemType).ToArray());
+            Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.PointType, LegendBoardItemType.RegionType }, shown());
+            TestHost.Ui(() => TestHost.Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").SelectLegendItem = TestHost.Field<RalteTec.MapEditor.LegendScrollableControl>(board, "m_UC").m_AllLegendItems[1]);
             Run<InputPntDefault>();
             ClickMap(control, 50, 80);
-            Assert.Equal(5, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(3)).SymID));
+            Assert.Equal(5, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)pts.GetInfo(4)).SymID));
+            Func<Action<DevExpress.XtraEditors.CheckEdit[]>, bool[]> options = answer =>
+            {
+                bool[] ticked = null;
+                TestHost.OnForm("LegendViewForm", f =>
+                {
+                    var kinds = TestHost.Field<DevExpress.XtraEditors.CheckEdit[]>(f, "checkEdit_ShowLegendItemType");
+                    ticked = kinds.Select(k => k.Checked).ToArray();
+                    answer(kinds);
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                });
+                TestHost.Ui(() => TestHost.Call(board, "barButtonViewOption_ItemClick", null, null));
+                return ticked;
+            };
+            Assert.Equal(new[] { true, true, true, true }, options(kinds => kinds[1].Checked = false));
+            Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.PointType, LegendBoardItemType.RegionType }, shown());
+            Assert.Equal(new[] { true, false, true, true }, options(kinds => { }));
             TestHost.Ui(() => board.Close());
             var styles = new StyleLibrary();
             styles.Open(library.Guid, null);
-            Assert.Equal(3, ((LegendBoardStyle)styles.GetStyles(StyleElementType.LegendBoard).GetStyleByNo(0)).GetInfo().GetCount());
+            var kept = (LegendBoardStyle)styles.GetStyles(StyleElementType.LegendBoard).GetStyleByNo(0);
+            Assert.Equal(new object[] { "map1", 3 }, new object[] { kept.Name, kept.GetInfo().GetCount() });
         }
 
         [Fact]

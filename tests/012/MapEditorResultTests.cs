@@ -1,5 +1,5 @@
 // Tests of part 012's edits that must give the result the user asked for: zoom a region by a typed scale, batch
-// projection, a line typed from the keyboard, attribute connect, the legend board's display options and the symbol
+// projection, a line typed from the keyboard, attribute connect and the symbol
 // libraries kept over a restart, each through its command, menu item or dialog on data made here.
 using System;
 using System.Data;
@@ -337,67 +337,6 @@ namespace RalteTec.Tests.MapEditor
             var connected = new SFeatureCls();
             Assert.True(connected.Open(b.URL));
             Assert.Equal(new object[] { "r1", "w1", "r2", "w2" }, new long[] { 1, 2 }.SelectMany(id => new[] { connected.GetAtt(id).GetValue("name"), connected.GetAtt(id).GetValue("name_1") }).ToArray());
-        }
-
-        [Fact]
-        public void LegendBoard_ViewOptionsWithLinesUnticked_ShowTheKindsAsTheyWere_AndTheBoardKeepsPointsAndRegions()
-        {
-            string name = "lib" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib, name));
-            SystemLibrarys libraries = SystemLibrarys.GetSystemLibrarys();
-            libraries.ReOpen();
-            SystemLibrary library = Enumerable.Range(0, libraries.Count).Select(libraries.GetSystemLibrary).First(l => l.Name == name);
-            SFeatureCls pts = M.NewClass(GeomType.Point), regs = M.NewClass(GeomType.Region);
-            TestHost.Ui(() =>
-            {
-                pts.Append(new Dot(10, 10), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
-                regs.Append(M.Box(60, 60, 90, 90), null, new RalteTec.GeoObjects.Info.RegInfo { PatID = 4 });
-            });
-            VectorLayer pntLayer = M.Layer(pts, "pts"), regLayer = M.Layer(regs, "regs", LayerState.Visible);
-            pntLayer.SysLibrary = regLayer.SysLibrary = library;
-            MapControl control = M.OpenMap(pntLayer, regLayer);
-            Map map = TestHost.Ui(() => control.ActiveMap);
-            TestHost.OnForm("PickUpLegend", f =>
-            {
-                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
-                    node.Checked = true;
-                TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
-                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
-            });
-            TestHost.ClickMenu("PickupLegendItem", map);
-            TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibSelectorForm>(f =>
-            {
-                ListBox list = f.Controls.OfType<ListBox>().First();
-                list.SelectedItem = list.Items.Cast<object>().First(entry => (Guid)entry.GetType().GetField("Library").GetValue(entry) == library.Guid);
-                f.DialogResult = DialogResult.OK;
-            });
-            TestHost.ClickMenu("SetLegendBoardMenuItem", map);
-            TestHost.ClickMenu("LookLegendBoardMenuItem", map);
-            LegendBoardForm board = TestHost.Ui(() => Application.OpenForms.OfType<LegendBoardForm>().Single());
-            try
-            {
-                Func<Action<DevExpress.XtraEditors.CheckEdit[]>, bool[]> options = answer =>
-                {
-                    bool[] shown = null;
-                    TestHost.OnForm("LegendViewForm", f =>
-                    {
-                        var kinds = TestHost.Field<DevExpress.XtraEditors.CheckEdit[]>(f, "checkEdit_ShowLegendItemType");
-                        shown = kinds.Select(k => k.Checked).ToArray();
-                        answer(kinds);
-                        TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
-                    });
-                    TestHost.Ui(() => TestHost.Call(board, "barButtonViewOption_ItemClick", null, null));
-                    return shown;
-                };
-                Assert.Equal(new[] { true, true, true, true }, options(kinds => kinds[1].Checked = false));
-                Assert.Equal(new[] { LegendBoardItemType.PointType, LegendBoardItemType.RegionType },
-                    TestHost.Ui(() => TestHost.Field<LegendScrollableControl>(board, "m_UC").m_AllLegendItems.Select(item => item.Tag.LegendItemType).ToArray()));
-                Assert.Equal(new[] { true, false, true, true }, options(kinds => { }));
-            }
-            finally
-            {
-                TestHost.Ui(() => board.Close());
-            }
         }
 
         [Fact]

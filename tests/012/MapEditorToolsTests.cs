@@ -214,36 +214,6 @@ namespace RalteTec.Tests.MapEditor
                 Assert.True(bitmap.Width > 0 && bitmap.Height > 0);
         }
     
-        // Job 38: picking up a legend from the map makes a legend board of the layer's different styles in its library.
-        [Fact]
-        public void PickupLegendItem_PointsOfTwoStyles_MakeABoardOfTwoItems()
-        {
-            var cls = NewClass(GeomType.Point);
-            TestHost.Ui(() =>
-            {
-                cls.Append(new Dot(10, 10), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
-                cls.Append(new Dot(20, 20), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 2 });
-                cls.Append(new Dot(30, 30), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 5 });
-            });
-            VectorLayer layer = Layer(cls, "pts");
-            layer.SysLibrary = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary();
-            Map map = OpenMap(layer).ActiveMap;
-            TestHost.OnForm("PickUpLegend", f =>
-            {
-                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers").Nodes)
-                    node.Checked = true;
-                TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibManagerForm>(m => m.Close());
-                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
-            });
-            TestHost.ClickMenu("PickupLegendItem", map);
-            var library = new StyleLibrary();
-            library.Open(Guid.Empty, null);
-            Styles styles = library.GetStyles(StyleElementType.LegendBoard);
-            var board = (LegendBoardStyle)styles.GetStyleByNo(styles.Count - 1);
-            Assert.Equal("map1", board.Name);
-            Assert.Equal(2, board.GetInfo().GetCount());
-        }
-    
         // Job 37: a new unique theme on a field gets an item a value of the field and joins the layer's themes.
         [Fact]
         public void CreateTheme_UniqueOnAField_AddsAThemeWithAnItemPerValue()
