@@ -277,58 +277,6 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal("Found 2 records that match the condition.", message);
         }
 
-        // Attribute summary: its attribute-table button shows the chosen class's records.
-        [Fact]
-        public void AttributeSummary_AttributeTable_ShowsTheClasssRecords()
-        {
-            SFeatureCls cls = Points(true, "b", "a", "c");
-            int rows = -1;
-            TestHost.OnForm("AttributeSummary", f =>
-            {
-                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
-                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                TestHost.OnForm("ViewAttribute", v =>
-                {
-                    rows = TestHost.Field<AttControl>(v, "attControl").Controls.OfType<DataGridView>().First().Rows.Count;
-                    v.Close();
-                });
-                TestHost.Call(f, "simpleButton_Attribute_Click", null, EventArgs.Empty);
-                f.Close();
-            });
-            TestHost.Click<CommandAttributeSummary>();
-            Assert.Equal(3, rows);
-        }
-
-        // Attribute summary: an operation chosen reloads the field grid, which focuses its first field, so the summary runs
-        // with no field clicked.
-        [Fact]
-        public void AttributeSummary_NoFieldClicked_CountsTheFirstFieldsRecords()
-        {
-            SFeatureCls cls = Points(true, "b", "a", "c");
-            string output = null;
-            TestHost.OnForm("AttributeSummary", f =>
-            {
-                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
-                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                var operations = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
-                operations.FocusedNode = operations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 2);
-                operations.FocusedNode = operations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 1);
-                int before = ((string)TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length;
-                TestHost.Call(f, "simpleButton_Execute_Click", null, EventArgs.Empty);
-                // The summary runs on its own thread and writes its lines back when done.
-                for (int i = 0; i < 250 && (output = (string)TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output").EditValue).Length == before; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-                f.Close();
-            });
-            TestHost.Click<CommandAttributeSummary>();
-            string count = (string)typeof(CommandAttributeSummary).Assembly.GetType("RalteTec.MapEditor.Plugin.Properties.Resources")
-                .GetProperty("String_CountComplexCondition", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-            Assert.Contains(string.Format(count, 3.0), output);
-        }
-
         // Array copy: the selected point is copied into the rows and columns keyed into its dialog, at their spacing.
         [Fact]
         public void ArrayCopy_TwoRowsOfTwoColumns_CopiesThePointAtTheSpacings()
@@ -350,9 +298,11 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { "20,50", "20,55", "30,50", "30,55" }, M.Ids(cls).Select(id => M.PointOf(cls, id)).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)).OrderBy(s => s));
         }
 
-        // Attribute summary: the sum of area logs the regions' total area and how many regions it took.
+        // Attribute summary on a region class: its attribute-table button shows the class's records; an operation chosen reloads
+        // the field grid, which focuses its first field, so a count runs with no field clicked; the sum of area logs the regions'
+        // total area and how many regions it took; the areas rebuilt into a field are summed under the sum node, the log naming it.
         [Fact]
-        public void AttributeSummary_SumOfArea_LogsTheTotalAreaAndTheRegionCount()
+        public void AttributeSummary_TheTableCountSumOfAreaAndSumOfTheRebuiltAreaField_ShowAndLogWhatTheyGive()
         {
             var fields = new RalteTec.GeoObjects.Att.Fields();
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "h", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
@@ -362,58 +312,44 @@ namespace RalteTec.Tests.MapEditor
             cls.Create("r" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Region, 0, 0, fields);
             cls.Append(M.Box(0, 0, 10, 10), null, null);
             cls.Append(M.Box(20, 0, 40, 20), null, null);
+            int rows = -1;
             string output = null;
             TestHost.OnForm("AttributeSummary", f =>
             {
                 TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
                 TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
-                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (string)n[0] == "总面积：");
-                TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
-                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
-                string opened = memo.Text;
-                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
-                for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == opened && DateTime.Now < end; )
-                    System.Windows.Forms.Application.DoEvents();
-                output = memo.Text;
-                f.Close();
-            });
-            TestHost.Click<CommandAttributeSummary>();
-            Assert.Contains("总面积：500（2个要素）", output);
-        }
-
-        // Attribute summary: the areas rebuilt into a field are summed under the sum node, and the log names the operation.
-        [Fact]
-        public void AttributeSummary_SumOfTheRebuiltAreaField_LogsTheSumByName()
-        {
-            var fields = new RalteTec.GeoObjects.Att.Fields();
-            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "h", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
-            var server = new Server();
-            server.Connect("RalteTecLocal", "", "");
-            var cls = new SFeatureCls(server.OpenGDB(server.CreateGDB("T012U_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", "")));
-            cls.Create("r" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Region, 0, 0, fields);
-            cls.Append(M.Box(0, 0, 10, 10), null, null);
-            cls.Append(M.Box(20, 0, 40, 20), null, null);
-            string output = null;
-            TestHost.OnForm("AttributeSummary", f =>
-            {
-                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
-                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
-                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
-                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
-                foreach (string node in new[] { "Rebuild area", "求和" })
+                TestHost.OnForm("ViewAttribute", v =>
                 {
-                    tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (string)n[0] == node);
-                    TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                    rows = TestHost.Field<AttControl>(v, "attControl").Controls.OfType<DataGridView>().First().Rows.Count;
+                    v.Close();
+                });
+                TestHost.Call(f, "simpleButton_Attribute_Click", null, EventArgs.Empty);
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                Action<Func<DevExpress.XtraTreeList.Nodes.TreeListNode, bool>, bool> run = (node, fieldClicked) =>
+                {
+                    tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(node);
+                    if (fieldClicked)
+                        TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
                     string before = memo.Text;
                     TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
+                    // The summary runs on its own thread and writes its lines back when done.
                     for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == before && DateTime.Now < end; )
                         System.Windows.Forms.Application.DoEvents();
-                }
+                };
+                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 2);
+                run(n => (int)n[1] == 1, false);
+                foreach (string node in new[] { "总面积：", "Rebuild area", "求和" })
+                    run(n => (string)n[0] == node, true);
                 output = memo.Text;
                 f.Close();
             });
             TestHost.Click<CommandAttributeSummary>();
+            Assert.Equal(2, rows);
+            string count = (string)typeof(CommandAttributeSummary).Assembly.GetType("RalteTec.MapEditor.Plugin.Properties.Resources")
+                .GetProperty("String_CountComplexCondition", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+            Assert.Contains(string.Format(count, 2.0), output);
+            Assert.Contains("总面积：500（2个要素）", output);
             Assert.Contains("求和 of field h over the records matching the condition: 500", output);
         }
 
