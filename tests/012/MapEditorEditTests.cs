@@ -197,52 +197,34 @@ namespace RalteTec.Tests
             Assert.InRange(plane[1], 2503737.330, 2503737.332);
         }
 
+        // Attribute connect's wizard closes its form on Cancel and on Escape; data A chosen lists its fields to connect; A's fields
+        // named as B's given a number (_1, _2, ...), which it does not open with, Finish connects them as fields of B and closes it.
         [Fact]
-        public void CommandAttributeConnect_DataAChosen_ListsItsFieldsToConnect()
+        public void CommandAttributeConnect_ClosesOnCancelAndEscape_DataAListsItsFields_AndAddANumberToTheSameNamedFieldsConnectsThemToB()
         {
             var server = new Server();
             Assert.True(server.Connect("RalteTecLocal", "", ""));
             DataBase db = server.OpenGDB(server.CreateGDB("T012A_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
-            var fields = new RalteTec.GeoObjects.Att.Fields();
-            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "code", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
-            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
-            var a = new SFeatureCls(db);
-            a.Create("rocks", GeomType.Point, 0, 0, fields);
-            a.Append(new GeoPoint(new Dot(10, 10)), new RalteTec.GeoObjects.Att.Record(a.Fields), null);
-            OpenMap(Layer(a, "rocks"));
-            int rows = -1;
-            TestHost.OnForm("AttributeConnect", f =>
-            {
-                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = a.URL; d.DialogResult = DialogResult.OK; });
-                ClickButton(TestHost.Field<Control>(f, "buttonEdit_DataA"));
-                rows = ((DevExpress.XtraGrid.Views.Grid.GridView)TestHost.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl_ConnectFlds").MainView).RowCount;
-                f.Close();
-            });
-            Run<CommandAttributeConnect>();
-            Assert.Equal(2, rows);
-        }
-
-        // Attribute connect's wizard closes its form on Cancel, on Escape and, the join made, on Finish.
-        [Fact]
-        public void AttributeConnect_Wizard_ClosesOnCancelOnEscapeAndOnFinish()
-        {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012W_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
-            Func<string, SFeatureCls> make = name =>
+            Func<string, string, SFeatureCls> make = (name, value) =>
             {
                 var fields = new RalteTec.GeoObjects.Att.Fields();
                 fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "code", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
+                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
                 var cls = new SFeatureCls(db);
                 cls.Create(name, GeomType.Point, 0, 0, fields);
-                var rec = new RalteTec.GeoObjects.Att.Record(cls.Fields);
-                rec.SetValue("code", 1);
-                cls.Append(new GeoPoint(new Dot(10, 10)), rec, null);
+                for (int i = 1; i <= 2; i++)
+                {
+                    var rec = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                    rec.SetValue("code", i);
+                    rec.SetValue("name", value + i);
+                    cls.Append(new GeoPoint(new Dot(10 * i, 10)), rec, null);
+                }
                 return cls;
             };
-            SFeatureCls a = make("wells"), b = make("rocks");
+            SFeatureCls a = make("wells", "w"), b = make("rocks", "r");
             OpenMap(Layer(a, "wells"));
             var results = new List<DialogResult>();
+            int rows = -1, renameAsOpened = -1;
             Action<Action<Form>> open = answer =>
             {
                 TestHost.OnForm("AttributeConnect", f =>
@@ -260,19 +242,24 @@ namespace RalteTec.Tests
                 .Invoke(TestHost.Field<Control>(f, "buttonEdit_DataA"), new object[] { Keys.Escape }));
             open(f =>
             {
-                foreach (var pick in new[] { Tuple.Create("buttonEdit_DataA", a.URL), Tuple.Create("buttonEdit_DataB", b.URL) })
-                {
-                    TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = pick.Item2; d.DialogResult = DialogResult.OK; });
-                    ClickButton(TestHost.Field<Control>(f, pick.Item1));
-                }
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = a.URL; d.DialogResult = DialogResult.OK; });
+                ClickButton(TestHost.Field<Control>(f, "buttonEdit_DataA"));
+                rows = ((DevExpress.XtraGrid.Views.Grid.GridView)TestHost.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl_ConnectFlds").MainView).RowCount;
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = b.URL; d.DialogResult = DialogResult.OK; });
+                ClickButton(TestHost.Field<Control>(f, "buttonEdit_DataB"));
                 TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 1;
                 Button next = wizard(f).Controls.OfType<Button>().Single(x => x.Text == "Next >");
                 next.PerformClick();
                 next.PerformClick();
+                renameAsOpened = TestHost.Field<DevExpress.XtraEditors.RadioGroup>(f, "radioGroup_FldRename").SelectedIndex;
                 TestHost.Field<Control>(f, "radioGroup_FldRename").Controls.OfType<RadioButton>().ElementAt(1).PerformClick();
                 next.PerformClick();
             });
             Assert.Equal(new[] { DialogResult.Cancel, DialogResult.Cancel, DialogResult.OK }, results.ToArray());
+            Assert.Equal(new[] { 2, 0 }, new[] { rows, renameAsOpened });
+            var connected = new SFeatureCls();
+            Assert.True(connected.Open(b.URL));
+            Assert.Equal(new object[] { "r1", "w1", "r2", "w2" }, new long[] { 1, 2 }.SelectMany(id => new[] { connected.GetAtt(id).GetValue("name"), connected.GetAtt(id).GetValue("name_1") }).ToArray());
         }
 
         // Job 38: a legend board picked up from the map holds an item a style of the layers (two points of one style give one); set

@@ -1,5 +1,5 @@
 // Tests of part 012's edits that must give the result the user asked for: zoom a region by a typed scale, batch
-// projection, a line typed from the keyboard, attribute connect and the symbol
+// projection, a line typed from the keyboard and the symbol
 // libraries kept over a restart, each through its command, menu item or dialog on data made here.
 using System;
 using System.Data;
@@ -289,54 +289,6 @@ namespace RalteTec.Tests.MapEditor
             Assert.True(memoShown);
             Assert.False(xShown);
             Assert.Equal(new[] { 10.0, 50, 80 }, M.Vertices(lines, M.Ids(lines).Single()).Select(d => d.X).ToArray());
-        }
-
-        [Fact]
-        public void CommandAttributeConnect_AddANumberToTheSameNamedFields_FinishesAndConnectsAsFieldsToB()
-        {
-            string url;
-            DataBase db = NewDataBase(out url);
-            Func<string, string, SFeatureCls> make = (name, value) =>
-            {
-                var fields = new RalteTec.GeoObjects.Att.Fields();
-                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "code", FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
-                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
-                var cls = new SFeatureCls(db);
-                cls.Create(name, GeomType.Point, 0, 0, fields);
-                for (int i = 1; i <= 2; i++)
-                {
-                    var rec = new RalteTec.GeoObjects.Att.Record(cls.Fields);
-                    rec.SetValue("code", i);
-                    rec.SetValue("name", value + i);
-                    cls.Append(new GeoPoint(new Dot(10 * i, 10)), rec, null);
-                }
-                return cls;
-            };
-            SFeatureCls a = make("wells", "w"), b = make("rocks", "r");
-            M.OpenMap(M.Layer(a, "wells"));
-            int renameAsOpened = -1;
-            TestHost.OnForm("AttributeConnect", f =>
-            {
-                foreach (var pick in new[] { Tuple.Create("buttonEdit_DataA", a.URL), Tuple.Create("buttonEdit_DataB", b.URL) })
-                {
-                    TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = pick.Item2; d.DialogResult = DialogResult.OK; });
-                    TestHost.Field<Control>(f, pick.Item1).Controls.OfType<Button>().First(x => x.Visible).PerformClick();
-                }
-                TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 1;
-                Button next = TestHost.Field<Control>(f, "wizardControl1").Controls.OfType<Button>().Single(x => x.Text == "Next >");
-                next.PerformClick();
-                next.PerformClick();
-                renameAsOpened = TestHost.Field<DevExpress.XtraEditors.RadioGroup>(f, "radioGroup_FldRename").SelectedIndex;
-                // "Add a number (_1, _2, ...)" for A's fields named as B's.
-                TestHost.Field<Control>(f, "radioGroup_FldRename").Controls.OfType<RadioButton>().ElementAt(1).PerformClick();
-                next.PerformClick();
-                f.Close();
-            });
-            M.Run<CommandAttributeConnect>();
-            Assert.Equal(0, renameAsOpened);
-            var connected = new SFeatureCls();
-            Assert.True(connected.Open(b.URL));
-            Assert.Equal(new object[] { "r1", "w1", "r2", "w2" }, new long[] { 1, 2 }.SelectMany(id => new[] { connected.GetAtt(id).GetValue("name"), connected.GetAtt(id).GetValue("name_1") }).ToArray());
         }
 
         [Fact]
