@@ -62,6 +62,28 @@ namespace RalteTec.Tests.SectionEdit
             return cls;
         }
 
+        /// <summary>A section class (surfaces with the fields mpLayer and 地层编码), named of the prefix, in a new dataset D.</summary>
+        private static SFeatureCls SectionClass(DataBase db, string prefix, out int ds, out Fields fields)
+        {
+            ds = db.CreateFds(TestHost.Unique("D"), 0);
+            fields = new Fields();
+            fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
+            fields.AppendField(new Field { FieldName = "地层编码", FieldType = FieldType.String, FieldLength = 20 });
+            return Class(db, ds, TestHost.Unique(prefix), GeomType.Surface, fields);
+        }
+
+        /// <summary>Registers the class as 3D sections and adds it to the scene.</summary>
+        private static void Register(DataBase db, SFeatureCls section)
+        {
+            Assert.Equal(1, BaseFunction.RegisterGeo(db, section.ClsID, 3062, 0, 3));
+            var geo = new GeoObjCls();
+            geo.ConnectGDB(db);
+            Assert.True(geo.Open(section.ClsID) > 0);
+            Assert.Equal(1, geo.AttachSubID(section.ClsID, 3062, 3));
+            geo.Close();
+            Assert.Equal(1, TestHost.Ui(() => GMRunTime.AddModel(App, section.URL, true)));
+        }
+
         /// <summary>
         /// The section model in dataset D: section S (two east-west sections, y = 20 and y = 80, x 0..100, z 0..100, layers 1
         /// and 2), registered as 3D sections; its borehole tracks (one hole, two strata) and the plan layout lines of one cell
@@ -69,12 +91,7 @@ namespace RalteTec.Tests.SectionEdit
         /// </summary>
         internal static SFeatureCls NewSectionModel(DataBase db)
         {
-            int ds = db.CreateFds(TestHost.Unique("D"), 0);
-            var fields = new Fields();
-            fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
-            fields.AppendField(new Field { FieldName = "地层编码", FieldType = FieldType.String, FieldLength = 20 });
-            string name = TestHost.Unique("S");
-            SFeatureCls section = Class(db, ds, name, GeomType.Surface, fields);
+            SFeatureCls section = SectionClass(db, "S", out int ds, out Fields fields);
             for (int i = 0; i < 2; i++)
             {
                 var rcd = new Record(fields);
@@ -83,7 +100,7 @@ namespace RalteTec.Tests.SectionEdit
                 double y = i == 0 ? 20 : 80;
                 section.Append(Upright(0, y, 100, y, 100), rcd, null);
             }
-            SFeatureCls holes = Class(db, ds, "钻孔中心线." + name, GeomType.Line, null);
+            SFeatureCls holes = Class(db, ds, "钻孔中心线." + section.ClsName, GeomType.Line, null);
             foreach (double[] z in new[] { new[] { 100.0, 60 }, new[] { 60.0, 0 } })
             {
                 var line = new GeoVarLine();
@@ -91,19 +108,13 @@ namespace RalteTec.Tests.SectionEdit
                 line.Append(new Dot3D(50, 50, z[1]));
                 holes.Append(line, null, null);
             }
-            SFeatureCls layout = Class(db, ds, "平面布置线." + name, GeomType.Line, null);
+            SFeatureCls layout = Class(db, ds, "平面布置线." + section.ClsName, GeomType.Line, null);
             var square = new Dots();
             foreach (double[] p in new[] { new[] { 0.0, 0 }, new[] { 100.0, 0 }, new[] { 100.0, 100 }, new[] { 0.0, 100 }, new[] { 0.0, 0 } })
                 square.Append(new Dot(p[0], p[1]));
             layout.Append(new GeoVarLine(square), null, null);
 
-            Assert.Equal(1, BaseFunction.RegisterGeo(db, section.ClsID, 3062, 0, 3));
-            var geo = new GeoObjCls();
-            geo.ConnectGDB(db);
-            Assert.True(geo.Open(section.ClsID) > 0);
-            Assert.Equal(1, geo.AttachSubID(section.ClsID, 3062, 3));
-            geo.Close();
-            Assert.Equal(1, TestHost.Ui(() => GMRunTime.AddModel(App, section.URL, true)));
+            Register(db, section);
             Activate(section.URL);
             return section;
         }
@@ -115,12 +126,7 @@ namespace RalteTec.Tests.SectionEdit
         /// </summary>
         internal static SFeatureCls NewLinkSection(DataBase db)
         {
-            int ds = db.CreateFds(TestHost.Unique("D"), 0);
-            var fields = new Fields();
-            fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
-            fields.AppendField(new Field { FieldName = "地层编码", FieldType = FieldType.String, FieldLength = 20 });
-            string name = TestHost.Unique("L");
-            SFeatureCls section = Class(db, ds, name, GeomType.Surface, fields);
+            SFeatureCls section = SectionClass(db, "L", out int ds, out Fields fields);
             foreach (double x in new[] { 0.0, 50 })
             {
                 var rcd = new Record(fields);
@@ -132,7 +138,7 @@ namespace RalteTec.Tests.SectionEdit
             trackFields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
             trackFields.AppendField(new Field { FieldName = "横坐标", FieldType = FieldType.Double, FieldLength = 20 });
             trackFields.AppendField(new Field { FieldName = "纵坐标", FieldType = FieldType.Double, FieldLength = 20 });
-            SFeatureCls tracks = Class(db, ds, "钻孔中心线." + name, GeomType.Line, trackFields);
+            SFeatureCls tracks = Class(db, ds, "钻孔中心线." + section.ClsName, GeomType.Line, trackFields);
             var trace = new GeoVarLine();
             trace.Append(new Dot3D(0, 20, 0));
             trace.Append(new Dot3D(100, 20, 0));
@@ -151,13 +157,7 @@ namespace RalteTec.Tests.SectionEdit
             far.SetValue("纵坐标", 20.0);
             tracks.Append(hole, far, null);
 
-            Assert.Equal(1, BaseFunction.RegisterGeo(db, section.ClsID, 3062, 0, 3));
-            var geo = new GeoObjCls();
-            geo.ConnectGDB(db);
-            Assert.True(geo.Open(section.ClsID) > 0);
-            Assert.Equal(1, geo.AttachSubID(section.ClsID, 3062, 3));
-            geo.Close();
-            Assert.Equal(1, TestHost.Ui(() => GMRunTime.AddModel(App, section.URL, true)));
+            Register(db, section);
             return section;
         }
 
