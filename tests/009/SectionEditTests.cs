@@ -287,11 +287,14 @@ namespace RalteTec.Tests.SectionEdit
             return Enumerable.Range(0, d.Count).Select(i => new[] { Math.Round(d.GetItem(i).X, 1), Math.Round(d.GetItem(i).Y, 1), Math.Round(d.GetItem(i).Z, 1) }).ToList();
         }
 
-        [Fact]
-        public void LinkedEditing_ShowsThePickedSectionIn2DAndEndingTakesItAway()
+        // Either block picked lays out the same section (its trace by the block's section).
+        [Theory]
+        [InlineData(25.0)]
+        [InlineData(75.0)]
+        public void LinkedEditing_ShowsThePickedSectionIn2DAndEndingTakesItAway(double pickX)
         {
             SFeatureCls section;
-            SFeatureCls section2D = StartLinkedEditing(out section);
+            SFeatureCls section2D = StartLinkedEditing(out section, pickX);
             List<List<double[]>> regions = Rings(section2D);
             Assert.Equal(2, regions.Count);
             Assert.True(Has(regions[0], 0, 0) && Has(regions[0], 50, 100));
@@ -301,17 +304,6 @@ namespace RalteTec.Tests.SectionEdit
             TestHost.Click<LinkEditEnd>();
             Assert.Null(LinkEditSingle.GetObj());
             Assert.DoesNotContain("联动编辑_临时二维剖面", TestHost.Ui(() => Enumerable.Range(0, Map.ActiveMap.LayerCount).Select(i => Map.ActiveMap.get_Layer(i).Name).ToList()));
-        }
-
-        [Fact]
-        public void LinkedEditing_PickingTheSecondBlockLaysOutTheSameSection()
-        {
-            SFeatureCls section;
-            List<List<double[]>> regions = Rings(StartLinkedEditing(out section, 75));
-            Assert.Equal(2, regions.Count);
-            Assert.True(Has(regions[0], 0, 0) && Has(regions[0], 50, 100));
-            Assert.True(Has(regions[1], 50, 0) && Has(regions[1], 100, 100));
-            TestHost.Click<LinkEditEnd>();
         }
 
         [Fact]
