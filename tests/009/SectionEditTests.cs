@@ -287,6 +287,16 @@ namespace RalteTec.Tests.SectionEdit
             return Enumerable.Range(0, d.Count).Select(i => new[] { Math.Round(d.GetItem(i).X, 1), Math.Round(d.GetItem(i).Y, 1), Math.Round(d.GetItem(i).Z, 1) }).ToList();
         }
 
+        /// <summary>Adds a point to the boundary the two blocks share, dragged to (65, 30); the map point of the pixel it lands on.</summary>
+        private static double[] AddBoundaryPoint()
+        {
+            TestHost.Click<LinkEditAddPnt>();
+            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
+            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
+            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
+            return SectionData.OnPixel(Map.Transformation, 65, 30);
+        }
+
         // Either block picked lays out the same section (its trace by the block's section).
         [Theory]
         [InlineData(25.0)]
@@ -312,11 +322,7 @@ namespace RalteTec.Tests.SectionEdit
             SFeatureCls section;
             SFeatureCls section2D = StartLinkedEditing(out section);
             // Add: the shared boundary gets a point, dragged to (65, 30).
-            TestHost.Click<LinkEditAddPnt>();
-            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
-            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
-            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
-            double[] p = SectionData.OnPixel(Map.Transformation, 65, 30), q = SectionData.OnPixel(Map.Transformation, 40, 30);
+            double[] p = AddBoundaryPoint(), q = SectionData.OnPixel(Map.Transformation, 40, 30);
             Assert.All(Rings(section2D), r => Assert.True(Has(r, p[0], p[1])));
             Assert.Contains(new[] { p[0], 20, p[1] }, Points3D(section, 1), new Coords());
             Assert.Contains(new[] { p[0], 20, p[1] }, Points3D(section, 2), new Coords());
@@ -352,10 +358,7 @@ namespace RalteTec.Tests.SectionEdit
         {
             SFeatureCls section;
             SFeatureCls section2D = StartLinkedEditing(out section);
-            TestHost.Click<LinkEditAddPnt>();
-            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
-            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
-            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
+            AddBoundaryPoint();
 
             TestHost.OnDialog<RalteTec.MapEditor.SmoothParams>(f => Ok(f));
             TestHost.Click<LinkEditSmooth>();
@@ -393,12 +396,7 @@ namespace RalteTec.Tests.SectionEdit
         {
             SFeatureCls section;
             SFeatureCls section2D = StartLinkedEditing(out section);
-            TestHost.Click<LinkEditAddPnt>();
-            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
-            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
-            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
-
-            double[] p = SectionData.OnPixel(Map.Transformation, 65, 30);
+            double[] p = AddBoundaryPoint();
 
             TestHost.Click<LinkEditUndo>();
             Assert.All(Rings(section2D), r => Assert.Equal(5, r.Count));
@@ -494,31 +492,15 @@ namespace RalteTec.Tests.SectionEdit
         }
 
         [Fact]
-        public void LinkedEditing_ASecondSession_Updates3DSectionToo()
+        public void LinkedEditing_ASecondSession_Updates3DSectionToo_AndTheNextLaysTheEditedRegionsOutWithOneClosingPoint()
         {
             SFeatureCls section;
             StartLinkedEditing(out section);
             TestHost.Click<LinkEditEnd>();
             LinkedEditingAgain();
-            TestHost.Click<LinkEditAddPnt>();
-            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
-            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
-            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
-            double[] p = SectionData.OnPixel(Map.Transformation, 65, 30);
+            double[] p = AddBoundaryPoint();
             Assert.Contains(new[] { p[0], 20, p[1] }, Points3D(section, 1), new Coords());
             Assert.Contains(new[] { p[0], 20, p[1] }, Points3D(section, 2), new Coords());
-            TestHost.Click<LinkEditEnd>();
-        }
-
-        [Fact]
-        public void LinkedEditing_RegionsEditedInOneSessionAreLaidOutWithOneClosingPointInTheNext()
-        {
-            SFeatureCls section;
-            StartLinkedEditing(out section);
-            TestHost.Click<LinkEditAddPnt>();
-            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
-            SectionData.DragAt(Map, Map.Transformation, 50, 30, 65, 30);
-            SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
             TestHost.Click<LinkEditEnd>();
             List<List<double[]>> regions = Rings(LinkedEditingAgain());
             Assert.Equal(2, regions.Count);
