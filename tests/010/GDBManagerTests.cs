@@ -131,8 +131,9 @@ namespace RalteTec.Tests.GDBManager
             });
         }
 
-        /// <summary>A point class with a string field "kind", created through the spatial data menu.</summary>
-        private static string NewPointClass(DataBase db)
+        /// <summary>A point class created through the spatial data menu, with the fields typed into its create dialog's grid (a string
+        /// field "kind" where none are).</summary>
+        private static string NewPointClass(DataBase db, System.Action<DataGridView> type = null)
         {
             string name = TestHost.Unique("pts");
             TestHost.OnDialog<CreateXCls>(dlg =>
@@ -143,7 +144,10 @@ namespace RalteTec.Tests.GDBManager
             TestHost.OnDialog<CreateSFeatureCls>(dlg =>
             {
                 TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
-                dlg.FieldsTable.Rows.Add("kind", "String", 20);
+                if (type == null)
+                    dlg.FieldsTable.Rows.Add("kind", "String", 20);
+                else
+                    type(TestHost.Find<DevExpress.XtraGrid.GridControl>(dlg, "gridControl_Fields").Controls.OfType<DataGridView>().Single());
                 Ok(dlg);
             });
             Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 1);
@@ -768,23 +772,13 @@ namespace RalteTec.Tests.GDBManager
         public void CreateDialogTakesTypedFields()
         {
             DataBase db = NewDatabase();
-            string name = TestHost.Unique("pts");
-            TestHost.OnDialog<CreateXCls>(dlg =>
+            string name = NewPointClass(db, grid =>
             {
-                dlg.ClsType = XClsType.SFeatureCls;
-                Ok(dlg);
-            });
-            TestHost.OnDialog<CreateSFeatureCls>(dlg =>
-            {
-                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
-                DataGridView grid = TestHost.Find<DevExpress.XtraGrid.GridControl>(dlg, "gridControl_Fields").Controls.OfType<DataGridView>().Single();
                 TypeRow(grid, "depth", "Double", "12");
                 TypeRow(grid, "tmp", "Int", "4");
                 TypeRow(grid, "kind", "String", "20");
                 DeleteRow(grid, "tmp");
-                Ok(dlg);
             });
-            Menu(Node(Local, db.Name, Res.String_SpatialData), "spaceDataPopMenu", 1);
             Assert.Equal(new[] { "depth " + FieldType.Double + " 12", "kind " + FieldType.CharString + " 20" }, FieldsOf(db, name));
         }
 
