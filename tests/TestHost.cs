@@ -186,6 +186,14 @@ namespace RalteTec.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
+        /// <summary>A new database of the data source (the local one unless named), named of the prefix and six characters.</summary>
+        public static RalteTec.GeoDataBase.DataBase NewDb(string prefix, string server = "RalteTecLocal", string user = "", string pwd = "")
+        {
+            var source = new RalteTec.GeoDataBase.Server();
+            Xunit.Assert.True(source.Connect(server, user, pwd));
+            return source.OpenGDB(source.CreateGDB(Unique(prefix), "", ""));
+        }
+
         /// <summary>A line of the points (x, y pairs).</summary>
         public static GeoVarLine Line(params double[] xy)
         {

@@ -199,7 +199,7 @@ namespace RalteTec.Tests.VelvoLor
         /// </summary>
         internal static DataBase FieldData()
         {
-            DataBase db = G3DMappingBaseTests.NewDb();
+            DataBase db = TestHost.NewDb("T004_");
             var iso = new SFeatureCls(db);
             iso.Create(FieldSources[0], GeomType.Line, 0, 0, FieldsOf("ID", "NAME", "TYPE", "CODE", "高程"));
             Feature(iso, TestHost.Line(0, 20, 100, 20), 1, 0, 0, 0, 100);
@@ -457,7 +457,7 @@ namespace RalteTec.Tests.VelvoLor
         [Fact]
         public void DataImport_TakesARegionClassTypedAsItsURLInTheDatabase()
         {
-            DataBase db = G3DMappingBaseTests.NewDb();
+            DataBase db = TestHost.NewDb("T004_");
             NewClass(db, "typedmap", GeomType.Region, Box(0, 0, 10, 10));
             string url = db.URL + "/sfcls/typedmap";
             TestHost.Click<DataImportTool>();
@@ -486,7 +486,7 @@ namespace RalteTec.Tests.VelvoLor
         /// <summary>Imports the section sec1 (a new source) into data set 剖面 of the project from the 剖面导入 command.</summary>
         internal static SFeatureCls ImportSection(DataBase db)
         {
-            string source = Section(G3DMappingBaseTests.NewDb(), "sec1", 1000, 2000, 1100, 2000);
+            string source = Section(TestHost.NewDb("T004_"), "sec1", 1000, 2000, 1100, 2000);
             TestHost.Click<SectionImportTool>();
             OnGdbFolder(source);
             TestHost.Ui(() =>
@@ -560,7 +560,7 @@ namespace RalteTec.Tests.VelvoLor
         public void SectionImport_BatchImportsEverySectionOfADatabaseIntoOneClass()
         {
             DataBase db = G3DMappingBaseTests.NewProject();
-            DataBase sourceDb = G3DMappingBaseTests.NewDb();
+            DataBase sourceDb = TestHost.NewDb("T004_");
             Section(sourceDb, "sec1", 1000, 2000, 1100, 2000);
             Section(sourceDb, "sec2", 1000, 2100, 1100, 2100);
             TestHost.Click<SectionImportTool>();
@@ -644,7 +644,7 @@ namespace RalteTec.Tests.VelvoLor
         [Fact]
         public void SectionCheck_LogsWhereCrossingSectionsDisagreeOnTheirStrata()
         {
-            DataBase sourceDb = G3DMappingBaseTests.NewDb();
+            DataBase sourceDb = TestHost.NewDb("T004_");
             Section(sourceDb, "ew", 0, 50, 100, 50);
             Section(sourceDb, "ns", 50, 0, 50, 100, 12);
             Section(sourceDb, "far", 500, 0, 600, 0);
@@ -922,7 +922,7 @@ namespace RalteTec.Tests.VelvoLor
         {
             DataBase db = G3DMappingBaseTests.NewProject();
             SFeatureCls first = ImportSection(db);
-            string source = Section(G3DMappingBaseTests.NewDb(), "sec1", 0, 0, 10, 0);
+            string source = Section(TestHost.NewDb("T004_"), "sec1", 0, 0, 10, 0);
             TestHost.Click<SectionImportTool>();
             OnGdbFolder(source);
             TestHost.Ui(() =>

@@ -39,9 +39,7 @@ namespace RalteTec.Tests.Edit3D
         public static EditScene Open()
         {
             var s = new EditScene();
-            var svr = new Server();
-            Assert.True(svr.Connect("RalteTecLocal", "", ""));
-            s.Db = svr.OpenGDB(svr.CreateGDB(TestHost.Unique("T005_"), "", ""));
+            s.Db = TestHost.NewDb("T005_");
             string dir = Path.Combine(Path.GetTempPath(), "t005");
             Directory.CreateDirectory(dir);
             string name = TestHost.Unique("P");

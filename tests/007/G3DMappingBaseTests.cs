@@ -52,14 +52,6 @@ namespace RalteTec.Tests.G3DMappingBase
             }
         }
 
-        /// <summary>A new database of the data source (the local one unless named).</summary>
-        internal static DataBase NewDb(string server = "RalteTecLocal", string user = "", string pwd = "")
-        {
-            var svr = new Server();
-            Assert.True(svr.Connect(server, user, pwd));
-            return svr.OpenGDB(svr.CreateGDB(TestHost.Unique("T007_"), "", ""));
-        }
-
         /// <summary>
         /// A geologic object of one feature class: the class (lines at height z, or points for 2D) registered under its
         /// own id, with itself as its one sub-class.
@@ -93,7 +85,7 @@ namespace RalteTec.Tests.G3DMappingBase
         /// <summary>A new mapping project (its own database) open in the workspace tree.</summary>
         internal static DataBase NewProject()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T007_");
             string name = TestHost.Unique("P");
             TestHost.Ui(() => Assert.True(Tree.NewDocument(name, Path.Combine(Dir, name + ".gmw"), db.URL)));
             return db;
@@ -116,7 +108,7 @@ namespace RalteTec.Tests.G3DMappingBase
             SvcConfig.Set(new SvcInfo(server, ConnectType.ORACLE, "host") { User = "geo", Password = "pw" });
             try
             {
-                DataBase db = NewDb(server, "geo", "pw");
+                DataBase db = TestHost.NewDb("T007_", server, "geo", "pw");
                 SFeatureCls cls = NewObject(db, 3051, 3, 0, 0, 100);
                 XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
                 TreeList list = TestHost.Field<TreeList>(modelTree, "treeList1");
@@ -152,7 +144,7 @@ namespace RalteTec.Tests.G3DMappingBase
         [Fact]
         public void ModelTree_DeletesAModelFromItsDatabaseAndAttachesADatabaseFile()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T007_");
             SFeatureCls cls = NewObject(db, 2011, 2, 5, 5, 0);
             string clsName = cls.ClsName;
             XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
@@ -203,7 +195,7 @@ namespace RalteTec.Tests.G3DMappingBase
         [Fact]
         public void ModelTree_ListsTheModelsOfADatabaseReadBackFromItsDataFile()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T007_");
             string clsName = NewObject(db, 2011, 2, 5, 5, 0).ClsName;
             string file = db.GetDBInfo(HDFType.MDB)[0].FileName;
             db.Close();

@@ -140,7 +140,7 @@ namespace RalteTec.Tests.GMPrjPlugin
             Assert.Equal(G3DMappingBaseTests.Dir, GMConfigFile.GetValue("PRJPATH"));
 
             CreateProject();
-            DataBase other = G3DMappingBaseTests.NewDb();
+            DataBase other = TestHost.NewDb("T008_");
             TestHost.OnDialog<XtralFormGDB>(f => { f.GDBURL = other.URL; ((Button)f.AcceptButton).PerformClick(); });
             TestHost.Click<GMSetGDataBaseCommand>();
             for (int i = 0; i < 100 && GMConfigFile.GetValue("GDBURL") != other.URL; i++)

@@ -32,9 +32,7 @@ namespace RalteTec.Tests.SectionEdit
         /// <summary>A new database with a mapping project open on it.</summary>
         internal static DataBase NewProject()
         {
-            var svr = new Server();
-            Assert.True(svr.Connect("RalteTecLocal", "", ""));
-            DataBase db = svr.OpenGDB(svr.CreateGDB(TestHost.Unique("T009_"), "", ""));
+            DataBase db = TestHost.NewDb("T009_");
             string dir = Path.Combine(Path.GetTempPath(), "t009");
             Directory.CreateDirectory(dir);
             string name = TestHost.Unique("P");

@@ -18,17 +18,6 @@ namespace RalteTec.Tests.GeologicModel
 {
     public class GeologicModelTests
     {
-        private static int dbCount;
-
-        /// <summary>A new geodatabase of the local server.</summary>
-        private static DataBase NewDb()
-        {
-            var svr = new Server();
-            svr.Connect("RalteTecLocal", "", "");
-            string name = "T011_" + System.Threading.Interlocked.Increment(ref dbCount) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            return svr.OpenGDB(svr.CreateGDB(name, "", ""));
-        }
-
         private static SFeatureCls NewCls(DataBase db, string name, GeomType type, Fields fields = null)
         {
             var cls = new SFeatureCls(db);
@@ -74,7 +63,7 @@ namespace RalteTec.Tests.GeologicModel
         [Fact]
         public void SectionHandling_ImportSectMapStandsTheRegionsUpAlongTheSectionLine()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T011_");
             SFeatureCls trace = NewCls(db, "trace", GeomType.Line);
             trace.Append(TestHost.Line(1000, 2000, 1000, 2100), null, null);
             SFeatureCls regs = NewCls(db, "regs", GeomType.Line);
@@ -104,7 +93,7 @@ namespace RalteTec.Tests.GeologicModel
             Directory.CreateDirectory(dir);
             File.WriteAllLines(Path.Combine(dir, "zk.csv"), new[] { "id,east,north,elev,deep", "ZK1,100,200,50,30", "ZK2,900,900,60,40" });
             File.WriteAllLines(Path.Combine(dir, "lay.csv"), new[] { "id,code,name,bottom", "ZK1,Q,soil,10", "ZK1,J,sand,30", "ZK2,Q,soil,40" });
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T011_");
             var import = new GeoBHImport();
             import.Put_DsType(1);
             import.Put_DSName(dir);
@@ -148,7 +137,7 @@ namespace RalteTec.Tests.GeologicModel
         [Fact]
         public void ArealModel_SectionGridBuildsASurfaceBetweenTwoSectionLines()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T011_");
             SFeatureCls sections = NewCls(db, "sections", GeomType.Line);
             var a = new GeoVarLine();
             a.Append(new Dot3D(0, 0, 10));
@@ -204,7 +193,7 @@ namespace RalteTec.Tests.GeologicModel
         [Fact]
         public void Catalogue_GeologicalObjectsKeepTheirSubClasses()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T011_");
             var obj = new GeoObjCls();
             Assert.Equal(1, obj.ConnectGDB(db));
             long id = obj.Create("strata", (int)GMObjType.GM_3D_GEO_SURF, 0);
@@ -284,7 +273,7 @@ namespace RalteTec.Tests.GeologicModel
         [Fact]
         public void ImportSectMap_WithoutASectionLineFails()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T011_");
             SFeatureCls surfaces = NewCls(db, "sect", GeomType.Surface);
             var sec = new SectImpotParam { strPubPath = db.URL + "/sfcls/", strSecLinName = "missing", strRegName = "missing" };
             Assert.True(GeoMode.ImportSectMap(db, sec, surfaces, null, null, false, false, false, 1, 1, false, IntPtr.Zero) <= 0);

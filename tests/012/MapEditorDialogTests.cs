@@ -294,9 +294,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void BatchProject_ARowsParameters_TakeTheChosenEllipsoidTransformation()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var cls = new SFeatureCls(db);
             cls.Create("lines", GeomType.Line);
             string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -330,9 +328,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void BatchProject_DesSrsPickedWithTheCellsButton_IsKeptWhenTheCellsEditorCloses()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var cls = new SFeatureCls(db);
             cls.Create("lines", GeomType.Line);
             object picked = null, kept = null;
@@ -476,9 +472,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void ErrorCorrection_BatchCorrect_EveryChosenClassIsMovedByTheControlPoints()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var lines = new SFeatureCls(db);
             lines.Create("lines", GeomType.Line);
             lines.Append(M.VarLine(1, 2, 5, 6), null, null);
@@ -507,9 +501,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void ErrorCorrection_ByFormulasThenByControlPoints_MovesThePointsAsTheyGive()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var points = new SFeatureCls(db);
             points.Create("pts", GeomType.Point);
             points.Append(new Dot(3, 4), null, null);
@@ -569,9 +561,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void ErrorCorrection_InputGcp_AClickSnappedToAVertexAddsItsControlPoint()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var lines = new SFeatureCls(db);
             lines.Create("lines", GeomType.Line);
             lines.Append(M.VarLine(10, 20, 60, 20, 60, 70), null, null);

@@ -43,9 +43,7 @@ namespace RalteTec.Tests
         [Fact]
         public void RegLabelCombine_TheRegionsOfThePickedClassTakeTheAttributesOfTheLabelPointsInside()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012L_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012L_");
             var fields = new RalteTec.GeoObjects.Att.Fields();
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
             var regs = new SFeatureCls(db);
@@ -202,9 +200,7 @@ namespace RalteTec.Tests
         [Fact]
         public void CommandAttributeConnect_ClosesOnCancelAndEscape_DataAListsItsFields_AndAddANumberToTheSameNamedFieldsConnectsThemToB()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012A_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012A_");
             Func<string, string, SFeatureCls> make = (name, value) =>
             {
                 var fields = new RalteTec.GeoObjects.Att.Fields();

@@ -42,11 +42,7 @@ namespace RalteTec.Tests
         /// <summary>The URL of a new database of the local data source.</summary>
         private static string NewDbUrl()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            string name = "T012F_" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            Assert.True(server.CreateGDB(name, "", "") > 0);
-            return "GDBP://RalteTecLocal/" + name;
+            return TestHost.NewDb("T012F_").URL;
         }
 
         /// <summary>The features of the map's layer of that name: their "type" attribute and geometry.</summary>

@@ -19,13 +19,6 @@ namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorLabelTests
     {
-        private static DataBase NewDb()
-        {
-            var server = new Server();
-            server.Connect("RalteTecLocal", "", "");
-            return server.OpenGDB(server.CreateGDB("T012L_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
-        }
-
         private static Fields NewFields(params string[] names)
         {
             var fields = new Fields();
@@ -63,7 +56,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void LabelPointsMerge_GivesTheRegionTheLabelsValues_AndKeepsTheFieldsTheLabelHasNot()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T012L_");
             var regions = new SFeatureCls(db);
             regions.Create("regs", GeomType.Region, 0, 0, NewFields("mpLayer", "rock"));
             Append(regions, Box(10, 10, 60, 60), "mpLayer", 2, "rock", "?");
@@ -80,7 +73,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void LabelPointsMadeFromTheRegions_OneEditedThenMerged_GiveItsRegionTheNewValue()
         {
-            DataBase db = NewDb();
+            DataBase db = TestHost.NewDb("T012L_");
             var regions = new SFeatureCls(db);
             regions.Create("regs", GeomType.Region, 0, 0, NewFields("rock"));
             Append(regions, Box(10, 10, 40, 40), "rock", "a");

@@ -45,13 +45,7 @@ namespace RalteTec.Tests.MapEditor
         {
             var fields = new RalteTec.GeoObjects.Att.Fields();
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "kind", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
-            DataBase db = DataBase.OpenTempDB();
-            if (named)
-            {
-                var server = new Server();
-                server.Connect("RalteTecLocal", "", "");
-                db = server.OpenGDB(server.CreateGDB("T012P_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
-            }
+            DataBase db = named ? TestHost.NewDb("T012P_") : DataBase.OpenTempDB();
             var cls = new SFeatureCls(db);
             cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Point, 0, 0, fields);
             for (int i = 0; i < kinds.Length; i++)
@@ -306,9 +300,7 @@ namespace RalteTec.Tests.MapEditor
         {
             var fields = new RalteTec.GeoObjects.Att.Fields();
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "h", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
-            var server = new Server();
-            server.Connect("RalteTecLocal", "", "");
-            var cls = new SFeatureCls(server.OpenGDB(server.CreateGDB("T012S_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", "")));
+            var cls = new SFeatureCls(TestHost.NewDb("T012S_"));
             cls.Create("r" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Region, 0, 0, fields);
             cls.Append(M.Box(0, 0, 10, 10), null, null);
             cls.Append(M.Box(20, 0, 40, 20), null, null);

@@ -167,9 +167,7 @@ namespace RalteTec.Tests
         [Fact]
         public void SpatialAnalyse_EraseOfTwoRegionLayers_CutsTheOverlapOutOfTheInputRegions()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012E_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012E_");
             var input = new SFeatureCls(db);
             input.Create("input", GeomType.Region);
             input.Append(Box(10, 10, 60, 60), null, null);

@@ -29,11 +29,8 @@ namespace RalteTec.Tests.MapEditor
         /// <summary>A database of the local data source, made for the test.</summary>
         private static DataBase NewDataBase(out string url)
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            string name = "T012R_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            DataBase db = server.OpenGDB(server.CreateGDB(name, "", ""));
-            url = "GDBP://RalteTecLocal/" + name;
+            DataBase db = TestHost.NewDb("T012R_");
+            url = db.URL;
             return db;
         }
 

@@ -105,9 +105,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void SaveRegion_CopiesTheActiveRegionLayersCurrentSubLayerIntoANewLayerOfTheMap()
         {
-            var server = new Server();
-            server.Connect("RalteTecLocal", "", "");
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var fields = new Fields();
             fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.Int, FieldLength = 10 });
             var regions = new SFeatureCls(db);

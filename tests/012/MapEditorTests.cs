@@ -624,9 +624,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void ArcToLine_IntoANewLayer_WritesEachLinesLengthIntoItsLengthField()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var regs = new SFeatureCls(db);
             regs.Create("regs", GeomType.Region);
             regs.Append(Box(10, 10, 60, 60), null, null);
@@ -734,9 +732,7 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void EditRegLabel_MakesALabelPointInsideEachRegionInANewLayer()
         {
-            var server = new Server();
-            Assert.True(server.Connect("RalteTecLocal", "", ""));
-            DataBase db = server.OpenGDB(server.CreateGDB("T012_" + Guid.NewGuid().ToString("N").Substring(0, 8), "", ""));
+            DataBase db = TestHost.NewDb("T012_");
             var cls = new SFeatureCls(db);
             cls.Create("regs", GeomType.Region);
             cls.Append(Box(10, 10, 60, 60), null, null);
