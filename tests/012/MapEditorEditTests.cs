@@ -352,6 +352,32 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void ModifyPrmByPrm_TheLinesOfTheAdjustmentChosenAsConditionTakeTheOneChosenAsResult()
+        {
+            var lines = NewClass(GeomType.Line);
+            TestHost.Ui(() =>
+            {
+                lines.Append(VarLine(20, 45, 70, 45), null, new RalteTec.GeoObjects.Info.LinInfo { AdjustFlg = RalteTec.GeoObjects.Info.LinAdjustType.altMove });
+                lines.Append(VarLine(20, 55, 70, 55), null, new RalteTec.GeoObjects.Info.LinInfo { AdjustFlg = RalteTec.GeoObjects.Info.LinAdjustType.altNoAdjust });
+            });
+            VectorLayer layer = Layer(lines, "lines");
+            OpenMap(layer);
+            TestHost.OnForm("UMParamByParam", f =>
+            {
+                foreach (var side in new[] { Tuple.Create("groupControl_Condition", 2), Tuple.Create("groupControl_Result", 1) })
+                {
+                    Control group = TestHost.Field<Control>(f, side.Item1);
+                    ((DevExpress.XtraEditors.CheckEdit)group.Controls.Find("checkEdit_LinAdjust", true)[0]).Checked = true;
+                    ((DevExpress.XtraEditors.ComboBoxEdit)group.Controls.Find("comboBoxEdit_LinAdjust", true)[0]).SelectedIndex = side.Item2;
+                }
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TestHost.ClickMenu("ModifyPrmByPrm", layer);
+            Assert.Equal(new[] { RalteTec.GeoObjects.Info.LinAdjustType.altMove, RalteTec.GeoObjects.Info.LinAdjustType.altSmooth },
+                TestHost.Ui(() => new[] { ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(1)).AdjustFlg, ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(2)).AdjustFlg }));
+        }
+
+        [Fact]
         public void Gen3DDataCacheCmd_WithTheDialogsDefaultLevelsOfDetail_MakesEveryLayersCache()
         {
             var scene = new RalteTec.Scene3D.Scene { Name = "scene1" };

@@ -546,6 +546,42 @@ namespace RalteTec.GeoDataBase
                 Update(id, RalteTec.GeoMap.EditUtility.FeatureEdits.Map(GetGeometry(id), d => tp.Apply(d, origDot)));
             return ids.Count > 0;
         }
+        // The parameter of an info that a flag names where the names differ (a pen's colour or width by its number is an item of OutClr or OutPenW, which a feature's info may share with another's).
+        private static readonly System.Collections.Generic.Dictionary<string, string> infoParams = new System.Collections.Generic.Dictionary<string, string>
+        {
+            { "AdjustFlag", "AdjustFlg" }, { "EndColor", "EndClr" }, { "FillColor", "FillClr" }, { "OutPenWidth", "OutPenW" }, { "PatAngle", "Angle" },
+            { "PatColor", "PatClr" }, { "LinInfo.SymID", "LinStyID" }, { "RegInfo.SymID", "PatID" },
+            { "OutPenColor1", "OutClr.0" }, { "OutPenColor2", "OutClr.1" }, { "OutPenColor3", "OutClr.2" },
+            { "OutPenWidth1", "OutPenW.0" }, { "OutPenWidth2", "OutPenW.1" }, { "OutPenWidth3", "OutPenW.2" }
+        };
+        /// <summary>The value of the info's parameter that a flag names, first set to value where write is true (null where the info has none).</summary>
+        private static object InfoParam(GeomInfo info, string flag, bool write = false, object value = null)
+        {
+            string name;
+            if (!infoParams.TryGetValue(info.GetType().Name + "." + flag, out name) && !infoParams.TryGetValue(flag, out name))
+                name = flag;
+            string[] parts = name.Split('.');
+            var p = info.GetType().GetProperty(parts[0]);
+            if (p == null)
+                return null;
+            if (parts.Length > 1)
+            {
+                var items = p.GetValue(info, null) as System.Array;
+                int index = int.Parse(parts[1]);
+                if (items == null || index >= items.Length)
+                    return null;
+                if (write)
+                {
+                    items = (System.Array)items.Clone();
+                    items.SetValue(value, index);
+                    p.SetValue(info, items, null);
+                }
+                return items.GetValue(index);
+            }
+            if (write && p.CanWrite)
+                p.SetValue(info, value, null);
+            return p.GetValue(info, null);
+        }
         /// <summary>Sets the flagged parameters of info2 on the features whose info has the flagged values of info1 (every feature when info1 is null); true when any changed.</summary>
         private bool ApplyInfo(GeomInfo info2, object info2Flag, GeomInfo info1, object info1Flag, System.Collections.Generic.List<long> ids)
         {
@@ -564,18 +600,13 @@ namespace RalteTec.GeoDataBase
                 bool meets = true;
                 foreach (var f in flags1)
                 {
-                    var p = info.GetType().GetProperty(f.Name);
-                    if (p != null && !Equals(p.GetValue(info, null), p.GetValue(info1, null)))
+                    if (!Equals(InfoParam(info, f.Name), InfoParam(info1, f.Name)))
                         meets = false;
                 }
                 if (!meets)
                     continue;
                 foreach (var f in flags2)
-                {
-                    var p = info.GetType().GetProperty(f.Name);
-                    if (p != null && p.CanWrite)
-                        p.SetValue(info, p.GetValue(info2, null), null);
-                }
+                    InfoParam(info, f.Name, true, InfoParam(info2, f.Name));
                 changed = true;
             }
             if (changed)

@@ -7,7 +7,7 @@ namespace RalteTec.UI.Controls
         // display name is the same string instance, so values compare equal as objects.
         private static readonly string[] fontShapes = { "Normal", "Left italic", "Italic", "Left shear", "Right shear" };
         private static readonly string[] fillModes = { "Common gradient", "Linear gradient", "Rectangular gradient", "Circle gradient" };
-        private static readonly string[] adjustTypes = { "Break lin", "Smooth lin", "No adjust" };
+        private static readonly string[] adjustTypes = { "Broken line", "Smooth line", "No adjustment" };
         private static readonly string[] headTypes = { "Round head", "Flat head", "Square head" };
         private static readonly string[] jointTypes = { "Round", "Square", "Butt" };
         private static readonly string[] makeTypes = { "By point", "By rule" };
