@@ -64,6 +64,20 @@ namespace RalteTec.Tests.VelvoLor
             });
         }
 
+        /// <summary>The class of the name in the database, opened.</summary>
+        private static SFeatureCls Opened(DataBase db, string name)
+        {
+            var cls = new SFeatureCls(db);
+            Assert.True(cls.Open(name), name);
+            return cls;
+        }
+
+        /// <summary>Asserts each class is loaded into the project as a layer.</summary>
+        private static void Loaded(params SFeatureCls[] classes)
+        {
+            TestHost.Ui(() => Assert.All(classes, cls => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, cls.URL))));
+        }
+
         /// <summary>A rectangle region.</summary>
         internal static GeoPolygon Box(double x0, double y0, double x1, double y1)
         {
@@ -293,9 +307,7 @@ namespace RalteTec.Tests.VelvoLor
                 Ctl<Button>(form, "buttonImport").PerformClick();
                 return zk;
             });
-            var holes = new SFeatureCls(db);
-            Assert.True(holes.Open(name));
-            return holes;
+            return Opened(db, name);
         }
 
         [Fact]
@@ -305,11 +317,10 @@ namespace RalteTec.Tests.VelvoLor
             SFeatureCls holes = ImportBoreholes(db);
 
             Assert.Equal(2, holes.Count);
-            var layers = new SFeatureCls(db);
-            Assert.True(layers.Open(holes.ClsName + ".Lay"));
+            var layers = Opened(db, holes.ClsName + ".Lay");
             Assert.Equal(4, layers.Count);
             Assert.Equal("ZK2", Convert.ToString(holes.GetAtt(2).GetValue("HoleCode")));
-            TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, holes.URL)));
+            Loaded(holes);
             Assert.False(TestHost.Ui(() => Application.OpenForms.OfType<G3DZKImport>().Any(f => f.Visible)));
         }
 
@@ -334,11 +345,10 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DBHModeling>(), "buttonOK").PerformClick());
 
-            var model = new SFeatureCls(db);
-            Assert.True(model.Open(name));
+            var model = Opened(db, name);
             Assert.Equal(4, model.Count);
             Assert.Equal(50.0 - 10, Convert.ToDouble(model.GetAtt(1).GetValue("Bottom")));
-            TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, model.URL)));
+            Loaded(model);
         }
 
         // Each region becomes a surface of its own outline less its holes cut into triangles, an L-shaped one covered once, a box's hole left open.
@@ -376,8 +386,7 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
 
-            var surfaces = new SFeatureCls(db);
-            Assert.True(surfaces.Open("geomap_三维"));
+            var surfaces = Opened(db, "geomap_三维");
             Assert.Equal(2, surfaces.Count);
             Assert.Equal(120, ((GeoAnySurface)surfaces.GetGeometry(1)).GetPoints().GetItem(1).Z);
             foreach (long id in new long[] { 1, 2 })
@@ -393,15 +402,10 @@ namespace RalteTec.Tests.VelvoLor
                 Assert.Equal(id == 1 ? 2700 : 5000 - 800, areas.Sum(), 6);
                 Assert.DoesNotContain(triangles.Select(d => new Dot((d[0].X + d[1].X + d[2].X) / 3, (d[0].Y + d[1].Y + d[2].Y) / 3)), c => c.X > 130 && c.X < 170 && c.Y > 15 && c.Y < 35);
             }
-            var bounds = new SFeatureCls(db);
-            Assert.True(bounds.Open("geobound_三维"));
+            var bounds = Opened(db, "geobound_三维");
             Assert.Equal(1, bounds.Count);
             Assert.Equal(5, ((RalteTec.GeoObjects.Info.LinInfo)bounds.GetInfo(1)).OutClr[0]);
-            TestHost.Ui(() =>
-            {
-                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, surfaces.URL));
-                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, bounds.URL));
-            });
+            Loaded(surfaces, bounds);
         }
 
         [Fact]
@@ -444,12 +448,10 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
 
-            var surfaces = new SFeatureCls(db);
-            Assert.True(surfaces.Open("geomap_三维"));
+            var surfaces = Opened(db, "geomap_三维");
             Dots3D corners = ((GeoAnySurface)surfaces.GetGeometry(1)).GetPoints();
             Assert.Equal(new[] { 100.0, 110, 150, 100 }, Enumerable.Range(0, 4).Select(i => corners.GetItem(i).Z).ToArray());
-            var bounds = new SFeatureCls(db);
-            Assert.True(bounds.Open("geobound_三维"));
+            var bounds = Opened(db, "geobound_三维");
             Dots3D ends = ((GeoVarLine)bounds.GetGeometry(1)).Get3Dots();
             Assert.Equal(new[] { 110.0, 150 }, new[] { ends.GetItem(0).Z, ends.GetItem(1).Z });
         }
@@ -505,9 +507,7 @@ namespace RalteTec.Tests.VelvoLor
             });
             TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionImport>(), "buttonImport").PerformClick());
-            var surfaces = new SFeatureCls(db);
-            Assert.True(surfaces.Open("sec1区"));
-            return surfaces;
+            return Opened(db, "sec1区");
         }
 
         [Fact]
@@ -522,10 +522,9 @@ namespace RalteTec.Tests.VelvoLor
             Assert.Equal(1100, r.XMax, 6);
             Assert.Equal(-30, r.ZMin, 6);
             Assert.Equal(-10, r.ZMax, 6);
-            var centre = new SFeatureCls(db);
-            Assert.True(centre.Open("钻孔中心线.sec1区"));
+            var centre = Opened(db, "钻孔中心线.sec1区");
             Assert.Equal(2, centre.Count);
-            TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, surfaces.URL)));
+            Loaded(surfaces);
         }
 
         /// <summary>Makes the layer of the URL the active one of the workspace tree.</summary>
@@ -578,12 +577,11 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionImport>(), "simpleButton1").PerformClick());
 
-            var surfaces = new SFeatureCls(db);
-            Assert.True(surfaces.Open("多剖面"));
+            var surfaces = Opened(db, "多剖面");
             Assert.Equal(4, surfaces.Count);
             Assert.Equal("剖面1", surfaces.GetAtt(1).GetValue("剖面编号"));
             Assert.Equal("剖面2", surfaces.GetAtt(4).GetValue("剖面编号"));
-            TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, surfaces.URL)));
+            Loaded(surfaces);
         }
 
         [Fact]
@@ -717,12 +715,7 @@ namespace RalteTec.Tests.VelvoLor
             DataBase db = G3DMappingBaseTests.NewProject();
             PutIn(db);
 
-            foreach (string name in FieldSources)
-            {
-                var cls = new SFeatureCls(db);
-                Assert.True(cls.Open(name), name);
-                TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, cls.URL)));
-            }
+            Loaded(FieldSources.Select(name => Opened(db, name)).ToArray());
             var iso = new SFeatureCls(db);
             iso.Open("Isoline.wl");
             Assert.Equal(140.0, Convert.ToDouble(iso.GetAtt(2).GetValue("高程")));
@@ -736,23 +729,16 @@ namespace RalteTec.Tests.VelvoLor
             PutIn(db);
             BaseModel(db);
 
-            var terrain = new SFeatureCls(db);
-            Assert.True(terrain.Open("地形面"));
-            var regions = new SFeatureCls(db);
-            Assert.True(regions.Open("Geopoly.wp_3D"));
+            var terrain = Opened(db, "地形面");
+            var regions = Opened(db, "Geopoly.wp_3D");
             Assert.Equal(2, regions.Count);
             // The west region's corners (0,0) and (0,100) lie between the contours of 100 and 140, higher to the north.
             Dots3D corners = ((GeoAnySurface)regions.GetGeometry(1)).GetPoints();
             Assert.InRange(corners.GetItem(0).Z, 100, 120);
             Assert.InRange(corners.GetItem(3).Z, 120, 140);
-            var contours = new SFeatureCls(db);
-            Assert.True(contours.Open("Isoline.wl_3D"));
+            var contours = Opened(db, "Isoline.wl_3D");
             Assert.Equal(140, ((GeoVarLine)contours.GetGeometry(2)).Get3Dots().GetItem(0).Z, 6);
-            TestHost.Ui(() =>
-            {
-                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, terrain.URL));
-                Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, regions.URL));
-            });
+            Loaded(terrain, regions);
         }
 
         [Fact]
@@ -774,12 +760,11 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.Click<CommandSetCNTData>();
             Assert.Equal("注：高程范围是100到140米", range);
 
-            var bodies = new SFeatureCls(db);
-            Assert.True(bodies.Open(model));
+            var bodies = Opened(db, model);
             Assert.Equal(2, bodies.Count);
             Assert.Equal(50, ((GeoAnyEntity)bodies.GetGeometry(1)).CalRect3D().ZMin, 6);
             Assert.Equal("Q", bodies.GetAtt(1).GetValue("地层"));
-            TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, bodies.URL)));
+            Loaded(bodies);
         }
 
         [Fact]
@@ -798,11 +783,10 @@ namespace RalteTec.Tests.VelvoLor
             });
             TestHost.Click<RalteTecPluginModelingFun.CommandDIRMld>();
 
-            var bodies = new SFeatureCls(db);
-            Assert.True(bodies.Open(model));
+            var bodies = Opened(db, model);
             Assert.Equal(2, bodies.Count);
             Assert.Equal(20, ((GeoAnyEntity)bodies.GetGeometry(2)).CalRect3D().ZMin, 6);
-            TestHost.Ui(() => Assert.NotNull(GMRunTime.GetGMLayerByURL(G3DMappingBaseTests.App, bodies.URL)));
+            Loaded(bodies);
         }
 
         [Fact]
@@ -828,13 +812,11 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.OnForm("MessageBoxForm", f => f.Close());
             TestHost.Ui(() => Ctl<Button>(Open<G3DOhterModeling>(), "buttonGoDSJ").PerformClick());
 
-            var bottom = new SFeatureCls(db);
-            Assert.True(bottom.Open("第四系底面"));
+            var bottom = Opened(db, "第四系底面");
             Assert.Equal(1, bottom.Count);
             double top = ((GeoAnySurface)map.GetGeometry(1)).GetPoints().GetItem(0).Z;
             Assert.Equal(top - 10, ((GeoAnySurface)bottom.GetGeometry(1)).GetPoints().GetItem(0).Z, 6);
-            var bodies = new SFeatureCls(db);
-            Assert.True(bodies.Open("第四系体"));
+            var bodies = Opened(db, "第四系体");
             Assert.Equal(1, bodies.Count);
             Assert.Contains("地形面", offered);
         }
