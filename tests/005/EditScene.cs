@@ -304,6 +304,15 @@ namespace RalteTec.Tests.Edit3D
             TestHost.Ui(() => Scene.Reset());
         }
 
+        /// <summary>Clicks the command, double-clicks the scene at each point (x, y pairs) and ends the tool.</summary>
+        public static void Pick<T>(params double[] xy) where T : class, ICommand
+        {
+            TestHost.Click<T>();
+            for (int i = 0; i + 1 < xy.Length; i += 2)
+                Mouse("DoubleClick", xy[i], xy[i + 1]);
+            StopTool();
+        }
+
         /// <summary>Ends whatever tool is active in the scene.</summary>
         public static void StopTool()
         {

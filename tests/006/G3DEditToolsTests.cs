@@ -55,10 +55,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene s = EditScene.Open();
             long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
             EditScene.Fit();
-            TestHost.Click<CLine_AddPnts_Cmd>();
-            EditScene.Mouse("DoubleClick", 50, 0);
-            EditScene.Mouse("DoubleClick", 30, 0);
-            EditScene.StopTool();
+            EditScene.Pick<CLine_AddPnts_Cmd>(50, 0, 30, 0);
             Dots3D dots = EditScene.Dots(s.Lines, oid);
             Assert.Equal(3, dots.Count);
             Assert.Equal(30, dots.GetItem(1).X, 0);
@@ -94,10 +91,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100);
             EditScene.AddLine(s.Lines, 50, 0, 100, 100, 0, 100);
             EditScene.Fit();
-            TestHost.Click<CLink_Lines_Cmd>();
-            EditScene.Mouse("DoubleClick", 20, 0);
-            EditScene.Mouse("DoubleClick", 80, 0);
-            EditScene.StopTool();
+            EditScene.Pick<CLink_Lines_Cmd>(20, 0, 80, 0);
             long oid = EditScene.Ids(s.Lines).Single();
             Dots3D dots = EditScene.Dots(s.Lines, oid);
             Assert.Equal(100, System.Math.Abs(dots.GetItem(dots.Count - 1).X - dots.GetItem(0).X), 6);
@@ -296,13 +290,9 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene s = EditScene.Open();
             long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
             EditScene.Fit();
-            TestHost.Click<SurfaceAddPointCmd>();
-            EditScene.Mouse("DoubleClick", 30, 40);
-            EditScene.StopTool();
+            EditScene.Pick<SurfaceAddPointCmd>(30, 40);
             Assert.Equal(5, Surface(s, oid).GetPointNum());
-            TestHost.Click<CSurfaceRemovePnt_Cmd2>();
-            EditScene.Mouse("DoubleClick", 30, 40);
-            EditScene.StopTool();
+            EditScene.Pick<CSurfaceRemovePnt_Cmd2>(30, 40);
             Assert.Equal(4, Surface(s, oid).GetPointNum());
         }
 
@@ -312,9 +302,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene s = EditScene.Open();
             long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
             EditScene.Fit();
-            TestHost.Click<Subdivision_Surface_Cmd>();
-            EditScene.Mouse("DoubleClick", 30, 40);
-            EditScene.StopTool();
+            EditScene.Pick<Subdivision_Surface_Cmd>(30, 40);
             Assert.Equal(8, Surface(s, oid).GetTriangleNum());
         }
 
@@ -401,9 +389,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene s = EditScene.Open();
             long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
             EditScene.Fit();
-            TestHost.Click<Surface_Hidden_Cmd>();
-            EditScene.Mouse("DoubleClick", 30, 40);
-            EditScene.StopTool();
+            EditScene.Pick<Surface_Hidden_Cmd>(30, 40);
             var model = EditScene.Model(s.Surfaces, oid);
             object mark = TestHost.Ui(() => typeof(RalteTec.Scene3D.SceneControl).GetMethod("MarkOf", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(EditScene.Scene, new object[] { EditScene.Scene.GetScene(0), (int)model.LayerIndex, (long)oid }));
@@ -417,10 +403,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.AddSurface(s.Surfaces, 0, 0, 50, 50);
             EditScene.AddSurface(s.Surfaces, 50, 0, 50, 50);
             EditScene.Fit();
-            TestHost.Click<CCombine_Surfs_Cmd>();
-            EditScene.Mouse("DoubleClick", 20, 20);
-            EditScene.Mouse("DoubleClick", 80, 20);
-            EditScene.StopTool();
+            EditScene.Pick<CCombine_Surfs_Cmd>(20, 20, 80, 20);
             long merged = EditScene.Ids(s.Surfaces).Single();
             Assert.Equal(4, Surface(s, merged).GetTriangleNum());
         }
@@ -494,9 +477,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.Activate(s.Lines);
             EditScene.Fit();
             TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
-            TestHost.Click<Get_Surface_Lin_Cmd>();
-            EditScene.Mouse("DoubleClick", 30, 40);
-            EditScene.StopTool();
+            EditScene.Pick<Get_Surface_Lin_Cmd>(30, 40);
             long line = EditScene.Ids(s.Lines).Single();
             Assert.True(EditScene.Dots(s.Lines, line).Count >= 4);
         }
@@ -583,9 +564,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.AddBox(s.Solids, 0, 0, 100, 0, 100);
             EditScene.Activate(s.Lines);
             EditScene.Fit();
-            TestHost.Click<Get_Entity_Lin_Cmd>();
-            EditScene.Mouse("DoubleClick", 50, 50);
-            EditScene.StopTool();
+            EditScene.Pick<Get_Entity_Lin_Cmd>(50, 50);
             Assert.NotEmpty(EditScene.Ids(s.Lines));
         }
 
@@ -612,10 +591,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.AddBox(s.Solids, 0, 0, 50, 0, 50);
             EditScene.AddBox(s.Solids, 50, 0, 50, 0, 50);
             EditScene.Fit();
-            TestHost.Click<CCombine_Entys_Cmd>();
-            EditScene.Mouse("DoubleClick", 20, 20);
-            EditScene.Mouse("DoubleClick", 80, 20);
-            EditScene.StopTool();
+            EditScene.Pick<CCombine_Entys_Cmd>(20, 20, 80, 20);
             long oid = EditScene.Ids(s.Solids).Single();
             Assert.True(TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()) >= 6);
         }
@@ -756,9 +732,7 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene s = EditScene.Open();
             long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
             EditScene.Fit();
-            TestHost.Click<CDel_Line_Cmd>();
-            EditScene.Mouse("DoubleClick", 30, 40);
-            EditScene.StopTool();
+            EditScene.Pick<CDel_Line_Cmd>(30, 40);
             Assert.Equal(new[] { oid }, EditScene.Ids(s.Surfaces));
         }
 
