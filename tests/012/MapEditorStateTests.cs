@@ -136,39 +136,14 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void ModifyElementParams_OnAMapOfLineAndRegionLayers_TheFillColourChangedInTheGridReachesTheSelectedRegion()
-        {
-            SFeatureCls regionCls = NewClass(GeomType.Region, Box(10, 10, 30, 30));
-            VectorLayer regions = Layer(regionCls, "regs", LayerState.Editable);
-            MapControl control = OpenMap(Layer(NewClass(GeomType.Line), "lines", LayerState.Editable), regions);
-            SelectIds(control, regions, 1);
-            Run<ParamModify>();
-            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            TestHost.Ui(() =>
-            {
-                Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().First(f => f.Visible && f.GetType().Name == "ModifyGraphParam");
-                var tree = (DevExpress.XtraTreeList.TreeList)form.GetType().GetField("treeList1", flags).GetValue(form);
-                var grid = (PropertyGrid)form.GetType().GetField("propertyGrid1", flags).GetValue(form);
-                tree.FocusedNode = tree.Nodes[0];
-                GridItem root = grid.SelectedGridItem;
-                while (root.Parent != null)
-                    root = root.Parent;
-                GridItem row = root.GridItems[0].GridItems.Cast<GridItem>().Single(i => i.PropertyDescriptor.Name == "FillColor");
-                row.PropertyDescriptor.SetValue(row.Parent.Value, 9);
-                typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", flags).Invoke(grid, new object[] { new PropertyValueChangedEventArgs(row, null) });
-                control.SetBasTool(null);
-                form.Close();
-            });
-            Assert.Equal(9, ((RegInfo)regionCls.GetInfo(1)).FillClr);
-        }
-
-        [Fact]
-        public void ModifyElementParams_ValuesChangedInTheGridOnTheLayer_ReachTheSelectedPointAndLine()
+        public void ModifyElementParams_OnAMapOfPointLineAndRegionLayers_ValuesChangedInTheGridOnTheLayer_ReachTheSelectedPointLineAndRegion()
         {
             SFeatureCls points = NewClass(GeomType.Point, new Dot(30, 30));
             SFeatureCls lines = NewClass(GeomType.Line, Line(10, 60, 80, 70));
+            SFeatureCls regions = NewClass(GeomType.Region, Box(10, 10, 30, 30));
             VectorLayer pointLayer = Layer(points, "pnts", LayerState.Editable), lineLayer = Layer(lines, "lines", LayerState.Editable);
-            MapControl control = OpenMap(pointLayer, lineLayer);
+            VectorLayer regionLayer = Layer(regions, "regs", LayerState.Editable);
+            MapControl control = OpenMap(pointLayer, lineLayer, regionLayer);
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
             Action<MapLayer, string, object> change = (layer, property, value) =>
             {
@@ -194,9 +169,11 @@ namespace RalteTec.Tests.MapEditor
             change(pointLayer, "Height", 7f);
             change(pointLayer, "Color", 5);
             change(lineLayer, "Color", 6);
+            change(regionLayer, "FillColor", 9);
             Assert.Equal(7f, ((PntInfo)points.GetInfo(1)).Height);
             Assert.Equal(5, ((PntInfo)points.GetInfo(1)).OutClr[0]);
             Assert.Equal(6, ((LinInfo)lines.GetInfo(1)).OutClr[0]);
+            Assert.Equal(9, ((RegInfo)regions.GetInfo(1)).FillClr);
         }
 
         [Fact]
