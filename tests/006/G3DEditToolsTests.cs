@@ -502,15 +502,7 @@ namespace RalteTec.Tests.G3DEditTools
         [Fact]
         public void SurfacesToSolid_SixPickedFacesBecomeASolid()
         {
-            EditScene s = EditScene.Open();
-            var box = EditScene.Box(0, 0, 100, 0, 100);
-            TestHost.Ui(() =>
-            {
-                for (int i = 0; i < box.GetSurfaceNum(); i++)
-                    s.Surfaces.Append(box.GetSurface(i), null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 });
-            });
-            EditScene.Activate(s.Solids);
-            EditScene.Fit();
+            EditScene s = BoxFaces();
             TestHost.Click<CSurf_To_Entys_Cmd>();
             PickBoxFaces();
             // Ctrl + right click builds the solid (the tool's own handler for it); were the faces not closed, it would ask first.
@@ -520,6 +512,21 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.StopTool();
             long oid = EditScene.Ids(s.Solids).Single();
             Assert.Equal(6, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(oid)).GetSurfaceNum()));
+        }
+
+        /// <summary>The six faces of the box (0, 0, 0)-(100, 100, 100) in the surface class, the solid class active, the view fitted.</summary>
+        private static EditScene BoxFaces()
+        {
+            EditScene s = EditScene.Open();
+            var box = EditScene.Box(0, 0, 100, 0, 100);
+            TestHost.Ui(() =>
+            {
+                for (int i = 0; i < box.GetSurfaceNum(); i++)
+                    s.Surfaces.Append(box.GetSurface(i), null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 });
+            });
+            EditScene.Activate(s.Solids);
+            EditScene.Fit();
+            return s;
         }
 
         /// <summary>Picks the six faces of the fitted box (0, 0)-(100, 100) as seen from above, where a pick toggles each face
@@ -537,15 +544,7 @@ namespace RalteTec.Tests.G3DEditTools
         [Fact]
         public void SurfacesToSolidByDialog_PickedFacesAreListedAndBuiltIntoTheCurrentSolidClass()
         {
-            EditScene s = EditScene.Open();
-            var box = EditScene.Box(0, 0, 100, 0, 100);
-            TestHost.Ui(() =>
-            {
-                for (int i = 0; i < box.GetSurfaceNum(); i++)
-                    s.Surfaces.Append(box.GetSurface(i), null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 });
-            });
-            EditScene.Activate(s.Solids);
-            EditScene.Fit();
+            EditScene s = BoxFaces();
             TestHost.Click<CSurf_To_Entys_Cmd2>();
             PickBoxFaces();
             SurfaceLinkToEntity form = EditScene.Form<SurfaceLinkToEntity>();
