@@ -358,8 +358,8 @@ namespace RalteTec.Tests.GDBManager
             cls.Close();
         }
 
-        // Job 8: a dataset, map set, raster catalog and domain made in the catalog show under their nodes at once; a data
-        // source disconnected and connected again shows its databases.
+        // Job 8: a dataset, map set and raster catalog made in the catalog show under their nodes at once; a data source
+        // disconnected and connected again shows its databases.
         [Fact]
         public void CreatedDataShowsAtOnce()
         {
@@ -384,17 +384,6 @@ namespace RalteTec.Tests.GDBManager
                 string container = RalteTec.UI.Controls.LanguageConvert.XClsTypeConvert(create.Item1);
                 Assert.True(under(TestHost.Ui(() => data.Nodes.Cast<TreeListNode>().First(n => n[0] as string == container)), name), container);
             }
-
-            string domain = TestHost.Unique("dom");
-            TestHost.OnDialog<GDBDomain>(dlg =>
-            {
-                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
-                TestHost.Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
-                TestHost.Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
-                Ok(dlg);
-            });
-            Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
-            Assert.True(under(Node(Local, db.Name, Res.String_Domain), domain), "domain");
 
             TreeListNode source = Node(Local);
             Menu(source, "dataSourcePopMenu", 2);
@@ -834,8 +823,8 @@ namespace RalteTec.Tests.GDBManager
             Assert.Contains(db.Name, TestHost.Ui(() => source.Nodes.Cast<TreeListNode>().Select(n => n[0] as string).ToList()));
         }
 
-        // Rule of jobs 11 and 13: a field type reads as one name of its own in the attribute structure editor and in the
-        // domain editor, and the type of that name is the one stored.
+        // Rule of job 11: a field type reads as one name of its own in the attribute structure editor, and the type of that name
+        // is the one stored.
         [Fact]
         public void FieldTypesReadAsTheirNames()
         {
@@ -854,21 +843,6 @@ namespace RalteTec.Tests.GDBManager
             cls.Open(name);
             Assert.Equal(FieldType.CharString, cls.Fields.GetItem("kind").FieldType);
             cls.Close();
-
-            object[] items = null;
-            TestHost.OnDialog<GDBDomain>(dlg =>
-            {
-                ComboBoxEdit fieldType = TestHost.Find<ComboBoxEdit>(dlg, "comboBox_FieldType");
-                items = fieldType.Properties.Items.ToArray();
-                fieldType.SelectedIndex = 1;
-                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = TestHost.Unique("dom");
-                TestHost.Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
-                TestHost.Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
-                Ok(dlg);
-            });
-            Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
-            Assert.Equal(new object[] { "Integer", "Double", "String" }, items);
-            Assert.Equal(FieldType.Double, db.DomainMng.Get(db.DomainMng.GetIDList(DomainType.DMT_RANGE).Single()).FieldType);
         }
 
         // Job 12: the spatial references show each kind once; the user section's menu makes a new reference (of the unit
@@ -921,22 +895,30 @@ namespace RalteTec.Tests.GDBManager
             Assert.True(stored(name));
         }
 
-        // Job 13: a range domain made in the domain editor, then an attribute rule using it.
+        // Job 13: a range domain made in the domain editor (its field types read as one name each, the type of the name chosen
+        // stored) shows under its node at once; then an attribute rule using it.
         [Fact]
         public void DomainAndRule()
         {
             DataBase db = NewDatabase();
             NewPointClass(db);
             string domain = TestHost.Unique("dom");
+            object[] items = null;
             TestHost.OnDialog<GDBDomain>(dlg =>
             {
+                ComboBoxEdit fieldType = TestHost.Find<ComboBoxEdit>(dlg, "comboBox_FieldType");
+                items = fieldType.Properties.Items.ToArray();
+                fieldType.SelectedIndex = 1;
                 TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = domain;
                 TestHost.Find<TextEdit>(dlg, "textEdit_Min").Text = "0";
                 TestHost.Find<TextEdit>(dlg, "textEdit_Max").Text = "10";
                 Ok(dlg);
             });
             Menu(Node(Local, db.Name, Res.String_Domain), "domainPopMenu", 1);
-            Assert.Single(db.DomainMng.GetIDList(DomainType.DMT_RANGE) ?? new System.Collections.Generic.List<int>());
+            TreeListNode domains = Node(Local, db.Name, Res.String_Domain);
+            Assert.True(TestHost.Ui(() => domains.Nodes.Cast<TreeListNode>().Any(n => n[0] as string == domain)));
+            Assert.Equal(new object[] { "Integer", "Double", "String" }, items);
+            Assert.Equal(FieldType.Double, db.DomainMng.Get(db.DomainMng.GetIDList(DomainType.DMT_RANGE).Single()).FieldType);
 
             string rule = TestHost.Unique("rule");
             TestHost.OnDialog<CreateAttRule>(dlg =>
