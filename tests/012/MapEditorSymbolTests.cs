@@ -46,6 +46,21 @@ namespace RalteTec.Tests
             return symbol;
         }
 
+        /// <summary>Saves the editor's new symbol through its save dialog, under the name given (the one offered where none); its number.</summary>
+        private static int Save(SymbolEditForm form, string name = null)
+        {
+            int no = 0;
+            TestHost.OnDialog<SaveSymbolForm>(f =>
+            {
+                no = f.SymNo;
+                if (name != null)
+                    TestHost.Field<TextEdit>(f, "textEdit_SymName").Text = name;
+                f.DialogResult = DialogResult.OK;
+            });
+            Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            return no;
+        }
+
         /// <summary>Opens the vector symbol editor as the library window does, shows it, hands it on, then closes it unsaved.</summary>
         private static void InEditor(VectorSymbol symbol, bool isNew, Action<SymbolEditForm, MapControl> act)
         {
@@ -180,13 +195,7 @@ namespace RalteTec.Tests
                 MapEditorTests.ClickMap(control, 0.5, 0.8);
                 MapEditorTests.ClickMap(control, 0.5, 0.8, MouseButtons.Right);
                 Assert.Equal(1, TestHost.Ui(() => TestHost.Field<TreeList>(form, "treeList1").Nodes.Count));
-                TestHost.OnDialog<SaveSymbolForm>(f =>
-                {
-                    no = f.SymNo;
-                    TestHost.Field<TextEdit>(f, "textEdit_SymName").Text = "patch";
-                    f.DialogResult = DialogResult.OK;
-                });
-                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+                no = Save(form, "patch");
             });
 
             var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolRegion, no, 0);
@@ -208,13 +217,7 @@ namespace RalteTec.Tests
                     f.DialogResult = DialogResult.OK;
                 });
                 Call(form, "importFromTTF_ItemClick", null, null);
-                TestHost.OnDialog<SaveSymbolForm>(f =>
-                {
-                    no = f.SymNo;
-                    TestHost.Field<TextEdit>(f, "textEdit_SymName").Text = "A";
-                    f.DialogResult = DialogResult.OK;
-                });
-                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+                no = Save(form, "A");
             });
 
             var saved = (VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolPoint, no, 0);
@@ -238,12 +241,7 @@ namespace RalteTec.Tests
                 });
                 MapEditorTests.ClickMap(control, 0.45, 0.35);
                 Assert.Equal(1, TestHost.Ui(() => TestHost.Field<TreeList>(form, "treeList1").Nodes.Count));
-                TestHost.OnDialog<SaveSymbolForm>(f =>
-                {
-                    no = f.SymNo;
-                    f.DialogResult = DialogResult.OK;
-                });
-                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+                no = Save(form);
             });
 
             var text = (AnnSymbolItem)((VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolPoint, no, 0)).GetItem(0);
