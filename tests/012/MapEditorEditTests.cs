@@ -155,46 +155,6 @@ namespace RalteTec.Tests
             buttonEdit.Controls.OfType<Button>().First(b => b.Visible).PerformClick();
         }
 
-        // A geographic point, then one of the next zone west at 1:10000 in millimetres ((114.37, 22.61) there), is projected
-        // into the zone as the Transverse Mercator formula gives it (the second to a millimetre).
-        [Fact]
-        public void SimplePntProjectCalss_AGeographicPointOrOneOfTheNextZone_IsProjectedInTheZoneAsTheFormulaGives()
-        {
-            OpenMap(Layer(NewClass(GeomType.Point), "pts"));
-            double[] geographic = null, plane = null;
-            TestHost.OnForm("SimplePntProjectForm", f =>
-            {
-                Action<string, string> pick = (edit, name) =>
-                {
-                    TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(m =>
-                    {
-                        var list = m.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
-                        list.SelectedIndex = list.Items.IndexOf(name);
-                        m.DialogResult = DialogResult.OK;
-                    });
-                    ClickButton(TestHost.Field<Control>(f, edit));
-                };
-                Func<string, string, double[]> project = (x, y) =>
-                {
-                    TestHost.Field<Control>(f, "textEdit_SourceX").Text = x;
-                    TestHost.Field<Control>(f, "textEdit_SourceY").Text = y;
-                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
-                    return new[] { Convert.ToDouble(TestHost.Field<Control>(f, "textEdit_DestX").Text), Convert.ToDouble(TestHost.Field<Control>(f, "textEdit_DestY").Text) };
-                };
-                pick("buttonEdit_SourceSRef", "地理坐标系(西安)_度");
-                pick("buttonEdit_DestSRef", "高斯大地坐标系_西安80_39带3_北");
-                geographic = project("117.5", "30.5");
-                pick("buttonEdit_SourceSRef", "1:1万_西安80_38带3_北");
-                plane = project("53804.1645", "250139.6862");
-                f.Close();
-            });
-            Run<SimplePntProjectCalss>();
-            Assert.Equal(548000, geographic[0], 0);
-            Assert.Equal(3375650, geographic[1], 0);
-            Assert.InRange(plane[0], 229529.840, 229529.842);
-            Assert.InRange(plane[1], 2503737.330, 2503737.332);
-        }
-
         // Attribute connect's wizard closes its form on Cancel and on Escape; data A chosen lists its fields to connect; A's fields
         // named as B's given a number (_1, _2, ...), which it does not open with, Finish connects them as fields of B and closes it.
         [Fact]
@@ -375,33 +335,6 @@ namespace RalteTec.Tests
             TestHost.ClickMenu("ModifyPrmByPrm", layer);
             Assert.Equal(new[] { RalteTec.GeoObjects.Info.LinAdjustType.altMove, RalteTec.GeoObjects.Info.LinAdjustType.altSmooth },
                 TestHost.Ui(() => new[] { ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(1)).AdjustFlg, ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(2)).AdjustFlg }));
-        }
-
-        [Fact]
-        public void Gen3DDataCacheCmd_WithTheDialogsDefaultLevelsOfDetail_MakesEveryLayersCache()
-        {
-            var scene = new RalteTec.Scene3D.Scene { Name = "scene1" };
-            var model = new RalteTec.Scene3D.ModelLayer { Name = "tiles", URL = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tiles.osgb") };
-            TestHost.Ui(() =>
-            {
-                App.Document.Close(false);
-                App.Document.New();
-                App.Document.GetScenes().Append(scene);
-                scene.Append(model);
-            });
-            int before = -1, after = -1;
-            TestHost.OnForm("Gen3DDataCacheForm", f =>
-            {
-                var table = TestHost.Field<System.Data.DataTable>(f, "dt");
-                before = table.Rows.Count;
-                TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cache" + Guid.NewGuid().ToString("N").Substring(0, 8));
-                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
-                after = table.Rows.Count;
-                if (f.Visible)
-                    f.Close();
-            });
-            TestHost.ClickMenu("Gen3DDataCacheCmd", scene);
-            Assert.Equal(new[] { 1, 0 }, new[] { before, after });
         }
     }
 }

@@ -76,26 +76,50 @@ namespace RalteTec.Tests.MapEditor
             Assert.True(control.ShowRuler && control.ShowScrollBar);
         }
     
-        // Job 33: projecting a point between two plane references converts its units and scale.
+        // Job 33: a geographic point, then one of the next zone west at 1:10000 in millimetres ((114.37, 22.61) there), is projected
+        // into the zone as the Transverse Mercator formula gives it (the second to a millimetre, its units and scale converted); one
+        // of a plain plane in metres goes into kilometres at scale.
         [Fact]
-        public void SimplePntProject_MetresToKilometresAtScale_GivesTheConvertedPoint()
+        public void SimplePntProjectCalss_AGeographicPointOneOfTheNextZoneAndOneOfAPlainPlane_AreProjectedAsTheFormulaAndScaleGive()
         {
-            object x = null;
+            OpenMap(Layer(NewClass(GeomType.Point), "pts"));
+            double[] geographic = null, plane = null, kilometres = null;
             TestHost.OnForm("SimplePntProjectForm", f =>
             {
-                var from = new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS };
-                var to = new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS, Unit = RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_KMeter, Rate = 10 };
-                f.GetType().GetField("sourRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, from);
-                f.GetType().GetField("destRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, to);
-                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceX").EditValue = "2500";
-                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceY").EditValue = "100";
-                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_SourceZ").EditValue = "0";
-                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
-                x = TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_DestX").EditValue;
+                Action<string, string> pick = (edit, name) =>
+                {
+                    TestHost.OnDialog<RalteTec.GeoObjects.SpatialRef.SpatialReferenceManager>(m =>
+                    {
+                        var list = m.Controls.OfType<DevExpress.XtraEditors.ListBoxControl>().First();
+                        list.SelectedIndex = list.Items.IndexOf(name);
+                        m.DialogResult = DialogResult.OK;
+                    });
+                    TestHost.Field<Control>(f, edit).Controls.OfType<Button>().First(b => b.Visible).PerformClick();
+                };
+                Func<string, string, double[]> project = (x, y) =>
+                {
+                    TestHost.Field<Control>(f, "textEdit_SourceX").Text = x;
+                    TestHost.Field<Control>(f, "textEdit_SourceY").Text = y;
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Project").PerformClick();
+                    return new[] { Convert.ToDouble(TestHost.Field<Control>(f, "textEdit_DestX").Text), Convert.ToDouble(TestHost.Field<Control>(f, "textEdit_DestY").Text) };
+                };
+                pick("buttonEdit_SourceSRef", "地理坐标系(西安)_度");
+                pick("buttonEdit_DestSRef", "高斯大地坐标系_西安80_39带3_北");
+                geographic = project("117.5", "30.5");
+                pick("buttonEdit_SourceSRef", "1:1万_西安80_38带3_北");
+                plane = project("53804.1645", "250139.6862");
+                // Between two plain planes, metres into kilometres at 1:10.
+                f.GetType().GetField("sourRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS });
+                f.GetType().GetField("destRef", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS, Unit = RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_KMeter, Rate = 10 });
+                kilometres = project("2500", "100");
                 f.Close();
             });
-            TestHost.Click<SimplePntProjectCalss>();
-            Assert.Equal(25.0, Convert.ToDouble(x), 6);
+            Run<SimplePntProjectCalss>();
+            Assert.Equal(25.0, kilometres[0], 6);
+            Assert.Equal(548000, geographic[0], 0);
+            Assert.Equal(3375650, geographic[1], 0);
+            Assert.InRange(plane[0], 229529.840, 229529.842);
+            Assert.InRange(plane[1], 2503737.330, 2503737.332);
         }
 
         // Job 34: the sheet-number dialog gives the standard number of the sheet at a longitude and latitude.
@@ -153,7 +177,7 @@ namespace RalteTec.Tests.MapEditor
     
         // Job 41: the scene's "3D data cache" entry makes the cache folder and sets it on the streamed model layer.
         [Fact]
-        public void Gen3DDataCache_OnASceneWithAStreamedModel_SetsItsCacheFolder()
+        public void Gen3DDataCache_OnASceneWithAStreamedModel_WithTheDialogsDefaultLevelsOfDetail_MakesItsCacheInTheFolderSet()
         {
             var scene = new RalteTec.Scene3D.Scene { Name = "scene1" };
             var model = new RalteTec.Scene3D.ModelLayer { Name = "tiles", URL = Path.Combine(Path.GetTempPath(), "tiles.osgb") };
@@ -165,14 +189,19 @@ namespace RalteTec.Tests.MapEditor
                 App.Document.GetScenes().Append(scene);
                 scene.Append(model);
             });
+            int before = -1, after = -1;
             TestHost.OnForm("Gen3DDataCacheForm", f =>
             {
+                var table = TestHost.Field<System.Data.DataTable>(f, "dt");
+                before = table.Rows.Count;
                 TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_CachePath").Text = folder;
                 TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                after = table.Rows.Count;
                 if (f.Visible)
                     f.Close();
             });
             TestHost.ClickMenu("Gen3DDataCacheCmd", scene);
+            Assert.Equal(new[] { 1, 0 }, new[] { before, after });
             Assert.Equal(folder, model.GetCachePath());
             Assert.True(Directory.Exists(folder));
         }

@@ -962,13 +962,15 @@ namespace RalteTec.Tests.TDEEditor
             Assert.True(z > 90, text);
         }
 
-        [Fact]
-        public void TwoPointVisibility_AcrossTheHill_IsBlocked()
+        [Theory]
+        [InlineData(new[] { -90, 0, 90, 0 }, "The two points do not see each other")]
+        [InlineData(new[] { -90, -90, -90, 90 }, "The two points see each other")]
+        public void TwoPointVisibility_AcrossTheHillIsBlocked_OnOpenGroundClear(int[] points, string result)
         {
             SceneControl control = OpenScene(Hill());
             TestHost.Click<IsEyeableOfTwoDots>();
-            ClickPoints(control, false, -90, 0, 90, 0);
-            Assert.Equal("The two points do not see each other", ResultText(control));
+            ClickPoints(control, false, points);
+            Assert.Equal(result, ResultText(control));
         }
     
         /// <summary>Opens an analysis form with the command and answers it (on the UI thread), then waits for the answer.</summary>
@@ -1452,15 +1454,6 @@ namespace RalteTec.Tests.TDEEditor
             TestHost.Click<CreateClosedSursByReg>();
             Assert.Equal(0, taken.Count);
             Assert.Null(Opened(regions.URL + "_result"));
-        }
-
-        [Fact]
-        public void TwoPointVisibility_OnOpenGround_IsClear()
-        {
-            SceneControl control = OpenScene(Hill());
-            TestHost.Click<IsEyeableOfTwoDots>();
-            ClickPoints(control, false, -90, -90, -90, 90);
-            Assert.Equal("The two points see each other", ResultText(control));
         }
 
         [Fact]

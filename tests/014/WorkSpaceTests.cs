@@ -114,30 +114,22 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
-        public void SaveAs_ThenSave_WritesTheDocumentFile()
+        public void SaveAs_ThenSave_WritesTheDocumentFile_AndKeepsItInTheRecentFiles()
         {
             Map map = NewDocumentWithMap();
             string path = TempFile(".mapx");
             TestHost.OnFileDialog(path);
             TestHost.Click<CmdSaveAs>();
             Assert.Equal(path, Doc.GetFilePath());
+            string kept = Path.Combine(Path.GetDirectoryName(typeof(RalteTec.AppLoader.MainForm).Assembly.Location), "RalteTecApplication.RecentFiles.txt");
+            Assert.Contains("RecentDocument\t" + path, File.ReadAllLines(kept));
             TestHost.Ui(() => map.Name = "renamed");
             TestHost.Click<CmdSave>();
             Assert.Contains("renamed", File.ReadAllText(path));
         }
 
         [Fact]
-        public void Close_EmptiesTheDocumentAndClosesItsViews()
-        {
-            Map map = NewDocumentWithMap();
-            OpenMapView(map);
-            TestHost.Click<CmdClose>();
-            Assert.Equal(0, Doc.GetMaps().Count);
-            Assert.False(App.PluginContainer.ContentsViews.ContainsKey(map.Handle + "$MapView"));
-        }
-
-        [Fact]
-        public void Close_AMapViewHoldingTheFocus_ClosesAgainAfterReopening()
+        public void Close_EmptiesTheDocumentAndClosesItsViews_AMapViewHoldingTheFocusToo_AgainAfterReopening()
         {
             for (int round = 0; round < 2; round++)
             {
@@ -145,6 +137,7 @@ namespace RalteTec.Tests.WorkSpace
                 MapControl control = OpenMapView(map);
                 TestHost.Ui(() => TestHost.App.ActiveControl = control);
                 TestHost.Click<CmdClose>();
+                Assert.Equal(0, Doc.GetMaps().Count);
                 Assert.False(App.PluginContainer.ContentsViews.ContainsKey(map.Handle + "$MapView"));
             }
         }
@@ -668,17 +661,6 @@ namespace RalteTec.Tests.WorkSpace
             Assert.True(entry(first, "Editable").Checked);
             Assert.False(entry(first, "Active").Checked);
             Assert.True(entry(second, "Active").Checked);
-        }
-
-        [Fact]
-        public void SaveAs_KeepsTheDocumentInTheRecentFilesBesideTheSettings()
-        {
-            NewDocumentWithMap();
-            string path = TempFile(".mapx");
-            TestHost.OnFileDialog(path);
-            TestHost.Click<CmdSaveAs>();
-            string kept = Path.Combine(Path.GetDirectoryName(typeof(RalteTec.AppLoader.MainForm).Assembly.Location), "RalteTecApplication.RecentFiles.txt");
-            Assert.Contains("RecentDocument\t" + path, File.ReadAllLines(kept));
         }
     }
 }
