@@ -50,8 +50,9 @@ namespace RalteTec.Tests.WorkSpace
             return Path.Combine(Dir, Guid.NewGuid().ToString("N").Substring(0, 6) + name);
         }
 
-        /// <summary>A fresh document with one map holding a point layer over a class with points from (0,0) to (100,50).</summary>
-        private static Map NewDocumentWithMap()
+        /// <summary>A fresh document with one map holding a point layer over a class with points from (0,0) to (100,50), in the
+        /// spatial reference named (none by default).</summary>
+        private static Map NewDocumentWithMap(string sref = null)
         {
             Map map = null;
             TestHost.Ui(() =>
@@ -65,6 +66,8 @@ namespace RalteTec.Tests.WorkSpace
                 DataBase db = server.OpenGDB(dbName);
                 var cls = new SFeatureCls(db);
                 cls.Create("pts" + Guid.NewGuid().ToString("N").Substring(0, 6), GeomType.Point);
+                if (sref != null)
+                    cls.SrID = db.SpatialRefMng.GetID(sref);
                 cls.Append(new Dot(0, 0), null, null);
                 cls.Append(new Dot(100, 50), null, null);
                 var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "points", URL = cls.URL };
@@ -161,12 +164,13 @@ namespace RalteTec.Tests.WorkSpace
             Assert.Equal(TestHost.Plugin<RalteTec.G3DSectionEdit.Plugin.UnitlSectionMode2>().Caption, TestHost.Ui(() => split.Text));
         }
 
-        // A map's layers and a scene's layers' states (hidden, editable, set in the workspace tree) come back after Save, Close and
-        // Open, and the document reopens from the recent files.
+        // A map's spatial reference (here not its layer's) and layers and a scene's layers' states (hidden, editable, set in the
+        // workspace tree) come back after Save, Close and Open, and the document reopens from the recent files.
         [Fact]
         public void Open_ReadsMapsAndLayersBack_AndRecentFilesReopen()
         {
             Map map = NewDocumentWithMap();
+            TestHost.Ui(() => map.SRSInfo = new SpatialRefMng().Get(new SpatialRefMng().GetID("高斯大地坐标系_西安80_39带3_北")));
             var scene = new Scene { Name = "scene1" };
             G3DLayer hidden = new Vector3DLayer { Name = "hidden", URL = map.get_Layer(0).URL }, editable = new Vector3DLayer { Name = "editable", URL = map.get_Layer(0).URL };
             TestHost.Ui(() =>
@@ -184,6 +188,7 @@ namespace RalteTec.Tests.WorkSpace
             TestHost.Click<CmdOpen>();
             Assert.Equal("map1", Doc.GetMaps().GetMap(0).Name);
             Assert.Equal("points", Doc.GetMaps().GetMap(0).get_Layer(0).Name);
+            Assert.Equal("高斯大地坐标系_西安80_39带3_北", Doc.GetMaps().GetMap(0).SRSInfo?.SRSName);
             Scene read = TestHost.Ui(() => Doc.GetScenes().GetScene(0));
             Assert.Equal(new[] { LayerState.Invisible, LayerState.Editable }, TestHost.Ui(() => new[] { read.GetLayer(0).State, read.GetLayer(1).State }));
             IRecentFileGroup recent = App.RecentFileManager["RecentDocument"];
@@ -342,10 +347,18 @@ namespace RalteTec.Tests.WorkSpace
         [Fact]
         public void ScaleBox_SetsTheMapScale_AndStatusBarShowsThePositionAndTheWholeRatio()
         {
-            MapControl control = OpenMapView(NewDocumentWithMap());
+            // A geographic map's scale: the view's width in metres along its centre latitude over its pixels at 96 dpi.
+            MapControl control = OpenMapView(NewDocumentWithMap("地理坐标系(西安)_度"));
             var scaleBar = (ScaleBar)App.PluginContainer.EditComboboxes[typeof(ScaleBar).ToString()];
+            Func<double> implied = () => TestHost.Ui(() => (control.DispRect.XMax - control.DispRect.XMin) * Math.PI / 180 * 6378140
+                * Math.Cos((control.DispRect.YMin + control.DispRect.YMax) / 360 * Math.PI) / (control.ViewWidth * 0.0254 / 96));
+            ToolStripItem box = TestHost.Ui(() => TestHost.Descendants(TestHost.App).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripComboBox>())
+                .First(b => b.ToolTipText == scaleBar.Tooltip));
+            double shown = 0;
+            Assert.True(TestHost.Poll(() => double.TryParse(TestHost.Ui(() => box.Text).Replace("1:", ""), out shown) && Math.Abs(shown / implied() - 1) < 0.02), shown + " for " + implied());
             TestHost.Ui(() => scaleBar.EditValueChanged("1:350000"));
             Assert.Equal(350000, TestHost.Ui(() => control.GetMapScale()), 0);
+            Assert.InRange(implied(), 350000 * 0.98, 350000 * 1.02);
             TestHost.Ui(() => typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) }));
             // The view's drawing puts the ratio in its item, which shows it whole (the text no wider than the item).

@@ -109,12 +109,13 @@ namespace RalteTec.GISControl
             get { return activeMap != null ? activeMap.Range : null; }
         }
 
+        /// <summary>Metres per map unit by the map's spatial reference (a degree along the view's centre latitude; 1 with none).</summary>
         protected override double UnitMetres
         {
             get
             {
-                double rate = activeMap != null && activeMap.SRSInfo != null ? activeMap.SRSInfo.Rate : 1;
-                return rate > 0 ? rate : 1;
+                Rect shown = DispRect;
+                return activeMap != null && activeMap.SRSInfo != null ? RalteTec.GeoObjects.SpatialRef.SRefUnitScale.MetresPerUnit(activeMap.SRSInfo, (shown.YMin + shown.YMax) / 2) : 1;
             }
         }
 

@@ -1,12 +1,15 @@
-// Stand-in for the GIS SDK's document file format: the document's maps (layers, views, properties), scenes and
+// Stand-in for the GIS SDK's document file format: the document's maps (spatial reference, layers, views, properties), scenes and
 // layout as XML.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
+using System.Xml.Serialization;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.Scene3D;
 
 namespace RalteTec.GeoMap
@@ -24,6 +27,8 @@ namespace RalteTec.GeoMap
                 var element = new XElement("Map", new XAttribute("Name", map.Name ?? ""));
                 if (map.GetViewRange() != null)
                     element.Add(new XAttribute("View", RectText(map.GetViewRange())));
+                if (map.SRSInfo != null)
+                    element.Add(SRefXml(map.SRSInfo));
                 WriteProperties(element, map);
                 for (int j = 0; j < map.LayerCount; j++)
                     element.Add(WriteLayer(map.get_Layer(j)));
@@ -52,6 +57,9 @@ namespace RalteTec.GeoMap
             {
                 var map = new Map { Name = (string)element.Attribute("Name") };
                 ReadProperties(element, map);
+                // The map's spatial reference is read before its layers, which give one only to a map without.
+                if (element.Element("SRefData") != null)
+                    map.SRSInfo = (SRefData)new XmlSerializer(typeof(SRefData)).Deserialize(element.Element("SRefData").CreateReader());
                 foreach (XElement layer in element.Elements("Layer"))
                     map.Append(ReadLayer(layer));
                 map.SetViewRange(ParseRect((string)element.Attribute("View")));
@@ -71,6 +79,15 @@ namespace RalteTec.GeoMap
             XElement layout = root.Element("Layout");
             if (layout != null)
                 ReadLayout(layout, doc.GetLayout(), doc.GetMaps());
+        }
+
+        /// <summary>A map's spatial reference as its XML serializer writes it.</summary>
+        private static XElement SRefXml(SRefData sref)
+        {
+            var xml = new XDocument();
+            using (XmlWriter writer = xml.CreateWriter())
+                new XmlSerializer(typeof(SRefData)).Serialize(writer, sref);
+            return xml.Root;
         }
 
         private static XElement WriteLayer(MapLayer layer)

@@ -43,11 +43,13 @@ namespace RalteTec.GeoMap
             return index >= 0 && index < layers.Count ? layers[index] : null;
         }
 
-        /// <summary>Adds a layer on top and returns its index.</summary>
+        /// <summary>Adds a layer on top and returns its index; a map without a spatial reference takes its class's.</summary>
         public int Append(MapLayer layer)
         {
             if (layer == null)
                 return -1;
+            if (SRSInfo == null)
+                SRSInfo = layer.GetSrefInfo();
             layer.Parent = this;
             layers.Add(layer);
             OnPropertyChanged("Layers");

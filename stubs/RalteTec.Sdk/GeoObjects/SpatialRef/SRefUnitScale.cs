@@ -56,6 +56,16 @@ namespace RalteTec.GeoObjects.SpatialRef
             return true;
         }
 
+        /// <summary>Metres on the ground per map unit: for a geographic reference along the parallel of the latitude given (in its units).</summary>
+        internal static double MetresPerUnit(SRefData sref, double lat)
+        {
+            if (!IsGeographic(sref))
+                return Factor(sref.Unit) * Rate(sref);
+            double[] e = Ellipsoid(sref.Spheroid);
+            double e2 = 2 * e[1] - e[1] * e[1], b = lat * Factor(sref.AngUnit) * System.Math.PI / 180;
+            return e[0] * System.Math.Cos(b) / System.Math.Sqrt(1 - e2 * System.Math.Sin(b) * System.Math.Sin(b)) * System.Math.PI / 180 * Factor(sref.AngUnit);
+        }
+
         private static bool IsGauss(SRefData sref)
         {
             return sref.Type == SRefType.SRT_PRJ && sref.ProjName != null && sref.ProjName.IndexOf("Gauss", System.StringComparison.OrdinalIgnoreCase) >= 0;
