@@ -55,6 +55,7 @@ namespace RalteTec.WorkSpace
             this.spinEdit_Digits.Name = "spinEdit_Digits";
             this.spinEdit_Digits.Properties.MinValue = 0;
             this.spinEdit_Digits.Properties.MaxValue = 9;
+            this.spinEdit_Digits.Properties.IsFloatValue = false;
             this.spinEdit_Digits.Size = new Size(160, 20);
             this.simpleButton_OK.Location = new Point(112, 48);
             this.simpleButton_OK.Name = "simpleButton_OK";

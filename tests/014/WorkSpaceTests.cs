@@ -383,6 +383,36 @@ namespace RalteTec.Tests.WorkSpace
             }
         }
 
+        /// <summary>Double-clicks the status bar's item whose text starts so (the view drawn and the mouse moved over it first).</summary>
+        private static ToolStripItem DoubleClickStatusItem(MapControl control, string start)
+        {
+            TestHost.Ui(() => { control.Refresh(); TestHost.Mouse(control, "OnMouseMove", new Point(5, 5)); });
+            ToolStripItem item = TestHost.Ui(() => TestHost.App.Controls.OfType<StatusStrip>().First().Items.Cast<ToolStripItem>().First(i => i.Text.StartsWith(start)));
+            TestHost.Ui(() => typeof(ToolStripItem).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, new object[] { EventArgs.Empty }));
+            return item;
+        }
+
+        // The position item shows X and Y whole at the most decimal digits its dialog offers, on a view of Gauss-Kruger metres.
+        [Fact]
+        public void PositionItem_ShowsXAndYWhole_AtTheMostDigitsItsDialogOffers()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap("高斯大地坐标系_西安80_39带3_北"));
+            TestHost.Ui(() => control.DispRect = new Rect(39483000, 4420000, 39484000, 4421000));
+            TestHost.OnForm("SetStatCrdPrm", form =>
+            {
+                var digits = TestHost.Find<DevExpress.XtraEditors.SpinEdit>(form, "spinEdit_Digits");
+                digits.Value = digits.Properties.MaxValue;
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            ToolStripItem item = DoubleClickStatusItem(control, "X: ");
+            TestHost.Ui(() => TestHost.Mouse(control, "OnMouseMove", new Point(5, 5)));
+            string text = TestHost.Ui(() => item.Text);
+            Assert.Matches(@"^X: \d{8}\.\d{9}  Y: \d{7}\.\d{9}$", text);
+            // Its text no wider than the item, the next item laid out beyond it.
+            ToolStripItem next = TestHost.Ui(() => item.Owner.Items[item.Owner.Items.IndexOf(item) + 1]);
+            Assert.True(TestHost.Ui(() => TextRenderer.MeasureText(text, item.Font).Width <= item.Width && next.Bounds.X >= item.Bounds.Right), text);
+        }
+
         [Fact]
         public void PrintSettingPrintPreviewAndExports_GoToTheMapEditorForAMapView()
         {

@@ -507,6 +507,16 @@ namespace RalteTec.AppLoader
                 {
                     label.AutoSize = false;
                     label.Width = item.Width;
+                    // The width is the cell's least: a wider text (a position of more digits) widens it, the spring cell yielding.
+                    label.TextChanged += delegate
+                    {
+                        int width = Math.Max(item.Width, TextRenderer.MeasureText(label.Text, label.Font).Width + label.Padding.Horizontal);
+                        if (width != label.Width)
+                        {
+                            label.Width = width;
+                            label.Owner?.PerformLayout();
+                        }
+                    };
                 }
                 label.DoubleClickEnabled = true;
                 label.DoubleClick += delegate { RunClick(item.OnDoubleClick); };
