@@ -324,7 +324,16 @@ namespace RalteTec.WorkSpace.Plugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Display ratio: .
+        ///   Looks up a localized string similar to The ratio must be a number greater than 0..
+        /// </summary>
+        internal static string String_DisplayRateNotPositive {
+            get {
+                return ResourceManager.GetString("String_DisplayRateNotPositive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ratio: .
         /// </summary>
         internal static string String_DisplayRatio {
             get {

@@ -41,7 +41,7 @@ namespace RalteTec.WorkSpace
             double rate;
             if (!double.TryParse(textEdit_Rate.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out rate) || rate <= 0)
             {
-                PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_DisplayRate);
+                PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_DisplayRateNotPositive);
                 return;
             }
             MapControl mapCtrl = GetMapControl();

@@ -413,6 +413,25 @@ namespace RalteTec.Tests.WorkSpace
             Assert.True(TestHost.Ui(() => TextRenderer.MeasureText(text, item.Font).Width <= item.Width && next.Bounds.X >= item.Bounds.Right), text);
         }
 
+        // The ratio dialog refuses a value that is no number greater than 0, saying so, and leaves the view's ratio.
+        [Fact]
+        public void RatioDialog_RefusesAValueThatIsNoNumberGreaterThan0_SayingSo()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap());
+            double ratio = TestHost.Ui(() => control.DispScale);
+            string message = null;
+            TestHost.OnForm("ShowRate", form =>
+            {
+                TestHost.Find<Control>(form, "textEdit_Rate").Text = "7,5x";
+                TestHost.OnForm("MessageBoxForm", box => { message = TestHost.Field<string>(box, "msgbox_text"); box.Close(); });
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
+                TestHost.Find<Button>(form, "simpleButton_Cancel").PerformClick();
+            });
+            DoubleClickStatusItem(control, "Ratio: ");
+            Assert.Equal("The ratio must be a number greater than 0.", message);
+            Assert.Equal(ratio, TestHost.Ui(() => control.DispScale));
+        }
+
         [Fact]
         public void PrintSettingPrintPreviewAndExports_GoToTheMapEditorForAMapView()
         {
