@@ -264,6 +264,23 @@ namespace RalteTec.Tests
                 typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
         }
 
+        /// <summary>Picks the library's colour of the number in a colour box with the mouse: opens its drop-down with its button and
+        /// clicks where the drop-down shows that colour.</summary>
+        public static void PickColor(RalteTec.Desktop.UI.Controls.ColorSelectComboBox box, int colorNo)
+        {
+            Ui(() =>
+            {
+                box.Controls.OfType<Button>().Last().PerformClick();
+                var swatches = Descendants(box.Properties.PopupControl).OfType<RalteTec.UI.Controls.ColorSelectUserControl>().Single();
+                int color = swatches.ColorLibrary.GetColor(colorNo).ToArgb();
+                using (var shown = new Bitmap(swatches.Width, swatches.Height))
+                {
+                    swatches.DrawToBitmap(shown, new Rectangle(Point.Empty, swatches.Size));
+                    Click(swatches, Enumerable.Range(0, shown.Width * shown.Height).Select(i => new Point(i % shown.Width, i / shown.Width)).First(p => shown.GetPixel(p.X, p.Y).ToArgb() == color));
+                }
+            });
+        }
+
         /// <summary>Posts the left button's release (at the control's point) to the control's thread, as the X server's event
         /// comes; it ends Mono's drag loop.</summary>
         public static void Release(Control control, Point at = default(Point))

@@ -312,7 +312,7 @@ namespace RalteTec.Tests
         }
 
         [Fact]
-        public void ModifyPrmByPrm_TheLinesOfTheAdjustmentChosenAsConditionTakeTheOneChosenAsResult()
+        public void ModifyPrmByPrm_TheLinesOfTheAdjustmentChosenAsConditionTakeTheOneAndTheColourChosenAsResult()
         {
             var lines = NewClass(GeomType.Line);
             TestHost.Ui(() =>
@@ -330,11 +330,15 @@ namespace RalteTec.Tests
                     ((DevExpress.XtraEditors.CheckEdit)group.Controls.Find("checkEdit_LinAdjust", true)[0]).Checked = true;
                     ((DevExpress.XtraEditors.ComboBoxEdit)group.Controls.Find("comboBoxEdit_LinAdjust", true)[0]).SelectedIndex = side.Item2;
                 }
+                Control result = TestHost.Field<Control>(f, "groupControl_Result");
+                ((DevExpress.XtraEditors.CheckEdit)result.Controls.Find("checkEdit_LinColor", true)[0]).Checked = true;
+                TestHost.PickColor((RalteTec.Desktop.UI.Controls.ColorSelectComboBox)result.Controls.Find("colorSelectComboBox_LinColor", true)[0], 4);
                 TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
             });
             TestHost.ClickMenu("ModifyPrmByPrm", layer);
             Assert.Equal(new[] { RalteTec.GeoObjects.Info.LinAdjustType.altMove, RalteTec.GeoObjects.Info.LinAdjustType.altSmooth },
                 TestHost.Ui(() => new[] { ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(1)).AdjustFlg, ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(2)).AdjustFlg }));
+            Assert.Equal(new[] { 0, 4 }, TestHost.Ui(() => new[] { ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(1)).OutClr[0], ((RalteTec.GeoObjects.Info.LinInfo)lines.GetInfo(2)).OutClr[0] }));
         }
     }
 }

@@ -993,17 +993,27 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
-        public void Flood_ToTheHeightGiven_CoversTheLowGroundOfTheRegion()
+        public void Flood_ToTheHeightGiven_CoversTheLowGroundOfTheRegion_InTheColourPicked()
         {
             SceneControl control = OpenScene(Hill());
             OpenForm<FloodAnalyze>("FloodAnalyzeForm", f =>
             {
                 SetValue(f, "spinEdit_Height", 50m);
+                TestHost.PickColor(TestHost.Find<RalteTec.Desktop.UI.Controls.ColorSelectComboBox>(f, "colorSelectComboBox1"), 2);
                 Press(f, "simpleButton_SelAnalyzeArea");
             });
             ClickPoints(control, true, -60, -60, 60, -60, 60, 60, -60, 60);
             double area = Number(ResultText(control), "Flooded area:");
             Assert.True(area > 0 && area < 14400, ResultText(control));
+            int blue = SystemLibrarys.GetSystemLibrarys().GetDefaultSystemLibrary().GetColorLibrary().GetColor(2).ToArgb();
+            Assert.True(TestHost.Ui(() =>
+            {
+                using (var shown = new Bitmap(control.Width, control.Height))
+                {
+                    control.DrawToBitmap(shown, new Rectangle(Point.Empty, control.Size));
+                    return Enumerable.Range(0, shown.Width * shown.Height).Any(i => shown.GetPixel(i % shown.Width, i / shown.Width).ToArgb() == blue);
+                }
+            }));
         }
 
         [Fact]

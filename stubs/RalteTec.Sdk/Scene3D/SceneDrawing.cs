@@ -54,7 +54,7 @@ namespace RalteTec.Scene3D
                 DrawGeometry(control, g, model.Geometry, Color.Yellow, null);
             foreach (Graphics3D graphics in control.GraphicsList)
                 foreach (KeyValuePair<uint, Model> m in graphics.Models)
-                    DrawGeometry(control, g, m.Value.Geometry, graphics.IsHighlighted(m.Key) ? Color.Orange : Color.Yellow, null);
+                    DrawGeometry(control, g, m.Value.Geometry, graphics.IsHighlighted(m.Key) ? Color.Orange : m.Value.Info is SurfaceInfo ? RalteTec.GeoMap.ColorLibrary.Default.GetColor(m.Value.Info.FillColor) : Color.Yellow, null);
         }
 
         private static void DrawGeometry(SceneControl control, Graphics g, IGeometry geometry, Color color, Dot3D offset)

@@ -30,7 +30,7 @@ namespace RalteTec.Scene3D
                     if (z < flood.Height)
                     {
                         area += terrain.CellWidth * terrain.CellHeight;
-                        Mark(tool, terrain, cell, flood.Height);
+                        Mark(tool, terrain, cell, flood.Height, flood.FloodCol);
                     }
                 }
                 flood.MinHgh = cells.Count > 0 ? min : 0;
@@ -69,7 +69,7 @@ namespace RalteTec.Scene3D
                     if (Visible(terrain, eye, terrain.CellCenter(cell[0], cell[1])))
                     {
                         seen++;
-                        Mark(tool, terrain, cell, terrain.Cell(cell[0], cell[1]));
+                        Mark(tool, terrain, cell, terrain.Cell(cell[0], cell[1]), view.ViewClr);
                     }
                 control.ShowResult(string.Format(c, "Visible cells: {0} of {1}", seen, cells.Count));
             }
@@ -91,7 +91,7 @@ namespace RalteTec.Scene3D
                             Dot3D p = terrain.CellCenter(cell[0], cell[1]);
                             double d = Math.Sqrt((p.X - x) * (p.X - x) + (p.Y - y) * (p.Y - y));
                             if ((view.SightDistance <= 0 || d <= view.SightDistance) && Visible(terrain, eye, p) && seen.Add((long)cell[1] * terrain.Columns + cell[0]))
-                                Mark(tool, terrain, cell, p.Z);
+                                Mark(tool, terrain, cell, p.Z, view.ViewClr);
                         }
                     }
                 control.ShowResult(string.Format(c, "Cells seen along the route: {0}", seen.Count));
@@ -186,8 +186,8 @@ namespace RalteTec.Scene3D
             dzdy = r1 > r0 ? (terrain.Cell(col, r0) - terrain.Cell(col, r1)) / ((r1 - r0) * terrain.CellHeight) : 0;
         }
 
-        // Shows the cell as a square at the height.
-        private static void Mark(TerrainAnalyzeTool tool, Terrain terrain, int[] cell, double z)
+        // Shows the cell as a square at the height, in the colour of the number.
+        private static void Mark(TerrainAnalyzeTool tool, Terrain terrain, int[] cell, double z, int colorNo)
         {
             Dot3D p = terrain.CellCenter(cell[0], cell[1]);
             double hw = terrain.CellWidth / 2, hh = terrain.CellHeight / 2;
@@ -198,7 +198,7 @@ namespace RalteTec.Scene3D
             dots.Append(new Dot3D(p.X - hw, p.Y + hh, z));
             GeoAnySurface square = new GeoAnySurface();
             square.Set(dots, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null, null, 0, null);
-            tool.Graphics.Append(square, new SurfaceInfo());
+            tool.Graphics.Append(square, new SurfaceInfo { FillColor = colorNo });
         }
     }
 }

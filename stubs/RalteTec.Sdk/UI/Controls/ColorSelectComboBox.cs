@@ -3,7 +3,16 @@ namespace RalteTec.UI.Controls
 {
     public class ColorSelectComboBox : RalteTec.Desktop.UI.Controls.ColorSelectComboBox
     {
-        /// <summary>Raised when the user picks another colour in the box (the stand-in box has no colour list to pick from).</summary>
+        public ColorSelectComboBox()
+        {
+            ColorChangedOnClick += () =>
+            {
+                if (SelectColorChangedEvent != null)
+                    SelectColorChangedEvent();
+            };
+        }
+
+        /// <summary>Raised when the user picks a colour in the box's drop-down.</summary>
         public event ColorChangedHandler SelectColorChangedEvent;
 
         /// <summary>Binds the box to a colour library (or the colour library of a system library or its guid).</summary>
