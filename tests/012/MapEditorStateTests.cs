@@ -167,13 +167,16 @@ namespace RalteTec.Tests.MapEditor
                 });
             };
             change(pointLayer, "Height", 7f);
+            change(pointLayer, "Width", 9f);
             change(pointLayer, "Color", 5);
+            change(lineLayer, "SymbolNo", "12-3");
             change(lineLayer, "Color", 6);
+            change(regionLayer, "SymbolNo", 4);
             change(regionLayer, "FillColor", 9);
-            Assert.Equal(7f, ((PntInfo)points.GetInfo(1)).Height);
+            Assert.Equal(new[] { 7f, 9f }, new[] { ((PntInfo)points.GetInfo(1)).Height, ((PntInfo)points.GetInfo(1)).Width });
             Assert.Equal(5, ((PntInfo)points.GetInfo(1)).OutClr[0]);
-            Assert.Equal(6, ((LinInfo)lines.GetInfo(1)).OutClr[0]);
-            Assert.Equal(9, ((RegInfo)regions.GetInfo(1)).FillClr);
+            Assert.Equal(new[] { 12, 3, 6 }, new[] { ((LinInfo)lines.GetInfo(1)).LinStyID, ((LinInfo)lines.GetInfo(1)).LibID, ((LinInfo)lines.GetInfo(1)).OutClr[0] });
+            Assert.Equal(new[] { 4, 9 }, new[] { ((RegInfo)regions.GetInfo(1)).PatID, ((RegInfo)regions.GetInfo(1)).FillClr });
         }
 
         [Fact]

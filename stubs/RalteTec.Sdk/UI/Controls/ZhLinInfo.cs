@@ -15,11 +15,19 @@ namespace RalteTec.UI.Controls
             get { return (LinInfo)Info; }
         }
 
-        [ZhDisplayName("String_SymbolNo")]
-        public int SymbolNo
+        /// <summary>The line style and its library, as "style-library" (12-3).</summary>
+        [ZhDisplayName("Line style id")]
+        public string SymbolNo
         {
-            get { return Lin.LinStyID; }
-            set { Lin.LinStyID = value; }
+            get { return Lin.LinStyID + "-" + Lin.LibID; }
+            set
+            {
+                string[] ids = value.Split('-');
+                if (ids.Length != 2)
+                    return;
+                Lin.LinStyID = int.Parse(ids[0]);
+                Lin.LibID = int.Parse(ids[1]);
+            }
         }
 
         [ZhDisplayName("线颜色")]
@@ -42,6 +50,7 @@ namespace RalteTec.UI.Controls
             if (to == null)
                 return;
             to.LinStyID = Lin.LinStyID;
+            to.LibID = Lin.LibID;
             to.OutClr = (int[])Lin.OutClr.Clone();
             to.OutPenW = (float[])Lin.OutPenW.Clone();
         }

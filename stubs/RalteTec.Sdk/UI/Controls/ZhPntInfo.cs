@@ -22,7 +22,7 @@ namespace RalteTec.UI.Controls
             set { Pnt.SymID = value; }
         }
 
-        [ZhDisplayName("宽度：")]
+        [ZhDisplayName("Width")]
         public float Width
         {
             get { return Pnt.Width; }

@@ -15,7 +15,7 @@ namespace RalteTec.UI.Controls
             get { return (RegInfo)Info; }
         }
 
-        [ZhDisplayName("String_SymbolNo")]
+        [ZhDisplayName("Pattern id")]
         public int SymbolNo
         {
             get { return Reg.PatID; }
