@@ -92,19 +92,29 @@ namespace RalteTec.Tests.MapEditor
         {
             var regions = NewClass(GeomType.Region);
             MapControl control = OpenMap(Layer(regions, "regs"));
+            // A view of projected coordinates, its pixels no round number of map units; points are given from its corner.
+            const double x0 = 437216.5, y0 = 3971180.25;
+            TestHost.Ui(() => control.JumpTo(new Rect(x0, y0, x0 + 97.3, y0 + 97.3)));
+            Action<double, double> click = (x, y) => ClickMap(control, x0 + x, y0 + y);
             Run<InputHolesReg>();
-            foreach (double[] p in new[] { new[] { 5.0, 5 }, new[] { 95.0, 5 }, new[] { 95.0, 95 }, new[] { 5.0, 95 } })
-                ClickMap(control, p[0], p[1]);
-            ClickContextMenu(control, 5, 95, 1);
+            // A pixel clicked twice is refused with the message, and the drawing goes on.
+            var messages = new List<string>();
+            System.Windows.Forms.Timer answer = TestHost.OnForm("MessageBoxForm", m => { messages.Add(TestHost.Field<string>(m, "msgbox_text")); m.Close(); });
+            foreach (double[] p in new[] { new[] { 5.0, 5 }, new[] { 95.0, 5 }, new[] { 95.0, 5 }, new[] { 95.0, 95 }, new[] { 5.0, 95 } })
+                click(p[0], p[1]);
+            TestHost.Ui(() => answer.Stop());
+            Assert.Equal(new[] { "The point falls on the previous point and is not added: click elsewhere." }, messages);
+            ClickContextMenu(control, x0 + 5, y0 + 95, 1);
             foreach (double[] p in new[] { new[] { 30.0, 30 }, new[] { 70.0, 30 }, new[] { 70.0, 70 }, new[] { 30.0, 70 } })
-                ClickMap(control, p[0], p[1]);
-            ClickContextMenu(control, 30, 70, 0);
+                click(p[0], p[1]);
+            ClickContextMenu(control, x0 + 30, y0 + 70, 0);
             Assert.Equal(1, regions.Count);
             var region = (GeoPolygon)TestHost.Ui(() => regions.GetGeometry(1));
             Assert.Equal(2, region.CircleNum);
             Rect outer = region.Get(0).CalRect(), hole = region.Get(1).CalRect();
             // Within the clicks' pixels.
-            double[] expected = { 5, 5, 95, 95, 30, 30, 70, 70 }, actual = { outer.XMin, outer.YMin, outer.XMax, outer.YMax, hole.XMin, hole.YMin, hole.XMax, hole.YMax };
+            double[] expected = { 5, 5, 95, 95, 30, 30, 70, 70 }, actual = { outer.XMin - x0, outer.YMin - y0, outer.XMax - x0, outer.YMax - y0,
+                hole.XMin - x0, hole.YMin - y0, hole.XMax - x0, hole.YMax - y0 };
             for (int i = 0; i < 8; i++)
                 Assert.InRange(actual[i], expected[i] - 1, expected[i] + 1);
         }

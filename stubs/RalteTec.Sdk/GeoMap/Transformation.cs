@@ -103,6 +103,11 @@ namespace RalteTec.GeoMap
             double scale = (deviceRect.XMax - deviceRect.XMin) / (shown.XMax - shown.XMin);
             wx = deviceRect.XMin + (lx - shown.XMin) * scale;
             wy = deviceRect.YMin + (shown.YMax - ly) * scale;
+            // A point got from a pixel gives that pixel back exactly, not one rounded a hair away from it.
+            double px = Math.Round(wx), py = Math.Round(wy), bx = 0, by = 0;
+            WpToLp(px, py, ref bx, ref by);
+            wx = bx == lx ? px : wx;
+            wy = by == ly ? py : wy;
             return true;
         }
 
