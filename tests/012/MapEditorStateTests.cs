@@ -136,14 +136,17 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
-        public void ModifyElementParams_OnAMapOfPointLineAndRegionLayers_ValuesChangedInTheGridOnTheLayer_ReachTheSelectedPointLineAndRegion()
+        public void ModifyElementParams_OnAMapOfPointLineRegionAndAnnotationLayers_ValuesChangedInTheGridOnTheLayer_ReachTheSelectedFeatures()
         {
             SFeatureCls points = NewClass(GeomType.Point, new Dot(30, 30));
             SFeatureCls lines = NewClass(GeomType.Line, Line(10, 60, 80, 70));
             SFeatureCls regions = NewClass(GeomType.Region, Box(10, 10, 30, 30));
             VectorLayer pointLayer = Layer(points, "pnts", LayerState.Editable), lineLayer = Layer(lines, "lines", LayerState.Editable);
             VectorLayer regionLayer = Layer(regions, "regs", LayerState.Editable);
-            MapControl control = OpenMap(pointLayer, lineLayer, regionLayer);
+            AnnotationCls anns;
+            VectorLayer annLayer = AnnLayer(out anns);
+            anns.Append(new TextAnno { AnchorDot = new Dot(50, 50), Text = "Granite" }, null, new TextAnnInfo { Height = 2 });
+            MapControl control = OpenMap(pointLayer, lineLayer, regionLayer, annLayer);
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
             Action<MapLayer, string, object> change = (layer, property, value) =>
             {
@@ -173,10 +176,14 @@ namespace RalteTec.Tests.MapEditor
             change(lineLayer, "Color", 6);
             change(regionLayer, "SymbolNo", 4);
             change(regionLayer, "FillColor", 9);
+            change(annLayer, "Height", 4f);
+            change(annLayer, "Color", 3);
             Assert.Equal(new[] { 7f, 9f }, new[] { ((PntInfo)points.GetInfo(1)).Height, ((PntInfo)points.GetInfo(1)).Width });
             Assert.Equal(5, ((PntInfo)points.GetInfo(1)).OutClr[0]);
             Assert.Equal(new[] { 12, 3, 6 }, new[] { ((LinInfo)lines.GetInfo(1)).LinStyID, ((LinInfo)lines.GetInfo(1)).LibID, ((LinInfo)lines.GetInfo(1)).OutClr[0] });
             Assert.Equal(new[] { 4, 9 }, new[] { ((RegInfo)regions.GetInfo(1)).PatID, ((RegInfo)regions.GetInfo(1)).FillClr });
+            TextAnnInfo annInfo = (TextAnnInfo)((TextAnno)anns.GetGeometry(1)).GetAnnInfo();
+            Assert.Equal(new object[] { 4f, 3 }, new object[] { annInfo.Height, annInfo.Color });
         }
 
         [Fact]

@@ -9,16 +9,16 @@ namespace RalteTec.UI.Controls
         public ZhAnnInfoProperty(VectorLayer vLayer, TextAnnInfo textAnnInfo)
             : base(vLayer, textAnnInfo ?? new TextAnnInfo())
         {
-            String_AnnItemParam = new ZhGeomInfo(GeoInfo);
+            String_AnnItemParam = new ZhAnnInfo((TextAnnInfo)GeoInfo);
         }
 
         public ZhAnnInfoProperty(System.Guid sysLibGuid, TextAnnInfo textAnnInfo)
             : base(sysLibGuid, textAnnInfo ?? new TextAnnInfo())
         {
-            String_AnnItemParam = new ZhGeomInfo(GeoInfo);
+            String_AnnItemParam = new ZhAnnInfo((TextAnnInfo)GeoInfo);
         }
 
         [ZhDisplayName("String_AnnItemParam")]
-        public ZhGeomInfo String_AnnItemParam { get; private set; }
+        public ZhAnnInfo String_AnnItemParam { get; private set; }
     }
 }
