@@ -1,12 +1,15 @@
 using System;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
+using RalteTec.GeoMap.EditUtility;
+using RalteTec.MapEditor.Plugin.Properties;
 
 namespace RalteTec.MapEditor
 {
     /// <summary>
-    /// 量算结果对话框: the length of the measured polyline, or the area and perimeter of the polygon it closes,
-    /// in the units of the map's reference.
+    /// 量算结果对话框: the length of the measured polyline, or the area and perimeter of the polygon it closes, in the units
+    /// of the map's reference; on a geographic reference in metres and square metres on the ground (the geodesics between
+    /// the points, and the area inside the edges as drawn, on the reference's ellipsoid).
     /// </summary>
     public class MeasureDisOrAreaForm : DevExpress.XtraEditors.XtraForm
     {
@@ -20,6 +23,7 @@ namespace RalteTec.MapEditor
         public MeasureDisOrAreaForm(SRefData sRefData, SRefData sRefData2, Dots dots, bool isArea)
         {
             InitializeComponent();
+            bool ground = sRefData != null && sRefData.Type == SRefType.SRT_Geograph;
             double length = 0;
             double area = 0;
             int n = dots == null ? 0 : dots.Count;
@@ -28,13 +32,14 @@ namespace RalteTec.MapEditor
                 Dot a = dots.GetItem(i);
                 Dot b = dots.GetItem((i + 1) % n);
                 if (i + 1 < n || isArea)
-                    length += Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+                    length += ground ? GisMath.GetGeodesicDistance(sRefData, a, b) : Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
                 area += a.X * b.Y - b.X * a.Y;
             }
             Length = length;
-            Area = isArea ? Math.Abs(area) / 2 : 0;
-            textEdit_Length.Text = Length.ToString("0.######");
-            textEdit_Area.Text = Area.ToString("0.######");
+            Area = !isArea ? 0 : ground ? GisMath.GetEllipsoidArea(sRefData, dots) : Math.Abs(area) / 2;
+            bool metres = ground || sRefData != null && sRefData.Unit == SRefLenUnit.SRLU_Meter;
+            textEdit_Length.Text = Length.ToString("0.######") + (metres ? Resources.String_Meter : "");
+            textEdit_Area.Text = Area.ToString("0.######") + (metres ? Resources.String_SquareMeter : "");
             labelControl_Length.Text = isArea ? "周长:" : "长度:";
             labelControl_Area.Visible = isArea;
             textEdit_Area.Visible = isArea;

@@ -381,17 +381,55 @@ namespace RalteTec.Tests.MapEditor
         }
 
 
+        /// <summary>A line class of the reference named, its map shown looking at the range.</summary>
+        private static MapControl OpenMapOf(string sref, Rect view)
+        {
+            SFeatureCls cls = NewClass(GeomType.Line);
+            cls.SrID = cls.GDataBase.SpatialRefMng.GetID(sref);
+            MapControl control = OpenMap(Layer(cls, "lines"));
+            TestHost.Ui(() => control.JumpTo(view));
+            return control;
+        }
+
+        /// <summary>Measures with the command by clicks at the points and a right click: the length's and the area's texts.</summary>
+        private static string[] Measure<T>(MapControl control, params double[] xy) where T : class, ICommand
+        {
+            Run<T>();
+            string[] texts = null;
+            TestHost.OnDialog<MeasureDisOrAreaForm>(form =>
+            {
+                texts = new[] { "textEdit_Length", "textEdit_Area" }.Select(n => TestHost.Field<Control>(form, n).Text).ToArray();
+                form.Close();
+            });
+            for (int i = 0; i < xy.Length; i += 2)
+                ClickMap(control, xy[i], xy[i + 1]);
+            ClickMap(control, xy[xy.Length - 2], xy[xy.Length - 1], MouseButtons.Right);
+            return texts;
+        }
+
         [Fact]
         public void DisMeasure_ClicksThenRightClick_ShowTheLength()
         {
-            MapControl control = OpenMap(Layer(NewClass(GeomType.Line), "lines"));
-            Run<DisMeasure>();
-            double length = -1;
-            TestHost.OnDialog<MeasureDisOrAreaForm>(form => { length = form.Length; form.Close(); });
-            ClickMap(control, 10, 10);
-            ClickMap(control, 40, 50);
-            ClickMap(control, 40, 50, MouseButtons.Right);
-            Assert.InRange(length, 49, 51);
+            MapControl control = OpenMapOf("高斯大地坐标系_西安80_39带3_北", new Rect(0, 0, 100, 100));
+            string text = Measure<DisMeasure>(control, 10, 10, 40, 50)[0];
+            Assert.EndsWith(" m", text);
+            Assert.InRange(double.Parse(text.Replace(" m", "")), 49, 51);
+        }
+
+        // On a map in degrees: the geodesics on the ground, 1927.3 km along 30° N from 100° to 120° E and 2220.7 km up 120° E
+        // to 50° N (2782.7 km back), and the 1977428 km² between the three edges as drawn (Xi'an 1980 ellipsoid); a click lands
+        // within half a pixel of its point, some 0.08°, so the lengths are taken to 2% and the area to 4%.
+        [Fact]
+        public void MeasureOnAGeographicMap_GivesMetresAndSquareMetresOnTheGround()
+        {
+            MapControl control = OpenMapOf("地理坐标系(西安)_度", new Rect(99, 29, 121, 51));
+            string length = Measure<DisMeasure>(control, 100, 30, 120, 30, 120, 50)[0];
+            string[] area = Measure<MeasureArea>(control, 100, 30, 120, 30, 120, 50);
+            Assert.EndsWith(" m", length);
+            Assert.InRange(double.Parse(length.Replace(" m", "")), 4147990 * 0.98, 4147990 * 1.02);
+            Assert.InRange(double.Parse(area[0].Replace(" m", "")), 6930648 * 0.98, 6930648 * 1.02);
+            Assert.EndsWith(" m²", area[1]);
+            Assert.InRange(double.Parse(area[1].Replace(" m²", "")), 1977428e6 * 0.96, 1977428e6 * 1.04);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's GIS arithmetic helpers: plane geometry on points and polylines (angles in radians).
+// Stand-in for the GIS SDK's GIS arithmetic helpers: plane geometry on points and polylines (angles in radians), and the
+// length and area on the ground of points of a geographic reference, on its ellipsoid.
 using System;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.SpatialRef;
@@ -12,6 +13,55 @@ namespace RalteTec.GeoMap.EditUtility
         {
             const double equatorRadius = 6378137.0;
             return 2 * System.Math.PI * equatorRadius / 360.0;
+        }
+
+        /// <summary>Metres on the ground between two points of a geographic reference (in its angle unit): the geodesic on its
+        /// ellipsoid, by Vincenty's inverse formula.</summary>
+        public static double GetGeodesicDistance(SRefData sref, Dot p1, Dot p2)
+        {
+            double[] e = SRefUnitScale.Ellipsoid(sref.Spheroid);
+            double k = SRefUnitScale.Factor(sref.AngUnit) * Math.PI / 180, f = e[1], b = e[0] * (1 - f), l = (p2.X - p1.X) * k, lambda = l;
+            double u1 = Math.Atan((1 - f) * Math.Tan(p1.Y * k)), u2 = Math.Atan((1 - f) * Math.Tan(p2.Y * k));
+            double sinS = 0, cosS = 1, sigma = 0, cos2A = 1, cos2M = 0;
+            for (int i = 0; i < 200; i++)
+            {
+                sinS = Math.Sqrt(Math.Pow(Math.Cos(u2) * Math.Sin(lambda), 2) + Math.Pow(Math.Cos(u1) * Math.Sin(u2) - Math.Sin(u1) * Math.Cos(u2) * Math.Cos(lambda), 2));
+                if (sinS == 0)
+                    return 0;
+                cosS = Math.Sin(u1) * Math.Sin(u2) + Math.Cos(u1) * Math.Cos(u2) * Math.Cos(lambda);
+                sigma = Math.Atan2(sinS, cosS);
+                double sinA = Math.Cos(u1) * Math.Cos(u2) * Math.Sin(lambda) / sinS;
+                cos2A = 1 - sinA * sinA;
+                cos2M = cos2A == 0 ? 0 : cosS - 2 * Math.Sin(u1) * Math.Sin(u2) / cos2A;
+                double c = f / 16 * cos2A * (4 + f * (4 - 3 * cos2A)), last = lambda;
+                lambda = l + (1 - c) * f * sinA * (sigma + c * sinS * (cos2M + c * cosS * (2 * cos2M * cos2M - 1)));
+                if (Math.Abs(lambda - last) < 1e-13)
+                    break;
+            }
+            double uu = cos2A * (e[0] * e[0] - b * b) / (b * b);
+            double aa = 1 + uu / 16384 * (4096 + uu * (-768 + uu * (320 - 175 * uu))), bb = uu / 1024 * (256 + uu * (-128 + uu * (74 - 47 * uu)));
+            double ds = bb * sinS * (cos2M + bb / 4 * (cosS * (2 * cos2M * cos2M - 1) - bb / 6 * cos2M * (4 * sinS * sinS - 3) * (4 * cos2M * cos2M - 3)));
+            return b * aa * (sigma - ds);
+        }
+
+        /// <summary>Square metres on the ground inside a ring of points of a geographic reference (in its angle unit), its edges
+        /// straight in longitude and latitude as the map draws them: the ring in the cylindrical equal-area projection of the
+        /// reference's ellipsoid (x = a * longitude, y = a * q(latitude) / 2), each edge integrated by Simpson's rule.</summary>
+        public static double GetEllipsoidArea(SRefData sref, Dots ring)
+        {
+            double[] el = SRefUnitScale.Ellipsoid(sref.Spheroid);
+            double k = SRefUnitScale.Factor(sref.AngUnit) * Math.PI / 180, e2 = 2 * el[1] - el[1] * el[1], e = Math.Sqrt(e2), sum = 0;
+            Func<double, double> q = lat => (1 - e2) * (Math.Sin(lat) / (1 - e2 * Math.Sin(lat) * Math.Sin(lat)) - Math.Log((1 - e * Math.Sin(lat)) / (1 + e * Math.Sin(lat))) / (2 * e));
+            int n = ring == null ? 0 : ring.Count;
+            for (int i = 0; i < n; i++)
+            {
+                Dot p1 = ring.GetItem(i), p2 = ring.GetItem((i + 1) % n);
+                double mean = 0;
+                for (int j = 0; j <= 16; j++)
+                    mean += (j == 0 || j == 16 ? 1 : j % 2 == 1 ? 4 : 2) * q((p1.Y + (p2.Y - p1.Y) * j / 16) * k) / 48;
+                sum += (p2.X - p1.X) * k * mean;
+            }
+            return Math.Abs(sum) * el[0] * el[0] / 2;
         }
 
         /// <summary>The number of crossings between non-adjacent segments of the polyline; each crossing point is kept in crossStruct (one per segment index).</summary>

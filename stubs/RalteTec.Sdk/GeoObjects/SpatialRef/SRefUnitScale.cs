@@ -9,7 +9,7 @@ namespace RalteTec.GeoObjects.SpatialRef
     internal static class SRefUnitScale
     {
         /// <summary>Metres (linear units) or degrees (angular units) per unit.</summary>
-        private static double Factor(SRefLenUnit unit)
+        internal static double Factor(SRefLenUnit unit)
         {
             switch (unit)
             {
@@ -72,7 +72,7 @@ namespace RalteTec.GeoObjects.SpatialRef
         }
 
         /// <summary>The semi-major axis (metres) and flattening of an ellipsoid kind.</summary>
-        private static double[] Ellipsoid(SRefEPType kind)
+        internal static double[] Ellipsoid(SRefEPType kind)
         {
             switch (kind)
             {
