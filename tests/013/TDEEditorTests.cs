@@ -962,6 +962,43 @@ namespace RalteTec.Tests.TDEEditor
             Assert.True(z > 90, text);
         }
 
+        // A raster class of the catalog dropped on a scene in the workspace tree is the scene's terrain, kept over Save and Open: a
+        // ramp rising 1 in 1 eastwards (x + 78 at each cell centre) gives its height, slope 45 and aspect 270 where the query clicks.
+        [Fact]
+        public void RasterClassDroppedOnTheSceneInTheTree_IsItsTerrain_KeptOverSaveAndOpen()
+        {
+            string grid = TempFile("ramp.asc");
+            File.WriteAllText(grid, "ncols 40\nnrows 30\nxllcorner -80\nyllcorner -60\ncellsize 4\n"
+                + string.Concat(Enumerable.Repeat(string.Join(" ", Enumerable.Range(0, 40).Select(c => c * 4)) + "\n", 30)));
+            DataBase db = TestHost.NewDb("t67");
+            string url = db.URL + "/ras/" + Path.GetFileNameWithoutExtension(grid);
+            TestHost.OnFileDialog(grid);
+            Assert.True((bool)TestHost.Ui(() => new RalteTec.DataConvert.ImExportFunction().Invoke(App, "DataImport \"Grid|*.asc\" \"" + db.URL + "/ras/*\" \"True\"")));
+            SceneControl control = OpenScene();
+            Scene scene = TestHost.Ui(() => App.Document.GetScenes().GetScene(0));
+            RalteTec.Desktop.UI.Controls.WorkSpaceTree tree = RalteTec.WorkSpace.WorkSpacePanel.Tree;
+            TestHost.Ui(() =>
+            {
+                tree.FocusedNode = tree.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n.Tag == scene);
+                Rectangle node = ((TreeView)tree).SelectedNode.Bounds;
+                Point at = tree.PointToScreen(new Point(node.X + 2, node.Y + node.Height / 2));
+                TestHost.Call(tree, "OnDragDrop", new DragEventArgs(new DataObject(url), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+            });
+            Assert.IsType<TerrainLayer>(TestHost.Ui(() => scene.GetLayer(0)));
+            TestHost.Click<SingleDotInfoQuery>();
+            Dot3D clicked = ClickPoints(control, false, 20, 10)[0];
+            Assert.InRange(Number(ResultText(control), "Z "), clicked.X + 78 - 0.006, clicked.X + 78 + 0.006);
+            Assert.Contains("slope 45  aspect 270", ResultText(control));
+            string path = TempFile(".mapx");
+            TestHost.Ui(() => App.Document.SaveAs(path));
+            TestHost.Click<RalteTec.WorkSpace.Plugin.CmdClose>();
+            TestHost.OnFileDialog(path);
+            TestHost.Click<RalteTec.WorkSpace.Plugin.CmdOpen>();
+            G3DLayer read = TestHost.Ui(() => App.Document.GetScenes().GetScene(0).GetLayer(0));
+            Rect3D extent = TestHost.Ui(() => Assert.IsType<TerrainLayer>(read).GetExtent());
+            Assert.Equal(new[] { -80.0, -60, 0, 80, 60, 156 }, new[] { extent.XMin, extent.YMin, extent.ZMin, extent.XMax, extent.YMax, extent.ZMax });
+        }
+
         [Theory]
         [InlineData(new[] { -90, 0, 90, 0 }, "The two points do not see each other")]
         [InlineData(new[] { -90, -90, -90, 90 }, "The two points see each other")]

@@ -46,6 +46,7 @@ namespace RalteTec.Scene3D
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             BackColor = Color.FromArgb(32, 40, 56);
             ForeColor = Color.White;
+            AllowDrop = true;
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -606,6 +607,21 @@ namespace RalteTec.Scene3D
                 dragging = false;
                 SetView(centerX, centerY, centerZ, viewWidth);
             }
+        }
+
+        // Class URLs dragged from the catalog (joined with ';') become layers of the scene shown, as on the scene in the workspace tree.
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            e.Effect = e.Data.GetDataPresent(typeof(string)) && GetScene() != null ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            foreach (string url in ((string)e.Data.GetData(typeof(string))).Split(';'))
+                RalteTec.Desktop.UI.Controls.WorkSpaceTree.AddClassLayer(GetScene(), url);
+            Invalidate();
         }
 
         // A plug-in's 3D tool gets double clicks through the control's MouseDoubleClick event, which it hooks itself;

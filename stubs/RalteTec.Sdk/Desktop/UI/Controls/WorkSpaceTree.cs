@@ -566,8 +566,9 @@ namespace RalteTec.Desktop.UI.Controls
         }
 
         /// <summary>Adds a layer on the class the URL names to a map, scene or group layer: in a map a vector or annotation layer
-        /// (or a raster layer on a raster dataset), in a scene a 3D vector layer on a point, line or region class and a model
-        /// layer on a surface or body class; false (nothing added) when the URL names no class.</summary>
+        /// (or a raster layer on a raster dataset), in a scene a 3D vector layer on a point, line or region class, a model
+        /// layer on a surface or body class and a terrain layer on a raster dataset (its grid the heights); false (nothing added)
+        /// when the URL names no class.</summary>
         public static bool AddClassLayer(DocumentItem target, string url)
         {
             RalteTec.GeoDataBase.XClsType type = GetTypeFromUrl(url);
@@ -582,13 +583,14 @@ namespace RalteTec.Desktop.UI.Controls
                 }
                 return layer != null && (target is Map ? ((Map)target).Append(layer) : ((GroupLayer)target).Append(layer)) >= 0;
             }
-            var sfcls = type == RalteTec.GeoDataBase.XClsType.SFeatureCls ? SceneData.Open(url) as RalteTec.GeoDataBase.SFeatureCls : null;
-            if (sfcls == null)
+            RalteTec.GeoDataBase.IBasCls cls = type == RalteTec.GeoDataBase.XClsType.SFeatureCls || type == RalteTec.GeoDataBase.XClsType.RasterDataset ? SceneData.Open(url) : null;
+            var sfcls = cls as RalteTec.GeoDataBase.SFeatureCls;
+            if (cls == null)
                 return false;
-            G3DLayer layer3D = sfcls.GeomType == RalteTec.GeoObjects.GeomType.Surface || sfcls.GeomType == RalteTec.GeoObjects.GeomType.Entity ? new ModelLayer() : new Vector3DLayer();
+            G3DLayer layer3D = sfcls == null ? new TerrainLayer() : sfcls.GeomType == RalteTec.GeoObjects.GeomType.Surface || sfcls.GeomType == RalteTec.GeoObjects.GeomType.Entity ? (G3DLayer)new ModelLayer() : new Vector3DLayer();
             layer3D.URL = url;
-            layer3D.Name = sfcls.ClsName;
-            layer3D.AttachData(sfcls);
+            layer3D.Name = cls.ClsName;
+            layer3D.AttachData(cls);
             return (target is Scene ? ((Scene)target).Append(layer3D) : ((Group3DLayer)target).Append(layer3D)) >= 0;
         }
 
