@@ -145,7 +145,7 @@ namespace RalteTec.Tests.MapEditor
             VectorLayer regionLayer = Layer(regions, "regs", LayerState.Editable);
             AnnotationCls anns;
             VectorLayer annLayer = AnnLayer(out anns);
-            anns.Append(new TextAnno { AnchorDot = new Dot(50, 50), Text = "Granite" }, null, new TextAnnInfo { Height = 2 });
+            anns.Append(new TextAnno { AnchorDot = new Dot(50, 50), Text = "Granite", AnnInfo = new TextAnnInfo { Height = 2 } }, null, null);
             MapControl control = OpenMap(pointLayer, lineLayer, regionLayer, annLayer);
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
             Action<MapLayer, string, object> change = (layer, property, value) =>

@@ -210,9 +210,10 @@ namespace RalteTec.GeoDataBase
             }
         }
 
+        /// <summary>Appends an annotation; one given no info is stored with the text info it carries.</summary>
         public long Append(IGeometry geometry, Record att, GeomInfo info)
         {
-            return core.Append(geometry, att, info);
+            return core.Append(geometry, att, info ?? (geometry is TextAnno ? ((TextAnno)geometry).AnnInfo : null));
         }
 
         public bool Update(long id, IGeometry geometry, Record att, GeomInfo info)
