@@ -793,5 +793,60 @@ namespace RalteTec.Tests.MapEditor
                 });
             }
         }
+
+        /// <summary>Types the texts into the dialog's boxes one after another, each box's text first selected (as Ctrl+A does) and Tab
+        /// pressed after it, Tab handed to the focused control as the message loop hands it before the window gets it.</summary>
+        private static void TypeBoxes(Form form, params string[] texts)
+        {
+            foreach (string text in texts)
+            {
+                TestHost.Ui(() => TestHost.Descendants(form).OfType<TextBoxBase>().Single(c => c.Focused).SelectAll());
+                TestHost.Type(form, text);
+                TestHost.Ui(() =>
+                {
+                    Control focused = TestHost.Descendants(form).First(c => c.Focused);
+                    Message tab = Message.Create(focused.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                    focused.PreProcessMessage(ref tab);
+                });
+            }
+        }
+
+        // Rotate polygon, key A: the angle and the centre typed into the dialog, Tab from box to box, turn the selected region by
+        // that angle about that centre.
+        [Fact]
+        public void RotatePolygon_KeyA_TurnsTheRegionByTheAngleAboutTheCentreTypedInTheDialog()
+        {
+            SFeatureCls regions = M.NewClass(GeomType.Region, M.Box(20, 20, 40, 40));
+            MapControl control = M.OpenMap(M.Layer(regions, "regs"));
+            M.Run<RotateFeature>();
+            M.DragMap(control, 10, 10, 50, 50);
+            TestHost.OnForm("RevolveLineParamForm", form =>
+            {
+                TypeBoxes(form, "90", "40", "40");
+                TestHost.Find<SimpleButton>(form, "OKButton").PerformClick();
+            });
+            M.Mouse(control, "OnMouseMove", 50, 50, MouseButtons.None);
+            TestHost.Type(TestHost.App, "a");
+            Assert.Equal(new[] { 60.0, 20, 60, 40, 40, 40, 40, 20, 60, 20 }, M.Vertices(regions, 1).SelectMany(d => new[] { Math.Round(d.X, 9), Math.Round(d.Y, 9) }));
+        }
+
+        // Parallelogram region, key A: three points typed into the dialog, Tab from box to box, and its fourth-point button store the
+        // parallelogram of the three points and the fourth it computes.
+        [Fact]
+        public void ParallelogramRegion_KeyA_StoresTheParallelogramOfTheThreeTypedPoints()
+        {
+            SFeatureCls regions = M.NewClass(GeomType.Region);
+            MapControl control = M.OpenMap(M.Layer(regions, "regs"));
+            M.Run<InputParallelogramReg>();
+            TestHost.OnForm("InputParalleDotForm", form =>
+            {
+                TypeBoxes(form, "20", "20", "60", "20", "70", "50");
+                TestHost.Find<SimpleButton>(form, "btnLastDot").PerformClick();
+                TestHost.Find<SimpleButton>(form, "btnOK").PerformClick();
+            });
+            M.Mouse(control, "OnMouseMove", 50, 50, MouseButtons.None);
+            TestHost.Type(TestHost.App, "a");
+            Assert.Equal(new[] { 20.0, 20, 60, 20, 70, 50, 30, 50, 20, 20 }, M.Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }));
+        }
     }
 }

@@ -121,8 +121,8 @@ namespace RalteTec.Tests
             Assert.True(TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop").Controls[0] is BarPropUserControl));
         }
 
-        // A dot-density theme, focused under its layer in the workspace tree, opens in the dock with its dot value; a
-        // value edited there is written to the theme.
+        // A dot-density theme, focused under its layer in the workspace tree, opens in the dock with its layer, type and dot
+        // value apart from one another; a value edited there is written to the theme.
         [Fact]
         public void CreateTheme_DotDensity_TheDockShowsAndEditsItsDotValue()
         {
@@ -130,7 +130,13 @@ namespace RalteTec.Tests
             M.OpenMap(layer);
             var theme = (DotDensityTheme)Create(layer, 3, 1);
             ThemesUI ui = Focus(layer, theme);
-            var spin = TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.SpinEdit>(TestHost.Field<DotDensityThemeUI>(ui, "dotDsyTHUI"), "spinEdit_DotValue"));
+            DotDensityThemeUI panel = TestHost.Ui(() => TestHost.Field<DotDensityThemeUI>(ui, "dotDsyTHUI"));
+            var overlaps = TestHost.Ui(() => (from parent in TestHost.Descendants(panel) where !(parent is DevExpress.XtraEditors.BaseEdit)
+                let shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList()
+                from a in shown from b in shown where string.CompareOrdinal(a.Name, b.Name) < 0 && a.Bounds.IntersectsWith(b.Bounds)
+                select a.Name + " overlaps " + b.Name).ToList());
+            Assert.Empty(overlaps);
+            var spin = TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.SpinEdit>(panel, "spinEdit_DotValue"));
             Assert.Equal(Convert.ToDecimal(theme.Value), TestHost.Ui(() => spin.Value));
             TestHost.Ui(() => spin.Value = 7);
             Assert.Equal(7.0, Convert.ToDouble(theme.Value));
