@@ -794,13 +794,13 @@ namespace RalteTec.Tests.MapEditor
             }
         }
 
-        /// <summary>Types the texts into the dialog's boxes one after another, each box's text first selected (as Ctrl+A does) and Tab
-        /// pressed after it, Tab handed to the focused control as the message loop hands it before the window gets it.</summary>
+        /// <summary>Types the texts into the dialog's boxes one after another, as a user types over the text a box shows when the
+        /// keyboard brings it the focus, and Tab pressed after each, Tab handed to the focused control as the message loop hands it
+        /// before the window gets it.</summary>
         private static void TypeBoxes(Form form, params string[] texts)
         {
             foreach (string text in texts)
             {
-                TestHost.Ui(() => TestHost.Descendants(form).OfType<TextBoxBase>().Single(c => c.Focused).SelectAll());
                 TestHost.Type(form, text);
                 TestHost.Ui(() =>
                 {

@@ -33,6 +33,17 @@ namespace DevExpress.XtraEditors
                 Inner.Dock = DockStyle.Fill;
                 Controls.Add(Inner);
                 Forward(Inner);
+                // Tab and Shift+Tab go straight to the inner control: the editor, when Shift+Tab from the inner control gave it the
+                // focus, handed it back to the inner control, so Shift+Tab never left the editor.
+                SetStyle(ControlStyles.Selectable, false);
+                // Focus that comes by the keyboard (Tab, Shift+Tab, the form opening on the editor), not by a click, selects
+                // the whole text, so what is typed replaces it.
+                Inner.GotFocus += (s, e) =>
+                {
+                    if (MouseButtons != MouseButtons.None) return;
+                    (Inner as TextBoxBase)?.SelectAll();
+                    (Inner as UpDownBase)?.Select(0, Inner.Text.Length);
+                };
             }
             Size = new Size(100, 20);
             OnPropertiesChanged();
