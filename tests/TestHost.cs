@@ -285,9 +285,16 @@ namespace RalteTec.Tests
         /// comes; it ends Mono's drag loop.</summary>
         public static void Release(Control control, Point at = default(Point))
         {
+            Post(control, 0x202, IntPtr.Zero, (IntPtr)(at.Y << 16 | at.X));
+        }
+
+        /// <summary>Posts a window message (a key, a mouse button) to the control's thread, as the X server's events come: Mono's
+        /// message loop hands it on (a drop-down holding the keyboard takes the keys, a key the form handles goes to it).</summary>
+        public static void Post(Control control, int message, IntPtr wParam, IntPtr lParam)
+        {
             var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
                 .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
-            control.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { control.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x202), IntPtr.Zero, (IntPtr)(at.Y << 16 | at.X) })));
+            control.Invoke((MethodInvoker)(() => post.Invoke(null, new object[] { control.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, message), wParam, lParam })));
         }
 
         /// <summary>Waits (up to 10 s) until the condition, read on the calling thread, holds.</summary>

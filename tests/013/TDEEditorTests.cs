@@ -1033,12 +1033,24 @@ namespace RalteTec.Tests.TDEEditor
         public void Flood_ToTheHeightGiven_CoversTheLowGroundOfTheRegion_InTheColourPicked()
         {
             SceneControl control = OpenScene(Hill());
-            OpenForm<FloodAnalyze>("FloodAnalyzeForm", f =>
+            Form form = null;
+            OpenForm<FloodAnalyze>("FloodAnalyzeForm", f => form = f);
+            // The water level is typed through the keyboard straight after the colour is picked, its box holding the focus (its
+            // text selected, as Ctrl+A does).
+            var level = TestHost.Ui(() => TestHost.Find<DevExpress.XtraEditors.SpinEdit>(form, "spinEdit_Height"));
+            TestHost.Ui(() => level.Focus());
+            TestHost.Ui(() =>
             {
-                SetValue(f, "spinEdit_Height", 50m);
-                TestHost.PickColor(TestHost.Find<RalteTec.Desktop.UI.Controls.ColorSelectComboBox>(f, "colorSelectComboBox1"), 2);
-                Press(f, "simpleButton_SelAnalyzeArea");
+                NumericUpDown box = level.Controls.OfType<NumericUpDown>().Single();
+                box.Select(0, box.Text.Length);
             });
+            TestHost.PickColor(TestHost.Ui(() => TestHost.Find<RalteTec.Desktop.UI.Controls.ColorSelectComboBox>(form, "colorSelectComboBox1")), 2);
+            Control focused = TestHost.Ui(() => TestHost.Descendants(form).First(c => c.Focused));
+            foreach (char key in "50\t")
+                TestHost.Post(focused, 0x100, (IntPtr)key, IntPtr.Zero);
+            Assert.True(WaitFor(() => !level.ContainsFocus), TestHost.Ui(() => level.Text));
+            Assert.Equal(50m, TestHost.Ui(() => level.Value));
+            TestHost.Ui(() => Press(form, "simpleButton_SelAnalyzeArea"));
             ClickPoints(control, true, -60, -60, 60, -60, 60, 60, -60, 60);
             double area = Number(ResultText(control), "Flooded area:");
             Assert.True(area > 0 && area < 14400, ResultText(control));

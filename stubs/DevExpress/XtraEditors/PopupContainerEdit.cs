@@ -8,7 +8,7 @@ namespace DevExpress.XtraEditors
 {
     public class PopupContainerEdit : ButtonEdit
     {
-        ToolStripDropDown dropDown;
+        PopupDropDown dropDown;
 
         public PopupContainerEdit() { }
         internal PopupContainerEdit(RepositoryItem item) : base(item) { }
@@ -39,7 +39,7 @@ namespace DevExpress.XtraEditors
             popup.OwnerEdit = this;
             popup.Parent?.Controls.Remove(popup);
             popup.Visible = true;
-            dropDown = new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick };
+            dropDown = new PopupDropDown { AutoClose = Properties.CloseOnOuterMouseClick };
             dropDown.Items.Add(new ToolStripControlHost(popup) { AutoSize = false, Size = popup.Size });
             dropDown.Closed += (s, e) =>
             {
@@ -50,6 +50,17 @@ namespace DevExpress.XtraEditors
             dropDown.Show(this, 0, Height);
         }
 
-        public void ClosePopup() { dropDown?.Close(); }
+        public void ClosePopup() { dropDown?.Dismiss(); }
+
+        // Mono's drop-down, once shown, takes every key until it is dismissed (as by Escape or a click outside it): Close alone
+        // left it the keyboard's, hidden. Dismissed, the keys go back to the form that holds the box.
+        class PopupDropDown : ToolStripDropDown
+        {
+            internal void Dismiss()
+            {
+                ProcessDialogKey(Keys.Escape);
+                Close();
+            }
+        }
     }
 }
