@@ -17,6 +17,33 @@ namespace RalteTec.Tests.MapEditor
 {
     public class MapEditorSketchTests
     {
+        // Input point with chosen parameters opens the graphic parameter dialog at the first click; the point is stored with the
+        // symbol number typed into its grid (the row clicked, its text selected as Ctrl+A does, then OK clicked).
+        [Fact]
+        public void InputPointWithChosenParameters_TheClickOpensTheParameterDialog_ThePointTakesWhatIsTyped()
+        {
+            var points = NewClass(GeomType.Point);
+            MapControl control = OpenMap(Layer(points, "pnts"));
+            bool shown = false;
+            TestHost.OnDialog<RalteTec.Desktop.UI.Controls.EditGraphParam>(f =>
+            {
+                shown = true;
+                PropertyGrid grid = TestHost.Descendants(f).OfType<PropertyGrid>().Single();
+                grid.SelectedGridItem = grid.SelectedGridItem.Parent.GridItems.Cast<GridItem>().Single(item => item.Label == "SymID");
+                TextBox box = TestHost.Descendants(grid).OfType<TextBox>().Single(c => c.Visible);
+                box.Focus();
+                box.SelectAll();
+                TestHost.Type(f, "7");
+                Button ok = TestHost.Descendants(f).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK);
+                TestHost.Post(ok, 0x201, (IntPtr)1, (IntPtr)(5 << 16 | 5));
+                TestHost.Post(ok, 0x202, IntPtr.Zero, (IntPtr)(5 << 16 | 5));
+            });
+            Run<InputPntParam>();
+            ClickMap(control, 30, 40);
+            Assert.True(shown);
+            Assert.Equal(7, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)points.GetInfo(Ids(points).Single())).SymID));
+        }
+
         [Fact]
         public void EllipseRegionLeftUnfinished_IsNotSavedByTheNextPointAndLineInput()
         {

@@ -65,12 +65,15 @@ namespace RalteTec.GeoMap.EditUtility
                 CopyProperties(def, geomInfo);
         }
 
-        /// <summary>The default info and attributes for the kind of the given info; false when none was set (the arguments stay).</summary>
+        /// <summary>The default info and attributes for the kind of the given info: until one is set, a new info's plain values
+        /// (the record stays); false for no info.</summary>
         public bool GetDefObjInfo(ref RalteTec.GeoObjects.Info.GeomInfo geominfo, ref RalteTec.GeoObjects.Att.Record attrec)
         {
             RalteTec.GeoObjects.Info.GeomInfo def;
-            if (geominfo == null || !defInfos.TryGetValue(geominfo.GetType(), out def))
+            if (geominfo == null)
                 return false;
+            if (!defInfos.TryGetValue(geominfo.GetType(), out def))
+                def = (RalteTec.GeoObjects.Info.GeomInfo)System.Activator.CreateInstance(geominfo.GetType());
             CopyProperties(def, geominfo);
             RalteTec.GeoObjects.Att.Record rec;
             if (defRecords.TryGetValue(geominfo.GetType(), out rec) && rec != null)
