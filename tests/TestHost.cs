@@ -266,7 +266,7 @@ namespace RalteTec.Tests
 
         /// <summary>Picks the library's colour of the number in a colour box with the mouse: opens its drop-down with its button and
         /// clicks where the drop-down shows that colour.</summary>
-        public static void PickColor(RalteTec.Desktop.UI.Controls.ColorSelectComboBox box, int colorNo)
+        public static void PickColor(DevExpress.XtraEditors.PopupContainerEdit box, int colorNo)
         {
             Ui(() =>
             {

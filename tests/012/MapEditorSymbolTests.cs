@@ -103,12 +103,15 @@ namespace RalteTec.Tests
                 TreeList tree = TestHost.Field<TreeList>(form, "treeList1");
                 Assert.Equal(2, TestHost.Ui(() => tree.Nodes.Count));
 
+                // The colour row's drop-down, a swatch picked with the mouse.
+                VGridControl grid = TestHost.Field<VGridControl>(form, "gridControl");
                 TestHost.Ui(() =>
                 {
                     tree.FocusedNode = tree.Nodes[0];
-                    VGridControl grid = TestHost.Field<VGridControl>(form, "gridControl");
-                    grid.SetCellValue(grid.Rows[2], 0, 12);
+                    grid.FocusedRow = grid.Rows[2];
+                    grid.ShowEditor();
                 });
+                TestHost.PickColor(TestHost.Ui(() => TestHost.Descendants(grid).OfType<PopupContainerEdit>().Single()), 12);
                 Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
             });
 

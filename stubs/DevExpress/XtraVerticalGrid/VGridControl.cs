@@ -82,7 +82,12 @@ namespace DevExpress.XtraVerticalGrid
 
         public VGridHitInfo CalcHitInfo(Point pt) { return new VGridHitInfo(RowAt(grid.HitTest(pt.X, pt.Y).RowIndex)); }
 
-        public void SetCellValue(BaseRow row, int recordIndex, object value) { Post(row, value); }
+        // A value set on the row being edited goes into its editor too, so closing the editor keeps it.
+        public void SetCellValue(BaseRow row, int recordIndex, object value)
+        {
+            if (editor != null && row == editedRow) RepositoryItem.SetEditValue(editor, value);
+            Post(row, value);
+        }
 
         public void BeginUpdate() { updating++; }
         public void EndUpdate() { if (--updating <= 0) { updating = 0; ShowRows(); } }
