@@ -271,6 +271,41 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal("Found 2 records that match the condition.", message);
         }
 
+        // Modify parameters by attribute: a function picked from the Function button's list is computed by the query test;
+        // a condition that cannot be computed says the query failed.
+        [Fact]
+        public void ModifyPrmByAtt_FunctionPickedFromItsList_QueryTestCountsWhatItComputes()
+        {
+            VectorLayer layer = M.Layer(Points(false, "b", "a", "b"), "pts");
+            M.OpenMap(layer);
+            var messages = new List<string>();
+            string condition = null;
+            TestHost.OnForm("UMParamByAttr", f =>
+            {
+                object query = TestHost.Field<object>(f, "query");
+                var button = TestHost.Field<DevExpress.XtraEditors.DropDownButton>(query, "dropDownButton_Function");
+                TestHost.Click(button, new System.Drawing.Point(button.Width - 4, button.Height / 2));
+                TreeView tree = TestHost.Field<TreeView>(query, "treeList1");
+                tree.Nodes[1].Expand();
+                System.Drawing.Rectangle at = tree.Nodes[1].Nodes.Cast<TreeNode>().First(n => n.Text == "Upper()").Bounds;
+                TestHost.Call(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, at.X + at.Width / 2, at.Y + at.Height / 2, 0));
+                var sql = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL");
+                sql.Text = sql.Text.Insert(sql.SelectionStart, "kind");
+                sql.Text += " = 'B'";
+                condition = sql.Text;
+                foreach (string filter in new[] { condition, "Sqrt(kind) > 1" })
+                {
+                    sql.Text = filter;
+                    TestHost.OnForm("MessageBoxForm", m => { messages.Add(TestHost.Field<string>(m, "msgbox_text")); m.Close(); });
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_QueryTest").PerformClick();
+                }
+                f.Close();
+            });
+            TestHost.ClickMenu("ModifyPrmByAtt", layer);
+            Assert.Equal("Upper(kind) = 'B'", condition);
+            Assert.Equal(new[] { "Found 2 records that match the condition.", "The query failed." }, messages);
+        }
+
         // Array copy: the selected point is copied into the rows and columns keyed into its dialog, at their spacing.
         [Fact]
         public void ArrayCopy_TwoRowsOfTwoColumns_CopiesThePointAtTheSpacings()

@@ -9,7 +9,7 @@ namespace DevExpress.XtraBars
 {
     public class PopupControlContainer : Panel, ISupportInitialize, IDXDropDownControl
     {
-        ToolStripDropDown dropDown;
+        DevExpress.XtraEditors.PopupContainerEdit.PopupDropDown dropDown;
 
         public PopupControlContainer() { Visible = false; }
         public PopupControlContainer(IContainer container) : this() { container?.Add(this); }
@@ -23,12 +23,13 @@ namespace DevExpress.XtraBars
             HidePopup();
             Parent?.Controls.Remove(this);
             Visible = true;
-            dropDown = new ToolStripDropDown();
+            dropDown = new DevExpress.XtraEditors.PopupContainerEdit.PopupDropDown();
             dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size });
             dropDown.Show(point);
         }
 
-        void HidePopup() { dropDown?.Close(); }
+        // Closed as Escape closes it, so the form takes the keys again.
+        void HidePopup() { dropDown?.Dismiss(); }
 
         void IDXDropDownControl.Show(IDXMenuManager manager, Control control, Point pos) { ShowPopup(control.PointToScreen(pos)); }
         void IDXDropDownControl.Hide() { HidePopup(); }

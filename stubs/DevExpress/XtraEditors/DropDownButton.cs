@@ -16,11 +16,20 @@ namespace DevExpress.XtraEditors
         void ShowDropDown() { DropDownControl?.Show(MenuManager, this, new Point(0, Height)); }
         public void HideDropDown() { DropDownControl?.Hide(); }
 
+        bool onArrow;
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            bool dropDown = e.Button == MouseButtons.Left && (!ShowArrowButton || e.X >= Width - ArrowWidth);
+            onArrow = dropDown && ShowArrowButton;
             base.OnMouseUp(e);
-            if (e.Button == MouseButtons.Left && (!ShowArrowButton || e.X >= Width - ArrowWidth)) ShowDropDown();
+            onArrow = false;
+            if (dropDown) ShowDropDown();
         }
+
+        // A release on the arrow only drops the popup down; the face clicks.
+        protected override void OnClick(System.EventArgs e) { if (!onArrow) base.OnClick(e); }
+        protected override void OnMouseClick(MouseEventArgs e) { if (!onArrow) base.OnMouseClick(e); }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -54,7 +54,7 @@ namespace DevExpress.XtraEditors
 
         // Mono's drop-down, once shown, takes every key until it is dismissed (as by Escape or a click outside it): Close alone
         // left it the keyboard's, hidden. Dismissed, the keys go back to the form that holds the box.
-        class PopupDropDown : ToolStripDropDown
+        internal class PopupDropDown : ToolStripDropDown
         {
             internal void Dismiss()
             {

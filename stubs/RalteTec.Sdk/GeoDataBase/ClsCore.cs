@@ -452,7 +452,117 @@ namespace RalteTec.GeoDataBase
                 }
                 table.Rows.Add(dr);
             }
-            return new RecordSet(Data, table.Select(filter).Select(r => (long)r["ID"]).ToList());
+            try
+            {
+                filter = ComputeFunctions(table, filter);
+                return new RecordSet(Data, table.Select(filter).Select(r => (long)r["ID"]).ToList());
+            }
+            catch (Exception e) when (e is EvaluateException || e is SyntaxErrorException || e is FormatException || e is InvalidCastException || e is ArgumentException || e is IndexOutOfRangeException)
+            {
+                // A filter that cannot be read or computed finds nothing: the query failed.
+                return null;
+            }
+        }
+
+        // The SQL functions of the query dialogs' function lists, by name (any case): each takes its arguments' values.
+        private static readonly Dictionary<string, Func<object[], object>> Functions = new Dictionary<string, Func<object[], object>>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "Abs", a => Math.Abs(D(a[0])) }, { "Exp", a => Math.Exp(D(a[0])) }, { "Floor", a => Math.Floor(D(a[0])) },
+            { "Ceil", a => Math.Ceiling(D(a[0])) }, { "Sin", a => Math.Sin(D(a[0])) }, { "Cos", a => Math.Cos(D(a[0])) },
+            { "Tan", a => Math.Tan(D(a[0])) }, { "Cot", a => 1 / Math.Tan(D(a[0])) }, { "LN", a => Math.Log(D(a[0])) },
+            { "Sqrt", a => Math.Sqrt(D(a[0])) },
+            { "ASCII", a => (int)S(a[0])[0] }, { "Chr", a => ((char)N(a[0])).ToString() },
+            { "Format", a => a[0] is IFormattable f ? f.ToString(S(a[1]), System.Globalization.CultureInfo.InvariantCulture) : S(a[0]) },
+            // Instr([start,] text, sought): the 1-based place of the sought text, 0 where it is not found.
+            { "Instr", a => a.Length > 2 ? S(a[1]).IndexOf(S(a[2]), N(a[0]) - 1, StringComparison.Ordinal) + 1 : S(a[0]).IndexOf(S(a[1]), StringComparison.Ordinal) + 1 },
+            { "Lower", a => S(a[0]).ToLowerInvariant() }, { "Upper", a => S(a[0]).ToUpperInvariant() },
+            { "Left", a => S(a[0]).Substring(0, Math.Min(N(a[1]), S(a[0]).Length)) },
+            { "Right", a => S(a[0]).Substring(Math.Max(0, S(a[0]).Length - N(a[1]))) },
+            { "Mid", a => a.Length > 2 ? new string(S(a[0]).Skip(N(a[1]) - 1).Take(N(a[2])).ToArray()) : new string(S(a[0]).Skip(N(a[1]) - 1).ToArray()) },
+            { "LTrim", a => S(a[0]).TrimStart() }, { "RTrim", a => S(a[0]).TrimEnd() }, { "Trim", a => S(a[0]).Trim() },
+            { "Space", a => new string(' ', N(a[0])) }, { "String", a => new string(S(a[1])[0], N(a[0])) },
+            // StrConv(text, 1 upper case, 2 lower case, 3 each word capitalised).
+            { "StrConv", a => N(a[1]) == 1 ? S(a[0]).ToUpperInvariant() : N(a[1]) == 2 ? S(a[0]).ToLowerInvariant() : System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToTitleCase(S(a[0]).ToLowerInvariant()) },
+            // QBColor(0-15): the RGB number (red in the low byte) of the 16 basic colours.
+            { "QBColor", a => new[] { 0, 0x800000, 0x008000, 0x808000, 0x000080, 0x800080, 0x008080, 0xC0C0C0, 0x808080, 0xFF0000, 0x00FF00, 0xFFFF00, 0x0000FF, 0xFF00FF, 0x00FFFF, 0xFFFFFF }[N(a[0])] },
+            { "Date", a => DateTime.Today }, { "SysDate", a => DateTime.Now },
+            { "DateAdd", a => DateAdd(S(a[0]), N(a[1]), Convert.ToDateTime(a[2])) },
+            { "DateDiff", a => DateDiff(S(a[0]), Convert.ToDateTime(a[1]), Convert.ToDateTime(a[2])) },
+            { "DatePart", a => DatePart(S(a[0]), Convert.ToDateTime(a[1])) },
+        };
+
+        private static double D(object v) { return Convert.ToDouble(v, System.Globalization.CultureInfo.InvariantCulture); }
+        private static int N(object v) { return Convert.ToInt32(v, System.Globalization.CultureInfo.InvariantCulture); }
+        private static string S(object v) { return Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture); }
+
+        // Intervals: yyyy year, q quarter, m month, d / y day, ww week, h hour, n minute, s second.
+        private static DateTime DateAdd(string interval, int n, DateTime date)
+        {
+            switch (interval.ToLowerInvariant())
+            {
+                case "yyyy": return date.AddYears(n);
+                case "q": return date.AddMonths(3 * n);
+                case "m": return date.AddMonths(n);
+                case "ww": return date.AddDays(7 * n);
+                case "h": return date.AddHours(n);
+                case "n": return date.AddMinutes(n);
+                case "s": return date.AddSeconds(n);
+                default: return date.AddDays(n);
+            }
+        }
+
+        private static long DateDiff(string interval, DateTime from, DateTime to)
+        {
+            switch (interval.ToLowerInvariant())
+            {
+                case "yyyy": return to.Year - from.Year;
+                case "q": return (to.Year - from.Year) * 4 + (to.Month - 1) / 3 - (from.Month - 1) / 3;
+                case "m": return (to.Year - from.Year) * 12 + to.Month - from.Month;
+                case "ww": return (long)Math.Floor((to.Date - from.Date).TotalDays / 7);
+                case "h": return (long)Math.Floor((to - from).TotalHours);
+                case "n": return (long)Math.Floor((to - from).TotalMinutes);
+                case "s": return (long)Math.Floor((to - from).TotalSeconds);
+                default: return (long)(to.Date - from.Date).TotalDays;
+            }
+        }
+
+        private static int DatePart(string interval, DateTime date)
+        {
+            switch (interval.ToLowerInvariant())
+            {
+                case "yyyy": return date.Year;
+                case "q": return (date.Month - 1) / 3 + 1;
+                case "m": return date.Month;
+                case "y": return date.DayOfYear;
+                case "w": return (int)date.DayOfWeek + 1;
+                case "h": return date.Hour;
+                case "n": return date.Minute;
+                case "s": return date.Second;
+                default: return date.Day;
+            }
+        }
+
+        // Computes each call of a function above into a column of the table (innermost calls first, each argument an
+        // expression of the table's columns), and gives the filter reading those columns in their place.
+        private static string ComputeFunctions(DataTable table, string filter)
+        {
+            var call = new System.Text.RegularExpressions.Regex(@"\b([A-Za-z]\w*)\s*\(((?:[^()']|'[^']*')*)\)");
+            for (int n = 0; ; n++)
+            {
+                System.Text.RegularExpressions.Match m = call.Matches(filter).Cast<System.Text.RegularExpressions.Match>().FirstOrDefault(c => Functions.ContainsKey(c.Groups[1].Value));
+                if (m == null)
+                    return filter;
+                string[] args = string.IsNullOrWhiteSpace(m.Groups[2].Value) ? new string[0]
+                    : System.Text.RegularExpressions.Regex.Split(m.Groups[2].Value, ",(?=(?:[^']*'[^']*')*[^']*$)");
+                var argColumns = args.Select((a, i) => table.Columns.Add("_f" + n + "_" + i, typeof(object), a.Trim())).ToList();
+                object[] values = table.Rows.Cast<DataRow>().Select(r => argColumns.Any(c => r[c] is DBNull) ? null
+                    : Functions[m.Groups[1].Value](argColumns.Select(c => r[c]).ToArray())).ToArray();
+                object first = values.FirstOrDefault(v => v != null);
+                DataColumn result = table.Columns.Add("_f" + n, first != null ? first.GetType() : typeof(string));
+                for (int i = 0; i < values.Length; i++)
+                    table.Rows[i][result] = values[i] ?? DBNull.Value;
+                filter = filter.Substring(0, m.Index) + result.ColumnName + filter.Substring(m.Index + m.Length);
+            }
         }
 
         /// <summary>The rows breaking an attribute rule of the database (a value outside the field's range or codes); empty for other rules.</summary>
