@@ -79,6 +79,7 @@ namespace RalteTec.Tests
         {
             var fields = new RalteTec.GeoObjects.Att.Fields();
             fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "name", FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "depth", FieldType = RalteTec.GeoObjects.Att.FieldType.Long });
             var lines = new SFeatureCls(DataBase.OpenTempDB());
             lines.Create("named" + Guid.NewGuid().ToString("N").Substring(0, 6), GeomType.Line, 0, 0, fields);
             var att = new RalteTec.GeoObjects.Att.Record(lines.Fields);
@@ -91,12 +92,14 @@ namespace RalteTec.Tests
             {
                 Form form = Application.OpenForms.OfType<RalteTec.MapEditor.ModifyFieldValue>().Single(f => f.Visible);
                 var grid = TestHost.Field<RalteTec.Desktop.UI.Controls.FieldValueEditor>(form, "fldValueEditor").Controls.OfType<DevExpress.XtraVerticalGrid.VGridControl>().Single();
-                var row = grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().Single(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName == "name");
-                Assert.Equal("fault", row.Properties.Value);
-                grid.SetCellValue(row, 0, "granite");
+                var rows = grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().ToDictionary(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName);
+                Assert.Equal("fault", rows["name"].Properties.Value);
+                grid.SetCellValue(rows["name"], 0, "granite");
+                // A number typed into a number field's row is stored as a number.
+                grid.SetCellValue(rows["depth"], 0, "12");
                 form.Close();
             });
-            Assert.Equal("granite", TestHost.Ui(() => lines.GetAtt(1).GetValue("name")));
+            Assert.Equal(new object[] { "granite", 12L }, TestHost.Ui(() => new[] { lines.GetAtt(1).GetValue("name"), lines.GetAtt(1).GetValue("depth") }));
         }
 
         [Fact]

@@ -104,8 +104,13 @@ namespace RalteTec.Desktop.UI.Controls
         {
             if (filling)
                 return;
-            if (record != null && e.Row != null && e.Row.Tag is Field)
-                record.SetValue((e.Row.Tag as Field).FieldName, e.Value);
+            Field field = e.Row != null ? e.Row.Tag as Field : null;
+            // Text typed into a row is a value of the field's type (a number for a number field), as a typed editor gives it.
+            Record typed = new Record(record != null && record.Fields != null ? record.Fields : fields);
+            if (field != null && e.Value is string && typed.SetFldFromStr(field.FieldName, (string)e.Value))
+                e = new CellValueChangedEventArgs(e.Row, typed.GetValue(field.FieldName));
+            if (record != null && field != null)
+                record.SetValue(field.FieldName, e.Value);
             FieldVlalueChanged?.Invoke(this, e);
         }
     }
