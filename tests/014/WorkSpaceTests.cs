@@ -724,5 +724,42 @@ namespace RalteTec.Tests.WorkSpace
             Assert.False(entry(first, "Active").Checked);
             Assert.True(entry(second, "Active").Checked);
         }
+
+        // New group layer on a scene's node adds a 3D group; a class of the catalog dropped on the group's node and a server layer
+        // added through the group's menu lie in it, and the group comes back holding both after Save, Close and Open.
+        [Fact]
+        public void SceneTreeMenu_NewGroupLayer_AddsA3DGroupTakingDroppedClassesAndServerLayers_KeptOverSaveAndOpen()
+        {
+            string url = NewDocumentWithMap().get_Layer(0).URL;
+            var tree = WorkSpacePanel.Tree;
+            Action<DocumentItem, string> click = (item, caption) => TestHost.Ui(() =>
+                tree.BuildMenu(item).Items.OfType<ToolStripMenuItem>().First(i => i.Text == caption).PerformClick());
+            click(Doc, "New scene");
+            Scene scene = TestHost.Ui(() => Doc.GetScenes().GetScene(0));
+            click(scene, "New group layer");
+            var group = Assert.IsType<Group3DLayer>(TestHost.Ui(() => scene.GetLayer(0)));
+            TestHost.Ui(() =>
+            {
+                tree.FocusedNode = tree.FindNodeByFieldValue("Name", group.Name);
+                Rectangle node = ((TreeView)tree).SelectedNode.Bounds;
+                Point at = tree.PointToScreen(new Point(node.X + 2, node.Y + node.Height / 2));
+                TestHost.Call(tree, "OnDragDrop", new DragEventArgs(new DataObject(url), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+            });
+            TestHost.OnForm("AddServerLayerForm", form =>
+            {
+                TestHost.Find<Control>(form, "buttonEdit_URL").Text = "http://localhost/tiles/world";
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            TestHost.ClickMenu("AddServerLayer", group);
+            string path = TempFile(".mapx");
+            TestHost.Ui(() => Doc.SaveAs(path));
+            TestHost.Click<CmdClose>();
+            TestHost.OnFileDialog(path);
+            TestHost.Click<CmdOpen>();
+            var read = Assert.IsType<Group3DLayer>(TestHost.Ui(() => Doc.GetScenes().GetScene(0).GetLayer(0)));
+            Assert.Equal(2, read.Count);
+            Assert.Equal(url, Assert.IsType<Vector3DLayer>(read.GetLayer(0)).URL);
+            Assert.Equal("http://localhost/tiles/world", Assert.IsType<Server3DLayer>(read.GetLayer(1)).MapServer?.URL);
+        }
     }
 }

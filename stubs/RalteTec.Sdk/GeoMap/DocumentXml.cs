@@ -157,6 +157,9 @@ namespace RalteTec.GeoMap
         {
             var element = new XElement("Layer", new XAttribute("Type", layer.GetType().FullName), new XAttribute("Name", layer.Name ?? ""),
                 new XAttribute("URL", layer.URL ?? ""), new XAttribute("State", layer.State));
+            var server = layer as Server3DLayer;
+            if (server != null && server.MapServer != null)
+                element.Add(new XAttribute("ServerType", server.MapServer.Type ?? ""));
             WriteProperties(element, layer);
             var group = layer as Group3DLayer;
             if (group != null)
@@ -176,6 +179,14 @@ namespace RalteTec.GeoMap
             LayerState state;
             if (Enum.TryParse((string)element.Attribute("State"), out state))
                 layer.State = state;
+            var server = layer as Server3DLayer;
+            MapServer mapServer = server != null ? MapServer.CreateInstance((string)element.Attribute("ServerType")) : null;
+            if (mapServer != null)
+            {
+                mapServer.URL = layer.URL;
+                mapServer.ConnectData();
+                server.MapServer = mapServer;
+            }
             ReadProperties(element, layer);
             var group = layer as Group3DLayer;
             if (group != null)

@@ -149,12 +149,13 @@ namespace RalteTec.WorkSpaceEngine
             else if (type == typeof(Scene))
             {
                 yield return new StyleMenuItem(this, Style + "PreviewScene", "Open scene view", false);
+                yield return new StyleMenuItem(this, Style + "NewGroupLayer", "New group layer", true);
                 yield return new StyleMenuItem(this, Style + "Rename", "Rename", true);
                 yield return new StyleMenuItem(this, Style + "Remove", "Remove", false);
             }
             else if (typeof(MapLayer).IsAssignableFrom(type) || typeof(G3DLayer).IsAssignableFrom(type))
             {
-                if (type == typeof(GroupLayer))
+                if (type == typeof(GroupLayer) || type == typeof(Group3DLayer))
                     yield return new StyleMenuItem(this, Style + "NewGroupLayer", "New group layer", false);
                 yield return new StyleMenuItem(this, Style + "Visible", "Visible", false);
                 yield return new StyleMenuItem(this, Style + "Editable", "Editable", false);

@@ -660,6 +660,10 @@ namespace RalteTec.Desktop.UI.Controls
                         ((Map)item).Append(group);
                     else if (item is GroupLayer)
                         ((GroupLayer)item).Append(group);
+                    else if (item is Scene)
+                        ((Scene)item).Append(new Group3DLayer { Name = "Group" });
+                    else if (item is Group3DLayer)
+                        ((Group3DLayer)item).Append(new Group3DLayer { Name = "Group" });
                     break;
                 case Style + "Visible":
                 case Style + "Editable":
