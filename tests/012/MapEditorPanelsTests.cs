@@ -271,8 +271,9 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal("Found 2 records that match the condition.", message);
         }
 
-        // Modify parameters by attribute: a function picked from the Function button's list is computed by the query test;
-        // a condition that cannot be computed says the query failed.
+        // Modify parameters by attribute: a function picked from the Function button's list is computed by the query test,
+        // as is one whose argument holds parentheses (a comma inside them not parting its arguments); a condition that cannot
+        // be computed says the query failed.
         [Fact]
         public void ModifyPrmByAtt_FunctionPickedFromItsList_QueryTestCountsWhatItComputes()
         {
@@ -293,7 +294,7 @@ namespace RalteTec.Tests.MapEditor
                 sql.Text = sql.Text.Insert(sql.SelectionStart, "kind");
                 sql.Text += " = 'B'";
                 condition = sql.Text;
-                foreach (string filter in new[] { condition, "Sqrt(kind) > 1" })
+                foreach (string filter in new[] { condition, "Sqrt(kind) > 1", "Upper((kind)) = 'B'", "Left(IIF(kind = 'a', 'yes', 'no'), 1) = 'y'" })
                 {
                     sql.Text = filter;
                     TestHost.OnForm("MessageBoxForm", m => { messages.Add(TestHost.Field<string>(m, "msgbox_text")); m.Close(); });
@@ -303,7 +304,8 @@ namespace RalteTec.Tests.MapEditor
             });
             TestHost.ClickMenu("ModifyPrmByAtt", layer);
             Assert.Equal("Upper(kind) = 'B'", condition);
-            Assert.Equal(new[] { "Found 2 records that match the condition.", "The query failed." }, messages);
+            Assert.Equal(new[] { "Found 2 records that match the condition.", "The query failed.", "Found 2 records that match the condition.",
+                "Found 1 records that match the condition." }, messages);
         }
 
         // Array copy: the selected point is copied into the rows and columns keyed into its dialog, at their spacing.

@@ -543,17 +543,20 @@ namespace RalteTec.GeoDataBase
         }
 
         // Computes each call of a function above into a column of the table (innermost calls first, each argument an
-        // expression of the table's columns), and gives the filter reading those columns in their place.
+        // expression of the table's columns, parentheses included), and gives the filter reading those columns in their place.
         private static string ComputeFunctions(DataTable table, string filter)
         {
-            var call = new System.Text.RegularExpressions.Regex(@"\b([A-Za-z]\w*)\s*\(((?:[^()']|'[^']*')*)\)");
+            // Each call, nested ones too: its name, and its arguments up to the parenthesis pairing its own.
+            var call = new System.Text.RegularExpressions.Regex(@"\b(?=([A-Za-z]\w*)\s*\(((?:[^()']|'[^']*'|(?<o>\()|(?<-o>\)))*(?(o)(?!)))\))");
             for (int n = 0; ; n++)
             {
-                System.Text.RegularExpressions.Match m = call.Matches(filter).Cast<System.Text.RegularExpressions.Match>().FirstOrDefault(c => Functions.ContainsKey(c.Groups[1].Value));
+                System.Text.RegularExpressions.Match m = call.Matches(filter).Cast<System.Text.RegularExpressions.Match>().FirstOrDefault(c => Functions.ContainsKey(c.Groups[1].Value)
+                    && !call.Matches(c.Groups[2].Value).Cast<System.Text.RegularExpressions.Match>().Any(inner => Functions.ContainsKey(inner.Groups[1].Value)));
                 if (m == null)
                     return filter;
+                // The arguments part at the commas outside quotes and parentheses.
                 string[] args = string.IsNullOrWhiteSpace(m.Groups[2].Value) ? new string[0]
-                    : System.Text.RegularExpressions.Regex.Split(m.Groups[2].Value, ",(?=(?:[^']*'[^']*')*[^']*$)");
+                    : System.Text.RegularExpressions.Regex.Matches(m.Groups[2].Value, @"(?:'[^']*'|(?<o>\()|(?<-o>\))|(?(o)[^()']|[^,()']))+").Cast<System.Text.RegularExpressions.Match>().Select(a => a.Value).ToArray();
                 var argColumns = args.Select((a, i) => table.Columns.Add("_f" + n + "_" + i, typeof(object), a.Trim())).ToList();
                 object[] values = table.Rows.Cast<DataRow>().Select(r => argColumns.Any(c => r[c] is DBNull) ? null
                     : Functions[m.Groups[1].Value](argColumns.Select(c => r[c]).ToArray())).ToArray();
@@ -561,7 +564,7 @@ namespace RalteTec.GeoDataBase
                 DataColumn result = table.Columns.Add("_f" + n, first != null ? first.GetType() : typeof(string));
                 for (int i = 0; i < values.Length; i++)
                     table.Rows[i][result] = values[i] ?? DBNull.Value;
-                filter = filter.Substring(0, m.Index) + result.ColumnName + filter.Substring(m.Index + m.Length);
+                filter = filter.Substring(0, m.Index) + result.ColumnName + filter.Substring(m.Groups[2].Index + m.Groups[2].Length + 1);
             }
         }
 
