@@ -97,6 +97,9 @@ namespace RalteTec.Tests
                 grid.SetCellValue(rows["name"], 0, "granite");
                 // A number typed into a number field's row is stored as a number.
                 grid.SetCellValue(rows["depth"], 0, "12");
+                // A number too large for the field is refused: the row shows the value kept.
+                grid.SetCellValue(rows["depth"], 0, "12345678901234567890");
+                Assert.Equal(12L, rows["depth"].Properties.Value);
                 form.Close();
             });
             Assert.Equal(new object[] { "granite", 12L }, TestHost.Ui(() => new[] { lines.GetAtt(1).GetValue("name"), lines.GetAtt(1).GetValue("depth") }));

@@ -139,7 +139,7 @@ namespace RalteTec.GeoObjects.Att
                     }
                 }
             }
-            catch (FormatException)
+            catch (Exception e) when (e is FormatException || e is OverflowException)
             {
                 return false;
             }

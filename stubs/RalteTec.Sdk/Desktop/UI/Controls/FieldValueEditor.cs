@@ -105,10 +105,18 @@ namespace RalteTec.Desktop.UI.Controls
             if (filling)
                 return;
             Field field = e.Row != null ? e.Row.Tag as Field : null;
-            // Text typed into a row is a value of the field's type (a number for a number field), as a typed editor gives it.
+            // Text typed into a row is a value of the field's type (a number for a number field), as a typed editor gives it;
+            // text the field cannot hold (no number, or one too large for it) is refused, and the row shows the old value again.
             Record typed = new Record(record != null && record.Fields != null ? record.Fields : fields);
-            if (field != null && e.Value is string && typed.SetFldFromStr(field.FieldName, (string)e.Value))
+            if (field != null && e.Value is string)
+            {
+                if (!typed.SetFldFromStr(field.FieldName, (string)e.Value))
+                {
+                    e.Row.Properties.Value = record != null ? record.GetValue(field.FieldName) : null;
+                    return;
+                }
                 e = new CellValueChangedEventArgs(e.Row, typed.GetValue(field.FieldName));
+            }
             if (record != null && field != null)
                 record.SetValue(field.FieldName, e.Value);
             FieldVlalueChanged?.Invoke(this, e);
