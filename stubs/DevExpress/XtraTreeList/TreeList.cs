@@ -1,11 +1,15 @@
-// Stands in for DevExpress.XtraTreeList.TreeList on WinForms: a TreeView of TreeListNodes; a node shows its visible columns' values.
+// Stands in for DevExpress.XtraTreeList.TreeList on WinForms: a TreeView of TreeListNodes; a node shows its visible columns' values,
+// in the columns' cells under a header of their captions where the tree's cells have editors of their own (ShowCells).
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
@@ -22,6 +26,8 @@ namespace DevExpress.XtraTreeList
         bool dragging, moving, ctrlPress;
         Rectangle dragFrom;
         TreeListNode pressed;
+        ColumnHeader header;
+        GetCustomNodeCellEditEventHandler customNodeCellEdit;
 
         public TreeList()
         {
@@ -199,7 +205,17 @@ namespace DevExpress.XtraTreeList
                     case TreeViewHitTestLocations.Label: type = HitInfoType.Cell; break;
                     default: type = HitInfoType.Row; break;
                 }
-            return new TreeListHitInfo(pt, node, type);
+            // Where the tree shows its cells, a point of a row lies in a column; right of the first column it is on a cell.
+            TreeListColumn column = null;
+            if (header != null && (type == HitInfoType.Cell || type == HitInfoType.Row))
+            {
+                List<TreeListColumn> shown = Columns.VisibleColumns;
+                int[] x = ColumnEdges(shown);
+                for (int i = 0; i < shown.Count; i++)
+                    if (pt.X >= x[i] && pt.X < x[i + 1]) column = shown[i];
+                if (column != null && column != shown[0]) type = HitInfoType.Cell;
+            }
+            return new TreeListHitInfo(pt, node, type, column);
         }
 
         public void ShowEditor() { LabelEdit = true; focused?.Display.BeginEdit(); }
@@ -216,8 +232,13 @@ namespace DevExpress.XtraTreeList
         public event NodeClickEventHandler SelectImageClick;
         // Asked for the drag image of a node dragged over the tree's nodes (OnDragOver).
         public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
-        // Raised where DevExpress shows an in-place editor or a focused column; this tree has neither, so nothing raises them.
-        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+        // Asked for the editor of each cell the tree shows in its columns (ShowCells) or that is clicked.
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit
+        {
+            add { customNodeCellEdit += value; OnColumnsChanged(); }
+            remove { customNodeCellEdit -= value; OnColumnsChanged(); }
+        }
+        // Raised where DevExpress moves the focus between columns; this tree has no focused column, so nothing raises it.
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
 
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
@@ -288,6 +309,31 @@ namespace DevExpress.XtraTreeList
             FocusedNode = hit.Node;
             if (ctrlPress && focused == hit.Node) { if (selected) Selection.Remove(hit.Node); else Selection.Add(hit.Node); }
             ctrlPress = false;
+            if (focused == hit.Node && hit.Column != null) Tick(hit.Node, hit.Column);
+        }
+
+        // A press on a cell whose editor is a check editor toggles it as the editor does, once the row has the focus: the editor's
+        // CheckedChanged is raised with a CheckEdit holding the new value (null shows unticked, so it becomes ticked), then the
+        // value is the cell's.
+        void Tick(TreeListNode node, TreeListColumn column)
+        {
+            RepositoryItemCheckEdit item = CellEdit(node, column) as RepositoryItemCheckEdit;
+            if (item == null || !OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly) return;
+            using (CheckEdit edit = (CheckEdit)item.CreateEditor())
+            {
+                edit.Show(node.GetValue(column));
+                object old = edit.EditValue;
+                edit.Toggle();
+                if (!Equals(edit.EditValue, old)) node.SetValue(column, edit.EditValue);
+            }
+        }
+
+        // The editor of a node's cell: the column's, or the one a CustomNodeCellEdit handler gives.
+        RepositoryItem CellEdit(TreeListNode node, TreeListColumn column)
+        {
+            GetCustomNodeCellEditEventArgs args = new GetCustomNodeCellEditEventArgs(node, column) { RepositoryItem = column.ColumnEdit };
+            customNodeCellEdit?.Invoke(this, args);
+            return args.RepositoryItem;
         }
 
         // The node pressed is dragged once the mouse leaves the drag size around the press, wherever it moves to: from the
@@ -363,6 +409,7 @@ namespace DevExpress.XtraTreeList
 
         internal void OnNodeValueChanged(TreeListNode node, int column, object value)
         {
+            if (header != null) Invalidate();
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column < Columns.Count ? Columns[column] : null, value));
             NodeChanged?.Invoke(this, new NodeChangedEventArgs(node));
         }
@@ -395,6 +442,7 @@ namespace DevExpress.XtraTreeList
         // Re-shows every node after columns were added, hidden or re-sorted.
         internal void OnColumnsChanged()
         {
+            ShowCells();
             BeginUpdate();
             Refresh(Nodes);
             TreeListColumn sortBy = null;
@@ -406,6 +454,143 @@ namespace DevExpress.XtraTreeList
         static void Refresh(TreeListNodes nodes)
         {
             foreach (TreeListNode n in nodes) { n.UpdateText(); Refresh(n.Nodes); }
+        }
+
+        // A tree whose cells have editors of their own (a column's check editor, or editors a CustomNodeCellEdit handler gives) shows
+        // its visible columns as DevExpress does: a header of their captions above the nodes, each node's first value as its text and
+        // the others in the columns' cells, where a check editor's value shows as a check box (mixed for null) that a click toggles
+        // (OnMouseDown). The other trees show a node's values as its text.
+        void ShowCells()
+        {
+            List<TreeListColumn> shown = Columns.VisibleColumns;
+            bool cells = OptionsView.ShowColumns && shown.Count > 1 && (customNodeCellEdit != null || shown.Exists(c => c.ColumnEdit is RepositoryItemCheckEdit));
+            if (cells == (header != null)) return;
+            if (cells) header = new ColumnHeader(this);
+            else { header.Dispose(); header = null; }
+            DrawMode = cells ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
+            PlaceHeader();
+            // The frame is worked out again, with room for the header above the nodes or none (WndProc).
+            if (IsHandleCreated)
+            {
+                System.Windows.Forms.BorderStyle frame = base.BorderStyle;
+                base.BorderStyle = frame == System.Windows.Forms.BorderStyle.None ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.None;
+                base.BorderStyle = frame;
+            }
+        }
+
+        internal bool ShowsCells { get { return header != null; } }
+
+        int HeaderHeight { get { return Font.Height + 6; } }
+
+        // The left edges of the shown columns in the rows and the right edge of the last: the columns share the rows' width in
+        // proportion to their widths, as DevExpress's auto width lays them out.
+        int[] ColumnEdges(List<TreeListColumn> shown)
+        {
+            int total = 0, sum = 0;
+            foreach (TreeListColumn c in shown) total += Math.Max(1, c.Width);
+            int[] x = new int[shown.Count + 1];
+            for (int i = 0; i < shown.Count; i++)
+            {
+                sum += Math.Max(1, shown[i].Width);
+                x[i + 1] = ClientSize.Width * sum / total;
+            }
+            return x;
+        }
+
+        // The header lies over the top of the tree, in front of it in its parent, where the tree keeps room for it above the nodes.
+        void PlaceHeader()
+        {
+            if (header == null) return;
+            if (Parent != null && header.Parent != Parent) Parent.Controls.Add(header);
+            header.Bounds = new Rectangle(Left, Top, Width, (Width - ClientSize.Width) / 2 + HeaderHeight);
+            header.Visible = Parent != null && Visible;
+            header.BringToFront();
+            header.Invalidate();
+        }
+
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); PlaceHeader(); }
+        protected override void OnLocationChanged(EventArgs e) { base.OnLocationChanged(e); PlaceHeader(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); PlaceHeader(); if (header != null) Invalidate(); }
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PlaceHeader(); }
+
+        internal void OnCaptionChanged() { header?.Invalidate(); }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // WM_NCCALCSIZE: where the header shows, the client area (the rectangle its parameter begins with) starts below it.
+            if (m.Msg == 0x83 && header != null && m.LParam != IntPtr.Zero)
+                Marshal.WriteInt32(m.LParam, 4, Marshal.ReadInt32(m.LParam, 4) + HeaderHeight);
+        }
+
+        // A node of a tree that shows its cells: its text (the first column's value) cut at the next column, then its other cells.
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            base.OnDrawNode(e);
+            TreeListNode node = e.Node.Tag as TreeListNode;
+            if (header == null || node == null) { e.DrawDefault = true; return; }
+            List<TreeListColumn> shown = Columns.VisibleColumns;
+            int[] x = ColumnEdges(shown);
+            Rectangle label = Rectangle.Intersect(e.Bounds, new Rectangle(0, e.Bounds.Y, x[1], e.Bounds.Height));
+            bool marked = (e.State & TreeNodeStates.Selected) != 0;
+            using (Brush back = new SolidBrush(BackColor))
+            {
+                e.Graphics.FillRectangle(marked ? SystemBrushes.Highlight : back, label);
+                TextRenderer.DrawText(e.Graphics, e.Node.Text, Font, label, marked ? SystemColors.HighlightText : ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                for (int i = 1; i < shown.Count; i++)
+                {
+                    Rectangle cell = new Rectangle(x[i], e.Bounds.Y, x[i + 1] - x[i], e.Bounds.Height);
+                    e.Graphics.FillRectangle(back, cell);
+                    object value = node.GetValue(shown[i]);
+                    if (CellEdit(node, shown[i]) is RepositoryItemCheckEdit)
+                    {
+                        int side = Math.Min(13, cell.Height - 2);
+                        Rectangle box = new Rectangle(cell.X + (cell.Width - side) / 2, cell.Y + (cell.Height - side) / 2, side, side);
+                        if (value == null || value is DBNull) ControlPaint.DrawMixedCheckBox(e.Graphics, box, ButtonState.Checked);
+                        else ControlPaint.DrawCheckBox(e.Graphics, box, Convert.ToBoolean(value) ? ButtonState.Checked : ButtonState.Normal);
+                    }
+                    else TextRenderer.DrawText(e.Graphics, Convert.ToString(value), Font, cell, ForeColor,
+                        TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) header?.Dispose();
+            base.Dispose(disposing);
+        }
+
+        // The captions of the shown columns, over the tree's top with its frame round them.
+        sealed class ColumnHeader : Control
+        {
+            readonly TreeList tree;
+
+            public ColumnHeader(TreeList tree)
+            {
+                this.tree = tree;
+                SetStyle(ControlStyles.Selectable, false);
+                SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+                TabStop = false;
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                e.Graphics.Clear(SystemColors.Control);
+                int frame = (tree.Width - tree.ClientSize.Width) / 2;
+                List<TreeListColumn> shown = tree.Columns.VisibleColumns;
+                int[] x = tree.ColumnEdges(shown);
+                for (int i = 0; i < shown.Count; i++)
+                {
+                    Rectangle cell = new Rectangle(frame + x[i], frame, x[i + 1] - x[i], Height - frame);
+                    ControlPaint.DrawBorder3D(e.Graphics, cell, Border3DStyle.RaisedInner);
+                    cell.Inflate(-3, 0);
+                    TextRenderer.DrawText(e.Graphics, shown[i].Caption, tree.Font, cell, SystemColors.ControlText,
+                        TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                }
+                if (frame > 0) ControlPaint.DrawBorder3D(e.Graphics, new Rectangle(0, 0, Width, Height + frame), Border3DStyle.Sunken);
+            }
         }
 
         internal void ApplyOptions()
@@ -435,7 +620,7 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsView
     {
         readonly TreeList owner;
-        bool showCheckBoxes, showRoot = true, showButtons = true;
+        bool showCheckBoxes, showRoot = true, showButtons = true, showColumns = true;
 
         internal TreeListOptionsView(TreeList owner) { this.owner = owner; }
 
@@ -443,7 +628,7 @@ namespace DevExpress.XtraTreeList
         public bool ShowRoot { get { return showRoot; } set { showRoot = value; owner.ApplyOptions(); } }
         public bool ShowButtons { get { return showButtons; } set { showButtons = value; owner.ApplyOptions(); } }
         public bool ShowIndicator { get; set; } = true;
-        public bool ShowColumns { get; set; } = true;
+        public bool ShowColumns { get { return showColumns; } set { showColumns = value; owner.OnColumnsChanged(); } }
         public bool ShowHorzLines { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
         public bool ShowFocusedFrame { get; set; } = true;

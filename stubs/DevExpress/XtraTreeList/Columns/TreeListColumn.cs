@@ -9,10 +9,15 @@ namespace DevExpress.XtraTreeList.Columns
     {
         int visibleIndex = -1;
         SortOrder sortOrder;
+        string caption;
 
         public TreeList TreeList { get; internal set; }
         public string Name { get; set; }
-        public string Caption { get; set; }
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value; TreeList?.OnCaptionChanged(); }
+        }
         public string FieldName { get; set; }
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; }

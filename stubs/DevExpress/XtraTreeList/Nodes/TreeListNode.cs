@@ -70,7 +70,8 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeList.OnNodeValueChanged(this, i, value);
         }
 
-        // Shows the values of the visible columns (true/false values are left out) as the node's text.
+        // Shows the values of the visible columns (true/false values are left out) as the node's text; a tree that shows its columns'
+        // cells shows the first one only, the others in their cells.
         internal void UpdateText()
         {
             List<string> parts = new List<string>();
@@ -78,6 +79,7 @@ namespace DevExpress.XtraTreeList.Nodes
             {
                 object v = GetValue(c.AbsoluteIndex);
                 if (v != null && !(v is bool)) parts.Add(v.ToString());
+                if (TreeList.ShowsCells) break;
             }
             Display.Text = string.Join("   ", parts);
         }
