@@ -4,7 +4,7 @@ namespace RalteTec.GeoMap
     public enum LayerState
     {
         Invisible = 0, InVisible = Invisible, UnVisible = Invisible, NotVisible = Invisible, Hidden = Invisible, HIDE = Invisible,
-        LayerOff = Invisible, LS_Unvisable = Invisible, LS_NONE = Invisible,
+        LayerOff = Invisible, LS_Unvisable = Invisible, LS_NONE = Invisible, Invalid = Invisible,
 
         Visible = 1, Normal = Visible, NORMAL = Visible, NOSRCNORMAL = Visible, LayerOn = Visible, LS_VISIBLE = Visible,
         LS_Visable = Visible, SelectableMapLayer = Visible, ReadyForUse = Visible,
@@ -14,8 +14,6 @@ namespace RalteTec.GeoMap
         Editable = 3, Editing = Editable,
 
         ReadOnly = 4, NotSelectable = ReadOnly, LS_LOCKED = ReadOnly,
-
-        Invalid = 5,
 
         Selectable = 6
     }
