@@ -848,5 +848,65 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Type(TestHost.App, "a");
             Assert.Equal(new[] { 20.0, 20, 60, 20, 70, 50, 30, 50, 20, 20 }, M.Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }));
         }
+
+        // Layer display control: a click on a layer's check cell sets that layer, a click on the map row's cell every layer listed
+        // (the map row mixed while they differ), the Active and Hidden layers tabs list the active and the hidden layer; OK stores
+        // the choices in the layers, Cancel leaves them, reopening reads them back, and they are kept over Save, Close and Open.
+        [Fact]
+        public void VectorLayerDisplay_CellsClicked_SetTheLayersOnOk_AndAreKeptOverSaveAndOpen()
+        {
+            VectorLayer pts = M.Layer(M.NewClass(GeomType.Point, new Dot(30, 30)), "pts"), lines = M.Layer(M.NewClass(GeomType.Line, M.VarLine(10, 50, 90, 50)), "lines", LayerState.Invisible);
+            M.OpenMap(pts, lines);
+            Func<VectorLayer, bool[]> settings = layer => TestHost.Ui(() => new[] { layer.SymbolShow, layer.DispCoord, layer.FollowZoom });
+            var seen = new List<object>();
+            Action<Action<DevExpress.XtraTreeList.TreeList, Action<string, int>>, string> answer = (clicks, button) => TestHost.OnDialog<VectorLayerDisplayControlForm>(f =>
+            {
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList_Layers");
+                // A press and release on the middle of the cell of the row (the map's or a layer's name) and column.
+                Action<string, int> click = (name, column) =>
+                {
+                    TreeNode row = ((TreeView)tree).Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>()))
+                        .First(n => (string)((DevExpress.XtraTreeList.Nodes.TreeListNode)n.Tag)[0] == name);
+                    int y = row.Bounds.Y + row.Bounds.Height / 2;
+                    int[] xs = Enumerable.Range(0, tree.ClientSize.Width).Where(x => tree.CalcHitInfo(new System.Drawing.Point(x, y)).Column == tree.Columns[column]).ToArray();
+                    TestHost.Click(tree, new System.Drawing.Point((xs.First() + xs.Last()) / 2, y));
+                };
+                clicks(tree, click);
+                TestHost.Field<SimpleButton>(f, button).PerformClick();
+            });
+            answer((tree, click) =>
+            {
+                seen.Add(tree.Columns[0].Caption);
+                click("pts", 1);
+                seen.Add(tree.Nodes[0][1]);
+                click("map1", 2);
+                foreach (int tab in new[] { 1, 3 })
+                {
+                    TestHost.Field<DevExpress.XtraTab.XtraTabControl>(tree.FindForm(), "xtraTabControl").SelectedTabPageIndex = tab;
+                    seen.Add(string.Join(",", tree.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n[0])));
+                }
+                click("map1", 3);
+            }, "simpleButton_OK");
+            M.Run<CmdVectorLayerDisplay>();
+            Assert.Equal(new object[] { "All layers(2 layers)", null, "pts", "lines" }, seen);
+            Assert.Equal(new[] { true, true, false }, settings(pts));
+            Assert.Equal(new[] { false, true, true }, settings(lines));
+            answer((tree, click) =>
+            {
+                seen.Add(string.Join(",", tree.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n[0] + ":" + n[1] + n[2] + n[3])));
+                click("lines", 1);
+            }, "simpleButton_Cancel");
+            M.Run<CmdVectorLayerDisplay>();
+            Assert.Equal("pts:TrueTrueFalse,lines:FalseTrueTrue", seen.Last());
+            Assert.Equal(new[] { false, true, true }, settings(lines));
+            string path = Path.Combine(Path.GetTempPath(), TestHost.Unique("t012layers") + ".mapx");
+            TestHost.Ui(() => M.App.Document.SaveAs(path));
+            TestHost.Click<RalteTec.WorkSpace.Plugin.CmdClose>();
+            TestHost.OnFileDialog(path);
+            TestHost.Click<RalteTec.WorkSpace.Plugin.CmdOpen>();
+            Map read = TestHost.Ui(() => M.App.Document.GetMaps().GetMap(0));
+            Assert.Equal(new[] { true, true, false }, settings((VectorLayer)TestHost.Ui(() => read.get_Layer(0))));
+            Assert.Equal(new[] { false, true, true }, settings((VectorLayer)TestHost.Ui(() => read.get_Layer(1))));
+        }
     }
 }

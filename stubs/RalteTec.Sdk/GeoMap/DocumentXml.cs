@@ -96,7 +96,8 @@ namespace RalteTec.GeoMap
                 new XAttribute("URL", layer.URL ?? ""), new XAttribute("State", layer.State));
             var vector = layer as VectorLayer;
             if (vector != null)
-                element.Add(new XAttribute("VectorType", vector.VectorType), new XAttribute("GeomType", vector.GeometryType));
+                element.Add(new XAttribute("VectorType", vector.VectorType), new XAttribute("GeomType", vector.GeometryType),
+                    new XAttribute("SymbolShow", vector.SymbolShow), new XAttribute("DispCoord", vector.DispCoord), new XAttribute("FollowZoom", vector.FollowZoom));
             var image = layer as ImageLayer;
             if (image != null && image.MapServer != null)
                 element.Add(new XAttribute("ServerType", image.MapServer.Type ?? ""));
@@ -131,6 +132,12 @@ namespace RalteTec.GeoMap
             var vector = layer as VectorLayer;
             if (vector != null && Enum.TryParse((string)element.Attribute("GeomType"), out geomType))
                 vector.GeometryType = geomType;
+            if (vector != null)
+            {
+                vector.SymbolShow = (bool?)element.Attribute("SymbolShow") ?? false;
+                vector.DispCoord = (bool?)element.Attribute("DispCoord") ?? false;
+                vector.FollowZoom = (bool?)element.Attribute("FollowZoom") ?? false;
+            }
             var image = layer as ImageLayer;
             if (image != null && element.Attribute("ServerType") != null)
             {
