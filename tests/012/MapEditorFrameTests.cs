@@ -94,6 +94,15 @@ namespace RalteTec.Tests
             return null;
         }
 
+        /// <summary>The middle of the tree's cell of the row whose first value is the name, in the column.</summary>
+        private static System.Drawing.Point Cell(DevExpress.XtraTreeList.TreeList tree, string name, int column)
+        {
+            TreeNode row = ((TreeView)tree).Nodes.Cast<TreeNode>().First(n => (string)((DevExpress.XtraTreeList.Nodes.TreeListNode)n.Tag)[0] == name);
+            int y = row.Bounds.Y + row.Bounds.Height / 2;
+            int[] xs = Enumerable.Range(0, tree.ClientSize.Width).Where(x => tree.CalcHitInfo(new System.Drawing.Point(x, y)).Column == tree.Columns[column]).ToArray();
+            return new System.Drawing.Point((xs.First() + xs.Last()) / 2, y);
+        }
+
         private static string[] Texts(Map map, string layerName)
         {
             return Features(map, layerName).Select(f => ((GeoAnno)f.Item2).Text).ToArray();
@@ -128,13 +137,14 @@ namespace RalteTec.Tests
             Assert.Contains("J50E002003", texts);
             Assert.Contains("1:50000", texts);
         }
-        // Job 34: the standard frame wizard: a 1:10000 sheet number on the first page, a main title given on the
-        // decorations page, Finish makes the 3'45" by 2'30" sheet near 22.8°N (about 641 by 462 mm) with its grid and scale in the map.
+        // Job 34: the standard frame wizard: a 1:10000 sheet number on the first page, a main title typed and a publisher given
+        // on the decorations page, Finish makes the 3'45" by 2'30" sheet near 22.8°N (about 641 by 462 mm) with its grid and scale in the map.
         [Fact]
         public void MapFrameStandard_ASheetNumberThroughTheWizard_MakesItsFrameInTheMap()
         {
             Map map = OpenMap();
             string url = NewDbUrl();
+            object publisher = null;
             TestHost.OnForm("MapFrameStandardForm", f =>
             {
                 TestHost.Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
@@ -142,17 +152,19 @@ namespace RalteTec.Tests
                 TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
                 TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
                 Next(f);
-                // The main title, through its row's edit button in the decorations list and the dialog it opens.
-                object list = TestHost.Field<object>(TestHost.Field<object>(f, "paramControl"), "decorationsCotrol");
-                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(list, "treeList");
-                tree.FocusedNode = tree.Nodes.First(n => ((Decoration)n.Tag).Name == "主标题");
+                // The main title typed in its row's cell of the decorations list, as a click opens it; the publisher through its row's
+                // button and the dialog it opens.
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(TestHost.Field<object>(TestHost.Field<object>(f, "paramControl"), "decorationsCotrol"), "treeList");
+                TestHost.Click(tree, Cell(tree, "主标题", 1));
+                TestHost.Type(tree, "Hill\r");
                 TestHost.OnForm("DecorationForm", d =>
                 {
                     DataGridView grid = FindGrid(d);
-                    grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "content/text").Cells[1].Value = "Hill";
-                    d.DialogResult = DialogResult.OK;
+                    grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "content/text").Cells[1].Value = "Survey";
+                    d.Controls.OfType<SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
                 });
-                list.GetType().GetMethod("param_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, null });
+                TestHost.Ui(() => TestHost.Click(tree, Cell(tree, "出版单位", 2)));
+                publisher = tree.Nodes.First(n => (string)n[0] == "出版单位")[1];
                 Next(f);
             });
             TestHost.Click<MapFrameStandardCommand>();
@@ -163,6 +175,8 @@ namespace RalteTec.Tests
             Assert.Contains(lines, l => l.Item1 == "Grid");
             Assert.Contains("1:10000", Texts(map, "Frame_F49G028095_Ann"));
             Assert.Contains("Hill", Texts(map, "Frame_F49G028095_Ann"));
+            Assert.Equal("Survey", publisher);
+            Assert.Contains("Survey", Texts(map, "Frame_F49G028095_Ann"));
         }
 
         // Job 34: the custom frame of a range in metres at 1:10000: the frame on paper is the range a tenth of a

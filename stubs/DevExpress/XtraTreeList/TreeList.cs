@@ -1,5 +1,6 @@
 // Stands in for DevExpress.XtraTreeList.TreeList on WinForms: a TreeView of TreeListNodes; a node shows its visible columns' values,
-// in the columns' cells under a header of their captions where the tree's cells have editors of their own (ShowCells).
+// in the columns' cells (under a header of their captions while ShowColumns is on) where the tree's cells have editors of their
+// own (ShowCells), and a click on such a cell opens its editor in place (ShowEditor).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,6 +28,14 @@ namespace DevExpress.XtraTreeList
         Rectangle dragFrom;
         TreeListNode pressed;
         ColumnHeader header;
+        bool cells;
+        // The editor open in place over a cell, the cell it edits and the value it opened with.
+        Control activeEditor;
+        TreeListNode activeNode;
+        TreeListColumn activeColumn;
+        object activeValue;
+        // The column of the focused cell, set at a click on a cell (the first visible column until then).
+        TreeListColumn focusedColumn;
         GetCustomNodeCellEditEventHandler customNodeCellEdit;
 
         public TreeList()
@@ -182,6 +191,7 @@ namespace DevExpress.XtraTreeList
         void SetFocused(TreeListNode node)
         {
             if (focused == node) return;
+            if (activeEditor != null) CloseEditor();
             TreeListNode old = focused;
             focused = node;
             // Focusing a node of a multi-selection moves the focus only (a press on it may drag the selection, a handler moves
@@ -207,7 +217,7 @@ namespace DevExpress.XtraTreeList
                 }
             // Where the tree shows its cells, a point of a row lies in a column; right of the first column it is on a cell.
             TreeListColumn column = null;
-            if (header != null && (type == HitInfoType.Cell || type == HitInfoType.Row))
+            if (cells && (type == HitInfoType.Cell || type == HitInfoType.Row))
             {
                 List<TreeListColumn> shown = Columns.VisibleColumns;
                 int[] x = ColumnEdges(shown);
@@ -219,8 +229,20 @@ namespace DevExpress.XtraTreeList
         }
 
         public void ShowEditor() { LabelEdit = true; focused?.Display.BeginEdit(); }
-        /// <summary>Ends a label edit in progress, keeping the text typed.</summary>
-        public void CloseEditor() { focused?.Display.EndEdit(false); }
+        /// <summary>Ends the edit in progress, keeping what was typed: the cell's editor posts its value, a label edit its text.</summary>
+        public void CloseEditor()
+        {
+            Control editor = activeEditor;
+            if (editor == null) { focused?.Display.EndEdit(false); return; }
+            activeEditor = null;
+            object value = RepositoryItem.GetEditValue(editor);
+            // The focus the editor had goes back to the tree (Mono's would stay on no control, and the tree take no more keys).
+            bool hadFocus = editor.ContainsFocus;
+            Controls.Remove(editor);
+            if (hadFocus) Focus();
+            editor.Dispose();
+            if (!Equals(value, activeValue)) activeNode.SetValue(activeColumn, value);
+        }
 
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
@@ -238,7 +260,7 @@ namespace DevExpress.XtraTreeList
             add { customNodeCellEdit += value; OnColumnsChanged(); }
             remove { customNodeCellEdit -= value; OnColumnsChanged(); }
         }
-        // Raised where DevExpress moves the focus between columns; this tree has no focused column, so nothing raises it.
+        // Raised as DevExpress does when a click on a cell moves the focus to another column (OnMouseDown).
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
 
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
@@ -309,7 +331,64 @@ namespace DevExpress.XtraTreeList
             FocusedNode = hit.Node;
             if (ctrlPress && focused == hit.Node) { if (selected) Selection.Remove(hit.Node); else Selection.Add(hit.Node); }
             ctrlPress = false;
-            if (focused == hit.Node && hit.Column != null) Tick(hit.Node, hit.Column);
+            if (focused != hit.Node || hit.Column == null) return;
+            TreeListColumn oldColumn = focusedColumn ?? (Columns.VisibleColumns.Count > 0 ? Columns.VisibleColumns[0] : null);
+            if (hit.Column != oldColumn)
+            {
+                focusedColumn = hit.Column;
+                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(oldColumn, hit.Column));
+            }
+            if (CellEdit(hit.Node, hit.Column) is RepositoryItemCheckEdit) Tick(hit.Node, hit.Column);
+            else if (hit.HitInfoType == HitInfoType.Cell) ShowEditor(hit.Node, hit.Column, e.Location);
+        }
+
+        bool CanEdit(TreeListColumn column)
+        {
+            return OptionsBehavior.Editable && column.OptionsColumn.AllowEdit && !column.OptionsColumn.ReadOnly;
+        }
+
+        // Opens the cell's editor (its column's or the one CustomNodeCellEdit gives, a text editor where it has none) over the cell,
+        // as DevExpress does at a click, and hands it the click: a press on one of its buttons clicks it, one on a list that
+        // takes no typing drops it down. Return (Ctrl+Return in a memo) or leaving it posts its value, Escape drops the edit.
+        void ShowEditor(TreeListNode node, TreeListColumn column, Point at)
+        {
+            if (activeEditor != null) CloseEditor();
+            if (!CanEdit(column)) return;
+            Control editor = (CellEdit(node, column) ?? new RepositoryItemTextEdit()).CreateEditor();
+            if (editor == null) return;
+            List<TreeListColumn> shown = Columns.VisibleColumns;
+            int[] x = ColumnEdges(shown);
+            int i = shown.IndexOf(column), left = i == 0 ? node.Display.Bounds.X : x[i];
+            Rectangle row = node.Display.Bounds;
+            int height = editor is MemoEdit ? Math.Max(row.Height, ItemHeight * 4) : row.Height;
+            editor.Bounds = new Rectangle(left, row.Y, x[i + 1] - left, Math.Min(height, Math.Max(row.Height, ClientSize.Height - row.Y)));
+            activeEditor = editor;
+            activeNode = node;
+            activeColumn = column;
+            RepositoryItem.SetEditValue(editor, node.GetValue(column));
+            activeValue = RepositoryItem.GetEditValue(editor);
+            Controls.Add(editor);
+            editor.Leave += (s, e) => { if (activeEditor == editor) CloseEditor(); };
+            HookKeys(editor, editor is MemoEdit);
+            editor.Focus();
+            Control under = editor.GetChildAtPoint(new Point(at.X - editor.Left, at.Y - editor.Top));
+            if (under is Button button) BeginInvoke(new MethodInvoker(() => { if (activeEditor == editor) button.PerformClick(); }));
+            else if (under is ComboBox list && list.DropDownStyle == ComboBoxStyle.DropDownList)
+                BeginInvoke(new MethodInvoker(() => { if (activeEditor == editor) list.DroppedDown = true; }));
+        }
+
+        void HookKeys(Control control, bool memo)
+        {
+            control.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter && (!memo || e.Control)) e.IsInputKey = true; };
+            control.KeyDown += (s, e) =>
+            {
+                if (activeEditor == null || e.Handled || e.Alt || !(e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter && (!memo || e.Control))) return;
+                if (control is ComboBox list && list.DroppedDown) return;
+                e.Handled = e.SuppressKeyPress = true;
+                if (e.KeyCode == Keys.Escape) RepositoryItem.SetEditValue(activeEditor, activeValue);
+                BeginInvoke(new MethodInvoker(CloseEditor));
+            };
+            foreach (Control c in control.Controls) HookKeys(c, memo);
         }
 
         // A press on a cell whose editor is a check editor toggles it as the editor does, once the row has the focus: the editor's
@@ -409,13 +488,14 @@ namespace DevExpress.XtraTreeList
 
         internal void OnNodeValueChanged(TreeListNode node, int column, object value)
         {
-            if (header != null) Invalidate();
+            if (cells) Invalidate();
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column < Columns.Count ? Columns[column] : null, value));
             NodeChanged?.Invoke(this, new NodeChangedEventArgs(node));
         }
 
         internal void OnNodeRemoving(TreeListNode node)
         {
+            if (activeNode == node && activeEditor != null) CloseEditor();
             Selection.Remove(node);
             foreach (TreeListNode child in node.Nodes) OnNodeRemoving(child);
             if (focused == node) SetFocused(null);
@@ -456,17 +536,20 @@ namespace DevExpress.XtraTreeList
             foreach (TreeListNode n in nodes) { n.UpdateText(); Refresh(n.Nodes); }
         }
 
-        // A tree whose cells have editors of their own (a column's check editor, or editors a CustomNodeCellEdit handler gives) shows
-        // its visible columns as DevExpress does: a header of their captions above the nodes, each node's first value as its text and
-        // the others in the columns' cells, where a check editor's value shows as a check box (mixed for null) that a click toggles
-        // (OnMouseDown). The other trees show a node's values as its text.
+        // A tree whose cells have editors of their own (a column's editor, or those a CustomNodeCellEdit handler gives) shows its visible
+        // columns as DevExpress does: a header of their captions above the nodes while ShowColumns is on, each node's first value as
+        // its text and the others in the columns' cells, each shown as its editor shows it (a check editor's value as a check box,
+        // mixed for null, that a click toggles; OnMouseDown). The other trees show a node's values as its text.
         void ShowCells()
         {
             List<TreeListColumn> shown = Columns.VisibleColumns;
-            bool cells = OptionsView.ShowColumns && shown.Count > 1 && (customNodeCellEdit != null || shown.Exists(c => c.ColumnEdit is RepositoryItemCheckEdit));
-            if (cells == (header != null)) return;
-            if (cells) header = new ColumnHeader(this);
-            else { header.Dispose(); header = null; }
+            bool show = shown.Count > 1 && (customNodeCellEdit != null || shown.Exists(c => c.ColumnEdit != null));
+            bool head = show && OptionsView.ShowColumns;
+            if (show == cells && head == (header != null)) return;
+            if (activeEditor != null) CloseEditor();
+            cells = show;
+            if (head && header == null) header = new ColumnHeader(this);
+            else if (!head && header != null) { header.Dispose(); header = null; }
             DrawMode = cells ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
             PlaceHeader();
             // The frame is worked out again, with room for the header above the nodes or none (WndProc).
@@ -478,21 +561,23 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        internal bool ShowsCells { get { return header != null; } }
+        internal bool ShowsCells { get { return cells; } }
 
         int HeaderHeight { get { return Font.Height + 6; } }
 
-        // The left edges of the shown columns in the rows and the right edge of the last: the columns share the rows' width in
-        // proportion to their widths, as DevExpress's auto width lays them out.
+        // The left edges of the shown columns in the rows and the right edge of the last: a column of fixed width keeps it, the
+        // others share the rest of the rows' width in proportion to their widths, as DevExpress's auto width lays them out.
         int[] ColumnEdges(List<TreeListColumn> shown)
         {
-            int total = 0, sum = 0;
-            foreach (TreeListColumn c in shown) total += Math.Max(1, c.Width);
+            int total = 0, fixedWidth = 0;
+            foreach (TreeListColumn c in shown)
+                if (c.OptionsColumn.FixedWidth) fixedWidth += c.Width; else total += Math.Max(1, c.Width);
+            int rest = Math.Max(0, ClientSize.Width - fixedWidth);
             int[] x = new int[shown.Count + 1];
-            for (int i = 0; i < shown.Count; i++)
+            for (int i = 0, sum = 0, fixedSum = 0; i < shown.Count; i++)
             {
-                sum += Math.Max(1, shown[i].Width);
-                x[i + 1] = ClientSize.Width * sum / total;
+                if (shown[i].OptionsColumn.FixedWidth) fixedSum += shown[i].Width; else sum += Math.Max(1, shown[i].Width);
+                x[i + 1] = fixedSum + (total == 0 ? 0 : rest * sum / total);
             }
             return x;
         }
@@ -510,7 +595,7 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); PlaceHeader(); }
         protected override void OnLocationChanged(EventArgs e) { base.OnLocationChanged(e); PlaceHeader(); }
-        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); PlaceHeader(); if (header != null) Invalidate(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); PlaceHeader(); if (cells) Invalidate(); }
         protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PlaceHeader(); }
 
         internal void OnCaptionChanged() { header?.Invalidate(); }
@@ -528,7 +613,7 @@ namespace DevExpress.XtraTreeList
         {
             base.OnDrawNode(e);
             TreeListNode node = e.Node.Tag as TreeListNode;
-            if (header == null || node == null) { e.DrawDefault = true; return; }
+            if (!cells || node == null) { e.DrawDefault = true; return; }
             List<TreeListColumn> shown = Columns.VisibleColumns;
             int[] x = ColumnEdges(shown);
             Rectangle label = Rectangle.Intersect(e.Bounds, new Rectangle(0, e.Bounds.Y, x[1], e.Bounds.Height));
@@ -543,14 +628,33 @@ namespace DevExpress.XtraTreeList
                     Rectangle cell = new Rectangle(x[i], e.Bounds.Y, x[i + 1] - x[i], e.Bounds.Height);
                     e.Graphics.FillRectangle(back, cell);
                     object value = node.GetValue(shown[i]);
-                    if (CellEdit(node, shown[i]) is RepositoryItemCheckEdit)
+                    RepositoryItem item = CellEdit(node, shown[i]);
+                    if (item is RepositoryItemCheckEdit)
                     {
                         int side = Math.Min(13, cell.Height - 2);
                         Rectangle box = new Rectangle(cell.X + (cell.Width - side) / 2, cell.Y + (cell.Height - side) / 2, side, side);
                         if (value == null || value is DBNull) ControlPaint.DrawMixedCheckBox(e.Graphics, box, ButtonState.Checked);
                         else ControlPaint.DrawCheckBox(e.Graphics, box, Convert.ToBoolean(value) ? ButtonState.Checked : ButtonState.Normal);
+                        continue;
                     }
-                    else TextRenderer.DrawText(e.Graphics, Convert.ToString(value), Font, cell, ForeColor,
+                    // A button editor (not a list) shows its button at the cell's right; a picture its image fitted in the cell; an
+                    // image combo box the description of the item holding the value; the others the value's text on one line.
+                    if (item is RepositoryItemButtonEdit && !(item is RepositoryItemComboBox))
+                    {
+                        Rectangle button = new Rectangle(cell.Right - Math.Min(cell.Width, 22), cell.Y, Math.Min(cell.Width, 22), cell.Height);
+                        ControlPaint.DrawButton(e.Graphics, button, ButtonState.Normal);
+                        for (int d = -1; d <= 1; d++) e.Graphics.FillRectangle(SystemBrushes.ControlText, button.X + button.Width / 2 + d * 4 - 1, button.Y + button.Height / 2, 2, 2);
+                        cell.Width -= button.Width;
+                    }
+                    if (value is Image image && cell.Width > 0 && cell.Height > 0)
+                    {
+                        float scale = Math.Min(1f, Math.Min((float)cell.Width / image.Width, (float)cell.Height / image.Height));
+                        e.Graphics.DrawImage(image, cell.X, cell.Y, image.Width * scale, image.Height * scale);
+                        continue;
+                    }
+                    if (item is RepositoryItemImageComboBox combo && combo.Items.GetItem(value) != null) value = combo.Items.GetItem(value).Description;
+                    string text = Convert.ToString(value).Replace("\r\n", " ").Replace('\n', ' ');
+                    TextRenderer.DrawText(e.Graphics, text, Font, cell, ForeColor,
                         TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 }
             }

@@ -1,4 +1,4 @@
-// Stand-in for the GIS SDK's map renderer: draws a map's layers plainly with GDI+ (no symbol engine).
+// Stand-in for the GIS SDK's map renderer: draws a map's layers plainly with GDI+ (no symbol engine; an annotation as its text).
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -58,6 +58,20 @@ namespace RalteTec.GeoMap
                 }
                 return;
             }
+            var annotations = layer.GetData() as RalteTec.GeoDataBase.AnnotationCls;
+            if (annotations != null)
+            {
+                RalteTec.GeoDataBase.RecordSet records = annotations.Select((string)null);
+                using (var brush = new SolidBrush(color))
+                {
+                    if (records != null)
+                    {
+                        for (records.MoveFirst(); !records.IsEOF; records.MoveNext())
+                            DrawText(g, records.Geometry as GeoAnno, records.Info as RalteTec.GeoObjects.Info.TextAnnInfo, trans, brush);
+                    }
+                }
+                return;
+            }
             Rect range = layer.Range;
             if (range == null)
                 return;
@@ -106,6 +120,23 @@ namespace RalteTec.GeoMap
                     g.DrawPath(pen, path);
                 }
             }
+        }
+
+        /// <summary>An annotation's text on one line from its anchor (the line's bottom left), as high as its info's height in map units;
+        /// none less than a pixel high, nor one far higher than any view.</summary>
+        private static void DrawText(Graphics g, GeoAnno anno, RalteTec.GeoObjects.Info.TextAnnInfo info, Transformation trans, Brush brush)
+        {
+            if (anno == null || anno.AnchorDot == null || string.IsNullOrEmpty(anno.Text))
+                return;
+            if (info == null && anno is TextAnno)
+                info = ((TextAnno)anno).AnnInfo as RalteTec.GeoObjects.Info.TextAnnInfo;
+            double height = info != null && info.Height > 0 ? info.Height : 1;
+            PointF bottom = ToDevice(anno.AnchorDot, trans), top = ToDevice(new Dot(anno.AnchorDot.X, anno.AnchorDot.Y + height), trans);
+            float pixels = Math.Abs(bottom.Y - top.Y);
+            if (!(pixels >= 1 && pixels <= 4000))
+                return;
+            using (var font = new System.Drawing.Font(FontFamily.GenericSansSerif, pixels, GraphicsUnit.Pixel))
+                g.DrawString(anno.Text, font, brush, bottom.X, bottom.Y - pixels);
         }
 
         private static PointF ToDevice(Dot dot, Transformation trans)
