@@ -621,6 +621,34 @@ namespace RalteTec.Tests.WorkSpace
             TestHost.OnForm("MessageBoxForm", form => form.Close());
             TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportMapStyle", map));
             Assert.Equal("5", layer.GetPropertyEx("LineWidth"));
+
+            // Custom: a click on the layer's Style cell opens its combo box of the file's point styles; the one picked is applied on OK.
+            var wells = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "wells", SymbolShow = true };
+            wells.GeometryType = GeomType.Point;
+            wells.SetProperty("LineWidth", "7");
+            styledMap.Append(wells);
+            File.WriteAllText(mapStyle, MapStyleTool.ExportMapStyle(styledMap));
+            TestHost.OnForm("ImportMapStyle", form =>
+            {
+                TestHost.OnFileDialog(mapStyle);
+                TestHost.Find<Control>(form, "buttonEdit_Path").Controls.OfType<Button>().First().PerformClick();
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_Custom")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_SelectAll")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_Common")).Checked = true;
+                var tree = TestHost.Find<DevExpress.XtraTreeList.TreeList>(form, "treeList_Layers");
+                Rectangle row = ((TreeView)tree).Nodes[0].Bounds;
+                int y = row.Y + row.Height / 2;
+                int[] xs = Enumerable.Range(0, tree.ClientSize.Width).Where(x => tree.CalcHitInfo(new Point(x, y)).Column == tree.Columns[1]).ToArray();
+                TestHost.Click(tree, new Point((xs.First() + xs.Last()) / 2, y));
+                ComboBox list = TestHost.Descendants(tree).OfType<ComboBox>().Single();
+                list.SelectedIndex = list.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("wells");
+                Button ok = TestHost.Find<Button>(form, "simpleButton_OK");
+                ok.Focus();
+                ok.PerformClick();
+            });
+            TestHost.OnForm("MessageBoxForm", form => form.Close());
+            TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportMapStyle", map));
+            Assert.Equal(new object[] { "7", true }, new object[] { layer.GetPropertyEx("LineWidth"), ((VectorLayer)layer).SymbolShow });
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the GIS SDK's map style tool: map styles (.mapsty) and layer styles (.lysty) are XML files of
-// this stand-in holding layer names, kinds, states, properties, whether each layer is to be created and its
-// class's fields; they are applied to layers and maps, or a new map is built from them (its classes made).
+// this stand-in holding layer names, kinds, states, display settings, properties, whether each layer is to be
+// created and its class's fields; they are applied to layers and maps, or a new map is built from them (its classes made).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -182,6 +182,8 @@ namespace RalteTec.GeoMap
             var element = new XElement("LayerStyle", new XAttribute("Version", Version), new XAttribute("Name", layer.Name ?? ""),
                 new XAttribute("Type", layer.Type), new XAttribute("SubType", vector != null ? (int)vector.GeometryType : 0),
                 new XAttribute("State", layer.State));
+            if (vector != null)
+                element.Add(new XAttribute("SymbolShow", vector.SymbolShow), new XAttribute("DispCoord", vector.DispCoord), new XAttribute("FollowZoom", vector.FollowZoom));
             object code;
             if (layer.GetProperty("LayerClassCode", out code) && code is int)
                 element.Add(new XAttribute("ClassCode", code));
@@ -250,11 +252,19 @@ namespace RalteTec.GeoMap
             return 1;
         }
 
-        /// <summary>Copies a style's properties (attribute flags) and state (state flag) to a layer.</summary>
+        /// <summary>Copies a style's properties (attribute flags), a vector layer's display settings (display attribute flag)
+        /// and state (state flag) to a layer.</summary>
         private static void Apply(XElement style, MapLayer layer, long flag)
         {
             if ((flag & (AttributeFlag | DisAttFlag)) != 0)
                 ReadProperties(style, layer);
+            var vector = layer as VectorLayer;
+            if ((flag & DisAttFlag) != 0 && vector != null)
+            {
+                vector.SymbolShow = (bool?)style.Attribute("SymbolShow") ?? vector.SymbolShow;
+                vector.DispCoord = (bool?)style.Attribute("DispCoord") ?? vector.DispCoord;
+                vector.FollowZoom = (bool?)style.Attribute("FollowZoom") ?? vector.FollowZoom;
+            }
             LayerState state;
             if ((flag & LyrStatFlag) != 0 && Enum.TryParse((string)style.Attribute("State"), out state))
                 layer.State = state;
