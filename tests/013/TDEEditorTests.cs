@@ -1435,6 +1435,123 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(1100, (shown.XMin + shown.XMax) / 2, 0);
             Assert.Equal(1100, (shown.YMin + shown.YMax) / 2, 0);
         }
+
+        [Fact]
+        public void SetSceneRelation_ThePickedSceneFollowsTheMapAndMovesIt_UntilNoneIsPicked()
+        {
+            IMapContentsView mapView = null;
+            TestHost.Ui(() =>
+            {
+                App.Document.Close(false);
+                App.Document.New();
+                var points = NewClass(GeomType.Point);
+                points.Append(new Dot(0, 0), null, null);
+                points.Append(new Dot(200, 100), null, null);
+                var layer = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "points", URL = points.URL };
+                layer.AttachData(points);
+                var m = new Map { Name = "map1" };
+                m.Append(layer);
+                App.Document.GetMaps().Append(m);
+                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", m);
+                mapView = (IMapContentsView)App.ActiveContentsView;
+            });
+            RalteTec.GISControl.MapControl map = mapView.MapControl;
+            string caption = new SceneReferPlugin().Caption;
+            TestHost.Ui(() => TestHost.App.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == "Windows")
+                .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == caption).PerformClick());
+            var tree = TestHost.Find<DevExpress.XtraTreeList.TreeList>(TestHost.Ui(() => TestHost.Plugin<SceneReferPlugin>().ChildHWND), "treeList1");
+            try
+            {
+                // The scene view is opened once the dock is there.
+                SceneControl scene = TestHost.Ui(() =>
+                {
+                    var s = new Scene { Name = "scene1" };
+                    s.Append(Hill());
+                    App.Document.GetScenes().Append(s);
+                    App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewScene", s);
+                    return ((ISceneContentsView)App.ActiveContentsView).SceneControl;
+                });
+                Assert.Equal("None", PickInSceneCell(tree, mapView, "scene1"));
+                // The scene's view: its centre and the width it shows.
+                Func<double[]> sceneCentre = () => TestHost.Ui(() =>
+                {
+                    double x = 0, y = 0, z = 0, heading = 0, tilt = 0;
+                    scene.GetViewPos(ref x, ref y, ref z, ref heading, ref tilt);
+                    return new[] { x, y, scene.WpToLp(scene.Width, 0).X - scene.WpToLp(0, 0).X };
+                });
+                Func<double[]> mapCentre = () => TestHost.Ui(() => new[] { (map.DispRect.XMin + map.DispRect.XMax) / 2, (map.DispRect.YMin + map.DispRect.YMax) / 2 });
+
+                // The map zoomed in with its tool at a point off its centre: the scene is centred where the map now is.
+                TestHost.Ui(() => App.PluginContainer.ActiveContentsView(mapView));
+                TestHost.Click<RalteTec.WorkSpace.Plugin.ZoomIn>();
+                TestHost.Ui(() => TestHost.Click(map, new Point(map.Width / 4, map.Height / 4)));
+                double[] zoomed = mapCentre();
+                Assert.Equal(zoomed, sceneCentre(), new CentreComparer());
+
+                // The scene dragged: the map is centred where the scene now is.
+                TestHost.Ui(() => App.PluginContainer.ActiveContentsView(App.PluginContainer.ContentsViews.Values.OfType<ISceneContentsView>().First(v => v.SceneControl == scene)));
+                TestHost.Ui(() =>
+                {
+                    Point from = new Point(scene.Width / 2, scene.Height / 2);
+                    TestHost.Mouse(scene, "OnMouseDown", from);
+                    TestHost.Mouse(scene, "OnMouseMove", new Point(from.X + 40, from.Y + 30));
+                    TestHost.Mouse(scene, "OnMouseUp", new Point(from.X + 40, from.Y + 30));
+                });
+                double[] dragged = sceneCentre();
+                Assert.NotEqual(zoomed, dragged, new CentreComparer());
+                Assert.Equal(dragged, mapCentre(), new CentreComparer());
+                // The map shown again, in its new place, leaves the scene as it was dragged.
+                TestHost.Ui(() => App.PluginContainer.ActiveContentsView(mapView));
+                Assert.Equal(dragged[2], sceneCentre()[2], 6);
+                Assert.Equal(dragged, mapCentre(), new CentreComparer());
+
+                // None unlinks: the map zoomed again leaves the scene where it was.
+                Assert.Equal("scene1", PickInSceneCell(tree, mapView, "None"));
+                TestHost.Ui(() => App.PluginContainer.ActiveContentsView(mapView));
+                TestHost.Click<RalteTec.WorkSpace.Plugin.ZoomIn>();
+                TestHost.Ui(() => TestHost.Click(map, new Point(map.Width / 4, map.Height / 4)));
+                Assert.NotEqual(dragged, mapCentre(), new CentreComparer());
+                Assert.Equal(dragged, sceneCentre(), new CentreComparer());
+            }
+            finally
+            {
+                TestHost.Ui(() => App.PluginContainer.DestroyDockWindow(TestHost.Plugin<SceneReferPlugin>()));
+            }
+        }
+
+        /// <summary>Clicks the Scene view cell of the map view's row, as the mouse does, picks the item with the description in the
+        /// editor that opens and ends the edit with Return; returns the description the cell showed before.</summary>
+        private static string PickInSceneCell(DevExpress.XtraTreeList.TreeList tree, IMapContentsView mapView, string description)
+        {
+            DevExpress.XtraEditors.ImageComboBoxEdit editor = TestHost.Ui(() =>
+            {
+                TreeNode row = ((TreeView)tree).Nodes.Cast<TreeNode>().First(n => ((DevExpress.XtraTreeList.Nodes.TreeListNode)n.Tag).Tag == mapView);
+                int y = row.Bounds.Y + row.Bounds.Height / 2;
+                DevExpress.XtraTreeList.Columns.TreeListColumn column = tree.Columns["SceneView"];
+                Point at = Enumerable.Range(0, tree.Width).Select(x => new Point(x, y)).First(p => tree.CalcHitInfo(p).Column == column);
+                TestHost.Click(tree, new Point(at.X + 10, y));
+                return tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>().Single();
+            });
+            string shown = TestHost.Ui(() => editor.SelectedItem.Description);
+            TestHost.Ui(() => editor.SelectedIndex = editor.Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>()
+                .ToList().FindIndex(i => i.Description == description));
+            TestHost.Type(editor, "\r");
+            Assert.True(WaitFor(() => !tree.Controls.Contains(editor)));
+            return shown;
+        }
+
+        private sealed class CentreComparer : IEqualityComparer<double[]>
+        {
+            public bool Equals(double[] a, double[] b)
+            {
+                return Math.Abs(a[0] - b[0]) < 1e-6 && Math.Abs(a[1] - b[1]) < 1e-6;
+            }
+
+            public int GetHashCode(double[] a)
+            {
+                return 0;
+            }
+        }
     
         // Rules and error paths the jobs rest on.
 

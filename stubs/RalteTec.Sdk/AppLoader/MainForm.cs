@@ -857,6 +857,7 @@ namespace RalteTec.AppLoader
             pages[view] = page;
             container.ContentsViews[instanceKey] = view;
             centre.TabPages.Add(page);
+            container.RaisePluginLoaded(view);
             ActivateContentsView(view);
             return view;
         }
@@ -909,6 +910,7 @@ namespace RalteTec.AppLoader
                 ActiveControl = centre;
             centre.TabPages.Remove(page);
             page.Controls.Clear();
+            container.RaisePluginUnLoaded(view);
         }
 
         internal void SetContentsViewText(IContentsView view, string text)

@@ -138,13 +138,37 @@ namespace RalteTec.GISControl
         {
             PostRefresh?.Invoke(this, EventArgs.Empty);
             FinishDrawing?.Invoke(this, EventArgs.Empty);
-            RefreshStateBarDisplayScale?.Invoke(this, new RefreshDisplayScaleEventArgs());
+            TellDisplayScale();
         }
 
         protected override void OnViewChanged()
         {
             if (activeMap != null)
                 activeMap.SetViewRange(DispRect);
+            TellDisplayScale();
+        }
+
+        private Rect toldView;
+
+        /// <summary>
+        /// Raises RefreshStateBarDisplayScale as the view's extent changes: at once on a zoom, pan, jump or a new DispRect, and at
+        /// the next drawing for the first extent or one set through the transformation; a redraw of the same extent raises none.
+        /// </summary>
+        private void TellDisplayScale()
+        {
+            Rect shown = DispRect;
+            if (toldView != null && toldView.XMin == shown.XMin && toldView.YMin == shown.YMin && toldView.XMax == shown.XMax && toldView.YMax == shown.YMax)
+                return;
+            toldView = shown;
+            RefreshStateBarDisplayScale?.Invoke(this, new RefreshDisplayScaleEventArgs());
+        }
+
+        /// <summary>A new size shows the extent over more or fewer pixels, but is no zoom or pan: it raises no display change.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (toldView != null)
+                toldView = DispRect;
         }
         public event RalteTec.GISControl.MapControl.DataViewGetBoundEventHandle DataViewGetBound;
         public event MapControl.PreDrawthemeEventHandle PreDrawtheme;
