@@ -65,6 +65,7 @@ namespace RalteTec.Tests.GDBManager
         private static string PopupClick(TreeListNode node, string caption)
         {
             GDBCatalog catalog = Catalog;
+            ToolStripItem entry = null;
             DevExpress.XtraBars.BarItem item = TestHost.Ui(() =>
             {
                 catalog.LocateToTrNode(node);
@@ -72,11 +73,12 @@ namespace RalteTec.Tests.GDBManager
                 var menus = typeof(GDBCatalog).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Where(f => f.FieldType == typeof(DevExpress.XtraBars.PopupMenu)).Select(f => (DevExpress.XtraBars.PopupMenu)f.GetValue(catalog));
                 var shown = menus.First(m => m != null && m.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Any(l => l.Item.Tag == node));
-                ((DevExpress.Utils.Menu.IDXDropDownControl)shown).Hide();
+                entry = TestHost.Field<ContextMenuStrip>(shown, "strip").Items.Cast<ToolStripItem>().First(i => i.Text == caption && i.Available);
                 return shown.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Select(l => l.Item)
                     .First(i => i.Caption == caption && i.Visibility != DevExpress.XtraBars.BarItemVisibility.Never);
             });
-            TestHost.Ui(() => item.PerformClick());
+            // The item of the menu shown is clicked, which closes the menu as a click on it does.
+            TestHost.Ui(() => entry.PerformClick());
             return item.Name;
         }
 
@@ -1046,6 +1048,57 @@ namespace RalteTec.Tests.GDBManager
             TestHost.Ui(() => ((CheckEdit)field("checkEdit_Att")).Checked = true);
             DataGridView rows = TestHost.Ui(() => ((Control)field("attControl1")).Controls.OfType<DataGridView>().First());
             Assert.Equal(new[] { "k0", "k1", "k2" }, TestHost.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["kind"].Value as string).ToArray()));
+        }
+
+        // Job 14: a value typed into the info view's attribute grid after a click on its cell, with Return, is written to the class;
+        // one its field cannot hold (no number in a Double field) is refused: the cell leaves its edit showing the field's value,
+        // and the view filled again for another node keeps the program running, the class holding the value typed before.
+        [Fact]
+        public void InfoViewAttributesRefuseAValueTheFieldCannotHold()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db, grid => TypeRow(grid, "depth", "Double", "12"));
+            TestHost.Ui(() =>
+            {
+                var cls = new SFeatureCls(db);
+                cls.Open(name);
+                for (int i = 1; i <= 2; i++)
+                {
+                    var att = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                    att.SetValue("depth", 10.0 * i);
+                    cls.Append(new RalteTec.GeoObjects.Geometry.Dot(i, i), att, null);
+                }
+                cls.Close();
+            });
+            TestHost.Ui(() => Catalog.LocateToTrNode(ClassNode(db, name)));
+            var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
+            TestHost.Ui(() => TestHost.App.PluginContainer.ActiveContentsView(cv));
+            XClsInfoView view = TestHost.Ui(() => cv.DataCV.xClsView);
+            TestHost.Ui(() => view.SelectedTabPageIndex = 1);
+            TestHost.Ui(() => TestHost.Field<CheckEdit>(view, "checkEdit_Att").Checked = true);
+            DataGridView rows = TestHost.Ui(() => TestHost.Field<Control>(view, "attControl1").Controls.OfType<DataGridView>().First());
+            foreach (var typed in new[] { Tuple.Create(0, "12.5"), Tuple.Create(1, "abc") })
+            {
+                TestHost.Ui(() =>
+                {
+                    System.Drawing.Rectangle cell = rows.GetCellDisplayRectangle(rows.Columns["depth"].Index, typed.Item1, false);
+                    foreach (int message in new[] { 0x201, 0x202 })
+                        TestHost.SendMessage(rows, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2)));
+                });
+                TestHost.Type(view, typed.Item2);
+                TestHost.Post(TestHost.Ui(() => TestHost.Descendants(view).First(c => c.Focused)), 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+                TestHost.Poll(() => TestHost.Ui(() => !rows.IsCurrentCellInEditMode));
+            }
+            Assert.Equal(new object[] { false, "20" }, TestHost.Ui(() => new object[] { rows.IsCurrentCellInEditMode, rows.Rows[1].Cells["depth"].FormattedValue }));
+            TestHost.Ui(() => Catalog.LocateToTrNode(Node(Local, db.Name, Res.String_SpatialData)));
+            Assert.Equal(new[] { 12.5, 20 }, TestHost.Ui(() =>
+            {
+                var cls = new SFeatureCls(db);
+                cls.Open(name);
+                double[] depths = { (double)cls.GetAtt(1).GetValue("depth"), (double)cls.GetAtt(2).GetValue("depth") };
+                cls.Close();
+                return depths;
+            }));
         }
 
         // Job 10: Empty and Delete in the preview list's menu clear and delete a point class listed there (the list shows

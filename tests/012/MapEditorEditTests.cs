@@ -88,11 +88,11 @@ namespace RalteTec.Tests
             MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts", LayerState.Editable), Layer(lines, "lines"));
             Run<ModifyLineAttribute>();
             ClickMap(control, 30, 45);
+            Form form = TestHost.Ui(() => Application.OpenForms.OfType<RalteTec.MapEditor.ModifyFieldValue>().Single(f => f.Visible));
+            var grid = TestHost.Ui(() => TestHost.Field<RalteTec.Desktop.UI.Controls.FieldValueEditor>(form, "fldValueEditor").Controls.OfType<DevExpress.XtraVerticalGrid.VGridControl>().Single());
+            var rows = TestHost.Ui(() => grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().ToDictionary(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName));
             TestHost.Ui(() =>
             {
-                Form form = Application.OpenForms.OfType<RalteTec.MapEditor.ModifyFieldValue>().Single(f => f.Visible);
-                var grid = TestHost.Field<RalteTec.Desktop.UI.Controls.FieldValueEditor>(form, "fldValueEditor").Controls.OfType<DevExpress.XtraVerticalGrid.VGridControl>().Single();
-                var rows = grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>().ToDictionary(r => ((RalteTec.GeoObjects.Att.Field)r.Tag).FieldName);
                 Assert.Equal("fault", rows["name"].Properties.Value);
                 grid.SetCellValue(rows["name"], 0, "granite");
                 // A number typed into a number field's row is stored as a number.
@@ -100,8 +100,21 @@ namespace RalteTec.Tests
                 // A number too large for the field is refused: the row shows the value kept.
                 grid.SetCellValue(rows["depth"], 0, "12345678901234567890");
                 Assert.Equal(12L, rows["depth"].Properties.Value);
-                form.Close();
             });
+            // Typed into the row's cell after a click on it, with Return, the number too large is refused there too: the cell's
+            // editor closes, the cell showing the value kept.
+            DataGridView cells = TestHost.Ui(() => grid.Controls.OfType<DataGridView>().Single());
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Rectangle cell = cells.GetCellDisplayRectangle(1, rows["depth"].Index, false);
+                foreach (int message in new[] { 0x201, 0x202 })
+                    TestHost.SendMessage(cells, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2)));
+            });
+            TestHost.Type(form, "12345678901234567890");
+            TestHost.Post(TestHost.Ui(() => TestHost.Descendants(form).First(c => c.Focused)), 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+            TestHost.Poll(() => TestHost.Ui(() => !cells.IsCurrentCellInEditMode));
+            Assert.Equal(new object[] { false, "12", 12L }, TestHost.Ui(() => new object[] { cells.IsCurrentCellInEditMode, cells.Rows[rows["depth"].Index].Cells[1].FormattedValue, rows["depth"].Properties.Value }));
+            TestHost.Ui(() => form.Close());
             Assert.Equal(new object[] { "granite", 12L }, TestHost.Ui(() => new[] { lines.GetAtt(1).GetValue("name"), lines.GetAtt(1).GetValue("depth") }));
         }
 

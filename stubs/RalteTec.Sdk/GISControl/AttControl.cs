@@ -30,6 +30,15 @@ namespace RalteTec.GISControl
                     AttLButtonDown(this, new AttCommEventArgs(e.RowIndex));
             };
             grid.CellValueChanged += (s, e) => WriteBack(e.RowIndex, e.ColumnIndex);
+            // Text a cell of a typed value cannot take (no number for a number, no date for a date) is refused: the edit is given
+            // up and the cell shows the field's value again, the grid keeping the keys its edit had (Mono leaves them nowhere).
+            grid.DataError += (s, e) =>
+            {
+                bool typing = grid.ContainsFocus;
+                grid.CancelEdit();
+                if (typing)
+                    grid.Focus();
+            };
             Controls.Add(grid);
         }
 
@@ -58,6 +67,8 @@ namespace RalteTec.GISControl
         /// <summary>Shows the class's rows (only those of the record set when one is given).</summary>
         public void SetXCls(IVectorCls xCls, RecordSet rs)
         {
+            // An edit still open ends in the rows it was typed in (its value written, or refused) before they go.
+            grid.EndEdit();
             cls = xCls;
             recordSet = rs;
             filling = true;
@@ -107,7 +118,14 @@ namespace RalteTec.GISControl
             if (filling || cls == null || row < 0 || row >= oids.Count || column < 0 || grid.Columns[column].ReadOnly)
                 return;
             Record att = cls.GetAtt(oids[row]) ?? new Record(cls.Fields);
-            att.SetFldFromStr(grid.Columns[column].Name, Convert.ToString(grid.Rows[row].Cells[column].Value));
+            // Text the field cannot hold is refused: nothing is written, and the cell shows the field's value again.
+            if (!att.SetFldFromStr(grid.Columns[column].Name, Convert.ToString(grid.Rows[row].Cells[column].Value)))
+            {
+                filling = true;
+                grid.Rows[row].Cells[column].Value = att.get_FldVal(grid.Columns[column].Name);
+                filling = false;
+                return;
+            }
             cls.UpdateAtt(oids[row], att);
         }
     }

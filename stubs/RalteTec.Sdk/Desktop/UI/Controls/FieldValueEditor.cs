@@ -1,6 +1,7 @@
 // Stand-in for the GIS SDK's field value editor: one row per field of the current record (the row's Tag is the Field),
 // its value editable; an edit goes into the record and is told through FieldVlalueChanged.
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
@@ -22,6 +23,10 @@ namespace RalteTec.Desktop.UI.Controls
         {
             grid.Dock = DockStyle.Fill;
             grid.CellValueChanged += Grid_CellValueChanged;
+            // Text the cell of a typed value (a number, a date) cannot take is refused there, its editor left open on it: the
+            // edit is given up, and the row shows the value kept.
+            foreach (DataGridView cells in grid.Controls.OfType<DataGridView>())
+                cells.DataError += (s, e) => cells.CancelEdit();
             Controls.Add(grid);
         }
 
