@@ -851,9 +851,15 @@ namespace RalteTec.Tests.MapEditor
             });
             Run<CmdBookMarkAdd>();
             Assert.Equal("quarry", TestHost.Ui(() => control.ActiveMap.GetBookMarks().GetItem(0).Name));
+            // Bookmark management makes the dock again once it is closed, in front of the dock's other tabs.
+            TestHost.Ui(() => App.PluginContainer.DestroyDockWindow(App.PluginContainer.DockWindows["RalteTec.MapEditor.Plugin.BookMarkView"]));
+            Run<CmdBookMarkManage>();
             TestHost.Ui(() =>
             {
-                var list = (ListBox)App.PluginContainer.DockWindows["RalteTec.MapEditor.Plugin.BookMarkView"].ChildHWND.Controls.Find("listBox_BookMarks", true).First();
+                Control view = App.PluginContainer.DockWindows["RalteTec.MapEditor.Plugin.BookMarkView"].ChildHWND;
+                Assert.Same(view.Parent, ((TabControl)view.Parent.Parent).SelectedTab);
+                var list = (ListBox)view.Controls.Find("listBox_BookMarks", true).First();
+                Assert.Equal("quarry", list.Items[0]);
                 list.SelectedIndex = 0;
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
             });

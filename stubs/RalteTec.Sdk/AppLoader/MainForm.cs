@@ -21,6 +21,8 @@ namespace RalteTec.AppLoader
         private readonly RalteTec.GeoMap.Document document = new RalteTec.GeoMap.Document();
         private readonly RalteTec.WorkSpaceEngine.IWorkSpace workSpace = new RalteTec.WorkSpaceEngine.WorkSpace();
         private IContentsView activeView;
+        // Set once the window is shown: a dock window created from then on shows at the front of its dock.
+        private bool started;
 
         private readonly MenuStrip menuStrip = new MenuStrip { LayoutStyle = ToolStripLayoutStyle.Flow };
         private readonly ToolStripPanel toolPanel = new BarPanel { Dock = DockStyle.Top };
@@ -61,6 +63,7 @@ namespace RalteTec.AppLoader
             {
                 ApplicationLoadedEvent?.Invoke();
                 stateManager.OnStateChanged(this, new StateEventArgs());
+                started = true;
             };
         }
 
@@ -803,6 +806,8 @@ namespace RalteTec.AppLoader
             }
             pages[dockWindow] = page;
             docks[side].TabPages.Add(page);
+            if (started)
+                docks[side].SelectedTab = page;
             docks[side].Visible = splitters[side].Visible = true;
             return dockWindow;
         }
