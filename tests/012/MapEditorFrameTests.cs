@@ -206,6 +206,35 @@ namespace RalteTec.Tests
             Assert.Contains("01", Texts(map, "Frame_10000_Ann"));
         }
 
+        // Job 34: the custom frame under 1:10000, where the grid lines are less than a kilometre apart (100 m at 1:1000, 500 m at
+        // 1:5000): each line's number is its own kilometre value with the decimals the spacing needs (612.6 km reads 12.6).
+        [Theory]
+        [InlineData(1000, 612000, 613600, 3398000, 3399200, 100)]
+        [InlineData(5000, 610000, 614000, 3396000, 3399000, 500)]
+        public void MapFrameCustom_UnderOneToTenThousand_NumbersEachGridLineWithItsOwnValue(int scale, int xMin, int xMax, int yMin, int yMax, int step)
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            TestHost.OnForm("MapFrameCustomForm", f =>
+            {
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Scale").Text = scale.ToString();
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 1;
+                TestHost.Field<TextEdit>(f, "textEdit_XMin").Text = xMin.ToString();
+                TestHost.Field<TextEdit>(f, "textEdit_XMax").Text = xMax.ToString();
+                TestHost.Field<TextEdit>(f, "textEdit_YMin").Text = yMin.ToString();
+                TestHost.Field<TextEdit>(f, "textEdit_YMax").Text = yMax.ToString();
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Next(f);
+                Next(f);
+            });
+            TestHost.Click<MapFrameCustomCommand>();
+            Func<int, int, IEnumerable<string>> numbers = (min, max) => Enumerable.Range(0, (max - min) / step + 1)
+                .Select(i => ((min + i * step) / 1000.0 % 100).ToString("00.0", System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal(numbers(xMin, xMax).Concat(numbers(yMin, yMax)),
+                Features(map, "Frame_" + scale + "_Ann").Where(a => a.Item1 == "Coord").Select(a => ((GeoAnno)a.Item2).Text));
+        }
+
         // Job 34: the grid tool makes a grid of the rows and columns asked for over the range, and its frame region.
         [Fact]
         public void MapFrameGrid_FourColumnsTwoRows_MakesTheGridLinesOverTheRange()

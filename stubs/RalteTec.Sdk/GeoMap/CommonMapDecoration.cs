@@ -208,7 +208,7 @@ namespace RalteTec.GeoMap
                     continue;
                 GridLine(can, x, y0, x, y1, true);
                 if (info.Coord != 0)
-                    Decoration.Text(can, "Coord", "方里网", x - 2, y0 - 4, info.GetCoordInfo().Height, Km(x / toPaper, info.CoordDigitX));
+                    Decoration.Text(can, "Coord", "方里网", x - 2, y0 - 4, info.GetCoordInfo().Height, Km(x / toPaper, info.CoordDigitX, info.GridDx));
             }
             for (double y = Math.Ceiling(box.YMin / dy) * dy; y <= box.YMax; y += dy)
             {
@@ -217,7 +217,7 @@ namespace RalteTec.GeoMap
                     continue;
                 GridLine(can, x0, y, x1, y, false);
                 if (info.Coord != 0)
-                    Decoration.Text(can, "Coord", "方里网", x0 - 6, y - 1, info.GetCoordInfo().Height, Km(y / toPaper, info.CoordDigitY));
+                    Decoration.Text(can, "Coord", "方里网", x0 - 6, y - 1, info.GetCoordInfo().Height, Km(y / toPaper, info.CoordDigitY, info.GridDy));
             }
         }
 
@@ -346,13 +346,16 @@ namespace RalteTec.GeoMap
             return new[] { east * 1000 / scale, north * 1000 / scale };
         }
 
-        /// <summary>A grid line's kilometre number, its last digits when digits are set.</summary>
-        private static string Km(double metres, short digits)
+        /// <summary>A grid line's kilometre number, its last digits when digits are set, with the decimals of a spacing under a kilometre.</summary>
+        private static string Km(double metres, short digits, double step)
         {
-            long km = (long)Math.Round(metres / 1000);
+            int decimals = 0;
+            while (step < 1 && decimals < 6 && Math.Abs(step * Math.Pow(10, decimals) - Math.Round(step * Math.Pow(10, decimals))) > 1e-9)
+                decimals++;
+            double km = Math.Round(metres / 1000, decimals);
             if (digits > 0)
-                km %= (long)Math.Pow(10, digits);
-            return km.ToString(digits > 0 ? new string('0', digits) : "0");
+                km %= Math.Pow(10, digits);
+            return km.ToString((digits > 0 ? new string('0', digits) : "0") + (decimals > 0 ? "." + new string('0', decimals) : ""), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>A DDDMMSS value as degrees, minutes and seconds.</summary>
