@@ -145,6 +145,7 @@ namespace RalteTec.Tests
             Map map = OpenMap();
             string url = NewDbUrl();
             object publisher = null;
+            int nameWidth = 0;
             TestHost.OnForm("MapFrameStandardForm", f =>
             {
                 TestHost.Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 0;
@@ -155,7 +156,9 @@ namespace RalteTec.Tests
                 // The main title typed in its row's cell of the decorations list, as a click opens it; the publisher through its row's
                 // button and the dialog it opens.
                 var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(TestHost.Field<object>(TestHost.Field<object>(f, "paramControl"), "decorationsCotrol"), "treeList");
-                TestHost.Click(tree, Cell(tree, "主标题", 1));
+                System.Drawing.Point title = Cell(tree, "主标题", 1);
+                nameWidth = Enumerable.Range(0, title.X).First(x => tree.CalcHitInfo(new System.Drawing.Point(x, title.Y)).Column == tree.Columns[1]);
+                TestHost.Click(tree, title);
                 TestHost.Type(tree, "Hill\r");
                 TestHost.OnForm("DecorationForm", d =>
                 {
@@ -176,6 +179,8 @@ namespace RalteTec.Tests
             Assert.Contains("1:10000", Texts(map, "Frame_F49G028095_Ann"));
             Assert.Contains("Hill", Texts(map, "Frame_F49G028095_Ann"));
             Assert.Equal("Survey", publisher);
+            // The names' column is as wide as its MinWidth asks at least (100 pixels), so 左下角附注 and 数字比例尺 read in full.
+            Assert.True(nameWidth >= 100, "name column " + nameWidth);
             Assert.Contains("Survey", Texts(map, "Frame_F49G028095_Ann"));
         }
 

@@ -566,17 +566,27 @@ namespace DevExpress.XtraTreeList
         int HeaderHeight { get { return Font.Height + 6; } }
 
         // The left edges of the shown columns in the rows and the right edge of the last: a column of fixed width keeps it, the
-        // others share the rest of the rows' width in proportion to their widths, as DevExpress's auto width lays them out.
+        // others share the rest of the rows' width in proportion to their widths, as DevExpress's auto width lays them out, each
+        // at least its MinWidth (a column whose share would be narrower gets its MinWidth, and the others share what is left).
         int[] ColumnEdges(List<TreeListColumn> shown)
         {
+            bool[] kept = new bool[shown.Count];
             int total = 0, fixedWidth = 0;
-            foreach (TreeListColumn c in shown)
-                if (c.OptionsColumn.FixedWidth) fixedWidth += c.Width; else total += Math.Max(1, c.Width);
+            for (bool more = true; more; )
+            {
+                more = false;
+                total = fixedWidth = 0;
+                for (int i = 0; i < shown.Count; i++)
+                    if (shown[i].OptionsColumn.FixedWidth || kept[i]) fixedWidth += kept[i] ? shown[i].MinWidth : shown[i].Width; else total += Math.Max(1, shown[i].Width);
+                for (int i = 0; i < shown.Count && !more; i++)
+                    if (!shown[i].OptionsColumn.FixedWidth && !kept[i] && Math.Max(0, ClientSize.Width - fixedWidth) * Math.Max(1, shown[i].Width) / total < shown[i].MinWidth)
+                        kept[i] = more = true;
+            }
             int rest = Math.Max(0, ClientSize.Width - fixedWidth);
             int[] x = new int[shown.Count + 1];
             for (int i = 0, sum = 0, fixedSum = 0; i < shown.Count; i++)
             {
-                if (shown[i].OptionsColumn.FixedWidth) fixedSum += shown[i].Width; else sum += Math.Max(1, shown[i].Width);
+                if (shown[i].OptionsColumn.FixedWidth || kept[i]) fixedSum += kept[i] ? shown[i].MinWidth : shown[i].Width; else sum += Math.Max(1, shown[i].Width);
                 x[i + 1] = fixedSum + (total == 0 ? 0 : rest * sum / total);
             }
             return x;
