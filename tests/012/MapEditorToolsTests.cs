@@ -276,6 +276,34 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { "n", "kind" }, fields);
         }
 
+        // Job 35: the geometry information check by line mode: a parameter under Electric line lists the electric lines only,
+        // and the Line mode：Electric line node focuses their row.
+        [Fact]
+        public void GeoInfoCheck_ByLineMode_ListsThatModesLines()
+        {
+            SFeatureCls cls = NewClass(GeomType.Lin);
+            foreach (var style in new[] { RalteTec.GeoObjects.Info.LineStyle.COMM, RalteTec.GeoObjects.Info.LineStyle.DIANLIU, RalteTec.GeoObjects.Info.LineStyle.DIANLIU, RalteTec.GeoObjects.Info.LineStyle.ARROW })
+                cls.Append(Line(0, 10, 10, 20), null, new RalteTec.GeoObjects.Info.LinInfo { LinStyle = style });
+            OpenMap(Layer(cls, "lines", LayerState.Visible));
+            int listed = 0;
+            object focused = null;
+            TestHost.OnForm("GeoInfoCheck", f =>
+            {
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                var grid = TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
+                var electric = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().SelectMany(n => n.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>())
+                    .First(n => ((string)n[0]).EndsWith("：Electric line"));
+                tree.FocusedNode = electric.Nodes[1];
+                listed = TestHost.Field<System.Data.DataTable>(f, "dataTable").Rows.Cast<System.Data.DataRow>().Sum(r => (int)r[1]);
+                tree.FocusedNode = electric;
+                focused = grid.GetFocusedDataRow()?[0];
+                f.Close();
+            });
+            TestHost.Click<CommandGeoInfoCheck>();
+            Assert.Equal(2, listed);
+            Assert.Equal("Electric line", focused);
+        }
+
         // Job 32: interactive vectorising traces the raster's line from the clicked cell; the right click saves it.
         [Fact]
         public void IArvsTool_ClickOnARasterLine_TracesItIntoTheLineLayer()

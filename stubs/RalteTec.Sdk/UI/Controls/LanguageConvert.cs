@@ -7,6 +7,7 @@ namespace RalteTec.UI.Controls
         // display name is the same string instance, so values compare equal as objects.
         private static readonly string[] fontShapes = { "Normal", "Left italic", "Italic", "Left shear", "Right shear" };
         private static readonly string[] fillModes = { "Common gradient", "Linear gradient", "Rectangular gradient", "Circle gradient" };
+        private static readonly string[] lineStyles = { "General mode", "Mark line", "Gradual line", "Electric line", "Arrow line" };
         private static readonly string[] adjustTypes = { "Broken line", "Smooth line", "No adjustment" };
         private static readonly string[] headTypes = { "Round head", "Flat head", "Square head" };
         private static readonly string[] jointTypes = { "Round", "Square", "Butt" };
@@ -84,10 +85,10 @@ namespace RalteTec.UI.Controls
         {
             return arg1;
         }
+        /// <summary>The line style of a line mode's display name (COMM, general mode, for an unknown one).</summary>
         public static RalteTec.GeoObjects.Info.LineStyle LineStyleConvert(string strLinStyID)
         {
-            RalteTec.GeoObjects.Info.LineStyle style;
-            return System.Enum.TryParse(strLinStyID, out style) ? style : default(RalteTec.GeoObjects.Info.LineStyle);
+            return (RalteTec.GeoObjects.Info.LineStyle)System.Math.Max(0, CodeOf(lineStyles, strLinStyID));
         }
         /// <summary>A line head type is kept as its display name.</summary>
         public static string LinHeadTypeConvert(string arg1)
@@ -263,7 +264,7 @@ namespace RalteTec.UI.Controls
         }
         public static string LineStyleConvert(RalteTec.GeoObjects.Info.LineStyle linStyle)
         {
-            return linStyle.ToString();
+            return NameOf(lineStyles, (int)linStyle);
         }
         public static string LinHeadTypeConvert(object headType)
         {

@@ -1,4 +1,6 @@
-// Stand-in for the GIS SDK's editable line parameters: line style number, colour and pen width.
+// Stand-in for the GIS SDK's editable line parameters: line mode, line style number, colour and pen width.
+using System.ComponentModel;
+using System.Linq;
 using RalteTec.GeoObjects.Info;
 
 namespace RalteTec.UI.Controls
@@ -13,6 +15,14 @@ namespace RalteTec.UI.Controls
         private LinInfo Lin
         {
             get { return (LinInfo)Info; }
+        }
+
+        /// <summary>The line mode, by the name the language convert gives it, picked from their list.</summary>
+        [ZhDisplayName("Line mode"), TypeConverter(typeof(LineModes))]
+        public string LineMode
+        {
+            get { return LanguageConvert.LineStyleConvert(Lin.LinStyle); }
+            set { Lin.LinStyle = LanguageConvert.LineStyleConvert(value); }
         }
 
         /// <summary>The line style and its library, as "style-library" (12-3).</summary>
@@ -49,10 +59,30 @@ namespace RalteTec.UI.Controls
             LinInfo to = info as LinInfo;
             if (to == null)
                 return;
+            to.LinStyle = Lin.LinStyle;
             to.LinStyID = Lin.LinStyID;
             to.LibID = Lin.LibID;
             to.OutClr = (int[])Lin.OutClr.Clone();
             to.OutPenW = (float[])Lin.OutPenW.Clone();
+        }
+
+        private class LineModes : StringConverter
+        {
+            public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+            {
+                return true;
+            }
+
+            public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+            {
+                return true;
+            }
+
+            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+            {
+                return new StandardValuesCollection(new[] { LineStyle.COMM, LineStyle.SPEC, LineStyle.LINDUAN, LineStyle.DIANLIU, LineStyle.ARROW }
+                    .Select(style => LanguageConvert.LineStyleConvert(style)).ToArray());
+            }
         }
     }
 }
