@@ -227,7 +227,7 @@ namespace RalteTec.MapEditor
 
         private void textEdit_HeightWidth_EditValueChanged(object sender, EventArgs e)
         {
-            if (isUpdating)
+            if (isUpdating || String.IsNullOrEmpty(textEdit_ImageWidth.Text) || String.IsNullOrEmpty(textEdit_ImageHeight.Text))
                 return;
 
             double imageWidth = Convert.ToDouble(textEdit_ImageWidth.Text);

@@ -224,14 +224,36 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(LayerState.LayerOff, layer.State);
         }
     
-        // Job 39: "output raster file" (014's command, reaching the editor's map manager) writes the map as an image.
+        // Job 39: "output raster file" (014's command, reaching the editor's map manager) writes the map as an image; a size box
+        // emptied with BackSpace leaves the description as it was, and 100 and 50 typed then give the count of images of that size.
         [Fact]
         public void OutRasterFile_AnsweredWithAPathAndSize_WritesTheBitmap()
         {
             OpenMap(Layer(NewClass(GeomType.Lin, Line(0, 0, 100, 100)), "lines"));
             string file = Path.Combine(Path.GetTempPath(), "map" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".bmp");
+            string kept = null, emptied = null, typed = null, expected = null;
+            Exception error = null;
             TestHost.OnForm("RasPrinterForm", f =>
             {
+                Control description = TestHost.Field<Control>(f, "labelControl_Description");
+                try
+                {
+                    foreach (string box in new[] { "textEdit_ImageHeight", "textEdit_ImageWidth" })
+                    {
+                        var edit = TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, box);
+                        kept = description.Text;
+                        edit.Focus();
+                        TestHost.Type(f, new string('\b', edit.Text.Length));
+                        emptied = edit.Text + description.Text;
+                        TestHost.Type(f, box == "textEdit_ImageHeight" ? "100" : "50");
+                    }
+                    typed = description.Text;
+                    expected = " " + Math.Ceiling(TestHost.Field<double>(f, "imageWidth") / 50) * Math.Ceiling(TestHost.Field<double>(f, "imageHeight") / 100) + " ";
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
                 TestHost.Field<DevExpress.XtraEditors.ButtonEdit>(f, "buttonEdit_FilePath").Text = file;
                 TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_FileMode").SelectedIndex = 0;
                 TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_ImageWidth").Text = "200";
@@ -241,6 +263,9 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Click<RalteTec.WorkSpace.Plugin.OutRasterFile>();
             using (var bitmap = new Bitmap(file))
                 Assert.True(bitmap.Width > 0 && bitmap.Height > 0);
+            Assert.Null(error);
+            Assert.Equal(kept, emptied);
+            Assert.Contains(expected, typed);
         }
     
         // Job 37: a new unique theme on a field gets an item a value of the field and joins the layer's themes.
