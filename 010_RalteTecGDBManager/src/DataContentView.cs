@@ -15,7 +15,7 @@ namespace RalteTec.GDBManager
         private readonly IApplication app;
         /// <summary>数据预览视图</summary>
         internal PreviewDatasView previewView;
-        /// <summary>类信息视图（第一次显示某个数据时创建）</summary>
+        /// <summary>类信息视图（与本视图一同创建，程序加载时恢复保存的页面）</summary>
         internal XClsInfoView xClsView;
         /// <summary>数据库日志视图</summary>
         internal DBLogView dbLogView;
@@ -30,8 +30,10 @@ namespace RalteTec.GDBManager
         {
             previewView = new PreviewDatasView(app) { Dock = DockStyle.Fill, Name = "previewView" };
             dbLogView = new DBLogView { Dock = DockStyle.Fill, Name = "dbLogView", Visible = false };
+            xClsView = new XClsInfoView(app) { Dock = DockStyle.Fill, Name = "xClsView", Visible = false };
             Controls.Add(previewView);
             Controls.Add(dbLogView);
+            Controls.Add(xClsView);
             Name = "DataContentView";
         }
 
@@ -40,11 +42,6 @@ namespace RalteTec.GDBManager
         {
             if (trNode != null && trNode.Tag is string)
             {
-                if (xClsView == null)
-                {
-                    xClsView = new XClsInfoView(app) { Dock = DockStyle.Fill, Name = "xClsView" };
-                    Controls.Add(xClsView);
-                }
                 Show(xClsView);
                 xClsView.DisplayInfo(trNode);
             }

@@ -470,8 +470,9 @@ namespace RalteTec.GDBManager
                 string strState = "1";
                 // The state string written here must stay in step with the parser in
                 // app_ApplicationLoadedEvent. "1" is basic info, "3" is metadata, and "2" gets
-                // "|graph|attribute" flags. An invisible split container is saved as "|0|0", and
-                // Panel2 alone as "|0|1".
+                // "|graph|attribute" flags. Both boxes cleared (the split container hidden) is
+                // saved as "|0|0", and Panel2 alone as "|0|1". The boxes are read, not the split
+                // container's Visible, which reads false while the view itself is hidden.
                 if (this.xtraTabControl1.SelectedTabPage == this.xtraTabPage_BaseInfo)
                 {
                     strState = "1";
@@ -479,7 +480,7 @@ namespace RalteTec.GDBManager
                 else if (this.xtraTabControl1.SelectedTabPage == this.xtraTabPage_GraghAndAtt)
                 {
                     strState = "2";
-                    if (!splitContainerControl1.Visible)
+                    if (!checkEdit_Graph.Checked && !checkEdit_Att.Checked)
                     {
                         strState += "|0|0";
                     }

@@ -1018,6 +1018,51 @@ namespace RalteTec.Tests.GDBManager
             TestHost.Ui(() => bar.Items.Cast<ToolStripItem>().First(i => i.Text == "Cancel").PerformClick());
         }
 
+        // Job 14: the info view starts on the tab and panes picked before the program closed: Graphics and attributes with the
+        // attributes alone, picked on a class, then another node shown (the view hidden) before the catalog's view closed;
+        // the view the next start creates shows them when a class is clicked, and its Basic information tab fills when picked.
+        [Fact]
+        public void InfoViewStartsOnTheTabAndPanesSavedAtClose()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TreeListNode node = ClassNode(db, name);
+            string key = typeof(CVContentView).ToString();
+            Func<XClsInfoView> view = () => TestHost.Ui(() => ((CVContentView)TestHost.App.PluginContainer.ContentsViews[key]).DataCV.xClsView);
+            TestHost.Ui(() => Catalog.LocateToTrNode(node));
+            XClsInfoView before = view();
+            TestHost.Ui(() => before.SelectedTabPageIndex = 1);
+            TestHost.Ui(() => TestHost.Field<CheckEdit>(before, "checkEdit_Att").Checked = true);
+            TestHost.Ui(() => TestHost.Field<CheckEdit>(before, "checkEdit_Graph").Checked = false);
+            TestHost.Ui(() => Catalog.LocateToTrNode(Node(Local, db.Name)));
+            // Exit and the next start, as the host does them to the catalog's view: it closes the view (its state is saved),
+            // creates it again and raises the application's load event to what was created; the new start reads the
+            // settings file afresh (Mono's ConfigurationManager keeps what it read first, RefreshSection notwithstanding).
+            var loaded = typeof(RalteTec.AppLoader.MainForm).GetField("ApplicationLoadedEvent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Func<Delegate[]> handlers = () => ((Delegate)loaded.GetValue(TestHost.App))?.GetInvocationList() ?? new Delegate[0];
+            TestHost.Ui(() => TestHost.App.PluginContainer.CloseContentsView(TestHost.App.PluginContainer.ContentsViews[key]));
+            Delegate[] old = TestHost.Ui(handlers);
+            TestHost.Ui(() => TestHost.App.PluginContainer.CreateContentsView(key, key));
+            object settings = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            var read = settings.GetType().GetField("cfg", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            object first = read.GetValue(settings);
+            read.SetValue(settings, null);
+            try
+            {
+                TestHost.Ui(() => Array.ForEach(handlers().Except(old).ToArray(), h => h.DynamicInvoke()));
+            }
+            finally
+            {
+                read.SetValue(settings, first);
+            }
+            TestHost.Ui(() => Catalog.LocateToTrNode(node));
+            XClsInfoView after = view();
+            Assert.Equal(new object[] { 1, false, true }, TestHost.Ui(() => new object[] { after.SelectedTabPageIndex,
+                TestHost.Field<CheckEdit>(after, "checkEdit_Graph").Checked, TestHost.Field<CheckEdit>(after, "checkEdit_Att").Checked }));
+            TestHost.Ui(() => after.SelectedTabPageIndex = 0);
+            Assert.Equal(name, TestHost.Ui(() => TestHost.Field<TextEdit>(after, "textEdit_ClsName").Text));
+        }
+
         // Job 14: the class menu's preview draws the class's features on the graph tab's map and lists their attributes.
         [Fact]
         public void PreviewDrawsAndListsFeatures()

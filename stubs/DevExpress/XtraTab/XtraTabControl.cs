@@ -65,6 +65,13 @@ namespace DevExpress.XtraTab
             if (shownPage == null) shownPage = SelectedTabPage;
         }
 
+        /// <summary>A page selected before the handle exists is shown with no change raised (WinForms raises none then).</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            shownPage = SelectedTabPage;
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
