@@ -1063,24 +1063,19 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(name, TestHost.Ui(() => TestHost.Field<TextEdit>(after, "textEdit_ClsName").Text));
         }
 
-        // Job 14: the class menu's preview draws the class's features on the graph tab's map and lists their attributes.
+        // Job 14: the class menu's preview draws the class's features on the graph tab's map, each where it lies, points with a
+        // height too (a point file imported through the simple feature classes' import of RalteTec file data), and lists their
+        // attributes.
         [Fact]
         public void PreviewDrawsAndListsFeatures()
         {
             DataBase db = NewDatabase();
-            string name = NewPointClass(db);
-            TestHost.Ui(() =>
-            {
-                var cls = new SFeatureCls(db);
-                cls.Open(name);
-                for (int i = 0; i < 3; i++)
-                {
-                    var att = new RalteTec.GeoObjects.Att.Record(cls.Fields);
-                    att.SetValue("kind", "k" + i);
-                    cls.Append(new RalteTec.GeoObjects.Geometry.Dot(i * 10, i * 5), att, null);
-                }
-                cls.Close();
-            });
+            string name = TestHost.Unique("pts");
+            Directory.CreateDirectory(Dir);
+            string file = Path.Combine(Dir, name + ".wt");
+            File.WriteAllLines(file, new[] { "WKT:Point,kind", "POINT (0 0),k0", "POINT (10 5 2.5),k1", "POINT (20 10 40),k2" });
+            TestHost.OnFileDialog(file);
+            Menu(Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls), "sfClsPopMenu", 201);
             Menu(ClassNode(db, name), "sfClsSubPopMenu", 1);
             var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
             XClsInfoView view = TestHost.Ui(() => cv.DataCV.xClsView);
@@ -1089,6 +1084,19 @@ namespace RalteTec.Tests.GDBManager
             Func<string, object> field = f => typeof(XClsInfoView).GetField(f, flags).GetValue(view);
             RalteTec.GeoMap.Map map = TestHost.Ui(() => ((RalteTec.GISControl.MapControl)field("mapControl1")).ActiveMap);
             Assert.Equal(3, TestHost.Ui(() => ((SFeatureCls)((RalteTec.GeoMap.VectorLayer)map[0]).GetData()).Count));
+            var control = (RalteTec.GISControl.MapControl)field("mapControl1");
+            Func<double, double, bool> drawnAt = (x, y) => TestHost.Ui(() =>
+            {
+                double px = 0, py = 0;
+                control.Transformation.LpToWp(x, y, ref px, ref py);
+                using (var shown = new System.Drawing.Bitmap(control.Width, control.Height))
+                {
+                    control.DrawToBitmap(shown, new System.Drawing.Rectangle(0, 0, control.Width, control.Height));
+                    return Enumerable.Range(-4, 9).Any(dx => Enumerable.Range(-4, 9).Any(dy => (int)px + dx >= 0 && (int)py + dy >= 0 && (int)px + dx < shown.Width
+                        && (int)py + dy < shown.Height && shown.GetPixel((int)px + dx, (int)py + dy).ToArgb() != control.BackColor.ToArgb()));
+                }
+            });
+            Assert.True(TestHost.Poll(() => drawnAt(0, 0) && drawnAt(10, 5) && drawnAt(20, 10)), "each point is drawn where it lies");
 
             TestHost.Ui(() => ((CheckEdit)field("checkEdit_Att")).Checked = true);
             DataGridView rows = TestHost.Ui(() => ((Control)field("attControl1")).Controls.OfType<DataGridView>().First());

@@ -1,4 +1,5 @@
-// Stand-in for the GIS SDK's map renderer: draws a map's layers plainly with GDI+ (no symbol engine; an annotation as its text).
+// Stand-in for the GIS SDK's map renderer: draws a map's layers plainly with GDI+ (no symbol engine; an annotation as its text;
+// a point with a height, and each point of a multipoint, at its x and y).
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -91,10 +92,19 @@ namespace RalteTec.GeoMap
             var line = geometry as GeoVarLine;
             var lines = geometry as GeoLines;
             var polygon = geometry as GeoPolygon;
+            var point = geometry as GeoPoint;
+            var points = geometry as GeoPoints;
             if (dot != null)
             {
                 PointF p = ToDevice(dot, trans);
                 g.DrawEllipse(pen, p.X - 3, p.Y - 3, 6, 6);
+            }
+            else if (point != null)
+                DrawGeometry(g, new Dot(point.Dot.X, point.Dot.Y), trans, pen, brush);
+            else if (points != null)
+            {
+                for (int i = 0; i < points.Count; i++)
+                    DrawGeometry(g, new GeoPoint(points.GetDots().GetItem(i)), trans, pen, brush);
             }
             else if (line != null && line.DotNum > 1)
                 g.DrawLines(pen, ToDevice(line, trans));
