@@ -841,7 +841,16 @@ namespace RalteTec.Tests.MapEditor
         [Fact]
         public void CmdBookMarkAdd_KeepsTheRangeUnderItsName_AndDoubleClickJumpsThere()
         {
-            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts"));
+            OpenMap();
+            // A new map, its view neither zoomed nor moved.
+            MapControl control = TestHost.Ui(() =>
+            {
+                var map = new Map { Name = "map2" };
+                App.Document.GetMaps().Append(map);
+                App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", map);
+                return ((IMapContentsView)App.ActiveContentsView).MapControl;
+            });
+            Assert.True(TestHost.Poll(() => TestHost.Ui(() => control.ActiveMap.GetViewRange() != null)));
             TestHost.OnDialog<BookMarkCreate>(form =>
             {
                 form.Controls.Find("textEdit1", true).First().Text = "quarry";

@@ -136,6 +136,9 @@ namespace RalteTec.GISControl
 
         protected override void OnPostRefresh()
         {
+            // A map keeps the view it is first drawn at, as it keeps the view of a zoom or pan.
+            if (activeMap != null && activeMap.GetViewRange() == null && DispRect.XMax > DispRect.XMin && DispRect.YMax > DispRect.YMin)
+                activeMap.SetViewRange(DispRect);
             PostRefresh?.Invoke(this, EventArgs.Empty);
             FinishDrawing?.Invoke(this, EventArgs.Empty);
             TellDisplayScale();
