@@ -278,6 +278,18 @@ namespace RalteTec.Tests.MapEditor
             var dock = TestHost.Plugin<DwPropertyView>();
             DataGridView grid = TestHost.Ui(() => dock.ChildHWND.Controls.Find("attControl", true).First().Controls.OfType<DataGridView>().First());
             Assert.Equal(3, TestHost.Ui(() => grid.Rows.Count));
+            // Once its tab is closed (a middle click, the host's close), Browse attributes shows the dock again, in front, with the rows.
+            TestHost.Ui(() =>
+            {
+                var tabs = (TabControl)dock.ChildHWND.Parent.Parent;
+                Rectangle tab = tabs.GetTabRect(tabs.TabPages.IndexOf((TabPage)dock.ChildHWND.Parent));
+                TestHost.Click(tabs, new Point(tab.X + tab.Width / 2, tab.Y + tab.Height / 2), MouseButtons.Middle);
+            });
+            Assert.Null(TestHost.Plugin<DwPropertyView>());
+            TestHost.ClickMenu("LookRecords", layer);
+            Assert.Same(dock, TestHost.Plugin<DwPropertyView>());
+            Assert.True(TestHost.Ui(() => dock.ChildHWND.Parent is TabPage page && ((TabControl)page.Parent).SelectedTab == page && page.Parent.Visible));
+            Assert.Equal(3, TestHost.Ui(() => grid.Rows.Count));
         }
 
         [Fact]

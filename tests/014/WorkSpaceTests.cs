@@ -250,6 +250,29 @@ namespace RalteTec.Tests.WorkSpace
             Assert.True(App.PluginContainer.ContentsViews.ContainsKey(map.Handle + "$MapView"));
         }
 
+        // Closing the selected view's tab (a middle click, the host's close) among three shows the view that follows it, made active.
+        [Fact]
+        public void ClosingTheSelectedViewsTab_ShowsTheFollowingView()
+        {
+            Map map = NewDocumentWithMap();
+            var scene = new Scene { Name = "scene1" };
+            TestHost.Ui(() => Doc.GetScenes().Append(scene));
+            OpenMapView(map);
+            TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewScene", scene));
+            IContentsView sceneView = TestHost.Ui(() => App.ActiveContentsView);
+            TestHost.Click<OpenLayoutView>();
+            IContentsView layoutView = TestHost.Ui(() => App.ActiveContentsView);
+            TestHost.Ui(() =>
+            {
+                App.PluginContainer.ActiveContentsView(sceneView);
+                var centre = (TabControl)sceneView.ObjecthWnd.Parent.Parent;
+                Rectangle tab = centre.GetTabRect(centre.SelectedIndex);
+                TestHost.Click(centre, new Point(tab.X + tab.Width / 2, tab.Y + tab.Height / 2), MouseButtons.Middle);
+            });
+            Assert.Same(layoutView, TestHost.Ui(() => App.ActiveContentsView));
+            Assert.True(TestHost.Ui(() => layoutView.ObjecthWnd.Parent.Visible && layoutView.ObjecthWnd.Visible));
+        }
+
         [Fact]
         public void OriginalDisplay_OnTheLayoutView_CentresThePage()
         {

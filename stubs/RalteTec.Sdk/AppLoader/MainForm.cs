@@ -786,10 +786,18 @@ namespace RalteTec.AppLoader
                 return null;
             if (!dockInstances.TryGetValue(typeKey, out IDockWindow dockWindow) || dockWindow == null)
                 dockWindow = (IDockWindow)Activator.CreateInstance(type, true);
+            AddDockWindow(typeKey, dockWindow, true);
+            return dockWindow;
+        }
+
+        /// <summary>Registers the dock window under its key and docks its page (made by OnCreate first where create is set).</summary>
+        private void AddDockWindow(string typeKey, IDockWindow dockWindow, bool create)
+        {
             dockInstances[typeKey] = dockWindow;
             container.DockWindows[typeKey] = dockWindow;
             container.Plugins[typeKey] = dockWindow;
-            dockWindow.OnCreate(this);
+            if (create)
+                dockWindow.OnCreate(this);
             container.RaisePluginLoaded(dockWindow);
 
             DockingStyle side = dockWindow.DefaultDock;
@@ -809,11 +817,14 @@ namespace RalteTec.AppLoader
             if (started)
                 docks[side].SelectedTab = page;
             docks[side].Visible = splitters[side].Visible = true;
-            return dockWindow;
         }
 
         internal void ActivateDockWindow(IDockWindow dockWindow)
         {
+            // A dock window whose tab was closed is docked again as it is (not made anew), while no other one holds its key.
+            string key = dockWindow?.GetType().ToString();
+            if (dockWindow != null && !pages.ContainsKey(dockWindow) && dockTypes.ContainsKey(key) && !container.DockWindows.ContainsKey(key))
+                AddDockWindow(key, dockWindow, false);
             if (dockWindow != null && pages.TryGetValue(dockWindow, out TabPage page) && page.Parent is TabControl tabs)
             {
                 tabs.Visible = true;
@@ -913,6 +924,10 @@ namespace RalteTec.AppLoader
             // Focus leaves the page first: WinForms (Mono) would move it on removal through a tab index that is gone.
             if (ActiveControl != null && page.Contains(ActiveControl))
                 ActiveControl = centre;
+            // The following page takes a selected page's place shown: Mono keeps the index for it and never shows it.
+            int index = centre.TabPages.IndexOf(page);
+            if (centre.SelectedTab == page && index < centre.TabCount - 1)
+                centre.SelectedIndex = index + 1;
             centre.TabPages.Remove(page);
             page.Controls.Clear();
             container.RaisePluginUnLoaded(view);
