@@ -59,8 +59,9 @@ namespace RalteTec.Tests.SectionEdit
                 ? "simpleButtonOK_Click" : "simpleButton_OK_Click", null, EventArgs.Empty);
         }
 
-        /// <summary>Job 1 from its button: the section model and its dialog's cutting plane give the virtual section.</summary>
-        private static DummySectionData StartVirtualSection(out SFeatureCls section)
+        /// <summary>Job 1 from its button: the section model and its dialog's cutting plane give the virtual section (the dialog
+        /// first handed to turn, where given).</summary>
+        private static DummySectionData StartVirtualSection(out SFeatureCls section, Action<DummSection> turn = null)
         {
             DataBase db = SectionData.NewProject();
             section = SectionData.NewSectionModel(db);
@@ -71,8 +72,18 @@ namespace RalteTec.Tests.SectionEdit
             TestHost.Click<UnitlMakeDumSectionMode>();
             DummSection dialog = SectionData.Open<DummSection>();
             Assert.NotNull(dialog);
+            turn?.Invoke(dialog);
             TestHost.Ui(() => TestHost.Call(dialog, "simpleButton1_Click", null, EventArgs.Empty));
             return DummySectionData.CreateSingtion();
+        }
+
+        /// <summary>The plan range of the cutting plane the dialog shows over the scene.</summary>
+        private static Rect3D Plane(DummSection dialog)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var graphics = TestHost.Field<RalteTec.Scene3D.Graphics3D>(dialog, "grapah3d");
+            var models = (IEnumerable<KeyValuePair<uint, RalteTec.Scene3D.Model>>)typeof(RalteTec.Scene3D.Graphics3D).GetProperty("Models", flags).GetValue(graphics);
+            return ((GeoAnySurface)typeof(RalteTec.Scene3D.Model).GetProperty("Geometry", flags).GetValue(models.Single().Value)).CalRect3D();
         }
 
         /// <summary>The fault (or split) tool of the current click: a line over the virtual section, its parameters answered.</summary>
@@ -111,7 +122,17 @@ namespace RalteTec.Tests.SectionEdit
         public void StartVirtualSection_BuildsTheSectionTheCuttingPlaneMakesAcrossTheModel()
         {
             SFeatureCls section;
-            DummySectionData data = StartVirtualSection(out section);
+            DummySectionData data = StartVirtualSection(out section, dialog => TestHost.Ui(() =>
+            {
+                // The rotation slider, moved as a drag moves it, turns the plane shown from north-south to 45 degrees, and back.
+                var slider = TestHost.Find<ZoomTrackBarControl>(dialog, "zoomTrackBarControlRound");
+                Assert.Equal(0, Plane(dialog).XMax - Plane(dialog).XMin, 6);
+                slider.Value = 135;
+                Assert.Equal("45", TestHost.Field<TextEdit>(dialog, "textEditAng").Text);
+                Assert.Equal(Plane(dialog).YMax - Plane(dialog).YMin, Plane(dialog).XMax - Plane(dialog).XMin, 6);
+                slider.Value = 90;
+                Assert.Equal(0, Plane(dialog).XMax - Plane(dialog).XMin, 6);
+            }));
 
             // Two boreholes where the north-south plane meets the sections, joined into the two strata of the track lines.
             List<List<double[]>> regions = Rings(Open(data.GetSectionURL()));

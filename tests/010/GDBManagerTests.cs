@@ -189,19 +189,33 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(Res.String_SFCls, TestHost.Ui(() => Catalog.FocusedNode[0] as string));
         }
 
-        // Job 3: the view commands set the preview's zoom.
+        // Job 3: the view commands set the preview's zoom; Large icons shows the selected folder's classes in the gallery,
+        // Details the grid again.
         [Fact]
         public void PreviewModes()
         {
-            Func<int> zoom = () => TestHost.Ui(() => ((CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]).DataCV.previewView.ZoomTrackBarValue);
+            DataBase db = NewDatabase();
+            string cls = NewPointClass(db);
+            TestHost.Ui(() => Catalog.LocateToTrNode(Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls)));
+            var cv = TestHost.Ui(() => (CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]);
+            TestHost.Ui(() => TestHost.App.PluginContainer.ActiveContentsView(cv));
+            PreviewDatasView view = TestHost.Ui(() => cv.DataCV.previewView);
+            var gallery = TestHost.Field<DevExpress.XtraBars.Ribbon.GalleryControl>(view, "galleryControl1");
+            var grid = TestHost.Field<DevExpress.XtraGrid.GridControl>(view, "gridControl1");
+            Func<int> zoom = () => TestHost.Ui(() => view.ZoomTrackBarValue);
             TestHost.Click<ViewTile>();
             Assert.Equal(8, zoom());
             TestHost.Click<ViewLargeSize>();
             Assert.Equal(5, zoom());
+            Assert.True(TestHost.Poll(() => TestHost.Ui(() => gallery.Visible && !grid.Visible
+                && gallery.Gallery.Groups.SelectMany(g => g.Items).Any(i => i.Caption == cls))), "Large icons shows the folder's class in the gallery");
             TestHost.Click<ViewSmallSize>();
             Assert.Equal(2, zoom());
             TestHost.Click<ViewDetails>();
             Assert.Equal(0, zoom());
+            var rows = (DevExpress.XtraGrid.Views.Grid.GridView)TestHost.Ui(() => grid.MainView);
+            Assert.True(TestHost.Poll(() => TestHost.Ui(() => grid.Visible && !gallery.Visible
+                && Enumerable.Range(0, rows.RowCount).Any(r => rows.GetDataRow(r)?[1] as string == cls))), "Details shows the folder's class in the grid again");
         }
 
         // Job 4: the search pane finds a class by part of its name and locates it.

@@ -672,6 +672,8 @@ namespace RalteTec.Tests.TDEEditor
             string[] urls = null;
             OnForm("CutSfclsByXYZForm", f =>
             {
+                // The plane's slider, moved as a drag moves it, over z -5..25 (the box's range widened by a quarter): 30% is z 4.
+                TestHost.Find<DevExpress.XtraEditors.ZoomTrackBarControl>(f, "zoomTrackBarControl").Value = 30;
                 urls = new[] { TestHost.Find<Control>(f, "buttonEdit_Result1").Text, TestHost.Find<Control>(f, "buttonEdit_Result2").Text };
                 CloseWaitFormWhenDone();
                 Press(f, "simpleButton_Cut");
@@ -682,9 +684,9 @@ namespace RalteTec.Tests.TDEEditor
             SFeatureCls below = Opened(urls[0]), above = Opened(urls[1]);
             Assert.Equal(0, Extent(below, 1).ZMin, 6);
             Assert.Equal(20, Extent(above, 1).ZMax, 6);
-            // The box's sides are cut through at the plane (z 10): the pieces meet there.
-            Assert.Equal(10, Extent(below, 1).ZMax, 6);
-            Assert.Equal(10, Extent(above, 1).ZMin, 6);
+            // The box's sides are cut through at the plane (z 4): the pieces meet there.
+            Assert.Equal(4, Extent(below, 1).ZMax, 6);
+            Assert.Equal(4, Extent(above, 1).ZMin, 6);
             Assert.Equal(3, TestHost.Ui(() => control.GetScene(0).LayerCount));
         }
 

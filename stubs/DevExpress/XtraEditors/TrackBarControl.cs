@@ -17,6 +17,13 @@ namespace DevExpress.XtraEditors
             properties.OwnerEdit = this;
             properties.PropertiesChanged += (s, e) => ApplyProperties();
             ApplyProperties();
+            // Mono's TrackBar raises ValueChanged from its Value setter and its own drag and keys without calling
+            // OnValueChanged, so the edit value's change is raised from the event, once per change.
+            ValueChanged += (s, e) =>
+            {
+                EditValueChanged?.Invoke(this, e);
+                properties.RaiseEditValueChanged(this, e);
+            };
         }
 
         protected virtual RepositoryItemTrackBar CreateRepositoryItem() { return new RepositoryItemTrackBar(); }
@@ -31,13 +38,6 @@ namespace DevExpress.XtraEditors
             TickStyle = properties.TickStyle;
             Enabled = !properties.ReadOnly;
             AutoSize = properties.AutoSize;
-        }
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            EditValueChanged?.Invoke(this, e);
-            properties.RaiseEditValueChanged(this, e);
         }
 
         public object EditValue
