@@ -302,7 +302,8 @@ namespace RalteTec.Tests.MapEditor
         }
 
         // Job 35: the geometry information check by line mode: a parameter under Electric line lists the electric lines only,
-        // and the Line mode：Electric line node focuses their row.
+        // its tip shows both its lines (the layer's count and Electric line's) beside the grid, and the Line mode：Electric
+        // line node focuses their row.
         [Fact]
         public void GeoInfoCheck_ByLineMode_ListsThatModesLines()
         {
@@ -310,22 +311,31 @@ namespace RalteTec.Tests.MapEditor
             foreach (var style in new[] { RalteTec.GeoObjects.Info.LineStyle.COMM, RalteTec.GeoObjects.Info.LineStyle.DIANLIU, RalteTec.GeoObjects.Info.LineStyle.DIANLIU, RalteTec.GeoObjects.Info.LineStyle.ARROW })
                 cls.Append(Line(0, 10, 10, 20), null, new RalteTec.GeoObjects.Info.LinInfo { LinStyle = style });
             OpenMap(Layer(cls, "lines", LayerState.Visible));
-            int listed = 0;
+            int listed = 0, tipLines = 0, tipRows = 0;
+            bool tipClear = false;
             object focused = null;
             TestHost.OnForm("GeoInfoCheck", f =>
             {
                 var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
                 var grid = TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
+                var tip = TestHost.Field<DevExpress.Utils.Frames.NotePanelEx>(f, "notePanel_Tip");
                 var electric = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().SelectMany(n => n.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>())
                     .First(n => ((string)n[0]).EndsWith("：Electric line"));
                 tree.FocusedNode = electric.Nodes[1];
                 listed = TestHost.Field<System.Data.DataTable>(f, "dataTable").Rows.Cast<System.Data.DataRow>().Sum(r => (int)r[1]);
+                tipLines = tip.Text.Split('\n').Length;
+                tipRows = (tip.ClientSize.Height - tip.Padding.Vertical) / tip.Font.Height;
+                tipClear = tip.Parent.ClientRectangle.Contains(tip.Bounds)
+                    && tip.Parent.Controls.Cast<Control>().All(c => c == tip || !c.Bounds.IntersectsWith(tip.Bounds));
                 tree.FocusedNode = electric;
                 focused = grid.GetFocusedDataRow()?[0];
                 f.Close();
             });
             TestHost.Click<CommandGeoInfoCheck>();
             Assert.Equal(2, listed);
+            Assert.Equal(2, tipLines);
+            Assert.True(tipRows >= tipLines, "the tip shows " + tipRows + " of its " + tipLines + " lines");
+            Assert.True(tipClear, "the tip lies within its group, clear of the grid");
             Assert.Equal("Electric line", focused);
         }
 
