@@ -85,7 +85,8 @@ namespace RalteTec.Tests.SectionEdit
         /// <summary>
         /// The section model in dataset D: section S (two east-west sections, y = 20 and y = 80, x 0..100, z 0..100, layers 1
         /// and 2), registered as 3D sections; its borehole tracks (one hole, two strata) and the plan layout lines of one cell
-        /// (the square 0..100). The section is added to the scene and made the active surface layer.
+        /// (the rectangle x 0..100, y 10..90, clear of the origin). The section is added to the scene and made the active
+        /// surface layer.
         /// </summary>
         internal static SFeatureCls NewSectionModel(DataBase db)
         {
@@ -107,10 +108,10 @@ namespace RalteTec.Tests.SectionEdit
                 holes.Append(line, null, null);
             }
             SFeatureCls layout = Class(db, ds, "平面布置线." + section.ClsName, GeomType.Line, null);
-            var square = new Dots();
-            foreach (double[] p in new[] { new[] { 0.0, 0 }, new[] { 100.0, 0 }, new[] { 100.0, 100 }, new[] { 0.0, 100 }, new[] { 0.0, 0 } })
-                square.Append(new Dot(p[0], p[1]));
-            layout.Append(new GeoVarLine(square), null, null);
+            var cell = new Dots();
+            foreach (double[] p in new[] { new[] { 0.0, 10 }, new[] { 100.0, 10 }, new[] { 100.0, 90 }, new[] { 0.0, 90 }, new[] { 0.0, 10 } })
+                cell.Append(new Dot(p[0], p[1]));
+            layout.Append(new GeoVarLine(cell), null, null);
 
             Register(db, section);
             Activate(section.URL);

@@ -395,6 +395,7 @@ namespace RalteTec.GeoDataBase
             }
         }
 
+        /// <summary>The range of the class's features (null when it has none).</summary>
         public Rect Range()
         {
             Rect range = null;
@@ -416,7 +417,7 @@ namespace RalteTec.GeoDataBase
                     range.YMax = Math.Max(range.YMax, r.YMax);
                 }
             }
-            return range ?? new Rect();
+            return range;
         }
 
         /// <summary>The ids of the rows whose attributes meet the filter (an expression over field names and ID).</summary>
