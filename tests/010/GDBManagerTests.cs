@@ -203,19 +203,37 @@ namespace RalteTec.Tests.GDBManager
             var gallery = TestHost.Field<DevExpress.XtraBars.Ribbon.GalleryControl>(view, "galleryControl1");
             var grid = TestHost.Field<DevExpress.XtraGrid.GridControl>(view, "gridControl1");
             Func<int> zoom = () => TestHost.Ui(() => view.ZoomTrackBarValue);
+            var list = TestHost.Ui(() => gallery.Controls.OfType<ListView>().Single());
+            Func<ListViewItem> shown = () => list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == cls);
             TestHost.Click<ViewTile>();
             Assert.Equal(8, zoom());
+            Assert.True(TestHost.Poll(() => TestHost.Ui(() => ShowsOwnImage(list, shown()))), "Tile shows the class's thumbnail once drawn");
             TestHost.Click<ViewLargeSize>();
             Assert.Equal(5, zoom());
             Assert.True(TestHost.Poll(() => TestHost.Ui(() => gallery.Visible && !grid.Visible
                 && gallery.Gallery.Groups.SelectMany(g => g.Items).Any(i => i.Caption == cls))), "Large icons shows the folder's class in the gallery");
+            int large = TestHost.Ui(() => shown().Bounds.Height);
             TestHost.Click<ViewSmallSize>();
             Assert.Equal(2, zoom());
+            Assert.True(TestHost.Ui(() => shown().Bounds.Height) < large, "Small icons lays the class's item out smaller than Large icons");
             TestHost.Click<ViewDetails>();
             Assert.Equal(0, zoom());
             var rows = (DevExpress.XtraGrid.Views.Grid.GridView)TestHost.Ui(() => grid.MainView);
             Assert.True(TestHost.Poll(() => TestHost.Ui(() => grid.Visible && !gallery.Visible
                 && Enumerable.Range(0, rows.RowCount).Any(r => rows.GetDataRow(r)?[1] as string == cls))), "Details shows the folder's class in the grid again");
+        }
+
+        // Whether the gallery's list shows the item's own image (its drawn thumbnail) at the list's image size.
+        private static bool ShowsOwnImage(ListView list, ListViewItem shown)
+        {
+            var image = (shown?.Tag as DevExpress.XtraBars.Ribbon.GalleryItem)?.Image;
+            if (image == null || shown.ImageIndex < 0)
+                return false;
+            var own = new ImageList { ImageSize = list.LargeImageList.ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+            own.Images.Add(image);
+            var a = (System.Drawing.Bitmap)own.Images[0];
+            var b = (System.Drawing.Bitmap)list.LargeImageList.Images[shown.ImageIndex];
+            return Enumerable.Range(0, a.Width * a.Height).All(p => a.GetPixel(p % a.Width, p / a.Width) == b.GetPixel(p % a.Width, p / a.Width));
         }
 
         // Job 4: the search pane finds a class by part of its name and locates it.

@@ -59,6 +59,13 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (ListViewItem i in list.Items) if (i.Tag == item) i.EnsureVisible();
         }
 
+        // An item's new image (a thumbnail drawn later) is drawn in the item's place; the list stays as it is.
+        internal void ShowImage(GalleryItem item)
+        {
+            foreach (ListViewItem i in list.Items)
+                if (i.Tag == item && item.Image != null) { list.LargeImageList.Images.Add(item.Image); i.ImageIndex = list.LargeImageList.Images.Count - 1; }
+        }
+
         // Rebuilds the list from the gallery's groups and items.
         internal void ShowGallery()
         {

@@ -7,10 +7,15 @@ namespace DevExpress.XtraBars.Ribbon
     public class GalleryItem
     {
         bool isChecked;
+        Image image;
 
         public string Caption { get; set; }
         public string Hint { get; set; }
-        public Image Image { get; set; }
+        public Image Image
+        {
+            get { return image; }
+            set { image = value; GalleryGroup?.Gallery?.ShowImage(this); }
+        }
         public int ImageIndex { get; set; } = -1;
         public object Tag { get; set; }
         public SuperToolTip SuperTip { get; set; }

@@ -10,6 +10,7 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
     {
         readonly GalleryControl owner;
         int updating;
+        Size imageSize = new Size(32, 32);
 
         public GalleryControlGallery() : this(null) { }
 
@@ -20,7 +21,8 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
         }
 
         public GalleryItemGroupCollection Groups { get; }
-        public Size ImageSize { get; set; } = new Size(32, 32);
+        // A new image size lays the items out again at it.
+        public Size ImageSize { get { return imageSize; } set { imageSize = value; Changed(); } }
         public object Images { get; set; }
         public bool ShowItemText { get; set; }
         public ItemCheckMode ItemCheckMode { get; set; }
@@ -49,6 +51,7 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
         public void RefreshGallery() { Changed(); }
 
         internal void Changed() { if (updating == 0) owner?.ShowGallery(); }
+        internal void ShowImage(GalleryItem item) { owner?.ShowImage(item); }
     }
 
     public class GalleryItemGroupCollection : Collection<GalleryItemGroup>
