@@ -1290,5 +1290,64 @@ namespace RalteTec.Tests.GDBManager
             Assert.True(stillOpen);
             Assert.Equal(DialogResult.Cancel, result);
         }
+
+        // Job 14: after a start that saved the graph alone on Graphics and attributes, the attributes ticked again share the view
+        // with the graph as the designer splits it: a value typed into the first of a class's three rows, then Return and Down,
+        // is kept and moves the current row to the last, the program running on.
+        [Fact]
+        public void InfoViewBothPanesAfterAStartWithTheGraphAloneMoveThroughTheRows()
+        {
+            DataBase db = NewDatabase();
+            string name = NewPointClass(db);
+            TestHost.Ui(() =>
+            {
+                var cls = new SFeatureCls(db);
+                cls.Open(name);
+                for (int i = 1; i <= 3; i++)
+                    cls.Append(new RalteTec.GeoObjects.Geometry.Dot(612000 + 100 * i, 3398000 + 50 * i), null, null);
+                cls.Close();
+            });
+            TreeListNode node = ClassNode(db, name);
+            string key = typeof(CVContentView).ToString();
+            Func<XClsInfoView> view = () => TestHost.Ui(() => ((CVContentView)TestHost.App.PluginContainer.ContentsViews[key]).DataCV.xClsView);
+            TestHost.Ui(() => Catalog.LocateToTrNode(node));
+            XClsInfoView before = view();
+            TestHost.Ui(() => before.SelectedTabPageIndex = 1);
+            TestHost.Ui(() => TestHost.Field<CheckEdit>(before, "checkEdit_Graph").Checked = true);
+            TestHost.Ui(() => TestHost.Field<CheckEdit>(before, "checkEdit_Att").Checked = false);
+            // Exit and the next start as InfoViewStartsOnTheTabAndPanesSavedAtClose makes them.
+            var loaded = typeof(RalteTec.AppLoader.MainForm).GetField("ApplicationLoadedEvent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Func<Delegate[]> handlers = () => ((Delegate)loaded.GetValue(TestHost.App))?.GetInvocationList() ?? new Delegate[0];
+            TestHost.Ui(() => TestHost.App.PluginContainer.CloseContentsView(TestHost.App.PluginContainer.ContentsViews[key]));
+            Delegate[] old = TestHost.Ui(handlers);
+            TestHost.Ui(() => TestHost.App.PluginContainer.CreateContentsView(key, key));
+            object settings = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            var read = settings.GetType().GetField("cfg", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            object first = read.GetValue(settings);
+            read.SetValue(settings, null);
+            try
+            {
+                TestHost.Ui(() => Array.ForEach(handlers().Except(old).ToArray(), h => h.DynamicInvoke()));
+            }
+            finally
+            {
+                read.SetValue(settings, first);
+            }
+            TestHost.Ui(() => Catalog.LocateToTrNode(node));
+            XClsInfoView after = view();
+            TestHost.Ui(() => TestHost.Field<CheckEdit>(after, "checkEdit_Att").Checked = true);
+            DataGridView rows = TestHost.Ui(() => TestHost.Field<Control>(after, "attControl1").Controls.OfType<DataGridView>().First());
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Rectangle cell = rows.GetCellDisplayRectangle(rows.Columns["kind"].Index, 0, false);
+                foreach (int message in new[] { 0x201, 0x202 })
+                    TestHost.SendMessage(rows, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2)));
+            });
+            TestHost.Type(after, "k9");
+            foreach (Keys pressed in new[] { Keys.Return, Keys.Down })
+                TestHost.Post(rows, 0x100, (IntPtr)pressed, IntPtr.Zero);
+            Assert.True(TestHost.Poll(() => TestHost.Ui(() => rows.CurrentCell.RowIndex) == 2), "Return and Down move to the last row");
+            Assert.Equal("k9", TestHost.Ui(() => rows.Rows[0].Cells["kind"].FormattedValue));
+        }
     }
 }

@@ -37,7 +37,8 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        // The size of the fixed panel (Panel2 when it is the fixed one, else Panel1).
+        // The size of the fixed panel (Panel2 when it is the fixed one, else Panel1). With no fixed panel it is Panel1's size at the
+        // control's size then (the designed one), the panels keeping that proportion as the control is resized (the base scales them).
         public int SplitterPosition
         {
             get { return fixedPanel == SplitFixedPanel.Panel2 ? Length - SplitterDistance - SplitterWidth : SplitterDistance; }
@@ -57,7 +58,7 @@ namespace DevExpress.XtraEditors
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            ApplyPosition();
+            if (fixedPanel != SplitFixedPanel.None) ApplyPosition();
         }
 
         public SplitPanelVisibility PanelVisibility
