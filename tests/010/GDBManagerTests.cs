@@ -1349,5 +1349,30 @@ namespace RalteTec.Tests.GDBManager
             Assert.True(TestHost.Poll(() => TestHost.Ui(() => rows.CurrentCell.RowIndex) == 2), "Return and Down move to the last row");
             Assert.Equal("k9", TestHost.Ui(() => rows.Rows[0].Cells["kind"].FormattedValue));
         }
+
+        // Job 1 of issue 88: a row clicked in Graphics and attributes centres the graph on that row's feature, far from the origin.
+        [Fact]
+        public void InfoViewRowClickCentresTheGraphOnItsFeature()
+        {
+            DataBase db = NewDatabase();
+            string name = TestHost.Unique("far");
+            string file = Path.Combine(Dir, name + ".wl");
+            File.WriteAllLines(file, new[] { "WKT:Line,kind", "\"LINESTRING (612000 3398000,612040 3398030)\",a", "\"LINESTRING (612500 3398400,612560 3398440)\",b" });
+            TestHost.OnFileDialog(file);
+            Menu(Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls), "sfClsPopMenu", 201);
+            Menu(ClassNode(db, name), "sfClsSubPopMenu", 1);
+            XClsInfoView view = TestHost.Ui(() => ((CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]).DataCV.xClsView);
+            TestHost.Ui(() => TestHost.Field<CheckEdit>(view, "checkEdit_Att").Checked = true);
+            DataGridView rows = TestHost.Ui(() => TestHost.Field<Control>(view, "attControl1").Controls.OfType<DataGridView>().First());
+            TestHost.Ui(() =>
+            {
+                System.Drawing.Rectangle cell = rows.GetCellDisplayRectangle(rows.Columns["kind"].Index, 0, false);
+                foreach (int message in new[] { 0x201, 0x202 })
+                    TestHost.SendMessage(rows, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2)));
+            });
+            RalteTec.GeoObjects.Geometry.Rect shown = TestHost.Ui(() => TestHost.Field<RalteTec.GISControl.MapControl>(view, "mapControl1").DispRect);
+            Assert.InRange((shown.XMin + shown.XMax) / 2, 612000, 612040);
+            Assert.InRange((shown.YMin + shown.YMax) / 2, 3398000, 3398030);
+        }
     }
 }

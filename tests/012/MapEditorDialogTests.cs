@@ -741,6 +741,30 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void FindAndReplaceAnnText_FindNext_CentresTheMapOnTheTextFoundFarFromTheOrigin()
+        {
+            AnnotationCls cls;
+            MapControl control = M.OpenMap(M.AnnLayer(out cls, 20, 20, "Basalt", 612000, 3398000, "Granite"));
+            M.Run<FindAndReplaceAnnText>();
+            Form form = TestHost.Ui(() => Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.GetType().Name == "FindAndReplace"));
+            try
+            {
+                TestHost.Ui(() =>
+                {
+                    TestHost.Field<ComboBoxEdit>(form, "comboBoxEdit_FindText").Text = "Gran";
+                    TestHost.Field<SimpleButton>(form, "simpleButton_FindNext").PerformClick();
+                });
+                Rect found = TestHost.Ui(() => cls.GetRect(2)), shown = TestHost.Ui(() => control.DispRect);
+                Assert.InRange((shown.XMin + shown.XMax) / 2, found.XMin, found.XMax);
+                Assert.InRange((shown.YMin + shown.YMax) / 2, found.YMin, found.YMax);
+            }
+            finally
+            {
+                TestHost.Ui(() => form.Close());
+            }
+        }
+
+        [Fact]
         public void ModifyString_ClickOnAnAnnotation_OpensItsTextInTheAnnotationTextDialog()
         {
             AnnotationCls cls;

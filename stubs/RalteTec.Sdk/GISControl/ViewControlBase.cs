@@ -186,6 +186,7 @@ namespace RalteTec.GISControl
         {
             if (center == null)
                 return;
+            center = transformation.WpToLp(center.X, center.Y);
             Rect shown = DispRect;
             double w = (shown.XMax - shown.XMin) / 2, h = (shown.YMax - shown.YMin) / 2;
             SetView(new Rect(center.X - w, center.Y - h, center.X + w, center.Y + h), true);
