@@ -81,7 +81,6 @@ namespace RalteTec.MapEditor
                 pie.UpDateView += prop_UpDateView;
                 prop = pie;
             }
-            prop.Dock = DockStyle.Fill;
             panelControl_Prop.Controls.Add(prop);
         }
 
@@ -129,6 +128,7 @@ namespace RalteTec.MapEditor
             labelControl_Fields.SetBounds(172, 15, 200, 20);
             panelControl_Prop.SetBounds(0, 42, 380, 258);
             panelControl_Prop.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            panelControl_Prop.AutoScroll = true;
             Controls.Add(comboBoxEdit_ChartType);
             Controls.Add(labelControl_Fields);
             Controls.Add(panelControl_Prop);

@@ -1,6 +1,7 @@
 // Tests of part 012's thematic maps (job 37): each kind of theme made from the new-theme dialog on a layer, shown and
 // edited in the themes dock, and a layer's themes exported to a file and imported into another layer.
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -261,5 +262,32 @@ namespace RalteTec.Tests
             Assert.Equal(5, end);
         }
 
+        // The chart panel scrolls in the themes dock (brought to the front): the pie's start angle bar, scrolled into view, lies
+        // in the dock, and a drag of its knob to the bar's middle turns the pie about half round.
+        [Fact]
+        public void CreateTheme_Chart_ThePieBarsScrollIntoTheDockAndDrag()
+        {
+            VectorLayer layer = Points("a", 1, "b", 4);
+            M.OpenMap(layer);
+            var theme = (ChartTheme)Create(layer, 4, 1);
+            ChartThemeUI chartUi = TestHost.Ui(() => TestHost.Field<ChartThemeUI>(Focus(layer, theme), "chartTHUI"));
+            TestHost.Ui(() => TestHost.App.PluginContainer.ActiveDockWindow(TestHost.Plugin<ThemesView>()));
+            TestHost.Ui(() =>
+            {
+                var panel = TestHost.Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop");
+                var bar = TestHost.Field<TrackBar>(panel.Controls[0], "trackBarControl_StartAngle");
+                var dock = TestHost.App.Controls.OfType<TabControl>().First(t => t.Dock == DockStyle.Bottom);
+                panel.ScrollControlIntoView(bar);
+                Rectangle shown = bar.RectangleToScreen(bar.ClientRectangle);
+                Assert.True(panel.RectangleToScreen(panel.ClientRectangle).Contains(shown) && dock.RectangleToScreen(dock.DisplayRectangle).Contains(shown));
+                // Drawn as the user sees it before the drag (Mono's track bar places its knob where it draws it).
+                using (var drawn = new Bitmap(bar.Width, bar.Height))
+                    bar.DrawToBitmap(drawn, bar.ClientRectangle);
+                TestHost.Mouse(bar, "OnMouseDown", new Point(12, 12));
+                TestHost.Mouse(bar, "OnMouseMove", new Point(bar.Width / 2, 12));
+                TestHost.Mouse(bar, "OnMouseUp", new Point(bar.Width / 2, 12));
+            });
+            Assert.InRange(theme.RepresentInfo.StartAngle, 135, 225);
+        }
     }
 }
