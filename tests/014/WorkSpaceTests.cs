@@ -812,5 +812,23 @@ namespace RalteTec.Tests.WorkSpace
             Assert.Equal(url, Assert.IsType<Vector3DLayer>(read.GetLayer(0)).URL);
             Assert.Equal("http://localhost/tiles/world", Assert.IsType<Server3DLayer>(read.GetLayer(1)).MapServer?.URL);
         }
+
+        // A drag of the splitter above the bottom dock 100 px up makes the dock 100 px taller, the status strip as tall as it was.
+        [Fact]
+        public void BottomSplitter_DraggedUp_TheBottomDockGrowsByTheDrag()
+        {
+            Func<Type, Control> bottom = type => TestHost.Ui(() => TestHost.App.Controls.Cast<Control>().First(c => c.Dock == DockStyle.Bottom && type.IsInstanceOfType(c)));
+            Control splitter = bottom(typeof(Splitter)), dock = bottom(typeof(TabControl)), status = bottom(typeof(StatusStrip));
+            int[] before = TestHost.Ui(() => new[] { dock.Height, status.Height });
+            Action<int> drag = dy => TestHost.Ui(() =>
+            {
+                TestHost.Mouse(splitter, "OnMouseDown", new Point(50, 1));
+                TestHost.Mouse(splitter, "OnMouseMove", new Point(50, 1 + dy));
+                TestHost.Mouse(splitter, "OnMouseUp", new Point(50, 1 + dy));
+            });
+            drag(-100);
+            Assert.Equal(new[] { before[0] + 100, before[1] }, TestHost.Ui(() => new[] { dock.Height, status.Height }));
+            drag(100);
+        }
     }
 }

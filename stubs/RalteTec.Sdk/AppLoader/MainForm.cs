@@ -143,6 +143,9 @@ namespace RalteTec.AppLoader
                 var dock = side == DockingStyle.Bottom ? DockStyle.Bottom : side == DockingStyle.Right ? DockStyle.Right : DockStyle.Left;
                 var tabs = new TabControl { Dock = dock, Visible = false, Width = 280, Height = 200 };
                 var splitter = new Splitter { Dock = dock, Visible = false };
+                // Mono's Splitter takes for its target the control its edge touches when it is laid out (as it is sized), not when
+                // it moves: shown before its dock, the bottom one took the status strip; laid out again as it moves, it takes its dock.
+                splitter.Move += delegate { splitter.PerformLayout(); };
                 TabPage last = null;
                 tabs.SelectedIndexChanged += delegate
                 {
