@@ -939,5 +939,54 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.Click<CommandPutInData>();
             Assert.True(open);
         }
+
+        [Fact]
+        public void SectionImport_BatchKeepsItsFirstSectionTickedWhenTheFocusLeavesTheList()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            DataBase sourceDb = TestHost.NewDb("T004_");
+            for (int i = 1; i <= 4; i++)
+                Section(sourceDb, "sec" + i, 612000, 3398000 + 100 * i, 612100, 3398000 + 100 * i);
+            TestHost.Click<SectionImportTool>();
+            OnGdbFolder(sourceDb.URL);
+            TestHost.Ui(() =>
+            {
+                G3DSectionImport form = Open<G3DSectionImport>();
+                Ctl<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex = 1;
+                EditButton(Ctl<Control>(form, "textBoxAllMulu")).PerformClick();
+                Ctl<Control>(form, "textBoxRegName2").Focus();
+                Ctl<Control>(form, "textBoxRegName2").Text = "四剖面";
+            });
+            OnGdbFolder(db.URL + "/ds/剖面");
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DSectionImport>(), "textBoxGDBPath2")).PerformClick());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DSectionImport>(), "simpleButton1").PerformClick());
+
+            Assert.Equal(8, Opened(db, "四剖面").Count);
+        }
+
+        [Fact]
+        public void SectionCheck_TakesItsFirstListedSectionWithoutSelectAll()
+        {
+            DataBase sourceDb = TestHost.NewDb("T004_");
+            Section(sourceDb, "ew", 612000, 3398050, 612100, 3398050);
+            Section(sourceDb, "ns", 612050, 3398000, 612050, 3398100, 12);
+            string dir = Dir;
+            TestHost.Click<SectionCheckTool>();
+            OnGdbFolder(sourceDb.URL);
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DSectionCheckParam>(), "textBoxMulu")).PerformClick());
+            OnGdbFolder(dir);
+            TestHost.Ui(() =>
+            {
+                G3DSectionCheckParam form = Open<G3DSectionCheckParam>();
+                Ctl<DevExpress.XtraEditors.CheckEdit>(form, "checkEditAutoLog").Checked = false;
+                EditButton(Ctl<Control>(form, "textBox1")).PerformClick();
+            });
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DSectionCheckParam>(), "buttonDO").PerformClick());
+            TestHost.Ui(() => Open<G3DSectionCheckParam>().Close());
+
+            Assert.Contains(File.ReadAllLines(Path.Combine(dir, "Check.log")), l => l.Contains("层界不一致"));
+        }
     }
 }

@@ -633,6 +633,7 @@ namespace VelvoLor
                     if (cell1 != null)
                     {
                         cell1.Value = true;
+                        this.dataGridView.CancelEdit();
                     }
 
                     DataGridViewComboBoxCell cmbClmn1 = this.dataGridView.Rows[index].Cells[1] as DataGridViewComboBoxCell;

@@ -646,6 +646,7 @@ namespace VelvoLor
                 if (checkCell != null)
                 {
                     checkCell.Value = true;
+                    dataGridView.CancelEdit();
                 }
 
                 DataGridViewComboBoxCell cbox = dataGridView.Rows[index].Cells[1] as DataGridViewComboBoxCell;
