@@ -890,6 +890,37 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(new[] { null, none }, messages);
             Assert.True(ofTheMainThread);
         }
+
+        // Process with the first error row focused, as Check leaves it, repairs the body (a repeated point, an unused point, a
+        // repeated and a degenerate triangle: 10 -> 8 points, 14 -> 12 triangles) and leaves the error list empty, no row focused.
+        [Fact]
+        public void TopologyProcess_WithTheFirstErrorRowFocused_RepairsTheBody()
+        {
+            GeoAnyEntity faulty = Box(-10, -10, 0, 10, 10, 20);
+            GeoAnySurface surface = faulty.GetSurface(0);
+            Dots3D dots = surface.GetPoints();
+            dots.Append(10, 10, 0);
+            dots.Append(0, 0, 50);
+            surface.Set(dots, surface.GetTriangles().Concat(new uint[] { 0, 8, 1, 0, 8, 2 }).ToArray(), null, null);
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, faulty));
+            object[] after = null;
+            OnForm("TopoCheckForm", f =>
+            {
+                var errors = TestHost.Find<DevExpress.XtraTreeList.TreeList>(f, "treeList_Errors");
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_Check");
+                Assert.Same(errors.Nodes[0], errors.FocusedNode);
+                CloseWaitFormWhenDone();
+                Press(f, "simpleButton_Process");
+                GeoAnySurface repaired = ((GeoAnyEntity)cls.GetGeometry(1)).GetSurface(0);
+                after = new object[] { repaired.GetPoints().Count, repaired.GetTriangleNum(), errors.Nodes.Count, errors.FocusedNode };
+                f.Close();
+            });
+            TestHost.Click<TopoCheckSfcls>();
+            Assert.True(WaitFor(() => after != null));
+            Assert.Equal(new object[] { 8, 12, 0, null }, after);
+        }
     
         /// <summary>A terrain layer over a grid file: a round hill 100 high at (0,0) on a 200 x 200 plain at height 0.</summary>
         private static TerrainLayer Hill()

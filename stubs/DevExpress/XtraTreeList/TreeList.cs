@@ -141,6 +141,9 @@ namespace DevExpress.XtraTreeList
             moving = false;
         }
 
+        // Set while nodes are moved or cleared: the view's own selection on the way focuses no node.
+        internal bool Moving { get { return moving; } set { moving = value; } }
+
         public TreeListNode FindNodeByID(int id) { return Find(Nodes, n => n.Id == id); }
 
         public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue)

@@ -55,9 +55,13 @@ namespace DevExpress.XtraTreeList.Nodes
             node.Display.Remove();
         }
 
+        // The rows go with no other row focused on the way: the view's selecting the next row as each goes is left out (the
+        // focused row going leaves no node focused).
         public void Clear()
         {
+            treeList.Moving = true;
             foreach (TreeListNode node in list.ToArray()) Remove(node);
+            treeList.Moving = false;
         }
 
         public IEnumerator<TreeListNode> GetEnumerator() { return list.GetEnumerator(); }
