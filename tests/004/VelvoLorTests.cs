@@ -988,5 +988,28 @@ namespace RalteTec.Tests.VelvoLor
 
             Assert.Contains(File.ReadAllLines(Path.Combine(dir, "Check.log")), l => l.Contains("层界不一致"));
         }
+
+        [Fact]
+        public void SectionCheck_WritesItsDefaultLogInTheProgramsFolder()
+        {
+            DataBase sourceDb = TestHost.NewDb("T004_");
+            Section(sourceDb, "ew", 612000, 3398050, 612100, 3398050);
+            Section(sourceDb, "ns", 612050, 3398000, 612050, 3398100, 12);
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Check.log");
+            File.Delete(file);
+            TestHost.Click<SectionCheckTool>();
+            OnGdbFolder(sourceDb.URL);
+            TestHost.Ui(() =>
+            {
+                G3DSectionCheckParam form = Open<G3DSectionCheckParam>();
+                EditButton(Ctl<Control>(form, "textBoxMulu")).PerformClick();
+                Ctl<DevExpress.XtraEditors.CheckEdit>(form, "checkEditAutoLog").Checked = false;
+            });
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DSectionCheckParam>(), "buttonDO").PerformClick());
+            TestHost.Ui(() => Open<G3DSectionCheckParam>().Close());
+
+            Assert.Contains(File.ReadAllLines(file), l => l.Contains("层界不一致"));
+        }
     }
 }

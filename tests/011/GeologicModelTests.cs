@@ -209,7 +209,11 @@ namespace RalteTec.Tests.GeologicModel
             Assert.Equal(new[] { 3062, 1, 3 }, new[] { type, dependent, dim });
 
             var cfg = new GeoMappingCfg();
-            cfg.SetGMGC(new Geo_MapGlobeInfo { szCurGDBURL = db.URL, szCurName = "prj" });
+            var globe = new Geo_MapGlobeInfo();
+            cfg.GetGMGC(ref globe);
+            globe.szCurGDBURL = db.URL;
+            globe.szCurName = "prj";
+            cfg.SetGMGC(globe);
             var info = new Geo_MapGlobeInfo();
             cfg.GetGMGC(ref info);
             Assert.Equal(db.URL, info.szCurGDBURL);

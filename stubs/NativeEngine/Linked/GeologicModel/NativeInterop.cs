@@ -302,7 +302,8 @@ internal static unsafe partial class NativeInterop
 
     // ---- the scene settings (current workspace, geodatabase and project) and the sub-classes of geological objects
 
-    private static RalteTec.Geologic.Model.ObjCls.Geo_MapGlobeInfo globeInfo;
+    // The root path is the program's folder.
+    private static RalteTec.Geologic.Model.ObjCls.Geo_MapGlobeInfo globeInfo = new RalteTec.Geologic.Model.ObjCls.Geo_MapGlobeInfo { szRootPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(System.IO.Path.DirectorySeparatorChar) };
 
     internal static void GeoMappingCfg_GetGMGC(CGeoMappingCfg* c, RalteTec.Geologic.Model.ObjCls.Geo_MapGlobeInfo info)
     {
