@@ -122,6 +122,30 @@ namespace RalteTec.Tests
             Assert.True(TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop").Controls[0] is BarPropUserControl));
         }
 
+        // An up-arrow click on the bar panel's Max height steps it by its increment, once, and the chart keeps the new height.
+        [Fact]
+        public void CreateTheme_ChartBar_MaxHeightsUpArrowStepsItOnce()
+        {
+            VectorLayer layer = Points("a", 1, "b", 4);
+            M.OpenMap(layer);
+            var theme = (ChartTheme)Create(layer, 4, 1);
+            ChartThemeUI chartUi = TestHost.Ui(() => TestHost.Field<ChartThemeUI>(Focus(layer, theme), "chartTHUI"));
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(chartUi, "comboBoxEdit_ChartType").SelectedIndex = 2);
+            int changes = 0;
+            decimal stepped = TestHost.Ui(() =>
+            {
+                var bar = (BarPropUserControl)TestHost.Field<DevExpress.XtraEditors.PanelControl>(chartUi, "panelControl_Prop").Controls[0];
+                var spin = TestHost.Field<DevExpress.XtraEditors.SpinEdit>(bar, "spinEdit_MaxHeight");
+                NumericUpDown arrows = spin.Controls.OfType<NumericUpDown>().Single();
+                decimal next = arrows.Value + spin.Properties.Increment;
+                bar.UpDateView += (s, e) => changes++;
+                arrows.UpButton();
+                return next;
+            });
+            Assert.Equal(1, changes);
+            Assert.Equal((double)stepped, theme.RepresentInfo.MaxLength, 6);
+        }
+
         // A dot-density theme, focused under its layer in the workspace tree, opens in the dock with its layer, type and dot
         // value apart from one another; a value edited there is written to the theme.
         [Fact]

@@ -16,12 +16,19 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
 
         NumericUpDown Spin { get { return (NumericUpDown)Inner; } }
+        bool stepping;
         protected override int OwnButtons { get { return 1; } }
 
         protected override Control CreateInner()
         {
             NumericUpDown spin = new NumericUpDown { Minimum = -Unbounded, Maximum = Unbounded };
-            spin.ValueChanged += (s, e) => OnInnerChanged();
+            // While the spin raises ValueChanged its value is the new one (Mono writes its text after): no text is read as typed then.
+            spin.ValueChanged += (s, e) =>
+            {
+                stepping = true;
+                try { OnInnerChanged(); }
+                finally { stepping = false; }
+            };
             spin.TextChanged += (s, e) => OnTextChanged(e);
             return spin;
         }
@@ -77,7 +84,7 @@ namespace DevExpress.XtraEditors
             get
             {
                 decimal typed;
-                if (!Updating && decimal.TryParse(Spin.Text, out typed) && typed != Spin.Value && typed >= Spin.Minimum && typed <= Spin.Maximum)
+                if (!Updating && !stepping && decimal.TryParse(Spin.Text, out typed) && typed != Spin.Value && typed >= Spin.Minimum && typed <= Spin.Maximum)
                     Spin.Value = typed;
                 return base.EditValue;
             }
