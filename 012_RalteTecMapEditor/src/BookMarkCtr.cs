@@ -65,7 +65,7 @@ namespace RalteTec.MapEditor
             BookMark bookMark = map == null ? null : map.GetBookMarks().GetItem(index);
             RalteTec.PluginEngine.IMapContentsView view = app == null ? null : app.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView;
             if (bookMark != null && bookMark.Rect != null && view != null && view.MapControl != null)
-                view.MapControl.JumpTo(bookMark.Rect.Clone());
+                view.MapControl.DispRect = bookMark.Rect.Clone();
         }
 
         private void FillList()

@@ -713,6 +713,51 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void JoinEdgeCmd_APairsRowClicked_CentresTheViewOnThePairFarFromTheOrigin()
+        {
+            // Two pairs of lines whose ends nearly meet across the sheet edge at x 612500; the view shows 0..100.
+            SFeatureCls left = M.NewClass(GeomType.Line, M.VarLine(612150, 3398300, 612498, 3398400), M.VarLine(612100, 3397700, 612499, 3397800));
+            SFeatureCls right = M.NewClass(GeomType.Line, M.VarLine(612502, 3398401, 612850, 3398450), M.VarLine(612501, 3397802, 612900, 3397900));
+            SFeatureCls join = M.NewClass(GeomType.Line, M.VarLine(612500, 3397000, 612500, 3399000));
+            MapControl control = M.OpenMap(M.Layer(left, "left", LayerState.Editable), M.Layer(right, "right", LayerState.Editable), M.Layer(join, "join", LayerState.Editable));
+            M.Run<JoinEdgeCmd>();
+            Form form = TestHost.Ui(() => Application.OpenForms.OfType<JoinEdgeForm>().Single());
+            try
+            {
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(form, "infoTree");
+                TestHost.Ui(() =>
+                {
+                    foreach (var pick in new[] { "comboBoxEdit_LeftLayer:left", "comboBoxEdit_RightLayer:right", "comboBoxEdit_IoinLinLayer:join" })
+                    {
+                        ComboBoxEdit box = TestHost.Field<ComboBoxEdit>(form, pick.Split(':')[0]);
+                        box.SelectedIndex = box.Properties.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(pick.Split(':')[1]);
+                    }
+                    TestHost.Field<TextEdit>(form, "textEdit_Tolerance").Text = "5";
+                    TestHost.Field<CheckEdit>(form, "checkEdit_Geom").Checked = true;
+                    TestHost.Field<SimpleButton>(form, "simpleButton_Check").PerformClick();
+                });
+                Assert.Equal(2, TestHost.Ui(() => tree.Nodes.Count));
+                foreach (int row in new[] { 1, 0 })
+                {
+                    TestHost.Ui(() => tree.FocusedNode = tree.Nodes[row]);
+                    Rect pair = TestHost.Ui(() =>
+                    {
+                        var info = (RalteTec.GeoMap.EditUtility.JoinEdgeInfo)tree.Nodes[row].Tag;
+                        Rect l = left.GetRect(info.LeftOID), r = right.GetRect(info.RightOID);
+                        return new Rect(Math.Min(l.XMin, r.XMin), Math.Min(l.YMin, r.YMin), Math.Max(l.XMax, r.XMax), Math.Max(l.YMax, r.YMax));
+                    });
+                    Rect shown = TestHost.Ui(() => control.DispRect);
+                    Assert.InRange((shown.XMin + shown.XMax) / 2, pair.XMin, pair.XMax);
+                    Assert.InRange((shown.YMin + shown.YMax) / 2, pair.YMin, pair.YMax);
+                }
+            }
+            finally
+            {
+                TestHost.Ui(() => form.Close());
+            }
+        }
+
+        [Fact]
         public void FindAndReplaceAnnText_FindAllThenReplaceAll_ChangesTheFoundTextsOnly()
         {
             AnnotationCls cls;

@@ -121,7 +121,7 @@ namespace RalteTec.Tests.MapEditor
             MapControl control = OpenMap(Layer(regions, "regs"));
             // A view of projected coordinates, its pixels no round number of map units; points are given from its corner.
             const double x0 = 437216.5, y0 = 3971180.25;
-            TestHost.Ui(() => control.JumpTo(new Rect(x0, y0, x0 + 97.3, y0 + 97.3)));
+            TestHost.Ui(() => control.DispRect = new Rect(x0, y0, x0 + 97.3, y0 + 97.3));
             Action<double, double> click = (x, y) => ClickMap(control, x0 + x, y0 + y);
             Run<InputHolesReg>();
             // A pixel clicked twice is refused with the message, and the drawing goes on.

@@ -73,7 +73,7 @@ namespace RalteTec.Tests
             try
             {
                 MapControl control = TestHost.Field<MapControl>(form, "mapCtrl");
-                TestHost.Ui(() => control.JumpTo(new Rect(0, 0, 1, 1)));
+                TestHost.Ui(() => control.DispRect = new Rect(0, 0, 1, 1));
                 act(form, control);
             }
             finally
@@ -159,7 +159,7 @@ namespace RalteTec.Tests
                         try
                         {
                             MapControl control = TestHost.Field<MapControl>(editor, "mapCtrl");
-                            control.JumpTo(new Rect(0, 0, 1, 1));
+                            control.DispRect = new Rect(0, 0, 1, 1);
                             DrawLine(editor, control);
                             Call(editor, "barButtonItem_SaveSymbol_ItemClick", null, null);
                         }

@@ -57,7 +57,7 @@ namespace RalteTec.Tests.MapEditor
                 App.Document.GetMaps().Append(map);
                 App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.PreviewMap", map);
                 MapControl control = ((IMapContentsView)App.ActiveContentsView).MapControl;
-                control.JumpTo(new Rect(0, 0, 100, 100));
+                control.DispRect = new Rect(0, 0, 100, 100);
                 return control;
             });
         }
@@ -399,7 +399,7 @@ namespace RalteTec.Tests.MapEditor
             SFeatureCls cls = NewClass(GeomType.Line);
             cls.SrID = cls.GDataBase.SpatialRefMng.GetID(sref);
             MapControl control = OpenMap(Layer(cls, "lines"));
-            TestHost.Ui(() => control.JumpTo(view));
+            TestHost.Ui(() => control.DispRect = view);
             return control;
         }
 

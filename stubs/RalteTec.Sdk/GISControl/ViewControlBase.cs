@@ -194,7 +194,10 @@ namespace RalteTec.GISControl
 
         public void JumpTo(Rect rect)
         {
-            SetView(rect, true);
+            if (rect == null)
+                return;
+            Dot p1 = transformation.WpToLp(rect.XMin, rect.YMin), p2 = transformation.WpToLp(rect.XMax, rect.YMax);
+            SetView(new Rect(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y)), true);
         }
 
         /// <summary>The scale denominator of the view (map units taken as metres, a 96 dpi screen).</summary>
