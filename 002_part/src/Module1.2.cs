@@ -1103,9 +1103,9 @@ internal partial class Module1
 
     internal static unsafe int SetBoundaryPoints(GeoPlanAnalyse* analyse, LinkTreeSlot* boundaryPoints)
     {
-        // The caller's list goes first and the analyser's slot at +168 second. CopyRegLayLine uses
+        // The analyser's slot at +168 goes first and the caller's list second. CopyRegLayLine uses
         // the same bwl order for target and source.
-        bwl(boundaryPoints, (LinkTreeSlot*)((byte*)analyse + 168));
+        bwl((LinkTreeSlot*)((byte*)analyse + 168), boundaryPoints);
         return 1;
     }
 
