@@ -115,18 +115,25 @@ namespace RalteTecPluginModelingFun
                 XProgress.SetProgress(waitDialog, "直推产状模型", "进行中，请耐心等待...", 1, 2, false);
                 // Builds the model synchronously on the UI thread. The progress call only shows
                 // step 1 of 2 and does not advance.
-                pCntMdlApp.GeoMappingStratumEntity_Direct(datFrm.strSur, datFrm.mapDep, datFrm.mldname);
-                pCntMdlApp.Dispose();
-                if (waitDialog != null)
+                try
                 {
-                    waitDialog.close();
-                    waitDialog = null;
+                    pCntMdlApp.GeoMappingStratumEntity_Direct(datFrm.strSur, datFrm.mapDep, datFrm.mldname);
+                }
+                finally
+                {
+                    pCntMdlApp.Dispose();
+                    if (waitDialog != null)
+                    {
+                        waitDialog.close();
+                        waitDialog = null;
+                    }
                 }
                 // The model is registered only after the host hook has been set by OnCreate. With
                 // no hook, the model is built but not added to the view.
                 if (hk != null) GMRunTime.AddModel(hk, datFrm.mldname, false);
             }
             datFrm.Close();
+            datFrm.Dispose();
         }
         /// <summary>
         /// OnCreate触发事件
