@@ -168,20 +168,15 @@ namespace RalteTecPluginModelingFun
         {
             
             mldname = TEXTBOX_MLDNAME.Text;
-            // Positive depths are accepted and negative ones rejected, even though the field
-            // starts at -10. The dialog therefore cannot be confirmed until the depth is changed
-            // to zero or more.
-            if (mapDep.Depth < 0)
-            {
-                DevExpress.XtraEditors.XtraMessageBox.Show("请输入正确的填充深度！","提示");
-            }
-            else if (mldname.Length < 1)
+            // The depth is the elevation of the model's bottom, so any value is taken, the
+            // field's starting value of -10 as well as a positive one.
+            if (mldname.Length < 1)
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show("请输入模型保存位置！", "提示");
             }
             else
             {
-                // Setting DialogResult closes the modal dialog. On either warning the dialog stays
+                // Setting DialogResult closes the modal dialog. On the warning the dialog stays
                 // open.
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
