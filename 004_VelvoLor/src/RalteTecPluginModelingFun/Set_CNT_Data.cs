@@ -90,7 +90,10 @@ namespace RalteTecPluginModelingFun
             AttributeStat pStat = new AttributeStat();
             SFeatureCls sFCls = new SFeatureCls(database);
             if (!sFCls.Open("Isoline.wl", 1))
+            {
+                pStat.Dispose();
                 return;
+            }
             QueryDef qryDef = new QueryDef();
             pStat.StatSet = sFCls.Select(qryDef);
             //统计相应的字段
@@ -248,6 +251,11 @@ namespace RalteTecPluginModelingFun
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (database != null))
+            {
+                database.Close();
+                database = null;
             }
             base.Dispose(disposing);
         }
