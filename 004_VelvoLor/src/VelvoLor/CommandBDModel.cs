@@ -105,6 +105,7 @@ namespace VelvoLor
             }
             // Runs whether the dialog was confirmed or cancelled.
             model.Close();
+            model.Dispose();
         }
         private void progress_ProgressMsg(int CurValue, int MaxValue, string strMsg)
         {

@@ -121,6 +121,7 @@ namespace VelvoLor
                 }
             }
             frm.Close();
+            frm.Dispose();
         }
 
         private void progress_ProgressMsg(int CurValue, int MaxValue, string strMsg)
