@@ -563,8 +563,8 @@ namespace VelvoLor
                         RalteTec.Geologic.Model.ObjCls.GeoObjCls obj = new RalteTec.Geologic.Model.ObjCls.GeoObjCls();
                         string lyrURL = Activelayer.m_g3dLayer.URL;
                         RalteTec.GeoDataBase.SFeatureCls sFeatCls = new SFeatureCls();
-                        // When the open fails, or the model type does not match, the class is
-                        // neither closed nor disposed before the command is disabled.
+                        // When the open fails, or the model type does not match, the class and
+                        // its object class are closed and disposed before the command is disabled.
                         if (sFeatCls.Open(lyrURL))
                         {
                             obj.ConnectGDB(sFeatCls.GDataBase);
@@ -579,12 +579,38 @@ namespace VelvoLor
                                 app.PluginContainer.PluginEnable(this, true);
                                 return;
                             }
+                            obj.Close();
+                            sFeatCls.Close();
                         }
+                        sFeatCls.Dispose();
+                        obj.Dispose();
                     }
                 }
 
                 app.PluginContainer.PluginEnable(this, false);
             }
+        }
+
+        internal static bool IsSectionUnitModel(RalteTec.Geologic.Map.GMSimpleLayer layer)
+        {
+            if (layer == null || layer.m_g3dLayer == null)
+            {
+                return false;
+            }
+            bool isUnit = false;
+            RalteTec.Geologic.Model.ObjCls.GeoObjCls obj = new RalteTec.Geologic.Model.ObjCls.GeoObjCls();
+            RalteTec.GeoDataBase.SFeatureCls sFeatCls = new SFeatureCls();
+            if (sFeatCls.Open(layer.m_g3dLayer.URL))
+            {
+                obj.ConnectGDB(sFeatCls.GDataBase);
+                obj.Open(sFeatCls.ClsID);
+                isUnit = obj.GetGeoType() == (int)RalteTec.Geologic.Model.GeologicModelCommon.GeoModelDataType.Section3d_unit;
+                obj.Close();
+                sFeatCls.Close();
+            }
+            sFeatCls.Dispose();
+            obj.Dispose();
+            return isUnit;
         }
 
         public void OnClick()
@@ -603,9 +629,8 @@ namespace VelvoLor
                 return;
             }
 
-            // Stricter than the state handler: only the layer type is checked here. A layer
-            // enabled through the model-type check is still rejected at this point.
-            if (Activelayer.m_geoType != (int)GMLayerType.Layer3DSectionUnit)
+            // Same rule as the state handler: the layer type or the model type of its class.
+            if (Activelayer.m_geoType != (int)GMLayerType.Layer3DSectionUnit && !IsSectionUnitModel(Activelayer))
             {
                 MessageBox.Show("非单元格剖面图层！", "剖面平差处理", MessageBoxButtons.OK, MessageBoxIcon.None);
                 return;
@@ -765,7 +790,7 @@ namespace VelvoLor
                 return;
             }
 
-            if (Activelayer.m_geoType != (int)GMLayerType.Layer3DSectionUnit)
+            if (Activelayer.m_geoType != (int)GMLayerType.Layer3DSectionUnit && !Inter3DPmAdjust.IsSectionUnitModel(Activelayer))
             {
                 MessageBox.Show("非单元格剖面图层！", "单元格生成", MessageBoxButtons.OK, MessageBoxIcon.None);
                 return;
@@ -944,7 +969,11 @@ namespace VelvoLor
                                 app.PluginContainer.PluginEnable(this, true);
                                 return;
                             }
+                            obj.Close();
+                            sFeatCls.Close();
                         }
+                        sFeatCls.Dispose();
+                        obj.Dispose();
                     }
                 }
                 app.PluginContainer.PluginEnable(this, false);
