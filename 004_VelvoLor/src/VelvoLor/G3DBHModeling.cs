@@ -260,6 +260,8 @@ namespace VelvoLor
                 return;
             }
             string zkPath = frm.m_URLs[0];//获取字符串，在场景中的位置，自己设计的子串
+            frm.Dispose();
+            frm = null;
             this.textBoxHolePath.Text = zkPath;
             // The layer path is the hole path plus ".Lay". For example, "A" becomes "A.Lay".
             string zkLayPath = this.textBoxHolePath.Text + ".Lay";
@@ -305,6 +307,11 @@ namespace VelvoLor
             //打开数据库，查询当前数据库中是否存在钻孔模型
             DataBase pDB = DataBase.OpenByURL(this.textBoxSavePath.Text);
             int nModeID = ComFunClass.FindID(pDB, this.textBoxModelName.Text);
+            if (pDB != null)
+            {
+                pDB.Close();
+                pDB = null;
+            }
             if (nModeID > 0)
             {
                 // The time suffix gives a distinct default name when the default one is already
@@ -599,7 +606,7 @@ namespace VelvoLor
             this.textBoxHoleRadius.Location = new System.Drawing.Point(59, 27);
             this.textBoxHoleRadius.Name = "textBoxHoleRadius";
             this.textBoxHoleRadius.Properties.Mask.BeepOnError = true;
-            this.textBoxHoleRadius.Properties.Mask.EditMask = "[0-9]*\\.[0-9]*";
+            this.textBoxHoleRadius.Properties.Mask.EditMask = "[0-9]*\\.?[0-9]*";
             this.textBoxHoleRadius.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxHoleRadius.Size = new System.Drawing.Size(55, 21);
             this.textBoxHoleRadius.TabIndex = 0;

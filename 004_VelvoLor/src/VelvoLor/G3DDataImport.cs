@@ -1182,7 +1182,7 @@ namespace VelvoLor
             this.textBoxdygap.Location = new System.Drawing.Point(76, 28);
             this.textBoxdygap.Name = "textBoxdygap";
             this.textBoxdygap.Properties.Mask.BeepOnError = true;
-            this.textBoxdygap.Properties.Mask.EditMask = "[0-9]\\d*\\.[0-9]\\d*";
+            this.textBoxdygap.Properties.Mask.EditMask = "[0-9]\\d*\\.?\\d*";
             this.textBoxdygap.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxdygap.Size = new System.Drawing.Size(103, 21);
             this.textBoxdygap.TabIndex = 13;
@@ -1220,7 +1220,7 @@ namespace VelvoLor
             this.textBoxdxgap.Location = new System.Drawing.Point(76, 5);
             this.textBoxdxgap.Name = "textBoxdxgap";
             this.textBoxdxgap.Properties.Mask.BeepOnError = true;
-            this.textBoxdxgap.Properties.Mask.EditMask = "[0-9]\\d*\\.[0-9]\\d*";
+            this.textBoxdxgap.Properties.Mask.EditMask = "[0-9]\\d*\\.?\\d*";
             this.textBoxdxgap.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxdxgap.Size = new System.Drawing.Size(103, 21);
             this.textBoxdxgap.TabIndex = 7;
@@ -1258,7 +1258,7 @@ namespace VelvoLor
             this.textBoxdygapRas.Location = new System.Drawing.Point(76, 32);
             this.textBoxdygapRas.Name = "textBoxdygapRas";
             this.textBoxdygapRas.Properties.Mask.BeepOnError = true;
-            this.textBoxdygapRas.Properties.Mask.EditMask = "[0-9]\\d*\\.[0-9]\\d*";
+            this.textBoxdygapRas.Properties.Mask.EditMask = "[0-9]\\d*\\.?\\d*";
             this.textBoxdygapRas.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxdygapRas.Size = new System.Drawing.Size(103, 21);
             this.textBoxdygapRas.TabIndex = 21;
@@ -1296,7 +1296,7 @@ namespace VelvoLor
             this.textBoxdxgapRas.Location = new System.Drawing.Point(76, 6);
             this.textBoxdxgapRas.Name = "textBoxdxgapRas";
             this.textBoxdxgapRas.Properties.Mask.BeepOnError = true;
-            this.textBoxdxgapRas.Properties.Mask.EditMask = "[0-9]\\d*\\.[0-9]\\d*";
+            this.textBoxdxgapRas.Properties.Mask.EditMask = "[0-9]\\d*\\.?\\d*";
             this.textBoxdxgapRas.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxdxgapRas.Size = new System.Drawing.Size(103, 21);
             this.textBoxdxgapRas.TabIndex = 17;
