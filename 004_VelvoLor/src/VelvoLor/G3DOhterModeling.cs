@@ -146,7 +146,7 @@ namespace VelvoLor
             if (pFileDlg.ShowDialog() == DialogResult.OK)
             {
                 string URL = pFileDlg.FileName;
-                if (!RalteTec.G3DMapping.Com.ComFunClass.ISURLThisType(URL, GeomType.GeomSurface))
+                if (!RalteTec.G3DMapping.Com.ComFunClass.ISURLThisType(URL, GeomType.GeomPolygon))
                 {
                     MessageBox.Show("选择二维边界区文件！", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.None);
                     return;
@@ -220,7 +220,7 @@ namespace VelvoLor
         /// <summary>
         /// Steps run in order: open the database from the map path, find the map class, create the
         /// bottom class, optionally create the body class, then model. Each early return shows
-        /// nothing to the user, except when the bottom class cannot be created.
+        /// nothing to the user, except when a result class cannot be created.
         /// </summary>
         private void buttonGoDSJ_Click(object sender, EventArgs e)
         {
@@ -257,6 +257,17 @@ namespace VelvoLor
             int bottomFID = 0;
             int EntFID = 0;
 
+            if (this.checkBoxDSJEnt.Checked == true && this.textBoxDSJEntName.Text == "")
+                return;
+
+            // The masks only allow digits and a decimal point, and the ratio mask only allows
+            // "0." followed by digits, for example 0.8. Text that cannot be read, such as an
+            // empty box, ends the method here before any class is created.
+            double dist;
+            double dcheng;
+            if (!double.TryParse(this.textBoxScale.Text, out dist) || !double.TryParse(this.textBoxDSJDepth.Text, out dcheng))
+                return;
+
             // A result of 0 or less means the class could not be created, for example because the
             // name is taken. That is why the message asks for a rename.
             bottomFID = RalteTec.Geologic.Model.TraitModel.GeoMode.CreateResultSFCLS(this.GDB, this.textBoxBottomName.Text, 0, RalteTec.Geologic.Model.TraitModel.SFCLSTYPE.BOTTOM, fFields);
@@ -276,11 +287,13 @@ namespace VelvoLor
                 }
 
                 EntFID = RalteTec.Geologic.Model.TraitModel.GeoMode.CreateResultSFCLS(this.GDB, this.textBoxDSJEntName.Text, 0, RalteTec.Geologic.Model.TraitModel.SFCLSTYPE.CLOSURE_1, fFields);
+                if (EntFID <= 0)
+                {
+                    RalteTec.GeoDataBase.SFeatureCls.Remove(this.GDB, bottomFID);
+                    MessageBox.Show("创建存储数据失败，重命名再尝试！", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
+                    return;
+                }
             }
-            // Parse throws on text it cannot read. The masks only allow digits with a decimal
-            // point, and the ratio mask only allows "0." followed by digits, for example 0.8.
-            double dist = double.Parse(this.textBoxScale.Text);
-            double dcheng = double.Parse(this.textBoxDSJDepth.Text);
             // A return value of 1 or more counts as success. Any other value ends the method
             // without a message.
             if (RalteTec.Geologic.Model.TraitModel.GeoMode.GeoModeDSJ(this.GDB, WpID, 1, this.textBoxRegPath.Text, this.QName, dist, dcheng, EntFID, bottomFID) >= 1)
@@ -346,8 +359,7 @@ namespace VelvoLor
             if (pFileDlg.ShowDialog() == DialogResult.OK)
             {
                 string URL = pFileDlg.FileName;
-                // This check uses GeomPolygon, while the boundary picker on the first tab uses
-                // GeomSurface.
+                // This check uses GeomPolygon, as does the boundary picker on the first tab.
                 if (!RalteTec.G3DMapping.Com.ComFunClass.ISURLThisType(URL, GeomType.GeomPolygon))
                 {
                     MessageBox.Show("选择二维边界区文件！", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.None);
@@ -649,7 +661,7 @@ namespace VelvoLor
             this.textBoxDSJDepth.Location = new System.Drawing.Point(252, 53);
             this.textBoxDSJDepth.Name = "textBoxDSJDepth";
             this.textBoxDSJDepth.Properties.Mask.BeepOnError = true;
-            this.textBoxDSJDepth.Properties.Mask.EditMask = "[0-9]\\d*\\.[0-9]\\d*";
+            this.textBoxDSJDepth.Properties.Mask.EditMask = "[0-9]\\d*\\.?\\d*";
             this.textBoxDSJDepth.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxDSJDepth.Size = new System.Drawing.Size(77, 21);
             this.textBoxDSJDepth.TabIndex = 10;
@@ -813,7 +825,7 @@ namespace VelvoLor
             this.textBoxHouDu.Location = new System.Drawing.Point(61, 78);
             this.textBoxHouDu.Name = "textBoxHouDu";
             this.textBoxHouDu.Properties.Mask.BeepOnError = true;
-            this.textBoxHouDu.Properties.Mask.EditMask = "[0-9]\\d*\\.[0-9]\\d*";
+            this.textBoxHouDu.Properties.Mask.EditMask = "[0-9]\\d*\\.?\\d*";
             this.textBoxHouDu.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxHouDu.Size = new System.Drawing.Size(84, 21);
             this.textBoxHouDu.TabIndex = 22;
@@ -858,7 +870,7 @@ namespace VelvoLor
             this.textBoxExtendDis.Location = new System.Drawing.Point(287, 54);
             this.textBoxExtendDis.Name = "textBoxExtendDis";
             this.textBoxExtendDis.Properties.Mask.BeepOnError = true;
-            this.textBoxExtendDis.Properties.Mask.EditMask = "[0-9]\\d*\\.[0-9]\\d*";
+            this.textBoxExtendDis.Properties.Mask.EditMask = "[0-9]\\d*\\.?\\d*";
             this.textBoxExtendDis.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textBoxExtendDis.Size = new System.Drawing.Size(84, 21);
             this.textBoxExtendDis.TabIndex = 17;
