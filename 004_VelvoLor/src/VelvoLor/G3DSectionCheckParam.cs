@@ -751,7 +751,7 @@ namespace VelvoLor
         /// Reads the field list from the first section's region class and leaves out system and
         /// ID-like fields. Any name containing "ID" is skipped, which also drops user fields such
         /// as "GRID_ID". allFiled holds the kept fields in list order, so the list index matches
-        /// the allFiled index.
+        /// the allFiled index, and each item's Tag holds that index.
         /// </summary>
         public void GetAttStru()
         {
@@ -780,6 +780,7 @@ namespace VelvoLor
                         continue;              
                     item = this.listViewAtt.Items.Add(index.ToString());
                     item.Checked = true;
+                    item.Tag = index;
                     item.SubItems.Add(str);
                     allFiled.Add(attItem);
                     index++;
@@ -787,7 +788,7 @@ namespace VelvoLor
             }
         }
         /// <summary>
-        /// Relies on listViewAtt item indices lining up with allFiled. CheckAttStru stays null when
+        /// Uses each listViewAtt item's Tag as its allFiled index. CheckAttStru stays null when
         /// no fields were loaded, and the caller reports that as a failure.
         /// </summary>
         public void InitCheckAttStru(ref Fields CheckAttStru)
@@ -799,9 +800,8 @@ namespace VelvoLor
             {
                 if (item.Checked)
                 {
-                    // If sorting or user edits change the item order relative to allFiled, the
-                    // wrong field is picked.
-                    CheckAttStru.AppendField(allFiled[item.Index]);
+                    // The Tag keeps the allFiled index even when sorting changes the item order.
+                    CheckAttStru.AppendField(allFiled[(int)item.Tag]);
                 }
             }
         }
