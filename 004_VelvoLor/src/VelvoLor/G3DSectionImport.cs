@@ -166,11 +166,20 @@ namespace VelvoLor
 
             // Inverts every row tick. The cast expects each cell to hold a bool, which InsertData
             // sets on every row.
+            int isSelectedNum = 0;
             foreach (DataGridViewRow item in this.dataGridView.Rows)
             { 
                 DataGridViewCheckBoxCell checkbox = item.Cells[0] as DataGridViewCheckBoxCell;
                 bool isSelected = (bool)checkbox.Value;
                 checkbox.Value = !isSelected;
+                if (!isSelected)
+                { isSelectedNum += 1; }
+            }
+            if (this.dataGridView.Rows.Count > 0)
+            {
+                handDo = true;
+                checkEdit1.Checked = (isSelectedNum == this.dataGridView.Rows.Count);
+                handDo = false;
             }
         }
         /// <summary>
@@ -276,6 +285,7 @@ namespace VelvoLor
             int dsID = db.XClsIsExist(XClsType.XDataset, dsname);
             RalteTec.Geologic.Model.TraitModel.vecStr dsnames = new RalteTec.Geologic.Model.TraitModel.vecStr();
             RalteTec.Geologic.Model.TraitModel.URLParse.ParseGDBDSPath(db, dsID, ref dsnames);
+            db.Close();
 
             string tmpname = "";
             bool[] find=new bool[3] {false,false,false};
@@ -460,6 +470,13 @@ namespace VelvoLor
             if (re <= 0)
             {
                 MessageBox.Show("当前剖面已存在，请更改剖面名称！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                regFCls.Dispose();
+                if (linFCls != null)
+                {
+                    linFCls.Close();
+                    linFCls.Dispose();
+                }
+                db.Close();
                 return;
             }
             // Registers the new region class with the geology layer; the same arguments are used
@@ -816,6 +833,7 @@ namespace VelvoLor
             if (reg <= 0)
             {
                 MessageBox.Show("当前剖面已存在，请更改剖面名称", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                db.Close();
                 this.groupBox3.Enabled = true;
                 this.groupBox4.Enabled = true;
                 this.label15.Enabled = true;
@@ -879,6 +897,8 @@ namespace VelvoLor
                 SFeatureCls fcls = new SFeatureCls();
                 fcls.Open(pntlist[0].strPubPath +pntlist[0].strLinName);
                 RalteTec.GeoObjects.Att.Fields attstru = RalteTec.Geologic.Model.TraitModel.GeoMode.GetFCLSAttStru(pntlist[0].strPubPath + pntlist[0].strLinName);
+                fcls.Close();
+                fcls.Dispose();
                 if (attstru.GetItem("mpLayer") == null)
                 {
                     RalteTec.GeoObjects.Att.Field field = new RalteTec.GeoObjects.Att.Field();
@@ -937,6 +957,7 @@ namespace VelvoLor
                 RalteTec.GeoDataBase.SFeatureCls.Remove(db, reg);
                 RalteTec.GeoDataBase.SFeatureCls.Remove(db, lin);
                 RalteTec.GeoDataBase.SFeatureCls.Remove(db, borlineID);
+                db.Close();
                 this.groupBox3.Enabled = true;
                 this.groupBox4.Enabled = true;
                 this.label15.Enabled = true;
@@ -1046,6 +1067,8 @@ namespace VelvoLor
                         RalteTec.G3DMappingBase.GMRunTime.AddModel(this.App, reg, false);
                         RalteTec.G3DMappingBase.GMRunTime.AddModel(this.App, lin, false);
                     }
+                if (db != null)
+                    db.Close();
 
                 this.groupBox3.Enabled = true;
                 this.groupBox4.Enabled = true;
@@ -1175,6 +1198,7 @@ namespace VelvoLor
                         break;
                     }
                 }
+                db.Close();
 
             }
         }
@@ -1202,8 +1226,8 @@ namespace VelvoLor
             }
         }
         /// <summary>
-        /// Single tab: same name rules. Only a geodatabase storage updates textBoxGDBPath; the
-        /// other branches clear textBoxGDBPath2.
+        /// Single tab: same name rules. A geodatabase storage updates textBoxGDBPath; any other
+        /// storage clears it.
         /// </summary>
         private void textBoxRegName_EditValueChanged(object sender, EventArgs e)
         {
@@ -1211,14 +1235,14 @@ namespace VelvoLor
             PMName0 = textBoxRegName.Text;
             if (SavePath == null)
             {
-                this.textBoxGDBPath2.Text = "";
+                this.textBoxGDBPath.Text = "";
             }else
             {
                 if (SavePath.ToUpper().Contains("GDBP://")) 
                 {
                     this.textBoxGDBPath.Text =  SavePath + "/ds/" + this.textBoxRegName.Text;
                 }else
-                { this.textBoxGDBPath2.Text = "";}
+                { this.textBoxGDBPath.Text = "";}
             }
         }
         /// <summary>
@@ -1817,9 +1841,9 @@ namespace VelvoLor
                             continue;
                         }
 
-                        tmpacflist.Clear();
-                        tmpalflist.Clear();
-                        tmparflist.Clear();
+                        tmpacflist = new List<string>();
+                        tmpalflist = new List<string>();
+                        tmparflist = new List<string>();
                         dsnames3.Add(dsnames2[0]);
                         tmpacflist.Add(vfclsnames2[0][i]);
                         if (vLfclsnames2.Count == 1)
@@ -1831,17 +1855,22 @@ namespace VelvoLor
                         }
                         tmparflist.Add(vRfclsnames2[0][i]);
 
-                        // The lists are replaced on each pass, but the loop bound
-                        // vfclsnames2[0].Count is read from the new single-entry list, so at most
-                        // one pair is kept.
+                        // Each kept pair becomes its own section entry; the lists are replaced
+                        // once the loop has finished.
+                        vfclsnames3.Add(tmpacflist);
+                        vLfclsnames3.Add(tmpalflist);
+                        vRfclsnames3.Add(tmparflist);
+                    }
+                    if (dsnames3.Count > 0)
+                    {
                         dsnames2.Clear();
                         vfclsnames2.Clear();
                         vLfclsnames2.Clear();
                         vRfclsnames2.Clear();
                         dsnames2 = dsnames3;
-                        vfclsnames2.Add(tmpacflist);
-                        vLfclsnames2.Add(tmpalflist);
-                        vRfclsnames2.Add(tmparflist);
+                        vfclsnames2.AddRange(vfclsnames3);
+                        vLfclsnames2.AddRange(vLfclsnames3);
+                        vRfclsnames2.AddRange(vRfclsnames3);
                     }
                     
                 }
