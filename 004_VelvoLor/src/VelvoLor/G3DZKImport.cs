@@ -442,6 +442,9 @@ namespace VelvoLor
             if ((frmSelZkFields.selZK == null) || (frmSelZkFields.selZKLay == null))
             {
                 CanImport = false;
+                ZKTableFieldNames.Dispose();
+                ZKLayTableFileds.Dispose();
+                frmSelZkFields.Dispose();
                 return;
             }
             for (i = 0; i < frmSelZkFields.selZK.Count; i++)
@@ -711,6 +714,8 @@ namespace VelvoLor
             if (ID > 0)
             {
                 MessageBox.Show("当前钻孔已存在，请更改钻孔名称！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                gdb.Close();
+                gdb.Dispose();
                 return;
             }
             // CreateGDB returning 0 or below is reported as a name clash, the same message as the
@@ -719,9 +724,22 @@ namespace VelvoLor
             if (ID >= 1)
             {
                 isRunning = true;
-                // The import result is ignored on this path, so the model is added and the dialog
-                // closed even if DataImport fails.
-                ZKImport.DataImport();
+                // The model is added and the dialog closed only when DataImport succeeds.
+                long rr = ZKImport.DataImport();
+                if (rr <= 0)
+                {
+                    if (waitDialog != null)
+                    {
+                        waitDialog.close();
+                        waitDialog = null;
+                        lastPos = 0;
+                    }
+                    MessageBox.Show("导入失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    isRunning = false;
+                    gdb.Close();
+                    gdb.Dispose();
+                    return;
+                }
                 fclsID = ID;
                 if (Singletion.App != null && fclsID >= 1)
                 {
@@ -754,6 +772,8 @@ namespace VelvoLor
                 MessageBox.Show("当前钻孔已存在，请更改钻孔名称！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             isRunning = false;
+            gdb.Close();
+            gdb.Dispose();
         }
 
         private void comboBoxZKTales_SelectedIndexChanged(object sender, EventArgs e)
