@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using System.Globalization;
 using RalteTec.Geologic.Model.ObjCls;
 
 namespace RalteTec.Edit3DTools
@@ -137,7 +138,7 @@ namespace RalteTec.Edit3DTools
               bshowAssistDot = checkEditAssistShow.Checked;
               // The mask lets the user type text such as "." or an empty string, which do not
               // parse. Those fall back to 10. For example, "12.5" gives 12.5, while "." gives 10.
-              if (!Double.TryParse(textEdit1.Text, out this.catchR))
+              if (!Double.TryParse(textEdit1.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out this.catchR))
              {
                  this.catchR = 10;
              }
@@ -157,7 +158,7 @@ namespace RalteTec.Edit3DTools
         private void ComParamForm_Load(object sender, EventArgs e)
         {
             this.catchR = 10;
-            this.textEdit1.Text = this.catchR.ToString("0.0");
+            this.textEdit1.Text = this.catchR.ToString("0.0", CultureInfo.InvariantCulture);
             //
             GeoMappingCfg gisConfig = new GeoMappingCfg();
             this.mapGlobeinfo = new Geo_MapGlobeInfo();
@@ -272,7 +273,7 @@ namespace RalteTec.Edit3DTools
                                                 {
                                                     this.catchR = 10;
                                                 }
-                                                this.textEdit1.Text = this.catchR.ToString("0.0");
+                                                this.textEdit1.Text = this.catchR.ToString("0.0", CultureInfo.InvariantCulture);
                                             }
                                             else if (reader.Name == "处理线端点一致性")
                                             {
@@ -347,13 +348,12 @@ namespace RalteTec.Edit3DTools
             {
                 try
                 {
-                    // If the existing file cannot be parsed, it is deleted and nothing is saved
-                    // this time. The next save then starts a new file.
+                    // If the existing file cannot be parsed, it is left as it is and nothing is
+                    // saved this time.
                     xmldoc.Load(this.Filepath);
                 }
                 catch (XmlException)
                 {
-                    File.Delete(this.Filepath);
                     return;
                 }
                 root = xmldoc.SelectSingleNode("编辑工具");
@@ -376,16 +376,18 @@ namespace RalteTec.Edit3DTools
                 {
                     return;
                 }
+                if (xmldoc.DocumentElement != null)
+                    xmldoc.RemoveChild(xmldoc.DocumentElement);
                 xmldoc.AppendChild(root);
             }
 
             Boolean iscreate = false;
             foreach (XmlNode node in root.ChildNodes)
             {
-                XmlElement elem = (XmlElement)node;
+                XmlElement elem = node as XmlElement;
                 // Only the first matching element is updated. The break keeps any later duplicates
                 // unchanged.
-                if (elem.Name == "捕捉参数")
+                if (elem != null && elem.Name == "捕捉参数")
                 {
                     iscreate = true;
                     try
