@@ -136,12 +136,13 @@ namespace RalteTec.Edit3DTools
                             break;
                     }
                 }
-                // Close runs only on success; after an XmlException the reader is left open.
+                // Close runs on success here, and in the catch below after an XmlException.
                 reader.Close();
             }
             catch (System.Xml.XmlException)
             {
                 //do nothing
+                reader.Close();
             }
         }
         /// <summary>
@@ -166,10 +167,8 @@ namespace RalteTec.Edit3DTools
                 }
                 catch (System.Xml.XmlException ex)
                 {
-                    // A file that will not load is deleted and nothing is saved this time; the
-                    // next call writes a fresh file.
-                    System.IO.File.Delete(Filepath);//删除isg
-                    return;
+                    // A file that will not load is left in place and the error goes to the caller.
+                    throw;
                 }
                 // SelectSingleNode looks only for a top-level 编辑工具 element.
                 root = document.SelectSingleNode("编辑工具");
@@ -185,15 +184,20 @@ namespace RalteTec.Edit3DTools
                 {
                     return;
                 }
+                if (document.DocumentElement != null)
+                    document.RemoveChild(document.DocumentElement);
                 document.AppendChild(root);
             }
 
             bool bFind = false;
             foreach (System.Xml.XmlNode item in root.ChildNodes)
             {
-                // The cast throws InvalidCastException on any non-element child such as a comment,
-                // and that is not caught.
-                System.Xml.XmlElement it = (System.Xml.XmlElement)item;
+                // Non-element children such as comments are skipped.
+                System.Xml.XmlElement it = item as System.Xml.XmlElement;
+                if (it == null)
+                {
+                    continue;
+                }
                 if (it.Name == "平滑移动参数")
                 {
                     bFind = true;
@@ -517,6 +521,7 @@ namespace RalteTec.Edit3DTools
             catch (System.Xml.XmlException)
             {
                 //do nothing
+                reader.Close();
             }
         }
         /// <summary>
@@ -544,8 +549,7 @@ namespace RalteTec.Edit3DTools
                 }
                 catch (System.Xml.XmlException ex)
                 {
-                    System.IO.File.Delete(Filepath);//删除isg
-                    return;
+                    throw;
                 }
                 root = document.SelectSingleNode("编辑工具");
             }
@@ -560,13 +564,19 @@ namespace RalteTec.Edit3DTools
                 {
                     return;
                 }
+                if (document.DocumentElement != null)
+                    document.RemoveChild(document.DocumentElement);
                 document.AppendChild(root);
             }
 
             bool bFind = false;
             foreach (System.Xml.XmlNode item in root.ChildNodes)
             {
-                System.Xml.XmlElement it = (System.Xml.XmlElement)item;
+                System.Xml.XmlElement it = item as System.Xml.XmlElement;
+                if (it == null)
+                {
+                    continue;
+                }
                 if (it.Name == "捕捉参数")
                 {
                     bFind = true;
