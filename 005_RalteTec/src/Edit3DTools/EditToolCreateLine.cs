@@ -191,6 +191,9 @@ namespace RalteTec.Edit3DTools
                 MessageClass.MSGEventHand -= msgHand;
                 msgHand = null;
             }
+            HistorySingle.AfterRedoUndoEvent -= new EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
+            App.StateManager.StateChangedEvent -= new StateChangedHandler(StateManager_StateChangedEvent);
         }
         private void AddEvent()
         {
@@ -353,7 +356,7 @@ namespace RalteTec.Edit3DTools
 
         /// <summary>
         /// Layer URLs are compared without case, with "/fds/" changed to "/ds/" on both sides, so
-        /// two forms of one layer's URL match. Only the URL being deleted is lower-cased.
+        /// two forms of one layer's URL match. Both URLs are lower-cased first.
         /// </summary>
         void XtraEditTreeControl_IDeleteLayerEvent(string url)
         {
@@ -361,7 +364,7 @@ namespace RalteTec.Edit3DTools
                 return;
             if (sfcls == null)
                 return;
-            string cur = sfcls.URL;
+            string cur = sfcls.URL.ToLower();
             if (cur.Contains("/fds/"))
             {
                 cur = cur.Replace("/fds/", "/ds/");

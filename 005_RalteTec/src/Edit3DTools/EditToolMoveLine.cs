@@ -172,7 +172,7 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
-            string str0 = editSfcls.URL;	//获取要素类路径
+            string str0 = editSfcls.URL.ToLower();	//获取要素类路径
             //与数据库目录结构有关,有fds和ds
             if (str0.Contains("/fds/"))	//数据在数据集中的情况
             {
@@ -183,7 +183,7 @@ namespace RalteTec.Edit3DTools
             string str1 = url.ToLower();	//转为小写
             if (str1.Contains("/fds/"))
             {
-                str1 = url.Replace("/fds/", "/ds/");	//统一格式
+                str1 = str1.Replace("/fds/", "/ds/");	//统一格式
             }
             if (String.Compare(str0, str1, true) == 0)	//比较
             {
@@ -800,6 +800,8 @@ namespace RalteTec.Edit3DTools
                 EventContents.GMPClosedEvent -= GMPClose;
                 GMPClose = null;
             }
+            RalteTec.Edit3D.History.HistorySingle.AfterRedoUndoEvent -= new RalteTec.GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
             if (null != control)
             {
                 control.StopCustomDisplay();

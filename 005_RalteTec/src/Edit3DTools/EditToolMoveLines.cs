@@ -164,6 +164,7 @@ namespace RalteTec.Edit3DTools
             control.Cursor = Cursors.Default;
             // The history is tied to this scene, and undo/redo events reset the tool's selection.
             History.HistorySingle.Initialize(control);
+            History.HistorySingle.AfterRedoUndoEvent -= new GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
             History.HistorySingle.AfterRedoUndoEvent += new GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
             AddEvent();
         }
@@ -295,7 +296,7 @@ namespace RalteTec.Edit3DTools
                 return;
             if (editSfcls == null)
                 return;
-            string st = editSfcls.URL;
+            string st = editSfcls.URL.ToLower();
             if (st.Contains("/fds/"))
             {
                 st = st.Replace("/fds/", "/ds/");
@@ -303,7 +304,7 @@ namespace RalteTec.Edit3DTools
             string lt = url.ToLower();
             if (lt.Contains("/fds/"))
             {
-                lt = url.Replace("/fds/", "/ds/");
+                lt = lt.Replace("/fds/", "/ds/");
             }
             if (string.Compare(st, lt, true) == 0)
             {
@@ -415,6 +416,7 @@ namespace RalteTec.Edit3DTools
                 movePntObj = new Geologic.Model.TraitModel.G3DEditMoveTool(this.control);
                 hasInit = false;
                 hasLine = false;
+                CatchAxis = 0;
             }
             if (LastmdInfo != null)
             {
@@ -428,6 +430,10 @@ namespace RalteTec.Edit3DTools
                 infoPos.Clear();
             if (selInfos != null)
                 selInfos.Clear();
+            if (hasCopys != null)
+                hasCopys.Clear();
+            if (addOids != null)
+                addOids.Clear();
         }
         void App_ApplicationClosingEvent(ApplicationClosingEventArgs args)
         {
@@ -506,6 +512,8 @@ namespace RalteTec.Edit3DTools
             RalteTec.Scene3D.ModelLayer modellayer = null;
             bool isPos = false;
             RalteTec.GeoObjects.Geometry.Dot3D cDot = null;
+            RalteTec.Scene3D.ModelInfo hitInfo = null;
+            RalteTec.Scene3D.Scene hitScene = null;
             for (int i = 0; i < e.Sel3DSet.Num; i++)
             {
                 mdinfo = new RalteTec.Scene3D.ModelInfo();
@@ -538,6 +546,8 @@ namespace RalteTec.Edit3DTools
                 }
                 isPos = true;
                 editLayer = layer;
+                hitInfo = mdinfo;
+                hitScene = editScene;
                 RalteTec.GeoObjects.Geometry.Dot3D inDot = e.Sel3DSet[i].LocalPos.Clone();
                 // A click toggles selection: a line that is not yet selected is added, and one
                 // already selected is removed. selInfos and infoPos are always changed together so
@@ -572,6 +582,11 @@ namespace RalteTec.Edit3DTools
                     break;
                 }
 
+            }
+            if (isPos)
+            {
+                mdinfo = hitInfo;
+                editScene = hitScene;
             }
             if (editLayer == null || !isPos)
             {
@@ -810,6 +825,7 @@ namespace RalteTec.Edit3DTools
             if (editSfcls == null || editScene == null || editLayer == null)
                 return;
             int g3dIndex = editLayer.GetLayerRenderIndex();
+            int firstNew = addOids.Count;
             foreach (RalteTec.Scene3D.ModelInfo info in selInfos)
             {
                 if (isSel(hasCopys, info) >= 0)
@@ -831,9 +847,9 @@ namespace RalteTec.Edit3DTools
             }
 
             History.HistorySingle.Start("复制线");
-            foreach (int oid in addOids)
+            for (int k = firstNew; k < addOids.Count; k++)
             {
-                History.HistorySingle.AppendOperData(editSfcls, oid, GeoMap.OperationType.New);
+                History.HistorySingle.AppendOperData(editSfcls, (int)addOids[k], GeoMap.OperationType.New);
             }
             History.HistorySingle.End();
 
@@ -886,12 +902,17 @@ namespace RalteTec.Edit3DTools
                 {
                     continue;
                 }
+                if (lineDots != null)
+                {
+                    lineDots.Dispose();
+                }
                 lineDots = varLine.Get3Dots();
                 // The offset is in scaled world units and the stored geometry is in unscaled local
                 // units, so it is divided by the layer scale. For example, with scale Z = 10, a
                 // drag of 50 in Z moves each vertex by 5.
                 MoveLine(ref lineDots, x / scale.X, y / scale.Y, z / scale.Z);
                 varLine = new GeoObjects.Geometry.GeoVarLine(lineDots);
+                geoSelLines[i].Dispose();
                 geoSelLines[i] = varLine;
                 glins.Append(varLine);
             }
@@ -1020,6 +1041,12 @@ namespace RalteTec.Edit3DTools
         /// </summary>
         public override void Start()
         {
+            App.StateManager.StateChangedEvent -= new StateChangedHandler(StateManager_StateChangedEvent);
+            App.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
+            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
+            History.HistorySingle.AfterRedoUndoEvent -= new GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
+            History.HistorySingle.AfterRedoUndoEvent += new GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
             this.pickTool.Start();
             base.Start();
         }
@@ -1036,9 +1063,21 @@ namespace RalteTec.Edit3DTools
                 moveDlg = null;
             }
             RemoveEvent();
+            if (App != null)
+            {
+                App.StateManager.StateChangedEvent -= new StateChangedHandler(StateManager_StateChangedEvent);
+                App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
+            }
+            History.HistorySingle.AfterRedoUndoEvent -= new GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
             if (control != null)
             {
                 control.StopCustomDisplay();
+                if (graphics != null)
+                {
+                    graphics.RemoveAll();
+                    control.DeleteGraphics(graphics);
+                    graphics = null;
+                }
             }
             control.Cursor = System.Windows.Forms.Cursors.Default;
 

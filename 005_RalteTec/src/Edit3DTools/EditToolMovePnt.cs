@@ -304,6 +304,7 @@ namespace RalteTec.Edit3DTools
                 MessageClass.MSGEventHand -= msgHand;
                 msgHand = null;
             }
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
         }
         private void AddEvent()
         {
@@ -480,9 +481,8 @@ namespace RalteTec.Edit3DTools
                 return;
             }
             if (editSfcls == null) return;
-            // Unlike the other layer handlers, this one does not lower-case now. The
-            // case-insensitive Compare below makes the result the same.
-            string now = editSfcls.URL;
+            // Both URLs are lower-cased before "/fds/" is rewritten.
+            string now = editSfcls.URL.ToLower();
             if (now.Contains("/fds/")) now = now.Replace("/fds/", "/ds/");
             string find = url.ToLower();
             if (find.Contains("/fds/")) find = find.Replace("/fds/", "/ds/");

@@ -312,9 +312,8 @@ namespace RalteTec.Edit3DTools
                 return;
             }
 
-            string curLayerURL = editSfcls.URL;
-            // Only "/fds/" in lower case is normalised in the current URL, since it is not
-            // lower-cased first.
+            string curLayerURL = editSfcls.URL.ToLower();
+            // The current URL is lower-cased first, so "/fds/" is normalised in any case.
             if (curLayerURL.Contains("/fds/"))
             {
                 curLayerURL = curLayerURL.Replace("/fds/", "/ds/");
@@ -1869,6 +1868,8 @@ namespace RalteTec.Edit3DTools
                 control.MouseDoubleClick -= dbMouseHand;
                 dbMouseHand = null;
             }
+            HistorySingle.AfterRedoUndoEvent -= HistorySingle_AfterRedoUndoEvent;
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
 
             if (TreeHand != null)
             {
