@@ -206,7 +206,7 @@ namespace RalteTec.Edit3DTools
                 return;
             }
             string urlTemp;
-            urlTemp = editSfcls.URL;
+            urlTemp = editSfcls.URL.ToLower();
             if (urlTemp.Contains("/fds/"))
             {
                 urlTemp = urlTemp.Replace("/fds/", "/ds/");
@@ -214,9 +214,8 @@ namespace RalteTec.Edit3DTools
             string url2 = url.ToLower();
             if (url2.Contains("/fds/"))
             {
-                // Only url2 is lowered before the test; the replace runs on the original url, and
-                // the final compare ignores case anyway.
-                url2 = url.Replace("/fds/", "/ds/");
+                // Both sides are lowered before the test, so the replace sees the segment in any case.
+                url2 = url2.Replace("/fds/", "/ds/");
             }
             if (string.Compare(urlTemp, url2, true) == 0)
             {
@@ -348,7 +347,10 @@ namespace RalteTec.Edit3DTools
 
                 hasInit = false;
                 hasLine = false;
+                CatchAxis = 0;
             }
+            hasCopys.Clear();
+            addOids.Clear();
             if (LastmdInfo != null)
             {
                 LastmdInfo.LayerIndex = 0;
@@ -703,6 +705,7 @@ namespace RalteTec.Edit3DTools
                 return;
             }
             int index = editLayer.GetLayerRenderIndex();
+            int firstNew = addOids.Count;
             foreach (Scene3D.ModelInfo info in selInfos)
             {
                 if (isSel(hasCopys, info) >= 0)
@@ -720,11 +723,11 @@ namespace RalteTec.Edit3DTools
                 control.UpdateScene(editScene, index, (uint)addOid, RalteTec.Scene3D.ModelOperType.SpatialInfoAdd);
                 hasCopys.Add(info);
             }
-            // One undo step covers every id in addOids, including copies made on earlier picks.
+            // One undo step covers the copies made by this call only.
             RalteTec.Edit3D.History.HistorySingle.Start("复制线");
-            foreach (int id in addOids)
+            for (int k = firstNew; k < addOids.Count; k++)
             {
-                RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, (long)id, GeoMap.OperationType.a_ADD);
+                RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, (long)addOids[k], GeoMap.OperationType.a_ADD);
             }
             RalteTec.Edit3D.History.HistorySingle.End();
 
@@ -787,6 +790,7 @@ namespace RalteTec.Edit3DTools
                     lineDots = varLine.Get3Dots();
                     MoveLine(ref lineDots, x / scale.X, y / scale.Y, z / scale.Z);
                     varLine = new GeoObjects.Geometry.GeoVarLine(lineDots);
+                    geoSelLines[i].Dispose();
                     geoSelLines[i] = varLine;
                     gt.Append(varLine);
                 }
@@ -981,6 +985,23 @@ namespace RalteTec.Edit3DTools
                     editSfcls = null;
                 }
             }
+            if (graphics != null)
+            {
+                graphics.RemoveAll();
+                control.DeleteGraphics(graphics);
+                graphics = null;
+            }
+            if (sfcls != null)
+            {
+                if (sfcls.HasOpen())
+                {
+                    sfcls.Close();
+                }
+                sfcls.Dispose();
+                sfcls = null;
+            }
+            RalteTec.Edit3D.History.HistorySingle.AfterRedoUndoEvent -= new EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
+            App.ApplicationClosingEvent -= new PluginEngine.ApplicationClosingHandler(App_ApplicationClosingEvent);
             if (operateStatic != null)
             {
                 string staticText = "无操作";
