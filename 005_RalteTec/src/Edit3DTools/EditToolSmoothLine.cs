@@ -341,7 +341,8 @@ namespace RalteTec.Edit3DTools
 			//半径
 			SnpatorObj.SetTolerance(catchR);
 			//当捕捉类型改变的时候
-			JudgeCatchType();
+			if (smoothType == 1)
+				JudgeCatchType();
 		}
 
 		/// <summary>
@@ -392,7 +393,7 @@ namespace RalteTec.Edit3DTools
 			if (editSfcls == null)
 				return;
 			//将编辑对象清除
-			string url0 = editSfcls.URL;
+			string url0 = editSfcls.URL.ToLower();
 			if (url0.Contains("/fds/"))
 			{
 				url0 = url0.Replace("/fds/", "/ds/");
@@ -400,9 +401,8 @@ namespace RalteTec.Edit3DTools
 			string url1 = url.ToLower();
 			if (url1.Contains("/fds/"))
 			{
-				// The rewrite here uses the original url rather than url1, so it keeps the
-				// original letter case. The comparison below ignores case.
-				url1 = url.Replace("/fds/", "/ds/");
+				// The rewrite here uses the lowercased url1. The comparison below ignores case.
+				url1 = url1.Replace("/fds/", "/ds/");
 			}
 			if (string.Compare(url0, url1, true) == 0)
 			{
@@ -582,7 +582,7 @@ namespace RalteTec.Edit3DTools
 					break;
 			}
 			//模型对象为空的时候
-			if (!pickSucceed || editLayer == null || editScene == null || mdinfo == null || infos.Count <= 0)
+			if (!pickSucceed || infos.Count <= 0)
 				return;
 			//分段光滑线操作
 			if (smoothType == 1)
@@ -947,8 +947,8 @@ namespace RalteTec.Edit3DTools
 						RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, mdinfo.ModelID, RalteTec.GeoMap.OperationType.SmoothLine);
 					}
 
-                // The progress call passes 1 on every pass, so the bar does not advance per line.
-                RalteTec.PlugUtility.XProgress.SetProgress(wd, "光滑线", "进行中，请耐心等待...", new decimal(1), infos.Count, false);
+                // The progress call passes the count of lines reached, so the bar advances per line.
+                RalteTec.PlugUtility.XProgress.SetProgress(wd, "光滑线", "进行中，请耐心等待...", new decimal(i + 1), infos.Count, false);
 				SmoothLineFun();
 			}
 			if (smoothType == 0)
@@ -1094,9 +1094,9 @@ namespace RalteTec.Edit3DTools
                 //把原来的线中的属性复制到 新的dots0中
 				Dots3D newDots = new Dots3D();
 				// The rebuilt line is the original vertices before the lower index, then the
-				// smoothed run, then the original vertices from the higher index to the end.
+				// smoothed run, then the original vertices after the higher index to the end.
 				// Example: 10 vertices with indices 2 and 6 give original 0..1, then the smoothed
-				// points, then original 6..9.
+				// points, then original 7..9.
 				for (int i = 0; i < Math.Min(pntIndex0, pntIndex1); ++i)
 				{
 					newDots.Append(varLineTmp.GetItem(i));
@@ -1107,9 +1107,9 @@ namespace RalteTec.Edit3DTools
 					newDots.Append(polyline.GetItem(i));
 				}
 
-				// The loop starts at the higher index, and that vertex was also the last input to
-				// the smoothing, so it can appear twice when the smoothed run ends on it.
-				for (int i = Math.Max(pntIndex0, pntIndex1); i < varLineTmp.Count; ++i)
+				// The loop starts after the higher index, because that vertex was also the last
+				// input to the smoothing.
+				for (int i = Math.Max(pntIndex0, pntIndex1) + 1; i < varLineTmp.Count; ++i)
 				{
 					newDots.Append(varLineTmp.GetItem(i));
 				}
@@ -1283,6 +1283,9 @@ namespace RalteTec.Edit3DTools
 				control.MouseDoubleClick -= dbMouseHand;
 				dbMouseHand = null;
 			}
+			HistorySingle.AfterRedoUndoEvent -= new RalteTec.GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
+			App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
+			pickTool.Picked -= new PickTool.PickHandler(pickTool_Picked);
 
 			//清除树面板显示/隐藏事件
 			if (TreeHand != null)
