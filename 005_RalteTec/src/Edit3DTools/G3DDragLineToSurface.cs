@@ -331,9 +331,8 @@ namespace RalteTec.Edit3DTools
             isBe = editSfcls.Open(editLayer.URL);
             if (isBe == false)
                 return;
-            // The catch point is taken from the first pick result, even when the line found in the
-            // loop was a later entry.
-            moveingCatchDot = e.Sel3DSet[0].LocalPos.Clone();
+            // The catch point is taken from the pick result of the line found in the loop.
+            moveingCatchDot = e.Sel3DSet[ii].LocalPos.Clone();
             editType = editSfcls.GeomType;
             if (editType != RalteTec.GeoObjects.GeomType.GeomLin)
             {
@@ -396,6 +395,8 @@ namespace RalteTec.Edit3DTools
                 movePntObj = new G3DEditMoveTool(control);
                 hasInit = false;
                 hasDot = false;
+                CatchAxis = 0;
+                LastmdInfo = null;
             }
         }
         void App_ApplicationClosingEvent(ApplicationClosingEventArgs args)
@@ -418,12 +419,14 @@ namespace RalteTec.Edit3DTools
             if (dbMouseHand != null)
             {
                 // Stop undoes everything the constructor attached: the double-click handler, the
-                // tree events, the move tool, the open line class, the dialog and the picker. The
-                // status captions are also reset.
+                // tree, history and closing events, the move tool, the open line and surface
+                // classes, the dialog and the picker. The status captions are also reset.
                 control.MouseDoubleClick -= dbMouseHand;
                 dbMouseHand = null;
             }
             RemoveEvent();
+            HistorySingle.AfterRedoUndoEvent -= new RalteTec.GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
+            App.ApplicationClosingEvent -= new RalteTec.PluginEngine.ApplicationClosingHandler(App_ApplicationClosingEvent);
 
             control.Cursor = System.Windows.Forms.Cursors.Default;
             if (movePntObj != null)
@@ -440,6 +443,12 @@ namespace RalteTec.Edit3DTools
                     editSfcls.Dispose();
                     editSfcls = null;
                 }
+            }
+            if (sfcls != null)
+            {
+                sfcls.Close();
+                sfcls.Dispose();
+                sfcls = null;
             }
             if (operateStatic != null)
             {
@@ -492,8 +501,8 @@ namespace RalteTec.Edit3DTools
                 || varLine == null)
                 return;
             // sfcls is opened only by GetSavePosition when an active multi-surface layer exists.
-            // Without that layer it stays null, and this call must not be reached.
-            if (sfcls.HasOpen())
+            // Without that layer it stays null and no surface is written.
+            if (sfcls != null && sfcls.HasOpen())
             {
                 GeoAnySurface gs = new GeoAnySurface();
                 // The surface is always rebuilt from both lines, the fixed original line and the
@@ -643,9 +652,8 @@ namespace RalteTec.Edit3DTools
                         break;
                     //移动到XOZ平面
                     case 4:
-                        // In the XOZ plane the Z offset is taken from the delta's Y component, not
-                        // from its Z component.
-                        MoveLine(ref lineDots, tempWorldMoveDeltaPos.X, 0.0, tempWorldMoveDeltaPos.Y);
+                        // In the XOZ plane the Z offset is taken from the delta's Z component.
+                        MoveLine(ref lineDots, tempWorldMoveDeltaPos.X, 0.0, tempWorldMoveDeltaPos.Z);
                         break;
                     //移动到YOZ平面
                     case 5:
@@ -763,7 +771,7 @@ namespace RalteTec.Edit3DTools
                 control.SetActiveTool(null);
                 return 0;
             }
-            if (e.KeyCode == Keys.E)
+            if (e.KeyCode == Keys.E && nowDot != null)
             {
                 if (MoveParamDlg == null)
                 {
