@@ -179,6 +179,7 @@ namespace RalteTec.Edit3DTools
             Scene3D.ModelLayer editLayer0 = null;
             Dot3D moveingCatchDot0 = null;
             bool hasCatched = false;
+            int hitIndex = 0;
             // Takes the first hit whose scene and layer resolve and whose layer is a region layer.
             // Later hits are ignored once one matches.
             for (int i = 0; i < e.Sel3DSet.Num; i++)
@@ -206,6 +207,7 @@ namespace RalteTec.Edit3DTools
                 editLayer0 = editLayer as Scene3D.ModelLayer;
                 moveingCatchDot0 = e.Sel3DSet[i].WorldPos;
                 hasCatched = true;
+                hitIndex = i;
                 editmdinfo = new Scene3D.ModelInfo();
                 editmdinfo.LayerIndex = mdinfo.LayerIndex;
                 editmdinfo.ModelID = mdinfo.ModelID;
@@ -225,11 +227,17 @@ namespace RalteTec.Edit3DTools
 
             if (LastmdInfo != null)
             {
-                // Picking the model already being edited only restores hasDot and keeps the
+                // Picking the model already being edited restores hasDot, recreates the handle if
+                // it was replaced, and keeps the
                 // current boundary and appended body, so a repeated pick does not restart the
                 // drag.
                 if (LastmdInfo.LayerIndex == mdinfo.LayerIndex && LastmdInfo.ModelID == mdinfo.ModelID && LastmdInfo.SddEntity == mdinfo.SddEntity)
                 {
+                    if (!hasInit)
+                    {
+                        movePntObj.InitPos(nowDot);
+                        hasInit = true;
+                    }
                     hasDot = true;
                     return;
                 }
@@ -249,16 +257,16 @@ namespace RalteTec.Edit3DTools
             {
                 scale = editLayer0.GetScale();
             }
-            // The previous source class is released only if it is still open. A class that failed
-            // to open stays referenced until it is replaced here.
+            // The previous source class is closed if it is still open, and is released before it
+            // is replaced here.
             if (editSfcls != null)
             {
                 if (editSfcls.HasOpen())
                 {
                     editSfcls.Close();
-                    editSfcls.Dispose();
-                    editSfcls = null;
                 }
+                editSfcls.Dispose();
+                editSfcls = null;
             }
             editSfcls = new SFeatureCls();
             // If the layer URL cannot be opened, the pick is abandoned with hasDot still false.
@@ -267,9 +275,8 @@ namespace RalteTec.Edit3DTools
                 return;
             }
 
-            // The handle is placed at the local position of the first hit, even when the matched
-            // region layer was found at a later index in the hit list.
-            moveingCatchDot = e.Sel3DSet[0].LocalPos.Clone();
+            // The handle is placed at the local position of the hit whose region layer matched.
+            moveingCatchDot = e.Sel3DSet[hitIndex].LocalPos.Clone();
             editType = editSfcls.GeomType;
             // Only Terrain3D feature classes are edited. For any other type a label is left at the
             // pick point and the tool stays idle, with hasDot still false, so the next pick is
@@ -292,6 +299,12 @@ namespace RalteTec.Edit3DTools
 
             List<Dots3D> bds = new List<Dots3D>();
             GeoMode.G3DGetSurfaceBoundary(nowSurface, ref bds);
+            if (bds.Count < 1)
+            {
+                LastmdInfo = null;
+                return;
+            }
+            lineDots = bds[0].Clone();
             lineOrgDots = lineDots.Clone();
             hasAppendLine = false;
 
@@ -335,6 +348,7 @@ namespace RalteTec.Edit3DTools
                 movePntObj = new G3DEditMoveTool(control);
                 hasInit = false;
                 hasDot = false;
+                CatchAxis = 0;
             }
         }
         void App_ApplicationClosingEvent(ApplicationClosingEventArgs args)
@@ -368,10 +382,18 @@ namespace RalteTec.Edit3DTools
                 TreeHand = null;
             }
             control.Cursor = Cursors.Default;
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
+            Edit3D.History.HistorySingle.AfterRedoUndoEvent -= new GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
             if (movePntObj != null)
             {
                 movePntObj.Dispose();
                 movePntObj = null;
+            }
+            if (sfcls != null)
+            {
+                sfcls.Close();
+                sfcls.Dispose();
+                sfcls = null;
             }
 
             if (editSfcls != null)
@@ -421,12 +443,13 @@ namespace RalteTec.Edit3DTools
         }
         private void UpdateLine()
         {
-            if (editSfcls == null || editScene == null || mdinfo == null || !hasDot || varLine == null)
+            if (editSfcls == null || editScene == null || mdinfo == null || !hasDot || lineDots == null || lineOrgDots == null)
             {
                 return;
             }
             // sfcls is opened in GetSavePosition only when the active entity layer has a 3D layer.
-            if (sfcls.HasOpen())
+            // Without that layer it stays null and no body is written.
+            if (sfcls != null && sfcls.HasOpen())
             {
                 GeoAnySurface geoS = new GeoAnySurface();
                 // The body is built between the saved original boundary and the moved boundary.
@@ -573,7 +596,7 @@ namespace RalteTec.Edit3DTools
                         MoveLine(ref lineDots, deltaDot.X, deltaDot.Y, 0.0);
                         break;
                     case 4:
-                        MoveLine(ref lineDots, deltaDot.X, 0.0, deltaDot.Y);
+                        MoveLine(ref lineDots, deltaDot.X, 0.0, deltaDot.Z);
                         break;
                     case 5:
                         MoveLine(ref lineDots, 0.0, deltaDot.Y, deltaDot.Z);
