@@ -161,6 +161,8 @@ namespace RalteTec.Edit3DTools
               XtraEditTreeControl.ICommandChangeScaleEvent -= treeScaleHand;
               treeScaleHand = null;
           }
+          RalteTec.Edit3D.History.HistorySingle.AfterRedoUndoEvent -= new GeoMap.EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
+          App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
       }
       private void AddEvent()
       {
@@ -376,10 +378,10 @@ namespace RalteTec.Edit3DTools
       {
           if (e.IsSuccess && !hasSurface)
           {
-              if (e.Sel3DSet.Num==1)
+              if (e.Sel3DSet.Num==1 || mdinfo == null)
               {
                   // mdinfo is only refreshed when exactly one object is hit. With several hits the
-                  // previous mdinfo is reused, and on the very first pick it is still null.
+                  // previous mdinfo is reused, or the first hit is taken when there is none yet.
                   mdinfo = new ModelInfo();
                   mdinfo.LayerIndex = e.Sel3DSet[0].Info.LayerIndex;
                   mdinfo.ModelID = e.Sel3DSet[0].Info.ModelID;
@@ -586,8 +588,8 @@ namespace RalteTec.Edit3DTools
           else if (editType == GeomType.eGTLine)
           {
               // Lines rotate about one axis only, chosen by moveType (0 is X, 1 is Y, 2 is Z).
-              // Only the matching angle is used. Unlike the other types, the centre passed here is
-              // the scaled nowDot.
+              // Only the matching angle is used. As with the other types, the centre passed here is
+              // in data coordinates.
               Dots3D dots = editVarline.Get3Dots();
               double ang = 0.0;
               if (moveType == 0)
@@ -602,7 +604,7 @@ namespace RalteTec.Edit3DTools
               {
                   ang = dz;
               }
-              GeoMode.G3DRotate(ref dots, nowDot, moveType, ang);
+              GeoMode.G3DRotate(ref dots, dotTemp, moveType, ang);
               GeoVarLine varLine = new GeoVarLine(dots);
               editsfcls.Update(mdinfo.ModelID, varLine, editsfcls.GetAtt(mdinfo.ModelID), editsfcls.GetInfo(mdinfo.ModelID));
               editVarline = varLine; 
@@ -679,11 +681,14 @@ namespace RalteTec.Edit3DTools
           }
           if(!bVisible)
           {
-              drawObj.DrawLine(null, true, 0, pntSize);
+              if (drawObj != null)
+              {
+                  drawObj.DrawLine(null, true, 0, pntSize);
+              }
           }
           else
           {
-              if (nowDot != null)
+              if (nowDot != null && drawObj != null)
               {
                   Dots3D dots1 = new Dots3D();
                   dots1.Append(nowDot);
@@ -929,6 +934,10 @@ namespace RalteTec.Edit3DTools
             {
                 // E opens a fresh non-modal angle dialog each time, placed at the control's
                 // top-left on screen.
+                if (RoundDlg != null)
+                {
+                    RoundDlg.Dispose();
+                }
                 RoundDlg = new RoundMode();
                 Form mainform = control.ParentForm;
                 if (mainform != null)
@@ -949,14 +958,21 @@ namespace RalteTec.Edit3DTools
       }
       void dlg_FormClosed(object sender, FormClosedEventArgs e)
       {
-          RoundDlg = null;
+          if (sender == RoundDlg)
+          {
+              RoundDlg = null;
+          }
       }
       /// <summary>
       /// The dialog applies one rotation with its own axis and angles, recorded for undo first. It
-      /// relies on a picked object, since mdinfo and editsfcls are used directly.
+      /// does nothing until an object is picked, since mdinfo and editsfcls are used directly.
       /// </summary>
       void dlg_OnOK(double x)
       {
+          if (mdinfo == null || editsfcls == null)
+          {
+              return;
+          }
           RalteTec.Edit3D.History.HistorySingle.Start("旋转图元");
           RalteTec.Edit3D.History.HistorySingle.AppendOperData(editsfcls, mdinfo.ModelID, GeoMap.OperationType.Update);
           RalteTec.Edit3D.History.HistorySingle.End();
