@@ -196,8 +196,8 @@ namespace RalteTec.Edit3DTools
         }
         #region 生命周期管理
         /// <summary>
-        /// Removes the handlers added in AddEvent. Each field is set to null so a second call does
-        /// nothing.
+        /// Removes the handlers added in the constructor and AddEvent. Each field is set to null
+        /// so a second call does nothing.
         /// </summary>
         private void RemoveEvent()
         {
@@ -235,6 +235,14 @@ namespace RalteTec.Edit3DTools
                 EventContents.GMPClosedEvent -= GMPClose;
                 GMPClose = null;
             }
+            if (treeScaleHand != null)
+            {
+                XtraEditTreeControl.ICommandChangeScaleEvent -= treeScaleHand;
+                treeScaleHand = null;
+            }
+            App.StateManager.StateChangedEvent -= new RalteTec.PluginEngine.StateChangedHandler(StateManager_StateChangedEvent);
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
+            HistorySingle.AfterRedoUndoEvent -= new EditHistory.EditHistoryHandle(HistorySingle_AfterRedoUndoEvent);
         }
         private void AddEvent()
         {
@@ -345,7 +353,7 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
-            string currentUrl = editsfcls.URL;
+            string currentUrl = editsfcls.URL.ToLower();
             if (currentUrl.Contains("/fds/"))//mdb版本
             {
                 currentUrl = currentUrl.Replace("/fds/", "/ds/");
@@ -354,7 +362,7 @@ namespace RalteTec.Edit3DTools
             string treeUrl = url.ToLower();
             if (treeUrl.Contains("/fds/"))//mdb版本
             {
-                treeUrl = url.Replace("/fds/", "/ds/");
+                treeUrl = treeUrl.Replace("/fds/", "/ds/");
             }
 
             if (string.Compare(currentUrl, treeUrl, true) == 0)
@@ -483,6 +491,10 @@ namespace RalteTec.Edit3DTools
 
         private void App_ApplicationClosingEvent(ApplicationClosingEventArgs args)
         {
+            if (control == null)
+            {
+                return;
+            }
             Stop();
         }
 
@@ -666,6 +678,8 @@ namespace RalteTec.Edit3DTools
             editsfcls = new SFeatureCls();
             if (!editsfcls.Open(editLayer.URL))
             {
+                editsfcls.Dispose();
+                editsfcls = null;
                 return;
             }
             if (selOids != null)
@@ -823,6 +837,7 @@ namespace RalteTec.Edit3DTools
                 return;
             }
             int renderindex = -1;
+            int firstNew = addOids.Count;
             GeometryType geoType = GeometryType.GeoNone;
             if (editType == GeomType.enumGeomType3DSurface)
             {
@@ -869,9 +884,9 @@ namespace RalteTec.Edit3DTools
                 }
                 //添加回退功能
                 HistorySingle.Start("复制面");
-                foreach (int oid in addOids)
+                for (int k = firstNew; k < addOids.Count; k++)
                 {
-                    HistorySingle.AppendOperData(editsfcls, oid, OperationType.Add);
+                    HistorySingle.AppendOperData(editsfcls, addOids[k], OperationType.Add);
                 }
                 //获取当前要素类操作回退集合
                 HistorySingle.End();
@@ -917,9 +932,9 @@ namespace RalteTec.Edit3DTools
                 }
                 //添加回退功能
                 HistorySingle.Start("复制体");
-                foreach (int oid in addOids)
+                for (int k = firstNew; k < addOids.Count; k++)
                 {
-                    HistorySingle.AppendOperData(editsfcls, oid, OperationType.Add);
+                    HistorySingle.AppendOperData(editsfcls, addOids[k], OperationType.Add);
                 }
                 //获取当前要素类操作回退集合
                 HistorySingle.End();
@@ -1142,9 +1157,9 @@ namespace RalteTec.Edit3DTools
                     for (int i = 0; i < infosPos.Count; i++)
                     {
                         //转换到窗口下平移数据大小
-                        infosPos[i].X += dx / scale.X;
-                        infosPos[i].Y += dy / scale.Y;
-                        infosPos[i].Z += dz / scale.Z;
+                        infosPos[i].X += dx;
+                        infosPos[i].Y += dy;
+                        infosPos[i].Z += dz;
                     }
                 }
             }
@@ -1179,6 +1194,12 @@ namespace RalteTec.Edit3DTools
             // tree or library event reaches a closed class.
             control.StopCustomDisplay();
             RemoveEvent();
+            if (grapics != null)
+            {
+                grapics.RemoveAll();
+                control.DeleteGraphics(grapics);
+                grapics = null;
+            }
             this.control.Cursor = System.Windows.Forms.Cursors.Default;
             if (moveTool != null)
             {
@@ -1633,9 +1654,9 @@ namespace RalteTec.Edit3DTools
              dx = nowDot.X - oldDot.X;
              dy = nowDot.Y - oldDot.Y;
              dz= nowDot.Z - oldDot.Z;
-            // Only mode 0 records a new history step here. Copy modes already recorded Add steps
+            // Only the move modes record a new history step here. Copy modes already recorded Add steps
             // for their copies when they were picked.
-            if (editOperType == 0)//若为移动图元，需新建操作
+            if (editOperType == 0 || editOperType == 2)//若为移动图元，需新建操作
             {
                 HistorySingle.Start("移动图元");
                 foreach (ModelInfo Info in selInfos)
@@ -1654,6 +1675,10 @@ namespace RalteTec.Edit3DTools
             {
                 UpdateModeToSfcls();
                 needUpdate = false;
+            }
+            if (grapics != null)
+            {
+                grapics.RemoveAll();
             }
             HightLightModes();
         }
