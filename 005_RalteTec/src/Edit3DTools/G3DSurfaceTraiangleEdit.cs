@@ -218,7 +218,7 @@ namespace RalteTec.Edit3DTools
             }
             if (e.IsSuccess)
             {
-                if (e.Sel3DSet.Num == 1)
+                if (e.Sel3DSet.Num == 1 || mdinfo == null)
                 {
                     mdinfo = new ModelInfo();
                     mdinfo.LayerIndex = e.Sel3DSet[0].Info.LayerIndex;
@@ -226,7 +226,7 @@ namespace RalteTec.Edit3DTools
                     mdinfo.SddEntity = e.Sel3DSet[0].Info.SddEntity;
                 }
                 // mdinfo is only refreshed when exactly one object is picked; otherwise the
-                // previous model info is reused.
+                // previous model info is reused, or the first hit is taken when there is none yet.
                 editScene = control.GetScene(mdinfo.SddEntity);
                 if (editScene == null)
                 {
@@ -314,7 +314,7 @@ namespace RalteTec.Edit3DTools
                             triDots = new Dots3D();
                         }
                         pntIndex = GetNearDotIndex(surfaceDots, nowDot);
-                        if (pntIndex >= 0)
+                        if (pntIndex >= 0 && triDots.Count < 3)
                         {
                             triDots.Append(surfaceDots.GetItem(pntIndex));
                         }
@@ -436,7 +436,7 @@ namespace RalteTec.Edit3DTools
             {
                 if (CanChange(tri0, a1, c1, b1, ref c0))
                 {
-                    ChargeTriangel(a1, c1, c0, b1);
+                    ChargeTriangel(c1, a1, c0, b1);
                     return true;
                 }
                 else
@@ -446,7 +446,7 @@ namespace RalteTec.Edit3DTools
             {
                 if (CanChange(tri0, c1, b1, a1, ref c0))
                 {
-                    ChargeTriangel(c1, b1, c0, a1);
+                    ChargeTriangel(b1, c1, c0, a1);
                     return true;
                 }
                 else
@@ -471,8 +471,8 @@ namespace RalteTec.Edit3DTools
             triangles[3 * triNos[0] + 1] = (uint)c1;
             triangles[3 * triNos[0] + 2] = (uint)samea;
 
-            triangles[3 * triNos[1]] = (uint)c0;
-            triangles[3 * triNos[1] + 1] = (uint)c1;
+            triangles[3 * triNos[1]] = (uint)c1;
+            triangles[3 * triNos[1] + 1] = (uint)c0;
             triangles[3 * triNos[1] + 2] = (uint)sameb;
             Update();
         }
@@ -533,6 +533,7 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
+            ModelInfo prevInfo = mdinfo;
             mdinfo = new ModelInfo();
             mdinfo.LayerIndex = snapStru.modelInfo.LayerIndex;
             mdinfo.ModelID = snapStru.modelInfo.ModelID;
@@ -553,8 +554,10 @@ namespace RalteTec.Edit3DTools
                         str = "当前坐标: X = " + nowDot.X.ToString("0.000") + ", Y = " + nowDot.Y.ToString("0.000") + ", Z = " + nowDot.Z.ToString("0.000");
                         App.PluginContainer.SetStaticCaption(xyzStatic, str);
                     }
+                    mdinfo = prevInfo;
                     return;
                 }
+                mdinfo = prevInfo;
                 return;
             }
             editScene = control.GetScene(mdinfo.SddEntity);
@@ -764,7 +767,7 @@ namespace RalteTec.Edit3DTools
         }
 
         /// <summary>
-        /// Returns the index of the first triangle that contains the point by the area test, or -1
+        /// Returns the index of the triangle that best contains the point by the area test, or -1
         /// for a null point or no match.
         /// </summary>
         private int GetTriangleIndex(Dot3D dot)
@@ -776,6 +779,7 @@ namespace RalteTec.Edit3DTools
             int index = -1;
             int v1 = -1, v2 = -1, v3 = -1;
             double value = -1;
+            double bestValue = double.MaxValue;
             double[] area = new double[4];
             for (int i = 0; i < triNum; i++)
             {
@@ -792,12 +796,11 @@ namespace RalteTec.Edit3DTools
                 // gives parts summing to more than 10.
                 value = area[0] - (area[1] + area[2] + area[3]);
                 // The tolerance is an absolute area of 1 in scene units, not relative to triangle
-                // size, and the first triangle within it wins, so on small triangles a nearby one
-                // can be picked.
-                if (Math.Abs(value) <= 1)
+                // size; among the triangles within it the one with the smallest difference wins.
+                if (Math.Abs(value) <= 1 && Math.Abs(value) < bestValue)
                 {
+                    bestValue = Math.Abs(value);
                     index = i;
-                    break;
                 }
             }
             return index;
@@ -934,6 +937,7 @@ namespace RalteTec.Edit3DTools
                 control.MouseDoubleClick -= dbMouseHand;
                 dbMouseHand = null;
             }
+            App.ApplicationClosingEvent -= new ApplicationClosingHandler(App_ApplicationClosingEvent);
             control.Cursor = Cursors.Default;
             if (editSfcls != null)
             {
