@@ -2,6 +2,7 @@ using RalteTec.Scene3D;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -586,7 +587,7 @@ namespace RalteTec.Edit3DTools
                 this.textEditCx.Text = center.X.ToString();
                 this.textEditCy.Text = center.Y.ToString();
                 this.textEditCz.Text = center.Z.ToString();
-                this.textEditCR.Text = CR.ToString();
+                this.textEditCR.Text = CR.ToString(CultureInfo.InvariantCulture);
                 this.setting = false;
             }
             if (this.comboBoxEdit1.SelectedIndex == 2)//椭圆
@@ -598,8 +599,8 @@ namespace RalteTec.Edit3DTools
                 this.textEditCCx.Text = center.X.ToString();
                 this.textEditCCy.Text = center.Y.ToString();
                 this.textEditCCz.Text = center.Z.ToString();
-                this.textEditCCR1.Text = CR1.ToString();
-                this.textEditCCR2.Text = CR2.ToString();
+                this.textEditCCR1.Text = CR1.ToString(CultureInfo.InvariantCulture);
+                this.textEditCCR2.Text = CR2.ToString(CultureInfo.InvariantCulture);
                 this.setting = false;
             }
         }
@@ -608,12 +609,17 @@ namespace RalteTec.Edit3DTools
         {
             int plane;
             // Index 0 is the polyline. Any higher index is built from centre, size and plane. If
-            // GetPlane gives -1, varLine ends up null, but OnOk is still raised.
+            // GetPlane gives -1, varLine ends up null and the user is warned without closing.
             if (this.comboBoxEdit1.SelectedIndex >0)
             {
                 plane = this.GetPlane();
                 this.GetParam();
                 varLine = this.GetLine(this.comboBoxEdit1.SelectedIndex,plane);
+                if (varLine == null)
+                {
+                    MessageBox.Show("请选择平面", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
             }
             else //折线的
             {
@@ -700,7 +706,7 @@ namespace RalteTec.Edit3DTools
                 }
                 this.center.Z = dd;
 
-                if (!double.TryParse(this.textEditCR.Text, out dd))
+                if (!double.TryParse(this.textEditCR.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dd))
                 {
                     dd = 0;
                 }
@@ -727,13 +733,13 @@ namespace RalteTec.Edit3DTools
                 }
                 this.center.Z = dd;
 
-                if (!double.TryParse(this.textEditCCR1.Text, out dd))
+                if (!double.TryParse(this.textEditCCR1.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dd))
                 {
                     dd = 0;
                 }
                 this.CR1 = dd;
 
-                if (!double.TryParse(this.textEditCCR2.Text, out dd))
+                if (!double.TryParse(this.textEditCCR2.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dd))
                 {
                     dd = 0;
                 }
