@@ -91,12 +91,11 @@ namespace RalteTec.Edit3DTools
                     arc_pnt[resultset.CurrentID] = top;
 
                 } while (resultset.MoveNext());
-                // Detach and Dispose run only when MoveFirst succeeded; an empty set is left as it
-                // is.
-                resultset.Detach();
-                resultset.Dispose();
-                resultset = null;
             }
+            // Detach and Dispose run whether or not MoveFirst succeeded.
+            resultset.Detach();
+            resultset.Dispose();
+            resultset = null;
             return true;
 
         }
@@ -226,8 +225,8 @@ namespace RalteTec.Edit3DTools
             {
                 return 0;
             }
-            // Only the count at the first end is returned; the second end's matches are in resid1.
-            return resid0.Count;
+            // The counts at both ends are summed; each end's matches are in resid0 and resid1.
+            return resid0.Count + resid1.Count;
 
 
         }
@@ -305,9 +304,9 @@ namespace RalteTec.Edit3DTools
                 switch (ntype)
                 {
                     case 1:
-                        // ChargeType already requires a difference over mesp, so this check never
-                        // succeeds for types 1 to 3.
-                        if (ComFunClass.isSameDot(dot, dot2, mesp))
+                        // ChargeType already requires a difference over mesp, so the point check never
+                        // succeeds for types 1 to 3; the count check keeps a single pair.
+                        if (xLine.Count == 2 || ComFunClass.isSameDot(dot, dot2, mesp))
                         {
                             break;
                         }
@@ -315,7 +314,7 @@ namespace RalteTec.Edit3DTools
                         xLine.Append(dot2);
                         break;
                     case 2:
-                        if (ComFunClass.isSameDot(dot, dot2, mesp))
+                        if (yLine.Count == 2 || ComFunClass.isSameDot(dot, dot2, mesp))
                         {
                             break;
                         }
@@ -323,7 +322,7 @@ namespace RalteTec.Edit3DTools
                         yLine.Append(dot2);
                         break;
                     case 3:
-                        if (ComFunClass.isSameDot(dot, dot2, mesp))
+                        if (zLine.Count == 2 || ComFunClass.isSameDot(dot, dot2, mesp))
                         {
                             break;
                         }
