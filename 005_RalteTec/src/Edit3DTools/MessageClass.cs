@@ -72,11 +72,12 @@ namespace RalteTec.Edit3DTools
         /// <param name="type">0=清除影响范围显示，1=一般点，2=特殊要素</param>
         public static void SendMessage(int type)
         {
-            // p is read twice, so a handler removed on another thread in between can make the call
+            // p is read once into a local, so a handler removed on another thread cannot make the call
             // run on null.
-            if (p != null)
+            FireMSGEvent h = p;
+            if (h != null)
             {
-                p(type);
+                h(type);
             }
         }
 
