@@ -149,10 +149,8 @@ namespace RalteTec.G3DMapping.Com
                 for (int j = 0; j < listint.Count; j++)
                 {
                     name = gdb.GetXclsName(XClsType.XCLS_FEATURE_CLASS, listint[j]);
-                    // The class URL is built from the input path, not from the dataset being
-                    // scanned, so it only resolves when the input path already points at that
-                    // dataset.
-                    string url1 = path + "/sfcls/" + name;
+                    // The class URL is built from the dataset being scanned.
+                    string url1 = gdb.URL + "/ds/" + gdb.GetXclsName(XClsType.XCLS_DATASET, listint3[i]) + "/sfcls/" + name;
                     if (!ISURLThisType(url1, GeomType.enumGeomLine))
                         continue;
                     hasTraceLine = true;
@@ -343,7 +341,7 @@ namespace RalteTec.G3DMapping.Com
         {
             string FilderString = "/sfcls/";
             int iterm;
-            if (path.Contains("GDBP"))
+            if (path.ToUpper().Contains("GDBP"))
             {
                 iterm = path.IndexOf(FilderString);
                 name = path.Substring(iterm + FilderString.Length);
@@ -565,7 +563,7 @@ namespace RalteTec.G3DMapping.Com
             int num1, num2;
             num1 = URL.IndexOf(subFilderString2);
             num2 = subFilderString2.Length;
-            if (URL.Length - num1 - num2 <= 0)
+            if (num1 < 0 || URL.Length - num1 - num2 <= 0)
             {
                 return "";
             }
@@ -882,6 +880,10 @@ namespace RalteTec.G3DMapping.Com
                     {
                         num = i;
                     }
+                    else
+                    {
+                        break;
+                    }
                 }
             }
             else
@@ -891,6 +893,10 @@ namespace RalteTec.G3DMapping.Com
                     if ((str1[i]) == (str2[i]))
                     {
                         num = i;
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
 
@@ -997,6 +1003,8 @@ namespace RalteTec.G3DMapping.Com
             if (GeoMode.ImportSectMap(fcls.GDataBase, parm, fcls, null, pntcls, true, true,
                              true, 0.02, 0.02, false, IntPtr.Zero) <= 0)
             {
+                if (pntcls != null)
+                    pntcls.Close();
                 return -1;
             }
             if (pntcls != null)
@@ -1277,7 +1285,7 @@ namespace RalteTec.G3DMapping.Com
                     {
                         return 0;
                     }
-                    cosn = jizi / (fenmu1 * fenmu2);
+                    cosn = Math.Max(-1.0, Math.Min(1.0, jizi / (fenmu1 * fenmu2)));
                     jiaJiao = Math.Acos(cosn);
                     jiaJiao = jiaJiao * 180 / Math.PI;
                     break;
@@ -1292,7 +1300,7 @@ namespace RalteTec.G3DMapping.Com
                     {
                         return 0;
                     }
-                    cosn = jizi / (fenmu1 * fenmu2);
+                    cosn = Math.Max(-1.0, Math.Min(1.0, jizi / (fenmu1 * fenmu2)));
                     jiaJiao = Math.Acos(cosn);
                     jiaJiao = jiaJiao * 180 / Math.PI;
                     break;
@@ -1307,7 +1315,7 @@ namespace RalteTec.G3DMapping.Com
                     {
                         return 0;
                     }
-                    cosn = jizi / (fenmu1 * fenmu2);
+                    cosn = Math.Max(-1.0, Math.Min(1.0, jizi / (fenmu1 * fenmu2)));
                     jiaJiao = Math.Acos(cosn);
                     jiaJiao = jiaJiao * 180 / Math.PI;
                     break;
@@ -1321,7 +1329,7 @@ namespace RalteTec.G3DMapping.Com
                     {
                         return 0;
                     }
-                    cosn = jizi / (fenmu1 * fenmu2);
+                    cosn = Math.Max(-1.0, Math.Min(1.0, jizi / (fenmu1 * fenmu2)));
                     jiaJiao = Math.Acos(cosn);
                     jiaJiao = jiaJiao * 180 / Math.PI;
                     break;
@@ -1640,6 +1648,8 @@ namespace RalteTec.G3DMapping.Com
                 }
                 // Turns off external entity and DTD resolution while reading the settings file.
                 reader.XmlResolver = null;
+                try
+                {
                 while (reader.Read())
                 {
                     switch (reader.NodeType)
@@ -1682,11 +1692,15 @@ namespace RalteTec.G3DMapping.Com
                             break;
                         case XmlNodeType.Attribute:
                             // A parse error in the XML file throws XmlException out of the loop,
-                            // and Close is then skipped.
+                            // and the reader is still closed.
                             break;
                     }
                 }
-                reader.Close();
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
             return tempPath;
 
@@ -1778,7 +1792,7 @@ namespace RalteTec.G3DMapping.Com
                 for (int j = 0; j < listint.Count; j++)
                 {
                     name = gdb.GetXclsName(XClsType.XCLS_FEATURE_CLASS, listint[j]);
-                    string url1 = path + "/sfcls/" + name;
+                    string url1 = gdb.URL + "/ds/" + cls + "/sfcls/" + name;
                     if (!ISURLThisType(url1, GeomType.enumGeomLine))
                         continue;
                     hasTraceLine = true;
