@@ -40,8 +40,8 @@ namespace RalteTec.G3DEditTools.Plugin
         public CCombineEntysCls(IApplication hook)
         {
             this.App = hook;
-            // If the scene control is missing, no pick tool or mouse hook is set up and the tool
-            // is never started. The tree events and the status caption are still wired.
+            // If the scene control is missing, no pick tool, mouse hook or tree event is set up and
+            // the tool is never started. The status caption is still wired.
             this.Ctrl = (SceneControl)GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL);
             if (this.Ctrl != null)
             {
@@ -55,11 +55,11 @@ namespace RalteTec.G3DEditTools.Plugin
                 // routed through this tool.
                 this.Ctrl.SetActiveTool(this);
                 Start();
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
 
             // SelList is created after the tree events are subscribed. A tree event raised in
             // between would see a null list.
