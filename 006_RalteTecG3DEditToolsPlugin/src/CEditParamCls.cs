@@ -86,9 +86,9 @@ namespace RalteTec.G3DEditTools.Plugin
                 // already receiving the scene's mouse events.
                 Ctrl.SetActiveTool(this);
                 Start();
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
             }
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
             // OperStatic stays null when the status-bar static is not registered, and every
             // caption update checks for that.
             App.PluginContainer.Statics.TryGetValue(typeof(Edit3DTools.OperateStatic).ToString(), out OperStatic);
@@ -350,7 +350,7 @@ namespace RalteTec.G3DEditTools.Plugin
                     EditGraphDlg.StartPosition = FormStartPosition.Manual;
                     // Places the dialog at the scene control's top-left corner in screen
                     // coordinates.
-                    System.Drawing.Point point = parent.PointToScreen(Ctrl.Location);
+                    System.Drawing.Point point = Ctrl.PointToScreen(new System.Drawing.Point(0, 0));
                     EditGraphDlg.Location = new System.Drawing.Point(point.X, point.Y);
                 }
                 EditGraphDlg.GeomInfoChange += new EditGeomsInfoParam.ModifyGeomInfoHand(EditGraphDlg_GeomInfoChange);
@@ -375,10 +375,15 @@ namespace RalteTec.G3DEditTools.Plugin
             ModifyMode = mds[0];
             HistorySingle.Initialize(Ctrl);
             HistorySingle.Start(this.ToString());
-            SFeatureCls featureCls = Ctrl.GetScene(ModifyMode.SddEntity).GetLayerEx((int)ModifyMode.LayerIndex).GetData() as SFeatureCls;
+            SFeatureCls featureCls = null;
             foreach (ModelInfo mInfo in mds)
             {
                 ModifyMode = mInfo;
+                featureCls = Ctrl.GetScene(ModifyMode.SddEntity).GetLayerEx((int)ModifyMode.LayerIndex).GetData() as SFeatureCls;
+                if (featureCls == null)
+                {
+                    continue;
+                }
                 // The undo record for each model is appended before its update so the entry
                 // captures the prior state.
                 HistorySingle.AppendOperData(featureCls, (long)ModifyMode.ModelID, OperationType.Updated);
