@@ -69,16 +69,16 @@ namespace RalteTec.G3DEditTools.Plugin
                 Ctrl.MouseDoubleClick += MouseDoubleEvent;
                 Ctrl.SetActiveTool(this);
                 this.Start();
+                // Tree visibility and scale changes re-apply the highlight so hidden or rescaled
+                // layers keep the selection display in step.
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
             // The status-bar item may be absent; every caption update below checks for null first.
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out OperStatic);
             if (OperStatic != null) App.PluginContainer.SetStaticCaption(OperStatic, "体添加面");
-            // Tree visibility and scale changes re-apply the highlight so hidden or rescaled
-            // layers keep the selection display in step.
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
 
             SelList = new List<ModelInfo>();
             SelEnt = new ModelInfo();
@@ -245,11 +245,11 @@ namespace RalteTec.G3DEditTools.Plugin
             for (iCount = 0; iCount < set.Num; iCount++)
             {
                 item = set[iCount];
-                // The picked layer's data is cast to SFeatureCls without a null check, so only
-                // vector feature layers are expected to reach here.
+                // A picked layer whose data is not an SFeatureCls is skipped.
                 if (!ToolAPI.IsValidModel(item.Info)) { continue; }
                  // 判断选中的对象是不是矢量数据!
                 cls = Ctrl.GetScene(item.Info.SddEntity).GetLayerEx((int)item.Info.LayerIndex).GetData() as SFeatureCls;
+                if (cls == null) continue;
                 type = cls.GeomType;
                 if (type == GeomType.SURFACE3D || type == GeomType.PART3D)// 过滤条件!
                 {
@@ -418,7 +418,9 @@ namespace RalteTec.G3DEditTools.Plugin
                     att = cls.GetAtt(item.ModelID);
                     if (att != null && att.Fields.Count > 0)
                     {
+                        if (rcd != null) rcd.Dispose();
                         rcd = att;
+                        if (ginfo != null) ginfo.Dispose();
                         ginfo = (EntityInfo)cls.GetInfo(item.ModelID);
                     }
                 }
