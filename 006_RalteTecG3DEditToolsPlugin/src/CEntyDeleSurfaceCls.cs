@@ -99,6 +99,12 @@ namespace RalteTec.G3DEditTools.Plugin
                 Ctrl.MouseDoubleClick += MouseDoubleEvent;
                 Ctrl.SetActiveTool(this);
                 Start();
+
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+
+                LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
 
             // The operation hint plugin is optional. Its caption is only set when the lookup finds
@@ -108,12 +114,6 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 App.PluginContainer.SetStaticCaption(OperStatic, "体删除面");
             }
-
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-
-            LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
 
             AppClosingEvent = new ApplicationClosingHandler(App_Closing);
             App.ApplicationClosingEvent += AppClosingEvent;
@@ -231,10 +231,12 @@ namespace RalteTec.G3DEditTools.Plugin
                 AppClosingEvent = null;
             }
 
-            // TempSurfMng is used here without a null check. This relies on App_Closing not having
-            // cleared it before Stop runs.
-            TempSurfMng.ReleaseTempCls();
-            TempSurfMng.ReleaseTempLayer();
+            // TempSurfMng may already have been cleared by App_Closing before Stop runs.
+            if (TempSurfMng != null)
+            {
+                TempSurfMng.ReleaseTempCls();
+                TempSurfMng.ReleaseTempLayer();
+            }
             Ctrl.StopCustomDisplay();
 
             PickTool.StopPickUp();
@@ -380,6 +382,8 @@ namespace RalteTec.G3DEditTools.Plugin
 
                //拾取到的实体所在的要素类
                fcls = layer.GetData() as SFeatureCls;
+               if (fcls == null)
+                   continue;
 
                //拾取到的实体所在的要素类的几何类型
                type = fcls.GeomType;
@@ -426,6 +430,14 @@ namespace RalteTec.G3DEditTools.Plugin
                     anyEnt = fclsCsiface.GetGeometry(listItems[i].Info.ModelID) as GeoAnyEntity;
                     // The attributes and info are kept so the rebuilt body can be written back
                     // with the same record through enyfcls.Update.
+                    if (rcd != null)
+                    {
+                        rcd.Dispose();
+                    }
+                    if (ginfo != null)
+                    {
+                        ginfo.Dispose();
+                    }
                     rcd = fclsCsiface.GetAtt(listItems[i].Info.ModelID);
                     ginfo = fclsCsiface.GetInfo(listItems[i].Info.ModelID) as EntityInfo;
 
@@ -607,6 +619,7 @@ namespace RalteTec.G3DEditTools.Plugin
             }
             if (rcdSet.MoveFirst() == false || rcdSet.Count < 1)
             {
+                rcdSet.Dispose();
                 return 0;
             }
             //添加对象到链表
@@ -621,6 +634,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 suflist.Add(rcdSet.Geometry as GeoAnySurface);
             } while (rcdSet.MoveNext());
 
+            rcdSet.Dispose();
             return 1;
         }
     
