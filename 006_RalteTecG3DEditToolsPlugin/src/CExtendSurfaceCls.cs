@@ -230,6 +230,10 @@ namespace RalteTec.G3DEditTools.Plugin
                 }
 
                 pMaterialCls = Ctrl.GetScene(utInfo.SddEntity).GetLayerEx((int)(utInfo.LayerIndex)).GetData() as SFeatureCls;
+                if (pMaterialCls == null)
+                {
+                    continue;
+                }
                 Type = pMaterialCls.GetGeometryType((long)(utInfo.ModelID));
 
                 if (Type == GeometryType.eGeoAnySurface || Type == GeometryType.eGeoMPatch)
@@ -239,8 +243,8 @@ namespace RalteTec.G3DEditTools.Plugin
                     pS = pMaterialCls.GetGeometry((long)(utInfo.ModelID)) as GeoAnySurface;
                     int rvalue = 0;
 
-                    // This progress call always passes 1, not the loop index.
-                    XProgress.SetProgress(dialog, "延展面", "进行中，请耐心等待...", new decimal(1), set.Num, false);
+                    // This progress call passes the surface's place in the pick, counted from 1.
+                    XProgress.SetProgress(dialog, "延展面", "进行中，请耐心等待...", new decimal(i + 1), set.Num, false);
 
                     rvalue = RalteTec.Geologic.Model.TraitModel.GeoMode.G3DExtendSurface(pS);
                     // A result of zero or less leaves the model unrecorded and unsaved, and the
