@@ -45,14 +45,14 @@ namespace RalteTec.G3DEditTools.Plugin
                 Ctrl.MouseDoubleClick += MouseDoubleEvent;
                 Ctrl.SetActiveTool(this);
                 Start();
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
-            // The dot manager is created even when Ctrl is null, but the pick tool and
-            // double-click hook exist only with a scene control.
+            // The dot manager is created even when Ctrl is null, but the pick tool, double-click
+            // hook and tree events exist only with a scene control.
             SnapDotObj = new SnapDotsMng(Ctrl, 0u);
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             // The caption is set only when the operation status bar is registered with the plugin
             // container.
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out OperStatic);
@@ -190,13 +190,22 @@ namespace RalteTec.G3DEditTools.Plugin
             }
             // The pick tool is stopped before base.Stop and disposed after it; PickTool becomes
             // null, so OnMouseUp returns 0 from then on.
-            PickTool.Stop();
+            if (PickTool != null)
+            {
+                PickTool.Stop();
+            }
             base.Stop();
-            PickTool.Dispose();
-            PickTool = null;
+            if (PickTool != null)
+            {
+                PickTool.Dispose();
+                PickTool = null;
+            }
             Ctrl.StopCustomDisplay();
-            SelList.Clear();
-            SelList = null;
+            if (SelList != null)
+            {
+                SelList.Clear();
+                SelList = null;
+            }
         }
 
         /// <summary>
@@ -300,7 +309,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 scene = Ctrl.GetScene(item.Info.SddEntity);
                 g3dLayer = scene.GetLayerEx((int)item.Info.LayerIndex);
                 SFeatureClsObj = g3dLayer.GetData() as SFeatureCls;
-                if (SFeatureClsObj.GeomType != GeomType.enumGeomType_GeoLine)
+                if (SFeatureClsObj == null || SFeatureClsObj.GeomType != GeomType.enumGeomType_GeoLine)
                 {
                     continue;
                 }
