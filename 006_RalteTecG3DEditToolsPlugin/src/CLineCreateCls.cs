@@ -75,6 +75,10 @@ namespace RalteTec.G3DEditTools.Plugin
                 this.Ctrl.MouseDoubleClick += this.MouseDoubleEvent;
                 this.Ctrl.SetActiveTool(this);
                 this.Start();
+                this.LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(this.TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                this.LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(this.TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += this.LayerScaleEvent;
             }
             // Snap layer mask is the sum of two flags, 0x2000 + 0x1000 = 0x3000, passed as one
             // value.
@@ -83,10 +87,6 @@ namespace RalteTec.G3DEditTools.Plugin
             nLayerType += 0x1000;
             this.SnapDotObj = new SnapDotsMng(this.Ctrl, nLayerType);
             this.SnapDotObj.SetSnapDotEvent(new SnapTool3D.SnapDotEventHandler(this.SnpatorObj_SnapClickEvent));
-            this.LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(this.TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            this.LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(this.TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += this.LayerScaleEvent;
             this.App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out this.OperStatic);
             if (this.OperStatic != null)
             {
@@ -440,6 +440,9 @@ namespace RalteTec.G3DEditTools.Plugin
                     this.SelList.Clear();
                 }
                 this.SnapDotObj.ClearAllDot();
+                this.DotList.Clear();
+                this.LableList.Clear();
+                this.PntModeInfo.Clear();
             }
             return base.OnMouseDbClick(sender, e);
         }
@@ -563,6 +566,10 @@ namespace RalteTec.G3DEditTools.Plugin
                     Scene scene = this.Ctrl.GetScene(item.Info.SddEntity);
                     G3DLayer layer = scene.GetLayerEx((int) item.Info.LayerIndex);
                     SFeatureCls cls = layer.GetData() as SFeatureCls;
+                    if (cls == null)
+                    {
+                        continue;
+                    }
                     GeomType geomType = cls.GeomType;
                     if (geomType == GeomType.GeoLine)
                     {
@@ -573,6 +580,10 @@ namespace RalteTec.G3DEditTools.Plugin
                             item6 = layer2.GetScale();
                             // nowScale follows the latest picked model layer and is used for the
                             // label scale.
+                            if (this.nowScale != null)
+                            {
+                                this.nowScale.Dispose();
+                            }
                             this.nowScale = item6.Clone();
                         }
                         GeoVarLine line = cls.GetGeometry((long) item.Info.ModelID) as GeoVarLine;
@@ -619,6 +630,7 @@ namespace RalteTec.G3DEditTools.Plugin
             // parameter settings.
             if (this.ModelParamMng.AddMoreDots)
             {
+                Dots.Dispose();
                 Dots = ComFunClass.CreateLine(this.DotList[0], this.DotList[1], this.ModelParamMng.SegPntnum, this.ModelParamMng.SegDis, this.ModelParamMng.addDotType);
                 geoLin = new GeoVarLine(Dots);
             }
@@ -629,6 +641,7 @@ namespace RalteTec.G3DEditTools.Plugin
             this.LinColor[0] = this.ModelParamMng.LinClr;
             this.LinInfo_3D.OutClr = this.LinColor;
             long newFID = this.ActiveLayerObj.GeoLinCls.Append(geoLin, null, this.LinInfo_3D);
+            Dots.Dispose();
             // The scene is refreshed for the new feature before the history entry is written.
             GMRunTime.UpdateModel(this.App, this.ActiveLayerObj.GeoLinCls.URL, (int) newFID, ModelOperType.Add);
             // Start, append and End form one undo step holding just this added feature.
