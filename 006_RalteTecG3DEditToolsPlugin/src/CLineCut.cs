@@ -527,9 +527,9 @@ namespace RalteTec.G3DEditTools.Plugin
 
                 //更新显示区
                 Ctrl.StopCustomDisplay();
-                // The scene is told to drop the old model and insert the new one; the updated
-                // original is refreshed through the delete notice.
-                Ctrl.UpdateScene(Ctrl.GetScene(SelList[0].SddEntity), (int)SelList[0].LayerIndex, SelList[0].ModelID, RalteTec.Scene3D.ModelOperType.Delete);
+                // The scene is told to refresh the old model and insert the new one; the updated
+                // original is refreshed through the update notice.
+                Ctrl.UpdateScene(Ctrl.GetScene(SelList[0].SddEntity), (int)SelList[0].LayerIndex, SelList[0].ModelID, RalteTec.Scene3D.ModelOperType.Update);
 
                 Ctrl.UpdateScene(Ctrl.GetScene(SelList[0].SddEntity), (int)SelList[0].LayerIndex, (uint)appendId, RalteTec.Scene3D.ModelOperType.Insert);
 
@@ -576,6 +576,8 @@ namespace RalteTec.G3DEditTools.Plugin
                 scene = Ctrl.GetScene(item.Info.SddEntity);
                 layerEx = scene.GetLayerEx((int)item.Info.LayerIndex);
                 featureCls = layerEx.GetData() as SFeatureCls;
+                if (featureCls == null)
+                    continue;
                 geomType = featureCls.GeomType;
 
 
