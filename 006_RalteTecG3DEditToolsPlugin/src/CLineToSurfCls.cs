@@ -52,8 +52,8 @@ namespace RalteTec.G3DEditTools.Plugin
         #region 构造析构函数
         /// <summary>
         /// Becomes the scene's active tool at once and shows the parameter dialog modelessly over
-        /// the main window. If no scene control is found, picking and double-click handling are not
-        /// wired up, but the dialog and tree events still are.
+        /// the main window. If no scene control is found, picking, double-click handling and the
+        /// tree events are not wired up, but the dialog still is.
         /// </summary>
         public CLineToSurfCls(IApplication hook)
         {
@@ -71,6 +71,14 @@ namespace RalteTec.G3DEditTools.Plugin
                 Ctrl.SetActiveTool(this);
 
                 this.Start();
+
+                //获取框架树视图的可视化
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+
+                //获取框架树视图的比例尺
+                LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
 
             // When the operation status bar item exists, its caption shows the current operation.
@@ -80,14 +88,6 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 App.PluginContainer.SetStaticCaption(OperStatic, "封闭线构面");
             }
-
-            //获取框架树视图的可视化
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-
-            //获取框架树视图的比例尺
-            LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
 
             // The active layer manager is a shared singleton per control. LintoSurParamDlg_OnEnd
             // reads the current editable surface layer from it.
@@ -375,8 +375,11 @@ namespace RalteTec.G3DEditTools.Plugin
                 g3dLayer = Ctrl.GetScene(iter_item.Info.SddEntity).GetLayerEx((int)iter_item.Info.LayerIndex);
                 feaCls = g3dLayer.GetData() as SFeatureCls;
 
-                // feaCls is used without a null check, so every valid pick is expected to come
-                // from a feature-class layer.
+                // A pick from a layer whose data is not a feature class is skipped.
+                if (null == feaCls)
+                {
+                    continue;
+                }
                 if (feaCls.GeomType == GeomType.GeoLine)
                 {
                     allPntModel.Add(iter_item);
@@ -700,14 +703,34 @@ namespace RalteTec.G3DEditTools.Plugin
                    RestrictDots, InsertD3DotVec, fdtype, (List<double>)null, fdtype1, fdtol);
             }
 
-            // On failure, only the single surface is disposed here. Nothing has been added to the
-            // layer yet, and no history has been started.
+            // On failure, the surfaces and the point sets are disposed here. Nothing has been added
+            // to the layer yet, and no history has been started.
             if (nret < 1)
             {
                 if (null != geoAnySurface)
                 {
                     geoAnySurface.Dispose();
                     geoAnySurface = null;
+                }
+
+                if (null != geoMultiSurface)
+                {
+                    geoMultiSurface.Dispose();
+                    geoMultiSurface = null;
+                }
+
+                if (null != BoundLin)
+                {
+                    BoundLin.Dispose();
+                    BoundLin = null;
+                }
+
+                RestrictDots.Dispose();
+                SampDots.Dispose();
+                if (null != InsertD3DotVec)
+                {
+                    InsertD3DotVec.Dispose();
+                    InsertD3DotVec = null;
                 }
 
                 MessageBox.Show("线构面失败！", "提示");
@@ -892,6 +915,7 @@ namespace RalteTec.G3DEditTools.Plugin
                     record.Fields = fields;
                     record.SetValue("类型", "边界线");
                     long geoOid = geomCls.Append(boundGeo, record, info);
+                    boundGeo.Dispose();
 
                     if (null != RestrictLins)
                     {
@@ -909,12 +933,15 @@ namespace RalteTec.G3DEditTools.Plugin
                             {
                                 GeoVarLine geoVarLine = new GeoVarLine(RestrictLins[i]);
                                 geoOid = geomCls.Append(geoVarLine, record, info);
+                                geoVarLine.Dispose();
                             }
                         }
                     }
 
                     geomCls.Close();
                 }
+
+                geomCls.Dispose();
             }
 
             // The early returns below leave the dot class unclosed when it fails to open.
