@@ -192,9 +192,9 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
 
                 pFeaCls = Ctrl.GetScene(Info.SddEntity).GetLayerEx(Info.LayerIndex).GetData() as SFeatureCls;
-                // The filter keeps only layers whose type is eGLineZ, even though the geometry is
+                // The filter keeps only models whose geometry is a GeoAnySurface, as it is
                 // later read as GeoAnySurface.
-                if (pFeaCls.GeomType == GeomType.eGLineZ)
+                if (pFeaCls != null && pFeaCls.GetGeometry(Info.ModelID) is GeoAnySurface)
                 {
                     VecInfo.Add(Info);
                 }
