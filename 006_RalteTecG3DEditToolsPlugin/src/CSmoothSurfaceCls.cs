@@ -178,6 +178,10 @@ public class CSmoothSurfaceCls:BasTool
                 continue;
             }
             cls = Ctrl.GetScene(info.SddEntity).GetLayerEx(info.LayerIndex).GetData() as RalteTec.GeoDataBase.SFeatureCls;
+            if (cls == null)
+            {
+                continue;
+            }
             GeometryType sType = cls.GetGeometryType(info.ModelID);
             if (sType == GeometryType.geoSurface)
             {
@@ -239,6 +243,8 @@ public class CSmoothSurfaceCls:BasTool
         if (RetStu < 1)
         {
             MessageBox.Show("光滑面失败！", "提示");
+            tempGeoAnySurface.Dispose();
+            tempGeoAnySurface = null;
             return;
         }
         // The undo entry is appended before cls.Update changes the stored geometry.
