@@ -52,9 +52,9 @@ namespace RalteTec.G3DEditTools.Plugin
 
 				Ctrl.SetActiveTool(this);
 				Start();
+				LayerVisiableEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+				RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
 			}
-			LayerVisiableEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-			RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
 
 			SelList = new List<ModelInfo>();
 			App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out OperStatic);
@@ -188,6 +188,8 @@ namespace RalteTec.G3DEditTools.Plugin
 				// Only the first surface-typed model in the pick result is used; other hits are
 				// ignored.
 				TmpSFCls = (Ctrl.GetScene(TmpInfo.SddEntity).GetLayerEx((int)TmpInfo.LayerIndex).GetData() as SFeatureCls);
+				if (TmpSFCls == null)
+					continue;
 				if (TmpSFCls.GeomType == GeomType.GeomTypeSurface)
 				{
 					ValidSetOrder = i;
@@ -338,6 +340,9 @@ namespace RalteTec.G3DEditTools.Plugin
 					fcls2.Close();
 					fcls2.Dispose();
 					fcls2 = null;
+					db.Close();
+					db.Dispose();
+					db = null;
 					if (prowp != null)
 					{
 						prowp.close();
@@ -346,6 +351,10 @@ namespace RalteTec.G3DEditTools.Plugin
 				}
 				else
 				{
+					fcls2.Dispose();
+					db.Close();
+					db.Dispose();
+					db = null;
 					if (prowp != null)
 					{
 						prowp.close();
@@ -355,6 +364,10 @@ namespace RalteTec.G3DEditTools.Plugin
 			}
 			else
 			{
+				fcls.Dispose();
+				db.Close();
+				db.Dispose();
+				db = null;
 				if (prowp != null)
 				{
 					prowp.close();
