@@ -97,6 +97,10 @@ namespace RalteTec.G3DEditTools.Plugin
                 Ctrl.MouseDoubleClick += MouseDoubleEvent;
                 Ctrl.SetActiveTool(this);
                 Start();
+                this.LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += this.LayerVisiableEvent;
+                this.LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += this.LayerScaleEvent;
             }
             // TryGetValue leaves OperStatic null when no such status entry is registered, and the
             // caption updates are then skipped.
@@ -106,10 +110,6 @@ namespace RalteTec.G3DEditTools.Plugin
                 App.PluginContainer.SetStaticCaption(OperStatic, "面构体");
             }
             PickUp = false;
-            this.LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += this.LayerVisiableEvent;
-            this.LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += this.LayerScaleEvent;
             SelList=new List<ModelInfo>();
             layers=new List<G3DLayer>();
             // Shares the single active-layer manager for this control.
@@ -308,7 +308,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 if (Layer == null)
                     continue;
                 sfClass = Layer.GetData() as SFeatureCls;
-                if (sfClass.GeomType == GeomType.GeoAnySurface)
+                if (sfClass != null && sfClass.GeomType == GeomType.GeoAnySurface)
                     isuflist.Add(imodel);
             }
             // When nothing in the pick is a surface, the selection is left untouched.
@@ -545,6 +545,7 @@ namespace RalteTec.G3DEditTools.Plugin
             SurfaceInfo sufinfo = new SurfaceInfo();
             if (GetGeoAnySurface(ref geolist, ref sttrcd, ref sufinfo) < 1)
             {
+                ReleaseBuildObjects(entity, sttrcd, sufinfo);
                 return preresult;
             }
             RalteTec.GeoObjects.Att.Fields strfields = ActiveLayerObj.GeoEnyCls.Fields;
@@ -557,6 +558,7 @@ namespace RalteTec.G3DEditTools.Plugin
                     {
                         if (MessageBox.Show("选择的面的属性结构与辅助体的属性结构不一致，是否继续构体？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                         {
+                            ReleaseBuildObjects(entity, sttrcd, sufinfo);
                             return 0;
                         }
                     }
@@ -571,6 +573,7 @@ namespace RalteTec.G3DEditTools.Plugin
                             {
                                 if (MessageBox.Show("选择的面的属性结构与辅助体的属性结构不一致，是否继续构体？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                                 {
+                                    ReleaseBuildObjects(entity, sttrcd, sufinfo);
                                     return 0;
                                 }
                                 break;
@@ -591,13 +594,15 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 if (MessageBox.Show("所选择的地质面不封闭，是否继续构体？", "提示", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 {
+                    ReleaseBuildObjects(entity, sttrcd, sufinfo);
                     return preresult;
                 }
             }
-            // A failed conversion here returns the closure-check value, not 0.
+            // A failed conversion here returns 0.
             if (GeoMode.SurfaceToEntity(geolist.ToArray(), ref entity) <= 0)
             {
-                return preresult;
+                ReleaseBuildObjects(entity, sttrcd, sufinfo);
+                return 0;
             }
             EntityInfo enyinfo = new EntityInfo();
             enyinfo.FillColor = sufinfo.FillColor;
@@ -612,7 +617,25 @@ namespace RalteTec.G3DEditTools.Plugin
             Ctrl.Refresh();
             Ctrl.StopCustomDisplay();
             SelList.Clear();
+            enyinfo.Dispose();
+            ReleaseBuildObjects(entity, sttrcd, sufinfo);
             return preresult;
+        }
+
+        private void ReleaseBuildObjects(GeoAnyEntity entity, RalteTec.GeoObjects.Att.Record rcd, SurfaceInfo sufinfo)
+        {
+            if (entity != null)
+            {
+                entity.Dispose();
+            }
+            if (rcd != null)
+            {
+                rcd.Dispose();
+            }
+            if (sufinfo != null)
+            {
+                sufinfo.Dispose();
+            }
         }
 
         /// <summary>
@@ -652,7 +675,15 @@ namespace RalteTec.G3DEditTools.Plugin
                         if ((seRcd != null) && (seRcd.Fields.Count > 0))
                         {
                             bSetRcd = true;
+                            if (rcd != null)
+                            {
+                                rcd.Dispose();
+                            }
                             rcd = seRcd;
+                            if (ginfo != null)
+                            {
+                                ginfo.Dispose();
+                            }
                             ginfo = sfClass.GetInfo((long)info.ModelID) as SurfaceInfo;
                         }
                     }
