@@ -65,6 +65,10 @@ namespace RalteTec.G3DEditTools.Plugin
                 // routed here.
                 Ctrl.SetActiveTool(this);
                 Start();
+                // Keeps the handler in a field so that Stop can detach this exact delegate from the
+                // static event; a fresh delegate would not unsubscribe it.
+                LayerVisiableEvent = new ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
             }
             App.PluginContainer.Statics.TryGetValue(typeof(RalteTec.Edit3DTools.OperateStatic).ToString(), out OperStatic);
             if (OperStatic != null)
@@ -72,10 +76,6 @@ namespace RalteTec.G3DEditTools.Plugin
                 App.PluginContainer.SetStaticCaption(OperStatic, "面构体");
             }
             PickUp = false;
-            // Keeps the handler in a field so that Stop can detach this exact delegate from the
-            // static event; a fresh delegate would not unsubscribe it.
-            LayerVisiableEvent = new ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
             SelList = new List<ModelInfo>();
             // Shared singleton; CreateEntityBySurf reads the target body class from it.
             ActiveLayerObj = ActiveLayerMng.CreateSingleton(Ctrl);
@@ -252,8 +252,8 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
                 }
                 cls = lay.GetData() as SFeatureCls;
-                // A layer whose data is not an SFeatureCls makes cls null here and throws.
-                if (cls.GeomType == GeomType.GeoPolygon3D)
+                // A layer whose data is not an SFeatureCls makes cls null here and is skipped.
+                if (cls != null && cls.GeomType == GeomType.GeoPolygon3D)
                 {
                     g3sel.Add(item);
                     lay3d.Add(lay);
@@ -291,7 +291,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 if (frm != null)
                 {
                     LinkToEntityFormDlg.StartPosition = FormStartPosition.Manual;
-                    var p = frm.PointToScreen(Ctrl.Location);
+                    var p = Ctrl.PointToScreen(new System.Drawing.Point(0, 0));
                     LinkToEntityFormDlg.Location = new System.Drawing.Point(p.X, p.Y);
                 }
 
@@ -421,9 +421,8 @@ namespace RalteTec.G3DEditTools.Plugin
                 }
 
             }
-            // Nothing is appended if the conversion fails; newID may still hold the result of the
-            // closedness check.
-            if (RalteTec.Geologic.Model.TraitModel.GeoMode.SurfaceToEntity(g3surfs.ToArray(), ref geoAnyEnt) <= 0) { return newID; }
+            // Nothing is appended if the conversion fails, and 0 is returned.
+            if (RalteTec.Geologic.Model.TraitModel.GeoMode.SurfaceToEntity(g3surfs.ToArray(), ref geoAnyEnt) <= 0) { return 0; }
             EntityInfo entInfo = new EntityInfo();
             entInfo.FillColor = ginfo.FillColor;
             entInfo.PatID = ginfo.PatID;
@@ -536,7 +535,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 }
 
             }
-            if (RalteTec.Geologic.Model.TraitModel.GeoMode.SurfaceToEntity(g3surfs.ToArray(), ref geoAnyEnt) <= 0) { return newID; }
+            if (RalteTec.Geologic.Model.TraitModel.GeoMode.SurfaceToEntity(g3surfs.ToArray(), ref geoAnyEnt) <= 0) { return 0; }
             EntityInfo entInfo = new EntityInfo();
             entInfo.FillColor = ginfo.FillColor;
             entInfo.PatID = ginfo.PatID;
