@@ -258,9 +258,17 @@ namespace RalteTec.G3DEditTools.Plugin
                             openIds.Add(id);
                         break;
                     case GeometryType.GeoMultiEntity:
-                        // Multi-entities are selected and flashed here but are not rechecked, so
-                        // they add no open edges and no message.
+                        // Every part of a multi-entity is rechecked so all its open edges are
+                        // collected and the solid is reported as open.
                         multiEntity = sfcls.GetGeometry(id) as GeoMultiEntity;
+                        bool partOpen = false;
+                        for (int j = 0; j < multiEntity.GetNum(); j++)
+                        {
+                            if (!GeoMode.CheckEntitiyClose(multiEntity.Get(j), openLines))
+                                partOpen = true;
+                        }
+                        if (partOpen)
+                            openIds.Add(id);
                         break;
                 }
             }
