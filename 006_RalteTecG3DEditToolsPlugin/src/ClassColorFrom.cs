@@ -765,9 +765,9 @@ namespace RalteTec.G3DEditTools.Plugin
 
         private void simpleButton5_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            Rectangle rect = e.ClipRectangle;
+            Rectangle rect = simpleButton5.ClientRectangle;
             // The preview is drawn at one pixel per table entry into a 256 by 16 bitmap, then
-            // scaled to the clip rectangle.
+            // scaled to the button's client area.
             System.Drawing.Bitmap ColorImage = new Bitmap(256, 16);
             using (Graphics g = Graphics.FromImage(ColorImage))
             {
@@ -796,6 +796,8 @@ namespace RalteTec.G3DEditTools.Plugin
             this.classItems = null;
             this.classItems = new ClassItem[this.ClassNum];
             InitColors();
+            Stretch();
+            this.simpleButton5.Refresh();
             InsertDataToList();
         }
 
@@ -876,6 +878,7 @@ namespace RalteTec.G3DEditTools.Plugin
                     Stretch();
                     InsertDataToList();
                 }
+                dlg.Dispose();
             }
 
 
