@@ -105,12 +105,11 @@ namespace RalteTec.G3DEditTools.Plugin
                 // control.
                 Ctrl.SetActiveTool(this);
                 Start();
+                LayerVisiableEvent = new ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                LayerScaleEvent = new ICommandScaleHandle(TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
-
-            LayerVisiableEvent = new ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            LayerScaleEvent = new ICommandScaleHandle(TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
 
             SelList = new List<ModelInfo>();
             PickUp = false;
@@ -278,7 +277,7 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
                 }
                 featureCls = Ctrl.GetScene(info.SddEntity).GetLayerEx((int)info.LayerIndex).GetData() as SFeatureCls;
-                if (featureCls.GeomType != GeomType.eGeoSurface)
+                if (null == featureCls || featureCls.GeomType != GeomType.eGeoSurface)
                 {
                     continue;
                 }
@@ -334,12 +333,20 @@ namespace RalteTec.G3DEditTools.Plugin
             GetGeoAnySurface(ref AnySurface);
             if (AnySurface.Count < 2)
             {
+                foreach (GeoAnySurface surf in AnySurface)
+                {
+                    surf.Dispose();
+                }
                 AnySurface = null;
                 return;
             }
             int summary = 0;
             GeoAnySurface geoAnySurface = new GeoAnySurface();
             summary = TraitModel.GeoMode.UnionSurface(AnySurface.ToArray(), ref geoAnySurface);
+            foreach (GeoAnySurface surf in AnySurface)
+            {
+                surf.Dispose();
+            }
             AnySurface = null;
             // A result below 1 means the union failed, and no data has been changed yet.
             if (summary < 1)
