@@ -117,8 +117,7 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 // Places the dialog at the top-right corner of the scene control, in screen
                 // coordinates.
-                Form parentForm = Ctrl.ParentForm as Form;
-                Point currlocation = parentForm.PointToScreen(Ctrl.Location);
+                Point currlocation = Ctrl.PointToScreen(new Point(0, 0));
 
                 //根据Ctrl窗口的宽度调整
                 int X = currlocation.X + Ctrl.Size.Width - this.Width;
@@ -912,6 +911,10 @@ namespace RalteTec.G3DEditTools.Plugin
             }
             if (starSs.Count < 1)
             {
+                if (this.DrawObj != null)
+                {
+                    DrawObj.Dispose(); DrawObj = null;
+                }
                 return;
             }
             // The old arrow drawer is replaced, not reused, so earlier arrows are cleared before
