@@ -70,7 +70,11 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 entityLayer = layer.m_g3dLayer;
                 SaveEntity = new SFeatureCls();
-                SaveEntity.Open(layer.m_g3dLayer.URL);
+                if (!SaveEntity.Open(layer.m_g3dLayer.URL))
+                {
+                    SaveEntity.Dispose();
+                    SaveEntity = null;
+                }
             }
 
         }
@@ -84,8 +88,8 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 return;
             }
-            // The dictionary is keyed by layer name, and Dictionary.Add throws on a duplicate key,
-            // so two surface layers with the same name cannot both be listed.
+            // The dictionary is keyed by layer name, so of two surface layers with the same name
+            // only the first is listed.
             str_Layer.Clear();
             for (int i = 0; i < scene.LayerCount; i++)
             {
@@ -97,6 +101,10 @@ namespace RalteTec.G3DEditTools.Plugin
                // The source layer is left out here because SearchSelfSfcls searches it separately,
                // with attribute matching.
                if (_layer.Name==Layer.Name)
+               {
+                   continue;
+               }
+               if (str_Layer.ContainsKey(_layer.Name))
                {
                    continue;
                }
@@ -361,11 +369,11 @@ namespace RalteTec.G3DEditTools.Plugin
                         // Results go into the list as they are found, as well as into oidStrs.
                         listBoxControlLinkOids.Items.Add(mode);
                     } while (rcds.MoveNext());
-                    // The record set is released only when MoveFirst succeeded.
-                    rcds.Detach();
-                    rcds.Dispose();
-                    rcds = null;
                 }
+                // The record set is released whether or not MoveFirst succeeded.
+                rcds.Detach();
+                rcds.Dispose();
+                rcds = null;
             }
         }
 
@@ -485,11 +493,11 @@ namespace RalteTec.G3DEditTools.Plugin
                         {
                             continue;
                         }
-                        if(this.checkedListBoxControlOIDS.Items.Contains(oid.ToString()))
+                        if(this.checkedListBoxControlOIDS.Items.Contains(rcds.CurrentID.ToString()))
                         {
                             continue;
                         }
-                        if (oids.Contains(oid))
+                        if (oids.Contains(rcds.CurrentID))
                         {
                             continue;
                         }
@@ -739,7 +747,7 @@ namespace RalteTec.G3DEditTools.Plugin
             string str_oid = "0";
             string type = "";
             // Each entry must have the form "layer#oid". A malformed entry or an unknown layer
-            // ends the whole scan, so later entries are not collected.
+            // is skipped, and later entries are still collected.
             for(int i=0;i<this.listBoxControlLinkOids.Items.Count;i++)
             {
                 str = this.listBoxControlLinkOids.Items[i].ToString();
@@ -748,17 +756,17 @@ namespace RalteTec.G3DEditTools.Plugin
                 string[] strs = str.Split(splitList.ToArray(), StringSplitOptions.RemoveEmptyEntries);
                 if (strs.GetLength(0) != 2)
                 {
-                    return;
+                    continue;
                 }
                 type = strs[0];
                 str_oid = strs[1];
                 if (!int.TryParse(str_oid, out oid))
                 {
-                    return;
+                    continue;
                 }
                 if (!str_Layer.ContainsKey(type))
                 {
-                    return;
+                    continue;
                 }
                 // nowLayer is overwritten here as well, so after this call it refers to the last
                 // entry processed.
@@ -792,7 +800,11 @@ namespace RalteTec.G3DEditTools.Plugin
                 {
                     entityLayer = layer.m_g3dLayer;
                     SaveEntity = new SFeatureCls();
-                    SaveEntity.Open(layer.m_g3dLayer.URL);
+                    if (!SaveEntity.Open(layer.m_g3dLayer.URL))
+                    {
+                        SaveEntity.Dispose();
+                        SaveEntity = null;
+                    }
                 }
                 if (SaveEntity == null)
                 {
