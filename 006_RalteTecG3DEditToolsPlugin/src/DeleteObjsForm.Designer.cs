@@ -18,7 +18,7 @@ namespace RalteTec.G3DEditTools.Plugin
             this.listBox_selset.Name = "listBox_selset";
             this.listBox_selset.Size = new System.Drawing.Size(165, 190);
             this.listBox_selset.TabIndex = 3;
-            this.listBox_selset.Click += new System.EventHandler(this.listBox_selset_SelectedIndexChanged);
+            this.listBox_selset.SelectedIndexChanged += new System.EventHandler(this.listBox_selset_SelectedIndexChanged);
             // 
             // button_ok
             // 
