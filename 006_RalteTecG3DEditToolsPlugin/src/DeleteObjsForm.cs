@@ -29,8 +29,8 @@ namespace RalteTec.G3DEditTools.Plugin
 
             for (int i = 0; i < list.Count; i++)
             {
-                // Only the model ID is listed, and a selection is mapped back to its item by this
-                // ID.
+                // Only the model ID is listed, and a selection is mapped back to its item by its
+                // position in the list.
                 listBox_selset.Items.Add(list[i].Info.ModelID.ToString());
             }
 
@@ -90,13 +90,13 @@ namespace RalteTec.G3DEditTools.Plugin
             if (selObj == null)
                 return;
 
-            // When two candidates share a model ID in different layers, the first one in the list
-            // is always chosen.
-            uint uiId = System.Convert.ToUInt32(listBox_selset.SelectedItem.ToString());
+            // Items are listed in the same order as list, so the selected index identifies the
+            // candidate even when two of them share a model ID.
+            int selIndex = listBox_selset.SelectedIndex;
 
             for (int i = 0; i < list.Count;i++ )
             {
-                if (uiId == list[i].Info.ModelID)
+                if (i == selIndex)
                 {
                     // The same object is already highlighted, so there is nothing to swap.
                     if (list[i].Info.LayerIndex == selObj.Info.LayerIndex && list[i].Info.ModelID == selObj.Info.ModelID)
