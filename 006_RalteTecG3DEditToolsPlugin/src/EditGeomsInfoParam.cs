@@ -395,6 +395,32 @@ namespace RalteTec.G3DEditTools.Plugin
             }
         }
 
+        /// <summary>
+        /// Copies the grid wrapper's values back into gInfo through the matching wrapper type.
+        /// </summary>
+        private void CopyGridToInfo()
+        {
+            if (gInfo == null || this.propertyGrid1 == null || this.propertyGrid1.SelectedObject == null)
+            {
+                return;
+            }
+            switch (gInfo.Type)
+            {
+                case RalteTec.GeoObjects.GeomType.Line:
+                    if (!isSym)
+                        ((this.propertyGrid1.SelectedObject as ZhLinInfoProperty).String_LineItemParam as ZhGeomInfo).GetGeomInfo(ref gInfo);
+                    else
+                        ((this.propertyGrid1.SelectedObject as SymZhLinInfoProperty).String_LineItemParam as ZhGeomInfo).GetGeomInfo(ref gInfo);
+                    break;
+                case RalteTec.GeoObjects.GeomType.Surface:
+                    ((this.propertyGrid1.SelectedObject as ZhSurfaceInfoProperty).String_SurfaceItemParam as ZhGeom3DInfo).GetGeomInfo(ref gInfo);
+                    break;
+                case RalteTec.GeoObjects.GeomType.Entity:
+                    ((this.propertyGrid1.SelectedObject as ZhEntityInfoProperty).String_EntityItemParam as ZhGeom3DInfo).GetGeomInfo(ref gInfo);
+                    break;
+            }
+        }
+
 
         /// <summary>
         /// 信息重置
@@ -402,6 +428,10 @@ namespace RalteTec.G3DEditTools.Plugin
         public void SetInfo(List<RalteTec.Scene3D.ModelInfo> mds, List<RalteTec.GeoObjects.Info.GeomInfo> info, List<uint> oid, List<string> clsName)
         {
             ///更新modelInfo
+            if (Changed)
+            {
+                CopyGridToInfo();
+            }
             UpdateInfo();
 
             // An empty selection clears the tree, the highlight and the grid, and leaves the old
@@ -626,6 +656,7 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 if (Changed && this.GeomInfoChange != null)
                 {
+                    CopyGridToInfo();
                     ///选中左击节点的父节点，进行刷新
                     if (e.OldNode.ParentNode != null)
                     {
