@@ -137,6 +137,8 @@ namespace RalteTec.G3DEditTools.Plugin
                 // Clearing the resolver stops the reader from fetching external DTDs or entities
                 // named in the settings file.
                 reader.XmlResolver = null;
+                try
+                {
                 while (reader.Read())
                 {
                     switch (reader.NodeType)
@@ -172,7 +174,15 @@ namespace RalteTec.G3DEditTools.Plugin
 
                     }
                 }
-                reader.Close();
+                }
+                catch (XmlException ex)
+                {
+                    MessageBox.Show(ex.Message, "提示");
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
             else
             {
@@ -199,8 +209,12 @@ namespace RalteTec.G3DEditTools.Plugin
                 textBoxDGB.Text = GDBDlg.SelectedPath;
             }
             // GDBPath and GDB are refreshed even when the dialog was cancelled, so they follow
-            // whatever the text box holds; an earlier GDB is replaced without being closed.
+            // whatever the text box holds; an earlier GDB is closed before it is replaced.
             GDBPath = textBoxDGB.Text;
+            if (GDB != null)
+            {
+                GDB.Close();
+            }
             GDB = DataBase.OpenByURL(textBoxDGB.Text);
         }
 
@@ -220,6 +234,10 @@ namespace RalteTec.G3DEditTools.Plugin
                 textBoxDGB.Text = GDBDlg.SelectedPath;
             }
             GDBPath = textBoxDGB.Text;
+            if (GDB != null)
+            {
+                GDB.Close();
+            }
             GDB = DataBase.OpenByURL(textBoxDGB.Text);
         }
 
@@ -441,6 +459,7 @@ namespace RalteTec.G3DEditTools.Plugin
             if (GDB != null)
             {
                 GDB.Close();
+                GDB = null;
             }
             Close();
         }
@@ -713,6 +732,7 @@ namespace RalteTec.G3DEditTools.Plugin
             if (GDB != null)
             {
                 GDB.Close();
+                GDB = null;
             }
             DialogResult = System.Windows.Forms.DialogResult.Cancel;
             Close();
