@@ -154,8 +154,11 @@ public class CEditObjRecordCls : BasTool
             this.Start();
         }
 #if !SMT_SDE
-        LayerVisiableEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-        RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+        if (Ctrl != null)
+        {
+            LayerVisiableEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+            RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+        }
 #endif
         #endregion
         App.PluginContainer.Statics.TryGetValue((typeof(RalteTec.Edit3DTools.OperateStatic)).ToString(), out OperStatic);
