@@ -83,13 +83,16 @@ namespace RalteTec.G3DEditTools.Plugin
             SnapDotObj = new SnapDotsMng(this.Ctrl, dotMask);
             SnapDotObj.SetSnapDotEvent(SnpatorObj_SnapClickEvent);
 
-            // 进行三维图层可见性设置时的回调.
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(this.TreeControl_Visiable);
-            RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+            if (Ctrl != null)
+            {
+                // 进行三维图层可见性设置时的回调.
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(this.TreeControl_Visiable);
+                RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
 
-            // 进行深度范围设置时的回调
-            LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
+                // 进行深度范围设置时的回调
+                LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
+            }
 
             // 设置状态栏
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out OperStatic); ;
@@ -491,6 +494,10 @@ namespace RalteTec.G3DEditTools.Plugin
 
                 // 得到数据集
                 dataset = layer.GetData() as SFeatureCls;
+                if (null == dataset)
+                {
+                    continue;
+                }
                 geomType = dataset.GeomType;
                 if (geomType == GeomType.LINE)
                 {

@@ -48,15 +48,15 @@ namespace RalteTec.G3DEditTools.Plugin
                 PickTool.Picked += new PickTool.PickHandler(PickTool_Picked);
                 MouseDoubleEvent = new System.Windows.Forms.MouseEventHandler(Ctrl_MouseDoubleClick);
                 Ctrl.MouseDoubleClick += MouseDoubleEvent;
-                // The tool becomes active and starts picking only when a 3D scene control exists;
-                // the tree events are hooked up in any case.
+                // The tool becomes active, starts picking and hooks up the tree events only when
+                // a 3D scene control exists.
                 Ctrl.SetActiveTool(this);
                 Start();
+                LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
-            LayerVisiableEvent = new XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            LayerScaleEvent = new XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             SelList = new List<ModelInfo>();
 
             PickUp = false;

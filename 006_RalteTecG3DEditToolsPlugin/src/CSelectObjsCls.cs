@@ -115,12 +115,15 @@ namespace RalteTec.G3DEditTools.Plugin
                                                 }
                                                 // Lasso picking starts off; the X key toggles it.
                                                 PickUp = false;
-                                                //显隐变化
-                                                LayerVisiableEvent = TreeControl_Visiable;
-                                                XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-                                                //缩放变化
-                                                LayerScaleEvent = TreeControl_Scale;
-                                                XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
+                                                if (Ctrl != null)
+                                                {
+                                                    //显隐变化
+                                                    LayerVisiableEvent = TreeControl_Visiable;
+                                                    XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                                                    //缩放变化
+                                                    LayerScaleEvent = TreeControl_Scale;
+                                                    XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
+                                                }
                                                 // The status caption is only changed when the
                                                 // OperateStatic entry exists in the plugin
                                                 // container.
@@ -365,14 +368,14 @@ namespace RalteTec.G3DEditTools.Plugin
                                                                                 continue;
                                                                 }
                                                                 scene = Ctrl.GetScene(item.Info.SddEntity);
-                                                                // Assumes the layer exists and holds SFeatureCls
-                                                                // data; fcls is used without a null check.
+                                                                // Assumes the layer exists; a layer whose data is not
+                                                                // an SFeatureCls is skipped.
                                                                 layer = scene.GetLayerEx((int)item.Info.LayerIndex);
                                                                 fcls = layer.GetData() as SFeatureCls;
-                                                                if (fcls.GeomType == GeomType.geomLine //线  //断层
+                                                                if (fcls != null && (fcls.GeomType == GeomType.geomLine //线  //断层
                                                                 || fcls.GeomType == GeomType.geomModel  //编辑图元按ID捡取
                                                                 || fcls.GeomType == GeomType.geomLabel //注记修改bug：5990点击放弃编辑 后 编辑注记右下角整体移动   
-                                                                )
+                                                                ))
                                                                 {
                                                                                 Infos.Add(item.Info);
                                                                 }

@@ -105,8 +105,8 @@ namespace RalteTec.G3DEditTools.Plugin
         public CSurfCutCls(RalteTec.PluginEngine.IApplication hook)
         {
             App = hook;
-            // If no projection scene control is found, no pick tool is created and the tool is
-            // never activated, although the tree events are still subscribed.
+            // If no projection scene control is found, no pick tool is created, the tool is
+            // never activated and the tree events are not subscribed.
             Ctrl = RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL) as SceneControl;
             if (Ctrl != null)
             {
@@ -117,11 +117,11 @@ namespace RalteTec.G3DEditTools.Plugin
                 //在地图控件上启用动作
                 Ctrl.SetActiveTool(this);
                 Start();//启动动作
+                LayerVisiableEvent = new G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                LayerScaleEvent = new G3DMappingBase.XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             }
-            LayerVisiableEvent = new G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            LayerScaleEvent = new G3DMappingBase.XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
             SelList = new List<ModelInfo>();
             PickUp = false;
             // The status object is optional; when it is missing, the status caption is simply not

@@ -220,7 +220,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 podFeaCls = g3dLayer.GetData() as SFeatureCls;
 
                 // Objects in layers of other geometry types are dropped.
-                if (podFeaCls.GeomType == Type)
+                if (podFeaCls != null && podFeaCls.GeomType == Type)
                 {
                     listTP.Add(item);
                 }

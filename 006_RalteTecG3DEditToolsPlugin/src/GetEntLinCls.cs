@@ -183,6 +183,10 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
                 }
                 m_modelFeaCls = Ctrl.GetScene(modelInfo.SddEntity).GetLayerEx(modelInfo.LayerIndex).GetData() as SFeatureCls;
+                if (m_modelFeaCls == null)
+                {
+                    continue;
+                }
                 RalteTec.GeoObjects.GeometryType type = m_modelFeaCls.GetGeometryType(modelInfo.ModelID);
                 if (type == GeometryType.eGT3DEntity)
                 {

@@ -172,6 +172,10 @@ namespace RalteTec.G3DEditTools.Plugin
                 }
 
                 feaCls = Ctrl.GetScene(info.SddEntity).GetLayerEx((int)info.LayerIndex).GetData() as GeoDataBase.SFeatureCls;
+                if (feaCls == null)
+                {
+                    continue;
+                }
                 GeoObjects.GeometryType type = feaCls.GetGeometryType(info.ModelID);
                 if (type == GeoObjects.GeometryType.GeomAnySurface)
                 {

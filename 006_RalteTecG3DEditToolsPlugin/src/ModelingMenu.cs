@@ -145,14 +145,14 @@ public class CSurfCutGetLinesCls : BasTool
             Ctrl.MouseDoubleClick += MouseDoubleEvent;
             Ctrl.SetActiveTool(this);
             Start();
-        }
 
-        //选择可见性事件
-        LayerVisiableEvent = new ICommandVisiableHandle(TreeControl_Visiable);
-        ICommandVisiableEvent += LayerVisiableEvent;
-        //缩放事件
-        LayerScaleEvent = new ICommandScaleHandle(TreeControl_Scale);
-        ICommandChangeScaleEvent += LayerScaleEvent;
+            //选择可见性事件
+            LayerVisiableEvent = new ICommandVisiableHandle(TreeControl_Visiable);
+            ICommandVisiableEvent += LayerVisiableEvent;
+            //缩放事件
+            LayerScaleEvent = new ICommandScaleHandle(TreeControl_Scale);
+            ICommandChangeScaleEvent += LayerScaleEvent;
+        }
 
         //设置静态文本
         App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(),out OperStatic);
@@ -309,7 +309,7 @@ public class CSurfCutGetLinesCls : BasTool
             // Only the first surface in the pick result is taken, so one click adds or removes at
             // most one surface.
             sfCls = Ctrl.GetScene(mdl.SddEntity).GetLayerEx((int)mdl.LayerIndex).GetData() as RalteTec.GeoDataBase.SFeatureCls;
-            if (sfCls.GeomType == GeomType.GeoSurface)
+            if (null != sfCls && sfCls.GeomType == GeomType.GeoSurface)
             {
                 list.Add(mdl);
                 break;

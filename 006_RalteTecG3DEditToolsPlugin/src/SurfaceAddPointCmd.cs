@@ -254,6 +254,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 //如果不是有效模型
                 if (!ToolAPI.IsValidModel(info)) continue;
                 pFeatureCls = Ctrl.GetScene(info.SddEntity).GetLayerEx((int)info.LayerIndex).GetData() as SFeatureCls;
+                if (pFeatureCls == null) continue;
 
                 gtype = pFeatureCls.GetGeometryType((long)info.ModelID);
                 if (gtype != GeometryType.GeoAnySurface)

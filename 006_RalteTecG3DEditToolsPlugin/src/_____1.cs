@@ -345,8 +345,9 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
 
                 pFeaCls = Ctrl.GetScene(Info.SddEntity).GetLayerEx(Info.LayerIndex).GetData() as SFeatureCls;
-                // pFeaCls is used without a null check, so a layer whose data is not an
-                // SFeatureCls throws here.
+                // A layer whose data is not an SFeatureCls is skipped.
+                if (pFeaCls == null)
+                    continue;
                 nGType = pFeaCls.GetGeometryType(Info.ModelID);
                 if (nGType == GeometryType.eGT_GeoSurface || 
                     nGType == GeometryType.eGT_GeoAnySurface)

@@ -243,7 +243,7 @@ namespace RalteTec.Scene3D
                 fcls = Ctrl.GetScene(item.Info.SddEntity).GetLayerEx((int)item.Info.LayerIndex).GetData() as RalteTec.GeoDataBase.SFeatureCls;
                 // Only triangulated surface models are collected; other geometry types in the pick
                 // set are skipped.
-                if (fcls.GeomType == GeoObjects.GeomType.geTriSurface)
+                if (fcls != null && fcls.GeomType == GeoObjects.GeomType.geTriSurface)
                 {
                     GeoUrls.Add(fcls.URL);
                     infos.Add(item.Info);
