@@ -63,8 +63,8 @@ namespace RalteTec.Edit3DTools
         public CContouLineToSurfCls(IApplication hook)
         {
             App = hook;
-            // When no edit control is found, picking, the double-click hook and Start are all
-            // skipped, yet the tree-control handlers and the dialog are still set up.
+            // When no edit control is found, picking, the double-click hook, the tree-control
+            // handlers and Start are all skipped, yet the dialog is still set up.
             Ctrl = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (Ctrl != null)
             {
@@ -76,13 +76,13 @@ namespace RalteTec.Edit3DTools
                 // overrides below.
                 Ctrl.SetActiveTool(this);
                 Start();
-            }
 
-            //视图树点击图层的响应
-            LayerVisiableEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
-            RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
-            LayerScaleEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
-            RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
+                //视图树点击图层的响应
+                LayerVisiableEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableHandle(TreeControl_Visiable);
+                RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandVisiableEvent += LayerVisiableEvent;
+                LayerScaleEvent = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandScaleHandle(TreeControl_Scale);
+                RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandChangeScaleEvent += LayerScaleEvent;
+            }
 
             App.PluginContainer.Statics.TryGetValue(typeof(RalteTec.Edit3DTools.OperateStatic).ToString(), out OperStatic);
             if (OperStatic != null)
@@ -364,7 +364,7 @@ namespace RalteTec.Edit3DTools
                 }
 
                 layer_obj = Ctrl.GetScene(item.Info.SddEntity).GetLayerEx((int)item.Info.LayerIndex).GetData() as SFeatureCls;
-                if (layer_obj.GeomType == RalteTec.GeoObjects.GeomType.Line)
+                if ((layer_obj != null) && (layer_obj.GeomType == RalteTec.GeoObjects.GeomType.Line))
                 {
                     listItems.Add(item);
                 }
@@ -514,6 +514,12 @@ namespace RalteTec.Edit3DTools
             GeoAnySurface surface = new GeoAnySurface(); //对应大区域的曲面
             nResult = RalteTec.Geologic.Model.TraitModel.GeoMode.CreateSurface(BoundryLine, LintoCC
                 , null, method, ref surface); //构面
+
+            if (ControlDot != null)
+            {
+                ControlDot.Dispose();
+                ControlDot = null;
+            }
 
             // A failing result code and an empty result (no points or no triangles) are handled
             // the same way: the surface is disposed and an error is shown.
