@@ -172,7 +172,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 if (!ToolAPI.IsValidModel(info)) continue;
                 //如果对应几何体不是任意面
                 pFeatureCls = Ctrl.GetScene(info.SddEntity).GetLayerEx((int)info.LayerIndex).GetData() as SFeatureCls;
-                if (pFeatureCls.GetGeometryType(info.ModelID) != GeometryType.GeoAnySurface)
+                if (pFeatureCls == null || pFeatureCls.GetGeometryType(info.ModelID) != GeometryType.GeoAnySurface)
                 {
                     continue;
                 }
@@ -207,6 +207,7 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 pForm.Dispose();
                 pForm = null;
+                pSurface.Dispose();
                 return;
             }
             string path = "";
@@ -235,6 +236,8 @@ namespace RalteTec.G3DEditTools.Plugin
             if (texID < 1)
             {
                 System.Windows.Forms.MessageBox.Show("面纹理贴图失败！", "提示");
+                if (pSurface != null)
+                    pSurface.Dispose();
                 return;
             }
             //历史操作
