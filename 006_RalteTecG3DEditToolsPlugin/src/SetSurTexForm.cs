@@ -69,7 +69,7 @@ namespace RalteTec.G3DEditTools.Plugin
             // The mask allows digits only. Empty text therefore parses to 0 and is rejected, so
             // the size must be at least 1.
             long.TryParse(textEdit_Size.Text, out lValue);
-            if (lValue < 1)
+            if (lValue < 1 || lValue > int.MaxValue)
             {
                 MessageBox.Show("最大尺寸必须大于0，请重新设置！", "提示");
                 return;
