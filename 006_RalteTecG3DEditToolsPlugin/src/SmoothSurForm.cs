@@ -34,9 +34,9 @@ namespace RalteTec.G3DEditTools.Plugin
         /// <param name="strUrl"></param>
         public void GetUrl(ref string strUrl)
         {
-            // Returns the text whatever the check box state, so a path chosen earlier is still
+            // Returns the text only while the check box is ticked, so a path chosen earlier is not
             // returned after the box is unticked.
-            strUrl = buttonEdit_Pnt.Text;
+            strUrl = checkEdit_Pnt.Checked ? buttonEdit_Pnt.Text : string.Empty;
         }
         #endregion
 
