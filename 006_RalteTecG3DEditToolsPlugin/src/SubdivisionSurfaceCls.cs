@@ -286,6 +286,8 @@ namespace RalteTec.G3DEditTools.Plugin
             HistorySingle.Initialize(this.Ctrl);
 
             HistorySingle.Start(ToString());
+            try
+            {
             for (i = 0; i < set.Num; i++)
             {
                 info = set[i].Info;
@@ -296,23 +298,25 @@ namespace RalteTec.G3DEditTools.Plugin
 
                 // 得到数据集
                 dataset = Ctrl.GetScene(info.SddEntity).GetLayerEx(info.LayerIndex).GetData() as SFeatureCls;
-                // The dataset is assumed to be a feature class; anything else makes this line
-                // throw.
+                // Data that is not a feature class is skipped.
+                if (null == dataset)
+                {
+                    continue;
+                }
                 gType = dataset.GetGeometryType(info.ModelID);
 
                 if (((gType == GeometryType.emAnySurface) || (gType == GeometryType.emVarSurface)))
                 {
                     geometry = dataset.GetGeometry(info.ModelID) as GeoAnySurface;
                     iRet = 0;
-                    // The progress value stays at 1 of set.Num for every item, so the bar does not
-                    // advance per surface.
-                    xpg.SetProgress("细分面", "进行中，请耐心等待...", 1, set.Num);
+                    // The progress value follows the loop index, so the bar advances per surface.
+                    xpg.SetProgress("细分面", "进行中，请耐心等待...", i + 1, set.Num);
                     // A return of zero or below counts as failure; that surface is skipped and no
                     // history entry is added for it.
                     iRet = GeoMode.MidPointSubdivision(ref geometry);
                     if (iRet <= 0)
                     {
-                        xpg.SetProgress("细分面失败", "进行中，请耐心等待...", 1, set.Num);
+                        xpg.SetProgress("细分面失败", "进行中，请耐心等待...", i + 1, set.Num);
                         continue; 
                     }
 
@@ -331,6 +335,9 @@ namespace RalteTec.G3DEditTools.Plugin
              
 
             }
+            }
+            finally
+            {
             if (xpg != null)
             {
                 xpg.close();
@@ -338,6 +345,7 @@ namespace RalteTec.G3DEditTools.Plugin
             } 
             // History is closed even if every item was skipped, giving an empty step.
             HistorySingle.End();
+            }
             Ctrl.StopCustomDisplay();
         }
         #endregion
