@@ -328,7 +328,7 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
 
                 Fcls = Ctrl.GetScene(item.Info.SddEntity).GetLayerEx((int)item.Info.LayerIndex).GetData() as SFeatureCls;
-                if (Fcls.GeomType == GeomType.TYP_SURFACE || Fcls.GeomType == GeomType.TYP_ANYSURFACE)
+                if (Fcls != null && (Fcls.GeomType == GeomType.TYP_SURFACE || Fcls.GeomType == GeomType.TYP_ANYSURFACE))
                 {
                     iCnt++;
                     break;
