@@ -479,7 +479,11 @@ namespace RalteTec.G3DEditTools.Plugin
             #region -build entity
             GeoAnyEntity pEntity = new GeoAnyEntity();
             if (TraitModel.GeoMode.SurfaceToEntity(suflist.ToArray(), ref pEntity) <= 0)
+            {
+                saveCls.Close();
+                saveCls.Dispose();
                 return;
+            }
             int iNum = pEntity.GetSurfaceNum();
             #endregion
 
@@ -492,9 +496,18 @@ namespace RalteTec.G3DEditTools.Plugin
 
 
             if (!saveCls.HasOpen())
+            {
+                saveCls.Dispose();
                 return;
+            }
 
             long oid = saveCls.Append(pEntity, rcd, ginfo);
+            if (oid <= 0)
+            {
+                saveCls.Close();
+                saveCls.Dispose();
+                return;
+            }
             int iLayer = saveLayer.GetLayerRenderIndex();
             // Notifies the scene of the appended object so it is displayed without reloading the
             // layer.
