@@ -170,6 +170,7 @@ namespace RalteTec.G3DEditTools.Plugin
             int nLayerIndex = 0;
             int nScenceNum = Ctrl.GetSceneNum();
             Scene scence = null;
+            Scene lastScene = null;
             G3DLayer layer = null;
             for (int num = 0; num < nScenceNum; num++)
             {
@@ -178,6 +179,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 {
                     continue;
                 }
+                lastScene = scence;
                 for (nLayerIndex = 0; nLayerIndex < scence.LayerCount; nLayerIndex++)
                 {
                     layer = scence.GetLayer(nLayerIndex);
@@ -196,6 +198,11 @@ namespace RalteTec.G3DEditTools.Plugin
                     }
                 }
             }
+            scence = lastScene;
+            if (scence == null)
+            {
+                return null;
+            }
             MdlLayer = new ModelLayer();
             if (null != scale)
             {
@@ -203,8 +210,8 @@ namespace RalteTec.G3DEditTools.Plugin
             }
             MdlLayer.Name = Name;
             MdlLayer.AttachData(TempCls);
-            // The new layer is appended to the last scene reached by the loop. If the control has
-            // no scenes, or the last scene is null, scence is null here.
+            // The new layer is appended to the last non-null scene reached by the loop. If the
+            // control has no such scene, no layer is created.
             scence.Append(MdlLayer);
             Ctrl.UpdateScene(scence, MdlLayer.GetLayerRenderIndex(), LayerOperType.EAdd);
             return MdlLayer;
