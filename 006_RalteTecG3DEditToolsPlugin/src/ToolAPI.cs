@@ -537,6 +537,11 @@ namespace RalteTec.G3DEditTools.Plugin
                     query.Dispose();
                     query = null;
                 }
+                if (rs != null)
+                {
+                    rs.Dispose();
+                    rs = null;
+                }
                 return -2;
             }
             if (allDots == null)
@@ -578,6 +583,8 @@ namespace RalteTec.G3DEditTools.Plugin
                     cnt += p1.Count;
                 }
             } while (rs.MoveNext());
+            rs.Dispose();
+            rs = null;
             if (query != null)
             {
                 query.Dispose();
@@ -619,6 +626,11 @@ namespace RalteTec.G3DEditTools.Plugin
                     query.Dispose();
                     query = null;
                 }
+                if (rs != null)
+                {
+                    rs.Dispose();
+                    rs = null;
+                }
                 return -2;
             }
             if (allLins == null)
@@ -659,6 +671,8 @@ namespace RalteTec.G3DEditTools.Plugin
                     }
                 }
             } while (rs.MoveNext());
+            rs.Dispose();
+            rs = null;
             if (query != null)
             {
                 query.Dispose();
@@ -698,6 +712,11 @@ namespace RalteTec.G3DEditTools.Plugin
                 {
                     query.Dispose();
                     query = null;
+                }
+                if (rs != null)
+                {
+                    rs.Dispose();
+                    rs = null;
                 }
                 return -2;
             }
@@ -739,6 +758,8 @@ namespace RalteTec.G3DEditTools.Plugin
                     }
                 }
             } while (rs.MoveNext());
+            rs.Dispose();
+            rs = null;
             if (query != null)
             {
                 query.Dispose();
@@ -780,6 +801,11 @@ namespace RalteTec.G3DEditTools.Plugin
                     query.Dispose();
                     query = null;
                 }
+                if (rs != null)
+                {
+                    rs.Dispose();
+                    rs = null;
+                }
                 return -2;
             }
             if (allDots == null)
@@ -810,6 +836,8 @@ namespace RalteTec.G3DEditTools.Plugin
                     cnt += surfacem.GetPointNum();
                 }
             } while (rs.MoveNext());
+            rs.Dispose();
+            rs = null;
             if (query != null)
             {
                 query.Dispose();
