@@ -166,6 +166,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 layer = Ctrl.GetScene(item.SddEntity).GetLayerEx((int)item.LayerIndex);
                 // 判断选中的对象是不是矢量数据!
                 cls = layer.GetData() as SFeatureCls;
+                if (cls == null) { continue; }
                 GeometryType type = cls.GetGeometryType(item.ModelID);
                 if (type == GeometryType.ANYSURFACE)// 过滤条件!
                 {
