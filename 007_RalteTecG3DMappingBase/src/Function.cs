@@ -139,6 +139,10 @@ namespace RalteTec.G3DMappingBase
 
                 // 组合图层
                 IXClsInfo xclsInfo = gdb.GetXclsInfo(XClsType.CompLayer, geoID);
+                if (null == xclsInfo)
+                {
+                    return;
+                }
 
                 // Composite-layer URLs take the form "<database URL>/ds/<class name>", the same
                 // form that GetURLByXclsID builds.
@@ -405,8 +409,10 @@ namespace RalteTec.G3DMappingBase
                             continue;
                         }
 
-                        // Sub-layer URLs are not null-checked, so a sub-layer with no URL throws
-                        // NullReferenceException.
+                        // Sub-layers with no URL are skipped.
+                        if (null == subLayer.m_layerURL)
+                            continue;
+
                         if (subLayer.m_layerURL.ToUpper().Equals(layerURL.ToUpper()))
                             return true;
 
