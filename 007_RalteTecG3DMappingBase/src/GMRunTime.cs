@@ -248,11 +248,11 @@ namespace RalteTec.G3DMappingBase
                         }
                     }
 
-                    // A match inside a complex layer is not returned at once. It only stops the
-                    // complex loop, and the sub-group loop below can still overwrite retLayer.
+                    // A match inside a complex layer is returned at once, before the sub-group
+                    // loop below.
                     if (retLayer != null)
                     {
-                        break;
+                        return retLayer;
                     }
                }
                for (int j = 0; j < group.GetGroupLayerCount(); j++)
@@ -594,7 +594,13 @@ namespace RalteTec.G3DMappingBase
                     gDataBase = null;
                 }
                 else
+                {
+                    geoObj.Close();
+                    geoObj.Dispose();
+                    gDataBase.Close();
+                    gDataBase.Dispose();
                     return 0;
+                }
             }
             return 1;
 
@@ -621,9 +627,13 @@ namespace RalteTec.G3DMappingBase
             {
                 GeoObjCls geoObj = new GeoObjCls();
                 geoObj.ConnectGDB(tree.m_gdb);
-                // On this failure path geoObj is returned without Close or Dispose.
+                // On this failure path geoObj is closed and disposed before returning.
                 if (geoObj.Open(geoID) <= 0)
+                {
+                    geoObj.Close();
+                    geoObj.Dispose();
                     return -2;
+                }
                 tree.AddModel(geoObj, isVisible);
                 CtrlType cType = CtrlType.GMW_ALL;
                 cType = GetCtrlByGeoType(geoObj.GetGeoType());
@@ -673,14 +683,21 @@ namespace RalteTec.G3DMappingBase
                     string filePath = strURL.Substring(0, pos);
                     string dsName = strURL.Substring(pos + 4);
                     DataBase db = DataBase.OpenByURL(filePath);
+                    if (db == null)
+                    {
+                        c.Dispose();
+                        return -1;
+                    }
                     tree.m_gdb = db;
-                    // db from OpenByURL is used without a null check, and db is never closed here.
+                    // db is closed here once the model has been added.
                     int gobjectID = (int)db.XClsIsExist(XClsType.eGeoDataSetCls, dsName);
                     if (gobjectID > 0)
                         ret = AddModel(hook, gobjectID, isVisible);
                     else
                         ret = -1;
                     tree.m_gdb = tmpGdb;
+                    db.Close();
+                    db.Dispose();
                 }
                 else
                     ret = -2;
@@ -791,6 +808,8 @@ namespace RalteTec.G3DMappingBase
                 }
                 if (tmpGroup == null)
                     return 0;
+                if (rootGroupNode == null)
+                    return 0;
                 GMSimpleLayer simpLayer = null;
                 short viewtype = 0;
                 IXClsInfo geoObj = null;
@@ -872,7 +891,7 @@ namespace RalteTec.G3DMappingBase
                         simpLayer.m_layerState = LayerState.LS_Visable;
                     else
                         simpLayer.m_layerState = LayerState.LS_Unvisable;
-                    // rootGroupNode is used without a null check. It is set only from a
+                    // rootGroupNode is checked before any layer is appended. It is set only from a
                     // single-root tree or when a new map-layers group is created.
                     DevExpress.XtraTreeList.Nodes.TreeListNode childNode = treeview.AppendNode(new object[] { simpLayer.m_name }, rootGroupNode.Id, 0, 0, 0);
                     childNode.Tag = simpLayer;
