@@ -57,8 +57,8 @@ namespace RalteTec.G3DMappingBase
         public XtraModelTreeControl(IApplication hook)
         {
             // This is one flag for the whole control, not one per server. After any remote server
-            // logs in, every later remote server connects with its own stored user and password
-            // and shows no login dialog.
+            // logs in, a later remote server with a stored user connects silently with it, and
+            // one without a stored user still shows the login dialog.
             hasConnect = false;
             this.InitializeComponent();
 
@@ -471,9 +471,9 @@ namespace RalteTec.G3DMappingBase
                 tempSer.Connect("RalteTecLocal", "", "");
             else
             {
-                // The login dialog appears only while no remote login has succeeded yet in this
-                // control.
-                if (hasConnect == false)
+                // The login dialog appears while no remote login has succeeded yet in this
+                // control, or when this server has no stored user.
+                if (hasConnect == false || string.IsNullOrEmpty(serverInfo.m_strUser))
                 {
                     XtraFormConnect conn = new XtraFormConnect();
                     conn.Text = "连接到" + serverInfo.m_name;
@@ -497,8 +497,8 @@ namespace RalteTec.G3DMappingBase
                         else
                         {
                             MessageBox.Show("用户名或者密码错误");
-                            // After a failed login the stored credentials are cleared, so later
-                            // silent reconnects of this server use empty strings.
+                            // After a failed login the stored credentials are cleared, so the
+                            // next open of this server shows the login dialog again.
                             serverInfo.m_strUser = "";
                             serverInfo.m_strPassword = "";
                         }
@@ -763,6 +763,8 @@ namespace RalteTec.G3DMappingBase
                 else
                 {
                     pInfo = db.GetXclsInfo(XClsType.FeatureLinkClass, geoObjID);
+                    if (pInfo == null)
+                        return;
                     url += "/ds/";
                     url += pInfo.Name;
                     GMComplexLayer compLayer = new GMComplexLayer(geoCls.GetGeoType());
@@ -820,11 +822,15 @@ namespace RalteTec.G3DMappingBase
             if (fcCls.Open(simpleLayer.m_name))
             {
                 type = fcCls.GeomType;
+                fcCls.Close();
             }
             else if (anCls.Open(simpleLayer.m_name))
             {
                 type = GeoObjects.GeomType.GeomAnno;
+                anCls.Close();
             }
+            fcCls.Dispose();
+            anCls.Dispose();
             switch (type)
             {
                 case GeoObjects.GeomType.GeomPoint:
@@ -947,6 +953,7 @@ namespace RalteTec.G3DMappingBase
             // The children are cleared first, so the duplicate-name check in InitServerNode finds
             // nothing and all databases are rebuilt.
             m_ListNode.Nodes.Clear();
+            (m_ListNode.Tag as GMServer).m_GeoGroupsList.Clear();
             InitServerNode(m_ListNode);
         
 
@@ -968,12 +975,13 @@ namespace RalteTec.G3DMappingBase
             // The database is reopened by its name as shown in the tree.
             dbTemp = tempSer.OpenGDB(databaseName);
            
-            if (dbTemp.HasOpened)
+            if (dbTemp != null && dbTemp.HasOpened)
             {
                 // Only the group and layer nodes are rebuilt. The database node itself and its
                 // GMGroups tag stay.
                 m_ListNode.Nodes.Clear();
                 InitGDBNode(m_ListNode, treeList1, dbTemp);
+                dbTemp.Close();
             }
         
         }
@@ -1008,7 +1016,7 @@ namespace RalteTec.G3DMappingBase
             }
             //2、打开数据库节点
             dbTemp = tempSer.OpenGDB(dbName);
-            if (dbTemp.HasOpened)
+            if (dbTemp != null && dbTemp.HasOpened)
             {
                 //3、如果当前数据库已经打开
                 int geoobjid = -1;//地质对象编号
@@ -1036,6 +1044,7 @@ namespace RalteTec.G3DMappingBase
                             MessageBox.Show("删除数据失败");
                             // On failure the method returns before the node is removed, so the
                             // tree still shows the layer.
+                            ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                             return;
                         }
                     }
@@ -1049,6 +1058,7 @@ namespace RalteTec.G3DMappingBase
                         else
                         {
                             MessageBox.Show("删除数据失败");
+                            ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                             return;
                         }
                     }
@@ -1077,6 +1087,7 @@ namespace RalteTec.G3DMappingBase
                                 // A child that fails to delete stops the whole operation. Children
                                 // deleted before it stay deleted, while the complex layer and its
                                 // tree node remain.
+                                ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                                 return;
                             }
                         }
@@ -1091,6 +1102,7 @@ namespace RalteTec.G3DMappingBase
                             {
                                 MessageBox.Show("删除数据失败");
                                 currentNode = currentNode.NextNode;
+                                ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                                 return;
                             }
                         }
@@ -1109,7 +1121,7 @@ namespace RalteTec.G3DMappingBase
                     {
                         for (int i = 0; i < tempList.Count; i++)
                         {
-                            ObjectCls.Remove(dbTemp, tempList[i]);
+                            RalteTec.GeoDataBase.RelationCls.Remove(dbTemp,(object)tempList[i]);
                         }
                     }
                     //删除子集里面的对象类
@@ -1119,7 +1131,7 @@ namespace RalteTec.G3DMappingBase
                     {
                         for (int i = 0; i < listTempObjClsID.Count; i++)
                         {
-                            RalteTec.GeoDataBase.RelationCls.Remove(dbTemp,(object)listTempObjClsID[i]);
+                            ObjectCls.Remove(dbTemp, listTempObjClsID[i]);
                         }
                     }
                     //删除要素链类里面的网类
@@ -1142,6 +1154,7 @@ namespace RalteTec.G3DMappingBase
                     else
                     {
                         MessageBox.Show("删除数据集失败");
+                        ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                         return;
                     }
                 }
@@ -1150,7 +1163,7 @@ namespace RalteTec.G3DMappingBase
                 treeList1.Nodes.Remove(m_ListNode);
                 sfclsTemp.Dispose();
                 anclsTemp.Dispose();
-                // The database is closed only on this success path.
+                // The database is closed here on success and before each early return.
                 dbTemp.Close();
             }
         
@@ -1214,7 +1227,7 @@ namespace RalteTec.G3DMappingBase
                 }
                 //2、打开数据库节点
                 dbTemp = tempSer.OpenGDB(dbName);
-                if (dbTemp.HasOpened)
+                if (dbTemp != null && dbTemp.HasOpened)
                 {
                     //3、如果当前数据库已经打开
                     int geoobjid = -1;//地质对象编号
@@ -1237,6 +1250,7 @@ namespace RalteTec.G3DMappingBase
                                 MessageBox.Show("删除数据失败");
                                 // A failed simple layer stops the whole batch. Layers earlier in
                                 // the list stay deleted, and the rest are left untouched.
+                                ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                                 return;
                             }
                         }
@@ -1250,6 +1264,7 @@ namespace RalteTec.G3DMappingBase
                             else
                             {
                                 MessageBox.Show("删除数据失败");
+                                ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                                 return;
                             }
                         }
@@ -1305,7 +1320,7 @@ namespace RalteTec.G3DMappingBase
                         {
                             for (int j = 0; j < tempList.Count; j++)
                             {
-                                ObjectCls.Remove(dbTemp, tempList[j]);
+                                RalteTec.GeoDataBase.RelationCls.Remove(dbTemp, (object)tempList[j]);
                             }
                         }
                         //删除子集里面的对象类
@@ -1315,7 +1330,7 @@ namespace RalteTec.G3DMappingBase
                         {
                             for (int j = 0; j < listTempObjClsID.Count; j++)
                             {
-                                RalteTec.GeoDataBase.RelationCls.Remove(dbTemp, (object)listTempObjClsID[j]);
+                                ObjectCls.Remove(dbTemp, listTempObjClsID[j]);
                             }
                         }
                         //删除要素链类里面的网类
@@ -1338,6 +1353,7 @@ namespace RalteTec.G3DMappingBase
                             MessageBox.Show("删除数据集失败");
                             // A failed dataset removal stops the batch and leaves its node in the
                             // tree.
+                            ReleaseGDB(sfclsTemp, anclsTemp, dbTemp);
                             return;
                         }
                     }
@@ -1350,6 +1366,13 @@ namespace RalteTec.G3DMappingBase
                 }
             }
 
+        }
+
+        private void ReleaseGDB(SFeatureCls sfcls, RalteTec.GeoDataBase.AnnotationCls ancls, DataBase db)
+        {
+            sfcls.Dispose();
+            ancls.Dispose();
+            db.Close();
         }
 
         private void barButtonItemAddGDB_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -1382,6 +1405,7 @@ namespace RalteTec.G3DMappingBase
             }
              // The server's children are rebuilt so the attached databases show up.
              m_ListNode.Nodes.Clear();
+             (m_ListNode.Tag as GMServer).m_GeoGroupsList.Clear();
              InitServerNode(m_ListNode);
         }
 
@@ -1389,9 +1413,10 @@ namespace RalteTec.G3DMappingBase
         {
             // This handler is the same as the local refresh but is used for remote servers. It
             // reconnects with the stored credentials, or shows the login dialog if no remote login
-            // has succeeded yet.
+            // has succeeded yet or this server has no stored user.
             if (m_ListNode == null) return;
             m_ListNode.Nodes.Clear();
+            (m_ListNode.Tag as GMServer).m_GeoGroupsList.Clear();
             InitServerNode(m_ListNode);
         }
 
