@@ -61,15 +61,16 @@ namespace GMPrjPlugin
             XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.GMW_WORKSPACE) as XtraEditTreeControl;
             if (clttree.m_isNewDoc)
             {
-                // The result of the save prompt is not checked, so the create dialog opens
-                // whatever the user picks.
+                // Cancelling the save prompt abandons the create command.
                 XtraFormIsSave isSave = new XtraFormIsSave(hk);
-                isSave.ShowDialog();
+                if (isSave.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+                    return;
             }
             FormGMPCreate fGMPC = new FormGMPCreate(hk);
-            fGMPC.ShowDialog();
+            if (fGMPC.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+                return;
             
-            // Listeners hear about the new project even if the create dialog was cancelled.
+            // Listeners hear about the new project once the create dialog was not cancelled.
             EventContents.GMPCreated(null);
         }
 
