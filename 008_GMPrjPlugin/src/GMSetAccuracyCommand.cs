@@ -59,8 +59,10 @@ namespace GMPrjPlugin
         public void OnClick()
         {
             // The dialog gets no host, so it works without the current project.
-            XtraFormAccuracy xtraFormPrjPath = new XtraFormAccuracy();
-            xtraFormPrjPath.ShowDialog();
+            using (XtraFormAccuracy xtraFormPrjPath = new XtraFormAccuracy())
+            {
+                xtraFormPrjPath.ShowDialog();
+            }
         }
 
 
