@@ -59,8 +59,10 @@ namespace GMPrjPlugin
         public void OnClick()
         {
             // The dialog gets no host, so it works without the current project.
-            XtraFormDepth xtraFormPrjPath = new XtraFormDepth();
-            xtraFormPrjPath.ShowDialog();
+            using (XtraFormDepth xtraFormPrjPath = new XtraFormDepth())
+            {
+                xtraFormPrjPath.ShowDialog();
+            }
         }
 
 
