@@ -59,8 +59,10 @@ namespace GMPrjPlugin
         public void OnClick()
         {
             // The dialog gets no host, so it works without the current project.
-            XtraFormDrillCfg xtraFormDrillCfg = new XtraFormDrillCfg();
-            xtraFormDrillCfg.ShowDialog();
+            using (XtraFormDrillCfg xtraFormDrillCfg = new XtraFormDrillCfg())
+            {
+                xtraFormDrillCfg.ShowDialog();
+            }
         }
 
 
