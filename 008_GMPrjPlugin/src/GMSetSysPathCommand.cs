@@ -59,8 +59,10 @@ namespace GMPrjPlugin
         public void OnClick()
         {
             // The dialog gets no host, so it works without the current project.
-            XtraFormPrjPath xtraFormPrjPath = new XtraFormPrjPath();
-            xtraFormPrjPath.ShowDialog();
+            using (XtraFormPrjPath xtraFormPrjPath = new XtraFormPrjPath())
+            {
+                xtraFormPrjPath.ShowDialog();
+            }
         }
 
 
