@@ -226,6 +226,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     if (ptSFCls.Create(ptSFClsName, GeomType.arcGeoPolygon,
                          dsID, 0, null) <= 0)
                     {
+                        sfAAAA.Close();
+                        sfAAAA.Dispose();
                         return null;
                     }
                 }
@@ -240,6 +242,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     }
                     else
                     {
+                        sfAAAA.Close();
+                        sfAAAA.Dispose();
                         return null;
                     }
                 }
@@ -257,11 +261,24 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 bool bstst = topoSFCls.LinArc2Reg(sfAAAA);
                 if (!bstst)
                 {
+                    topoSFCls.Close();
+                    topoSFCls.Dispose();
+                    ptSFCls.Close();
+                    sfAAAA.Close();
+                    sfAAAA.Dispose();
                     return null;
                 }
 
                 RecordSet recSet =ptSFCls.Select(null);
-                if (null == recSet) return null;
+                if (null == recSet)
+                {
+                    topoSFCls.Close();
+                    topoSFCls.Dispose();
+                    ptSFCls.Close();
+                    sfAAAA.Close();
+                    sfAAAA.Dispose();
+                    return null;
+                }
                 if (recSet.MoveFirst())
                 {
                     do
@@ -276,20 +293,24 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
                 if (addTolayer && null != app)
                 {
-                    // The layer is added to the tree before it is closed and removed below.
+                    // The layer is added to the tree and kept after it is closed below.
                     GMRunTime.AddCommonData(app, ptSFCls.URL,(short)2, true, CtrlType.GMW_BASECTRL,1,1,1);
                 }
 
                 //释放记录集
                 recSet.Detach();
                 recSet.Dispose();
+                topoSFCls.Close();
+                topoSFCls.Dispose();
 
                 DataBase db1 = ptSFCls.GDataBase;
                 int pt = ptSFCls.ClsID;
                 ptSFCls.Close();
                 // Polygons have already been copied into the result collection, so the region
-                // layer is removed as temporary data.
-                bool bstt =SFeatureCls.Remove(db1,pt);
+                // layer is removed as temporary data unless it was added to the tree.
+                bool bstt = false;
+                if (!(addTolayer && null != app))
+                    bstt =SFeatureCls.Remove(db1,pt);
 
                 sfAAAA.Close();
                 sfAAAA.Dispose();
@@ -565,15 +586,20 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 //构造 平面布置图层（区分图）
                 GeoPolygons poys = new GeoPolygons();
                 List<long> regIDs = new List<long>();
-                BuildUntilCellsPolygon(sfclsCrack, ref poys,ref regIDs);
-                //获得位于多边形范围内的对象
-                List<Dots> dots = new List<Dots>();
-                // Only the first region is used for the line and borehole queries.
-                GetModeVarLine(poys[0], sfclsCrack, ref dots);
+                if (BuildUntilCellsPolygon(sfclsCrack, ref poys,ref regIDs) > 0 && poys.Count > 0)
+                {
+                    //获得位于多边形范围内的对象
+                    List<Dots> dots = new List<Dots>();
+                    // Only the first region is used for the line and borehole queries.
+                    GetModeVarLine(poys[0], sfclsCrack, ref dots);
 
-                List<long> ids = new List<long>();
-                //统计平面布置中的钻孔数据
-                GetSectionUntilCells(section, poys[0], ref ids);
+                    List<long> ids = new List<long>();
+                    //统计平面布置中的钻孔数据
+                    GetSectionUntilCells(section, poys[0], ref ids);
+                }
+
+                sfclsCrack.Close();
+                sfclsCrack.Dispose();
 
 
             }
@@ -638,6 +664,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             chopt.DelShortArc = true;
             chopt.RepeatArc = true;
             operTopo.TopoCheck(sfcls, null, -1, chopt, out topoErrorInfos);
+            operTopo.Dispose();
 
             // Any single reported error of the checked kinds makes the layer count as faulty.
             if (topoErrorInfos.Count >= 1)
@@ -709,6 +736,10 @@ namespace RalteTec.G3DSectionEdit.Plugin
             bool bstst = ts.LinArc2Reg(sfclsCrack);
             if (!bstst)
             {
+                ts.Close();
+                ts.Dispose();
+                sfclsPM.Close();
+                SFeatureCls.Remove(db, rid);
                 return 0;
             }
             //创建查询对象
@@ -721,6 +752,10 @@ namespace RalteTec.G3DSectionEdit.Plugin
             RecordSet recSetUtilCells = sfclsPM.Select(query);
             if (null == recSetUtilCells)
             {
+                ts.Close();
+                ts.Dispose();
+                sfclsPM.Close();
+                SFeatureCls.Remove(db, rid);
                 return 0;
             }
             if (recSetUtilCells.MoveFirst())
@@ -736,6 +771,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 } while (recSetUtilCells.MoveNext());
             }
 
+            ts.Close();
+            ts.Dispose();
             sfclsPM.Close();
             recSetUtilCells.Detach();
             recSetUtilCells.Dispose();
