@@ -389,6 +389,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int ret1 = ComFunClass.ImportSection(fClsCtr1, para1, data1.mapID, 2);
             if (ret1 < 1)
             {
+                fClsCtr1.Close();
+                fClsCtr1.Dispose();
                 return 0;
             }
             else
@@ -487,14 +489,14 @@ namespace RalteTec.G3DSectionEdit.Plugin
             }
             Model model = new Model();
             model = model.FromGeometry(suf);
-            SurfaceInfo pInfo = new SurfaceInfo();
-            pInfo.FillColor = 3;
-            pInfo.TransparentColor = 0;
-            model.SetSurfaceInfo(pInfo);
             if (model == null)
             {
                 return;
             }
+            SurfaceInfo pInfo = new SurfaceInfo();
+            pInfo.FillColor = 3;
+            pInfo.TransparentColor = 0;
+            model.SetSurfaceInfo(pInfo);
             
             //添加到图层
             //如果存在，删除现有的平面
@@ -721,10 +723,18 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 }
             }
 
-            // A failed hole closes all four dummy classes before returning. The temporary data is
-            // left as it is.
+            // A failed hole clears the hole points and closes all four dummy classes before
+            // returning. Other temporary data is left as it is.
             if (retBH <= 0)
             {
+                if (this.DummyPmLine != null)
+                {
+                    this.DummyPmLine.Clear();
+                }
+                if (this.BHList != null)
+                {
+                    this.BHList.Clear();
+                }
                 this.DummyStratumReg.Close();
                 this.DummyStratumLine.Close();
                 this.DummyZKCenter.Close();
@@ -1025,6 +1035,14 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 this.DummyStratumLine.Close();
                 this.DummyZKCenter.Close();
                 this.DummySectionLine.Close();
+                if (this.DummyPmLine != null)
+                {
+                    this.DummyPmLine.Clear();
+                }
+                if (this.BHList != null)
+                {
+                    this.BHList.Clear();
+                }
                 return -1;
 
             }
@@ -1447,7 +1465,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             {
                 ret = this.pickSfcls.Close();
                 String sName = gdb.Name;
-                sName.ToUpper();
+                sName = sName.ToUpper();
                 ret = SFeatureCls.Remove(gdb, (Int32)dsID);
                 if (sName == "TEMPGDB" && gdb != null)
                 {
@@ -1459,13 +1477,14 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 ret = this.pickModeLayer.DetachData();
                 ret = this.pickSfcls.Close();
                 String sName = gdb.Name;
-                sName.ToUpper();
+                sName = sName.ToUpper();
                 ret = SFeatureCls.Remove(gdb, (Int32)dsID);
                 if (sName == "TEMPGDB" && gdb != null)
                 {
                     ret = DataBase.FreeTempDB(gdb);
                 }
             }
+            this.pickSfcls = null;
         }
 
         /// <summary>
@@ -1710,12 +1729,12 @@ namespace RalteTec.G3DSectionEdit.Plugin
             Rect3D rctTmp = this.GetRange3D(true);
             this.modeRangeSurface = suf;
             // rctTmp comes from GetRange3D, which can be null when there is no active layer.
-            if(rct.ZMin>rctTmp.ZMin)
+            if(rctTmp != null && rct.ZMin>rctTmp.ZMin)
             {
                 rct.ZMin = rctTmp.ZMin;                
             }
 
-            if(rct.ZMax<rctTmp.ZMax)
+            if(rctTmp != null && rct.ZMax<rctTmp.ZMax)
             {
                 rct.ZMax = rctTmp.ZMax;
             }
@@ -2443,7 +2462,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             {
                 return null;
             }
-            if (ComFunClass.isSameDot(dots.GetItem(0), dots.GetItem(num - 1), 1e-3))
+            if (!ComFunClass.isSameDot(dots.GetItem(0), dots.GetItem(num - 1), 1e-3))
             {
                 dots.Append( dots.GetItem(0));
             }
@@ -3287,9 +3306,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     }
                     oids.Add((int)set.CurrentID);
                 } while (set.MoveNext());
-                set.Detach();
-                set.Dispose();
             }
+            set.Detach();
+            set.Dispose();
             if (oids.Count == 0)
             {
                 return;
@@ -3586,10 +3605,13 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 {
                     lineStrList = new List<string>();
                 }
-                string tmp = assLineURL.ToLower();
-                if (!lineStrList.Contains(tmp))
+                if (url != null)
                 {
-                    lineStrList.Add(tmp);
+                    string tmp = url.ToLower();
+                    if (!lineStrList.Contains(tmp))
+                    {
+                        lineStrList.Add(tmp);
+                    }
                 }
                 if (url != null && ret == 1)
                 {
@@ -4484,9 +4506,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     {
                         surfacesStrList = new List<string>();
                     }
-                    // url is used here even when GetStratSurfaceUrl returned null.
-                    string tmp = url.ToLower();
-                    if (!surfacesStrList.Contains(tmp))
+                    // url is recorded only when GetStratSurfaceUrl returned one.
+                    string tmp = url != null ? url.ToLower() : null;
+                    if (tmp != null && !surfacesStrList.Contains(tmp))
                     {
                         surfacesStrList.Add(tmp);
                     }
