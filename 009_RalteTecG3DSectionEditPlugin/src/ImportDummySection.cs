@@ -192,6 +192,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
                     if (nFlagSta < 1)
                     {
+                        sFeatureCls_g3dSection3D.Close();
                         return;
                     }
 
@@ -253,9 +254,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     bool rs = sFeatureCls_t3dSec3D.Close();
                     sFeatureCls_t3dSec3D.Dispose();
                     sFeatureCls_t3dSec3D = null;
-                    // If the open above failed, db stays null and clsID stays 0 when passed to
-                    // Remove.
-                    rs = RalteTec.GeoDataBase.SFeatureCls.Remove(db, clsID);
+                    // If the open above failed, db stays null and nothing is removed.
+                    if (db != null)
+                        rs = RalteTec.GeoDataBase.SFeatureCls.Remove(db, clsID);
                     dummySectionData.temSectionURL = "";
                 }
                 #endregion
