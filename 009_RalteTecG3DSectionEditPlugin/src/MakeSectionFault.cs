@@ -93,6 +93,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             // Without a target layer the tool is never installed, and DoAdd does nothing.
             if (addLayer == null)
             {
+                control.PostRefresh -= control_PostRefresh;
                 return;
             }
             //设置当前状态
@@ -186,12 +187,14 @@ namespace RalteTec.G3DSectionEdit.Plugin
             List<long> reselem = CalSelRegElem(resultlin, anyLine);
             if (reselem.Count < 1)
             {
+                resultlin.Close();
                 return;
             }
             // A direction of 0 only comes from a null line; the edit is skipped.
             short fdType=(short)ClacFDirType(anyLine);
             if (fdType == 0)
             {
+                resultlin.Close();
                 return;
             }
 
@@ -209,13 +212,22 @@ namespace RalteTec.G3DSectionEdit.Plugin
             // attributes.
             int pntclsid = pntgeocls.Create(pntclsname, GeomType.Pnt, 0, 1, resultlin.Fields);
             // The creation checks run after both classes are created; on a failed return, any
-            // class that was created is not removed.
+            // class that was created is removed.
             if (lineclsid <= 0)
             {
+                if (pntclsid > 0)
+                {
+                    pntgeocls.Close();
+                    SFeatureCls.Remove(db, pntclsid);
+                }
+                resultlin.Close();
                 return;
             }
             if (pntclsid <= 0)
             {
+                lingeocls.Close();
+                SFeatureCls.Remove(db, lineclsid);
+                resultlin.Close();
                 return;
             }
 
@@ -310,6 +322,13 @@ namespace RalteTec.G3DSectionEdit.Plugin
             // layer is emptied; failing here returns before the layer is cleared.
             if (!topolabel.CreateLabelCls(resultlin, null, pntgeocls))
             {
+                topolabel.Dispose();
+                lingeocls.Close();
+                pntgeocls.Close();
+                SFeatureCls.Remove(db, lineclsid);
+                SFeatureCls.Remove(db, pntclsid);
+                resultlin.Close();
+                topSfcls.Close();
                 return;
             }
             // Region geometry is emptied and rebuilt from the line class; the attributes survive
@@ -842,6 +861,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 Line.Clear();
                 control.Refresh();
                 //转换为普通光标
+                control.PostRefresh -= control_PostRefresh;
                 control.SetBasTool(null);
                 return 0;
             }
@@ -869,6 +889,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     Line.Clear();
                     control.Refresh();
                     //转换为普通光标控件
+                    control.PostRefresh -= control_PostRefresh;
                     control.SetBasTool(null);
                     return 0;
                 }
@@ -879,6 +900,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 Line.Clear();
                 control.Refresh();
                 //转换为普通光标控件
+                control.PostRefresh -= control_PostRefresh;
                 control.SetBasTool(null);
             }
             return base.OnMouseUp(sender, e);
