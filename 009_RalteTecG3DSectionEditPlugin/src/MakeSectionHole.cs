@@ -169,11 +169,11 @@ namespace RalteTec.G3DSectionEdit.Plugin
                         // also recoloured.
                         if ((q.XMax <= rect.XMax + 0.0001) && (q.XMin >= rect.XMin - 0.0001) && (q.YMax <= rect.YMax + 0.0001) && (q.YMin >= rect.YMin - 0.0001))
                         {
-                            // The same RegInfo object from GetInfo is changed on every pass. Once
-                            // one piece is recoloured, later pieces of the same region, including
-                            // those in the else branch, get the shifted colour, and a second
-                            // inside piece is shifted again.
+                            // The same RegInfo object from GetInfo is used on every pass; its fill
+                            // colour is put back after the update, so every piece starts from the
+                            // source colour.
                             pRegInfo = gInfo as RegInfo;
+                            var srcFillClr = pRegInfo.FillClr;
 
                             // Hole pieces get the source fill colour shifted by 2. When the result
                             // is 8 or 9 it is shifted by 2 more, so for example 6 becomes 10 and 7
@@ -186,6 +186,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                             }
 
                             sfCls.UpdateInfo(newID, pRegInfo);
+                            pRegInfo.FillClr = srcFillClr;
                         }
                         else
                             sfCls.UpdateInfo(newID, pRegInfo);
