@@ -180,16 +180,16 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     return -1;
             }//if (layer != null)
 
-            if (mdinfo == null || control == null || updateIDs.Count <=0)
+            if (mdinfo == null || control == null)
                 return 0;
 
             long[] reID = new long[updateIDs.Count];
             // Maps each changed 2D ID to its 3D region ID. The undo step is recorded only when
             // every ID maps.
-            int flag1 = TwoThreeDimensionSectAPI.GetUpdateRegID(ref reID, Section2DFcls, updateIDs.ToArray(), updateIDs.Count);
+            int flag1 = updateIDs.Count > 0 ? TwoThreeDimensionSectAPI.GetUpdateRegID(ref reID, Section2DFcls, updateIDs.ToArray(), updateIDs.Count) : -1;
 
             // The regions are snapshotted before the update call, so Undo can restore their state
-            // from before the edit. At most the first two updated regions are recorded.
+            // from before the edit. Every updated region is recorded.
             if (flag1 == updateIDs.Count)
             {
                 Scene sce = control.GetScene(mdinfo.SddEntity);
@@ -200,12 +200,12 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 data11.SetDataType(11);
                 data11.SetOperData(Section3DFcls, (int)reID[0], true);
                 editHistory.Append(data11);
-                if (updateIDs.Count == 2)
+                for (int k = 1; k < updateIDs.Count; k++)
                 {
                     GTDAtomOperData data22 = new GTDAtomOperData(sce);
                     data22.OperType = OperationType.Update;
                     data22.SetDataType(11);
-                    data22.SetOperData(Section3DFcls, (int)reID[1], true);
+                    data22.SetOperData(Section3DFcls, (int)reID[k], true);
                     editHistory.Append(data22);
                 }
             }
@@ -387,6 +387,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 return;
             if (pmLine == null)
                 GetPmLine(zkCenterFcls, layerID);
+            if (pmLine == null || pmLine.Count < 2)
+                return;
 
             double ang = 0;//剖面方向角度
             double x = 0;
@@ -412,10 +414,13 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 return;
             }
 
-            // If the select returns null, this exit leaves _featureCls open.
+            // If the select returns null, the class is closed before leaving.
             RecordSet allRecordSet = _featureCls.Select(null);
             if (allRecordSet == null)
             {
+                _featureCls.Close();
+                _featureCls.Dispose();
+                _featureCls = null;
                 return;
             }
             if (allRecordSet.MoveFirst())
@@ -503,8 +508,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                             lInfo.Y = yy;
                             lInfo.mapLine = pLine;
                             // Each record is placed only by comparing it with the first record's
-                            // X, so the list is not fully sorted. Example: Xs arriving as 50, 80,
-                            // 60 give the order 50, 80, 60.
+                            // X; the list is sorted by X once all records are read.
                             if (pmLine.Count == 0)
                             {
                                 firstX = pLine.GetItem(0).X;
@@ -519,14 +523,17 @@ namespace RalteTec.G3DSectionEdit.Plugin
                             }
                         }//if (rds.Get(out geo, out rd, infoss))
                     } while (rds.MoveNext());
+                    pmLine.Sort((a, b) => a.mapLine.GetItem(0).X.CompareTo(b.mapLine.GetItem(0).X));
                 }//if (rds.MoveFirst())
+                rds.Detach();
+                rds.Dispose();
             }//if (rds != null)
         }
 
         // 计算在两个交线范围内的场景动态旋转坐标
         private void CalcDotInPMLineInfo(Dot dot, ref double ang, ref double x, ref double y)
         {
-            if (pmLine == null || pmLine.Count == 1)
+            if (pmLine == null || pmLine.Count <= 1)
                 return;
 
             List<double> xss = new List<double>();
@@ -539,7 +546,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int index = -2;
             for (int i = 0; i < xss.Count - 1; i++)
             {
-                if (dot.X < xss[i])
+                if (i == 0 && dot.X < xss[i])
                     index = -1;
                 if (dot.X > xss[i] && dot.X < xss[i + 1])
                     index = i;
@@ -754,6 +761,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
                                 control.SetActiveTool(null);
                                 return;
                             }
+                            sfTeamp.Close();
+                            sfTeamp.Dispose();
+                            sfTeamp = null;
                         }//if (sfTeamp.Open(gdbPath))
                         else
                         {
@@ -777,6 +787,11 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 // rect3D is kept for later view jumps.
                 rect3D = Section3DFcls.GetRange3D();
                 // 获取对应剖面的钻孔中心线图层
+                if (zkCenterFcls != null)
+                {
+                    zkCenterFcls.Close();
+                    zkCenterFcls.Dispose();
+                }
                 zkCenterFcls = FindZKCenterFcls(Section3DFcls);
                 if (zkCenterFcls == null)
                 {
@@ -856,8 +871,13 @@ namespace RalteTec.G3DSectionEdit.Plugin
             }
              if (Section3DFcls == null)
                  Section3DFcls = new SFeatureCls();
-            // The result of Open is not checked. Callers only look at Section3DFcls for null.
-            Section3DFcls.Open(layer3d.URL);
+            // A class that cannot be opened is released and left null, since callers only look
+            // at Section3DFcls for null.
+            if (!Section3DFcls.Open(layer3d.URL))
+            {
+                Section3DFcls.Dispose();
+                Section3DFcls = null;
+            }
             return true;
         }
 
@@ -901,6 +921,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             if (zksfCls.Open(url1 + ".wl"))
                 return zksfCls;
 
+            zksfCls.Dispose();
             return null;
         }
 
