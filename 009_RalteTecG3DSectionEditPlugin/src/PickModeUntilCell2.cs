@@ -266,6 +266,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             ActiveLayer = null;
 
             ActiveLayer = GMRunTime.GetActiveLayerByClsGeoType(App, RalteTec.GeoObjects.GeomType.GeoAnySurface);
+            this.dummSectionObj.Dispose();
             this.dummSectionObj = new DummSection(this.App);
 
             this.dummSectionObj.ActiveLayer = ActiveLayer;
