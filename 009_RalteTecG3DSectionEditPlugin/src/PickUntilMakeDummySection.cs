@@ -232,7 +232,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 SFeatureCls m_g3dLayer = new SFeatureCls();
                 // The layer is opened only to read its 3D range, then closed and disposed straight
                 // away, whether or not Open succeeded.
-                if (m_g3dLayer.Open(m_3DGeoLayer.m_g3dLayer.URL))
+                if (m_3DGeoLayer != null && m_g3dLayer.Open(m_3DGeoLayer.m_g3dLayer.URL))
                 {
                     rect3d = m_g3dLayer.GetRange3D();
                 }
