@@ -1332,6 +1332,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 mapCtrl.EditHistory.DeleteDevEnv(vLayer.Handle);
             }
             topo = new TopoSFCls(regCls);
+            allArcIDs = null;
             topo.ReSetConstructTopo();
             // The topology reports each atomic change through this callback, which records it in
             // the map's edit history for undo.
@@ -1725,9 +1726,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 // 推掉旧线
                 DrawLineAndDot(xor0, movingDts, crtIndex, false);
                 movingDts.SetItem(crtIndex, newDot);
-                // Index 0 or the last index sets both end points to the new position, whether or
-                // not the arc is sealed.
-                if (crtIndex == 0 || crtIndex == movingDts.Count - 1)
+                // On a sealed arc, index 0 or the last index sets both end points to the new
+                // position.
+                if (IsSealArc() && (crtIndex == 0 || crtIndex == movingDts.Count - 1))
                 {
                     movingDts.SetItem(0, newDot);
                     movingDts.SetItem(movingDts.Count - 1, newDot);
@@ -2339,6 +2340,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                                                 bChanged = true;
                                                 SparseArc(ir.Radius);
                                             }
+                                            ir.Dispose();
                                             // Reduce commits at once. It writes only if the dialog
                                             // set bChanged.
                                             SaveData(newArcDts);
@@ -2458,6 +2460,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                             xor0.EndNoBlt();
                             OperTransformation.ResumeSourceSRef(transtemp);
 
+                            mds.DotChangedEvent -= new MoveDots.DotChangedHandle(mds_DotChangedEvent);
+                            mds.Dispose();
                             bAccurateInputing = false;
                             SaveData(newArcDts);
                         }
