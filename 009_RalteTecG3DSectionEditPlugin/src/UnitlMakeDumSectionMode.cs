@@ -96,16 +96,15 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     return;
             }
 
-            // Cleanup runs whenever temSectionURL is non-null, including the empty string, so an
-            // earlier cleanup that set it to "" still reaches this block.
-            if (data.temSectionURL != null)
+            // Cleanup runs only when temSectionURL is non-empty, so an earlier cleanup that set it
+            // to "" skips this block.
+            if (!string.IsNullOrEmpty(data.temSectionURL))
             {
                 GMRunTime.DeleteModel(this.app, data.temSectionURL);
                 SFeatureCls cls = new SFeatureCls();
                 int clsID = 0;
                 DataBase gdb = null;
-                // If the class fails to open, gdb stays null and clsID stays 0, and Remove is
-                // still called with those values.
+                // If the class fails to open, gdb stays null and nothing is removed.
                 if (cls.Open(data.temSectionURL))
                 {
                     gdb = cls.GDataBase;
@@ -117,7 +116,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 bool suc = cls.Close();
                 cls.Dispose();
                 cls = null;
-                suc = SFeatureCls.Remove(gdb, clsID);
+                if (gdb != null)
+                    suc = SFeatureCls.Remove(gdb, clsID);
                 data.temSectionURL = "";
             }
 
@@ -177,18 +177,22 @@ namespace RalteTec.G3DSectionEdit.Plugin
                         objCls.ConnectGDB(clsFeature.GDataBase);
                         objCls.Open(clsFeature.ClsID);
                         int geoType = objCls.GetGeoType();
+                        objCls.Close();
+                        objCls.Dispose();
                         if (geoType == (int)SDEGeoDataType.ciSection3DLayer ||
                             geoType == (int)SDEGeoDataType.ciVirtualSection3DDataSet)
                         {
-                            // The class is closed only on this matching path; on the other paths
-                            // clsFeature is not closed here.
+                            // The class is closed here on the matching path; the other paths
+                            // close it after the check.
                             clsFeature.Close();
                             clsFeature.Dispose();
                             clsFeature = null;
                             app.PluginContainer.PluginEnable(this, true);
                             return;
                         }
+                        clsFeature.Close();
                     }
+                    clsFeature.Dispose();
                 }
             }
             app.PluginContainer.PluginEnable(this, false);
