@@ -142,12 +142,14 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     string geoDbURL = gmLayer.m_g3dLayer.URL;
                     RalteTec.GeoDataBase.SFeatureCls selectCls = new RalteTec.GeoDataBase.SFeatureCls();
                     // If the open fails, or the type does not match, control falls through to
-                    // disable. On that path the opened class is not closed here.
+                    // disable. On that path the opened class is closed before leaving this block.
                     if (selectCls.Open(geoDbURL))
                     {
                         geoDb.ConnectGDB(selectCls.GDataBase);
                         geoDb.Open(selectCls.ClsID);
                         int objType = geoDb.GetGeoType();
+                        geoDb.Close();
+                        geoDb.Dispose();
                         //构件属于地质剖面构建
                         if ( objType == 0xBF6 
                             || objType == 0xC2F)
@@ -159,6 +161,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
                              app.PluginContainer.PluginEnable(this, true);
                             return;
                         }
+                        selectCls.Close();
+                        selectCls.Dispose();
+                        selectCls = null;
                     }
 
                     #endregion                   
