@@ -143,6 +143,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                         geoDb.ConnectGDB(selectCls.GDataBase);
                         geoDb.Open(selectCls.ClsID);
                         int objType = geoDb.GetGeoType();
+                        geoDb.Close();
+                        geoDb.Dispose();
                         //构件属于地质剖面构建
                         if (objType == 0xBF6 || objType == 0xC2F)
                         {
@@ -153,6 +155,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                             app.PluginContainer.PluginEnable(this, true);
                             return;
                         }
+                        selectCls.Close();
+                        selectCls.Dispose();
                     }
 
                     #endregion
