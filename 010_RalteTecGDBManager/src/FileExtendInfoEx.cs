@@ -48,8 +48,8 @@ namespace RalteTec.GDBManager
             else
             {
                 // Any mode other than EXTEND_BYSIZE is shown as a percent. For example, ExtendSize
-                // 2 by size prints the Increase text followed by "2MB".
-                strDesc = Resources.String_Increase + ExtendSize.ToString() + ((ExtendMode == FileExtendMode.EXTEND_BYSIZE) ? "MB" : "%");        //自增方式
+                // 2 by size in kilobytes prints the Increase text followed by "2KB".
+                strDesc = Resources.String_Increase + ExtendSize.ToString() + ((ExtendMode == FileExtendMode.EXTEND_BYSIZE) ? ((ExtendUnit == FileExtendUnit.EXTEND_UNIT_KILO) ? "KB" : "MB") : "%");        //自增方式
                 // Zero or a negative MaxFileSize adds no upper-limit text. The default constructor
                 // sets zero, so new files show no limit.
                 if (MaxFileSize > 0)
