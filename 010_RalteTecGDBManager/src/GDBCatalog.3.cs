@@ -131,8 +131,10 @@ namespace RalteTec.GDBManager
 
         private void PasteRalteTecObjects(GeoDataBase.DataBase destDB, int destDS)
         {
-            PasteProcessForm frm = new PasteProcessForm(destDB, destDS);
-            frm.ShowDialog();
+            using (PasteProcessForm frm = new PasteProcessForm(destDB, destDS))
+            {
+                frm.ShowDialog();
+            }
         }
         #endregion
 
@@ -262,7 +264,8 @@ namespace RalteTec.GDBManager
 
                 //搜索
                 IDockWindow searchWindow = null;
-                app.PluginContainer.DockWindows.TryGetValue(typeof(DWSearch).ToString(), out searchWindow);
+                if (app != null)
+                    app.PluginContainer.DockWindows.TryGetValue(typeof(DWSearch).ToString(), out searchWindow);
                 if (searchWindow is DWSearch)
                 {
                     (searchWindow as DWSearch).Search.CanSearchInCurrentDataBase = node.Level > 0;
