@@ -415,11 +415,12 @@ namespace RalteTec.GDBManager
                             default:
                                 List<int> oldIDs = server.GDBIDs;
                                 // For middleware connections the configuration address is the part
-                                // of DNSName before the first '&'. A DNSName with no '&' makes
-                                // IndexOf return -1, and Substring then throws.
+                                // of DNSName before the first '&'. A DNSName with no '&' is used
+                                // whole as the configuration address.
                                 SvcInfo svcInfo = SvcConfig.Get(server.SvrName);
                                 string dnsName = svcInfo.DNSName;
-                                string configAddress = dnsName.Substring(0, dnsName.IndexOf('&'));
+                                int ampIndex = dnsName.IndexOf('&');
+                                string configAddress = ampIndex >= 0 ? dnsName.Substring(0, ampIndex) : dnsName;
                                 MiddleWareConfigFactory factory = new MiddleWareConfigFactory(configAddress);
                                 string gdbName;
                                 if (factory.AttachGDB(out gdbName))
