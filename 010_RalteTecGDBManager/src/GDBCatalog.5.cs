@@ -25,7 +25,7 @@ namespace RalteTec.GDBManager
                 xmlDoc.Load((sender as OpenFileDialog).FileName);
                 string strSRSXML = xmlDoc.InnerXml;
                 RalteTec.GeoMap.SRSItem srsItem = new RalteTec.GeoMap.SRSItem();
-                // If FromXML returns false, no message is shown and the dialog still closes.
+                // If FromXML returns false, a message is shown and the dialog stays open.
                 if (srsItem.FromXML(strSRSXML))
                 {
                     SRefData srefData = srsItem.GetSRS();
@@ -34,6 +34,11 @@ namespace RalteTec.GDBManager
                         RalteTec.PlugUtility.XMessageBox.Information(Resources.String_NotSRefXml);
                         e.Cancel = true;
                     }
+                }
+                else
+                {
+                    RalteTec.PlugUtility.XMessageBox.Information(Resources.String_NotSRefXml);
+                    e.Cancel = true;
                 }
             }
             catch
