@@ -694,7 +694,10 @@ namespace RalteTec.GDBManager
             int hSCM = OpenSCManager(null, null, scManager);
             if (hSCM > 0)
             {
-                bRet = OpenService(hSCM, dsServiceName, scManager) > 0;
+                int hSvr = OpenService(hSCM, dsServiceName, scManager);
+                bRet = hSvr > 0;
+                if (bRet)
+                    CloseServiceHandle(hSvr);
                 CloseServiceHandle(hSCM);
             }
             return bRet;
@@ -731,7 +734,7 @@ namespace RalteTec.GDBManager
             int hSCM = OpenSCManager(null, null, scManager);
             if (hSCM > 0)
             {
-                int hSvr = OpenService(hSCM, dsServiceName, scManager);
+                int hSvr = OpenService(hSCM, dsServiceName, scManager | 0x40);
                 if (hSvr >= 0)
                 {
                     ServiceStatus sStatus;
