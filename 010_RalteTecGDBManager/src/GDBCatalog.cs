@@ -51,8 +51,10 @@ namespace RalteTec.GDBManager
             bIniting = true;
 
             // Paired with EndUpdate below so that the many AppendNode calls repaint once. An
-            // exception thrown inside the switch skips EndUpdate and leaves bIniting set.
+            // exception thrown inside the switch still reaches EndUpdate and clears bIniting.
             treeList1.BeginUpdate();
+            try
+            {
 
             // A populated node is left alone; this is what keeps repeated expansion from appending
             // duplicate children.
@@ -137,8 +139,8 @@ namespace RalteTec.GDBManager
                                     string svrDns = svrInfo.DNSName;
                                     // The service name is the part of the DNS name before the
                                     // first '&', so "svc&x" gives "svc". A DNS name without '&'
-                                    // makes IndexOf return -1 and Substring throw.
-                                    string svrName = svrDns.Substring(0, svrDns.IndexOf('&'));
+                                    // is the service name whole.
+                                    string svrName = svrDns.IndexOf('&') >= 0 ? svrDns.Substring(0, svrDns.IndexOf('&')) : svrDns;
                                     MiddleWareConfigFactory middleWareConfig = new MiddleWareConfigFactory(svrName);
                                     blDomainChk = middleWareConfig.CatalogNodeValidChk(MiddleWare.NodeType.AOSNT_DOMAIN);
                                     blRuleChk = middleWareConfig.CatalogNodeValidChk(MiddleWare.NodeType.AOSNT_RULE);
@@ -253,7 +255,7 @@ namespace RalteTec.GDBManager
                                     {
                                         SvcInfo svrInfo = SvcConfig.Get(workSpace.Server.SvrName);
                                         string svrDns = svrInfo.DNSName;
-                                        string svrName = svrDns.Substring(0, svrDns.IndexOf('&'));
+                                        string svrName = svrDns.IndexOf('&') >= 0 ? svrDns.Substring(0, svrDns.IndexOf('&')) : svrDns;
                                         MiddleWareConfigFactory middleWareConfig = new MiddleWareConfigFactory(svrName);
                                         // The point node type maps to Type_EnvelopClass here. The
                                         // same mapping is used again when the point class
@@ -640,7 +642,7 @@ namespace RalteTec.GDBManager
                                                         {
                                                             SvcInfo svrInfo = SvcConfig.Get(workSpace.Server.SvrName);
                                                             string svrDns = svrInfo.DNSName;
-                                                            string svrName = svrDns.Substring(0, svrDns.IndexOf('&'));
+                                                            string svrName = svrDns.IndexOf('&') >= 0 ? svrDns.Substring(0, svrDns.IndexOf('&')) : svrDns;
                                                             MiddleWareConfigFactory middleWareConfig = new MiddleWareConfigFactory(svrName);
                                                             if (middleWareConfig.CatalogNodeValidChk(MiddleWare.NodeType.AOSNT_LINECLASS)) lstType.Add(XClsType.Type_DimClass);
                                                             if (middleWareConfig.CatalogNodeValidChk(MiddleWare.NodeType.AOSNT_ANNOCLASS)) lstType.Add(XClsType.Type_AnnotextClass);
@@ -671,11 +673,15 @@ namespace RalteTec.GDBManager
                         }
                 }
             }
-            // Runs even when a case breaks early, so the update opened above is always closed on
-            // normal exit.
-            treeList1.EndUpdate();
+            }
+            finally
+            {
+                // Runs even when a case breaks early or throws, so the update opened above is
+                // always closed.
+                treeList1.EndUpdate();
 
-            bIniting = false;
+                bIniting = false;
+            }
 
             // The name column is resized after every call, including calls that added no nodes.
             CalcAndSetColumnBestWidth(this.treeListColumn_Name);
