@@ -84,7 +84,7 @@ namespace RalteTec.GDBManager
 		/// The grid rebuilds the annex through CreateInstance when its AnnexImage sub-property
 		/// changes, instead of editing it in place.
 		/// </summary>
-		internal class MetadataAnnexConverter:TypeConverter
+		internal class MetadataAnnexConverter:ExpandableObjectConverter
 		{
 			public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
 			{
@@ -1635,10 +1635,10 @@ namespace RalteTec.GDBManager
 							ms.Read(bVal, 0, bVal.Length);
 							ms.Close();
 							// The stored blob and a fresh JPEG re-encode of the current image are
-							// compared as text in the system default encoding, so a changed image
+							// compared byte for byte through their Base64 text, so a changed image
 							// marks the field dirty. A re-encode of an unchanged image can differ
 							// from the stored bytes and also mark it dirty.
-							bSerialize = System.Text.Encoding.Default.GetString(data.BlobVal) != System.Text.Encoding.Default.GetString(bVal);
+							bSerialize = Convert.ToBase64String(data.BlobVal) != Convert.ToBase64String(bVal);
 						}
 					}
 					catch
