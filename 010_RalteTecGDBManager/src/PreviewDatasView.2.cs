@@ -806,7 +806,7 @@ namespace RalteTec.GDBManager
                             database = this.selTrNode.ParentNode.Tag as RalteTec.GeoDataBase.DataBase;
                             // The count line is written only when column 2 holds a value, which
                             // must be a boxed int.
-                            if (this.selTrNode[2] != null)
+                            if ((database != null) && (this.selTrNode[2] != null))
                             {
                                 int nodeID = (int) this.selTrNode[2];
                                 int dataCount = 0;
