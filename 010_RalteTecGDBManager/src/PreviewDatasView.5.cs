@@ -467,8 +467,8 @@ namespace RalteTec.GDBManager
         private string GetXclsTypeName(IXClsInfo clsInfo)
         {
             string type = LanguageConvert.XClsTypeConvert(clsInfo.Type);
-            // Only point, line and region symbol classes get a prefix here; surface and entity
-            // ones return the plain type name, unlike the grid rows built in AddClsDatas.
+            // Point, line, region, surface and entity symbol classes get a geometry prefix here,
+            // as in the grid rows built in AddClsDatas.
             if (clsInfo.Type == XClsType.CT_SymbolFacs)
             {
                 SFClsInfo fClsInfo = clsInfo as SFClsInfo;
@@ -483,6 +483,14 @@ namespace RalteTec.GDBManager
                 if (fClsInfo.FType == GeomType.EM_REGION)
                 {
                     type = Properties.Resources.String_Region + type;
+                }
+                if (fClsInfo.FType == GeomType.EM_SURFACE)
+                {
+                    type = Properties.Resources.String_Surface + type;
+                }
+                if (fClsInfo.FType == GeomType.EM_ENTITY)
+                {
+                    type = Properties.Resources.String_Entity + type;
                 }
             }
             return type;
