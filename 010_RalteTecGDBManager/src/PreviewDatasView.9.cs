@@ -173,7 +173,7 @@ namespace RalteTec.GDBManager
 									coll.Add(dataRow);
 								}
 							}
-							else
+							else if (selTrNode != null)
 							{
 								failureStr += (failureStr != "" ? "、" : "") + selTrNode[0];
 							}
@@ -213,7 +213,7 @@ namespace RalteTec.GDBManager
 									coll.Add(dataRow);
 								}
 							}
-							else
+							else if (selTrNode != null)
 							{
 								failureStr += (failureStr != "" ? "、" : "") + selTrNode[0];
 							}
