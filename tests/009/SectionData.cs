@@ -121,9 +121,10 @@ namespace RalteTec.Tests.SectionEdit
         /// <summary>
         /// A one-section model for linked editing, in dataset D: section L on the plane y = 20, z 0..100, of two blocks side by side
         /// (x 0..50 and 50..100, sharing the boundary x = 50), registered as a 3D section, and its track class whose line 1 is the
-        /// section's plan trace (0,20)-(100,20) and line 2 a borehole at its far end. Added to the scene.
+        /// section's plan trace (0,20)-(100,20) and line 2 a borehole at its far end (then one at each further chainage given).
+        /// Added to the scene.
         /// </summary>
-        internal static SFeatureCls NewLinkSection(DataBase db)
+        internal static SFeatureCls NewLinkSection(DataBase db, params double[] moreHoles)
         {
             SFeatureCls section = SectionClass(db, "L", out int ds, out Fields fields);
             foreach (double x in new[] { 0.0, 50 })
@@ -146,15 +147,18 @@ namespace RalteTec.Tests.SectionEdit
             track.SetValue("横坐标", 0.0);
             track.SetValue("纵坐标", 20.0);
             tracks.Append(trace, track, null);
-            // A borehole at the section's far end: its line on the section (x = 100) and its collar in plan.
-            var hole = new GeoVarLine();
-            hole.Append(new Dot(100, 100));
-            hole.Append(new Dot(100, 0));
-            var far = new Record(trackFields);
-            far.SetValue("mpLayer", 1);
-            far.SetValue("横坐标", 100.0);
-            far.SetValue("纵坐标", 20.0);
-            tracks.Append(hole, far, null);
+            // A borehole at the section's far end (x = 100), and the further ones: its line on the section and its collar in plan.
+            foreach (double x in new[] { 100.0 }.Concat(moreHoles))
+            {
+                var hole = new GeoVarLine();
+                hole.Append(new Dot(x, 100));
+                hole.Append(new Dot(x, 0));
+                var rcd = new Record(trackFields);
+                rcd.SetValue("mpLayer", 1);
+                rcd.SetValue("横坐标", x);
+                rcd.SetValue("纵坐标", 20.0);
+                tracks.Append(hole, rcd, null);
+            }
 
             Register(db, section);
             return section;

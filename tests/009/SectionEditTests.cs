@@ -272,11 +272,12 @@ namespace RalteTec.Tests.SectionEdit
             Assert.Null(UnitCellModeSingle.getObj());
         }
 
-        /// <summary>Job 8's start: the picked section of the link model laid out in 2D on the map; the 2D section class.</summary>
-        private static SFeatureCls StartLinkedEditing(out SFeatureCls section, double pickX = 25)
+        /// <summary>Job 8's start: the picked section of the link model (with the boreholes given) laid out in 2D on the map; the 2D
+        /// section class.</summary>
+        private static SFeatureCls StartLinkedEditing(out SFeatureCls section, double pickX = 25, params double[] moreHoles)
         {
             DataBase db = SectionData.NewProject();
-            section = SectionData.NewLinkSection(db);
+            section = SectionData.NewLinkSection(db, moreHoles);
             // The edit works on the map's first region layer: a virtual section left from another job is taken off.
             TestHost.Ui(() => Map.ActiveMap.RemoveAll());
             TestHost.Click<LinkEditStart>();
@@ -500,6 +501,58 @@ namespace RalteTec.Tests.SectionEdit
             SectionData.ClickAt(Map, Map.Transformation, 90, 90, MouseButtons.Right);
             Assert.All(Rings(section2D), r => Assert.True(Has(r, 50, 100) && Has(r, 50, 0)));
             TestHost.Click<LinkEditEnd>();
+        }
+
+        // Exact input (its hot key, the cursor at the top end of the boundary) moves that end alone of the open boundary arc.
+        [Fact]
+        public void BoundaryVertexEditing_ExactInputForAnEndOfTheBoundary_MovesThatEndOnly()
+        {
+            SFeatureCls section;
+            SFeatureCls section2D = StartLinkedEditing(out section);
+            TestHost.Click<LinkEditMovePnt0>();
+            SectionData.ClickAt(Map, Map.Transformation, 50, 50);
+            TestHost.OnDialog<RalteTec.MapEditor.MoveDots>(f =>
+            {
+                TestHost.Field<TextEdit>(f, "textEdit_X").Text = "60";
+                TestHost.Call(f, "simpleButton_OK_Click", null, EventArgs.Empty);
+            });
+            TestHost.Ui(() =>
+            {
+                double wx = 0, wy = 0;
+                Map.Transformation.LpToWp(50, 100, ref wx, ref wy);
+                TestHost.Call(Map, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, (int)Math.Round(wx), (int)Math.Round(wy), 0));
+                RalteTec.GISControl.HotKey key = new RalteTec.MapEditor.HotKeyHelp(Map.HotKeyManage).InputEditGroup.AccurateInput;
+                TestHost.Call(Map, "OnKeyDown", new KeyEventArgs(key.Key | key.Modifiers1 | key.Modifiers2));
+            });
+            Assert.All(Rings(section2D), r => Assert.True(Has(r, 60, 100) && Has(r, 50, 0)));
+            TestHost.Click<LinkEditEnd>();
+        }
+
+        // With boreholes at chainage 100 and then 60, the jump still looks at the middle of the section (plan x 50).
+        [Fact]
+        public void Jump_WithTheBoreholesNotInChainageOrder_LooksAtTheMiddleOfTheSection()
+        {
+            SFeatureCls section;
+            StartLinkedEditing(out section, 25, 60);
+            TestHost.Click<LinkEditJump>();
+            Assert.Equal(50, TestHost.Ui(() => (double)TestHost.Field<double>(G3DMappingBaseTests.View.SceneCtrl, "centerX")), 3);
+            TestHost.Click<LinkEditEnd>();
+        }
+
+        // Interactive picking turned on after the active section layer has gone keeps the dialog working.
+        [Fact]
+        public void StartVirtualSection_InteractivePickWithoutAnActiveSectionLayer_TurnsThePickOn()
+        {
+            SFeatureCls section;
+            DummSection shown = null;
+            StartVirtualSection(out section, dialog =>
+            {
+                shown = dialog;
+                SectionData.NewProject();
+                TestHost.Ui(() => TestHost.Find<CheckEdit>(dialog, "checkEdit1").Checked = true);
+            });
+            Assert.False(TestHost.Ui(() => TestHost.Find<Control>(shown, "groupBox1").Enabled));
+            TestHost.Ui(() => shown.Close());
         }
 
         /// <summary>Job 8's start once more, on the section of the project open: the 2D section class.</summary>
