@@ -289,6 +289,30 @@ namespace RalteTec.Tests.GDBManager
             Assert.IsType<Server>(TestHost.Ui(() => node.Tag));
         }
 
+        // Jobs 6 and 7: a middleware (ADO) data source whose address holds no '&' shows its database's sections and the
+        // class kinds under its spatial data; attach on it offers nothing and leaves its databases as they were.
+        [Fact]
+        public void MiddlewareSourceWithPlainAddress()
+        {
+            string name = TestHost.Unique("ado");
+            TestHost.OnDialog<ClientConfigManage>(dlg =>
+            {
+                TestHost.Find<TextEdit>(dlg, "textEdit_Name").Text = name;
+                TestHost.Find<ComboBoxEdit>(dlg, "comboBox_Type").SelectedItem = "ADO";
+                TestHost.Find<TextEdit>(dlg, "textEdit_Address").Text = "aohost";
+                Assert.True(dlg.AddSource());
+                Ok(dlg);
+            });
+            BarClick(Res.String_ConfigDataSource);
+            DataBase db = TestHost.Ui(() => TestHost.NewDb("db", name));
+            BarClick(Res.String_Refresh);
+            Assert.NotNull(Node(name, db.Name, Res.String_Domain));
+            Assert.NotNull(Node(name, db.Name, Res.String_SpatialData, Res.String_SFCls));
+            TreeListNode source = Node(name);
+            Menu(source, "dataSourcePopMenu", 4);
+            Assert.Equal(new[] { db.Name }, TestHost.Ui(() => source.Nodes.Cast<TreeListNode>().Select(n => n[0] as string).ToArray()));
+        }
+
         // Job 6: the catalog's tool bar: refresh shows a database made elsewhere, search opens the search pane; the storage
         // service and the check tool, which this system lacks, are reported not installed.
         [Fact]
