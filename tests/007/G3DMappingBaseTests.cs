@@ -458,5 +458,85 @@ namespace RalteTec.Tests.G3DMappingBase
             Assert.Equal(CtrlType.GMW_SECTIONCTRL, GMRunTime.GetCtrlByGeoType(2063));
             Assert.Equal(CtrlType.GMW_BASECTRL, GMRunTime.GetCtrlByGeoType(2011));
         }
+
+        [Fact]
+        public void ModelTree_AsksEachRemoteServerForItsOwnLogin()
+        {
+            string first = TestHost.Unique("Svr"), second = TestHost.Unique("Svr");
+            SvcConfig.Set(new SvcInfo(first, ConnectType.ORACLE, "host") { User = "geo", Password = "pw" });
+            SvcConfig.Set(new SvcInfo(second, ConnectType.ORACLE, "host") { User = "map", Password = "pw2" });
+            try
+            {
+                DataBase db = TestHost.NewDb("T007_", second, "map", "pw2");
+                XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
+                TreeList list = TestHost.Field<TreeList>(modelTree, "treeList1");
+                TestHost.Ui(() => TestHost.Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
+                foreach (string[] login in new[] { new[] { first, "geo", "pw" }, new[] { second, "map", "pw2" } })
+                {
+                    TreeListNode node = TestHost.Ui(() => list.Nodes.Cast<TreeListNode>().First(n => ((GMServer)n.Tag).m_name == login[0]));
+                    TestHost.OnDialog<XtraFormConnect>(f =>
+                    {
+                        f.Controls["textEditUser"].Text = login[1];
+                        f.Controls["textEditPassword"].Text = login[2];
+                        ((Button)f.AcceptButton).PerformClick();
+                    });
+                    TestHost.OnForm("MessageBoxForm", f => f.Close());
+                    TestHost.Ui(() => TestHost.Call(modelTree, "InitServerNode", node));
+                }
+                TestHost.Ui(() => Assert.Contains(list.Nodes.Cast<TreeListNode>().First(n => ((GMServer)n.Tag).m_name == second).Nodes.Cast<TreeListNode>(),
+                    n => ((GMGroups)n.Tag).m_name == db.Name));
+            }
+            finally
+            {
+                SvcConfig.Remove(first);
+                SvcConfig.Remove(second);
+            }
+        }
+
+        // A database taken off its data source after the tree listed it: its refresh, delete and delete-all do nothing.
+        [Fact]
+        public void ModelTree_LeavesADatabaseThatNoLongerOpensAlone()
+        {
+            DataBase db = TestHost.NewDb("T007_");
+            NewObject(db, 2011, 2, 5, 5, 0);
+            XtraModelTreeControl modelTree = TestHost.Ui(() => TestHost.Plugin<CLDockModelTreeView>().ModelTree);
+            TreeList list = TestHost.Field<TreeList>(modelTree, "treeList1");
+            FieldInfo listNode = typeof(XtraModelTreeControl).GetField("m_ListNode", BindingFlags.Instance | BindingFlags.NonPublic);
+            TestHost.Ui(() => TestHost.Call(modelTree, "barButtonItemRefresh_ItemClick", null, null));
+            TreeListNode dbNode = TestHost.Ui(() =>
+            {
+                TreeListNode node = list.AppendNode(new object[] { db.Name }, list.Nodes.Cast<TreeListNode>().First(n => ((GMServer)n.Tag).m_name == "RalteTecLocal"));
+                node.Tag = new GMGroups { m_name = db.Name };
+                listNode.SetValue(modelTree, node);
+                TestHost.Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
+                return node;
+            });
+            var svr = new Server();
+            svr.Connect("RalteTecLocal", "", "");
+            Assert.True(svr.DetachGDB(db.Name));
+            TestHost.Ui(() =>
+            {
+                TreeListNode layerNode = All(dbNode.Nodes).Single(n => n.Tag is GMSimpleLayer);
+                TestHost.Call(modelTree, "barButtonItemRefreshDB_ItemClick", null, null);
+                listNode.SetValue(modelTree, layerNode);
+                TestHost.Call(modelTree, "barButtonItemDelete_ItemClick", null, null);
+                list.Selection.Clear();
+                list.Selection.Add(layerNode);
+                TestHost.Call(modelTree, "barButtonItemAllDelete_ItemClick", null, null);
+                Assert.Same(layerNode, All(dbNode.Nodes).Single(n => n.Tag is GMSimpleLayer));
+            });
+        }
+
+        [Fact]
+        public void AddModel_RefusesADatasetURLWhoseDatabaseWillNotOpen()
+        {
+            NewProject();
+            TestHost.Ui(() =>
+            {
+                DataBase before = Tree.m_gdb;
+                Assert.Equal(-1, GMRunTime.AddModel(App, "GDBP://RalteTecLocal/" + TestHost.Unique("none") + "/ds/x"));
+                Assert.Same(before, Tree.m_gdb);
+            });
+        }
     }
 }

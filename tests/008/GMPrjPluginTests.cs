@@ -237,6 +237,18 @@ namespace RalteTec.Tests.GMPrjPlugin
             Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<GMPCloseCommand>())));
         }
 
+        [Fact]
+        public void CreateCancelledAtThePrompt_OpensNoCreateDialog()
+        {
+            CreateProject();
+            bool opened = false;
+            TestHost.OnDialog<XtraFormIsSave>(f => ((Button)f.Controls["simpleButtonCancel"]).PerformClick());
+            System.Windows.Forms.Timer watch = TestHost.OnForm("FormGMPCreate", f => { opened = true; f.Close(); });
+            TestHost.Click<GMPCreateCommand>();
+            TestHost.Ui(() => watch.Stop());
+            Assert.False(opened);
+        }
+
         /// <summary>The check mark of a host menu item, found by its caption path.</summary>
         private static bool MenuChecked(params string[] path)
         {
