@@ -710,6 +710,23 @@ namespace RalteTec.Tests.VelvoLor
         }
 
         [Fact]
+        public void Inter3DPmAdjust_FitsASectionEnabledByItsUnitModelType()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            SFeatureCls section = NewClass(db, "单元剖面", GeomType.Surface, Flat(0));
+            NewClass(db, "平面布置线.单元剖面", GeomType.Line, TestHost.Line(10, 10, 90, 10, 90, 90, 10, 90, 10, 10));
+            BaseFunction.RegisterGeo(db, section.ClsID, (int)GeoModelDataType.Section3d_unit, 0, 3);
+            TestHost.Ui(() => GMRunTime.AddModel(G3DMappingBaseTests.App, section.URL, false));
+            Activate(section.URL);
+            Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<Inter3DPmAdjust>())));
+            System.Windows.Forms.Timer refusal = TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Click<Inter3DPmAdjust>();
+            TestHost.Ui(() => refusal.Stop());
+
+            Assert.Equal(10, ((GeoAnySurface)section.GetGeometry(1)).CalRect3D().XMin, 6);
+        }
+
+        [Fact]
         public void PutInData_CopiesTheFieldRouteSourcesIntoTheProjectAndLoadsThem()
         {
             DataBase db = G3DMappingBaseTests.NewProject();
@@ -789,6 +806,38 @@ namespace RalteTec.Tests.VelvoLor
             Loaded(bodies);
         }
 
+        /// <summary>A flat 3D surface over (0, 0)-(100, 100) at height z.</summary>
+        private static GeoAnySurface Flat(double z)
+        {
+            var dots = new Dots3D();
+            foreach (double[] p in new[] { new[] { 0.0, 0 }, new[] { 100.0, 0 }, new[] { 100.0, 100 }, new[] { 0.0, 100 } })
+                dots.Append(new Dot3D(p[0], p[1], z));
+            var surface = new GeoAnySurface();
+            surface.Set(dots, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null);
+            return surface;
+        }
+
+        [Fact]
+        public void DIRMld_TakesItsStartingDepthOfMinusTen()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            NewClass(db, "Geopoly.wp_3D", GeomType.Surface, Flat(100));
+            string model = db.URL + "/sfcls/直推模型";
+            OnGdbSave(model);
+            System.Windows.Forms.Timer refusal = TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.OnDialog<RalteTecPluginModelingFun.DIR_Model>(f =>
+            {
+                Ctl<Button>(f, "BUTTON_MLDPATH").PerformClick();
+                Ctl<Button>(f, "BUTTON_OK").PerformClick();
+                if (f.Visible)
+                    f.Close();
+            });
+            TestHost.Click<RalteTecPluginModelingFun.CommandDIRMld>();
+            TestHost.Ui(() => refusal.Stop());
+
+            Assert.Equal(-10, ((GeoAnyEntity)Opened(db, model).GetGeometry(1)).CalRect3D().ZMin, 6);
+        }
+
         [Fact]
         public void ModeCommand_BuildsTheQuaternaryBottomAndBodyUnderItsMapRegions()
         {
@@ -819,6 +868,33 @@ namespace RalteTec.Tests.VelvoLor
             var bodies = Opened(db, "第四系体");
             Assert.Equal(1, bodies.Count);
             Assert.Contains("地形面", offered);
+        }
+
+        [Fact]
+        public void ModeCommand_TakesATwoDimensionalBoundaryAndStopsOnAnEmptyRatio()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            NewClass(db, "map3d", GeomType.Surface, Flat(100));
+            NewClass(db, "建模边界", GeomType.Region, Box(0, 0, 50, 50));
+            TestHost.Click<ModeCommand>();
+            Func<G3DOhterModeling> form = () => Application.OpenForms.OfType<G3DOhterModeling>().Last(f => f.Visible);
+            PickGdbClass(db, "map3d", new System.Collections.Generic.List<string>());
+            TestHost.Ui(() => EditButton(Ctl<Control>(form(), "textBoxWPPath")).PerformClick());
+            PickGdbClass(db, "建模边界", new System.Collections.Generic.List<string>());
+            System.Windows.Forms.Timer refusal = TestHost.OnForm("MessageBoxForm", f => f.Close());
+            string boundary = TestHost.Ui(() =>
+            {
+                EditButton(Ctl<Control>(form(), "textBoxRegPath")).PerformClick();
+                Ctl<Control>(form(), "textBoxScale").Text = "";
+                Ctl<Button>(form(), "buttonGoDSJ").PerformClick();
+                string text = Ctl<Control>(form(), "textBoxRegPath").Text;
+                form().Close();
+                return text;
+            });
+            TestHost.Ui(() => refusal.Stop());
+
+            Assert.Equal(db.URL + "/sfcls/建模边界", boundary);
+            Assert.False(new SFeatureCls(db).Open("第四系底面"));
         }
 
         [Fact]
@@ -963,6 +1039,27 @@ namespace RalteTec.Tests.VelvoLor
             TestHost.Ui(() => Ctl<Button>(Open<G3DSectionImport>(), "simpleButton1").PerformClick());
 
             Assert.Equal(8, Opened(db, "四剖面").Count);
+        }
+
+        [Fact]
+        public void SectionImport_BatchOffersEverySectionOfAFolder()
+        {
+            string dir = Dir;
+            foreach (string name in new[] { "s1定位点.wl", "s1地层区.wp", "s2定位点.wl", "s2地层区.wp" })
+                File.WriteAllText(Path.Combine(dir, name), "");
+            TestHost.Click<SectionImportTool>();
+            OnGdbFolder(dir);
+            int rows = TestHost.Ui(() =>
+            {
+                G3DSectionImport form = Open<G3DSectionImport>();
+                Ctl<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex = 1;
+                EditButton(Ctl<Control>(form, "textBoxAllMulu")).PerformClick();
+                int n = Ctl<DataGridView>(form, "dataGridView").Rows.Count;
+                form.Close();
+                return n;
+            });
+
+            Assert.Equal(2, rows);
         }
 
         [Fact]
