@@ -360,6 +360,142 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void CopyLine_AfterTheDraggedCopyIsUndone_PickingTheLineAgainCopiesItAgain()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolCopyLine>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.DragHandle(15, -15, 20, -10);
+            Assert.Equal(2, EditScene.Ids(s.Lines).Length);
+            TestHost.Click<CmdEdit3DToolUndo>();
+            Assert.Equal(new[] { oid }, EditScene.Ids(s.Lines));
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.StopTool();
+            Assert.Equal(2, EditScene.Ids(s.Lines).Length);
+        }
+
+        [Fact]
+        public void EKey_BeforeAnyPick_TheDragLineAndRotateToolsWaitForOne()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DDragLinToSurface>();
+            EditScene.Key(Keys.E);
+            Assert.Null(EditScene.Form<MoveParam>());
+            EditScene.StopTool();
+            TestHost.Click<CmdEdit3DToolRound>();
+            EditScene.Key(Keys.E);
+            RoundMode dlg = EditScene.Form<RoundMode>();
+            TestHost.Ui(() =>
+            {
+                dlg.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(t => !(t is DevExpress.XtraEditors.RadioGroup)).Text = "90";
+                ((Button)dlg.AcceptButton).PerformClick();
+                dlg.Close();
+            });
+            EditScene.StopTool();
+            Assert.Equal(0, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints().GetItem(0).X), 6);
+        }
+
+        [Fact]
+        public void Rotate_AFirstPickOnTwoStackedSurfacesTakesTheTopOne()
+        {
+            EditScene s = EditScene.Open();
+            long low = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            long top = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 60);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolRound>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            TestHost.OnDialog<RoundMode>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(t => !(t is DevExpress.XtraEditors.RadioGroup)).Text = "90";
+                ((Button)f.AcceptButton).PerformClick();
+                f.Close();
+            });
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            System.Func<long, double> x0 = id => TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(id)).GetPoints().GetItem(0).X);
+            Assert.NotEqual(0, x0(top), 3);
+            Assert.Equal(0, x0(low), 6);
+        }
+
+        [Fact]
+        public void TriangleSwap_BothNewTrianglesKeepTheSurfacesWinding()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolTriangle>();
+            EditScene.Key(Keys.ShiftKey);
+            EditScene.Key(Keys.ShiftKey);
+            EditScene.Mouse("DoubleClick", 70, 30);
+            EditScene.Mouse("DoubleClick", 30, 70);
+            EditScene.StopTool();
+            var surface = TestHost.Ui(() => (RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid));
+            uint[] t = TestHost.Ui(() => surface.GetTriangles());
+            Dots3D p = TestHost.Ui(() => surface.GetPoints());
+            Assert.Equal(6, t.Length);
+            for (int i = 0; i < 6; i += 3)
+            {
+                Assert.Contains(1u, t.Skip(i).Take(3));
+                Assert.Contains(3u, t.Skip(i).Take(3));
+                Dot3D a = p.GetItem((int)t[i]), b = p.GetItem((int)t[i + 1]), c = p.GetItem((int)t[i + 2]);
+                Assert.True((b.X - a.X) * (c.Y - a.Y) - (b.Y - a.Y) * (c.X - a.X) > 0);
+            }
+        }
+
+        [Fact]
+        public void SegSmoothLine_TheRunBetweenTheTwoSnappedVerticesIsSmoothedWithNoVertexTwice()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 80, 100, 200, 0, 100, 300, 80, 100, 400, 0, 100);
+            EditScene.Fit();
+            TestHost.OnDialog<SmoothParm>(f =>
+            {
+                f.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "20";
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            TestHost.Click<CmdEdit3DToolSegSmoothLine>();
+            EditScene.Settle();
+            EditScene.Mouse("DoubleClick", 100, 80);
+            EditScene.Click(100, 80);
+            EditScene.Click(300, 80);
+            // Ctrl and a right click smooth the run (the key state cannot be given here).
+            TestHost.Ui(() => TestHost.Call(EditScene.Scene.GetActiveTool(), "DoSegSmoothLine"));
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.True(dots.Count > 5);
+            Assert.Equal(new[] { 0, 400.0 }, new[] { dots.GetItem(0).X, dots.GetItem(dots.Count - 1).X });
+            for (int i = 1; i < dots.Count; i++)
+                Assert.False(dots.GetItem(i).X == dots.GetItem(i - 1).X && dots.GetItem(i).Y == dots.GetItem(i - 1).Y, "vertex " + i + " repeats the one before");
+        }
+
+        [Fact]
+        public void SnapParams_ARadiusTypedWithAPointIsReadAsDecimal_UnderACommaCulture()
+        {
+            EditScene.Open();
+            System.Func<string, double> save = radius =>
+            {
+                TestHost.OnDialog<ComParamForm>(f =>
+                {
+                    var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    f.Controls.Find("textEdit1", true).First().Text = radius;
+                    f.Controls.Find("simpleButton1", true).OfType<Button>().First().PerformClick();
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                });
+                TestHost.Click<RalteTec.G3DEditTools.Plugin.CModeling_CatchDotParam_Set_Cmd>();
+                return TestHost.Ui(() => ComParamForm.GetSingle().CatchR);
+            };
+            double typed = save("12.5");
+            save("10"); // back to the radius the other tests snap with
+            Assert.Equal(12.5, typed);
+        }
+
+        [Fact]
         public void MoveParam_RelativeAxesAddTheOffsetAndAbsoluteOnesReplaceTheCoordinate()
         {
             TestHost.Ui(() =>
