@@ -29,6 +29,34 @@ namespace RalteTec.Tests.G3DEditTools
             Assert.Empty(EditScene.Ids(s.Lines));
         }
 
+        // Two lines of the same ID in two classes under the pick: the one the arrow key moves the chooser to is deleted.
+        [Fact]
+        public void DeleteLine_TheCandidateChosenWithTheArrowKeyIsDeleted_WhenTwoShareAnId()
+        {
+            EditScene s = EditScene.Open();
+            var other = s.AddClass("lin", RalteTec.GeoObjects.GeomType.Line);
+            EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.AddLine(other, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            int chosenIndex = -1;
+            uint chosenLayer = 0;
+            TestHost.OnDialog<DeleteObjsForm>(f =>
+            {
+                var list = TestHost.Find<ListBox>(f, "listBox_selset");
+                TestHost.SendMessage(list, 0x100, (System.IntPtr)System.Windows.Forms.Keys.Down, System.IntPtr.Zero);
+                chosenIndex = list.SelectedIndex;
+                chosenLayer = TestHost.Field<System.Collections.Generic.List<RalteTec.Scene3D.Result3DItem>>(f, "list")[1].Info.LayerIndex;
+                EditScene.Press(f, "确定");
+            });
+            TestHost.Click<CDel_Line_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 0);
+            EditScene.StopTool();
+            Assert.Equal(1, chosenIndex);
+            bool first = chosenLayer == (uint)TestHost.Ui(() => EditScene.Layer(s.Lines).m_g3dLayer.GetLayerRenderIndex());
+            Assert.Empty(EditScene.Ids(first ? s.Lines : other));
+            Assert.Single(EditScene.Ids(first ? other : s.Lines));
+        }
+
         [Fact]
         public void CutLine_ALineCutAtAVertexBecomesTwoLinesThatKeepItsHeights()
         {
@@ -806,6 +834,105 @@ namespace RalteTec.Tests.G3DEditTools
             TestHost.Click<CmdEdit3DToolUndo>();
             Assert.Equal(new[] { oid }, EditScene.Ids(s.Lines));
             Assert.Equal(3, EditScene.Dots(s.Lines, oid).Count);
+        }
+
+        // ---- mends of issue 94 (tools of 006, first half)
+
+        // A right double click drops the selection and the pending start point: the next point snapped on a line picked
+        // again starts a new line instead of ending one at the dropped point.
+        [Fact]
+        public void TwoPointLine_ARightDoubleClickDropsThePendingStartPoint()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 0, 100, 100);
+            EditScene.AddLine(s.Lines, 100, 0, 120, 100, 100, 120);
+            EditScene.Fit();
+            TestHost.Click<CLine_Create_Cmd>();
+            EditScene.Mouse("DoubleClick", 0, 50);
+            EditScene.Mouse("Move", 0, 100);
+            EditScene.Mouse("DoubleClick", 0, 100);
+            EditScene.Mouse("DoubleClick", 50, 50, MouseButtons.Right);
+            EditScene.Mouse("DoubleClick", 0, 50);
+            EditScene.Mouse("DoubleClick", 100, 50);
+            EditScene.Mouse("Move", 100, 100);
+            EditScene.Mouse("DoubleClick", 100, 100);
+            EditScene.Mouse("Move", 0, 0);
+            EditScene.Mouse("DoubleClick", 0, 0);
+            EditScene.StopTool();
+            long[] ids = EditScene.Ids(s.Lines);
+            Assert.Equal(3, ids.Length);
+            Dots3D dots = EditScene.Dots(s.Lines, ids.Max());
+            Assert.Equal(new double[] { 100, 100, 120 }, new[] { dots.GetItem(0).X, dots.GetItem(0).Y, dots.GetItem(0).Z });
+            Assert.Equal(new double[] { 0, 0, 100 }, new[] { dots.GetItem(dots.Count - 1).X, dots.GetItem(dots.Count - 1).Y, dots.GetItem(dots.Count - 1).Z });
+        }
+
+        // The class colours a new class count gives are kept when the lowest value is edited next (the colours are taken
+        // again from the colour table, which the new count fills).
+        [Fact]
+        public void SurfaceColours_ANewLowestValueKeepsTheColoursOfANewClassCount()
+        {
+            EditScene s = EditScene.Open();
+            var tilted = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var d = new Dots3D();
+            d.Append(new Dot3D(0, 0, 0));
+            d.Append(new Dot3D(100, 0, 100));
+            d.Append(new Dot3D(100, 100, 100));
+            d.Append(new Dot3D(0, 100, 0));
+            tilted.Set(d, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null);
+            TestHost.Ui(() => s.Surfaces.Append(tilted, null, new RalteTec.GeoObjects.Info.SurfaceInfo()));
+            EditScene.Fit();
+            System.Drawing.Color[] counted = null, edited = null;
+            TestHost.OnDialog<ClassColorFrom>(f =>
+            {
+                try
+                {
+                    TestHost.Find<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Value = 2;
+                    counted = f.classItems.Select(c => c.ItemColor).ToArray();
+                    TestHost.Find<DevExpress.XtraEditors.TextEdit>(f, "textEdit1").Text = "10";
+                    edited = f.classItems.Select(c => c.ItemColor).ToArray();
+                }
+                finally
+                {
+                    EditScene.Press(f, "确定");
+                }
+            });
+            TestHost.Click<Surface_Fea_Clr_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 50);
+            LutEditForm form = EditScene.Form<LutEditForm>();
+            EditScene.Press(form, "分层设置...");
+            TestHost.Ui(() => form.Close());
+            EditScene.StopTool();
+            Assert.Equal(2, counted.Length);
+            Assert.Equal(counted, edited);
+        }
+
+        // A multi-part solid with an open part, chosen in the list, is reported open.
+        [Fact]
+        public void ClosureCheck_AChosenMultiPartSolidWithAnOpenPartIsReportedOpen()
+        {
+            EditScene s = EditScene.Open();
+            var open = EditScene.Box(100, 0, 50, 0, 50);
+            var multi = new RalteTec.GeoObjects.Geometry3D.GeoMultiEntity();
+            multi.Append(EditScene.Box(0, 0, 50, 0, 50));
+            var fiveFaces = multi.Append();
+            for (int i = 1; i < 6; i++)
+            {
+                var f = open.GetSurface(i);
+                fiveFaces.AppendSurface().Set(f.GetPoints(), f.GetTriangles(), null, null);
+            }
+            long id = TestHost.Ui(() => s.Solids.Append(multi, null, new RalteTec.GeoObjects.Info.EntityInfo()));
+            EditScene.Activate(s.Solids);
+            TestHost.Ui(() => EditScene.App.StateManager.OnStateChanged(null, null));
+            TestHost.Click<CheckEntitySFClsCMD>();
+            CheckEntityClsForm form = EditScene.Form<CheckEntityClsForm>();
+            string[] report = TestHost.Ui(() =>
+            {
+                ListBox list = form.Controls.Find("listBoxControl1", true).OfType<ListBox>().Single();
+                list.SelectedIndex = list.Items.IndexOf(id.ToString());
+                return TestHost.Find<DevExpress.XtraEditors.MemoEdit>(form, "memoEdit1").Lines;
+            });
+            TestHost.Ui(() => form.Close());
+            Assert.Equal(new[] { "体不封闭，有悬挂弧段！" }, report);
         }
     }
 }
