@@ -438,7 +438,7 @@ public class CEditObjRecordCls : BasTool
             if (f != null)
             {
                 ModifyDlg.StartPosition=FormStartPosition.Manual;
-                Point p = f.PointToScreen(Ctrl.Location);
+                Point p = Ctrl.PointToScreen(new Point(0, 0));
                 ModifyDlg.Location = new Point(p.X, p.Y);
             }
             ModifyDlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);

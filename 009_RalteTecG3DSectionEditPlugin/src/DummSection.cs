@@ -3495,7 +3495,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             Form tmpForm = this.control.ParentForm;
             if (tmpForm!=null)
             {
-                System.Drawing.Point p1 = tmpForm.PointToScreen(this.control.Location);
+                System.Drawing.Point p1 = this.control.PointToScreen(new System.Drawing.Point(0, 0));
                 chargeDlg.Location = new System.Drawing.Point(p1.X, p1.Y);
             }
             chargeDlg.Show(new RalteTec.PlugUtility.Win32Window(RalteTec.PlugUtility.XHelp.GetMainWindowHandle()));
@@ -3520,7 +3520,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             Form tmpForm = this.control.ParentForm;
             if (tmpForm != null)
             {
-                System.Drawing.Point p1 = tmpForm.PointToScreen(this.control.Location);
+                System.Drawing.Point p1 = this.control.PointToScreen(new System.Drawing.Point(0, 0));
                 chargeDlg.Location = new System.Drawing.Point(p1.X, p1.Y);
             }
             chargeDlg.Show(new RalteTec.PlugUtility.Win32Window(RalteTec.PlugUtility.XHelp.GetMainWindowHandle()));
@@ -3640,7 +3640,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             
             if (tmp != null)
             {
-                System.Drawing.Point p1 = tmp.PointToScreen(this.control.Location);
+                System.Drawing.Point p1 = this.control.PointToScreen(new System.Drawing.Point(0, 0));
                 paramDlg.Location = new System.Drawing.Point(p1.X, p1.Y);
             }
             paramDlg.Show(new RalteTec.PlugUtility.Win32Window(RalteTec.PlugUtility.XHelp.GetMainWindowHandle()));
@@ -3705,7 +3705,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             
             if (tmp!=null)
             {
-                System.Drawing.Point p1 = tmp.PointToScreen(this.control.Location);
+                System.Drawing.Point p1 = this.control.PointToScreen(new System.Drawing.Point(0, 0));
                 paramDlg.Location = new System.Drawing.Point(p1.X, p1.Y);
             }
             paramDlg.Show(new RalteTec.PlugUtility.Win32Window(RalteTec.PlugUtility.XHelp.GetMainWindowHandle()));

@@ -112,7 +112,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
                 // The control's location is relative to the parent form, so it is turned into
                 // screen coordinates and the dialog opens at the scene's top-left corner.
-                System.Drawing.Point pS = parentForm.PointToScreen(this.control.Location);
+                System.Drawing.Point pS = this.control.PointToScreen(new System.Drawing.Point(0, 0));
 
                 dummSectionObj.Location = new System.Drawing.Point(pS.X, pS.Y);
             }

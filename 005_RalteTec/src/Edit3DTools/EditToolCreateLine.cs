@@ -1472,7 +1472,7 @@ namespace RalteTec.Edit3DTools
                 int _MinHeight = form.Height;
                 System.Drawing.Size size = control.Size;
                 keyBordInputDlg.StartPosition = FormStartPosition.Manual;
-                System.Drawing.Point pt = form.PointToScreen(control.Location);
+                System.Drawing.Point pt = control.PointToScreen(new System.Drawing.Point(0, 0));
                 // The dialog is placed at x = 10 on screen, level with the top of the scene
                 // control.
                 keyBordInputDlg.Location = new Point(10, pt.Y);

@@ -1271,7 +1271,7 @@ namespace RalteTec.Edit3DTools
                         int pHeight = parentForm.Height;
                         Size cSize = control.Size;
                         moveDlg.StartPosition = FormStartPosition.Manual;
-                        Point pt = parentForm.PointToScreen(control.Location);
+                        Point pt = control.PointToScreen(new Point(0, 0));
                         // The dialog opens at the screen position of the scene control's top-left
                         // corner.
                         moveDlg.Location = new Point(pt.X, pt.Y);

@@ -1481,7 +1481,7 @@ namespace RalteTec.Edit3DTools
                         // The dialog is placed over the top-left corner of the scene control, in
                         // screen coordinates.
                         this.moveDlg.StartPosition = FormStartPosition.Manual;
-                        Point curlocation = mParent.PointToScreen(control.Location);
+                        Point curlocation = control.PointToScreen(new Point(0, 0));
                         moveDlg.Location = new Point(curlocation.X, curlocation.Y);
                     }
                 }

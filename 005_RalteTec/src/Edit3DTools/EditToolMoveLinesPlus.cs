@@ -1358,7 +1358,7 @@ namespace RalteTec.Edit3DTools
                         int height = form.Height;
                         System.Drawing.Size size = control.Size;
                         moveDlg.StartPosition = FormStartPosition.Manual;
-                        Point p = form.PointToScreen(control.Location);
+                        Point p = control.PointToScreen(new Point(0, 0));
                         moveDlg.Location = new Point((int)p.X, (int)p.Y);
                     }
                 }

@@ -2471,7 +2471,7 @@ namespace RalteTec.Edit3DTools
                         int hx = frmx.Height;
                         Size s = control.Size;
                         MoveParamDlg.StartPosition = FormStartPosition.Manual;
-                        Point location = frmx.PointToScreen(control.Location);
+                        Point location = control.PointToScreen(new Point(0, 0));
                         MoveParamDlg.Location = new Point(location.X, location.Y);
                     }
                 }
@@ -2494,7 +2494,7 @@ namespace RalteTec.Edit3DTools
                         int hx = frmx.Height;
                         Size s = control.Size;
                         editDlg.StartPosition = FormStartPosition.Manual;
-                        Point location = frmx.PointToScreen(control.Location);
+                        Point location = control.PointToScreen(new Point(0, 0));
                         editDlg.Location = new Point(location.X, location.Y);
                     }
 

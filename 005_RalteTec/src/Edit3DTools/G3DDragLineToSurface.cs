@@ -787,7 +787,7 @@ namespace RalteTec.Edit3DTools
                         int formHeight = pF.Height;
                         Size skecSize = control.Size;
                         MoveParamDlg.StartPosition = FormStartPosition.Manual;
-                        Point pp = pF.PointToScreen(control.Location);
+                        Point pp = control.PointToScreen(new Point(0, 0));
                         MoveParamDlg.Location = new Point(pp.X, pp.Y);
                     }
                 }

@@ -943,7 +943,7 @@ namespace RalteTec.Edit3DTools
                 if (mainform != null)
                 {
                     RoundDlg.StartPosition = FormStartPosition.Manual;
-                    Point point = mainform.PointToScreen(control.Location);
+                    Point point = control.PointToScreen(new Point(0, 0));
                     RoundDlg.Location = new Point(point.X, point.Y);
                 }
                 RoundDlg.OnOK += new RoundMode.InputAndChange(dlg_OnOK);

@@ -1600,7 +1600,7 @@ namespace RalteTec.Edit3DTools
                         int height = form.Height;
                         Size size = control.Size;
                         moveDlg.StartPosition = FormStartPosition.Manual;
-                        Point location = form.PointToScreen(control.Location);
+                        Point location = control.PointToScreen(new Point(0, 0));
                         moveDlg.Location = new Point(location.X, location.Y);
                     }
                 }

@@ -2433,7 +2433,7 @@ namespace RalteTec.Edit3DTools
                         int yLen = f.Height;
                         Size size = control.Size;
                         MoveParamDlg.StartPosition = FormStartPosition.Manual;
-                        Point location = f.PointToScreen(control.Location);
+                        Point location = control.PointToScreen(new Point(0, 0));
                         MoveParamDlg.Location = new Point(location.X, location.Y);
                     }
                    
@@ -2457,7 +2457,7 @@ namespace RalteTec.Edit3DTools
                         int yLen = f.Height;
                         Size size = control.Size;
                         editDlg.StartPosition = FormStartPosition.Manual;
-                        Point location = f.PointToScreen(control.Location);
+                        Point location = control.PointToScreen(new Point(0, 0));
                         editDlg.Location = new Point(location.X, location.Y);
                     }
                     editDlg.OnOK += editDlg_OnOK;
