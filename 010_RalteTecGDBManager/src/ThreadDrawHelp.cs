@@ -194,16 +194,22 @@ namespace RalteTec.GDBManager
                             display.SymbolScale = (layer as RalteTec.GeoMap.VectorLayer).SymbolScale;
                         }
                         display.SetGridImageDevice(gridInfo);
-                        display.Begin();
-                        layer.DrawBase(display);
-                        display.End();
-                        if (gridInfo.BufList != null && gridInfo.BufList.Length > 0)
+                        try
                         {
-                            bytes = gridInfo.BufList[0];
+                            display.Begin();
+                            layer.DrawBase(display);
+                            display.End();
+                            if (gridInfo.BufList != null && gridInfo.BufList.Length > 0)
+                            {
+                                bytes = gridInfo.BufList[0];
+                            }
                         }
-                        // display is disposed only on the success path. If drawing throws, the
-                        // exception reaches the catch in the DrawImage overload that takes a size.
-                        display.Dispose();
+                        finally
+                        {
+                            // display is disposed on every path. If drawing throws, the
+                            // exception reaches the catch in the DrawImage overload that takes a size.
+                            display.Dispose();
+                        }
                     }
                 }
                 return bytes;
@@ -465,10 +471,11 @@ namespace RalteTec.GDBManager
                         // 2^ProcessorCount - 1 sets one bit per core, e.g. 4 cores gives 15
                         // (binary 1111). This is process-wide, so it also affects every other
                         // thread in the process.
-                        int iResult = (int)(Math.Pow(2f, (int)(Environment.ProcessorCount)) - 1);
-                        if (currPID != null && currPID.ProcessorAffinity != new IntPtr(iResult))
+                        long iResult = Environment.ProcessorCount >= 64 ? -1L : (1L << Environment.ProcessorCount) - 1;
+                        IntPtr mask = IntPtr.Size == 4 ? new IntPtr(unchecked((int)iResult)) : new IntPtr(iResult);
+                        if (currPID != null && currPID.ProcessorAffinity != mask)
                         {
-                            currPID.ProcessorAffinity = new IntPtr(iResult);
+                            currPID.ProcessorAffinity = mask;
                         }
                         // The event starts signalled, so the first wait returns at once;
                         // afterwards AddData, ClearQueue and EndThead wake the loop. A wake with
@@ -615,9 +622,10 @@ namespace RalteTec.GDBManager
             // Raised for every dequeued item, even when no picture was produced or the connect
             // type is not handled, so listeners must accept a null Thumbnail. It runs on the
             // worker thread, so UI handlers must marshal back to the UI thread.
-            if (ac != null)
+            ImageDrawedEventHandler handler = ac;
+            if (handler != null)
             {
-                ac(this, new ImageDrawedEventArgs(data));
+                handler(this, new ImageDrawedEventArgs(data));
             }
         }
     }
