@@ -133,11 +133,15 @@ namespace RalteTec.GDBManager
                     for (int i = 0; i < ncls.SFClsIDList.Count; i++)
                     {
                         sfcls = ncls.GetSFCls(ncls.SFClsIDList[i]);
+                        if (sfcls == null)
+                            continue;
                         // The network feature decides whether the member counts as complex.
                         // Classes that are neither complex edge nor complex point are labelled
                         // simple point or simple edge from their geometry type, and any geometry
                         // other than Point is shown as an edge.
                         RalteTec.GeoDataBase.Net.NetFeature nf = ncls.GetNetSFCls(sfcls.ClsID);
+                        if (nf == null)
+                            continue;
                         string type = null;
                         switch (nf.AsComplex)
                         {
