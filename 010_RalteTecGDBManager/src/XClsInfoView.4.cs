@@ -864,9 +864,9 @@ namespace RalteTec.GDBManager
                     xw.Close();
                     memoryStream.Close();
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    XMessageBox.Information(ex.Message);
                 }
             }
         }
