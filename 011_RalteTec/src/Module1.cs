@@ -783,7 +783,7 @@ unsafe partial class Module1
 
     internal static std.fs._Node** GetParentLink(std.fs._Node* _Pnode)
     {
-        return (std.fs._Node**)_Pnode;
+        return (std.fs._Node**)(&_Pnode->_Parent);
     }
 
     internal static std.fs._Node** GetRightLink(std.fs._Node* _Pnode)
@@ -832,7 +832,7 @@ unsafe partial class Module1
 
     internal static std.fs._Node** GetLeftLink(std.fs._Node* _Pnode)
     {
-        return (std.fs._Node**)(&_Pnode->_Parent);
+        return (std.fs._Node**)(&_Pnode->_Left);
     }
 
     internal static void DeallocateTreeNode(std.fu* _Alloc, std.fs._Node* _Ptr, uint _Count)
