@@ -47,6 +47,19 @@ namespace RalteTec.Geologic.Model.ArealModel
         /// <param name="b">是够释放托管代码的资源</param>
         protected virtual void Dispose(bool b)
         {
+            unsafe
+            {
+                if (m_native != null)
+                {
+                    NativeInterop.Delete(m_native);
+                    m_native = null;
+                }
+            }
+        }
+
+        ~G3DAutoCreateEntyModel()
+        {
+            Dispose(false);
         }
 
         /// <summary>
