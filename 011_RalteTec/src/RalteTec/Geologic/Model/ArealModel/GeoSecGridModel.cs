@@ -82,7 +82,7 @@ namespace RalteTec.Geologic.Model.ArealModel
         unsafe public int SetCutLinInfo(AssistLinCutInfo assistLinCutInfo)
         {
             if (null == m_native)
-                return 1;
+                return 0;
 
             IntPtr ptr = assistLinCutInfo.Handle;
             CAssistLinCutInfo* pAssistLinCutInfo = (CAssistLinCutInfo*)ptr.ToPointer();
