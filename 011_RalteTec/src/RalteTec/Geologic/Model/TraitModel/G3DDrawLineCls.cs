@@ -690,7 +690,7 @@ namespace RalteTec.Geologic.Model.TraitModel {
                 
                 //最后一个
                 var p0 = line.GetItem(nPntNum - 1);
-                if (p0 != null)
+                if (nPntNum > 1 && p0 != null)
                 {
                     var tmp4 = new Dot3D(m_Scale.X * p0.X, m_Scale.Y * p0.Y, m_Scale.Z * p0.Z);
                     m_strLabelName.Add(mgr.AddLabelImage(tmp4, strFilesPath, fontSize,
@@ -717,9 +717,8 @@ namespace RalteTec.Geologic.Model.TraitModel {
                 foreach (var label in m_Mode_Pnt)
                 {
                     var LabelName = label.Value;
-                    if (LabelName != null)
+                    if (LabelName != null && LabelName.Remove(labelName))
                     {
-                        LabelName.Remove(labelName);
                         m_Mode_Pnt[label.Key] = LabelName;
                         // The break must follow the reassignment, because writing to the
                         // dictionary during foreach invalidates its enumerator.
