@@ -546,7 +546,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                 // Returns a new Dot3D filled from the record, so changing its fields does not
                 // change the record. Assign it back through the setter.
                 RalteTec.GeoObjects.Geometry.Dot3D pDot = new RalteTec.GeoObjects.Geometry.Dot3D();
-                if (null != pDot)
+                if (null != pDot && (Geo_TBHData*)m_obj != null)
                 {
                     pDot.X = ((Geo_TBHData*)m_obj)->d3dBBHCoord.dx;
                     pDot.Y = ((Geo_TBHData*)m_obj)->d3dBBHCoord.dy;
