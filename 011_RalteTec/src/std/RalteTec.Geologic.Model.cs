@@ -145,12 +145,13 @@ namespace RalteTec.Geologic.Model.ArealModel
 		}
 
 		/// <summary>
-		/// Only the finalizer path (disposing false) releases the callback handle.
+		/// Both the explicit path (disposing true) and the finalizer path release the callback handle.
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
+				ReleaseCallBack();
 				return;
 			}
 			ReleaseCallBack();
