@@ -179,7 +179,7 @@ namespace RalteTec.MapEditor
         /// </summary>
         public override int SubType
         {
-            get { return 0; }
+            get { return 1; }
         }
         #endregion
 
