@@ -61,7 +61,7 @@ namespace RalteTec.MapEditor
                             TreeListNode root = this.treeList1.AppendNode(new object[] { selSetItem.Layer.Name }, -1, selSetItem.Layer);
                             foreach (long objID in selSetItem.IDList)
                             {
-                                RalteTec.GeoObjects.Geometry.Dot tempDot = new RalteTec.GeoObjects.Geometry.Dot();
+                                RalteTec.GeoObjects.Geometry.Dot tempDot = null;
                                 int iImageIndex = 1;
                                 if (selSetItem.Layer.GeometryType == RalteTec.GeoObjects.GeomType.SFPoints)
                                 {
@@ -86,9 +86,8 @@ namespace RalteTec.MapEditor
                                     }
                                     iImageIndex = 3;
                                 }
-                                // If no position or anchor is found, tempDot keeps the
-                                // default-constructed Dot from above. The leaf is still added with
-                                // that Dot.
+                                // If no position or anchor is found, tempDot stays null and no
+                                // leaf is added for it.
                                 if (tempDot != null)
                                 {
                                     // Column 1 keeps the object ID as a boxed long. Column 0 is
