@@ -770,7 +770,7 @@ namespace RalteTec.MapEditor
             }
             else
             {
-                selectDds.FolderType = param[2] == 0 ? RalteTec.UI.Controls.FolderType.FileFolder : RalteTec.UI.Controls.FolderType.GDBFolder;
+                selectDds.FolderType = param[2] == 0 ? RalteTec.UI.Controls.FolderType.GDBFolder : RalteTec.UI.Controls.FolderType.FileFolder;
             }
             if (DialogResult.OK == selectDds.ShowDialog())
             {
@@ -856,7 +856,7 @@ namespace RalteTec.MapEditor
 
             // The loop walks view row handles. GetDataRow gives null for handles with no data row,
             // and those are skipped.
-            for (int i = 0; i < this.gridView1.RowCount; i++)
+            for (int i = 0; i < this.gridView1.DataRowCount; i++)
             {
                 DataRow row = gridView1.GetDataRow(i);
                 if (row != null)
@@ -1535,9 +1535,9 @@ namespace RalteTec.MapEditor
                             }
                         }
                         // A name clash is checked against the class type that will be created:
-                        // simple feature classes for "/sfcls/" sources and annotation classes
+                        // annotation classes for "/acls/" sources and simple feature classes
                         // otherwise.
-                        XClsType simpleClsType = souceName.Contains("/sfcls/") ? XClsType.enumOdSFCls : XClsType.enumOdAnno;
+                        XClsType simpleClsType = souceName.Contains("/acls/") ? XClsType.enumOdAnno : XClsType.enumOdSFCls;
                         int iPos = tdb.XClsIsExist(simpleClsType, dataTable.Rows[i][4].ToString().Trim());
                         tdb.Close();
                         if (iPos > 0)

@@ -325,6 +325,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool IsValid(int rowHandle) { return Grid != null && rowHandle >= 0 && rowHandle < Grid.Rows.Count; }
 
         public int RowCount { get { return Grid?.Rows.Count ?? 0; } }
+        // No group rows are shown here, so every row is a data row.
+        public int DataRowCount { get { return RowCount; } }
 
         public int FocusedRowHandle
         {
