@@ -214,6 +214,7 @@ namespace RalteTec.MapEditor
                             this.mapControl.EditHistory.End();
                         }
                     }
+                    form.Dispose();
                     // Flashing ends on every path that reaches the dialog, including cancel, and
                     // the current selection is flashed again.
                     this.mapControl.EndFlash();
@@ -268,12 +269,15 @@ namespace RalteTec.MapEditor
                 if (result != null && result.Count > 0)
                 {
                     List<long> oidList = OID2List(oids);
+                    if (oidList.Remove(referOid.Int64Val))
+                        oidList.Insert(0, referOid.Int64Val);
                     rOids = new ObjectIDs();
                     //3.将结果对象作为合并得到的对象，将其他对象删除
                     for (int i = 0; i < result.Count; i++)
                     {
-                        // Result parts first overwrite the selected ids in selection order and are
-                        // only appended once every id is used. For example, three selected ids and
+                        // Result parts first overwrite the selected ids, the reference id first and
+                        // then the others in selection order, and are only appended once every id
+                        // is used. For example, three selected ids and
                         // one merged part give one update and two deletes. Two ids and three parts
                         // give two updates and one new feature.
                         if (oidList.Count > 0)
