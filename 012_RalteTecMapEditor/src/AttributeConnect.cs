@@ -959,8 +959,22 @@ namespace RalteTec.MapEditor
                         }
                         if (destFldNames.Contains(retName))
                         {
-                            // For example, "NAME" with the class "roads" becomes "NAME_roads".
-                            retName += "_" + clsName;
+                            // For example, "NAME" with the class "roads" becomes "NAME_roads". The
+                            // base is shortened so the result fits within 20 characters.
+                            int baseLen = Math.Min(retName.Length, 20 - (clsName.Length + 1));
+                            if (baseLen > 0)
+                            {
+                                string baseName = retName;
+                                do
+                                {
+                                    retName = baseName.Substring(0, baseLen--) + "_" + clsName;
+                                }
+                                while (baseLen > 0 && destFldNames.Contains(retName));
+                            }
+                            else
+                            {
+                                retName += "_" + clsName;
+                            }
                         }
                         // If the suffixed name is still too long or still taken, the method
                         // recurses on it. Each pass first trims the name toward 20 -
@@ -1026,8 +1040,10 @@ namespace RalteTec.MapEditor
                                 case FieldType.CharString:
                                     value = string.Compare(x.Value as string, y.Value as string);
                                     break;
-                                case FieldType.Char:
                                 case FieldType.GUID:
+                                    value = string.Compare(x.Value.ToString(), y.Value.ToString());
+                                    break;
+                                case FieldType.Char:
                                 case FieldType.Int:
                                 case FieldType.Float:
                                 case FieldType.Double:
@@ -1108,8 +1124,10 @@ namespace RalteTec.MapEditor
                                 value = string.Compare(objA as string, objBString);
                             }
                             break;
-                        case FieldType.Char:
                         case FieldType.GUID:
+                            value = string.Compare(objA.ToString(), objB.ToString());
+                            break;
+                        case FieldType.Char:
                         case FieldType.Int:
                         case FieldType.Float:
                         case FieldType.Double:
@@ -1291,20 +1309,19 @@ namespace RalteTec.MapEditor
                         List<string> matchSourceKeyFldNames = new List<string>();
                         List<string> matchDestKeyFldNames = new List<string>();
                         // If no key pair was added to the grid, the current selections of the two
-                        // key combo boxes act as a single key pair. In every case, the first
-                        // column supplies the names looked up in the source and the second the
-                        // names looked up in the destination.
+                        // key combo boxes act as a single key pair. In every case, the A names are
+                        // looked up in A and the B names in B, whichever side is the source.
                         if (dataTableKeyFields.Rows.Count == 0)
                         {
-                            matchSourceKeyFldNames.Add(this.imageComboBoxEdit_AKeyFld.Text);
-                            matchDestKeyFldNames.Add(this.imageComboBoxEdit_BKeyFld.Text);
+                            matchSourceKeyFldNames.Add(destIndex == 0 ? this.imageComboBoxEdit_BKeyFld.Text : this.imageComboBoxEdit_AKeyFld.Text);
+                            matchDestKeyFldNames.Add(destIndex == 0 ? this.imageComboBoxEdit_AKeyFld.Text : this.imageComboBoxEdit_BKeyFld.Text);
                         }
                         else
                         {
                             foreach (DataRow row in dataTableKeyFields.Rows)
                             {
-                                matchSourceKeyFldNames.Add(row[0] as string);
-                                matchDestKeyFldNames.Add(row[1] as string);
+                                matchSourceKeyFldNames.Add(row[destIndex == 0 ? 1 : 0] as string);
+                                matchDestKeyFldNames.Add(row[destIndex == 0 ? 0 : 1] as string);
                             }
                         }
                         int numberOfSuccess = 0;
@@ -1356,7 +1373,7 @@ namespace RalteTec.MapEditor
                                         // changes without the other, matches are silently missed.
                                         Record rcdSource = null;
                                         int lo = 0;
-                                        int hi = rcdSetSrc.Count - 1;
+                                        int hi = rcdIndexList.Count - 1;
                                         while (lo <= hi && matchIndex == -1)
                                         {
                                             int m = (lo + hi) / 2;
@@ -1530,9 +1547,9 @@ namespace RalteTec.MapEditor
                 strconnect += Properties.Resources.String_ConnectResult + strErr + "\r\n" + Properties.Resources.String_EndTime + dttime.ToString() + "." + dttime.Millisecond.ToString() + "\r\n\r\n\r\n";
 
                 string dir = buttonEdit_Log.Text;
-                // The log is appended only to a file that already exists. A path chosen in the
-                // dialog that has no file yet gets no log and no notepad window.
-                if (File.Exists(dir))
+                // The log is appended to the chosen file, which is created if it does not exist
+                // yet, provided its folder exists.
+                if (!string.IsNullOrEmpty(dir) && Directory.Exists(Path.GetDirectoryName(dir)))
                 {
                     File.AppendAllText(dir, strconnect);
                     if (checkEdit_ShowLog.Checked)
@@ -1562,6 +1579,19 @@ namespace RalteTec.MapEditor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                if (vClsA != null)
+                {
+                    vClsA.Close();
+                    vClsA = null;
+                }
+                if (vClsB != null)
+                {
+                    vClsB.Close();
+                    vClsB = null;
+                }
             }
             base.Dispose(disposing);
         }
