@@ -186,6 +186,7 @@ namespace RalteTec.MapEditor
             {
                 LoadFields();
             }
+            fieldsStructureEditor.Dispose();
         }
 
         /// <summary>
@@ -197,6 +198,7 @@ namespace RalteTec.MapEditor
         {
             ViewAttribute dlg = new ViewAttribute(this.currentCls);
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -230,6 +232,7 @@ namespace RalteTec.MapEditor
                     this.currentCls.SrID = srid;
                 }
             }
+            spatialReferenceDlg.Dispose();
         }
 
         /// <summary>
@@ -274,6 +277,7 @@ namespace RalteTec.MapEditor
             // This call returns only when ExecuteSummary closes the wait form, so waitForm must be
             // assigned before the thread starts.
             waitForm.ShowDialog(new Win32Window(XHelp.GetMainWindowHandle()));
+            waitForm.Dispose();
         }
 
         /// <summary>
@@ -309,11 +313,16 @@ namespace RalteTec.MapEditor
             // Column 0 of the focused row is the field name and column 2 is the field's index
             // within Fields, matching the DataTable column order set in the constructor.
             DataRow current = gridView1.GetFocusedDataRow();
-            string name = current[0] as string;
+            string name = current?[0] as string;
             // An empty expression is passed straight through as the condition; the operation
             // itself decides how to treat it.
-            string sql = this.buttonEdit_SQL.Text;
+            string sql = this.checkEdit_Where.Checked ? this.buttonEdit_SQL.Text : "";
             int actionIndex = (int)this.treeList1.FocusedNode[1];
+            if (null == current && 6 != actionIndex && 9 != actionIndex && 11 != actionIndex && 13 != actionIndex && 15 != actionIndex)
+            {
+                output += Resources.String_FailedCalculate + "\r\n";
+                actionIndex = 0;
+            }
             switch (actionIndex)
             {
                 case 1://记录个数
@@ -690,6 +699,7 @@ namespace RalteTec.MapEditor
                 // The expression is replaced only on OK. Cancelling keeps the previous condition.
                 this.buttonEdit_SQL.Text = queryWhere.SqlExpress;
             }
+            queryWhere.Dispose();
         }
     }
 }
