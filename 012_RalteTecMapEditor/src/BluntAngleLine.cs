@@ -371,7 +371,7 @@ namespace RalteTec.MapEditor
                         EditXORDraw draw = new EditXORDraw(m_control.Display);
                         draw.Begin(System.IntPtr.Zero);
                         draw.SetUnitMode(UnitMode.Geographic);
-                        draw.SetPen(1, 2);
+                        draw.SetPen(0, 5);
                         draw.SetBrush(7, 0x000000, 0, 0x000000, 0);
                         draw.DrawCircleFill(pDot, (int)(5), false);
                         draw.EndNoBlt();
@@ -396,7 +396,8 @@ namespace RalteTec.MapEditor
                                 m_ThirdDotInfo.m_SketchNodeIndex = m_SketchNodeIndex;
 
                                 if (((DocumentItem)m_FirstDotInfo.m_MapLayer).Handle == ((DocumentItem)m_ThirdDotInfo.m_MapLayer).Handle &&
-                                    m_FirstDotInfo.m_Oid == m_ThirdDotInfo.m_Oid)
+                                    m_FirstDotInfo.m_Oid == m_ThirdDotInfo.m_Oid &&
+                                    m_FirstDotInfo.m_LineIndex == m_ThirdDotInfo.m_LineIndex)
                                 {
                                     if (m_ThirdDotInfo.m_DotIndex <= m_FirstDotInfo.m_DotIndex)
                                     {
@@ -792,16 +793,6 @@ namespace RalteTec.MapEditor
                             if (MinDis > dis)
                             {
                                 {
-                                    lineIndex = i;
-                                    dotIndex = nIndex;
-
-                                    // This index runs across all parts and is used by the caller
-                                    // as the insertion position in the sketch node. nIndex is the
-                                    // end vertex of the segment, so a new vertex lands between
-                                    // nIndex - 1 and nIndex. Take parts of 5 and 4 vertices, with
-                                    // the nearest segment in the second part between vertices 1
-                                    // and 2: the result is 5 + 2 = 7.
-                                    DotIndex = pPointCount + nIndex;
                                     tempP.X = dot1.X;
                                     tempP.Y = dot1.Y;
                                     tempEndPnt.X = dot2.X;
@@ -819,6 +810,16 @@ namespace RalteTec.MapEditor
                                         continue;
                                     }
 
+                                    lineIndex = i;
+                                    dotIndex = nIndex;
+
+                                    // This index runs across all parts and is used by the caller
+                                    // as the insertion position in the sketch node. nIndex is the
+                                    // end vertex of the segment, so a new vertex lands between
+                                    // nIndex - 1 and nIndex. Take parts of 5 and 4 vertices, with
+                                    // the nearest segment in the second part between vertices 1
+                                    // and 2: the result is 5 + 2 = 7.
+                                    DotIndex = pPointCount + nIndex;
                                     MinDis = dis;
                                     prePnt = pDot3DBuf.GetItem(nIndex - 1);
                                     nextPnt = pDot3DBuf.GetItem(nIndex);
