@@ -42,7 +42,7 @@ namespace RalteTec.MapEditor
                 // rather than the view range object itself.
                 if (range == null)
                 {
-                    rect = mapRange.Clone();
+                    rect = mapRange == null ? null : mapRange.Clone();
                 }
                 else
                 {
