@@ -248,6 +248,11 @@ namespace RalteTec.MapEditor
             // the library's special colours change so that the slider count and swatches match
             // again.
             this.scrollableControl1.Controls.Clear();
+            foreach (DivColorControl oldCtrl in this.spHDCtrlLst)
+            {
+                oldCtrl.ValueChanged -= new EventHandler(spCtrl_ValueChanged);
+                oldCtrl.Dispose();
+            }
             this.spHDCtrlLst.Clear();
             if (this.clrLib != null)
             {
