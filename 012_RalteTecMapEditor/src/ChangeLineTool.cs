@@ -383,10 +383,12 @@ namespace RalteTec.MapEditor
                             m_CurSketchNodeIndex.Add(gissketchlist.GetNodeIndex(node));
                         }
 
-                        // If the object produced no nodes there is nothing to edit. m_Oid stays
-                        // set in this case, so the tool still treats the object as picked.
+                        // If the object produced no nodes there is nothing to edit. The pick is
+                        // dropped in this case, so the tool stays in selection mode.
                         if (m_CurSketchNodeIndex.Count == 0)
                         {
+                            m_Oid = -1;
+                            m_MapLayer = null;
                             return;
                         }
 
