@@ -445,6 +445,11 @@ namespace RalteTec.MapEditor
 
 		private void simpleButton_Start_Click(object sender, EventArgs e)
 		{
+			if ((checkThread != null) && checkThread.IsAlive)
+			{
+				return;
+			}
+
 			List<int> ruleIDs = new List<int>();
 			foreach (DataRow dataRow in dataTable.Rows)
 			{
@@ -454,7 +459,7 @@ namespace RalteTec.MapEditor
 				}
 			}
 
-			if (ruleIDs == null)
+			if (ruleIDs.Count == 0)
 			{
 				return;
 			}
@@ -474,6 +479,7 @@ namespace RalteTec.MapEditor
 			// matches the dialog. It also runs as STA.
 			thread.SetApartmentState(System.Threading.ApartmentState.STA);
 			thread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+			checkThread = thread;
 			thread.Start(obj);
 		}
 
@@ -806,8 +812,13 @@ namespace RalteTec.MapEditor
 					SFeatureCls edgeCls = new SFeatureCls(db);
 					SFeatureCls nodeCls = new SFeatureCls(db);
 					// If either class fails to open, the user is told and the rule adds no result.
-					if (!edgeCls.Open(e2eRule.FromClsID, 0) || !nodeCls.Open(e2eRule.ToClsID, 0))
+					bool edgeOpened = edgeCls.Open(e2eRule.FromClsID, 0);
+					if (!edgeOpened || !nodeCls.Open(e2eRule.ToClsID, 0))
 					{
+						if (edgeOpened)
+						{
+							edgeCls.Close();
+						}
 						XMessageBox.Information(Plugin.Properties.Resources.String_OpenNetSFClsFailed);
 						return null;
 					}
@@ -881,8 +892,13 @@ namespace RalteTec.MapEditor
 					E2NRule e2nRule = rule as E2NRule;
 					SFeatureCls edgeCls = new SFeatureCls(db);
 					SFeatureCls nodeCls = new SFeatureCls(db);
-					if (!edgeCls.Open(e2nRule.EdgeClsID, 0) || !nodeCls.Open(e2nRule.NodeClsID, 0))
+					bool edgeOpened = edgeCls.Open(e2nRule.EdgeClsID, 0);
+					if (!edgeOpened || !nodeCls.Open(e2nRule.NodeClsID, 0))
 					{
+						if (edgeOpened)
+						{
+							edgeCls.Close();
+						}
 						XMessageBox.Information(Plugin.Properties.Resources.String_OpenNetSFClsFailed);
 						return null;
 					}
@@ -1495,6 +1511,7 @@ namespace RalteTec.MapEditor
 		private RuleType ruleType;
 		private DataTable dataTable;
 		private MarqueeProgress marqueeProgress;
+		private System.Threading.Thread checkThread;
 		private Dictionary<int, GeoPolygons> checkedResultsEx;
 		private Dictionary<int, List<RuleError>> checkedResults;
 
