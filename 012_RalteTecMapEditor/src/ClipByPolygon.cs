@@ -111,6 +111,10 @@ namespace RalteTec.MapEditor
                 {
                     this.panelControl1.Visible = true;
                     this.spinEdit_LeftRight.Properties.MaxValue = 209;
+                    if (this.spinEdit_LeftRight.Value > this.spinEdit_LeftRight.Properties.MaxValue)
+                    {
+                        this.spinEdit_LeftRight.Value = this.spinEdit_LeftRight.Properties.MaxValue;
+                    }
                 }
                 else
                 {
@@ -125,7 +129,12 @@ namespace RalteTec.MapEditor
            
             // Runs before the new value is accepted; cancelling keeps the old value, so the editor
             // can never hold a number outside its current MinValue and MaxValue.
-            decimal newValue = Convert.ToDecimal(e.NewValue);
+            decimal newValue;
+            if (e.NewValue == null || !decimal.TryParse(e.NewValue.ToString(), out newValue))
+            {
+                e.Cancel = true;
+                return;
+            }
             // The text "-0." is refused on its own because it converts to zero and would pass the
             // range test, leaving a negative sign in the editor.
             if (e.NewValue.ToString() == "-0." || newValue > spinEdit.Properties.MaxValue 
