@@ -336,9 +336,10 @@ namespace RalteTec.MapEditor
                 SFeatureCls sfCls = new SFeatureCls();
                 if (!sfCls.Open(URL))
                 {
-                    // When opening fails, clipSFCls stays null and the clip button state is not
+                    // When opening fails, clipSFCls stays null and the clip button state is
                     // recomputed.
                     XMessageBox.Information(Resources.String_SelClipRegOpenFailed);
+                    SetClipButtonEnabled();
                 }
                 else
                 {
@@ -879,7 +880,10 @@ namespace RalteTec.MapEditor
                         //复合文件，名称可能更短
                         string fileName = System.IO.Path.GetFileName(layer.URL);
                         string fileNameNoExt = System.IO.Path.GetFileNameWithoutExtension(layer.URL);
-                        name = name.Replace(fileName, fileNameNoExt);
+                        if (!string.IsNullOrEmpty(fileName))
+                        {
+                            name = name.Replace(fileName, fileNameNoExt);
+                        }
                     }
 
                     // For example, prefix "a_", name "roads", suffix "_Clip" and ext ".wl" give
