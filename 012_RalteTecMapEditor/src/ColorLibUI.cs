@@ -707,10 +707,12 @@ namespace RalteTec.MapEditor
             smallImageList.Images.Clear();
             largeImageList.Images.Clear();
 
-            // New image lists replace the designer ones with 32-bit depth and 48 and 32 pixel
-            // swatches; the designer lists stay owned by the component container.
-            largeImageList = new System.Windows.Forms.ImageList();
-            smallImageList = new System.Windows.Forms.ImageList();
+            largeImageList.Dispose();
+            smallImageList.Dispose();
+            // New image lists replace the previous ones with 32-bit depth and 48 and 32 pixel
+            // swatches; like the designer lists they are owned by the component container.
+            largeImageList = new System.Windows.Forms.ImageList(this.components);
+            smallImageList = new System.Windows.Forms.ImageList(this.components);
 
             largeImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             largeImageList.ImageSize = new Size(48, 48);
@@ -954,6 +956,10 @@ namespace RalteTec.MapEditor
                             {
                                 this.clrLib.UpdateColor(editClr);
                                 Image img = DrawImage(editClr, largeImageList.ImageSize);
+                                if (myItem.Image != null)
+                                {
+                                    myItem.Image.Dispose();
+                                }
                                 myItem.Image = img;
                                 item.ImageIndex = -1;
                                 item.Tag = editClr.ColorNo;
@@ -1007,6 +1013,10 @@ namespace RalteTec.MapEditor
                 foreach (MyItem item in this.vtImages)
                 {
                     item.Item.ImageIndex = -1;
+                    if (item.Image != null)
+                    {
+                        item.Image.Dispose();
+                    }
                     item.Image = null;
                 }
                 listView1.LargeImageList.Images.Clear();
@@ -1182,10 +1192,6 @@ namespace RalteTec.MapEditor
                 {
                     barButtonItem_Find_ItemClick(null, null);
                 }
-            }
-            else if (e.KeyChar == '.')
-            {
-                barButtonItem_DelClr_ItemClick(null, null);
             }
         }
 
@@ -1365,6 +1371,7 @@ namespace RalteTec.MapEditor
                     }
                 }
             }
+            form.Dispose();
         }
 
         private void barButtonItem_DelClr_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -1457,7 +1464,7 @@ namespace RalteTec.MapEditor
                 }
 
                 // The clipboard returns the numbers it actually cut, and finalDelItems collects
-                // matching rows, but removal below goes through all of delItems.
+                // matching rows, which are the only ones removed below.
                 List<int> delClrNos = SystemLibClipBoard.CutData(clrLib.GetSystemLibrary(), clrs);
                 if (delClrNos != null)
                 {
@@ -1481,7 +1488,7 @@ namespace RalteTec.MapEditor
 
                     //从vtImages中移除剪切的项
                     int delCount = 0;
-                    foreach (MyItem delItem in delItems)
+                    foreach (MyItem delItem in finalDelItems)
                     {
                         this.vtImages.Remove(delItem);
                         delCount++;
@@ -1603,6 +1610,7 @@ namespace RalteTec.MapEditor
             SpecialColorEditForm form = new SpecialColorEditForm(this.clrLib, null);
             form.ShowDialog();
             bool changed = form.HasChanged;
+            form.Dispose();
         }
 
         #endregion
