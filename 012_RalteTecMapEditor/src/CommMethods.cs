@@ -159,6 +159,7 @@ namespace RalteTec.MapEditor
                             selSet.Clear();
                         }
                     }
+                    form.Dispose();
                 }
                 else if (GetSelectCount(selSet) == 1)
                 {
