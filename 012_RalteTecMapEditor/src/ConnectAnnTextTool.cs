@@ -247,6 +247,7 @@ namespace RalteTec.MapEditor
         private void ConnectAnnTextTool_Cancel(object sender, ToolEventArgs e)
         {
             selectTool.Cancel();
+            firstItem = null;
         }
         /// <summary>
         /// 工具地图刷新后方法
