@@ -72,6 +72,7 @@ namespace RalteTec.MapEditor
             CopyArray dlg = new CopyArray();
             if (dlg.ShowDialog() != DialogResult.OK)
             {
+                dlg.Dispose();
                 return;
             }
 
@@ -81,6 +82,7 @@ namespace RalteTec.MapEditor
             double colGap = dlg.ColGap;
             // The dialog angle is in degrees, so 90 becomes PI/2.
             double angle = Math.PI * dlg.Angle / 180;
+            dlg.Dispose();
 
             double x = 0;
             double y = 0;
@@ -106,7 +108,7 @@ namespace RalteTec.MapEditor
                     // Offsets are relative to the originals. With colGap 10, rowGap 5 and angle 0,
                     // cell i=1, j=2 moves by (20, 5).
                     x = Math.Cos(angle) * colGap * j;
-                    y = i * rowGap + Math.Sin(angle) * rowGap * j;
+                    y = i * rowGap + Math.Sin(angle) * colGap * j;
 
                     // After the loop, sel holds only the last pasted cell's items. If no cell is
                     // pasted, it still holds the picked items, and the redraw below uses whatever
@@ -140,7 +142,7 @@ namespace RalteTec.MapEditor
             // mode.
             if (mapCtrl.TryRefresh() <= 0)
             {
-                foreach (SelectSetItem ssi in sel)
+                foreach (SelectSetItem ssi in sel ?? new List<SelectSetItem>())
                 {
                     if (ssi.Layer != null && ssi.IDList != null)
                     {
