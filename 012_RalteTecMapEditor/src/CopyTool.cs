@@ -222,8 +222,8 @@ namespace RalteTec.MapEditor
                         MapLayer editLayer = editLayers[0];
 
                         // The copy, paste and any history recorded by the following move run
-                        // through the same edit history. Start and End bracket only the copy and
-                        // paste; the move is issued after End.
+                        // through the same edit history. Start and End bracket the copy, the
+                        // paste and the move.
                         this.mapCtrl.EditHistory.Start(this.ToString());
 
                         //拷贝
@@ -232,8 +232,6 @@ namespace RalteTec.MapEditor
 
                         //粘贴
                         List<SelectSetItem> selIDLst = copyOper.Paste(null);
-
-                        this.mapCtrl.EditHistory.End();
 
                         SelectSet selSet = new SelectSet();
                         if (selIDLst != null)
@@ -251,8 +249,10 @@ namespace RalteTec.MapEditor
                         // right and 5 units down from its source.
                         moveOper.Move(new Dot(offsetX, offsetY), true, this.trans);
 
-                        // The original selection is cleared first so that, if the control cannot
-                        // refresh, the redraw loop below works on an empty set. The new copies are
+                        this.mapCtrl.EditHistory.End();
+
+                        // The original selection is cleared first; if the control cannot
+                        // refresh, the redraw loop below highlights the new copies. The new copies are
                         // appended to the selection afterwards, so they become the selection.
                         this.SelSet.Clear();
 
@@ -262,7 +262,7 @@ namespace RalteTec.MapEditor
                         {
                             Display display = this.mapCtrl.Display;
 
-                            selIDLst = this.SelSet.Get();
+                            selIDLst = selSet.Get();
                             if (selIDLst != null)
                             {
                                 foreach (SelectSetItem selItem in selIDLst)
@@ -553,9 +553,15 @@ namespace RalteTec.MapEditor
             // objects of other types are never previewed or copied.
             this.FilterSelectSet();
             FlashSelectSet.EndFlash(this.mapCtrl);
-            this.DrawSelectSet();
+            if (this.IsHasSelected())
+            {
+                this.DrawSelectSet();
+            }
 
-            this.selectTool.Start();
+            if (this.selectTool != null)
+            {
+                this.selectTool.Start();
+            }
             if (this.selTool1 != null)
             {
                 this.selTool1.Start();
@@ -598,7 +604,10 @@ namespace RalteTec.MapEditor
         {
             this.mapCtrl.Cursor = System.Windows.Forms.Cursors.Default;
 
-            this.selectTool.Pause();
+            if (this.selectTool != null)
+            {
+                this.selectTool.Pause();
+            }
 
             this.refData = null;
             if (this.selTool1 != null)
