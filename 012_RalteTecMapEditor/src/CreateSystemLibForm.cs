@@ -85,8 +85,8 @@ namespace RalteTec.MapEditor
                 // created at all.
                 if (System.IO.Directory.Exists(srcslibDir) && System.IO.Directory.Exists(srcclibDir))
                 {
-                    // Any IO exception ends the copy without a message. Folders and files copied
-                    // before it stay in place.
+                    // Any IO exception ends the copy, is shown to the user and passed on to the
+                    // caller. Folders and files copied before it stay in place.
                     try
                     {
                         System.IO.Directory.CreateDirectory(tgtLib);
@@ -136,8 +136,11 @@ namespace RalteTec.MapEditor
                             }
                         }
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        XMessageBox.Information(ex.Message);
+                        throw;
+                    }
                 }
             }
         }
@@ -242,7 +245,8 @@ namespace RalteTec.MapEditor
                 // hold Slib and Clib.
                 srcDirectory = RalteTec.GeoDataBase.Config.EnvConfig.GetConfigDirectory(RalteTec.GeoDataBase.Config.SysConfigDirType.DataSourceDir);
                 tgtDirectory = RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib + "\\" + sysLibName;
-                CopyLib(srcDirectory, tgtDirectory);
+                try { CopyLib(srcDirectory, tgtDirectory); }
+                catch { return; }
             }
             else if (checkEdit_CreateByExist.Checked)
             {
@@ -258,10 +262,12 @@ namespace RalteTec.MapEditor
                     // backslash suffixes CopyLib appends.
                     srcDirectory = sysLib2.FilePath.Replace('/', '\\');
                     tgtDirectory = RalteTec.GeoDataBase.Config.EnvConfig.GisEnv.Slib + "\\" + sysLibName;
-                    CopyLib(srcDirectory, tgtDirectory);
+                    try { CopyLib(srcDirectory, tgtDirectory); }
+                    catch { return; }
                 }
             }
-            // OK is returned once the name passes validation, even if nothing was copied.
+            // OK is returned once the name passes validation, even if nothing was copied, unless
+            // the copy failed.
             DialogResult = DialogResult.OK;
         }
     }
