@@ -130,6 +130,8 @@ namespace RalteTec.MapEditor
             for (int j = 0; j < p; ++j)
             {
                 XmlNode objNode = xmle.ChildNodes[j] as XmlNode;
+                if (objNode.NodeType != XmlNodeType.Element)
+                    continue;
                 // Attributes are read by position, not by name: the first attribute is the number,
                 // the second the display name. An element with fewer than two attributes throws
                 // here.
