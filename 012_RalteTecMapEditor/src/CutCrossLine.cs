@@ -266,6 +266,8 @@ namespace RalteTec.MapEditor
                             sl.LoadFrom(item.Layer, item.IDList[0], ref list);
                             if (list.Count != 1)
                             {
+                                sl.Clear();
+                                sl.Dispose();
                                 return;
                             }
                             List<Dots> dotsList = null;
@@ -277,6 +279,7 @@ namespace RalteTec.MapEditor
                             {
                                 m_SecondOid = -1;
                                 sl.Clear();
+                                sl.Dispose();
                                 XMessageBox.Information(RalteTec.MapEditor.Plugin.Properties.Resources.String_NonsupportAnalysisSymbolItem);
                                 return;
                             }
@@ -285,6 +288,8 @@ namespace RalteTec.MapEditor
                             {
                                 XMessageBox.Information(RalteTec.MapEditor.Plugin.Properties.Resources.String_MultiLineSupport);
                                 m_SecondOid = -1;
+                                sl.Clear();
+                                sl.Dispose();
                                 return;
                             }
 
