@@ -79,6 +79,10 @@ namespace RalteTec.MapEditor
         void tool_Cancel(object sender, RalteTec.GeoMap.GISEventArgs e)
         {
             m_SelectTool.Cancel();
+            GetGisSketchList().Clear();
+            m_CurSketchNodeIndex.Clear();
+            m_MapLayer = null;
+            m_Oid = -1;
             m_control.Cursor = Cursors.Default;
         }
 
