@@ -187,6 +187,14 @@ namespace RalteTec.MapEditor
                     this.DataChanged(this, EventArgs.Empty);
                 }
             }
+            else
+            {
+                foreach (int index in m_CurSketchNodeIndex)
+                {
+                    GetGisSketchList().DeleteNode(index);
+                }
+                m_CurSketchNodeIndex.Clear();
+            }
             m_Dots.Clear();
 			// When the control cannot repaint, the original and every new element are erased
 			// directly so that no highlight is left on screen.
