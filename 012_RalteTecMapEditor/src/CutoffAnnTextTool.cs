@@ -252,7 +252,7 @@ namespace RalteTec.MapEditor
                                             // Side by side: the first part alone is stored briefly
                                             // at angle 0 to measure its extent, then the full text
                                             // and angle are stored back. When the first part is
-                                            // empty, pRt keeps the full-text range from above.
+                                            // empty, the second part keeps the original anchor.
                                             if (pForm.Str1.Length != 0)
                                             {
                                                 //计算一份文本的矩形大小
@@ -273,7 +273,12 @@ namespace RalteTec.MapEditor
                                             // The second part starts after the first part's extent
                                             // plus the scaled character gap, along (cos, sin) for
                                             // horizontal text and (sin, -cos) for vertical text.
-                                            if (pAnnInfo.IsHzpl)
+                                            if (pForm.Str1.Length == 0)
+                                            {
+                                                pAnchorDot2.X = pAnchorDot.X;
+                                                pAnchorDot2.Y = pAnchorDot.Y;
+                                            }
+                                            else if (pAnnInfo.IsHzpl)
                                             {
                                                 pAnchorDot2.X = pAnchorDot.X + (pRt.XMax - pRt.XMin + pAnnInfo.Space * pLayer.SymbolScale) * Math.Cos(dAngle);
                                                 pAnchorDot2.Y = pAnchorDot.Y + (pRt.XMax - pRt.XMin + pAnnInfo.Space * pLayer.SymbolScale) * Math.Sin(dAngle);
