@@ -283,6 +283,7 @@ namespace RalteTec.MapEditor
                         tool = new GDSelectData(mapControl);
                     tool.RefreshUIInfo();
                 }
+                dlg.Dispose();
             }
         }
 
