@@ -152,7 +152,7 @@ namespace RalteTec.MapEditor
                 }
                 if (ShowSingleSelectOidForm(listSelectSetItem))
                 {
-                    SingleSelectOidForm form = new SingleSelectOidForm(selset, m_control);
+                    using (SingleSelectOidForm form = new SingleSelectOidForm(selset, m_control))
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         //增加成功后显示打散信息-比照“合并”功能
