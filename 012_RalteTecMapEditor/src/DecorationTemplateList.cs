@@ -549,7 +549,7 @@ namespace RalteTec.MapEditor
             // A new decoration is detected only by a change in Num and taken to be the last entry,
             // at Num - 1. No tree node is added here; only Init creates nodes.
             int nolddecnum = mapDecoration.Num;
-            DecorationNew decorationnew = new DecorationNew(mapDecoration);
+            using (DecorationNew decorationnew = new DecorationNew(mapDecoration))
             if (decorationnew.ShowDialog() == DialogResult.OK)
             {
                 if (mapDecoration.Num != nolddecnum)
