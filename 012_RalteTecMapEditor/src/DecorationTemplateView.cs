@@ -247,6 +247,9 @@ namespace RalteTec.MapEditor
                     }
                 }
 
+                this.decorationList.Remove(unit);
+                this.hashDecoration.Remove(decoration.Name);
+
                 //重新add
                 this.Append(decoration);
             }
@@ -267,8 +270,8 @@ namespace RalteTec.MapEditor
                 this.mapControl.TryRefresh();
             }
 
-            // Returns true even when Make fails; only a null decoration gives false.
-            return true;
+            // Returns false when the decoration is null or Make fails.
+            return ret;
         }
         #endregion
 
@@ -355,9 +358,9 @@ namespace RalteTec.MapEditor
                                     {
                                         unit = new DecorationUnit();
                                         unit.name = strName;
-                                        // A new unit takes its first bound from the record set's
-                                        // current rectangle.
-                                        unit.bound = attRs.Rect;
+                                        // A new unit takes its first bound from the feature
+                                        // rectangle.
+                                        unit.bound = rect;
                                         unit.oids[i].Add(unitid);
                                         this.decorationList.Add(unit);
                                         this.hashDecoration[strName] = unit;
@@ -427,8 +430,9 @@ namespace RalteTec.MapEditor
         /// </summary>
         private void FlashDecoration(DecorationUnit decoration)
         {
-            // Any earlier flash is stopped before new focus ids are pushed.
+            // Any earlier flash is stopped and its focus ids cleared before new focus ids are pushed.
             this.mapControl.EndFlash();
+            this.mapControl.ClearFocusData();
             
             for (int i = 0; i < xclsList.Length; ++i)
             {
