@@ -244,6 +244,7 @@ namespace RalteTec.MapEditor
                 regInfo = form.RegInfo;
                 annInfo = form.TextAnnInfo;
             }
+            form.Dispose();
         }
 
         #endregion
