@@ -35,6 +35,9 @@ namespace RalteTec.MapEditor
         /// </summary>
         private List<string> _AllRegCommand = new List<string>(); //其中存储的是命令类型的字符串
 
+        // Set when the layout file could not be read, so the stored layout is not overwritten.
+        private bool _LayoutLoadFailed = false;
+
         public EditToolBoxUserControl(IApplication hk)
         {
             _Hook = hk;
@@ -166,7 +169,7 @@ namespace RalteTec.MapEditor
             }
             catch
             {
-
+                _LayoutLoadFailed = true;
             }
             XmlNodeList groupList = doc.SelectNodes("edittoolbox/group");
             foreach (XmlNode groupNode in groupList)
@@ -843,7 +846,8 @@ namespace RalteTec.MapEditor
             // Selected, hovered and pressed captions share the highlighted style.
             if (args.Group == navBarControl1.DcSelectedGroup || e.ObjectInfo.State == DevExpress.Utils.Drawing.ObjectState.Hot || e.ObjectInfo.State == DevExpress.Utils.Drawing.ObjectState.Pressed)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(194, 177, 142)), bounds);
+                using (SolidBrush borderBrush = new SolidBrush(Color.FromArgb(194, 177, 142)))
+                    e.Graphics.FillRectangle(borderBrush, bounds);
 
                 Rectangle rect1 = rect;
                 // Splits the inner area into two gradient halves. For a 21 px caption, rect is 19
@@ -911,19 +915,19 @@ namespace RalteTec.MapEditor
         {
             // Client areas and the control background are always painted plain white, whatever the
             // skin.
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), e.RealBounds);
+            e.Graphics.FillRectangle(Brushes.White, e.RealBounds);
             e.Handled = true;
         }
 
         private void navBarControl1_CustomDrawGroupClientForeground(object sender, DevExpress.XtraNavBar.ViewInfo.CustomDrawObjectEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), e.RealBounds);
+            e.Graphics.FillRectangle(Brushes.White, e.RealBounds);
             e.Handled = true;
         }
 
         private void navBarControl1_CustomDrawBackground(object sender, DevExpress.XtraNavBar.ViewInfo.CustomDrawObjectEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), e.RealBounds);
+            e.Graphics.FillRectangle(Brushes.White, e.RealBounds);
             e.Handled = true;
         }
 
@@ -934,12 +938,35 @@ namespace RalteTec.MapEditor
 
         /// <summary>
         /// The layout is saved before the base class disposes the NavBar, while the groups and
-        /// links can still be read. SaveXml runs whether or not disposing is true.
+        /// links can still be read. SaveXml runs only when disposing is true.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            //在销毁窗口时保存组件的记录
-            SaveXml();
+            if (disposing)
+            {
+                _Hook.StateManager.BeginStateChangedEvent -= new StateChangedTimeHandler(StateManager_BeginStateChangedEvent);
+                _Hook.StateManager.EndStateChangedEvent -= new StateChangedTimeHandler(StateManager_EndStateChangedEvent);
+                PluginContainer pluginContainer = _Hook.PluginContainer as PluginContainer;
+                if (pluginContainer != null)
+                {
+                    pluginContainer.PluginEnableChanged -= new PluginEnableChangedHandler(PluginContainer_PluginEnableChanged);
+                    pluginContainer.PluginVisibleChanged -= new PluginVisibleChangedHandler(PluginContainer_PluginVisibleChanged);
+                }
+                //在销毁窗口时保存组件的记录
+                if (!_LayoutLoadFailed)
+                {
+                    try
+                    {
+                        SaveXml();
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                    }
+                }
+            }
 
             if (disposing && (components != null))
             {

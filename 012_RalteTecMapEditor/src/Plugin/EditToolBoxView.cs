@@ -88,7 +88,11 @@ namespace RalteTec.MapEditor.Plugin
 
         public void OnDestroy()
         {
-            
+            // Disposing saves the toolbox layout and detaches the control from the host's events.
+            if (_ChildHWND != null)
+            {
+                _ChildHWND.Dispose();
+            }
         }
 
         #endregion
