@@ -129,6 +129,8 @@ namespace RalteTec.MapEditor
             }
             else // 替换页
             {
+                // Replace-page searches also start again from the current edit layer.
+                comboBoxEdit_FindRange.SelectedIndex = 0;
                 xtraTabPage_Replace.Controls.Clear();
                 xtraTabPage_Find.Controls.Remove(panelControl_Find);
                 xtraTabPage_Replace.Controls.Add(panelControl_Find);
@@ -851,6 +853,7 @@ namespace RalteTec.MapEditor
             if (curFindRcdSet!=null)
             {
                 curFindRcdSet.Dispose();
+                curFindRcdSet = null;
             }
             // When the dialog closes, keyboard focus is sent back to the window passed to
             // SetParentHandle.
