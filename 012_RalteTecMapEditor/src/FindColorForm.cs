@@ -107,24 +107,28 @@ namespace RalteTec.MapEditor
 			else if (this.radioGroup_Mode.SelectedIndex == 2)
 			{
 				this.labelControl1.Text = "C:";
-				// Switching to percent narrows the range to 0-100 but does not rescale the
-				// existing values.
+				// Switching to percent rescales the existing byte-scale values, then narrows the
+				// range to 0-100.
+				this.spinEdit_R.EditValue = Math.Round(Convert.ToDouble(this.spinEdit_R.EditValue) / 255.0 * 100);
 				this.spinEdit_R.Properties.Mask.EditMask = "P0";
 				this.spinEdit_R.Properties.MinValue = 0;
 				this.spinEdit_R.Properties.MaxValue = 100;
 
 				this.labelControl2.Text = "M:";
+				this.spinEdit_G.EditValue = Math.Round(Convert.ToDouble(this.spinEdit_G.EditValue) / 255.0 * 100);
 				this.spinEdit_G.Properties.Mask.EditMask = "P0";
 				this.spinEdit_G.Properties.MinValue = 0;
 				this.spinEdit_G.Properties.MaxValue = 100;
 
 				this.labelControl3.Text = "Y:";
+				this.spinEdit_B.EditValue = Math.Round(Convert.ToDouble(this.spinEdit_B.EditValue) / 255.0 * 100);
 				this.spinEdit_B.Properties.Mask.EditMask = "P0";
 				this.spinEdit_B.Properties.MinValue = 0;
 				this.spinEdit_B.Properties.MaxValue = 100;
 
 				this.labelControl4.Visible = true;
 				this.spinEdit_K.Visible = true;
+				this.spinEdit_K.EditValue = Math.Round(Convert.ToDouble(this.spinEdit_K.EditValue) / 255.0 * 100);
 				this.spinEdit_K.Properties.Mask.EditMask = "P0";
 				this.spinEdit_K.Properties.MinValue = 0;
 				this.spinEdit_K.Properties.MaxValue = 100;
@@ -444,14 +448,21 @@ namespace RalteTec.MapEditor
 		/// </summary>
 		private static FindColorForm findColorForm = null; //对话框实例
 
+		private static ColorLibUI findColorFormUI = null;
+
 		public static FindColorForm ShowForm(ColorLibUI clrUI)
 		{			
 			// 如无对话框实例或已释放...
-			if ((findColorForm == null) || findColorForm.IsDisposed)
+			if ((findColorForm != null) && !findColorForm.IsDisposed && (findColorFormUI != clrUI))
+			{
+				findColorForm.Close();
+			}
+			if ((findColorForm == null) || findColorForm.IsDisposed || (findColorFormUI != clrUI))
 			{
 				// A disposed instance cannot be shown again, so a new one is built for the given
 				// clrUI.
 				findColorForm = new FindColorForm(clrUI); // 创建对话框实例。
+				findColorFormUI = clrUI;
 			}
 
 			if (findColorForm != null)
