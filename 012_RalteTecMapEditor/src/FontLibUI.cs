@@ -264,8 +264,8 @@ namespace RalteTec.MapEditor
             if (isDefaultLib)
             {
                 // On the default library, deletion is blocked for the protected slots 0 to
-                // fntLmt-1, judged by the focused row.
-                int row = gridView1.FocusedRowHandle;
+                // fntLmt-1, judged by the right-clicked row stamped on the menu links.
+                int row = popupMenu1.ItemLinks.Count > 0 && popupMenu1.ItemLinks[0].Data is int ? (int)popupMenu1.ItemLinks[0].Data : gridView1.FocusedRowHandle;
                 if (row < fntLmt)
                 {
                     barButton_DelFont.Enabled = false;
@@ -318,7 +318,7 @@ namespace RalteTec.MapEditor
                 // has one row per slot, 0 to 63, in order, with sorting and filtering disabled.
                 int row = gridView1.FocusedRowHandle;
                 Font ttf = fontLib.GetFontByNo(row);                
-                string text = combo.EditValue.ToString();
+                string text = Convert.ToString(combo.EditValue);
                 if (ttf != null)
                 {                                  
                     ttf.Name = text;
@@ -349,7 +349,7 @@ namespace RalteTec.MapEditor
                 // The row handle is the font number, as in the Chinese-font handler.
                 int row = gridView1.FocusedRowHandle;
                 Font ttf = fontLib.GetFontByNo(row);
-                string text = combo.EditValue.ToString();
+                string text = Convert.ToString(combo.EditValue);
                 if (ttf != null)
                 {
                     ttf.EnName = text;
@@ -433,7 +433,7 @@ namespace RalteTec.MapEditor
                         // Constructing a FontFamily throws when no installed family has this name.
                         // The exception message is shown and the edit is cancelled. An empty or
                         // null value passes without this check.
-                        System.Drawing.FontFamily fontFmy = new System.Drawing.FontFamily(text);
+                        using (System.Drawing.FontFamily fontFmy = new System.Drawing.FontFamily(text)) { }
                     }
                     catch (System.Exception ex)
                     {
