@@ -90,6 +90,7 @@ namespace RalteTec.MapEditor
             //重置参数为空
             rcd    = null;
             gInfo  = null;
+            annData = null;
 
             if (this.mapCtrl != null && this.mapCtrl.ActiveMap != null)
             {
@@ -162,6 +163,13 @@ namespace RalteTec.MapEditor
                     }                 
                 }
             }
+            else if (layerInfo.layer != null)
+            {
+                rcd     = this.layerInfo.rcd;
+                gInfo   = this.layerInfo.gInfo;
+                annData = this.layerInfo.annData;
+                bSuccess = true;
+            }
 
             return bSuccess;
         }
@@ -179,8 +187,8 @@ namespace RalteTec.MapEditor
                 // Geometry kinds other than text, point, line and region give no reference.
                 switch (mapCtrl.LegendBoardType)
                 {
-                    // The text default is kept in annData, not gInfo. gInfo is not assigned in
-                    // this case.
+                    // The text default is kept in annData. gInfo holds its TextAnnInfo in this
+                    // case.
                     case GeomType.enumGeomTypeText:
                         TextAnnInfo txtGeomInfo = new TextAnnInfo();
                         rcd = new Record();
@@ -192,6 +200,7 @@ namespace RalteTec.MapEditor
                         TextAnno txtAnno = new TextAnno();
                         txtAnno.SetAnnInfo(txtGeomInfo);
                         this.annData = txtAnno;
+                        this.gInfo = txtGeomInfo;
                         bSuccess = true;
                         break;
                     case GeomType.enumGeomTypePoint:
