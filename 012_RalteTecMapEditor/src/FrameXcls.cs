@@ -395,6 +395,30 @@ namespace RalteTec.MapEditor
                 // 关闭临时数据库
                 if (tempGdb != null)
                 {
+                    if (frameReg != null)
+                    {
+                        frameReg.Close();
+                        frameReg.Dispose();
+                        frameReg = null;
+                    }
+                    if (frameLin != null)
+                    {
+                        frameLin.Close();
+                        frameLin.Dispose();
+                        frameLin = null;
+                    }
+                    if (framePnt != null)
+                    {
+                        framePnt.Close();
+                        framePnt.Dispose();
+                        framePnt = null;
+                    }
+                    if (frameAnn != null)
+                    {
+                        frameAnn.Close();
+                        frameAnn.Dispose();
+                        frameAnn = null;
+                    }
                     DataBase.FreeTempDB(tempGdb);
                     tempGdb = null;
                 }
