@@ -233,7 +233,8 @@ namespace RalteTec.MapEditor
                                 mapCtrl.GisEnvironment.GetDefObjInfo(ref gi, ref rd);
 
                                 //角度应该为操作输入值
-                                txtInfo.Angle = (float)angle;
+                                if (angle != -1)
+                                    txtInfo.Angle = (float)angle;
 
                                 txtAnn.SetAnnInfo(txtInfo);
 
@@ -311,12 +312,13 @@ namespace RalteTec.MapEditor
 
                                     //注记数据
                                     ImageAnno imgAnn = new ImageAnno();
-                                    // dt here has already been converted to layer coordinates
-                                    // above.
+                                    // dt is converted from map to layer coordinates before it
+                                    // is stored.
+                                    dt = CoordinateTran.Mp2Lp(trans, layer, dt);
                                     imgAnn.AnchorDot = dt;
-                                    imgAnn.Angle = (float)angle;
                                     imgAnn.Width = img.Width;
                                     imgAnn.Height = img.Height;
+                                    img.Dispose();
                                     imgAnn.ImageBuffer = File.ReadAllBytes(ofd.FileName);
 
                                     //当前文本的参数
@@ -327,7 +329,9 @@ namespace RalteTec.MapEditor
                                     mapCtrl.GisEnvironment.GetDefObjInfo(ref gi, ref rd);
 
                                     //角度应该为操作输入值
-                                    txtInfo.Angle = (float)angle;
+                                    if (angle != -1)
+                                        txtInfo.Angle = (float)angle;
+                                    imgAnn.Angle = txtInfo.Angle;
 
                                     node.SetAnnDat(imgAnn);
                                     node.AppendDot(new Dot3D(dt.X, dt.Y, 0));
@@ -369,6 +373,7 @@ namespace RalteTec.MapEditor
                         {
                             //转换地理坐标
                             Dot tmpDt = CoordinateTran.Mp2Lp(trans, layer, dtMove);
+                            dt = CoordinateTran.Mp2Lp(trans, layer, dt);
 
                             //矩形拖拉很可能是从右下向左上的方向拖拉。导致矩形区域不正确
                             //因此必须对开始坐标与结束坐标进行判断，使其成为左下和右上点的关系
@@ -431,10 +436,11 @@ namespace RalteTec.MapEditor
                                 htmlAnn.AnchorDot = tmpDt;
 
                                 //需要将数字转换为地理坐标值
-                                Dot tt = CoordinateTran.Mp2Lp(trans, layer, new Dot(dlg.AnnWidth, dlg.AnnHeight));
+                                Dot tt0 = CoordinateTran.Mp2Lp(trans, layer, new Dot(0, 0));
+                                Dot tt = CoordinateTran.Mp2Lp(trans, layer, new Dot(dlg.AnnWidth * scale, dlg.AnnHeight * scale));
 
-                                htmlAnn.Width = (float)Math.Abs(tt.X);
-                                htmlAnn.Height = (float)Math.Abs(tt.Y);
+                                htmlAnn.Width = (float)Math.Abs(tt.X - tt0.X);
+                                htmlAnn.Height = (float)Math.Abs(tt.Y - tt0.Y);
                                 htmlAnn.Text = dlg.HtmlText;
 
                                 node.SetAnnDat(htmlAnn);
@@ -665,10 +671,22 @@ namespace RalteTec.MapEditor
                         CommMethods.SetXorColor(mapCtrl);
 
                         // Erases the preview line and dot by drawing them again in XOR before the
-                        // tool ends. This always draws the line form, even for the layout subtype.
-                        xorDraw.DrawLine(dtDown, dtMove, false);
-                        //画一个小点表示坐标位置
-                        xorDraw.DrawLine(dtDown, dtDown, false);
+                        // tool ends. The layout subtype draws its rectangle form instead.
+                        if (subType == CrtPntType.AnnLayout)
+                        {
+                            Rect rt = new Rect((dtDown.X < dtMove.X) ? dtDown.X : dtMove.X,
+                                                    (dtDown.Y < dtMove.Y) ? dtDown.Y : dtMove.Y,
+                                                    (dtDown.X > dtMove.X) ? dtDown.X : dtMove.X,
+                                                    (dtDown.Y > dtMove.Y) ? dtDown.Y : dtMove.Y);
+
+                            xorDraw.DrawRect(rt, false);
+                        }
+                        else
+                        {
+                            xorDraw.DrawLine(dtDown, dtMove, false);
+                            //画一个小点表示坐标位置
+                            xorDraw.DrawLine(dtDown, dtDown, false);
+                        }
 
                         //结束绘图
                         xorDraw.EndNoBlt();
