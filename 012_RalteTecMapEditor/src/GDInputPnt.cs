@@ -601,6 +601,11 @@ namespace RalteTec.MapEditor
             if (subType == CrtPntType.PntByLine)
             {
                 selTool.OnMouseUp(sender, e);
+                if (bCapture)
+                {
+                    InterAPI.ReleaseCapture();
+                    bCapture = false;
+                }
             }
             else
             {
