@@ -598,13 +598,13 @@ namespace RalteTec.MapEditor
             else if (hotKeyHelp.IsHotKey(hotKeyHelp.InputEditGroup.Cancel, e))
             {
                 //取消
-                this.skNode.ClearDots();
+                if (this.skNode != null) this.skNode.ClearDots();
                 linkDots.Clear();
             }
             else if (hotKeyHelp.IsHotKey(hotKeyHelp.InputEditGroup.Exit, e))
             {
                 //退出
-                skNode.ClearDots();
+                if (skNode != null) skNode.ClearDots();
                 linkDots.Clear();
                 mapCtrl.SetBasTool(null);
                 mapCtrl.Cursor = Cursors.Default;
@@ -908,7 +908,7 @@ namespace RalteTec.MapEditor
                 currentDot.Y = Y;
             }
             //判断是否有效节点(改变节点点数在前2点时候总有交点)
-            if (SketchList.ActiveNode >= 0 && skNode != null)
+            if (SketchList != null && SketchList.ActiveNode >= 0 && skNode != null)
             {
                 List<Dots> dotslist;
                 NodeType nodetype;
