@@ -458,14 +458,14 @@ namespace RalteTec.MapEditor
                                         }
                                     }
                                 }
-                                // 刷新GraphicData
-                                eh.End();
-                                // The history entry is closed and the map refreshed inside the
-                                // loop over selection items, once per item that has IDs.
-                                mapCtrl.TryRefresh();
                             }
                         }
                     }
+                    // 刷新GraphicData
+                    eh.End();
+                    // The history entry is closed and the map refreshed once, after all
+                    // selection items are moved.
+                    mapCtrl.TryRefresh();
                 }
             }
         }
@@ -524,10 +524,10 @@ namespace RalteTec.MapEditor
         public override int OnKeyUp(object sender, KeyEventArgs e)
         {
             int res = 0;
-            // Keys.Delete is tested as a bit mask against KeyData, and modifier bits are ignored.
+            // The key code part of KeyData is compared with Keys.Delete, and modifier bits are ignored.
             // The call runs even when the selection is empty, because DeleteSelectSet only checks
             // for null.
-            if ((e.KeyData & Keys.Delete) == Keys.Delete)
+            if ((e.KeyData & Keys.KeyCode) == Keys.Delete)
             {
                 DeleteSelectSet();
                 res = 1;
@@ -857,9 +857,12 @@ namespace RalteTec.MapEditor
                     rtSel.XMax = (dtDown.X > dtMoving.X) ? dtDown.X : dtMoving.X;
                     rtSel.YMax = (dtDown.Y > dtMoving.Y) ? dtDown.Y : dtMoving.Y;
                     draw.Begin();
+                    Guid curGuid = mapCtrl.Display.SystemLib;
+                    mapCtrl.Display.SystemLib = Guid.Empty;
                     CommMethods.SetXorColor(mapCtrl);
                     draw.DrawRect(rtSel, false);
                     draw.EndNoBlt();
+                    mapCtrl.Display.SystemLib = curGuid;
                 }
                 else
                 {
@@ -1890,10 +1893,14 @@ namespace RalteTec.MapEditor
         {
             if (selSet != null)
             {
+                DrawSelectSet();
                 mapCtrl.EditHistory.Start(this.ToString());
                 DataEditOper editOper = new DataEditOper(selSet, mapCtrl.EditHistory);
                 editOper.Delete();
                 editOper.Dispose();
+                nodeBuffers.Clear();
+                selSet.Clear();
+                focusedSelectSetItem = null;
                 ReCalcRange();
                 curState = 0;
                 mapCtrl.Cursor = Cursors.Default;
@@ -1967,7 +1974,7 @@ namespace RalteTec.MapEditor
         /// Draws a dashed frame in XOR: every third step-long segment along each side. The further
         /// loops redraw the same dashes around the corners and mid-edge handles, so XOR clears the
         /// frame under each handle (±edgeRadius). The frame is clipped to the drawable area first.
-        /// A disjoint rectangle gives an empty Rect.
+        /// A rectangle wholly outside it draws nothing.
         /// </summary>
         private void DrawEdgeFrame(EditXORDraw draw, Rect rt, double step, double edgeRadius)
         {
@@ -1975,6 +1982,10 @@ namespace RalteTec.MapEditor
             {
                 draw.SetPen(0.05, edgeLinClr);
                 Rect rtC = GetDrawMaxRect();
+                if (rtC != null && (rt.XMax < rtC.XMin || rt.XMin > rtC.XMax || rt.YMax < rtC.YMin || rt.YMin > rtC.YMax))
+                {
+                    return;
+                }
                 Rect rtD = RectIntersect(rt, rtC);
                 int loop = (int)((rtD.XMax - rtD.XMin) / step);
                 for (int i = 0; i < loop; i++)
@@ -2809,7 +2820,7 @@ namespace RalteTec.MapEditor
             dots.Dispose();
             geoLines.Dispose();
             geoPolygon.Dispose();
-            Rect rt = new Rect(node.Anchor.X - edgeRadius, node.Anchor.Y - regRadius, node.Anchor.X + regRadius, node.Anchor.Y + edgeRadius);
+            Rect rt = new Rect(node.Anchor.X - regRadius, node.Anchor.Y - regRadius, node.Anchor.X + regRadius, node.Anchor.Y + regRadius);
             draw.SetPen(0.05, edgePntLinClr);
             draw.DrawRect(rt, false);
             rt.Dispose();
