@@ -162,7 +162,7 @@ namespace RalteTec.MapEditor
       
         /// <summary>
         /// Inserts one entry so the list stays sorted by ascending distance. It places the entry
-        /// just after an item it is strictly greater than and just before an item it is strictly
+        /// just after an item it is no smaller than and just before an item it is strictly
         /// smaller than. If no such place exists, it goes first when it is no farther than the
         /// first item, and last otherwise.
         /// </summary>
@@ -174,9 +174,9 @@ namespace RalteTec.MapEditor
                 bool isIn = false;
                 for(int i = 0; i < idAndDisList.Count - 1; i++)
                 {
-                    // A strict comparison means an equal distance never matches here; for example,
-                    // 3 into {2, 3, 5} fails this test and is added at the end instead.
-                    if (idAndDis.Distance > idAndDisList[i].Distance && idAndDis.Distance < idAndDisList[i + 1].Distance)
+                    // An equal distance matches on its left side; for example, 3 into {2, 3, 5}
+                    // is placed after the existing 3 and before 5.
+                    if (idAndDis.Distance >= idAndDisList[i].Distance && idAndDis.Distance < idAndDisList[i + 1].Distance)
                     {
                         isIn = true;
                         index = i + 1;
