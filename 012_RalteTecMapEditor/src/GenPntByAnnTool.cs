@@ -240,7 +240,7 @@ namespace RalteTec.MapEditor
                     }
                     // When the user cancels, the wait dialog is already closed inside the loop, so
                     // it is not closed again here. The points appended so far stay in the new
-                    // class, but no layer is added and the class is not closed.
+                    // class, but no layer is added; the class is still closed.
                     if (!waitDialog.OperateCanceled)
                     {
                         XProgress.CloseWaitDialog(ref waitDialog);
@@ -261,8 +261,8 @@ namespace RalteTec.MapEditor
                             // method may be running outside the UI thread.
                             mapControl.Invoke(new AppendLayerCallback(AppendLayerCallBack), layer);
                         }
-                        sfCls.Close();
                     }
+                    sfCls.Close();
                     records.Dispose();
                 }
             }
