@@ -1097,8 +1097,7 @@ namespace RalteTec.MapEditor
                     }
                     else if (paramName == Resources.String_PatternSize)
                     {
-                        obj = regInfo.PatHeight;
-                        obj = regInfo.PatWidth;
+                        obj = regInfo.PatWidth.ToString() + "x" + regInfo.PatHeight.ToString();
                     }
                     else if (paramName == Resources.String_PatternAngle)
                     {
@@ -1287,6 +1286,7 @@ namespace RalteTec.MapEditor
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeoInfoCheck));
             this.splitContainerControl1 = new DevExpress.XtraEditors.SplitContainerControl();
             this.groupControl_Params = new DevExpress.XtraEditors.GroupControl();
@@ -1301,16 +1301,16 @@ namespace RalteTec.MapEditor
             this.notePanel_Tip = new DevExpress.Utils.Frames.NotePanelEx();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.imageComboBoxEdit1 = new DevExpress.XtraEditors.ImageComboBoxEdit();
-            this.imageCollection1 = new DevExpress.Utils.ImageCollection();
+            this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);
             this.simpleButton_Refresh = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButton_Exit = new DevExpress.XtraEditors.SimpleButton();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.barButtonItem_ModifyParam = new DevExpress.XtraBars.BarButtonItem();
-            this.popupMenu1 = new DevExpress.XtraBars.PopupMenu();
+            this.popupMenu1 = new DevExpress.XtraBars.PopupMenu(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl1)).BeginInit();
             this.splitContainerControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl_Params)).BeginInit();
