@@ -181,7 +181,8 @@ namespace RalteTec.MapEditor
             }
             //编辑参数
             EditDefParam editParam = new EditDefParam();
-            this.mapControl.GisEnvironment.GetEditParam(ref editParam);
+            if (this.mapControl != null)
+                this.mapControl.GisEnvironment.GetEditParam(ref editParam);
             // Each node's Tag holds its parameter object. The property grid edits a wrapper around
             // it, and the changes are copied back into the tag.
             TreeListNode rootNode = this.treeList1.AppendNode(new object[] { Resources.String_EditParamSet }, -1, editParam);            
@@ -189,21 +190,25 @@ namespace RalteTec.MapEditor
             //系统线点面参数
             Record pselrcd = new Record();
             GeomInfo pselgInfo = new PntInfo();
-            this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);            
+            if (this.mapControl != null)
+                this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);
             // Point, line, region and annotation must stay the only children of this root, because
             // the OK handler casts every child's tag to SysGeomInfo.
             treeList1.AppendNode(new object[] { Resources.String_PointEditParam }, rootNode, new SysGeomInfo(pselgInfo, pselrcd));
 
             pselgInfo = new LinInfo();
-            this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);
+            if (this.mapControl != null)
+                this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);
             treeList1.AppendNode(new object[] { Resources.String_LineEditParam }, rootNode, new SysGeomInfo(pselgInfo, pselrcd));
 
             pselgInfo = new RegInfo();
-            this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);            
+            if (this.mapControl != null)
+                this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);
             treeList1.AppendNode(new object[] { Resources.String_RegionEditParam }, rootNode, new SysGeomInfo(pselgInfo, pselrcd));
 
             pselgInfo = new TextAnnInfo();
-            this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);            
+            if (this.mapControl != null)
+                this.mapControl.GisEnvironment.GetDefObjInfo(ref pselgInfo, ref pselrcd);
             treeList1.AppendNode(new object[] { Resources.String_AnnotationEditParam }, rootNode, new SysGeomInfo(pselgInfo, pselrcd));
 
             //热键设置
@@ -220,7 +225,8 @@ namespace RalteTec.MapEditor
                 // Added last so it becomes root index 2. The OK handler treats a third root as the
                 // snap node.
                 SnapDefParam snapParam = new SnapDefParam();
-                this.mapControl.GisEnvironment.GetSnapParam(ref snapParam);
+                if (this.mapControl != null)
+                    this.mapControl.GisEnvironment.GetSnapParam(ref snapParam);
                 treeList1.AppendNode(new object[] { Resources.String_SnapParamSet }, -1, snapParam);
             }
 
@@ -378,17 +384,21 @@ namespace RalteTec.MapEditor
             // first.
             UpdateTreeNodeTag(treeList1.FocusedNode);
 
-            mapControl.GisEnvironment.SetEditParam(treeList1.Nodes[0].Tag as EditDefParam);
+            if (mapControl != null)
+                mapControl.GisEnvironment.SetEditParam(treeList1.Nodes[0].Tag as EditDefParam);
 
             // A third root exists only when the snap node was added.
-            if (treeList1.Nodes.Count > 2)
+            if (mapControl != null && treeList1.Nodes.Count > 2)
             {
                 mapControl.GisEnvironment.SetSnapParam(treeList1.Nodes[2].Tag as SnapDefParam);
             }
 
-            foreach (TreeListNode childNode in treeList1.Nodes[0].Nodes)
+            if (mapControl != null)
             {
-                mapControl.GisEnvironment.SetDefObjInfo((childNode.Tag as SysGeomInfo).gInfo, (childNode.Tag as SysGeomInfo).rcd);
+                foreach (TreeListNode childNode in treeList1.Nodes[0].Nodes)
+                {
+                    mapControl.GisEnvironment.SetDefObjInfo((childNode.Tag as SysGeomInfo).gInfo, (childNode.Tag as SysGeomInfo).rcd);
+                }
             }
 
             (treeList1.Nodes[1].Tag as HotKeyProperty.ZHRootEdit).Update();
