@@ -131,6 +131,10 @@ namespace RalteTec.MapEditor
                 if (this.vLayer != null && this.theme is GraduatedSymbolTheme)
                 {
                     (this.theme as GraduatedSymbolTheme).DispMinus = this.checkEdit_ShowNegativeValue.Checked;
+                    if (isEanbleRefresh)
+                    {
+                        RalteTec.WorkSpace.WorkSpacePanel.RefreshMapView(vLayer, false);
+                    }
                 }
             }
             // This sits outside the isEvent check so the button's enabled state follows the check
@@ -145,7 +149,7 @@ namespace RalteTec.MapEditor
                 GraduatedSymbolTheme gTheme = this.theme as GraduatedSymbolTheme;
                 // The dialog works on this PntInfo, which is written back to the theme only on OK.
                 PntInfo pplkn = gTheme.GetMinusPntInfo();
-                SymbolSelectFormEx dlg = new SymbolSelectFormEx(this.vLayer.SysLibrary, pplkn);
+                using (SymbolSelectFormEx dlg = new SymbolSelectFormEx(this.vLayer.SysLibrary, pplkn))
                 if (DialogResult.OK == dlg.ShowDialog())
                 {
                     this.simpleButton_SetNegativeSign.Tag = pplkn;
