@@ -236,7 +236,7 @@ namespace RalteTec.MapEditor
                 // Only the first layer is considered, and m_MapLayer is set only when that layer
                 // is an SFeatureCls VectorLayer. Otherwise it keeps its earlier value, which may
                 // be null.
-                List<MapLayer> listDocItems = map.GetEditLayer(EditLayerType.AnnotationCls, SelectLayerControl.All);
+                List<MapLayer> listDocItems = map.GetEditLayer(EditLayerType.GisMap, SelectLayerControl.All);
                 if (listDocItems != null && listDocItems.Count > 0)
                 {
                     VectorLayer item = listDocItems[0] as VectorLayer;
@@ -324,6 +324,7 @@ namespace RalteTec.MapEditor
 
                     StartGraphChange(m_control.ActiveMap, s_TransParams, s_OrigDot, s_ChgParam);
                 }
+                dlg.Dispose();
 
                 // This XOR draw erases the rubber-band line left by the last mouse move before
                 // both points are cleared. That move set m_EndDot to the same line.
