@@ -49,6 +49,11 @@ namespace RalteTec.MapEditor
             {
                 components.Dispose();
             }
+            if (disposing && image != null)
+            {
+                image.Dispose();
+                image = null;
+            }
             base.Dispose(disposing);
         }
 
@@ -117,7 +122,12 @@ namespace RalteTec.MapEditor
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            Image old = image;
             image = GetImage();
+            if (old != null)
+            {
+                old.Dispose();
+            }
         }
 
         private Image GetImage()
