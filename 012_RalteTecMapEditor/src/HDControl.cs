@@ -135,7 +135,9 @@ namespace RalteTec.MapEditor
             Graphics g = Graphics.FromHwnd(this.Handle);
             // The strip is gap wide and centred on value, so with gap 6 it starts three pixels
             // left.
-            g.DrawImage(GetImage(bDrawLine), new Point(value - gap/2, 0));
+            Image image = GetImage(bDrawLine);
+            g.DrawImage(image, new Point(value - gap/2, 0));
+            image.Dispose();
             g.Dispose();
         }
 
