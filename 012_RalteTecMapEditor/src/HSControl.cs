@@ -128,7 +128,9 @@ namespace RalteTec.MapEditor
 			Graphics graphics =  Graphics.FromHwnd(this.Handle);
 
 			// 画面板
-			graphics.DrawImage(GetImage(this.Size), 0, 0);
+			Image image = GetImage(this.Size);
+			graphics.DrawImage(image, 0, 0);
+			image.Dispose();
 			if(bDrawCross)
 			{
 				// 画十字叉
