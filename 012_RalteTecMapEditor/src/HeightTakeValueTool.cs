@@ -112,7 +112,12 @@ namespace RalteTec.MapEditor
                 else
                 {
                     // moveDot is set only by OnMouseMove; a second click with no move between
-                    // leaves it null here.
+                    // takes the click point as the end, drawn so the later erase stays paired.
+                    if (moveDot == null)
+                    {
+                        moveDot = new Dot(dx, dy);
+                        DrawMoveLine();
+                    }
                     Dots dots = new Dots();
                     dots.Append(beginDot);
                     dots.Append(moveDot);
@@ -175,6 +180,7 @@ namespace RalteTec.MapEditor
                         }
 
                     }
+                    frm.Dispose();
                     // Erase the rubber band before clearing the points, since erasing needs both
                     // ends.
                     DrawMoveLine();
