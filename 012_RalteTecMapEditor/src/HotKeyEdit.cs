@@ -24,7 +24,7 @@ namespace RalteTec.MapEditor
             MyHotKey hotKey = value as MyHotKey;
             if (hotKey != null)
             {
-                ShortcutKeyEditor selectForm = new ShortcutKeyEditor(hotKey);
+                using (ShortcutKeyEditor selectForm = new ShortcutKeyEditor(hotKey))
                 if (selectForm.ShowDialog() == DialogResult.OK)
                 {
                     hotKey = selectForm.HotKeyValue;
