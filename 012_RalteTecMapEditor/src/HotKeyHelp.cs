@@ -134,11 +134,12 @@ namespace RalteTec.MapEditor
             }
             else
             {
-                // With modifiers held, every bit of key and modifiers must be present in
-                // e.KeyData. Example: Ctrl+C gives Keys.C | Keys.Control, and that whole value
-                // must be contained in KeyData.
+                // With modifiers held, every modifier bit must be present in e.KeyData and the key
+                // code must equal e.KeyCode. Example: Ctrl+C gives Keys.C | Keys.Control, and that
+                // whole value must be contained in KeyData.
                 System.Windows.Forms.Keys keys = hk.Key | hk.Modifiers1 | hk.Modifiers2;
-                if (keys == (keys & e.KeyData)) return true;
+                System.Windows.Forms.Keys code = keys & System.Windows.Forms.Keys.KeyCode;
+                if (keys == (keys & e.KeyData) && (code == System.Windows.Forms.Keys.None || code == e.KeyCode)) return true;
             }
             return ret;
         }
