@@ -238,6 +238,7 @@ namespace RalteTec.MapEditor
             {
                 rvstool.Close();
                 bIsClose = true;
+                mapControl.FinishDrawing -= new MapControl.FinishDrawingEventHandle(mapControl_FinishDrawing);
                 sketchNodeSave.ClearDots();
                 mapControl.TryRefresh();
             }
