@@ -51,8 +51,7 @@ namespace RalteTec.MapEditor
             rvstool.SetReduceRadius(RvsValueClass.ReduceRadius);
             rvstool.SetSetp(RvsValueClass.Setp);
             rvstool.SetOpposite(RvsValueClass.SetOpposite);
-            // This handler is added to the map control and never removed, so it keeps firing after
-            // Close.
+            // This handler is added to the map control and removed again in Close.
             mapControl.FinishDrawing += new MapControl.FinishDrawingEventHandle(mapControl_FinishDrawing);
             Active += new ToolEventHandler(IARvsTool_Active);
             PreRefresh += new ToolEventHandler(IARvsTool_PreRefresh);
@@ -504,6 +503,7 @@ namespace RalteTec.MapEditor
 
                 // The add-point key appends the raw cursor point without tracing, so it can bridge
                 // gaps the tracer misses.
+                DrawMoveLine();
                 sketchNodeSave.AppendDot(new Dot3D(x, y, 0));
 
                 dot.X = x;
@@ -607,6 +607,7 @@ namespace RalteTec.MapEditor
             if (rvstool != null)
             {
                 rvstool.Close();
+                mapControl.FinishDrawing -= new MapControl.FinishDrawingEventHandle(mapControl_FinishDrawing);
                 bIsClose = true;
                 sketchNodeSave.ClearDots();
                 mapControl.TryRefresh();
