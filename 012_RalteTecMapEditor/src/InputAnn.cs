@@ -195,8 +195,19 @@ namespace RalteTec.MapEditor
                     EditXORDraw xor = new EditXORDraw(mapControl.Display);
                     xor.Begin((IntPtr)0);
                     CommMethods.SetXorColor(mapControl);
-                    xor.DrawLine(dotDown, dotMove, false);
-                    xor.DrawLine(dotDown, dotDown, false);
+                    if (subType == CrtPntType.AnnLayout)
+                    {
+                        Rect tempRect = new Rect(Math.Min(dotDown.X, dotMove.X),
+                            Math.Min(dotDown.Y, dotMove.Y),
+                            Math.Max(dotDown.X, dotMove.X),
+                            Math.Max(dotDown.Y, dotMove.Y));
+                        xor.DrawRect(tempRect, false);
+                    }
+                    else
+                    {
+                        xor.DrawLine(dotDown, dotMove, false);
+                        xor.DrawLine(dotDown, dotDown, false);
+                    }
                     xor.EndNoBlt();
                     OperTransformation.ResumeSourceSRef(para);
                 }
@@ -546,6 +557,7 @@ namespace RalteTec.MapEditor
 
                                             SketchNode node = this.SketchList.CreateNode(NodeType.ND_ANNO);
                                             RalteTec.GeoObjects.Geometry.ImageAnno anno = new RalteTec.GeoObjects.Geometry.ImageAnno();
+                                            dt = CoordinateTran.Mp2Lp(transformation, layer, dt);
                                             anno.AnchorDot = dt;
                                             anno.Angle = (float)this.angle;
 
@@ -559,12 +571,13 @@ namespace RalteTec.MapEditor
                                             {
                                                 MemoryStream steam = new MemoryStream();
                                                 tmpImg.Save(steam, ImageFormat.Jpeg);
-                                                anno.ImageBuffer = steam.GetBuffer();
+                                                anno.ImageBuffer = steam.ToArray();
                                             }
                                             else
                                             {
                                                 anno.ImageBuffer = File.ReadAllBytes(dlg.FileName);
                                             }
+                                            tmpImg.Dispose();
 
                                             TextAnnInfo def = new TextAnnInfo();
                                             Record recDef = new Record();
@@ -611,6 +624,7 @@ namespace RalteTec.MapEditor
                         case CrtPntType.AnnLayout:
                             {
                                 Dot pt = CoordinateTran.Mp2Lp(transformation, layer, dotMove);
+                                dt = CoordinateTran.Mp2Lp(transformation, layer, dt);
                                 // The anchor takes the smaller X and the larger Y of the two
                                 // corners.
                                 if (pt.X > dt.X)
