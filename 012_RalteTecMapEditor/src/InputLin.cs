@@ -1051,12 +1051,23 @@ namespace RalteTec.MapEditor
                                 // writes back at once, so entries for the same feature apply one
                                 // after another in list order. Dots on the same segment share an
                                 // insert index, so the distance sort fixes their order.
+                                // The insert index is moved on by the vertices already added on
+                                // earlier segments of the same feature.
+                                int shift = 0;
+                                for (int prev = 0; prev < size; prev++)
+                                {
+                                    if (null != newDotAddLst[prev] && newDotAddLst[prev].oid == newDotAddLst[size].oid
+                                        && newDotAddLst[prev].indexOnSnapLine < newDotAddLst[size].indexOnSnapLine)
+                                    {
+                                        shift++;
+                                    }
+                                }
                                 sketchLst.LoadFrom(newDotAddLst[size].mapLayer, newDotAddLst[size].oid, ref lstNodes);
                                 if (null != sketchLst && sketchLst.Count > 0)
                                 {
                                     SketchNode skTmpNode = sketchLst[sketchLst.Count - 1];
                                     Dot dtTmp = newDotAddLst[size].dot;
-                                    skTmpNode.InsertDot(newDotAddLst[size].indexOnSnapLine, new Dot3D(dtTmp.X, dtTmp.Y, 0));
+                                    skTmpNode.InsertDot(newDotAddLst[size].indexOnSnapLine + shift, new Dot3D(dtTmp.X, dtTmp.Y, 0));
                                 }
                                 sketchLst.UpdateTo();
                             }
@@ -1371,6 +1382,9 @@ namespace RalteTec.MapEditor
             if (null != iaTool)
             {
                 iaTool.Cancel();
+                iaTool.Finish -= new ToolEventHandler(iaTool_Finish);
+                iaTool.Dispose();
+                iaTool = null;
             }
 
             linkDots.Clear();
@@ -1753,6 +1767,7 @@ namespace RalteTec.MapEditor
                     // Set whether or not the dialog was confirmed, so this key is never passed on
                     // to the drawing tool.
                     ret = 1;
+                    outUse = false;
                 }
             }
             else if (help.IsHotKey(help.InputEditGroup.Cancel, e))//取消当前输入
@@ -2053,6 +2068,8 @@ namespace RalteTec.MapEditor
                             case 32:
                                 break;
                             default:
+                                snaptor.EndSnaptor();
+                                snaptor.Dispose();
                                 return 0;
                         }
 
@@ -2077,7 +2094,7 @@ namespace RalteTec.MapEditor
                     // A snapped dot is added once, and an exact repeat of its coordinates is
                     // ignored. SaveNode builds the line from linkDots, not from the clicked
                     // positions.
-                    if (LinType.LinkNode == linType)
+                    else if (LinType.LinkNode == linType)
                     {
                         Map map = mapControl.ActiveMap;
                         if (null != map)
