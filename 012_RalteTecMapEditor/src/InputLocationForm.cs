@@ -175,7 +175,12 @@ namespace RalteTec.MapEditor
             DevExpress.XtraEditors.TextEdit editObj = sender as DevExpress.XtraEditors.TextEdit;
             try
             {
-                System.Convert.ToDouble(editObj.Text);
+                // Check the value being entered; an empty box stays allowed as before.
+                if (e.NewValue == null || e.NewValue.ToString().Length == 0)
+                {
+                    return;
+                }
+                System.Convert.ToDouble(e.NewValue);
             }
             catch
             {
