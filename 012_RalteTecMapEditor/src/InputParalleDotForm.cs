@@ -132,8 +132,8 @@ namespace RalteTec.MapEditor
             TextEdit te = sender as TextEdit;
             try
             {
-                // The change is cancelled when the editor's text cannot be parsed as a number.
-                Convert.ToDouble(te.Text);
+                // The change is cancelled when the new value cannot be parsed as a number.
+                Convert.ToDouble(Convert.ToString(e.NewValue));
             }
             catch
             {
