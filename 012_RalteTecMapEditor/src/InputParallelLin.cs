@@ -182,6 +182,7 @@ namespace RalteTec.MapEditor
                     selSet.Clear();
                     mapControl.EndFlash();
                 }
+                paralleLinForm.Dispose();
                 if (tipMessage != null)
                     tipMessage.Process(MouseButtons.Right);
             }
