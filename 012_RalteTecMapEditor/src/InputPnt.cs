@@ -823,6 +823,11 @@ namespace RalteTec.MapEditor
             snapTool.ResetState();
             if (subType == CrtPntType.PntByLine)
             {
+                if (isCapture)
+                {
+                    InterAPI.ReleaseCapture();
+                    isCapture = false;
+                }
                 selectTool.OnMouseUp(sender, e);
             }
             else
@@ -889,6 +894,7 @@ namespace RalteTec.MapEditor
                                 }
                                 else
                                 {
+                                    OperTransformation.ResumeSourceSRef(trans);
                                     angle = -1;
                                 }
                                 break;
