@@ -110,12 +110,14 @@ namespace RalteTec.MapEditor
         {
             try
             {
-                // If the text does not parse, the exception is swallowed and radius keeps its
-                // previous value: 0.001, or the last value set through Radius.
+                // If the text does not parse, radius keeps its previous value and the dialog stays
+                // open with focus returned to the box.
                 this.radius = System.Convert.ToDouble(this.textEdit_Radius.Text);
             }
             catch
             {
+                this.textEdit_Radius.Focus();
+                return;
             }
 
             // Zero or negative input keeps the dialog open, returns focus to the box, and shows a
