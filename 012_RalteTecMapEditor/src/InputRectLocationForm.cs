@@ -190,13 +190,13 @@ namespace RalteTec.MapEditor
             {
                 // Zero passes the typing filter, so strict positivity is checked here. Returning
                 // without setting DialogResult keeps the dialog open.
-                if (Convert.ToDouble(textEditLength.Text) <= 0)
+                if (string.IsNullOrEmpty(textEditLength.Text) || Convert.ToDouble(textEditLength.Text) <= 0)
                 {
                     XMessageBox.Information(Resources.String_RectLengthMustPlus);
                     this.textEditLength.Focus();
                     return;
                 }
-                if (Convert.ToDouble(textEditWidth.Text) <= 0)
+                if (string.IsNullOrEmpty(textEditWidth.Text) || Convert.ToDouble(textEditWidth.Text) <= 0)
                 {
                     XMessageBox.Information(Resources.String_RectWidthMustPlus);
                     textEditWidth.Focus();
