@@ -683,6 +683,7 @@ namespace RalteTec.MapEditor
 
                             nRes = 1;
                         }
+                        locationForm.Dispose();
                     }
                     else if (linType == LinType.ArcCenter)
                     {
@@ -712,6 +713,7 @@ namespace RalteTec.MapEditor
 
                             nRes = 1;
                         }
+                        form.Dispose();
                     }
                     else if (linType == LinType.CircleCenter)
                     {
@@ -739,6 +741,7 @@ namespace RalteTec.MapEditor
 
                             nRes = 1;
                         }
+                        circleCenter.Dispose();
                     }
                     else if (linType == LinType.Ellipse)//输入椭圆的长半轴、短半轴、旋转角精准绘制椭圆
                     {
@@ -768,6 +771,7 @@ namespace RalteTec.MapEditor
 
                             nRes = 1;
                         }
+                        ellipseForm.Dispose();
                     }
                     else if (linType == LinType.Paralle)
                     {
@@ -804,7 +808,6 @@ namespace RalteTec.MapEditor
                                  skNode.AppendDot(new RalteTec.GeoObjects.Geometry.Dot3D(ParalleDotForm.Dot1.X, ParalleDotForm.Dot1.Y,0.0));                               
                             }
 
-                            ParalleDotForm.Dispose();
                             SaveNode();
                             skNode.ClearDots();
                             ClearDraft();
@@ -817,14 +820,26 @@ namespace RalteTec.MapEditor
 
                             nRes = 1;
                         }
+                        ParalleDotForm.Dispose();
                     }
                     else if (linType == LinType.VertRectangle)//输入垂直相交矩形的坐标自动绘制
                     {
                         InputVertRectForm form = new InputVertRectForm(scrx, scry, 10,20);
                         if (form.ShowDialog() == DialogResult.OK)
                         {
-                            // This mode replaces skNode with an NT_Rect1 node. The earlier node is
-                            // not deleted here.
+                            // This mode replaces skNode with an NT_Rect1 node. The earlier node and
+                            // its drawing tool are released first.
+                            if (skNode != null && SketchList != null)
+                            {
+                                skNode.ClearDots();
+                                linkDots.Clear();
+                                SketchList.DeleteNode(skNode);
+                            }
+                            if (iaTool != null)
+                            {
+                                iaTool.Dispose();
+                                iaTool = null;
+                            }
                             skNode = SketchList == null ? null : SketchList.CreateNode(NodeType.NT_Rect1);
                             if (skNode != null)
                             {
@@ -849,6 +864,7 @@ namespace RalteTec.MapEditor
 
                             nRes = 1;
                         }
+                        form.Dispose();
                     }
                     else
                     {
@@ -881,6 +897,7 @@ namespace RalteTec.MapEditor
                             outUse = false;
                             nRes = 1;
                         }
+                        form.Dispose();
                     }
                 }
             }
