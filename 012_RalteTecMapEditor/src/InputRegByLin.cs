@@ -140,7 +140,6 @@ namespace RalteTec.MapEditor
         public void SetEditProperty(bool editProperty)
         {
             this.isEditProperty = editProperty;
-            this.SetEditProperty(false);
         }
 
         /// <summary>
@@ -578,7 +577,10 @@ namespace RalteTec.MapEditor
             }
             else if (hotKey.IsHotKey(hotKey.InputEditGroup.Cancel, e))                  //取消当前输入线段
             {
-                skNode.ClearDots();
+                if (null != skNode)
+                {
+                    skNode.ClearDots();
+                }
                 this.OnMouseDown(sender, new MouseEventArgs(MouseButtons.Right, 1, pointMove.X, pointMove.Y, 120));
                 this.OnMouseUp(sender, new MouseEventArgs(MouseButtons.Right, 1, pointMove.X, pointMove.Y, 120));
                 isFirst = false;
@@ -590,7 +592,10 @@ namespace RalteTec.MapEditor
             }
             else if (hotKey.IsHotKey(hotKey.InputEditGroup.Exit, e))                    //退出交互操作
             {
-                skNode.ClearDots();
+                if (null != skNode)
+                {
+                    skNode.ClearDots();
+                }
                 this.OnMouseDown(sender, new MouseEventArgs(MouseButtons.Right, 1, pointMove.X, pointMove.Y, 120));
                 this.OnMouseUp(sender, new MouseEventArgs(MouseButtons.Right, 1, pointMove.X, pointMove.Y, 120));
                 isFirst = false;
