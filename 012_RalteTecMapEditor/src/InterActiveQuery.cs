@@ -53,6 +53,7 @@ namespace RalteTec.MapEditor
                              mapControl.SetBasTool(tool);
 
                          }
+                         frm.Dispose();
                      }
                     
                 }
