@@ -299,7 +299,7 @@ namespace RalteTec.MapEditor
                     queryDef.SetSpatial((obj as GeoPolygon), spaMode);
                 }
 
-                XProgress.SetProgress(wDlg, Resources.String_SpatialQuery, layer.Name + Resources.String_Colon, 1, iSrcMapLayerNum, false);
+                XProgress.SetProgress(wDlg, Resources.String_SpatialQuery, layer.Name + Resources.String_Colon, dataTable.Rows.IndexOf(dataRow) + 1, iSrcMapLayerNum, false);
                 // Cancelling closes the dialog here and leaves the loop. Layers already processed
                 // keep their results, and the check after the loop prevents a second close.
                 if (wDlg.OperateCanceled)
@@ -311,6 +311,10 @@ namespace RalteTec.MapEditor
                 if (!string.IsNullOrEmpty(dataRow[3] as string))
                 {
                     queryDef.Filter = dataRow[3] as string;
+                }
+                else
+                {
+                    queryDef.Filter = "";
                 }
 
                 //结果图层
@@ -343,6 +347,10 @@ namespace RalteTec.MapEditor
                             {
                                 continue;
                             }
+                        }
+                        else
+                        {
+                            continue;
                         }
                     }
 
