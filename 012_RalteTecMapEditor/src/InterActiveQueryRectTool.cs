@@ -155,9 +155,11 @@ namespace RalteTec.MapEditor
                     InputRectLocationForm iRectForm1 = new InputRectLocationForm(x, y);
                     if (iRectForm1.ShowDialog() == DialogResult.OK)
                     {
-                        // Cancels any drag in progress before the typed rectangle is used. This
-                        // runs without escFlag set, so it is not the Esc path.
+                        // Cancels any drag in progress before the typed rectangle is used. The
+                        // flag is set so a Finish raised by this cancel skips the query.
+                        escFlag = true;
                         this.rectTool.OnKeyDown(sender, new KeyEventArgs(hotKeyHelp.InputEditGroup.Cancel.Key));
+                        escFlag = false;
                         RalteTec.GeoObjects.Geometry.GeoRect rect = new RalteTec.GeoObjects.Geometry.GeoRect();
                         // The two typed corners may come in any order. They are normalised to
                         // lower-left and upper-right: Dot1 (5,2) and Dot2 (1,8) give LB (1,2) and
@@ -335,12 +337,13 @@ namespace RalteTec.MapEditor
                     RalteTec.GeoObjects.Geometry.Dot dotRT = gRect.GetRTDot();
                     rect = new RalteTec.GeoObjects.Geometry.Rect(dotLB.X, dotLB.Y, dotRT.X, dotRT.Y);
                 }
-                // An empty filter leaves the filter already on querydef2 unchanged.
+                // Each row starts from a fresh query definition, so an empty filter leaves it unfiltered.
+                querydef2 = new RalteTec.GeoDataBase.QueryDef();
                 if (!string.IsNullOrEmpty(dr[3] as string))
                     querydef2.Filter = dr[3] as string;
                 querydef2.SetRect(rect, Mode);
 
-                RalteTec.PlugUtility.XProgress.SetProgress(pBarPara, Resources.String_SpatialQuery, layer.Name+Resources.String_Colon, new decimal(1), count, false);
+                RalteTec.PlugUtility.XProgress.SetProgress(pBarPara, Resources.String_SpatialQuery, layer.Name+Resources.String_Colon, new decimal(dataTable.Rows.IndexOf(dr) + 1), count, false);
                 // Cancel is checked once per row, before that row's output is created. The dialog
                 // is closed here, so the close after the loop is guarded.
                 if (pBarPara.OperateCanceled)
