@@ -57,6 +57,7 @@ namespace RalteTec.MapEditor
         private MapControl mapControl;
         private MapLayer midLayer;
         private IApplication app;
+        private RalteTec.GeoMap.Map subscribedMap;
 
         /// <summary>
         /// The constructor subscribes to application and map events through InitUI;
@@ -186,10 +187,10 @@ namespace RalteTec.MapEditor
             RalteTec.GeoMap.Map map = mapControl.ActiveMap;
             if (map != null)
             {
-                // Subscribed only when there is an active map; the unsubscribe in
-                // JoinEdgeForm_FormClosed reads ActiveMap again, so it misses this handler if the
-                // active map changed in between.
+                // Subscribed only when there is an active map; the map is remembered so that
+                // JoinEdgeForm_FormClosed unsubscribes from the same map.
                 map.RemoveLayer += new Map.RemoveLayerHandle(map_RemoveLayer);
+                subscribedMap = map;
            
                 List<RalteTec.GeoMap.MapLayer> layers = map.GetEditLayer(EditLayerType.Vector, SelectLayerControl.SelectDisableAndStopFlash);
                 if (layers != null)
@@ -825,7 +826,7 @@ namespace RalteTec.MapEditor
             // Removes the handlers added in InitUI so the closed form no longer gets container or
             // map events.
             app.PluginContainer.ContentsViewClosingEvent -= new ContentsViewClosingHandler(PluginContainer_ContentsViewClosingEvent);
-            RalteTec.GeoMap.Map map = mapControl.ActiveMap;
+            RalteTec.GeoMap.Map map = subscribedMap;
             if (map != null)
             {
                 map.RemoveLayer -= new Map.RemoveLayerHandle(map_RemoveLayer);
