@@ -308,7 +308,10 @@ namespace RalteTec.MapEditor
                                         legendBoardStyle.SetInfo(m_LegendBoard);
                                         tempGhollen = modelStyles.UpdateStyleByNo(pos, legendBoardStyle);
                                         modelStyles.Save();
-                                        m_IsModify = false;
+                                        if (tempGhollen)
+                                        {
+                                            m_IsModify = false;
+                                        }
                                     }
                                 }
                                 styleLibrary.Close();
@@ -498,7 +501,10 @@ namespace RalteTec.MapEditor
                     // the last item.
                     m_AllLegendItems.Add(newDrawItem);
                     UpdateDrawLegendItemEnable();
-                    m_UC.SelectLegendItem = newDrawItem;
+                    if (newDrawItem.Enable)
+                    {
+                        m_UC.SelectLegendItem = newDrawItem;
+                    }
                     UpdateView();
                     m_UC.ScrollToLast();
                 }
@@ -542,7 +548,10 @@ namespace RalteTec.MapEditor
                     DrawLegendItem newDrawItem = new DrawLegendItem(newItemInfo);
                     m_AllLegendItems.Insert(allIndex, newDrawItem);
                     UpdateDrawLegendItemEnable();
-                    m_UC.SelectLegendItem = newDrawItem;
+                    if (newDrawItem.Enable)
+                    {
+                        m_UC.SelectLegendItem = newDrawItem;
+                    }
                     UpdateView();
                 }
             }
@@ -778,6 +787,7 @@ namespace RalteTec.MapEditor
                 // the Show above.
                 SetFocus(m_Parent);
             }
+            m_App.StateManager.StateChangedEvent -= new StateChangedHandler(StateManager_StateChangedEvent);
         }
 
         private void UpdateButtonStatus()
