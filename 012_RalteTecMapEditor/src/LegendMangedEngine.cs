@@ -28,13 +28,14 @@ namespace RalteTec.MapEditor
         {
             if (mapControl == null) return null;
 
-            // Hooks are added on every call even when a board already exists, so the same handler
-            // can be attached more than once.
+            // Hooks are removed before being added, so each handler stays attached only once.
+            mapControl.Disposed -= new EventHandler(MapControl_Disposed);
             mapControl.Disposed += new EventHandler(MapControl_Disposed);
             
             Form parentForm = mapControl.FindForm();
             if (parentForm != null)
             {
+                parentForm.FormClosing -= new FormClosingEventHandler(parentForm_FormClosing);
                 parentForm.FormClosing += new FormClosingEventHandler(parentForm_FormClosing);
             }
 
@@ -63,6 +64,7 @@ namespace RalteTec.MapEditor
         private static void parentForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             Form parentForm = sender as Form;
+            if (e.Cancel) return;
 
             foreach (MapControl mc in Items.Keys)
             {
