@@ -517,6 +517,8 @@ namespace RalteTec.MapEditor
 
                         if (m_CurSketchNodeIndex.Count == 0)
                         {
+                            m_MapLayer = null;
+                            m_Oid = -1;
                             return;
                         }
 
@@ -529,6 +531,7 @@ namespace RalteTec.MapEditor
                         if (retNodeType != NodeType.TYPE_LINE)
                         {
                             pGisSketchList.Clear();
+                            m_CurSketchNodeIndex.Clear();
                             m_MapLayer = null;
                             m_Oid = -1;
                             XMessageBox.Information(Resources.String_NonsupportAnalysisSymbolItem);
