@@ -90,10 +90,12 @@ namespace RalteTec.MapEditor
         /// </summary>
         private void buttonEdit_Lib6XSymPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            FolderBrowserDialog folder = new FolderBrowserDialog();
-            if (folder.ShowDialog()==DialogResult.OK)
+            using (FolderBrowserDialog folder = new FolderBrowserDialog())
             {
-                this.buttonEdit_Lib6XSymPath.Text = folder.SelectedPath;
+                if (folder.ShowDialog()==DialogResult.OK)
+                {
+                    this.buttonEdit_Lib6XSymPath.Text = folder.SelectedPath;
+                }
             }
         }
 
@@ -102,10 +104,12 @@ namespace RalteTec.MapEditor
         /// </summary>
         private void buttonEdit_Lib6XFntPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            FolderBrowserDialog folder = new FolderBrowserDialog();
-            if (folder.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folder = new FolderBrowserDialog())
             {
-                this.buttonEdit_Lib6XFntPath.Text = folder.SelectedPath;
+                if (folder.ShowDialog() == DialogResult.OK)
+                {
+                    this.buttonEdit_Lib6XFntPath.Text = folder.SelectedPath;
+                }
             }
         }
 
