@@ -319,10 +319,12 @@ namespace RalteTec.MapEditor
         private void buttonEdit_Lib6XPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             // The chosen folder replaces the text only on OK. Cancelling keeps whatever was typed.
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
-                buttonEdit_Lib6XPath.Text = dlg.SelectedPath;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    buttonEdit_Lib6XPath.Text = dlg.SelectedPath;
+                }
             }
         }
 
