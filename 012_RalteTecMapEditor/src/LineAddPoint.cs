@@ -537,6 +537,7 @@ namespace RalteTec.MapEditor
                             if (ni != NodeType.SNT_Line)
                             {
                                 sketchList.Clear();
+                                this.m_CurSketchNodeIndex.Clear();
                                 this.m_MapLayer = null;
                                 this.m_Oid = -1;
 
