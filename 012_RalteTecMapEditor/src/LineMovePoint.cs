@@ -923,6 +923,7 @@ namespace RalteTec.MapEditor
                 if (nodeType != NodeType.POLYLINE)//判断是不是线图形
                 {
                     gissketchlist.Clear();
+                    m_SketchNodeIndex.Clear();
                     m_MapLayer = null;
                     m_Oid = -1;
                     XMessageBox.Information(Resources.String_NonsupportAnalysisSymbolItem);
