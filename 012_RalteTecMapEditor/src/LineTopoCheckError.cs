@@ -723,7 +723,7 @@ namespace RalteTec.MapEditor
             if (!tco.DangleArc && tco.RepeatArc)
             {
                 List<TopoErrorInfo> errorInfos2;
-                CheckRepLinError(sfcls, mapLayer, out errorInfos2);
+                bResult = CheckRepLinError(sfcls, mapLayer, out errorInfos2);
                 ShowCheckInfoForm(errorInfos2, mapControl, mapLayer, sfcls);
             }
             else
