@@ -443,9 +443,9 @@ namespace RalteTec.MapEditor
                             string[] rows = dotsstr.Split('\n');
                             if (rows != null && rows.Length > 0)
                             {
-                                // The count includes blank rows, so two lines with one of them
-                                // blank pass here and produce a one-point line.
-                                if (rows.Length > 1)
+                                // Only rows that are not blank are counted, so at least two
+                                // coordinate rows are needed.
+                                if (rows.Count(r => r.Trim().Length > 0) > 1)
                                 {
                                     bool bError = false;
 
@@ -557,6 +557,7 @@ namespace RalteTec.MapEditor
                                 Dots3D dts = ProcessCircle(x, y, rad);
                                 if (dts == null || dts.Count == 0)
                                 {
+                                    mapControl.SketchList.DeleteNode(skNode);
                                     bErr = true;
                                 }
                                 else
@@ -600,6 +601,7 @@ namespace RalteTec.MapEditor
                                 Dots3D dts = ProcessEllipse(x, y, xRad, yRad);
                                 if (dts == null || dts.Count == 0)
                                 {
+                                    mapControl.SketchList.DeleteNode(skNode);
                                     bErr = true;
                                 }
                                 else
@@ -643,6 +645,7 @@ namespace RalteTec.MapEditor
                                 Dots3D dts = ProcessRect(x, y, w, h);
                                 if (dts == null || dts.Count == 0)
                                 {
+                                    mapControl.SketchList.DeleteNode(skNode);
                                     bErr = true;
                                 }
                                 else
