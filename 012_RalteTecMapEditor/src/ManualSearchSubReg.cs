@@ -157,7 +157,8 @@ namespace RalteTec.MapEditor
                            // A point pick yields at most one feature. If SingleSelect fails,
                            // objIDs stays null, so no region is built and DataChanged is not
                            // raised.
-                           if (CommMethods.SingleSelect(e.SelSet, mapControl, true,out resLayer,out objID))
+                           if (CommMethods.SingleSelect(e.SelSet, mapControl, true,out resLayer,out objID) &&
+                               resLayer != null && ((DocumentItem)resLayer).Handle == ((DocumentItem)layer).Handle)
                            {
                                this.mapControl.StartFlash(resLayer, objID, 500, 6, 5);
 
