@@ -169,7 +169,7 @@ namespace RalteTec.MapEditor
         private void textEdit_Tfh_EditValueChanging(object sender, ChangingEventArgs e)
         {
             DevExpress.XtraEditors.TextEdit txt = sender as DevExpress.XtraEditors.TextEdit;
-            string text = txt.Text;
+            string text = Convert.ToString(e.NewValue);
             if (ControlLength(ref text, 31))
             {
                 // The handler is detached while NewValue is replaced, so the truncated value does
@@ -185,7 +185,7 @@ namespace RalteTec.MapEditor
         private void textEdit_Title_EditValueChanging(object sender, ChangingEventArgs e)
         {
             DevExpress.XtraEditors.TextEdit txt = sender as DevExpress.XtraEditors.TextEdit;
-            string text = txt.Text;
+            string text = Convert.ToString(e.NewValue);
             if (ControlLength(ref text, 31))
             {
                 txt.EditValueChanging -= new ChangingEventHandler(textEdit_Title_EditValueChanging);
@@ -198,7 +198,7 @@ namespace RalteTec.MapEditor
         private void memoEdit_LBNote_EditValueChanging(object sender, ChangingEventArgs e)
         {
             DevExpress.XtraEditors.TextEdit txt = sender as DevExpress.XtraEditors.TextEdit;
-            string text = txt.Text;
+            string text = Convert.ToString(e.NewValue);
             if (ControlLength(ref text, 127))
             {
                 txt.EditValueChanging -= new ChangingEventHandler(memoEdit_LBNote_EditValueChanging);
@@ -211,7 +211,7 @@ namespace RalteTec.MapEditor
         private void memoEdit_RBNote_EditValueChanging(object sender, ChangingEventArgs e)
         {
             DevExpress.XtraEditors.TextEdit txt = sender as DevExpress.XtraEditors.TextEdit;
-            string text = txt.Text;
+            string text = Convert.ToString(e.NewValue);
             if (ControlLength(ref text, 127))
             {
                 txt.EditValueChanging -= new ChangingEventHandler(memoEdit_RBNote_EditValueChanging);
@@ -231,8 +231,12 @@ namespace RalteTec.MapEditor
             }
             else
             {
-                double x = Convert.ToDouble(this.textEdit_Lon.Text);
-                double y = Convert.ToDouble(this.textEdit_Lat.Text);
+                double x, y;
+                if (!double.TryParse(this.textEdit_Lon.Text, out x) || !double.TryParse(this.textEdit_Lat.Text, out y))
+                {
+                    XMessageBox.Information(Plugin.Properties.Resources.String_InvalidLonLat);
+                    return;
+                }
                 // Combo index to ScaleType. Indices 0..4 give 1..5 and indices 5..7 give 7..9, so
                 // one enum value is skipped. Lines 230-236 undo this mapping, and the two must be
                 // changed together.
