@@ -151,10 +151,10 @@ namespace RalteTec.MapEditor
 		//确定图框最大值
 		private void AutoRangeMaxValue(double dx, double dy)
 		{
-			// Index 0 keeps the factor at 1 and every other unit index divides it by 1000. For
-			// scale 10000 and index 0, val is 10000 / 100 = 100, so dx 40 gives 4000. For index 1,
-			// val is 100 / 1000 = 0.1, so dx 40 gives 4.
-			double val = (this.comboBoxEdit_Unit.SelectedIndex > 0) ? 1000 : 1;
+			// Index 0 divides the factor by 1000 and every other unit index keeps it at 1. For
+			// scale 10000 and index 0, val is 10000 / 100 / 1000 = 0.1, so dx 40 gives 4. For
+			// index 1, val is 100, so dx 40 gives 4000.
+			double val = (this.comboBoxEdit_Unit.SelectedIndex == 0) ? 1000 : 1;
 			val = (double)this.scale /100.0/val;
 			dx *=val;
 			dy *=val;
