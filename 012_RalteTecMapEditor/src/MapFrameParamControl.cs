@@ -678,6 +678,18 @@ namespace RalteTec.MapEditor
                 if (strFileName == null || !File.Exists(strFileName))
                     return;
 
+                try
+                {
+                    XmlDocument document = new XmlDocument();
+                    document.XmlResolver = null;
+                    document.Load(strFileName);
+                }
+                catch (System.Exception ex)
+                {
+                    XMessageBox.Information(ex.Message);
+                    return;
+                }
+
                 buttonEdit_Template.Text = strFileName;
                 isUserTemplate = true;
 
@@ -700,14 +712,16 @@ namespace RalteTec.MapEditor
 
         private void simpleButton_EditTemplate_Click(object sender, EventArgs e)
         {
-            DecorationTemplateEditor templateEdit = new DecorationTemplateEditor();
             MapDecoration mapDecoration = commonMapDecoration.EnterSuperMode();
             if (mapDecoration == null)
                 return;
+            DecorationTemplateEditor templateEdit = new DecorationTemplateEditor();
             templateEdit.Init(mapDecoration);
-            if (templateEdit.ShowDialog() == DialogResult.OK)
+            DialogResult dialogResult = templateEdit.ShowDialog();
+            string xml = dialogResult == DialogResult.OK ? templateEdit.Save() : null;
+            templateEdit.Dispose();
+            if (dialogResult == DialogResult.OK)
             {
-                string xml = templateEdit.Save();
                 string strFileName = "";
                 // The default layout is always saved as a new file. A user template is overwritten
                 // at the path shown in the box.
@@ -735,7 +749,7 @@ namespace RalteTec.MapEditor
                         doc.Save(strFileName);
 
                         // The text box and the template flag change only after a successful write.
-                        // Any failure leaves them as they were, with no message.
+                        // Any failure leaves them as they were and shows the error.
                         buttonEdit_Template.Text = strFileName;
                         isUserTemplate = true;
 
@@ -744,9 +758,9 @@ namespace RalteTec.MapEditor
                         // 初始化组件
                         commonMapDecoration.Init(sRefData, range, rangeUnit, scale);
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
-
+                        XMessageBox.Information(ex.Message);
                     }
                 }
             }
