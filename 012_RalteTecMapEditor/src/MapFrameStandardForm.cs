@@ -520,8 +520,13 @@ namespace RalteTec.MapEditor
 			else
 			{
 				//根据比例尺和经纬度计算图幅号
-				double lon = Convert.ToDouble(textEdit_Lon.Text);
-				double lat = Convert.ToDouble(textEdit_Lat.Text);
+				double lon;
+				double lat;
+				if (!double.TryParse(textEdit_Lon.Text, out lon) || !double.TryParse(textEdit_Lat.Text, out lat))
+				{
+					XMessageBox.Information(Resources.String_InvalidLonLat);
+					return false;
+				}
 				// Combo indices 0–4 map to scale types 1–5 and indices 5–7 map to 7–9, so type 6
 				// is skipped. For example, index 5 gives 5 + 1 + 1 = 7.
 				strTfh = FrmNoUtility.CalFrmNoByLonLat(lon, lat, (ScaleType)(comboBoxEdit_Scale.SelectedIndex + 1 + comboBoxEdit_Scale.SelectedIndex / 5), true, true);
