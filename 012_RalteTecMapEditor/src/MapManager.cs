@@ -327,6 +327,10 @@ namespace RalteTec.MapEditor
                         Printer = form.Printer;
                         PrintRange = form.PrintRange;
                     }
+                    else if (form.Printer != null && form.Printer != printer)
+                    {
+                        form.Printer.Dispose();
+                    }
                 }
             }
             return ret;
@@ -462,14 +466,14 @@ namespace RalteTec.MapEditor
                             int w = (int)PrintRange.XMax - (int)PrintRange.XMin;
                             int h = (int)PrintRange.YMax - (int)PrintRange.YMin;
                             // Zoom printing ignores PrintRange and fills the paper inside the
-                            // margins. The paper size here is not swapped for landscape.
+                            // margins. The paper size here is already swapped for landscape.
                             if (style == PrintPageStyle.ZoomInPrint)
                             {
                                 Padding edgMargin = GetEdgeMargin();
                                 x = edgMargin.Left;
                                 y = edgMargin.Bottom;
-                                w = GetPaperWidth() - edgMargin.Left - edgMargin.Right;
-                                h = GetPaperHeight() - edgMargin.Top - edgMargin.Bottom;
+                                w = pw - edgMargin.Left - edgMargin.Right;
+                                h = ph - edgMargin.Top - edgMargin.Bottom;
                             }
                             // Output happens only when a printer exists; without one, the dialog
                             // has no effect beyond setting the data range.
