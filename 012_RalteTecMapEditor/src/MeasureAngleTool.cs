@@ -320,6 +320,22 @@ namespace RalteTec.MapEditor
                     // the second point is not yet set; 0 lets other handling run.
                     return 1;
                 }
+                if (m_SecondDot == null)
+                {
+                    if (m_MouseMoveLocation != null)
+                    {
+                        TransParam transoldpar = OperTransformation.SetSourceSRef(m_control.Transformation, m_control.ActiveMap.SRSInfo);
+                        EditXORDraw xordraw = new EditXORDraw(m_control.Display);
+                        xordraw.Begin();
+                        xordraw.SetUnitMode(UnitMode.umWorld);
+                        CommMethods.SetXorColor(m_control);
+                        xordraw.DrawLine(m_FirstDot, m_MouseMoveLocation, false);
+                        xordraw.EndNoBlt();
+                        OperTransformation.ResumeSourceSRef(transoldpar);
+                    }
+                    m_FirstDot = null;
+                    m_MouseMoveLocation = null;
+                }
                 return 1;
             }
             return 0;
