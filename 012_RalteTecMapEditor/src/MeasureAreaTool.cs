@@ -279,6 +279,7 @@ namespace RalteTec.MapEditor
                     // object.
                     MeasureDisOrAreaForm md = new MeasureDisOrAreaForm(sRefDataSrc== null ? null : sRefDataSrc.Clone(), sRefDataSrc == null ? null : sRefDataSrc.Clone(), this.m_GeoVarLine.Get2Dots(), true);
                     md.ShowDialog();
+                    md.Dispose();
                     TransParam param = OperTransformation.SetSourceSRef(this.m_control.Transformation, this.m_control.ActiveMap.SRSInfo);
                     RalteTec.GeoMap.EditUtility.EditXORDraw draw = new RalteTec.GeoMap.EditUtility.EditXORDraw(this.m_control.Display);
                     draw.Begin();
@@ -310,14 +311,19 @@ namespace RalteTec.MapEditor
                 else if (this.m_GeoVarLine.DotNum == 2)
                 {
 
-                    // With two points only the single segment is erased. With one point no segment
-                    // was drawn, so none is erased.
+                    // With two points the single segment and any rubber band are erased. With one
+                    // point no segment was drawn, so none is erased.
                     TransParam param = OperTransformation.SetSourceSRef(this.m_control.Transformation, this.m_control.ActiveMap.SRSInfo);
                     RalteTec.GeoMap.EditUtility.EditXORDraw draw = new RalteTec.GeoMap.EditUtility.EditXORDraw(this.m_control.Display);
                     draw.Begin();
                     draw.SetUnitMode(RalteTec.GeoMap.UnitMode.World);
                     CommMethods.SetXorColor(m_control);
                     draw.DrawLine(this.m_GeoVarLine.Get2D(0), this.m_GeoVarLine.Get2D(1), false);
+                    if (m_MouseMoveLocation != null)
+                    {
+                        draw.DrawLine(this.m_GeoVarLine.Get2D(1), this.m_MouseMoveLocation, false);
+                        draw.DrawLine(this.m_GeoVarLine.Get2D(0), this.m_MouseMoveLocation, false);
+                    }
                     draw.EndNoBlt();
                     OperTransformation.ResumeSourceSRef(param);
                 }
