@@ -143,7 +143,10 @@ namespace RalteTec.MapEditor
             ClearFlashData();
 
             if (ss == null)
+            {
+                bIniting = false;
                 return false;
+            }
 
             m_MapControl = mapControl;
 
