@@ -400,6 +400,17 @@ namespace RalteTec.MapEditor
             // held, it returns CONTINUE.
             if (curItem != null)
             {
+                if (isRotating)
+                {
+                    // 擦除矩形并结束旋转
+                    if (curItem.Layer.IsValid)
+                    {
+                        DrawRotatingRect();
+                    }
+                    isRotating = false;
+                    mouseDownDot = null;
+                    mouseMovingDot = null;
+                }
                 curItem = null;
                 return (int)DealResult.CANCEL;
             }
