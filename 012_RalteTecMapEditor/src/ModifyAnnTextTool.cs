@@ -214,9 +214,10 @@ namespace RalteTec.MapEditor
                 mapControl.SetBasTool(null);
             }
             // This handler is added even when the tool was just cleared, and Unactive or Cancel
-            // set selectSet to null without removing it.
+            // remove it before setting selectSet to null.
             if (selectSet != null)
             {
+                selectSet.SelectSetChanged -= ModifyAnnTextTool_SelectSetChanged;
                 selectSet.SelectSetChanged += ModifyAnnTextTool_SelectSetChanged;
             }
         }
@@ -236,6 +237,7 @@ namespace RalteTec.MapEditor
             if (selectSet != null)
             {
                 selectSet.Clear();
+                selectSet.SelectSetChanged -= ModifyAnnTextTool_SelectSetChanged;
                 selectSet = null;
             }
             FlashSelectSet.EndFlash(mapControl);
@@ -254,6 +256,7 @@ namespace RalteTec.MapEditor
             if (selectSet != null)
             {
                 selectSet.Clear();
+                selectSet.SelectSetChanged -= ModifyAnnTextTool_SelectSetChanged;
                 selectSet = null;
             }
             FlashSelectSet.EndFlash(mapControl);
