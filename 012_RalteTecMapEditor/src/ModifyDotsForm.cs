@@ -389,10 +389,11 @@ namespace RalteTec.MapEditor
                         strTmp = strTmp.Replace("\t", " ");
                         strTmp = strTmp.Trim();
                         find = strTmp.IndexOf(" ");
-                        // A non-blank line with no space after cleanup ends parsing. Dots read up
-                        // to that point are kept, and res stays true.
+                        // A non-blank line with no space after cleanup ends parsing, and res is
+                        // set to false.
                         if (find <= 0)
                         {
+                            res = false;
                             break;
                         }
 
@@ -576,6 +577,7 @@ namespace RalteTec.MapEditor
                 {
                     if (sketchList.DeleteNode(nodeData.segment.SKNode))
                     {
+                        nodeData.edit.Visible = false;
                         treeList1.Nodes.Remove(node);
 
                         nodeData.segment.Dispose();
@@ -588,6 +590,7 @@ namespace RalteTec.MapEditor
                     nodeData.segment.ClearDots();
                     nodeData.segment.Dispose();
 
+                    nodeData.edit.Visible = false;
                     treeList1.Nodes.Remove(node);
                 }
             }
