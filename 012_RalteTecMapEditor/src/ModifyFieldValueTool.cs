@@ -226,6 +226,7 @@ namespace RalteTec.MapEditor
             if (null != this.app)
             {
                 // 订阅活动内容视图变化事件
+                this.app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(this.PluginContainer_ContentsViewChangedEvent);
                 this.app.PluginContainer.ContentsViewChangedEvent += new ContentsViewChangedHandler(this.PluginContainer_ContentsViewChangedEvent);
             }
 
@@ -335,6 +336,7 @@ namespace RalteTec.MapEditor
             {
                 // The selection set is cleared before the reference is dropped, so the map's
                 // shared selection is emptied and not just forgotten by this tool.
+                this.selectSet.SelectSetChanged -= new SelectSet.SelectSetChangedHandler(ModifyFieldValueTool_SelectSetChanged);
                 this.selectSet.Clear();
                 this.selectSet = null;
             }
@@ -365,6 +367,7 @@ namespace RalteTec.MapEditor
 
             if (null != this.selectSet)
             {
+                this.selectSet.SelectSetChanged -= new SelectSet.SelectSetChangedHandler(ModifyFieldValueTool_SelectSetChanged);
                 this.selectSet.Clear();
                 this.selectSet = null;
             }
