@@ -39,7 +39,10 @@ namespace RalteTec.MapEditor
         /// </summary>
         public static ModifyGraphParam ShowForm(MapControl mapControl, SelectSet selectSet)
         {
-            return ShowForm(mapControl, selectSet, Process.GetCurrentProcess().MainWindowHandle);
+            using (Process process = Process.GetCurrentProcess())
+            {
+                return ShowForm(mapControl, selectSet, process.MainWindowHandle);
+            }
         }
 
         /// <summary>
