@@ -179,9 +179,11 @@ namespace RalteTec.MapEditor
         {
             if (app != null)
             {
-                // Subscribed on every activation and removed only when the contents view changes,
-                // so repeated activations can stack handlers.
+                // Subscribed on every activation; any earlier subscription is removed first, so
+                // repeated activations keep one handler.
+                app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
                 app.PluginContainer.ContentsViewChangedEvent += new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+                HookTreeEvents(true);
             }
 
             bool bEditable = false;
@@ -282,6 +284,7 @@ namespace RalteTec.MapEditor
             {
                 // Clearing the set also clears the map's selection, since the set came from the
                 // active map.
+                selectSet.SelectSetChanged -= new SelectSet.SelectSetChangedHandler(ModifyGraphParamTool_SelectSetChanged);
                 selectSet.Clear();
                 selectSet = null;
             }
@@ -293,6 +296,7 @@ namespace RalteTec.MapEditor
                 selectTool.Pause();                 // 选择工具暂停
             }
 
+            HookTreeEvents(false);
             mapControl.Cursor = Cursors.Default;
         }
 
@@ -302,6 +306,7 @@ namespace RalteTec.MapEditor
 
             if (selectSet != null)
             {
+                selectSet.SelectSetChanged -= new SelectSet.SelectSetChangedHandler(ModifyGraphParamTool_SelectSetChanged);
                 selectSet.Clear();
                 selectSet = null;
             }
@@ -376,6 +381,24 @@ namespace RalteTec.MapEditor
         private void ShowModifyGraphParamDlg()
         {
             ModifyGraphParamEx.ShowForm(mapControl, selectSet);
+        }
+
+        private void HookTreeEvents(bool hook)
+        {
+            IDockWindow dw = null;
+            this.app.PluginContainer.DockWindows.TryGetValue(typeof(DwWorkSpace).ToString(), out dw);
+            if (dw is DwWorkSpace)
+            {
+                WorkSpace.WorkSpacePanel.Tree.Layer_PropertyChanged -= new MapLayer.PropertyChangeHandle(Tree_Layer_PropertyChanged);
+                WorkSpace.WorkSpacePanel.Tree.Map_RemoveLayer -= new Map.RemoveLayerHandle(Tree_RemoveLayer);
+                WorkSpace.WorkSpacePanel.Tree.Group_RemoveLayer -= new GroupLayer.RemoveLayerHandle(Tree_RemoveLayer);
+                if (hook)
+                {
+                    WorkSpace.WorkSpacePanel.Tree.Layer_PropertyChanged += new MapLayer.PropertyChangeHandle(Tree_Layer_PropertyChanged);
+                    WorkSpace.WorkSpacePanel.Tree.Map_RemoveLayer += new Map.RemoveLayerHandle(Tree_RemoveLayer);
+                    WorkSpace.WorkSpacePanel.Tree.Group_RemoveLayer += new GroupLayer.RemoveLayerHandle(Tree_RemoveLayer);
+                }
+            }
         }
     }
 }
