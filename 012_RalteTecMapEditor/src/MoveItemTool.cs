@@ -592,7 +592,17 @@ namespace RalteTec.MapEditor
                     // The snap tool's OnMouseDown supplies the snapped map position of the current
                     // mouse point.
                     Dot dot = snapTool.OnMouseDown(sender, e);
-                    double xx = dot.X, yy = dot.Y;
+                    double xx = 0, yy = 0;
+                    if (dot != null)
+                    {
+                        xx = dot.X;
+                        yy = dot.Y;
+                    }
+                    else
+                    {
+                        CoordinateTran.WpToMp(mapControl.Transformation, pRef,
+                                              e.X, e.Y, ref xx, ref yy);
+                    }
                     OperTransformation.ResumeSourceSRef(pSourceParam);
 
                     bool bMove = true;
