@@ -1321,6 +1321,7 @@ namespace RalteTec.MapEditor
                         {
                             this.comboBoxEdit_SectionWay.SelectedIndex = 1;
                             this.comboBoxEdit_Precision.SelectedIndex = this.decimalDigits[currFldIndex]+1;
+                            minimum = this.decimalDigits[currFldIndex] >= 0 ? Math.Pow(10, -this.decimalDigits[currFldIndex]) : 0d;
                             this.comboBoxEdit_Precision.Enabled = true;
                             this.comboBoxEdit_SectionCount.Enabled = true;
 
@@ -1333,6 +1334,7 @@ namespace RalteTec.MapEditor
                         {
                             this.comboBoxEdit_SectionWay.SelectedIndex = 0;
                             this.comboBoxEdit_Precision.SelectedIndex = this.decimalDigits[currFldIndex]+1;
+                            minimum = this.decimalDigits[currFldIndex] >= 0 ? Math.Pow(10, -this.decimalDigits[currFldIndex]) : 0d;
                             this.comboBoxEdit_Precision.Enabled = false;
                             this.comboBoxEdit_SectionCount.Enabled = false;
                             
@@ -1433,8 +1435,8 @@ namespace RalteTec.MapEditor
                     #region 小数位数相关修改
 
                     // minimum is the smallest step at the chosen precision, and CalRangeThemeTable
-                    // uses it to widen the outer bounds. At 0 digits it is 0, so rounded end
-                    // bounds are not widened.
+                    // uses it to widen the outer bounds. At 0 digits it is 1, so rounded end
+                    // bounds are widened by one unit.
                     switch (comboBoxEdit_Precision.SelectedIndex)
                     {
                         case 0:
@@ -1443,7 +1445,7 @@ namespace RalteTec.MapEditor
                             break;
                         case 1:
                             decimalDigits[this.currFldIndex] = 0;
-                            minimum = 0d;
+                            minimum = 1d;
                             break;
                         case 2:
                             decimalDigits[this.currFldIndex] = 1;
