@@ -76,6 +76,10 @@ namespace RalteTec.MapEditor
                                     base.WndProc(ref m);
                                 }
                                 catch { }
+                                for (int i = nFocused; i <= nStart; i++)
+                                {
+                                    SelectedIndices.Add(i);
+                                }
 
                                 // Now remove overhead on both sides before we are done
                                 List<int> overhead = new List<int>();
