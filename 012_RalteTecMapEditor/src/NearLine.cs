@@ -199,17 +199,19 @@ namespace RalteTec.MapEditor
 							//第一次捕捉的图元
 							CrossStruct param = new CrossStruct();
 							SketchNode secF = GetGisSketchList()[0];
+							SketchNode secO = gslO[0];
 							// The match is tried with the fourth argument 1 first and, only if
 							// that returns zero or less, retried with 0; a positive result means
 							// something changed.
-							int rtn = EditOperate.NearTo(secF, gslO[0], this.m_AddPonitOnMatherLine, 1, param);
+							int rtn = EditOperate.NearTo(secF, secO, this.m_AddPonitOnMatherLine, 1, param);
 							if (rtn <= 0)
 							{
-								rtn = EditOperate.NearTo(secF, gslO[0], this.m_AddPonitOnMatherLine, 0, param);
+								rtn = EditOperate.NearTo(secF, secO, this.m_AddPonitOnMatherLine, 0, param);
 							}
 							// Each indexer read hands back a SketchNode that is disposed here
 							// after use, the same as in GetDots.
 							secF.Dispose();
+							secO.Dispose();
 							if (rtn > 0)
 							{
 								// Both write-backs go inside a single Start/End pair, so one undo
