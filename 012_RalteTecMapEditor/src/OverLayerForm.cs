@@ -166,7 +166,11 @@ namespace RalteTec.MapEditor
             // Blank text keeps the previous tolerance. OK_Click separately refuses a blank field.
             if (this.textEdit1.Text.ToString().Trim() != string.Empty)
             {
-                Tolerance = Convert.ToDouble(this.textEdit1.Text.ToString());
+                double value;
+                if (double.TryParse(this.textEdit1.Text.ToString(), out value))
+                {
+                    Tolerance = value;
+                }
             }
         }
 
@@ -245,6 +249,8 @@ namespace RalteTec.MapEditor
                 if (zdrect == null)
                 {
                     XMessageBox.Information(Properties.Resources.String_InputLayerFrtDataNullCheck);
+                    zdsf.Close();
+                    bdsf.Close();
                     return;
                 }
 
@@ -263,6 +269,8 @@ namespace RalteTec.MapEditor
                 {
                     if (Tolerance > 1 | Tolerance < 0.000001)
                     {
+                        zdsf.Close();
+                        bdsf.Close();
                         // Either answer returns without running the overlay. Yes resets the
                         // tolerance so the user can review it before pressing OK again, and No
                         // accepts the current value for the next click.
@@ -285,6 +293,8 @@ namespace RalteTec.MapEditor
                 {
                     if (Tolerance > 1000 | Tolerance < 0.01)
                     {
+                        zdsf.Close();
+                        bdsf.Close();
                         if (XMessageBox.QuestionEx(Properties.Resources.String_ToleranceNotInScope + "0.1" + Properties.Resources.String_ToOperate) == DialogResult.Yes)
                         {
                             Tolerance = 0.1;
@@ -308,6 +318,8 @@ namespace RalteTec.MapEditor
             if (bdsf.Count == 0)
             {
                 XMessageBox.Information(Properties.Resources.String_InputLayerSndDataNullCheck);
+                zdsf.Close();
+                bdsf.Close();
                 return;
             }
 
@@ -323,6 +335,8 @@ namespace RalteTec.MapEditor
                 if (ClsID <= 0)
                 {
                     XMessageBox.Information(Properties.Resources.String_FailedToCreateSFCls);
+                    zdsf.Close();
+                    bdsf.Close();
                     return;
                 }
             }
@@ -334,12 +348,16 @@ namespace RalteTec.MapEditor
                     if (ClsID <= 0)
                     {
                         XMessageBox.Information(Properties.Resources.String_FailCreate6xFile);
+                        zdsf.Close();
+                        bdsf.Close();
                         return;
                     }
                 }
                 else
                 {
                     XMessageBox.Information(Properties.Resources.String_DifferType);
+                    zdsf.Close();
+                    bdsf.Close();
                     return;
                 }
             }
@@ -496,6 +514,8 @@ namespace RalteTec.MapEditor
                 XMessageBox.Information(Properties.Resources.String_FailOverLayerAnalyses);
             }
 
+            zdsf.Close();
+            bdsf.Close();
             DateTime ff = System.DateTime.Now;
             TimeSpan NowT1 = new TimeSpan(ff.Ticks);
             // Duration makes the elapsed time non-negative.
