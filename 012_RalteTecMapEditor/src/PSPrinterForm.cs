@@ -111,6 +111,7 @@ namespace RalteTec.MapEditor
             {
                 this.buttonEdit_FilePath.EditValue = fileDialog.FileName;
             }
+            fileDialog.Dispose();
         }
 
         private void buttonEdit_FilePath_EditValueChanged(object sender, EventArgs e)
