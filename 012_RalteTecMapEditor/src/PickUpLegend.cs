@@ -64,11 +64,12 @@ namespace RalteTec.MapEditor
                     // which the style manager opened afterwards relies on.
                     if (IsSameLib(map))
                     {
-                        var form = new PickUpLegend(map);
-
-                        if (form.ShowDialog() == DialogResult.OK)
+                        using (var form = new PickUpLegend(map))
                         {
-                            isCreated = true;
+                            if (form.ShowDialog() == DialogResult.OK)
+                            {
+                                isCreated = true;
+                            }
                         }
                     }
                     else
@@ -150,12 +151,14 @@ namespace RalteTec.MapEditor
 
             if (DialogResult == DialogResult.OK)
             {
-                StyleLibManagerForm form = new StyleLibManagerForm();
-                form.InitStyleType = StyleElementType.FillClr;
-                // IsSameLib has already required one shared library among the vector layers, so
-                // the first non-null library of a checked layer stands for all of them.
-                form.InitSystemLib = this.GetSystemLibrary();
-                form.ShowDialog();
+                using (StyleLibManagerForm form = new StyleLibManagerForm())
+                {
+                    form.InitStyleType = StyleElementType.FillClr;
+                    // IsSameLib has already required one shared library among the vector layers, so
+                    // the first non-null library of a checked layer stands for all of them.
+                    form.InitSystemLib = this.GetSystemLibrary();
+                    form.ShowDialog();
+                }
             }
         }
 
