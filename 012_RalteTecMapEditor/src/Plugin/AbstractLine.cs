@@ -103,6 +103,7 @@ namespace RalteTec.MapEditor.Plugin
                         // The tip is processed a second time, after the new tool is in place.
                         lineTipMsg.Process();
                     }
+                    abstractForm.Dispose();
                 }
 
             }
