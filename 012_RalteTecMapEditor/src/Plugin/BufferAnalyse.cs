@@ -76,9 +76,11 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
             {
                 MapControl primaryMapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;              
-                BufferAnalyForm bufferAnalyForm = new BufferAnalyForm(hk.Document, primaryMapControl);
-                // Modal: the editor is blocked until the buffer dialog closes.
-                bufferAnalyForm.ShowDialog();
+                using (BufferAnalyForm bufferAnalyForm = new BufferAnalyForm(hk.Document, primaryMapControl))
+                {
+                    // Modal: the editor is blocked until the buffer dialog closes.
+                    bufferAnalyForm.ShowDialog();
+                }
             }
         }
 
