@@ -92,10 +92,12 @@ namespace RalteTec.MapEditor.Plugin
                     // only when there is a real choice.
                     if (layers.Count > 1)
                     {
-                        SelectLayerForm dlg = new SelectLayerForm(layers);
-                        if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        using (SelectLayerForm dlg = new SelectLayerForm(layers))
                         {
-                            layer = dlg.Layer;
+                            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            {
+                                layer = dlg.Layer;
+                            }
                         }
                     }
                     else
