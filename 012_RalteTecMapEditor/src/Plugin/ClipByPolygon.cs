@@ -337,6 +337,7 @@ namespace RalteTec.MapEditor.Plugin
                 GISControl.MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
                 MapEditor.Plugin.ClipProject clip = new ClipProject(hk.Document, mapControl.ActiveMap);
                 clip.ShowDialog();
+                clip.Dispose();
             }
         }
 
@@ -443,6 +444,7 @@ namespace RalteTec.MapEditor.Plugin
                 GISControl.MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
                 MapEditor.Plugin.StdClipForm form = new StdClipForm(mapControl);
                 form.ShowDialog();
+                form.Dispose();
             }
         }
 
