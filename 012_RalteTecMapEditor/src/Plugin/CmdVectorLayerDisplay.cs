@@ -69,6 +69,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     VectorLayerDisplayControlForm vectorLayerDisplay = new VectorLayerDisplayControlForm(primaryMapControl.ActiveMap);              
                     vectorLayerDisplay.ShowDialog();
+                    vectorLayerDisplay.Dispose();
                 }
             }
         }
