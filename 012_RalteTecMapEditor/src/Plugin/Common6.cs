@@ -68,6 +68,7 @@ namespace RalteTec.MapEditor.Plugin
                 MergeLineForm connareaForm = new MergeLineForm(primaryMapControl.ActiveMap);
                 // Modal; the form works on the map that is active when it opens.
                 connareaForm.ShowDialog();
+                connareaForm.Dispose();
             }
         }
 
