@@ -92,6 +92,7 @@ namespace RalteTec.MapEditor.Plugin
                     pMapControl.SetBasTool(null);
                     pMapControl.SetBasTool(cutlinebyformtool as GISBasTool);
                 }
+                cutlineform.Dispose();
 
             }
 
