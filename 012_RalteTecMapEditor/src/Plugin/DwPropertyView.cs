@@ -157,14 +157,14 @@ namespace RalteTec.MapEditor.Plugin
 			}
 			else if (typeName == "[RalteTec.WorkSpace.Style.AfterSetAttStruct]")
 			{
-				// After the change, the saved data is reattached only if the control still holds a
-				// class, then the saved state is cleared in every case.
+				// After the change, the saved data is reattached only if the control is still
+				// empty, then the saved state is cleared in every case.
 				if (attCls != null || attSet != null)
 				{
 					IVectorCls vc2 = null;
 					RecordSet r2 = null;
 					pv.GetDataInAttControl(ref vc2, ref r2);
-					if (vc2 != null)
+					if (vc2 == null)
 						pv.SetDataToAttControl(attCls, attSet);
 				}
 
