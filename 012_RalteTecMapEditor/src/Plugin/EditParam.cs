@@ -119,6 +119,7 @@ namespace RalteTec.MapEditor.Plugin
                     // state, including this one.
                     hk.StateManager.OnStateChanged(this, new StateEventArgs());
                 }
+                gisEnvironmentParamForm.Dispose();
             }
         }
         /// <summary>
