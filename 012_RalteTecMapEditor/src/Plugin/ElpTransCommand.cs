@@ -86,9 +86,11 @@ namespace RalteTec.MapEditor.Plugin
         /// </summary>
         public void OnClick()
         {
-            ElpTransForm f = new ElpTransForm();
-            // Opens the ellipsoid form modally and does not dispose it afterwards.
-            f.ShowDialog();
+            using (ElpTransForm f = new ElpTransForm())
+            {
+                // Opens the ellipsoid form modally and disposes it afterwards.
+                f.ShowDialog();
+            }
         }
 
         /// <summary>
