@@ -110,8 +110,8 @@ namespace RalteTec.MapEditor.Plugin
                 flg = true;
             }
             app.PluginContainer.PluginEnable(this, flg);
-            // This subscribes again on every state change, so the handler runs once per
-            // subscription; removal from the list is unaffected by repeats.
+            // The previous subscription is removed first, so the handler stays subscribed once.
+            app.PluginContainer.PluginUnLoadedEvent -= new PluginUnLoadedHandler(PluginContainer_PluginUnLoadedEvent);
             app.PluginContainer.PluginUnLoadedEvent += new PluginUnLoadedHandler(PluginContainer_PluginUnLoadedEvent);
             if (flg && control != null && !control.IsDisposed && !control.Disposing)
             {
