@@ -379,7 +379,7 @@ namespace RalteTec.MapEditor.Plugin
                 // parameters, so the dialog starts from the last distance used.
                 EditDefParam editParam = new EditDefParam();
                 mapControl.GisEnvironment.GetEditParam(ref editParam);
-                SetDBlineDlg dlg = new SetDBlineDlg(editParam.Paralldis);
+                using (SetDBlineDlg dlg = new SetDBlineDlg(editParam.Paralldis))
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     editParam.Paralldis = dlg.Distance;
