@@ -404,11 +404,13 @@ namespace RalteTec.MapEditor.Plugin
         }
 
         /// <summary>
-        /// The event handlers attached in OnConnection are not detached here; only the menu items
+        /// The event handlers attached in OnConnection are detached here and the menu items
         /// are removed.
         /// </summary>
         public void OnDisconnection()
         {
+            RalteTec.WorkSpace.WorkSpacePanel.FocusedNodeChanged -= new EventHandler<RalteTec.Desktop.UI.Controls.WorkSpaceTree.ItemEventArgs>(WorkSpacePanel_FocusedNodeChanged);
+            RalteTec.WorkSpace.WorkSpacePanel.MenuItemOnClickEvent -= new RalteTec.WorkSpaceEngine.MenuItemOnClickHandler(WorkSpacePanel_MenuItemOnClickEvent);
             if (app != null)
             {
                 UnInitMenuItems(app.WorkSpaceEngine);
