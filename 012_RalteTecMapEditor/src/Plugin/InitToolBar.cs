@@ -59,8 +59,7 @@ namespace RalteTec.MapEditor.Plugin
         }
 
         /// <summary>
-        /// The state changed subscription made in OnConnection is not removed here, so only the
-        /// layer and view listeners are detached.
+        /// Detaches the layer listener and the view and state subscriptions made in OnConnection.
         /// </summary>
         public void OnDisconnection()
         {
@@ -74,6 +73,7 @@ namespace RalteTec.MapEditor.Plugin
             if (app != null)
             {
                 app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+                app.StateManager.StateChangedEvent -= new StateChangedHandler(StateManager_StateChangedEvent);
             }
         }
         /// <summary>
