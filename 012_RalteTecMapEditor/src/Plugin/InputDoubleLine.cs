@@ -127,6 +127,7 @@ namespace RalteTec.MapEditor.Plugin
                         // distance and the current tool stay as they were.
                         if (dlg.ShowDialog() != DialogResult.OK)
                         {
+                            dlg.Dispose();
                             return;
                         }
                         editparam.Paralldis = dlg.Distance;
@@ -141,6 +142,7 @@ namespace RalteTec.MapEditor.Plugin
                         // The tool gets the distance and middle-line choice straight from the
                         // dialog, so they apply to this drawing session.
                         tool.SetDBLineParams(dlg.Distance, dlg.EnableMiddleLine);
+                        dlg.Dispose();
                         mapctrl.SetBasTool(tool);
                         // Focus is returned to the map after the modal dialog so input reaches the
                         // new tool.
