@@ -78,6 +78,8 @@ namespace RalteTec.MapEditor.Plugin
                     activeTool.SetAngle(frm.IsAngle, frm.Angle);
             }
                     
+            frm.Dispose();
+
             // Runs on OK and on cancel, so keyboard input goes back to the map control.
             mapCtrl.Focus();
         }
