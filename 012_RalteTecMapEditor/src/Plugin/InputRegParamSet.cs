@@ -91,6 +91,7 @@ namespace RalteTec.MapEditor.Plugin
                         tool.SetAngle(frm.IsAngle, frm.Angle);
                     }
                 }
+                frm.Dispose();
                 // Focus returns to the map even when the dialog is cancelled, so keyboard input
                 // goes to the map.
                 mapControl.Focus();
