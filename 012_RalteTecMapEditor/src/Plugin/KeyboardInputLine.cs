@@ -121,6 +121,7 @@ namespace RalteTec.MapEditor.Plugin
                     // ShowDialog is modal, so this call returns only after the user closes the
                     // form.
                     frm.ShowDialog();
+                    frm.Dispose();
                     // Focus goes back to the map once the modal form has closed.
                     mapctrl.Focus();
                 }
