@@ -167,9 +167,8 @@ new Item(typeof(LineToReg).ToString()),
         {
             get
             {
-                // A constant that is not derived from itemList, so adding or removing entries
-                // above leaves it unchanged.
-                return 25;
+                // Derived from itemList, so adding or removing entries above keeps it in step.
+                return itemList == null ? 0 : itemList.Count;
             }
         }
 
