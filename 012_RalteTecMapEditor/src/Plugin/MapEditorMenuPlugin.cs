@@ -102,9 +102,11 @@ namespace RalteTec.MapEditor.Plugin
         public void OnClick()
         {
             //直接打开符号库
-            SymbolSelectFormEx symbolSelect = new SymbolSelectFormEx();
-            // A new form on each click; ShowDialog blocks until the user closes it.
-            symbolSelect.ShowDialog();
+            using (SymbolSelectFormEx symbolSelect = new SymbolSelectFormEx())
+            {
+                // A new form on each click; ShowDialog blocks until the user closes it.
+                symbolSelect.ShowDialog();
+            }
         }
 
         /// <summary>
