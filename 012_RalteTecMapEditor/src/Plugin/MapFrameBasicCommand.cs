@@ -68,9 +68,11 @@ namespace RalteTec.MapEditor.Plugin
             }
             // The form receives whichever map was found, possibly null, and must cope with having
             // no active map.
-            MapFrameBasicForm mapFrameBasicForm = new MapFrameBasicForm(map);
-            // Modal: the editor waits until the frame dialog is closed.
-            mapFrameBasicForm.ShowDialog();
+            using (MapFrameBasicForm mapFrameBasicForm = new MapFrameBasicForm(map))
+            {
+                // Modal: the editor waits until the frame dialog is closed.
+                mapFrameBasicForm.ShowDialog();
+            }
         }
 
         public void OnCreate(PluginEngine.IApplication hook)
