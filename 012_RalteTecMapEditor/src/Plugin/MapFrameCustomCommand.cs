@@ -66,8 +66,10 @@ namespace RalteTec.MapEditor.Plugin
                 map = mapControl.ActiveMap;
             }
             // The custom-frame form receives the active map or null.
-            MapFrameCustomForm mapFrameCustomForm = new MapFrameCustomForm(map);
-            mapFrameCustomForm.ShowDialog();
+            using (MapFrameCustomForm mapFrameCustomForm = new MapFrameCustomForm(map))
+            {
+                mapFrameCustomForm.ShowDialog();
+            }
         }
 
         public void OnCreate(PluginEngine.IApplication hook)
