@@ -62,8 +62,10 @@ namespace RalteTec.MapEditor.Plugin
                 map = mapControl.ActiveMap;
             }
             // The grid tool form is opened modally with the active map or null.
-            GridToolForm gridToolForm = new GridToolForm(map);
-            gridToolForm.ShowDialog();
+            using (GridToolForm gridToolForm = new GridToolForm(map))
+            {
+                gridToolForm.ShowDialog();
+            }
         }
 
         public void OnCreate(PluginEngine.IApplication hook)
