@@ -67,8 +67,10 @@ namespace RalteTec.MapEditor.Plugin
             }
 
             // The standard-frame form gets the active map, or null when no map view is active.
-            MapFrameStandardForm mapFrameBasicForm = new MapFrameStandardForm(map);
-            mapFrameBasicForm.ShowDialog();
+            using (MapFrameStandardForm mapFrameBasicForm = new MapFrameStandardForm(map))
+            {
+                mapFrameBasicForm.ShowDialog();
+            }
         }
 
         public void OnCreate(PluginEngine.IApplication hook)
