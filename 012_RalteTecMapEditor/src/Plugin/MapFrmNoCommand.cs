@@ -60,8 +60,10 @@ namespace RalteTec.MapEditor.Plugin
         public void OnClick()
         {
             // The sheet-number dialog takes no map, so it works with or without an open map view.
-            MapFrmNoFrom mapFrmNoFrom = new MapFrmNoFrom();
-            mapFrmNoFrom.ShowDialog();
+            using (MapFrmNoFrom mapFrmNoFrom = new MapFrmNoFrom())
+            {
+                mapFrmNoFrom.ShowDialog();
+            }
         }
 
         public void OnCreate(PluginEngine.IApplication hook)
