@@ -76,8 +76,8 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && (hk.ActiveContentsView is IMapContentsView))
             {
                 GISControl.MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                MergeFeatureForm form = new MergeFeatureForm(hk.Document,mapControl);
-                form.ShowDialog();
+                using (MergeFeatureForm form = new MergeFeatureForm(hk.Document,mapControl))
+                    form.ShowDialog();
             }
         }
 
@@ -179,8 +179,8 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && (hk.ActiveContentsView is IMapContentsView))
             {
                 GISControl.MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                RalteTec.MapEditor.Plugin.SpatialQueryForm form = new SpatialQueryForm(mapControl);
-                form.ShowDialog();
+                using (RalteTec.MapEditor.Plugin.SpatialQueryForm form = new SpatialQueryForm(mapControl))
+                    form.ShowDialog();
             }
         }
 
