@@ -330,12 +330,11 @@ namespace RalteTec.MapEditor.Plugin
                                     legendForm = LegendMangedEngine.AppendItem(((IMapContentsView)_app.ActiveContentsView).MapControl, _app);
                                     if (legendForm != null)
                                     {
-                                        Point pt = ((IMapContentsView)_app.ActiveContentsView).MapControl.Location;
+                                        Point pt = new Point(0, 0);
 
-                                        // The control's Location is in its parent's coordinates,
-                                        // but it is converted with the control's own
-                                        // PointToScreen. The screen point therefore carries an
-                                        // extra offset equal to that Location.
+                                        // The control's own origin is converted with its
+                                        // PointToScreen, giving its top-left corner in screen
+                                        // coordinates.
                                         Point ptMapControl = ((IMapContentsView)_app.ActiveContentsView).MapControl.PointToScreen(pt);
 
                                         //  right
@@ -526,7 +525,7 @@ namespace RalteTec.MapEditor.Plugin
                                             LegendBoardForm legendForm = LegendMangedEngine.AppendItem(mapControl, _app);
                                             if (legendForm != null)
                                             {
-                                                Point pt = mapControl.Location;
+                                                Point pt = new Point(0, 0);
 
                                                 Point ptMapControl = mapControl.PointToScreen(pt);
 
