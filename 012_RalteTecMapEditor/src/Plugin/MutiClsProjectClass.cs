@@ -79,9 +79,11 @@ namespace RalteTec.MapEditor.Plugin
         /// </summary>
         public void OnClick()
         {
-            AllKindsMuticlsProjectForm aForm = new AllKindsMuticlsProjectForm();
-            // Opens the batch form modally and does not dispose it afterwards.
-            aForm.ShowDialog();
+            using (AllKindsMuticlsProjectForm aForm = new AllKindsMuticlsProjectForm())
+            {
+                // Opens the batch form modally and disposes it afterwards.
+                aForm.ShowDialog();
+            }
         }
         /// <summary>
         /// 【在插件初始化时调用,在插件加载时会调用Oncreate方法,它会通过钩子变量hook得到主窗体对象】
