@@ -71,8 +71,10 @@ namespace RalteTec.MapEditor.Plugin
 					var layer = editLayers[0] as VectorLayer;
 					if(layer != null)
 					{
-						var optionUI = new ReplaceLayerNo(layer);
-						optionUI.ShowDialog();
+						using(var optionUI = new ReplaceLayerNo(layer))
+						{
+							optionUI.ShowDialog();
+						}
 					}
 				}
 			}
