@@ -83,9 +83,13 @@ namespace RalteTec.MapEditor.Plugin
             if (hk.ActiveContentsView != null && hk.ActiveContentsView is IMapContentsView)
             {
                 MapControl mapControl = (hk.ActiveContentsView as IMapContentsView).MapControl;
-                // Unlike the other commands, this path does not check ActiveMap or the list count
-                // before indexing element 0.
+                // Unlike the other commands, this path does not check ActiveMap before reading
+                // the edit layers.
                 List<MapLayer> lstRaslayer = mapControl.ActiveMap.GetEditLayer(EditLayerType.RasterLayer, SelectLayerControl.Edit);
+                if (lstRaslayer.Count == 0)
+                {
+                    return;
+                }
                 RasterLayer layer_Ras = lstRaslayer[0] as RasterLayer;
                 // The display mode is held as a string in RvsValueClass and shared with other
                 // code; any value other than "LinearView" switches back to linear.
