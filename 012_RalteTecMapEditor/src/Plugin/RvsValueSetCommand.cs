@@ -90,10 +90,12 @@ namespace RalteTec.MapEditor.Plugin
 
                 // The form gets the layer's data as SFeatureCls; data of another type arrives as
                 // null.
-                RvsValueSetForm frmRvsValueSet = new RvsValueSetForm(layer_Lin.GetData() as SFeatureCls);
-                // ShowDialog blocks until the user closes the form, so edits finish before control
-                // returns.
-                frmRvsValueSet.ShowDialog();
+                using (RvsValueSetForm frmRvsValueSet = new RvsValueSetForm(layer_Lin.GetData() as SFeatureCls))
+                {
+                    // ShowDialog blocks until the user closes the form, so edits finish before control
+                    // returns.
+                    frmRvsValueSet.ShowDialog();
+                }
             }
         }
 
