@@ -418,6 +418,29 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(2, TestHost.Ui(() => M.Ids((IVectorCls)result.GetData()).Count));
         }
 
+        // Interactive spatial query over two layers with a condition on the first only: the second layer's result has all its
+        // points inside the rectangle, not only those meeting the first layer's condition.
+        [Fact]
+        public void ExtractFeature_ConditionOnTheFirstLayerOnly_TheSecondLayersPointsAreNotFilteredByIt()
+        {
+            MapControl control = M.OpenMap(M.Layer(Points(true, "a", "b", "c"), "pts"), M.Layer(Points(true, "a", "b", "c"), "qts"));
+            string[] names = null;
+            TestHost.OnForm("InterActiveQueryForm", f =>
+            {
+                var rows = TestHost.Field<DataTable>(f, "layerTable").Rows;
+                names = rows.Cast<DataRow>().Select(r => (string)r["图层"]).ToArray();
+                rows[0]["条件"] = "kind = 'a'";
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
+            M.Run<ExtractFeature>();
+            M.ClickMap(control, 10, 40);
+            M.ClickMap(control, 60, 60);
+            Func<string, int> found = name => TestHost.Ui(() => Enumerable.Range(0, control.ActiveMap.LayerCount).Select(i => control.ActiveMap.get_Layer(i))
+                .Where(l => l.Name == name + "_Query").Select(l => M.Ids((IVectorCls)l.GetData()).Count).SingleOrDefault());
+            Assert.Equal(new[] { 1, 2 }, names.Select(found).ToArray());
+        }
+
         // Separating a feature among several under the click: the one chosen in the list is the one separated.
         [Fact]
         public void Decompose_TheFeatureChosenAmongTheOverlapping_IsSeparated()
