@@ -173,6 +173,32 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 20.5, 49.75, 81.25, 49.75, 81.25, 80.25, 20.5, 80.25, 20.5, 49.75 }, Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }).ToArray());
         }
 
+        // OK in the exact rectangle dialog with its length box emptied tells that the length must be positive and keeps the
+        // dialog open; the length typed then is the one stored.
+        [Fact]
+        public void RectangleDialog_OKWithTheLengthBoxEmptied_TellsTheLengthMustBePositive_ThenStoresTheLengthTyped()
+        {
+            var regions = NewClass(GeomType.Region);
+            MapControl control = OpenMap(Layer(regions, "regs"));
+            Run<InputRectReg>();
+            var messages = new List<string>();
+            System.Windows.Forms.Timer answer = TestHost.OnForm("MessageBoxForm", m => { messages.Add(TestHost.Field<string>(m, "msgbox_text")); m.Close(); });
+            TestHost.OnForm("InputRectLocationForm", form =>
+            {
+                foreach (string[] typed in new[] { new[] { "textEditX", "20.5" }, new[] { "textEditY", "80.25" }, new[] { "textEditLength", "" }, new[] { "textEditWidth", "30.5" } })
+                    form.Controls.Find(typed[0], true).First().Text = typed[1];
+                var ok = form.Controls.Find("simpleButtonOK", true).OfType<DevExpress.XtraEditors.SimpleButton>().First();
+                ok.PerformClick();
+                form.Controls.Find("textEditLength", true).First().Text = "60.75";
+                ok.PerformClick();
+            });
+            Mouse(control, "OnMouseMove", 50, 50, MouseButtons.None);
+            TestHost.Type(TestHost.App, "a");
+            TestHost.Ui(() => answer.Stop());
+            Assert.Equal(new[] { "The rectangle's length must be greater than 0." }, messages);
+            Assert.Equal(new[] { 20.5, 49.75, 81.25, 49.75, 81.25, 80.25, 20.5, 80.25, 20.5, 49.75 }, Vertices(regions, 1).SelectMany(d => new[] { d.X, d.Y }).ToArray());
+        }
+
         // A hole drawn as a rectangle across the outline (Rectangle region in Region with holes) is refused with the warning at
         // Partial finish, and the region keeps its outline alone.
         [Fact]
