@@ -601,7 +601,7 @@ namespace RalteTec.MapEditor
             {
                 int maxLength = Convert.ToInt32(hashDecorationLength[node[0]]);
                 TextEdit editor = sender as TextEdit;
-                string text = editor.Text;
+                string text = Convert.ToString(e.NewValue);
                 if (ControlLength(ref text, maxLength))
                 {
                     // The handler is detached while NewValue is replaced, so the replacement does
@@ -622,7 +622,7 @@ namespace RalteTec.MapEditor
             {
                 int maxLength = Convert.ToInt32(hashDecorationLength[node[0]]);
                 TextEdit editor = sender as TextEdit;
-                string text = editor.Text;
+                string text = Convert.ToString(e.NewValue);
                 if (ControlLength(ref text, maxLength))
                 {
                     editor.EditValueChanging -= new ChangingEventHandler(repositoryItemMemoEdit_EditValueChanging);
