@@ -369,6 +369,53 @@ namespace RalteTec.Tests
             Assert.Equal(0, TestHost.Ui(() => map.LayerCount));
         }
 
+        // The custom frame's automatic range of 40 by 40 centimetres at 1:10000 spans 4 km: in kilometres the maxima are
+        // the minima plus 4.
+        [Fact]
+        public void MapFrameCustom_AnAutomaticFortyCentimetreRangeInKilometres_SpansFourKilometres()
+        {
+            OpenMap();
+            string[] max = null;
+            TestHost.OnForm("MapFrameCustomForm", f =>
+            {
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 0;
+                TestHost.Field<TextEdit>(f, "textEdit_XMin").Text = "500";
+                TestHost.Field<TextEdit>(f, "textEdit_YMin").Text = "4000";
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_RangeType").SelectedIndex = 1;
+                max = new[] { TestHost.Field<TextEdit>(f, "textEdit_XMax").Text, TestHost.Field<TextEdit>(f, "textEdit_YMax").Text };
+                f.Close();
+            });
+            TestHost.Click<MapFrameCustomCommand>();
+            Assert.Equal(new[] { "504", "4004" }, max);
+        }
+
+        // The basic frame by longitude and latitude with the longitude left empty: the dialog says the coordinates are
+        // invalid, and nothing is made.
+        [Fact]
+        public void MapFrameBasic_ByLonLatWithTheLongitudeEmpty_IsRefusedWithAMessage()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            bool told = false;
+            Exception error = null;
+            TestHost.OnForm("MapFrameBasicForm", f =>
+            {
+                TestHost.Field<RadioGroup>(f, "radioGroup_BaseInfo").SelectedIndex = 1;
+                TestHost.Field<TextEdit>(f, "textEdit_Lon").Text = "";
+                TestHost.Field<TextEdit>(f, "textEdit_Lat").Text = "393500";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                var box = TestHost.OnForm("MessageBoxForm", m => { told = true; m.Close(); });
+                error = Xunit.Record.Exception(() => TestHost.Field<SimpleButton>(f, "simpleButton_OK").PerformClick());
+                box.Stop();
+                f.Close();
+            });
+            TestHost.Click<MapFrameBasicCommand>();
+            Assert.Null(error);
+            Assert.True(told);
+            Assert.Equal(0, TestHost.Ui(() => map.LayerCount));
+        }
+
         // The decoration template editor (from the frame parameters page): the main title's text changed there is saved as
         // a template, which the frame then takes its decorations from.
         [Fact]
