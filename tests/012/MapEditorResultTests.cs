@@ -288,6 +288,28 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { 10.0, 50, 80 }, M.Vertices(lines, M.Ids(lines).Single()).Select(d => d.X).ToArray());
         }
 
+        // One coordinate row followed by a blank line is one point, not a line: the dialog says two rows are needed, and
+        // nothing is saved.
+        [Fact]
+        public void KeyboardInputLine_OneRowAndABlankLine_IsRefusedAndSavesNoLine()
+        {
+            SFeatureCls lines = M.NewClass(GeomType.Line);
+            M.OpenMap(M.Layer(lines, "lines"));
+            bool told = false;
+            TestHost.OnForm("ManualLineForm", f =>
+            {
+                TestHost.Field<Control>(f, "memoEdit1").Text = "10,10\r\n\r\n";
+                var box = TestHost.OnForm("MessageBoxForm", m => { told = true; m.Close(); });
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+                box.Stop();
+                if (f.Visible)
+                    f.Close();
+            });
+            M.Run<KeyboardInputLine>();
+            Assert.True(told);
+            Assert.Empty(M.Ids(lines));
+        }
+
         [Fact]
         public void SymbolLibrary_ASymbolRenamedInTheManager_IsInTheLibraryReadAgainFromItsFile()
         {
