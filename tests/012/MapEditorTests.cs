@@ -444,6 +444,28 @@ namespace RalteTec.Tests.MapEditor
             Assert.InRange(double.Parse(area[1].Replace(" m²", "")), 1977428e6 * 0.96, 1977428e6 * 1.04);
         }
 
+        // A right click after the vertex alone drops it: the vertex and arms clicked next measure their own angle (90° here).
+        [Fact]
+        public void MeasureAngle_ARightClickAfterTheVertexAlone_StartsAgain()
+        {
+            MapControl control = OpenMapOf("高斯大地坐标系_西安80_39带3_北", new Rect(0, 0, 100, 100));
+            Run<MeasureAngle>();
+            ClickMap(control, 10, 80);
+            Mouse(control, "OnMouseMove", 20, 80, MouseButtons.None);
+            ClickMap(control, 20, 80, MouseButtons.Right);
+            string message = null;
+            TestHost.OnForm("MessageBoxForm", f =>
+            {
+                message = TestHost.Field<string>(f, "msgbox_text");
+                f.Close();
+            });
+            ClickMap(control, 50, 50);
+            ClickMap(control, 80, 50);
+            Mouse(control, "OnMouseMove", 50, 80, MouseButtons.None);
+            ClickMap(control, 50, 80, MouseButtons.Right);
+            Assert.Contains(" 90.00", message);
+        }
+
         [Fact]
         public void Combinate_TwoSelectedLines_BecomeOneNewLine()
         {
