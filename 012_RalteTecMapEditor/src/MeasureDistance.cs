@@ -208,6 +208,7 @@ namespace RalteTec.MapEditor
                     // reference, so the dialog never holds the map's own object.
                     MeasureDisOrAreaForm dataForm1 = new MeasureDisOrAreaForm(cloneData == null ? null : cloneData.Clone(), cloneData == null ? null : cloneData.Clone(), m_GeoVarLine.Get2Dots(), false);
                     dataForm1.ShowDialog();
+                    dataForm1.Dispose();
 
                     if (operComTipMessage != null)
                     {
