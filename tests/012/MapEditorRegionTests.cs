@@ -206,5 +206,32 @@ namespace RalteTec.Tests
             Assert.Equal(new[] { 400.0, 2500 - 400 }, Ids(result).Select(id => Math.Round(Area(result, id), 6)).OrderBy(a => a).ToArray());
             Assert.Equal(new[] { "input", "overlay" }, listed);
         }
+
+        // Typing the tolerance from its decimal point (".5") leaves the dialog up and takes the number typed.
+        [Fact]
+        public void SpatialAnalyse_ToleranceTypedFromItsDecimalPoint_TakesTheNumberTyped()
+        {
+            OpenMap(Layer(NewClass(GeomType.Region, Box(10, 10, 60, 60)), "input"), Layer(NewClass(GeomType.Region, Box(40, 40, 80, 80)), "overlay"));
+            Exception typing = null;
+            double tolerance = 0;
+            TestHost.OnDialog<RalteTec.MapEditor.OverLayerForm>(form =>
+            {
+                Control text = form.Controls.Find("textEdit1", true).First();
+                try
+                {
+                    text.Text = ".";
+                    text.Text = ".5";
+                }
+                catch (Exception ex)
+                {
+                    typing = ex;
+                }
+                tolerance = TestHost.Field<double>(form, "Tolerance");
+                form.Close();
+            });
+            Run<SpatialAnalyse>();
+            Assert.Null(typing);
+            Assert.Equal(0.5, tolerance);
+        }
     }
 }
