@@ -97,9 +97,11 @@ namespace RalteTec.MapEditor.Plugin
                     VectorLayer vectorLayer = listmaplayer_pnt[0] as VectorLayer;
                     if (vectorLayer != null)
                     {
-                        SetCurLayerNo frmsetcurnolayer = new SetCurLayerNo(vectorLayer);
-                        // The dialog is modal, so the click returns only after the user closes it.
-                        frmsetcurnolayer.ShowDialog();
+                        using (SetCurLayerNo frmsetcurnolayer = new SetCurLayerNo(vectorLayer))
+                        {
+                            // The dialog is modal, so the click returns only after the user closes it.
+                            frmsetcurnolayer.ShowDialog();
+                        }
                     }
                 }
             }
