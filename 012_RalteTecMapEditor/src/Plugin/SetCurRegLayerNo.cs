@@ -98,9 +98,11 @@ namespace RalteTec.MapEditor.Plugin
                     VectorLayer vectorLayer = listmaplayer_pnt[0] as VectorLayer;
                     if (vectorLayer != null)
                     {
-                        SetCurLayerNo frmsetcurlayerno = new SetCurLayerNo(vectorLayer);
-                        // The dialog is modal, so the click returns only after the user closes it.
-                        frmsetcurlayerno.ShowDialog();
+                        using (SetCurLayerNo frmsetcurlayerno = new SetCurLayerNo(vectorLayer))
+                        {
+                            // The dialog is modal, so the click returns only after the user closes it.
+                            frmsetcurlayerno.ShowDialog();
+                        }
                     }
                 }
             }
