@@ -69,9 +69,11 @@ namespace RalteTec.MapEditor.Plugin
 					var layer = editLayers[0] as VectorLayer;
 					if(layer != null)
 					{
-						var optionUI = new ReplaceLayerNo(layer);
-						// Modal, so the layer stays in use until the dialog closes.
-						optionUI.ShowDialog();
+						using(var optionUI = new ReplaceLayerNo(layer))
+						{
+							// Modal, so the layer stays in use until the dialog closes.
+							optionUI.ShowDialog();
+						}
 					}
 				}
 			}
