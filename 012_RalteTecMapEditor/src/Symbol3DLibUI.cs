@@ -1219,10 +1219,6 @@ namespace RalteTec.MapEditor
                     listView1.EndUpdate();
                 }
             }
-            else if (e.KeyChar == '.')
-            {
-                barButtonItem_Del_ItemClick(null, null);
-            }
         }
 
         private void listView1_KeyUp(object sender, KeyEventArgs e)
