@@ -410,10 +410,6 @@ namespace RalteTec.MapEditor
                     listView1.EndUpdate();
                 }
             }
-            else if (e.KeyChar == '.')
-            {
-                barBtnItemDel_ItemClick(null, null);
-            }
         }
 
         /// <summary>
