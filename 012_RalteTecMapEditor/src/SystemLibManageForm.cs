@@ -2644,10 +2644,6 @@ namespace RalteTec.MapEditor
                     ExecuteSearchpopupItemClick(flag, 0);
                 }
             }
-            else if (e.KeyChar == '.')//Del
-            {
-                ExecuteSearchpopupItemClick(flag, 2);
-            }
         }
 
         private void listView_SearchView_KeyUp(object sender, KeyEventArgs e)
