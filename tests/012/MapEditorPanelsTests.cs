@@ -329,6 +329,27 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new[] { "20,50", "20,55", "30,50", "30,55" }, M.Ids(cls).Select(id => M.PointOf(cls, id)).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)).OrderBy(s => s));
         }
 
+        // Array copy at an angle: the columns step the column spacing along the angle, whatever the row spacing.
+        [Fact]
+        public void ArrayCopy_ColumnsAtNinetyDegrees_StepTheColumnSpacingAlongTheAngle()
+        {
+            SFeatureCls cls = M.NewClass(GeomType.Point, new Dot(20, 50));
+            VectorLayer layer = M.Layer(cls, "pts");
+            MapControl control = M.OpenMap(layer);
+            M.SelectIds(control, layer, 1);
+            TestHost.OnForm("CopyArray", f =>
+            {
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Row").Value = 1;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Column").Value = 2;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_RowGap").Value = 5;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_ColumnGap").Value = 10;
+                TestHost.Field<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Angle").Value = 90;
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_OK").PerformClick();
+            });
+            M.Run<ArrayCopy>();
+            Assert.Equal(new[] { "20,50", "20,60" }, M.Ids(cls).Select(id => M.PointOf(cls, id)).Select(d => Math.Round(d.X, 6) + "," + Math.Round(d.Y, 6)).OrderBy(s => s));
+        }
+
         // Attribute summary on a region class: its attribute-table button shows the class's records; an operation chosen reloads
         // the field grid, which focuses its first field, so a count runs with no field clicked; the sum of area logs the regions'
         // total area and how many regions it took; the areas rebuilt into a field are summed under the sum node, the log naming it.
