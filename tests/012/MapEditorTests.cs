@@ -392,6 +392,24 @@ namespace RalteTec.Tests.MapEditor
             Assert.InRange(dot.Y, 59, 61);
         }
 
+        // A copy dragged to its place is one step: one undo takes the copy away, leaving no unmoved copy on the original.
+        [Fact]
+        public void CopyPnt_DragCopiesTheSelectedPoint_AndOneUndoTakesTheCopyAway()
+        {
+            var cls = NewClass(GeomType.Point, new Dot(50, 50));
+            VectorLayer layer = Layer(cls, "pts");
+            MapControl control = OpenMap(layer);
+            SelectIds(control, layer, 1);
+            Run<CopyPnt>();
+            DragMap(control, 50, 50, 70, 60);
+            Assert.Equal(2, cls.Count);
+            TestHost.Ui(() => control.EditHistory.Undo());
+            Assert.Equal(1, cls.Count);
+            Dot3D dot = PointOf(cls, Ids(cls)[0]);
+            Assert.Equal(50, dot.X, 6);
+            Assert.Equal(50, dot.Y, 6);
+        }
+
 
         /// <summary>A line class of the reference named, its map shown looking at the range.</summary>
         private static MapControl OpenMapOf(string sref, Rect view)
