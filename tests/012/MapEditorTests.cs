@@ -680,6 +680,20 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal("Granite", TestHost.Ui(() => ((GeoAnno)cls.GetGeometry(1)).Text));
         }
 
+        // A text picked and then the tool cancelled is no longer the first text: the next two picked are joined, the first kept.
+        [Fact]
+        public void LinkString_AfterACancel_TheNextTwoClickedTextsAreJoined_AndTheTextPickedBeforeStays()
+        {
+            AnnotationCls cls;
+            MapControl control = OpenMap(AnnLayer(out cls, 20, 20, "Slate", 50, 50, "Gran", 80, 80, "ite"));
+            Run<LinkString>();
+            ClickMap(control, 20, 20);
+            TestHost.Ui(() => control.ActiveTool.Close());
+            ClickMap(control, 50, 50);
+            ClickMap(control, 80, 80);
+            Assert.Equal(new[] { "Granite", "Slate" }, TestHost.Ui(() => Ids(cls).Select(id => ((GeoAnno)cls.GetGeometry(id)).Text).OrderBy(t => t).ToArray()));
+        }
+
         [Fact]
         public void ClearShortLine_ListsTheLinesShorterThanTheLength_AndClearDeletesThem()
         {
