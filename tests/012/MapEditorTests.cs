@@ -556,6 +556,26 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(50, dots.Last().X, 6);
         }
 
+        // A layer the map holds with no URL (no class behind it) gets its row in the clip dialog, named as the layer.
+        [Fact]
+        public void MultiPolygonCls_AMapLayerWithoutAUrl_IsListedInTheClipDialog()
+        {
+            var regions = NewClass(GeomType.Region, Box(0, 0, 50, 50));
+            VectorLayer regLayer = Layer(regions, "clipper", LayerState.Visible);
+            var bare = new VectorLayer(VectorLayerType.SFClsLayer) { Name = "bare" };
+            MapControl control = OpenMap(regLayer, bare);
+            SelectIds(control, regLayer, 1);
+            string dest = null;
+            TestHost.OnForm("ClipForm", form =>
+            {
+                var table = (System.Data.DataTable)form.GetType().GetField("dataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                dest = table.Rows.Cast<System.Data.DataRow>().First(r => r[4] == bare)[2] as string;
+                form.Close();
+            });
+            Run<MultiPolygonCls>();
+            Assert.StartsWith("bare_Clip", dest);
+        }
+
         [Fact]
         public void KeybordMapCov_MovesEveryFeatureByTheEnteredOffset()
         {
