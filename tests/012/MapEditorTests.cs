@@ -530,6 +530,29 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void FormatBrush_ActivatedAgain_StillBrushesTheStyleTakenFromTheSelection()
+        {
+            var cls = NewClass(GeomType.Point);
+            TestHost.Ui(() =>
+            {
+                cls.Append(new Dot(20, 20), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 7, Width = 3 });
+                cls.Append(new Dot(60, 60), null, new RalteTec.GeoObjects.Info.PntInfo { SymID = 1, Width = 1 });
+            });
+            VectorLayer layer = Layer(cls, "pts");
+            MapControl control = OpenMap(layer);
+            SelectIds(control, layer, 1);
+            Run<FormatBrush>();
+            TestHost.Ui(() =>
+            {
+                GISBasTool brush = control.ActiveTool;
+                control.SetBasTool(null);
+                control.SetBasTool(brush);
+            });
+            ClickMap(control, 60, 60);
+            Assert.Equal(7, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.PntInfo)cls.GetInfo(2)).SymID));
+        }
+
+        [Fact]
         public void MultiPolygonCls_ClipsTheLayersBySelectedRegion_IntoNewClasses()
         {
             var regions = NewClass(GeomType.Region, Box(0, 0, 50, 50));
