@@ -998,5 +998,20 @@ namespace RalteTec.Tests.MapEditor
             Rect box = TestHost.Ui(() => regs.GetGeometry(Ids(regs)[0]).CalRect());
             Assert.Equal(50, box.XMax, 0);
         }
+
+        [Fact]
+        public void GDSelect_ReleasingThePeriodKey_KeepsTheSelectedDrawing()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts"));
+            Run<AddRectangleReg>();
+            ClickMap(control, 10, 10);
+            ClickMap(control, 50, 40);
+            IVectorCls regs = TestHost.Ui(() => control.ActiveMap.GraphicsData.RegLayer.GetData() as IVectorCls);
+            Run<GDSelect>();
+            ClickMap(control, 30, 25);
+            Assert.Equal(1, TestHost.Ui(() => CommMethods.GetSelectCount(((GDSelectData)control.ActiveTool).GetSelectSet())));
+            TestHost.Ui(() => TestHost.Call(control, "OnKeyUp", new KeyEventArgs(System.Windows.Forms.Keys.OemPeriod)));
+            Assert.Equal(1, regs.Count);
+        }
     }
 }
