@@ -181,6 +181,26 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void HeightTakeValue_ASecondClickOnTheStartPoint_EndsNoLineAndTheLineDrawnOnStillGivesHeights()
+        {
+            SFeatureCls cls = HeightLines(80, 20, 50);
+            MapControl control = M.OpenMap(M.Layer(cls, "lines"));
+            TestHost.OnDialog<HeightSetForm>(f =>
+            {
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Field").SelectedIndex = 0;
+                TestHost.Field<SpinEdit>(f, "spinEdit_CurrentHeight").Value = 100;
+                TestHost.Field<SpinEdit>(f, "spinEdit_HeightUp").Value = 10;
+                TestHost.Call(f, "simpleButton_OK_Click");
+            });
+            M.Run<HeightTakeValueToolCommand>();
+            M.ClickMap(control, 50, 5);
+            M.ClickMap(control, 50, 5);
+            M.Mouse(control, "OnMouseMove", 50, 95, MouseButtons.None);
+            M.ClickMap(control, 50, 95);
+            Assert.Equal(new[] { 120.0, 100.0, 110.0 }, M.Ids(cls).Select(id => TestHost.Ui(() => Convert.ToDouble(cls.GetAtt(id).get_FldVal("高程")))));
+        }
+
+        [Fact]
         public void ChangeThemePos_TwoChartLayers_TheChosenOneIsMovedByTheTool()
         {
             VectorLayer lines = M.Layer(M.NewClass(GeomType.Line, M.VarLine(10, 10, 20, 20)), "lines");
