@@ -1013,5 +1013,26 @@ namespace RalteTec.Tests.MapEditor
             TestHost.Ui(() => TestHost.Call(control, "OnKeyUp", new KeyEventArgs(System.Windows.Forms.Keys.OemPeriod)));
             Assert.Equal(1, regs.Count);
         }
+
+        [Fact]
+        public void AddAnn_EndedByThePreciseInputKey_TakesTheDefaultTextAngle()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pts"));
+            Run<AddAnn>();
+            TestHost.OnDialog<InputLocationForm>(f => TestHost.Call(f, "simpleButtonOK_Click", null, EventArgs.Empty));
+            TestHost.OnDialog<InputAnnForm1>(f =>
+            {
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_Content").Text = "Granite";
+                TestHost.Call(f, "simpleButton_OK_Click", null, EventArgs.Empty);
+            });
+            Mouse(control, "OnMouseMove", 30, 30, MouseButtons.None);
+            HotKey key = TestHost.Ui(() => new HotKeyHelp(control.HotKeyManage).InputEditGroup.AccurateInput);
+            TestHost.Ui(() => TestHost.Call(control, "OnKeyDown", new KeyEventArgs(key.Key | key.Modifiers1 | key.Modifiers2)));
+            IVectorCls anns = TestHost.Ui(() => control.ActiveMap.GraphicsData.AnnLayer.GetData() as IVectorCls);
+            Assert.Equal(1, anns.Count);
+            var def = new RalteTec.GeoObjects.Info.TextAnnInfo();
+            TestHost.Ui(() => control.GisEnvironment.GetDefGeomInfo(def, null));
+            Assert.Equal(def.Angle, TestHost.Ui(() => ((RalteTec.GeoObjects.Info.TextAnnInfo)anns.GetInfo(Ids(anns)[0])).Angle));
+        }
     }
 }
