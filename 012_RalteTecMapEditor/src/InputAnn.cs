@@ -559,7 +559,6 @@ namespace RalteTec.MapEditor
                                             RalteTec.GeoObjects.Geometry.ImageAnno anno = new RalteTec.GeoObjects.Geometry.ImageAnno();
                                             dt = CoordinateTran.Mp2Lp(transformation, layer, dt);
                                             anno.AnchorDot = dt;
-                                            anno.Angle = (float)this.angle;
 
                                             anno.Width = tmpImg.Width;
                                             anno.Height = tmpImg.Height;
@@ -583,7 +582,9 @@ namespace RalteTec.MapEditor
                                             Record recDef = new Record();
                                             GeomInfo pInfo = def;
                                             mapControl.GisEnvironment.GetDefObjInfo(ref pInfo, ref recDef);
-                                            def.Angle = (float)this.angle;
+                                            if (this.angle != -1)
+                                                def.Angle = (float)this.angle;
+                                            anno.Angle = def.Angle;
                                             node.SetAnnDat(anno);
                                             node.AppendDot(new Dot3D(dt.X, dt.Y, 0));
                                             long[] ids;
