@@ -68,7 +68,7 @@ namespace RalteTec.MapEditor.Plugin
             //连接输出面板的事件
             var log = hook.AppLogManager.GetLogger("OutPut");
             // Messages logged through the "OutPut" logger are shown in this panel; the format is
-            // passed as the key and arg0 as the content.
+            // the content and arg0 its key (InitPlugin.SetKeyValue).
             log.InfoFormatEvent1 += new InfoFormatHandler1(log_InfoFormatEvent1);
 
             outputUserControl = new OutputUserControl();
