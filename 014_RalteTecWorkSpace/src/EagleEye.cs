@@ -588,7 +588,12 @@ namespace RalteTec.WorkSpace
             // With the designer limits of 2 and 10, only the upper bound is enforced while typing,
             // because the lower-bound test needs a negative MinValue. Values below 2 are rejected
             // in Validating.
-            decimal value = Convert.ToDecimal(e.NewValue);
+            decimal value;
+            if (e.NewValue == null || !decimal.TryParse(e.NewValue.ToString(), out value))
+            {
+                e.Cancel = true;
+                return;
+            }
             SpinEdit edit = sender as SpinEdit;
             if ((edit.Properties.MinValue < 0 && value < edit.Properties.MinValue) ||
                 (edit.Properties.MaxValue > 0 && value > edit.Properties.MaxValue))
