@@ -403,6 +403,49 @@ namespace RalteTec.Tests.MapEditor
             Assert.Contains("求和 of field h over the records matching the condition: 500", output);
         }
 
+        // A sum run after its condition was typed and then unticked takes every record: the unticked condition is not applied.
+        [Fact]
+        public void AttributeSummary_ConditionTypedThenUnticked_TheSumTakesEveryRecord()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "h", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
+            var cls = new SFeatureCls(TestHost.NewDb("T012S_"));
+            cls.Create("r" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Region, 0, 0, fields);
+            foreach (double h in new[] { 5.0, 10.0 })
+            {
+                var rec = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                rec.SetValue("h", h);
+                cls.Append(M.Box(0, 0, 10, 10), rec, null);
+            }
+            string output = null;
+            TestHost.OnForm("AttributeSummary", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
+                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 2);
+                TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = 0;
+                var where = TestHost.Field<DevExpress.XtraEditors.CheckEdit>(f, "checkEdit_Where");
+                where.Checked = true;
+                TestHost.OnForm("QueryExpressForm", q =>
+                {
+                    ((QueryExpressForm)q).SqlExpress = "h > 100";
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(q, "simpleButton_OK").PerformClick();
+                });
+                TestHost.Call(f, "buttonEdit_SQL_ButtonClick", null, null);
+                where.Checked = false;
+                string before = memo.Text;
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == before && DateTime.Now < end; )
+                    System.Windows.Forms.Application.DoEvents();
+                output = memo.Text;
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeSummary>();
+            Assert.Contains("over the records matching the condition: 15", output);
+        }
+
         // Select by attribute: the condition built on the chosen layer's field selects the features that meet it.
         [Fact]
         public void Select3_ConditionOnTheLayersFieldValue_SelectsTheFeaturesMeetingIt()
