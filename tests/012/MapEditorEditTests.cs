@@ -237,6 +237,53 @@ namespace RalteTec.Tests
             Assert.Equal(new object[] { "r1", "w1", "r2", "w2" }, new long[] { 1, 2 }.SelectMany(id => new[] { connected.GetAtt(id).GetValue("name"), connected.GetAtt(id).GetValue("name_1") }).ToArray());
         }
 
+        // Attribute connect into A, its default destination, with keys of other names on A and B: B's records are found by B's key
+        // and their fields are connected to the matching records of A.
+        [Fact]
+        public void CommandAttributeConnect_IntoAWithKeysOfOtherNames_ConnectsBsFieldsByBsKey()
+        {
+            DataBase db = TestHost.NewDb("T012A_");
+            Func<string, string, string, string, SFeatureCls> make = (name, key, text, value) =>
+            {
+                var fields = new RalteTec.GeoObjects.Att.Fields();
+                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = key, FieldType = RalteTec.GeoObjects.Att.FieldType.Int });
+                fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = text, FieldType = RalteTec.GeoObjects.Att.FieldType.String });
+                var cls = new SFeatureCls(db);
+                cls.Create(name, GeomType.Point, 0, 0, fields);
+                for (int i = 1; i <= 2; i++)
+                {
+                    var rec = new RalteTec.GeoObjects.Att.Record(cls.Fields);
+                    rec.SetValue(key, i);
+                    rec.SetValue(text, value + i);
+                    cls.Append(new GeoPoint(new Dot(10 * i, 10)), rec, null);
+                }
+                return cls;
+            };
+            SFeatureCls a = make("wells", "code", "name", "w"), b = make("rocks", "num", "rock", "r");
+            OpenMap(Layer(b, "rocks"));
+            DialogResult result = DialogResult.None;
+            TestHost.OnForm("AttributeConnect", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = a.URL; d.DialogResult = DialogResult.OK; });
+                ClickButton(TestHost.Field<Control>(f, "buttonEdit_DataA"));
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(d => { d.FileName = b.URL; d.DialogResult = DialogResult.OK; });
+                ClickButton(TestHost.Field<Control>(f, "buttonEdit_DataB"));
+                TestHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Dest").SelectedIndex = 0;
+                Button next = TestHost.Field<Control>(f, "wizardControl1").Controls.OfType<Button>().Single(x => x.Text == "Next >");
+                next.PerformClick();
+                next.PerformClick();
+                next.PerformClick();
+                result = f.DialogResult;
+                if (result == DialogResult.None)
+                    f.Close();
+            });
+            Run<CommandAttributeConnect>();
+            Assert.Equal(DialogResult.OK, result);
+            var connected = new SFeatureCls();
+            Assert.True(connected.Open(a.URL));
+            Assert.Equal(new object[] { "r1", "r2" }, new long[] { 1, 2 }.Select(id => connected.GetAtt(id).GetValue("rock")).ToArray());
+        }
+
         // Job 38: a legend board picked up from the map holds an item a style of the layers (two points of one style give one); set
         // and opened it shows every item, a picked item styles the next point, its view options tick the kinds shown and give back
         // the ones ticked, and closing keeps the board.
