@@ -78,9 +78,11 @@ namespace RalteTec.MapEditor.Plugin
         /// </summary>
         public void OnClick()
         {
-            SimplePntProjectForm aForm = new SimplePntProjectForm();
-            // The form is shown modally and not disposed after it closes.
-            aForm.ShowDialog();
+            using (SimplePntProjectForm aForm = new SimplePntProjectForm())
+            {
+                // The form is shown modally and disposed after it closes.
+                aForm.ShowDialog();
+            }
         }
         /// <summary>
         /// 【在插件初始化时调用,在插件加载时会调用Oncreate方法,它会通过钩子变量hook得到主窗体对象】
