@@ -75,6 +75,7 @@ namespace RalteTec.MapEditor.Plugin
                 OverLayerForm overLayerForm = new OverLayerForm(hk.Document, primaryMapControl);
                 // Modal, so no second overlay dialog can be opened while this one is up.
                 overLayerForm.ShowDialog();
+                overLayerForm.Dispose();
             }
         }
 
