@@ -146,6 +146,7 @@ namespace RalteTec.MapEditor.Plugin
                 // unused in this method.
                 form.GetInfo(out style, out guidSys);
             }
+            form.Dispose();
         }
 
         public void OnCreate(PluginEngine.IApplication hook)
