@@ -92,9 +92,9 @@ namespace RalteTec.MapEditor.Plugin
 
                     if (dockWindow == null)
                     {
-                        // When the window did not exist yet, dockWindow is still null here and
-                        // that null is what gets passed to ActiveDockWindow.
-                        app.PluginContainer.CreateDockWindow(this.ToString());
+                        // When the window did not exist yet, it is created here, so
+                        // the new window is what gets passed to ActiveDockWindow.
+                        dockWindow = app.PluginContainer.CreateDockWindow(this.ToString());
                     }
                     app.PluginContainer.ActiveDockWindow(dockWindow);
                     break;
