@@ -98,9 +98,11 @@ namespace RalteTec.MapEditor.Plugin
                     VectorLayer vectorLayer = listmaplayer_pnt[0] as VectorLayer;
                     if (vectorLayer != null)
                     {
-                        TurnOnOffLayer Frmturnonofflayer = new TurnOnOffLayer(vectorLayer);
-                        // The dialog is modal, so the click returns only after the user closes it.
-                        Frmturnonofflayer.ShowDialog();
+                        using (TurnOnOffLayer Frmturnonofflayer = new TurnOnOffLayer(vectorLayer))
+                        {
+                            // The dialog is modal, so the click returns only after the user closes it.
+                            Frmturnonofflayer.ShowDialog();
+                        }
                     }
                 }
             }
