@@ -96,6 +96,7 @@ namespace RalteTec.MapEditor.Plugin
                 ViewOptionForm viewOptionForm = new ViewOptionForm(mapControl);
                 // The dialog result is not inspected and no state change is raised afterwards.
                 viewOptionForm.ShowDialog();
+                viewOptionForm.Dispose();
             }
         }
         /// <summary>
