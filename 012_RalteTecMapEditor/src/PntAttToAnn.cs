@@ -223,6 +223,8 @@ namespace RalteTec.MapEditor
                     GeoDataBase.RecordSet rs = fcls.Select(queryDef);
                     if (rs != null)
                     {
+                        try
+                        {
                         MapLayer annLayer = this.imageComboBoxEdit_AppendToLayer.EditValue as MapLayer;
                         if (annLayer != null)
                         {
@@ -236,7 +238,7 @@ namespace RalteTec.MapEditor
                                 bool isFloat = fld.FieldType == GeoObjects.Att.FieldType.Float ||
                                     fld.FieldType == GeoObjects.Att.FieldType.Double ||
                                     fld.FieldType == GeoObjects.Att.FieldType.Decimal;
-                                int cnt = Convert.ToInt32(this.textEdit_PointCount.EditValue);
+                                int cnt = string.IsNullOrEmpty(Convert.ToString(this.textEdit_PointCount.EditValue)) ? 0 : Convert.ToInt32(this.textEdit_PointCount.EditValue);
                                 // The decimal count is capped by the field's own PointLength, so
                                 // asking for more decimals than the field stores has no effect.
                                 // For example, a field with PointLength 2 and a request of 5
@@ -312,7 +314,11 @@ namespace RalteTec.MapEditor
                                 }
                             }
                         }
-                        rs.Dispose();
+                        }
+                        finally
+                        {
+                            rs.Dispose();
+                        }
                         this.mapControl.TryRefresh();
                     }
                 }
