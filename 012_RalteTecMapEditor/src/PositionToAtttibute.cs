@@ -48,9 +48,9 @@ namespace RalteTec.MapEditor
             {
                 PositionInfo info = new PositionInfo();
                 info.IsCalc = this.checkEdit_X.Checked;
-                // The unboxing cast throws if no field is selected, even when this axis is
-                // unchecked.
-                info.FieldIndex = (int)this.imageComboBoxEdit_X.EditValue;
+                // With no field selected, FieldIndex keeps its default value.
+                if (this.imageComboBoxEdit_X.EditValue != null)
+                    info.FieldIndex = (int)this.imageComboBoxEdit_X.EditValue;
                 info.OffSet = Convert.ToDouble(this.spinEdit_X.Value);
                 return info;
             }
@@ -62,7 +62,8 @@ namespace RalteTec.MapEditor
             {
                 PositionInfo info = new PositionInfo();
                 info.IsCalc = this.checkEdit_Y.Checked;
-                info.FieldIndex = (int)this.imageComboBoxEdit_Y.EditValue;
+                if (this.imageComboBoxEdit_Y.EditValue != null)
+                    info.FieldIndex = (int)this.imageComboBoxEdit_Y.EditValue;
                 info.OffSet = Convert.ToDouble(this.spinEdit_Y.Value);
                 return info;
             }
@@ -91,6 +92,10 @@ namespace RalteTec.MapEditor
 
         private void simpleButton_OK_Click(object sender, EventArgs e)
         {
+            if ((this.checkEdit_X.Checked && this.imageComboBoxEdit_X.EditValue == null) ||
+                (this.checkEdit_Y.Checked && this.imageComboBoxEdit_Y.EditValue == null))
+                return;
+
             if (this.checkEdit_X.Checked && this.checkEdit_Y.Checked)
             {
                 // Both axes may not target the same field; comparing values rather than references
