@@ -1003,6 +1003,10 @@ namespace RalteTec.MapEditor
                 Printer ptr = new Printer();
                 ptr.Name = name;
                 InitPrinter(printer, ptr);
+                if (this.printer != null)
+                {
+                    this.printer.Dispose();
+                }
                 this.printer = ptr;
 
                 int n = ptr.PaperCount;
@@ -1579,11 +1583,10 @@ namespace RalteTec.MapEditor
 
         private void textEdit_HeightWidth_EditValueChanged(object sender, EventArgs e)
         {
-            if (!this.isUpdating)
+            double ht, wd;
+            if (!this.isUpdating && double.TryParse(textEdit_MapHeight.Text, out ht) && double.TryParse(textEdit_MapWidth.Text, out wd))
             {
                 this.isUpdating = true;
-                double ht = Convert.ToDouble(textEdit_MapHeight.Text);
-                double wd = Convert.ToDouble(textEdit_MapWidth.Text);
                 ReCalcScale();
                 // Reselects the matching preset, or the custom item if none matches.
                 this.comboBoxEdit_MapSize.SelectedIndex = GetLayoutSizeIndex(wd, ht);
@@ -1748,9 +1751,10 @@ namespace RalteTec.MapEditor
 
         private void DrawPreview()
         {
+            System.Drawing.Graphics g = null;
             try
             {
-                var g = System.Drawing.Graphics.FromHwnd(this.panel_Preview.Handle);
+                g = System.Drawing.Graphics.FromHwnd(this.panel_Preview.Handle);
                 if (g != null)
                 {
                     // The Y axis is flipped so the origin sits at the bottom left. Offsets and
@@ -1854,6 +1858,13 @@ namespace RalteTec.MapEditor
             }
             catch
             {
+            }
+            finally
+            {
+                if (g != null)
+                {
+                    g.Dispose();
+                }
             }
         }
 
