@@ -222,6 +222,7 @@ namespace RalteTec.MapEditor
             AttributeStatistic attStat = new AttributeStatistic();
             attStat.Init(rset);
             List<object> fldValue = attStat.CalcSingleValue(fd.FieldName, 0);
+            rset.Dispose();
             if (fldValue == null)
                 return;
             var fldValues = new List<string>();
@@ -238,7 +239,7 @@ namespace RalteTec.MapEditor
                     if (fd.FieldType == FieldType.DateType)
                     {
                         DateTime dt = (DateTime)fv;
-                        info = dt.ToShortDateString();
+                        info = "#" + dt.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "#";
                     }
                     else if (fd.FieldType == FieldType.Time)
                         info = ((DateTime)fv).ToLongTimeString();
@@ -294,6 +295,7 @@ namespace RalteTec.MapEditor
                 // expression is saved again.
                 this.selSQLExp = frmForSQLLoad.SqlDescrib;
             }
+            frmForSQLLoad.Dispose();
         }
 
         private string selSQLExp = "";
@@ -308,6 +310,7 @@ namespace RalteTec.MapEditor
                 SaveSQLSentence frmForSQLSave = new SaveSQLSentence(this.selSQLExp);
                 if (DialogResult.OK == frmForSQLSave.ShowDialog())
                    RalteTec.Desktop.UI.Controls.SQLrecords.AddSqlRecord(frmForSQLSave.SQLSentenceName, memoEdit_SQL.Text);
+                frmForSQLSave.Dispose();
             }
         }
 
