@@ -60,6 +60,10 @@ namespace RalteTec.MapEditor
         {
             get
             {
+                if (string.IsNullOrEmpty(this.oidEdit.Text))
+                {
+                    return 0;
+                }
                 return Convert.ToInt64(this.oidEdit.Text);
             }
         }
