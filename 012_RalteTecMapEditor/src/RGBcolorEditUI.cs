@@ -211,6 +211,8 @@ namespace RalteTec.MapEditor
         {
             if (isUpdating)
                 return;
+            if (string.IsNullOrEmpty(this.rEdit.Text) || string.IsNullOrEmpty(this.gEdit.Text) || string.IsNullOrEmpty(this.bEdit.Text))
+                return;
 
             isUpdating = true;
             Color clr = GetColor();
