@@ -326,6 +326,7 @@ namespace RalteTec.MapEditor
                             // The preview is a thumbnail sized to the picture control. White is
                             // made transparent to match the default transparent colour.
                             bmp = img.GetThumbnailImage(pictureEdit1.Width, pictureEdit1.Height, null, IntPtr.Zero) as Bitmap;
+                            img.Dispose();
                             bmp.MakeTransparent(System.Drawing.Color.FromArgb(255,255, 255));
                             this.pictureEdit1.Image = bmp;
                           
@@ -404,8 +405,8 @@ namespace RalteTec.MapEditor
                 SDot orgXY = new SDot();
                 // The anchor input is limited to ±3.2767 with at most four decimals, so the scaled
                 // value fits in a short, e.g. -3.2767 becomes -32767.
-                orgXY.X = (short)(Convert.ToDouble(this.textEdit_SymPntX.EditValue) * 10000);
-                orgXY.Y = (short)(Convert.ToDouble(this.textEdit_SymPntY.EditValue) * 10000);
+                orgXY.X = (short)Math.Round(Convert.ToDouble(this.textEdit_SymPntX.EditValue) * 10000);
+                orgXY.Y = (short)Math.Round(Convert.ToDouble(this.textEdit_SymPntY.EditValue) * 10000);
 
                 //添加符号类型
                 SymbolClasses classes = symLib.GetSymbolClasses();
