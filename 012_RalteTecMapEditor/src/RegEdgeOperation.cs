@@ -1302,9 +1302,9 @@ namespace RalteTec.MapEditor
                 crtIndex = index;
                 this.bChanged = true;
                 DrawLineAndDot(exr, movingDts, crtIndex, false);
-                  // When the first or last vertex changes, both ends are set to the new point.
+                  // On a closed arc, when the first or last vertex changes, both ends are set to the new point.
                   movingDts.SetItem(crtIndex, newDot);
-                  if (crtIndex == 0 || crtIndex == movingDts.Count - 1)
+                  if (IsSealArc() && (crtIndex == 0 || crtIndex == movingDts.Count - 1))
                     {
                         movingDts.SetItem(0, newDot);
                         movingDts.SetItem(movingDts.Count - 1, newDot);
