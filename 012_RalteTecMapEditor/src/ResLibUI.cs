@@ -54,8 +54,8 @@ namespace RalteTec.MapEditor
         {
             get
             {
-                bool bRet = false;
-                // When mode is -1, none of these branches runs and Empty reports false.
+                bool bRet = true;
+                // When mode is -1, none of these branches runs and Empty reports true.
                 if (mode == 0)
                 {
                     bRet = symbols == null || symbols.Count <= 0;
