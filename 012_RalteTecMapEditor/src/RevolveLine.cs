@@ -270,7 +270,7 @@ namespace RalteTec.MapEditor
                     DrawLine();
                     this.CenterDot.X = form.Center.X;
                     this.CenterDot.Y = form.Center.Y;
-                    GetGisSketchList()[0].Rotate(this.CenterDot, form.Angle * Math.PI / 360, true, m_control.Transformation);
+                    GetGisSketchList()[0].Rotate(this.CenterDot, form.Angle * Math.PI / 180, true, m_control.Transformation);
                     DrawLine();
                 }
                 form.Dispose();
@@ -340,6 +340,8 @@ namespace RalteTec.MapEditor
             // If loading produced no nodes, the method returns before anything is drawn.
             if (m_CurSketchNodeIndex.Count == 0)
             {
+                m_Oid = -1;
+                m_MapLayer = null;
                 return;
             }
             List<Dots> dotBuffers = null;
