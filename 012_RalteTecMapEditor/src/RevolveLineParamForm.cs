@@ -160,6 +160,7 @@ namespace RalteTec.MapEditor
             set
             {
                 m_Angle = value;
+                this.spinEdit1.Value = Convert.ToDecimal(value);
             }
         }
         /// <summary>
