@@ -146,6 +146,7 @@ namespace RalteTec.MapEditor
                         DrawSelectSet(dotCenter, rotateAngle);
                         SaveData();
                     }
+                    deForm.Dispose();
 
                 }
                 else if (hotKey.IsHotKey(hotKey.UniversalEditGroup.Cancel, e))
