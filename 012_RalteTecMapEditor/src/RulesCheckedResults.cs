@@ -56,6 +56,18 @@ namespace RalteTec.MapEditor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.app != null)
+            {
+                this.app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+                IDockWindow dockWnd = null;
+                this.app.PluginContainer.DockWindows.TryGetValue(typeof(DwWorkSpace).ToString(), out dockWnd);
+                if (dockWnd is DwWorkSpace)
+                {
+                    WorkSpacePanel.Tree.Layer_PropertyChanged -= new MapLayer.PropertyChangeHandle(Tree_Layer_PropertyChanged);
+                    WorkSpacePanel.Tree.Map_RemoveLayer -= new Map.RemoveLayerHandle(Tree_Map_RemoveLayer);
+                    WorkSpacePanel.Tree.Group_RemoveLayer -= new GroupLayer.RemoveLayerHandle(Tree_Group_RemoveLayer);
+                }
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -607,22 +619,32 @@ namespace RalteTec.MapEditor
                     }
                     else if (mapLayer is VectorLayer)               // 普通矢量层
                     {
-                        // Feature rows of a plain vector layer are centred using the listed
-                        // layer's own class and the row's OID.
+                        // Feature rows of a plain vector layer are centred using the row's class
+                        // (the listed layer's own class, or the visible layer of another class)
+                        // and the row's OID.
                         long oid = Convert.ToInt64(row[1]);
 
                         mapControl.EndFlash();
+                        MapLayer tLayer = mapLayer;
                         IBasCls ibc = mapLayer.GetData();
+                        if (ibc != null && row[3] is int && (int)row[3] > 0 && ibc.ClsID != (int)row[3])
+                        {
+                            tLayer = GetLayerInCurrentMap(ibc.GDataBase.URL, (int)row[3]);
+                            ibc = (tLayer != null) ? tLayer.GetData() : null;
+                        }
                         if (ibc is IVectorCls)
                         {
                             Rect rect = (ibc as IVectorCls).GetRect(oid);
-                            rect = CoordinateTran.LpToDp(mapControl.Transformation, mapLayer, rect);
+                            rect = CoordinateTran.LpToDp(mapControl.Transformation, tLayer, rect);
                             if (rect != null)
                             {
                                 mapControl.JumpTo(new Dot((rect.XMin + rect.XMax) / 2, (rect.YMin + rect.YMax) / 2));
                             }
                         }
-                        mapControl.StartFlash(mapLayer, oid, 500, 5, 6);
+                        if (tLayer != null)
+                        {
+                            mapControl.StartFlash(tLayer, oid, 500, 5, 6);
+                        }
                     }
                     else if (mapLayer is NetClsLayer && row[3] is int)      // 网络要素类图层
                     {
@@ -735,7 +757,13 @@ namespace RalteTec.MapEditor
 
                 if (mapLayer is VectorLayer)                        // 普通矢量层
                 {
-                    ivClsDel = mapLayer.GetData() as IVectorCls;
+                    IBasCls ibcDel = mapLayer.GetData();
+                    ivClsDel = ibcDel as IVectorCls;
+                    if (ibcDel != null && row[3] is int && (int)row[3] > 0 && ibcDel.ClsID != (int)row[3])
+                    {
+                        MapLayer tLayer = GetLayerInCurrentMap(ibcDel.GDataBase.URL, (int)row[3]);
+                        ivClsDel = (tLayer != null) ? tLayer.GetData() as IVectorCls : null;
+                    }
                 }
                 else if (mapLayer is NetClsLayer)                   // 网络要素类图层
                 {
@@ -782,10 +810,11 @@ namespace RalteTec.MapEditor
                     {
                         DataRow row = dataTable.Rows[ii];
 
-                        // Every feature row in the list is deleted, whatever its rule. Gap rows
+                        // Every feature row of the listed layer's class is deleted, whatever its
+                        // rule; rows of other classes stay. Gap rows
                         // are skipped because their Object is a GeoPolygon. A row stays listed
                         // when Delete returns false.
-                        if (row[3] is int && ivClsDel.Delete(Convert.ToInt64(row[1])))
+                        if (row[3] is int && ((int)row[3] <= 0 || (int)row[3] == ivClsDel.ClsID) && ivClsDel.Delete(Convert.ToInt64(row[1])))
                         {
                             dataTable.Rows.Remove(row);
                         }
