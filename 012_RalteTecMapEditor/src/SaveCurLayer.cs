@@ -56,28 +56,28 @@ namespace RalteTec.MapEditor
             {
                 case 0:
                 mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.NodeLayer, SelectLayerControl.SelOnly);
-
+                if (mMapLayersList == null || mMapLayersList.Count == 0) return;
                 m_SCls = mMapLayersList[0].GetData() as SFeatureCls;
                     break;
                 case 1:
                 mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.LineLayer, SelectLayerControl.SelOnly);
-
+                if (mMapLayersList == null || mMapLayersList.Count == 0) return;
                 m_SCls = mMapLayersList[0].GetData() as SFeatureCls;
                     break;
                 case 2:
                 mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.RegionLayer, SelectLayerControl.SelOnly);
-
+                if (mMapLayersList == null || mMapLayersList.Count == 0) return;
                 m_SCls = mMapLayersList[0].GetData() as SFeatureCls;
                     break;
                 case 3:
                 mMapLayersList = mapControl.ActiveMap.GetEditLayer(EditLayerType.AnnotationLayer, SelectLayerControl.SelOnly);
-
+                if (mMapLayersList == null || mMapLayersList.Count == 0) return;
                 m_ACls = mMapLayersList[0].GetData() as AnnotationCls;
                     break;
             }
 
             // Only the first layer of the selected edit layers is used; the switch above has
-            // already read element 0, so an empty selection fails there first.
+            // already read element 0, so an empty selection returns there first.
             VectorLayer curVectorLayer = mMapLayersList[0] as VectorLayer;
             //重新构造保存layer
             curVectorLayer.ReCreateLayerNo();
@@ -114,9 +114,10 @@ namespace RalteTec.MapEditor
             option.SetOption(SelToClsType.SaveFeatureWithSelState, 1);
 
             // The file dialog opens only after the field check, so the user is not asked for a
-            // path when saving cannot go ahead. If the dialog is cancelled, url keeps its earlier
-            // value.
+            // path when saving cannot go ahead. If the dialog is cancelled, saving stops.
+            url = null;
             init();
+            if (string.IsNullOrEmpty(url)) return;
             bool OK = false;
 
 
