@@ -200,12 +200,11 @@ namespace RalteTec.MapEditor
                 if (!string.IsNullOrEmpty(value))
                 {
                     bool error = false;
-                    int myValue = 0;
+                    double myValue = 0;
                     try
                     {
-                        // Dots are removed before converting, so an entry of "2.5" is checked as
-                        // 25.
-                        myValue = Convert.ToInt32(e.NewValue.ToString().Replace(".", string.Empty));
+                        // The entry is converted as a number, so "2.5" is checked as 2.5.
+                        myValue = Convert.ToDouble(e.NewValue);
                     }
                     catch
                     {
