@@ -196,7 +196,7 @@ namespace RalteTec.MapEditor
             // This fixes the width of the first column of the output list at 30.
             this.gridView2.Columns[0].Width = 30;
             this.gridView2.Columns[0].OptionsColumn.FixedWidth = true;
-            this.gridView1.Columns[0].OptionsColumn.AllowSize = false;
+            this.gridView2.Columns[0].OptionsColumn.AllowSize = false;
             this.gridView2.Columns[0].OptionsColumn.AllowEdit = false;
             this.gridView2.Columns[1].OptionsColumn.FixedWidth = true;
             this.gridView2.Columns[1].OptionsColumn.AllowSize = false;
@@ -330,13 +330,13 @@ namespace RalteTec.MapEditor
                 #endregion
 
                 #region
-                if (!gridView1.IsMultiSelect && !(dataTable2.Rows.Count == 0) | !(dataTable4.Rows.Count == 0))
+                if (!gridView1.IsMultiSelect && (!(dataTable2.Rows.Count == 0) || !(dataTable4.Rows.Count == 0)))
                 {
                     int FocusedRow = gridView1.FocusedRowHandle;
                     int j = 0;
                     for (; j < this.dataTable3.Rows.Count; j++)
                     {
-                        if (dataTable3.Rows[j][0].ToString() == FocusedRow.ToString())
+                        if (dataTable3.Rows[j][0].ToString() == (this.comboBoxEdit1.Text.ToString() == "mpLayer" ? dataTable2 : dataTable4).Rows[FocusedRow][0].ToString())
                         {
                             this.gridView2.FocusedRowHandle = j;
                             break;
@@ -504,7 +504,7 @@ namespace RalteTec.MapEditor
                 int j2 = 0;
                 for (; j2 < this.dataTable3.Rows.Count; j2++)
                 {
-                    if (dataTable3.Rows[j2][0].ToString() == FocusedRow.ToString())
+                    if (dataTable3.Rows[j2][0].ToString() == (this.comboBoxEdit1.Text.ToString() == "mpLayer" ? dataTable2 : dataTable4).Rows[FocusedRow][0].ToString())
                     {
                         this.gridView2.FocusedRowHandle = j2;
                         break;
@@ -564,6 +564,7 @@ namespace RalteTec.MapEditor
             if (this.gridView2.SelectedRowsCount != 0)
             {
                 int[] selectRowHand = gridView2.GetSelectedRows();
+                Array.Sort(selectRowHand);
                 int i = 0;
                 int delCount = 0;
                 for (; i < selectRowHand.Length; i++)
@@ -740,6 +741,7 @@ namespace RalteTec.MapEditor
                             if (nResult <= 0)
                             {
                                 XMessageBox.Information(global::RalteTec.MapEditor.Plugin.Properties.Resources.String_TemporarySFClsFaild);
+                                DataBase.FreeTempDB(tempdb);
                                 return;
                             }
 
@@ -1113,7 +1115,7 @@ namespace RalteTec.MapEditor
                                     tempDB.Close();
                                 }
                             }
-                            else if (urlR.ToLower().StartsWith("file:///"))
+                            else
                             {
                                 anoResult.Close();
 
@@ -1187,7 +1189,7 @@ namespace RalteTec.MapEditor
                     // NAME='A' OR NAME='O''Neil'.
                     if (strs[i] == global::RalteTec.MapEditor.Plugin.Properties.Resources.String_Empty)
                     {
-                        strs[i] = "''";
+                        strs[i] = " ";
                     }
                     else
                     {
