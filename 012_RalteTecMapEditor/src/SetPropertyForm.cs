@@ -87,7 +87,7 @@ namespace RalteTec.MapEditor
         private void simpleButton_OK_Click(object sender, EventArgs e)
         {
             //  当确定属性设置面板中提供的的条件属性后，通知属性对话框重新绘制地图上的选择要素。
-            if (property.OnOK())
+            if (property != null && property.OnOK())
             {
                 // Reached only when the panel accepts its input; on false the dialog stays open
                 // for correction.
@@ -105,7 +105,7 @@ namespace RalteTec.MapEditor
         {
             // The panel's OnCancel runs first and decides whether the result is set and Close is
             // called here.
-            if (property.OnCancel())
+            if (property == null || property.OnCancel())
             {
                 DialogResult = DialogResult.Cancel;
                 Close();
