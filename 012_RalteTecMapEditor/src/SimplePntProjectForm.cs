@@ -257,10 +257,11 @@ namespace RalteTec.MapEditor
 
         /// <summary>
         /// Resets the shown result to zero after any input, reference or method change, so the
-        /// output never shows a value from older settings; projectedDot itself is kept.
+        /// output never shows a value from older settings; projectedDot is cleared as well.
         /// </summary>
         private void ClearProjectResult()
         {
+            projectedDot = null;
             textEdit_DestX.EditValue = 0;
             textEdit_DestY.EditValue = 0;
             textEdit_DestZ.EditValue = 0;
