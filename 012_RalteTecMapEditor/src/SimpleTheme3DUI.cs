@@ -61,10 +61,11 @@ namespace RalteTec.MapEditor
             this.layer3D = layer3D;
             this.theme3D = theme3D;
             this.themeInfoIndex = themeInfoIndex;
+            this.geoInfo = null;
 
             // A SimpleTheme3D holds one info for the whole layer. Any other theme is edited
             // through its entry at themeInfoIndex, and the basic-info group is hidden. If neither
-            // branch runs, geoInfo keeps the value from the previous call.
+            // branch finds an info, geoInfo stays null and no editor is shown.
             if (this.theme3D is SimpleTheme3D)
             {
                 ThemeInfo themeInfo = (this.theme3D as SimpleTheme3D).GetInfo();
@@ -185,6 +186,11 @@ namespace RalteTec.MapEditor
                 // host.
                 this.lastGeoType = geoType;
                 ResizeUI();
+            }
+            else
+            {
+                this.groupControl2.Controls.Clear();
+                this.lastGeoType = SymbolType.NULL;
             }
         }
         /// <summary>
