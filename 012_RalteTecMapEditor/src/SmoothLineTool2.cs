@@ -161,7 +161,7 @@ namespace RalteTec.MapEditor
                         m_control.EditHistory.AppendDevEnv(((DocumentItem)m_control.ActiveMap).Handle);
 
                         // 在空间插入要素
-                        SketchNode pNode = GetGisSketchList()[0];
+                        SketchNode pNode = GetGisSketchList()[m_CurSketchNodeIndex[0]];
                         // When the span covers every vertex of its part, the smoothed dots are
                         // inserted before the old ones are deleted, so the part is never left
                         // empty. Example: a five-vertex part with span 0..4 and 8 smoothed dots.
@@ -206,6 +206,8 @@ namespace RalteTec.MapEditor
                     }
                 }
             }
+            // A sketch that was not written back is dropped too, so no stale node is left behind.
+            GetGisSketchList().Clear();
             m_CurSketchNodeIndex.Clear();
             m_Dots.Clear();
 
