@@ -218,6 +218,11 @@ namespace RalteTec.MapEditor
             {
                 return;
             }
+            if (string.IsNullOrEmpty(spinEdit_C.Text) || string.IsNullOrEmpty(spinEdit_M.Text)
+                || string.IsNullOrEmpty(spinEdit_Y.Text) || string.IsNullOrEmpty(spinEdit_K.Text))
+            {
+                return;
+            }
             isUpdating = true;
 
             // Reads all four spin edits, not just the sender, and pushes them to the sliders. Each
@@ -402,6 +407,10 @@ namespace RalteTec.MapEditor
                 {
                     isChanged = false;
                 }
+                else
+                {
+                    PreChanged();
+                }
                 if (clrLib.RemoveLastSpecialColor())
                 {
                     // Only the last color can be removed, so the indexes shown as item text stay
@@ -412,6 +421,7 @@ namespace RalteTec.MapEditor
                         listView1.FocusedItem = listView1.Items[listView1.Items.Count - 1];
                         this.curIndex = -1;
                         listView1.FocusedItem.Selected = true;
+                        listView1_SelectedIndexChanged(listView1, EventArgs.Empty);
                     }
                 }
             }
@@ -503,16 +513,21 @@ namespace RalteTec.MapEditor
             ListViewItem item = this.listView1.Items[index];
             System.Drawing.Image img = largeImageList.Images[item.ImageIndex];
 
-            // The new bitmap is appended and the item is repointed to it. No entry is removed, so
-            // other items' ImageIndex values stay valid.
-            largeImageList.Images.Add(bmp);
-            item.ImageIndex = largeImageList.Images.Count - 1;
+            // The new bitmap replaces the item's entry in place, so other items' ImageIndex
+            // values stay valid.
+            largeImageList.Images[item.ImageIndex] = bmp;
+            listView1.Invalidate();
             img.Dispose();
-            // Keeps focus and selection on the edited item, since later code reads FocusedItem.
-            listView1.Focus();
-            listView1.FocusedItem = item;
-            item.Focused = true;
-            item.Selected = true;
+            // Unless resetting, keeps focus and selection on the edited item, since later code reads FocusedItem.
+            if (!spinEdit_C.ContainsFocus && !spinEdit_M.ContainsFocus
+                && !spinEdit_Y.ContainsFocus && !spinEdit_K.ContainsFocus)
+                listView1.Focus();
+            if (!reset)
+            {
+                listView1.FocusedItem = item;
+                item.Focused = true;
+                item.Selected = true;
+            }
         }
     }
 }
