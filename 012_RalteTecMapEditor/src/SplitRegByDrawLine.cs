@@ -137,8 +137,8 @@ namespace RalteTec.MapEditor
                 else if (help.IsHotKey(help.InputEditGroup.Finish, e))
                 {
                     //根据快捷键行为，确认生成线
-                    m_IALine.OnMouseDown(sender, new MouseEventArgs(MouseButtons.Right, 0, (int)(ptMove.Y), (int)(ptMove.X), 0));
-                    m_IALine.OnMouseUp(sender, new MouseEventArgs(MouseButtons.Right, 0, (int)(ptMove.Y), (int)(ptMove.X), 0));
+                    m_IALine.OnMouseDown(sender, new MouseEventArgs(MouseButtons.Right, 0, (int)(ptMove.X), (int)(ptMove.Y), 0));
+                    m_IALine.OnMouseUp(sender, new MouseEventArgs(MouseButtons.Right, 0, (int)(ptMove.X), (int)(ptMove.Y), 0));
                     return 1;
                 }
                 else if (help.IsHotKey(help.InputEditGroup.Cancel, e))
