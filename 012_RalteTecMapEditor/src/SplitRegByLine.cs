@@ -491,8 +491,9 @@ namespace RalteTec.MapEditor
                         }
                         else
                         {
-                            layer = lst[0].Layer;
-                            oid = lst[0].IDList[0];
+                            SelectSetItem selItem = lst.Find(delegate(SelectSetItem it) { return it.IDList != null && it.IDList.Count > 0; });
+                            layer = selItem.Layer;
+                            oid = selItem.IDList[0];
                             mapCtrl.StartFlash(layer, oid, 500, 6, 5);
                             SplitReg(GetAnyLineFromElement(layer.GetData() as SFeatureCls, oid));
                         }
