@@ -173,7 +173,7 @@ namespace RalteTec.MapEditor
                         // highlighted by hand instead.
                         if (this.mapCtrl.TryRefresh() <= 0)
                         {
-                            pasted = this.SelSet.Get();
+                            pasted = desSet.Get();
                             if (pasted != null)
                             {
                                 foreach (RalteTec.GeoMap.SelectSetItem selItem in pasted)
@@ -216,7 +216,10 @@ namespace RalteTec.MapEditor
         private void CopyTool_Active(object sender, GeoMap.ToolEventArgs e)
         {
             this.mapCtrl.EndFlash();
-            this.selectTool.Start();
+            if (this.selectTool != null)
+            {
+                this.selectTool.Start();
+            }
             if (this.selTool1 != null)
             {
                 this.selTool1.Start();
@@ -314,7 +317,10 @@ namespace RalteTec.MapEditor
         {
             this.mapCtrl.Cursor = System.Windows.Forms.Cursors.Default;
             this.DisposePntSelSet();
-            this.selectTool.Pause();
+            if (this.selectTool != null)
+            {
+                this.selectTool.Pause();
+            }
             if (this.selTool1 != null)
             {
                 this.selTool1.Pause();
