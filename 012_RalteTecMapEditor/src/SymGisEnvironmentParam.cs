@@ -192,17 +192,17 @@ namespace RalteTec.MapEditor
                 this.hotKeyHelp = new HotKeyHelp();
             }
             EditDefParam editParam = new EditDefParam();
-            this.mapControl.GisEnvironment.GetEditParam(ref editParam);
+            if (this.mapControl != null) this.mapControl.GisEnvironment.GetEditParam(ref editParam);
             DevExpress.XtraTreeList.Nodes.TreeListNode treeNode = this.treeList1.AppendNode(new object[] { Resources.String_EditParamSet }, -1, editParam);
             Record recordDef = new Record();
             GeomInfo geomInfo = null;
             geomInfo = new LinInfo();
-            this.mapControl.GisEnvironment.GetDefObjInfo(ref geomInfo, ref recordDef);
+            if (this.mapControl != null) this.mapControl.GisEnvironment.GetDefObjInfo(ref geomInfo, ref recordDef);
             // Children of the edit group must all carry SysGeomInfo tags, because the confirm
             // handler casts every child to that type.
             this.treeList1.AppendNode(new object[] { Resources.String_LineEditParam }, treeNode, new SysGeomInfo(geomInfo, recordDef));
             geomInfo = new TextAnnInfo();
-            this.mapControl.GisEnvironment.GetDefObjInfo(ref geomInfo, ref recordDef);
+            if (this.mapControl != null) this.mapControl.GisEnvironment.GetDefObjInfo(ref geomInfo, ref recordDef);
             this.treeList1.AppendNode(new object[] { Resources.String_AnnotationEditParam }, treeNode, new SysGeomInfo(geomInfo, recordDef));
             ZHRootEdit edit = new ZHRootEdit(this.hotKeyHelp);
             DevExpress.XtraTreeList.Nodes.TreeListNode node2 = this.treeList1.AppendNode(new object[] { Resources.String_EditToolsHotKeySet }, -1, edit);
@@ -212,7 +212,7 @@ namespace RalteTec.MapEditor
             if (this.snapNodeVisible)
             {
                 SnapDefParam snapParam = new SnapDefParam();
-                this.mapControl.GisEnvironment.GetSnapParam(ref snapParam);
+                if (this.mapControl != null) this.mapControl.GisEnvironment.GetSnapParam(ref snapParam);
                 DevExpress.XtraTreeList.Nodes.TreeListNode node3 = this.treeList1.AppendNode(new object[] { Resources.String_SnapParamSet }, -1, snapParam);
                 this.treeList1.AppendNode(new object[] { Resources.String_SnapEdit }, node3, edit.ZHSnapEdit);
             }
