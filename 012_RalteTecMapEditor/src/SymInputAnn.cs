@@ -202,7 +202,7 @@ namespace RalteTec.MapEditor
                                     Record dftRecord = new Record();
                                     GeomInfo dftInfo = dftAnnInfo;
                                     mapCtrl.GisEnvironment.GetDefObjInfo(ref dftInfo, ref dftRecord);
-                                    dftAnnInfo.Angle = (float)angle;
+                                    dftAnnInfo.Angle = (float)(angle < 0 ? 0 : angle);
                                     anno.SetAnnInfo(dftAnnInfo);
                                     node.SetAnnDat(anno);
                                     node.AppendDot(new Dot3D(dt.X, dt.Y, 0));
@@ -269,10 +269,12 @@ namespace RalteTec.MapEditor
                                 mapCtrl.EditHistory.AppendDevEnv(((DocumentItem)mapCtrl.ActiveMap).Handle);
                                 SketchNode imageNode = base.SketchList.CreateNode(NodeType.POINT_NODE);
                                 ImageAnno img = new ImageAnno();
+                                dt = CoordinateTran.Mp2Lp(trans, layerEdit, dt);
                                 img.AnchorDot = dt;
                                 img.Angle = (float)angle;
                                 img.Width = image.Width;
                                 img.Height = image.Height;
+                                image.Dispose();
                                 img.ImageBuffer = System.IO.File.ReadAllBytes(openDlg.FileName);
 
                                 TextAnnInfo dftImageAnnInfo = new TextAnnInfo();
@@ -522,8 +524,19 @@ namespace RalteTec.MapEditor
                     EditXORDraw xorDraw = new EditXORDraw(mapCtrl.Display);
                     xorDraw.Begin(IntPtr.Zero);
                     CommMethods.SetXorColor(mapCtrl);
-                    xorDraw.DrawLine(dtDown, dtMove, false);
-                    xorDraw.DrawLine(dtDown, dtDown, false);
+                    if (subType == CrtPntType.AnnLayout)
+                    {
+                        Rect rect = new Rect(dtDown.X < dtMove.X ? dtDown.X : dtMove.X,
+                            dtDown.Y < dtMove.Y ? dtDown.Y : dtMove.Y,
+                            dtDown.X > dtMove.X ? dtDown.X : dtMove.X,
+                            dtDown.Y > dtMove.Y ? dtDown.Y : dtMove.Y);
+                        xorDraw.DrawRect(rect, false);
+                    }
+                    else
+                    {
+                        xorDraw.DrawLine(dtDown, dtMove, false);
+                        xorDraw.DrawLine(dtDown, dtDown, false);
+                    }
                     xorDraw.EndNoBlt();
                     OperTransformation.ResumeSourceSRef(param);
                 }
