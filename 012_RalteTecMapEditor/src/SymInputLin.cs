@@ -348,12 +348,6 @@ namespace RalteTec.MapEditor
                         skNodeR = base.SketchList.CreateNode(NodeType.NODE_LINE);
                         this.DisperseNode(skNode2, skNodeR);
                     }
-                    // Splitting has to happen before ConvertCoord, because the crossing tests
-                    // compare draft coordinates with the picked line's geometry in the same units.
-                    if (linType == LinType.Double)
-                    {
-                        ProcessDBLine(skNodeL, skNodeR, tmpSkNode, out skNodeSL, out skNodeSR, out skNodeEL, out skNodeER);
-                    }
                 }
 
                 LinInfo lInfo = new LinInfo();
@@ -369,6 +363,12 @@ namespace RalteTec.MapEditor
                     ConvertCoord(this.trans, ptrMapLayer, tmpSkNode);
                     ConvertCoord(this.trans, ptrMapLayer, skNodeL);
                     ConvertCoord(this.trans, ptrMapLayer, skNodeR);
+                    // Splitting has to happen after ConvertCoord, because the crossing tests
+                    // compare draft coordinates with the picked line's geometry in the same units.
+                    if (linType == LinType.Double)
+                    {
+                        ProcessDBLine(skNodeL, skNodeR, tmpSkNode, out skNodeSL, out skNodeSR, out skNodeEL, out skNodeER);
+                    }
                     this.skNode.ClearDots();
                     this.linkDots.Clear();
                     if (this.skNode1 != null) this.skNode1.ClearDots();
