@@ -133,6 +133,7 @@ namespace RalteTec.MapEditor
             // not handled again on the next click.
             if (frm.ShowDialog() != DialogResult.OK)
             {
+                frm.Dispose();
                 selSet.Clear();
                 mapCtrl.EndFlash();
                 return;
@@ -142,6 +143,7 @@ namespace RalteTec.MapEditor
             int place = frm.Place;
             int num = frm.LinNum;
             bool isSelected = frm.UseSelfInfo;
+            frm.Dispose();
             if (base.SketchList == null) return;
             if (mapCtrl == null || mapCtrl.EditHistory == null || mapCtrl.ActiveMap == null)
                 return;
