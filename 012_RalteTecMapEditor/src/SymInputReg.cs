@@ -916,7 +916,7 @@ namespace RalteTec.MapEditor
                 //将取得的地图坐标值展示为初值，并输入
                 if (linType == LinType.Rectangle)
                 {
-                    InputRectLocationForm form = new InputRectLocationForm(dx, dy);
+                    using (InputRectLocationForm form = new InputRectLocationForm(dx, dy))
                     if (System.Windows.Forms.DialogResult.OK == form.ShowDialog())
                     {
                         if (skNode != null)
@@ -948,7 +948,7 @@ namespace RalteTec.MapEditor
                 }
                 else if (linType == LinType.ArcCenter)
                 {
-                    ArcCenterForm form = new ArcCenterForm(dx, dy);
+                    using (ArcCenterForm form = new ArcCenterForm(dx, dy))
                     if (System.Windows.Forms.DialogResult.OK == form.ShowDialog())
                     {
                         if (skNode != null)
@@ -968,7 +968,7 @@ namespace RalteTec.MapEditor
                 }
                 else if (linType == LinType.CircleCenter)
                 {
-                    InputCircleCenterForm form = new InputCircleCenterForm(dx, dy);
+                    using (InputCircleCenterForm form = new InputCircleCenterForm(dx, dy))
                     if (System.Windows.Forms.DialogResult.OK == form.ShowDialog())
                     {
                         if (skNode != null)
@@ -987,7 +987,7 @@ namespace RalteTec.MapEditor
                 }
                 else if (linType == LinType.Ellipse)
                 {
-                    AnalyEllipForm form = new AnalyEllipForm(dx, dy);
+                    using (AnalyEllipForm form = new AnalyEllipForm(dx, dy))
                     if (System.Windows.Forms.DialogResult.OK == form.ShowDialog())
                     {
                         if (skNode != null)
@@ -1046,11 +1046,15 @@ namespace RalteTec.MapEditor
                 }
                 else if (linType == LinType.VertRectangle)
                 {
-                    InputVertRectForm form = new InputVertRectForm(dx, dy, 0.3, 0.6);
+                    using (InputVertRectForm form = new InputVertRectForm(dx, dy, 0.3, 0.6))
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         // The tilted-rectangle dialog needs a Rectangle1 node, so the region node
                         // built for this mode is replaced before the shape is stored.
+                        if (skNode != null && base.SketchList != null)
+                        {
+                            base.SketchList.DeleteNode(skNode);
+                        }
                         skNode = base.SketchList == null ? null : base.SketchList.CreateNode(NodeType.Rectangle1);
                         if (skNode != null)
                         {
@@ -1069,7 +1073,7 @@ namespace RalteTec.MapEditor
                 }
                 else
                 {
-                    InputLocationForm form = new InputLocationForm(dx, dy);
+                    using (InputLocationForm form = new InputLocationForm(dx, dy))
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         // 转换为图面坐标
@@ -1077,12 +1081,20 @@ namespace RalteTec.MapEditor
                         // Typed coordinates are replayed as a move, a click and a release at the
                         // matching screen point, so the usual validity checks and first-point
                         // capture run.
+                        List<Dots3D> oldNodes;
+                        NodeType oldType;
+                        skNode.GetDots(out oldNodes, out oldType);
+                        int iOldCount = (oldNodes != null && oldNodes.Count > 0) ? oldNodes[oldNodes.Count - 1].Count : 0;
                         OnMouseMove(sender, new MouseEventArgs(MouseButtons.None, 1, (int)wp.X, (int)wp.Y, 120));
                         OnMouseDown(sender, new MouseEventArgs(MouseButtons.Left, 1, (int)wp.X, (int)wp.Y, 120));
                         OnMouseUp(sender, new MouseEventArgs(MouseButtons.Left, 1, (int)wp.X, (int)wp.Y, 120));
                         List<Dots3D> sketchNodes;
                         NodeType type;
                         skNode.GetDots(out sketchNodes, out type);
+                        if (sketchNodes == null || sketchNodes.Count == 0 || sketchNodes[sketchNodes.Count - 1].Count <= iOldCount)
+                        {
+                            return 1;
+                        }
                         if (sketchNodes != null && sketchNodes.Count > 0)
                         {
                             // The replayed click lands on a rounded pixel position, so that vertex
