@@ -470,14 +470,14 @@ namespace RalteTec.MapEditor
             else if (hotKeyHelp.IsHotKey(hotKeyHelp.InputEditGroup.Cancel, e))
             {
                 // Clears the dots before the right click, so finishing produces no polygon.
-                skNode.ClearDots();
+                if (null != skNode) skNode.ClearDots();
                 this.OnMouseDown(sender, new MouseEventArgs(MouseButtons.Right, 1, ptMove.X, ptMove.Y, 120));
                 this.OnMouseUp(sender, new MouseEventArgs(MouseButtons.Right, 1, ptMove.X, ptMove.Y, 120));
                 bFirst = false;
             }
             else if(hotKeyHelp.IsHotKey(hotKeyHelp.InputEditGroup.Exit, e))
             {
-                skNode.ClearDots();
+                if (null != skNode) skNode.ClearDots();
                 this.OnMouseDown(sender, new MouseEventArgs(MouseButtons.Right, 1, ptMove.X, ptMove.Y, 120));
                 this.OnMouseUp(sender, new MouseEventArgs(MouseButtons.Right, 1, ptMove.X, ptMove.Y, 120));
                 bFirst = false;
@@ -500,7 +500,7 @@ namespace RalteTec.MapEditor
                 // snapping is set back to its old state.
                 if (null != skNode)
                 {
-                    MapLayer pLayer = GetAcitveLayer(EditLayerType.EditLineLayer);
+                    MapLayer pLayer = GetAcitveLayer(EditLayerType.EditRegionLayer);
                     List<Dots3D> tmpLst;
                     NodeType tmpType;
                     skNode.GetDots(out tmpLst, out tmpType);
