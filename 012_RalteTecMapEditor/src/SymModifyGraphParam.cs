@@ -356,6 +356,8 @@ namespace RalteTec.MapEditor
                     // Start, AppendDevEnv and End bracket every update made for one grid edit, so
                     // a change applied to all features of a layer is undone as a single step.
                     mapControl.EditHistory.Start(this.ToString());
+                    try
+                    {
                     mapControl.EditHistory.AppendDevEnv(mapControl.ActiveMap.Handle);
                     // A change to one of the whole parameter groups goes through the overload
                     // without caption and value. Any other label is applied field by field through
@@ -377,7 +379,11 @@ namespace RalteTec.MapEditor
                             UpdateGeomInfo(eOper, item.Layer, id, changedName, changedValue);
                         }
                     }
-                    mapControl.EditHistory.End();
+                    }
+                    finally
+                    {
+                        mapControl.EditHistory.End();
+                    }
                 }
                 else
                 {
