@@ -34,6 +34,12 @@ namespace RalteTec.MapEditor
         protected override void Dispose(bool value)
         {
             SymModifyGraphParamEx.DataChanged -= new DataChangedHandler(SymModifyGraphParamEx_DataChanged);
+            if (value && selectTool != null)
+            {
+                selectTool.Selected -= new SelectTool.SelectHandler(selectTool_Selected);
+                selectTool.Dispose();
+                selectTool = null;
+            }
             base.Dispose(value);
         }
 
