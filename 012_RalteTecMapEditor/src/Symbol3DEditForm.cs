@@ -369,7 +369,7 @@ namespace RalteTec.MapEditor
                     {
                         System.IO.MemoryStream ms = new System.IO.MemoryStream();
                         image.Save(ms, rawFormat);
-                        byte[] buffer = ms.GetBuffer();
+                        byte[] buffer = ms.ToArray();
                         if (buffer != null)
                         {
                             symbol3D.SetBitMap(buffer);
