@@ -618,12 +618,12 @@ namespace RalteTec.MapEditor
                     symbol3DLib.SelectSymbols(SymbolType.Symtypes3, ref selSymFills);
                     selSymPnts.AddRange(selSymLines);
                     selSymPnts.AddRange(selSymFills);
-                    for (int i = 0; i < selSymPnts.Count; i++)
+                    for (int i = 0; i < vtImages.Count; i++)
                     {
                         if (!string.IsNullOrEmpty(vtImages[i].Item.SubItems[1].Text))
                         {
                             Symbol3D sym3D = null;
-                            symbol3DLib.GetSymbol(selSymPnts[i], 0f, out sym3D);
+                            symbol3DLib.GetSymbol((int)vtImages[i].Item.Tag, 0f, out sym3D);
                             if (sym3D != null)
                             {
                                 vtImages[i].Item.SubItems[3].Text = sym3D.GetClassName();
@@ -671,6 +671,8 @@ namespace RalteTec.MapEditor
             listView1.LargeImageList = null;
             imageList_Small.Images.Clear();
             imageList_Large.Images.Clear();
+            imageList_Small.Dispose();
+            imageList_Large.Dispose();
             imageList_Large = new ImageList();
             imageList_Large.ColorDepth = ColorDepth.Depth8Bit;
             imageList_Large.ImageSize = new Size(48, 48);
@@ -829,8 +831,6 @@ namespace RalteTec.MapEditor
             else
             {
                 // The combined view lists point, then line, then surface symbols, in that order.
-                // UpdateSymbolClasses walks the lists in the same order and matches them to
-                // vtImages by position.
                 List<int> selectSymbols = new List<int>();
                 List<int> selectSymbolsLine = new List<int>();
                 List<int> selectSymbolsFill = new List<int>();
@@ -1059,6 +1059,8 @@ namespace RalteTec.MapEditor
             foreach (MyItem item in vtImages)
             {
                 item.Item.ImageIndex = -1;
+                if (item.Image != null)
+                    item.Image.Dispose();
                 item.Image = null;
             }
             imageList_Large.Images.Clear();
@@ -1404,6 +1406,8 @@ namespace RalteTec.MapEditor
                                     MemoryStream myStream = new MemoryStream();
                                     image.Save(myStream, img.RawFormat);
                                     byteData = myStream.GetBuffer();
+                                    image.Dispose();
+                                    myStream.Dispose();
                                     img.Dispose();
                                 }
                             }
@@ -1508,6 +1512,11 @@ namespace RalteTec.MapEditor
                                 // Count-1. The virtual size is raised once, after the loop.
                                 nSel.Add(vtImages.Count - 1);
                                 lvi.EnsureVisible();
+                            }
+                            else
+                            {
+                                sym3D.Dispose();
+                                sym3D = null;
                             }
                         }
                     }
@@ -1873,6 +1882,7 @@ namespace RalteTec.MapEditor
                                         }
                                     }
                                     symbol3DLib.UpdateSymbol(newSym3D);
+                                    symbol3DLib.Save();
                                 }
                                 ListViewItem lvi = AppendListViewItem(newSym3D);
                                 cur++;
