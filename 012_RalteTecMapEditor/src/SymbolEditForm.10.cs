@@ -405,9 +405,9 @@ namespace RalteTec.MapEditor
                     double ptSize = this.frmRect.XMax - this.frmRect.XMin;
                     ptSize = ptSize * scale / 2;
                     // A zero size from an empty frame is raised to 1, because the font and glyph
-                    // are built with a whole-number size. Sizes between 0 and 1 still truncate to
-                    // 0.
-                    if (0 == ptSize)
+                    // are built with a whole-number size. Sizes that would truncate to 0 are
+                    // raised to 1 as well.
+                    if (0 == (int)ptSize)
                     {
                         ptSize = 1;
                     }
@@ -415,6 +415,8 @@ namespace RalteTec.MapEditor
                     double yMin = this.frmRect.YMin;
                     System.Drawing.Font fontSys = new System.Drawing.Font(fontname, (int)ptSize);
                     System.Drawing.Font fontSysEnglish = new System.Drawing.Font(fontname, (int)ptSize);
+                    fontSys.Dispose();
+                    fontSysEnglish.Dispose();
 
                     //创建字体对象
                     TrueTypeFont ft = new TrueTypeFont();
@@ -438,14 +440,14 @@ namespace RalteTec.MapEditor
                             for (int i = 0; i < count; i++)
                             {
                                 Dot d = dots.GetItem(i);
-                                // Each glyph point is offset by the frame's lower-left corner and
-                                // then divided by the display scale, which reverses the earlier
-                                // multiplication back to map units.
-                                double x = d.X + xMin;
-                                double y = d.Y + yMin;
+                                // Each glyph point is divided by the display scale, which reverses
+                                // the earlier multiplication back to map units, and then offset by
+                                // the frame's lower-left corner.
+                                double x = d.X;
+                                double y = d.Y;
 
-                                x = x / scale;
-                                y = y / scale;
+                                x = x / scale + xMin;
+                                y = y / scale + yMin;
 
                                 ndots.Append(x, y, 0);
                             }
