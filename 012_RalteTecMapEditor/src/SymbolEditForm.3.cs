@@ -371,10 +371,10 @@ namespace RalteTec.MapEditor
             }
             else if(db==null)
             {
-                // When no temporary database opens, the form closes from inside its constructor.
+                // When no temporary database opens, the form closes as soon as it loads.
                 // Layers are created but never given data.
                 RalteTec.PlugUtility.XMessageBox.Information(RalteTec.MapEditor.Plugin.Properties.Resources.String_OpenTempDataBaseFailed);
-                this.Close();
+                this.Load += delegate { this.Close(); };
             }
         }
 
