@@ -57,7 +57,7 @@ namespace RalteTec.MapEditor
             this.barButtonItem_LineNodeAdjustment.Glyph = global::RalteTec.Desktop.Resources.Png_NodeConcent_16;
             this.barButtonItem_AddPointToLine.Glyph = global::RalteTec.Desktop.Resources.Png_AddPnt2_16;
             this.barButtonItem_DeletePointOnLine.Glyph = global::RalteTec.Desktop.Resources.Png_DeletePnt_16;
-            this.barButtonItem_MovePointOnLine.Glyph = global::RalteTec.Desktop.Resources.Png_DeletePnt_16;
+            this.barButtonItem_MovePointOnLine.Glyph = global::RalteTec.Desktop.Resources.Png_MovePointOnLine1_16;
             this.barButtonItem_RarefyLine.Glyph = global::RalteTec.Desktop.Resources.Png_AbstractLine_16;
             this.barButtonItem_SmoothLine.Glyph = global::RalteTec.Desktop.Resources.Png_SmoothLine_16;
             this.barButtonItem_ModifyLineParameters.Glyph = global::RalteTec.Desktop.Resources.Png_LineGraphe_16;
