@@ -480,8 +480,53 @@ namespace RalteTec.MapEditor
                 }
             }
 
-            // This path deletes no leftover features. If the symbol lost items, the extra features
-            // stay in the classes but no longer appear in oidsOper.
+            // Leftover features beyond the symbol's items are deleted, and each deletion is recorded
+            // in the same transaction.
+            if (linIndex < linOidList.Count)
+            {
+                foreach (long oid in linOidList)
+                {
+                    if (!linOidList2.Contains(oid))
+                    {
+                        VectorAtomOperData atomOp = new VectorAtomOperData();
+                        atomOp.OperType = OperationType.Delete;
+                        atomOp.OperDataType = OperationDataType.Line;
+                        atomOp.SetOperData(linLayer, oid, true);
+                        mapCtrl.EditHistory.Append(atomOp);//删除操作
+                        linCls.Delete(oid);
+                    }
+                }
+            }
+            if (regIndex < regOidList.Count)
+            {
+                foreach (long oid in regOidList)
+                {
+                    if (!regOidList2.Contains(oid))
+                    {
+                        VectorAtomOperData atomOp = new VectorAtomOperData();
+                        atomOp.OperType = OperationType.Delete;
+                        atomOp.OperDataType = OperationDataType.Region;
+                        atomOp.SetOperData(regLayer, oid, true);
+                        mapCtrl.EditHistory.Append(atomOp);//删除操作
+                        regCls.Delete(oid);
+                    }
+                }
+            }
+            if (annIndex < annOidList.Count)
+            {
+                foreach (long oid in annOidList)
+                {
+                    if (!annOidList2.Contains(oid))
+                    {
+                        VectorAtomOperData atomOp = new VectorAtomOperData();
+                        atomOp.OperType = OperationType.Delete;
+                        atomOp.OperDataType = OperationDataType.Annotation;
+                        atomOp.SetOperData(annLayer, oid, true);
+                        mapCtrl.EditHistory.Append(atomOp);//删除操作
+                        annCls.Delete(oid);
+                    }
+                }
+            }
             linCls.CalRange();
             regCls.CalRange();
             annCls.CalRange();
@@ -774,8 +819,8 @@ namespace RalteTec.MapEditor
             for (int i = 0; i < regFlds.Count; ++i)
             {
                 Field fld = regFlds.GetItem(i);
-                if (string.Compare(fld.FieldName, "mpArea", true) != 0 &&
-                    string.Compare(fld.FieldName, "mpPerimeter", true) != 0)
+                if (string.Compare(fld.FieldName, "mpArea", true) == 0 ||
+                    string.Compare(fld.FieldName, "mpPerimeter", true) == 0)
                 {
                     tmpFlds.Add(fld.FieldName);
                 }
