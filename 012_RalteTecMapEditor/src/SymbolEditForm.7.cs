@@ -215,9 +215,11 @@ namespace RalteTec.MapEditor
                     break;
                 }
 
-                // 分离记录集
-                recordset.Detach();
             }
+
+            // 分离记录集
+            if (recordset != null)
+                recordset.Detach();
 
             return dot;
         }
@@ -313,8 +315,8 @@ namespace RalteTec.MapEditor
                                                 frmRect.XMax / scale,
                                                 frmRect.YMax / scale);
 
-                        double x = orgDigPnt.X / scale;
-                        double y = orgDigPnt.Y / scale;
+                        double x = orgDigPnt.X;
+                        double y = orgDigPnt.Y;
 
                         orgDigPnt.X = (short)(x - orgFrame.XMin * 10000);
                         orgDigPnt.Y = (short)(y - orgFrame.YMin * 10000);
