@@ -779,9 +779,9 @@ namespace RalteTec.MapEditor
                 newRow.Tag = mySDot;
 
                 jdrows.Insert(newRow, index);
-                // Inserting at position 0 changes the first point, so the last point takes the
-                // same value to keep the ends equal.
-                if (index == 0) //插入第一个draw时,同步受影响的最后一个draw,否则导致在属性框的第一个draw大于首地址
+                // For a marker, inserting at position 0 changes the first point, so the last point
+                // takes the same value to keep the ends equal.
+                if (index == 0 && (treeList1.FocusedNode.Tag as SymbolItem).Type == SymbolItemType.enumSymbolItemTypeMarker) //插入第一个draw时,同步受影响的最后一个draw,否则导致在属性框的第一个draw大于首地址
                 {
                     DevExpress.XtraVerticalGrid.Rows.EditorRow oldRow = jdrows[jdrows.Count - 1] as DevExpress.XtraVerticalGrid.Rows.EditorRow;
                     oldRow.Properties.Value = newRow.Properties.Value;
@@ -828,9 +828,9 @@ namespace RalteTec.MapEditor
                 DevExpress.XtraVerticalGrid.Rows.VGridRows jdrows = gridControl.Rows[4].ChildRows;
 
                 int index = jdrows.IndexOf(row);
-                // Deleting either end removes row 0, and the new first point is copied into the
-                // last row, so the ends stay equal.
-                if (index == 0 || index == jdrows.Count - 1)
+                // For a marker, deleting either end removes row 0, and the new first point is
+                // copied into the last row, so the ends stay equal.
+                if ((index == 0 || index == jdrows.Count - 1) && (this.treeList1.FocusedNode.Tag as SymbolItem).Type == SymbolItemType.enumSymbolItemTypeMarker)
                 {
                     jdrows.RemoveAt(0);
 
