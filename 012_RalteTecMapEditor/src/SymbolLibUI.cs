@@ -65,6 +65,8 @@ namespace RalteTec.MapEditor
             largeImageList.Images.Clear();
             // The lists are detached from the view first so that the control never points at a
             // list being replaced.
+            largeImageList.Dispose();
+            smallImageList.Dispose();
             largeImageList = new ImageList();
             smallImageList = new ImageList();
             largeImageList.ColorDepth = ColorDepth.Depth8Bit;
@@ -200,6 +202,10 @@ namespace RalteTec.MapEditor
                 // Each row loses its image index as well as its image, because the indices now
                 // point into lists that have been emptied.
                 myItem.Item.ImageIndex = -1;
+                if (myItem.Image != null)
+                {
+                    myItem.Image.Dispose();
+                }
                 myItem.Image = null;
             }
             smallImageList.Images.Clear();
@@ -1190,6 +1196,7 @@ namespace RalteTec.MapEditor
                         dlg.UpdateSymbolEvent += dlg_UpdateSymbolEvent;
                         dlg.Text = GetSymGeomTypeCh(vecSB.GeomType) + Plugin.Properties.Resources.String_Edit + "-" + vecSB.Name;
                         dlg.ShowDialog();
+                        dlg.Dispose();
                     }
                     else if (rasSB != null)
                     {
@@ -1197,6 +1204,7 @@ namespace RalteTec.MapEditor
                         dlg.UpdateSymbolEvent += dlg_UpdateSymbolEvent;
                         dlg.Text = Plugin.Properties.Resources.String_RasterSymbol + Plugin.Properties.Resources.String_Edit + "-" + rasSB.Name;
                         dlg.ShowDialog();
+                        dlg.Dispose();
                     }
                 }
             }
@@ -1267,6 +1275,7 @@ namespace RalteTec.MapEditor
                 dlg.UpdateSymbolEvent += dlg_UpdateSymbolEvent;
                 dlg.Text = Plugin.Properties.Resources.String_Create + GetSymGeomTypeCh(geomType);
                 dlg.ShowDialog();
+                dlg.Dispose();
             }
         }
 
@@ -1296,6 +1305,7 @@ namespace RalteTec.MapEditor
                 RasSymbolEditForm dlg = new RasSymbolEditForm(symbolLib, rasSB, true);
                 dlg.UpdateSymbolEvent += dlg_UpdateSymbolEvent;
                 dlg.ShowDialog();
+                dlg.Dispose();
             }
         }
         #endregion
