@@ -554,6 +554,9 @@ namespace RalteTec.MapEditor
         bool isInit = false;
         bool isChange = false;
 
+        List<GeoMap.SymbolLibrary> changedSymLibs = new List<GeoMap.SymbolLibrary>();
+        List<GeoMap.Symbol3DLibrary> changed3DSymLibs = new List<GeoMap.Symbol3DLibrary>();
+
         int typeFlag = -1; //标记当前图片集的符号类型（GeoMap.SymbolGeomType）或三维符号类型（GeoMap.SymbolType) 假设-1表示没有 否则表示1-符号类型对象 2-三维符号类型对象
 
         List<MyItem> vtImages;
@@ -876,6 +879,24 @@ namespace RalteTec.MapEditor
             return retSym3D;
         }
 
+        /// <summary>
+        /// 标记当前符号库已被改变
+        /// </summary>
+        private void MarkCurrentLibChanged()
+        {
+            isChange = true;
+            if (currSymLib != null)
+            {
+                if (!changedSymLibs.Contains(currSymLib))
+                    changedSymLibs.Add(currSymLib);
+            }
+            else if (curr3DSymLib != null)
+            {
+                if (!changed3DSymLibs.Contains(curr3DSymLib))
+                    changed3DSymLibs.Add(curr3DSymLib);
+            }
+        }
+
         #endregion
 
         #region 事件响应函数
@@ -892,19 +913,19 @@ namespace RalteTec.MapEditor
 
         private void SymbolsRecycleBinForm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
-            // Only the library that is current when the dialog closes is saved and reopened.
+            // Every library changed while the dialog was open is saved and reopened.
             // Changes are made directly on the library objects, so this step writes them out.
             if (isChange)
             {
-                if (currSymLib != null)
+                foreach (var symLib in changedSymLibs)
                 {
-                    currSymLib.Save();
-                    currSymLib.ReOpen();
+                    symLib.Save();
+                    symLib.ReOpen();
                 }
-                else if (curr3DSymLib != null)
+                foreach (var sym3DLib in changed3DSymLibs)
                 {
-                    curr3DSymLib.Save();
-                    curr3DSymLib.ReOpen();
+                    sym3DLib.Save();
+                    sym3DLib.ReOpen();
                 }
             }
         }
@@ -1066,15 +1087,14 @@ namespace RalteTec.MapEditor
                             GeoMap.Symbol symbol = symbols.GetSymbol(i);
                             if (symbol != null)
                             {
-                                System.Windows.Forms.ListViewItem item = AddSymListViewItem(symbol, i);
+                                System.Windows.Forms.ListViewItem item = AddSymListViewItem(symbol, vtImages.Count);
                                 vtImages.Add(new MyItem(item, null));
                             }
                         }
 
-                        // This uses count, which includes null symbols that were skipped, while
-                        // vtImages may hold fewer entries. RetrieveVirtualItem's bounds check
-                        // catches the indices past the end of vtImages.
-                        listView1.VirtualListSize = count;
+                        // This uses vtImages.Count, so null symbols that were skipped leave no
+                        // rows past the end of vtImages.
+                        listView1.VirtualListSize = vtImages.Count;
                         this.listView1.EndUpdate();
                         #endregion
                     }
@@ -1145,16 +1165,24 @@ namespace RalteTec.MapEditor
             // lists always receive the same adds, so their indices match.
             if (imageList_Small.Images.Count > 2000)
             {
+                List<System.Drawing.Image> droppedImages = new List<System.Drawing.Image>();
                 foreach (var item in vtImages)
                 {
                     item.Item.ImageIndex = -1;
-                    // Only the reference is dropped here. The bitmap is not disposed, because the
-                    // image list that was just filled from it may still be using it until Clear
-                    // runs.
+                    // The bitmap is disposed only after Clear has run, because the image list
+                    // that was just filled from it may still be using it until then.
+                    if (item.Image != null)
+                    {
+                        droppedImages.Add(item.Image);
+                    }
                     item.Image = null;
                 }
                 imageList_Small.Images.Clear();
                 imageList_Large.Images.Clear();
+                foreach (var image in droppedImages)
+                {
+                    image.Dispose();
+                }
             }
         }
 
@@ -1356,6 +1384,7 @@ namespace RalteTec.MapEditor
                     {
                         curr3DSymLib.ReUseSymbol(symbol.GetType(), symbol.GetNo());
                         removeItems.Add(vtImages[sel]);
+                        symbol.Dispose();
                     }
                 }
 
@@ -1369,8 +1398,8 @@ namespace RalteTec.MapEditor
                 this.listView1.EndUpdate();
             }
             // isChange is set even when nothing was selected. On close this triggers Save and
-            // ReOpen for the library that is current at that moment.
-            isChange = true;
+            // ReOpen for each library marked here.
+            MarkCurrentLibChanged();
         }
 
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -1409,7 +1438,7 @@ namespace RalteTec.MapEditor
             // After restoring everything the bin view is emptied outright rather than re-queried.
             // ClearListView also resets typeFlag to -1.
             ClearListView();
-            isChange = true;
+            MarkCurrentLibChanged();
         }
 
         /// <summary>
@@ -1432,7 +1461,7 @@ namespace RalteTec.MapEditor
             }
 
             ClearListView();
-            isChange = true;
+            MarkCurrentLibChanged();
         }
 
         #endregion
