@@ -330,6 +330,7 @@ namespace RalteTec.MapEditor
             bAllowSave = false;
             OnMouseDown(mapCtrl, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 0, 0, 120));
             bAllowSave = true;
+            mark = false;
 
             bHasMirrorLin = false;
             movingDot.X = movingDot.Y = 0;
@@ -515,6 +516,10 @@ namespace RalteTec.MapEditor
                             dTempX3 = dtTemp3.X;
                             dTempY3 = dtTemp3.Y;
 
+                            if (pressed > 0)
+                            {
+                                DrawSymmetryLin(linHead, linEnd, mapCtrl.Display, GetRefData());
+                            }
                             linHead.X = dTempX1;
                             linHead.Y = dTempY1;
                             linEnd.X = dTempX3;
@@ -805,7 +810,7 @@ namespace RalteTec.MapEditor
                     // The end of the axis is the position reached by mouse moves after press 1;
                     // this release at press 2 fixes it. After this point, moves drag the whole
                     // axis instead of stretching it.
-                    if (2 == pressed)
+                    if (2 == pressed && !bHasMirrorLin)
                     {
                         SRefData refData = GetRefData();
 
