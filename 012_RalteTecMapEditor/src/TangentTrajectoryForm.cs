@@ -234,6 +234,12 @@ namespace RalteTec.MapEditor
                 this.textEditRadius.Focus();
                 return;
             }
+            double angle;
+            if (!double.TryParse(this.textEditAngle.Text, out angle))
+            {
+                this.textEditAngle.Focus();
+                return;
+            }
             // Setting DialogResult closes the modal dialog with OK.
             DialogResult = DialogResult.OK;
         }
