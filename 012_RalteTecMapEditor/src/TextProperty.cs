@@ -111,10 +111,11 @@ namespace RalteTec.MapEditor
                 Rect rect = geom.CalRect();
                 if (rect != null)
                 {
-                    // Throws FormatException if a box is empty, since the changing handlers accept
+                    // An empty box keeps the current coordinate, since the changing handlers accept
                     // an empty value.
-                    double x = Convert.ToDouble(textEdit_X.Text);
-                    double y = Convert.ToDouble(textEdit_Y.Text);
+                    double x, y;
+                    if (!double.TryParse(textEdit_X.Text, out x)) x = rect.XMin;
+                    if (!double.TryParse(textEdit_Y.Text, out y)) y = rect.YMin;
                     // Moves by the offset from the current lower-left corner to the typed one,
                     // e.g. a corner at (100, 50) with X=120, Y=45 gives a move of (20, -5).
                     oper.Move(new Dot(x - rect.XMin, y - rect.YMin), true, trans);
@@ -217,7 +218,9 @@ namespace RalteTec.MapEditor
                 }
                 catch { }
             }
+            Image old = this.labelControl_Font.Appearance.Image;
             this.labelControl_Font.Appearance.Image = image;
+            if (old != null && old != image) old.Dispose();
         }
 
         /// <summary>
