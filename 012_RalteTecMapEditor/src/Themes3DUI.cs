@@ -198,6 +198,7 @@ namespace RalteTec.MapEditor
                     {
                         this.single3DTHUI.Visible = false;
                     }
+                    this.smp3DTHUI.SetRTRefresh(this.checkEdit1.Checked);
                     this.smp3DTHUI.DisplayTheme3DInfo(layer3D, theme3D, themeInfoIndex);
                     this.ActiveDockPanel();
                 }
