@@ -550,6 +550,7 @@ namespace RalteTec.MapEditor
             if (grdTHUI != null) grdTHUI.SetRTRefresh(checkEdit1.Checked);
             if (singleTHUI != null) singleTHUI.SetRTRefresh(checkEdit1.Checked);
             if (clr4THUI != null) clr4THUI.SetRTRefresh(checkEdit1.Checked);
+            if (randTHUI != null) randTHUI.SetRTRefresh(checkEdit1.Checked);
             if (rsRangeTHUI != null) rsRangeTHUI.SetRTRefresh(checkEdit1.Checked);
             if (rsUniqueTHUI != null) rsUniqueTHUI.SetRTRefresh(checkEdit1.Checked);
             if (rsRGBTHUI != null) rsRGBTHUI.SetRTRefresh(checkEdit1.Checked);
