@@ -1303,6 +1303,11 @@ namespace RalteTec.MapEditor
                                         {
                                             long id = sfcls.Append(polygon1, rec, info);
                                             sfcls.CalcGeomFeature(id);
+                                            opdata = new VectorAtomOperData();
+                                            opdata.OperType = OperationType.ADD;
+                                            opdata.OperDataType = OperationDataType.OBJECT;
+                                            opdata.SetOperData(layer, id, true);
+                                            mapControl.EditHistory.Append(opdata);
                                         }
                                         else if (polygons1 != null)
                                         {
