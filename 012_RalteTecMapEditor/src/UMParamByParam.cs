@@ -564,11 +564,14 @@ namespace RalteTec.MapEditor
                 else
                 {
                     // When the config file is missing, it is written from the embedded default, so
-                    // later runs read and can edit the file on disk. If the save fails, the catch
-                    // discards the exception and no sub-layers are returned, even though the XML
-                    // had already loaded.
+                    // later runs read and can edit the file on disk. If the save fails, the
+                    // sub-layers are still read from the default XML that has already loaded.
                     pdoc.LoadXml(RalteTec.Desktop.Resources.Xml_LayerConfigFile);
-                    pdoc.Save(path);
+                    try
+                    {
+                        pdoc.Save(path);
+                    }
+                    catch { }
                 }
                 //修改：从配置文件中读取子图层
                 System.Xml.XmlElement root = pdoc.DocumentElement;
@@ -577,9 +580,10 @@ namespace RalteTec.MapEditor
                     foreach (System.Xml.XmlNode node in root.ChildNodes)
                     {
                         // Only the first two attributes of each child node are read, by position
-                        // rather than by name. A node with fewer than two attributes throws, and
-                        // the empty catch below then swallows it, so the list stops at the last
-                        // complete entry.
+                        // rather than by name. A node with fewer than two attributes, such as a
+                        // comment, is skipped.
+                        if (node.Attributes == null || node.Attributes.Count < 2)
+                            continue;
                         m_lstSub.Add(node.Attributes[0].Value + "  " + node.Attributes[1].Value);
                     }
                 }
