@@ -1023,6 +1023,10 @@ namespace RalteTec.MapEditor
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ViewOption.ScrollBarOrRulerChangedEvent -= new ViewOption.ScrollBarOrRulerChangedHanler(CommmonOption_ScrollBarOrRulerChangedEvent);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
