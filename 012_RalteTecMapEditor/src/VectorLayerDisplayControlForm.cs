@@ -549,6 +549,10 @@ namespace RalteTec.MapEditor
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                imageList.Dispose();
+            }
         }
 
         #region Windows 窗体设计器生成的代码
