@@ -62,12 +62,16 @@ namespace RalteTec.MapEditor
             this.repositoryItemComboBox1.SelectedIndexChanged += new EventHandler(repositoryItemComboBox1_SelectedIndexChanged);
             this.repositoryItemComboBox2.SelectedIndexChanged += new EventHandler(repositoryItemComboBox2_SelectedIndexChanged);
 
+            // 单元格编辑事件
+            this.gridViewLeft.CellValueChanged += delegate { m_ChangedLayerLeft = true; };
+            this.gridViewRight.CellValueChanged += delegate { m_ChangedLayerRight = true; };
+
         }
 
         private void repositoryItemComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Picking a value from the combo box marks the panel as changed even when the same
-            // value is picked again. Editing a name by typing does not set this flag.
+            // value is picked again. Editing a name by typing sets this flag through the grid's CellValueChanged.
             m_ChangedLayerLeft = true;
         }
 
