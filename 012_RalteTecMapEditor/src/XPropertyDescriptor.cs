@@ -9,8 +9,8 @@ namespace RalteTec.MapEditor
     public class XPropertyDescriptor : PropertyDescriptor
     {
         /// <summary>
-        /// Every member forwards to this descriptor. Only Category, Description, DisplayName and
-        /// Name are translated.
+        /// Every member forwards to this descriptor. Only Category, Description and DisplayName
+        /// are translated.
         /// </summary>
         private PropertyDescriptor basePropertyDescriptor;
 
@@ -100,18 +100,9 @@ namespace RalteTec.MapEditor
         {
             get 
             {
-                string strName = null;
-                // Name is translated as well, so code that matches properties by Name sees the
-                // localized text whenever a key exists.
-                strName =
-                    RalteTec.MapEditor.Plugin.Properties.Resources.
-                    ResourceManager.GetString(this.basePropertyDescriptor.Name);
-                if (strName == null)
-                {
-                    strName = this.basePropertyDescriptor.Name;
-                }
-
-                return strName; 
+                // Name is not translated, so code that matches properties by Name sees the
+                // real member name.
+                return this.basePropertyDescriptor.Name; 
             }
         }
 
