@@ -445,6 +445,7 @@ namespace RalteTec.MapEditor
                         DrawSelectSet(dotCenter, xScale, yScale, false);
                         SaveData(false);
                     }
+                    form.Dispose();
                 }
                 else if (hotKeyHelp.IsHotKey(hotKeyHelp.UniversalEditGroup.Cancel, e))
                 {
