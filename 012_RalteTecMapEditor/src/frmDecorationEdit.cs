@@ -50,10 +50,15 @@ namespace RalteTec.MapEditor
             // must be paired with a draw at the same ptMove.
             DrawFrame();
 
-            // A right click still captures and draws; the tool is then removed from the map
-            // control.
+            // A right click erases the preview and releases the capture; the tool is then removed
+            // from the map control.
             if (e.Button == MouseButtons.Right)
+            {
+                DrawFrame();
+                InterAPI.ReleaseCapture();
+                bCapture = false;
                 mapCtrl.SetBasTool(null);
+            }
 
             return 0;
         }
