@@ -481,7 +481,8 @@ namespace RalteTec.TDEEditor
                 isUseSrcCol = checkEdit_IsUseSrcCol.Checked;
                 isGlobeMode = checkEdit_IsGlobe.Checked;
 
-                fHeightOffSet = Convert.ToSingle(this.textEdit_HeightOffSet.Text);
+                // An empty or unreadable offset box counts as no offset (0).
+                float.TryParse(this.textEdit_HeightOffSet.Text, out fHeightOffSet);
 
                 // The elevation scale defaults to 1 when no terrain is chosen. It is then passed
                 // on together with a null dataSet.
