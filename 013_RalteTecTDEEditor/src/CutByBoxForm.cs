@@ -221,11 +221,11 @@ namespace RalteTec.TDEEditor
                     ztBarContainerEdit_PntZ.Value = Math.Round((rt3d.ZMax + rt3d.ZMin) / 2, 4);
 
                     ztBarContainerEdit_Length.Min = 0;
-                    ztBarContainerEdit_Length.Max = Math.Round(rt3d.XMax - rt3d.XMin, 4);
-                    ztBarContainerEdit_Length.Value = Math.Round((rt3d.XMax - rt3d.XMin) / 2, 4);
+                    ztBarContainerEdit_Length.Max = Math.Round(rt3d.YMax - rt3d.YMin, 4);
+                    ztBarContainerEdit_Length.Value = Math.Round((rt3d.YMax - rt3d.YMin) / 2, 4);
                     ztBarContainerEdit_Width.Min = 0;
-                    ztBarContainerEdit_Width.Max = Math.Round(rt3d.YMax - rt3d.YMin, 4);
-                    ztBarContainerEdit_Width.Value = Math.Round((rt3d.YMax - rt3d.YMin) / 2, 4);
+                    ztBarContainerEdit_Width.Max = Math.Round(rt3d.ZMax - rt3d.ZMin, 4);
+                    ztBarContainerEdit_Width.Value = Math.Round((rt3d.ZMax - rt3d.ZMin) / 2, 4);
                 }
             }
             else
@@ -463,6 +463,10 @@ namespace RalteTec.TDEEditor
                         waitForm.SetProgress(Plugin.Properties.Resources.String_CutByBox, Plugin.Properties.Resources.String_FailedCreateAndInputPath, 0, 100, false, true);
                     }
                 }
+                else
+                {
+                    waitForm.SetProgress(Plugin.Properties.Resources.String_CutByBox, Plugin.Properties.Resources.String_CutSFcls + Plugin.Properties.Resources.String_Fail + "!", 0, 100, false, true);
+                }
             }
             else
             {
@@ -577,10 +581,10 @@ namespace RalteTec.TDEEditor
         /// </summary>
         private void WorkSpacePanel_Layer3DPropertyChangedEvent(G3DLayer layer, string propertyName)
         {
-            if (propertyName == "Scale3D" && cutForm.Visible)
+            if (propertyName == "Scale3D" && this.Visible)
             {
                 RalteTec.Scene3D.G3DLayer curLayer = CommMethod.GetActiveLayer(sceneCtrl, GeoMap.EditLayerType.EditModelLayerType);
-                if (layer.Handle == curLayer.Handle)
+                if (curLayer is RalteTec.Scene3D.ModelLayer && layer.Handle == curLayer.Handle)
                 {
                     scale = ((curLayer as RalteTec.Scene3D.ModelLayer)).GetScale();
                     AppendEntity();
@@ -674,6 +678,7 @@ namespace RalteTec.TDEEditor
         /// </summary>
         private void CutEntityByEntityForm_FormClosed(object sender, FormClosedEventArgs e)
         {
+            WorkSpacePanel.Layer3DPropertyChangedEvent -= new WorkSpacePanel.Layer3DPropertyChangedHandler(WorkSpacePanel_Layer3DPropertyChangedEvent);
             ClearEntity();
             SetFocus(_pHandle);
         }
