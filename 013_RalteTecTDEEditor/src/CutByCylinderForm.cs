@@ -737,7 +737,7 @@ namespace RalteTec.TDEEditor
             if (propertyName == "Scale3D" && cutForm.Visible)
             {
                 G3DLayer temp = CommMethod.GetActiveLayer(sceneCtrl, EditLayerType.GeoModelLayer);
-                if (layer.Handle == temp.Handle)
+                if (temp != null && layer.Handle == temp.Handle)
                 {
                     // The preview follows the active layer's new scale so it stays lined up with
                     // the model.
@@ -1004,6 +1004,8 @@ namespace RalteTec.TDEEditor
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                WorkSpacePanel.Layer3DPropertyChangedEvent -= new WorkSpacePanel.Layer3DPropertyChangedHandler(WorkSpacePanel_Layer3DPropertyChangedEvent);
             if (disposing && (components != null))
             {
                 components.Dispose();
