@@ -52,6 +52,7 @@ namespace RalteTec.TDEEditor
             {
                 components.Dispose();
             }
+            WorkSpacePanel.Layer3DPropertyChangedEvent -= new WorkSpacePanel.Layer3DPropertyChangedHandler(WorkSpacePanel_Layer3DPropertyChangedEvent);
             base.Dispose(disposing);
         }
 
@@ -519,6 +520,22 @@ namespace RalteTec.TDEEditor
                         waitForm.SetProgress(Resources.String_TunnelCutting, Resources.String_CutSFcls + (count > 0 ? Resources.String_Sucess : Resources.String_Fail) + "!", 100, 100, true);
                     }
                 }
+                else
+                {
+                    if (resultCls1 != null)
+                    {
+                        int clsId = resultCls1.ClsID;
+                        resultCls1.Close();
+                        SFeatureCls.Remove(db, clsId);
+                    }
+                    if (resultCls2 != null)
+                    {
+                        int clsId2 = resultCls2.ClsID;
+                        resultCls2.Close();
+                        SFeatureCls.Remove(db2, clsId2);
+                    }
+                    waitForm.SetProgress(Resources.String_TunnelCutting, Resources.String_CutSFcls + Resources.String_Fail + "!", 100, 100, true);
+                }
             }
             else
             {
@@ -925,7 +942,7 @@ namespace RalteTec.TDEEditor
             if (propertyName == "Scale3D" && cutForm.Visible)
             {
                 G3DLayer activeLayer = CommMethod.GetActiveLayer(sceneCtrl, EditLayerType.EditModelLayer);
-                if (layer.Handle == activeLayer.Handle)
+                if (activeLayer != null && layer.Handle == activeLayer.Handle)
                 {
                     scale = (activeLayer as ModelLayer).GetScale();
                     AppendSurface();
@@ -1127,7 +1144,7 @@ namespace RalteTec.TDEEditor
                     //获取最终数据
                     Dots3D dots = new Dots3D();
                     // The path is written at the current depth and in scaled coordinates; when no
-                    // scale is cached, each point stays at the default Dot3D values.
+                    // scale is cached, each point is written unscaled.
                     Dots3D ldots = line.Get3Dots();
                     double z = ztBarCtrl.Value;
                     for (int i = 0; i < ldots.Count; i++)
@@ -1139,6 +1156,12 @@ namespace RalteTec.TDEEditor
                             dot3.X = dot.X * scale.X;
                             dot3.Y = dot.Y * scale.Y;
                             dot3.Z = z * scale.Z;
+                        }
+                        else
+                        {
+                            dot3.X = dot.X;
+                            dot3.Y = dot.Y;
+                            dot3.Z = z;
                         }
                         dots.Append(dot3);
                     }
