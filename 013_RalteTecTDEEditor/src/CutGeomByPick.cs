@@ -254,9 +254,8 @@ namespace RalteTec.TDEEditor
             if (scene == null)
                 return;
 
-            // The source class for output settings is the first editable layer, which may differ
-            // from the class the feature was picked from. The picked class supplies only the
-            // geometry and its info.
+            // The source class for output settings is the class the feature was picked from. The
+            // first editable layer supplies only the model scale.
             List<G3DLayer> layers = scene.GetEditLayer(EditLayerType.SFeatureClsAndSTinYes, SelectLayerControl.oThis);
             if (layers == null || layers.Count <= 0)
                 return;
@@ -265,11 +264,11 @@ namespace RalteTec.TDEEditor
             if (layer == null)
                 return;
 
-            // As in the class cut, the cast is null and throws if the first editable layer is not
-            // a ModelLayer.
-            scale = (layer as ModelLayer).GetScale();
+            // The scale is left unset if the first editable layer is not a ModelLayer.
+            ModelLayer modelLayer = layer as ModelLayer;
+            scale = modelLayer != null ? modelLayer.GetScale() : null;
 
-            SFeatureCls sfcls = layer.GetData() as SFeatureCls;
+            SFeatureCls sfcls = this.item.oCls as SFeatureCls;
             if (sfcls == null)
                 return;
 
