@@ -158,8 +158,9 @@ namespace RalteTec.TDEEditor
             if (layer == null)
                 return;
 
-            // An editable layer that is not a ModelLayer makes this cast null, and GetScale would
-            // then throw.
+            // An editable layer that is not a ModelLayer has no model scale, so nothing is cut.
+            if (!(layer is ModelLayer))
+                return;
             scale = (layer as ModelLayer).GetScale();
 
             SFeatureCls sfcls = layer.GetData() as SFeatureCls;
@@ -192,6 +193,7 @@ namespace RalteTec.TDEEditor
                 thread.Start(new object[] { sfcls, geom, db1, sfcls1, db2, sfcls2 });
 
                 waitForm.ShowDialog(new Win32Window(XHelp.GetMainWindowHandle()));
+                thread.Join();
 
                 //  关闭数据库
                 if (db1 != null)
@@ -259,7 +261,7 @@ namespace RalteTec.TDEEditor
                     // On cancel the window is closed from here, and any output created is removed
                     // below.
                     if (waitForm.Canceled)
-                        waitForm.Close();
+                        waitForm.Invoke((MethodInvoker)(() => waitForm.Close()));
 
                     if (outsfcls1 != null)
                     {
