@@ -36,6 +36,7 @@ namespace RalteTec.TDEEditor
             set
             {
                 particle = value;
+                emitter = null;
                 InitInfo();
             }
         }
@@ -89,7 +90,7 @@ namespace RalteTec.TDEEditor
                 if (pe != null)
                 {
                     // Only the first effect's first emitter is edited. If either is missing, the
-                    // emitter field keeps its previous value.
+                    // emitter field stays null and no emitter is edited.
                     emitter = pe.GetEmitter(0);
                     if (emitter != null)
                     {
