@@ -756,8 +756,9 @@ namespace RalteTec.TDEEditor
 			set
 			{
 				this.effect=value;
-				if(effect!=null)
-				this.emitter=effect.GetEmitter(0);
+				this.emitter=(effect!=null)?effect.GetEmitter(0):null;
+				// With no emitter, the editors stay inert until an effect is set again.
+				isInit = (emitter==null);
 
 				InitInfo();
 			}
