@@ -170,13 +170,17 @@ namespace RalteTec.TDEEditor
                         break;
                 }
                 
-                uint width = Convert.ToUInt32(spinEdit_Width.EditValue);
-                uint height = Convert.ToUInt32(spinEdit_Height.EditValue);
+                isChange = true;
+                double width = Convert.ToDouble(spinEdit_Width.EditValue);
+                double height = Convert.ToDouble(spinEdit_Height.EditValue);
 
                 // Both sides are scaled by the same factor, so the aspect ratio survives up to
-                // rounding. Convert.ToInt32 rounds halves to even.
-                spinEdit_Width.EditValue = Convert.ToInt32(width * rad);
-                spinEdit_Height.EditValue = Convert.ToInt32(height * rad);
+                // floating-point error. A length unit keeps fractional values (two decimals), so converting
+                // back to pixels restores them within dpi/200 pixels.
+                spinEdit_Width.Properties.IsFloatValue = spinEdit_Height.Properties.IsFloatValue = other != 0;
+                spinEdit_Width.EditValue = width * rad;
+                spinEdit_Height.EditValue = height * rad;
+                isChange = false;
             }
         }
 
@@ -246,10 +250,13 @@ namespace RalteTec.TDEEditor
                 {
                     int width = Convert.ToInt32(spinEdit_Width.EditValue);
 
-                    isChange = true;
-                    // With scaleHW at 0, the height becomes 0 here.
-                    spinEdit_Height.EditValue = Math.Round(width * scaleHW);
-                    isChange = false;
+                    // With scaleHW at 0 the height is left as it is.
+                    if (scaleHW > 0)
+                    {
+                        isChange = true;
+                        spinEdit_Height.EditValue = Math.Round(width * scaleHW);
+                        isChange = false;
+                    }
                 }
                 catch
                 {
