@@ -65,8 +65,10 @@ namespace RalteTec.TDEEditor
         /// </summary>
         private void simpleButton_OK_Click(object sender, EventArgs e)
         {
+            if (comboBoxEdit_SelModel.SelectedItem == null)
+                return;
             model = new ModelInfo();
-            // SelectedItem is null if the folder held no .mesh files, so OK then throws here.
+            // SelectedItem is null if the folder held no .mesh files, so OK then does nothing.
             string modelName = comboBoxEdit_SelModel.SelectedItem.ToString();
 
             model.ModelName = modelName+".mesh";
@@ -90,7 +92,10 @@ namespace RalteTec.TDEEditor
                 // An unreadable or corrupt image is treated the same as a missing one.
                 try
                 {
-                    ipg = Image.FromFile(sImgPath);
+                    using (Image imgFile = Image.FromFile(sImgPath))
+                    {
+                        ipg = new Bitmap(imgFile);
+                    }
                 }
                 catch
                 {
@@ -98,7 +103,7 @@ namespace RalteTec.TDEEditor
             }
             if (ipg!=null)
             {
-                pictureEdit1.Image = ipg;
+                SetPreviewImage(ipg);
                 return;
             }
 
@@ -112,10 +117,18 @@ namespace RalteTec.TDEEditor
                     bitNew.SetPixel(i, j, System.Drawing.Color.Transparent);
                 }
             }
-            pictureEdit1.Image = bitNew;
+            SetPreviewImage(bitNew);
 
             RalteTec.PlugUtility.XMessageBox.Information(sImgPath + Resources.String_FailedInfo);
             return;
+        }
+
+        private void SetPreviewImage(Image img)
+        {
+            Image old = pictureEdit1.Image;
+            pictureEdit1.Image = img;
+            if (old != null && old != img)
+                old.Dispose();
         }
         }
 }
