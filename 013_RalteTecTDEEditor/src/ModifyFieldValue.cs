@@ -42,8 +42,8 @@ namespace RalteTec.TDEEditor
             InitializeComponent();
             InitializeInterface();
 
-            this.sceneCtrl = sceneControl;
-            this.selSet = sel3DSet;
+            this.SceneCtrl = sceneControl;
+            this.SelSet = sel3DSet;
         }
 
         public SceneControl SceneCtrl
@@ -81,14 +81,14 @@ namespace RalteTec.TDEEditor
                 this.isIniting = true;
                 this.treeList1.Nodes.Clear();
                 this.treeList1.BeginUpdate();
-                // The tree is filled only when scene is set. The two-argument constructor assigns
-                // sceneCtrl directly, which leaves scene null, so SceneCtrl must be assigned
+                // The tree is filled only when scene is set, so SceneCtrl must be assigned
                 // before SelSet.
                 if (CommMethod.GetSelectCount(selSet) > 0 && scene != null)
                 {
                     List<Select3DSetItem> selItemList = selSet.Get();
                     int selLayerCnt = selItemList.Count;
                     TreeListNode firstNode = null;
+                    int objCnt = 0;
                     for (int i = 0; i < selLayerCnt; i++)
                     {
                         Select3DSetItem selItem = selItemList[i];
@@ -109,6 +109,7 @@ namespace RalteTec.TDEEditor
                                 {
                                     TreeListNode objNode = treeList1.AppendNode(new object[] { objID }, lyrNode, objID);
                                     SetNodeImageIndex(objNode);
+                                    objCnt++;
                                     if (firstNode == null)
                                     {
                                         firstNode = objNode;
@@ -118,10 +119,9 @@ namespace RalteTec.TDEEditor
                         }
                     }
 
-                    // Only the first layer node is checked. With layers holding 1 and 5 objects,
-                    // the first object is focused; with 5 and 1, nothing is. Nodes[0] always
-                    // exists here, because firstNode is the first child of that layer node.
-                    if (firstNode != null && treeList1.Nodes[0].Nodes.Count == 1)//只有一个目标时,定位
+                    // The object is focused only when exactly one object is listed over all
+                    // layers.
+                    if (firstNode != null && objCnt == 1)//只有一个目标时,定位
                     {
                         treeList1.FocusedNode = firstNode;
                         firstNode.Selected = true;
@@ -436,6 +436,8 @@ namespace RalteTec.TDEEditor
                 }
 
                 TreeListNode node = treeList1.FocusedNode;
+                if (node == null)
+                    return;
                 G3DLayer lyr = null;
                 if (node.Tag is G3DLayer)
                 {
