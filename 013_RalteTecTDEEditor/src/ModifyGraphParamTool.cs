@@ -76,13 +76,17 @@ namespace RalteTec.TDEEditor
         void ModifyAttributeTool_Unactive(object sender, ToolEventArgs e)
         {
             ModifyGraphParamEx.CloseForm();
+            if (app != null)
+            {
+                app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+            }
         }
         void ModifyAttributeTool_Active(object sender, ToolEventArgs e)
         {
             if (app!=null)
             {
-                // The handler removes itself on the first contents view change, so this
-                // subscription only lasts until the user switches views.
+                // The handler removes itself on the first contents view change, and deactivation
+                // removes it too, so this subscription lasts until a view switch or deactivation.
                 app.PluginContainer.ContentsViewChangedEvent += new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
             }
         }
