@@ -286,7 +286,7 @@ namespace RalteTec.TDEEditor
             // Each preview starts from a clone of the stored geometry. The three slider values are
             // therefore absolute offsets from the original shape, not added to the previous
             // preview, and geometry itself stays as it was read.
-            newGeometry = geometry.Clone() as IGeometry3D;
+            newGeometry = geometry != null ? geometry.Clone() as IGeometry3D : null;
             if (newGeometry != null)
             {
                 double dX = ztBarContainerEdit_X.Value;
