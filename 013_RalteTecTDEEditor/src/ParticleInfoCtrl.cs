@@ -214,9 +214,9 @@ namespace RalteTec.TDEEditor
             if (!isInit)
             {
                 // The Y and Z editors share this handler, so the whole vector is rebuilt from all
-                // three editors on any single change. It is stored only while index 1 is selected.
+                // three editors on any single change. It is stored only while index 1 or 3 is selected.
                 Dot3D vec = new Dot3D(Convert.ToDouble(spinEdit_VecX.EditValue), Convert.ToDouble(spinEdit_VecY.EditValue), Convert.ToDouble(spinEdit_VecZ.EditValue));
-                if (this.comboBoxEdit_BillboardType.SelectedIndex == 1)
+                if (this.comboBoxEdit_BillboardType.SelectedIndex == 1 || this.comboBoxEdit_BillboardType.SelectedIndex == 3)
                 {
                     this.info.CommDirection = vec;
                 }
