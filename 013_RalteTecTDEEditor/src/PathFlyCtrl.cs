@@ -225,6 +225,8 @@ namespace RalteTec.TDEEditor
             {
                 this.checkEdit_Speed.Checked = false;
                 this.checkEdit_Time.Checked = false;
+                this.gridColumn_Speed.ColumnEdit = repositoryItemSpinEdit_Speed;
+                this.gridColumn_Speed.OptionsColumn.ReadOnly = false;
             }
 
             // 高度相关界面
@@ -528,6 +530,7 @@ namespace RalteTec.TDEEditor
             if (rows.Length > 0)
             {
                 List<PathFlyNodeInfo> nodeInfos = new List<PathFlyNodeInfo>();
+                List<PathFlyNodeInfo> oldNodeInfos = new List<PathFlyNodeInfo>();
 
                 for (int i = 0; i < rows.Length; i++)
                 {
@@ -536,6 +539,7 @@ namespace RalteTec.TDEEditor
                     if (index >= 0 && index < nodeInfoLst.Count)
                     {
                         nodeInfos.Add(nodeInfoLst[index]);
+                        oldNodeInfos.Add(nodeInfoLstOld[index]);
                     }
                 }
 
@@ -543,11 +547,13 @@ namespace RalteTec.TDEEditor
                 // shift the indexes still being read.
                 foreach (var lst in nodeInfos)
                 {
-                    // The nodes are removed from nodeInfoLstOld by reference. Nodes that came from
-                    // a file appear in both lists only if GetPathInfoList returns the same objects
-                    // both times.
-                    nodeInfoLstOld.Remove(lst);
+                    // The matching restore nodes are taken from nodeInfoLstOld at the same
+                    // indexes and removed below.
                     nodeInfoLst.Remove(lst);
+                }
+                foreach (var old in oldNodeInfos)
+                {
+                    nodeInfoLstOld.Remove(old);
                 }
 
                 // Grid rows are deleted after the list removal, so both stay aligned.
@@ -1403,6 +1409,10 @@ namespace RalteTec.TDEEditor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && ctrl != null)
+            {
+                ctrl.MouseDoubleClick -= new MouseEventHandler(ctrl_MouseDoubleClick);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
