@@ -102,7 +102,11 @@ namespace RalteTec.TDEEditor
                         this.listView1.Items.Add(item);
                         try
                         {
-                            Image img = Image.FromFile(files[i]);
+                            Image img;
+                            using (Image fileImg = Image.FromFile(files[i]))
+                            {
+                                img = new Bitmap(fileImg);
+                            }
                             if (img != null)
                             {
                                 // The index is read before adding, and both lists get the same
@@ -161,7 +165,11 @@ namespace RalteTec.TDEEditor
                     item.Tag = sName;
                     this.listView1.Items.Add(item);
                     // The preview is read from the source file, not the copy.
-                    Image img = Image.FromFile(sFileName);
+                    Image img;
+                    using (Image srcImg = Image.FromFile(sFileName))
+                    {
+                        img = new Bitmap(srcImg);
+                    }
                     if (img != null)
                     {
                         int iindex = this.imageList_Small.Images.Count;
