@@ -47,7 +47,7 @@ namespace RalteTec.TDEEditor
             {
                 comboBoxEdit_SMType.Enabled = true;
                 textEdit_CornerPara.Enabled = true;
-                textEdit_CornerPara.EditValue = 30;
+                textEdit_CornerPara.EditValue = comboBoxEdit_SMType.SelectedIndex == 1 ? 3 : 30;
             }
         }
 
@@ -74,7 +74,8 @@ namespace RalteTec.TDEEditor
             // This reverses the constructor mapping, so index 0 becomes enum value 1.
             info.CBType = (CornerBuildMode)comboBoxEdit_CBType.SelectedIndex + 1;
             info.SMType = (CornerSmootMode)comboBoxEdit_SMType.SelectedIndex + 1;
-            info.CornerPara = Convert.ToDouble(textEdit_CornerPara.Text);
+            if (!string.IsNullOrEmpty(textEdit_CornerPara.Text))
+                info.CornerPara = Convert.ToDouble(textEdit_CornerPara.Text);
             info.IsDoubleCreate = checkEdit_IsDoubleCreate.Checked;
             info.IsShowEdges = checkEdit_IsShowEdges.Checked;
             DialogResult = DialogResult.OK;
