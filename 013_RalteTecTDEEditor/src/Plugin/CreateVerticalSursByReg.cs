@@ -92,7 +92,7 @@ namespace RalteTec.TDEEditor.Plugin
         {
             get
             {
-                return "CreateVerticalSursByLine";
+                return "CreateVerticalSursByReg";
             }
         }
 
