@@ -115,13 +115,14 @@ namespace RalteTec.TDEEditor.Plugin
         }
 
         /// <summary>
-        /// Clears the visibility lines and points of the stored tool on cancel.
+        /// Clears the visibility lines and points of the cancelled tool.
         /// </summary>
         void tool_Cancel(object sender, ToolEventArgs e)
         {
-            if (tool != null)
+            TerrainAnalyzeToolEx cancelledTool = sender as TerrainAnalyzeToolEx ?? tool;
+            if (cancelledTool != null)
             {
-                tool.Clear();
+                cancelledTool.Clear();
             }
         }
         public void OnCreate(IApplication hook)
