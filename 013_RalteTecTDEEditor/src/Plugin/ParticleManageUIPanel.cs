@@ -16,18 +16,22 @@ namespace RalteTec.TDEEditor.Plugin
             app = hook;
             if (app != null)
             {
-                // These subscriptions are never removed in this class, so the panel stays
-                // reachable from the plugin container.
+                // These subscriptions are removed in OnDestroy.
                 app.PluginContainer.ContentsViewChangedEvent += new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
                 app.PluginContainer.ContentsViewClosingEvent += new ContentsViewClosingHandler(PluginContainer_ContentsViewClosingEvent);
             }
         }
         /// <summary>
-        /// This only destroys the child controls; the dictionary and the event subscriptions are
-        /// left as they are.
+        /// This destroys the child controls and removes the event subscriptions; the dictionary is
+        /// left as it is.
         /// </summary>
         public void OnDestroy()
         {
+            if (app != null)
+            {
+                app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+                app.PluginContainer.ContentsViewClosingEvent -= new ContentsViewClosingHandler(PluginContainer_ContentsViewClosingEvent);
+            }
             foreach (ParticleManageCtrl ctrl in ctrlLst.Values)
             {
                 ctrl.OnDestroy();
