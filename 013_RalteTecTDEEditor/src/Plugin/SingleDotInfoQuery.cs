@@ -131,7 +131,8 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         void tool_Cancel(object sender, ToolEventArgs e)
         {
-            SceneControl sceneControl = (hk.ActiveContentsView as ISceneContentsView).SceneControl;
+            ISceneContentsView sceneView = hk.ActiveContentsView as ISceneContentsView;
+            SceneControl sceneControl = sceneView != null ? sceneView.SceneControl : null;
             if (sceneControl != null)
             {
                 TerrainAnalyzeToolEx tool = null;
