@@ -288,6 +288,10 @@ namespace RalteTec.TDEEditor.Plugin
         {
             // Each Add click creates a new tool with its own subscription. The element is created
             // only when a position is picked.
+            if (this.ctrl == null || this.scene == null)
+            {
+                return;
+            }
             AddParticleTool tool = new AddParticleTool(this.ctrl);
             tool.ParticlePositionSelectedEvent += new ParticlePositionSelectedEventHandler(tool_ParticlePositionSelectedEvent);
             this.ctrl.SetActiveTool(tool);
