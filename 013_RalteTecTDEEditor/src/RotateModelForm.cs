@@ -84,6 +84,8 @@ namespace RalteTec.TDEEditor
         /// <param name="selset">选择集</param>
         public void InitSelSet(Select3DSet selset)
         {
+            newGeometry = null;
+
             // 初始化编辑实体信息
             InitInfo(selset);
 
@@ -371,7 +373,7 @@ namespace RalteTec.TDEEditor
             ClearEntity();
 
             // 更新操作后的几何实体和几何显示信息
-            if (cls != null && cls.Update(oid, newGeometry, rcd, geomInfo))
+            if (cls != null && cls.Update(oid, newGeometry != null ? newGeometry : geometry, rcd, geomInfo))
             {
                 sceneCtrl.UpdateScene(scene, layerIndex, oid, ModelOperType.ModelOperUpdate);
             }
