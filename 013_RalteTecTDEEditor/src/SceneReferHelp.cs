@@ -138,13 +138,13 @@ namespace RalteTec.TDEEditor
                             double baseScale1 = mc.ViewWidth / (rc.XMax - rc.XMin);
                             double baseScale2 = mc.ViewHeight / (rc.YMax - rc.YMin);
 
-                            // Taking the larger ratio keeps the map's aspect ratio and makes the
+                            // Taking the smaller ratio keeps the map's aspect ratio and makes the
                             // jumped rectangle fill the view in one direction, with room left in
                             // the other. Example: a 1000x500 view and a 100x100 rect give ratios
-                            // 10 and 5, so 10 is used, the zoomed view is 100x50, and the rect
-                            // becomes centred on the same point at that size. A zero-width or
+                            // 10 and 5, so 5 is used, the zoomed view is 200x100, and it is
+                            // centred on the same point as the rect. A zero-width or
                             // zero-height rect makes a ratio infinite.
-                            double baseScale = Math.Max(baseScale1, baseScale2);
+                            double baseScale = Math.Min(baseScale1, baseScale2);
 
                             double zoomViewWidth = mc.ViewWidth / baseScale;
                             double zoomViewHeight = mc.ViewHeight / baseScale;
@@ -259,6 +259,7 @@ namespace RalteTec.TDEEditor
                             }
                             LayoutForm(rearSC, sceneReferForm.MapControl, sceneReferForm.Vertical);
                         }
+                        sceneReferForm.Dispose();
                     }
                 }
             }
