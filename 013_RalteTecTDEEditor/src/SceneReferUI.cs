@@ -243,15 +243,12 @@ namespace RalteTec.TDEEditor
                     double YMin = (rt.YMax + rt.YMin - height) / 2;
                     double XMax = (rt.XMax + rt.XMin + width) / 2;
                     double YMax = (rt.YMax + rt.YMin + height) / 2;
-                    rt.XMin = XMin;
-                    rt.YMin = YMin;
-                    rt.XMax = XMax;
-                    rt.YMax = YMax;
+                    Rect dispRect = new Rect(XMin, YMin, XMax, YMax);
 
                     // Suppresses ctrl_RefreshStateBarDisplayScale raised by this refresh, so the
                     // scene is not moved back.
                     bRefering = true;
-                    mapCtrl.DispRect = rt;
+                    mapCtrl.DispRect = dispRect;
                     mapCtrl.TryRefresh();
                     bRefering = false;
                 }
@@ -543,6 +540,20 @@ namespace RalteTec.TDEEditor
 
                 this.app.PluginContainer.PluginLoadedEvent -= new PluginLoadedHandler(PluginContainer_PluginLoadedEvent);
                 this.app.PluginContainer.PluginUnLoadedEvent -= new PluginUnLoadedHandler(PluginContainer_PluginUnLoadedEvent);
+            }
+
+            foreach (TreeListNode itNode in this.treeList1.Nodes)
+            {
+                IMapContentsView imcv = itNode.Tag as IMapContentsView;
+                if (imcv != null && imcv.MapControl != null)
+                    imcv.MapControl.RefreshStateBarDisplayScale -= new MapControl.RefreshStateBarDisplayScaleEventHandle(ctrl_RefreshStateBarDisplayScale);
+            }
+
+            foreach (DevExpress.XtraEditors.Controls.ImageComboBoxItem item in this.respImgCombox.Items)
+            {
+                ISceneContentsView iscv = item.Value as ISceneContentsView;
+                if (iscv != null && iscv.SceneControl != null)
+                    iscv.SceneControl.Jumped -= new SceneControl.SceneJumpEventHandle(SceneControl_Jumped);
             }
 
             this.respImgCombox.Items.Clear();
