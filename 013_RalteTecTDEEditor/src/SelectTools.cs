@@ -266,7 +266,7 @@ namespace RalteTec.TDEEditor
 								{
 									cls.Delete(id);
 									//刷新视图
-									control.UpdateScene(scene, layerIndex, (uint)id, ModelOperType.Update);
+									control.UpdateScene(scene, layerIndex, (uint)id, ModelOperType.Delete);
 								}
 							}
 						}
