@@ -231,10 +231,6 @@ namespace RalteTec.TDEEditor
                     {
                         waitForm.Close();
                     }
-                    if (isOpenByUrl)
-                    {
-                        srcSFcls.Close();
-                    }
                     // A positive result means success. Otherwise the partly written output class
                     // is removed, and -1 and -2 select the specific failure messages.
                     if (nRet > 0)
@@ -282,6 +278,10 @@ namespace RalteTec.TDEEditor
                             XMessageBox.Information(Resources.String_ExistTopoErrors+","+Resources.String_SimplifyFailed);
                         else
                             XMessageBox.Information(Resources.String_SimplifyFailed);
+                    }
+                    if (isOpenByUrl)
+                    {
+                        srcSFcls.Close();
                     }
                 }
             }
@@ -340,6 +340,12 @@ namespace RalteTec.TDEEditor
                 if (null == desSFcls)
                 {
                     XMessageBox.Information(Resources.String_FailedCreateAndInputPath, Resources.String_Prompt);
+                    if (isOpenByUrl)
+                    {
+                        srcSFcls.Close();
+                        srcSFcls = null;
+                        isOpenByUrl = false;
+                    }
                     return;
                 }
 
@@ -354,6 +360,7 @@ namespace RalteTec.TDEEditor
                 // Reset for each run; otherwise the throttle would compare against the previous
                 // run's final progress.
                 oldprogress = 0;
+                hasCompleted = false;
                 Thread thread = new Thread(ProcessThread);
                 // The worker shows message boxes itself, so it is started as an STA thread.
                 thread.SetApartmentState(ApartmentState.STA);
