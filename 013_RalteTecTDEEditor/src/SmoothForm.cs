@@ -463,6 +463,7 @@ namespace RalteTec.TDEEditor
                     }
                     else
                     {
+                        srcSFcls = null;
                         return;
                     }
                 }
@@ -477,6 +478,11 @@ namespace RalteTec.TDEEditor
 
                 if (destSFcls == null)
                 {
+                    if (bClosed)
+                    {
+                        srcSFcls.Close();
+                        srcSFcls = null;
+                    }
                     XMessageBox.Information(Resources.String_FailedCreateAndInputPath, Resources.String_Prompt);
                     return;
                 }
@@ -584,7 +590,7 @@ namespace RalteTec.TDEEditor
                         // The layer name is the text after the last '/'. With no '/', LastIndexOf
                         // gives -1, so the whole path is used.
                         ml.Name = resUrl.Substring(resUrl.LastIndexOf('/') + 1);
-                        if (ml.ConnectData())
+                        if (scene != null && ml.ConnectData())
                         {
                             // scene is null when the form was built without a scene control.
                             scene.Append(ml);
