@@ -208,6 +208,10 @@ namespace RalteTec.TDEEditor
                         this.srcSFcls.Close();
                         this.srcSFcls = null;
                     }
+                    else
+                    {
+                        this.srcSFcls = null;
+                    }
                 }
             }
         }
@@ -310,6 +314,7 @@ namespace RalteTec.TDEEditor
                     }
                     else
                     {
+                        this.srcSFcls = null;
                         return;
                     }
                 }
@@ -323,6 +328,11 @@ namespace RalteTec.TDEEditor
                 if (destSFcls == null)
                 {
                     XMessageBox.Information(svc.String_FailedCreateAndInputPath, svc.String_Prompt);
+                    if (srcOpend)
+                    {
+                        this.srcSFcls.Close();
+                        this.srcSFcls = null;
+                    }
                     return;
                 }
 
