@@ -56,7 +56,8 @@ namespace RalteTec.TDEEditor
         private void simpleButton_OK_Click(object sender, EventArgs e)
         {
             this.terrainCutInfo.CutLinClr = this.colorSelectComboBox_CutLinClr.SelectColorNumber;
-            this.terrainCutInfo.LinWidth = Convert.ToDouble(this.textEdit_LinWidth.Text);
+            if (!string.IsNullOrEmpty(this.textEdit_LinWidth.Text))
+                this.terrainCutInfo.LinWidth = Convert.ToDouble(this.textEdit_LinWidth.Text);
             this.terrainCutInfo.ShowSection = this.checkEdit_ShowCutSur.Checked ? 1 : 0;
             this.terrainCutInfo.SampleState = this.comboBoxEdit_SampleState.SelectedIndex;
             // The spin editor limits this to 50 through 150.
