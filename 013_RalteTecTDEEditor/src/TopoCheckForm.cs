@@ -358,6 +358,7 @@ namespace RalteTec.TDEEditor
                 if (sceneCtrl != this.sceneCtrl)
                 {
                     InitInfo();
+                    this.graph = this.sceneCtrl.CreateGraphics();
                 }
             }
         }
@@ -497,6 +498,10 @@ namespace RalteTec.TDEEditor
                 this.app.PluginContainer.ContentsViewClosingEvent -= new ContentsViewClosingHandler(PluginContainer_ContentsViewClosingEvent);
                 this.app.PluginContainer.ContentsViewClosingEvent += new ContentsViewClosingHandler(PluginContainer_ContentsViewClosingEvent);
                 this.sceneCtrl = (app.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView).SceneControl;
+                if (this.scene != null)
+                {
+                    this.scene.RemoveLayer -= new Scene.RemoveLayerHandle(scene_RemoveLayer);
+                }
                 this.scene = CommMethod.GetScene(this.sceneCtrl);
                 List<G3DLayer> g3dPointLyrs = CommMethod.GetEditLayers(this.sceneCtrl, EditLayerType.GlidLine, SelectLayerControl.Lock);
                 List<G3DLayer> g3dSurfaceLyrs = CommMethod.GetEditLayers(this.sceneCtrl, EditLayerType.GlidFace, SelectLayerControl.Lock);
@@ -839,6 +844,10 @@ namespace RalteTec.TDEEditor
                                 this.imageComboBoxEdit_Layers.SelectedIndex = 0;
                             }
                         }
+                        else if (this.simpleButton_Check.Tag is G3DLayer && removedLyr.Handle == (this.simpleButton_Check.Tag as G3DLayer).Handle)
+                        {
+                            ClearInfo();
+                        }
                     }
                 }
             }
@@ -1017,8 +1026,19 @@ namespace RalteTec.TDEEditor
                             }
                         }
                         this.waitForm.SetProgress(Properties.Resources.String_TopologyProcess, Properties.Resources.String_FinishedAimAtLayer + "<" + g3dLyr.Name + ">" + Properties.Resources.String_FinishTopologyProcessing, 100, 100, true, false);
-                        this.treeList_Errors.Nodes.Clear();
-                        this.treeList_OID.Nodes.Clear();
+                        if (this.treeList_OID.InvokeRequired)
+                        {
+                            this.treeList_OID.Invoke(new MethodInvoker(delegate
+                            {
+                                this.treeList_Errors.Nodes.Clear();
+                                this.treeList_OID.Nodes.Clear();
+                            }));
+                        }
+                        else
+                        {
+                            this.treeList_Errors.Nodes.Clear();
+                            this.treeList_OID.Nodes.Clear();
+                        }
                     }
                 }
             }
