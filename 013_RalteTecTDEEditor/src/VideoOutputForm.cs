@@ -91,10 +91,13 @@ namespace RalteTec.TDEEditor
             try
             {
                 int width = Convert.ToInt32(spinEdit_Width.EditValue);
-                isChange = true;
+                if (scaleHW > 0)
+                {
+                    isChange = true;
 
-                spinEdit_Height.EditValue = Math.Round(width * scaleHW);
-                isChange = false;
+                    spinEdit_Height.EditValue = Math.Round(width * scaleHW);
+                    isChange = false;
+                }
             }
             catch
             {
@@ -139,6 +142,7 @@ namespace RalteTec.TDEEditor
 
                 outPut.Start();
                 simpleButton_Start.Text = Resources.String_Recording;
+                simpleButton_Start.Enabled = false;
                 simpleButton_End.Enabled = true;
             }
         }
@@ -180,6 +184,10 @@ namespace RalteTec.TDEEditor
         }
         private void VideoOutputForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (outPut != null && simpleButton_End.Enabled)
+            {
+                outPut.Stop();
+            }
             // Returns keyboard focus to the window handle given by SetParentHandle.
             SetFocus(_pHandle);
         }
