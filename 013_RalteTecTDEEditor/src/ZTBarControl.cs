@@ -132,7 +132,10 @@ namespace RalteTec.TDEEditor
                 this.labelControl_Min.Text = min.ToString();
                 // Moves the slider to match the new range; the value itself stays as it is and
                 // ValueChanged is not raised.
+                bool wasUpdating = isUpdating;
+                isUpdating = true;
                 CalcZTBarValue();
+                isUpdating = wasUpdating;
             }
         }
 
@@ -146,7 +149,10 @@ namespace RalteTec.TDEEditor
             {
                 max = value;
                 this.labelControl_Max.Text = max.ToString();
+                bool wasUpdating = isUpdating;
+                isUpdating = true;
                 CalcZTBarValue();
+                isUpdating = wasUpdating;
                 // The max label is right-aligned by code, so it is moved again once its text, and
                 // therefore its width, changes.
                 OnMaxResize();
