@@ -85,6 +85,8 @@ namespace RalteTec.WorkSpace
             if (filePath != null && System.IO.File.Exists(filePath))
             {
                 RalteTec.GeoMap.Document doc = new Document();
+                try
+                {
                 doc.New();
                 // Encoding.Default is the system ANSI code page, so the document file is expected
                 // in that encoding.
@@ -181,9 +183,13 @@ namespace RalteTec.WorkSpace
                         layout.OutputToStream(w, h, RalteTec.GeoMap.ImgType.gitPNG, true, 9, true, out imgData);
                     }
                 }
+                }
+                finally
+                {
                 // Closed without saving, so the borders and text added above never reach the
                 // document file.
                 doc.Close(false);
+                }
             }
             return imgData;
         }
