@@ -247,6 +247,7 @@ namespace RalteTec.WorkSpace
                 this.rectChanging = true;
                 this.mouseDown = e.Location;
                 this.mouseUp = e.Location;
+                this.changingRect = this.optType == OperateType.Zoom ? this.rangeRect : Rectangle.Empty;
                 if (optType == OperateType.Draw || optType == OperateType.Zoom)
                 {
                     ScreenDisplay display = this.eagleMapControl.Display as ScreenDisplay;
@@ -258,6 +259,7 @@ namespace RalteTec.WorkSpace
                         display.BackUpMemBitmap();
                         if (display.MemBmpValid)
                         {
+                            if (this.reDrawingMap != null) this.reDrawingMap.Dispose();
                             this.reDrawingMap = Bitmap.FromHbitmap(display.MemBitmap);
                         }
                     }
@@ -663,6 +665,7 @@ namespace RalteTec.WorkSpace
                             if (display.MemBmpValid)
                             {
                                 //使用memBitmap生成Bitmap。
+                                if (this.baseMap != null) this.baseMap.Dispose();
                                 this.baseMap = Bitmap.FromHbitmap(display.MemBitmap);
                             }
                         }
@@ -692,7 +695,9 @@ namespace RalteTec.WorkSpace
                         // overwrite it.
                         string str = System.IO.Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Eagle.bmp");
                         mapControl.ActiveMap.OutputToImageFile(str, eagleRect.XMax - eagleRect.XMin, eagleRect.YMax - eagleRect.YMin, (ImgType)4, true, this.SwitchColor(mapControl.BackColor), true);
+                        Bitmap oldViewBmp = mapViewBmp;
                         mapViewBmp = (Bitmap)Image.FromStream(new MemoryStream(File.ReadAllBytes(str))); 
+                        if (oldViewBmp != null) oldViewBmp.Dispose();
                         this.SetMagnifyCenter(mouseMove); 
                     }
                     break;
@@ -743,10 +748,12 @@ namespace RalteTec.WorkSpace
             graphics.DrawLine(pen, new Point(center.X - 10, center.Y - 25), new Point(center.X + 10, center.Y - 25));
             graphics.DrawLine(pen, new Point(center.X - 10, center.Y + 25), new Point(center.X + 10, center.Y + 25));
             graphics.Dispose();
+            pen.Dispose();
 
             Graphics graphicsMap = Graphics.FromHwnd(this.eagleMapControl.ViewHandle);
             graphicsMap.DrawImage(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
             graphicsMap.Dispose();
+            bmp.Dispose();
         }
 
         /// <summary>
@@ -848,6 +855,7 @@ namespace RalteTec.WorkSpace
             Graphics graphicsMap = Graphics.FromHwnd(this.eagleMapControl.ViewHandle);
             graphicsMap.DrawImage(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
             graphicsMap.Dispose();
+            bmp.Dispose();
         }
 
         /// <summary>
