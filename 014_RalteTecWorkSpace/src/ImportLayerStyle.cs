@@ -82,12 +82,14 @@ namespace RalteTec.WorkSpace
         #region 响应事件
         private void buttonEdit_Path_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = Resources.String_LystyFilter;
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                // A cancelled file dialog leaves the current path unchanged.
-                buttonEdit_Path.Text = dlg.FileName;
+                dlg.Filter = Resources.String_LystyFilter;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    // A cancelled file dialog leaves the current path unchanged.
+                    buttonEdit_Path.Text = dlg.FileName;
+                }
             }
         }
 
