@@ -260,7 +260,8 @@ namespace RalteTec.WorkSpace
         }
 
 		/// <summary>
-		/// Re-runs whichever automatic match is active; in custom mode nothing changes.
+		/// Re-runs whichever automatic match is active; in custom mode the picked styles are
+		/// re-found in the current list.
 		/// </summary>
 		private void RefreshTree()
 		{
@@ -275,6 +276,10 @@ namespace RalteTec.WorkSpace
 			else if (checkEdit_ClassCode.Checked)
 			{
 				RefreshByClassCode();
+			}
+			else if (checkEdit_Custom.Checked)
+			{
+				RefreshByCustom();
 			}
 		}
 
@@ -471,11 +476,11 @@ namespace RalteTec.WorkSpace
 					}
 					else if(gType == GeomType.Line || gType == GeomType.Point || gType == GeomType.Region)
 					{
-						// Unlike name matching, the class code match does not compare geometry
-						// subtype, so a point layer can receive a line style with the same code.
+						// Like name matching, the class code match also compares the geometry
+						// subtype, so a layer only receives a style of its own geometry.
 						foreach (LayerStyleInfo temp in this.styleInfos)
 						{
-							if (temp.LengendClassCode == code && temp.LyrType == LayerType.SimpleLayer)
+							if (temp.LengendClassCode == code && temp.LyrType == LayerType.SimpleLayer && temp.LyrSubType == (int)gType)
 							{
 								lsi = temp;
 								break;
@@ -731,26 +736,34 @@ namespace RalteTec.WorkSpace
 
 		private void buttonEdit_Path_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
-			OpenFileDialog ofDlgo = new OpenFileDialog();
-			ofDlgo.Filter = Plugin.Properties.Resources.String_MapstyFilter;
-			if (ofDlgo.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			using (OpenFileDialog ofDlgo = new OpenFileDialog())
 			{
-				this.buttonEdit_Path.Text = ofDlgo.FileName;
-				// Cleared before parsing so that a missing or unreadable file leaves an empty list
-				// rather than the old styles.
-				this.styleInfos = null;
-				if (System.IO.File.Exists(this.buttonEdit_Path.Text))
+				ofDlgo.Filter = Plugin.Properties.Resources.String_MapstyFilter;
+				if (ofDlgo.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					string styleStatement = "";
-					// The file is read as UTF-8; the statement text that comes out is not used
-					// here.
-					RalteTec.GeoMap.MapStyleTool.ParseMapStyle(System.IO.File.ReadAllText(this.FileName, System.Text.Encoding.UTF8), out this.styleInfos, out styleStatement);
+					this.buttonEdit_Path.Text = ofDlgo.FileName;
+					// Cleared before parsing so that a missing or unreadable file leaves an empty list
+					// rather than the old styles.
+					this.styleInfos = null;
+					try
+					{
+						if (System.IO.File.Exists(this.buttonEdit_Path.Text))
+						{
+							string styleStatement = "";
+							// The file is read as UTF-8; the statement text that comes out is not used
+							// here.
+							RalteTec.GeoMap.MapStyleTool.ParseMapStyle(System.IO.File.ReadAllText(this.FileName, System.Text.Encoding.UTF8), out this.styleInfos, out styleStatement);
+						}
+					}
+					finally
+					{
+						if (this.styleInfos == null)
+						{
+							this.styleInfos = new List<LayerStyleInfo>();
+						}
+					}
+					this.RefreshTree();
 				}
-				if (this.styleInfos == null)
-				{
-					this.styleInfos = new List<LayerStyleInfo>();
-				}
-				this.RefreshTree();
 			}
 		}
 
