@@ -121,8 +121,8 @@ namespace RalteTec.WorkSpace.Plugin
                     {
                         // The current document is closed with false before the chosen file is
                         // opened. The closing handler makes the same call.
-                        WorkSpacePanel.Tree.CloseDocument(false);
-                        WorkSpacePanel.Tree.OpenDocument(filePath);
+                        if (WorkSpacePanel.Tree.CloseDocument(false))
+                            WorkSpacePanel.Tree.OpenDocument(filePath);
                     }
                 }
             }
