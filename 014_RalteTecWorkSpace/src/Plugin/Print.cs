@@ -79,7 +79,7 @@ namespace RalteTec.WorkSpace.Plugin
         {
             get
             {
-                return "WindowsPrint";
+                return "PrintSetting";
             }
         }
 
