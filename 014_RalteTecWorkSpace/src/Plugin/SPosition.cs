@@ -52,6 +52,7 @@ namespace RalteTec.WorkSpace.Plugin
             // recent one.
             st = new SetStatCrdPrm(_hk);
             st.ShowDialog();
+            st.Dispose();
         }
 
         #endregion
