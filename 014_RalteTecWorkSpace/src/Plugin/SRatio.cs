@@ -60,6 +60,7 @@ namespace RalteTec.WorkSpace.Plugin
             {
                 (_hook.ActiveContentsView as IMapContentsView).MapControl.TryRefresh();
             }
+            showRate.Dispose();
         }
 
         #endregion
