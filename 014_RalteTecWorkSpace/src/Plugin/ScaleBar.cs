@@ -630,6 +630,10 @@ namespace RalteTec.WorkSpace.Plugin
                                                 break;
                                             }
                                         case SRefLenUnit.SRLU_Sec:
+                                            {
+                                                nUnitConvert = (GisMath.GetDegreeToMeterVal(null) * 1000) / 3600;
+                                                break;
+                                            }
                                         case SRefLenUnit.SRLU_Mil:
                                             {
                                                 nUnitConvert = (GisMath.GetDegreeToMeterVal(null) * 1000) / 360;
@@ -675,7 +679,7 @@ namespace RalteTec.WorkSpace.Plugin
                                             }
                                         case SRefLenUnit.SRLU_Millimeter:
                                             {
-                                                val = val * 1000000;
+                                                val = val / 1000;
                                                 break;
                                             }
                                         case SRefLenUnit.SRLU_Meter:
