@@ -48,8 +48,10 @@ namespace RalteTec.WorkSpace.Plugin
             // Nothing opens for a null item, so the sort dialog always receives a target.
             if (item != null)
             {
-                SortLayerOption f = new SortLayerOption(item);
-                f.ShowDialog();
+                using (SortLayerOption f = new SortLayerOption(item))
+                {
+                    f.ShowDialog();
+                }
             }
         }
 
