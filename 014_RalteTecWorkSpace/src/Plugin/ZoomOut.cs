@@ -60,7 +60,7 @@ namespace RalteTec.WorkSpace.Plugin
         {
             get
             {
-                return Properties.Resources.String_CommonTools;
+                return Properties.Resources.String_Zoom;
             }
         }
 
