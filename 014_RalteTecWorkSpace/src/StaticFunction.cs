@@ -146,7 +146,7 @@ namespace RalteTec.WorkSpace
         {
             if (item != null)
             {
-                RalteTec.WorkSpace.AddServerLayerForm form = new RalteTec.WorkSpace.AddServerLayerForm();
+                using (RalteTec.WorkSpace.AddServerLayerForm form = new RalteTec.WorkSpace.AddServerLayerForm())
                 if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     MapServer server = form.MapServer;
