@@ -86,7 +86,7 @@ namespace RalteTec.WorkSpace
                 if (count == 0)
                 {
                     //处理完成使用全部进程
-                    int i = (int)(Math.Pow(2, Environment.ProcessorCount) - 1);
+                    long i = Environment.ProcessorCount >= IntPtr.Size * 8 ? -1L : (1L << Environment.ProcessorCount) - 1;
                     if (process!=null&&process.ProcessorAffinity != new IntPtr(i))
                     {
                         //使用全部进程
