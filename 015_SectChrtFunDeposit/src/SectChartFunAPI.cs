@@ -23,8 +23,15 @@ namespace SectChrtFunDeposit
 			// The path is converted to the system ANSI code page for the native call, so
 			// characters outside that code page do not survive the conversion.
 			IntPtr value = Marshal.StringToHGlobalAnsi(strFdsPath);
-			ptr = (sbyte*)value.ToPointer();
-			return Module1.SectMapTreeOpe_SectFdClsToMapTree(Module1.AppFrm(), ptr, bActive);
+			try
+			{
+				ptr = (sbyte*)value.ToPointer();
+				return Module1.SectMapTreeOpe_SectFdClsToMapTree(Module1.AppFrm(), ptr, bActive);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(value);
+			}
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe static bool ConvertActiveCurSectTo3D()
