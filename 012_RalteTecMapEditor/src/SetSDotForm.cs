@@ -44,8 +44,8 @@ namespace RalteTec.MapEditor
             if (source == null || source.GetSymbol() == null)
                 return;
             RalteTec.GeoMap.SDot dot = new RalteTec.GeoMap.SDot();
-            dot.X = (short)((double)spinEdit_X.Value / source.GetScale() * 10000);
-            dot.Y = (short)((double)spinEdit_Y.Value / source.GetScale() * 10000);
+            dot.X = (short)System.Math.Round((double)spinEdit_X.Value / source.GetScale() * 10000);
+            dot.Y = (short)System.Math.Round((double)spinEdit_Y.Value / source.GetScale() * 10000);
             source.GetSymbol().SetOrgXY(dot);
             source.UpdateSDot();
             source.Dirty = true;
