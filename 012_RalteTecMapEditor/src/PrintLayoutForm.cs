@@ -1559,9 +1559,10 @@ namespace RalteTec.MapEditor
 
         private void buttonEdit_Middle_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
+            double wd, ht;
+            if (!double.TryParse(textEdit_MapWidth.Text, out wd) || !double.TryParse(textEdit_MapHeight.Text, out ht))
+                return;
             this.isUpdating = true;
-            double wd = Convert.ToDouble(textEdit_MapWidth.Text);
-            double ht = Convert.ToDouble(textEdit_MapHeight.Text);
             var padd = GetEdgeMargin();
             int paperWidth = GetPaperWidth();
             int paperHeight = GetPaperHeight();
@@ -1597,12 +1598,10 @@ namespace RalteTec.MapEditor
 
         private void textEdit_MapScale_EditValueChanged(object sender, EventArgs e)
         {
-            if (!this.isUpdating)
+            double scale, ht, wd;
+            if (!this.isUpdating && double.TryParse(textEdit_MapScale.Text, out scale) && double.TryParse(textEdit_MapHeight.Text, out ht) && double.TryParse(textEdit_MapWidth.Text, out wd))
             {
                 this.isUpdating = true;
-                double scale = Convert.ToDouble(textEdit_MapScale.Text);
-                double ht = Convert.ToDouble(textEdit_MapHeight.Text);
-                double wd = Convert.ToDouble(textEdit_MapWidth.Text);
 
                 var range = this.map.Range;
                 if (range != null)
@@ -1684,9 +1683,10 @@ namespace RalteTec.MapEditor
 
         private void simpleButton_Turn_Click(object sender, EventArgs e)
         {
+            double wd, ht;
+            if (!double.TryParse(textEdit_MapWidth.Text, out wd) || !double.TryParse(textEdit_MapHeight.Text, out ht))
+                return;
             this.isUpdating = true;
-            double wd = Convert.ToDouble(textEdit_MapWidth.Text);
-            double ht = Convert.ToDouble(textEdit_MapHeight.Text);
 
             // Swaps the width and height under the guard, then reselects the preset, which may
             // become the custom item.
