@@ -271,6 +271,50 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal("Found 2 records that match the condition.", message);
         }
 
+        // Modify parameters by attribute: a date field's value picked from its list is a date in the condition, and the
+        // query test counts the features of that day.
+        [Fact]
+        public void ModifyPrmByAtt_DateValuePickedFromItsList_QueryTestCountsTheFeaturesOfThatDay()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "day", FieldType = RalteTec.GeoObjects.Att.FieldType.DateType });
+            var cls = new SFeatureCls(DataBase.OpenTempDB());
+            cls.Create("c" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Point, 0, 0, fields);
+            foreach (string day in new[] { "2024-01-05", "2023-03-01", "2024-01-05" })
+            {
+                var rec = new RalteTec.GeoObjects.Att.Record(fields.Clone());
+                rec.SetFldFromStr("day", day);
+                cls.Append(new Dot(20, 50), rec, null);
+            }
+            VectorLayer layer = M.Layer(cls, "pts");
+            M.OpenMap(layer);
+            string message = null, condition = null;
+            TestHost.OnForm("UMParamByAttr", f =>
+            {
+                object query = TestHost.Field<object>(f, "query");
+                Action<DevExpress.XtraEditors.ListBoxControl, int> doubleClick = (list, index) =>
+                {
+                    list.SelectedIndex = index;
+                    TestHost.Call(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                };
+                doubleClick(TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_Fields"), 0);
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_SignEqual").PerformClick();
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_GetFldValue").PerformClick();
+                doubleClick(TestHost.Field<DevExpress.XtraEditors.ListBoxControl>(query, "listBoxControl_FldValues"), 0);
+                condition = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(query, "memoEdit_SQL").Text;
+                TestHost.OnForm("MessageBoxForm", m =>
+                {
+                    message = TestHost.Field<string>(m, "msgbox_text");
+                    m.Close();
+                });
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "simpleButton_QueryTest").PerformClick();
+                f.Close();
+            });
+            TestHost.ClickMenu("ModifyPrmByAtt", layer);
+            Assert.Equal("day=#2024-01-05#", condition);
+            Assert.Equal("Found 2 records that match the condition.", message);
+        }
+
         // Modify parameters by attribute: a function picked from the Function button's list is computed by the query test,
         // as is one whose argument holds parentheses (a comma inside them not parting its arguments); a condition that cannot
         // be computed says the query failed.
