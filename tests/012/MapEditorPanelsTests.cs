@@ -737,6 +737,27 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(3, pages);
         }
 
+        // The layout setting with the map width cleared and then typed anew: the scale follows the width typed.
+        [Fact]
+        public void LayoutMapSetting_MapWidthClearedThenTyped_TheScaleFollowsIt()
+        {
+            M.OpenMap(M.Layer(M.NewClass(GeomType.Region, M.Box(0, 0, 100, 100)), "regs"));
+            Exception error = null;
+            string scale = null;
+            TestHost.OnForm("PrintLayoutForm", f =>
+            {
+                var width = TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapWidth");
+                TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapHeight").Text = "1000";
+                error = Xunit.Record.Exception(() => width.Text = "");
+                width.Text = "50";
+                scale = TestHost.Field<DevExpress.XtraEditors.TextEdit>(f, "textEdit_MapScale").Text;
+                f.Close();
+            });
+            M.Run<LayoutMapSetting>();
+            Assert.Null(error);
+            Assert.Equal(0.5, double.Parse(scale));
+        }
+
         /// <summary>Runs the batch projection with the transformation list (TransLst.dat of the library settings) holding the names.</summary>
         private static void InBatchProjection(string[] transNames, Action<Form> act)
         {
