@@ -96,6 +96,7 @@ namespace RalteTec.MapEditor.Plugin
                 // to rename is chosen inside the dialog.
                 ModifyLayername modifylayername = new ModifyLayername(mapcontrol);
                 modifylayername.ShowDialog();
+                modifylayername.Dispose();
             }
         }
 
