@@ -85,6 +85,7 @@ namespace RalteTec.MapEditor.Plugin
             {
                 FormatOptionForm form = new FormatOptionForm();
                 form.ShowDialog();
+                form.Dispose();
             }
         }
 
