@@ -233,8 +233,8 @@ namespace RalteTec.MapEditor
                             {
                                 // The offsets are read from the text boxes and added to every
                                 // point's X and Y.
-                                double offX = Convert.ToDouble(this.textEdit_X.Text);
-                                double offY = Convert.ToDouble(this.textEdit_Y.Text);
+                                double offX = string.IsNullOrEmpty(this.textEdit_X.Text) ? 0 : Convert.ToDouble(this.textEdit_X.Text);
+                                double offY = string.IsNullOrEmpty(this.textEdit_Y.Text) ? 0 : Convert.ToDouble(this.textEdit_Y.Text);
                                 bool isFloat = fld.FieldType == GeoObjects.Att.FieldType.Float ||
                                     fld.FieldType == GeoObjects.Att.FieldType.Double ||
                                     fld.FieldType == GeoObjects.Att.FieldType.Decimal;
