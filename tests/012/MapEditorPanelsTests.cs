@@ -490,6 +490,44 @@ namespace RalteTec.Tests.MapEditor
             Assert.Contains("over the records matching the condition: 15", output);
         }
 
+        // Coordinates to attribute on an annotation class of one double field, its Y axis unticked: the anchors' X are
+        // written into that field, the log telling how many records took them.
+        [Fact]
+        public void AttributeSummary_CoordinatesToAttributeWithOneDoubleFieldAndXOnly_WritesTheAnchorsX()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "x", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
+            var anns = new AnnotationCls(TestHost.NewDb("T012S_"));
+            anns.Create("a" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            TestHost.Ui(() => anns.Fields = fields);
+            anns.Append(new TextAnno { AnchorDot = new Dot(12, 30), Text = "a" }, null, null);
+            anns.Append(new TextAnno { AnchorDot = new Dot(40, 70), Text = "b" }, null, null);
+            Exception error = null;
+            string output = null;
+            TestHost.OnForm("AttributeSummary", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = anns.URL; dialog.DialogResult = DialogResult.OK; });
+                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 6);
+                TestHost.OnForm("PositionToAtttibute", p =>
+                {
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(p, "checkEdit_Y").Checked = false;
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(p, "simpleButton_OK").PerformClick();
+                });
+                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                string before = memo.Text;
+                error = Xunit.Record.Exception(() => TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick());
+                for (DateTime end = DateTime.Now.AddSeconds(20); error == null && memo.Text == before && DateTime.Now < end; )
+                    System.Windows.Forms.Application.DoEvents();
+                output = memo.Text;
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeSummary>();
+            Assert.Null(error);
+            Assert.Contains("Coordinates written to the attributes of 2 records", output);
+        }
+
         // Select by attribute: the condition built on the chosen layer's field selects the features that meet it.
         [Fact]
         public void Select3_ConditionOnTheLayersFieldValue_SelectsTheFeaturesMeetingIt()
