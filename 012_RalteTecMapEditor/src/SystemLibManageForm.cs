@@ -81,7 +81,11 @@ namespace RalteTec.MapEditor
             {
                 defaultGuid = defaultSysLib.Guid;
             }
-            colorSelectUserControl1.Init(SystemLibrarys.GetSystemLibrarys().GetSystemLibrary(defaultGuid).GetColorLibrary(), null);
+            SystemLibrary initSysLib = SystemLibrarys.GetSystemLibrarys().GetSystemLibrary(defaultGuid);
+            if (initSysLib != null)
+            {
+                colorSelectUserControl1.Init(initSysLib.GetColorLibrary(), null);
+            }
             // The value is read back straight away, so backClrNo never holds a number the picker
             // did not keep.
             colorSelectUserControl1.SelectColorNumber = backClrNo;
