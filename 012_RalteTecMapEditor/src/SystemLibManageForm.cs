@@ -686,9 +686,8 @@ namespace RalteTec.MapEditor
 
             if (e.Type != SymbolGeomType.SMB_GEOM_POINT && pntSys.Count > 0)
             {
-                // When the all-symbols view does not exist, per-type views are updated without a
-                // library check.
-                if (pntSymbolLibUI != null && (symbolLibUI == null || SameLib(pntSymbolLibUI.SymbolLib, symbolLibUI.SymbolLib)))
+                // Per-type views are updated only when they show the sender's library.
+                if (pntSymbolLibUI != null && SameLib(pntSymbolLibUI.SymbolLib, (sender as SymbolLibUI).SymbolLib))
                 {
                     pntSymbolLibUI.UpdateItems(e.Flag, pntSys);
                 }
@@ -696,7 +695,7 @@ namespace RalteTec.MapEditor
 
             if (e.Type != SymbolGeomType.SMB_GEOM_LINE && linSys.Count > 0)
             {
-                if (linSymbolLibUI != null && (symbolLibUI == null || SameLib(linSymbolLibUI.SymbolLib, symbolLibUI.SymbolLib)))
+                if (linSymbolLibUI != null && SameLib(linSymbolLibUI.SymbolLib, (sender as SymbolLibUI).SymbolLib))
                 {
                     linSymbolLibUI.UpdateItems(e.Flag, linSys);
                 }
@@ -704,7 +703,7 @@ namespace RalteTec.MapEditor
 
             if (e.Type != SymbolGeomType.SMB_GEOM_REGION && regSys.Count > 0)
             {
-                if (regSymbolLibUI != null && (symbolLibUI == null || SameLib(regSymbolLibUI.SymbolLib, symbolLibUI.SymbolLib)))
+                if (regSymbolLibUI != null && SameLib(regSymbolLibUI.SymbolLib, (sender as SymbolLibUI).SymbolLib))
                 {
                     regSymbolLibUI.UpdateItems(e.Flag, regSys);
                 }
@@ -746,7 +745,7 @@ namespace RalteTec.MapEditor
 
             if (e.Type != SymbolType.ST_3D_POINT && pntSys.Count > 0)
             {
-                if (pntSymbol3DLibUI != null && (symbol3DLibUI == null || SameLib(pntSymbol3DLibUI.Symbol3DLib, symbol3DLibUI.Symbol3DLib)))
+                if (pntSymbol3DLibUI != null && SameLib(pntSymbol3DLibUI.Symbol3DLib, (sender as Symbol3DLibUI).Symbol3DLib))
                 {
                     pntSymbol3DLibUI.UpdateItems(e.Flag, pntSys);
                 }
@@ -754,7 +753,7 @@ namespace RalteTec.MapEditor
 
             if (e.Type != SymbolType.ST_3D_LINE && linSys.Count > 0)
             {
-                if (linSymbol3DLibUI != null && (symbol3DLibUI == null || SameLib(this.linSymbol3DLibUI.Symbol3DLib, symbol3DLibUI.Symbol3DLib)))
+                if (linSymbol3DLibUI != null && SameLib(this.linSymbol3DLibUI.Symbol3DLib, (sender as Symbol3DLibUI).Symbol3DLib))
                 {
                     linSymbol3DLibUI.UpdateItems(e.Flag, linSys);
                 }
@@ -762,7 +761,7 @@ namespace RalteTec.MapEditor
 
             if (e.Type != SymbolType.ST_3D_REGION && regSys.Count > 0)
             {
-                if (regSymbol3DLibUI != null && (symbol3DLibUI == null || SameLib(regSymbol3DLibUI.Symbol3DLib, symbol3DLibUI.Symbol3DLib)))
+                if (regSymbol3DLibUI != null && SameLib(regSymbol3DLibUI.Symbol3DLib, (sender as Symbol3DLibUI).Symbol3DLib))
                 {
                     regSymbol3DLibUI.UpdateItems(e.Flag, regSys);
                 }
