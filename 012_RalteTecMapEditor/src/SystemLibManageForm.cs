@@ -802,6 +802,11 @@ namespace RalteTec.MapEditor
             if (listView_SearchView.Visible)
             {
                 int deltCount = 0;
+                List<MyItem> selMyItems = new List<MyItem>();
+                foreach (int selIndex in listView_SearchView.SelectedIndices)
+                {
+                    selMyItems.Add(vtImages[selIndex]);
+                }
                 listView_SearchView.BeginUpdate();
                 foreach (ListViewItem changedItem in e.ChangedItems)
                 {
@@ -813,13 +818,13 @@ namespace RalteTec.MapEditor
                     {
                         /* 符号和颜色不能同时删除 */
                         MyItem newItem = null;
-                        foreach (int index in listView_SearchView.SelectedIndices)
+                        foreach (MyItem selMyItem in selMyItems)
                         {
-                            ListViewItem listViewItem = vtImages[index].Item;
+                            ListViewItem listViewItem = selMyItem.Item;
                             if (listViewItem.SubItems[1].Text == changedItem.SubItems[1].Text
                                 && listViewItem.SubItems[2].Text == changedItem.SubItems[2].Text)
                             {
-                                newItem = vtImages[index];
+                                newItem = selMyItem;
                             }
                         }
 
