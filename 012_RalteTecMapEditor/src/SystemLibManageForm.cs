@@ -2674,6 +2674,10 @@ namespace RalteTec.MapEditor
                 foreach (MyItem item in vtImages)
                 {
                     item.Item.ImageIndex = -1;
+                    if (item.Image != null)
+                    {
+                        item.Image.Dispose();
+                    }
                     item.Image = null;
                 }
                 imageList_Small.Images.Clear();
