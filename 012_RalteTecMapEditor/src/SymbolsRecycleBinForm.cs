@@ -696,6 +696,8 @@ namespace RalteTec.MapEditor
             this.listView1.LargeImageList = null;
             this.imageList_Small.Images.Clear();
             this.imageList_Large.Images.Clear();
+            this.imageList_Small.Dispose();
+            this.imageList_Large.Dispose();
 
             imageList_Large = new System.Windows.Forms.ImageList();
             imageList_Small = new System.Windows.Forms.ImageList();
