@@ -7,8 +7,8 @@ namespace RalteTec.GDBManager
 {
     /// <summary>
     /// Wraps another property descriptor and passes every member through to it, except that
-    /// Category, Description, DisplayName and Name are looked up as resource keys so they appear in
-    /// the user's language.
+    /// Category, Description and DisplayName are looked up as resource keys so they appear in the
+    /// user's language.
     /// </summary>
     class XPropertyDescriptor:PropertyDescriptor
     {
@@ -98,18 +98,9 @@ namespace RalteTec.GDBManager
         {
             get
             {
-                string strName = null;
-                // Name is translated as well, so two properties whose names map to the same
-                // resource text end up with the same Name.
-                RalteTec.PlugUtility.XTryCatch.DoTryCatch("", () =>
-                {
-                    strName = Resources.ResourceManager.GetString(basePropertyDescriptor.Name);
-                    if ( strName== null)
-                    {
-                        strName = basePropertyDescriptor.Name;
-                    }
-                });
-                return strName;
+                // Name is not translated, so code that matches properties by Name sees the
+                // real member name.
+                return basePropertyDescriptor.Name;
             }
         }
 
