@@ -536,6 +536,7 @@ namespace RalteTec.MapEditor
                                 operComTipMessage.Process();
                             }
                         }
+                        headEndPntForm.Dispose();
                     }
                 }
                 else
