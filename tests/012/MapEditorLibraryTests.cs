@@ -229,6 +229,31 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void RecycleBin_RestoreInOneLibraryThenFocusAnother_BothAreSavedOnClose()
+        {
+            SystemLibrary library = NewLibrary(), other = NewLibrary();
+            SymbolLibrary symbols = library.GetSymbolLibrary();
+            VectorSymbol symbol = AddPointSymbol(library, "well");
+            symbols.Remove(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0);
+            symbols.Save();
+            InManager(f =>
+            {
+                Answer<SymbolsRecycleBinForm>(r =>
+                {
+                    Focus(r, library, 0, 0);
+                    Select(TestHost.Field<ListView>(r, "listView1"), 0);
+                    TestHost.Call(r, "barButtonItem_ReUse_ItemClick");
+                    Focus(r, other, 0, 0);
+                    r.Close();
+                });
+                TestHost.Call(f, "simpleButton_RecycleBin_Click");
+            });
+            // Read again from its file: the restore was saved though another library was focused at close.
+            symbols.ReOpen();
+            Assert.NotNull(symbols.GetSymbol(SymbolGeomType.sgmPoint, symbol.SymbolNo, 0));
+        }
+
+        [Fact]
         public void SymbolLibrary_Rename_TheSymbolTakesTheName()
         {
             SystemLibrary library = NewLibrary();
