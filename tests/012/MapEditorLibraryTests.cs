@@ -254,6 +254,32 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void SearchResults_DeleteTwoSelected_BothLeaveTheLibraryAndTheList()
+        {
+            SystemLibrary library = NewLibrary();
+            SymbolLibrary symbols = library.GetSymbolLibrary();
+            VectorSymbol first = AddPointSymbol(library, "well1"), pit = AddPointSymbol(library, "pit"), second = AddPointSymbol(library, "well2");
+            int left = -1;
+            InManager(f =>
+            {
+                Focus(f, library, SymbolLib, 0);
+                TestHost.Field<DevExpress.XtraBars.BarEditItem>(f, "barEditItem_SearchMode").EditValue =
+                    TestHost.Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(f, "repositoryItemComboBox1").Items[1];
+                TestHost.Field<DevExpress.XtraBars.BarEditItem>(f, "barEditItem_SearchValue").EditValue = "well";
+                TestHost.Call(f, "barBtnItemSearch_ItemClick");
+                ListView found = TestHost.Field<ListView>(f, "listView_SearchView");
+                Select(found, 0, 1);
+                TestHost.OnForm("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+                TestHost.Call(f, "listView_SearchView_KeyUp", found, new KeyEventArgs(Keys.Delete));
+                left = found.VirtualListSize;
+            });
+            Assert.Equal(0, left);
+            Assert.Null(symbols.GetSymbol(SymbolGeomType.sgmPoint, first.SymbolNo, 0));
+            Assert.Null(symbols.GetSymbol(SymbolGeomType.sgmPoint, second.SymbolNo, 0));
+            Assert.NotNull(symbols.GetSymbol(SymbolGeomType.sgmPoint, pit.SymbolNo, 0));
+        }
+
+        [Fact]
         public void SymbolLibrary_Rename_TheSymbolTakesTheName()
         {
             SystemLibrary library = NewLibrary();
