@@ -612,6 +612,38 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new object[] { 60.0, 20.0, 310.0, 20.0 }, TestHost.Ui(() => gcps.Rows.Cast<DataRow>().Single().ItemArray.Skip(1).Take(4).ToArray()));
         }
 
+        // The correction view's layer manager: a name typed in a layer's name cell is the name the layer takes there.
+        [Fact]
+        public void ErrorCorrection_LayerManager_ANameTypedInTheGridRenamesTheLayer()
+        {
+            DataBase db = TestHost.NewDb("T012_");
+            var lines = new SFeatureCls(db);
+            lines.Create("lines", GeomType.Line);
+            TestHost.Click<GeoCheckCommand>();
+            var check = (VectorCheckUC)TestHost.Ui(() => ((RalteTec.PluginEngine.IContentsView)TestHost.App.ActiveContentsView).ObjecthWnd);
+            TestHost.OnDialog<VectorLayerManagerForm>(f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(o => { o.FileNames = new[] { lines.URL }; o.DialogResult = DialogResult.OK; });
+                TestHost.Field<SimpleButton>(f, "simpleButtonAddLayerLeft").PerformClick();
+                TestHost.Call(f, "simpleButtonOK_Click");
+            });
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(check, "barButtonItemLayerManager").PerformClick());
+            TestHost.OnDialog<VectorLayerManagerForm>(f =>
+            {
+                var view = TestHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridViewLeft");
+                DataGridView grid = TestHost.Field<DevExpress.XtraGrid.GridControl>(f, "gridControlLeft").Controls.OfType<DataGridView>().Single();
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = view.Columns[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "roads";
+                grid.EndEdit();
+                TestHost.Call(f, "simpleButtonOK_Click");
+            });
+            TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarItem>(check, "barButtonItemLayerManager").PerformClick());
+            Map left = TestHost.Field<Map>(check, "m_MapLeft");
+            Assert.Equal("roads", TestHost.Ui(() => left.get_Layer(0).Name));
+        }
+
         [Fact]
         public void StdFrmClip_TheSheetAtTheMapsCentre_ClipsTheLayersToItsFrame()
         {
