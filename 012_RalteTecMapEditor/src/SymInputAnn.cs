@@ -271,7 +271,7 @@ namespace RalteTec.MapEditor
                                 ImageAnno img = new ImageAnno();
                                 dt = CoordinateTran.Mp2Lp(trans, layerEdit, dt);
                                 img.AnchorDot = dt;
-                                img.Angle = (float)angle;
+                                img.Angle = (float)(angle < 0 ? 0 : angle);
                                 img.Width = image.Width;
                                 img.Height = image.Height;
                                 image.Dispose();
@@ -281,7 +281,7 @@ namespace RalteTec.MapEditor
                                 Record dftImageRecord = new Record();
                                 GeomInfo dftImageInfo = dftImageAnnInfo;
                                 mapCtrl.GisEnvironment.GetDefObjInfo(ref dftImageInfo, ref dftImageRecord);
-                                dftImageAnnInfo.Angle = (float)angle;
+                                dftImageAnnInfo.Angle = (float)(angle < 0 ? 0 : angle);
                                 imageNode.SetAnnDat(img);
                                 imageNode.AppendDot(new Dot3D(dt.X, dt.Y, 0));
 
