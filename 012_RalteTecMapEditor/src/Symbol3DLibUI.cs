@@ -1405,7 +1405,7 @@ namespace RalteTec.MapEditor
                                     Image image = img.GetThumbnailImage(w, h, null, new IntPtr());
                                     MemoryStream myStream = new MemoryStream();
                                     image.Save(myStream, img.RawFormat);
-                                    byteData = myStream.GetBuffer();
+                                    byteData = myStream.ToArray();
                                     image.Dispose();
                                     myStream.Dispose();
                                     img.Dispose();
