@@ -588,18 +588,14 @@ namespace RalteTec.MapEditor
             {
                 if (symbolType != SymbolType.Symtypes358)
                 {
-                    List<int> selSymbols = new List<int>();
-                    symbol3DLib.SelectSymbols(symbolType, ref selSymbols);
-
-                    // vtImages[i] is matched to selSymbols[i] by position, which assumes the list
-                    // still has the order AppendItemLst built. Rows whose type column is still
-                    // empty are skipped.
-                    for (int i = 0; i < selSymbols.Count; i++)
+                    // Each row is looked up by the symbol number in its Tag. Rows whose type
+                    // column is still empty are skipped.
+                    for (int i = 0; i < vtImages.Count; i++)
                     {
                         if (!string.IsNullOrEmpty(vtImages[i].Item.SubItems[1].Text))
                         {
                             Symbol3D sym3D = null;
-                            symbol3DLib.GetSymbol(selSymbols[i], 0f, out sym3D);
+                            symbol3DLib.GetSymbol((int)vtImages[i].Item.Tag, 0f, out sym3D);
                             if (sym3D != null)
                             {
                                 vtImages[i].Item.SubItems[3].Text = sym3D.GetClassName();
