@@ -895,6 +895,7 @@ namespace RalteTec.MapEditor
                     InputVertRectForm vertRectForm = new InputVertRectForm(mpX, mpY, 0.3, 0.6);
                     if (vertRectForm.ShowDialog() == DialogResult.OK)
                     {
+                        if (skNode != null && this.SketchList != null) this.SketchList.DeleteNode(skNode);
                         skNode = (this.SketchList == null ? null : this.SketchList.CreateNode(NodeType.NODE_VRECT));
                         if (skNode != null) skNode.ClearDots();
                         GeoRect1 geoRect = new GeoRect1();
