@@ -516,6 +516,55 @@ namespace RalteTec.Tests
             Assert.Equal(new[] { 2, 3, 1 }, Enumerable.Range(0, saved.Count).Select(i => saved.GetItem(i).IntrinsicClr));
         }
 
+        /// <summary>Presses the precise-input hotkey over the editor's map at the map point.</summary>
+        private static void PreciseInput(MapControl control, double x, double y)
+        {
+            MapEditorTests.Mouse(control, "OnMouseMove", x, y, MouseButtons.None);
+            HotKey key = TestHost.Ui(() => new HotKeyHelp(control.HotKeyManage).InputEditGroup.AccurateInput);
+            TestHost.Ui(() => TestHost.Call(control, "OnKeyDown", new KeyEventArgs(key.Key | key.Modifiers1 | key.Modifiers2)));
+        }
+
+        [Fact]
+        public void SymInputLin_SlantedRectangleTypedAfterTwoClicks_IsTheOnlyItemDrawn()
+        {
+            int count = 0;
+            InEditor(new VectorSymbol(SymbolGeomType.SymbolLine), true, (form, control) =>
+            {
+                Call(form, "barButtonItem_OrthogonalRectangleLine_ItemClick", null, null);
+                MapEditorTests.ClickMap(control, 0.2, 0.2);
+                MapEditorTests.ClickMap(control, 0.8, 0.2);
+                TestHost.OnForm("InputVertRectForm", f => f.DialogResult = DialogResult.OK);
+                PreciseInput(control, 0.3, 0.3);
+                count = TestHost.Ui(() => TestHost.Field<TreeList>(form, "treeList1").Nodes.Count);
+            });
+            Assert.Equal(1, count);
+        }
+
+        [Fact]
+        public void SymInputReg_TypedPointThatCrossesTheOutline_IsRefused_TheLastVertexStays()
+        {
+            InEditor(new VectorSymbol(SymbolGeomType.SymbolRegion), true, (form, control) =>
+            {
+                Call(form, "barButtonItem_BrokenLineRegion_ItemClick", null, null);
+                MapEditorTests.ClickMap(control, 0.2, 0.2);
+                MapEditorTests.ClickMap(control, 0.8, 0.2);
+                MapEditorTests.ClickMap(control, 0.8, 0.8);
+                MapEditorTests.ClickMap(control, 0.2, 0.8);
+                TestHost.OnDialog<InputLocationForm>(f => TestHost.Call(f, "simpleButtonOK_Click", null, EventArgs.Empty));
+                PreciseInput(control, 0.5, 0.1);
+                System.Collections.Generic.List<Dots3D> parts = TestHost.Ui(() =>
+                {
+                    System.Collections.Generic.List<Dots3D> dots;
+                    NodeType type;
+                    TestHost.Field<SketchNode>(control.ActiveTool, "skNode").GetDots(out dots, out type);
+                    return dots;
+                });
+                Dot3D last = parts[0].GetItem(parts[0].Count - 1);
+                Assert.Equal(4, parts[0].Count);
+                Assert.Equal(new[] { 0.2, 0.8 }, new[] { Math.Round(last.X, 1), Math.Round(last.Y, 1) });
+            });
+        }
+
         /// <summary>A point of the tree's row, at the given fraction of its height.</summary>
         private static System.Drawing.Point Row(TreeList tree, int index, double height)
         {
