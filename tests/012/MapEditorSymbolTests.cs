@@ -565,6 +565,51 @@ namespace RalteTec.Tests
             });
         }
 
+        [Fact]
+        public void SymbolEditForm_PointSymbolSavedAtScale2_KeepsItsOrigin()
+        {
+            var symbol = new VectorSymbol(SymbolGeomType.SymbolPoint) { Name = "mark" };
+            var item = new PolyLinSymbolItem();
+            item.Set(new[] { D(1000, 5500), D(9000, 5500) }, new[] { 2 });
+            symbol.Append(item);
+            symbol.SetOrgXY(D(5000, 5000));
+            TestHost.Ui(() => Library.Insert(0, symbol));
+            InEditor(symbol, false, (form, control) =>
+            {
+                TestHost.Ui(() => TestHost.Field<DevExpress.XtraBars.BarEditItem>(form, "barEditItem_Scale").EditValue = "2");
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            SDot org = ((VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolPoint, symbol.SymbolNo, symbol.SymbolSubNo)).GetOrgXY();
+            Assert.Equal(new[] { 5000, 5000 }, new[] { org.X, org.Y });
+        }
+
+        [Fact]
+        public void SymbolEditForm_LastPointOfALineItemDeleted_TheOthersStay()
+        {
+            var symbol = new VectorSymbol(SymbolGeomType.SymbolLine) { Name = "bend" };
+            var item = new PolyLinSymbolItem();
+            item.Set(new[] { D(1000, 5000), D(5000, 3000), D(9000, 5000) }, new[] { 3 });
+            symbol.Append(item);
+            TestHost.Ui(() => Library.Insert(0, symbol));
+            InEditor(symbol, false, (form, control) =>
+            {
+                TestHost.Ui(() =>
+                {
+                    TreeList tree = TestHost.Field<TreeList>(form, "treeList1");
+                    tree.FocusedNode = tree.Nodes[0];
+                    var rows = TestHost.Field<VGridControl>(form, "gridControl").Rows[4].ChildRows;
+                    var link = TestHost.Field<DevExpress.XtraBars.PopupMenu>(form, "popupMenu2").ItemLinks[0];
+                    link.Data = rows[rows.Count - 1];
+                    TestHost.Call(form, "barBtnItem_Del_ItemClick", null, new DevExpress.XtraBars.ItemClickEventArgs(link.Item, link));
+                });
+                Call(form, "barButtonItem_SaveSymbol_ItemClick", null, null);
+            });
+
+            SDot[] dots = ((PolyLinSymbolItem)((VectorSymbol)Library.GetSymbol(SymbolGeomType.SymbolLine, symbol.SymbolNo, symbol.SymbolSubNo)).GetItem(0)).GetDots();
+            Assert.Equal(new[] { 1000, 5000, 5000, 3000 }, dots.SelectMany(d => new[] { (int)d.X, (int)d.Y }));
+        }
+
         /// <summary>A point of the tree's row, at the given fraction of its height.</summary>
         private static System.Drawing.Point Row(TreeList tree, int index, double height)
         {
