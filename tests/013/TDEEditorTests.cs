@@ -412,6 +412,31 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
+        public void ImageOutput_SizeTurnedIntoInchesAndBackIntoPixels_IsTheViewSizeAgain()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            decimal[] sizes = null;
+            OnForm("ImageOutputForm", f =>
+            {
+                var width = TestHost.Find<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Width");
+                var height = TestHost.Find<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit_Height");
+                var unit = TestHost.Find<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEdit_Unit1");
+                decimal w = width.Value, h = height.Value;
+                SetValue(f, "spinEdit_Dpi", 96);
+                unit.SelectedIndex = 0;
+                unit.SelectedIndex = 1;
+                unit.SelectedIndex = 0;
+                sizes = new[] { w, h, Math.Round(width.Value), Math.Round(height.Value) };
+                f.Close();
+            });
+            TestHost.Click<ImageOutputCommand>();
+            Assert.True(WaitFor(() => sizes != null));
+            Assert.Equal(sizes[0], sizes[2]);
+            Assert.Equal(sizes[1], sizes[3]);
+        }
+
+        [Fact]
         public void VideoOutput_RecordsTheViewIntoAnAviFile()
         {
             SFeatureCls cls;
