@@ -523,13 +523,13 @@ namespace RalteTec.TDEEditor
                         break;
                     case Create3DModelType.CreateVerticalSursByLine:
                         {
-                            fHeight = Convert.ToSingle(this.textEdit_Height.Text);
+                            float.TryParse(this.textEdit_Height.Text, out fHeight);
                             nRet = GeoModelCommon.CreateVerticalSursByLine(srcSFcls, dstSFcls, surInfo, fHeight, isUseSrcCol, isGlobeMode, attCopyMode,fHeightOffSet,dataSet,sc);
                         }
                         break;
                     case Create3DModelType.CreateVerticalSursByReg:
                         {
-                            fHeight = Convert.ToSingle(this.textEdit_Height.Text);
+                            float.TryParse(this.textEdit_Height.Text, out fHeight);
                             nRet = GeoModelCommon.CreateVerticalSursByReg(srcSFcls, dstSFcls, surInfo,fHeight, isUseSrcCol, isGlobeMode, attCopyMode,fHeightOffSet, dataSet, sc);
                         }
                         break;
@@ -541,7 +541,7 @@ namespace RalteTec.TDEEditor
                         break;
                     case Create3DModelType.CreateHorizontalSursByLine:
                         {
-                            fWidth = Convert.ToSingle(this.textEdit_Width.Text);
+                            float.TryParse(this.textEdit_Width.Text, out fWidth);
                             nRet = GeoModelCommon.CreateHorizontalSursByLine(srcSFcls, dstSFcls, surInfo, fWidth, isUseSrcCol, isGlobeMode, attCopyMode, fHeightOffSet, dataSet, sc);
                         }
                         break;
