@@ -275,6 +275,8 @@ namespace RalteTec.TDEEditor
                     if (cutDB != null)
                         cutDB.Close();
                 }
+                else
+                    waitForm.SetProgress(Resource.String_CylinderCutting, Resource.String_CutSFcls + Resource.String_Fail + "!", 0, 100, false, true);
             }
             else
             {
