@@ -635,6 +635,32 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(25, wall.ZMax - wall.ZMin, 6);
             Assert.Equal(50, wall.XMax - wall.XMin, 6);
         }
+
+        [Fact]
+        public void BuildFromLines_WithTheOffsetBoxCleared_BuildsTheWallsWithNoOffset()
+        {
+            SFeatureCls lines;
+            OpenScene(VectorLayer(GeomType.Line, out lines, Ring(0, 0, 50, 0, 50, 40)));
+            OnForm("Create3DModelForm", f =>
+            {
+                SetValue(f, "textEdit_Height", "25");
+                SetValue(f, "textEdit_HeightOffSet", "");
+                try
+                {
+                    Press(f, "simpleButton_OK");
+                }
+                catch
+                {
+                    f.Close();
+                    throw;
+                }
+            });
+            TestHost.Click<CreateVerticalSursByLine>();
+            SFeatureCls result = Opened(lines.URL + "_result");
+            Assert.NotNull(result);
+            Assert.Equal(1, result.Count);
+            Assert.Equal(0, Extent(result, 1).ZMin, 6);
+        }
     
         [Fact]
         public void BuildFromPickedRegion_ClosedSurfaceInTheActiveModelLayer()
