@@ -816,6 +816,18 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(20, Extent(results[1], 1).XMax - Extent(results[1], 1).XMin, 6);
         }
 
+        // Along X the box's length runs along Y and its width up Z, each by default half the model's extent there.
+        [Fact]
+        public void CutByBox_AlongX_TheBoxIsHalfTheModelAcrossYAndUpZ()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -20, 0, 10, 20, 10)));
+            SFeatureCls[] results = CutWithForm("CutByBoxForm", f => TestHost.Find<DevExpress.XtraEditors.CheckEdit>(f, "checkEdit_X").Checked = true,
+                () => TestHost.Click<CutEntityByDrawEntity>());
+            Rect3D r = Extent(results[0], 1);
+            Assert.Equal(new[] { -10.0, 10, 5, 10 }, new[] { r.YMin, r.YMax, r.ZMin, r.ZMax }.Select(v => Math.Round(v, 6)).ToArray());
+        }
+
         [Fact]
         public void CutByPipe_AlongTheDrawnLine()
         {
