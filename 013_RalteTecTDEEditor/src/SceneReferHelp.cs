@@ -153,18 +153,11 @@ namespace RalteTec.TDEEditor
                             double ymin = ((rc.YMax + rc.YMin) - zoomViewHeight) / 2;
                             double xmax = ((rc.XMax + rc.XMin) + zoomViewWidth) / 2;
                             double ymax = ((rc.YMax + rc.YMin) + zoomViewHeight) / 2;
-                            // The rectangle from the event args is changed in place, so the
-                            // caller's rect ends up holding the map extent rather than the one the
-                            // scene jumped to.
-                            rc.XMin = xmin;
-                            rc.YMin = ymin;
-                            rc.XMax = xmax;
-                            rc.YMax = ymax;
 
                             // 跳转
                             bRefering = true;
 
-                            mc.DispRect = rc;
+                            mc.DispRect = new RalteTec.GeoObjects.Geometry.Rect(xmin, ymin, xmax, ymax);
                             mc.TryRefresh();
 
                             bRefering = false;
