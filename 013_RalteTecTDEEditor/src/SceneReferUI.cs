@@ -235,7 +235,7 @@ namespace RalteTec.TDEEditor
                     //比例尺
                     double scaleX = mapCtrl.ViewWidth / (rt.XMax - rt.XMin);
                     double scaleY = mapCtrl.ViewHeight / (rt.YMax - rt.YMin);
-                    double scale = Math.Max(scaleX, scaleY);
+                    double scale = Math.Min(scaleX, scaleY);
 
                     double width = mapCtrl.ViewWidth / scale;
                     double height = mapCtrl.ViewHeight / scale;
