@@ -104,7 +104,7 @@ namespace RalteTec.TDEEditor.Plugin
                         analyzeInfo.AnalyzeType = TerrainAnalyzeType.TAT_Slope;
                         tool.SetAnalyzeInfo(analyzeInfo);
                         // Each new tool gets its own Cancel subscription, and the handler clears
-                        // whatever tool the field holds at that moment.
+                        // the tool that is cancelled.
                         tool.Cancel += new ToolEventHandler(tool_Cancel);
                         sceneControl.SetActiveTool(tool);
                         tool.Start();
@@ -118,9 +118,10 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         void tool_Cancel(object sender, ToolEventArgs e)
         {
-            if (tool != null)
+            TerrainAnalyzeToolEx cancelledTool = sender as TerrainAnalyzeToolEx ?? tool;
+            if (cancelledTool != null)
             {
-                tool.Clear();
+                cancelledTool.Clear();
             }
         }
         public void OnCreate(IApplication hook)
