@@ -112,9 +112,10 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         void aspectTool_Cancel(object sender, ToolEventArgs e)
         {
-            if (tool != null)
+            TerrainAnalyzeToolEx cancelledTool = sender as TerrainAnalyzeToolEx ?? tool;
+            if (cancelledTool != null)
             {
-                tool.Clear();
+                cancelledTool.Clear();
             }
         }
         public void OnCreate(IApplication hook)
