@@ -126,7 +126,8 @@ namespace RalteTec.TDEEditor.Plugin
             SunLightInfoFormEx.CloseForm();
             SunLightInfoFormEx.InfoChangedEvent -= SunLightInfoFormEx_InfoChangedEvent;
 
-            SceneControl sceneControl = (hk.ActiveContentsView as ISceneContentsView).SceneControl;
+            ISceneContentsView sceneView = hk.ActiveContentsView as ISceneContentsView;
+            SceneControl sceneControl = sceneView != null ? sceneView.SceneControl : null;
             if (sceneControl == null)
                 return;
             SunLightTool tool = null;
