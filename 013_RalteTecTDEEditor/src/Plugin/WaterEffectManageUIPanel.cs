@@ -20,10 +20,15 @@ namespace RalteTec.TDEEditor.Plugin
             }
         }
         /// <summary>
-        /// Only destroys the child controls; the dictionary and event subscriptions remain.
+        /// Destroys the child controls and removes the event subscriptions; the dictionary remains.
         /// </summary>
         public void OnDestroy()
         {
+            if (app != null)
+            {
+                app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+                app.PluginContainer.ContentsViewClosingEvent -= new ContentsViewClosingHandler(PluginContainer_ContentsViewClosingEvent);
+            }
             foreach (WaterManageCtrl ctrl in ctrlLst.Values)
             {
                 ctrl.OnDestroy();
