@@ -121,6 +121,8 @@ namespace RalteTec.TDEEditor.Plugin
             if (panel != null)
             {
                 panel.OnDestroy();
+                app.Document.ClosedDocument -= new RalteTec.GeoMap.Document.ClosedDocumentHandle(Document_ClosedDocument);
+                panel = null;
             }
         }
         #endregion
