@@ -29,8 +29,7 @@ namespace RalteTec.TDEEditor.Plugin
         /// <param name="hook">应用程序</param>
         public FlyingUIPanel(IApplication hook)
         {
-            // The handlers subscribed here are never removed in the code shown, so the panel stays
-            // reachable from the plugin container for as long as the application lives.
+            // The handlers subscribed here are removed in OnDestroy.
             app = hook;
             if (app != null)
             {
@@ -44,8 +43,13 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         public void OnDestroy()
         {
-            // Only tells each fly control to stop; the controls stay in the dictionary and in this
-            // panel's Controls collection.
+            // Removes the subscriptions and tells each fly control to stop; the controls stay in
+            // the dictionary and in this panel's Controls collection.
+            if (app != null)
+            {
+                app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
+                app.PluginContainer.ContentsViewClosingEvent -= new ContentsViewClosingHandler(PluginContainer_ContentsViewClosingEvent);
+            }
             foreach(PathFlyCtrl p in ctrlLst.Values)
             {
                 p.OnDestroy();
@@ -295,6 +299,8 @@ namespace RalteTec.TDEEditor.Plugin
             if (panel != null)
             {
                 panel.OnDestroy();
+                app.Document.ClosedDocument -= new ClosedDocumentHandle(Document_ClosedDocument);
+                panel = null;
             }
         }
 
