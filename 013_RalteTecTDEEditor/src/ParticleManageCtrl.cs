@@ -686,6 +686,10 @@ namespace RalteTec.TDEEditor
         /// <param name="e"></param>
         private void barButtonItem_AddParticleElement_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (ctrl == null || scene == null)
+            {
+                return;
+            }
             AddParticleTool tool = new AddParticleTool(ctrl);
             tool.ParticlePositionSelectedEvent += new ParticlePositionSelectedEventHandler(tool_ParticlePositionSelectedEvent);
             ctrl.SetActiveTool(tool);
