@@ -280,6 +280,10 @@ namespace RalteTec.TDEEditor
                         srcSFcls.Close();
                         srcSFcls = null;
                     }
+                    else
+                    {
+                        srcSFcls = null;
+                    }
                 }
             }
 
