@@ -174,6 +174,10 @@ namespace RalteTec.TDEEditor
                         srcSFcls.Close();
                         srcSFcls = null;
                     }
+                    else
+                    {
+                        srcSFcls = null;
+                    }
                 }
             }
         }
@@ -329,6 +333,7 @@ namespace RalteTec.TDEEditor
                     srcSFcls = new SFeatureCls();
                     if (!srcSFcls.Open(url))
                     {
+                        srcSFcls = null;
                         return;
                     }
                     else
