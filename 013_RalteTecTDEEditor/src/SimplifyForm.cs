@@ -251,7 +251,7 @@ namespace RalteTec.TDEEditor
                             // The layer name is the text after the last '/'. With no '/',
                             // LastIndexOf gives -1, so the whole URL becomes the name.
                             desLayer.Name = desUrl.Substring(desUrl.LastIndexOf('/') + 1);
-                            if (desLayer.ConnectData())
+                            if (scene != null && desLayer.ConnectData())
                             {
                                 // This runs on the worker thread, so the append to the scene is
                                 // marshalled to the thread that owns sceneControl.
