@@ -392,7 +392,7 @@ namespace RalteTec.TDEEditor
                         // The layer name is the text after the last '/'. A path ending in
                         // "/dem_Subdiv" gives "dem_Subdiv", and a path with no '/' is used whole.
                         newLayer.Name = destUrl.Substring(destUrl.LastIndexOf('/') + 1);
-                        if (newLayer.ConnectData())
+                        if (this.scene != null && newLayer.ConnectData())
                         {
                             this.scene.Append(newLayer);
                         }
