@@ -66,7 +66,7 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         public string Name
         {
-            get { return "CreatePipeSursByLine"; }
+            get { return "CreatePipeEntitysByLine"; }
         }
         /// <summary>
         /// 响应点击命令，打开创建模型窗口
