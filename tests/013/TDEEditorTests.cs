@@ -346,6 +346,26 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(-5, turned.XMin, 6);
             Assert.Equal(20, turned.YMax, 6);
         }
+
+        [Fact]
+        public void Rotate_SecondModelPickedWhileTheFormIsOpen_IsNotGivenTheFirstOnesTurn()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-60, -5, 0, -20, 5, 10), Box(20, -10, 0, 40, 10, 10)));
+            bool turned = false;
+            TestHost.Click<RotateCommand>();
+            OnForm("RotateModelForm", f =>
+            {
+                SetValue(f, "zTBarContainerEdit_zDegree", 90.0);
+                turned = true;
+            });
+            ClickPoints(control, false, -40, 0);
+            Assert.True(WaitFor(() => turned));
+            ClickPoints(control, false, 30, 0);
+            TestHost.Ui(() => Press(System.Windows.Forms.Application.OpenForms.Cast<Form>().First(x => x.GetType().Name == "RotateModelForm"), "simpleButton_OK"));
+            Rect3D second = Extent(cls, 2);
+            Assert.Equal(new[] { 20.0, -10, 40, 10 }, new[] { second.XMin, second.YMin, second.XMax, second.YMax });
+        }
     
         [Fact]
         public void GraphicParameters_FillColourOfPickedModel_IsStored()
