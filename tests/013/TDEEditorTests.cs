@@ -484,6 +484,28 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
+        public void VideoOutput_DialogClosedWhileRecording_EndsTheRecording()
+        {
+            SFeatureCls cls;
+            OpenScene(BoxLayer(out cls, Box(-10, -10, 0, 10, 10, 20)));
+            string file = TempFile("closed.avi");
+            bool started = false;
+            OnForm("VideoOutputForm", f =>
+            {
+                TestHost.OnFileDialog(file);
+                PressEditButton(f, "buttonEdit_ResultPath");
+                Press(f, "simpleButton_Start");
+                started = true;
+            });
+            TestHost.Click<VideoOutputCommand>();
+            Assert.True(WaitFor(() => started));
+            System.Threading.Thread.Sleep(300);
+            TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().First(x => x.GetType().Name == "VideoOutputForm").Close());
+            Assert.True(File.Exists(file));
+            Assert.Equal("RIFF", new string(File.ReadAllBytes(file).Take(4).Select(b => (char)b).ToArray()));
+        }
+
+        [Fact]
         public void PointCloud_AddedFromTextFile_AndRemoved()
         {
             SFeatureCls cls;
