@@ -1148,6 +1148,19 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(result, ResultText(control));
         }
     
+        [Fact]
+        public void TwoPointVisibility_ClickedAgain_TakesTheFirstResultOff()
+        {
+            SceneControl control = OpenScene(Hill());
+            Func<int> graphics = () => TestHost.Ui(() => ((IEnumerable<Graphics3D>)Internal(control, "GraphicsList")).Count());
+            int before = graphics();
+            TestHost.Click<IsEyeableOfTwoDots>();
+            ClickPoints(control, false, -90, 0, 90, 0);
+            Assert.True(graphics() > before);
+            TestHost.Click<IsEyeableOfTwoDots>();
+            Assert.Equal(before, graphics());
+        }
+
         /// <summary>Opens an analysis form with the command and answers it (on the UI thread), then waits for the answer.</summary>
         private static void OpenForm<TCommand>(string formName, Action<Form> answer) where TCommand : class, ICommand
         {
