@@ -1273,6 +1273,28 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
+        public void TerrainSection_LineWidthLeftEmpty_DrawsTheSection()
+        {
+            SceneControl control = OpenScene(Hill());
+            OnForm("TerrCutInfoForm", f =>
+            {
+                SetValue(f, "textEdit_LinWidth", "");
+                try
+                {
+                    Press(f, "simpleButton_OK");
+                }
+                finally
+                {
+                    f.Close();
+                }
+            });
+            TestHost.Click<TerrainSectionAnalyze>();
+            Assert.True(WaitFor(() => true));
+            ClickPoints(control, true, -90, 0, 90, 0);
+            Assert.StartsWith("Section: length", ResultText(control));
+        }
+
+        [Fact]
         public void SurfaceDistance_OverTheHill_IsLongerThanTheStraightLine()
         {
             SceneControl control = OpenScene(Hill());
