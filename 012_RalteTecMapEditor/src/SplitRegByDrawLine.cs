@@ -133,6 +133,7 @@ namespace RalteTec.MapEditor
                         // truncates toward zero, e.g. 120.7 becomes 120.
                         OnMouseDown(sender, new MouseEventArgs(MouseButtons.Left, 0, (int)pt.X, (int)pt.Y, 0));
                     }
+                    frm.Dispose();
                 }
                 else if (help.IsHotKey(help.InputEditGroup.Finish, e))
                 {
