@@ -1408,6 +1408,7 @@ namespace RalteTec.MapEditor
                         exr.SetBrush(7, 0, 0, 0, 0);
 
                         exr.DrawCircleFill(movingDts.GetItem(mds.Index), 5, false);
+                        mds.Dispose();
 
                         for (int i = 0; i < movingDts.Count - 1; i++)
                         {
