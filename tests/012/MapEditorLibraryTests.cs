@@ -199,6 +199,34 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void SpecialColours_EditedThenAnotherPickedAndNotSaved_SaveLeavesTheFirstColour()
+        {
+            SystemLibrary library = NewLibrary();
+            ColorLibrary colors = library.GetColorLibrary();
+            colors.AddSpecialColor(10, 20, 30, 40);
+            colors.AddSpecialColor(200, 150, 100, 50);
+            InManager(f =>
+            {
+                Focus(f, library, ColorLib);
+                var ui = TestHost.Field<ColorLibUI>(f, "colorLibUI");
+                Answer<SpecialColorEditForm>(s =>
+                {
+                    ListView list = TestHost.Field<ListView>(s, "listView1");
+                    TestHost.Field<HDControl>(s, "cHDCtrl").Value = 50;
+                    TestHost.OnForm("MessageBoxForm", box => box.DialogResult = DialogResult.No);
+                    list.FocusedItem = list.Items[1];
+                    list.Items[1].Selected = true;
+                    TestHost.Call(s, "simpleButton_Save_Click");
+                    TestHost.Call(s, "simpleButton_Exit_Click");
+                });
+                TestHost.Call(ui, "barButtonItem_SpecialColor_ItemClick");
+            });
+            byte c, m, y, k;
+            colors.GetSpecialColor(0, out c, out m, out y, out k);
+            Assert.Equal(new byte[] { 10, 20, 30, 40 }, new[] { c, m, y, k });
+        }
+
+        [Fact]
         public void SymbolLibrary_DeleteASymbol_ThenTheRecycleBinRestoresIt()
         {
             SystemLibrary library = NewLibrary();
