@@ -136,6 +136,14 @@ namespace RalteTec.Tests.MapEditor
         }
 
         [Fact]
+        public void SaveRegion_WithNoRegionLayerToEdit_AddsNoLayer()
+        {
+            MapControl control = OpenMap(Layer(NewClass(GeomType.Point), "pnts", LayerState.Editable));
+            Run<SaveCurRegLayer>();
+            Assert.Equal(1, TestHost.Ui(() => control.ActiveMap.LayerCount));
+        }
+
+        [Fact]
         public void ModifyElementParams_OnAMapOfPointLineRegionAndAnnotationLayers_ValuesChangedInTheGridOnTheLayer_ReachTheSelectedFeatures()
         {
             SFeatureCls points = NewClass(GeomType.Point, new Dot(30, 30));
