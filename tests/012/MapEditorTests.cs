@@ -687,6 +687,21 @@ namespace RalteTec.Tests.MapEditor
             Assert.True(Vertices(cls, 1).Count > 3);
         }
 
+        [Fact]
+        public void SmoothLineMutual_AfterALineLeftWithOnePick_TheNextLinePickedTwiceIsSmoothed()
+        {
+            var cls = NewClass(GeomType.Line, Line(10, 20, 30, 30, 50, 20, 70, 30, 90, 20), Line(10, 70, 30, 80, 50, 70, 70, 80, 90, 70));
+            MapControl control = OpenMap(Layer(cls, "lines"));
+            TestHost.OnDialog<SmoothForm>(form => { form.SmoothMutual = true; form.DialogResult = DialogResult.OK; });
+            Run<SmoothLine>();
+            ClickMap(control, 20, 25);
+            ClickMap(control, 50, 50, MouseButtons.Right);
+            ClickMap(control, 20, 75);
+            ClickMap(control, 80, 75);
+            Assert.Equal(5, Vertices(cls, 1).Count);
+            Assert.True(Vertices(cls, 2).Count > 7);
+        }
+
         /// <summary>An annotation layer with a text annotation at each (x, y, text).</summary>
         internal static VectorLayer AnnLayer(out AnnotationCls cls, params object[] xyText)
         {
