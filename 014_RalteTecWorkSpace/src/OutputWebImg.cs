@@ -222,6 +222,7 @@ namespace RalteTec.WorkSpace
             {
                 this.buttonEdit_File.Text = sfd.FileName;
             }
+            sfd.Dispose();
         }
 
         /// <summary>
