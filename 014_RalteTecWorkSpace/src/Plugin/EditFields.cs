@@ -51,6 +51,7 @@ namespace RalteTec.WorkSpace.Plugin
             {
                 RalteTec.Desktop.UI.Controls.FieldsStructureEditor dlg = new RalteTec.Desktop.UI.Controls.FieldsStructureEditor(cls);
                 dlg.ShowDialog();
+                dlg.Dispose();
             }
         }
         public void OnCreate(IWorkSpace ws)
