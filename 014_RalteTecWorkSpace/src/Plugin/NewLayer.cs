@@ -156,6 +156,7 @@ namespace RalteTec.WorkSpace.Plugin
                     }
                 }
             }
+            newLayerDialog.Dispose();
         }
 
         public void OnCreate(IWorkSpace ws)
