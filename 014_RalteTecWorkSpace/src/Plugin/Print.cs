@@ -676,6 +676,7 @@ namespace RalteTec.WorkSpace.Plugin
             {
                 RalteTec.GeoMap.FileOutput.RasterPrint(pFileDialog.FileName, RalteTec.GeoMap.PrintStyle.HPLASERJET);
             }
+            pFileDialog.Dispose();
         }
 
         public void OnCreate(IApplication hook)
@@ -759,6 +760,7 @@ namespace RalteTec.WorkSpace.Plugin
                 // Any file the dialog accepts is passed on as-is; its format is not checked here.
                 RalteTec.GeoMap.FileOutput.RasterPrint(pFileDialog.FileName, RalteTec.GeoMap.PrintStyle.CANONRGP);
             }
+            pFileDialog.Dispose();
         }
 
         public void OnCreate(IApplication hook)
@@ -842,6 +844,7 @@ namespace RalteTec.WorkSpace.Plugin
                 // Only runs after the user confirms the dialog.
                 RalteTec.GeoMap.FileOutput.RasterPrint(pFileDialog.FileName, RalteTec.GeoMap.PrintStyle.TEJET);
             }
+            pFileDialog.Dispose();
         }
 
         public void OnCreate(IApplication hook)
@@ -928,6 +931,7 @@ namespace RalteTec.WorkSpace.Plugin
                 if (map != null)
                     map.OutputToImageFile(DLG.FileName, DLG.ImageWidth, DLG.ImageHeight, DLG.ImageType, DLG.TransparentBK, DLG.BKColor, DLG.HighQuality);
             }
+            DLG.Dispose();
         }
 
         public void OnCreate(IApplication hook)
