@@ -448,6 +448,7 @@ namespace RalteTec.WorkSpace
                     simpleButton_OK_Click(this, EventArgs.Empty);
                 }
             }
+            dlg.Dispose();
         }
 
         private void comboBoxEdit_GDBPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -462,6 +463,7 @@ namespace RalteTec.WorkSpace
                 {
                     comboBoxEdit_GDBPath.Text = dlg.SelectedPath;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -787,6 +789,7 @@ namespace RalteTec.WorkSpace
                     // later hands to map creation.
                     info.attStru = dlg.ClassFields;
                 }
+                dlg.Dispose();
                 if (db != null)
                 {
                     db.Close();
