@@ -670,41 +670,45 @@ namespace RalteTec.WorkSpace
                     case "RalteTec.WorkSpace.Style.ImportLayerStyle":   //导入图层样式
                         if (item is VectorLayer)
                         {
-                            ImportLayerStyle importStyleForm = new ImportLayerStyle(item as MapLayer);
-                            // Cancelling the dialog skips both the import and the tree refresh.
-                            if (importStyleForm.ShowDialog() != DialogResult.OK)
-                                break;
+                            using (ImportLayerStyle importStyleForm = new ImportLayerStyle(item as MapLayer))
+                            {
+                                // Cancelling the dialog skips both the import and the tree refresh.
+                                if (importStyleForm.ShowDialog() != DialogResult.OK)
+                                    break;
 
-                            // The file is read as UTF-8. If the file cannot be read, ReadAllText
-                            // throws and nothing here catches it. A return value above 0 counts as
-                            // success, and 0 or less counts as failure.
-                            if (RalteTec.GeoMap.MapStyleTool.ImportLayerStyle(item as MapLayer, System.IO.File.ReadAllText(importStyleForm.FileName, Encoding.UTF8), importStyleForm.StyleFlag, 0) > 0)
-                            {
-                                PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleOK);
+                                // The file is read as UTF-8. If the file cannot be read, ReadAllText
+                                // throws and nothing here catches it. A return value above 0 counts as
+                                // success, and 0 or less counts as failure.
+                                if (RalteTec.GeoMap.MapStyleTool.ImportLayerStyle(item as MapLayer, System.IO.File.ReadAllText(importStyleForm.FileName, Encoding.UTF8), importStyleForm.StyleFlag, 0) > 0)
+                                {
+                                    PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleOK);
+                                }
+                                else
+                                {
+                                    PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleFailly);
+                                }
+                                tree.RefreshDocumentItem(item);
                             }
-                            else
-                            {
-                                PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleFailly);
-                            }
-                            tree.RefreshDocumentItem(item);
                         }
                         break;
                     case "RalteTec.WorkSpace.Style.ImportMapStyle":     //导入地图样式
                         if (item is Map)
                         {
-                            ImportMapStyle importForm = new ImportMapStyle(item as Map, app);
-                            if (importForm.ShowDialog() != DialogResult.OK)
-                                break;
+                            using (ImportMapStyle importForm = new ImportMapStyle(item as Map, app))
+                            {
+                                if (importForm.ShowDialog() != DialogResult.OK)
+                                    break;
 
-                            if (RalteTec.GeoMap.MapStyleTool.ImportMapStyle(item as Map, System.IO.File.ReadAllText(importForm.FileName, Encoding.UTF8), importForm.LayerList, importForm.StyleList, importForm.StyleFlag, 0) > 0)
-                            {
-                                PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleOK);
+                                if (RalteTec.GeoMap.MapStyleTool.ImportMapStyle(item as Map, System.IO.File.ReadAllText(importForm.FileName, Encoding.UTF8), importForm.LayerList, importForm.StyleList, importForm.StyleFlag, 0) > 0)
+                                {
+                                    PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleOK);
+                                }
+                                else
+                                {
+                                    PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleFailly);
+                                }
+                                tree.RefreshDocumentItem(item);
                             }
-                            else
-                            {
-                                PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_ImportStyleFailly);
-                            }
-                            tree.RefreshDocumentItem(item);
                         }
                         break;
                 }
