@@ -345,6 +345,40 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
+        public void EagleEye_AClickAfterADrawnFrame_CentresTheFrameOnTheClick()
+        {
+            MapControl control = OpenMapView(NewDocumentWithMap());
+            TestHost.Ui(() => control.DispRect = new Rect(45, 20, 55, 30));
+            TestHost.Click<CommandEagleEye>();
+            Form eagle = TestHost.Ui(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "EagleEye" && f.Visible));
+            MapControl eagleMap = TestHost.Field<MapControl>(eagle, "eagleMapControl");
+            try
+            {
+                Size size = TestHost.Ui(() => eagleMap.ClientSize);
+                Point from = new Point(size.Width / 16, size.Height / 16), to = new Point(size.Width / 2, size.Height / 4), click = new Point(size.Width * 3 / 4, size.Height * 3 / 4);
+                TestHost.Ui(() =>
+                {
+                    TestHost.Mouse(eagleMap, "OnMouseMove", from);
+                    TestHost.Mouse(eagleMap, "OnMouseDown", from);
+                    TestHost.Mouse(eagleMap, "OnMouseMove", to);
+                    TestHost.Mouse(eagleMap, "OnMouseUp", to);
+                    TestHost.Mouse(eagleMap, "OnMouseMove", click);
+                    TestHost.Click(eagleMap, click);
+                });
+                double x = 0, y = 0, x1 = 0, y1 = 0;
+                TestHost.Ui(() => eagleMap.Transformation.WpToLp(click.X, click.Y, ref x, ref y));
+                TestHost.Ui(() => eagleMap.Transformation.WpToLp(click.X + 1, click.Y, ref x1, ref y1));
+                Rect shown = TestHost.Ui(() => control.DispRect);
+                Assert.InRange(Math.Abs((shown.XMin + shown.XMax) / 2 - x), 0, Math.Abs(x1 - x));
+                Assert.InRange(Math.Abs((shown.YMin + shown.YMax) / 2 - y), 0, Math.Abs(x1 - x));
+            }
+            finally
+            {
+                TestHost.Click<CommandEagleEye>();
+            }
+        }
+
+        [Fact]
         public void UndoRedoAndClearTool()
         {
             MapControl control = OpenMapView(NewDocumentWithMap());
