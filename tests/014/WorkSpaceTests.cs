@@ -709,6 +709,37 @@ namespace RalteTec.Tests.WorkSpace
         }
 
         [Fact]
+        public void ImportMapStyle_ByClassCode_GivesALayerTheStyleOfItsOwnGeometry()
+        {
+            Map map = NewDocumentWithMap();
+            MapLayer layer = map.get_Layer(0);
+            TestHost.Ui(() => layer.SetProperty("LayerClassCode", 5));
+            var styledMap = new Map { Name = "style" };
+            foreach (var style in new[] { Tuple.Create("roads", GeomType.Line, "9"), Tuple.Create("wells", GeomType.Point, "7") })
+            {
+                var styled = new VectorLayer(VectorLayerType.SFClsLayer) { Name = style.Item1 };
+                styled.GeometryType = style.Item2;
+                styled.SetProperty("LayerClassCode", 5);
+                styled.SetProperty("LineWidth", style.Item3);
+                styledMap.Append(styled);
+            }
+            string mapStyle = TempFile(".mapsty");
+            File.WriteAllText(mapStyle, MapStyleTool.ExportMapStyle(styledMap));
+            TestHost.OnForm("ImportMapStyle", form =>
+            {
+                TestHost.OnFileDialog(mapStyle);
+                TestHost.Find<Control>(form, "buttonEdit_Path").Controls.OfType<Button>().First().PerformClick();
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_ClassCode")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_SelectAll")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)TestHost.Find<Control>(form, "checkEdit_Common")).Checked = true;
+                TestHost.Find<Button>(form, "simpleButton_OK").PerformClick();
+            });
+            TestHost.OnForm("MessageBoxForm", form => form.Close());
+            TestHost.Ui(() => App.WorkSpaceEngine.FireMenuItemClickEvent("RalteTec.WorkSpace.Style.ImportMapStyle", map));
+            Assert.Equal("7", layer.GetPropertyEx("LineWidth"));
+        }
+
+        [Fact]
         public void RecentFile_ThatNoLongerExists_IsRemovedWhenTheUserSaysYes()
         {
             string missing = Path.Combine(Dir, "gone.mapx");
