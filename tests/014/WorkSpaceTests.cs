@@ -428,6 +428,27 @@ namespace RalteTec.Tests.WorkSpace
             Assert.True(TestHost.Ui(() => TextRenderer.MeasureText(ratio, ratioItem.Font).Width <= ratioItem.Width), ratio);
         }
 
+        [Fact]
+        public void ScaleBox_OfALayoutMapFrame_GivesAMapInMillimetresTheScaleOfTheSameMapInMetres()
+        {
+            NewDocumentWithMap();
+            var scaleBar = (ScaleBar)App.PluginContainer.EditComboboxes[typeof(ScaleBar).ToString()];
+            ToolStripItem box = TestHost.Ui(() => TestHost.Descendants(TestHost.App).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripComboBox>())
+                .First(b => b.ToolTipText == scaleBar.Tooltip));
+            Func<RalteTec.GeoObjects.SpatialRef.SRefLenUnit, double, string> shown = (unit, width) => TestHost.Ui(() =>
+            {
+                var map = new Map { Name = "frame", SRSInfo = new RalteTec.GeoObjects.SpatialRef.SRefData { Type = RalteTec.GeoObjects.SpatialRef.SRefType.SRT_GIS, Unit = unit } };
+                var frame = new MapElement(map);
+                frame.SetRange(new Rect(0, 0, 100, 50));
+                frame.SetViewRange(new Rect(0, 0, width, width / 2));
+                ScaleBar.SetMapElement(frame);
+                string text = box.Text;
+                ScaleBar.RemoveMapElement(frame);
+                return text;
+            });
+            Assert.Equal(shown(RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_Meter, 2000), shown(RalteTec.GeoObjects.SpatialRef.SRefLenUnit.SRLU_Millimeter, 2000000));
+        }
+
         /// <summary>Records the calls a function gets, in place of the map editor's while a test runs.</summary>
         private class RecordingFunction : IFunction
         {
