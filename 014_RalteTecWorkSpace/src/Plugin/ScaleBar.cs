@@ -664,12 +664,12 @@ namespace RalteTec.WorkSpace.Plugin
                                     {
                                         case SRefLenUnit.SRLU_Decimeter:
                                             {
-                                                val = val * 10;
+                                                val = val / 10;
                                                 break;
                                             }
                                         case SRefLenUnit.SRLU_Centimeter:
                                             {
-                                                val = val * 100;
+                                                val = val / 100;
                                                 break;
                                             }
                                         case SRefLenUnit.SRLU_KMeter:
