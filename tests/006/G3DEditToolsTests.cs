@@ -836,7 +836,7 @@ namespace RalteTec.Tests.G3DEditTools
             Assert.Equal(3, EditScene.Dots(s.Lines, oid).Count);
         }
 
-        // ---- mends of issue 94 (tools of 006, first half)
+        // ---- faults mended in the tools of 006
 
         // A right double click drops the selection and the pending start point: the next point snapped on a line picked
         // again starts a new line instead of ending one at the dropped point.

@@ -1374,7 +1374,7 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal("k9", TestHost.Ui(() => rows.Rows[0].Cells["kind"].FormattedValue));
         }
 
-        // Job 1 of issue 88: a row clicked in Graphics and attributes centres the graph on that row's feature, far from the origin.
+        // A row clicked in Graphics and attributes centres the graph on that row's feature, far from the origin.
         [Fact]
         public void InfoViewRowClickCentresTheGraphOnItsFeature()
         {
