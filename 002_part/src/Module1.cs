@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Threading;
 using std;
-using d;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -133,22 +133,22 @@ internal partial class Module1
 
 	internal static void ResetProgressAv()
 	{
-		progressAv = global::d.Progress.State.NotRun;
+		progressAv = global::CrtImplementationDetails.Progress.State.NotRun;
 	}
 
 	internal static void ResetProgressAq()
 	{
-		progressAq = global::d.Progress.State.NotRun;
+		progressAq = global::CrtImplementationDetails.Progress.State.NotRun;
 	}
 
 	internal static void ResetProgressAy()
 	{
-		progressAy = global::d.Progress.State.NotRun;
+		progressAy = global::CrtImplementationDetails.Progress.State.NotRun;
 	}
 
 	internal static void ResetProgressAl()
 	{
-		progressAl = global::d.Progress.State.NotRun;
+		progressAl = global::CrtImplementationDetails.Progress.State.NotRun;
 	}
 
 	internal static unsafe void InitializeDefaultDomain(LanguageSupport* support)

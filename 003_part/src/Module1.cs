@@ -13,22 +13,22 @@ internal unsafe partial class Module1
 	internal static int ExitInProgress;
 
 	[FixedAddressValueType]
-	internal static c.Progress.State AppDomainState;
+	internal static CrtImplementationDetails.Progress.State AppDomainState;
 
 	[FixedAddressValueType]
 	internal static bool IsStartupPending;
 
 	[FixedAddressValueType]
-	internal static c.Progress.State ManagedStartupState;
+	internal static CrtImplementationDetails.Progress.State ManagedStartupState;
 
 	[FixedAddressValueType]
 	internal static int UnloadEventsArmed;
 
 	[FixedAddressValueType]
-	internal static c.Progress.State ExitState;
+	internal static CrtImplementationDetails.Progress.State ExitState;
 
 	[FixedAddressValueType]
-	internal static c.Progress.State ThreadState;
+	internal static CrtImplementationDetails.Progress.State ThreadState;
 
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
@@ -958,32 +958,32 @@ internal unsafe partial class Module1
 
 	internal static void ResetExitState()
 	{
-		ExitState = c.Progress.State.NoneValue;
+		ExitState = CrtImplementationDetails.Progress.State.NoneValue;
 	}
 
 	internal static void ResetManagedStartupState()
 	{
-		ManagedStartupState = c.Progress.State.NoneValue;
+		ManagedStartupState = CrtImplementationDetails.Progress.State.NoneValue;
 	}
 
 	internal static void ResetThreadState()
 	{
-		ThreadState = c.Progress.State.NoneValue;
+		ThreadState = CrtImplementationDetails.Progress.State.NoneValue;
 	}
 
 	internal static void ResetAppDomainState()
 	{
-		AppDomainState = c.Progress.State.NoneValue;
+		AppDomainState = CrtImplementationDetails.Progress.State.NoneValue;
 	}
 
-	internal static unsafe void ReportDefaultAppDomainFailure(c.LanguageSupport* support)
+	internal static unsafe void ReportDefaultAppDomainFailure(CrtImplementationDetails.LanguageSupport* support)
 	{
 		SetGcHandleMessage((GcHandleSlot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		InitializeDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
-	internal static unsafe void ReportUnloadRegistrationFailure(c.LanguageSupport* support)
+	internal static unsafe void ReportUnloadRegistrationFailure(CrtImplementationDetails.LanguageSupport* support)
 	{
 		SetGcHandleMessage((GcHandleSlot*)support, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterUnloadHandler(new EventHandler(OnAppDomainUnload));
@@ -1042,7 +1042,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal static unsafe void AbortRegistration(c.LanguageSupport* support, Exception innerException)
+	internal static unsafe void AbortRegistration(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
 	{
 		try
 		{
@@ -1070,7 +1070,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe void InitializeNativeModule(c.LanguageSupport* support)
+	internal static unsafe void InitializeNativeModule(CrtImplementationDetails.LanguageSupport* support)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -1111,13 +1111,13 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe c.LanguageSupport* AcquireNativeHandle(c.LanguageSupport* support)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* AcquireNativeHandle(CrtImplementationDetails.LanguageSupport* support)
 	{
 		AllocateGcHandle((GcHandleSlot*)support);
 		return support;
 	}
 
-	internal static unsafe void ReleaseNativeHandle(c.LanguageSupport* support)
+	internal static unsafe void ReleaseNativeHandle(CrtImplementationDetails.LanguageSupport* support)
 	{
 		FreeGcHandle((GcHandleSlot*)support);
 	}
@@ -1237,7 +1237,7 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		Module module = typeof(c.ThisModule).Module;
+		Module module = typeof(CrtImplementationDetails.ThisModule).Module;
 		return module.ModuleHandle;
 	}
 

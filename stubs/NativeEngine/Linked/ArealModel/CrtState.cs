@@ -1,7 +1,7 @@
 // Stand-in for the C++/CLI runtime's startup state types (<CrtImplementationDetails>) of this module.
 using System.Runtime.InteropServices;
 
-namespace d
+namespace CrtImplementationDetails
 {
     internal unsafe class Progress
     {

@@ -22,10 +22,10 @@ internal unsafe partial class Module1
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
-    internal static d.Progress.State progressAl;
-    internal static d.Progress.State progressAq;
-    internal static d.Progress.State progressAv;
-    internal static d.Progress.State progressAy;
+    internal static CrtImplementationDetails.Progress.State progressAl;
+    internal static CrtImplementationDetails.Progress.State progressAq;
+    internal static CrtImplementationDetails.Progress.State progressAv;
+    internal static CrtImplementationDetails.Progress.State progressAy;
 
     internal static void bne() { }
 

@@ -1,7 +1,7 @@
 // Stand-in for the C++/CLI runtime's startup state types (<CrtImplementationDetails>) of this module.
 using System.Runtime.InteropServices;
 
-namespace c
+namespace CrtImplementationDetails
 {
     internal unsafe struct LanguageSupport { }
     internal unsafe class Progress

@@ -48,7 +48,7 @@ internal unsafe partial class Module1
 
     internal static void InitializeDefaultDomain() { }
 
-    internal static void RunModuleInitializers(c.LanguageSupport* support) { }
+    internal static void RunModuleInitializers(CrtImplementationDetails.LanguageSupport* support) { }
 
     internal static AFX_MSGMAP* GetThisMessageMap() { return null; }
 
