@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using PluginEngine = RalteTec.PluginEngine;
-using UILabel = RalteTec.Desktop;
+using Desktop = RalteTec.Desktop;
 
 namespace RalteTec.WorkSpace.Plugin
 {
@@ -21,8 +21,8 @@ namespace RalteTec.WorkSpace.Plugin
             {
                 // Ribbon layouts use the 32-pixel icon, classic toolbars the 16-pixel one.
                 if (!PluginEngine::Application.IsRibbon)
-                    return UILabel::Resources.Png_New_16;
-                return UILabel::Resources.Png_New_32;
+                    return Desktop::Resources.Png_New_16;
+                return Desktop::Resources.Png_New_32;
             }
         }
 

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using PluginEngine = RalteTec.PluginEngine;
-using UILabel = RalteTec.Desktop;
+using Desktop = RalteTec.Desktop;
 
 namespace RalteTec.WorkSpace.Plugin
 {
@@ -19,7 +19,7 @@ namespace RalteTec.WorkSpace.Plugin
         {
             get
             {
-                return UILabel::Resources.Png_Save_16;
+                return Desktop::Resources.Png_Save_16;
             }
         }
 

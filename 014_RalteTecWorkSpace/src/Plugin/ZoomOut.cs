@@ -1,7 +1,7 @@
 using System.Drawing;
 using PluginEngine = RalteTec.PluginEngine;
 using GISControl = RalteTec.GISControl;
-using UILabel = RalteTec.Desktop;
+using Desktop = RalteTec.Desktop;
 
 namespace RalteTec.WorkSpace.Plugin
 {
@@ -18,7 +18,7 @@ namespace RalteTec.WorkSpace.Plugin
         {
             get
             {
-                return UILabel::Resources.Png_ZoomOut_16;
+                return Desktop::Resources.Png_ZoomOut_16;
             }
         }
 
