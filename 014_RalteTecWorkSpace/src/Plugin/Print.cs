@@ -141,7 +141,7 @@ namespace RalteTec.WorkSpace.Plugin
                 // Margins are in hundredths of an inch and are divided as integers before the
                 // multiply, so 100 gives 10 * 2.54 = 25.4 and 55 gives 5 * 2.54 = 12.7.
                 printer.BottomMargin = pss.DefaultPageSettings.Margins.Bottom / 10 * 2.54;
-                printer.CopyCount = (short)pss.Copies;
+                printer.CopyCount = pss.Copies;
                 // The paper index is always 1, whatever paper the settings name; the paper's
                 // RawKind goes into the paper source instead.
                 printer.CurPaper = 1;
@@ -273,7 +273,7 @@ namespace RalteTec.WorkSpace.Plugin
                 // Integer hundredths of an inch are divided by 10 before scaling, so 100 gives
                 // 25.4 and any remainder below 10 is dropped.
                 printer.BottomMargin = pss.DefaultPageSettings.Margins.Bottom / 10 * 2.54;
-                printer.CopyCount = (short)pss.Copies;
+                printer.CopyCount = pss.Copies;
                 printer.CurPaper = 1;
                 printer.CurPaperSource = pss.DefaultPageSettings.PaperSize.RawKind;
                 printer.FromPage = pss.FromPage;
