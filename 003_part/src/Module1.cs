@@ -1192,7 +1192,7 @@ internal unsafe partial class Module1
 		if (EnsureExitListReady() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_m = (delegate*<void>*)(void*)_encode_pointer(intPtr.ToPointer());
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
 			__onexitend_m = __onexitbegin_m;
 			__exit_list_size = 32;
 			result = 1;
@@ -1211,7 +1211,7 @@ internal unsafe partial class Module1
 		if (EnsureExitListReady() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)(void*)_encode_pointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32;
 		}
