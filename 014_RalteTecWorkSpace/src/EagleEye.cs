@@ -694,7 +694,7 @@ namespace RalteTec.WorkSpace
                         // into a MemoryStream leaves the file unlocked, so the next render can
                         // overwrite it.
                         string str = System.IO.Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Eagle.bmp");
-                        mapControl.ActiveMap.OutputToImageFile(str, eagleRect.XMax - eagleRect.XMin, eagleRect.YMax - eagleRect.YMin, (ImgType)4, true, this.SwitchColor(mapControl.BackColor), true);
+                        mapControl.ActiveMap.OutputToImageFile(str, eagleRect.XMax - eagleRect.XMin, eagleRect.YMax - eagleRect.YMin, ImgType.BMP, true, this.SwitchColor(mapControl.BackColor), true);
                         Bitmap oldViewBmp = mapViewBmp;
                         mapViewBmp = (Bitmap)Image.FromStream(new MemoryStream(File.ReadAllBytes(str))); 
                         if (oldViewBmp != null) oldViewBmp.Dispose();
