@@ -444,28 +444,20 @@ internal partial class Module1
 	{
 		// The first four words are copied field by field and the value at offset 16 goes through
 		// its own copy routine, since it cannot be copied bitwise.
-		int result = *(int*)other;
-		*(int*)self = result;
-		result = *(int*)((byte*)other + 4);
-		*(int*)((byte*)self + 4) = result;
-		result = *(int*)((byte*)other + 8);
-		*(int*)((byte*)self + 8) = result;
-		result = *(int*)((byte*)other + 12);
-		*(int*)((byte*)self + 12) = result;
+		*(int*)self = *(int*)other;
+		*(int*)((byte*)self + 4) = *(int*)((byte*)other + 4);
+		*(int*)((byte*)self + 8) = *(int*)((byte*)other + 8);
+		*(int*)((byte*)self + 12) = *(int*)((byte*)other + 12);
 		guf((w*)((byte*)self + 16), (w*)((byte*)other + 16));
 		return self;
 	}
 
 	internal static unsafe CGeoCntMdlApp* GeoCntMdlAppAssign(CGeoCntMdlApp* self, CGeoCntMdlApp* other)
 	{
-		int result = *(int*)other;
-		*(int*)self = result;
-		result = *(int*)((byte*)other + 4);
-		*(int*)((byte*)self + 4) = result;
-		result = *(int*)((byte*)other + 8);
-		*(int*)((byte*)self + 8) = result;
-		result = *(int*)((byte*)other + 12);
-		*(int*)((byte*)self + 12) = result;
+		*(int*)self = *(int*)other;
+		*(int*)((byte*)self + 4) = *(int*)((byte*)other + 4);
+		*(int*)((byte*)self + 8) = *(int*)((byte*)other + 8);
+		*(int*)((byte*)self + 12) = *(int*)((byte*)other + 12);
 		gup((w*)((byte*)self + 16), (w*)((byte*)other + 16));
 		return self;
 	}
@@ -497,10 +489,8 @@ internal partial class Module1
 
 	internal static unsafe ST_RANGE* RangeCtor(ST_RANGE* range, double min, double max)
 	{
-		double num = min;
-		*(double*)range = num;
-		num = max;
-		*(double*)((byte*)range + 8) = num;
+		*(double*)range = min;
+		*(double*)((byte*)range + 8) = max;
 		return range;
 	}
 
@@ -1029,8 +1019,7 @@ internal partial class Module1
 
 	internal static unsafe dw.const_iterator* ListConstBegin(dw* list, dw.const_iterator* iterator)
 	{
-		int result = *(int*)((byte*)list + 4);
-		*(int*)((byte*)iterator + 4) = result;
+		*(int*)((byte*)iterator + 4) = *(int*)((byte*)list + 4);
 		*(int*)iterator = (int)list;
 		return iterator;
 	}
