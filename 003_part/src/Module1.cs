@@ -1187,9 +1187,8 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (EnsureExitListReady() == flag)
+		if (EnsureExitListReady() == true)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
@@ -1207,8 +1206,7 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureExitListReady() == flag)
+		if (EnsureExitListReady() == true)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
