@@ -11,9 +11,9 @@ internal partial class Module1
         /// first, then the outer block. The three fields are zeroed afterwards, so a second call
         /// finds a null first pointer and frees nothing.
         /// </summary>
-        internal unsafe static void ReleaseScalarBuffer(std.eb* a)
+        internal unsafe static void ReleaseScalarBuffer(std.eb* self)
         {
-            var _Mypair = a;
+            var _Mypair = self;
             // Offsets 4, 8 and 12 hold the first, last and end pointers. A null first pointer
             // means no block was ever allocated, so there are no entries to release.
             uint _Myval = ((uint)(*(int*)((nint)_Mypair + 4)));
@@ -35,9 +35,9 @@ internal partial class Module1
         /// The inner 12-byte-element buffer of an entry lives at offset 16. It is released in
         /// place; the entry's own memory is not freed here.
         /// </summary>
-        internal unsafe static void ReleaseEntryContents(ST_RG_TOPS* a)
+        internal unsafe static void ReleaseEntryContents(ST_RG_TOPS* self)
         {
-            std.ej* _Obj = (std.ej*)((nint)a + 16);
+            std.ej* _Obj = (std.ej*)((nint)self + 16);
             DestroyAndFreeBuffer(_Obj);
         }
 
@@ -47,12 +47,12 @@ internal partial class Module1
         /// depth. A nonzero byte at offset 17 marks the sentinel, which stops the walk and is never
         /// deleted.
         /// </summary>
-        internal unsafe static void DestroyTree(std.dw* a, std.eq._Node* _Rootnode)
+        internal unsafe static void DestroyTree(std.dw* self, std.eq._Node* _Rootnode)
         {
             var _Pnode = _Rootnode;
             while (*(sbyte*)((nint)_Pnode + 17) == 0)
             {
-                DestroyTree(a, (std.eq._Node*)(*(int*)((nint)_Pnode + 8)));
+                DestroyTree(self, (std.eq._Node*)(*(int*)((nint)_Pnode + 8)));
                 // The next node must be read before the delete below; after that the node's memory
                 // can no longer be read.
                 _Pnode = (std.eq._Node*)(*(int*)_Pnode);
@@ -61,9 +61,9 @@ internal partial class Module1
             }
         }
 
-        internal unsafe static std.eq._Node** GetHeadLink(std.dw* a)
+        internal unsafe static std.eq._Node** GetHeadLink(std.dw* self)
         {
-            return (std.eq._Node**)((*(int*)((nint)a + 4)) + 4);
+            return (std.eq._Node**)((*(int*)((nint)self + 4)) + 4);
         }
 
         internal unsafe static sbyte* GetNodeHeaderAddress(std.eq._Node* _Pnode)
@@ -71,7 +71,7 @@ internal partial class Module1
             return (sbyte*)((nint)_Pnode + 16);
         }
 
-        internal unsafe static void FreeNode(std.er* a, std.eq._Node* _Ptr, uint _Count)
+        internal unsafe static void FreeNode(std.er* self, std.eq._Node* _Ptr, uint _Count)
         {
             delete((void*)_Ptr);
         }
@@ -165,24 +165,24 @@ internal partial class Module1
             *(int*)((nint)_Mypair + 12) = 0;
         }
 
-        internal unsafe static void FreeBox(std.NativeValueF* a, ST_BOX* _Ptr, uint _Count)
+        internal unsafe static void FreeBox(std.NativeValueF* self, ST_BOX* _Ptr, uint _Count)
         {
             delete((void*)_Ptr);
         }
 
-        internal unsafe static void EraseRange(std.eb* a, ST_RG_TOPS* _First, ST_RG_TOPS* _Last)
+        internal unsafe static void EraseRange(std.eb* self, ST_RG_TOPS* _First, ST_RG_TOPS* _Last)
         {
-            var _Mypair = a;
+            var _Mypair = self;
             std._Nonscalar_ptr_iterator_tag _Tag = default(std._Nonscalar_ptr_iterator_tag);
             ReleaseEntryRange(_First, _Last, (std.NativeValueG*)_Mypair, _Tag);
         }
 
-        internal unsafe static void FreeRangeEntry(std.NativeValueG* a, ST_RG_TOPS* _Ptr, uint _Count)
+        internal unsafe static void FreeRangeEntry(std.NativeValueG* self, ST_RG_TOPS* _Ptr, uint _Count)
         {
             delete((void*)_Ptr);
         }
 
-        internal unsafe static void DestroyRange(std.ej* a, ST_TOPS_C* _First, ST_TOPS_C* _Last)
+        internal unsafe static void DestroyRange(std.ej* self, ST_TOPS_C* _First, ST_TOPS_C* _Last)
         {
             var _Ptr = _First;
             if (_First != _Last)
@@ -195,7 +195,7 @@ internal partial class Module1
             }
         }
 
-        internal unsafe static void FreeTopsBlock(std.NativeValueH* a, ST_TOPS_C* _Ptr, uint _Count)
+        internal unsafe static void FreeTopsBlock(std.NativeValueH* self, ST_TOPS_C* _Ptr, uint _Count)
         {
             delete((void*)_Ptr);
         }
@@ -337,7 +337,7 @@ internal partial class Module1
         /// A null _Ptr skips fjw but still counts as constructed. The finally branch therefore runs
         /// only when fjw throws.
         /// </summary>
-        internal unsafe static void ConstructAt(std.NativeValueH* a, ST_TOPS_C* _Ptr, ST_TOPS_C* _Val)
+        internal unsafe static void ConstructAt(std.NativeValueH* self, ST_TOPS_C* _Ptr, ST_TOPS_C* _Val)
         {
             bool _Constructed = false;
             try
@@ -353,39 +353,39 @@ internal partial class Module1
             }
         }
 
-        internal unsafe static void ReleaseEntry(std.NativeValueG* a, ST_RG_TOPS* _Ptr)
+        internal unsafe static void ReleaseEntry(std.NativeValueG* self, ST_RG_TOPS* _Ptr)
         {
             std.ej* _Obj = (std.ej*)((nint)_Ptr + 16);
             DestroyAndFreeBuffer(_Obj);
         }
 
-        internal unsafe static GeoMdlAPI* GetSelf(GeoMdlAPI* a)
+        internal unsafe static GeoMdlAPI* GetSelf(GeoMdlAPI* self)
         {
-            return a;
+            return self;
         }
 
         /// <summary>
         /// The value at offset 8 is read before fnb is called and is returned as the new element's
         /// index. Changes fnb makes to that field do not affect the returned index.
         /// </summary>
-        internal unsafe static int AddVector3(Vector3List* a, G3D.Vector3 newElement)
+        internal unsafe static int AddVector3(Vector3List* self, G3D.Vector3 newElement)
         {
-            int _Idx = *(int*)((nint)a + 8);
-            fnb(a, _Idx, newElement);
+            int _Idx = *(int*)((nint)self + 8);
+            fnb(self, _Idx, newElement);
             return _Idx;
         }
 
-        internal unsafe static int AddColour(ColourValueList* a, G3D.ColourValue newElement)
+        internal unsafe static int AddColour(ColourValueList* self, G3D.ColourValue newElement)
         {
-            int _Idx = *(int*)((nint)a + 8);
-            fnc(a, _Idx, newElement);
+            int _Idx = *(int*)((nint)self + 8);
+            fnc(self, _Idx, newElement);
             return _Idx;
         }
 
-        internal unsafe static int AddTriangle32(TriangleList32* a, G3D._Trianlge32 newElement)
+        internal unsafe static int AddTriangle32(TriangleList32* self, G3D._Trianlge32 newElement)
         {
-            int _Idx = *(int*)((nint)a + 8);
-            fnd(a, _Idx, newElement);
+            int _Idx = *(int*)((nint)self + 8);
+            fnd(self, _Idx, newElement);
             return _Idx;
         }
 
@@ -414,9 +414,9 @@ internal partial class Module1
         /// Frees the dot storage without calling anything per element. The zeroed fields make later
         /// size reads give 0.
         /// </summary>
-        internal unsafe static void ClearLinDots(CArcLinInfo* a)
+        internal unsafe static void ClearLinDots(CArcLinInfo* self)
         {
-            std.LinkTreeSlot* _Obj = (std.LinkTreeSlot*)((nint)a + 4);
+            std.LinkTreeSlot* _Obj = (std.LinkTreeSlot*)((nint)self + 4);
             uint _Myval = ((uint)(*(int*)((nint)_Obj + 4)));
             if (_Myval != 0)
             {
@@ -446,9 +446,9 @@ internal partial class Module1
             return style;
         }
 
-        internal unsafe static void ClearEmbeddedLinDots(std.vk* a)
+        internal unsafe static void ClearEmbeddedLinDots(std.vk* self)
         {
-            CArcLinInfo* _Info = (CArcLinInfo*)((nint)a + 4);
+            CArcLinInfo* _Info = (CArcLinInfo*)((nint)self + 4);
             std.LinkTreeSlot* _Obj = (std.LinkTreeSlot*)((nint)_Info + 4);
             uint _Myval = ((uint)(*(int*)((nint)_Obj + 4)));
             if (_Myval != 0)
@@ -461,9 +461,9 @@ internal partial class Module1
             *(int*)((nint)_Obj + 12) = 0;
         }
 
-        internal unsafe static void ClearNestedLinDots(std.LinkTreeHeader* a)
+        internal unsafe static void ClearNestedLinDots(std.LinkTreeHeader* self)
         {
-            CArcLinInfo* _Info = (CArcLinInfo*)((nint)a + 4);
+            CArcLinInfo* _Info = (CArcLinInfo*)((nint)self + 4);
             std.LinkTreeSlot* _Obj = (std.LinkTreeSlot*)((nint)_Info + 4);
             uint _Myval = ((uint)(*(int*)((nint)_Obj + 4)));
             if (_Myval != 0)
@@ -476,74 +476,74 @@ internal partial class Module1
             *(int*)((nint)_Obj + 12) = 0;
         }
 
-        internal unsafe static void SetObjectId(CStratUnitModel* a, int objID)
+        internal unsafe static void SetObjectId(CStratUnitModel* self, int objID)
         {
-            *(int*)((nint)a + 20) = objID;
+            *(int*)((nint)self + 20) = objID;
         }
 
-        internal unsafe static int GetObjectId(CStratUnitModel* a)
+        internal unsafe static int GetObjectId(CStratUnitModel* self)
         {
-            return *(int*)((nint)a + 20);
+            return *(int*)((nint)self + 20);
         }
 
-        internal unsafe static std.NativeVector* GetUnitSubobject(CStratUnitModel* a)
+        internal unsafe static std.NativeVector* GetUnitSubobject(CStratUnitModel* self)
         {
-            return (std.NativeVector*)((nint)a + 40);
+            return (std.NativeVector*)((nint)self + 40);
         }
 
         /// <summary>
         /// These setters store 32-bit pointer values and do not copy the maps. The model only
         /// refers to them, so the maps must stay alive while the model uses them.
         /// </summary>
-        internal unsafe static void SetArcLinMap(CStratUnitModel* a, std.vi* pArcLinMap)
+        internal unsafe static void SetArcLinMap(CStratUnitModel* self, std.vi* pArcLinMap)
         {
-            *(int*)((nint)a + 68) = (int)pArcLinMap;
+            *(int*)((nint)self + 68) = (int)pArcLinMap;
         }
 
-        internal unsafe static void SetAssistLinMap(CStratUnitModel* a, std.vi* pAssistLinMap)
+        internal unsafe static void SetAssistLinMap(CStratUnitModel* self, std.vi* pAssistLinMap)
         {
-            *(int*)((nint)a + 72) = (int)pAssistLinMap;
+            *(int*)((nint)self + 72) = (int)pAssistLinMap;
         }
 
-        internal unsafe static void SetSurAttMap(CStratUnitModel* a, std.vj* pSurAttMap)
+        internal unsafe static void SetSurAttMap(CStratUnitModel* self, std.vj* pSurAttMap)
         {
-            *(int*)((nint)a + 76) = (int)pSurAttMap;
+            *(int*)((nint)self + 76) = (int)pSurAttMap;
         }
 
-        internal unsafe static void SetSecTrackLinAndBound(CStratUnitModel* a, std.ec* pSecTrackLin, std.CfBuffer* pSecBound)
+        internal unsafe static void SetSecTrackLinAndBound(CStratUnitModel* self, std.ec* pSecTrackLin, std.CfBuffer* pSecBound)
         {
-            *(int*)((nint)a + 84) = (int)pSecTrackLin;
-            *(int*)((nint)a + 88) = (int)pSecBound;
+            *(int*)((nint)self + 84) = (int)pSecTrackLin;
+            *(int*)((nint)self + 88) = (int)pSecBound;
         }
 
-        internal unsafe static void SetAllStratAttLinMap(CStratUnitModel* a, std.vn* pAllStratAttLinMap)
+        internal unsafe static void SetAllStratAttLinMap(CStratUnitModel* self, std.vn* pAllStratAttLinMap)
         {
-            *(int*)((nint)a + 92) = (int)pAllStratAttLinMap;
+            *(int*)((nint)self + 92) = (int)pAllStratAttLinMap;
         }
 
-        internal unsafe static void SetFaultPairMap(CStratUnitModel* a, std.ii* pFaultPairMap)
+        internal unsafe static void SetFaultPairMap(CStratUnitModel* self, std.ii* pFaultPairMap)
         {
-            *(int*)((nint)a + 80) = (int)pFaultPairMap;
+            *(int*)((nint)self + 80) = (int)pFaultPairMap;
         }
 
-        internal unsafe static void SetGeoDataBase(CStratUnitModel* a, CGDataBase* ptGDB)
+        internal unsafe static void SetGeoDataBase(CStratUnitModel* self, CGDataBase* ptGDB)
         {
-            *(int*)a = (int)ptGDB;
+            *(int*)self = (int)ptGDB;
         }
 
-        internal unsafe static void SetHole(CStratUnitModel* a, std.ee* pHole)
+        internal unsafe static void SetHole(CStratUnitModel* self, std.ee* pHole)
         {
-            *(int*)((nint)a + 128) = (int)pHole;
+            *(int*)((nint)self + 128) = (int)pHole;
         }
 
-        internal unsafe static void ReleaseNameString(std.vp* a)
+        internal unsafe static void ReleaseNameString(std.vp* self)
         {
-            ReleaseString((std.AttitudeData*)((nint)a + 8));
+            ReleaseString((std.AttitudeData*)((nint)self + 8));
         }
 
-        internal unsafe static void ReleaseLabelString(std.vq* a)
+        internal unsafe static void ReleaseLabelString(std.vq* self)
         {
-            ReleaseString((std.AttitudeData*)((nint)a + 8));
+            ReleaseString((std.AttitudeData*)((nint)self + 8));
         }
 
         /// <summary>
@@ -551,7 +551,7 @@ internal partial class Module1
         /// first dot gives -1. Dots are 24 bytes each. An empty list goes to the invalid-parameter
         /// handler.
         /// </summary>
-        internal unsafe static int GetCommonDotSide(CStratUnitModel* a, std.LinkTreeSlot* linDots)
+        internal unsafe static int GetCommonDotSide(CStratUnitModel* self, std.LinkTreeSlot* linDots)
         {
             uint _Myfirst = (uint)(*(int*)((nint)linDots + 4));
             int _Count = (_Myfirst == 0) ? 0 : (*(int*)((nint)linDots + 8) - (int)_Myfirst) / 24;
@@ -559,7 +559,7 @@ internal partial class Module1
                 _invalid_parameter_noinfo();
 
             var _First = (D_3DOT*)(*(int*)((nint)linDots + 4));
-            int _Val = fof(a, (D_DOT*)_First);
+            int _Val = fof(self, (D_DOT*)_First);
             if (_Val == -1)
                 return -1;
 
@@ -569,7 +569,7 @@ internal partial class Module1
             // Points at the final dot: first + (size - 1) * 24. For example, 3 dots give first +
             // 48.
             var _Last = (D_3DOT*)((nint)_First + _Size * 24 - 24);
-            if (fof(a, (D_DOT*)_Last) != _Val)
+            if (fof(self, (D_DOT*)_Last) != _Val)
                 return -1;
 
             // Both bounds move one step, so the loop covers the second dot through the final dot
@@ -579,7 +579,7 @@ internal partial class Module1
             _Last = (D_3DOT*)((nint)_Last + 24);
             for (; _First != _Last; _First = (D_3DOT*)((nint)_First + 24))
             {
-                if (fof(a, (D_DOT*)_First) != _Val)
+                if (fof(self, (D_DOT*)_First) != _Val)
                     return -1;
             }
 
@@ -591,7 +591,7 @@ internal partial class Module1
         /// and surB differs from offset 20. If offset 20 matches neither, surA is chosen. The
         /// return value is always 1.
         /// </summary>
-        internal unsafe static int AssignAssistSurface(CStratUnitModel* a, CArcLinInfo* assistLin, int surA, int surB)
+        internal unsafe static int AssignAssistSurface(CStratUnitModel* self, CArcLinInfo* assistLin, int surA, int surB)
         {
             if (*(int*)((nint)assistLin + 24) < 1)
             {
@@ -604,19 +604,19 @@ internal partial class Module1
             return 1;
         }
 
-        internal unsafe static void ClearBoundValues(std.vw* a)
+        internal unsafe static void ClearBoundValues(std.vw* self)
         {
-            cln((std.NativeStringBucket*)((nint)a + 4));
+            cln((std.NativeStringBucket*)((nint)self + 4));
         }
 
-        internal unsafe static void ClearBoundVectors(std.NativeStringHeader* a)
+        internal unsafe static void ClearBoundVectors(std.NativeStringHeader* self)
         {
-            cln((std.NativeStringBucket*)((nint)a + 4));
+            cln((std.NativeStringBucket*)((nint)self + 4));
         }
 
-        internal unsafe static void ClearMarkerBuffer(std.wc* a)
+        internal unsafe static void ClearMarkerBuffer(std.wc* self)
         {
-            std.NativeVector* _Obj = (std.NativeVector*)((nint)a + 4);
+            std.NativeVector* _Obj = (std.NativeVector*)((nint)self + 4);
             uint _Myval = ((uint)(*(int*)((nint)_Obj + 4)));
             if (_Myval != 0)
             {
@@ -628,9 +628,9 @@ internal partial class Module1
             *(int*)((nint)_Obj + 12) = 0;
         }
 
-        internal unsafe static void ClearLabelBuffer(std.AttrSlotHeader* a)
+        internal unsafe static void ClearLabelBuffer(std.AttrSlotHeader* self)
         {
-            std.NativeVector* _Obj = (std.NativeVector*)((nint)a + 4);
+            std.NativeVector* _Obj = (std.NativeVector*)((nint)self + 4);
             uint _Myval = ((uint)(*(int*)((nint)_Obj + 4)));
             if (_Myval != 0)
             {
@@ -647,46 +647,46 @@ internal partial class Module1
         /// with bzd; a null or empty list goes to byp instead. The two feature class pointers are
         /// stored in every case.
         /// </summary>
-        internal unsafe static void LoadSecTrackLayers(Ci_CSecGridAutoMdl* a, std.ec* ptSecTrackLin, CSFeatureCls* ptUserDefinedLinSFcls, CSFeatureCls* ptFaultLin)
+        internal unsafe static void LoadSecTrackLayers(Ci_CSecGridAutoMdl* self, std.ec* ptSecTrackLin, CSFeatureCls* ptUserDefinedLinSFcls, CSFeatureCls* ptFaultLin)
         {
             if (ptSecTrackLin != null)
             {
                 uint _Myval = ((uint)(*(int*)((nint)ptSecTrackLin + 4)));
                 if (_Myval != 0 && (uint)(*(int*)((nint)ptSecTrackLin + 8) - (int)_Myval >> 4) > 0u)
-                    bzd((std.ec*)a, ptSecTrackLin);
+                    bzd((std.ec*)self, ptSecTrackLin);
                 else
-                    byp((std.ec*)a);
+                    byp((std.ec*)self);
             }
             else
-                byp((std.ec*)a);
+                byp((std.ec*)self);
 
-            *(int*)((nint)a + 332) = (int)ptUserDefinedLinSFcls;
-            *(int*)((nint)a + 252) = (int)ptFaultLin;
+            *(int*)((nint)self + 332) = (int)ptUserDefinedLinSFcls;
+            *(int*)((nint)self + 252) = (int)ptFaultLin;
         }
 
-        internal unsafe static void SetBoreHoleUrls(Ci_CSecGridAutoMdl* a, sbyte* strBoreHoleUrl, sbyte* strBoreHoleLayUrl)
+        internal unsafe static void SetBoreHoleUrls(Ci_CSecGridAutoMdl* self, sbyte* strBoreHoleUrl, sbyte* strBoreHoleLayUrl)
         {
-            gup((std.AttitudeData*)((nint)a + 124), strBoreHoleUrl);
-            gup((std.AttitudeData*)((nint)a + 152), strBoreHoleLayUrl);
+            gup((std.AttitudeData*)((nint)self + 124), strBoreHoleUrl);
+            gup((std.AttitudeData*)((nint)self + 152), strBoreHoleLayUrl);
         }
 
-        internal unsafe static CSecFaultInfo* CopyFaultInfo(CSecFaultInfo* a, CSecFaultInfo* b)
+        internal unsafe static CSecFaultInfo* CopyFaultInfo(CSecFaultInfo* self, CSecFaultInfo* other)
         {
-            gup((std.AttitudeData*)a, (std.AttitudeData*)b);
-            gup((std.AttitudeData*)((nint)a + 28), (std.AttitudeData*)((nint)b + 28));
-            gup((std.AttitudeData*)((nint)a + 56), (std.AttitudeData*)((nint)b + 56));
-            ery((std.cg*)((nint)a + 84), (std.cg*)((nint)b + 84));
-            fqs((std.cb*)((nint)a + 100), (std.cb*)((nint)b + 100));
-            return a;
+            gup((std.AttitudeData*)self, (std.AttitudeData*)other);
+            gup((std.AttitudeData*)((nint)self + 28), (std.AttitudeData*)((nint)other + 28));
+            gup((std.AttitudeData*)((nint)self + 56), (std.AttitudeData*)((nint)other + 56));
+            ery((std.cg*)((nint)self + 84), (std.cg*)((nint)other + 84));
+            fqs((std.cb*)((nint)self + 100), (std.cb*)((nint)other + 100));
+            return self;
         }
 
         /// <summary>
         /// Copies secFaultInfo into the object whose pointer is stored at offset 340. When that
         /// pointer is null, nothing is copied and 0 is returned.
         /// </summary>
-        internal unsafe static int CopyFaultInfoIfPresent(Ci_CSecGridAutoMdl* a, CSecFaultInfo* secFaultInfo)
+        internal unsafe static int CopyFaultInfoIfPresent(Ci_CSecGridAutoMdl* self, CSecFaultInfo* secFaultInfo)
         {
-            uint _Pvec = ((uint)(*(int*)((nint)a + 340)));
+            uint _Pvec = ((uint)(*(int*)((nint)self + 340)));
             if (_Pvec == 0)
                 return 0;
 
@@ -694,7 +694,7 @@ internal partial class Module1
             return 1;
         }
 
-        internal unsafe static int RemoveFeatureClass(Ci_CSecGridAutoMdl* a, std.AttitudeData* strUrl)
+        internal unsafe static int RemoveFeatureClass(Ci_CSecGridAutoMdl* self, std.AttitudeData* strUrl)
         {
             return DelSFcls(strUrl);
         }
@@ -703,26 +703,26 @@ internal partial class Module1
         /// An unknown URL returns 0 and leaves the model untouched. Otherwise the lines are read,
         /// the feature class is closed, and only then is frd run.
         /// </summary>
-        internal unsafe static int LoadLinDataFromUrl(Ci_CSecGridAutoMdl* a, sbyte* chLinUrl)
+        internal unsafe static int LoadLinDataFromUrl(Ci_CSecGridAutoMdl* self, sbyte* chLinUrl)
         {
             CSFeatureCls* ptSFcls = GetSFclsByUrl(chLinUrl);
             if (ptSFcls == null)
                 return 0;
 
-            GetLinDataBySFcls((std.ec*)a, ptSFcls);
+            GetLinDataBySFcls((std.ec*)self, ptSFcls);
             CloseSFcls(ptSFcls);
-            frd(a);
+            frd(self);
             return 1;
         }
 
-        internal unsafe static void ReleaseLinkString(std.wg* a)
+        internal unsafe static void ReleaseLinkString(std.wg* self)
         {
-            ReleaseString((std.AttitudeData*)((nint)a + 4));
+            ReleaseString((std.AttitudeData*)((nint)self + 4));
         }
 
-        internal unsafe static void ReleaseLinkLabel(std.wh* a)
+        internal unsafe static void ReleaseLinkLabel(std.wh* self)
         {
-            ReleaseString((std.AttitudeData*)((nint)a + 4));
+            ReleaseString((std.AttitudeData*)((nint)self + 4));
         }
 
         /// <summary>
@@ -746,9 +746,9 @@ internal partial class Module1
         /// destruction, so the shrink path only moves last and the regrow path frees the block
         /// directly.
         /// </summary>
-        internal unsafe static std.IntBuffer* AssignIntVector(std.IntBuffer* a, std.IntBuffer* _Right)
+        internal unsafe static std.IntBuffer* AssignIntVector(std.IntBuffer* _Left, std.IntBuffer* _Right)
         {
-            if (a != _Right)
+            if (_Left != _Right)
             {
                 int* _Myfirst_right = (int*)(*(int*)((nint)_Right + 4));
                 int* _Mylast_right = null;
@@ -763,82 +763,82 @@ internal partial class Module1
 
                 if (_Newsize == 0)
                 {
-                    // clear a
-                    fwk(a);
+                    // clear _Left
+                    fwk(_Left);
                 }
                 else
                 {
-                    int* _Myfirst_left = (int*)(*(int*)((nint)a + 4));
-                    int _Size_left = (_Myfirst_left == null) ? 0 : (*(int*)((nint)a + 8) - (int)_Myfirst_left >> 2);
+                    int* _Myfirst_left = (int*)(*(int*)((nint)_Left + 4));
+                    int _Size_left = (_Myfirst_left == null) ? 0 : (*(int*)((nint)_Left + 8) - (int)_Myfirst_left >> 2);
                     if ((uint)_Newsize <= (uint)_Size_left)
                     {
                         CopyIntRangeForward(_Myfirst_right, _Mylast_right, _Myfirst_left);
 
                         var _Myfirst_right1 = (int*)(*(int*)((nint)_Right + 4));
                         int _Count = (_Myfirst_right1 == null) ? 0 : (*(int*)((nint)_Right + 8) - (int)_Myfirst_right1 >> 2);
-                        *(int*)((nint)a + 8) = _Count * 4 + *(int*)((nint)a + 4);
+                        *(int*)((nint)_Left + 8) = _Count * 4 + *(int*)((nint)_Left + 4);
                     }
                     else
                     {
-                        int _Spare_left = (_Myfirst_left == null) ? 0 : (*(int*)((nint)a + 12) - (int)_Myfirst_left >> 2);
+                        int _Spare_left = (_Myfirst_left == null) ? 0 : (*(int*)((nint)_Left + 12) - (int)_Myfirst_left >> 2);
                         if ((uint)_Newsize <= (uint)_Spare_left)
                         {
-                            // The first GetIntVectorSize(a) values overwrite _Left's existing
+                            // The first GetIntVectorSize(_Left) values overwrite _Left's existing
                             // ints. The values from _Ptr onward are written past the old last.
-                            int* _Ptr = _Myfirst_right + GetIntVectorSize(a);
+                            int* _Ptr = _Myfirst_right + GetIntVectorSize(_Left);
                             CopyIntRangeForward(_Myfirst_right, _Ptr, _Myfirst_left);
-                            *(int*)((nint)a + 8) = (int)CopyIntRangeToEnd(a, _Ptr, (int*)(*(int*)((nint)_Right + 8)), (int*)(*(int*)((nint)a + 8)));
+                            *(int*)((nint)_Left + 8) = (int)CopyIntRangeToEnd(_Left, _Ptr, (int*)(*(int*)((nint)_Right + 8)), (int*)(*(int*)((nint)_Left + 8)));
                         }
                         else
                         {
                             // replace existing with new
                             if (_Myfirst_left != null)
                                 delete((void*)_Myfirst_left);
-                            if (eug(a, GetIntVectorSize(_Right)))
-                                *(int*)((nint)a + 8) = (int)CopyIntRangeToEnd(a, (int*)(*(int*)((nint)_Right + 4)), (int*)(*(int*)((nint)_Right + 8)), (int*)(*(int*)((nint)a + 4)));
+                            if (eug(_Left, GetIntVectorSize(_Right)))
+                                *(int*)((nint)_Left + 8) = (int)CopyIntRangeToEnd(_Left, (int*)(*(int*)((nint)_Right + 4)), (int*)(*(int*)((nint)_Right + 8)), (int*)(*(int*)((nint)_Left + 4)));
                         }
                     }
                 }
             }
 
-            return a;
+            return _Left;
         }
 
         /// <summary>
         /// A null first pointer reports size 0 without reading the last pointer.
         /// </summary>
-        internal unsafe static uint GetIntVectorSize(std.IntBuffer* a)
+        internal unsafe static uint GetIntVectorSize(std.IntBuffer* self)
         {
-            uint _Myval = ((uint)(*(int*)((nint)a + 4)));
+            uint _Myval = ((uint)(*(int*)((nint)self + 4)));
             if (_Myval == 0)
                 return 0;
-            return (uint)(*(int*)((nint)a + 8) - (int)_Myval >> 2);
+            return (uint)(*(int*)((nint)self + 8) - (int)_Myval >> 2);
         }
 
-        internal unsafe static std.uk.iterator* CreateUkIterator(std.uk* a, std.uk.iterator* b)
+        internal unsafe static std.uk.iterator* CreateUkIterator(std.uk* self, std.uk.iterator* _Result)
         {
-            *(int*)((nint)b + 4) = *(int*)((nint)a + 4);
-            *(int*)b = (int)a;
-            return b;
+            *(int*)((nint)_Result + 4) = *(int*)((nint)self + 4);
+            *(int*)_Result = (int)self;
+            return _Result;
         }
 
-        internal unsafe static uint GetUkEndOffset(std.uk* a)
+        internal unsafe static uint GetUkEndOffset(std.uk* self)
         {
-            return ((uint)(*(int*)((nint)a + 8)));
+            return ((uint)(*(int*)((nint)self + 8)));
         }
 
-        internal unsafe static std.us.iterator* CreateUsIterator(std.us* a, std.us.iterator* b)
+        internal unsafe static std.us.iterator* CreateUsIterator(std.us* self, std.us.iterator* _Result)
         {
-            *(int*)((nint)b + 4) = *(int*)((nint)a + 4);
-            *(int*)b = (int)a;
-            return b;
+            *(int*)((nint)_Result + 4) = *(int*)((nint)self + 4);
+            *(int*)_Result = (int)self;
+            return _Result;
         }
 
-        internal unsafe static std.ul.iterator* CreateUlIterator(std.ul* a, std.ul.iterator* b)
+        internal unsafe static std.ul.iterator* CreateUlIterator(std.ul* self, std.ul.iterator* _Result)
         {
-            *(int*)((nint)b + 4) = *(int*)((nint)a + 4);
-            *(int*)b = (int)a;
-            return b;
+            *(int*)((nint)_Result + 4) = *(int*)((nint)self + 4);
+            *(int*)_Result = (int)self;
+            return _Result;
         }
 
         /// <summary>
@@ -846,164 +846,164 @@ internal partial class Module1
         /// handler runs. Only after that check are the positions at offset 4 compared.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool UlConstIteratorEquals(std.ul.const_iterator* a, std.ul.const_iterator* _Right)
+        internal unsafe static bool UlConstIteratorEquals(std.ul.const_iterator* _Left, std.ul.const_iterator* _Right)
         {
-            uint _Myproxy = (uint)(*(int*)a);
+            uint _Myproxy = (uint)(*(int*)_Left);
             if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
                 _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) == *(int*)((nint)_Right + 4);
+            return *(int*)((nint)_Left + 4) == *(int*)((nint)_Right + 4);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool UlConstIteratorNotEquals(std.ul.const_iterator* a, std.ul.const_iterator* _Right)
+        internal unsafe static bool UlConstIteratorNotEquals(std.ul.const_iterator* _Left, std.ul.const_iterator* _Right)
         {
-            uint _Myproxy = (uint)(*(int*)a);
+            uint _Myproxy = (uint)(*(int*)_Left);
             if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
                 _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) != *(int*)((nint)_Right + 4);
+            return *(int*)((nint)_Left + 4) != *(int*)((nint)_Right + 4);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool UsConstIteratorEquals(std.us.const_iterator* a, std.us.const_iterator* _Right)
+        internal unsafe static bool UsConstIteratorEquals(std.us.const_iterator* _Left, std.us.const_iterator* _Right)
         {
-            uint _Myproxy = (uint)(*(int*)a);
+            uint _Myproxy = (uint)(*(int*)_Left);
             if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
                 _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) == *(int*)((nint)_Right + 4);
+            return *(int*)((nint)_Left + 4) == *(int*)((nint)_Right + 4);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool UsConstIteratorNotEquals(std.us.const_iterator* a, std.us.const_iterator* _Right)
+        internal unsafe static bool UsConstIteratorNotEquals(std.us.const_iterator* _Left, std.us.const_iterator* _Right)
         {
-            uint _Myproxy = (uint)(*(int*)a);
+            uint _Myproxy = (uint)(*(int*)_Left);
             if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
                 _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) != *(int*)((nint)_Right + 4);
+            return *(int*)((nint)_Left + 4) != *(int*)((nint)_Right + 4);
         }
 
         /// <summary>
         /// A reset iterator has no owner, so comparing it with any iterator goes to the
         /// invalid-parameter handler.
         /// </summary>
-        internal unsafe static std.ul.iterator* ResetUlIterator(std.ul.iterator* a)
+        internal unsafe static std.ul.iterator* ResetUlIterator(std.ul.iterator* self)
         {
-            *(int*)a = 0;
-            *(int*)((nint)a + 4) = 0;
-            return a;
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            return self;
         }
 
-        internal unsafe static std.ul.iterator* AdvanceUlIterator(std.ul.iterator* a)
+        internal unsafe static std.ul.iterator* AdvanceUlIterator(std.ul.iterator* self)
         {
-            fyo((std.ul.const_iterator*)a);
-            return a;
+            fyo((std.ul.const_iterator*)self);
+            return self;
         }
 
-        internal unsafe static std.uk.iterator* AdvanceUkIterator(std.uk.iterator* a)
+        internal unsafe static std.uk.iterator* AdvanceUkIterator(std.uk.iterator* self)
         {
-            fys((std.uk.const_iterator*)a);
-            return a;
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool UkConstIteratorNotEquals(std.uk.const_iterator* a, std.uk.const_iterator* _Right)
-        {
-            uint _Myproxy = (uint)(*(int*)a);
-            if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
-                _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) != *(int*)((nint)_Right + 4);
-        }
-
-        internal unsafe static std.um.iterator* CreateUmIterator(std.um* a, std.um.iterator* b)
-        {
-            *(int*)((nint)b + 4) = *(int*)((nint)a + 4);
-            *(int*)b = (int)a;
-            return b;
-        }
-
-        internal unsafe static std.um.iterator* AdvanceUmIterator(std.um.iterator* a)
-        {
-            gec((std.um.const_iterator*)a);
-            return a;
+            fys((std.uk.const_iterator*)self);
+            return self;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool UmConstIteratorNotEquals(std.um.const_iterator* a, std.um.const_iterator* _Right)
+        internal unsafe static bool UkConstIteratorNotEquals(std.uk.const_iterator* _Left, std.uk.const_iterator* _Right)
         {
-            uint _Myproxy = (uint)(*(int*)a);
+            uint _Myproxy = (uint)(*(int*)_Left);
             if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
                 _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) != *(int*)((nint)_Right + 4);
+            return *(int*)((nint)_Left + 4) != *(int*)((nint)_Right + 4);
         }
 
-        internal unsafe static std.us.iterator* AdvanceUsIterator(std.us.iterator* a)
+        internal unsafe static std.um.iterator* CreateUmIterator(std.um* self, std.um.iterator* _Result)
         {
-            gdn((std.us.const_iterator*)a);
-            return a;
+            *(int*)((nint)_Result + 4) = *(int*)((nint)self + 4);
+            *(int*)_Result = (int)self;
+            return _Result;
         }
 
-        internal unsafe static std.uq.iterator* CreateUqIterator(std.uq* a, std.uq.iterator* b)
+        internal unsafe static std.um.iterator* AdvanceUmIterator(std.um.iterator* self)
         {
-            *(int*)((nint)b + 4) = *(int*)((nint)a + 4);
-            *(int*)b = (int)a;
-            return b;
-        }
-
-        internal unsafe static std.uq.iterator* AdvanceUqIterator(std.uq.iterator* a)
-        {
-            gep((std.uq.const_iterator*)a);
-            return a;
+            gec((std.um.const_iterator*)self);
+            return self;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool UqConstIteratorEquals(std.uq.const_iterator* a, std.uq.const_iterator* _Right)
+        internal unsafe static bool UmConstIteratorNotEquals(std.um.const_iterator* _Left, std.um.const_iterator* _Right)
         {
-            uint _Myproxy = (uint)(*(int*)a);
+            uint _Myproxy = (uint)(*(int*)_Left);
             if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
                 _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) == *(int*)((nint)_Right + 4);
+            return *(int*)((nint)_Left + 4) != *(int*)((nint)_Right + 4);
+        }
+
+        internal unsafe static std.us.iterator* AdvanceUsIterator(std.us.iterator* self)
+        {
+            gdn((std.us.const_iterator*)self);
+            return self;
+        }
+
+        internal unsafe static std.uq.iterator* CreateUqIterator(std.uq* self, std.uq.iterator* _Result)
+        {
+            *(int*)((nint)_Result + 4) = *(int*)((nint)self + 4);
+            *(int*)_Result = (int)self;
+            return _Result;
+        }
+
+        internal unsafe static std.uq.iterator* AdvanceUqIterator(std.uq.iterator* self)
+        {
+            gep((std.uq.const_iterator*)self);
+            return self;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool UqConstIteratorEquals(std.uq.const_iterator* _Left, std.uq.const_iterator* _Right)
+        {
+            uint _Myproxy = (uint)(*(int*)_Left);
+            if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
+                _invalid_parameter_noinfo();
+            return *(int*)((nint)_Left + 4) == *(int*)((nint)_Right + 4);
         }
 
         /// <summary>
         /// Frees the block without any per-element calls and then zeroes the first, last and end
         /// fields.
         /// </summary>
-        internal unsafe static void ReleaseXeBuffer(std.ArcLinInfoAllocator* a)
+        internal unsafe static void ReleaseXeBuffer(std.ArcLinInfoAllocator* self)
         {
-            uint _Myval = ((uint)(*(int*)((nint)a + 4)));
+            uint _Myval = ((uint)(*(int*)((nint)self + 4)));
             if (_Myval != 0)
                 delete((void*)_Myval);
-            *(int*)((nint)a + 4) = 0;
-            *(int*)((nint)a + 8) = 0;
-            *(int*)((nint)a + 12) = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+            *(int*)((nint)self + 12) = 0;
         }
 
         /// <summary>
         /// Counts 4-byte elements; a null first pointer gives 0.
         /// </summary>
-        internal unsafe static uint GetXeSize(std.ArcLinInfoAllocator* a)
+        internal unsafe static uint GetXeSize(std.ArcLinInfoAllocator* self)
         {
-            uint _Myval = ((uint)(*(int*)((nint)a + 4)));
+            uint _Myval = ((uint)(*(int*)((nint)self + 4)));
             if (_Myval == 0)
                 return 0;
-            return (uint)(*(int*)((nint)a + 8) - (int)_Myval >> 2);
+            return (uint)(*(int*)((nint)self + 8) - (int)_Myval >> 2);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool XfConstIteratorNotEquals(std.xf* a, std.xf* _Right)
+        internal unsafe static bool XfConstIteratorNotEquals(std.xf* _Left, std.xf* _Right)
         {
-            uint _Myproxy = (uint)(*(int*)a);
+            uint _Myproxy = (uint)(*(int*)_Left);
             if (_Myproxy == 0 || (int)_Myproxy != *(int*)_Right)
                 _invalid_parameter_noinfo();
-            return *(int*)((nint)a + 4) != *(int*)((nint)_Right + 4);
+            return *(int*)((nint)_Left + 4) != *(int*)((nint)_Right + 4);
         }
 
-        internal unsafe static void ReleaseXhBuffer(std.StratUnitAllocator* a)
+        internal unsafe static void ReleaseXhBuffer(std.StratUnitAllocator* self)
         {
-            uint _Myval = ((uint)(*(int*)((nint)a + 4)));
+            uint _Myval = ((uint)(*(int*)((nint)self + 4)));
             if (_Myval != 0)
                 delete((void*)_Myval);
-            *(int*)((nint)a + 4) = 0;
-            *(int*)((nint)a + 8) = 0;
-            *(int*)((nint)a + 12) = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+            *(int*)((nint)self + 12) = 0;
         }
 }
