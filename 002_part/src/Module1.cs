@@ -304,11 +304,11 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal static unsafe GCHandleHolder* SetHandleTarget(GCHandleHolder* holder, string t)
+	internal static unsafe GCHandleHolder* SetHandleTarget(GCHandleHolder* holder, string message)
 	{
 		IntPtr value = new IntPtr(*(int*)holder);
 		GCHandle handle = (GCHandle)value;
-		handle.Target = t;
+		handle.Target = message;
 		return holder;
 	}
 
