@@ -79,8 +79,8 @@ namespace RalteTec.WorkSpace.Plugin
             // map view.
             if (hk.ActiveContentsView != null && hk.ActiveContentsView is PluginEngine.IMapContentsView)
             {
-                GISControl.MapControl contentsview = (hk.ActiveContentsView as PluginEngine.IMapContentsView).MapControl;
-                contentsview.ZoomIn();
+                GISControl.MapControl mapControl = (hk.ActiveContentsView as PluginEngine.IMapContentsView).MapControl;
+                mapControl.ZoomIn();
             }
             else if (CommFunctions.IsLayoutView(hk))
             {

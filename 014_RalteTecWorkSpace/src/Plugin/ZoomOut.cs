@@ -78,8 +78,8 @@ namespace RalteTec.WorkSpace.Plugin
             // map view.
             if (hk.ActiveContentsView != null && hk.ActiveContentsView is PluginEngine::IMapContentsView)
             {
-                GISControl::MapControl contentsview = (hk.ActiveContentsView as PluginEngine::IMapContentsView).MapControl;
-                contentsview.ZoomOut();
+                GISControl::MapControl mapControl = (hk.ActiveContentsView as PluginEngine::IMapContentsView).MapControl;
+                mapControl.ZoomOut();
             }
             else if (CommFunctions.IsLayoutView(hk))
             {
