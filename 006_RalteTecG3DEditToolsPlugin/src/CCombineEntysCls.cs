@@ -382,7 +382,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 GeoAnyEntity anyEnty = SFDataCls.GetGeometry(info.ModelID) as GeoAnyEntity;
                 if (null != anyEnty)
                 {
-                    entList.Add(anyEnty as GeoAnyEntity);
+                    entList.Add(anyEnty);
                     arrLst.Add(info);
                 }
             }

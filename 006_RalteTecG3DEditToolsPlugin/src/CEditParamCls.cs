@@ -74,7 +74,7 @@ namespace RalteTec.G3DEditTools.Plugin
         /// </summary>
         public CEditParamCls(PluginEngine.IApplication hook)
         {
-            App = hook as RalteTec.PluginEngine.IApplication;
+            App = hook;
             Ctrl = G3DMappingBase.GMRunTime.GetMapControl(App, G3DMappingBase.CtrlType.GMW_SCENECTRL) as Scene3D.SceneControl;
             if (Ctrl != null)
             {

@@ -216,7 +216,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
             // History opens before the loop, so all modified models become a single undo entry
             // that is closed by End.
-            HistorySingle.Initialize((SceneControl)(Ctrl));
+            HistorySingle.Initialize(Ctrl);
             HistorySingle.Start(this.ToString());
 
             for (i = 0; i < set.Num; i++)

@@ -287,7 +287,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
                 // Places the dialog at the scene control's top-left corner in screen coordinates,
                 // when the control sits inside a form.
-                var frm = Ctrl.ParentForm as Form;
+                var frm = Ctrl.ParentForm;
                 if (frm != null)
                 {
                     LinkToEntityFormDlg.StartPosition = FormStartPosition.Manual;
@@ -576,12 +576,12 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
                 }
 
-                IGeometry geoBase3D = cls.GetGeometry((long)item.ModelID) as IGeometry;
+                IGeometry geoBase3D = cls.GetGeometry((long)item.ModelID);
                 if (geoBase3D != null && geoBase3D is GeoAnySurface)
                 {
                     suflist.Add(geoBase3D as GeoAnySurface);
                     //属性
-                    recd = cls.GetAtt((long)item.ModelID) as Record;
+                    recd = cls.GetAtt((long)item.ModelID);
                     if (recd != null && recd.Fields.Count > 0)
                     {
                         bFindRec = true;
@@ -677,12 +677,12 @@ namespace RalteTec.G3DEditTools.Plugin
                     continue;
                 }
 
-                IGeometry geoBase3D = cls.GetGeometry((long)item.ModelID) as IGeometry;
+                IGeometry geoBase3D = cls.GetGeometry((long)item.ModelID);
                 if (geoBase3D != null && geoBase3D is GeoAnySurface)
                 {
                     suflist.Add(geoBase3D as GeoAnySurface);
                     //属性
-                    recd = cls.GetAtt((long)item.ModelID) as Record;
+                    recd = cls.GetAtt((long)item.ModelID);
                     if (recd != null && recd.Fields.Count > 0)
                     {
                         rcd = recd;

@@ -480,7 +480,7 @@ public class CEditObjRecordCls : BasTool
             {
                 continue;
             }
-            RalteTec.Edit3D.History.HistorySingle.AppendOperData(pCls as SFeatureCls, ModifyMode.ModelID, OperationType.JH_MODIFY);
+            RalteTec.Edit3D.History.HistorySingle.AppendOperData(pCls, ModifyMode.ModelID, OperationType.JH_MODIFY);
             GetRecord(ref rcd);
             pCls.UpdateAtt(ModifyMode.ModelID, rcd);
             Ctrl.UpdateScene(Ctrl.GetScene(ModifyMode.SddEntity), ModifyMode.LayerIndex, ModifyMode.ModelID, ModelOperType.MOT_MODIFYATT);
@@ -534,7 +534,7 @@ public class CEditObjRecordCls : BasTool
             {
                 RalteTec.Edit3D.History.HistorySingle.Initialize(Ctrl);
                 RalteTec.Edit3D.History.HistorySingle.Start(this.ToString());
-                RalteTec.Edit3D.History.HistorySingle.AppendOperData(pCls as SFeatureCls, ModifyMode.ModelID, OperationType.JH_MODIFY);
+                RalteTec.Edit3D.History.HistorySingle.AppendOperData(pCls, ModifyMode.ModelID, OperationType.JH_MODIFY);
                 RalteTec.Edit3D.History.HistorySingle.End();
                 pCls.UpdateAtt(ModifyMode.ModelID, ModifyDlg.RecordEdit);
                 Ctrl.UpdateScene(Ctrl.GetScene(ModifyMode.SddEntity), ModifyMode.LayerIndex, ModifyMode.ModelID, ModelOperType.MOT_MODIFYATT);

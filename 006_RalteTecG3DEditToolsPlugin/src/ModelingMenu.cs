@@ -105,7 +105,7 @@ public class CSurf_Cut_GetLines_Cmd : ICommand
     {
         // Runs on every application state change: the command is enabled only while an active line
         // layer exists, because the computed lines can be saved nowhere else.
-        SceneControl mScene = (SceneControl)(RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL) as SceneControl);
+        SceneControl mScene = RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL) as SceneControl;
         GMSimpleLayer activeLayer = ActiveLayerMng.CreateSingleton(mScene).GetActiveLayer(App, GeomType.GeoLin, true);
         if (null == activeLayer)
         {

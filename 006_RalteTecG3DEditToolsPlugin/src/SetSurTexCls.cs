@@ -226,7 +226,7 @@ namespace RalteTec.G3DEditTools.Plugin
             int YRep = YRepeat ? 1 : 0;
             // pSurface is modified through ref. A result below 1 means failure, and a positive
             // result is the texture id stored as PatID below.
-            texID = RalteTec.Geologic.Model.ArealModel.SurfTexApp.SetAnySurfaceTex(ref pSurface, path, (int)windrect, XRep, YRep);
+            texID = RalteTec.Geologic.Model.ArealModel.SurfTexApp.SetAnySurfaceTex(ref pSurface, path, windrect, XRep, YRep);
             if (dialog != null)
             {
                 dialog.close();
