@@ -1466,7 +1466,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 ret = this.pickSfcls.Close();
                 String sName = gdb.Name;
                 sName = sName.ToUpper();
-                ret = SFeatureCls.Remove(gdb, (Int32)dsID);
+                ret = SFeatureCls.Remove(gdb, dsID);
                 if (sName == "TEMPGDB" && gdb != null)
                 {
                     ret = DataBase.FreeTempDB(gdb);
@@ -1478,7 +1478,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 ret = this.pickSfcls.Close();
                 String sName = gdb.Name;
                 sName = sName.ToUpper();
-                ret = SFeatureCls.Remove(gdb, (Int32)dsID);
+                ret = SFeatureCls.Remove(gdb, dsID);
                 if (sName == "TEMPGDB" && gdb != null)
                 {
                     ret = DataBase.FreeTempDB(gdb);
@@ -2161,7 +2161,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int indexDummyLine = ComFunClass.FindID(gdb, dsID, this.pmLine);
             if (indexDummyLine >= 1)
             {
-                dummyLineSF.Open((int)indexDummyLine, 1);
+                dummyLineSF.Open(indexDummyLine, 1);
                 dummyLineSF.Clear();
             }
             else
@@ -2190,7 +2190,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int indexDummyLine = ComFunClass.FindID(gdb, dsID, this.sectionLine);
             if (indexDummyLine >= 1)
             {
-                dummyLineSF.Open((int)indexDummyLine, 1);
+                dummyLineSF.Open(indexDummyLine, 1);
                 dummyLineSF.Clear();
             }
             else
@@ -2218,7 +2218,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int indexDummyLine = ComFunClass.FindID(gdb, dsID, this.pmReg);
             if (indexDummyLine >= 1)
             {
-                dummyLineSF.Open((int)indexDummyLine, 1);
+                dummyLineSF.Open(indexDummyLine, 1);
                 dummyLineSF.Clear();
             }
             else
@@ -2247,7 +2247,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             int indexDummyLine = ComFunClass.FindID(gdb, dsID, this.pmZkCenter);
             if (indexDummyLine >= 1)
             {
-                dummyLineSF.Open((int)indexDummyLine, 1);
+                dummyLineSF.Open(indexDummyLine, 1);
                 dummyLineSF.Clear();
             }
             else

@@ -614,14 +614,14 @@ namespace RalteTec.G3DSectionEdit.Plugin
                         if (this.modeIDs == null)
                         {
                             this.modeIDs = new List<int>();
-                            this.modeIDs.Add((int)curID);
+                            this.modeIDs.Add(curID);
                         }
                         else
                         {
-                            id1 = IsuintIn(this.modeIDs, (int)curID);
+                            id1 = IsuintIn(this.modeIDs, curID);
                             if (id1 == -1)
                             {
-                                this.modeIDs.Add((int)curID);
+                                this.modeIDs.Add(curID);
                             }
                             else
                             {
@@ -874,7 +874,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     if (pAttRecord != null)
                     {
                         int curID = (int)pAttRecord.GetValue("ID");
-                        this.modeIDs.Add((int)curID);
+                        this.modeIDs.Add(curID);
                         this.selIDs.Add((uint)rset.CurrentID);
                     }
                 }

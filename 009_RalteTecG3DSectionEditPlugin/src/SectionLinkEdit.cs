@@ -391,7 +391,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             qDef.SetRect(selrect, SpaQueryMode.sqmOverlap);
             qDef.CursorType = SetCursorType.ctStatic;
 
-            RecordSet rs = (RecordSet)regCls.Select(qDef);
+            RecordSet rs = regCls.Select(qDef);
 
             List<long> tempRegIds = new List<long>();
             if (rs != null)
@@ -430,7 +430,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     break;
                 }
                 ObjectIDs regArcIds = null;
-                regArcIds = topo.GetRegArcIDs((long)tempRegIds[i]);
+                regArcIds = topo.GetRegArcIDs(tempRegIds[i]);
 
                 for (int j = 0; j < regArcIds.Count; j++)
                 {
@@ -1161,7 +1161,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 qDef.SetRect(rect, SpaQueryMode.sqmOverlap);
                 qDef.CursorType = SetCursorType.ctStatic;
 
-                RecordSet rs0 = (RecordSet)regCls.Select(qDef);
+                RecordSet rs0 = regCls.Select(qDef);
                 if (rs0 != null)
                 {
                     rs0.MoveFirst();
@@ -1383,7 +1383,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     tBasCls = layer.GetData();
                     if (tBasCls != null)
                         if (tBasCls.Handle == sfcls.Handle)
-                            return (MapLayer)layer;
+                            return layer;
                 }
                 if (vLayer != null)
                 {

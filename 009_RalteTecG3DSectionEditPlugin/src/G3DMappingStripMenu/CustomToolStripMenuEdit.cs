@@ -119,7 +119,7 @@ namespace G3DMappingStripMenu
             }
             // The active region-type layer decides which menu shows; a null result falls back to
             // the standard view menu.
-            Activelayer = (RalteTec.Geologic.Map.GMSimpleLayer)GMRunTime.GetActiveLayerByClsGeoType(App, GeomType.Reg);
+            Activelayer = GMRunTime.GetActiveLayerByClsGeoType(App, GeomType.Reg);
             if (Activelayer == null)
             {
                 control.MouseWheelZoom = true;
