@@ -198,8 +198,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
             string urlName = "";
 
             url = ComFunClass.GetCrackURL(section3d);
-            SFeatureCls sfAAAA = new SFeatureCls();
-            if (sfAAAA.Open(url))
+            SFeatureCls sfclsCrack = new SFeatureCls();
+            if (sfclsCrack.Open(url))
             {
                 Analysis.SpatialAnalysis.SpatialAnalysis spA = new Analysis.SpatialAnalysis.SpatialAnalysis();
                 spA.Tolerance = 0.001;
@@ -209,7 +209,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 spA.SetClipType(ClipRefMode.CLIP_INARCS | ClipRefMode.CLIP_INPOINT);
                 ObjectIDs inIDs = null;
                 ObjectIDs clipIDs = null;
-                bool bStatus = spA.ClipArcEx(sfAAAA, null, out inIDs, out clipIDs);
+                bool bStatus = spA.ClipArcEx(sfclsCrack, null, out inIDs, out clipIDs);
                 spA.Dispose();
 
                 //获得平面布置区分块地质面图层
@@ -226,8 +226,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     if (ptSFCls.Create(ptSFClsName, GeomType.arcGeoPolygon,
                          dsID, 0, null) <= 0)
                     {
-                        sfAAAA.Close();
-                        sfAAAA.Dispose();
+                        sfclsCrack.Close();
+                        sfclsCrack.Dispose();
                         return null;
                     }
                 }
@@ -242,15 +242,15 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     }
                     else
                     {
-                        sfAAAA.Close();
-                        sfAAAA.Dispose();
+                        sfclsCrack.Close();
+                        sfclsCrack.Dispose();
                         return null;
                     }
                 }
                 DummSection.AppendFields(ref ptSFCls);
                 // A freshly created layer may have no range, so the crack layer's range is used
                 // for the topology workspace.
-                Rect range = ptSFCls.Range != null ? ptSFCls.Range : sfAAAA.Range;
+                Rect range = ptSFCls.Range != null ? ptSFCls.Range : sfclsCrack.Range;
 
                 //对象拓扑处理类
                 TopoSFCls topoSFCls = new TopoSFCls(ptSFCls, range);
@@ -258,14 +258,14 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 // (0.001) used to split the lines.
                 topoSFCls.SetTolerace(0.0001);
 
-                bool bstst = topoSFCls.LinArc2Reg(sfAAAA);
+                bool bstst = topoSFCls.LinArc2Reg(sfclsCrack);
                 if (!bstst)
                 {
                     topoSFCls.Close();
                     topoSFCls.Dispose();
                     ptSFCls.Close();
-                    sfAAAA.Close();
-                    sfAAAA.Dispose();
+                    sfclsCrack.Close();
+                    sfclsCrack.Dispose();
                     return null;
                 }
 
@@ -275,8 +275,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     topoSFCls.Close();
                     topoSFCls.Dispose();
                     ptSFCls.Close();
-                    sfAAAA.Close();
-                    sfAAAA.Dispose();
+                    sfclsCrack.Close();
+                    sfclsCrack.Dispose();
                     return null;
                 }
                 if (recSet.MoveFirst())
@@ -312,9 +312,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
                 if (!(addTolayer && null != app))
                     bstt =SFeatureCls.Remove(db1,pt);
 
-                sfAAAA.Close();
-                sfAAAA.Dispose();
-                sfAAAA = null;
+                sfclsCrack.Close();
+                sfclsCrack.Dispose();
+                sfclsCrack = null;
             }
 
             return urlName;
