@@ -115,7 +115,7 @@ namespace RalteTec.G3DEditTools.Plugin
 	            }
             }
             bool ischose = false;
-            ModelInfo cojpro = null;
+            ModelInfo focusedModel = null;
             layer_oids = new Dictionary<uint, List<uint>>();
             // Only the first model that gets a node receives focus, and its record is cloned into
             // ObjRecord, so edits never touch rcds until UpdateRecord copies them back.
@@ -135,7 +135,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 {
                     this.treeList1.FocusedNode = son;
                     ischose = true;
-                    cojpro = modes[i];
+                    focusedModel = modes[i];
                     ObjRecord = rcds[i].Clone();
                 }
                 // Groups model IDs by layer index so each layer can be greyed with one
@@ -174,14 +174,14 @@ namespace RalteTec.G3DEditTools.Plugin
             control.StopCustomDisplay(); // 停止自定义显示
             // Every listed model is greyed first, then the focused one is re-drawn as Focus, so
             // the call order matters. All layers use the scene of the focused model.
-            if (cojpro != null)
+            if (focusedModel != null)
             {
                 //变灰
                 foreach (var IndexAndOids in layer_oids)
                 {
-                    control.StartCustomDisplay(control.GetScene(cojpro.SddEntity), IndexAndOids.Key, IndexAndOids.Value.ToArray(), CustomDisplayType.Unfocus);
+                    control.StartCustomDisplay(control.GetScene(focusedModel.SddEntity), IndexAndOids.Key, IndexAndOids.Value.ToArray(), CustomDisplayType.Unfocus);
                 }
-                control.StartCustomDisplay(control.GetScene(cojpro.SddEntity), cojpro.LayerIndex, new uint[] { cojpro.ModelID }, CustomDisplayType.Focus);
+                control.StartCustomDisplay(control.GetScene(focusedModel.SddEntity), focusedModel.LayerIndex, new uint[] { focusedModel.ModelID }, CustomDisplayType.Focus);
             }
         }
 
