@@ -314,21 +314,21 @@ namespace RalteTec.G3DEditTools.Plugin
             if (treeList1.FocusedNode != null && Changed && RecordChanged != null)
             {
                 string clsName = "";
-                TreeListNode he = treeList1.FocusedNode;
+                TreeListNode focusedNode = treeList1.FocusedNode;
                 // A root node stands for its whole class, so every model under it is reported
                 // together.
-                if (he.ParentNode == null)//选中父节点
+                if (focusedNode.ParentNode == null)//选中父节点
                 {
-                    clsName = he.GetValue(0) as string;//几何体类型
+                    clsName = focusedNode.GetValue(0) as string;//几何体类型
                     List<ModelInfo> mds = new List<ModelInfo>();
                     ModelInfo modes = null;
-                    for (int j = 0; j < he.Nodes.Count; j++)
+                    for (int j = 0; j < focusedNode.Nodes.Count; j++)
 			        {
-                        if (he.Nodes[j] == null)
+                        if (focusedNode.Nodes[j] == null)
                         {
                             continue;
                         }
-                        uint oid = (uint)(he.Nodes[j].GetValue(0));
+                        uint oid = (uint)(focusedNode.Nodes[j].GetValue(0));
                         modes = FindMode(clsName, oid);
                         if (modes == null)
                         {
@@ -344,8 +344,8 @@ namespace RalteTec.G3DEditTools.Plugin
                 }
                 else
                 {
-                    clsName = he.ParentNode.GetValue(0) as string;//几何体类型
-                    uint oid = (uint)(he.GetValue(0));
+                    clsName = focusedNode.ParentNode.GetValue(0) as string;//几何体类型
+                    uint oid = (uint)(focusedNode.GetValue(0));
                     ModelInfo modes = FindMode(clsName, oid);
                     List<ModelInfo> mds = new List<ModelInfo>();
                     if (modes == null)
