@@ -897,19 +897,19 @@ namespace RalteTec.G3DEditTools.Plugin
             {
                 GetGeoAnyLine(this.Ctrl, modelesList, ref lineDatas);
             }
-            Geometry.Dots3D starSs = new Geometry.Dots3D();
-            Geometry.Dots3D outDirs = new Geometry.Dots3D();
+            Geometry.Dots3D dirs = new Geometry.Dots3D();
+            Geometry.Dots3D positions = new Geometry.Dots3D();
             for (int i = 0; i < lineDatas.Count; i++)
             {
                 Geometry.Dot3D dir = new Geometry.Dot3D();
                 Geometry.Dot3D pos = new Geometry.Dot3D();
                 GetLineDir_Pos(lineDatas[i], ref dir, ref pos);
-                // starSs receives directions and outDirs receives positions, and they are passed
+                // dirs receives directions and positions receives positions, and they are passed
                 // to DrawLinesDirection in that order.
-                starSs.Append(dir);
-                outDirs.Append(pos);
+                dirs.Append(dir);
+                positions.Append(pos);
             }
-            if (starSs.Count < 1)
+            if (dirs.Count < 1)
             {
                 if (this.DrawObj != null)
                 {
@@ -924,7 +924,7 @@ namespace RalteTec.G3DEditTools.Plugin
                 DrawObj.Dispose(); DrawObj = null;
             }
             DrawObj = new G3DDrawLineCls(this.Ctrl);
-            DrawObj.DrawLinesDirection(starSs, outDirs);
+            DrawObj.DrawLinesDirection(dirs, positions);
         }
 
         private void ContouLineToSurfaceDlg_FormClosed(object sender, FormClosedEventArgs e)
