@@ -252,9 +252,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
                             if (null != geoRegs)
                             {
-                                int jmob = geoRegs.Count;
+                                int regCount = geoRegs.Count;
 
-                                for (int index = 0; index < jmob; index++)
+                                for (int index = 0; index < regCount; index++)
                                 {
                                     GeoPolygon geoReg = geoRegs[index];
 
