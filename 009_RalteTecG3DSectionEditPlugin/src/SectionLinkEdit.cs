@@ -1813,8 +1813,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
                     {
                         int iHead = -1, iEnd = -1;
                         Dot vDot = new Dot();
-                        int septal = IsPtOnLine(newArcDts, e.Location, GetSnapRadius(), out vDot, out iHead, out iEnd);
-                        if (septal != -1)
+                        int segEndIndex = IsPtOnLine(newArcDts, e.Location, GetSnapRadius(), out vDot, out iHead, out iEnd);
+                        if (segEndIndex != -1)
                         {
                             mapCtrl.Cursor = MyCursors.MoveDot;
 
@@ -1831,12 +1831,12 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
                             Dots op_movingDts = new Dots();
 
-                            // The new vertex is inserted before index septal, which is the end
-                            // vertex of the hit segment. Example: septal 3 puts the new point at
+                            // The new vertex is inserted before index segEndIndex, which is the end
+                            // vertex of the hit segment. Example: segEndIndex 3 puts the new point at
                             // index 3 and shifts the old vertex 3 to 4.
                             for (int i = 0; i < newArcDts.Count; i++)
                             {
-                                if (i == septal)
+                                if (i == segEndIndex)
                                     op_movingDts.Append(dt);
                                 op_movingDts.Append(newArcDts.GetItem(i));
                             }
@@ -1941,8 +1941,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
                         int iHead = -1, iEnd = -1;
                         Dot vDot = new Dot();
-                        int septal = IsPtOnLine(newArcDts, e.Location, GetSnapRadius(), out vDot, out iHead, out iEnd);
-                        if (septal != -1)//在直线上
+                        int segEndIndex = IsPtOnLine(newArcDts, e.Location, GetSnapRadius(), out vDot, out iHead, out iEnd);
+                        if (segEndIndex != -1)//在直线上
                         {
                             if (dtDownA == null)
                             {
