@@ -338,9 +338,8 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
             AutoModeCls.BuildTop(lingeocls);
             //生成新面图层,1重新赋线、2求面点
-            Rect aaa = lingeocls.Range;
             // The rebuild is limited to the extent of the line class.
-            TopoSFCls topo1 = new TopoSFCls(resultlin, aaa);
+            TopoSFCls topo1 = new TopoSFCls(resultlin, lingeocls.Range);
             // Same 0.001 tolerance as the labelling, so the label points fall inside the rebuilt
             // regions.
             topo1.SetTolerace(0.001);
