@@ -21,13 +21,13 @@ namespace RalteTec.G3DSectionEdit.Plugin
             items[2] = new Item() { Key = typeof(DumSectionAddFault).ToString(), Group = false };
             items[3] = new Item() { Key = typeof(ImportDummySection).ToString(), Group = false };
 
-            List<IItem> a = new List<IItem>();
-            a.Add(new Item() { Key = typeof(UnitlSectionModeCreateLine).ToString(), Group = true, ShowLargeImage = false });
-            a.Add(new Item() { Key = typeof(UnitlSectionModeCreateSurface).ToString(), Group = true, ShowLargeImage = false });
-            a.Add(new Item() { Key = typeof(UnitlSectionModeCreateEntity).ToString(), Group = true, ShowLargeImage = false });
+            List<IItem> subItems = new List<IItem>();
+            subItems.Add(new Item() { Key = typeof(UnitlSectionModeCreateLine).ToString(), Group = true, ShowLargeImage = false });
+            subItems.Add(new Item() { Key = typeof(UnitlSectionModeCreateSurface).ToString(), Group = true, ShowLargeImage = false });
+            subItems.Add(new Item() { Key = typeof(UnitlSectionModeCreateEntity).ToString(), Group = true, ShowLargeImage = false });
             // Groups the line, surface and entity creation commands under one drop-down keyed by
             // UnitlSectionMode2, with small images only.
-            items[4] = new SubItem() { Items = a.ToArray(), Key = typeof(UnitlSectionMode2).ToString(), Caption = "", Group = true };
+            items[4] = new SubItem() { Items = subItems.ToArray(), Key = typeof(UnitlSectionMode2).ToString(), Caption = "", Group = true };
         }
 
         #region IToolBar 成员
