@@ -29,8 +29,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	{
 		get
 		{
-			string tmpstr = "封闭线构面";
-			return tmpstr;
+			return "封闭线构面";
 		}
 	}
 
@@ -38,8 +37,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	{
 		get
 		{
-			string tmpstr = "编辑工具";
-			return tmpstr;
+			return "编辑工具";
 		}
 	}
 
@@ -47,8 +45,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	{
 		get
 		{
-			bool tmpflag = false;
-			return tmpflag;
+			return false;
 		}
 	}
 
@@ -56,8 +53,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	{
 		get
 		{
-			bool tmpflag = true;
-			return tmpflag;
+			return true;
 		}
 	}
 
@@ -65,8 +61,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	{
 		get
 		{
-			string tmpstr = "";
-			return tmpstr;
+			return "";
 		}
 	}
 
@@ -74,8 +69,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	{
 		get
 		{
-			string tmpstr = "封闭线构面";
-			return tmpstr;
+			return "封闭线构面";
 		}
 	}
 
@@ -83,8 +77,7 @@ public class CLine_To_Surf_Cmd : ICommand, IPlugin
 	{
 		get
 		{
-			string strTrue = "封闭线构面";
-			return strTrue;
+			return "封闭线构面";
 		}
 	}
 	#endregion

@@ -44,8 +44,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		{
 			get
 			{
-				string tmpstr = "用断层分离面";
-				return tmpstr;
+				return "用断层分离面";
 			}
 		}
 
@@ -53,8 +52,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		{
 			get
 			{
-				string tmpstr = "编辑工具";
-				return tmpstr;
+				return "编辑工具";
 			}
 		}
 
@@ -62,8 +60,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		{
 			get
 			{
-				bool tmpflag = false;
-				return tmpflag;
+				return false;
 			}
 		}
 
@@ -71,8 +68,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		{
 			get
 			{
-				bool tmpflag = true;
-				return tmpflag;
+				return true;
 			}
 		}
 
@@ -80,8 +76,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		{
 			get
 			{
-				string tmpstr = "";
-				return tmpstr;
+				return "";
 			}
 		}
 
@@ -89,8 +84,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		{
 			get
 			{
-				string tmpstr = "用断层分离面";
-				return tmpstr;
+				return "用断层分离面";
 			}
 		}
 
@@ -98,8 +92,7 @@ namespace RalteTec.G3DEditTools.Plugin
 		{
 			get
 			{
-				string strTrue = "用断层分离面";
-				return strTrue;
+				return "用断层分离面";
 			}
 		}
 		#endregion
