@@ -690,7 +690,7 @@ namespace RalteTec.G3DMappingBase
                     }
                     tree.m_gdb = db;
                     // db is closed here once the model has been added.
-                    int gobjectID = (int)db.XClsIsExist(XClsType.eGeoDataSetCls, dsName);
+                    int gobjectID = db.XClsIsExist(XClsType.eGeoDataSetCls, dsName);
                     if (gobjectID > 0)
                         ret = AddModel(hook, gobjectID, isVisible);
                     else

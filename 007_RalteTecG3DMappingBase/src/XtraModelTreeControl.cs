@@ -1004,15 +1004,15 @@ namespace RalteTec.G3DMappingBase
             {
                 // For a simple layer directly under a group, the second ancestor up is the
                 // database node.
-                dbName = (((m_ListNode.ParentNode.ParentNode).Tag as GMGroups).m_name)as string;
+                dbName = ((m_ListNode.ParentNode.ParentNode).Tag as GMGroups).m_name;
             }
             else if (m_ListNode.Tag is GMComplexLayer)//复杂图层
             {
-                dbName = (((m_ListNode.ParentNode.ParentNode).Tag as GMGroups).m_name) as string;
+                dbName = ((m_ListNode.ParentNode.ParentNode).Tag as GMGroups).m_name;
             }
             else if (m_ListNode.Tag is GMSimpleLayer && m_ListNode.ParentNode.Tag is GMComplexLayer)
             {
-                dbName = (((m_ListNode.ParentNode.ParentNode.ParentNode).Tag as GMGroups).m_name) as string;
+                dbName = ((m_ListNode.ParentNode.ParentNode.ParentNode).Tag as GMGroups).m_name;
             }
             //2、打开数据库节点
             dbTemp = tempSer.OpenGDB(dbName);
@@ -1215,15 +1215,15 @@ namespace RalteTec.G3DMappingBase
                 //1、获取数据库名字
                 if (currentNode.Tag is GMSimpleLayer && currentNode.ParentNode.Tag is GMGroup)//子节点
                 {
-                    dbName = (((currentNode.ParentNode.ParentNode).Tag as GMGroups).m_name) as string;
+                    dbName = ((currentNode.ParentNode.ParentNode).Tag as GMGroups).m_name;
                 }
                 else if (currentNode.Tag is GMComplexLayer)//复杂图层
                 {
-                    dbName = (((currentNode.ParentNode.ParentNode).Tag as GMGroups).m_name) as string;
+                    dbName = ((currentNode.ParentNode.ParentNode).Tag as GMGroups).m_name;
                 }
                 else if (currentNode.Tag is GMSimpleLayer && currentNode.ParentNode.Tag is GMComplexLayer)
                 {
-                    dbName = (((currentNode.ParentNode.ParentNode.ParentNode).Tag as GMGroups).m_name) as string;
+                    dbName = ((currentNode.ParentNode.ParentNode.ParentNode).Tag as GMGroups).m_name;
                 }
                 //2、打开数据库节点
                 dbTemp = tempSer.OpenGDB(dbName);
@@ -1401,7 +1401,7 @@ namespace RalteTec.G3DMappingBase
                 // as "geo". Other names pass through unchanged.
                 if (tempDBName.EndsWith(".hdf"))
                     tempDBName = tempDBName.Substring(0, tempDBName.Length - ".hdf".Length);
-                tempSer.AttachGDB((string)tempDBName, (string)tempDBPath, null);
+                tempSer.AttachGDB(tempDBName, tempDBPath, null);
             }
              // The server's children are rebuilt so the attached databases show up.
              m_ListNode.Nodes.Clear();

@@ -299,12 +299,12 @@ namespace VelvoLor
                 name = this.textBoxAccess.Text;
                 // The numbers 1 and 4 are the data-source type codes passed to GeoBHImport for
                 // Access and Excel. Oracle sets none, so an earlier type is kept.
-                ZKImport.Put_DsType((short)1);
+                ZKImport.Put_DsType(1);
             }
             if (radioButtonExcel.Checked == true)
             {
                 name = this.textBoxExcel.Text;
-                ZKImport.Put_DsType((short)4);
+                ZKImport.Put_DsType(4);
             }
 
             ZKImport.Put_DSName(name);

@@ -125,7 +125,7 @@ namespace RalteTec.Edit3D.History
             if (e == null) { return; }
             int type = e.GetDataType();
             MapLayer mLayer = e.GetLayer();
-            DocumentItem docItem = (DocumentItem)mLayer;
+            DocumentItem docItem = mLayer;
             G3DLayer g3DLayer = G3DLayer.GetLayerInstance(docItem.Handle);
             
 
@@ -146,7 +146,7 @@ namespace RalteTec.Edit3D.History
             if (e == null) { return; }
             int type = e.GetDataType();
             MapLayer mLayer = e.GetLayer();
-            DocumentItem docItem = (DocumentItem)mLayer;
+            DocumentItem docItem = mLayer;
             G3DLayer g3DLayer = G3DLayer.GetLayerInstance(docItem.Handle);
             
             // Both fields must be set before Update, which reads operDataType from the field and
