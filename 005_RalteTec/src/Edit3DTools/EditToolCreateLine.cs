@@ -526,7 +526,7 @@ namespace RalteTec.Edit3DTools
             Dots3D dots = null;
             if (sfcls.GeomType == GeomType.eLine)
             {
-                GeoVarLine varline = sfcls.GetGeometry((long)pInfo.ModelID) as GeoVarLine;
+                GeoVarLine varline = sfcls.GetGeometry(pInfo.ModelID) as GeoVarLine;
                 if (varline == null)
                 {
                     sfcls.Close();
@@ -556,9 +556,9 @@ namespace RalteTec.Edit3DTools
             }
             else if (sfcls.GeomType == GeomType.eSurface)
             {
-                if (sfcls.GetGeometryType((long)pInfo.ModelID) == GeometryType.eGeoAnySurface)
+                if (sfcls.GetGeometryType(pInfo.ModelID) == GeometryType.eGeoAnySurface)
                 {
-                    GeoAnySurface anysurface = sfcls.GetGeometry((long)pInfo.ModelID) as GeoAnySurface;
+                    GeoAnySurface anysurface = sfcls.GetGeometry(pInfo.ModelID) as GeoAnySurface;
                     Dot3D realdot = GetRealDot(anysurface, moveingCatchDot);
                     if (realdot != null)
                         moveingCatchDot = realdot.Clone();
@@ -566,9 +566,9 @@ namespace RalteTec.Edit3DTools
                 }
                 // For a multi-surface, the first part whose boundary contains a matching vertex
                 // wins and the rest are not searched.
-                if (sfcls.GetGeometryType((long)pInfo.ModelID) == GeometryType.eGeoMultiSurface)
+                if (sfcls.GetGeometryType(pInfo.ModelID) == GeometryType.eGeoMultiSurface)
                 {
-                    GeoMultiSurface multisurface = sfcls.GetGeometry((long)pInfo.ModelID) as GeoMultiSurface;
+                    GeoMultiSurface multisurface = sfcls.GetGeometry(pInfo.ModelID) as GeoMultiSurface;
                     int count = multisurface.GetNum();
                     for (int i = 0; i < count; i++)
                     {

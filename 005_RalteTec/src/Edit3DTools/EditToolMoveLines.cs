@@ -474,7 +474,7 @@ namespace RalteTec.Edit3DTools
                 mdinfo.LayerIndex = sles[i].LayerIndex;
                 mdinfo.ModelID = sles[i].ModelID;
                 mdinfo.SddEntity = sles[i].SddEntity;
-                editScene = control.GetScene((uint)mdinfo.SddEntity);
+                editScene = control.GetScene(mdinfo.SddEntity);
                 if (editScene == null)
                 {
                     continue;
@@ -521,7 +521,7 @@ namespace RalteTec.Edit3DTools
                 mdinfo.ModelID = e.Sel3DSet[i].Info.ModelID;
                 mdinfo.SddEntity = e.Sel3DSet[i].Info.SddEntity;
                 cDot = e.Sel3DSet[i].WorldPos;
-                editScene = control.GetScene((uint)mdinfo.SddEntity);
+                editScene = control.GetScene(mdinfo.SddEntity);
                 if (editScene == null)
                 {
                     continue;
@@ -645,7 +645,7 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
-            varLine = editSfcls.GetGeometry((long)mdinfo.ModelID) as RalteTec.GeoObjects.Geometry.GeoVarLine;
+            varLine = editSfcls.GetGeometry(mdinfo.ModelID) as RalteTec.GeoObjects.Geometry.GeoVarLine;
             if (varLine == null)
             {
                 editSfcls.Close();
@@ -697,7 +697,7 @@ namespace RalteTec.Edit3DTools
                 {
                     History.HistorySingle.AppendOperData(editSfcls, info.ModelID, GeoMap.OperationType.Modify);
                     oids.Add(info.ModelID);
-                    RalteTec.GeoObjects.Geometry.GeoVarLine gvl = editSfcls.GetGeometry((long)info.ModelID) as RalteTec.GeoObjects.Geometry.GeoVarLine;
+                    RalteTec.GeoObjects.Geometry.GeoVarLine gvl = editSfcls.GetGeometry(info.ModelID) as RalteTec.GeoObjects.Geometry.GeoVarLine;
                     geoSelLines.Add(gvl);
                 }
                 History.HistorySingle.End();
@@ -708,7 +708,7 @@ namespace RalteTec.Edit3DTools
                 CopyObjs();
                 foreach (int val in addOids)
                 {
-                    RalteTec.GeoObjects.Geometry.GeoVarLine gvl = editSfcls.GetGeometry((long)val) as RalteTec.GeoObjects.Geometry.GeoVarLine;
+                    RalteTec.GeoObjects.Geometry.GeoVarLine gvl = editSfcls.GetGeometry(val) as RalteTec.GeoObjects.Geometry.GeoVarLine;
                     geoSelLines.Add(gvl);
                     oids.Add((uint)val);
                 }
@@ -973,7 +973,7 @@ namespace RalteTec.Edit3DTools
                     if (editOperType == 0)
                     {
                         editoid = selInfos[i].ModelID;
-                        editSfcls.Update((long)editoid, varLine, editSfcls.GetAtt((long)editoid), editSfcls.GetInfo((long)editoid));
+                        editSfcls.Update(editoid, varLine, editSfcls.GetAtt(editoid), editSfcls.GetInfo(editoid));
                     }
                     else
                     {
@@ -984,7 +984,7 @@ namespace RalteTec.Edit3DTools
                             continue;
                         }
                         editoid = addOids[i];
-                        editSfcls.Update((long)editoid, varLine, editSfcls.GetAtt((long)editoid), editSfcls.GetInfo((long)editoid));
+                        editSfcls.Update(editoid, varLine, editSfcls.GetAtt(editoid), editSfcls.GetInfo(editoid));
                     }
 
                     control.UpdateScene(editScene, g3dIndex, editoid,

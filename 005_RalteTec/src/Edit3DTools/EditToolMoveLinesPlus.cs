@@ -86,7 +86,7 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
-            activeLayer = G3DMappingBase.GMRunTime.GetActiveLayerByClsGeoType(App, GeoObjects.GeomType.geLine) as Geologic.Map.GMSimpleLayer;
+            activeLayer = G3DMappingBase.GMRunTime.GetActiveLayerByClsGeoType(App, GeoObjects.GeomType.geLine);
             if (activeLayer == null)
             {
                 return;
@@ -451,7 +451,7 @@ namespace RalteTec.Edit3DTools
                 // Reads ModelID through selInfos, not sles; callers pass selInfos so both are the
                 // same list.
                 oids.Add(selInfos[i].ModelID);
-                GeoObjects.Geometry.GeoVarLine line = sfcls.GetGeometry((long)selInfos[i].ModelID) as GeoObjects.Geometry.GeoVarLine;
+                GeoObjects.Geometry.GeoVarLine line = sfcls.GetGeometry(selInfos[i].ModelID) as GeoObjects.Geometry.GeoVarLine;
                 EditMode em = new EditMode();
                 em.SetModeInfo(mdinfo);
                 em.Line = line;
@@ -690,7 +690,7 @@ namespace RalteTec.Edit3DTools
             index = editLayer.GetLayerRenderIndex();
             control.UpdateScene(editScene, index, (uint)addOid, RalteTec.Scene3D.ModelOperType.SpatialInfoAdd);
             RalteTec.Edit3D.History.HistorySingle.Start("复制线");
-            RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, (long)addOid, GeoMap.OperationType.a_ADD);
+            RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, addOid, GeoMap.OperationType.a_ADD);
             RalteTec.Edit3D.History.HistorySingle.End();
 
         }
@@ -727,7 +727,7 @@ namespace RalteTec.Edit3DTools
             RalteTec.Edit3D.History.HistorySingle.Start("复制线");
             for (int k = firstNew; k < addOids.Count; k++)
             {
-                RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, (long)addOids[k], GeoMap.OperationType.a_ADD);
+                RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, addOids[k], GeoMap.OperationType.a_ADD);
             }
             RalteTec.Edit3D.History.HistorySingle.End();
 
@@ -1359,7 +1359,7 @@ namespace RalteTec.Edit3DTools
                         System.Drawing.Size size = control.Size;
                         moveDlg.StartPosition = FormStartPosition.Manual;
                         Point p = control.PointToScreen(new Point(0, 0));
-                        moveDlg.Location = new Point((int)p.X, (int)p.Y);
+                        moveDlg.Location = new Point(p.X, p.Y);
                     }
                 }
                 moveDlg.SetDot(nowDot.X, nowDot.Y, nowDot.Z);
@@ -1422,7 +1422,7 @@ namespace RalteTec.Edit3DTools
                     RalteTec.Edit3D.History.HistorySingle.Start("移动线");
                     foreach (Scene3D.ModelInfo info in selInfos)
                     {
-                        RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, (long)info.ModelID, GeoMap.OperationType.a_SPATIAL);
+                        RalteTec.Edit3D.History.HistorySingle.AppendOperData(editSfcls, info.ModelID, GeoMap.OperationType.a_SPATIAL);
                     }
                     RalteTec.Edit3D.History.HistorySingle.End();
                 }

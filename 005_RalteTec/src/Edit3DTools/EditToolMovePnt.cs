@@ -209,7 +209,7 @@ namespace RalteTec.Edit3DTools
                 pntColor = InputLineParam.pntColor;
                 drawObj = new G3DDrawLineCls(control);
                 drawObj.SetScale(scale);
-                drawObj.SetPixSize((float)pntSize);
+                drawObj.SetPixSize(pntSize);
             }
 
             // Start runs before the parameters are loaded, so DealTop and the snap mask in
@@ -397,7 +397,7 @@ namespace RalteTec.Edit3DTools
                 if (drawObj != null)
                 {
                     drawObj.Update(pntSize, pntColor);
-                    drawObj.SetPixSize((float)pntSize);
+                    drawObj.SetPixSize(pntSize);
                 }
             }
         }
@@ -679,7 +679,7 @@ namespace RalteTec.Edit3DTools
                 drawObj = null;
                 drawObj = new G3DDrawLineCls(control);
                 drawObj.SetScale(scale);
-                drawObj.SetPixSize((float)pntSize);
+                drawObj.SetPixSize(pntSize);
             }
             DrawShowLinePnt();
             if (movePntObj != null)
@@ -774,7 +774,7 @@ namespace RalteTec.Edit3DTools
             {
                 if (editSfclsTemp.GeomType == GeomType.GTLine) //编辑点线
                 {
-                    GeoVarLine varLineTemp = editSfclsTemp.GetGeometry((long)mdinfo0.ModelID) as GeoVarLine;
+                    GeoVarLine varLineTemp = editSfclsTemp.GetGeometry(mdinfo0.ModelID) as GeoVarLine;
                     if (varLineTemp == null)
                     {
                         editSfclsTemp.Close();
@@ -797,9 +797,9 @@ namespace RalteTec.Edit3DTools
                 }
                 else if (editSfclsTemp.GeomType == GeomType.GTRegion) //编辑点面
                 {
-                    if (editSfclsTemp.GetGeometryType((long)mdinfo0.ModelID) == GeometryType.G3D_Any_Surface)
+                    if (editSfclsTemp.GetGeometryType(mdinfo0.ModelID) == GeometryType.G3D_Any_Surface)
                     {
-                        GeoAnySurface surface = editSfclsTemp.GetGeometry((long)mdinfo0.ModelID) as GeoAnySurface;
+                        GeoAnySurface surface = editSfclsTemp.GetGeometry(mdinfo0.ModelID) as GeoAnySurface;
                         Dot3D getDot = GetRealDot(surface, showdot);
                         if (getDot != null)
                         {
@@ -808,9 +808,9 @@ namespace RalteTec.Edit3DTools
                     }
                     // This is checked even if the any-surface branch already found a vertex. A
                     // multi-surface takes the first part that contains a matching vertex.
-                    if (editSfclsTemp.GetGeometryType((long)mdinfo0.ModelID) == GeometryType.G3D_Multi_Surface)
+                    if (editSfclsTemp.GetGeometryType(mdinfo0.ModelID) == GeometryType.G3D_Multi_Surface)
                     {
-                        GeoMultiSurface multSufce = editSfclsTemp.GetGeometry((long)mdinfo0.ModelID) as GeoMultiSurface;
+                        GeoMultiSurface multSufce = editSfclsTemp.GetGeometry(mdinfo0.ModelID) as GeoMultiSurface;
                         int count = multSufce.GetNum();
                         for (int i = 0; i < count; ++i)
                         {
@@ -884,7 +884,7 @@ namespace RalteTec.Edit3DTools
                 label3DMgr.AddLabelText("非法对象", nowDot, "宋体", 20, colValue, true, 1e20, 1e-20);
                 return false;
             }
-            varLine = editSfcls.GetGeometry((long)(editmdinfo.ModelID)) as GeoVarLine;
+            varLine = editSfcls.GetGeometry(editmdinfo.ModelID) as GeoVarLine;
             if (varLine == null)
             {
                 return false;
@@ -987,7 +987,7 @@ namespace RalteTec.Edit3DTools
                     }
 
                     //取得编译对象节点的编辑对象
-                    varLine = editSfcls.GetGeometry((long)(this.mdinfo.ModelID)) as GeoVarLine;
+                    varLine = editSfcls.GetGeometry(this.mdinfo.ModelID) as GeoVarLine;
                     moveingCatchDot = snapStru.snapDot.Clone();
                     pntIndex = ComFunClass.FindDot(varLine.Get3Dots(), moveingCatchDot, 1);
                     if (pntIndex <= -1)  //没有找到就返回
@@ -1064,7 +1064,7 @@ namespace RalteTec.Edit3DTools
                         {
                             drawObj = new G3DDrawLineCls(control);
                             drawObj.SetScale(scale);
-                            drawObj.SetPixSize((float)pntSize);
+                            drawObj.SetPixSize(pntSize);
                         }
                         if (drawObj != null)
                         {
@@ -1181,7 +1181,7 @@ namespace RalteTec.Edit3DTools
                     if (drawObj != null)
                     {
                         drawObj.SetScale(scale);
-                        drawObj.SetPixSize((float)pntSize);
+                        drawObj.SetPixSize(pntSize);
                     }
 
                     //打开数据源
@@ -1210,7 +1210,7 @@ namespace RalteTec.Edit3DTools
                         editSfcls = null;
                         return;
                     }
-                    varLine = editSfcls.GetGeometry((long)(editmdinfo.ModelID)) as GeoVarLine;
+                    varLine = editSfcls.GetGeometry(editmdinfo.ModelID) as GeoVarLine;
                     if (varLine == null)
                     {
                         editSfcls.Close();
@@ -1298,7 +1298,7 @@ namespace RalteTec.Edit3DTools
                         return;
                     }
 
-                    GeoVarLine varLineTemp = editSfclsTemp.GetGeometry((long)(infoTemp.ModelID)) as GeoVarLine;
+                    GeoVarLine varLineTemp = editSfclsTemp.GetGeometry(infoTemp.ModelID) as GeoVarLine;
                     if (varLineTemp == null)
                     {
                         label3DMgr.RemoveLabelAll();
@@ -1312,7 +1312,7 @@ namespace RalteTec.Edit3DTools
                     // If adding the vertex then fails, an unchanged snapshot has still been pushed
                     // onto the history.
                     HistorySingle.Start("添加点");
-                    HistorySingle.AppendOperData(editSfclsTemp, (uint)infoTemp.ModelID, OperationType.ModifyData);
+                    HistorySingle.AppendOperData(editSfclsTemp, infoTemp.ModelID, OperationType.ModifyData);
                     HistorySingle.End();
                     Dot3D dot3d0 = dot3D.Clone();
                     int nSuccess = GeoMode.LineAddPoint(varLineTemp, dot3d0);
@@ -1327,7 +1327,7 @@ namespace RalteTec.Edit3DTools
                     }
                     editSfclsTemp.Update(infoTemp.ModelID, varLineTemp, editSfclsTemp.GetAtt(infoTemp.ModelID), editSfclsTemp.GetInfo(infoTemp.ModelID));
                     int index = tempLayer.GetLayerRenderIndex();
-                    control.UpdateScene(control.GetScene(infoTemp.SddEntity), index, (uint)infoTemp.ModelID, ModelOperType.Update);
+                    control.UpdateScene(control.GetScene(infoTemp.SddEntity), index, infoTemp.ModelID, ModelOperType.Update);
                     editSfclsTemp.Close();
                     editSfclsTemp.Dispose();
                     editSfclsTemp = null;
@@ -1367,7 +1367,7 @@ namespace RalteTec.Edit3DTools
             // Z of 50.
             Dot3D tempDot = new Dot3D(nowDot.X / scale.X, nowDot.Y / scale.Y, nowDot.Z / scale.Z);
             //向后搜索
-            for (int i = (int)pntIndex - 1; i >= 0; i--)
+            for (int i = pntIndex - 1; i >= 0; i--)
             {
                 Dot3D dot = dots.GetItem(i);
                 if (ComFunClass.calcDis(dot, tempDot) > searchR) //大于就返回
@@ -1375,7 +1375,7 @@ namespace RalteTec.Edit3DTools
                 Changeindexs.Add(i);
             }
             //向前搜索
-            for (int i = (int)pntIndex + 1; i < allnum; i++)
+            for (int i = pntIndex + 1; i < allnum; i++)
             {
                 Dot3D dot = dots.GetItem(i);
                 if (ComFunClass.calcDis(dot, tempDot) > searchR)//大于就返回
@@ -1450,7 +1450,7 @@ namespace RalteTec.Edit3DTools
                     long allnum = varLine.Get3Dots().Count;
                     Changeindexs = new List<long>();
                     //向后搜索
-                    for (int i = (int)pntIndex - 1; i >= 0; i--)
+                    for (int i = pntIndex - 1; i >= 0; i--)
                     {
                         Dot3D dot = varLine.Get3Dots().GetItem(i);
                         // Unlike CalcChangeData, this fallback measures against the scaled nowDot,
@@ -1461,7 +1461,7 @@ namespace RalteTec.Edit3DTools
                         Changeindexs.Add(i);
                     }
                     //向前搜索
-                    for (int i = (int)pntIndex + 1; i < allnum; i++)
+                    for (int i = pntIndex + 1; i < allnum; i++)
                     {
                         Dot3D dot = varLine.Get3Dots().GetItem(i);
                         if (ComFunClass.calcDis(dot, nowDot) > searchR)//大于就返回
@@ -1563,7 +1563,7 @@ namespace RalteTec.Edit3DTools
                     long allnum = varLine.Get3Dots().Count;
                     Changeindexs = new List<long>();
                     //向后搜索
-                    for (int i = (int)pntIndex - 1; i >= 0; i--)
+                    for (int i = pntIndex - 1; i >= 0; i--)
                     {
                         Dot3D dot = varLine.Get3Dots().GetItem(i);
                         if (ComFunClass.calcDis(dot, nowDot) > searchR) //大于就返回
@@ -1571,7 +1571,7 @@ namespace RalteTec.Edit3DTools
                         Changeindexs.Add(i);
                     }
                     //向前搜索
-                    for (int i = (int)pntIndex + 1; i < allnum; i++)
+                    for (int i = pntIndex + 1; i < allnum; i++)
                     {
                         Dot3D dot = varLine.Get3Dots().GetItem(i);
                         if (ComFunClass.calcDis(dot, nowDot) > searchR)//大于就返回
@@ -1662,7 +1662,7 @@ namespace RalteTec.Edit3DTools
                     continue;
                 }
                 Dot3D oldDot = beforeMoveDots.GetItem((int)(indexs[i]));
-                Dot3D MidDot = beforeMoveDots.GetItem((int)(pntIndex));
+                Dot3D MidDot = beforeMoveDots.GetItem(pntIndex);
                 oldDis = Math.Sqrt(Math.Pow(oldDot.X - MidDot.X, 2) + Math.Pow(oldDot.Y - MidDot.Y, 2) + Math.Pow(oldDot.Z - MidDot.Z, 2));
                 // The offset along dir comes from CalcInter, given the mode, the vertex's original
                 // distance from the dragged vertex, the radius R and the drag length. For example,
@@ -2268,7 +2268,7 @@ namespace RalteTec.Edit3DTools
         {
             if (drawObj != null && varLine != null && editmdinfo != null)
             {
-                GeoVarLine line = editSfcls.GetGeometry((long)editmdinfo.ModelID) as GeoVarLine;
+                GeoVarLine line = editSfcls.GetGeometry(editmdinfo.ModelID) as GeoVarLine;
                 if (line != null)
                 {
                     drawObj.DrawLine(line.Get3Dots(), true, pntColor, pntSize);
@@ -2283,7 +2283,7 @@ namespace RalteTec.Edit3DTools
                 if (needShowMore)
                 {
                     Dots3D showDots = new Dots3D();
-                    GeoVarLine line1 = editSfcls.GetGeometry((long)editmdinfo.ModelID) as GeoVarLine;
+                    GeoVarLine line1 = editSfcls.GetGeometry(editmdinfo.ModelID) as GeoVarLine;
                     showDots = line1.Get3Dots().Clone();
                     if (resID != null)
                     {

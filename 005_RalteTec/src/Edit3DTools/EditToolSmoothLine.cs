@@ -193,7 +193,7 @@ namespace RalteTec.Edit3DTools
 			if (canDraw)
 			{
 				drawObj = new G3DDrawLineCls(control);
-				drawObj.SetPixSize((float)pntSize);
+				drawObj.SetPixSize(pntSize);
 			}
 			//添加树控件 显示/隐藏 事件
 			TreeHand = new RalteTec.G3DMappingBase.XtraEditTreeControl.ICommandUnvisiableHandle(XtraEditTreeControl_ICommandUnvisiableEvent);
@@ -370,7 +370,7 @@ namespace RalteTec.Edit3DTools
 				if (drawObj != null)
 				{
 					drawObj.Update(pntSize, pntColor);
-					drawObj.SetPixSize((float)pntSize);
+					drawObj.SetPixSize(pntSize);
 				}
 			}
 		}
@@ -1243,11 +1243,11 @@ namespace RalteTec.Edit3DTools
 				//绿色 或者黄色
 				if (pntColor == 7)
 				{
-					drawObj.DrawLine(dot3Ds, clear, 6, (int)2 * pntSize);
+					drawObj.DrawLine(dot3Ds, clear, 6, 2 * pntSize);
 				}
 				else
 				{
-					drawObj.DrawLine(dot3Ds, clear, 7, (int)2 * pntSize);
+					drawObj.DrawLine(dot3Ds, clear, 7, 2 * pntSize);
 				}
 			}
 		}

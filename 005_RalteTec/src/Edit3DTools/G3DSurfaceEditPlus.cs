@@ -479,7 +479,7 @@ namespace RalteTec.Edit3DTools
             {
                 ToolsParamCFG.GetSingle();
                 circleR = ToolsParamCFG.CircleR;
-                interType = (int)(ToolsParamCFG.modeType); 
+                interType = ToolsParamCFG.modeType; 
                 affectesp = ToolsParamCFG.affectDis;
 
                 if (operateStatic != null)
@@ -593,7 +593,7 @@ namespace RalteTec.Edit3DTools
             }
             if (sfcls.GeomType == GeomType.Line)
             {
-                GeoVarLine lineObj = sfcls.GetGeometry((long)(mdinfo0.ModelID)) as GeoVarLine;
+                GeoVarLine lineObj = sfcls.GetGeometry(mdinfo0.ModelID) as GeoVarLine;
                 if (lineObj == null)
                 {
                     sfcls.Close();
@@ -614,18 +614,18 @@ namespace RalteTec.Edit3DTools
             }
             else if (sfcls.GeomType == GeomType.Surface)
             {
-                if (sfcls.GetGeometryType((long)(mdinfo0.ModelID)) == GeometryType.GeoSimpleSurface)
+                if (sfcls.GetGeometryType(mdinfo0.ModelID) == GeometryType.GeoSimpleSurface)
                 {
-                    GeoAnySurface anysurface = sfcls.GetGeometry((long)(mdinfo0.ModelID)) as GeoAnySurface;
+                    GeoAnySurface anysurface = sfcls.GetGeometry(mdinfo0.ModelID) as GeoAnySurface;
                     Dot3D rdot = GetRealDot(anysurface, showdot);
                     if (rdot != null)
                     {
                         moveingCatchDot = rdot.Clone();
                     }
                 }
-                if (sfcls.GetGeometryType((long)(mdinfo0.ModelID)) == GeometryType.GeoMultiSurface)
+                if (sfcls.GetGeometryType(mdinfo0.ModelID) == GeometryType.GeoMultiSurface)
                 {
-                    GeoMultiSurface multiSur = sfcls.GetGeometry((long)(mdinfo0.ModelID)) as GeoMultiSurface;
+                    GeoMultiSurface multiSur = sfcls.GetGeometry(mdinfo0.ModelID) as GeoMultiSurface;
                     int num = multiSur.GetNum();
                     for (int i = 0; i < num; i++)
                     {
@@ -688,7 +688,7 @@ namespace RalteTec.Edit3DTools
                     }
 
                     editModeinfo = new ModelInfo();
-                    editModeinfo.LayerIndex = (uint)mdinfo.LayerIndex;
+                    editModeinfo.LayerIndex = mdinfo.LayerIndex;
                     editModeinfo.ModelID = mdinfo.ModelID;
                     editModeinfo.SddEntity = mdinfo.SddEntity;
                 }
@@ -750,7 +750,7 @@ namespace RalteTec.Edit3DTools
                 }
                 else if (editType == GeomType.Surface)
                 {
-                    editAnysurface = editSfcls.GetGeometry((long)(editModeinfo.ModelID)) as GeoAnySurface;
+                    editAnysurface = editSfcls.GetGeometry(editModeinfo.ModelID) as GeoAnySurface;
                     if (editAnysurface == null)
                     {
                         return;
@@ -933,7 +933,7 @@ namespace RalteTec.Edit3DTools
             }
             else if (editType == GeomType.Surface)
             {
-                editAnysurface = editSfcls.GetGeometry((long)(editModeinfo.ModelID)) as GeoAnySurface;
+                editAnysurface = editSfcls.GetGeometry(editModeinfo.ModelID) as GeoAnySurface;
                 if (editAnysurface == null)
                 {
                     return false;
@@ -1174,7 +1174,7 @@ namespace RalteTec.Edit3DTools
                 }
                 else
                 {
-                    editAnysurface = editSfcls.GetGeometry((long)(mdinfo.ModelID)) as GeoAnySurface;
+                    editAnysurface = editSfcls.GetGeometry(mdinfo.ModelID) as GeoAnySurface;
                     if (editAnysurface == null)
                     {
                         return;
@@ -1332,9 +1332,9 @@ namespace RalteTec.Edit3DTools
             HistorySingle.Start("面上加点");
             HistorySingle.AppendOperData(editSfcls, mdinfo.ModelID, OperationType.UpdateFeature);
             HistorySingle.End();
-            editSfcls.Update((long)mdinfo.ModelID, editAnysurface, editSfcls.GetAtt((long)mdinfo.ModelID), editSfcls.GetInfo((long)mdinfo.ModelID));
+            editSfcls.Update(mdinfo.ModelID, editAnysurface, editSfcls.GetAtt(mdinfo.ModelID), editSfcls.GetInfo(mdinfo.ModelID));
             int renderIndex = editLayer.GetLayerRenderIndex();
-            control.UpdateScene(control.GetScene(mdinfo.SddEntity), renderIndex, (uint)mdinfo.ModelID, ModelOperType.UpdateModel);
+            control.UpdateScene(control.GetScene(mdinfo.SddEntity), renderIndex, mdinfo.ModelID, ModelOperType.UpdateModel);
 
         }
 
@@ -1390,16 +1390,16 @@ namespace RalteTec.Edit3DTools
             for (int i = 0; i < arcids1.Count; i++)
             {
                 long[] polyids1 = new long[1];
-                rtn = topcls.arc_GetPolygonEx((long)arcids1[i], ref polyids1);
+                rtn = topcls.arc_GetPolygonEx(arcids1[i], ref polyids1);
                 for (int c = 0; c < polyids1.Length; c++)
                 {
                     // Skip the edited surface itself so that relationFaceIDs holds only
                     // neighbours.
-                    if (polyids1[c] == (long)editModeinfo.ModelID)
+                    if (polyids1[c] == editModeinfo.ModelID)
                     {
                         continue;
                     }
-                    relationFaceIDs.Add((long)polyids1[c]);
+                    relationFaceIDs.Add(polyids1[c]);
                 }
             }
             if (pntIndexs == null)
@@ -1417,7 +1417,7 @@ namespace RalteTec.Edit3DTools
 
             for (int i = 0; i < relationFaceIDs.Count; i++)
             {
-                GeoAnySurface a1 = editSfcls.GetGeometry((long)(long)relationFaceIDs[i]) as GeoAnySurface;
+                GeoAnySurface a1 = editSfcls.GetGeometry(relationFaceIDs[i]) as GeoAnySurface;
                 // The shared vertex on each neighbour is taken as its closest point to nowDot,
                 // with no distance limit.
                 pntIndexs.Add(GetNearDotIndex(a1.GetPoints(), nowDot));
@@ -1457,7 +1457,7 @@ namespace RalteTec.Edit3DTools
             {
                 if (i == 0)
                 {
-                    if ((long)index1 >= surfaceDots.Count)
+                    if (index1 >= surfaceDots.Count)
                     {
                         continue;
                     }
@@ -1465,7 +1465,7 @@ namespace RalteTec.Edit3DTools
                 }
                 if (i == 1)
                 {
-                    if ((long)index2 >= surfaceDots.Count)
+                    if (index2 >= surfaceDots.Count)
                     {
                         continue;
                     }
@@ -1473,7 +1473,7 @@ namespace RalteTec.Edit3DTools
                 }
                 if (i == 2)
                 {
-                    if ((long)index3 >= surfaceDots.Count)
+                    if (index3 >= surfaceDots.Count)
                     {
                         continue;
                     }
@@ -1623,7 +1623,7 @@ namespace RalteTec.Edit3DTools
             editAnysurface.Set(surfaceDots, triangles, topo, colors, normals, texturelayerNum, texturePos);
             RalteTec.Geologic.Model.TraitModel.GeoMode.CalcSurfaceNormals(ref editAnysurface);
 
-            editSfcls.Update((long)editModeinfo.ModelID, editAnysurface, editSfcls.GetAtt((long)editModeinfo.ModelID), editSfcls.GetInfo((long)editModeinfo.ModelID));
+            editSfcls.Update(editModeinfo.ModelID, editAnysurface, editSfcls.GetAtt(editModeinfo.ModelID), editSfcls.GetInfo(editModeinfo.ModelID));
 
             int renderIndex1 = editLayer.GetLayerRenderIndex();
             control.UpdateScene(control.GetScene(editModeinfo.SddEntity), renderIndex1, editModeinfo.ModelID, ModelOperType.UpdateModel);
@@ -1781,7 +1781,7 @@ namespace RalteTec.Edit3DTools
             editAnysurface.Set(surfaceDots, triangles, topo, colors, normals, texturelayerNum, texturePos);
             RalteTec.Geologic.Model.TraitModel.GeoMode.CalcSurfaceNormals(ref editAnysurface);
 
-            editSfcls.Update((long)editModeinfo.ModelID, editAnysurface, editSfcls.GetAtt((long)editModeinfo.ModelID), editSfcls.GetInfo((long)editModeinfo.ModelID));
+            editSfcls.Update(editModeinfo.ModelID, editAnysurface, editSfcls.GetAtt(editModeinfo.ModelID), editSfcls.GetInfo(editModeinfo.ModelID));
             if (MoveParamDlg != null && nowDot != null)
             {
                 if (MoveParamDlg.Visible == true)

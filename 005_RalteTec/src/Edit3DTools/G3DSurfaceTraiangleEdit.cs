@@ -232,7 +232,7 @@ namespace RalteTec.Edit3DTools
                 {
                     return;
                 }
-                editLayer = (G3DLayer)editScene.GetLayerEx((int)mdinfo.LayerIndex);//属性查询也可以根据Modelinfo中参数
+                editLayer = editScene.GetLayerEx((int)mdinfo.LayerIndex);//属性查询也可以根据Modelinfo中参数
                 if (editLayer == null)
                 {
                     return;
@@ -272,7 +272,7 @@ namespace RalteTec.Edit3DTools
                 {
                     if (editSfclsType == GeomType.GeomComplexAnySurface)
                     {
-                        editAnysurface = editSfcls.GetGeometry((long)mdinfo.ModelID) as GeoAnySurface;
+                        editAnysurface = editSfcls.GetGeometry(mdinfo.ModelID) as GeoAnySurface;
                         if (editAnysurface == null)
                         {
                             return;
@@ -565,7 +565,7 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
-            editLayer = (G3DLayer)editScene.GetLayerEx((int)mdinfo.LayerIndex);//属性查询也可以根据Modelinfo中参数
+            editLayer = editScene.GetLayerEx((int)mdinfo.LayerIndex);//属性查询也可以根据Modelinfo中参数
             if (editLayer == null)
             {
                 return;
@@ -593,7 +593,7 @@ namespace RalteTec.Edit3DTools
                 return;
             }
 
-            editAnysurface = editSfcls.GetGeometry((long)mdinfo.ModelID) as GeoAnySurface;
+            editAnysurface = editSfcls.GetGeometry(mdinfo.ModelID) as GeoAnySurface;
             if (editAnysurface == null)
             {
                 return;
@@ -1093,7 +1093,7 @@ namespace RalteTec.Edit3DTools
             editAnysurface.Set(surfaceDots, triangles, null, null, null, 0, null);
             // The existing attributes and info of the same ModelID are fetched and passed back, so
             // only the geometry changes.
-            editSfcls.Update((long)mdinfo.ModelID, editAnysurface, editSfcls.GetAtt((long)mdinfo.ModelID), editSfcls.GetInfo((long)mdinfo.ModelID));
+            editSfcls.Update(mdinfo.ModelID, editAnysurface, editSfcls.GetAtt(mdinfo.ModelID), editSfcls.GetInfo(mdinfo.ModelID));
             int renderIndex = editLayer.GetLayerRenderIndex();
             // Refreshes just this model in the scene so the edit shows without reloading the
             // layer.
