@@ -24,7 +24,7 @@ internal class AssistLinCutInfoHolder : IDisposable
                 if (ptr != null)
                 {
                     Module1.bos(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             } 
@@ -40,7 +40,7 @@ internal class AssistLinCutInfoHolder : IDisposable
                 if (ptr != null)
                 {
                     Module1.bos(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }
@@ -93,7 +93,7 @@ internal class AssistLinCutInfoHolder : IDisposable
                 if (ptr2 != null)
                 {
                     Module1.bos(ptr2);
-                    Module1.delete((void*)ptr2);
+                    Module1.delete(ptr2);
                 }
                 this._ptr = t;
             }
@@ -118,7 +118,7 @@ internal class AssistLinCutInfoHolder : IDisposable
                 if (ptr != null)
                 {
                     Module1.bos(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }

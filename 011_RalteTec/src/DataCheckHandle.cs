@@ -21,7 +21,7 @@ internal class DataCheckHandle : IDisposable
 			{
 				CPRBDataCheckDLL* ptr2 = ptr;
 				Module1.eae(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				// Nulling the pointer makes a second free a no-op, so Dispose and finalization may
 				// both run.
 				_ptr = null;
@@ -38,7 +38,7 @@ internal class DataCheckHandle : IDisposable
 			{
 				CPRBDataCheckDLL* ptr2 = ptr;
 				Module1.eae(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				_ptr = null;
 			}
 		}
@@ -58,7 +58,7 @@ internal class DataCheckHandle : IDisposable
 			{
 				CPRBDataCheckDLL* ptr2 = ptr;
 				Module1.eae(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				_ptr = null;
 			}
 		}
@@ -106,7 +106,7 @@ internal class DataCheckHandle : IDisposable
 				if (ptr2 != null)
 				{
 					Module1.eae(ptr2);
-					Module1.delete((void*)ptr2);
+					Module1.delete(ptr2);
 				}
 				_ptr = t;
 			}

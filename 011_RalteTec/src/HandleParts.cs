@@ -20,7 +20,7 @@ internal partial class BoreHoleHandle
 		if (this._bFree && ptr != null)
 		{
 			Module1.delete((uint)(*(int*)((byte*)ptr + 80)));
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 			this._ptr = null;
 		}
 	}
@@ -40,7 +40,7 @@ internal partial class ClrTblDataHolder
 		ClrTblData* ptr = this._ptr;
 		if (this._bFree && ptr != null)
 		{
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 			this._ptr = null;
 		}
 	}
@@ -61,7 +61,7 @@ internal partial class GeoObjClsHandle
 		if (this._bFree && ptr != null)
 		{
 			Module1.Close(ptr);
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 			this._ptr = null;
 		}
 	}
@@ -87,7 +87,7 @@ internal partial class HistogramInfoHandle
 		if (this._bFree && ptr != null)
 		{
 			Module1.GetHistogramClose(ptr);
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 			this._ptr = null;
 		}
 	}
@@ -113,7 +113,7 @@ internal partial class MappingCfgHandle
 		if (this._bFree && ptr != null)
 		{
 			Module1.CloseGMPC(ptr);
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 			this._ptr = null;
 		}
 	}
@@ -138,7 +138,7 @@ internal unsafe partial class NativeBHDataPtr
 		Geo_TBHData* ptr = this._ptr;
 		if (this._bFree && ptr != null)
 		{
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 			this._ptr = null;
 		}
 	}
@@ -161,7 +161,7 @@ internal partial class SectFrameDataHandle
 		{
 			Module1.cqi(&ptr->m_FilterAtt);
 			Module1.cqi(&ptr->m_FilterBd);
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 			this._ptr = null;
 		}
 	}

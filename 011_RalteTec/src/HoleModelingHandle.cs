@@ -33,7 +33,7 @@ internal class HoleModelingHandle : IDisposable
             {
                 CHoleModeling* ptr2 = ptr;
                 Module1.edt(ptr2);
-                Module1.delete((void*)ptr2);
+                Module1.delete(ptr2);
                 // Nulling the pointer keeps a second release from freeing the same object twice.
                 this._ptr = null;
             }
@@ -51,7 +51,7 @@ internal class HoleModelingHandle : IDisposable
             {
                 CHoleModeling* ptr2 = ptr;
                 Module1.edt(ptr2);
-                Module1.delete((void*)ptr2);
+                Module1.delete(ptr2);
                 this._ptr = null;
             }
         }
@@ -102,7 +102,7 @@ internal class HoleModelingHandle : IDisposable
                 {
                     CHoleModeling* ptr2 = ptr;
                     Module1.edt(ptr2);
-                    Module1.delete((void*)ptr2);
+                    Module1.delete(ptr2);
                 }
                  this._ptr = pointer;
             }
@@ -128,7 +128,7 @@ internal class HoleModelingHandle : IDisposable
                 {
                     CHoleModeling* ptr2 = ptr;
                     Module1.edt(ptr2);
-                    Module1.delete((void*)ptr2);
+                    Module1.delete(ptr2);
                     this._ptr = null;
                 }
             }

@@ -27,7 +27,7 @@ internal class ImportHandle : IDisposable
 			{
 				CBHImport* ptr2 = ptr;
 				Module1.ecj(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				// Nulling the pointer makes a second free a no-op, so Dispose and finalization may
 				// both run.
 				_ptr = null;
@@ -44,7 +44,7 @@ internal class ImportHandle : IDisposable
 			{
 				CBHImport* ptr2 = ptr;
 				Module1.ecj(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				_ptr = null;
 			}
 		}
@@ -92,7 +92,7 @@ internal class ImportHandle : IDisposable
 				if (ptr2 != null)
 				{
 					Module1.ecj(ptr2);
-					Module1.delete((void*)ptr2);
+					Module1.delete(ptr2);
 				}
 				_ptr = t;
 			}
@@ -118,7 +118,7 @@ internal class ImportHandle : IDisposable
 			{
 				CBHImport* ptr2 = ptr;
 				Module1.ecj(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				_ptr = null;
 			}
 		}

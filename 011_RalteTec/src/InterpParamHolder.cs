@@ -23,7 +23,7 @@ internal class InterpParamHolder : IDisposable
                 InterpParamStru* ptr = this._ptr;
                 if (ptr != null)
                 {
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             } 
@@ -38,7 +38,7 @@ internal class InterpParamHolder : IDisposable
                 InterpParamStru* ptr = this._ptr;
                 if (ptr != null)
                 {
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }
@@ -61,7 +61,7 @@ internal class InterpParamHolder : IDisposable
             // pointing at deleted memory.
             if ((IntPtr)ptr != (IntPtr)t)
             {
-                Module1.delete((void*)ptr);
+                Module1.delete(ptr);
                 this._ptr = t;
             }
         }
@@ -104,7 +104,7 @@ internal class InterpParamHolder : IDisposable
             InterpParamStru* ptr = this._ptr;
             if ((IntPtr)ptr != (IntPtr)t)
             {
-                Module1.delete((void*)ptr);
+                Module1.delete(ptr);
                 this._ptr = t;
             }
         }
@@ -123,7 +123,7 @@ internal class InterpParamHolder : IDisposable
                 InterpParamStru* ptr = this._ptr;
                 if (ptr != null)
                 {
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }

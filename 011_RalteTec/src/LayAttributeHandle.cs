@@ -31,7 +31,7 @@ internal class LayAttributeHandle : IDisposable
 			{
 				CBaseLayAttStru* ptr2 = ptr;
 				Module1.bkd(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				this._ptr = (CBaseLayAttStru*)null;
 			}
 		}
@@ -82,7 +82,7 @@ internal class LayAttributeHandle : IDisposable
 				if (ptr2 != (CBaseLayAttStru*)null)
 				{
 					Module1.bkd(ptr2);
-					Module1.delete((void*)ptr2);
+					Module1.delete(ptr2);
 				}
 				this._ptr = t;
 			}
@@ -107,7 +107,7 @@ internal class LayAttributeHandle : IDisposable
 				{
 					CBaseLayAttStru* ptr2 = ptr;
 					Module1.bkd(ptr2);
-					Module1.delete((void*)ptr2);
+					Module1.delete(ptr2);
 					this._ptr = (CBaseLayAttStru*)null;
 				}
 			}

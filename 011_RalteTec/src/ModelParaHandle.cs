@@ -25,7 +25,7 @@ internal class ModelParaHandle : IDisposable
 			tagNewModelPara_* ptr = this._ptr;
 			if (ptr != (tagNewModelPara_*)null)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = (tagNewModelPara_*)null;
 			}
 		}
@@ -40,7 +40,7 @@ internal class ModelParaHandle : IDisposable
 			// Skipped for the same pointer so the record in use is not deleted.
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -79,7 +79,7 @@ internal class ModelParaHandle : IDisposable
 			tagNewModelPara_* ptr = this._ptr;
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -101,7 +101,7 @@ internal class ModelParaHandle : IDisposable
 				tagNewModelPara_* ptr = this._ptr;
 				if (ptr != (tagNewModelPara_*)null)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 					this._ptr = (tagNewModelPara_*)null;
 				}
 			}

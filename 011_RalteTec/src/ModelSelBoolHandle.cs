@@ -28,7 +28,7 @@ internal class ModelSelBoolHandle : IDisposable
 			CModelSelBool* ptr = this._ptr;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = null;
 			}
 		}
@@ -46,7 +46,7 @@ internal class ModelSelBoolHandle : IDisposable
 			CModelSelBool* ptr = this._ptr;
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -91,7 +91,7 @@ internal class ModelSelBoolHandle : IDisposable
 			CModelSelBool* ptr = this._ptr;
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -113,7 +113,7 @@ internal class ModelSelBoolHandle : IDisposable
 				CModelSelBool* ptr = this._ptr;
 				if (ptr != null)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 					this._ptr = null;
 				}
 			}

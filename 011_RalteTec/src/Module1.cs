@@ -94,7 +94,7 @@ unsafe partial class Module1
         {
             if (!_Ptr2_completed)
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -179,7 +179,7 @@ unsafe partial class Module1
                             // _First is not nulled after the delete. AllocateVector16 nulls all
                             // three fields before anything else, so the freed pointer does not
                             // outlive this branch.
-                            delete((void*)_First);
+                            delete(_First);
                         }
                         // A false return, for a zero capacity, leaves _This empty and skips the
                         // copy.
@@ -210,7 +210,7 @@ unsafe partial class Module1
         {
             if (!_Ptr2_completed)
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -219,7 +219,7 @@ unsafe partial class Module1
     {
         if (_Ptr->_First != null)
         {
-            delete((void*)_Ptr->_First);
+            delete(_Ptr->_First);
         }
 
         _Ptr->_First = null;
@@ -242,7 +242,7 @@ unsafe partial class Module1
         {
             if (!_Ptr2_completed)
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -262,7 +262,7 @@ unsafe partial class Module1
         {
             if (!_Ptr2_completed)
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -345,7 +345,7 @@ unsafe partial class Module1
 
     internal static void DeallocateDots(std.ao* _Alloc, D_DOT* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static void ClearVector16(CaBuffer* _This)
@@ -354,7 +354,7 @@ unsafe partial class Module1
         // repeated call does nothing.
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -391,7 +391,7 @@ unsafe partial class Module1
 
     internal static void DeallocateBlock(std.ai* _Alloc, NativeStdString* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// <summary>
@@ -433,7 +433,7 @@ unsafe partial class Module1
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -479,7 +479,7 @@ unsafe partial class Module1
                 while (_UFirst != _Last);
             }
 
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -523,7 +523,7 @@ unsafe partial class Module1
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -533,7 +533,7 @@ unsafe partial class Module1
 
     internal static void DeallocateDoubles(NativeComparerEs* _Alloc, double* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static int GetCount(ag* _This)
@@ -647,7 +647,7 @@ unsafe partial class Module1
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -658,7 +658,7 @@ unsafe partial class Module1
     internal static uint GetCount12(std.ew* _This)
     {
         byte* _First;
-        _First = (byte*)_This->_First;
+        _First = _This->_First;
         int _Size;
         if (_First == null)
         {
@@ -667,7 +667,7 @@ unsafe partial class Module1
         else
         {
             // The byte span divided by 12 gives the element count, so 36 bytes gives 3.
-            _Size = (int)((byte*)_This->_Last - _First) / 12;
+            _Size = (int)(_This->_Last - _First) / 12;
         }
 
         return (uint)_Size;
@@ -675,14 +675,14 @@ unsafe partial class Module1
 
     internal static void DeallocateModelInfo(NativeCppStruct* _Alloc, GModelInfo* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static void FreeVector24(BxBuffer* _This)
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -694,7 +694,7 @@ unsafe partial class Module1
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -704,7 +704,7 @@ unsafe partial class Module1
 
     internal static void DeallocateVector3D(std.ak* _Alloc, D_3DOT* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static BxBuffer* InitVector24(BxBuffer* _This)
@@ -783,12 +783,12 @@ unsafe partial class Module1
 
     internal static std.fs._Node** GetParentLink(std.fs._Node* _Pnode)
     {
-        return (std.fs._Node**)(&_Pnode->_Parent);
+        return &_Pnode->_Parent;
     }
 
     internal static std.fs._Node** GetRightLink(std.fs._Node* _Pnode)
     {
-        return (std.fs._Node**)(&_Pnode->_Right);
+        return &_Pnode->_Right;
     }
 
     /// <summary>
@@ -811,7 +811,7 @@ unsafe partial class Module1
                 ___Mi0_Myval = &_Rootnode->_Myval;
                 // The node's value is torn down before the node's own memory is deleted.
                 duc((ATL.bt*)___Mi0_Myval);
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = _Pnode;
             }
             while (_Pnode->_Isnil == 0);
@@ -832,12 +832,12 @@ unsafe partial class Module1
 
     internal static std.fs._Node** GetLeftLink(std.fs._Node* _Pnode)
     {
-        return (std.fs._Node**)(&_Pnode->_Left);
+        return &_Pnode->_Left;
     }
 
     internal static void DeallocateTreeNode(std.fu* _Alloc, std.fs._Node* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static void DestroyNodeValue(std.fu* _Alloc, std.fs._Node* _Ptr)
@@ -962,7 +962,7 @@ unsafe partial class Module1
                                 while (_UFirst != _Last2);
                             }
 
-                            delete((void*)_This->_First);
+                            delete(_This->_First);
                         }
 
                         if (AllocateRecords28(_This, GetCount28(_Right)))
@@ -1093,7 +1093,7 @@ unsafe partial class Module1
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -1108,7 +1108,7 @@ unsafe partial class Module1
             std._Nonscalar_ptr_iterator_tag _UDummy = new std._Nonscalar_ptr_iterator_tag();
             // deu tears down the elements in [_First, _Last) before the block is deleted.
             deu(_This->_First, _This->_Last, (NativeTypeTwo*)_This, _UDummy);
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -1120,7 +1120,7 @@ unsafe partial class Module1
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -1131,7 +1131,7 @@ unsafe partial class Module1
     internal static uint GetCount8(std.hi* _This)
     {
         byte* _First;
-        _First = (byte*)_This->_First;
+        _First = _This->_First;
         int _Size;
         if (_First == null)
         {
@@ -1140,7 +1140,7 @@ unsafe partial class Module1
         else
         {
             // The byte span shifted by 3 counts 8-byte elements, so 40 bytes gives 5.
-            _Size = (int)((byte*)_This->_Last - _First) >> 3;
+            _Size = (int)(_This->_Last - _First) >> 3;
         }
 
         return (uint)_Size;
@@ -1152,7 +1152,7 @@ unsafe partial class Module1
         {
             // Same order as DestroyAndFreeElements: the elements first, then the block.
             ded(_This->_First, _This->_Last, (NativeTypeFour*)_This);
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -1173,7 +1173,7 @@ unsafe partial class Module1
         if (_This->_First != null)
         {
             deg(_This->_First, _This->_Last, (NativeTypeFive*)_This);
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -1223,7 +1223,7 @@ unsafe partial class Module1
         if (_This->_First != null)
         {
             dej(_This->_First, _This->_Last, (NativeTypeSix*)_This);
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;
@@ -1255,7 +1255,7 @@ unsafe partial class Module1
     {
         if (_This->_First != null)
         {
-            delete((void*)_This->_First);
+            delete(_This->_First);
         }
 
         _This->_First = null;

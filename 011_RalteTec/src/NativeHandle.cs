@@ -21,7 +21,7 @@ internal class NativeHandle
             D_3DOT* ptr = this._ptr;
             if (ptr != null)
             {
-                Module1.delete((void*)ptr);
+                Module1.delete(ptr);
                 this._ptr = null;
             }
         }
@@ -34,7 +34,7 @@ internal class NativeHandle
             D_3DOT* ptr = this._ptr;
             if (ptr != null)
             {
-                Module1.delete((void*)ptr);
+                Module1.delete(ptr);
                 this._ptr = null;
             }
         }
@@ -51,7 +51,7 @@ internal class NativeHandle
             {
                 // The old pointer is deleted before the new one is taken, so the handle owns at
                 // most one record at a time.
-                Module1.delete((void*)ptr);
+                Module1.delete(ptr);
                 this._ptr = t;
             }
         }
@@ -88,7 +88,7 @@ internal class NativeHandle
             D_3DOT* ptr = this._ptr;
             if ((IntPtr)ptr != (IntPtr)t)
             {
-                Module1.delete((void*)ptr);
+                Module1.delete(ptr);
                 this._ptr = t;
             }
         }
@@ -105,7 +105,7 @@ internal class NativeHandle
                 D_3DOT* ptr = this._ptr;
                 if (ptr != null)
                 {
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }
@@ -118,6 +118,6 @@ internal class NativeHandle
     {
         this.Dispose(true);
         // The pointer is already freed here, so finalization is skipped.
-        System.GC.SuppressFinalize((object)this);
+        System.GC.SuppressFinalize(this);
     }
 }

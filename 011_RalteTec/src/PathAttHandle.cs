@@ -28,7 +28,7 @@ internal class PathAttHandle : IDisposable
 			Geo_PathAtt_Stru* ptr = this._ptr;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = null;
 			}
 		}
@@ -46,7 +46,7 @@ internal class PathAttHandle : IDisposable
 			Geo_PathAtt_Stru* ptr = this._ptr;
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -93,7 +93,7 @@ internal class PathAttHandle : IDisposable
 			Geo_PathAtt_Stru* ptr = this._ptr;
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -115,7 +115,7 @@ internal class PathAttHandle : IDisposable
 				Geo_PathAtt_Stru* ptr = this._ptr;
 				if (ptr != null)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 					this._ptr = null;
 				}
 			}

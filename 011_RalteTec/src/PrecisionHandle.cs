@@ -28,7 +28,7 @@ internal class PrecisionHandle : IDisposable
 			D_PRECISION* ptr = this._ptr;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = null;
 			}
 		}
@@ -45,7 +45,7 @@ internal class PrecisionHandle : IDisposable
 			D_PRECISION* ptr = this._ptr;
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -94,7 +94,7 @@ internal class PrecisionHandle : IDisposable
 			D_PRECISION* ptr = this._ptr;
 			if (ptr != t)
 			{
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				this._ptr = t;
 			}
 		}
@@ -116,7 +116,7 @@ internal class PrecisionHandle : IDisposable
 				D_PRECISION* ptr = this._ptr;
 				if (ptr != null)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 					this._ptr = null;
 				}
 			}

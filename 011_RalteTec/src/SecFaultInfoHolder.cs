@@ -24,7 +24,7 @@ internal class SecFaultInfoHolder : IDisposable
                 if (ptr != null)
                 {
                     Module1.bou(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             } 
@@ -40,7 +40,7 @@ internal class SecFaultInfoHolder : IDisposable
                 if (ptr != null)
                 {
                     Module1.bou(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }
@@ -92,7 +92,7 @@ internal class SecFaultInfoHolder : IDisposable
                 if (ptr2 != null)
                 {
                     Module1.bou(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                 }
                 this._ptr = t;
             }
@@ -117,7 +117,7 @@ internal class SecFaultInfoHolder : IDisposable
                 if (ptr != null)
                 {
                     Module1.bou(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }

@@ -27,7 +27,7 @@ internal class SectionHandle : IDisposable
 			{
 				CRSection* ptr2 = ptr;
 				Module1.ead(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				// Nulling the pointer makes a second free a no-op, so Dispose and finalization may
 				// both run.
 				_ptr = null;
@@ -44,7 +44,7 @@ internal class SectionHandle : IDisposable
 			{
 				CRSection* ptr2 = ptr;
 				Module1.ead(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				_ptr = null;
 			}
 		}
@@ -95,7 +95,7 @@ internal class SectionHandle : IDisposable
 				if (ptr2 != null)
 				{
 					Module1.ead(ptr2);
-					Module1.delete((void*)ptr2);
+					Module1.delete(ptr2);
 				}
 				_ptr = t;
 			}
@@ -121,7 +121,7 @@ internal class SectionHandle : IDisposable
 			{
 				CRSection* ptr2 = ptr;
 				Module1.ead(ptr2);
-				Module1.delete((void*)ptr2);
+				Module1.delete(ptr2);
 				_ptr = null;
 			}
 		}

@@ -28,7 +28,7 @@ internal class TempTopoPointer : IDisposable
 			if (ptr != null)
 			{
 				Module1.eaf(ptr);
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				_ptr = null;
 			}
 		}
@@ -42,7 +42,7 @@ internal class TempTopoPointer : IDisposable
 			if (ptr != null)
 			{
 				Module1.eaf(ptr);
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				_ptr = null;
 			}
 		}
@@ -91,7 +91,7 @@ internal class TempTopoPointer : IDisposable
 		if (ptr != null)
 		{
 			Module1.eaf(ptr);
-			Module1.delete((void*)ptr);
+			Module1.delete(ptr);
 		}
 		_ptr = t;
 	}
@@ -110,7 +110,7 @@ internal class TempTopoPointer : IDisposable
 				if (ptr != null)
 				{
 					Module1.eaf(ptr);
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 					_ptr = null;
 				}
 			}

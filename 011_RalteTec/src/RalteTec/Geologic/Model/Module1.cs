@@ -22,7 +22,7 @@ namespace RalteTec.Geologic.Model
             strncpy(geoStru->Elev.Url, p1274, 255u);
             if (p1274 != null)
             {
-                dtv((void*)p1274);
+                dtv(p1274);
             }
             // Only the elevation points and the contour lines carry an Index. The other eight
             // sources transfer their Url alone.
@@ -31,57 +31,57 @@ namespace RalteTec.Geologic.Model
             strncpy(geoStru->IsoLine.Url, p1278, 255u);
             if (p1278 != null)
             {
-                dtv((void*)p1278);
+                dtv(p1278);
             }
             geoStru->IsoLine.Index = geoInfo.isoline.Index;
             sbyte* p1280 = ManagedString2UnmanagedStringA(geoInfo.strAttitude.Url);
             strncpy(geoStru->Attitude.Url, p1280, 255u);
             if (p1280 != null)
             {
-                dtv((void*)p1280);
+                dtv(p1280);
             }
             // The null check means dtv is called only when a converted buffer exists.
             sbyte* p1282 = ManagedString2UnmanagedStringA(geoInfo.strBoundary.Url);
             strncpy(geoStru->Bond.Url, p1282, 255u);
             if (p1282 != null)
             {
-                dtv((void*)p1282);
+                dtv(p1282);
             }
             sbyte* p1284 = ManagedString2UnmanagedStringA(geoInfo.strRouting.Url);
             strncpy(geoStru->Route.Url, p1284, 255u);
             if (p1284 != null)
             {
-                dtv((void*)p1284);
+                dtv(p1284);
             }
             sbyte* p1286 = ManagedString2UnmanagedStringA(geoInfo.strGPoint.Url);
             strncpy(geoStru->GPoint.Url, p1286, 255u);
             if (p1286 != null)
             {
-                dtv((void*)p1286);
+                dtv(p1286);
             }
             sbyte* p1288 = ManagedString2UnmanagedStringA(geoInfo.strGeoLabel.Url);
             strncpy(geoStru->GLabel.Url, p1288, 255u);
             if (p1288 != null)
             {
-                dtv((void*)p1288);
+                dtv(p1288);
             }
             sbyte* p1290 = ManagedString2UnmanagedStringA(geoInfo.strGeopoly.Url);
             strncpy(geoStru->GPoly.Url, p1290, 255u);
             if (p1290 != null)
             {
-                dtv((void*)p1290);
+                dtv(p1290);
             }
             sbyte* p1292 = ManagedString2UnmanagedStringA(geoInfo.strGeoline.Url);
             strncpy(geoStru->GLine.Url, p1292, 255u);
             if (p1292 != null)
             {
-                dtv((void*)p1292);
+                dtv(p1292);
             }
             sbyte* p1294 = ManagedString2UnmanagedStringA(geoInfo.strGeoBorder.Url);
             strncpy(geoStru->GBond.Url, p1294, 255u);
             if (p1294 != null)
             {
-                dtv((void*)p1294);
+                dtv(p1294);
             }
             // This always returns 1, so callers cannot use the result to detect a conversion that
             // went wrong.
