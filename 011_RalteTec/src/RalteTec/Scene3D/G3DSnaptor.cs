@@ -29,7 +29,7 @@ namespace RalteTec.Scene3D
              else
              {
                  // The handle comes through the DocumentItem base of Scene.
-                 IntPtr ptr = ((RalteTec.GeoMap.DocumentItem)scene).Handle;
+                 IntPtr ptr = scene.Handle;
                  Module1.dzh((CG3DSnaptor*)m_native, (CGScene*)ptr.ToPointer());
              }             
          }
@@ -669,7 +669,7 @@ internal unsafe class NativeBHLayDataPtr : IDisposable
             {
                 // cok runs on the record before its memory is deleted. That order must be kept.
                 Module1.cok(ptr);
-                Module1.delete((void*)ptr);
+                Module1.delete(ptr);
                 this._ptr = null;
             }
         }
@@ -704,13 +704,13 @@ internal unsafe class NativeBHLayDataPtr : IDisposable
         {
             // Attaching the pointer already held does nothing, so the record being attached is not
             // freed.
-            if ((Geo_TBHLayData*)this._ptr != t)
+            if (this._ptr != t)
             {
-                Geo_TBHLayData* ptr = (Geo_TBHLayData*)this._ptr;
+                Geo_TBHLayData* ptr = this._ptr;
                 if (null != ptr)
                 {
                     Module1.cok(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                 }
                 this._ptr = t;
             }
@@ -741,7 +741,7 @@ internal unsafe class NativeBHLayDataPtr : IDisposable
                 if (null != ptr)
                 {
                     Module1.cok(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                     this._ptr = null;
                 }
             }

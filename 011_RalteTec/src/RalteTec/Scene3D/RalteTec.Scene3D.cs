@@ -59,7 +59,7 @@ internal class SnaptorHandle : IDisposable
 			{
 				ptr = ptr2;
 				Module1.dyu(ptr);
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				_ptr = null;
 			}
 		}
@@ -75,7 +75,7 @@ internal class SnaptorHandle : IDisposable
 			{
 				ptr = ptr2;
 				Module1.dyu(ptr);
-				Module1.delete((void*)ptr);
+				Module1.delete(ptr);
 				_ptr = null;
 			}
 		}
@@ -126,7 +126,7 @@ internal class SnaptorHandle : IDisposable
 				if (ptr != null)
 				{
 					Module1.dyu(ptr);
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 				_ptr = t;
 			}
@@ -149,7 +149,7 @@ internal class SnaptorHandle : IDisposable
 				{
 					ptr = ptr2;
 					Module1.dyu(ptr);
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 					// Clearing _ptr makes repeated Dispose calls harmless.
 					_ptr = null;
 				}

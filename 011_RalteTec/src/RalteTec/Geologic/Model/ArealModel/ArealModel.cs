@@ -72,7 +72,7 @@ namespace RalteTec.Geologic.Model.ArealModel
                             }
                             else
                             {
-                                sizeNew = (uint)(uint.MaxValue);
+                                sizeNew = uint.MaxValue;
                             }
                             // The new buffer is owned by the native struct, and the next
                             // assignment to ddpBdaryDots frees it with delete_array.
@@ -87,7 +87,7 @@ namespace RalteTec.Geologic.Model.ArealModel
                                 tagNewModelPara_* pPara = Native;
                                 // This copies the half-open range [pDot, pDot + lBdaryNum) out of
                                 // the line's own buffer into the struct's array.
-                                NativeInterop.copy(pDot, (D_3DOT*)(pDot + Native->lBdaryNum), pPara->pBdaryDots);
+                                NativeInterop.copy(pDot, pDot + Native->lBdaryNum, pPara->pBdaryDots);
                             }
                         }
                     }
@@ -980,11 +980,11 @@ namespace RalteTec.Geologic.Model.ArealModel
                 // The ANSI copies are freed only after the call, because the engine reads them
                 // during it. Each is freed once here.
                 if (pDemUrl != null)
-                    NativeInterop.delete_array((void*)pDemUrl);
+                    NativeInterop.delete_array(pDemUrl);
                 if (pDataUrl != null)
-                    NativeInterop.delete_array((void*)pDataUrl);
+                    NativeInterop.delete_array(pDataUrl);
                 if (pMdlUrl != null)
-                    NativeInterop.delete_array((void*)pMdlUrl);
+                    NativeInterop.delete_array(pMdlUrl);
 
                 return re;
             }
@@ -1020,13 +1020,13 @@ namespace RalteTec.Geologic.Model.ArealModel
 
                 // The four ANSI copies are freed only after the engine call has returned.
                 if (pMdlUrl != null)
-                    NativeInterop.delete_array((void*)pMdlUrl);
+                    NativeInterop.delete_array(pMdlUrl);
                 if (pLinUrl != null)
-                    NativeInterop.delete_array((void*)pLinUrl);
+                    NativeInterop.delete_array(pLinUrl);
                 if (pRegUrl != null)
-                    NativeInterop.delete_array((void*)pRegUrl);
+                    NativeInterop.delete_array(pRegUrl);
                 if (pPicPath != null)
-                    NativeInterop.delete_array((void*)pPicPath);
+                    NativeInterop.delete_array(pPicPath);
 
                 return re;
             }
@@ -1051,7 +1051,7 @@ namespace RalteTec.Geologic.Model.ArealModel
                 // smoothType, dStartZ and dStep are passed to the engine unchanged.
                 int re = NativeInterop.TraceContourBySur(pSur, pLinUrl, dStartZ, dStep, smoothType);
                 if (pLinUrl != null)
-                    NativeInterop.delete_array((void*)pLinUrl);
+                    NativeInterop.delete_array(pLinUrl);
                 return re;
             }
             return 0;
@@ -1142,8 +1142,8 @@ namespace RalteTec.Geologic.Model.ArealModel
                 {
                     // release is called before delete, because delete ends the object's lifetime.
                     // m_native is then nulled, so a second Dispose finds null and does nothing.
-                    NativeInterop.release((void*)pTemp);
-                    NativeInterop.delete((void*)pTemp);
+                    NativeInterop.release(pTemp);
+                    NativeInterop.delete(pTemp);
                     m_native = null;
                 }
             }
@@ -1171,9 +1171,9 @@ namespace RalteTec.Geologic.Model.ArealModel
 
                 // Both ANSI copies are freed after the call, on the same path that created them.
                 if (pszUrl != null)
-                    NativeInterop.delete_array((void*)pszUrl);
+                    NativeInterop.delete_array(pszUrl);
                 if (pszOutUrl != null)
-                    NativeInterop.delete_array((void*)pszOutUrl);
+                    NativeInterop.delete_array(pszOutUrl);
 
                 return re;
             }
@@ -1243,7 +1243,7 @@ namespace RalteTec.Geologic.Model.ArealModel
                 // the length of the call.
                 int result = NativeInterop.GMdlingCreateStdDesc((CSFeatureCls*)(re.ToPointer()), pStdObjUrl);
                 if (pStdObjUrl != null)
-                    NativeInterop.delete_array((void*)pStdObjUrl);
+                    NativeInterop.delete_array(pStdObjUrl);
                 return result;
             }
             return 0;
@@ -1287,11 +1287,11 @@ namespace RalteTec.Geologic.Model.ArealModel
 
                 // The three ANSI copies are freed only after the engine has returned.
                 if (pFilePath != null)
-                    NativeInterop.delete_array((void*)pFilePath);
+                    NativeInterop.delete_array(pFilePath);
                 if (pClrFile != null)
-                    NativeInterop.delete_array((void*)pClrFile);
+                    NativeInterop.delete_array(pClrFile);
                 if (pOutFileName != null)
-                    NativeInterop.delete_array((void*)pOutFileName);
+                    NativeInterop.delete_array(pOutFileName);
                 return result;
 
             }

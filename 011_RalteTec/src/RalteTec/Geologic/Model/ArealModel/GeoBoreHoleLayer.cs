@@ -316,7 +316,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CMdlBoreHoleLayer*)m_native != null)
                 {
-                    *(int*)((byte*)(CMdlBoreHoleLayer*)m_native + 164) = (int)value;
+                    *(int*)((byte*)(CMdlBoreHoleLayer*)m_native + 164) = value;
                 }
             }
 
@@ -337,7 +337,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CMdlBoreHoleLayer*)m_native != null)
                 {
-                    *(int*)((byte*)(CMdlBoreHoleLayer*)m_native + 172) = (int)value;
+                    *(int*)((byte*)(CMdlBoreHoleLayer*)m_native + 172) = value;
                 }
             }
 
@@ -358,7 +358,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CMdlBoreHoleLayer*)m_native != null)
                 {
-                    *(int*)((byte*)(CMdlBoreHoleLayer*)m_native + 176) = (int)value;
+                    *(int*)((byte*)(CMdlBoreHoleLayer*)m_native + 176) = value;
                 }
             }
 
@@ -381,7 +381,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CMdlBoreHoleLayer*)m_native != null)
                 {
-                    *(sbyte*)((byte*)(CMdlBoreHoleLayer*)m_native + 168) = (sbyte)value;
+                    *(sbyte*)((byte*)(CMdlBoreHoleLayer*)m_native + 168) = value;
                 }
             }
 

@@ -105,7 +105,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CBaseLayAttStru*)m_native != null)
                 {
-                    *(int*)((byte*)(CBaseLayAttStru*)m_native + 92) = (int)value;
+                    *(int*)((byte*)(CBaseLayAttStru*)m_native + 92) = value;
                 }
             }
 
@@ -128,7 +128,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CBaseLayAttStru*)m_native != null)
                 {
-                    *(int*)((byte*)(CBaseLayAttStru*)m_native + 164) = (int)value;
+                    *(int*)((byte*)(CBaseLayAttStru*)m_native + 164) = value;
                 }
             }
 
@@ -149,7 +149,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CBaseLayAttStru*)m_native != null)
                 {
-                    *(int*)((byte*)(CBaseLayAttStru*)m_native + 168) = (int)value;
+                    *(int*)((byte*)(CBaseLayAttStru*)m_native + 168) = value;
                 }
             }
 
@@ -305,7 +305,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CBaseLayAttStru*)m_native != null)
                 {
-                    *(short*)((byte*)(CBaseLayAttStru*)m_native + 88) = (short)value;
+                    *(short*)((byte*)(CBaseLayAttStru*)m_native + 88) = value;
                 }
             }
 
@@ -326,7 +326,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CBaseLayAttStru*)m_native != null)
                 {
-                    *(short*)((byte*)(CBaseLayAttStru*)m_native + 90) = (short)value;
+                    *(short*)((byte*)(CBaseLayAttStru*)m_native + 90) = value;
                 }
             }
 
@@ -349,7 +349,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CBaseLayAttStru*)m_native != null)
                 {
-                    *(sbyte*)((byte*)(CBaseLayAttStru*)m_native + 96) = (sbyte)value;
+                    *(sbyte*)((byte*)(CBaseLayAttStru*)m_native + 96) = value;
                 }
             }
 

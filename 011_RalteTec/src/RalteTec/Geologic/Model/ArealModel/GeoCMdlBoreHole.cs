@@ -310,7 +310,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CMdlBoreHole*)m_native != null)
                 {
-                    *(int*)((byte*)(CMdlBoreHole*)m_native + 68) = (int)value;
+                    *(int*)((byte*)(CMdlBoreHole*)m_native + 68) = value;
                 }
             }
 
@@ -331,7 +331,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if ((CMdlBoreHole*)m_native != null)
                 {
-                    *(int*)((byte*)(CMdlBoreHole*)m_native + 72) = (int)value;
+                    *(int*)((byte*)(CMdlBoreHole*)m_native + 72) = value;
                 }
             }
 

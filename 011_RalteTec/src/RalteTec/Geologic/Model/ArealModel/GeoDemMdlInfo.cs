@@ -58,7 +58,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 		/// page; it returns null when there is no native data.
 		/// </summary>
 		public unsafe string ClrPath
-		{ get {if (((CDemMdlInfo*)m_native) == null) return null; return new string ((sbyte*)Global.StdString_c_str((NativeStdString*)((byte*)(CDemMdlInfo*)m_native + 16)));}
+		{ get {if (((CDemMdlInfo*)m_native) == null) return null; return new string (Global.StdString_c_str((NativeStdString*)((byte*)(CDemMdlInfo*)m_native + 16)));}
 			// The native assign copies the characters, so the temporary ANSI buffer is freed right
 			// after; a null conversion result is not freed.
 			set {if (((CDemMdlInfo*)m_native) != null) { var _arg0 = Global.ManagedString2UnmanagedStringA(value); Global.StdString_assign_charp((NativeStdString*)((byte*)(CDemMdlInfo*)m_native + 16),_arg0); if (_arg0 != null) Global.deletechar_(_arg0);} } }

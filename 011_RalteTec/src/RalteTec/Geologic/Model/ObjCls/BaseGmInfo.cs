@@ -69,11 +69,11 @@ namespace RalteTec.Geologic.Model.ObjCls
 			// never passed to the free routine.
 			if (message != null)
 			{
-				Module1.dtv((void*)message);
+				Module1.dtv(message);
 			}
 			if (fileName != null)
 			{
-				Module1.dtv((void*)fileName);
+				Module1.dtv(fileName);
 			}
 		}
 	}

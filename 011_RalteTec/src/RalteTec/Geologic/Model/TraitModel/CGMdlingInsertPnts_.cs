@@ -120,7 +120,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                     CAnySurface* anysurfB = (CAnySurface*)anysurfaceB.Handle.ToPointer();
                     CAnySurface* anysurfA = (CAnySurface*)anysurfaceA.Handle.ToPointer();
                     // The cut results are written into the native objects behind multA and multB.
-                    return Module1.G3DTCutSurfaceBySurface((CAnySurface*)anysurfA, (CAnySurface*)anysurfB, d3dot, (CMultiSurface*)multSurfA, (CMultiSurface*)multSurfB);
+                    return Module1.G3DTCutSurfaceBySurface(anysurfA, anysurfB, d3dot, multSurfA, multSurfB);
                 }
             }
             return 0;
@@ -201,7 +201,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                     sbyte* rightfld_name = Module1.ManagedString2UnmanagedStringA(RightFld);
                     // The conversions are freed only after this call returns, so the native
                     // routine can read them throughout.
-                    int ret = (int)Module1.Sec_GetBoundLines(Surfs_SurfsCls, strName_SName, LineCls_SurfsCls, leftfld_name, rightfld_name);
+                    int ret = Module1.Sec_GetBoundLines(Surfs_SurfsCls, strName_SName, LineCls_SurfsCls, leftfld_name, rightfld_name);
                     if (strName_SName != null)
                         Module1.dtv(strName_SName);
                     if (leftfld_name != null)

@@ -24,7 +24,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         {
             get
             {
-                return new System.IntPtr((void*)((DummyBoreHole*)this.m_obj));
+                return new System.IntPtr((DummyBoreHole*)this.m_obj);
             }
         }
 

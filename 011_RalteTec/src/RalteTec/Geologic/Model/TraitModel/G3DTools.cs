@@ -78,7 +78,7 @@ internal class MapImportHandle
             if (uptr != null)
             {
                 Module1.egp(uptr);
-                Module1.delete((void*)uptr);
+                Module1.delete(uptr);
                 this._ptr = null;
             }
         }
@@ -92,7 +92,7 @@ internal class MapImportHandle
             if (uptr != null)
             {
                 Module1.egp(uptr);
-                Module1.delete((void*)uptr);
+                Module1.delete(uptr);
                 this._ptr = null;
             }
         }
@@ -144,7 +144,7 @@ internal class MapImportHandle
                 if (ptr != null)
                 {
                     Module1.egp(ptr);
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                 }
                 this._ptr = t;
             }
@@ -169,7 +169,7 @@ internal class MapImportHandle
                 if (uptr != null)
                 {
                     Module1.egp(uptr);
-                    Module1.delete((void*)uptr);
+                    Module1.delete(uptr);
                     // Clearing the field makes a second Dispose a no-op instead of a second free.
                     this._ptr = null;
                 }
@@ -215,7 +215,7 @@ internal class GeoRangeHandle
             GeoRange* geoRangePtr = this._ptr;
             if (geoRangePtr != null)
             {
-                Module1.delete((void*)geoRangePtr);
+                Module1.delete(geoRangePtr);
                 this._ptr = null;
             }
         }
@@ -228,7 +228,7 @@ internal class GeoRangeHandle
             GeoRange* geoRangePtr = this._ptr;
             if (geoRangePtr != null)
             {
-                Module1.delete((void*)geoRangePtr);
+                Module1.delete(geoRangePtr);
                 this._ptr = null;
             }
         }
@@ -244,7 +244,7 @@ internal class GeoRangeHandle
             GeoRange* geoRangePtr = this._ptr;
             if (geoRangePtr != t)
             {
-                Module1.delete((void*)geoRangePtr);
+                Module1.delete(geoRangePtr);
                 this._ptr = t;
             }
         }
@@ -283,7 +283,7 @@ internal class GeoRangeHandle
             GeoRange* geoRangePtr = this._ptr;
             if (geoRangePtr != t)
             {
-                Module1.delete((void*)geoRangePtr);
+                Module1.delete(geoRangePtr);
                 this._ptr = t;
             }
         }
@@ -302,7 +302,7 @@ internal class GeoRangeHandle
                 GeoRange* geoRangePtr = this._ptr;
                 if (geoRangePtr != null)
                 {
-                    Module1.delete((void*)geoRangePtr);
+                    Module1.delete(geoRangePtr);
                     this._ptr = null;
                 }
             }
@@ -344,7 +344,7 @@ internal class GeoPositionHandle
 			GeoPosition* geoPositionPtr = this._ptr;
 			if (geoPositionPtr != null)
 			{
-				Module1.delete((void*)geoPositionPtr);
+				Module1.delete(geoPositionPtr);
 				this._ptr = null;
 			}
 		}
@@ -357,7 +357,7 @@ internal class GeoPositionHandle
 			GeoPosition* geoPositionPtr = this._ptr;
 			if (geoPositionPtr != null)
 			{
-				Module1.delete((void*)geoPositionPtr);
+				Module1.delete(geoPositionPtr);
 				this._ptr = null;
 			}
 		}
@@ -370,7 +370,7 @@ internal class GeoPositionHandle
 			GeoPosition* geoPositionPtr = this._ptr;
 			if (geoPositionPtr != t)
 			{
-				Module1.delete((void*)geoPositionPtr);
+				Module1.delete(geoPositionPtr);
 				this._ptr = t;
 			}
 		}
@@ -406,7 +406,7 @@ internal class GeoPositionHandle
 			GeoPosition* geoPositionPtr = this._ptr;
 			if (geoPositionPtr != t)
 			{
-				Module1.delete((void*)geoPositionPtr);
+				Module1.delete(geoPositionPtr);
 				this._ptr = t;
 			}
 		}
@@ -425,7 +425,7 @@ internal class GeoPositionHandle
 				GeoPosition* geoPositionPtr = this._ptr;
 				if (geoPositionPtr != null)
 				{
-					Module1.delete((void*)geoPositionPtr);
+					Module1.delete(geoPositionPtr);
 					this._ptr = null;
 				}
 			}

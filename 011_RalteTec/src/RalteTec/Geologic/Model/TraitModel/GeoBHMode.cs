@@ -152,7 +152,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                         coords[i * 2 + 1] = reg.GetItem(i).Y;
                     }
 
-                    NativeInterop.GeoBHMode_OnSetRange((CHoleModeling*)m_obj, regin, (Int32)reg.Count);
+                    NativeInterop.GeoBHMode_OnSetRange((CHoleModeling*)m_obj, regin, reg.Count);
                     // The buffer lives only for the duration of the call and is freed as soon as
                     // OnSetRange returns.
                     NativeInterop.CFree(regin);

@@ -28,7 +28,7 @@ namespace RalteTec.Geologic.Model.TraitModel
             {
                 return null;
             }
-            IntPtr pInstance = new IntPtr((void*) NativeInterop.CGHistory3DEventArgs__GetLayer(this.m_pobj));
+            IntPtr pInstance = new IntPtr(NativeInterop.CGHistory3DEventArgs__GetLayer(this.m_pobj));
             // GetLayerInstance decides which G3DLayer corresponds to the native pointer.
             return (G3DLayer.GetLayerInstance(pInstance));
         }

@@ -243,7 +243,7 @@ internal class BHDataFieldHolder : IDisposable
                     // Module1.com runs on the record before its block is deleted. Deleting first
                     // would hand freed memory to that call.
                     Module1.com(temp);
-                    Module1.delete((void*)temp);
+                    Module1.delete(temp);
                     // Clearing the pointer makes a second Dispose, or the finalizer, find null and
                     // skip freeing the same block twice.
                     _ptr = (TBHDataField*)0;
@@ -316,7 +316,7 @@ internal class BHDataFieldHolder : IDisposable
                     if (temp != null)
                     {
                         Module1.com(temp);
-                        Module1.delete((void*)temp);
+                        Module1.delete(temp);
                     }
                     _ptr = t;
                 }
@@ -342,7 +342,7 @@ internal class BHDataFieldHolder : IDisposable
                     if (an != null)
                     {
                         Module1.com(an);
-                        Module1.delete((void*)an);
+                        Module1.delete(an);
                         _ptr = (TBHDataField*)0;
                     }
                 }
@@ -611,7 +611,7 @@ internal class BHLayDataFieldHolder : IDisposable
                     // The cleanup call must come before delete, and the pointer is cleared
                     // afterwards so the block is never freed twice.
                     Module1.con(temp);
-                    Module1.delete((void*)temp);
+                    Module1.delete(temp);
                     _ptr = (TBHLayDataField*)0;
                 }
             }
@@ -665,7 +665,7 @@ internal class BHLayDataFieldHolder : IDisposable
                     if (temp != null)
                     {
                         Module1.con(temp);
-                        Module1.delete((void*)temp);
+                        Module1.delete(temp);
                     }
                     _ptr = t;
                 }
@@ -690,7 +690,7 @@ internal class BHLayDataFieldHolder : IDisposable
                     if (an != null)
                     {
                         Module1.con(an);
-                        Module1.delete((void*)an);
+                        Module1.delete(an);
                         _ptr = (TBHLayDataField*)0;
                     }
                 }
@@ -994,7 +994,7 @@ internal class StringVectorHolder : IDisposable
                     // The element cleanup must precede deleting the vector block, since it still
                     // reads the vector.
                     Module1.FreeRecords28(temp);
-                    Module1.delete((void*)temp);
+                    Module1.delete(temp);
                     _ptr = (StdStringVector*)0;
                 }
             }
@@ -1048,7 +1048,7 @@ internal class StringVectorHolder : IDisposable
                     if (temp != null)
                     {
                         Module1.FreeRecords28(temp);
-                        Module1.delete((void*)temp);
+                        Module1.delete(temp);
                     }
                     _ptr = t;
                 }
@@ -1073,7 +1073,7 @@ internal class StringVectorHolder : IDisposable
                     if (an != null)
                     {
                         Module1.FreeRecords28(an);
-                        Module1.delete((void*)an);
+                        Module1.delete(an);
                         _ptr = (StdStringVector*)0;
                     }
                 }
@@ -1194,7 +1194,7 @@ internal class DDotHolder : IDisposable
                 temp = _ptr;
                 if (temp != null)
                 {
-                    Module1.delete((void*)temp);
+                    Module1.delete(temp);
                     _ptr = (D_DOT*)0;
                 }
             }
@@ -1247,7 +1247,7 @@ internal class DDotHolder : IDisposable
                 {
                     if (temp != null)
                     {
-                        Module1.delete((void*)temp);
+                        Module1.delete(temp);
                     }
                     _ptr = t;
                 }
@@ -1271,7 +1271,7 @@ internal class DDotHolder : IDisposable
                     an = _ptr;
                     if (an != null)
                     {
-                        Module1.delete((void*)an);
+                        Module1.delete(an);
                         _ptr = (D_DOT*)0;
                     }
                 }

@@ -114,7 +114,7 @@ internal class CaHandle : IDisposable {
                 a = c;
                 // The word at offset 4 is an owned inner allocation; it is freed before the header
                 // so the header is not released while still holding it.
-                b = (uint)(*(uint*)((uint)a + 4));
+                b = *(uint*)((uint)a + 4);
                 if (b != 0) {
                     global::Module1.delete(b);
                 }
@@ -155,7 +155,7 @@ internal class CaHandle : IDisposable {
             if (c != t) {
                 a = c;
                 if (a != ((void *)0)) {
-                    b = (uint)(*(uint*)((uint)a + 4));
+                    b = *(uint*)((uint)a + 4);
                     if (b != 0) {
                         global::Module1.delete(b);
                     }
@@ -198,7 +198,7 @@ internal class BxHandle : IDisposable {
             BxBuffer* c = this._ptr;
             if (c != ((void *)0)) {
                 a = c;
-                b = (uint)(*(uint*)((uint)a + 4));
+                b = *(uint*)((uint)a + 4);
                 if (b != 0) {
                     global::Module1.delete(b);
                 }
@@ -233,7 +233,7 @@ internal class BxHandle : IDisposable {
             if (c != t) {
                 a = c;
                 if (a != ((void *)0)) {
-                    b = (uint)(*(uint*)((uint)a + 4));
+                    b = *(uint*)((uint)a + 4);
                     if (b != 0) {
                         global::Module1.delete(b);
                     }

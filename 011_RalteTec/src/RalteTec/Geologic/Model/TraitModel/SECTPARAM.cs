@@ -413,7 +413,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                     // Module1.AssignFromVector28, with the struct's m_FilterAtt as target. A null
                     // value or a missing block leaves the field unchanged.
                     IntPtr temp = value.Handle;
-                    Module1.AssignFromVector28((StdStringVector*)&((*Data).m_FilterAtt), (StdStringVector*)temp.ToPointer());
+                    Module1.AssignFromVector28(&((*Data).m_FilterAtt), (StdStringVector*)temp.ToPointer());
                 }
             }
         }
@@ -429,7 +429,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                 {
                     IntPtr temp = value.Handle;
                     // Works like m_FilterAtt, but targets m_FilterBd.
-                    Module1.AssignFromVector28((StdStringVector*)&((*Data).m_FilterBd), (StdStringVector*)temp.ToPointer());
+                    Module1.AssignFromVector28(&((*Data).m_FilterBd), (StdStringVector*)temp.ToPointer());
                 }
             }
         }

@@ -84,7 +84,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                     return null;
                 }
                 // The returned class wraps the pointer handed out by the topology object.
-                IntPtr ptr4 = new IntPtr((void*) clsPtr2);
+                IntPtr ptr4 = new IntPtr(clsPtr2);
                 cls2 = new SFeatureCls(ptr4);
                 if (cls2 == null)
                 {

@@ -80,8 +80,8 @@ namespace RalteTec.Geologic.Model.VolumeModel
             // An IRes of zero or less ignores the volume and always yields 128 by 128.
             if (IRes > 0)
             {
-                xSize = (int)mpVolInfo->volinfo.nMXSize;
-                ySize = (int)mpVolInfo->volinfo.nMYSize;
+                xSize = mpVolInfo->volinfo.nMXSize;
+                ySize = mpVolInfo->volinfo.nMYSize;
             }
             else
             {

@@ -20,7 +20,7 @@ public class GeoPositionInfo : IDisposable
 	{
 		if ((GeoPosition*)m_native != null)
 		{
-			NativeInterop.delete((void*)(GeoPosition*)m_native);
+			NativeInterop.delete((GeoPosition*)m_native);
 			// Clearing the handle after the delete keeps a repeated Dispose from deleting twice,
 			// and Handle then reads zero.
 			m_native.Attach(null);
@@ -31,7 +31,7 @@ public class GeoPositionInfo : IDisposable
 	{
 		get
 		{
-			nint result = new IntPtr((void*)(GeoPosition*)m_native);
+			nint result = new IntPtr((GeoPosition*)m_native);
 			return result;
 		}
 	}

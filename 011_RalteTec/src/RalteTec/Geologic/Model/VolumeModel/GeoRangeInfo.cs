@@ -20,7 +20,7 @@ public class GeoRangeInfo : IDisposable
 	{
 		if ((GeoRange*)m_native != null)
 		{
-			NativeInterop.delete((void*)(GeoRange*)m_native);
+			NativeInterop.delete((GeoRange*)m_native);
 			// Attaching 0 makes later null checks fail, so a second Dispose does not delete again
 			// and getters fall back to -1.0.
 			m_native.Attach(null);
@@ -31,7 +31,7 @@ public class GeoRangeInfo : IDisposable
 	{
 		get
 		{
-			nint result = new IntPtr((void*)(GeoRange*)m_native);
+			nint result = new IntPtr((GeoRange*)m_native);
 			return result;
 		}
 	}

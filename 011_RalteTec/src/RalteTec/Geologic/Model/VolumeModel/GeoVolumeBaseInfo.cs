@@ -241,7 +241,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
                     return -1;
                 // nTotal is read as unsigned 32 bits, so a stored -1 reads as 4294967295. A real
                 // count never reads as -1, so -1 here only means there is no native struct.
-                return (long)(uint)((VolumeBaseInfo*)m_native)->nTotal;
+                return (uint)((VolumeBaseInfo*)m_native)->nTotal;
             }
             set
             {

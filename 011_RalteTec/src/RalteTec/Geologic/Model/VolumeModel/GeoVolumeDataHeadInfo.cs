@@ -49,7 +49,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
             {
                 if ((VolumeDataHeadInfo*)m_native == null)
                     return -1;
-                return (long)(uint)((VolumeDataHeadInfo*)m_native)->nMXSize;
+                return (uint)((VolumeDataHeadInfo*)m_native)->nMXSize;
             }
             // Only the low 32 bits are stored. For example, 4294967296 becomes 0 and reads back as
             // 0.
@@ -62,7 +62,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
             {
                 if ((VolumeDataHeadInfo*)m_native == null)
                     return -1;
-                return (long)(uint)((VolumeDataHeadInfo*)m_native)->nMYSize;
+                return (uint)((VolumeDataHeadInfo*)m_native)->nMYSize;
             }
             set { ((VolumeDataHeadInfo*)m_native)->nMYSize = (int)value; }
         }
@@ -73,7 +73,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
             {
                 if ((VolumeDataHeadInfo*)m_native == null)
                     return -1;
-                return (long)(uint)((VolumeDataHeadInfo*)m_native)->nMZSize;
+                return (uint)((VolumeDataHeadInfo*)m_native)->nMZSize;
             }
             set { ((VolumeDataHeadInfo*)m_native)->nMZSize = (int)value; }
         }
@@ -84,7 +84,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
             {
                 if ((VolumeDataHeadInfo*)m_native == null)
                     return -1;
-                return (long)(uint)((VolumeDataHeadInfo*)m_native)->nDataSize;
+                return (uint)((VolumeDataHeadInfo*)m_native)->nDataSize;
             }
             set { ((VolumeDataHeadInfo*)m_native)->nDataSize = (int)value; }
         }

@@ -40,7 +40,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
                 // The casts read the start of VolumeDataInfo as a head info. This holds only while
                 // volinfo is the first field of the struct.
                 V3mdinterop.File_ReAssignVolumeHeadInfo((VolumeDataHeadInfo*)myv, (VolumeDataHeadInfo*)pnative);
-                myv->bInlineValueCenter = (int)pnative->bInlineValueCenter ;
+                myv->bInlineValueCenter = pnative->bInlineValueCenter;
                 myv->bCrossValueCenter = pnative->bCrossValueCenter ;
                 // These are pointer copies, so the clone and this instance share the same position
                 // and size structs.

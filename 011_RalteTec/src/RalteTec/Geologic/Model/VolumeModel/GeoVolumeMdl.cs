@@ -182,7 +182,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
             // until the call returns.
             IntPtr iptr = range.Handle;
             ran = (GeoRange*)iptr.ToPointer();
-            GeologicModelMethod.volmdlview_setRange(m_VolRendSet, (GeoRange*)ran);
+            GeologicModelMethod.volmdlview_setRange(m_VolRendSet, ran);
         }
         /// 获得原始总体范围  
         public unsafe GeoRangeInfo getRange ()
@@ -213,7 +213,7 @@ namespace RalteTec.Geologic.Model.VolumeModel
             // The native call reads straight from the buffer owned by range.
             IntPtr iptr = range.Handle;
             ran = (GeoRange*)iptr.ToPointer();
-            GeologicModelMethod.volmdlview_setDisplayRange(m_VolRendSet, (GeoRange*)ran);
+            GeologicModelMethod.volmdlview_setDisplayRange(m_VolRendSet, ran);
         }
         /// 获得显示地理范围  
         public unsafe GeoRangeInfo getDisplayRange ()
