@@ -8,7 +8,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 	/// </summary>
 	public class MAP : IDisposable
 	{
-		private readonly FmHandle m_obj;
+		private readonly MapHandle m_obj;
 
 		public virtual unsafe IntPtr Handle
 		{
@@ -28,7 +28,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 			{
 				if ((FmObject*)m_obj != null)
 				{
-					return *(int*)((byte*)FmHandle.op_MemberSelection(m_obj) + 8);
+					return *(int*)((byte*)MapHandle.op_MemberSelection(m_obj) + 8);
 				}
 				return 0;
 			}

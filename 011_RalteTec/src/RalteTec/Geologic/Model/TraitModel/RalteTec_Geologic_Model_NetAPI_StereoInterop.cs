@@ -99,11 +99,11 @@ internal class StyleHandle : IDisposable {
 /// Owns a native buffer whose header holds an inner allocation at offset 4; both are freed together
 /// on release or replacement.
 /// </summary>
-internal class CaHandle : IDisposable {
+internal class DDotVectorHandle : IDisposable {
     private unsafe CaBuffer* _ptr;
     private bool _bFree;
 
-    public unsafe CaHandle () { this._ptr = null; this._bFree = true; }
+    public unsafe DDotVectorHandle () { this._ptr = null; this._bFree = true; }
 
     private unsafe void ReleasePointer () {
         if (this._bFree) {
@@ -129,13 +129,13 @@ internal class CaHandle : IDisposable {
         }
     }
 
-    public unsafe CaHandle op_Assign (CaBuffer* t) {
+    public unsafe DDotVectorHandle op_Assign (CaBuffer* t) {
         this.Attach(t);
         return this;
     }
 
-    public static unsafe CaBuffer* op_MemberSelection (CaHandle an) => an._ptr;
-    public static unsafe implicit operator CaBuffer* (CaHandle an) => an._ptr;
+    public static unsafe CaBuffer* op_MemberSelection (DDotVectorHandle an) => an._ptr;
+    public static unsafe implicit operator CaBuffer* (DDotVectorHandle an) => an._ptr;
 
     public unsafe CaBuffer* Detach () {
         CaBuffer* a = this._ptr;
@@ -183,13 +183,13 @@ internal class CaHandle : IDisposable {
     }
 }
 /// <summary>
-/// Same ownership and release order as CaHandle, applied to a BxBuffer.
+/// Same ownership and release order as DDotVectorHandle, applied to a BxBuffer.
 /// </summary>
-internal class BxHandle : IDisposable {
+internal class D3DotVectorHandle : IDisposable {
     private unsafe BxBuffer* _ptr;
     private bool _bFree;
 
-    public unsafe BxHandle () { this._ptr = null; this._bFree = true; }
+    public unsafe D3DotVectorHandle () { this._ptr = null; this._bFree = true; }
 
     private unsafe void ReleasePointer () {
         if (this._bFree) {
@@ -211,13 +211,13 @@ internal class BxHandle : IDisposable {
         }
     }
 
-    public unsafe BxHandle op_Assign (BxBuffer* t) {
+    public unsafe D3DotVectorHandle op_Assign (BxBuffer* t) {
         this.Attach(t);
         return this;
     }
 
-    public static unsafe BxBuffer* op_MemberSelection (BxHandle an) => an._ptr;
-    public static unsafe implicit operator BxBuffer* (BxHandle an) => an._ptr;
+    public static unsafe BxBuffer* op_MemberSelection (D3DotVectorHandle an) => an._ptr;
+    public static unsafe implicit operator BxBuffer* (D3DotVectorHandle an) => an._ptr;
 
     public unsafe BxBuffer* Detach () {
         BxBuffer* a = this._ptr;
@@ -261,13 +261,13 @@ internal class BxHandle : IDisposable {
     }
 }
 /// <summary>
-/// Owns a native fault object; Module1.coo runs on it before delete each time it is freed.
+/// Owns a native map object; Module1.coo runs on it before delete each time it is freed.
 /// </summary>
-internal class FmHandle : IDisposable {
+internal class MapHandle : IDisposable {
     private unsafe FmObject* _ptr;
     private bool _bFree;
 
-    public unsafe FmHandle () { this._ptr = null; this._bFree = true; }
+    public unsafe MapHandle () { this._ptr = null; this._bFree = true; }
 
     private unsafe void ReleasePointer () {
         if (this._bFree) {
@@ -284,13 +284,13 @@ internal class FmHandle : IDisposable {
         }
     }
 
-    public unsafe FmHandle op_Assign (FmObject* t) {
+    public unsafe MapHandle op_Assign (FmObject* t) {
         this.Attach(t);
         return this;
     }
 
-    public static unsafe FmObject* op_MemberSelection (FmHandle an) => an._ptr;
-    public static unsafe implicit operator FmObject* (FmHandle an) => an._ptr;
+    public static unsafe FmObject* op_MemberSelection (MapHandle an) => an._ptr;
+    public static unsafe implicit operator FmObject* (MapHandle an) => an._ptr;
 
     public unsafe FmObject* Detach () {
         FmObject* a = this._ptr;
@@ -359,7 +359,7 @@ namespace RalteTec.Geologic.Model.TraitModel {
 }
 /// <summary>
 /// Owns native section parameters; Module1.cop runs on them before delete, in the same order used
-/// by FmHandle.
+/// by MapHandle.
 /// </summary>
 internal class SectInfoParamHandle : IDisposable {
     private unsafe tag_SectInfoParam* _ptr;

@@ -5,7 +5,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 {
 	public class vecD3DOT : IDisposable
 	{
-		private readonly BxHandle m_obj;
+		private readonly D3DotVectorHandle m_obj;
 
 		public virtual unsafe IntPtr Handle
 		{
@@ -26,7 +26,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 			{
 				if ((BxBuffer*)m_obj != null)
 				{
-					byte* buffer = (byte*)BxHandle.op_MemberSelection(m_obj);
+					byte* buffer = (byte*)D3DotVectorHandle.op_MemberSelection(m_obj);
 					uint begin = (uint)(*(int*)(buffer + 4));
 					int count;
 					if (begin == 0)
@@ -68,10 +68,10 @@ namespace RalteTec.Geologic.Model.TraitModel
 				return null;
 			}
 			uint index = (uint)i;
-			D_3DOT* ptr = Module1.cnz(BxHandle.op_MemberSelection(m_obj), index);
+			D_3DOT* ptr = Module1.cnz(D3DotVectorHandle.op_MemberSelection(m_obj), index);
 			d3DOT.x = *(double*)ptr;
-			d3DOT.y = *(double*)((byte*)Module1.cnz(BxHandle.op_MemberSelection(m_obj), index) + 8L);
-			d3DOT.z = *(double*)((byte*)Module1.cnz(BxHandle.op_MemberSelection(m_obj), index) + 16L);
+			d3DOT.y = *(double*)((byte*)Module1.cnz(D3DotVectorHandle.op_MemberSelection(m_obj), index) + 8L);
+			d3DOT.z = *(double*)((byte*)Module1.cnz(D3DotVectorHandle.op_MemberSelection(m_obj), index) + 16L);
 			return d3DOT;
 		}
 
@@ -79,7 +79,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 		{
 			if ((BxBuffer*)m_obj != null)
 			{
-				Module1.cob(BxHandle.op_MemberSelection(m_obj));
+				Module1.cob(D3DotVectorHandle.op_MemberSelection(m_obj));
 			}
 		}
 

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace RalteTec.Geologic.Model.TraitModel {
 	public class vecDDOT : IDisposable {
-		private readonly CaHandle m_obj;
+		private readonly DDotVectorHandle m_obj;
 
 		public virtual unsafe IntPtr Handle {
 			get {
@@ -19,7 +19,7 @@ namespace RalteTec.Geologic.Model.TraitModel {
 		public unsafe long Count {
 			get {
 				if ((CaBuffer*)m_obj != null) {
-					byte* buffer = (byte*)CaHandle.op_MemberSelection(m_obj);
+					byte* buffer = (byte*)DDotVectorHandle.op_MemberSelection(m_obj);
 					uint begin = (uint)(*(int*)(buffer + 4));
 					int count;
 					if (begin == 0) {
@@ -43,9 +43,9 @@ namespace RalteTec.Geologic.Model.TraitModel {
 					return null;
 				}
 				uint index = (uint)i;
-				D_DOT* ptr = Module1.cod(CaHandle.op_MemberSelection(m_obj), index);
+				D_DOT* ptr = Module1.cod(DDotVectorHandle.op_MemberSelection(m_obj), index);
 				dDOT.x = *(double*)ptr;
-				dDOT.y = *(double*)((byte*)Module1.cod(CaHandle.op_MemberSelection(m_obj), index) + 8L);
+				dDOT.y = *(double*)((byte*)Module1.cod(DDotVectorHandle.op_MemberSelection(m_obj), index) + 8L);
 				return dDOT;
 			}
 			return null;
@@ -53,7 +53,7 @@ namespace RalteTec.Geologic.Model.TraitModel {
 
 		public unsafe void Clear() {
 			if ((CaBuffer*)m_obj != null) {
-				Module1.buv(CaHandle.op_MemberSelection(m_obj));
+				Module1.buv(DDotVectorHandle.op_MemberSelection(m_obj));
 			}
 		}
 
