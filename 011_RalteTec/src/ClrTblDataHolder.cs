@@ -11,11 +11,11 @@ internal partial class ClrTblDataHolder : IDisposable
         _bFree = true;
     }
     /// <summary>
-    /// All release paths of this holder go through eww, so the teardown order is kept in one place.
+    /// All release paths of this holder go through Release, so the teardown order is kept in one place.
     /// </summary>
     private void ReleaseOnDestroy()
     {
-        this.eww();
+        this.Release();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -47,17 +47,17 @@ internal partial class ClrTblDataHolder : IDisposable
         return ptr;
     }
     /// <summary>
-    /// Explicit dispose and finalization release identically through eww.
+    /// Explicit dispose and finalization release identically through Release.
     /// </summary>
     protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool a)
     {
         if (a)
         {
-            this.eww();
+            this.Release();
         }
         else
         {
-            this.eww();
+            this.Release();
         }
     }
 

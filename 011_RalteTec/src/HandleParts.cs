@@ -31,11 +31,11 @@ internal partial class ClrTblDataHolder
 	public unsafe void Attach(ClrTblData* t)
 	{
 		if (t != this._ptr)
-			this.eww();
+			this.Release();
 		this._ptr = t;
 	}
 
-	private unsafe void eww()
+	private unsafe void Release()
 	{
 		ClrTblData* ptr = this._ptr;
 		if (this._bFree && ptr != null)
