@@ -16,72 +16,72 @@ namespace RalteTec.Geologic.Model
             // Each source location is converted to a narrow native string, copied into its fixed
             // field of the record, and only then handed to dtv. The copy must come first because
             // strncpy reads from that converted buffer.
-            sbyte* p1274 = ManagedString2UnmanagedStringA(geoInfo.elevationDot.Url);
+            sbyte* pElevUrl = ManagedString2UnmanagedStringA(geoInfo.elevationDot.Url);
             // strncpy copies at most 255 bytes. A shorter source is padded with zeros up to that
             // count.
-            strncpy(geoStru->Elev.Url, p1274, 255u);
-            if (p1274 != null)
+            strncpy(geoStru->Elev.Url, pElevUrl, 255u);
+            if (pElevUrl != null)
             {
-                dtv(p1274);
+                dtv(pElevUrl);
             }
             // Only the elevation points and the contour lines carry an Index. The other eight
             // sources transfer their Url alone.
             geoStru->Elev.Index = geoInfo.elevationDot.Index;
-            sbyte* p1278 = ManagedString2UnmanagedStringA(geoInfo.isoline.Url);
-            strncpy(geoStru->IsoLine.Url, p1278, 255u);
-            if (p1278 != null)
+            sbyte* pIsoLineUrl = ManagedString2UnmanagedStringA(geoInfo.isoline.Url);
+            strncpy(geoStru->IsoLine.Url, pIsoLineUrl, 255u);
+            if (pIsoLineUrl != null)
             {
-                dtv(p1278);
+                dtv(pIsoLineUrl);
             }
             geoStru->IsoLine.Index = geoInfo.isoline.Index;
-            sbyte* p1280 = ManagedString2UnmanagedStringA(geoInfo.strAttitude.Url);
-            strncpy(geoStru->Attitude.Url, p1280, 255u);
-            if (p1280 != null)
+            sbyte* pAttitudeUrl = ManagedString2UnmanagedStringA(geoInfo.strAttitude.Url);
+            strncpy(geoStru->Attitude.Url, pAttitudeUrl, 255u);
+            if (pAttitudeUrl != null)
             {
-                dtv(p1280);
+                dtv(pAttitudeUrl);
             }
             // The null check means dtv is called only when a converted buffer exists.
-            sbyte* p1282 = ManagedString2UnmanagedStringA(geoInfo.strBoundary.Url);
-            strncpy(geoStru->Bond.Url, p1282, 255u);
-            if (p1282 != null)
+            sbyte* pBoundaryUrl = ManagedString2UnmanagedStringA(geoInfo.strBoundary.Url);
+            strncpy(geoStru->Bond.Url, pBoundaryUrl, 255u);
+            if (pBoundaryUrl != null)
             {
-                dtv(p1282);
+                dtv(pBoundaryUrl);
             }
-            sbyte* p1284 = ManagedString2UnmanagedStringA(geoInfo.strRouting.Url);
-            strncpy(geoStru->Route.Url, p1284, 255u);
-            if (p1284 != null)
+            sbyte* pRoutingUrl = ManagedString2UnmanagedStringA(geoInfo.strRouting.Url);
+            strncpy(geoStru->Route.Url, pRoutingUrl, 255u);
+            if (pRoutingUrl != null)
             {
-                dtv(p1284);
+                dtv(pRoutingUrl);
             }
-            sbyte* p1286 = ManagedString2UnmanagedStringA(geoInfo.strGPoint.Url);
-            strncpy(geoStru->GPoint.Url, p1286, 255u);
-            if (p1286 != null)
+            sbyte* pGPointUrl = ManagedString2UnmanagedStringA(geoInfo.strGPoint.Url);
+            strncpy(geoStru->GPoint.Url, pGPointUrl, 255u);
+            if (pGPointUrl != null)
             {
-                dtv(p1286);
+                dtv(pGPointUrl);
             }
-            sbyte* p1288 = ManagedString2UnmanagedStringA(geoInfo.strGeoLabel.Url);
-            strncpy(geoStru->GLabel.Url, p1288, 255u);
-            if (p1288 != null)
+            sbyte* pGeoLabelUrl = ManagedString2UnmanagedStringA(geoInfo.strGeoLabel.Url);
+            strncpy(geoStru->GLabel.Url, pGeoLabelUrl, 255u);
+            if (pGeoLabelUrl != null)
             {
-                dtv(p1288);
+                dtv(pGeoLabelUrl);
             }
-            sbyte* p1290 = ManagedString2UnmanagedStringA(geoInfo.strGeopoly.Url);
-            strncpy(geoStru->GPoly.Url, p1290, 255u);
-            if (p1290 != null)
+            sbyte* pGeoPolyUrl = ManagedString2UnmanagedStringA(geoInfo.strGeopoly.Url);
+            strncpy(geoStru->GPoly.Url, pGeoPolyUrl, 255u);
+            if (pGeoPolyUrl != null)
             {
-                dtv(p1290);
+                dtv(pGeoPolyUrl);
             }
-            sbyte* p1292 = ManagedString2UnmanagedStringA(geoInfo.strGeoline.Url);
-            strncpy(geoStru->GLine.Url, p1292, 255u);
-            if (p1292 != null)
+            sbyte* pGeoLineUrl = ManagedString2UnmanagedStringA(geoInfo.strGeoline.Url);
+            strncpy(geoStru->GLine.Url, pGeoLineUrl, 255u);
+            if (pGeoLineUrl != null)
             {
-                dtv(p1292);
+                dtv(pGeoLineUrl);
             }
-            sbyte* p1294 = ManagedString2UnmanagedStringA(geoInfo.strGeoBorder.Url);
-            strncpy(geoStru->GBond.Url, p1294, 255u);
-            if (p1294 != null)
+            sbyte* pGeoBorderUrl = ManagedString2UnmanagedStringA(geoInfo.strGeoBorder.Url);
+            strncpy(geoStru->GBond.Url, pGeoBorderUrl, 255u);
+            if (pGeoBorderUrl != null)
             {
-                dtv(p1294);
+                dtv(pGeoBorderUrl);
             }
             // This always returns 1, so callers cannot use the result to detect a conversion that
             // went wrong.
