@@ -554,8 +554,7 @@ namespace RalteTec.Edit3DTools
       /// </summary>
       double calcDis(Dot dot1, Dot dot2)
       {
-          double alen=Math.Sqrt(Math.Pow(dot1.X- dot2.X, 2) + Math.Pow(dot1.Y - dot2.Y, 2));
-          return alen;
+          return Math.Sqrt(Math.Pow(dot1.X- dot2.X, 2) + Math.Pow(dot1.Y - dot2.Y, 2));
       }
       /// <summary>
       /// Rotates the current geometry by the given angles about nowDot, writes it back with its

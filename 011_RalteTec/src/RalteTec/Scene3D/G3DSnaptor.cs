@@ -512,8 +512,7 @@ namespace RalteTec.Geologic.Model.TraitModel
             get
             {
                 // Gives IntPtr.Zero when no record is held.
-                IntPtr ptr = new IntPtr((Geo_TBHData*)m_obj);                
-                return ptr;
+                return new IntPtr((Geo_TBHData*)m_obj);
             }
         }
 

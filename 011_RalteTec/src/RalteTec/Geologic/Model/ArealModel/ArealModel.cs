@@ -1201,8 +1201,7 @@ namespace RalteTec.Geologic.Model.ArealModel
                 return 0;
             }
             // The second argument is always 0.
-            int re = NativeInterop.BuildMdl(pTemp, 0);
-            return re;
+            return NativeInterop.BuildMdl(pTemp, 0);
         }
         protected virtual void Dispose(bool disposing)
         {

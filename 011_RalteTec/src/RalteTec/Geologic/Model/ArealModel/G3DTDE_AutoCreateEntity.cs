@@ -80,8 +80,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 
             if (m_native != null)
             {
-                var result = NativeInterop.TDE_AutoCreateEntity_GetEverySurface(m_native, (int)i, (CAnySurface*)surf.Handle);
-                return result;
+                return NativeInterop.TDE_AutoCreateEntity_GetEverySurface(m_native, (int)i, (CAnySurface*)surf.Handle);
             }
 
             return 0;

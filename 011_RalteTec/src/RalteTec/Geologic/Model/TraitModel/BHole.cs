@@ -95,8 +95,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         {
             get
             {
-                IntPtr ptr = (IntPtr)m_ptr;
-                return ptr;
+                return (IntPtr)m_ptr;
             }
         }
 
@@ -110,8 +109,7 @@ namespace RalteTec.Geologic.Model.TraitModel
             CGDBBoreHoleData* pthis = m_ptr;
             if (pthis != null)
             {
-                bool b = CGDBBoreHoleDataFun.IsOpen(pthis);
-                return b;
+                return CGDBBoreHoleDataFun.IsOpen(pthis);
             }
             return false;
         }
@@ -213,8 +211,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         {
             get
             {
-                IntPtr ptr = (IntPtr)m_obj;
-                return ptr;
+                return (IntPtr)m_obj;
             }
         }
 
@@ -228,8 +225,7 @@ namespace RalteTec.Geologic.Model.TraitModel
             CGDBBHLayData* p = m_obj;
             if (p != (CGDBBHLayData*)0)
             {
-                bool b = CGDBBHLayDataFun.IsOpen(p);
-                return b;
+                return CGDBBHLayDataFun.IsOpen(p);
             }
             return false;
         }

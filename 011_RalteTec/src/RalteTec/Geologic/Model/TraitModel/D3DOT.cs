@@ -22,8 +22,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 		{
 			get
 			{
-				IntPtr result = new IntPtr((D_3DOT*)m_obj);
-				return result;
+				return new IntPtr((D_3DOT*)m_obj);
 			}
 		}
 

@@ -181,8 +181,7 @@ namespace RalteTec.Geologic.Model.TraitModel
             get
             {
                 //钻孔数据指针转换为intptr
-                IntPtr _pNir = new IntPtr(m_obj);
-                return _pNir;
+                return new IntPtr(m_obj);
             }
         }
     }

@@ -14,8 +14,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 		{
 			get
 			{
-				IntPtr result = new IntPtr((FmObject*)m_obj);
-				return result;
+				return new IntPtr((FmObject*)m_obj);
 			}
 		}
 

@@ -19,8 +19,7 @@ namespace RalteTec.Geologic.Model.TraitModel
         {
             get
             {
-                IntPtr ptr = (IntPtr)((CRSection*)m_obj);
-                return ptr;
+                return (IntPtr)((CRSection*)m_obj);
             }
         }
 

@@ -70,8 +70,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 		{
 			get
 			{
-				IntPtr result = new IntPtr((tag_SectInfoParam*)m_obj);
-				return result;
+				return new IntPtr((tag_SectInfoParam*)m_obj);
 			}
 		}
 

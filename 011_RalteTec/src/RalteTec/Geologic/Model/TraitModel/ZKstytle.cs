@@ -23,8 +23,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 		{
 			get
 			{
-				IntPtr result = new IntPtr((ZKStytle*)m_obj);
-				return result;
+				return new IntPtr((ZKStytle*)m_obj);
 			}
 		}
 

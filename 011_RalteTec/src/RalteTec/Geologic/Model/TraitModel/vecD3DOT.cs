@@ -11,8 +11,7 @@ namespace RalteTec.Geologic.Model.TraitModel
 		{
 			get
 			{
-				IntPtr result = new IntPtr((BxBuffer*)m_obj);
-				return result;
+				return new IntPtr((BxBuffer*)m_obj);
 			}
 		}
 

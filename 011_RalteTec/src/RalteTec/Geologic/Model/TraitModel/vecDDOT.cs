@@ -7,8 +7,7 @@ namespace RalteTec.Geologic.Model.TraitModel {
 
 		public virtual unsafe IntPtr Handle {
 			get {
-				IntPtr result = new IntPtr((CaBuffer*)m_obj);
-				return result;
+				return new IntPtr((CaBuffer*)m_obj);
 			}
 		}
 

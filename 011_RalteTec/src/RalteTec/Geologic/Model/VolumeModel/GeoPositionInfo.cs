@@ -31,8 +31,7 @@ public class GeoPositionInfo : IDisposable
 	{
 		get
 		{
-			nint result = new IntPtr((GeoPosition*)m_native);
-			return result;
+			return new IntPtr((GeoPosition*)m_native);
 		}
 	}
 

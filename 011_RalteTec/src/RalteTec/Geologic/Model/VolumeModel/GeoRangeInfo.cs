@@ -31,8 +31,7 @@ public class GeoRangeInfo : IDisposable
 	{
 		get
 		{
-			nint result = new IntPtr((GeoRange*)m_native);
-			return result;
+			return new IntPtr((GeoRange*)m_native);
 		}
 	}
 
