@@ -195,7 +195,7 @@ unsafe partial class Module1
         return _This;
     }
 
-    internal static void ConstructPairAt16(NativeComparerEj* _Alloc, CaBuffer* _Ptr, CaBuffer* _Val)
+    internal static void ConstructPairAt16(DDotVectorAllocator* _Alloc, CaBuffer* _Ptr, CaBuffer* _Val)
     {
         bool _Ptr2_completed = false;
         try
@@ -215,7 +215,7 @@ unsafe partial class Module1
         }
     }
 
-    internal static void ResetVector16(NativeComparerEj* _Alloc, CaBuffer* _Ptr)
+    internal static void ResetVector16(DDotVectorAllocator* _Alloc, CaBuffer* _Ptr)
     {
         if (_Ptr->_First != null)
         {
@@ -227,7 +227,7 @@ unsafe partial class Module1
         _Ptr->_End = null;
     }
 
-    internal static void ConstructBoreHoleAt(NativeComparerEl* _Alloc, CMdlBoreHole* _Ptr, CMdlBoreHole* _Val)
+    internal static void ConstructBoreHoleAt(BoreHoleAllocator* _Alloc, CMdlBoreHole* _Ptr, CMdlBoreHole* _Val)
     {
         bool _Ptr2_completed = false;
         try
@@ -247,7 +247,7 @@ unsafe partial class Module1
         }
     }
 
-    internal static void ConstructBaseLayAttAt(NativeComparerEn* _Alloc, CBaseLayAttStru* _Ptr, CBaseLayAttStru* _Val)
+    internal static void ConstructBaseLayAttAt(BaseLayAttAllocator* _Alloc, CBaseLayAttStru* _Ptr, CBaseLayAttStru* _Val)
     {
         bool _Ptr2_completed = false;
         try
@@ -531,7 +531,7 @@ unsafe partial class Module1
         _This->_End = null;
     }
 
-    internal static void DeallocateDoubles(NativeComparerEs* _Alloc, double* _Ptr, uint _Count)
+    internal static void DeallocateDoubles(DoubleAllocator* _Alloc, double* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }

@@ -11,10 +11,10 @@ namespace std
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativeComparerEj
+	internal struct DDotVectorAllocator
 	{
 		[SpecialName]
-		public unsafe static void ComparePointers(NativeComparerEj* a, NativeComparerEj* b)
+		public unsafe static void ComparePointers(DDotVectorAllocator* a, DDotVectorAllocator* b)
 		{
 		}
 	}
@@ -24,10 +24,10 @@ namespace std
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativeComparerEl
+	internal struct BoreHoleAllocator
 	{
 		[SpecialName]
-		public unsafe static void ComparePointers(NativeComparerEl* a, NativeComparerEl* b)
+		public unsafe static void ComparePointers(BoreHoleAllocator* a, BoreHoleAllocator* b)
 		{
 		}
 	}
@@ -37,10 +37,10 @@ namespace std
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativeComparerEn
+	internal struct BaseLayAttAllocator
 	{
 		[SpecialName]
-		public unsafe static void ComparePointers(NativeComparerEn* a, NativeComparerEn* b)
+		public unsafe static void ComparePointers(BaseLayAttAllocator* a, BaseLayAttAllocator* b)
 		{
 		}
 	}
@@ -163,10 +163,10 @@ namespace std
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativeComparerEs
+	internal struct DoubleAllocator
 	{
 		[SpecialName]
-		public unsafe static void ComparePointers(NativeComparerEs* a, NativeComparerEs* b)
+		public unsafe static void ComparePointers(DoubleAllocator* a, DoubleAllocator* b)
 		{
 		}
 	}
