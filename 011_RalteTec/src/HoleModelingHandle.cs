@@ -24,12 +24,10 @@ internal class HoleModelingHandle : IDisposable
     /// </summary>
     private unsafe void ReleaseOnFinalize()
     {
-        bool bFree = this._bFree;
-        if (bFree)
+        if (this._bFree)
         {
             CHoleModeling* ptr = this._ptr;
-            bool flag = ptr != null;
-            if (flag)
+            if (ptr != null)
             {
                 CHoleModeling* ptr2 = ptr;
                 Module1.edt(ptr2);
@@ -42,12 +40,10 @@ internal class HoleModelingHandle : IDisposable
 
     private unsafe void ReleaseOnDestroy()
     {
-        bool bFree = this._bFree;
-        if (bFree)
+        if (this._bFree)
         {
             CHoleModeling* ptr = this._ptr;
-            bool flag = ptr != null;
-            if (flag)
+            if (ptr != null)
             {
                 CHoleModeling* ptr2 = ptr;
                 Module1.edt(ptr2);
@@ -88,17 +84,14 @@ internal class HoleModelingHandle : IDisposable
 
     public unsafe void Attach(CHoleModeling* pointer)
     {
-        bool flag = pointer != null;
-        if (flag)
+        if (pointer != null)
         {
             // Re-attaching the pointer already held is a no-op, so the current object is not freed
             // while still in use.
-            bool flag2 = this._ptr != pointer;
-            if (flag2)
+            if (this._ptr != pointer)
             {
                 CHoleModeling* ptr = this._ptr;
-                bool flag3 = ptr != null;
-                if (flag3)
+                if (ptr != null)
                 {
                     CHoleModeling* ptr2 = ptr;
                     Module1.edt(ptr2);
@@ -116,15 +109,12 @@ internal class HoleModelingHandle : IDisposable
 
     protected unsafe virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        bool flag = disposing;
-        if (flag)
+        if (disposing)
         {
-            bool bFree = this._bFree;
-            if (bFree)
+            if (this._bFree)
             {
                 CHoleModeling* ptr = this._ptr;
-                bool flag2 = ptr != null;
-                if (flag2)
+                if (ptr != null)
                 {
                     CHoleModeling* ptr2 = ptr;
                     Module1.edt(ptr2);
