@@ -428,8 +428,7 @@ namespace VelvoLor
             if (OpenS2D)
             {
                 UpDateData();
-                bool temp = radioButtonHeightValue.Checked;
-                if (temp)
+                if (radioButtonHeightValue.Checked)
                     geoMapImport.m_iHeiType = 0;
                 else
                     geoMapImport.m_iHeiType = 1;
@@ -623,8 +622,7 @@ namespace VelvoLor
             {
                 return;
             }
-            bool succses = radioButtonHeightValue.Checked;
-            if (succses)
+            if (radioButtonHeightValue.Checked)
                 geoMapImport.m_iHeiType = 0;
             else
                 geoMapImport.m_iHeiType = 1;
@@ -841,8 +839,7 @@ namespace VelvoLor
                 return;
             }
             this.groupBox3.Enabled = radioButtonHInter.Checked;
-            bool success = radioButtonHeightValue.Checked;
-            if (success)
+            if (radioButtonHeightValue.Checked)
                 geoMapImport.m_iHeiType = 0;
             else
                 geoMapImport.m_iHeiType = 1;
