@@ -20,8 +20,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if (t0 != null)
                 {
-                    void* t1 = NativeInterop.CGeoAutoCreateEntyModel_CGeoAutoCreateEntyModel(t0);
-                    m_native = (CGeoAutoCreateEntyModel*)t1;
+                    m_native = (CGeoAutoCreateEntyModel*)NativeInterop.CGeoAutoCreateEntyModel_CGeoAutoCreateEntyModel(t0);
                 }
                 else
                 {

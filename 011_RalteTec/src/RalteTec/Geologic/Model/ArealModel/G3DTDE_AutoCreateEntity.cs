@@ -21,9 +21,7 @@ namespace RalteTec.Geologic.Model.ArealModel
             {
                 if (t0 != null)
                 {
-                    void* t1 = NativeInterop.TDE_AutoCreateEntity_CreateTDE_AutoCreateEntity(t0);
-
-                    m_native = (TDE_AutoCreateEntity*)t1;
+                    m_native = (TDE_AutoCreateEntity*)NativeInterop.TDE_AutoCreateEntity_CreateTDE_AutoCreateEntity(t0);
                 }
                 else
                 {

@@ -31,8 +31,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 		{
 			get
 			{
-				var ptr = (CndtInfo*)m_native;
-				return new IntPtr(ptr);
+				return new IntPtr((CndtInfo*)m_native);
 			}
 		}
 		// Property declaration

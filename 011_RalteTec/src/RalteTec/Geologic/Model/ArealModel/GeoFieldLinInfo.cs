@@ -35,8 +35,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 		{
 			get
 			{
-				var ptr = (CFieldLinInfo*)m_native;
-				return new IntPtr(ptr);
+				return new IntPtr((CFieldLinInfo*)m_native);
 			}
 		}
 		// Property declaration

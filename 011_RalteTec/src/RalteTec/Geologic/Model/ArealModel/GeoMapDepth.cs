@@ -28,8 +28,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 		{
 			get
 			{
-				var ptr = (MappingDepth*)m_native;
-				return new IntPtr(ptr);
+				return new IntPtr((MappingDepth*)m_native);
 			}
 		}
 		// Property declaration

@@ -39,8 +39,7 @@ namespace RalteTec.Geologic.Model.ArealModel
 		{
 			get
 			{
-				var ptr = (CModelSelBool*)m_native;
-				return new IntPtr(ptr);
+				return new IntPtr((CModelSelBool*)m_native);
 			}
 		}
 		// Property declaration

@@ -69,8 +69,7 @@ namespace RalteTec.Geologic.Model.TraitModel
                 // Null when there is no bore hole or when the record pointer at byte 16 is zero.
                 if (((DummyBoreHole*)this.m_obj != null) && *((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 16)) != 0)
                 {
-                    IntPtr ptr3 = new IntPtr(*((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 16)));
-                    return new Record(ptr3);
+                    return new Record(new IntPtr(*((int*)((byte*)DummyBoreHolePointer.op_MemberSelection(this.m_obj) + 16))));
                 }
                 return null;
             }
