@@ -45,17 +45,15 @@ namespace RalteTec.TDEEditor
         public CutByAB(SceneControl control)
         {
             this.control = control;
-            // The handler names are shared with CutByXYZ, but these handlers open and close the AB
-            // form.
-            this.Active += new ToolEventHandler(CutByXYZ_Active);
-            this.Cancel += new ToolEventHandler(CutByXYZ_Cancel);
+            this.Active += new ToolEventHandler(CutByAB_Active);
+            this.Cancel += new ToolEventHandler(CutByAB_Cancel);
         }
-        void CutByXYZ_Cancel(object sender, ToolEventArgs e)
+        void CutByAB_Cancel(object sender, ToolEventArgs e)
         {
             CutSfclsByABForm.CloseForm();
         }
 
-        void CutByXYZ_Active(object sender, ToolEventArgs e)
+        void CutByAB_Active(object sender, ToolEventArgs e)
         {
             CutSfclsByABForm.ShowForm(control);
         }
@@ -70,14 +68,14 @@ namespace RalteTec.TDEEditor
         public CutByCylinder(SceneControl control)
         {
             this.control = control;
-            this.Active += new ToolEventHandler(CutByXYZ_Active);
-            this.Cancel += new ToolEventHandler(CutByXYZ_Cancel);
+            this.Active += new ToolEventHandler(CutByCylinder_Active);
+            this.Cancel += new ToolEventHandler(CutByCylinder_Cancel);
         }
-        void CutByXYZ_Cancel(object sender, ToolEventArgs e)
+        void CutByCylinder_Cancel(object sender, ToolEventArgs e)
         {
             CutByCylinderForm.CloseForm();
         }
-        void CutByXYZ_Active(object sender, ToolEventArgs e)
+        void CutByCylinder_Active(object sender, ToolEventArgs e)
         {
             CutByCylinderForm.ShowForm(control);
         }
@@ -95,16 +93,16 @@ namespace RalteTec.TDEEditor
             // Each cut form is opened and closed through static methods, so this tool keeps no
             // form of its own.
             this.control = control;
-            this.Active += new ToolEventHandler(CutByXYZ_Active);
-            this.Cancel += new ToolEventHandler(CutByXYZ_Cancel);
+            this.Active += new ToolEventHandler(CutByBox_Active);
+            this.Cancel += new ToolEventHandler(CutByBox_Cancel);
         }
 
-        void CutByXYZ_Cancel(object sender, ToolEventArgs e)
+        void CutByBox_Cancel(object sender, ToolEventArgs e)
         {
             CutByBoxForm.CloseForm();
         }
 
-        void CutByXYZ_Active(object sender, ToolEventArgs e)
+        void CutByBox_Active(object sender, ToolEventArgs e)
         {
             CutByBoxForm.ShowForm(control);
         }
