@@ -43,7 +43,7 @@ namespace RalteTec.TDEEditor
             Start();
         }
 
-        void PickFeature_Cancel(object sender, ToolEventArgs e)
+        void CreateModelByPick_Cancel(object sender, ToolEventArgs e)
         {
             Stop();
         }
@@ -58,7 +58,7 @@ namespace RalteTec.TDEEditor
             this.type = type;
 
             this.Active += new ToolEventHandler(CreateModelByPick_Active);
-            this.Cancel += new ToolEventHandler(PickFeature_Cancel);
+            this.Cancel += new ToolEventHandler(CreateModelByPick_Cancel);
 
             geomType = gType;
 

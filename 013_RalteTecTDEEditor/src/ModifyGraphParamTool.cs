@@ -40,9 +40,9 @@ namespace RalteTec.TDEEditor
             option.UnMode = UnionMode.AutoUnion;         
             selectTool = new SelectTool(sceneCtrl, option);
             selectTool.Selected += new SelectTool.SelectHandler(selectTool_Selected);
-            this.Active += new ToolEventHandler(ModifyAttributeTool_Active);
-            this.Unactive += new ToolEventHandler(ModifyAttributeTool_Unactive);
-            this.Cancel += new ToolEventHandler(ModifyAttributeTool_Cancel);
+            this.Active += new ToolEventHandler(ModifyGraphParamTool_Active);
+            this.Unactive += new ToolEventHandler(ModifyGraphParamTool_Unactive);
+            this.Cancel += new ToolEventHandler(ModifyGraphParamTool_Cancel);
         }
         /// <summary>
         /// 选择地质体
@@ -69,11 +69,11 @@ namespace RalteTec.TDEEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void ModifyAttributeTool_Cancel(object sender, ToolEventArgs e)
+        void ModifyGraphParamTool_Cancel(object sender, ToolEventArgs e)
         {
             ModifyGraphParamEx.CloseForm();
         }
-        void ModifyAttributeTool_Unactive(object sender, ToolEventArgs e)
+        void ModifyGraphParamTool_Unactive(object sender, ToolEventArgs e)
         {
             ModifyGraphParamEx.CloseForm();
             if (app != null)
@@ -81,7 +81,7 @@ namespace RalteTec.TDEEditor
                 app.PluginContainer.ContentsViewChangedEvent -= new ContentsViewChangedHandler(PluginContainer_ContentsViewChangedEvent);
             }
         }
-        void ModifyAttributeTool_Active(object sender, ToolEventArgs e)
+        void ModifyGraphParamTool_Active(object sender, ToolEventArgs e)
         {
             if (app!=null)
             {

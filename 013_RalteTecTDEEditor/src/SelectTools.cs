@@ -133,8 +133,8 @@ namespace RalteTec.TDEEditor
 			this.control = control;
 
 			this.Active += new ToolEventHandler(PickDelete_Active);
-			this.Unactive += new ToolEventHandler(PickFeature_Unactive);
-			this.Cancel += new ToolEventHandler(PickFeature_Cancel);
+			this.Unactive += new ToolEventHandler(PickDelete_Unactive);
+			this.Cancel += new ToolEventHandler(PickDelete_Cancel);
 
 			SelectOption option = new SelectOption();
 			option.DataType = SelectDataType.Vector;
@@ -210,11 +210,11 @@ namespace RalteTec.TDEEditor
 		{
 			control.StopCustomDisplay();
 		}
-		void PickFeature_Unactive(object sender, ToolEventArgs e)
+		void PickDelete_Unactive(object sender, ToolEventArgs e)
 		{
 			control.StopCustomDisplay();
 		}
-		void PickFeature_Cancel(object sender, ToolEventArgs e)
+		void PickDelete_Cancel(object sender, ToolEventArgs e)
 		{
 			control.StopCustomDisplay();
 		}
@@ -288,7 +288,7 @@ namespace RalteTec.TDEEditor
 		{
 			this.control = control;
 
-			this.Cancel += new ToolEventHandler(PickFeature_Cancel);
+			this.Cancel += new ToolEventHandler(MoveModelByPick_Cancel);
 
 			SelectOption option = new SelectOption();
 			option.DataType = SelectDataType.Vector;
@@ -360,7 +360,7 @@ namespace RalteTec.TDEEditor
 			return ret;
 		}
 
-		void PickFeature_Cancel(object sender, ToolEventArgs e)
+		void MoveModelByPick_Cancel(object sender, ToolEventArgs e)
 		{
 			control.StopCustomDisplay();
 
@@ -397,7 +397,7 @@ namespace RalteTec.TDEEditor
 		{
 			this.control = control;
 
-			this.Cancel += new ToolEventHandler(PickFeature_Cancel);
+			this.Cancel += new ToolEventHandler(RotateModelByPick_Cancel);
 
 			SelectOption option = new SelectOption();
 			option.DataType = SelectDataType.Vector;
@@ -520,7 +520,7 @@ namespace RalteTec.TDEEditor
 		/// Cancel closes the rotate dialog so it cannot keep acting on a selection after the tool
 		/// is gone.
 		/// </summary>
-		void PickFeature_Cancel(object sender, ToolEventArgs e)
+		void RotateModelByPick_Cancel(object sender, ToolEventArgs e)
 		{
 			control.Cursor = System.Windows.Forms.Cursors.Default;
 

@@ -31,12 +31,12 @@ namespace RalteTec.TDEEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void CreateModelByPick_Active(object sender, ToolEventArgs e)
+        void SmoothModelByPick_Active(object sender, ToolEventArgs e)
         {
             Start();
         }
 
-        void PickFeature_Cancel(object sender, ToolEventArgs e)
+        void SmoothModelByPick_Cancel(object sender, ToolEventArgs e)
         {
             Stop();
         }
@@ -48,8 +48,8 @@ namespace RalteTec.TDEEditor
         {
             this.control = control;
 
-            this.Active += new ToolEventHandler(CreateModelByPick_Active);
-            this.Cancel += new ToolEventHandler(PickFeature_Cancel);
+            this.Active += new ToolEventHandler(SmoothModelByPick_Active);
+            this.Cancel += new ToolEventHandler(SmoothModelByPick_Cancel);
 
             // Any object type can be picked. The selection is narrowed to models later, in
             // selectTool_Selected.
