@@ -285,7 +285,7 @@ namespace RalteTec.TDEEditor
             this.Name = "CutByBoxForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CutEntityByEntityForm_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CutByBoxForm_FormClosed);
             this.Load += new System.EventHandler(this.CutByBoxForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
             this.groupControl1.ResumeLayout(false);

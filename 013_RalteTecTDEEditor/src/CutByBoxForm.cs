@@ -676,7 +676,7 @@ namespace RalteTec.TDEEditor
         /// <summary>
         /// Drops the preview and gives focus back to the main window recorded by SetParentHandle.
         /// </summary>
-        private void CutEntityByEntityForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void CutByBoxForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             WorkSpacePanel.Layer3DPropertyChangedEvent -= new WorkSpacePanel.Layer3DPropertyChangedHandler(WorkSpacePanel_Layer3DPropertyChangedEvent);
             ClearEntity();

@@ -299,7 +299,7 @@ namespace RalteTec.TDEEditor
             this.Name = "CutByPipeForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CutByCylinder_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CutByPipeForm_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl3)).EndInit();
             this.groupControl3.ResumeLayout(false);
             this.groupControl3.PerformLayout();
@@ -959,7 +959,7 @@ namespace RalteTec.TDEEditor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CutByCylinder_FormClosed(object sender, FormClosedEventArgs e)
+        private void CutByPipeForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Closing removes the preview, restores the normal display of the model layer and
             // returns focus to the parent window when one is set.
