@@ -10,7 +10,7 @@ using RalteTec.GeoObjects.Geometry3D;
 using RalteTec.G3DAnalysis.Filter;
 using RalteTec.PlugUtility;
 using RalteTec.UI.Controls;
-using svc = RalteTec.TDEEditor.Plugin.Properties.Resources;
+using Resources = RalteTec.TDEEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.TDEEditor
 {
@@ -41,7 +41,7 @@ namespace RalteTec.TDEEditor
                 this.scene = ctr.GetScene(0);
             }
             // The filter lists 3D simple feature classes, shown under the resource caption.
-            this.layerSelectComboBox_SourceCls.Filter = svc.String_3DSFCls + "|sfclss;sfclse";
+            this.layerSelectComboBox_SourceCls.Filter = Resources.String_3DSFCls + "|sfclss;sfclse";
             this.layerSelectComboBox_SourceCls.Scene = this.scene;
             this.layerSelectComboBox_SourceCls.SelectFirstItem();
 
@@ -271,7 +271,7 @@ namespace RalteTec.TDEEditor
         {
             using (var dlg = new GDBSaveFileDialog())
             {
-                dlg.Filter = svc.String_SFCls + "|sfcls";
+                dlg.Filter = Resources.String_SFCls + "|sfcls";
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     this.buttonEdit_ResultCls.Text = dlg.FileName;
@@ -291,13 +291,13 @@ namespace RalteTec.TDEEditor
                 var srcUrl = this.layerSelectComboBox_SourceCls.SelectedItemUrl;
                 if (string.IsNullOrEmpty(srcUrl))
                 {
-                    XMessageBox.Information(svc.String_SelectSourceLayer);
+                    XMessageBox.Information(Resources.String_SelectSourceLayer);
                     return;
                 }
                 var destUrl = this.buttonEdit_ResultCls.Text;
                 if (string.IsNullOrEmpty(destUrl))
                 {
-                    XMessageBox.Information(svc.String_SetResultPath);
+                    XMessageBox.Information(Resources.String_SetResultPath);
                     return;
                 }
 
@@ -327,7 +327,7 @@ namespace RalteTec.TDEEditor
 
                 if (destSFcls == null)
                 {
-                    XMessageBox.Information(svc.String_FailedCreateAndInputPath, svc.String_Prompt);
+                    XMessageBox.Information(Resources.String_FailedCreateAndInputPath, Resources.String_Prompt);
                     if (srcOpend)
                     {
                         this.srcSFcls.Close();
@@ -410,7 +410,7 @@ namespace RalteTec.TDEEditor
                         SFeatureCls.Remove(destDB, clsID);
                         destDB.Close();
                     }
-                    XMessageBox.Information(svc.String_SubdivisionFailed);
+                    XMessageBox.Information(Resources.String_SubdivisionFailed);
                 }
             }
             else if (this.sel3DSet != null)
@@ -472,7 +472,7 @@ namespace RalteTec.TDEEditor
                     }
                     else
                     {
-                        XMessageBox.Information(svc.String_SubdivisionFailed);
+                        XMessageBox.Information(Resources.String_SubdivisionFailed);
                     }
                 }
             }
