@@ -142,7 +142,7 @@ namespace RalteTec.TDEEditor.Plugin
         {
             if (hook == null)
                 return;
-            hk = hook as IApplication;
+            hk = hook;
             hk.StateManager.StateChangedEvent += StateManager_StateChangedEvent;
             hk.PluginContainer.ContentsViewChangedEvent += PluginContainer_ContentsViewChangedEvent;
         }

@@ -103,7 +103,7 @@ namespace RalteTec.TDEEditor.Plugin
                 return;
             // The hook is kept because the state handler and OnClick both read the active view
             // through it.
-            hk = hook as IApplication;
+            hk = hook;
             hk.StateManager.StateChangedEvent += StateManager_StateChangedEvent;
         }
 

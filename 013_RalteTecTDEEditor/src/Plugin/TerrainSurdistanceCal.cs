@@ -96,7 +96,7 @@ namespace RalteTec.TDEEditor.Plugin
         {
             if (hook == null)
                 return;
-            hk = hook as IApplication;
+            hk = hook;
             hk.StateManager.StateChangedEvent += StateManager_StateChangedEvent;
         }
 
