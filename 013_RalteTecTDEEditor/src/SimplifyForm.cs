@@ -402,7 +402,7 @@ namespace RalteTec.TDEEditor
                             // The range is recomputed before the scene refresh, so the refresh
                             // uses the simplified extent.
                             sfcls.CalRange();
-                            this.sceneControl.UpdateScene((Scene)this.scene, layerIndex, (uint)oid, ModelOperType.Range);
+                            this.sceneControl.UpdateScene(this.scene, layerIndex, (uint)oid, ModelOperType.Range);
                         }
                         else if (nRet == -1)
                             XMessageBox.Information(Resources.String_ExistUnLinkedSurfaces + "," + Resources.String_SimplifyFailed);
