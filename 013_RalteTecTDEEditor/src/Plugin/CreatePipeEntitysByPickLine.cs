@@ -115,14 +115,14 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         public void OnClick()
         {
-            // Each cast below yields null when the active view is not a 3D scene view, and the
+            // The cast below yields null when the active view is not a 3D scene view, and the
             // command then returns without effect.
             if (hk != null)
             {
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {
                         // The pipe build goes through the same pick tool as the other pick
@@ -163,7 +163,7 @@ namespace RalteTec.TDEEditor.Plugin
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {
                         // Only the first scene of the control is checked.

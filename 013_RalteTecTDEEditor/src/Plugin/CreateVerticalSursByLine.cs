@@ -106,12 +106,12 @@ namespace RalteTec.TDEEditor.Plugin
         {
             if (hk != null)
             {
-                // Each cast below yields null when the active view is not a 3D scene view, and the
+                // The cast below yields null when the active view is not a 3D scene view, and the
                 // command then returns without effect.
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {
                         // The using block disposes the form once the modal ShowDialog returns,
@@ -155,7 +155,7 @@ namespace RalteTec.TDEEditor.Plugin
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {
                         // Only the first scene of the control is checked.

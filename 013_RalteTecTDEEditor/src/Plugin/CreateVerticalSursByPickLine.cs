@@ -112,14 +112,14 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         public void OnClick()
         {
-            // Each cast below yields null when the active view is not a 3D scene view, and the
+            // The cast below yields null when the active view is not a 3D scene view, and the
             // command then returns without effect.
             if (hk != null)
             {
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {                       
                         // The tool is bound to this scene control. It is made the active tool
@@ -159,7 +159,7 @@ namespace RalteTec.TDEEditor.Plugin
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {
                         // Only the first scene of the control is checked.

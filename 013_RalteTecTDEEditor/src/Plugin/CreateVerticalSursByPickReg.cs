@@ -113,14 +113,14 @@ namespace RalteTec.TDEEditor.Plugin
         /// </summary>
         public void OnClick()
         {
-            // Each cast below yields null when the active view is not a 3D scene view, and the
+            // The cast below yields null when the active view is not a 3D scene view, and the
             // command then returns without effect.
             if (hk != null)
             {
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {
                         // The tool is made the active tool of this control before Start, so the
@@ -160,7 +160,7 @@ namespace RalteTec.TDEEditor.Plugin
                 RalteTec.PluginEngine.ISceneContentsView view = hk.ActiveContentsView as RalteTec.PluginEngine.ISceneContentsView;
                 if (view != null)
                 {
-                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl as RalteTec.Scene3D.SceneControl;
+                    RalteTec.Scene3D.SceneControl sccontrol = view.SceneControl;
                     if (sccontrol != null)
                     {
                         // Only the first scene of the control is checked.
