@@ -12,7 +12,7 @@ using RalteTec.WorkSpaceEngine;
 using RalteTec.WorkSpace.Plugin;
 using DevExpress.XtraEditors.Repository;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -34,12 +34,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_BufferAnalyse + "(&B)"; }
+            get { return ResString.String_BufferAnalyse + "(&B)"; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return ResString.String_CommonEdit; }
         }
 
         public bool Checked
@@ -60,7 +60,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Message
         {
-            get { return Result.String_BufferAnalyse; }
+            get { return ResString.String_BufferAnalyse; }
         }
 
         public string Name
@@ -103,7 +103,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_BufferAnalyse; }
+            get { return ResString.String_BufferAnalyse; }
         }
     }
 }

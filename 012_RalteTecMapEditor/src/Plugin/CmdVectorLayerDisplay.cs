@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -22,12 +21,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_LayerDisplayControl; }
+            get { return Resources.String_LayerDisplayControl; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return Resources.String_CommonEdit; }
         }
 
         public bool Checked
@@ -44,18 +43,18 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Message
         {
-            get { return Result.String_VectorLayerDisplay; }
+            get { return Resources.String_VectorLayerDisplay; }
         }
 
         public string Name
         {
             // The name is a resource string, so it can change with the display language.
-            get { return Result.String_VectorLayerDisplay; }
+            get { return Resources.String_VectorLayerDisplay; }
         }
 
         public string Tooltip
         {
-            get { return Result.String_VectorLayerDisplay; }
+            get { return Resources.String_VectorLayerDisplay; }
         }
 
         public void OnClick()

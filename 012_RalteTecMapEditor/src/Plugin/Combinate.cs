@@ -10,7 +10,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -28,12 +28,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_ConbineFeatures + "(&C)"; }
+            get { return ResString.String_ConbineFeatures + "(&C)"; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return ResString.String_CommonEdit; }
         }
 
         public bool Checked
@@ -54,12 +54,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_ConbineFeatures; }
+            get { return ResString.String_ConbineFeatures; }
         }
 
         public string Message
         {
-            get { return Result.String_ConbineFeatures; }
+            get { return ResString.String_ConbineFeatures; }
         }
 
         public void OnClick()

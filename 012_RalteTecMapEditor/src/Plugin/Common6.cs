@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -25,12 +25,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_TileJunctionBar + "(&T)"; }
+            get { return ResString.String_TileJunctionBar + "(&T)"; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return ResString.String_CommonEdit; }
         }
 
         public bool Checked
@@ -46,7 +46,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Message
         {
-            get { return Result.String_TileJunctionBar; }
+            get { return ResString.String_TileJunctionBar; }
         }
 
         public string Name
@@ -89,7 +89,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_TileJunctionBar; }
+            get { return ResString.String_TileJunctionBar; }
         }
     }
 }

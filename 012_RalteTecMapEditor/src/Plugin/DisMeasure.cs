@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -25,12 +25,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_DistanceMeasure + "(&D)"; }
+            get { return ResString.String_DistanceMeasure + "(&D)"; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return ResString.String_CommonEdit; }
         }
 
         public bool Checked
@@ -51,12 +51,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_DistanceMeasure; }
+            get { return ResString.String_DistanceMeasure; }
         }
 
         public string Message
         {
-            get { return Result.String_DistanceMeasure; }
+            get { return ResString.String_DistanceMeasure; }
         }
 
         public void OnClick()

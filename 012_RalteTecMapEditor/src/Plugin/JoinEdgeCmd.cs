@@ -7,7 +7,7 @@ using RalteTec.PlugUtility;
 using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -25,12 +25,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_FrameLinkEdge; }
+            get { return ResString.String_FrameLinkEdge; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return ResString.String_CommonEdit; }
         }
 
         public bool Checked
@@ -46,7 +46,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Message
         {
-            get { return Result.String_FrameLinkEdge; }
+            get { return ResString.String_FrameLinkEdge; }
         }
 
         public string Name
@@ -88,7 +88,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_FrameLinkEdge; }
+            get { return ResString.String_FrameLinkEdge; }
         }
     }
 }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -27,12 +27,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_AngleMeasure + "(&A)"; }
+            get { return ResString.String_AngleMeasure + "(&A)"; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return ResString.String_CommonEdit; }
         }
 
         public bool Checked
@@ -53,12 +53,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_AngleMeasure; }
+            get { return ResString.String_AngleMeasure; }
         }
 
         public string Message
         {
-            get { return Result.String_AngleMeasure; }
+            get { return ResString.String_AngleMeasure; }
         }
 
         public void OnClick()

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using RalteTec.Desktop.UI.Controls;
 using RalteTec.PlugUtility;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -22,12 +22,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_AdvancedTools; }
+            get { return ResString.String_AdvancedTools; }
         }
 
         public string Message
         {
-            get { return Result.String_AdvancedTools; }
+            get { return ResString.String_AdvancedTools; }
         }
 
         public string Name
@@ -38,7 +38,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_AdvancedTools; }
+            get { return ResString.String_AdvancedTools; }
         }
 
         public bool Group

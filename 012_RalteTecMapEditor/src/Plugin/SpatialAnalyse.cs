@@ -12,7 +12,7 @@ using RalteTec.WorkSpaceEngine;
 using RalteTec.WorkSpace.Plugin;
 using DevExpress.XtraEditors.Repository;
 using Resources = RalteTec.Desktop.Resources;
-using Result = RalteTec.MapEditor.Plugin.Properties.Resources;
+using ResString = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -33,12 +33,12 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Caption
         {
-            get { return Result.String_OverlayAnalyse + "(&O)"; }
+            get { return ResString.String_OverlayAnalyse + "(&O)"; }
         }
 
         public string Category
         {
-            get { return Result.String_CommonEdit; }
+            get { return ResString.String_CommonEdit; }
         }
 
         public bool Checked
@@ -56,7 +56,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Message
         {
-            get { return Result.String_OverlayAnalyse; }
+            get { return ResString.String_OverlayAnalyse; }
         }
 
         public string Name
@@ -97,7 +97,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
         {
-            get { return Result.String_OverlayAnalyse; }
+            get { return ResString.String_OverlayAnalyse; }
         }
     }
 }
