@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using RalteTec.GeoMap;
 using RalteTec.PluginEngine;
-using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -22,12 +22,12 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Caption
 		{
-			get { return ResourceUtil.String_ReplacePoint + "(&P)"; }
+			get { return Resources.String_ReplacePoint + "(&P)"; }
 		}
 
 		public string Category
 		{
-			get { return ResourceUtil.String_LayerEdit; }
+			get { return Resources.String_LayerEdit; }
 		}
 
 		public bool Checked
@@ -46,7 +46,7 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Message
 		{
-			get { return ResourceUtil.String_ReplacePoint; }
+			get { return Resources.String_ReplacePoint; }
 		}
 
 		public string Name
@@ -107,7 +107,7 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Tooltip
 		{
-			get { return ResourceUtil.String_ReplacePointLayerNo; }
+			get { return Resources.String_ReplacePointLayerNo; }
 		}
 
 		#endregion

@@ -1,7 +1,7 @@
 using System.Drawing;
 using RalteTec.GeoMap;
 using RalteTec.PluginEngine;
-using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
 namespace RalteTec.MapEditor.Plugin
 {
 	/// <summary>
@@ -20,12 +20,12 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Caption
 		{
-			get { return ResourceUtil.String_SaveLine + "(&L)"; }
+			get { return Resources.String_SaveLine + "(&L)"; }
 		}
 
 		public string Category
 		{
-			get { return ResourceUtil.String_LayerEdit; }
+			get { return Resources.String_LayerEdit; }
 		}
 
 		public bool Checked
@@ -40,7 +40,7 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Message
 		{
-            get { return ResourceUtil.String_SaveLine; }
+            get { return Resources.String_SaveLine; }
 		}
 
 		public string Name
@@ -88,7 +88,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
 		{
-			get { return ResourceUtil.String_SaveLineCurrentLayer; }
+			get { return Resources.String_SaveLineCurrentLayer; }
 		}
 
 		#endregion

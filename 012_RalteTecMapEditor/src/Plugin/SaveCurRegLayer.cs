@@ -1,7 +1,7 @@
 using System.Drawing;
 using RalteTec.GeoMap;
 using RalteTec.PluginEngine;
-using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -21,12 +21,12 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Caption
 		{
-			get { return ResourceUtil.String_SaveRegion + "(&R)"; }
+			get { return Resources.String_SaveRegion + "(&R)"; }
 		}
 
 		public string Category
 		{
-			get { return ResourceUtil.String_LayerEdit; }
+			get { return Resources.String_LayerEdit; }
 		}
 
 		public bool Checked
@@ -41,7 +41,7 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Message
 		{
-            get { return ResourceUtil.String_SaveRegion; }
+            get { return Resources.String_SaveRegion; }
 		}
 
 		public string Name
@@ -89,7 +89,7 @@ namespace RalteTec.MapEditor.Plugin
 
         public string Tooltip
 		{
-			get { return ResourceUtil.String_SaveRegineCurrentLayer; }
+			get { return Resources.String_SaveRegineCurrentLayer; }
 		}
 
 		#endregion

@@ -1,7 +1,7 @@
 using System.Drawing;
 
 using RalteTec.PluginEngine;
-using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -23,12 +23,12 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Caption
 		{
-			get { return ResourceUtil.String_SetPntAnnOpen; }
+			get { return Resources.String_SetPntAnnOpen; }
 		}
 
 		public string Message
 		{
-			get { return ResourceUtil.String_SetPntAnnOpen; }
+			get { return Resources.String_SetPntAnnOpen; }
 		}
 
 		public string Name
@@ -40,7 +40,7 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Tooltip
 		{
-			get { return ResourceUtil.String_SetPntAnnOpen; }
+			get { return Resources.String_SetPntAnnOpen; }
 		}
 
 		public bool Group

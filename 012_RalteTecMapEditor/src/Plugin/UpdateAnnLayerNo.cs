@@ -2,7 +2,7 @@ using System.Drawing;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
 using RalteTec.PluginEngine;
-using ResourceUtil = RalteTec.MapEditor.Plugin.Properties.Resources;
+using Resources = RalteTec.MapEditor.Plugin.Properties.Resources;
 
 namespace RalteTec.MapEditor.Plugin
 {
@@ -22,12 +22,12 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Caption
 		{
-			get { return ResourceUtil.String_ModifyAnntation + "(&A)"; }
+			get { return Resources.String_ModifyAnntation + "(&A)"; }
 		}
 
 		public string Category
 		{
-			get { return ResourceUtil.String_LayerEdit; }
+			get { return Resources.String_LayerEdit; }
 		}
 
 		public bool Checked
@@ -42,7 +42,7 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Message
 		{
-			get { return ResourceUtil.String_ModifyAnntation; }
+			get { return Resources.String_ModifyAnntation; }
 		}
 
 		public string Name
@@ -102,7 +102,7 @@ namespace RalteTec.MapEditor.Plugin
 
 		public string Tooltip
 		{
-			get { return ResourceUtil.String_ModifyAnnLayerNo; }
+			get { return Resources.String_ModifyAnnLayerNo; }
 		}
 
 		#endregion
