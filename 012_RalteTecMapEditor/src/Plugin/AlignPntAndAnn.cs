@@ -76,7 +76,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing when the active view is missing or is not a map view.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 AlignPntTool tool = new AlignPntTool(mapControl);
                 // The alignment happens through later interaction with the installed tool.
                 mapControl.SetBasTool(tool);

@@ -75,7 +75,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing when no map view is active.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 ClearRepeatPointTool tool = new ClearRepeatPointTool(mapControl);
                 // Runs right away; the tool is never set on the map control, so no map interaction
                 // follows.

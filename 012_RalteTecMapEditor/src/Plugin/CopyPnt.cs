@@ -77,7 +77,7 @@ namespace RalteTec.MapEditor.Plugin
             // other content views.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 // The second argument is null and the data type limits copying to points.
                 CopyTool tool = new CopyTool(mapControl, null, SelectDataType.enumPoint);
                 // Installs the tool as the map control's current tool, so the copy takes place

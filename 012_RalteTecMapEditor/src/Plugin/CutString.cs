@@ -75,7 +75,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing unless the active view is a map view.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 CutoffAnnTextTool tool = new CutoffAnnTextTool(mapControl);
                 // The split happens through later interaction with the installed tool.
                 mapControl.SetBasTool(tool);

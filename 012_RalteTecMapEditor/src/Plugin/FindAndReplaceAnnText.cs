@@ -75,7 +75,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing unless the active view is a map view.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 FindAndReplaceTool tool = new FindAndReplaceTool(app, mapControl);
                 // Runs directly; the tool is never set on the map control.
                 tool.FindAndReplace();

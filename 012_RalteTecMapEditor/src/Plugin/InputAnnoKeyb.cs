@@ -75,7 +75,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing unless the active view is a map view.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 // AnnKeyBoard selects the keyboard input mode of the shared InputAnn tool.
                 InputAnn tool = new InputAnn(mapControl, null, CrtPntType.AnnKeyBoard);
                 mapControl.SetBasTool(tool);

@@ -76,7 +76,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing unless the active view is a map view.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 ConnectAnnTextTool tool = new ConnectAnnTextTool(mapControl);
                 // The join happens through later interaction with the installed tool.
                 mapControl.SetBasTool(tool);

@@ -75,7 +75,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing unless the active view is a map view.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 // The enumAnnotation argument limits the parameter tool to annotations.
                 ModifyGraphParamTool tool = new ModifyGraphParamTool(app, mapControl, SelectDataType.enumAnnotation);
                 mapControl.SetBasTool(tool);

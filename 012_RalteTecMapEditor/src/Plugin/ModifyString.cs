@@ -76,7 +76,7 @@ namespace RalteTec.MapEditor.Plugin
             // Does nothing unless the active view is a map view.
             if (app.ActiveContentsView != null && app.ActiveContentsView is IMapContentsView)
             {
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 // Unlike the split and join tools, this tool also receives the application.
                 ModifyAnnTextTool tool = new ModifyAnnTextTool(app, mapControl);
                 mapControl.SetBasTool(tool);

@@ -81,7 +81,7 @@ namespace RalteTec.MapEditor.Plugin
 
                 // The select-set view is opened or activated first, so it exists before any
                 // selection changes are raised.
-                MapControl mapControl = ((app.ActiveContentsView as IMapContentsView).MapControl as MapControl);
+                MapControl mapControl = (app.ActiveContentsView as IMapContentsView).MapControl;
                 SelectData tool = new SelectData(mapControl, null, SelectDataType.enumAnnotation);
                 // Selection changes are passed on so that other commands re-evaluate their enabled
                 // state.
