@@ -99,7 +99,7 @@ namespace RalteTec.MapEditor.Plugin
                         AbstractLineTool abstractlinetool = new AbstractLineTool(pMapControl, null, abstractForm.Eps);
                         // The current tool is cleared before installing the new thinning tool.
                         pMapControl.SetBasTool(null);
-                        pMapControl.SetBasTool(abstractlinetool as GISBasTool);
+                        pMapControl.SetBasTool(abstractlinetool);
                         // The tip is processed a second time, after the new tool is in place.
                         lineTipMsg.Process();
                     }

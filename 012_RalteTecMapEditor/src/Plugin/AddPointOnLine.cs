@@ -87,7 +87,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                 // LineAddPoint inserts vertices. The second argument is passed as null.
                 LineAddPoint linepoint = new LineAddPoint(pMapControl, null);
-                pMapControl.SetBasTool(linepoint as GISBasTool);
+                pMapControl.SetBasTool(linepoint);
             }
         
         }

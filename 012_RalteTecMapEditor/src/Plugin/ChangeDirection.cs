@@ -80,7 +80,7 @@ namespace RalteTec.MapEditor.Plugin
                 // InvertedLine reverses the vertex order of a chosen line. The second argument is
                 // passed as null.
                 InvertedLine invertedlinetool = new InvertedLine(pMapControl, null);
-                pMapControl.SetBasTool(invertedlinetool as GISBasTool);
+                pMapControl.SetBasTool(invertedlinetool);
             }
         
         }

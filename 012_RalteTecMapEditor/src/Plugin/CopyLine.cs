@@ -81,7 +81,7 @@ namespace RalteTec.MapEditor.Plugin
                 // The second argument is passed as null. SelectDataType.LINE limits copying to
                 // line features.
                 CopyTool copytool = new CopyTool(pMapControl, null, RalteTec.GeoMap.SelectDataType.LINE);
-                pMapControl.SetBasTool(copytool as GISBasTool);
+                pMapControl.SetBasTool(copytool);
             }
         
         }

@@ -59,7 +59,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     MoveItemTool m_Tool = new MoveItemTool(mapCtrl, SelectDataType.DataTypeAll);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -144,7 +144,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     CopyTool m_Tool = new CopyTool(mapCtrl, null, SelectDataType.DataTypeAll);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -230,7 +230,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     CopyArrayTool m_Tool = new CopyArrayTool(mapCtrl, null);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -376,7 +376,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     OriginMirrorTool m_Tool = new OriginMirrorTool(mapCtrl, null, SelectDataType.DataTypeAll);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -460,7 +460,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     SymmetryMirrorTool m_Tool = new SymmetryMirrorTool(mapCtrl, null, SelectDataType.DataTypeAll);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -545,7 +545,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     FormatBrushTool m_Tool = new FormatBrushTool(mapCtrl, null);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }

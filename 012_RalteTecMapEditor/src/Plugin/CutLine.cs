@@ -80,7 +80,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                 // CutLineUseDot breaks lines at points. The second argument is passed as null.
                 CutLineUseDot cutlinebybroketool = new CutLineUseDot(pMapControl, null);
-                pMapControl.SetBasTool(cutlinebybroketool as GISBasTool);
+                pMapControl.SetBasTool(cutlinebybroketool);
             }
         
         }

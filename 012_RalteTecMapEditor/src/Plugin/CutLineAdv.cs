@@ -81,7 +81,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                 // CutLineNoDot is the no-point counterpart of CutLineUseDot used by CutLine.
                 CutLineNoDot cutlinebynobroketool = new CutLineNoDot(pMapControl, null);
-                pMapControl.SetBasTool(cutlinebynobroketool as GISBasTool);
+                pMapControl.SetBasTool(cutlinebynobroketool);
             }
         
         }

@@ -90,7 +90,7 @@ namespace RalteTec.MapEditor.Plugin
                     // The current tool is cleared before the new one is installed, so the two are
                     // never swapped directly.
                     pMapControl.SetBasTool(null);
-                    pMapControl.SetBasTool(cutlinebyformtool as GISBasTool);
+                    pMapControl.SetBasTool(cutlinebyformtool);
                 }
                 cutlineform.Dispose();
 

@@ -86,7 +86,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                 // LineDeletePoint removes vertices. The second argument is passed as null.
                 LineDeletePoint linedeletepoint = new LineDeletePoint(pMapControl, null);
-                pMapControl.SetBasTool(linedeletepoint as GISBasTool);
+                pMapControl.SetBasTool(linedeletepoint);
             }
         
         }

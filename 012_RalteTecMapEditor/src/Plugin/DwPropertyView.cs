@@ -122,7 +122,7 @@ namespace RalteTec.MapEditor.Plugin
 
 			if (typeName == typeof(LookRecords).ToString())
 			{
-				app.PluginContainer.ActiveDockWindow(this as IDockWindow);
+				app.PluginContainer.ActiveDockWindow(this);
 				pv.BrowseProperty(item, null);
 			}
 			else if (typeName == "[RalteTec.WorkSpace.Style.BeforeSetAttStruct]")

@@ -79,7 +79,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                 // ConnectLine performs the join. The second argument is passed as null.
                 ConnectLine connectlinetool = new ConnectLine(pMapControl, null);
-                pMapControl.SetBasTool(connectlinetool as GISBasTool);
+                pMapControl.SetBasTool(connectlinetool);
             }
         
         }

@@ -82,7 +82,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                 // SelectDataType.LINE limits the generic move tool to line features.
                 MoveItemTool moveitemtool = new MoveItemTool(pMapControl,RalteTec.GeoMap.SelectDataType.LINE);
-                pMapControl.SetBasTool(moveitemtool as GISBasTool);
+                pMapControl.SetBasTool(moveitemtool);
             }
         
         }

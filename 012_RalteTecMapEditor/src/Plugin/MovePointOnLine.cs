@@ -86,7 +86,7 @@ namespace RalteTec.MapEditor.Plugin
                 RalteTec.GISControl.MapControl pMapControl = (this.hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                 // LineMovePoint drags existing vertices. The second argument is passed as null.
                 LineMovePoint linemovepoint = new LineMovePoint(pMapControl, null);
-                pMapControl.SetBasTool(linemovepoint as GISBasTool);
+                pMapControl.SetBasTool(linemovepoint);
             }
         
         }

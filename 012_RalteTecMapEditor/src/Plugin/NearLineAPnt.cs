@@ -82,7 +82,7 @@ namespace RalteTec.MapEditor.Plugin
                 NearLine neartool = new NearLine(pMapControl, null, true);
                 // Clearing the tool first means the mode switch always starts with a new tool.
                 pMapControl.SetBasTool(null);
-                pMapControl.SetBasTool(neartool as GISBasTool);
+                pMapControl.SetBasTool(neartool);
             }
         
         }

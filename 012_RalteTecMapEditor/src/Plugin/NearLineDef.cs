@@ -83,7 +83,7 @@ namespace RalteTec.MapEditor.Plugin
                 // The current tool is cleared first, so the new NearLine instance is installed
                 // fresh.
                 pMapControl.SetBasTool(null);
-                pMapControl.SetBasTool(neartool as GISBasTool);
+                pMapControl.SetBasTool(neartool);
             }
         
         }

@@ -80,7 +80,7 @@ namespace RalteTec.MapEditor.Plugin
                 // One tool handles both lengthening and shortening. The second argument is passed
                 // as null.
                 LengthenShortenLine linechangetool = new LengthenShortenLine(pMapControl, null);
-                pMapControl.SetBasTool(linechangetool as GISBasTool);
+                pMapControl.SetBasTool(linechangetool);
             }
         
         }

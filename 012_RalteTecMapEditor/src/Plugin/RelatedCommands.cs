@@ -69,7 +69,7 @@ namespace RalteTec.MapEditor.Plugin
                     // Cut changes the selection and the clipboard data that Paste checks, so its
                     // state changes are relayed to refresh other commands.
                     m_Tool.StateChanged += new ToolStateChangedHandler(tool_StateChanged);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace RalteTec.MapEditor.Plugin
                     // Copy's state changes are relayed so Paste can become enabled once copied
                     // data exists.
                     m_Tool.StateChanged += new ToolStateChangedHandler(tool_StateChanged);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -279,7 +279,7 @@ namespace RalteTec.MapEditor.Plugin
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     PasteTool m_Tool = new PasteTool(mapCtrl, null);
                     m_Tool.StateChanged += new ToolStateChangedHandler(tool_StateChanged);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -385,7 +385,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     DeleteTool m_Tool = new DeleteTool(mapCtrl, null, SelectDataType.DataTypeAll);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -472,7 +472,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     ModifyGraphParamTool m_Tool = new ModifyGraphParamTool(hk, mapCtrl, SelectDataType.DataTypeAll);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }
@@ -555,7 +555,7 @@ namespace RalteTec.MapEditor.Plugin
                 {
                     MapControl mapCtrl = (hk.ActiveContentsView as RalteTec.PluginEngine.IMapContentsView).MapControl;
                     ModifyFieldValueTool m_Tool = new ModifyFieldValueTool(hk, mapCtrl, SelectDataType.DataTypeAll);
-                    mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                    mapCtrl.SetBasTool(m_Tool);
                 }
             }
         }

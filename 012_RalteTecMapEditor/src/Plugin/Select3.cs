@@ -99,7 +99,7 @@ namespace RalteTec.MapEditor.Plugin
                         // Forwards the tool's own state changes to the application, so commands
                         // gated on the selection keep up as the user changes it with this tool.
                         m_Tool.StateChanged += new ToolStateChangedHandler(tool_StateChanged);
-                        mapCtrl.SetBasTool(m_Tool as GISBasTool);
+                        mapCtrl.SetBasTool(m_Tool);
                     }
 
                 }
