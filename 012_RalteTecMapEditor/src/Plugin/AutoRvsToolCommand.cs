@@ -114,7 +114,7 @@ namespace RalteTec.MapEditor.Plugin
                 // receives.
                 pGISControl.GisEnvironment.GetDefGeomInfo(pLinInfo,null);
 
-                pAutoValtoolL.AutoRvs(mapLayer as MapLayer, pLinInfo, RvsValueClass.dMinLinLength);
+                pAutoValtoolL.AutoRvs(mapLayer, pLinInfo, RvsValueClass.dMinLinLength);
                 // Redraw so the generated lines show at once.
                 pGISControl.TryRefresh();
             }

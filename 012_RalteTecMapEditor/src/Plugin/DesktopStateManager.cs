@@ -21,10 +21,10 @@ namespace RalteTec.MapEditor.Plugin
         {
             // Flags not requested in stateEnum add nothing, so they do not count in the AND or OR
             // result.
-            if ((stateEnum & (StateEnum)oneStateEnum) > 0)
+            if ((stateEnum & oneStateEnum) > 0)
             {
                 object bo = null;
-                e._Dictionary.TryGetValue(((StateEnum)oneStateEnum).ToString(), out bo);
+                e._Dictionary.TryGetValue(oneStateEnum.ToString(), out bo);
                 // A missing key means this flag has not been evaluated yet for this event.
                 if (bo == null)
                 {
@@ -57,7 +57,7 @@ namespace RalteTec.MapEditor.Plugin
                     }
                     // Add (rather than assignment) is safe here because this branch runs only when
                     // TryGetValue did not find a value for the key.
-                    e._Dictionary.Add(((StateEnum)oneStateEnum).ToString(), bl);
+                    e._Dictionary.Add(oneStateEnum.ToString(), bl);
                     rtnBools.Add(bl);
                 }
                 else

@@ -247,7 +247,7 @@ namespace RalteTec.MapEditor.Plugin
                         RalteTec.GeoMap.Color mcolor = clr.GetColorByNo(color);
                         if (mcolor != null)
                         {
-                            ret = System.Drawing.Color.FromArgb((int)mcolor.R, (int)mcolor.G, (int)mcolor.B);
+                            ret = System.Drawing.Color.FromArgb(mcolor.R, mcolor.G, mcolor.B);
                         }
                     }
                 }

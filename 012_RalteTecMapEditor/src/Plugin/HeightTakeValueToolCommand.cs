@@ -93,7 +93,7 @@ namespace RalteTec.MapEditor.Plugin
                 // A null or empty list means no editable line layer, and the click is ignored.
                 if (lstLinlayer != null && lstLinlayer.Count != 0)
                 {
-                    MapLayer layer_Lin = lstLinlayer[0] as MapLayer;
+                    MapLayer layer_Lin = lstLinlayer[0];
                     this.heihtakevaluetool = new HeightTakeValueTool(mapControl, layer_Lin);
                     // Clearing the current tool first makes the map control drop the previous tool
                     // before this one is set.

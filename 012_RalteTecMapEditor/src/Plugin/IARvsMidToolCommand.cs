@@ -100,7 +100,7 @@ namespace RalteTec.MapEditor.Plugin
                     // If the first raster entry is not a RasterLayer, the cast yields null and
                     // that null is passed to the tool.
                     RasterLayer layer_Ras = lstRaslayer[0] as RasterLayer;
-                    MapLayer layer_Lin = lstLinlayer[0] as MapLayer;
+                    MapLayer layer_Lin = lstLinlayer[0];
                     this.iaedgetool = new IARvsEdgeTool(mapControl,layer_Ras, layer_Lin,RvsType.Mid);
                     // The current tool is cleared before the new one is set, so the map control
                     // drops the previous tool first.

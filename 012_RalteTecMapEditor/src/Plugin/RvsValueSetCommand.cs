@@ -86,7 +86,7 @@ namespace RalteTec.MapEditor.Plugin
                 // The layer list is indexed without a null or count check; enabling on an active
                 // line layer is what keeps it filled.
                 List<MapLayer> lstLinlayer = mapControl.ActiveMap.GetEditLayer(EditLayerType.SimpleLineLayer, SelectLayerControl.Edit);
-                MapLayer layer_Lin = lstLinlayer[0] as MapLayer;
+                MapLayer layer_Lin = lstLinlayer[0];
 
                 // The form gets the layer's data as SFeatureCls; data of another type arrives as
                 // null.
