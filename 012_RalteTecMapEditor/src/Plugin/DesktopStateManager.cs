@@ -153,8 +153,7 @@ namespace RalteTec.MapEditor.Plugin
                     Map map = mapCtrl.ActiveMap;
                     if(map != null)
                     {
-                        SelectSet selSet = map.GetSelectSet();
-                        return selSet;
+                        return map.GetSelectSet();
                     }
                 }
             }

@@ -504,8 +504,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = RalteTec.Desktop.Resources.Png_ThemeManager_16;
-                return m_bitmap;
+                return RalteTec.Desktop.Resources.Png_ThemeManager_16;
             }
         }
 
@@ -837,8 +836,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = RalteTec.Desktop.Resources.Png_LookUpAttribute_16;
-                return m_bitmap;
+                return RalteTec.Desktop.Resources.Png_LookUpAttribute_16;
             }
         }
 
@@ -970,8 +968,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = RalteTec.Desktop.Resources.Png_SeparaFeatureByLayerNoItem_16;
-                return m_bitmap;
+                return RalteTec.Desktop.Resources.Png_SeparaFeatureByLayerNoItem_16;
             }
         }
 
@@ -1026,8 +1023,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = RalteTec.Desktop.Resources.Png_TurnOnOffLayerItem_16;
-                return m_bitmap;
+                return RalteTec.Desktop.Resources.Png_TurnOnOffLayerItem_16;
             }
         }
 
@@ -1083,8 +1079,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = null;
-                return m_bitmap;
+                return null;
             }
         }
 
@@ -1131,8 +1126,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = null;
-                return m_bitmap;
+                return null;
             }
         }
 
@@ -1179,8 +1173,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = null;
-                return m_bitmap;
+                return null;
             }
         }
 
@@ -1227,8 +1220,7 @@ namespace RalteTec.MapEditor.Plugin
         {
             get
             {
-                System.Drawing.Bitmap m_bitmap = null;
-                return m_bitmap;
+                return null;
             }
         }
 

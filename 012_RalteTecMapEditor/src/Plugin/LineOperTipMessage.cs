@@ -354,8 +354,7 @@ namespace RalteTec.MapEditor.Plugin
         private string CutLineRatioOper()
         {
             // No prompt at any step, so OutputKeyValue never posts anything for this command.
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
 
         //连接线
@@ -638,8 +637,7 @@ namespace RalteTec.MapEditor.Plugin
         //全图自动切割
         private string CutIntsectLineAutoOper()
         {
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
 
         //线变换
@@ -696,42 +694,36 @@ namespace RalteTec.MapEditor.Plugin
         private string LineTopErrorOper()
         {
             // The topology clean-up commands below, and line-to-region, post no prompts.
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
 
         //清除短线头
         private string ClearShortLineOper()
         {
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
 
         //清除重叠线
         private string ClearOverlayLineOper()
         {
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
         //清除自相交
         private string ClearSelfCrossOper()
         {
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
 
         //清除切割超度
         private string ClearCutByMouseOper()
         {
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
         
         //线转面
         private string LineToRegOper()
         {
-            string valueStr = "";
-            return valueStr;
+            return "";
         }
 
         /// <summary>

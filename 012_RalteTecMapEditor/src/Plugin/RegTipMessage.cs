@@ -255,8 +255,7 @@ namespace RalteTec.MapEditor.Plugin
 
         private string DoubleInput()  //平行双线
         {
-            string key = "";
-            return key;
+            return "";
         }
 
         /// <summary>
@@ -635,8 +634,7 @@ namespace RalteTec.MapEditor.Plugin
         public static string TypeToString(RegInputType type)
         {
             string value = Properties.Resources.String_PolylineRegion;
-            RegInputType tmp = type;
-            switch (tmp)
+            switch (type)
             {
                 case RegInputType.Random:  //随机多边形
                     {
