@@ -205,21 +205,21 @@ namespace RalteTec.GDBManager
                                     // user spatial reference node instead.
                                     foreach (var spaRefType in spaRefTypes)
                                     {
-                                        if ((SRefType)spaRefType != SRefType.SRT_Unknown)
+                                        if (spaRefType != SRefType.SRT_Unknown)
                                         {
-                                            var spaRefIDs = spaRefMng.GetSRefIDs((SRefType)spaRefType);
+                                            var spaRefIDs = spaRefMng.GetSRefIDs(spaRefType);
                                             if (spaRefIDs != null && spaRefIDs.Count > 0)
                                             {
                                                 foreach (int ID in spaRefIDs)
                                                 {
                                                     if (ID <= 600)
                                                     {
-                                                        string strName = LanguageConvert.SRefTypeConvert((SRefType)spaRefType);
+                                                        string strName = LanguageConvert.SRefTypeConvert(spaRefType);
 
                                                         var subsubNode = treeList1.AppendNode(new object[] { strName, strName }, trNode);
                                                         subsubNode.StateImageIndex = 23;
                                                         subsubNode.HasChildren = true;
-                                                        subsubNode.Tag = (SRefType)spaRefType;
+                                                        subsubNode.Tag = spaRefType;
 
                                                         // A single qualifying ID is enough to create the
                                                         // group, so the loop stops after the first one.
@@ -237,7 +237,7 @@ namespace RalteTec.GDBManager
                                     var subsubNode2 = treeList1.AppendNode(new object[] { strName2, strName2 }, trNode);
                                     subsubNode2.StateImageIndex = 23;
                                     subsubNode2.HasChildren = true;
-                                    subsubNode2.Tag = (SRefType)SRefType.SRT_Unknown;
+                                    subsubNode2.Tag = SRefType.SRT_Unknown;
                                 }
                                 else if (nodeName == Resources.String_SpatialData)
                                 {
@@ -362,7 +362,7 @@ namespace RalteTec.GDBManager
                                 var spaRefType = tag as SRefType?;
                                 if (spaRefType == null) break;
 
-                                var curSRS = spaRefType as SRefType?;
+                                var curSRS = spaRefType;
                                 var spaRefIDs = spaRefMng.GetSRefIDs((SRefType)spaRefType);
                                 if (spaRefIDs == null) break;
 
@@ -435,7 +435,7 @@ namespace RalteTec.GDBManager
                                                     }
                                                     if (parentNode == null)
                                                     {
-                                                        string strSphereType = LanguageConvert.SRefEPTypeConvert((SRefEPType)spheroidType);
+                                                        string strSphereType = LanguageConvert.SRefEPTypeConvert(spheroidType);
                                                         parentNode = treeList1.AppendNode(new object[] { strSphereType, strSphereType }, trNode);
                                                         parentNode.StateImageIndex = 23;
                                                         parentNode.Tag = spheroidType;

@@ -304,7 +304,7 @@ namespace RalteTec.GDBManager
                         DataRow row = this.gridView1.GetDataRow(i);
                         // DataType is tested for DBNull first because an unset cell cannot match a
                         // type string.
-                        if (row != null && (row[1] as string) == clsName && !row[5].Equals(System.DBNull.Value) && (row[5] as string) == (string)clsvsType)
+                        if (row != null && (row[1] as string) == clsName && !row[5].Equals(System.DBNull.Value) && (row[5] as string) == clsvsType)
                         {
                             this.gridView1.SelectRow(i);
                             return;
@@ -315,7 +315,7 @@ namespace RalteTec.GDBManager
                 {
                     // In gallery mode the match is made by finding the group named after the
                     // converted type, then the item by name.
-                    GalleryItemGroup gpItem = this.GetGalleryItemGroup((string)clsvsType);
+                    GalleryItemGroup gpItem = this.GetGalleryItemGroup(clsvsType);
                     if (gpItem != null)
                     {
                         GalleryItem item = this.GetGalleryItem(gpItem, clsName);

@@ -574,7 +574,7 @@ namespace RalteTec.GDBManager
         /// </summary>
         private void xtraTabControl1_SelectedPageChanging(object sender, TabPageChangingEventArgs e)
         {
-            if ((object)e.PrevPage == (object)this.xtraTabPage_GraghAndAtt)
+            if (e.PrevPage == this.xtraTabPage_GraghAndAtt)
             {
                 this.CloseCurrentData();
             }
@@ -623,7 +623,7 @@ namespace RalteTec.GDBManager
         private void buttonEdit1_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             // Nothing happens until a node has been shown through DisplayInfo.
-            if ((object)selTrNode != null && (object)app != null)
+            if (selTrNode != null && app != null)
             {
                 IDockWindow dockWin = null;
                 app.PluginContainer.DockWindows.TryGetValue(typeof(RalteTec.GDBManager.Plugin.DWGDBCatalog).ToString(), out dockWin);
