@@ -222,7 +222,7 @@ namespace RalteTec.GDBManager
             this.galleryControl1.Gallery.Groups.Clear();
 
             //Detail视图,控件的Value为0
-            if (this.zoomTrackBarControl1.Value == 0)
+            if (this.zoomTrackBarControl1.Value == (int)SmallIconShowType.TLView)
             {
                 // Zoom value 0 is the detail grid, and every other value is the thumbnail gallery.
                 ShowGridViewData();
@@ -267,7 +267,7 @@ namespace RalteTec.GDBManager
                 // In grid mode singlePopupObj holds the int row handle set by
                 // gridControl1_MouseUp. In gallery mode it holds the GalleryItem set by
                 // galleryControl1_MouseUp.
-                if (this.zoomTrackBarControl1.Value == 0)
+                if (this.zoomTrackBarControl1.Value == (int)SmallIconShowType.TLView)
                 {
                     gridView1.DeleteRow((int)this.singlePopupObj);
                 }
@@ -295,7 +295,7 @@ namespace RalteTec.GDBManager
             if (!string.IsNullOrEmpty(clsName))
             {
                 string clsvsType = LanguageConvert.XClsTypeConvert(clsType);
-                if (this.ZoomTrackBarValue == 0)
+                if (this.ZoomTrackBarValue == (int)SmallIconShowType.TLView)
                 {
                     // The loop walks grid row handles 0 to Count-1 and stops at the first row that
                     // matches both the name and the converted type text.
@@ -351,7 +351,7 @@ namespace RalteTec.GDBManager
         private void zoomTrackBarControl1_EditValueChanged(object sender, EventArgs e)
         {
             int value = this.zoomTrackBarControl1.Value;
-            if (value == 0)
+            if (value == (int)SmallIconShowType.TLView)
             {
                 //切换到详细窗口
                 this.galleryControl1.Visible = false;

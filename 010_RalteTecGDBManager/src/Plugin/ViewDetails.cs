@@ -68,7 +68,7 @@ namespace RalteTec.GDBManager.Plugin
                 // A trackbar value of 0 gives the detailed list, the opposite end from the 5 used
                 // for large thumbnails.
                 if (_view is CVContentView)
-                    (_view as CVContentView).DataCV.previewView.ZoomTrackBarValue = 0;
+                    (_view as CVContentView).DataCV.previewView.ZoomTrackBarValue = (int)SmallIconShowType.TLView;
             }
         }
 
