@@ -10,7 +10,7 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.SpatialRef;
 using RalteTec.GDBManager.Plugin.Properties;
-using ResEditResources = RalteTec.Desktop.Resources;
+using DesktopResources = RalteTec.Desktop.Resources;
 
 namespace RalteTec.GDBManager
 {
@@ -41,7 +41,7 @@ namespace RalteTec.GDBManager
                 GalleryItemGroup itemGroup = new GalleryItemGroup();
                 itemGroup.Caption = itName;
                 itemGroup.CaptionAlignment = GalleryItemGroupCaptionAlignment.Far;
-                itemGroup.CaptionControl = CreateCaptionControl(itName, ResEditResources.Png_FDs_32, "fdsPopMenu");
+                itemGroup.CaptionControl = CreateCaptionControl(itName, DesktopResources.Png_FDs_32, "fdsPopMenu");
                 itemGroup.Tag = itName;
                 galleryControl1.Gallery.Groups.Add(itemGroup);//要素数据集
 
@@ -74,36 +74,36 @@ namespace RalteTec.GDBManager
             }
             else if (itName == Resources.String_SFCls)
             {
-                datas.AddRange(AddVecterClsItems(itName, ResEditResources.Png_SfCls_32, "sfClsPopMenu", db, dsID, XClsType.SimpleFeatureClass));
+                datas.AddRange(AddVecterClsItems(itName, DesktopResources.Png_SfCls_32, "sfClsPopMenu", db, dsID, XClsType.SimpleFeatureClass));
             }
             else if (itName == Resources.String_ACls)
             {
-                datas.AddRange(AddVecterClsItems(itName, ResEditResources.Png_ACls_32, "aClsPopMenu", db, dsID, XClsType.AnnotationClass));
+                datas.AddRange(AddVecterClsItems(itName, DesktopResources.Png_ACls_32, "aClsPopMenu", db, dsID, XClsType.AnnotationClass));
             }
             else if (itName == Resources.String_OCls)
             {
-                datas.AddRange(AddClsItems(itName, ResEditResources.Png_OCls_32, "oClsPopMenu", db, dsID, XClsType.ObjectClass, 25));
+                datas.AddRange(AddClsItems(itName, DesktopResources.Png_OCls_32, "oClsPopMenu", db, dsID, XClsType.ObjectClass, 25));
             }
             else if (itName == Resources.String_NCls)
             {
-                datas.AddRange(AddClsItems(itName, ResEditResources.Png_NetCls_32, "nClsPopMenu", db, dsID, XClsType.NetFeatureClass, 26));
+                datas.AddRange(AddClsItems(itName, DesktopResources.Png_NetCls_32, "nClsPopMenu", db, dsID, XClsType.NetFeatureClass, 26));
             }
             else if (itName == Resources.String_RCls)
             {
-                datas.AddRange(AddClsItems(itName, ResEditResources.Png_RCls_32, "rClsPopMenu", db, dsID, XClsType.RelationClass, 27));
+                datas.AddRange(AddClsItems(itName, DesktopResources.Png_RCls_32, "rClsPopMenu", db, dsID, XClsType.RelationClass, 27));
 
             }
             else if (itName == Resources.String_Mapset)
             {
-                datas.AddRange(AddClsItems(itName, ResEditResources.Png_Mapset_32, "mapSetPopMenu", db, dsID, XClsType.Mapset, 28));
+                datas.AddRange(AddClsItems(itName, DesktopResources.Png_Mapset_32, "mapSetPopMenu", db, dsID, XClsType.Mapset, 28));
             }
             else if (itName == Resources.String_RasterCatalog)
             {
-                datas.AddRange(AddClsItems(itName, ResEditResources.Png_RasterCatalog_32, "rasCatPopMenu", db, dsID, XClsType.RasterCatalog, 29));
+                datas.AddRange(AddClsItems(itName, DesktopResources.Png_RasterCatalog_32, "rasCatPopMenu", db, dsID, XClsType.RasterCatalog, 29));
             }
             else if (itName == Resources.String_RasterDataSet)
             {
-                datas.AddRange(AddClsItems(itName, ResEditResources.Png_RasterDs_32, "rasterPopMenu", db, dsID, XClsType.RasterDataset, 30));
+                datas.AddRange(AddClsItems(itName, DesktopResources.Png_RasterDs_32, "rasterPopMenu", db, dsID, XClsType.RasterDataset, 30));
             }
 
             return datas;
