@@ -30,7 +30,7 @@ namespace RalteTec.GDBManager
 
     internal partial class GDBCatalog : XtraUserControl
     {
-        private static readonly uint scManager = 983103;
+        private static readonly uint scManagerAllAccess = 983103;
         private static readonly string dsServiceName = "DataStoreService";
         #region ServiceBase
         private struct ServiceStatus
@@ -691,10 +691,10 @@ namespace RalteTec.GDBManager
         {
             bool bRet = false;
             // The handle test is "> 0": a zero or negative handle is treated as failure.
-            int hSCM = OpenSCManager(null, null, scManager);
+            int hSCM = OpenSCManager(null, null, scManagerAllAccess);
             if (hSCM > 0)
             {
-                int hSvr = OpenService(hSCM, dsServiceName, scManager);
+                int hSvr = OpenService(hSCM, dsServiceName, scManagerAllAccess);
                 bRet = hSvr > 0;
                 if (bRet)
                     CloseServiceHandle(hSvr);
@@ -706,10 +706,10 @@ namespace RalteTec.GDBManager
         private bool IsDSServiceRunning()
         {
             bool bRet = false;
-            int hSCM = OpenSCManager(null, null, scManager);
+            int hSCM = OpenSCManager(null, null, scManagerAllAccess);
             if (hSCM > 0)
             {
-                int hSvr = OpenService(hSCM, dsServiceName, scManager);
+                int hSvr = OpenService(hSCM, dsServiceName, scManagerAllAccess);
                 // Here the service handle test is ">= 0", so a zero handle is still queried and
                 // closed.
                 if (hSvr >= 0)
@@ -731,10 +731,10 @@ namespace RalteTec.GDBManager
         private bool StartDSService()
         {
             bool bRet = false;
-            int hSCM = OpenSCManager(null, null, scManager);
+            int hSCM = OpenSCManager(null, null, scManagerAllAccess);
             if (hSCM > 0)
             {
-                int hSvr = OpenService(hSCM, dsServiceName, scManager | 0x40);
+                int hSvr = OpenService(hSCM, dsServiceName, scManagerAllAccess | 0x40);
                 if (hSvr >= 0)
                 {
                     ServiceStatus sStatus;
