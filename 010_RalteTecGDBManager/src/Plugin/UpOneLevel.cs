@@ -66,13 +66,13 @@ namespace RalteTec.GDBManager.Plugin
 
             if (win is DWGDBCatalog)
             {
-                var b = win as DWGDBCatalog;
-                TreeNode node = b.Catalog.FocusedNode;
+                var catalogWindow = win as DWGDBCatalog;
+                TreeNode node = catalogWindow.Catalog.FocusedNode;
                 if (node != null)
                 {
                     // At a root node ParentNode is null, and the outcome then depends on how
                     // LocateToTrNode handles null.
-                    b.Catalog.LocateToTrNode(node.ParentNode);
+                    catalogWindow.Catalog.LocateToTrNode(node.ParentNode);
                 }
             }
         }
