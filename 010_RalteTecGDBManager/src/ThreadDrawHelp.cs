@@ -21,10 +21,10 @@ namespace RalteTec.GDBManager
         public static object LockObj = new object();
         private Thread thGenImage = null;
         private Queue<ThreadData> queue = new Queue<ThreadData>();
-        private AutoResetEvent lockObj = new AutoResetEvent(true);
+        private AutoResetEvent wakeEvent = new AutoResetEvent(true);
 
-        private bool bExist = false;
-        private bool bExisted = false;
+        private bool bExit = false;
+        private bool bExited = false;
         public ThreadDrawHelp()
         {
             thGenImage = new Thread(new ThreadStart(this.DrawXclsImage));
@@ -36,7 +36,7 @@ namespace RalteTec.GDBManager
 
         internal delegate void ImageDrawedEventHandler(object sender, ImageDrawedEventArgs e);
 
-        private ImageDrawedEventHandler ac;
+        private ImageDrawedEventHandler imageDrawed;
         /// <summary>
         /// Lock-free add/remove: retries the CompareExchange until no other thread has replaced the
         /// delegate in between, so concurrent subscribers are not lost.
@@ -46,12 +46,12 @@ namespace RalteTec.GDBManager
             add
             {
                 ImageDrawedEventHandler imageDrawedEventHandler;
-                ImageDrawedEventHandler eventHandler = this.ac;
+                ImageDrawedEventHandler eventHandler = this.imageDrawed;
                 do
                 {
                     imageDrawedEventHandler = eventHandler;
                     ImageDrawedEventHandler imageDrawedEventHandler1 = (ImageDrawedEventHandler)System.Delegate.Combine(imageDrawedEventHandler, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange<ImageDrawedEventHandler>(ref this.ac, imageDrawedEventHandler1, imageDrawedEventHandler);
+                    eventHandler = System.Threading.Interlocked.CompareExchange<ImageDrawedEventHandler>(ref this.imageDrawed, imageDrawedEventHandler1, imageDrawedEventHandler);
                 }
                 while ((object)eventHandler != (object)imageDrawedEventHandler);
             }
@@ -59,12 +59,12 @@ namespace RalteTec.GDBManager
             remove
             {
                 ImageDrawedEventHandler imageDrawedEventHandler;
-                ImageDrawedEventHandler eventHandler = this.ac;
+                ImageDrawedEventHandler eventHandler = this.imageDrawed;
                 do
                 {
                     imageDrawedEventHandler = eventHandler;
                     ImageDrawedEventHandler imageDrawedEventHandler1 = (ImageDrawedEventHandler)System.Delegate.Remove(imageDrawedEventHandler, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange<ImageDrawedEventHandler>(ref this.ac, imageDrawedEventHandler1, imageDrawedEventHandler);
+                    eventHandler = System.Threading.Interlocked.CompareExchange<ImageDrawedEventHandler>(ref this.imageDrawed, imageDrawedEventHandler1, imageDrawedEventHandler);
                 }
                 while ((object)eventHandler != (object)imageDrawedEventHandler);
             }
@@ -411,7 +411,7 @@ namespace RalteTec.GDBManager
             // Taken under LockObj so the wake does not happen while a picture is being drawn.
             lock (LockObj)
             {
-                lockObj.Set();
+                wakeEvent.Set();
             }
         }
 
@@ -423,7 +423,7 @@ namespace RalteTec.GDBManager
             }
             // Signalled outside the queue lock; the worker re-reads the count under the lock, so
             // the ordering is not critical.
-            lockObj.Set();
+            wakeEvent.Set();
         }
 
         public void EndThead()
@@ -431,22 +431,22 @@ namespace RalteTec.GDBManager
             ClearQueue();
             // The flag is set after the queue is cleared and before the wake, so the woken worker
             // sees it and leaves without dequeuing anything.
-            bExist = true;
-            lockObj.Set();
+            bExit = true;
+            wakeEvent.Set();
             // Spins until the worker has left its loop or is caught waiting. Taking LockObj means
             // the worker is never aborted in the middle of ProcessData, which holds the same lock
             // while drawing.
-            while (!bExisted)
+            while (!bExited)
             {
                 lock (LockObj)
                 {
                     // Abort is only tried while the worker is blocked, such as in WaitOne; if it
                     // is running, the loop keeps spinning until the finally block in DrawXclsImage
-                    // sets bExisted.
+                    // sets bExited.
                     if (thGenImage.ThreadState == System.Threading.ThreadState.WaitSleepJoin)
                     {
                         thGenImage.Abort();
-                        bExisted = true;
+                        bExited = true;
                     }
                 }
             }
@@ -456,9 +456,9 @@ namespace RalteTec.GDBManager
         {
             try
             {
-                bExisted = false;
+                bExited = false;
                 Process currPID = Process.GetCurrentProcess();
-                while (!bExist)
+                while (!bExit)
                 {
                     int iCount = 0;
                     lock (queue)
@@ -480,7 +480,7 @@ namespace RalteTec.GDBManager
                         // The event starts signalled, so the first wait returns at once;
                         // afterwards AddData, ClearQueue and EndThead wake the loop. A wake with
                         // nothing queued just goes round again.
-                        lockObj.WaitOne();
+                        wakeEvent.WaitOne();
                     }
                     ThreadData data = null;
                     lock (queue)
@@ -505,7 +505,7 @@ namespace RalteTec.GDBManager
             }
             finally
             {
-                bExisted = true;
+                bExited = true;
             }
         }
 
@@ -622,7 +622,7 @@ namespace RalteTec.GDBManager
             // Raised for every dequeued item, even when no picture was produced or the connect
             // type is not handled, so listeners must accept a null Thumbnail. It runs on the
             // worker thread, so UI handlers must marshal back to the UI thread.
-            ImageDrawedEventHandler handler = ac;
+            ImageDrawedEventHandler handler = imageDrawed;
             if (handler != null)
             {
                 handler(this, new ImageDrawedEventArgs(data));
