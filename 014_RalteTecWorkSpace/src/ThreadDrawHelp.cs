@@ -29,7 +29,7 @@ namespace RalteTec.WorkSpace
         /// </summary>
         Queue<ThreadData> queue = new Queue<ThreadData>();
         //线程锁
-        AutoResetEvent lockObj = new AutoResetEvent(true);
+        AutoResetEvent wakeEvent = new AutoResetEvent(true);
         object objLock = new object();
         /// <summary>
         /// 构造函数
@@ -52,7 +52,7 @@ namespace RalteTec.WorkSpace
                 queue.Clear();
             }
             // Wakes the worker so it rechecks the now empty queue instead of staying blocked.
-            lockObj.Set();
+            wakeEvent.Set();
         }
         /// <summary>
         /// 添加绘制图片数据
@@ -66,7 +66,7 @@ namespace RalteTec.WorkSpace
             }
             // The event is auto-reset and starts signalled, so several adds before the worker
             // waits collapse into one wake-up; the loop drains the queue anyway.
-            lockObj.Set();
+            wakeEvent.Set();
         }
         /// <summary>
         /// 后台绘制XCLS数据图片
@@ -94,7 +94,7 @@ namespace RalteTec.WorkSpace
                     }
                     // Blocks until AddData, ClearQueue or EndThead signals; a stale signal only
                     // costs one extra empty pass.
-                    lockObj.WaitOne();
+                    wakeEvent.WaitOne();
                 }
                 ThreadData data = null;
                 lock (queue)
@@ -175,7 +175,7 @@ namespace RalteTec.WorkSpace
             // progress.
             ClearQueue();
             isExit = true;
-            lockObj.Set();
+            wakeEvent.Set();
             //等待退出
             while (!isExited)
             {
