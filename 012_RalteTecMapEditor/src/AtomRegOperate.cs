@@ -61,14 +61,14 @@ namespace RalteTec.MapEditor
             RegOperTipMessage tip = new RegOperTipMessage(tipIndex, mapControl);
 
         }
-        private UpdateDataHandler bs;
+        private UpdateDataHandler updateDataHandler;
         /// <summary>
         /// 更新数据事件句柄
         /// </summary>
         public event UpdateDataHandler UpdateDataEvent
         {
-            add { bs += value; }
-            remove { bs -= value; }
+            add { updateDataHandler += value; }
+            remove { updateDataHandler -= value; }
         }
         /// <summary>
         /// 执行面操作
@@ -184,9 +184,9 @@ namespace RalteTec.MapEditor
                             this.mapControl.EditHistory.End();
                             isComplete = true;
 
-                            if (bs != null)
+                            if (updateDataHandler != null)
                             {
-                                bs();
+                                updateDataHandler();
                             }
                             //更新选择集中的数据
                             GeoMap.SelectSet selectSet = this.mapControl.ActiveMap.GetSelectSet();

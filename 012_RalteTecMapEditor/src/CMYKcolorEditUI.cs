@@ -87,7 +87,7 @@ namespace RalteTec.MapEditor
         private List<DivColorControl> spHDCtrlLst = new List<DivColorControl>();
 
         // 颜色改变事件
-        private EventHandler el;
+        private EventHandler colorChangedHandler;
 
         // 颜色库
         private RalteTec.GeoMap.ColorLibrary clrLib;
@@ -107,11 +107,11 @@ namespace RalteTec.MapEditor
             {
                 // The event is stored in a private delegate field so PostChanged can test it for
                 // null and raise it.
-                el += value;
+                colorChangedHandler += value;
             }
             remove
             {
-                el -= value;
+                colorChangedHandler -= value;
             }
         }
         #endregion
@@ -422,9 +422,9 @@ namespace RalteTec.MapEditor
         void PostChanged()
         {
             // Raised only after the colour has been modified, so listeners read the new values.
-            if (el != null)
+            if (colorChangedHandler != null)
             {
-                el(this, new EventArgs());
+                colorChangedHandler(this, new EventArgs());
             }
         }
 

@@ -26,7 +26,7 @@ namespace RalteTec.MapEditor
         //定义地图控制指针
         private MapControl mapControl;
         private SelectTool selectTool;
-        private DataChangedHandler cw;
+        private DataChangedHandler dataChangedHandler;
 
         //构造函数
         public CutoffAnnTextTool(MapControl control)
@@ -84,32 +84,32 @@ namespace RalteTec.MapEditor
         }
 
         /// <summary>
-        /// Lock-free add and remove: if another thread changes cw between the read and the
+        /// Lock-free add and remove: if another thread changes dataChangedHandler between the read and the
         /// exchange, the loop retries against the newer value, so no handler is lost.
         /// </summary>
         public event DataChangedHandler DataChanged
         {
             add
             {
-                var dataChanged = cw;
+                var dataChanged = dataChangedHandler;
                 DataChangedHandler comparand;
                 do
                 {
                     comparand = dataChanged;
                     var value2 = (DataChangedHandler)Delegate.Combine(comparand, value);
-                    dataChanged = System.Threading.Interlocked.CompareExchange(ref cw, value2, comparand);
+                    dataChanged = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
                 }
                 while (dataChanged != comparand);
             }
             remove
             {
-                var dataChanged = cw;
+                var dataChanged = dataChangedHandler;
                 DataChangedHandler comparand;
                 do
                 {
                     comparand = dataChanged;
                     var value2 = (DataChangedHandler)Delegate.Remove(comparand, value);
-                    dataChanged = System.Threading.Interlocked.CompareExchange(ref cw, value2, comparand);
+                    dataChanged = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
                 }
                 while (dataChanged != comparand);
             }
@@ -345,9 +345,9 @@ namespace RalteTec.MapEditor
                                         FlashSelectSet.EndFlash(mapControl);
                                         // Listeners are told only after the history step is
                                         // closed.
-                                        if (cw != null)
+                                        if (dataChangedHandler != null)
                                         {
-                                            cw(this, EventArgs.Empty);
+                                            dataChangedHandler(this, EventArgs.Empty);
                                         }
                                         mapControl.TryRefresh();
                                         mapControl.ActiveMap.GetSelectSet().Clear();

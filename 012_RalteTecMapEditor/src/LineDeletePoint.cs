@@ -81,9 +81,9 @@ namespace RalteTec.MapEditor
                 m_control.EditHistory.End();
 
 				// Listeners are notified only after the history step has closed.
-				if (dp != null)
+				if (dataChangedHandler != null)
 				{
-					dp(this, EventArgs.Empty);
+					dataChangedHandler(this, EventArgs.Empty);
 				}
 
                 m_SketchNodeIndex.Clear();
@@ -467,17 +467,17 @@ namespace RalteTec.MapEditor
             }
         }
 
-		private DataChangedHandler dp;
+		private DataChangedHandler dataChangedHandler;
 		public event DataChangedHandler DataChanged
 		{
 			add
 			{
-				DataChangedHandler comboBoxChange = dp;
+				DataChangedHandler comboBoxChange = dataChangedHandler;
 
 				DataChangedHandler comparand;
 
 				// Lock-free update: delegates are immutable, so a combined copy is swapped in only
-				// if dp has not changed since it was read. Otherwise the loop retries with the
+				// if dataChangedHandler has not changed since it was read. Otherwise the loop retries with the
 				// newer value.
 				do
 				{
@@ -485,14 +485,14 @@ namespace RalteTec.MapEditor
 
 					DataChangedHandler value2 = (DataChangedHandler)Delegate.Combine(comparand, value);
 
-					comboBoxChange = System.Threading.Interlocked.CompareExchange(ref dp, value2, comparand);
+					comboBoxChange = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
 				}
 				while (comboBoxChange != comparand);
 			}
 
 			remove
 			{
-				DataChangedHandler comboBoxChange = dp;
+				DataChangedHandler comboBoxChange = dataChangedHandler;
 
 				DataChangedHandler comparand;
 
@@ -502,7 +502,7 @@ namespace RalteTec.MapEditor
 
 					DataChangedHandler value2 = (DataChangedHandler)Delegate.Remove(comparand, value);
 
-					comboBoxChange = System.Threading.Interlocked.CompareExchange(ref dp, value2, comparand);
+					comboBoxChange = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
 				}
 				while (comboBoxChange != comparand);
 			}

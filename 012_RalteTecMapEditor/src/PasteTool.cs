@@ -22,7 +22,7 @@ namespace RalteTec.MapEditor
         /// <summary>
         /// Backing delegate for StateChanged; it is invoked once each time the tool is activated.
         /// </summary>
-        ToolStateChangedHandler dh = null;
+        ToolStateChangedHandler stateChangedHandler = null;
 
         private MapControl mapCtrl;
         private Transformation trans;
@@ -36,7 +36,7 @@ namespace RalteTec.MapEditor
             {
                 // Lock-free add: the combined delegate is only stored if no other thread changed
                 // it in the meantime; otherwise the loop retries with the newer value.
-                ToolStateChangedHandler curDh = dh;
+                ToolStateChangedHandler curDh = stateChangedHandler;
                 ToolStateChangedHandler oldDh;
                 do
                 {
@@ -44,13 +44,13 @@ namespace RalteTec.MapEditor
                     ToolStateChangedHandler newDh =
                         (ToolStateChangedHandler)System.Delegate.Combine(oldDh, value);
                     curDh = System.Threading.Interlocked.CompareExchange<ToolStateChangedHandler>(
-                        ref dh, newDh, oldDh);
+                        ref stateChangedHandler, newDh, oldDh);
                 }
                 while (curDh != oldDh);
             }
             remove
             {
-                ToolStateChangedHandler curDh = dh;
+                ToolStateChangedHandler curDh = stateChangedHandler;
                 ToolStateChangedHandler oldDh;
                 do
                 {
@@ -58,7 +58,7 @@ namespace RalteTec.MapEditor
                     ToolStateChangedHandler newDh =
                         (ToolStateChangedHandler)System.Delegate.Remove(oldDh, value);
                     curDh = System.Threading.Interlocked.CompareExchange<ToolStateChangedHandler>(
-                        ref dh, newDh, oldDh);
+                        ref stateChangedHandler, newDh, oldDh);
                 }
                 while (curDh != oldDh);
             }
@@ -239,8 +239,8 @@ namespace RalteTec.MapEditor
             AppDomain.CurrentDomain.SetData("AtomCutDataEditOper", null);
 
             //激活状态改变委托
-            if (dh != null)
-                dh(this, null);
+            if (stateChangedHandler != null)
+                stateChangedHandler(this, null);
 
             // The tool does all its work on activation and then drops itself as the current tool
             // right after notifying listeners.

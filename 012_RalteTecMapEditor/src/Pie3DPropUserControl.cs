@@ -54,32 +54,32 @@ namespace RalteTec.MapEditor
             }
         }
 
-        private EventHandler da;//委托
+        private EventHandler upDateViewHandler;//委托
         public event EventHandler UpDateView//定义事件
         {
             // Add and remove swap the delegate with CompareExchange and retry until no other
             // thread changed it in between, so no subscription is lost.
             add//增加事件的方法
             {
-                EventHandler eventHandler = da;
+                EventHandler eventHandler = upDateViewHandler;
                 EventHandler eventHandler2;
                 do
                 {
                     eventHandler2 = eventHandler;
                     EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange(ref da, value2, eventHandler2);
+                    eventHandler = System.Threading.Interlocked.CompareExchange(ref upDateViewHandler, value2, eventHandler2);
                 }
                 while (eventHandler != eventHandler2);
             }
             remove//移除事件中的方法
             {
-                EventHandler eventHandler = da;
+                EventHandler eventHandler = upDateViewHandler;
                 EventHandler eventHandler2;
                 do
                 {
                     eventHandler2 = eventHandler;
                     EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange(ref da, value2, eventHandler2);
+                    eventHandler = System.Threading.Interlocked.CompareExchange(ref upDateViewHandler, value2, eventHandler2);
                 }
                 while (eventHandler != eventHandler2);
             }
@@ -89,9 +89,9 @@ namespace RalteTec.MapEditor
         /// </summary>
         private void FireUpDateView()
         {
-            if (da != null)
+            if (upDateViewHandler != null)
             {
-                da(this, EventArgs.Empty);
+                upDateViewHandler(this, EventArgs.Empty);
             }
         }
         private void comboBoxEdit1_SelectedIndexChanged(object sender, EventArgs e)

@@ -130,9 +130,9 @@ namespace RalteTec.MapEditor
 			this.PostRefresh += new ToolEventHandler(RegEdgeMoveDots_PostRefresh);
 		}
 
-		DataChangedHandler dj;
+		DataChangedHandler dataChangedHandler;
 		/// <summary>
-		/// The loop retries until no other thread has changed dj between the read and the swap, so
+		/// The loop retries until no other thread has changed dataChangedHandler between the read and the swap, so
 		/// concurrent subscriptions are not lost.
 		/// </summary>
 		public event DataChangedHandler DataChanged
@@ -143,11 +143,11 @@ namespace RalteTec.MapEditor
 				DataChangedHandler newHandler;
 				do
 				{
-					oldHandler = this.dj;
+					oldHandler = this.dataChangedHandler;
 					newHandler = (DataChangedHandler)Delegate.Combine(oldHandler, value);
 				}
 				while (oldHandler != System.Threading.Interlocked.CompareExchange(
-					ref this.dj, newHandler, oldHandler));
+					ref this.dataChangedHandler, newHandler, oldHandler));
 			}
 			remove
 			{
@@ -155,11 +155,11 @@ namespace RalteTec.MapEditor
 				DataChangedHandler newHandler;
 				do
 				{
-					oldHandler = this.dj;
+					oldHandler = this.dataChangedHandler;
 					newHandler = (DataChangedHandler)Delegate.Remove(oldHandler, value);
 				}
 				while (oldHandler != System.Threading.Interlocked.CompareExchange(
-					ref this.dj, newHandler, oldHandler));
+					ref this.dataChangedHandler, newHandler, oldHandler));
 			}
 		}
 
@@ -314,9 +314,9 @@ namespace RalteTec.MapEditor
             #endregion
             
 			//通知实时更新
-			if (this.dj != null)
+			if (this.dataChangedHandler != null)
 			{
-				this.dj(this,EventArgs.Empty);
+				this.dataChangedHandler(this,EventArgs.Empty);
 			}
 			return bRet;
 		}

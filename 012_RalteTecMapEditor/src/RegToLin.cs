@@ -24,7 +24,7 @@ namespace RalteTec.MapEditor
         private MapLayer tgtLayer = null;
         private SFeatureCls tgtCls = null;
         private MapControl mapControl = null;
-        private DataChangedHandler dv = null;
+        private DataChangedHandler dataChangedHandler = null;
 
         public RegToLin(MapControl control)
             : base()
@@ -38,29 +38,29 @@ namespace RalteTec.MapEditor
         {
               add     
               {
-			    // This subscribe does not use a lock. If another thread replaced dv between the
+			    // This subscribe does not use a lock. If another thread replaced dataChangedHandler between the
 			    // read and the swap, CompareExchange returns the newer value and the loop retries
 			    // with it, so no handler is lost.
-			    DataChangedHandler eh = dv;
+			    DataChangedHandler eh = dataChangedHandler;
 			    DataChangedHandler eh1;
 			    do 
 			    {
 				    eh1 = eh;
 				    DataChangedHandler eh2 = (DataChangedHandler)Delegate.Combine(eh1, value);
-				    eh = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref dv, eh2, eh1);
+				    eh = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref dataChangedHandler, eh2, eh1);
 			    } while ((object) eh != (object) eh1);
               }
               remove
               {
                 // This uses the same retry loop as add. Removing a handler that was never added
-                // leaves dv unchanged.
-                DataChangedHandler eh = dv;
+                // leaves dataChangedHandler unchanged.
+                DataChangedHandler eh = dataChangedHandler;
 			    DataChangedHandler eh1;
 			    do 
                 {
 				    eh1 = eh;
 				    DataChangedHandler eh2 = (DataChangedHandler)Delegate.Remove(eh1, value);
-				    eh = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref dv, eh2, eh1);
+				    eh = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref dataChangedHandler, eh2, eh1);
 			    } while ((object) eh != (object) eh1);
               }
         }
@@ -485,9 +485,9 @@ namespace RalteTec.MapEditor
 
                                     // DataChanged is raised only after a successful conversion,
                                     // once lengths are filled and any new layer has been added.
-                                    if (null != dv)
+                                    if (null != dataChangedHandler)
                                     {
-                                        dv(this, EventArgs.Empty);
+                                        dataChangedHandler(this, EventArgs.Empty);
                                     }
                                 }
                                 else

@@ -41,14 +41,14 @@ namespace RalteTec.MapEditor
         /// This is the backing delegate for DataChanged. It is raised once for each successful
         /// split.
         /// </summary>
-        DataChangedHandler ch;
+        DataChangedHandler dataChangedHandler;
         /// <summary>
         /// 数据改变事件
         /// </summary>
         public event DataChangedHandler DataChanged
         {
-            add { ch += value; }
-            remove { ch -= value; }
+            add { dataChangedHandler += value; }
+            remove { dataChangedHandler -= value; }
         }
 
 	    /// <summary>
@@ -163,8 +163,8 @@ namespace RalteTec.MapEditor
                         area = 0;
                         EditOperate.CalcSFeatureAreaAndLength(sfcls, oids.GetItem(i).Int64Val, 0, 1, out area, out perimeter);
                     }
-                    if (ch != null)
-                        ch(this, EventArgs.Empty); //触发更改事件
+                    if (dataChangedHandler != null)
+                        dataChangedHandler(this, EventArgs.Empty); //触发更改事件
 
                     // When the control cannot refresh, the new regions are drawn directly in XOR
                     // mode instead. The spatial reference is switched to the layer's for the

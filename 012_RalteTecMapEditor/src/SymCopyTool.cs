@@ -31,7 +31,7 @@ namespace RalteTec.MapEditor
         private double movingX = 0.0;
         private double movingY = 0.0;
         private RalteTec.GeoMap.SelectDataType dataType;
-        private AddDataHandler et;
+        private AddDataHandler addDataHandler;
         /// <summary>
         /// Items from the last main-tool selection. They are kept so that a later annotation pick
         /// can be merged with them, and they are disposed before being replaced.
@@ -164,9 +164,9 @@ namespace RalteTec.MapEditor
                         moveOper.Move(new Dot(offsetX, offsetY), true, this.trans);
                         // Listeners receive the selection before it is cleared and replaced by the
                         // copies.
-                        if (this.et != null)
+                        if (this.addDataHandler != null)
                         {
-                            this.et(new SelectEventArgs(true, false, this.SelSet));
+                            this.addDataHandler(new SelectEventArgs(true, false, this.SelSet));
                         }
                         this.SelSet.Clear();
                         // When the control reports no refresh, whatever the selection holds is
@@ -779,26 +779,26 @@ namespace RalteTec.MapEditor
             add
             {
                 AddDataHandler current;
-                AddDataHandler et = this.et;
+                AddDataHandler addDataHandler = this.addDataHandler;
                 do
                 {
-                    current = et;
+                    current = addDataHandler;
                     AddDataHandler updated = (AddDataHandler) Delegate.Combine(current, value);
-                    et = Interlocked.CompareExchange<AddDataHandler>(ref this.et, updated, current);
+                    addDataHandler = Interlocked.CompareExchange<AddDataHandler>(ref this.addDataHandler, updated, current);
                 }
-                while ((object) et != (object) current);
+                while ((object) addDataHandler != (object) current);
             }
             remove
             {
                 AddDataHandler current;
-                AddDataHandler et = this.et;
+                AddDataHandler addDataHandler = this.addDataHandler;
                 do
                 {
-                    current = et;
+                    current = addDataHandler;
                     AddDataHandler updated = (AddDataHandler) Delegate.Remove(current, value);
-                    et = Interlocked.CompareExchange<AddDataHandler>(ref this.et, updated, current);
+                    addDataHandler = Interlocked.CompareExchange<AddDataHandler>(ref this.addDataHandler, updated, current);
                 }
-                while ((object) et != (object) current);
+                while ((object) addDataHandler != (object) current);
             }
         }
     }

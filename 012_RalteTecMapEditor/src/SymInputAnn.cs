@@ -24,7 +24,7 @@ namespace RalteTec.MapEditor
         Boolean bLeftButtonDown, bCapture;
         Dot dtDown = new Dot(), dtMove = new Dot();
         CrtPntType subType;
-        FinishedInputHandler ev = null;
+        FinishedInputHandler finishedInputHandler = null;
         bool isRunning = true;
 
         /// <summary>
@@ -60,11 +60,11 @@ namespace RalteTec.MapEditor
         /// </summary>
         public event FinishedInputHandler FinishedInput
         {
-            // Lock-free add: the combined delegate is only stored if ev has not changed since it
+            // Lock-free add: the combined delegate is only stored if finishedInputHandler has not changed since it
             // was read; otherwise the loop retries with the new value.
             add
             {
-                FinishedInputHandler handle = ev;
+                FinishedInputHandler handle = finishedInputHandler;
                 FinishedInputHandler prev;
 
                 do
@@ -73,13 +73,13 @@ namespace RalteTec.MapEditor
 
                     FinishedInputHandler value2 = (FinishedInputHandler)Delegate.Combine(prev, value);
 
-                    handle = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref ev, value2, prev);
+                    handle = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref finishedInputHandler, value2, prev);
                 }
                 while (handle != prev);
             }
             remove
             {
-                FinishedInputHandler handle = ev;
+                FinishedInputHandler handle = finishedInputHandler;
                 FinishedInputHandler prev;
 
                 do
@@ -88,7 +88,7 @@ namespace RalteTec.MapEditor
 
                     FinishedInputHandler value2 = (FinishedInputHandler)Delegate.Remove(prev, value);
 
-                    handle = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref ev, value2, prev);
+                    handle = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref finishedInputHandler, value2, prev);
                 }
                 while (handle != prev);
             }
@@ -212,9 +212,9 @@ namespace RalteTec.MapEditor
                                     // is saved to the layer; it is removed afterwards so the
                                     // sketch list does not keep growing.
                                     base.SketchList.SaveTo(layerEdit, null, dftRecord, out objIDs);
-                                    if (ev != null)
+                                    if (finishedInputHandler != null)
                                     {
-                                        ev(layerEdit, objIDs);
+                                        finishedInputHandler(layerEdit, objIDs);
                                     }
                                     node.ClearDots();
                                     base.SketchList.DeleteNode(node);

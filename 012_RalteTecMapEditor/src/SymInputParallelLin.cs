@@ -24,7 +24,7 @@ namespace RalteTec.MapEditor
         private MapControl mapCtrl;
         private GeoMap.Transformation trans;
         private SelectTool selTool;
-        private FinishedInputHandler fh = null;
+        private FinishedInputHandler finishedInputHandler = null;
         private GeoMap.SelectDataType dataType = GeoMap.SelectDataType.Line;
         #endregion
 
@@ -38,11 +38,11 @@ namespace RalteTec.MapEditor
         {
             add 
             {
-                fh = (FinishedInputHandler)EventHandler.Combine(fh, value);
+                finishedInputHandler = (FinishedInputHandler)EventHandler.Combine(finishedInputHandler, value);
             }
             remove
             {
-                fh = (FinishedInputHandler)EventHandler.Remove(fh, value);
+                finishedInputHandler = (FinishedInputHandler)EventHandler.Remove(finishedInputHandler, value);
             }
         }
 
@@ -209,9 +209,9 @@ namespace RalteTec.MapEditor
                             // the source feature's attributes copied to each.
                             base.SketchList.SaveTo(item.Layer, iff, cls.GetAtt(id), out newIds);
 
-                            if (fh != null)
+                            if (finishedInputHandler != null)
                             {
-                                fh(item.Layer, newIds);
+                                finishedInputHandler(item.Layer, newIds);
                             }
 
                             // The nodes just saved are removed from the sketch list so the next

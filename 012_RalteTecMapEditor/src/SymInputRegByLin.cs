@@ -37,33 +37,33 @@ namespace RalteTec.MapEditor
         /// Handler list behind FinishedInput. It is invoked after a save with the target layer and
         /// the new feature ids; the ids may be null when nothing was created.
         /// </summary>
-        private FinishedInputHandler ew;
+        private FinishedInputHandler finishedInputHandler;
         public event FinishedInputHandler FinishedInput
         {
             // Lock-free subscribe: retry until no other thread has replaced the list between the
             // read and the CompareExchange.
             add
             {
-                FinishedInputHandler handler = ew;
+                FinishedInputHandler handler = finishedInputHandler;
                 FinishedInputHandler handler1;
                 do
                 {
                     handler1 = handler;
                     FinishedInputHandler handler2 = (FinishedInputHandler)System.Delegate.Combine(handler1, value);
-                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref ew, handler2, handler1);
+                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref finishedInputHandler, handler2, handler1);
                 } while (handler != handler1);
             }
             // Lock-free unsubscribe with the same retry loop as add; removing a handler that was
             // never added leaves the list unchanged.
             remove
             {
-                FinishedInputHandler handler = ew;
+                FinishedInputHandler handler = finishedInputHandler;
                 FinishedInputHandler handler1;
                 do
                 {
                     handler1 = handler;
                     FinishedInputHandler handler2 = (FinishedInputHandler)System.Delegate.Remove(handler1, value);
-                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref ew, handler2, handler1);
+                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref finishedInputHandler, handler2, handler1);
                 } while (handler != handler1);
             }
         }
@@ -240,9 +240,9 @@ namespace RalteTec.MapEditor
 
 
                         // Listeners are called before the refresh, with the new ids or null.
-                        if (null != ew)
+                        if (null != finishedInputHandler)
                         {
-                            ew(pLayer,lFids);
+                            finishedInputHandler(pLayer,lFids);
                         }
                         //刷新
                         if (mapCtrl.TryRefresh() <= 0 && null != lFids)

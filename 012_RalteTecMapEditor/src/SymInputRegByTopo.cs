@@ -31,30 +31,30 @@ namespace RalteTec.MapEditor
         /// Handler list behind FinishedInput. It is invoked with the region layer and the new
         /// feature id.
         /// </summary>
-        private FinishedInputHandler ex;
+        private FinishedInputHandler finishedInputHandler;
         public event FinishedInputHandler FinishedInput
         {
             // Lock-free subscribe: retry until the CompareExchange finds the list unchanged.
             add
             {
-                FinishedInputHandler handler = ex;
+                FinishedInputHandler handler = finishedInputHandler;
                 FinishedInputHandler handler1;
                 do
                 {
                     handler1 = handler;
                     FinishedInputHandler handler2 = (FinishedInputHandler)System.Delegate.Combine(handler1, value);
-                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref ex, handler2, handler1);
+                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref finishedInputHandler, handler2, handler1);
                 } while (handler != handler1);
             }
             remove
             {
-                FinishedInputHandler handler = ex;
+                FinishedInputHandler handler = finishedInputHandler;
                 FinishedInputHandler handler1;
                 do
                 {
                     handler1 = handler;
                     FinishedInputHandler handler2 = (FinishedInputHandler)System.Delegate.Remove(handler1, value);
-                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref ex, handler2, handler1);
+                    handler = System.Threading.Interlocked.CompareExchange<FinishedInputHandler>(ref finishedInputHandler, handler2, handler1);
                 } while (handler != handler1);
             }
         }
@@ -150,9 +150,9 @@ namespace RalteTec.MapEditor
                         // The spatial reference is set from the region layer for both the
                         // listeners and the direct draw, then restored.
                         TransParam oldTrantmp = OperTransformation.SetSourceSRef(trans, regLayer);
-                        if (null != ex)
+                        if (null != finishedInputHandler)
                         {
-                            ex(regLayer,new long[]{fid});
+                            finishedInputHandler(regLayer,new long[]{fid});
                         }
                         if (mapCtrl.TryRefresh() <= 0)
                         {

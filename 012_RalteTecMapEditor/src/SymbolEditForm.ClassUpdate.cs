@@ -1012,9 +1012,9 @@ namespace RalteTec.MapEditor
         private void PostUpdateEvent()
         {
             // This does nothing when no handler is set.
-            if (bm != null)
+            if (updateSymbolHandler != null)
             {
-                bm(symbol);
+                updateSymbolHandler(symbol);
             }
         }
 

@@ -18,7 +18,7 @@ namespace RalteTec.MapEditor
         /// <summary>
         /// 更新符号事件
         /// </summary>
-        public event UpdateSymbolHandler UpdateSymbolEvent { add { bm += value; } remove { bm -= value; } }
+        public event UpdateSymbolHandler UpdateSymbolEvent { add { updateSymbolHandler += value; } remove { updateSymbolHandler -= value; } }
 
         //定义地图缩放比
         private double scale = 1;

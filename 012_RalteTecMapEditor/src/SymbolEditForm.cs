@@ -311,7 +311,7 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit1;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit2;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit3;
-        private UpdateSymbolHandler bm;
+        private UpdateSymbolHandler updateSymbolHandler;
 
         #endregion
 

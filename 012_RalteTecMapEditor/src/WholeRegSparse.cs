@@ -53,7 +53,7 @@ namespace RalteTec.MapEditor
         /// <summary>
         /// 数据变化处理器
         /// </summary>
-        private DataChangedHandler dk;
+        private DataChangedHandler dataChangedHandler;
         private RegOperTipMessage operRegTipMessage = null;
         #endregion
 
@@ -121,27 +121,27 @@ namespace RalteTec.MapEditor
                 DataChangedHandler handler2;
                 // Compare-and-swap loop: if another thread replaced the delegate between the read
                 // and the swap, the combine is redone, so concurrent subscriptions are not lost.
-                DataChangedHandler dk = this.dk;
+                DataChangedHandler dataChangedHandler = this.dataChangedHandler;
                 do
                 {
-                    handler2 = dk;
+                    handler2 = dataChangedHandler;
                     DataChangedHandler handler3 = (DataChangedHandler)Delegate.Combine(handler2, value);
-                    dk = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref this.dk, handler3, handler2);
+                    dataChangedHandler = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref this.dataChangedHandler, handler3, handler2);
                 }
-                while ((object)dk != (object)handler2);
+                while ((object)dataChangedHandler != (object)handler2);
             }
             remove
             {
                 DataChangedHandler handler2;
                 // Same retry loop as add, so a concurrent add or remove is not overwritten.
-                DataChangedHandler dk = this.dk;
+                DataChangedHandler dataChangedHandler = this.dataChangedHandler;
                 do
                 {
-                    handler2 = dk;
+                    handler2 = dataChangedHandler;
                     DataChangedHandler handler3 = (DataChangedHandler)Delegate.Remove(handler2, value);
-                    dk = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref this.dk, handler3, handler2);
+                    dataChangedHandler = System.Threading.Interlocked.CompareExchange<DataChangedHandler>(ref this.dataChangedHandler, handler3, handler2);
                 }
-                while ((object)dk != (object)handler2);
+                while ((object)dataChangedHandler != (object)handler2);
             }
         }
         /// <summary>
@@ -367,11 +367,11 @@ namespace RalteTec.MapEditor
                         // Closing the record stores whatever the topology and the arc updates
                         // changed since Start.
                         mapControl.EditHistory.End();//如果此时有修改，则会记入历史
-                        if (dk != null)
+                        if (dataChangedHandler != null)
                         {
                             // Listeners are told after the history record is closed, even when no
                             // arc actually changed.
-                            dk(this, EventArgs.Empty);
+                            dataChangedHandler(this, EventArgs.Empty);
                         }
 
                         // When TryRefresh returns zero or less, the selected regions are
