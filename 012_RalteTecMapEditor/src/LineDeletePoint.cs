@@ -472,7 +472,7 @@ namespace RalteTec.MapEditor
 		{
 			add
 			{
-				DataChangedHandler comboBoxChange = dataChangedHandler;
+				DataChangedHandler dataChanged = dataChangedHandler;
 
 				DataChangedHandler comparand;
 
@@ -481,30 +481,30 @@ namespace RalteTec.MapEditor
 				// newer value.
 				do
 				{
-					comparand = comboBoxChange;
+					comparand = dataChanged;
 
 					DataChangedHandler value2 = (DataChangedHandler)Delegate.Combine(comparand, value);
 
-					comboBoxChange = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
+					dataChanged = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
 				}
-				while (comboBoxChange != comparand);
+				while (dataChanged != comparand);
 			}
 
 			remove
 			{
-				DataChangedHandler comboBoxChange = dataChangedHandler;
+				DataChangedHandler dataChanged = dataChangedHandler;
 
 				DataChangedHandler comparand;
 
 				do
 				{
-					comparand = comboBoxChange;
+					comparand = dataChanged;
 
 					DataChangedHandler value2 = (DataChangedHandler)Delegate.Remove(comparand, value);
 
-					comboBoxChange = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
+					dataChanged = System.Threading.Interlocked.CompareExchange(ref dataChangedHandler, value2, comparand);
 				}
-				while (comboBoxChange != comparand);
+				while (dataChanged != comparand);
 			}
 		}
 		#endregion
