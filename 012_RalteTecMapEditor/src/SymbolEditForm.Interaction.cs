@@ -18,7 +18,7 @@ using System.Data;
 using RalteTec.WorkSpaceEngine;
 using ItemType = RalteTec.GeoMap.SymbolItemType;
 using RalteTec.GeoObjects.Geometry;
-using ToolEventArgs = RalteTec.GISControl.IATool.SelectEventArgs;
+using SelectEventArgs = RalteTec.GISControl.IATool.SelectEventArgs;
 
 namespace RalteTec.MapEditor
 {
@@ -886,7 +886,7 @@ namespace RalteTec.MapEditor
             RefreshData(scale);
         }
 
-        private void tool_AddDataEvent(ToolEventArgs e)
+        private void tool_AddDataEvent(SelectEventArgs e)
         {
             this.dirty = true;
             RefreshData(scale);
@@ -910,7 +910,7 @@ namespace RalteTec.MapEditor
             }
         }
 
-        private void tool_FinishedDelete(ToolEventArgs e)
+        private void tool_FinishedDelete(SelectEventArgs e)
         {
             if (e != null)
             {
