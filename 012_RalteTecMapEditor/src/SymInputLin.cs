@@ -1143,8 +1143,7 @@ namespace RalteTec.MapEditor
         /// <returns></returns>
         public override int OnMouseDbClick(object sender, MouseEventArgs e)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
 
         /// <summary>
@@ -1400,8 +1399,7 @@ namespace RalteTec.MapEditor
         /// <returns></returns>
         public override int OnMouseWheel(object sender, MouseEventArgs e)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
 
         /// <summary>

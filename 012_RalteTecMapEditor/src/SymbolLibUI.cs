@@ -43,8 +43,7 @@ namespace RalteTec.MapEditor
 
         private int RecalBackColor()
         {
-            int clrNo = backColor;
-            return clrNo;
+            return backColor;
         }
 
         #region ListView

@@ -838,8 +838,7 @@ namespace RalteTec.MapEditor
         private System.Windows.Forms.ListViewItem AddSym3DListViewItem(GeoMap.Symbol3D sym3D, int index,
             System.Collections.Generic.List<System.Drawing.Image> images)
         {
-            System.Windows.Forms.ListViewItem retItem = null;
-            return retItem;
+            return null;
         }
 
         /// <summary>
