@@ -27,11 +27,11 @@ namespace RalteTec.MapEditor
         /// Count of child elements in the config root; zero means no names were loaded and every
         /// button does nothing.
         /// </summary>
-        private int p;
+        private int layerConfigCount;
         /// <summary>
         /// Becomes 1 once an "mpLayer" field is found; zero makes every handler return early.
         /// </summary>
-        private int m;
+        private int mpLayerFieldCount;
        
         #region 构造函数
         /// <summary>
@@ -69,14 +69,14 @@ namespace RalteTec.MapEditor
             {
                 if (fields.GetItem(c).FieldName.ToString() == "mpLayer")
                 {
-                    m++;
+                    mpLayerFieldCount++;
                     break;
                 }
             }
 
             // Without an "mpLayer" field there is nothing to switch, so the dialog closes before
             // any table is built.
-            if (m == 0)
+            if (mpLayerFieldCount == 0)
             {
                 RalteTec.PlugUtility.XMessageBox.Information(Plugin.Properties.Resources.String_LayerNomplayer);
                 Close();
@@ -120,14 +120,14 @@ namespace RalteTec.MapEditor
             dataTable2.Columns.Add(Plugin.Properties.Resources.String_CurrentStatus);
 
 
-            p = xmle.ChildNodes.Count;
-            if (p == 0)
+            layerConfigCount = xmle.ChildNodes.Count;
+            if (layerConfigCount == 0)
             {
                 RalteTec.PlugUtility.XMessageBox.Information(@"LayerConfigFile.xml" + Plugin.Properties.Resources.String_LayerFileEmpty);
                 return;
             }
 
-            for (int j = 0; j < p; ++j)
+            for (int j = 0; j < layerConfigCount; ++j)
             {
                 XmlNode objNode = xmle.ChildNodes[j] as XmlNode;
                 if (objNode.NodeType != XmlNodeType.Element)
@@ -184,7 +184,7 @@ namespace RalteTec.MapEditor
         #region  gridview表双击事件：gridView1_DoubleClick（）
         private void gridView1_DoubleClick(object sender, EventArgs e)
         {
-            if (dataTable1 == null || dataTable2 == null || p == 0 || m == 0)
+            if (dataTable1 == null || dataTable2 == null || layerConfigCount == 0 || mpLayerFieldCount == 0)
                 return;
 
             // The focused handle is used directly as a row index into dataTable2, which holds
@@ -202,7 +202,7 @@ namespace RalteTec.MapEditor
         #region 全部打开按钮事件：openAllButton_Click（）
         private void openAllButton_Click(object sender, EventArgs e)
         {
-            if (dataTable1 == null || dataTable2 == null || p == 0 || m == 0)
+            if (dataTable1 == null || dataTable2 == null || layerConfigCount == 0 || mpLayerFieldCount == 0)
                 return;
 
             for (int a = 0; a < dataTable2.Rows.Count; a++)
@@ -217,7 +217,7 @@ namespace RalteTec.MapEditor
         #region 全部关闭按钮事件：closeAllButton_Click（）
         private void closeAllButton_Click(object sender, EventArgs e)
         {
-            if (dataTable1 == null || dataTable2 == null || p == 0 || m == 0)
+            if (dataTable1 == null || dataTable2 == null || layerConfigCount == 0 || mpLayerFieldCount == 0)
                 return;
 
             for (int a = 0; a < dataTable2.Rows.Count; a++)
@@ -232,7 +232,7 @@ namespace RalteTec.MapEditor
         #region 区域打开按钮事件：openSectButton_Click（）
         private void openSectButton_Click(object sender, EventArgs e)
         {
-            if (dataTable1 == null || dataTable2 == null || p == 0 || m == 0)
+            if (dataTable1 == null || dataTable2 == null || layerConfigCount == 0 || mpLayerFieldCount == 0)
                 return;
 
             // Selected handles index dataTable2 directly; the grid is not refreshed here, so a row
@@ -251,7 +251,7 @@ namespace RalteTec.MapEditor
         #region 区域关闭按钮事件：closeSectButton_Click（）
         private void closeSectButton_Click(object sender, EventArgs e)
         {
-            if (dataTable1 == null || dataTable2 == null || p == 0 || m == 0)
+            if (dataTable1 == null || dataTable2 == null || layerConfigCount == 0 || mpLayerFieldCount == 0)
                 return;
 
             if (gridView1.GetSelectedRows() == null)
@@ -269,7 +269,7 @@ namespace RalteTec.MapEditor
         private void okButton_Click(object sender, EventArgs e)
         {
             // With nothing loaded the dialog still closes as OK without touching the layer.
-            if (dataTable1 == null || dataTable2 == null || p == 0 || m == 0)
+            if (dataTable1 == null || dataTable2 == null || layerConfigCount == 0 || mpLayerFieldCount == 0)
             {
                 this.DialogResult = DialogResult.OK;
                 return;
