@@ -17,9 +17,9 @@ namespace RalteTec.MapEditor
 
         /// <summary>
         /// The colour is edited in the RGB editor or the CMYK editor (with the library's special colours); each follows
-        /// the other. arg3: a new colour, whose number starts at the first free one.
+        /// the other. isNewColor: a new colour, whose number starts at the first free one.
         /// </summary>
-        public ColorEditForm(RalteTec.GeoMap.ColorLibrary clrLib, RalteTec.GeoMap.Color clr, bool arg3)
+        public ColorEditForm(RalteTec.GeoMap.ColorLibrary clrLib, RalteTec.GeoMap.Color clr, bool isNewColor)
         {
             color = clr != null ? clr.Clone() : new RalteTec.GeoMap.Color { R = 255, G = 255, B = 255 };
             rgbEditUI = new RGBcolorEditUI(clrLib, color);
@@ -27,7 +27,7 @@ namespace RalteTec.MapEditor
             InitializeComponent();
             rgbEditUI.ColorChanged += rgbEditUI_ColorChanged;
             cmykEditUI.ColorChanged += cmykEditUI_ColorChanged;
-            if (arg3)
+            if (isNewColor)
             {
                 int[] free = clrLib == null ? new int[0] : clrLib.GetCanUseColorNos();
                 ColorNo = free != null && free.Length > 0 ? free[0] : (clrLib == null ? 0 : clrLib.ColorCount);

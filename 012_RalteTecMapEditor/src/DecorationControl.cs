@@ -7,9 +7,9 @@ namespace RalteTec.MapEditor
     {
         private readonly RalteTec.GeoMap.DecorationParamControl paramControl;
 
-        public DecorationControl(object type, object arg2, object arg3, bool arg4)
+        public DecorationControl(object type, object xml, object systemLib, bool arg4)
         {
-            paramControl = new RalteTec.GeoMap.DecorationParamControl(type as string, arg2 as string);
+            paramControl = new RalteTec.GeoMap.DecorationParamControl(type as string, xml as string);
             paramControl.Dock = System.Windows.Forms.DockStyle.Fill;
             paramControl.ParamValueChanged += () => ParamValueChanged?.Invoke();
             OwnerControl = paramControl;

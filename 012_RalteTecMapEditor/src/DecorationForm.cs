@@ -8,9 +8,9 @@ namespace RalteTec.MapEditor
         private DevExpress.XtraEditors.SimpleButton simpleButton_OK;
         private DevExpress.XtraEditors.SimpleButton simpleButton_Cancel;
 
-        public DecorationForm(string xml, object type, object arg3)
+        public DecorationForm(string xml, object type, object systemLib)
         {
-            DecorationControl = new DecorationControl(type, xml, arg3, false);
+            DecorationControl = new DecorationControl(type, xml, systemLib, false);
             InitializeComponent();
         }
 

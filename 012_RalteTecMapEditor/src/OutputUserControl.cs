@@ -44,9 +44,9 @@ namespace RalteTec.MapEditor
         /// <summary>
         /// 追加文字到来源并显示该来源
         /// </summary>
-        public void SetString(string arg1, string format)
+        public void SetString(string srcKey, string content)
         {
-            Append(arg1, format, true);
+            Append(srcKey, content, true);
         }
 
         public void Clear(string key)

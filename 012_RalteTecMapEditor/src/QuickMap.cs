@@ -58,9 +58,9 @@ namespace RalteTec.MapEditor
             return form;
         }
 
-        public static bool IsDataOk(object arg1)
+        public static bool IsDataOk(object ui)
         {
-            return arg1 is Form;
+            return ui is Form;
         }
 
         /// <summary>
