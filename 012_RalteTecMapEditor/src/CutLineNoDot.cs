@@ -151,7 +151,7 @@ namespace RalteTec.MapEditor
                         GisSketchList sl = GetGisSketchList();
                         SketchNode node = sl[0];
 
-                        node.DeleteDot(indexOfEndBeginPnt, (int)dotBuff.Count - 1);
+                        node.DeleteDot(indexOfEndBeginPnt, dotBuff.Count - 1);
                         node.Dispose();//同时要去掉高亮的线。
                         GetGisSketchList().UpdateTo(); 
                         // Cleared so that the list holds only the new back part when SaveTo runs.

@@ -252,7 +252,7 @@ namespace RalteTec.MapEditor
         {
             // The new ID is the row count plus one. It stays unique only because deleting rows
             // renumbers the IDs to 1..n. Example: with 3 rows the new ID is 4.
-            int count = (int)m_TableGCP.Rows.Count + 1;
+            int count = m_TableGCP.Rows.Count + 1;
             DataRow dr = m_TableGCP.NewRow();
             dr.ItemArray = new object[] { count, realityX, realityY, theoryX, theoryY };
             m_TableGCP.Rows.Add(dr);
@@ -274,7 +274,7 @@ namespace RalteTec.MapEditor
         {
             // Rows are matched by the value in the ID column, not by position. Only the first
             // match is changed, and an unknown ID changes nothing.
-            int rowCount = (int)m_TableGCP.Rows.Count;
+            int rowCount = m_TableGCP.Rows.Count;
             for (int i = 0; i < rowCount; i++)
             {
                 int handle = gridView1.GetRowHandle(i);
