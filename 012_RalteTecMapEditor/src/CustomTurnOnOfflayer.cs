@@ -129,7 +129,7 @@ namespace RalteTec.MapEditor
 
             for (int j = 0; j < layerConfigCount; ++j)
             {
-                XmlNode objNode = xmle.ChildNodes[j] as XmlNode;
+                XmlNode objNode = xmle.ChildNodes[j];
                 if (objNode.NodeType != XmlNodeType.Element)
                     continue;
                 // Attributes are read by position, not by name: the first attribute is the number,
