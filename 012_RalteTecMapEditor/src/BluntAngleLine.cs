@@ -373,7 +373,7 @@ namespace RalteTec.MapEditor
                         draw.SetUnitMode(UnitMode.Geographic);
                         draw.SetPen(0, 5);
                         draw.SetBrush(7, 0x000000, 0, 0x000000, 0);
-                        draw.DrawCircleFill(pDot, (int)(5), false);
+                        draw.DrawCircleFill(pDot, 5, false);
                         draw.EndNoBlt();
                         switch (m_Dots.Count)
                         {
@@ -881,7 +881,7 @@ namespace RalteTec.MapEditor
             {
                 // Filled circles at the picked points, drawn in XOR; drawing them twice over the
                 // same m_Dots restores the screen.
-                exord.DrawCircleFill(m_Dots.GetItem(i), (int)(5), false);
+                exord.DrawCircleFill(m_Dots.GetItem(i), 5, false);
             }
         }
 

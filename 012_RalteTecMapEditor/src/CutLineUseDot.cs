@@ -59,7 +59,7 @@ namespace RalteTec.MapEditor
             selOption.LayerCtrl = SelectLayerControl.eSelStructure;
             selOption.SelMode = SelectMode.eSelIntersect;
             selOption.UnMode = UnionMode.munSelAdd;
-            m_SelectTool = new SelectTool(control, SelectType.ePoint, selOption as SelectOption, SpaQueryMode.eAnyInteract, null);
+            m_SelectTool = new SelectTool(control, SelectType.ePoint, selOption, SpaQueryMode.eAnyInteract, null);
             m_SelectTool.Selected += SelectTool_Selected;
 			this.Active += new RalteTec.GeoMap.ToolEventHandler(tool_Active);
 			this.Unactive += new RalteTec.GeoMap.ToolEventHandler(tool_Unactive);

@@ -1036,7 +1036,7 @@ namespace RalteTec.MapEditor
             // Every key, including those handled above, is also passed to the drawing tool.
             if (iaTool != null)
             {
-                ret = iaTool.OnKeyDown((Object)sender, new KeyEventArgs((Keys)(e.KeyData)));
+                ret = iaTool.OnKeyDown(sender, new KeyEventArgs(e.KeyData));
             }
             return ret;
         }
@@ -1050,7 +1050,7 @@ namespace RalteTec.MapEditor
         override public int OnKeyUp(object sender, KeyEventArgs e)
         {
             if (iaTool != null)
-                return iaTool.OnKeyUp((Object)sender, e);
+                return iaTool.OnKeyUp(sender, e);
             return 0;
         }
         /// <summary>
@@ -1146,7 +1146,7 @@ namespace RalteTec.MapEditor
                                         linkDots.Append(snapDot);
                                         snapDot = CoordinateTran.Mp2Wp(trans, editLayer, snapDot);
                                         MouseEventArgs argsTemp = new MouseEventArgs(e.Button, e.Clicks, (int)snapDot.X, (int)snapDot.Y, e.Delta);
-                                        ret = iaTool.OnMouseDown((Object)sender, argsTemp);
+                                        ret = iaTool.OnMouseDown(sender, argsTemp);
 
                                         // bFirst marks that the current line has its first vertex.
                                         // It is set once per line and reset after saving,
@@ -1163,7 +1163,7 @@ namespace RalteTec.MapEditor
                     }
                     else
                     {
-                        ret = iaTool.OnMouseDown((Object)sender, e);
+                        ret = iaTool.OnMouseDown(sender, e);
                         // With double lines, every left click also picks the nearest editable line
                         // under the cursor. The result fills dbFirst or dbLast through
                         // selTool_Selected.
@@ -1209,7 +1209,7 @@ namespace RalteTec.MapEditor
                 {
                     return (0);
                 }
-                ret = iaTool.OnMouseDown((Object)sender, e);
+                ret = iaTool.OnMouseDown(sender, e);
             }
             return ret;
         }
@@ -1228,7 +1228,7 @@ namespace RalteTec.MapEditor
             ptMove = e.Location;
             if (iaTool != null)
             {
-                ret = iaTool.OnMouseMove((Object)sender, e);
+                ret = iaTool.OnMouseMove(sender, e);
             }
             return ret;
         }
@@ -1242,7 +1242,7 @@ namespace RalteTec.MapEditor
         override public int OnMouseUp(object sender, MouseEventArgs e)
         {
             if (iaTool != null)
-                return iaTool.OnMouseUp((Object)sender, e);
+                return iaTool.OnMouseUp(sender, e);
             return 0;
         }
         /// <summary>

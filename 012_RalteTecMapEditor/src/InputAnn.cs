@@ -420,7 +420,7 @@ namespace RalteTec.MapEditor
 
                     if (list != null && list.Count > 0)
                     {
-                        layer = (MapLayer)list[0];
+                        layer = list[0];
                     }
                 }
             }

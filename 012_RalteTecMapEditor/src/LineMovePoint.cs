@@ -781,7 +781,7 @@ namespace RalteTec.MapEditor
             gsLpdPnt.y = (int)y;
 
             ClientToScreen(m_control.ViewHandle, ref gsLpdPnt);
-            Cursor.Position = new Point((int)gsLpdPnt.x, (int)gsLpdPnt.y);
+            Cursor.Position = new Point(gsLpdPnt.x, gsLpdPnt.y);
 
             MouseEventArgs eMouse = new MouseEventArgs(MouseButtons.Left, 0, (int)x, (int)y, 1);//点击事件
             this.OnMouseDown(this, eMouse);

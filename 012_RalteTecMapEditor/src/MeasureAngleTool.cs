@@ -391,7 +391,7 @@ namespace RalteTec.MapEditor
 
             // Vertical direction handled separately to avoid dividing by zero; a point equal to
             // the first point gets 270 degrees.
-            bool IsXEAT0 = (bool)(XC == 0);
+            bool IsXEAT0 = (XC == 0);
 
             if (IsXEAT0 == true)
             {

@@ -545,15 +545,15 @@ namespace RalteTec.MapEditor
                 if (layers != null && layers.Count > 0)
                 {
                     hasEditLayer = true;
-                    (mapControl as GISControl.MapControl).Cursor = MyCursors.Cross;          //设置光标状态
-                    FlashSelectSet.EndFlash((mapControl as GISControl.MapControl)); //结束闪烁
+                    mapControl.Cursor = MyCursors.Cross;          //设置光标状态
+                    FlashSelectSet.EndFlash(mapControl); //结束闪烁
                     selectTool.Start();
                 }
             }
             if (!hasEditLayer)
             {
                 XMessageBox.Information(Resources.String_NoEditablePointAnnLayer);
-                (mapControl as GISControl.MapControl).SetBasTool(null);     //取消活动工具
+                mapControl.SetBasTool(null);     //取消活动工具
             }
         }
         /// <summary>
@@ -567,11 +567,11 @@ namespace RalteTec.MapEditor
         private void ModifyAngleTool_Unactive(object sender, ToolEventArgs e)
         {
             curItem = null;
-            FlashSelectSet.EndFlash((mapControl as GISControl.MapControl));
+            FlashSelectSet.EndFlash(mapControl);
             // Unactivating pauses the select tool, whereas Cancel below cancels it. In both cases
             // the held item is dropped.
             selectTool.Pause();
-            (mapControl as GISControl.MapControl).Cursor = Cursors.Default;
+            mapControl.Cursor = Cursors.Default;
         }
         /// <summary>
         /// 退出当前工具
@@ -584,7 +584,7 @@ namespace RalteTec.MapEditor
         void ModifyAngleTool_Cancel(object sender, ToolEventArgs e)
         {
             curItem = null;
-            FlashSelectSet.EndFlash((mapControl as GISControl.MapControl));
+            FlashSelectSet.EndFlash(mapControl);
             selectTool.Cancel();
         }
         /// <summary>

@@ -211,7 +211,7 @@ namespace RalteTec.MapEditor
                                             if (textAnno != null)
                                             {
                                                 ZhGeomInfoProperty zhGeoInfoProperty = new ZhAnnInfoProperty(layer,
-                                                                                                             (textAnno as TextAnno).GetAnnInfo() as TextAnnInfo);
+                                                                                                             textAnno.GetAnnInfo() as TextAnnInfo);
                                                 propertyGrid1.SelectedObject = zhGeoInfoProperty;
                                                 propertyGrid1.ExpandAllGridItems();
                                                 if (annControl != null)

@@ -1839,7 +1839,7 @@ namespace RalteTec.MapEditor
         {
             // Every edited cell is checked against its row before anything is linked. When the
             // check fails, the rejected value stays in the cell and only a message is shown.
-            if (this.SimpleValueCheck(this.subItemInfoDT.Rows[e.RowHandle], e.Column, (object)e.Value))
+            if (this.SimpleValueCheck(this.subItemInfoDT.Rows[e.RowHandle], e.Column, e.Value))
             {
                 if (this.checkEdit_PntAutoLink.Enabled&& this.checkEdit_PntAutoLink.Checked)
                 {
@@ -1976,7 +1976,7 @@ namespace RalteTec.MapEditor
                     for (int j = 0; j < expsSubDTs[i].Rows.Count; j++)
                     {
                         ClassItemValue cv = new ClassItemValue();
-                        cv.Type = (GeoMap.ClassItemType)expType[i];
+                        cv.Type = expType[i];
                         switch (cv.Type)
                         {
                             case GeoMap.ClassItemType.EClassItemType_Interval:

@@ -141,7 +141,7 @@ namespace RalteTec.MapEditor
         {
             // The pointer is narrowed to 32 bits first; only the low 32 bits of lParam carry the
             // packed coordinates.
-            return SignedHIWORD(unchecked((int)(long)(System.IntPtr)n));
+            return SignedHIWORD(unchecked((int)(long)n));
         }
         private static int SignedLOWORD(int n)
         {
@@ -149,7 +149,7 @@ namespace RalteTec.MapEditor
         }
         private static int SignedLOWORD(System.IntPtr n)
         {
-            return SignedLOWORD(unchecked((int)(long)(System.IntPtr)n));
+            return SignedLOWORD(unchecked((int)(long)n));
         }
     }
 }

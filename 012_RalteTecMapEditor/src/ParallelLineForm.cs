@@ -271,7 +271,7 @@ namespace RalteTec.MapEditor
             }
             // 保存设置
             edpTemp.Paralldis = disTmp;
-            this.mapControl.GisEnvironment.SetEditParam((RalteTec.GeoMap.EditUtility.EditDefParam)edpTemp);
+            this.mapControl.GisEnvironment.SetEditParam(edpTemp);
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }

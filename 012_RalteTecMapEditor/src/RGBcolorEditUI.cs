@@ -166,7 +166,7 @@ namespace RalteTec.MapEditor
         /// </summary>
         private int CMYKTo100(int b)
         {
-            return (int)(b * 100 / 255);
+            return b * 100 / 255;
         }
         #endregion
 

@@ -140,7 +140,7 @@ namespace RalteTec.MapEditor
                         DrawSelectSet(dotCenter, rotateAngle);
                         // The dialog angle is in degrees. Example: 45 gives π/180 * 45 ≈ 0.785
                         // radians.
-                        rotateAngle = Math.PI / 180d * (double)deForm.Angle;
+                        rotateAngle = Math.PI / 180d * deForm.Angle;
                         dotCenter.X = deForm.Center.X;
                         dotCenter.Y = deForm.Center.Y;
                         DrawSelectSet(dotCenter, rotateAngle);

@@ -185,7 +185,7 @@ namespace RalteTec.MapEditor
         /// </summary>
         private void textEdit_Distance_EditValueChanging(object sender, ChangingEventArgs e)
         {
-            if ((object)e.NewValue != null)
+            if (e.NewValue != null)
             {
                 string str = e.NewValue.ToString();
                 if (!String.IsNullOrEmpty(str))

@@ -1186,7 +1186,7 @@ namespace RalteTec.MapEditor
                 {
                     // Remembers the first click in layer coordinates so the outline can be closed
                     // with it later.
-                    dtFirst = CoordinateTran.Wp2Lp(trans, mapLayer, (System.Drawing.Point)e.Location);
+                    dtFirst = CoordinateTran.Wp2Lp(trans, mapLayer, e.Location);
                     m_bFirstPntFlg = false;
                 }
                 Dots drawDots = new Dots();

@@ -201,7 +201,7 @@ namespace RalteTec.MapEditor
                 if (bitmap != null && bitmap.Length > 0)
                 {
                     System.IO.MemoryStream stream = new System.IO.MemoryStream(bitmap);
-                    m_Image = (Image)Image.FromStream(stream);
+                    m_Image = Image.FromStream(stream);
                 }
             }
 

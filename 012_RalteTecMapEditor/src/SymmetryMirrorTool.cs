@@ -227,7 +227,7 @@ namespace RalteTec.MapEditor
             EditXORDraw editXORDraw = new EditXORDraw(display);
             editXORDraw.Begin();
             editXORDraw.SetUnitMode(UnitMode.Logic);
-            CommMethods.SetXorColor((MapControl)mapCtrl);
+            CommMethods.SetXorColor(mapCtrl);
             editXORDraw.DrawLine(dtHead, dtEnd, false);
             editXORDraw.EndNoBlt();
 
@@ -495,7 +495,7 @@ namespace RalteTec.MapEditor
                         }
                         // The dialog always opens with head (0,0) and end (0,-10), whatever the
                         // cursor position is.
-                        InputHeadEndPntForm headEndPntForm = new InputHeadEndPntForm((double)X, (double)Y, (double)X, ((double)Y - 10));
+                        InputHeadEndPntForm headEndPntForm = new InputHeadEndPntForm(X, Y, X, (Y - 10));
                         if (DialogResult.OK == headEndPntForm.ShowDialog())
                         {
                             double dTempX1 = 0, dTempY1 = 0, dTempX3 = 0, dTempY3 = 0;
