@@ -604,9 +604,8 @@ namespace RalteTec.MapEditor
                     }
                 }
             }
-            // 6 is the numeric value of DialogResult.Yes. Any other answer aborts. The default
-            // button is No.
-            if (notSuportNames != "" && 6 != (int)XMessageBox.QuestionEx(Resources.String_DestClsNameTooLong + "\r\n"
+            // Any answer other than DialogResult.Yes aborts. The default button is No.
+            if (notSuportNames != "" && DialogResult.Yes != XMessageBox.QuestionEx(Resources.String_DestClsNameTooLong + "\r\n"
                 + notSuportNames + "\r\n" + Resources.String_ClipCannotCreateDestCls, MessageBoxDefaultButton.Button2))
             {
                 return;
@@ -630,7 +629,7 @@ namespace RalteTec.MapEditor
                     }
                 }
             }
-            if (notSuportSavePath != "" && 6 != (int)XMessageBox.QuestionEx(Resources.String_CannotSaveRCatAsFile + "\r\n"
+            if (notSuportSavePath != "" && DialogResult.Yes != XMessageBox.QuestionEx(Resources.String_CannotSaveRCatAsFile + "\r\n"
                 + Resources.String_SaveFollowingsToOrigDir + "\r\n" + notSuportSavePath + "\r\n" + Resources.String_ContinueOrNot))
             {
                 return;
