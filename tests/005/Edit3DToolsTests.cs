@@ -255,6 +255,29 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SurfacePoint_WithTheBoundaryLockedAPickedInnerVertexMovesAndTheBoundaryStays()
+        {
+            EditScene s = EditScene.Open();
+            var grid = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var dots = new Dots3D();
+            for (int j = 0; j < 3; j++)
+                for (int i = 0; i < 3; i++)
+                    dots.Append(new Dot3D(i * 50, j * 50, 50));
+            grid.Set(dots, new uint[] { 0, 1, 4, 0, 4, 3, 1, 2, 5, 1, 5, 4, 3, 4, 7, 3, 7, 6, 4, 5, 8, 4, 8, 7 }, null, null);
+            long oid = TestHost.Ui(() => s.Surfaces.Append(grid, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 }));
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolFaceEdit>();
+            EditScene.Key(Keys.L);
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(50, 50);
+            double dz = 20 * System.Math.Sqrt(2) * EditScene.DragHandle(-7, 7, 20, -20);
+            EditScene.StopTool();
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.Equal(new[] { 50, 50, 50 - dz }, new[] { points.GetItem(4).X, points.GetItem(4).Y, points.GetItem(4).Z }, new Near());
+            Assert.Equal(50, points.GetItem(1).Z, 6);
+        }
+
+        [Fact]
         public void PolylineAndCurve_StartedOffTheLinesTheyTakeTheirPointsOnceFromTheFirstSnap()
         {
             EditScene s = EditScene.Open();

@@ -783,12 +783,12 @@ namespace RalteTec.Edit3DTools
                 // isBoundaryDot reuses whatever segs already holds.
                 GetSegs(triangles, triCount);
 
-                // The boundary lock applies only to plain move (0) and weld (1). Smoothing (2)
-                // handles locked boundary vertices one by one inside Update2.
-                if ((editOperType <= 1) && (lockBoundary == true))
+                // The boundary lock applies only to plain move (0) and weld (1): a locked boundary
+                // vertex is refused, any other vertex is set up for editing. Smoothing (2) handles
+                // locked boundary vertices one by one inside Update2.
+                if ((editOperType <= 1) && (lockBoundary == true) && isBoundaryDot(triangles, triCount, pntIndex))
                 {
-                    bool bBoundary = isBoundaryDot(triangles, triCount, pntIndex);
-                    if (label3DMgr != null && bBoundary == true)
+                    if (label3DMgr != null)
                     {
                         label3DMgr.RemoveLabelAll();
                         label3DMgr.AddLabelText("当前边界锁定，无法编辑边界点", nowDot, "宋体", 20, colValue, true, 1e+20, 1e-20, ElevationType.BaseScene);
