@@ -349,6 +349,23 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SmoothMovePoint_AZeroTypedOffsetLeavesTheNeighboursWhereTheyWere()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 25, 0, 100, 50, 0, 100, 75, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolLineSmoothMovePnt>();
+            EditScene.Mouse("DoubleClick", 40, 0);
+            EditScene.Click(50, 0);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 0));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            Dot3D dot = EditScene.Dots(s.Lines, oid).GetItem(1);
+            Assert.Equal(new[] { 25.0, 0, 100 }, new[] { dot.X, dot.Y, dot.Z });
+        }
+
+        [Fact]
         public void WeldPoint_TheHeldVertexJumpsOntoTheOtherLinesSnappedVertex()
         {
             EditScene s = EditScene.Open();
