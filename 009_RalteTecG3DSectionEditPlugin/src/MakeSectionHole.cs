@@ -49,7 +49,7 @@ namespace RalteTec.G3DSectionEdit.Plugin
             control.PostRefresh += new MapControl.PostRefreshEventHandle(control_PostRefresh);
 
             //取得活动图层
-            Activelayer = RalteTec.G3DMappingBase.GMRunTime.GetActiveLayerByClsGeoType(App, RalteTec.GeoObjects.GeomType.GT_GeoVarLine);
+            Activelayer = RalteTec.G3DMappingBase.GMRunTime.GetActiveLayerByClsGeoType(App, RalteTec.GeoObjects.GeomType.GT_Region);
         }
         /// <summary>
         /// After each map refresh the outline is drawn again, because XOR drawing is erased by a
