@@ -221,9 +221,9 @@ namespace RalteTec.G3DSectionEdit.Plugin
 
                 QueryDef queryDef = new QueryDef();
 
-                // SpaQ_Within only returns features lying within the outline's bounding box, so a
-                // region larger than that box is never a candidate.
-                queryDef.SetRect(rect, GeoDataBase.SpaQueryMode.SpaQ_Within);
+                // Intersect returns every feature meeting the outline's bounding box, so a region
+                // larger than that box, holding the outline, is a candidate too.
+                queryDef.SetRect(rect, GeoDataBase.SpaQueryMode.Intersect);
                 queryDef.CursorType = SetCursorType.SetCursorType_ReadOnly;
 
 

@@ -597,6 +597,34 @@ namespace RalteTec.Tests.SectionEdit
         }
 
         [Fact]
+        public void SectionHole_OutlineDrawnInsideALargerRegion_CutsTheHoleOut()
+        {
+            DataBase db = SectionData.NewProject();
+            var ring = new GeoLines();
+            ring.Append(TestHost.Line(0, 0, 100, 0, 100, 100, 0, 100, 0, 0));
+            var square = new GeoPolygon();
+            square.Append(ring);
+            SFeatureCls regions = SectionData.Class(db, 0, TestHost.Unique("R"), RalteTec.GeoObjects.GeomType.Region, null);
+            regions.Append(square, null, new RalteTec.GeoObjects.Info.RegInfo { FillClr = 3 });
+            Assert.Equal(1, TestHost.Ui(() => RalteTec.G3DMappingBase.GMRunTime.AddCommonData(SectionData.App, regions.URL, 2, true)));
+            SectionData.Activate(regions.URL);
+            TestHost.Ui(() =>
+            {
+                Map.DispRect = new Rect(-10, -10, 110, 110);
+                Map.SetBasTool(new MakeSectionHole(SectionData.App));
+            });
+
+            foreach (double[] p in new[] { new[] { 30.0, 30 }, new[] { 70.0, 30 }, new[] { 70.0, 70 }, new[] { 30.0, 70 } })
+                SectionData.ClickAt(Map, Map.Transformation, p[0], p[1]);
+            SectionData.ClickAt(Map, Map.Transformation, 50, 50, MouseButtons.Right);
+
+            List<List<double[]>> pieces = Rings(Open(regions.URL));
+            Assert.Equal(2, pieces.Count);
+            Assert.Single(pieces, r => Has(r, 0, 0) && Has(r, 100, 100));
+            Assert.Single(pieces, r => r.All(q => q[0] > 20 && q[0] < 80 && q[1] > 20 && q[1] < 80));
+        }
+
+        [Fact]
         public void EndingLinkedEditing_HidesItsToolBar_WhichStaysInTheWindowToBeDisposedWithIt_AndTheToolBarsMenuShowsItAgain()
         {
             ToolStrip bar = TestHost.Ui(() => TestHost.App.Controls.OfType<ToolStripPanel>()
