@@ -437,12 +437,8 @@ namespace RalteTec.GDBManager
                     RecordSet xCursor = null;
                     attControl1.GetXCls(ref xCls, ref xCursor);
                     cls = xCls;
-                    // Only the class is needed here, so the cursor handed out by GetXCls is
-                    // disposed straight away.
-                    if (xCursor != null)
-                    {
-                        xCursor.Dispose();
-                    }
+                    // Only the class is needed here. The cursor handed out by GetXCls is the
+                    // attribute view's own, still in use, so it is left open.
                 }
                 
             }
