@@ -432,13 +432,8 @@ namespace RalteTec.GDBManager
                 }
             }
 
-            // The record set returned by GetXCls is disposed of here, so each call does not leak
-            // it. The class object is not disposed of.
-            if (rs != null)
-            {
-                rs.Dispose();
-            }
-
+            // The record set returned by GetXCls is the attribute view's own, still in use, so it
+            // is left open, as is the class object.
             return dstLayer;
         }
 
