@@ -583,5 +583,21 @@ namespace RalteTec.Tests.Edit3D
                 dlg.Dispose();
             });
         }
+
+        [Fact]
+        public void MoveLinesPlus_ThePickedLineMovesAlongTheDraggedXArrowByTheDraggedAmount()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Ui(() => new EditToolMoveLinesPlus(EditScene.App, 0));
+            EditScene.Mouse("DoubleClick", 50, 0);
+            double unit = EditScene.DragHandle(40, 0, 30, 17);
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.Equal(30 * unit, dots.GetItem(0).X, 6);
+            Assert.Equal(0, dots.GetItem(0).Y, 6);
+            Assert.Equal(100, dots.GetItem(1).Z, 6);
+        }
     }
 }

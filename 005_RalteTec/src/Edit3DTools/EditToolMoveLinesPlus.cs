@@ -488,6 +488,7 @@ namespace RalteTec.Edit3DTools
                     continue;
                 if (layer.GeometryType != GeoObjects.GeomType.geLine)
                     continue;
+                editLayer = layer;
                 // The pick position is cloned so later edits to infoPos do not change the pick
                 // result object.
                 GeoObjects.Geometry.Dot3D dot = e.Sel3DSet[i].LocalPos.Clone();
@@ -522,10 +523,21 @@ namespace RalteTec.Edit3DTools
                     break;
                 }
             }
-            // editLayer and editSfcls are read here but not assigned in this class; with no edit
-            // layer the picked selection is kept but nothing is drawn or edited.
+            // editLayer is the layer of the latest line hit; with none the picked selection is kept
+            // but nothing is drawn or edited. Its class is opened afresh on each pick.
             if (editLayer == null)
                 return;
+            if (editSfcls != null)
+            {
+                editSfcls.Close();
+                editSfcls.Dispose();
+            }
+            editSfcls = new SFeatureCls();
+            if (!editSfcls.Open(editLayer.URL))
+            {
+                editSfcls = null;
+                return;
+            }
             ml = editLayer as Scene3D.ModelLayer;
             scale = ml.GetScale();
             if (selInfos.Count <= 0)
