@@ -485,9 +485,10 @@ namespace RalteTec.Edit3DTools
             pInfo.LayerIndex = snapStru.modelInfo.LayerIndex;
             pInfo.ModelID = snapStru.modelInfo.ModelID;
             pInfo.SddEntity = snapStru.modelInfo.SddEntity;
-            // ModelID 0 marks no feature, and moveingCatchDot keeps its previous value.
+            // ModelID 0 marks no feature, so the raw snap point is taken as it is.
             if (pInfo.ModelID == 0)
             {
+                moveingCatchDot = snapStru.snapDot.Clone();
                 return;
             }
             Scene pScene = control.GetScene(pInfo.SddEntity);
