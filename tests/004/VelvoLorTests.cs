@@ -1108,5 +1108,35 @@ namespace RalteTec.Tests.VelvoLor
 
             Assert.Contains(File.ReadAllLines(file), l => l.Contains("层界不一致"));
         }
+
+        [Fact]
+        public void ZKImport_CustomFieldsHandTheChosenLayerCodeColumnToTheImport()
+        {
+            G3DMappingBaseTests.NewProject();
+            string mdb = BoreholeSource();
+            TestHost.Click<ZKImportTool>();
+            TestHost.OnFileDialog(mdb);
+            TestHost.Ui(() =>
+            {
+                G3DZKImport form = Open<G3DZKImport>();
+                EditButton(Ctl<Control>(form, "textBoxAccess")).PerformClick();
+                Ctl<Button>(form, "button2").PerformClick();
+            });
+            int[] layerColumns = null;
+            TestHost.OnDialog<G3DSelZKFieldsCustom>(f =>
+            {
+                Ctl<Button>(f, "OK").PerformClick();
+                layerColumns = f.selZKLay.ToArray();
+            });
+            TestHost.Ui(() =>
+            {
+                G3DZKImport form = Open<G3DZKImport>();
+                Ctl<RadioButton>(form, "radioImportCustom").PerformClick();
+                form.Close();
+            });
+
+            // HOLELAYER's columns: HOLEID, BTMDEPTH, STRATCODE (the layer code, picked by its name).
+            Assert.Equal(new[] { 0, 1, 2 }, layerColumns);
+        }
     }
 }

@@ -85,17 +85,18 @@ namespace VelvoLor
             this.selZKLay = new List<int>();
             // When this check fails, selZK has already been filled but DialogResult is not OK and
             // the dialog stays open, so callers should read the lists only after an OK result.
-            if (this.ZKLayHoleCode.SelectedIndex < 0 || this.ZKLayDepth.SelectedIndex < 0)
+            if (this.ZKLayHoleCode.SelectedIndex < 0 || this.ZKLayDepth.SelectedIndex < 0 || this.ZKLayCode.SelectedIndex < 0)
             {
                 MessageBox.Show("关键字段没有选择！", "提示",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
                 return;
             }
-            // selZKLay layout is fixed: 0 hole code, 1 bottom depth, then the checked extra layer
-            // columns from 2 on.
+            // selZKLay layout is fixed: 0 hole code, 1 bottom depth, 2 layer code, then the checked
+            // extra layer columns from 3 on.
             this.selZKLay.Insert(0, this.ZKLayHoleCode.SelectedIndex);
             this.selZKLay.Insert(1, this.ZKLayDepth.SelectedIndex);
+            this.selZKLay.Insert(2, this.ZKLayCode.SelectedIndex);
             
-            count = 2;
+            count = 3;
             var Laylist = this.listViewZKlay.Items.GetCheckedValues();
             foreach (var item in Laylist)
             {
