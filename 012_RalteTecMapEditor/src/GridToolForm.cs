@@ -92,11 +92,11 @@ namespace RalteTec.MapEditor
                 case 0: // 度分秒
                     if (bVauleToStandard)
                     {
-                        returnValue = RalteTec.GeoObjects.SpatialRef.AngleConvert.DToDMS(returnValue);
+                        returnValue = RalteTec.GeoObjects.SpatialRef.AngleConvert.DMSToD(returnValue);
                     }
                     else
                     {
-                        returnValue = RalteTec.GeoObjects.SpatialRef.AngleConvert.DMSToD(returnValue);
+                        returnValue = RalteTec.GeoObjects.SpatialRef.AngleConvert.DToDMS(returnValue);
                     }
                     break;
                 case 3: // 千米

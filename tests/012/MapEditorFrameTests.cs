@@ -266,6 +266,30 @@ namespace RalteTec.Tests
             Assert.Single(Features(map, "Grid1_Reg"));
         }
 
+        // Job 34: in degrees-minutes-seconds the grid tool takes a cell of 1°30'00" (13000) as 1.5 degrees, the unit its
+        // style keeps (decimal degrees go in unchanged), when the style is chosen.
+        [Fact]
+        public void MapFrameGrid_CellSizeInDegreesMinutesSeconds_GoesIntoTheStyleInDegrees()
+        {
+            OpenMap();
+            double[] cell = null;
+            TestHost.OnForm("GridToolForm", f =>
+            {
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_Unit").SelectedIndex = 0;
+                TestHost.Field<ComboBoxEdit>(f, "comboBoxEdit_GridType").SelectedIndex = 1;
+                TestHost.Field<TextEdit>(f, "textEdit_CellWidth").Text = "13000";
+                TestHost.Field<TextEdit>(f, "textEdit_CellHeight").Text = "3000";
+                TestHost.OnDialog<RalteTec.Desktop.UI.Controls.StyleLibSelectorForm>(s => s.Close());
+                TestHost.Field<SimpleButton>(f, "simpleButton_StyleSelect").PerformClick();
+                GridInfo info = TestHost.Field<GridStyle>(f, "initGridStyle").GetInfo();
+                cell = new[] { info.Dx, info.Dy };
+                TestHost.Field<SimpleButton>(f, "simpleButton_Cancel").PerformClick();
+            });
+            TestHost.Click<MapFrameGridCommand>();
+            Assert.Equal(1.5, cell[0], 9);
+            Assert.Equal(0.5, cell[1], 9);
+        }
+
         // The basic frame by longitude and latitude (DDDMMSS) and a scale from the list names the sheet there: the
         // scale list's order must meet the sheet scales' order (1:50000 here gives the "E" sheet and class "Frame_5w").
         [Fact]
