@@ -239,10 +239,10 @@ namespace RalteTec.MapEditor
             }
 
             GisEnvironment gisEnvironment = mapControl.GisEnvironment;
-            gInfo = new TextAnnInfo();
+            RalteTec.GeoObjects.Info.GeomInfo defInfo = new TextAnnInfo();
 
             Record record = new Record();
-            gisEnvironment.GetDefObjInfo(ref gInfo, ref record);
+            gisEnvironment.GetDefObjInfo(ref defInfo, ref record);
 
             gisEnvironment.SetDefObjInfo(gInfo, record);
            
