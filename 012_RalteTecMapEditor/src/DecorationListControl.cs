@@ -384,8 +384,9 @@ namespace RalteTec.MapEditor
         }
 
         /// <summary>
-        /// Lines are split on '\n' and fields on ';'. Fields are filled in order 0..7 from the
-        /// first line onward. Missing lines or fields become "", and extra fields are dropped.
+        /// Lines are split on '\n' (each losing its closing '\r') and fields on ';'. Fields are
+        /// filled in order 0..7 from the first line onward. Missing lines or fields become "", and
+        /// extra fields are dropped.
         /// </summary>
         private void CellText2LinkTable(DecorationLinkTable table, string strText)
         {
@@ -402,7 +403,7 @@ namespace RalteTec.MapEditor
 
             if (lines.Length > 0)
             {
-                string[] inner = lines[0].Split(splitter1);
+                string[] inner = lines[0].TrimEnd(trimReturn).Split(splitter1);
                 if (inner.Length > 0)
                 {
                     texts[0] = inner[0];
@@ -417,7 +418,7 @@ namespace RalteTec.MapEditor
                 }
                 if (lines.Length > 1)
                 {
-                    inner = lines[1].Split(splitter1);
+                    inner = lines[1].TrimEnd(trimReturn).Split(splitter1);
                     if (inner.Length > 0)
                     {
                         texts[3] = inner[0];
@@ -428,7 +429,7 @@ namespace RalteTec.MapEditor
                     }
                     if (lines.Length > 2)
                     {
-                        inner = lines[2].Split(splitter1);
+                        inner = lines[2].TrimEnd(trimReturn).Split(splitter1);
                         if (inner.Length > 0)
                         {
                             texts[5] = inner[0];

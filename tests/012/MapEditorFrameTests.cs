@@ -184,6 +184,29 @@ namespace RalteTec.Tests
             Assert.Contains("Survey", Texts(map, "Frame_F49G028095_Ann"));
         }
 
+        // Job 34: the link table's cell in the decorations list holds its three rows on three lines; the sheet numbers edited
+        // there are drawn as typed, with no line break kept at a row's end.
+        [Fact]
+        public void MapFrameStandard_LinkTableEditedInTheDecorationsList_DrawsTheNumbersWithoutTheLineBreaks()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            TestHost.OnForm("MapFrameStandardForm", f =>
+            {
+                TestHost.Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Next(f);
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(TestHost.Field<object>(TestHost.Field<object>(f, "paramControl"), "decorationsCotrol"), "treeList");
+                tree.Nodes.First(n => (string)n[0] == "接图表").SetValue(1, "A1;A2;A3\r\nB1;B3\r\nC1;C2;C3\r\n");
+                Next(f);
+            });
+            TestHost.Click<MapFrameStandardCommand>();
+            string[] texts = Texts(map, "Frame_F49G028095_Ann");
+            Assert.Subset(new HashSet<string>(texts), new HashSet<string> { "A1", "A2", "A3", "B1", "B3", "C1", "C2", "C3" });
+            Assert.DoesNotContain(texts, t => t.Contains("\r"));
+        }
+
         // Job 34: the custom frame of a range in metres at 1:10000: the frame on paper is the range a tenth of a
         // millimetre a metre, with a line every kilometre and its number.
         [Fact]
