@@ -122,10 +122,17 @@ namespace RalteTec.MapEditor
         {
             // 范围数据
             RalteTec.GeoObjects.Geometry.Rect rect = new RalteTec.GeoObjects.Geometry.Rect();
-            rect.XMin = Convert.ToDouble(textEdit_XMin.Text);
-            rect.XMax = Convert.ToDouble(textEdit_XMax.Text);
-            rect.YMin = Convert.ToDouble(textEdit_YMin.Text);
-            rect.YMax = Convert.ToDouble(textEdit_YMax.Text);
+            try
+            {
+                rect.XMin = Convert.ToDouble(textEdit_XMin.Text);
+                rect.XMax = Convert.ToDouble(textEdit_XMax.Text);
+                rect.YMin = Convert.ToDouble(textEdit_YMin.Text);
+                rect.YMax = Convert.ToDouble(textEdit_YMax.Text);
+            }
+            catch
+            {
+                return false;
+            }
 
             if (rect.XMax <= rect.XMin || rect.YMax <= rect.YMin)
             {

@@ -313,6 +313,29 @@ namespace RalteTec.Tests
             Assert.Equal(0.5, cell[1], 9);
         }
 
+        // Job 34: OK with a range box left empty says the data is wrong, and the grid tool stays open with what was typed.
+        [Fact]
+        public void MapFrameGrid_OkWithARangeBoxEmpty_SaysTheDataIsWrongAndStaysOpen()
+        {
+            OpenMap();
+            string message = null;
+            bool open = false;
+            TestHost.OnForm("GridToolForm", f =>
+            {
+                TestHost.Field<TextEdit>(f, "textEdit_XMin").Text = "0";
+                TestHost.Field<TextEdit>(f, "textEdit_XMax").Text = "400";
+                TestHost.Field<TextEdit>(f, "textEdit_YMin").Text = "0";
+                TestHost.OnForm("MessageBoxForm", m => { message = TestHost.Field<string>(m, "msgbox_text"); m.Close(); });
+                TestHost.Field<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                open = f.Visible;
+                TestHost.Field<SimpleButton>(f, "simpleButton_Cancel").PerformClick();
+            });
+            TestHost.Click<MapFrameGridCommand>();
+            Assert.True(open);
+            Assert.Equal(typeof(MapFrameGridCommand).Assembly.GetType("RalteTec.MapEditor.Plugin.Properties.Resources")
+                .GetProperty("String_WrongUIData", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null), message);
+        }
+
         // The basic frame by longitude and latitude (DDDMMSS) and a scale from the list names the sheet there: the
         // scale list's order must meet the sheet scales' order (1:50000 here gives the "E" sheet and class "Frame_5w").
         [Fact]
