@@ -171,23 +171,30 @@ namespace RalteTec.MapEditor
             }
 
             // 网格类型
-            switch (comboBoxEdit_GridType.SelectedIndex)
+            try
             {
-                case 0: // 直加密或近似
-                    gridInfo.Cxy = 3;
-                    gridInfo.Ny = Convert.ToInt16(textEdit_RowNum.Text);
-                    gridInfo.Nx = Convert.ToInt16(textEdit_ColumnNum.Text);
-                    break;
-                case 1: // 直加密
-                    gridInfo.Cxy = 0;
-                    gridInfo.Dx = TransUint(Convert.ToDouble(textEdit_CellWidth.Text), true);
-                    gridInfo.Dy = TransUint(Convert.ToDouble(textEdit_CellHeight.Text), true);
-                    break;
-                case 2: // 近似
-                    gridInfo.Cxy = 1;
-                    gridInfo.Dx = TransUint(Convert.ToDouble(textEdit_CellWidth.Text), true);
-                    gridInfo.Dy = TransUint(Convert.ToDouble(textEdit_CellHeight.Text), true);
-                    break;
+                switch (comboBoxEdit_GridType.SelectedIndex)
+                {
+                    case 0: // 直加密或近似
+                        gridInfo.Cxy = 3;
+                        gridInfo.Ny = Convert.ToInt16(textEdit_RowNum.Text);
+                        gridInfo.Nx = Convert.ToInt16(textEdit_ColumnNum.Text);
+                        break;
+                    case 1: // 直加密
+                        gridInfo.Cxy = 0;
+                        gridInfo.Dx = TransUint(Convert.ToDouble(textEdit_CellWidth.Text), true);
+                        gridInfo.Dy = TransUint(Convert.ToDouble(textEdit_CellHeight.Text), true);
+                        break;
+                    case 2: // 近似
+                        gridInfo.Cxy = 1;
+                        gridInfo.Dx = TransUint(Convert.ToDouble(textEdit_CellWidth.Text), true);
+                        gridInfo.Dy = TransUint(Convert.ToDouble(textEdit_CellHeight.Text), true);
+                        break;
+                }
+            }
+            catch
+            {
+                return false;
             }
 
             // 是否制作内图廓标注
@@ -280,10 +287,17 @@ namespace RalteTec.MapEditor
             }
 
             // 设置行数加密
-            int gridXDenNum = Convert.ToInt32(textEdit_RowInsert.EditValue);
-            int gridYDenNum = Convert.ToInt32(textEdit_ColumnInsert.EditValue);
-            mapGrid.SetProperty("SetGridXDenNum", gridXDenNum);
-            mapGrid.SetProperty("SetGridYDenNum", gridYDenNum);
+            try
+            {
+                int gridXDenNum = Convert.ToInt32(textEdit_RowInsert.EditValue);
+                int gridYDenNum = Convert.ToInt32(textEdit_ColumnInsert.EditValue);
+                mapGrid.SetProperty("SetGridXDenNum", gridXDenNum);
+                mapGrid.SetProperty("SetGridYDenNum", gridYDenNum);
+            }
+            catch
+            {
+                return false;
+            }
 
             return true;
         }
