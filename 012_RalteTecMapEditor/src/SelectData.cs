@@ -271,12 +271,23 @@ namespace RalteTec.MapEditor
                 if (lineLay != null) lineSet = deo.Paste(lineLay);
                 if (regionLay != null) regionSet = deo.Paste(regionLay);
                 if (textLay != null) textSet = deo.Paste(textLay);
-                // This is the cut case. The source features are deleted after the paste, and the
-                // pasted features are added to the active selection so they stay selected. Only
-                // the first item of each pasted list is appended.
+                // This is the cut case. The source features of each kind that found a layer above
+                // are deleted after the paste; a kind with no layer is not pasted, so its features
+                // stay. The pasted features are added to the active selection so they stay
+                // selected. Only the first item of each pasted list is appended.
                 if (delete)
                 {
-                    deo.Delete();
+                    SelectSet pastedSet = new SelectSet();
+                    foreach (SelectSetItem sst in deo.Copy())
+                    {
+                        GeomType type = sst.Layer is VectorLayer ? ((VectorLayer)sst.Layer).GeometryType : GeomType.Unknown;
+                        if ((type == GeomType.enmPoint && pntLay != null) || (type == GeomType.enmLine && lineLay != null)
+                            || (type == GeomType.enmRegion && regionLay != null) || (type == GeomType.enmTxtAnno && textLay != null))
+                        {
+                            pastedSet.Append(sst.Layer, sst.IDList);
+                        }
+                    }
+                    new DataEditOper(pastedSet, this.mapCtrl.EditHistory).Delete();
                     SelectSet selSet = this.mapCtrl.ActiveMap.GetSelectSet();
                     if (pntSet != null && pntSet.Count >= 1)
                     {
