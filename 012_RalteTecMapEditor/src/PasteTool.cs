@@ -131,7 +131,19 @@ namespace RalteTec.MapEditor
 
                 if (delete)
                 {
-                    deo.Delete();
+                    // Only the kinds that found a layer above were pasted, so only their sources
+                    // are deleted; features of a kind with no layer stay.
+                    SelectSet pastedSet = new SelectSet();
+                    foreach (SelectSetItem sst in deo.Copy())
+                    {
+                        RalteTec.GeoObjects.GeomType type = sst.Layer is VectorLayer ? ((VectorLayer)sst.Layer).GeometryType : RalteTec.GeoObjects.GeomType.Unknown;
+                        if ((type == RalteTec.GeoObjects.GeomType.enmPoint && pNodeLayer != null) || (type == RalteTec.GeoObjects.GeomType.enmLine && pLinLayer != null)
+                            || (type == RalteTec.GeoObjects.GeomType.enmRegion && pRegLayer != null) || (type == RalteTec.GeoObjects.GeomType.enmTxtAnno && pTxtLayer != null))
+                        {
+                            pastedSet.Append(sst.Layer, sst.IDList);
+                        }
+                    }
+                    new DataEditOper(pastedSet, mapCtrl.EditHistory).Delete();
 
                     // After a cut, only the first pasted item of each kind goes into the
                     // selection, so the moved features stay selected.

@@ -237,6 +237,29 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(new long[] { 2, 2, 2, 0 }, new long[] { points.Count, lines.Count, regions.Count, anns.Count });
         }
 
+        // The select tool's cut key on a point and a line, then Paste with no editable point layer: the line moves into the editable
+        // line layer and the point, which no layer takes, stays in its own.
+        [Fact]
+        public void SelectLinCutKeyThenPaste_APointWithNoEditableLayerToPasteInto_StaysInItsLayer()
+        {
+            SFeatureCls points = NewClass(GeomType.Point, new Dot(20, 20));
+            SFeatureCls lines = NewClass(GeomType.Line, Line(10, 60, 80, 70));
+            VectorLayer pointLayer = Layer(points, "pnts", LayerState.Visible), lineLayer = Layer(lines, "lines", LayerState.Editable);
+            MapControl control = OpenMap(pointLayer, lineLayer);
+            Run<SelectLin>();
+            TestHost.Ui(() =>
+            {
+                SelectSet set = control.ActiveMap.GetSelectSet();
+                set.Clear();
+                set.Append(pointLayer, new System.Collections.Generic.List<long> { 1 });
+                set.Append(lineLayer, new System.Collections.Generic.List<long> { 1 });
+            });
+            var cut = TestHost.Ui(() => new RalteTec.MapEditor.HotKeyHelp(control.HotKeyManage).UniversalEditGroup.CutFunc);
+            TestHost.Ui(() => TestHost.Call(control, "OnKeyDown", new KeyEventArgs(cut.Key | cut.Modifiers1 | cut.Modifiers2)));
+            TestHost.Ui(() => ((ICommand)App.PluginContainer.Plugins["RalteTec.MapEditor.Plugin.Paste"]).OnClick());
+            Assert.Equal(new long[] { 1, 1 }, new long[] { points.Count, lines.Count });
+        }
+
         [Fact]
         public void RegionInput_WithPointLineAndRegionLayersMadeActive_WritesIntoTheRegionLayerMadeActiveLast()
         {
