@@ -341,8 +341,19 @@ namespace RalteTec.MapEditor
                 if (delete)
                 {
                     // For a cut the source features are deleted after pasting, inside the same
-                    // history step, so one undo reverts the whole move.
-                    deo.Delete();
+                    // history step, so one undo reverts the whole move. Only the kinds that found
+                    // a layer above were pasted, so features of a kind with no layer stay.
+                    SelectSet pastedSet = new SelectSet();
+                    foreach (SelectSetItem sst in deo.Copy())
+                    {
+                        RalteTec.GeoObjects.GeomType type = sst.Layer is VectorLayer ? ((VectorLayer)sst.Layer).GeometryType : RalteTec.GeoObjects.GeomType.Unknown;
+                        if ((type == RalteTec.GeoObjects.GeomType.enmPoint && layerP != null) || (type == RalteTec.GeoObjects.GeomType.enmLine && layerL != null)
+                            || (type == RalteTec.GeoObjects.GeomType.enmRegion && layerA != null) || (type == RalteTec.GeoObjects.GeomType.enmTxtAnno && layerT != null))
+                        {
+                            pastedSet.Append(sst.Layer, sst.IDList);
+                        }
+                    }
+                    new DataEditOper(pastedSet, this.mapCtrl.EditHistory).Delete();
                 }
                 this.mapCtrl.EditHistory.End();
                 // When TryRefresh reports no redraw, the pasted features are drawn directly and
