@@ -99,10 +99,10 @@ namespace RalteTec.MapEditor
         private void InitUI()
         {
             double totalLength = 0;
+            dotsLst.Clear();
+            lenthLst.Clear();
             foreach (ClsObjIDs item in linLst)
             {
-                dotsLst.Clear();
-                lenthLst.Clear();
                 for (int i = 0; i < item.oids.Count; i++)
                 {
                     IGeometry geometry = item.linCls.GetGeometry(item.oids[i]);
