@@ -1608,15 +1608,15 @@ namespace RalteTec.MapEditor
                         Dot3D dot1 = GetSecondLastNode();
                         Dot3D dot2 = GetLastNode();
                         double angle1 = 0;
-                        // A vertical reference segment gets +PI/2 or -PI/2 as its base angle, and
-                        // coincident dots give 0.
+                        // A vertical reference segment gets +PI/2 going up or -PI/2 going down as its
+                        // base angle, and coincident dots give 0.
                         if (dot1.X == dot2.X)
                         {
-                            if (dot1.Y > dot2.Y)
+                            if (dot1.Y < dot2.Y)
                             {
                                 angle1 = Math.PI / 2;
                             }
-                            if (dot1.Y < dot2.Y)
+                            if (dot1.Y > dot2.Y)
                             {
                                 angle1 = -Math.PI / 2;
                             }

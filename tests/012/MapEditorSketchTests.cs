@@ -220,6 +220,41 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(1, region.CircleNum);
         }
 
+        // Composite line input: after a segment drawn straight up, the context menu's relative direction and length with angle 0
+        // and length 10 goes on 10 upward.
+        [Fact]
+        public void InputParseLine_RelativeDirectionAndLengthAfterASegmentDrawnUp_GoesOnUpward()
+        {
+            var lines = NewClass(GeomType.Line);
+            MapControl control = OpenMap(Layer(lines, "lines"));
+            Run<InputParseLine>();
+            ClickMap(control, 50, 20);
+            ClickMap(control, 50, 50);
+            TestHost.OnDialog<RalteTec.MapEditor.AngleLengthForm>(f =>
+            {
+                f.AngleInput = 0;
+                f.LengthInput = 10;
+                f.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            });
+            Func<string, ToolStripItem> entry = name => TestHost.Ui(() =>
+            {
+                object tool = control.ActiveTool;
+                var menu = TestHost.Field<DevExpress.XtraBars.PopupMenu>(tool, "popupMenu");
+                var strip = TestHost.Field<ContextMenuStrip>(menu, "strip");
+                string caption = TestHost.Field<DevExpress.XtraBars.BarItem>(tool, name).Caption;
+                return strip.Items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>())).First(i => i.Text == caption);
+            });
+            ClickMap(control, 50, 50, MouseButtons.Right);
+            ToolStripItem relAngleLength = entry("relAngleLengthBItem");
+            TestHost.Ui(() => relAngleLength.PerformClick());
+            ClickMap(control, 50, 60, MouseButtons.Right);
+            ToolStripItem finish = entry("finishBItem");
+            TestHost.Ui(() => finish.PerformClick());
+            List<Dot> dots = Vertices(lines, Ids(lines)[0]);
+            Assert.Equal(dots[dots.Count - 2].X, dots[dots.Count - 1].X, 6);
+            Assert.Equal(dots[dots.Count - 2].Y + 10, dots[dots.Count - 1].Y, 6);
+        }
+
         /// <summary>A circle of n vertices about (cx, cy), the first repeated at the end.</summary>
         private static GeoLines Circle(double cx, double cy, double r, int n)
         {
