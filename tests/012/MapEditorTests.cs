@@ -962,6 +962,31 @@ namespace RalteTec.Tests.MapEditor
             Assert.Equal(snappedY, dot.Y, 6);
         }
 
+        // Snap to a point on a line: a point input near the middle of the line from (10,10) to (50,50) lands on the line.
+        [Fact]
+        public void EnableSnapAndSnapNear_APointInputNearTheMiddleOfALine_LandsOnIt()
+        {
+            var lines = NewClass(GeomType.Line, Line(10, 10, 50, 50));
+            var pts = NewClass(GeomType.Point);
+            MapControl control = OpenMap(Layer(pts, "pts"), Layer(lines, "lines", LayerState.Visible));
+            Action toggle = () => TestHost.Ui(() => TestHost.Plugin<SnapNear>().OnClick());
+            Run<EnableSnap>();
+            toggle();
+            try
+            {
+                Run<InputPntDefault>();
+                ClickMap(control, 20.4, 19.6);
+            }
+            finally
+            {
+                toggle();
+                Run<EnableSnap>();
+            }
+            Dot3D dot = PointOf(pts, Ids(pts)[0]);
+            Assert.Equal(dot.X, dot.Y, 6);
+            Assert.InRange(dot.X, 15, 25);
+        }
+
         [Fact]
         public void CmdBookMarkAdd_KeepsTheRangeUnderItsName_AndDoubleClickJumpsThere()
         {

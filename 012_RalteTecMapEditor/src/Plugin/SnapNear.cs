@@ -8,8 +8,7 @@ using EditUtility = RalteTec.GeoMap.EditUtility;
 namespace RalteTec.MapEditor.Plugin
 {
     /// <summary>
-    /// Toolbar command captioned as snapping to a point on a line, although the bit it toggles is
-    /// SnaptorEnd.
+    /// Toolbar command for snapping to a point on a line: it toggles the SnaptorNear bit.
     /// </summary>
     public class SnapNear : RalteTec.PluginEngine.ICommand, RalteTec.PluginEngine.IPlugin
     {
@@ -61,8 +60,8 @@ namespace RalteTec.MapEditor.Plugin
 
             if (param != null)
             {
-                // XOR toggles SnaptorEnd alone and leaves the other snap flags as they were.
-                param.SnaptorType ^= Snaptor.SnaptorEnd;
+                // XOR toggles SnaptorNear alone and leaves the other snap flags as they were.
+                param.SnaptorType ^= Snaptor.SnaptorNear;
                 this.SetParam(param);
                 // The state change event refreshes the enabled state and check mark of every snap
                 // button.
@@ -93,7 +92,7 @@ namespace RalteTec.MapEditor.Plugin
             {
                 // The button is usable only while snapping as a whole is switched on.
                 enabled = param.EnableSnaptor;
-                checkState = ((param.SnaptorType & Snaptor.SnaptorEnd) == Snaptor.SnaptorEnd);
+                checkState = ((param.SnaptorType & Snaptor.SnaptorNear) == Snaptor.SnaptorNear);
             }
 
             app.PluginContainer.PluginEnable(this, enabled);
