@@ -243,6 +243,14 @@ namespace RalteTec.G3DEditTools.Plugin
 			Dots3D tmpdots2 = new Dots3D();
 			string tmpGeoID = "";
 			string tmpErrInfo = "";
+			// The two result classes are chosen before the split; cancelling leaves without one.
+			面上删点.SpitDots dlg = new 面上删点.SpitDots();
+			DialogResult res = dlg.ShowDialog();
+			tmpGeoID = dlg.URL0;
+			tmpErrInfo = dlg.URL1;
+			dlg.Dispose();
+			if (res != DialogResult.OK)
+				return;
 
 			RalteTec.PlugUtility.XProgress.WaitDialog prowp = null;
 			prowp = RalteTec.PlugUtility.XProgress.CreateWaitDialog();

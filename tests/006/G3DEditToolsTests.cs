@@ -498,6 +498,45 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
+        public void SplitByFault_ThePointsOnEachSideOfThePickedFaultGoToTheTwoChosenClasses()
+        {
+            EditScene s = EditScene.Open();
+            var tilted = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var d = new Dots3D();
+            d.Append(new Dot3D(0, 0, 0));
+            d.Append(new Dot3D(40, 0, 0));
+            d.Append(new Dot3D(40, 40, 100));
+            d.Append(new Dot3D(0, 40, 100));
+            tilted.Set(d, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null);
+            TestHost.Ui(() => s.Surfaces.Append(tilted, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 5 }));
+            EditScene.AddSurface(s.Surfaces, 60, 0, 40, 50);
+            EditScene.Fit();
+            string root = s.Db.URL + "/sfcls/";
+            string[] results = { root + TestHost.Unique("up"), root + TestHost.Unique("dn") };
+            TestHost.OnDialog<RalteTec.G3DEditTools.Plugin.面上删点.SpitDots>(f =>
+            {
+                f.Controls.Find("buttonEdit_Res1", true).Single().Text = results[0];
+                f.Controls.Find("buttonEdit_Res2", true).Single().Text = results[1];
+                EditScene.Press(f, "确定");
+            });
+            EditScene.Pick<CSpitSurfaceDotsWithFault_Cmd>(20, 20, 80, 20);
+            EditScene.Settle();
+            double[][] heights = TestHost.Ui(() => results.Select(u =>
+            {
+                var c = new RalteTec.GeoDataBase.SFeatureCls();
+                if (!c.Open(u))
+                    return new double[0];
+                var z = new System.Collections.Generic.List<double>();
+                RalteTec.GeoDataBase.RecordSet set = c.SelectAllFeature();
+                for (set.MoveFirst(); !set.IsEOF; set.MoveNext())
+                    z.Add(((GeoPoints)c.GetGeometry(set.CurrentID)).GetDots().GetItem(0).Z);
+                return z.OrderBy(v => v).ToArray();
+            }).ToArray());
+            Assert.Equal(new[] { 100.0, 100 }, heights[0]);
+            Assert.Equal(new[] { 0.0, 0 }, heights[1]);
+        }
+
+        [Fact]
         public void SurfaceBoundary_ThePickedSurfacesBoundaryBecomesALine()
         {
             EditScene s = EditScene.Open();
