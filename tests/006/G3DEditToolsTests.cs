@@ -424,6 +424,30 @@ namespace RalteTec.Tests.G3DEditTools
             Assert.Equal(RalteTec.Scene3D.CustomDisplayType.HIDE, mark);
         }
 
+        // A tool of an earlier click, collected while the latest one is in use, leaves undo of a hide working.
+        [Fact]
+        public void HideSurface_UndoShowsTheSurfaceAgain_AfterAnEarlierToolIsCollected()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            EditScene.Fit();
+            for (int i = 0; i < 3; i++)
+                TestHost.Click<Surface_Hidden_Cmd>();
+            for (int i = 0; i < 2; i++)
+            {
+                System.GC.Collect();
+                System.GC.WaitForPendingFinalizers();
+            }
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.StopTool();
+            var model = EditScene.Model(s.Surfaces, oid);
+            System.Func<object> mark = () => TestHost.Ui(() => typeof(RalteTec.Scene3D.SceneControl).GetMethod("MarkOf", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(EditScene.Scene, new object[] { EditScene.Scene.GetScene(0), (int)model.LayerIndex, (long)oid }));
+            Assert.Equal(RalteTec.Scene3D.CustomDisplayType.HIDE, mark());
+            TestHost.Click<CmdEdit3DToolUndo>();
+            Assert.NotEqual(RalteTec.Scene3D.CustomDisplayType.HIDE, mark());
+        }
+
         [Fact]
         public void SurfaceOperations_TwoAdjacentSurfacesAreMergedIntoOne()
         {

@@ -203,7 +203,7 @@ namespace RalteTec.GeoMap
 
         private void Replay(Step step, bool undo)
         {
-            StartRedoUndoEvent?.Invoke(this, new HistoryEventArgs(step.Operations.Count > 0 ? step.Operations[0] : null));
+            StartRedoUndoEvent?.Invoke(this, new HistoryEventArgs(step.Operations.Count > 0 ? step.Operations[0] : null, undo ? OperationType.Undo : OperationType.effReDo));
             var operations = new List<AtomOperData>(step.Operations);
             if (undo)
                 operations.Reverse();

@@ -6,15 +6,23 @@ namespace RalteTec.GeoMap
     public class HistoryEventArgs : EventArgs
     {
         private readonly AtomOperData data;
+        private readonly int replay;
 
         public HistoryEventArgs(AtomOperData data)
         {
             this.data = data;
         }
 
+        /// <summary>The start of a step's replay, whose operation type is what the replay does (undo or redo).</summary>
+        public HistoryEventArgs(AtomOperData data, OperationType replay)
+            : this(data)
+        {
+            this.replay = (int)replay;
+        }
+
         public int GetOperType()
         {
-            return data != null ? data.OperTypeValue : 0;
+            return replay != 0 ? replay : data != null ? data.OperTypeValue : 0;
         }
 
         public int GetDataType()

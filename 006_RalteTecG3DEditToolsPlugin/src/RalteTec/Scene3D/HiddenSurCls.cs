@@ -63,9 +63,9 @@ namespace RalteTec.Scene3D
         /// </summary>
         ~HiddenSurCls()
         {
-            // The finalizer removes the shared static subscription, so a collected instance ends
-            // undo and redo handling for every instance until a new one subscribes again.
-            if (RedoUndoEvent != null)
+            // Only the instance that made the shared static subscription removes it; a collected
+            // later instance leaves undo and redo handling to it.
+            if (RedoUndoEvent != null && RedoUndoEvent.Target == this)
             {
                 Edit3D.History.HistorySingle.AfterRedoUndoEvent3D -= RedoUndoEvent;
                 RedoUndoEvent = null;
