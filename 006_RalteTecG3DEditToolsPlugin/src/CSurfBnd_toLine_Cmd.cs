@@ -203,7 +203,7 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             // The dialogs below fire on three separate failures: no active layer, a layer with no
             // 3D data, and 3D data that is not an SFeatureCls.
-            GMSimpleLayer CurSLayer = ActiveLayerMng.CreateSingleton(Ctrl).GetActiveLayer(App, GeomType.eGLineZ, false);
+            GMSimpleLayer CurSLayer = ActiveLayerMng.CreateSingleton(Ctrl).GetActiveLayer(App, GeomType.eGeoSurface, false);
             if (null == CurSLayer)
             {
                 MessageBox.Show("请将三维面图层设置为当前编辑！", "提示");
