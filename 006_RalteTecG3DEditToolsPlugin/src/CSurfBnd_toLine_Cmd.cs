@@ -88,7 +88,7 @@ namespace RalteTec.G3DEditTools.Plugin
         #endregion
 
         /// <summary>
-        /// On every application state change, enable this command only while an active 3D line
+        /// On every application state change, enable this command only while an active 3D surface
         /// layer can be found; otherwise grey it out.
         /// </summary>
         void StateManager_StateChangedEvent(object sender, StateEventArgs e)
@@ -97,7 +97,7 @@ namespace RalteTec.G3DEditTools.Plugin
 
             // The third argument here is true, while SurfBoundToLines passes false to the same
             // lookup, so enabling and running may not agree on which layer they find.
-            GMSimpleLayer CurSLayer = ActiveLayerMng.CreateSingleton(CScene).GetActiveLayer(App, GeomType.eGLineZ, true);
+            GMSimpleLayer CurSLayer = ActiveLayerMng.CreateSingleton(CScene).GetActiveLayer(App, GeomType.eGeoSurface, true);
 
             if (null == CurSLayer)
             {
