@@ -98,8 +98,11 @@ namespace RalteTec.GISControl
             StartFlash();
         }
 
+        /// <summary>Ends a flash (the view is redrawn only when one was running, so a tool may call it while the view draws).</summary>
         public void EndFlash()
         {
+            if (!IsFlashing)
+                return;
             IsFlashing = false;
             TryRefresh();
         }
