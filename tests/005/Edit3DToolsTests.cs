@@ -599,5 +599,26 @@ namespace RalteTec.Tests.Edit3D
             Assert.Equal(0, dots.GetItem(0).Y, 6);
             Assert.Equal(100, dots.GetItem(1).Z, 6);
         }
+
+        [Fact]
+        public void Undo_ADrawnLineTakenBackLeavesItsLayersFeatureNodes()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddLine(s.Lines, 0, 0, 100, 0, 100, 100);
+            EditScene.AddLine(s.Lines, 100, 0, 120, 100, 100, 120);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolCreateLine>();
+            EditScene.Mouse("Move", 0, 100);
+            EditScene.Mouse("DoubleClick", 0, 100);
+            EditScene.Mouse("Move", 100, 100);
+            EditScene.Mouse("DoubleClick", 100, 100);
+            EditScene.StopTool();
+            long added = EditScene.Ids(s.Lines).Max();
+            TestHost.Click<CmdEdit3DToolUndo>();
+            Assert.Equal(2, EditScene.Ids(s.Lines).Length);
+            var layer = EditScene.Layer(s.Lines);
+            Assert.DoesNotContain(added, TestHost.Ui(() => Enumerable.Range(0, layer.GetFeatureLayerCount()).Select(i => layer.GetFeatureLayer(i).FeatureID).ToArray()));
+        }
+
     }
 }

@@ -297,14 +297,16 @@ namespace RalteTec.Edit3D.History
                 {
                     if (oid != 0)
                     {
-                        if (operDataType == OperationType.effUnDo)
+                        // Undoing an embed or redoing an erase takes the object out of the scene;
+                        // redoing an embed or undoing an erase puts it back.
+                        if ((operDataType == OperationType.effEmbedGeomentry && operType == OperationType.effUnDo) || (operDataType == OperationType.effEraseElement && operType == OperationType.effReDo))
                         {
                             control.UpdateScene(scene, ilayer, (uint)oid, ModelOperType.g3dDelete);
 
                             layer.SetPropertyEx(GMSimpleLayer.DeleteExpendNode, oid.ToString());
 
                         }
-                        else if (operDataType == OperationType.effReDo)
+                        else if (operDataType != OperationType.effModifyGeomentry)
                         {
 
                             control.UpdateScene(scene, ilayer, (uint)oid, ModelOperType.g3dAdd);
@@ -340,14 +342,14 @@ namespace RalteTec.Edit3D.History
                 {
                     if (oid != 0)
                     {
-                        if (operDataType == OperationType.effReDo)
+                        if ((operDataType == OperationType.effEmbedGeomentry && operType == OperationType.effReDo) || (operDataType == OperationType.effEraseElement && operType == OperationType.effUnDo))
                         {
 
                             control.UpdateScene(scene, ilayer, (uint)oid, ModelOperType.g3dAdd);
 
                             layer.SetPropertyEx(GMSimpleLayer.AddExpendNode, oid.ToString());
                         }
-                        else if (operDataType == OperationType.effUnDo)
+                        else if (operDataType != OperationType.effModifyGeomentry)
                         {
                             control.UpdateScene(scene, ilayer, (uint)oid, ModelOperType.g3dDelete);
                             layer.SetPropertyEx(GMSimpleLayer.DeleteExpendNode, oid.ToString());
