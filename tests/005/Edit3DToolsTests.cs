@@ -620,5 +620,19 @@ namespace RalteTec.Tests.Edit3D
             Assert.DoesNotContain(added, TestHost.Ui(() => Enumerable.Range(0, layer.GetFeatureLayerCount()).Select(i => layer.GetFeatureLayer(i).FeatureID).ToArray()));
         }
 
+        [Fact]
+        public void History_ANodeRecordedWithNoHistoryIsNotAppended()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 100, 0, 100);
+            TestHost.Ui(() =>
+            {
+                var scene = EditScene.Scene;
+                RalteTec.Edit3D.History.HistorySingle.RemoveAll();
+                var node = scene.GetRenderNode(scene.GetScene(0), EditScene.Model(s.Lines, oid).LayerIndex, (uint)oid);
+                Assert.Equal(0, RalteTec.Edit3D.History.HistorySingle.AppendOperData(scene.GetScene(0), node, RalteTec.GeoObjects.GeometryType.geoLine, RalteTec.GeoMap.OperationType.Modify));
+            });
+        }
+
     }
 }

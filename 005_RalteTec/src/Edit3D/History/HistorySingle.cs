@@ -430,6 +430,7 @@ namespace RalteTec.Edit3D.History
 
         public static int AppendOperData(Scene scene, Render3DNode node, GeometryType datatype, OperationType opertype)
         {
+            if (editHistory == null) { return 0; }
             Geologic.Model.TraitModel.GTDAtomOperData atomData = new Geologic.Model.TraitModel.GTDAtomOperData(scene);
             atomData.OperType = opertype;
             atomData.DataType = (int)datatype;
