@@ -634,5 +634,27 @@ namespace RalteTec.Tests.Edit3D
             });
         }
 
+        [Fact]
+        public void MovePoint_AVertexOfAnotherLineOfTheFirstLayerIsNotTakenUp()
+        {
+            EditScene s = EditScene.Open();
+            long a = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            long b = EditScene.AddLine(s.Lines, 0, 50, 100, 50, 50, 100, 100, 50, 100);
+            EditScene.Fit();
+            Assert.Equal(0u, EditScene.Model(s.Lines, a).LayerIndex);
+            TestHost.Click<CmdEdit3DToolMovePnt>();
+            EditScene.DoubleClick(25, 0);
+            EditScene.Click(50, 50);
+            // a drag where the move handle would be on the other line's vertex
+            var scene = EditScene.Scene;
+            double u = TestHost.Ui(() => scene.WpToLp(1, 0).X - scene.WpToLp(0, 0).X);
+            for (int i = 0; i <= 4; i++)
+                EditScene.Mouse(i == 0 ? "Down" : "Move", 50 + (15 + 5 * i) * u, 50 + (15 + 2.5 * i) * u);
+            EditScene.Mouse("Up", 50 + 35 * u, 50 + 25 * u);
+            EditScene.StopTool();
+            Assert.Equal(new double[] { 0, 0, 0 }, Enumerable.Range(0, 3).Select(i => EditScene.Dots(s.Lines, a).GetItem(i).Y));
+            Assert.Equal(new double[] { 50, 50, 50 }, Enumerable.Range(0, 3).Select(i => EditScene.Dots(s.Lines, b).GetItem(i).Y));
+        }
+
     }
 }

@@ -959,7 +959,7 @@ namespace RalteTec.Edit3DTools
                     {
                         // An all-zero editmdinfo is the reset state set by ReSetState. In that
                         // state the check for another object is skipped.
-                        if (editmdinfo.LayerIndex != 0 && editmdinfo.ModelID != 0 && editmdinfo.SddEntity != 0)
+                        if (editmdinfo.LayerIndex != 0 || editmdinfo.ModelID != 0 || editmdinfo.SddEntity != 0)
                         {
                             if (editmdinfo.LayerIndex != mdinfo.LayerIndex || editmdinfo.ModelID != mdinfo.ModelID || editmdinfo.SddEntity != mdinfo.SddEntity)
                             {
