@@ -656,5 +656,12 @@ namespace RalteTec.Tests.Edit3D
             Assert.Equal(new double[] { 50, 50, 50 }, Enumerable.Range(0, 3).Select(i => EditScene.Dots(s.Lines, b).GetItem(i).Y));
         }
 
+        [Fact]
+        public void MovePoint_ADashedSpanOfAnEvenNumberOfStepsIsCutIntoDashes()
+        {
+            var lines = new GeoLines();
+            TestHost.Ui(() => new EditToolMovePnt(null, 0).Do_BrokenLine(ref lines, new Dot3D(0, 0, 0), new Dot3D(2, 0, 0), 1));
+            Assert.True(lines.Count > 0);
+        }
     }
 }

@@ -1721,8 +1721,8 @@ namespace RalteTec.Edit3DTools
                 lines.Add(lines0);
             }
             // Points are paired (0,1), (2,3) and so on to form dashes. With an odd point count the
-            // last pair reads one item past the end.
-            for (i = 0; i < num; i += 2)
+            // last point is left unpaired; the final segment below still reaches it.
+            for (i = 0; i + 1 < num; i += 2)
             {
                 Dot3D t1 = lines0.GetItem(i);
                 Dot3D t2 = lines0.GetItem(i + 1);
