@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RalteTec.Edit3DTools;
 using RalteTec.GeoObjects.Geometry;
+using RalteTec.Tests.G3DMappingBase;
 using Xunit;
 
 namespace RalteTec.Tests.Edit3D
@@ -662,6 +663,21 @@ namespace RalteTec.Tests.Edit3D
             var lines = new GeoLines();
             TestHost.Ui(() => new EditToolMovePnt(null, 0).Do_BrokenLine(ref lines, new Dot3D(0, 0, 0), new Dot3D(2, 0, 0), 1));
             Assert.True(lines.Count > 0);
+        }
+            [Fact]
+        public void Undo_AMovedPointGoesBackAfterItsLayerIsRemovedFromTheProject()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 50, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolMovePnt>();
+            EditScene.DoubleClick(25, 0);
+            EditScene.Click(50, 0);
+            EditScene.DragHandle(15, -15, 20, -10);
+            EditScene.StopTool();
+            TestHost.Ui(() => G3DMappingBaseTests.Tree.DeleteModel(s.Lines.URL));
+            TestHost.Click<CmdEdit3DToolUndo>();
+            Assert.Equal(0, EditScene.Dots(s.Lines, oid).GetItem(1).Y, 6);
         }
     }
 }

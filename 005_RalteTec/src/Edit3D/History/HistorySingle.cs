@@ -126,7 +126,7 @@ namespace RalteTec.Edit3D.History
             int type = e.GetDataType();
             MapLayer mLayer = e.GetLayer();
             DocumentItem docItem = mLayer;
-            G3DLayer g3DLayer = G3DLayer.GetLayerInstance(docItem.Handle);
+            G3DLayer g3DLayer = docItem == null ? null : G3DLayer.GetLayerInstance(docItem.Handle);
             
 
             // Stored before the listeners run so they can read the same oid and type through this
@@ -147,7 +147,7 @@ namespace RalteTec.Edit3D.History
             int type = e.GetDataType();
             MapLayer mLayer = e.GetLayer();
             DocumentItem docItem = mLayer;
-            G3DLayer g3DLayer = G3DLayer.GetLayerInstance(docItem.Handle);
+            G3DLayer g3DLayer = docItem == null ? null : G3DLayer.GetLayerInstance(docItem.Handle);
             
             // Both fields must be set before Update, which reads operDataType from the field and
             // not from e.
