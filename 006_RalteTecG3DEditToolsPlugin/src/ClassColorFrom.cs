@@ -465,9 +465,9 @@ namespace RalteTec.G3DEditTools.Plugin
 			// The handlers are attached only after the initial texts and count are set, so loading
 			// them does not rebuild the classes a second time.
 			textEdit1.Text = this.MinVlaue.ToString();
-			textEdit1.TextChanged += new System.EventHandler(this.textEdit1_TextChanged);
+			textEdit1.Validated += new System.EventHandler(this.textEdit1_TextChanged);
 			textEdit2.Text = this.MaxValue.ToString();
-			textEdit2.TextChanged += new System.EventHandler(this.textEdit2_TextChanged);
+			textEdit2.Validated += new System.EventHandler(this.textEdit2_TextChanged);
 			textEdit4.Text = ((this.MaxValue - this.MinVlaue) / ClassNum).ToString();
 			spinEdit1.Value = this.ClassNum;
 			spinEdit1.ValueChanged += new System.EventHandler(this.spinEdit1_ValueChanged);
@@ -533,12 +533,13 @@ namespace RalteTec.G3DEditTools.Plugin
 
 			InsertDataToList();
 
-			// The handlers are attached only after the texts and the count are set. Attaching them
-			// first would rebuild even classes and discard the bounds passed in.
+			// The handlers are attached only after the texts and the count are set. Attaching the
+			// count's first would rebuild even classes and discard the bounds passed in. The range
+			// handlers run when a typed value is left (Validated), not on each keystroke.
 			textEdit1.Text = this.MinVlaue.ToString();
-			textEdit1.TextChanged += new System.EventHandler(this.textEdit1_TextChanged);
+			textEdit1.Validated += new System.EventHandler(this.textEdit1_TextChanged);
 			textEdit2.Text = this.MaxValue.ToString();
-			textEdit2.TextChanged += new System.EventHandler(this.textEdit2_TextChanged);
+			textEdit2.Validated += new System.EventHandler(this.textEdit2_TextChanged);
 			textEdit4.Text = ((this.MaxValue - this.MinVlaue) / ClassNum).ToString();
 			spinEdit1.Value = this.ClassNum;
 			spinEdit1.ValueChanged += new System.EventHandler(this.spinEdit1_ValueChanged);
@@ -997,9 +998,9 @@ namespace RalteTec.G3DEditTools.Plugin
             // restored without re-entering this handler.
             if (nNum > this.MaxValue || Math.Abs(nNum - this.MaxValue) < ESP)
             {
-                this.textEdit1.TextChanged -= new System.EventHandler(this.textEdit1_TextChanged);
+                this.textEdit1.Validated -= new System.EventHandler(this.textEdit1_TextChanged);
                 this.textEdit1.Text = this.MinVlaue.ToString();
-                this.textEdit1.TextChanged += new System.EventHandler(this.textEdit1_TextChanged);
+                this.textEdit1.Validated += new System.EventHandler(this.textEdit1_TextChanged);
             }
             else
             {
@@ -1036,9 +1037,9 @@ namespace RalteTec.G3DEditTools.Plugin
             // re-entering this handler.
             if (nNum <= this.MinVlaue)
             {
-                this.textEdit2.TextChanged -= new System.EventHandler(this.textEdit2_TextChanged);
+                this.textEdit2.Validated -= new System.EventHandler(this.textEdit2_TextChanged);
                 this.textEdit2.Text = this.MaxValue.ToString();
-                this.textEdit2.TextChanged += new System.EventHandler(this.textEdit2_TextChanged);
+                this.textEdit2.Validated += new System.EventHandler(this.textEdit2_TextChanged);
             }
             else
             {
