@@ -951,7 +951,9 @@ namespace RalteTec.Tests.G3DEditTools
                 {
                     TestHost.Find<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Value = 2;
                     counted = f.classItems.Select(c => c.ItemColor).ToArray();
-                    TestHost.Find<DevExpress.XtraEditors.TextEdit>(f, "textEdit1").Text = "10";
+                    TestHost.Find<DevExpress.XtraEditors.TextEdit>(f, "textEdit1").Focus();
+                    TestHost.Type(f, "10");
+                    TestHost.Find<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Focus();
                     edited = f.classItems.Select(c => c.ItemColor).ToArray();
                 }
                 finally
@@ -967,6 +969,44 @@ namespace RalteTec.Tests.G3DEditTools
             EditScene.StopTool();
             Assert.Equal(2, counted.Length);
             Assert.Equal(counted, edited);
+        }
+
+        // A larger highest value typed digit by digit, its first digit not above the lowest value, is taken whole.
+        [Fact]
+        public void SurfaceColours_ALargerHighestValueTypedDigitByDigitIsTaken()
+        {
+            EditScene s = EditScene.Open();
+            var tilted = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var d = new Dots3D();
+            d.Append(new Dot3D(0, 0, 20));
+            d.Append(new Dot3D(100, 0, 100));
+            d.Append(new Dot3D(100, 100, 100));
+            d.Append(new Dot3D(0, 100, 20));
+            tilted.Set(d, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null);
+            TestHost.Ui(() => s.Surfaces.Append(tilted, null, new RalteTec.GeoObjects.Info.SurfaceInfo()));
+            EditScene.Fit();
+            double top = 0;
+            TestHost.OnDialog<ClassColorFrom>(f =>
+            {
+                try
+                {
+                    TestHost.Find<DevExpress.XtraEditors.TextEdit>(f, "textEdit2").Focus();
+                    TestHost.Type(f, "500");
+                    TestHost.Find<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Focus();
+                    top = f.classItems.Last().RightValue;
+                }
+                finally
+                {
+                    EditScene.Press(f, "确定");
+                }
+            });
+            TestHost.Click<Surface_Fea_Clr_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 50);
+            LutEditForm form = EditScene.Form<LutEditForm>();
+            EditScene.Press(form, "分层设置...");
+            TestHost.Ui(() => form.Close());
+            EditScene.StopTool();
+            Assert.Equal(500, top);
         }
 
         // A multi-part solid with an open part, chosen in the list, is reported open.
