@@ -58,6 +58,10 @@ namespace GMPrjPlugin
         public void OnClick()
         {
             XtraEditTreeControl clttree = GMRunTime.GetMapControl(hk, CtrlType.GMW_WORKSPACE) as XtraEditTreeControl;
+            if (null == clttree)
+            {
+                return;
+            }
             // The volume is closed before the prompt, so it stays closed even when the user then
             // cancels the project close.
             clttree.CloseVolume(null);
