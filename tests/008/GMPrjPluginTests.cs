@@ -237,6 +237,24 @@ namespace RalteTec.Tests.GMPrjPlugin
             Assert.True(TestHost.Ui(() => G3DMappingBaseTests.App.PluginContainer.PluginIsEnable(TestHost.Plugin<GMPCloseCommand>())));
         }
 
+        // With the project tree's pane closed (a middle click on its tab), Close, still enabled, does nothing.
+        [Fact]
+        public void CloseWithTheProjectTreePaneClosed_DoesNothing()
+        {
+            CreateProject();
+            var container = G3DMappingBaseTests.App.PluginContainer;
+            TestHost.Ui(() => container.DestroyDockWindow(TestHost.Plugin<CLDockEditTreeView>()));
+            try
+            {
+                Assert.True(TestHost.Ui(() => container.PluginIsEnable(TestHost.Plugin<GMPCloseCommand>())));
+                TestHost.Click<GMPCloseCommand>();
+            }
+            finally
+            {
+                TestHost.Ui(() => container.CreateDockWindow(typeof(CLDockEditTreeView).ToString()));
+            }
+        }
+
         [Fact]
         public void CreateCancelledAtThePrompt_OpensNoCreateDialog()
         {
