@@ -559,9 +559,9 @@ namespace RalteTec.GDBManager
                         //只能选择一个
                         if (items.Count == 1)
                         {
-                            // The single-item menu is given the checked GalleryItem, which
-                            // RemoveSelObj later removes from its group.
-                            this.singlePopupObj = items[0];
+                            // The single-item menu is given the GalleryItem under the cursor, whose
+                            // node it shows, which RemoveSelObj later removes from its group.
+                            this.singlePopupObj = target;
                             ShowPopupMenu(trNode, pt);
                         }
                         else if (items.Count > 1)
@@ -635,17 +635,17 @@ namespace RalteTec.GDBManager
                 //处理单击:只能选择一个
                 if (hitInfo != null && hitInfo.IsValid && (hitInfo.InRow && hitInfo.InRowCell))
                 {
-                    // The menu node comes from the row under the cursor, while the payload is
-                    // taken from the current selection.
+                    // The menu node and the payload both come from the row under the cursor; the
+                    // current selection only chooses the single or the multiple menu.
                     TreeListNode trNode = GridRowToNode(hitInfo.RowHandle, true);
                     int[] selectRows = this.gridView1.GetSelectedRows();
                     if (trNode != null && selectRows != null)
                     {
                         if (selectRows.Length == 1)
                         {
-                            // This stores the row handle of the only selected row. RemoveSelObj
+                            // This stores the row handle of the row under the cursor. RemoveSelObj
                             // casts it back to int to delete that row.
-                            this.singlePopupObj = selectRows[0];
+                            this.singlePopupObj = hitInfo.RowHandle;
                             ShowPopupMenu(trNode, pt);
                         }
                         else if (selectRows.Length > 1)
