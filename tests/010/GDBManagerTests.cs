@@ -1251,6 +1251,40 @@ namespace RalteTec.Tests.GDBManager
             Assert.Equal(0, db.XClsIsExist(XClsType.SFeatureCls, name));
         }
 
+        // Job 10: with one row of the preview list selected, Delete in the menu of another row right-clicked deletes that class,
+        // and the list drops that row, keeping the selected one.
+        [Fact]
+        public void PreviewListDeletesTheRightClickedRow()
+        {
+            DataBase db = NewDatabase();
+            string kept = NewPointClass(db), gone = NewPointClass(db);
+            TreeListNode goneNode = ClassNode(db, gone);
+            TestHost.Ui(() => Catalog.LocateToTrNode(Node(Local, db.Name, Res.String_SpatialData, Res.String_SFCls)));
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            PreviewDatasView view = TestHost.Ui(() => ((CVContentView)TestHost.App.PluginContainer.ContentsViews[typeof(CVContentView).ToString()]).DataCV.previewView);
+            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(PreviewDatasView).GetField("gridView1", flags).GetValue(view);
+            Func<string[]> listed = () => TestHost.Ui(() => Enumerable.Range(0, grid.RowCount).Select(r => grid.GetDataRow(r)?[1] as string).ToArray());
+            Control control = TestHost.Field<Control>(view, "gridControl1");
+            DataGridView rows = TestHost.Ui(() => control.Controls.OfType<DataGridView>().First());
+            TestHost.Ui(() =>
+            {
+                grid.ClearSelection();
+                grid.SelectRow(Array.IndexOf(listed(), kept));
+                System.Drawing.Rectangle cell = rows.GetCellDisplayRectangle(1, Array.IndexOf(listed(), gone), false);
+                // The grid's own right click, which leaves the selection as it is.
+                TestHost.Click(control, new System.Drawing.Point(rows.Left + cell.X + cell.Width / 2, rows.Top + cell.Y + cell.Height / 2), MouseButtons.Right);
+            });
+            OnMessageBox("OK");
+            TestHost.Ui(() =>
+            {
+                var menus = typeof(GDBCatalog).GetFields(flags).Where(f => f.FieldType == typeof(DevExpress.XtraBars.PopupMenu)).Select(f => (DevExpress.XtraBars.PopupMenu)f.GetValue(Catalog));
+                var shown = menus.First(m => m != null && m.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Any(l => l.Item.Tag == goneNode));
+                TestHost.Field<ContextMenuStrip>(shown, "strip").Items.Cast<ToolStripItem>().First(i => i.Text == Res.String_Delete && i.Available).PerformClick();
+            });
+            Assert.True(TestHost.Poll(() => db.XClsIsExist(XClsType.SFeatureCls, gone) == 0));
+            Assert.Equal(new[] { kept }, listed().Where(n => n == kept || n == gone).ToArray());
+        }
+
         // Rules: names are unique within a database; an empty name is refused.
         [Fact]
         public void DuplicateClassNameRefused()
