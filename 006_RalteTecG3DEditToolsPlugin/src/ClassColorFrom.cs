@@ -993,10 +993,9 @@ namespace RalteTec.G3DEditTools.Plugin
         private void textEdit1_TextChanged(object sender, System.EventArgs e)
         {
             double nNum = 0;
-            nNum = Convert.ToDouble(textEdit1.Text);
-            // A minimum equal to or above the maximum (within ESP) is rejected. The old text is
-            // restored without re-entering this handler.
-            if (nNum > this.MaxValue || Math.Abs(nNum - this.MaxValue) < ESP)
+            // A text that is no number (a cleared box) or a minimum equal to or above the maximum
+            // (within ESP) is rejected. The old text is restored without re-entering this handler.
+            if (!double.TryParse(textEdit1.Text, out nNum) || nNum > this.MaxValue || Math.Abs(nNum - this.MaxValue) < ESP)
             {
                 this.textEdit1.Validated -= new System.EventHandler(this.textEdit1_TextChanged);
                 this.textEdit1.Text = this.MinVlaue.ToString();
@@ -1032,10 +1031,9 @@ namespace RalteTec.G3DEditTools.Plugin
         private void textEdit2_TextChanged(object sender, System.EventArgs e)
         {
             double nNum = 0;
-            nNum = Convert.ToDouble(textEdit2.Text);
-            // A maximum not above the minimum is rejected, and the old text is restored without
-            // re-entering this handler.
-            if (nNum <= this.MinVlaue)
+            // A text that is no number (a cleared box) or a maximum not above the minimum is
+            // rejected, and the old text is restored without re-entering this handler.
+            if (!double.TryParse(textEdit2.Text, out nNum) || nNum <= this.MinVlaue)
             {
                 this.textEdit2.Validated -= new System.EventHandler(this.textEdit2_TextChanged);
                 this.textEdit2.Text = this.MaxValue.ToString();
