@@ -1009,6 +1009,48 @@ namespace RalteTec.Tests.G3DEditTools
             Assert.Equal(500, top);
         }
 
+        // A highest value cleared and left is refused: the old value comes back and the classes keep it.
+        [Fact]
+        public void SurfaceColours_AClearedHighestValueIsRefused()
+        {
+            EditScene s = EditScene.Open();
+            var tilted = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var d = new Dots3D();
+            d.Append(new Dot3D(0, 0, 0));
+            d.Append(new Dot3D(100, 0, 100));
+            d.Append(new Dot3D(100, 100, 100));
+            d.Append(new Dot3D(0, 100, 0));
+            tilted.Set(d, new uint[] { 0, 1, 2, 0, 2, 3 }, null, null);
+            TestHost.Ui(() => s.Surfaces.Append(tilted, null, new RalteTec.GeoObjects.Info.SurfaceInfo()));
+            EditScene.Fit();
+            string shown = null;
+            double top = 0;
+            TestHost.OnDialog<ClassColorFrom>(f =>
+            {
+                try
+                {
+                    var box = TestHost.Find<DevExpress.XtraEditors.TextEdit>(f, "textEdit2");
+                    box.Focus();
+                    TestHost.Type(f, "\b");
+                    TestHost.Find<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Focus();
+                    shown = box.Text;
+                    top = f.classItems.Last().RightValue;
+                }
+                finally
+                {
+                    EditScene.Press(f, "确定");
+                }
+            });
+            TestHost.Click<Surface_Fea_Clr_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 50);
+            LutEditForm form = EditScene.Form<LutEditForm>();
+            EditScene.Press(form, "分层设置...");
+            TestHost.Ui(() => form.Close());
+            EditScene.StopTool();
+            Assert.Equal("100", shown);
+            Assert.Equal(100, top);
+        }
+
         // A multi-part solid with an open part, chosen in the list, is reported open.
         [Fact]
         public void ClosureCheck_AChosenMultiPartSolidWithAnOpenPartIsReportedOpen()
