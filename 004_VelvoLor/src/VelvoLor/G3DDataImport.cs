@@ -505,8 +505,9 @@ namespace VelvoLor
 
             this.fileList.RemoveAt(pos_Descend);
             this.listBoxH.Items.RemoveAt(pos_Descend);
-            // The previous row is selected so the field combo shows that row's fields. When the
-            // last row goes, the combo items are cleared.
+            // The previous row is selected so the field combo shows that row's fields; when the
+            // first row goes, the new first row is. When the last row goes, the combo items are
+            // cleared.
             if (pos_Descend > 0)
             {
                 this.listBoxH.SelectedItem = this.listBoxH.Items[pos_Descend - 1];
@@ -516,6 +517,10 @@ namespace VelvoLor
                 if (this.listBoxH.Items.Count == 0)
                 {
                     comboBoxStrFldName.Properties.Items.Clear();
+                }
+                else
+                {
+                    this.listBoxH.SelectedIndex = 0;
                 }
             }
 
