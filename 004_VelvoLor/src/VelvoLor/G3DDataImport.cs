@@ -376,9 +376,9 @@ namespace VelvoLor
                 }
             }
             // The result name box is enabled only for a valid source. Its default name is the
-            // source URL followed by "_三维".
+            // source URL followed by "_三维"; without a source it is left empty.
             textBoxStrSurfaceModelName.Enabled = OpenS3D;
-            textBoxStrSurfaceModelName.Text = textBoxStrS3DFclsURL.Text + "_三维";
+            textBoxStrSurfaceModelName.Text = OpenS3D ? textBoxStrS3DFclsURL.Text + "_三维" : "";
             if (OpenS3D)
             {
                 UpDateData();
@@ -424,7 +424,7 @@ namespace VelvoLor
                 }
             }
             textBoxStrLineModeName.Enabled = OpenS2D;
-            textBoxStrLineModeName.Text = textBoxStrS2DFclsURL.Text + "_三维";
+            textBoxStrLineModeName.Text = OpenS2D ? textBoxStrS2DFclsURL.Text + "_三维" : "";
             if (OpenS2D)
             {
                 UpDateData();
