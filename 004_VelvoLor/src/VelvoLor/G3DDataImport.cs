@@ -45,8 +45,8 @@ namespace VelvoLor
         public bool OpenS2D = false;
         private string surfaceName = "";
         /// <summary>
-        /// Opened on the first import and reused after that. On later imports it is passed to
-        /// geoMapImport as is and is not reopened from the result name.
+        /// Opened from the result name on an import and dropped when that import does not
+        /// succeed, so a retry opens the database (and data set) of the name then given.
         /// </summary>
         private DataBase pGDB = null;
         /// <summary>
@@ -197,8 +197,7 @@ namespace VelvoLor
                     MessageBox.Show("打开数据库失败！", "提示");
                     return;
                 }
-                // dsID is looked up only when the database is opened here. When pGDB is reused, it
-                // stays 0.
+                // dsID is looked up only when the database is opened here.
                 dsID = ComFunClass.GetDSID(pGDB, DSName);
                 geoMapImport.SetGDB(pGDB);
             }
@@ -216,6 +215,7 @@ namespace VelvoLor
                 if (textBoxHeightValue.Text == "")
                 {
                     MessageBox.Show("请输入高程值！", "提示");
+                    pGDB = null;
                     return;
                 }
                 // If the text does not parse, the height falls back to 0 and is not rejected.
@@ -325,6 +325,7 @@ namespace VelvoLor
                     waitDialog = null;
                 }
                 MessageBox.Show("导入失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                pGDB = null;
             }
             // Reset on both the success and failure paths, so Escape works again after a failed
             // import.
