@@ -485,6 +485,40 @@ namespace RalteTec.Tests.VelvoLor
             Assert.Equal(url, picked);
         }
 
+        [Fact]
+        public void DataImport_TakesAFieldForTheHeightFileLeftWhenTheFirstIsDeleted()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            NewClass(db, "geomap", GeomType.Region, Box(0, 0, 100, 100));
+            new SFeatureCls(db).Create("contours", GeomType.Line, 0, 0, FieldsOf("高程"));
+            new SFeatureCls(db).Create("points", GeomType.Point, 0, 0, FieldsOf("高度", "高程"));
+            TestHost.Click<DataImportTool>();
+            PickGdbClass(db, "geomap", new System.Collections.Generic.List<string>());
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS3DFclsURL")).PerformClick());
+            TestHost.OnDialog<GDBOpenFileDialog>(f =>
+            {
+                Ctl<TextBox>(f, "textBox_Name").Text = db.Name;
+                Ctl<Button>(f, "button_OK").PerformClick();
+                foreach (ListViewItem item in Ctl<ListView>(f, "listView_Items").Items)
+                    item.Selected = item.Text == "contours" || item.Text == "points";
+                Ctl<Button>(f, "button_OK").PerformClick();
+            });
+            TestHost.Ui(() =>
+            {
+                G3DDataImport form = Open<G3DDataImport>();
+                Ctl<RadioButton>(form, "radioButtonHInter").PerformClick();
+                Ctl<Button>(form, "buttonAddData").PerformClick();
+                Ctl<ListBox>(form, "listBoxH").SelectedIndex = 0;
+                Ctl<Button>(form, "buttonDelData").PerformClick();
+                Ctl<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxStrFldName").SelectedIndex = 0;
+                RalteTec.Geologic.Model.TraitModel.FileFldFlgSt left = form.fileList.Single();
+                form.Close();
+                Assert.Equal(db.URL + "/sfcls/points", left.strFileName);
+                Assert.Equal("高度", left.lFldName);
+            });
+        }
+
+
         /// <summary>Imports the section sec1 (a new source) into data set 剖面 of the project from the 剖面导入 command.</summary>
         internal static SFeatureCls ImportSection(DataBase db)
         {
