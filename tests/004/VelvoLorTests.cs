@@ -518,6 +518,22 @@ namespace RalteTec.Tests.VelvoLor
             });
         }
 
+        [Fact]
+        public void DataImport_NamesTheResultAfterTheBoundaryWhenTheRegionPickIsCancelled()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            NewClass(db, "geobound", GeomType.Line, TestHost.Line(100, 0, 100, 50));
+            TestHost.Click<DataImportTool>();
+            TestHost.OnDialog<GDBOpenFileDialog>(f => Ctl<Button>(f, "button_Cancel").PerformClick());
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS3DFclsURL")).PerformClick());
+            PickGdbClass(db, "geobound", new System.Collections.Generic.List<string>());
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS2DFclsURL")).PerformClick());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
+
+            Loaded(Opened(db, "geobound_三维"));
+        }
+
 
         /// <summary>Imports the section sec1 (a new source) into data set 剖面 of the project from the 剖面导入 command.</summary>
         internal static SFeatureCls ImportSection(DataBase db)
