@@ -534,6 +534,26 @@ namespace RalteTec.Tests.VelvoLor
             Loaded(Opened(db, "geobound_三维"));
         }
 
+        // A plain class holds the default result name, so the first import fails; the retry takes a name in another database.
+        [Fact]
+        public void DataImport_RetriesIntoTheDatabaseOfTheNewResultName()
+        {
+            DataBase db = G3DMappingBaseTests.NewProject();
+            NewClass(db, "geomap", GeomType.Region, Box(0, 0, 100, 100));
+            NewClass(db, "geomap_三维", GeomType.Region, Box(0, 0, 10, 10));
+            DataBase other = TestHost.NewDb("T004_");
+            TestHost.Click<DataImportTool>();
+            PickGdbClass(db, "geomap", new System.Collections.Generic.List<string>());
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrS3DFclsURL")).PerformClick());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
+            OnGdbSave(other.URL + "/sfcls/geomap_三维");
+            TestHost.Ui(() => EditButton(Ctl<Control>(Open<G3DDataImport>(), "textBoxStrSurfaceModelName")).PerformClick());
+            TestHost.OnForm("MessageBoxForm", f => f.Close());
+            TestHost.Ui(() => Ctl<Button>(Open<G3DDataImport>(), "buttonImport").PerformClick());
+
+            Assert.Equal(1, Opened(other, "geomap_三维").Count);
+        }
 
         /// <summary>Imports the section sec1 (a new source) into data set 剖面 of the project from the 剖面导入 command.</summary>
         internal static SFeatureCls ImportSection(DataBase db)
