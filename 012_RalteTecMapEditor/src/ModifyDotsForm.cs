@@ -441,10 +441,11 @@ namespace RalteTec.MapEditor
 
             switch (geomType)
             {
-                // GeoLine and GeoArc both count as line data. GeoDimension and any unlisted type
-                // keep Vector_Error.
+                // GeoLine, GeoArc and GeoParamCurve count as line data. GeoDimension and any
+                // unlisted type keep Vector_Error.
                 case RalteTec.GeoObjects.GeometryType.GeoLine:
                 case RalteTec.GeoObjects.GeometryType.GeoArc:
+                case RalteTec.GeoObjects.GeometryType.GeoParamCurve:
                     type = RalteTec.GeoMap.OperationDataType.Vector_Line;
                     break;
                 case RalteTec.GeoObjects.GeometryType.GeoRegion:
@@ -461,8 +462,7 @@ namespace RalteTec.MapEditor
                     break;
                 case RalteTec.GeoObjects.GeometryType.GeoDimension:
                     break;
-                // GeoParamCurve is recorded as point data.
-                case RalteTec.GeoObjects.GeometryType.GeoParamCurve:
+                case RalteTec.GeoObjects.GeometryType.GeoPoint:
                     type = RalteTec.GeoMap.OperationDataType.Vector_Point;
                     break;
                 default:
