@@ -1249,7 +1249,7 @@ namespace RalteTec.MapEditor
                             option.LayerCtrl = SelectLayerControl.TOP_EDITABLE;
                             // The temporary select tool is started, fed this click, unhooked and
                             // disposed here, so it never stays attached to the map.
-                            option.UnMode = UnionMode.SUBTRACT;
+                            option.UnMode = UnionMode.UNION_MODE_NEWSELONLY;
                             SelectTool selTool = new SelectTool
                                 (mapCtrl, IATool.SelectType.IATOOL_POINTSELECT, option, SpaQueryMode.SpaQueryDefault, trans);
                             selTool.Selected += new SelectTool.SelectHandler(selTool_Selected);
