@@ -69,13 +69,16 @@ namespace RalteTec.TDEEditor
             bombInfo.CurBombStyle = (RalteTec.Scene3D.BombType)comboBoxEdit_Style.SelectedIndex;
             bombInfo.AxisType = (RalteTec.Scene3D.AxisDirection)comboBoxEdit_Axial.SelectedIndex;
 
-            // Convert throws FormatException on empty or non-numeric text. The changing handler
-            // only rejects bad text as it is typed.
-            bombInfo.ExpDis = Convert.ToSingle(textEdit_Distance.Text);
+            // The changing handler rejects bad text as it is typed but lets a box be emptied; an
+            // empty box keeps the value it had.
+            if (textEdit_Distance.Text != "")
+                bombInfo.ExpDis = Convert.ToSingle(textEdit_Distance.Text);
 
-            bombInfo.BombFrameNum = Convert.ToInt32(textEdit_FrameNum.EditValue);
+            if (textEdit_FrameNum.Text != "")
+                bombInfo.BombFrameNum = Convert.ToInt32(textEdit_FrameNum.EditValue);
 
-            bombInfo.RadioScale = Convert.ToSingle(textEdit_RadioScale.Text);
+            if (textEdit_RadioScale.Text != "")
+                bombInfo.RadioScale = Convert.ToSingle(textEdit_RadioScale.Text);
 
             // Index 0 of the radio group means the whole scene. The constructor's isAll is not
             // shown in the radio group, so it is overwritten here.

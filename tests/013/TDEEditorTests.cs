@@ -1355,6 +1355,36 @@ namespace RalteTec.Tests.TDEEditor
             Assert.Equal(0, offsets.Count);
         }
 
+        // The explosion settings typed into their boxes as a user types them; the dialog is cancelled if OK leaves it open.
+        private static void ExplodeWithTyped(string box, string text)
+        {
+            OnForm("BombParamForm", f =>
+            {
+                TestHost.Find<DevExpress.XtraEditors.TextEdit>(f, box).Controls.OfType<TextBox>().First().Text = text;
+                try
+                {
+                    Press(f, "simpleButton_OK");
+                }
+                finally
+                {
+                    if (f.DialogResult != DialogResult.OK)
+                        f.DialogResult = DialogResult.Cancel;
+                }
+            });
+            TestHost.Click<BombToolAnalyze>();
+        }
+
+        [Fact]
+        public void Explode_WithTheRadialScaleBoxEmptied_KeepsTheScaleAndMovesTheModelsApart()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-30, -10, 0, -10, 10, 20), Box(10, -10, 0, 30, 10, 20)));
+            ExplodeWithTyped("textEdit_RadioScale", "");
+            var offsets = (System.Collections.IDictionary)Internal(control, "Offsets");
+            Assert.True(WaitFor(() => offsets.Count == 2));
+            Assert.Equal(2.0f, TestHost.Field<BombInfo>(TestHost.Plugin<BombToolAnalyze>(), "info").RadioScale);
+        }
+
         [Fact]
         public void ClearAnalysis_EndsTheToolAndTakesItsResultOff()
         {
