@@ -89,7 +89,8 @@ namespace RalteTec.TDEEditor
 
         /// <summary>
         /// This handler is shared by Distance, FrameNum and RadioScale. It rejects any edit that
-        /// does not parse as a number, or that is negative. An empty value is allowed through.
+        /// does not parse as a number (a whole number for FrameNum), or that is negative. An empty
+        /// value is allowed through.
         /// </summary>
         private void textEdit_Distance_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
@@ -97,7 +98,7 @@ namespace RalteTec.TDEEditor
             {
                 try
                 {
-                    double value = Convert.ToDouble(e.NewValue.ToString());
+                    double value = sender == textEdit_FrameNum ? Convert.ToInt32(e.NewValue.ToString()) : Convert.ToDouble(e.NewValue.ToString());
                     if (value < 0)
                     {
                         e.Cancel = true;

@@ -1386,6 +1386,17 @@ namespace RalteTec.Tests.TDEEditor
         }
 
         [Fact]
+        public void Explode_ADecimalFrameCountTyped_IsRefusedInTheBox_AndOKStartsTheExplosion()
+        {
+            SFeatureCls cls;
+            SceneControl control = OpenScene(BoxLayer(out cls, Box(-30, -10, 0, -10, 10, 20), Box(10, -10, 0, 30, 10, 20)));
+            ExplodeWithTyped("textEdit_FrameNum", "2.5");
+            var offsets = (System.Collections.IDictionary)Internal(control, "Offsets");
+            Assert.True(WaitFor(() => offsets.Count == 2));
+            Assert.Equal(20, TestHost.Field<BombInfo>(TestHost.Plugin<BombToolAnalyze>(), "info").BombFrameNum);
+        }
+
+        [Fact]
         public void ClearAnalysis_EndsTheToolAndTakesItsResultOff()
         {
             SceneControl control = OpenScene(Hill());
