@@ -2095,8 +2095,9 @@ namespace RalteTec.MapEditor
             Dot dt3 = null;
             int index = -1;
             // The middle line is moved to its crossing when it has one. Its result does not affect
-            // the return value.
-            FindCross(mdbDts, dts, bFirst, out dt3, out index);
+            // the return value. Without a middle line input its node holds no dots.
+            if (mdbDts.Count > 1)
+                FindCross(mdbDts, dts, bFirst, out dt3, out index);
 
             // FindCross edits these dot lists directly. Writing them back makes the draft nodes
             // keep the moved end points.

@@ -541,6 +541,27 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void SymInputLin_DoubleLineStartedOnALineWithoutTheMiddleLine_AddsItsTwoSides()
+        {
+            int count = 0;
+            InEditor(NewLineSymbol(), false, (form, control) =>
+            {
+                TestHost.OnForm("SetDBlineDlg", f =>
+                {
+                    f.Controls.Find("textEdit_Distance", true).First().Text = "0.05";
+                    ((Button)f.Controls.Find("simpleButton_OK", true).First()).PerformClick();
+                });
+                Call(form, "barButtonItem_DoubleLine_ItemClick", null, null);
+                MapEditorTests.ClickMap(control, 0.5, 0.55);
+                MapEditorTests.ClickMap(control, 0.5, 0.2);
+                MapEditorTests.ClickMap(control, 0.8, 0.2);
+                MapEditorTests.ClickMap(control, 0.8, 0.2, MouseButtons.Right);
+                count = TestHost.Ui(() => TestHost.Field<TreeList>(form, "treeList1").Nodes.Count);
+            });
+            Assert.Equal(3, count);
+        }
+
+        [Fact]
         public void SymInputReg_TypedPointThatCrossesTheOutline_IsRefused_TheLastVertexStays()
         {
             InEditor(new VectorSymbol(SymbolGeomType.SymbolRegion), true, (form, control) =>
