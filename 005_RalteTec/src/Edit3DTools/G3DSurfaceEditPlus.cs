@@ -1047,13 +1047,13 @@ namespace RalteTec.Edit3DTools
                         }
                         return;
                     }
-                    // Same as pick: use the stored vertex, then scale it for display. Here origDot
-                    // is taken after scaling, while the pick path takes it before scaling.
+                    // Same as pick: use the stored vertex, then scale it for display. origDot is
+                    // taken before scaling, as Update2 and CalcChangeData read it unscaled.
                     nowDot = surfaceDots.GetItem(pntIndex).Clone();
+                    origDot = nowDot.Clone();
                     nowDot.X *= scale.X;
                     nowDot.Y *= scale.Y;
                     nowDot.Z *= scale.Z;
-                    origDot = nowDot.Clone();
                     origDots = surfaceDots.Clone();
                     if (DealTop)
                     {
