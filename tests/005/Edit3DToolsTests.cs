@@ -256,6 +256,30 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SurfaceSmoothMovePoint_OnALayerShownTwiceAsHighTheNeighboursFollowOnlyTheDrag()
+        {
+            EditScene s = EditScene.Open();
+            var grid = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var dots = new Dots3D();
+            for (int j = 0; j < 3; j++)
+                for (int i = 0; i < 3; i++)
+                    dots.Append(new Dot3D(i * 50, j * 50, 50));
+            grid.Set(dots, new uint[] { 0, 1, 4, 0, 4, 3, 1, 2, 5, 1, 5, 4, 3, 4, 7, 3, 7, 6, 4, 5, 8, 4, 8, 7 }, null, null);
+            long oid = TestHost.Ui(() => s.Surfaces.Append(grid, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 }));
+            TestHost.Ui(() => ((RalteTec.Scene3D.ModelLayer)EditScene.Layer(s.Surfaces).m_g3dLayer).SetScale(new Dot3D(1, 1, 2)));
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolSurfaceSmoothMovePntEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(50, 50);
+            // dragged in the shown heights: half of it in the surface's own
+            double dz = 10 * System.Math.Sqrt(2) * EditScene.DragHandle(-7, 7, 20, -20);
+            EditScene.StopTool();
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.Equal(50 - dz, points.GetItem(4).Z, 6);
+            Assert.InRange(points.GetItem(1).Z, 50 - dz, 49.999);
+        }
+
+        [Fact]
         public void SurfacePoint_WithTheBoundaryLockedAPickedInnerVertexMovesAndTheBoundaryStays()
         {
             EditScene s = EditScene.Open();
