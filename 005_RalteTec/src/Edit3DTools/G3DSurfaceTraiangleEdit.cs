@@ -677,6 +677,12 @@ namespace RalteTec.Edit3DTools
             // position.
             surfaceDots.Append(dot);
             int npIndex = surfaceDots.Count - 1;
+            // The new point has no colour, normal or texture position, so those per-point arrays
+            // are dropped rather than written back one point short.
+            colors = null;
+            normals = null;
+            texturelayerNum = 0;
+            texturePos = null;
             dots1234.Add(triangles[i1]);
             dots1234.Add(triangles[i2]);
             dots1234.Add((uint)npIndex);
@@ -1088,9 +1094,10 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
-            // Only points and triangle indices are passed; the topo, color, normal and texture
-            // arrays read at pick time are not written back here.
-            editAnysurface.Set(surfaceDots, triangles, null, null, null, 0, null);
+            // The colours, normals and texture positions read at pick time are written back with
+            // the points, so the surface keeps them; the topology is not, as the edit has just
+            // changed the triangles it describes.
+            editAnysurface.Set(surfaceDots, triangles, null, colors, normals, texturelayerNum, texturePos);
             // The existing attributes and info of the same ModelID are fetched and passed back, so
             // only the geometry changes.
             editSfcls.Update(mdinfo.ModelID, editAnysurface, editSfcls.GetAtt(mdinfo.ModelID), editSfcls.GetInfo(mdinfo.ModelID));
