@@ -513,6 +513,22 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void TriangleDelete_TheSurfaceKeepsItsVertexColours()
+        {
+            EditScene s = EditScene.Open();
+            var square = EditScene.Square(0, 0, 100, 50);
+            square.Set(square.GetPoints(), square.GetTriangles(), null, new uint[] { 0xFF0000FF, 0xFF00FF00, 0xFFFF0000, 0xFFFFFFFF });
+            long oid = TestHost.Ui(() => s.Surfaces.Append(square, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 }));
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolTriangle>();
+            EditScene.Mouse("DoubleClick", 70, 30);
+            EditScene.StopTool();
+            var surface = TestHost.Ui(() => (RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid));
+            Assert.Equal(3, surface.GetTriangles().Length);
+            Assert.Equal(new uint[] { 0xFF0000FF, 0xFF00FF00, 0xFFFF0000, 0xFFFFFFFF }, surface.GetColor());
+        }
+
+        [Fact]
         public void SegSmoothLine_TheRunBetweenTheTwoSnappedVerticesIsSmoothedWithNoVertexTwice()
         {
             EditScene s = EditScene.Open();
