@@ -1570,9 +1570,12 @@ namespace RalteTec.Edit3DTools
             // Drag vector in unscaled coordinates, from the original vertex to the current gizmo
             // position.
             Dot3D showVector = new Dot3D(nowDot.X / scale.X - origDot.X, nowDot.Y / scale.Y - origDot.Y, nowDot.Z / scale.Z - origDot.Z);
-            // A zero-length drag gives length 0, and the division below then produces NaN
-            // components.
+            // A vertex back at its start leaves its neighbours where they were.
             double length = Math.Sqrt(showVector.X * showVector.X + showVector.Y * showVector.Y + showVector.Z * showVector.Z);
+            if (length == 0)
+            {
+                length = double.Epsilon;   // showVector stays (0,0,0)
+            }
             showVector.X /= length;
             showVector.Y /= length;
             showVector.Z /= length;
