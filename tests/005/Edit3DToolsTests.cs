@@ -280,6 +280,29 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SurfaceSmoothMovePoint_AZeroTypedOffsetLeavesTheNeighboursWhereTheyWere()
+        {
+            EditScene s = EditScene.Open();
+            var grid = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var dots = new Dots3D();
+            for (int j = 0; j < 3; j++)
+                for (int i = 0; i < 3; i++)
+                    dots.Append(new Dot3D(i * 50, j * 50, 50));
+            grid.Set(dots, new uint[] { 0, 1, 4, 0, 4, 3, 1, 2, 5, 1, 5, 4, 3, 4, 7, 3, 7, 6, 4, 5, 8, 4, 8, 7 }, null, null);
+            long oid = TestHost.Ui(() => s.Surfaces.Append(grid, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 }));
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolSurfaceSmoothMovePntEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(50, 50);
+            TestHost.OnDialog<MoveParam>(f => EditScene.MoveBy(f, 0, 0, 0));
+            EditScene.Key(Keys.E);
+            EditScene.Settle();
+            EditScene.StopTool();
+            Dot3D dot = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints().GetItem(1));
+            Assert.Equal(new[] { 50.0, 0, 50 }, new[] { dot.X, dot.Y, dot.Z });
+        }
+
+        [Fact]
         public void SurfacePoint_WithTheBoundaryLockedAPickedInnerVertexMovesAndTheBoundaryStays()
         {
             EditScene s = EditScene.Open();
