@@ -123,8 +123,7 @@ namespace RalteTec.MapEditor.Plugin
                 try
                 {
                     // Starts from the previous size, so text that cannot be parsed, such as "abc",
-                    // re-sends the old size. If the previous value cannot be parsed either, the
-                    // outer catch drops the edit.
+                    // re-sends the old size.
                     float f = Convert.ToSingle(this.value);
                     try
                     {
@@ -134,9 +133,9 @@ namespace RalteTec.MapEditor.Plugin
                     {
 
                     }
-                    // The raw text is stored even when parsing failed, so the next fallback parse
-                    // may throw and the edit is silently dropped.
-                    this.value = value;
+                    // The size sent is stored, not the raw text, so the next fallback parse
+                    // always succeeds.
+                    this.value = f;
                     if (!bUpdateText)
                     {
                         DataEditManager mgr = DataEditManager.GetDataEditManager(app);
