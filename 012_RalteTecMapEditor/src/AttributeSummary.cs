@@ -403,8 +403,27 @@ namespace RalteTec.MapEditor
                                 PositionInfo yPos = posInfoList[1];
                                 int num = 0;
                                 int ret = 0;
-                                // AnchorDotToFiled is called only for annotation classes.
-                                // Otherwise ret stays 0 and the record-set message is logged.
+                                // A point class has each record's point (the corner of its box)
+                                // written here, giving the return codes that AnchorDotToFiled
+                                // gives for an annotation class.
+                                if (this.currentCls is SFeatureCls)
+                                {
+                                    QueryDef queryDef = new QueryDef();
+                                    queryDef.Filter = sql;
+                                    RecordSet recordSet = (this.currentCls as SFeatureCls).Select(queryDef);
+                                    ret = null == recordSet ? 0 : (0 == recordSet.Count ? -1 : 1);
+                                    for (bool more = 1 == ret && recordSet.MoveFirst(); more; more = recordSet.MoveNext())
+                                    {
+                                        RalteTec.GeoObjects.Geometry.Rect rect = recordSet.Geometry.CalRect();
+                                        Record att = recordSet.Att ?? new Record(this.currentCls.Fields);
+                                        if (xPos.IsCalc)
+                                            att.set_FldVal(xPos.FieldIndex, rect.XMin + xPos.OffSet);
+                                        if (yPos.IsCalc)
+                                            att.set_FldVal(yPos.FieldIndex, rect.YMin + yPos.OffSet);
+                                        (this.currentCls as SFeatureCls).UpdateAtt(recordSet.CurrentID, att);
+                                        num++;
+                                    }
+                                }
                                 if (!(this.currentCls is SFeatureCls) && this.currentCls is AnnotationCls)
                                 {
                                     // An axis that is not marked for calculation is passed as
