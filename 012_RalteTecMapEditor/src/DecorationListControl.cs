@@ -118,12 +118,12 @@ namespace RalteTec.MapEditor
             if (commonInfo == null)
                 return;
 
-            // Flags are assigned by node position, not by name: the i-th node sets OutFlags[i].
-            // Entries past the last node are left unchanged.
+            // The nodes follow commonDecorations' order, each setting the flag of its own name. The
+            // flag of a decoration the map lacks, which has no node, is left unchanged.
             TreeListNode node = treeList.Nodes.FirstNode;
             for (int i = 0; i < NumCommonDecoration; ++i)
             {
-                if (node != null)
+                if (node != null && string.Compare((string)node[0], commonDecorations[i], true) == 0)
                 {
                     commonInfo.OutFlags[i] = (byte)(node.Checked ? 1 : 0);
                     node = node.NextNode;

@@ -520,6 +520,42 @@ namespace RalteTec.Tests
             Assert.Contains("Hill", Texts(map, "Frame_F49G028095_Ann"));
         }
 
+        // A template without the classification (密级), a decoration in the middle of the list: the number scale unticked
+        // in the decorations list is left out of the frame.
+        [Fact]
+        public void MapFrameStandard_TemplateWithoutAMiddleDecoration_LeavesOutTheOneUnticked()
+        {
+            Map map = OpenMap();
+            string url = NewDbUrl();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tpl" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".decsty");
+            TestHost.OnForm("MapFrameStandardForm", f =>
+            {
+                TestHost.Field<TextEdit>(f, "textEdit_Tfh").Text = "F49G028095";
+                TestHost.Field<ButtonEdit>(f, "buttonEdit_URL").Text = url;
+                TestHost.Field<CheckEdit>(f, "checkEdit_SaveToMap").Checked = true;
+                Next(f);
+                object param = TestHost.Field<object>(f, "paramControl");
+                TestHost.OnForm("DecorationTemplateEditor", d =>
+                {
+                    var list = TestHost.Field<ListBoxControl>(d, "listBox_Decorations");
+                    list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(item => item.ToString().StartsWith("密级"));
+                    TestHost.Field<SimpleButton>(d, "simpleButton_Remove").PerformClick();
+                    TestHost.OnForm("DialogForm", save =>
+                    {
+                        save.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
+                        save.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                    });
+                    TestHost.Field<SimpleButton>(d, "simpleButton_OK").PerformClick();
+                });
+                TestHost.Field<SimpleButton>(param, "simpleButton_EditTemplate").PerformClick();
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(TestHost.Field<object>(param, "decorationsCotrol"), "treeList");
+                tree.Nodes.First(n => (string)n[0] == "数字比例尺").Checked = false;
+                Next(f);
+            });
+            TestHost.Click<MapFrameStandardCommand>();
+            Assert.DoesNotContain("1:10000", Texts(map, "Frame_F49G028095_Ann"));
+        }
+
         // A new decoration's location (the decoration list's New dialog): its place in the location grid, from the
         // SDK's layout documents, is kept in the decorations under the name given.
         [Fact]
