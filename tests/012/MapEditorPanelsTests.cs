@@ -528,6 +528,43 @@ namespace RalteTec.Tests.MapEditor
             Assert.Contains("Coordinates written to the attributes of 2 records", output);
         }
 
+        // Coordinates to attribute on a point class of one double field, its X axis ticked and its Y axis not: the
+        // points' X are written into that field, the log telling how many records took them.
+        [Fact]
+        public void AttributeSummary_CoordinatesToAttributeOnAPointClass_WritesThePointsX()
+        {
+            var fields = new RalteTec.GeoObjects.Att.Fields();
+            fields.AppendField(new RalteTec.GeoObjects.Att.Field { FieldName = "x", FieldType = RalteTec.GeoObjects.Att.FieldType.Double });
+            var cls = new SFeatureCls(TestHost.NewDb("T012S_"));
+            cls.Create("p" + Guid.NewGuid().ToString("N").Substring(0, 8), GeomType.Point, 0, 0, fields);
+            cls.Append(new GeoPoint(new Dot(12, 30)), new RalteTec.GeoObjects.Att.Record(cls.Fields), null);
+            cls.Append(new GeoPoint(new Dot(40, 70)), new RalteTec.GeoObjects.Att.Record(cls.Fields), null);
+            string output = null;
+            TestHost.OnForm("AttributeSummary", f =>
+            {
+                TestHost.OnDialog<RalteTec.UI.Controls.GDBOpenFileDialog>(dialog => { dialog.FileName = cls.URL; dialog.DialogResult = DialogResult.OK; });
+                TestHost.Call(f, "buttonEdit_Data_ButtonClick", null, null);
+                var tree = TestHost.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => (int)n[1] == 6);
+                TestHost.OnForm("PositionToAtttibute", p =>
+                {
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(p, "checkEdit_X").Checked = true;
+                    TestHost.Field<DevExpress.XtraEditors.CheckEdit>(p, "checkEdit_Y").Checked = false;
+                    TestHost.Field<DevExpress.XtraEditors.SimpleButton>(p, "simpleButton_OK").PerformClick();
+                });
+                var memo = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "memoEdit_Output");
+                string before = memo.Text;
+                TestHost.Field<DevExpress.XtraEditors.SimpleButton>(f, "simpleButton_Execute").PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(20); memo.Text == before && DateTime.Now < end; )
+                    System.Windows.Forms.Application.DoEvents();
+                output = memo.Text;
+                f.Close();
+            });
+            TestHost.Click<CommandAttributeSummary>();
+            Assert.Contains("Coordinates written to the attributes of 2 records", output);
+            Assert.Equal(new[] { 12.0, 40.0 }, M.Ids(cls).Select(id => Convert.ToDouble(cls.GetAtt(id).get_FldVal("x"))).OrderBy(x => x));
+        }
+
         // Select by attribute: the condition built on the chosen layer's field selects the features that meet it.
         [Fact]
         public void Select3_ConditionOnTheLayersFieldValue_SelectsTheFeaturesMeetingIt()
@@ -658,6 +695,23 @@ namespace RalteTec.Tests.MapEditor
             });
             Assert.Equal(2, picker.SelectColorNumber);
             Assert.Equal(2, info.OutClr[0]);
+        }
+
+        // The font size box of the edit bar: a size typed after text that is no size becomes the annotations' size.
+        [Fact]
+        public void GDFontSizeBar_SizeTypedAfterTextThatIsNoSize_BecomesTheAnnotationSize()
+        {
+            M.OpenMap(M.Layer(M.NewClass(GeomType.Line, M.Line(0, 0, 100, 100)), "lines"));
+            var info = TestHost.Ui(() =>
+            {
+                GDFontSizeBar bar = TestHost.Plugin<GDFontSizeBar>();
+                bar.EditValueChanged("abc");
+                bar.EditValueChanged("20");
+                Type manager = typeof(GDFontSizeBar).Assembly.GetType("RalteTec.MapEditor.DataEditManager");
+                object edits = manager.GetMethod("GetDataEditManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { M.App });
+                return (RalteTec.GeoObjects.Info.TextAnnInfo)manager.GetMethod("GetGeomInfo").Invoke(edits, new object[] { GeomType.geomAnn });
+            });
+            Assert.Equal(20, info.Height);
         }
 
         // A simple theme of a 3D point layer: the colour set in the themes dock becomes the theme's point colour.
