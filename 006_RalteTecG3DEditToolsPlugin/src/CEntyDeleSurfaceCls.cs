@@ -172,6 +172,8 @@ namespace RalteTec.G3DEditTools.Plugin
         {
             if (TempSurfMng != null)
             {
+                TempSurfMng.ReleaseTempCls();
+                TempSurfMng.ReleaseTempLayer();
                 TempSurfMng = null;
             }
         }

@@ -675,6 +675,23 @@ namespace RalteTec.Tests.G3DEditTools
         }
 
         [Fact]
+        public void SolidFaceDelete_ClosingTheProgramTakesTheShownFacesLayerOutOfTheScene()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddBox(s.Solids, 0, 0, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CEnty_Dele_Surface_Cmd>();
+            EditScene.Mouse("DoubleClick", 50, 50);
+            System.Func<bool> shown = () => TestHost.Ui(() => Enumerable.Range(0, EditScene.Scene.GetSceneNum()).Select(EditScene.Scene.GetScene)
+                .Any(sc => Enumerable.Range(0, sc.LayerCount).Any(i => sc.GetLayer(i).Name == "GeoTempSurCls")));
+            Assert.True(shown());
+            var tool = TestHost.Ui(() => (CEntyDeleSurfaceCls)EditScene.Scene.GetActiveTool());
+            TestHost.Ui(() => TestHost.Field<RalteTec.PluginEngine.ApplicationClosingHandler>(tool, "AppClosingEvent")(new RalteTec.PluginEngine.ApplicationClosingEventArgs()));
+            Assert.False(shown());
+            EditScene.StopTool();
+        }
+
+        [Fact]
         public void MergeSolids_TwoPickedSolidsBecomeOne()
         {
             EditScene s = EditScene.Open();
