@@ -1116,7 +1116,7 @@ namespace RalteTec.Edit3DTools
         }
 
         /// <summary>
-        /// Insert-point mode, where F7 is held. Uses the world position of the pick and inserts a
+        /// Insert-point mode, where F7 is held. Uses the local position of the pick and inserts a
         /// vertex into the triangle that contains it. mdinfo is replaced only when exactly one
         /// object is picked; otherwise the previous mdinfo stays in use.
         /// </summary>
@@ -1162,14 +1162,14 @@ namespace RalteTec.Edit3DTools
                 {
                     return;
                 }
-                // WorldPos is used here, while the move path uses LocalPos. The triangle search
-                // compares this point with raw surface coordinates.
-                nowDot = e.Sel3DSet[0].WorldPos.Clone();
+                // LocalPos, as in the move path: the triangle search compares this point with raw
+                // surface coordinates, and it is stored as the new vertex.
+                nowDot = e.Sel3DSet[0].LocalPos.Clone();
                 editType = editSfcls.GeomType;
                 if (editType != GeomType.Surface)
                 {
                     label3DMgr.RemoveLabelAll();
-                    label3DMgr.AddLabelText("非法对象", nowDot, "宋体", 20, colValue, true, 1e+20, 1e-20, ElevationType.BaseScene);
+                    label3DMgr.AddLabelText("非法对象", e.Sel3DSet[0].WorldPos, "宋体", 20, colValue, true, 1e+20, 1e-20, ElevationType.BaseScene);
                     return;
                 }
                 else
