@@ -678,11 +678,11 @@ namespace RalteTec.Edit3DTools
                         mdinfo.ModelID = e.Sel3DSet[i].Info.ModelID;
                         mdinfo.SddEntity = e.Sel3DSet[i].Info.SddEntity;
                         // An all-zero LayerIndex, ModelID and SddEntity marks a pick with no real
-                        // object. The handler sets hasSurface and returns before any surface data
-                        // is loaded.
+                        // object. The handler returns before any surface data is loaded, with no
+                        // surface selected.
                         if ((mdinfo.LayerIndex == 0 && mdinfo.ModelID == 0) && mdinfo.SddEntity == 0)
                         {
-                            hasSurface = true;
+                            hasSurface = false;
                             return;
                         }
                     }
