@@ -154,13 +154,13 @@ namespace RalteTec.Edit3DTools
             }
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);//获得状态栏
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
-            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 
             control = GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL) as SceneControl;
             if (control == null)
             {
                 return;
             }
+            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 
             // Starts at unit scale until a model layer supplies its own scale.
             scale = new Dot3D(1, 1, 1);
