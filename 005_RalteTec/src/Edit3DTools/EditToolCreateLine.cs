@@ -95,13 +95,12 @@ namespace RalteTec.Edit3DTools
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
 
-            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
-
             App.StateManager.StateChangedEvent += new StateChangedHandler(StateManager_StateChangedEvent);
 
             control = RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, RalteTec.G3DMappingBase.CtrlType.GMW_SCENECTRL) as SceneControl;
             if (control == null)
                 return;
+            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 
             dbMouseHand = new System.Windows.Forms.MouseEventHandler(control_MouseDoubleClick);
             control.MouseDoubleClick += dbMouseHand;

@@ -85,12 +85,12 @@ namespace RalteTec.Edit3DTools
             // Either status bar may be missing, and every later caption update checks for null.
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);//坐标状态栏
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);//操作状态栏
-            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);//App关闭事件
             control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);//获取scenecontrol控件
             if (null == control)
             {
                 return;
             }
+            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);//App关闭事件
             dbMouseHand = control_MouseDoubleClick;
             control.MouseDoubleClick += dbMouseHand;//控件双击事件
             pickTool = new PickTool(control);	//拾取工具

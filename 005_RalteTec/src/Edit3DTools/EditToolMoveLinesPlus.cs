@@ -98,12 +98,11 @@ namespace RalteTec.Edit3DTools
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
 
-            App.ApplicationClosingEvent += new PluginEngine.ApplicationClosingHandler(App_ApplicationClosingEvent);
-
             this.control = G3DMappingBase.GMRunTime.GetMapControl(this.App, CtrlType.GMW_SCENECTRL) as RalteTec.Scene3D.SceneControl;
 
             if (this.control == null)
                 return;
+            App.ApplicationClosingEvent += new PluginEngine.ApplicationClosingHandler(App_ApplicationClosingEvent);
 
             // The overlay graphics hold only the red preview of lines being dragged; ReSetState
             // recreates them and OnMouseUp clears them.

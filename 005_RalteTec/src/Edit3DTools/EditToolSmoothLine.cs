@@ -129,7 +129,6 @@ namespace RalteTec.Edit3DTools
 			App = app;
 			if (App == null)
 				return;
-			App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 			//获取静态资源
 			App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
 			App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
@@ -137,6 +136,7 @@ namespace RalteTec.Edit3DTools
 			control = (SceneControl)RalteTec.G3DMappingBase.GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (control == null)
                 return;
+			App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 			//编辑对象
 			gTool = new G3DEditMoveTool(control);
 			//激活双击事件

@@ -34,8 +34,6 @@ namespace RalteTec.Edit3DTools
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
 
-            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
-
             control = (Scene3D.SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             // Without a 3D control, the tool does not subscribe to mouse events and does not
             // become the active tool.
@@ -43,6 +41,7 @@ namespace RalteTec.Edit3DTools
             {
                 return;
             }
+            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
             dbMouseHand = new MouseEventHandler(control_MouseDoubleClick);
             control.MouseDoubleClick += dbMouseHand;
             pickTool = new Scene3D.PickTool(control);

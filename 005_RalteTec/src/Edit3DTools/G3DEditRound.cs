@@ -79,7 +79,6 @@ namespace RalteTec.Edit3DTools
           {
               return;
           }
-          App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
           // Either status-bar item may be absent. Every caption update checks for null.
           App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
           App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
@@ -88,6 +87,7 @@ namespace RalteTec.Edit3DTools
           {
               return;
           }
+          App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
           dbMouseHand = new MouseEventHandler(control_MouseDoubleClick);
           control.MouseDoubleClick += dbMouseHand;
           pickTool = new PickTool(control);

@@ -86,12 +86,12 @@ namespace RalteTec.Edit3DTools
 
             App.PluginContainer.Statics.TryGetValue(typeof(XYZStatic).ToString(), out xyzStatic);
             App.PluginContainer.Statics.TryGetValue(typeof(OperateStatic).ToString(), out operateStatic);
-            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
             control = (SceneControl)GMRunTime.GetMapControl(App, CtrlType.GMW_SCENECTRL);
             if (control == null)
             {
                 return;
             }
+            App.ApplicationClosingEvent += new ApplicationClosingHandler(App_ApplicationClosingEvent);
 
             dbMouseHand = new MouseEventHandler(control_MouseDoubleClick);
             control.MouseDoubleClick += dbMouseHand;
