@@ -670,7 +670,9 @@ namespace RalteTec.Edit3DTools
                 control.StopCustomDisplay();    //清除上次拾取的结果
                 if (e.Sel3DSet.Num >= 1)
                 {
-                    for (int i = 0; i < e.Sel3DSet.Num; i++)
+                    // Backwards, so that mdinfo is left with the first (nearest) object picked,
+                    // the one whose point nowDot is taken from below.
+                    for (int i = e.Sel3DSet.Num - 1; i >= 0; i--)
                     {
                         mdinfo = new ModelInfo();
                         Result3DItem res = e.Sel3DSet[i];
