@@ -214,6 +214,22 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SurfacePoint_OfTwoStackedSurfacesTheUpperOneDoubleClickedIsTheOneEdited()
+        {
+            EditScene s = EditScene.Open();
+            long low = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            long high = EditScene.AddSurface(s.Surfaces, 0, 0, 100, 80);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolFaceEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(99.5, 99.5);
+            double unit = EditScene.DragHandle(-28, 28, -20, 20);
+            EditScene.StopTool();
+            Assert.Equal(80 + 20 * System.Math.Sqrt(2) * unit, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(high)).GetPoints()).GetItem(2).Z, 6);
+            Assert.Equal(50, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(low)).GetPoints()).GetItem(2).Z, 6);
+        }
+
+        [Fact]
         public void SurfaceWeldPoint_TheSnappedCornerJumpsOntoTheLinesEnd()
         {
             EditScene s = EditScene.Open();
