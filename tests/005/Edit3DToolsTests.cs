@@ -230,6 +230,22 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SurfacePoint_ASolidDoubleClickedAfterASurfaceIsNotOverwrittenByThatSurface()
+        {
+            EditScene s = EditScene.Open();
+            EditScene.AddSurface(s.Surfaces, 0, 0, 100, 50);
+            long solid = EditScene.AddBox(s.Solids, 200, 0, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolFaceEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Mouse("DoubleClick", 250, 50);
+            EditScene.Click(299.5, 99.5);
+            EditScene.DragHandle(-28, 28, -20, 20);
+            EditScene.StopTool();
+            Assert.Equal(6, TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnyEntity)s.Solids.GetGeometry(solid)).GetSurfaceNum()));
+        }
+
+        [Fact]
         public void SurfaceWeldPoint_TheSnappedCornerJumpsOntoTheLinesEnd()
         {
             EditScene s = EditScene.Open();

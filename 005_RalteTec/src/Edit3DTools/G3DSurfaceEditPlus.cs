@@ -740,8 +740,8 @@ namespace RalteTec.Edit3DTools
                 // only when shown, and Update divides the scale back out.
                 nowDot = e.Sel3DSet[0].LocalPos.Clone();
                 editType = editSfcls.GeomType;
-                // Entity layers pass this check, but editAnysurface is only loaded for Surface
-                // layers. An Entity layer goes on with whatever editAnysurface held before.
+                // Entity layers pass this check, and their geometry, which is no surface, ends the
+                // pick here, not the editAnysurface held before.
                 if (editType != GeomType.Surface && editType != GeomType.Entity)
                 {
                     Dot3D _showdot = new Dot3D(nowDot.X * scale.X, nowDot.Y * scale.Y, nowDot.Z * scale.Z);
@@ -750,7 +750,7 @@ namespace RalteTec.Edit3DTools
                     
                     return;
                 }
-                else if (editType == GeomType.Surface)
+                else
                 {
                     editAnysurface = editSfcls.GetGeometry(editModeinfo.ModelID) as GeoAnySurface;
                     if (editAnysurface == null)
@@ -933,7 +933,7 @@ namespace RalteTec.Edit3DTools
                 label3DMgr.AddLabelText("非法对象", nowDot, "宋体", 20, colValue, true, 1e+20, 1e-20, ElevationType.BaseScene);
                 return false;
             }
-            else if (editType == GeomType.Surface)
+            else
             {
                 editAnysurface = editSfcls.GetGeometry(editModeinfo.ModelID) as GeoAnySurface;
                 if (editAnysurface == null)
