@@ -549,18 +549,23 @@ namespace RalteTec.Edit3DTools
         }
 
         //初始化操作
-        private void InitOper()
+        private void InitOper(bool bReset = true)
         {
             // Each mode sets its own snap mask. Mode 0 and mode 1 snap heads and nodes, mode 1
             // also snaps boundaries for welding onto surfaces, and mode 2 snaps nodes only.
+            // A key release passes bReset false and only refreshes the caption, keeping the
+            // snap mask and smoothing settings the user has set since.
             if (editOperType == 0)
             {
                 if (operateStatic != null)
                 {
-                    catchType = 0;
-                    catchType += 4096;
-                    catchType += 8192;
-                    SnpatorObj.SetSnapType((uint)catchType);//节点获取
+                    if (bReset)
+                    {
+                        catchType = 0;
+                        catchType += 4096;
+                        catchType += 8192;
+                        SnpatorObj.SetSnapType((uint)catchType);//节点获取
+                    }
                     string caption = "移动点 , E/e键调用设置框";
                     if (DealTop)
                     {
@@ -600,13 +605,16 @@ namespace RalteTec.Edit3DTools
             }
             else if (editOperType == 2)
             {
-                ToolsParamCFG.GetSingle();
-                searchR = ToolsParamCFG.CircleR;
-                modeType = ToolsParamCFG.modeType;
-                affectEsp = ToolsParamCFG.affectDis;
-                catchType = 0;
-                catchType += 8192;
-                SnpatorObj.SetSnapType((uint)catchType);
+                if (bReset)
+                {
+                    ToolsParamCFG.GetSingle();
+                    searchR = ToolsParamCFG.CircleR;
+                    modeType = ToolsParamCFG.modeType;
+                    affectEsp = ToolsParamCFG.affectDis;
+                    catchType = 0;
+                    catchType += 8192;
+                    SnpatorObj.SetSnapType((uint)catchType);
+                }
                 if (operateStatic != null)
                 {
                     string caption = "平滑移动点，E/e键调用设置框";
@@ -2509,9 +2517,9 @@ namespace RalteTec.Edit3DTools
                 affectEsp = editDlg.affectEsp;
                 searchR = editDlg.R;
             }
-            // InitOper runs on every key release, so the snap mask goes back to the mode default
-            // and any mask set by the parameter form is lost.
-            this.InitOper();
+            // InitOper runs on every key release only to refresh the caption; the snap mask and
+            // the smoothing settings stay as the user set them.
+            this.InitOper(false);
             return base.OnKeyUp(sender, e);
         }
 
