@@ -446,6 +446,29 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SmoothMovePoint_TheRadiusSetByRKeepsAfterAnotherKeyIsReleased()
+        {
+            EditScene s = EditScene.Open();
+            long oid = EditScene.AddLine(s.Lines, 0, 0, 100, 25, 0, 100, 50, 0, 100, 75, 0, 100, 100, 0, 100);
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolLineSmoothMovePnt>();
+            EditScene.Mouse("DoubleClick", 40, 0);
+            EditScene.Click(50, 0);
+            EditScene.Key(Keys.R);
+            EditParam dlg = EditScene.Form<EditParam>();
+            TestHost.Ui(() => dlg.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "10");
+            EditScene.Press(dlg, "确定");
+            TestHost.Ui(() => dlg.Close());
+            EditScene.Key(Keys.ShiftKey);
+            EditScene.Click(50, 0);
+            EditScene.DragHandle(-28, 28, -20, 20);
+            EditScene.StopTool();
+            Dots3D dots = EditScene.Dots(s.Lines, oid);
+            Assert.True(dots.GetItem(2).Z > 100.001);
+            Assert.Equal(100, dots.GetItem(1).Z, 6);
+        }
+
+        [Fact]
         public void WeldPoint_TheHeldVertexJumpsOntoTheOtherLinesSnappedVertex()
         {
             EditScene s = EditScene.Open();
