@@ -335,6 +335,35 @@ namespace RalteTec.Tests.Edit3D
         }
 
         [Fact]
+        public void SurfaceSmoothMovePoint_TheRadiusSetByRKeepsAfterAnotherKeyIsReleased()
+        {
+            EditScene s = EditScene.Open();
+            var grid = new RalteTec.GeoObjects.Geometry3D.GeoAnySurface();
+            var dots = new Dots3D();
+            for (int j = 0; j < 3; j++)
+                for (int i = 0; i < 3; i++)
+                    dots.Append(new Dot3D(i * 50, j * 50, 50));
+            grid.Set(dots, new uint[] { 0, 1, 4, 0, 4, 3, 1, 2, 5, 1, 5, 4, 3, 4, 7, 3, 7, 6, 4, 5, 8, 4, 8, 7 }, null, null);
+            long oid = TestHost.Ui(() => s.Surfaces.Append(grid, null, new RalteTec.GeoObjects.Info.SurfaceInfo { FillColor = 4 }));
+            EditScene.Fit();
+            TestHost.Click<CmdEdit3DToolSurfaceSmoothMovePntEdit>();
+            EditScene.Mouse("DoubleClick", 30, 40);
+            EditScene.Click(50, 50);
+            EditScene.Key(Keys.R);
+            EditParam dlg = EditScene.Form<EditParam>();
+            TestHost.Ui(() => dlg.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First().Text = "10");
+            EditScene.Press(dlg, "确定");
+            TestHost.Ui(() => dlg.Close());
+            EditScene.Key(Keys.ShiftKey);
+            EditScene.Click(50, 50);
+            EditScene.DragHandle(-7, 7, 20, -20);
+            EditScene.StopTool();
+            var points = TestHost.Ui(() => ((RalteTec.GeoObjects.Geometry3D.GeoAnySurface)s.Surfaces.GetGeometry(oid)).GetPoints());
+            Assert.True(points.GetItem(4).Z < 49.999);
+            Assert.Equal(50, points.GetItem(1).Z, 6);
+        }
+
+        [Fact]
         public void SurfacePoint_WithTheBoundaryLockedAPickedInnerVertexMovesAndTheBoundaryStays()
         {
             EditScene s = EditScene.Open();

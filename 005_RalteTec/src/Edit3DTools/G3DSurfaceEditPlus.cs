@@ -419,7 +419,7 @@ namespace RalteTec.Edit3DTools
         /// Sets the status bar text for the current mode. Each branch builds a long hint but then
         /// overwrites it with just the mode name, so only the name is shown.
         /// </summary>
-        private void InitOper()
+        private void InitOper(bool bReset = true)
         {
             if (editOperType == 0)
             {
@@ -474,13 +474,16 @@ namespace RalteTec.Edit3DTools
                 }
             }
             // Smoothing mode takes its radius, falloff mode and falloff distance from the shared
-            // tool configuration.
+            // tool configuration; a key release passes bReset false and keeps those set by R.
             if (editOperType == 2)
             {
-                ToolsParamCFG.GetSingle();
-                circleR = ToolsParamCFG.CircleR;
-                interType = ToolsParamCFG.modeType; 
-                affectesp = ToolsParamCFG.affectDis;
+                if (bReset)
+                {
+                    ToolsParamCFG.GetSingle();
+                    circleR = ToolsParamCFG.CircleR;
+                    interType = ToolsParamCFG.modeType; 
+                    affectesp = ToolsParamCFG.affectDis;
+                }
 
                 if (operateStatic != null)
                 {
@@ -2475,7 +2478,7 @@ namespace RalteTec.Edit3DTools
                 circleR = editDlg.R;
                 CalcChangeData();
             }
-            InitOper();
+            InitOper(false);
             return base.OnKeyUp(sender, e);
 
         }
